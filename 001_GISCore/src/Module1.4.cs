@@ -1,0 +1,1055 @@
+#pragma warning disable 1591
+
+using global::System;
+using global::System.ComponentModel;
+using global::System.Diagnostics;
+using global::System.Runtime.CompilerServices;
+using global::System.Runtime.InteropServices;
+using global::System.Security;
+using global::PriveRo.Syvotro.Core.GISCore;
+using global::NativeTypes;
+
+internal partial class Module1
+{
+    /// <summary>
+    /// Maps a value to a packed colour, repeating the gradient colorCycles times between the first
+    /// and last stop. The result holds num11 in bits 0–7, num10 in bits 8–15 and num9 in bits
+    /// 16–23. The top byte is always zero.
+    /// </summary>
+    internal static unsafe uint ComputeGradientColor(ACGradient* a, float value, int colorCycles)
+    {
+        int i;
+        int j;
+        double num;
+        uint num2;
+        uint num4;
+        uint num6;
+        double num3;
+        double cycleLength;
+        double num5b;
+        double num8;
+        double upper;
+        double lower;
+        int num13;
+        byte num9 = 0;
+        byte num10 = 0;
+        byte num11 = 0;
+        // i serves below as the stop count: indices 0 and i - 1 are read as the first and last
+        // stop values.
+        i = abms(a);
+        // With no stops or no cycles the result is 0, because all three channel bytes are still
+        // zero here. This check also keeps a zero colorCycles out of the division below.
+        if (i == 0 | (colorCycles == 0))
+        {
+            num2 = (uint)(num11 | (num10 << 8) | (num9 << 16));
+        }
+        else
+        {
+            num5b = *(float*)auwy(a, 0);
+            num8 = *(float*)auwy(a, i - 1);
+            num3 = num8 - num5b;
+            cycleLength = num3 / colorCycles;
+            // The first and last stops share a value, so there is no span to repeat over. The
+            // result is 0 instead of a division by zero.
+            if (cycleLength == 0.0)
+            {
+                num2 = (uint)(num11 | (num10 << 8) | (num9 << 16));
+            }
+            else
+            {
+                // Folds value into one cycle and stretches that cycle back over the whole span.
+                // Example: stops 0..100 and colorCycles 4 give cycleLength 25. Value 60 gives
+                // num13 = 2 and remainder 10, which is scaled by 4 to 40, so 60 takes the colour
+                // of 40.
+                value = (float)(value - num5b);
+                // The int cast truncates toward zero, so a value below the first stop keeps a
+                // negative remainder and ends in the first-stop branch below. Example: -10 with
+                // the numbers above gives num13 = 0 and ends at -40.
+                num13 = (int)(value / cycleLength);
+                value = (float)(value - cycleLength * num13);
+                // num3 / cycleLength equals colorCycles, so a remainder under cycleLength maps
+                // back into the first-to-last span.
+                value = (float)(value * (num3 / cycleLength));
+                value = (float)(value + num5b);
+                // Values at or below the first stop, or above the last, take an end stop's colour
+                // without blending.
+                if (value <= num5b)
+                {
+                    num2 = abmy(a, *(float*)auwy(a, 0));
+                }
+                else if (value > num8)
+                {
+                    num2 = abmy(a, *(float*)auwy(a, i - 1));
+                }
+                else
+                {
+                    // Walks segments from the top stop downward and stops at the first one where
+                    // lower < value <= upper. This assumes stop values ascend with index. If no
+                    // pair brackets value, all three channels stay zero and the result is 0.
+                    for (j = i - 1; j >= 1; j--)
+                    {
+                        upper = *(float*)auwy(a, j);
+                        lower = *(float*)auwy(a, j - 1);
+                        if ((value <= upper) && (value > lower))
+                        {
+                            num = AbsoluteValue((float)(upper - lower));
+                            // num is the distance from the upper stop as a fraction of the segment
+                            // width: 0 at upper, 1 at lower. Example: stops 0 and 10 with value
+                            // 7.5 give 0.25.
+                            num = (upper - value) / num;
+                            num4 = abmy(a, *(float*)auwy(a, j));
+                            num6 = abmy(a, *(float*)auwy(a, j - 1));
+                            // Each channel starts from the upper stop's byte and moves by num
+                            // times the difference to the lower stop's byte. Example: upper byte
+                            // 100, lower byte 200 and num 0.25 give 100 + 25 = 125. The sum is cut
+                            // to a byte.
+                            num11 = (byte)((byte)(num4 & 255u) + ((uint)(((byte)(num6 & 255u) - (byte)(num4 & 255u)) * num) & 255u));
+                            num10 = (byte)((byte)((num4 >> 8) & 255u) + ((uint)(((byte)((num6 >> 8) & 255u) - (byte)((num4 >> 8) & 255u)) * num) & 255u));
+                            num9 = (byte)((byte)((num4 >> 16) & 255u) + ((uint)(((byte)((num6 >> 16) & 255u) - (byte)((num4 >> 16) & 255u)) * num) & 255u));
+                            break;
+                        }
+                    }
+                    num2 = (uint)(num11 | (num10 << 8) | (num9 << 16));
+                }
+            }
+        }
+        return num2;
+    }
+
+    /// <summary>
+    /// Writes the channels through the five-argument abmy using value as given. There is no cycle
+    /// folding as in ComputeGradientColor. Alpha is always 255.
+    /// </summary>
+    internal static unsafe void GetOpaqueGradientColor(ACGradient* a, float value, byte* red, byte* green, byte* blue, byte* alpha)
+    {
+        *alpha = 0xff;
+        abmy(a, value, red, green, blue);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsInflectionLess(ATInflectionDesc* elem1, ATInflectionDesc* elem2)
+    {
+        int num;
+        // Compares only the leading float of each descriptor with strict less-than. Equal keys
+        // return false in both directions, and a NaN key always compares false.
+        if (*(float*)elem2 > *(float*)elem1)
+        {
+            num = 1;
+        }
+        else
+        {
+            num = 0;
+        }
+        return (num != 0);
+    }
+
+    internal static unsafe IteratorBase* AsIteratorBase(IteratorBase* a)
+    {
+        return a;
+    }
+
+    internal static unsafe long DifferenceOf(NativeBlock32* a, IteratorOperand* _Right)
+    {
+        long num = abjk((IteratorOperand*)a, _Right);
+        return num;
+    }
+
+    internal static unsafe ATInflectionDesc* GetUncheckedBase(NativeBlock32* _It)
+    {
+        ATInflectionDesc* _Ptr;
+        // The default tag carries no data. GetUncheckedBaseTagged never reads that parameter.
+        _Different_checked_iterator_base_type_tag _Iterator_base_type = default(_Different_checked_iterator_base_type_tag);
+        _Ptr = GetUncheckedBaseTagged(_It, _Iterator_base_type);
+        return _Ptr;
+    }
+
+    internal static unsafe ATInflectionDesc* GetUncheckedBaseTagged(NativeBlock32* _It, _Different_checked_iterator_base_type_tag __unnamed002)
+    {
+        ATInflectionDesc* _Ptr = abnt(_It);
+        return _Ptr;
+    }
+
+    internal static unsafe void TransferInflection(ATInflectionDesc* _Left, ATInflectionDesc* _Right)
+    {
+        abod(_Left, _Right);
+    }
+
+    internal static unsafe long* NullLongPointer(ATInflectionDesc* a)
+    {
+        long* pointer = null;
+        return pointer;
+    }
+
+    internal static unsafe ATInflectionDesc* NullInflectionDesc(ATInflectionDesc* a)
+    {
+        ATInflectionDesc* pointer = null;
+        return pointer;
+    }
+
+    internal static unsafe AllocatorRef* AsAllocatorBaseFromIterator(AllocatorRef* a, IteratorBase* b)
+    {
+        return a;
+    }
+
+    [SpecialName]
+    internal static unsafe IteratorBase* AddAssign(IteratorBase* a, IteratorBase* b)
+    {
+        return a;
+    }
+
+    /// <summary>
+    /// ablu runs on the gradient in every case. Bit 0 of b decides whether its memory is also
+    /// deleted. The pointer is returned either way, so when bit 0 is set the caller must not
+    /// dereference it.
+    /// </summary>
+    internal static unsafe void* DestroyGradient(ACGradient* a, uint b)
+    {
+        ablu(a);
+        if ((b & 1u) != 0u)
+        {
+            delete(a);
+        }
+        void* voidPtr = (void*)a;
+        return voidPtr;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsNotEqualOperand(IteratorOperand* a, IteratorOperand* _Right)
+    {
+        int num;
+        // Returns the negation of aboq's result.
+        if (!aboq(a, _Right))
+        {
+            num = 1;
+        }
+        else
+        {
+            num = 0;
+        }
+        return (num != 0);
+    }
+
+    internal static unsafe void ReleaseIteratorHolder(Block24Slot30* a)
+    {
+        abow((IteratorCore*)a);
+    }
+
+    internal static unsafe int GetInitialSize(Incremental* a)
+    {
+        // Returns the constant 20 whatever a points to.
+        int num = 20;
+        return num;
+    }
+
+    internal static unsafe int GetHeaderSize(Incremental* a)
+    {
+        int num;
+        // Returns the constant 36 whatever a points to.
+        int num2 = 36;
+        num = num2;
+        return num;
+    }
+
+    internal static unsafe Allocator* AsAllocatorRef(Allocator* a)
+    {
+        return a;
+    }
+
+    /// <summary>
+    /// Advances in place and returns the same pointer, so calls can be chained.
+    /// </summary>
+    internal static unsafe NativeBlock63* AdvanceIteratorRange(NativeBlock63* a, long _Off)
+    {
+        abqu((IteratorWrapper*)a, _Off);
+        NativeBlock63* pointer = a;
+        return pointer;
+    }
+
+    internal static unsafe _Undefined_move_tag GetMoveTag(IncrementalDesc** a)
+    {
+        _Undefined_move_tag undefined;
+        undefined = default(_Undefined_move_tag);
+        return undefined;
+    }
+
+    internal static unsafe IncrementalDesc* UninitializedMoveDescriptors(IncrementalDesc* _First, IncrementalDesc* _Last, IncrementalDesc* _Dest, Allocator* _Al, _Undefined_move_tag __unnamed005, _Range_checked_iterator_tag __unnamed006)
+    {
+        IncrementalDesc* _Ptr = abri(_First, _Last, _Dest, _Al);
+        return _Ptr;
+    }
+
+    internal static unsafe void ConstructDescriptor(Allocator* a, IncrementalDesc* _Ptr, IncrementalDesc* _Val)
+    {
+        abrj(_Ptr, _Val);
+    }
+
+    internal static unsafe ulong GetMaxDescriptorCount(Allocator* a)
+    {
+        // 0 < num always holds for this constant, so the fallback of 1 is never taken and the
+        // constant is returned unchanged.
+        ulong num = 124640162660199673ul;
+        ulong num3;
+        if (0 < num)
+        {
+            num3 = num;
+        }
+        else
+        {
+            num3 = 1L;
+        }
+        ulong num2 = num3;
+        return num2;
+    }
+
+    internal static unsafe IncrementalDesc* AllocateDescriptors(Allocator* a, ulong _Count)
+    {
+        IncrementalDesc* _Ptr = abrp(_Count, 0L);
+        return _Ptr;
+    }
+
+    internal static unsafe AllocatorRef* AsAllocatorBaseRef(AllocatorRef* a, Allocator* b)
+    {
+        return a;
+    }
+
+    [SpecialName]
+    internal static unsafe Allocator* AssignAllocator(Allocator* a, Allocator* b)
+    {
+        return a;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsNotEqualWrapper(IteratorWrapper* a, IteratorWrapper* _Right)
+    {
+        int num;
+        if (!abrx(a, _Right))
+        {
+            num = 1;
+        }
+        else
+        {
+            num = 0;
+        }
+        return (num != 0);
+    }
+
+    internal static unsafe random_access_iterator_tag* AsRandomAccessTagDesc(random_access_iterator_tag* a, IncrementalDesc** b, IncrementalDesc** c)
+    {
+        random_access_iterator_tag* tagPtr = a;
+        return tagPtr;
+    }
+
+    internal static unsafe IncrementalDesc* DereferenceBaseTagged(IncrementalDesc** _It, _Unchanged_checked_iterator_base_type_tag __unnamed002)
+    {
+        IncrementalDesc* pointer = *_It;
+        return pointer;
+    }
+
+    internal static unsafe IncrementalDesc* GetBaseAddress(IncrementalDesc** _It)
+    {
+        IncrementalDesc* _Ptr;
+        // The default tag carries no data. DereferenceBaseTagged never reads that parameter.
+        _Unchanged_checked_iterator_base_type_tag _Iterator_base_type = default(_Unchanged_checked_iterator_base_type_tag);
+        _Ptr = DereferenceBaseTagged(_It, _Iterator_base_type);
+        return _Ptr;
+    }
+
+    internal static unsafe LongValue48* ResetBaseIterator(LongValue48* a)
+    {
+        ClearIteratorBase((_Iterator_base_aux*)a);
+        return a;
+    }
+
+    internal static unsafe DerivedIteratorAux* ResetDerivedIterator(DerivedIteratorAux* a)
+    {
+        ResetBaseIterator((LongValue48*)a);
+        return a;
+    }
+
+    internal static unsafe NativeBlock63* EmplaceIteratorRange(NativeBlock63* a, IncrementalDesc* _Ptr, _Container_base_aux* _Pvector)
+    {
+        absh((IteratorWrapper*)a, _Ptr, _Pvector);
+        return a;
+    }
+
+    internal static unsafe void ClearVectorIterator(Block24Slot61* a)
+    {
+        absl((VectorIteratorCore*)a);
+    }
+
+    internal static unsafe void NoOpDestroy(IncrementalDesc* _Ptr)
+    {
+    }
+
+    /// <summary>
+    /// NoOpDestroy has an empty body, so a descriptor gets no per-element teardown.
+    /// </summary>
+    internal static unsafe void DestroyDescriptor(Allocator* a, IncrementalDesc* _Ptr)
+    {
+        NoOpDestroy(_Ptr);
+    }
+
+    internal static unsafe _Nonscalar_ptr_iterator_tag GetNonscalarTag(IncrementalDesc** a, IncrementalDesc** b)
+    {
+        _Nonscalar_ptr_iterator_tag nonscalar;
+        nonscalar = default(_Nonscalar_ptr_iterator_tag);
+        return nonscalar;
+    }
+
+    /// <summary>
+    /// The count argument is ignored, and the whole block goes to delete.
+    /// </summary>
+    internal static unsafe void DeallocateDescriptors(Allocator* a, IncrementalDesc* _Ptr, ulong __unnamed002)
+    {
+        delete(_Ptr);
+    }
+
+    internal static unsafe void ResetInfoField(InfoField* a)
+    {
+    }
+
+    internal static unsafe void ClearInfoField(InfoField* a)
+    {
+    }
+
+    /// <summary>
+    /// A null slot is left alone. The slot is always set to null afterwards, so a second call does
+    /// nothing. Passing 1 makes DestroyInfoField delete the field's memory.
+    /// </summary>
+    internal static unsafe void DestroyInfoFieldPointer(InfoField** infoField)
+    {
+        InfoField* pointer = *infoField;
+        if (pointer != null)
+        {
+            DestroyInfoField(pointer, 1u);
+        }
+        *infoField = null;
+    }
+
+    /// <summary>
+    /// ResetInfoField has an empty body, so the only effect here is the delete when bit 0 of b is
+    /// set. The returned pointer must not be dereferenced after that.
+    /// </summary>
+    internal static unsafe void* DestroyInfoField(InfoField* a, uint b)
+    {
+        ResetInfoField(a);
+        if ((b & 1u) != 0u)
+        {
+            delete(a);
+        }
+        void* voidPtr = (void*)a;
+        return voidPtr;
+    }
+
+    internal static unsafe InfoLayerList* InitializeLayerList(InfoLayerList* a)
+    {
+        abui((InfoLayerStorage*)a);
+        return a;
+    }
+
+    internal static unsafe void ClearLayerList(InfoLayerList* a)
+    {
+        abvq((InfoLayerStorage*)a);
+    }
+
+    internal static unsafe void ResetRangeHolder(RangeHolder* a)
+    {
+        abuk(a, 0L, unchecked(-1L));
+    }
+
+    internal static unsafe void ResetRangeHolderB(RangeHolderB* a)
+    {
+        abvd(a, 0L, unchecked(-1L));
+    }
+
+    internal static unsafe LocatorArray* AssignLocatorArray2(LocatorArray* a, LocatorArray* sourceLocators)
+    {
+        // Skips the copy when source and destination are the same array, so self-assignment leaves
+        // the contents untouched.
+        if ((nint)sourceLocators != (nint)a)
+        {
+            abxq((LocatorStorage*)a, (LocatorStorage*)sourceLocators);
+        }
+        LocatorArray* pointer = a;
+        return pointer;
+    }
+
+    internal static unsafe Locator* GetLocatorAt(LocatorArray* a, int index)
+    {
+        // There is no range check here. A negative index is cast unchecked to ulong and becomes a
+        // value near 2^64 instead of being rejected. GetLocatorOrNull and TryCopyLocator check the
+        // index against the count.
+        Locator* locatorPtr = auxu((LocatorStorage*)a, unchecked((ulong)index));
+        return locatorPtr;
+    }
+
+    internal static unsafe Locator* GetLocatorPointer(LocatorArray* a, int index)
+    {
+        Locator* locatorPtr = abxu((LocatorStorage*)a, unchecked((ulong)index));
+        return locatorPtr;
+    }
+
+    internal static unsafe void ResizeLocatorArray(LocatorArray* a, int size)
+    {
+        abxr((LocatorStorage*)a, unchecked((ulong)size));
+    }
+
+    internal static unsafe void ReserveLocatorArray(LocatorArray* a, int size)
+    {
+        abxt((LocatorStorage*)a, unchecked((ulong)size));
+    }
+
+    internal static unsafe void ReleaseLocatorArray(LocatorArray* a)
+    {
+        abxy((LocatorStorage*)a);
+    }
+
+    internal static unsafe int AddLocator(LocatorArray* a, Locator* locator)
+    {
+        // Returns the index of the entry just added, which is the new count minus 1. AppendLocator
+        // behaves identically.
+        abxv((LocatorStorage*)a, locator);
+        int num = (int)acie((LocatorStorage*)a) - 1;
+        return num;
+    }
+
+    internal static unsafe int AppendLocator(LocatorArray* a, Locator* locator)
+    {
+        abxv((LocatorStorage*)a, locator);
+        int num = (int)acie((LocatorStorage*)a) - 1;
+        return num;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool SetLocatorAt(LocatorArray* a, int index, Locator* locator)
+    {
+        bool flag = abwc(a, index, locator);
+        return flag;
+    }
+
+    internal static unsafe Locator* GetLocatorOrNull(LocatorArray* a, int index)
+    {
+        Locator* locatorPtr;
+        // The non-short-circuit | reads the count even for a negative index. An empty array
+        // rejects every index.
+        if ((index >= (int)acie((LocatorStorage*)a)) | (index < 0))
+        {
+            locatorPtr = null;
+        }
+        else
+        {
+            locatorPtr = abxu((LocatorStorage*)a, unchecked((ulong)index));
+        }
+        return locatorPtr;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool TryCopyLocator(LocatorArray* a, int index, Locator* locator)
+    {
+        bool flag;
+        if ((index >= (int)acie((LocatorStorage*)a)) | (index < 0))
+        {
+            flag = false;
+        }
+        else
+        {
+            // Copies exactly 16 bytes into locator, so the destination must have room for that
+            // many.
+            memcpy(locator, abxu((LocatorStorage*)a, unchecked((ulong)index)), 16L);
+            flag = true;
+        }
+        return flag;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool TryReadLocator(LocatorArray* a, int index, Locator* locator)
+    {
+        bool flag = TryCopyLocator(a, index, locator);
+        return flag;
+    }
+
+    internal static unsafe int GetLocatorCount(LocatorArray* a)
+    {
+        int num = (int)acie((LocatorStorage*)a);
+        return num;
+    }
+
+    internal static unsafe int GetLocatorLastIndex(LocatorArray* a)
+    {
+        // On an empty array this returns -1.
+        int num = (int)acie((LocatorStorage*)a) - 1;
+        return num;
+    }
+
+    internal static unsafe LocatorZArray* AssignLocatorZArray(LocatorZArray* a, LocatorZArray* sourceLocators)
+    {
+        // Same self-assignment guard as AssignLocatorArray2.
+        if ((nint)sourceLocators != (nint)a)
+        {
+            abya((LocatorZStorage*)a, (LocatorZStorage*)sourceLocators);
+        }
+        LocatorZArray* pointer = a;
+        return pointer;
+    }
+
+    internal static unsafe LocatorZ* GetLocatorZAt(LocatorZArray* a, int index)
+    {
+        LocatorZ* locatorPtr = auxv((LocatorZStorage*)a, unchecked((ulong)index));
+        return locatorPtr;
+    }
+
+    internal static unsafe LocatorZ* GetLocatorZPointer(LocatorZArray* a, int index)
+    {
+        LocatorZ* locatorPtr = abye((LocatorZStorage*)a, unchecked((ulong)index));
+        return locatorPtr;
+    }
+
+    internal static unsafe void ResizeLocatorZArray(LocatorZArray* a, int size)
+    {
+        abyb((LocatorZStorage*)a, unchecked((ulong)size));
+    }
+
+    internal static unsafe void ReserveLocatorZArray(LocatorZArray* a, int size)
+    {
+        abyd((LocatorZStorage*)a, unchecked((ulong)size));
+    }
+
+    internal static unsafe void ReleaseLocatorZArray(LocatorZArray* a)
+    {
+        abyi((LocatorZStorage*)a);
+    }
+
+    internal static unsafe int AddLocatorZ(LocatorZArray* a, LocatorZ* locator)
+    {
+        // Returns the new count minus 1, the index of the added entry.
+        abyf((LocatorZStorage*)a, locator);
+        int num = (int)acht((LocatorZStorage*)a) - 1;
+        return num;
+    }
+
+    internal static unsafe int AppendLocatorZ(LocatorZArray* a, LocatorZ* locator)
+    {
+        abyf((LocatorZStorage*)a, locator);
+        int num = (int)acht((LocatorZStorage*)a) - 1;
+        return num;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool SetLocatorZAt(LocatorZArray* a, int index, LocatorZ* locator)
+    {
+        bool flag = abwq(a, index, locator);
+        return flag;
+    }
+
+    internal static unsafe LocatorZ* GetLocatorZOrNull(LocatorZArray* a, int index)
+    {
+        LocatorZ* locatorPtr;
+        if ((index >= (int)acht((LocatorZStorage*)a)) | (index < 0))
+        {
+            locatorPtr = null;
+        }
+        else
+        {
+            locatorPtr = abye((LocatorZStorage*)a, unchecked((ulong)index));
+        }
+        return locatorPtr;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool TryCopyLocatorZ(LocatorZArray* a, int index, LocatorZ* locator)
+    {
+        bool flag;
+        if ((index >= (int)acht((LocatorZStorage*)a)) | (index < 0))
+        {
+            flag = false;
+        }
+        else
+        {
+            // Copies 24 bytes, so the destination must have room for that many.
+            memcpy(locator, abye((LocatorZStorage*)a, unchecked((ulong)index)), 24L);
+            flag = true;
+        }
+        return flag;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool TryReadLocatorZ(LocatorZArray* a, int index, LocatorZ* locator)
+    {
+        bool flag = TryCopyLocatorZ(a, index, locator);
+        return flag;
+    }
+
+    internal static unsafe int GetLocatorZCount(LocatorZArray* a)
+    {
+        int num = (int)acht((LocatorZStorage*)a);
+        return num;
+    }
+
+    internal static unsafe int GetLocatorZLastIndex(LocatorZArray* a)
+    {
+        // On an empty array this returns -1.
+        int num = (int)acht((LocatorZStorage*)a) - 1;
+        return num;
+    }
+
+    internal static unsafe LocatorZAArray* AssignLocatorZAArray2(LocatorZAArray* a, LocatorZAArray* sourceLocators)
+    {
+        // Same self-assignment guard as AssignLocatorArray2.
+        if ((nint)sourceLocators != (nint)a)
+        {
+            abyk((LocatorZAStorage*)a, (LocatorZAStorage*)sourceLocators);
+        }
+        LocatorZAArray* pointer = a;
+        return pointer;
+    }
+
+    internal static unsafe LocatorZA* GetLocatorZAAt(LocatorZAArray* a, int index)
+    {
+        LocatorZA* locatorPtr = auxw((LocatorZAStorage*)a, unchecked((ulong)index));
+        return locatorPtr;
+    }
+
+    internal static unsafe LocatorZA* GetLocatorZAPointer(LocatorZAArray* a, int index)
+    {
+        LocatorZA* locatorPtr = abyo((LocatorZAStorage*)a, unchecked((ulong)index));
+        return locatorPtr;
+    }
+
+    internal static unsafe void ResizeLocatorZAArray(LocatorZAArray* a, int size)
+    {
+        abyl((LocatorZAStorage*)a, unchecked((ulong)size));
+    }
+
+    internal static unsafe void ReserveLocatorZAArray(LocatorZAArray* a, int size)
+    {
+        abyn((LocatorZAStorage*)a, unchecked((ulong)size));
+    }
+
+    internal static unsafe void ReleaseLocatorZAArray(LocatorZAArray* a)
+    {
+        abys((LocatorZAStorage*)a);
+    }
+
+    internal static unsafe int AddLocatorZA(LocatorZAArray* a, LocatorZA* locator)
+    {
+        // Returns the new count minus 1, the index of the added entry.
+        abyp((LocatorZAStorage*)a, locator);
+        int num = (int)achi((LocatorZAStorage*)a) - 1;
+        return num;
+    }
+
+    internal static unsafe int AppendLocatorZA(LocatorZAArray* a, LocatorZA* locator)
+    {
+        abyp((LocatorZAStorage*)a, locator);
+        int num = (int)achi((LocatorZAStorage*)a) - 1;
+        return num;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool SetLocatorZAAt(LocatorZAArray* a, int index, LocatorZA* locator)
+    {
+        bool flag = abxe(a, index, locator);
+        return flag;
+    }
+
+    internal static unsafe LocatorZA* GetLocatorZAOrNull(LocatorZAArray* a, int index)
+    {
+        LocatorZA* locatorPtr;
+        if ((index >= (int)achi((LocatorZAStorage*)a)) | (index < 0))
+        {
+            locatorPtr = null;
+        }
+        else
+        {
+            locatorPtr = abyo((LocatorZAStorage*)a, unchecked((ulong)index));
+        }
+        return locatorPtr;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool TryCopyLocatorZA(LocatorZAArray* a, int index, LocatorZA* locator)
+    {
+        bool flag;
+        if ((index >= (int)achi((LocatorZAStorage*)a)) | (index < 0))
+        {
+            flag = false;
+        }
+        else
+        {
+            // Copies 24 bytes, as for LocatorZ; the destination must have room for that many.
+            memcpy(locator, abyo((LocatorZAStorage*)a, unchecked((ulong)index)), 24L);
+            flag = true;
+        }
+        return flag;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool TryReadLocatorZA(LocatorZAArray* a, int index, LocatorZA* locator)
+    {
+        bool flag = TryCopyLocatorZA(a, index, locator);
+        return flag;
+    }
+
+    internal static unsafe int GetLocatorZACount(LocatorZAArray* a)
+    {
+        int num = (int)achi((LocatorZAStorage*)a);
+        return num;
+    }
+
+    internal static unsafe int GetLocatorZALastIndex(LocatorZAArray* a)
+    {
+        // On an empty array this returns -1.
+        int num = (int)achi((LocatorZAStorage*)a) - 1;
+        return num;
+    }
+
+    internal static unsafe double TriangleSignedArea(int i1, int i2, int i, LocatorStorage* vertices)
+    {
+        double num = aciw(auxu(vertices, unchecked((ulong)i2)), auxu(vertices, unchecked((ulong)i1)), auxu(vertices, unchecked((ulong)i)), -1.0);
+        return num;
+    }
+
+    internal static unsafe double TriangleSignedAreaZ(int i1, int i2, int i, LocatorZStorage* vertices)
+    {
+        // Each LocatorZ is cast to Locator, so only its leading part is read. This relies on
+        // LocatorZ starting with the same layout as Locator.
+        double num = aciw(((Locator*)auxv(vertices, unchecked((ulong)i2))), ((Locator*)auxv(vertices, unchecked((ulong)i1))), ((Locator*)auxv(vertices, unchecked((ulong)i))), -1.0);
+        return num;
+    }
+
+    internal static unsafe double TriangleSignedAreaZA(int i1, int i2, int i, LocatorZAStorage* vertices)
+    {
+        // Same cast as TriangleSignedAreaZ; LocatorZA must also start with the Locator layout.
+        double num = aciw(((Locator*)auxw(vertices, unchecked((ulong)i2))), ((Locator*)auxw(vertices, unchecked((ulong)i1))), ((Locator*)auxw(vertices, unchecked((ulong)i))), -1.0);
+        return num;
+    }
+
+    internal static unsafe void ReleaseListIterator(ListIteratorHolder* a)
+    {
+        acat((ListIteratorCore*)a);
+    }
+
+    internal static unsafe ListSlotHolder* AsListSlotHolder(ListSlotHolder* a)
+    {
+        return a;
+    }
+
+    internal static unsafe ListSlot* AsListSlot(ListSlot* a)
+    {
+        return a;
+    }
+
+    internal static unsafe ListSlotRef* AsListSlotRef(ListSlotRef* a)
+    {
+        return a;
+    }
+
+    internal static unsafe NativeBlock66* EmplaceLocatorIterator(NativeBlock66* a, Locator* _Ptr, _Container_base_aux* _Pvector)
+    {
+        acgg((IntIteratorBase*)a, _Ptr, _Pvector);
+        return a;
+    }
+
+    internal static unsafe NativeBlock66* AdvanceLocatorIterator(NativeBlock66* a, long _Off)
+    {
+        acba((IntIteratorBase*)a, _Off);
+        NativeBlock66* pointer = a;
+        return pointer;
+    }
+
+    internal static unsafe NativeBlock67* EmplaceLocatorZIterator(NativeBlock67* a, LocatorZ* _Ptr, _Container_base_aux* _Pvector)
+    {
+        acgd((LocatorZIteratorBase*)a, _Ptr, _Pvector);
+        return a;
+    }
+
+    internal static unsafe NativeBlock67* AdvanceLocatorZIterator(NativeBlock67* a, long _Off)
+    {
+        acbc((LocatorZIteratorBase*)a, _Off);
+        NativeBlock67* pointer = a;
+        return pointer;
+    }
+
+    internal static unsafe NativeBlock68* EmplaceLocatorZAIterator(NativeBlock68* a, LocatorZA* _Ptr, _Container_base_aux* _Pvector)
+    {
+        acga((LocatorZAIteratorBase*)a, _Ptr, _Pvector);
+        return a;
+    }
+
+    internal static unsafe NativeBlock68* AdvanceLocatorZAIterator(NativeBlock68* a, long _Off)
+    {
+        acbe((LocatorZAIteratorBase*)a, _Off);
+        NativeBlock68* pointer = a;
+        return pointer;
+    }
+
+    internal static unsafe IntAllocator* AsIntBuffer(IntAllocator* a)
+    {
+        return a;
+    }
+
+    [SpecialName]
+    internal static unsafe IntAllocator* AssignIntBuffer(IntAllocator* a, IntAllocator* b)
+    {
+        return a;
+    }
+
+    /// <summary>
+    /// The count argument is ignored, and the whole block goes to delete.
+    /// </summary>
+    internal static unsafe void DeallocateIntBuffer(IntAllocator* a, int* _Ptr, ulong __unnamed002)
+    {
+        delete(_Ptr);
+    }
+
+    internal static unsafe int* AllocateIntBuffer(IntAllocator* a, ulong _Count)
+    {
+        int* pointer = accu(_Count, 0L);
+        return pointer;
+    }
+
+    internal static unsafe Block16Slot14* EmplaceIntIterator(Block16Slot14* a, int* _Ptr, _Container_base_aux* _Pvector)
+    {
+        acbj((NativeBlock16*)a, _Ptr, _Pvector);
+        return a;
+    }
+
+    internal static unsafe Block16Slot14* AdvanceIntIterator(Block16Slot14* a, long _Off)
+    {
+        acbk((NativeBlock16*)a, _Off);
+        Block16Slot14* pointer = a;
+        return pointer;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsNotEqualIntBase(IntIteratorBase* a, IntIteratorBase* _Right)
+    {
+        int num;
+        if (!acbo(a, _Right))
+        {
+            num = 1;
+        }
+        else
+        {
+            num = 0;
+        }
+        return (num != 0);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsNotEqualLocatorZBase(LocatorZIteratorBase* a, LocatorZIteratorBase* _Right)
+    {
+        int num;
+        if (!acbp(a, _Right))
+        {
+            num = 1;
+        }
+        else
+        {
+            num = 0;
+        }
+        return (num != 0);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsNotEqualLocatorZABase(LocatorZAIteratorBase* a, LocatorZAIteratorBase* _Right)
+    {
+        int num;
+        if (!acbq(a, _Right))
+        {
+            num = 1;
+        }
+        else
+        {
+            num = 0;
+        }
+        return (num != 0);
+    }
+
+    internal static unsafe ulong GetIntBufferMaxSize(IntAllocator* a)
+    {
+        // This is the largest count of 4-byte ints whose byte size still fits in 64 bits:
+        // 0x3FFFFFFFFFFFFFFF × 4 = 0xFFFFFFFFFFFFFFFC. Since 0 < num always holds, the fallback of
+        // 1 is never taken.
+        ulong num = 0x3fffffffffffffff;
+        ulong num3;
+        if (0 < num)
+        {
+            num3 = num;
+        }
+        else
+        {
+            num3 = 1L;
+        }
+        ulong num2 = num3;
+        return num2;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsNotEqualIntCore(NativeBlock16* a, NativeBlock16* _Right)
+    {
+        int num;
+        if (!acbr(a, _Right))
+        {
+            num = 1;
+        }
+        else
+        {
+            num = 0;
+        }
+        return (num != 0);
+    }
+
+    internal static unsafe LuIteratorHolder* ResetLuIterator(LuIteratorHolder* a)
+    {
+        ResetLvIterator((LuIteratorCore*)a);
+        return a;
+    }
+
+    internal static unsafe LuIteratorCore* ResetLvIterator(LuIteratorCore* a)
+    {
+        ClearIteratorBase((_Iterator_base_aux*)a);
+        return a;
+    }
+
+    internal static unsafe AllocatorRef* AsAllocatorBaseIntRef(AllocatorRef* a, IntAllocator* b)
+    {
+        return a;
+    }
+
+    internal static unsafe Locator* GetLocatorIterator(Locator** _It)
+    {
+        Locator* _Ptr;
+        _Unchanged_checked_iterator_base_type_tag _Iterator_base_type = default(_Unchanged_checked_iterator_base_type_tag);
+        _Ptr = ReadLocatorPointer(_It, _Iterator_base_type);
+        return _Ptr;
+    }
+
+    internal static unsafe random_access_iterator_tag* AsRandomAccessTagLocator(random_access_iterator_tag* a, Locator** b, Locator** c)
+    {
+        random_access_iterator_tag* tagPtr = a;
+        return tagPtr;
+    }
+
+    internal static unsafe LocatorZ* GetLocatorZIterator(LocatorZ** _It)
+    {
+        LocatorZ* _Ptr;
+        _Unchanged_checked_iterator_base_type_tag _Iterator_base_type = default(_Unchanged_checked_iterator_base_type_tag);
+        _Ptr = ReadLocator3DPointer(_It, _Iterator_base_type);
+        return _Ptr;
+    }
+
+    internal static unsafe random_access_iterator_tag* AsRandomAccessTagLocatorZ(random_access_iterator_tag* a, LocatorZ** b, LocatorZ** c)
+    {
+        random_access_iterator_tag* tagPtr = a;
+        return tagPtr;
+    }
+
+    internal static unsafe LocatorZA* GetLocatorZAIterator(LocatorZA** _It)
+    {
+        LocatorZA* _Ptr;
+        _Unchanged_checked_iterator_base_type_tag _Iterator_base_type = default(_Unchanged_checked_iterator_base_type_tag);
+        _Ptr = ReadLocatorAltitudePointer(_It, _Iterator_base_type);
+        return _Ptr;
+    }
+}

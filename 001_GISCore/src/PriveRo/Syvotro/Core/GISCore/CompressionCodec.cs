@@ -1,0 +1,3 @@
+namespace PriveRo.Syvotro.Core.GISCore
+{
+}

@@ -1,0 +1,5 @@
+using PriveRo.Syvotro.Common.Localization;
+
+namespace PriveRo.Syvotro.Core.GISCore
+{
+}

@@ -1,0 +1,13 @@
+namespace Autodesk.Catalyst.Components.Display.Analyses.Skeletal
+{
+    /// <summary>
+    /// An analysis result type that adds nothing to the base result.
+    /// </summary>
+    public class SkeletalAnalysisResult : AnalysisResult
+    {
+        public SkeletalAnalysisResult(Analyses.AnalysisRequests requests)
+            : base(requests)
+        {
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using Autodesk.Catalyst.Components.Inferencing.Operands;
+using d = Autodesk.Catalyst.Components.Core.Math;
+
+namespace Autodesk.Catalyst.Components.Inferencing.Inferences
+{
+   /// <summary>
+   /// The InferencePerpendicular class is used build an inference where a target 
+   /// operand and source operand are perpendicular to each other 
+   /// (like two perpendicular lines).
+   /// </summary>
+   public class InferencePerpendicular : InferencePosition
+   {
+      /// <summary>
+      /// Kept apart from the inferred position. Compare ranks candidates by how far this point is
+      /// from the proposed world position.
+      /// </summary>
+      d.Point3d mPtIntersection;
+
+      public InferencePerpendicular( InferenceSolver        solver, 
+                                     Operand                target,
+                                     Operand                source,
+                                     d.Point3d              intersection,
+                                     d.Point3d              inferredPosition,
+                                     InferenceWeight        weight )
+         : base( solver, target, source, inferredPosition, weight )
+      {
+         mPtIntersection = intersection;
+      }
+
+
+      public d.Point3d Intersection
+      {
+         get { return mPtIntersection; }
+      }
+   }
+}

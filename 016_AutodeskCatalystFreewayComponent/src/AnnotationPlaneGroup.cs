@@ -1,0 +1,23 @@
+using Autodesk.Catalyst.Components.Display.Graphics;
+using Autodesk.Catalyst.Components.Core.Framework.Objects;
+
+using Component = Autodesk.Catalyst.Components.Framework.Objects.Component;
+using static Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.Statics;
+
+namespace Autodesk.Catalyst.Freeway.Components.Browser
+{
+    /// <summary>
+    /// Groups annotation planes under one node shown with the generic folder icon.
+    /// </summary>
+    public class AnnotationPlaneGroup : BrowserNodeGadget
+    {
+        #region "Constructors/Destructors"
+
+        public AnnotationPlaneGroup(BrowserNode bn)
+            : base(bn)
+        {
+            this.SetImages(null, GenericFolder);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,18 @@
+using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
+using Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu;
+using System.Windows.Forms;
+
+namespace Autodesk.Catalyst.Freeway.Components.Browser
+{
+    /// <summary>
+    /// Gadget for a saved-view node; shows the saved-view icon.
+    /// </summary>
+    public class NamedView : BrowserNodeGadget
+    {
+        public NamedView(BrowserNode bn)
+            : base(bn)
+        {
+            SetImages(null, PlugIn.Statics.NamedView);
+        }
+    }
+}

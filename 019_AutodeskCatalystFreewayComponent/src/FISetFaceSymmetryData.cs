@@ -1,0 +1,48 @@
+using System.Runtime;
+using Autodesk.Catalyst.Components.Body.Objects;
+using Autodesk.Catalyst.Components.Core.Algebraic;
+using Autodesk.Catalyst.Components.Core.Conics;
+using Autodesk.Catalyst.Components.Core.Geometry;
+using Autodesk.Catalyst.Components.Core.Math;
+using Autodesk.Catalyst.Components.Display.Properties;
+using Autodesk.Catalyst.Components.FileStorage;
+using Autodesk.Catalyst.Components.Model;
+using Autodesk.Catalyst.Components.Model.Database;
+using Autodesk.Catalyst.Components.Model.Properties;
+using Autodesk.Catalyst.Freeway.Components.Browser;
+using Autodesk.Catalyst.Freeway.Components.ComponentUtility;
+using Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil;
+using Autodesk.Catalyst.Freeway.Components.FIBodyUtil;
+using Autodesk.Catalyst.Freeway.Components.FIDwg;
+using Autodesk.Catalyst.Freeway.Components.FIDwgUtility;
+using Autodesk.Catalyst.Freeway.Components.FIEntityTracking;
+using Autodesk.Catalyst.Freeway.Components.FIEntityTrackingUtil;
+using Autodesk.Catalyst.Freeway.Components.FIExternalDatabaseInfo;
+using Autodesk.Catalyst.Freeway.Components.FIFreeformCommonModel;
+using Autodesk.Catalyst.Freeway.Components.FIModeling;
+using Autodesk.Catalyst.Freeway.Components.FITag;
+using Autodesk.Catalyst.Freeway.Components.FITransaction;
+using Autodesk.Catalyst.Freeway.Components.FIUtility;
+using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
+using Autodesk.Catalyst.Freeway.PlugIns;
+using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
+using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Utils;
+using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+
+namespace Autodesk.Catalyst.Freeway.Components.FIRequests
+{
+    public partial class FISetFaceSymmetryData : FIFormSymmetryRequestData
+    {
+        /// <summary>
+        /// Needs no mirror-plane check here; the controller is given both faces directly.
+        /// </summary>
+        public override bool ExecuteRequest(FIFormSymmetryRequest req)
+        {
+            return req.ForceFaceSymmetry(this.mFace1, this.mFace2);
+        }
+        
+        public TagIdType mFace1;
+        
+        public TagIdType mFace2;
+    }
+}

@@ -1,0 +1,63 @@
+using System.Runtime;
+using Autodesk.Catalyst.Components.Body.Objects;
+using Autodesk.Catalyst.Components.Core.Algebraic;
+using Autodesk.Catalyst.Components.Core.Conics;
+using Autodesk.Catalyst.Components.Core.Geometry;
+using Autodesk.Catalyst.Components.Core.Math;
+using Autodesk.Catalyst.Components.Display.Properties;
+using Autodesk.Catalyst.Components.FileStorage;
+using Autodesk.Catalyst.Components.Model;
+using Autodesk.Catalyst.Components.Model.Database;
+using Autodesk.Catalyst.Components.Model.Properties;
+using Autodesk.Catalyst.Freeway.Components.Browser;
+using Autodesk.Catalyst.Freeway.Components.ComponentUtility;
+using Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil;
+using Autodesk.Catalyst.Freeway.Components.FIBodyUtil;
+using Autodesk.Catalyst.Freeway.Components.FIDwg;
+using Autodesk.Catalyst.Freeway.Components.FIDwgUtility;
+using Autodesk.Catalyst.Freeway.Components.FIEntityTracking;
+using Autodesk.Catalyst.Freeway.Components.FIEntityTrackingUtil;
+using Autodesk.Catalyst.Freeway.Components.FIExternalDatabaseInfo;
+using Autodesk.Catalyst.Freeway.Components.FIFreeformCommonModel;
+using Autodesk.Catalyst.Freeway.Components.FIModeling;
+using Autodesk.Catalyst.Freeway.Components.FITag;
+using Autodesk.Catalyst.Freeway.Components.FITransaction;
+using Autodesk.Catalyst.Freeway.Components.FIUtility;
+using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
+using Autodesk.Catalyst.Freeway.PlugIns;
+using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
+using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Utils;
+using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+
+namespace Autodesk.Catalyst.Freeway.Components.FIRequests
+{
+    public partial class FISetTwinSymmetryData : FIFormSymmetryRequestData
+    {
+        /// <summary>
+        /// Pairs two edges as mirror twins, first deriving the plane between them when there is
+        /// none or a reset is asked for.
+        /// </summary>
+        public override bool ExecuteRequest(FIFormSymmetryRequest req)
+        {
+            if (!req.HasMirrorPlane() || this.mResetPlane)
+            {
+                // A plane is needed before SetSymmetric, so failing to find one ends the step with
+                // false.
+                if (!req.GetCandidatePlaneBetweenEdges(this.mEd1, this.mEd2, ref this.mOrigin, ref this.mNormal))
+                {
+                    return false;
+                }
+                if (!base.SetWorkPlane(req))
+                {
+                    return false;
+                }
+            }
+            // Runs against the existing mirror plane when no new one was needed.
+            return req.SetSymmetric(this.mEd1, this.mEd2);
+        }
+        
+        public TagIdType mEd1;
+        
+        public TagIdType mEd2;
+    }
+}

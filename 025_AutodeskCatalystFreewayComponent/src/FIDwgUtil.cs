@@ -1,0 +1,106 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Autodesk.Catalyst.Freeway.Components.FIDwgUtility
+{
+	/// <summary>
+	/// Static wrappers over native RealDWG calls; each returns whatever the native side reports.
+	/// </summary>
+	public class FIDwgUtil
+	{
+		public unsafe static void DeactivateCurrentDatabase()
+		{
+			Module1.vf(0L);
+		}
+
+		public unsafe static void SetDimensionStyleLinearScale(char* styleTypeName, double dimlfac)
+		{
+			Module1.vq(styleTypeName, dimlfac);
+		}
+
+		public static void SetDimensionUnitByLinearScale(double dimlfac)
+		{
+			Module1.vy(dimlfac);
+		}
+
+		public static int GetStylePrecision(bool bAngular)
+		{
+			return Module1.vn(bAngular);
+		}
+
+		/// <summary>
+		/// The unmanaged copy of the file name is passed as a wide-char pointer and is not freed
+		/// here, so each call leaves one allocation behind.
+		/// </summary>
+		public unsafe static bool LoadDimensionFormatting(string dimensionStyleFileName)
+		{
+			IntPtr intPtr = Marshal.StringToHGlobalUni(dimensionStyleFileName);
+			return Module1.ux((char*)intPtr.ToPointer());
+		}
+
+		public static int GetCurrentDwgVersion()
+		{
+			return (int)Module1.uv();
+		}
+
+		public static int GetCurrentMaintenanceVersion()
+		{
+			return (int)Module1.vs();
+		}
+
+		public static int GetCurrentVersionNumber()
+		{
+			return Module1.uw();
+		}
+
+		/// <summary>
+		/// Both native calls are made in this order; DisableUndoRecording pairs with it using its
+		/// own two calls.
+		/// </summary>
+		public static void EnableUndoRecording()
+		{
+			Module1.vm();
+			Module1.vj();
+		}
+
+		public static void DisableUndoRecording()
+		{
+			Module1.vi();
+			Module1.vb();
+		}
+
+		public static bool Redo()
+		{
+			return Module1.vh();
+		}
+
+		public static bool Undo()
+		{
+			return Module1.vx();
+		}
+
+		public static void InitializeRealDWG()
+		{
+			Module1.uy();
+		}
+
+		/// <summary>
+		/// Same unmanaged string handling as LoadDimensionFormatting: the copy is not freed after
+		/// the call.
+		/// </summary>
+		public unsafe static bool IsLockedByOtherApps(string fileName)
+		{
+			IntPtr intPtr = Marshal.StringToHGlobalUni(fileName);
+			return Module1.un((char*)intPtr.ToPointer());
+		}
+
+		public static void AssertDia()
+		{
+			Module1.vl();
+		}
+
+		public FIDwgUtil()
+		{
+		}
+	}
+}

@@ -1,0 +1,16 @@
+using System.Runtime.CompilerServices;
+using Microsoft.VisualC;
+
+[MiscellaneousBits(64)]
+[DebugInfoInPDB]
+[NativeCppClass]
+internal struct SurfaceRecord
+{
+	/// <summary>
+	/// This is an empty copy with no fields to transfer.
+	/// </summary>
+	[SpecialName]
+	public static unsafe void CopyFrom(SurfaceRecord* target, SurfaceRecord* source)
+	{
+	}
+}

@@ -1,0 +1,13 @@
+using Autodesk.Catalyst.Components.Controls.Objects;
+
+
+
+namespace Autodesk.Catalyst.Components.Controls.Events
+{
+    /// <summary>
+    /// A handler for progress bar ended event.
+    /// </summary>
+    /// <param name="context">Event context.</param>
+    public delegate void ProgressBarEndedEventContextHandler(ProgressBarEndedEventContext context);
+
+}

@@ -1,0 +1,8 @@
+namespace Autodesk.Catalyst.Components.Controls.Events
+{
+    /// <summary>
+    /// A handler for ribbon event.
+    /// </summary>
+    /// <param name="context">Event context.</param>
+    public delegate void RibbonSizeChangedEventContextHandler(RibbonSizeChangedEventContext context);
+}

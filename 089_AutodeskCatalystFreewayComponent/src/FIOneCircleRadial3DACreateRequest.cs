@@ -1,0 +1,86 @@
+using System;
+using System.Drawing;
+
+using Autodesk.Catalyst.Components.Body;
+using Autodesk;
+using Autodesk.Catalyst.Components.Body.SubEntities;
+using Autodesk.Catalyst.Components.Body.Objects;
+using Autodesk.Catalyst.Components.Body.Utility;
+using Autodesk.Catalyst.Components.Common;
+using Autodesk.Catalyst.Components.Core;
+using Autodesk.Catalyst.Components.Core.Math;
+using Autodesk.Catalyst.Components.Core.Utility;
+using Autodesk.Catalyst.Components.Display.SE;
+using Autodesk.Catalyst.Components.Dimensions;
+using Autodesk.Catalyst.Components.Dimensions.Objects;
+using Autodesk.Catalyst.Components.Framework;
+using Autodesk.Catalyst.Components.Framework.AD;
+using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.Interfaces;
+using Autodesk.Catalyst.Components.Model.Objects;
+using Autodesk.Catalyst.Components.Storage;
+
+using Autodesk.Catalyst.Freeway.PlugIns;
+using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects;
+using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
+using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+
+using Autodesk.Catalyst.Freeway.Components.FIExternalDatabaseInfo;
+using Autodesk.Catalyst.Freeway.Components.FIEntityTracking;
+using Autodesk.Catalyst.Freeway.Components.FIEntityTrackingUtil;
+using Autodesk.Catalyst.Freeway.Components.FITag;
+using Autodesk.Catalyst.Freeway.Components.FITransaction;
+using Autodesk.Catalyst.Freeway.Components.FIDwgUtility;
+using Autodesk.Catalyst.Freeway.Components.FIDwg;
+
+
+namespace Autodesk.Catalyst.Freeway.Components.FIRequests
+{
+    /// <summary>
+    /// Represents a request to modify a dimension in the document.
+    /// <para>This class provides members for determinining the dimension scale.</para>
+    /// </summary>
+    /// <seealso cref="FIBaseDimensionRequest"/>
+    public class FIOneCircleRadial3DACreateRequest : FIBaseDimensionRequest
+    {
+        #region "Public methods"
+        /// <summary>
+        /// Constructor for FIOneCircleRadial3DACreateRequest.
+        /// </summary>
+        /// <param name="gcDocument">Pointer to the document that contains the particular drawing.</param>
+        /// <param name="gcComponent">Pointer to the particular component that we will operate on.</param>
+        /// <param name="boundedPlane">Bound plane that Circle Radial/Diameter lies.</param>
+        /// <param name="cursorPoint">System Drawing Point of the cursor to attach the dimension.</param>
+        /// <param name="edgeID">Id of the edge.</param>
+        /// <param name="gcEdgePath">Occurrence path of the edge.</param>
+        /// <param name="bForPreview">Boolean specifying whether this is for preview only or not.</param>
+        public FIOneCircleRadial3DACreateRequest(FreewayDocument gcDocument, FreewayComponent gcComponent, BoundedPlane boundedPlane,
+            Point cursorPoint, TagIdType edgeID, FreewayOccurrencePath gcEdgePath, bool bForPreview)
+            : base(gcDocument, gcComponent, boundedPlane, cursorPoint, bForPreview)
+        {
+            // The edge is resolved later through the bounded plane to get the projected circle's
+            // centre and radius.
+            mEdgePath = gcEdgePath;
+            mEdgeID = edgeID;
+        }
+
+        /// <summary>
+        /// Reserved for validation work before executing operation.
+        /// </summary>
+        private void ValidateSheet3D()
+        {
+        }
+        #endregion
+
+        #region "Member Variables"
+
+        /// <summary>
+        /// The path gives the edge's occurrence transform. The id alone does not locate the edge in
+        /// an assembly.
+        /// </summary>
+        FreewayOccurrencePath mEdgePath;	    // Occurrence path of the edge.
+        TagIdType mEdgeID;				        // Id of the edge.
+            
+        #endregion
+    }
+}

@@ -1,0 +1,63 @@
+using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Autodesk.Catalyst.Components.Core.Math;
+using Autodesk.Catalyst.Freeway.Components.FIDwg;
+using Autodesk.Catalyst.Freeway.Components.FITag;
+using Autodesk.Catalyst.Freeway.Components.FITransaction;
+using Autodesk.Catalyst.Freeway.Components.FIRequests;
+
+namespace Autodesk.Catalyst.Freeway.Components.FIRequests
+{
+	/// <summary>
+	/// This class is a request to update (reposition) a one line linear 3DA dimension with a new
+	/// cursor point.
+	/// </summary>
+	public class FIOneLineLinear3DAUpdateRequest : FIBaseDimensionRequest
+	{
+		/// <summary>
+		/// Stores the dimension to be repositioned; on failure the base is disposed before
+		/// rethrowing.
+		/// </summary>
+		public FIOneLineLinear3DAUpdateRequest(FreewayDocument gcDocument, FreewayComponent gcComponent, Freeway3DADimension gcDimension,
+												System.Drawing.Point cursorPoint, bool bForPreview)
+										: base(gcDocument, gcComponent, cursorPoint, bForPreview)
+		{
+			try
+			{
+				mgc3DADimension = gcDimension;
+			}
+			catch 
+			{
+				base.Dispose(true);
+				throw;
+			}
+		}
+
+		/// <summary>
+		/// Variant without a dimension; mgc3DADimension keeps whatever the base assigned.
+		/// </summary>
+		public FIOneLineLinear3DAUpdateRequest(FreewayDocument gcDocument, FreewayComponent gcComponent,
+												System.Drawing.Point cursorPoint, bool bForPreview)
+										: base (gcDocument, gcComponent, cursorPoint, bForPreview)
+		{
+		}
+
+		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+		protected override void Dispose(bool p)
+		{
+			// The finalizer path only forwards to the base.
+			if (!p) {
+				base.Dispose(false);
+				return;
+			}
+			else
+				try
+				{
+				}
+				finally
+				{
+					// Base cleanup is kept in finally so it always runs on explicit disposal.
+					base.Dispose(true);
+				}
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace PriveRo.Syvotro.Common
+{
+    /// <summary>
+    /// Undo reverts the effect of a completed Do.
+    /// </summary>
+    public interface IUndoCommand : ICommand
+    {
+        void Undo();
+    }
+}

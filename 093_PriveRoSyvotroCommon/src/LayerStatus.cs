@@ -1,0 +1,16 @@
+namespace PriveRo.Syvotro.Common
+{
+	/// <summary>
+	/// Статус слоя.
+	/// </summary>
+	public enum LayerStatus
+	{
+		/// <summary>
+		/// Invalid goes with IInvalidLayer placeholders.
+		/// </summary>
+		Unknown,
+		Busy,
+		Ready,
+		Invalid
+	}
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace PriveRo.Syvotro.Common
+{
+    /// <summary>
+    /// Метод обрабатывает событие изменения коллекции проекта.
+    /// </summary>
+    /// <param name="sender">Объект, вызвавший событие.</param>
+    /// <param name="e">Данные о событии.</param>
+    public delegate void ProjectEntitiesEventHandler(Object sender, ProjectEntitiesEventArgs e);
+}

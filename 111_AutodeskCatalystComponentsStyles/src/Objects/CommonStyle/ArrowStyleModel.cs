@@ -1,0 +1,3 @@
+namespace Autodesk.Catalyst.Components.Styles.Objects.CommonStyle
+{
+}

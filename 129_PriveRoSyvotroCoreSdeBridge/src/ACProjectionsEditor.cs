@@ -1,0 +1,145 @@
+using System;
+
+namespace PriveRo.Syvotro.Core.SdeBridge
+{
+    using PriveRo.Syvotro.Core.GISCore;
+
+    public partial class ProjectionsEditingSession
+    {
+        #region public methods
+
+        /// <summary>
+        /// ProjectionToU yields a native descriptor that this method owns. It is released once
+        /// after the delete call.
+        /// </summary>
+        public unsafe void DeleteProjectionSystem(Projection projection)
+        {
+            IntPtr ptr = ReprojectionNet.ProjectionToU(projection);
+            PrjCoorSys *system = (PrjCoorSys *)ptr.ToPointer();
+            ACComponentsLoader_ProjectionsEditSession_DeleteProjectionSystem(ProjectionEditor, system);
+            // Skipped when the conversion gave null, so a failed conversion is never released.
+            PrjCoorSys* system_ = system;
+            if (system_ != null) PrjCoorSys_ACComponent_release(system_, 1U);
+        }
+
+        /// <summary>
+        /// Both descriptors are converted first and released only after the move, because the
+        /// native call needs both alive at once.
+        /// </summary>
+        public unsafe void MoveProjection(Projection sourceProjection, Projection targetProjection, bool insertAfter)
+        {
+            IntPtr ptr = ReprojectionNet.ProjectionToU(sourceProjection);
+            PrjCoorSys *sourceProjectionDescription = (PrjCoorSys*)ptr.ToPointer();
+            IntPtr ptr2 = ReprojectionNet.ProjectionToU(targetProjection);
+            PrjCoorSys *targetProjectionDescription = (PrjCoorSys*)ptr2.ToPointer();
+            ACComponentsLoader_ProjectionsEditSession_MoveProjection(ProjectionEditor,
+                                                                     sourceProjectionDescription,
+                                                                     targetProjectionDescription,
+                                                                     insertAfter);
+
+            PrjCoorSys* sourceProjectionDescription_ = sourceProjectionDescription;
+            if (sourceProjectionDescription_ != null)
+                PrjCoorSys_ACComponent_release(sourceProjectionDescription_, 1U);
+            PrjCoorSys* targetProjectionDescription_ = targetProjectionDescription;
+            if (targetProjectionDescription_ != null)
+                PrjCoorSys_ACComponent_release(targetProjectionDescription_, 1U);
+        }
+
+        /// <summary>
+        /// Same ownership rule as DeleteProjectionSystem, applied to a geographic system.
+        /// </summary>
+        public unsafe void DeleteCoordinateSystem(CoorSys coorSys)
+        {
+            IntPtr ptr = ReprojectionNet.CoorSysToU(coorSys);
+            GeoCoorSys *geoCoordinateSystemDescription = (GeoCoorSys*)ptr.ToPointer();
+            ACComponentsLoader_ProjectionsEditSession_DeleteGeographicCoordinateSystem(ProjectionEditor,
+                                                                                       geoCoordinateSystemDescription);
+            GeoCoorSys* geoCoordinateSystemDescription_ = geoCoordinateSystemDescription;
+            if (geoCoordinateSystemDescription_ != null)
+                GeoCoorSys_ACComponent_Release(geoCoordinateSystemDescription_, 1U);
+        }
+
+        /// <summary>
+        /// Both descriptors stay alive across the native move and are then released one reference
+        /// each.
+        /// </summary>
+        public unsafe void MoveCoordinateSystem(CoorSys sourceCoorSys, CoorSys targetCoorSys,
+                                                bool insertAfter)
+        {
+            IntPtr ptr = ReprojectionNet.CoorSysToU(sourceCoorSys);
+            GeoCoorSys *sourceCoordinateSystemDescription = (GeoCoorSys*)ptr.ToPointer();
+            IntPtr ptr2 = ReprojectionNet.CoorSysToU(targetCoorSys);
+            GeoCoorSys *targetCoordinateSystemDescription = (GeoCoorSys*)ptr2.ToPointer();
+            ACComponentsLoader_ProjectionsEditSession_MoveGeographicCoordinateSystem(
+                ProjectionEditor, sourceCoordinateSystemDescription, targetCoordinateSystemDescription,
+                insertAfter);
+
+            GeoCoorSys* sourceCoordinateSystemDescription_ = sourceCoordinateSystemDescription;
+            if (sourceCoordinateSystemDescription_ != null)
+                GeoCoorSys_ACComponent_Release(sourceCoordinateSystemDescription_, 1U);
+            GeoCoorSys* targetCoordinateSystemDescription_ = targetCoordinateSystemDescription;
+            if (targetCoordinateSystemDescription_ != null)
+                GeoCoorSys_ACComponent_Release(targetCoordinateSystemDescription_, 1U);
+        }
+
+        /// <summary>
+        /// Save commits the edits made in this session; DiscardSession rejects them. Both act on
+        /// ProjectionEditor.
+        /// </summary>
+        public unsafe void SaveSession()
+        {
+            ACComponentsLoader_ProjectionsEditSession_Save(ProjectionEditor);
+        }
+
+        public unsafe void DiscardSession()
+        {
+            ACComponentsLoader_ProjectionsEditSession_Reject(ProjectionEditor);
+        }
+        #endregion
+    }
+
+    public class ProjectionsEditingManager
+    {
+        #region fields
+        private static ProjectionsEditingManager instance;
+        private static bool initialized = false;
+
+        /// <summary>
+        /// The flag, not a null check, drives lazy creation in Instance.
+        /// </summary>
+        static ProjectionsEditingManager()
+        {
+            initialized = false; 
+        }
+        #endregion
+        #region methods
+        /// <summary>
+        /// Each call makes a new, separate session; sessions are not cached.
+        /// </summary>
+        public ProjectionsEditingSession GetNewEditorSession()
+        {
+            ProjectionsEditingSession session = new ProjectionsEditingSession();
+            return session;
+        }
+        #endregion
+        #region properties
+        /// <summary>
+        /// Lazily creates a single instance. There is no locking, so two threads can both create
+        /// one at first use.
+        /// </summary>
+        public static ProjectionsEditingManager Instance
+        {
+            get
+            {
+                if (!initialized)
+                {
+                    instance = new ProjectionsEditingManager();
+                    initialized = true;
+                }
+                ProjectionsEditingManager result = instance;
+                return result;
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,11 @@
+namespace JalbeMex.InvRibbonUIResources
+{
+  /// <summary>
+  /// Severity passed to the assertion helpers.
+  /// </summary>
+  public enum FailureType
+  {
+    Warning,
+    Error,
+  }
+}

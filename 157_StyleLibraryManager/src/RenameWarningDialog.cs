@@ -1,0 +1,22 @@
+using System;
+using System.Windows.Forms;
+using System.Threading;
+using System.Globalization;
+
+namespace StyleLibraryManager
+{
+    public partial class RenameWarningDialog : Form
+    {
+        public RenameWarningDialog()
+        {
+            //Force culture info
+            RxInventorUtilitiesInterop.Utilities oUtilities = (RxInventorUtilitiesInterop.Utilities)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("E1C85E9F-60B2-4007-80C3-2C5E09474C3B")));
+            Thread.CurrentThread.CurrentCulture = new CultureInfo(oUtilities.CurrentLocaleName);
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo(oUtilities.CurrentLocaleName);
+
+            // Must run after both culture assignments, because every resource lookup in
+            // InitializeComponent uses the thread's current UI culture.
+            InitializeComponent();
+        }
+    }
+}
