@@ -86,7 +86,7 @@ namespace Cube.Configurator
             }
 
             ConfigValue<T> myValue = new ConfigValue<T>(section, key, defaultValue);
-            _settingEntries.Add(saveEntryKey, new SettingsEntry { Setting = myValue });
+            _settingEntries[saveEntryKey] = new SettingsEntry { Setting = myValue };
             return myValue;
         }
 
@@ -140,10 +140,10 @@ namespace Cube.Configurator
             get
             {
                 char ds = Path.DirectorySeparatorChar;
-                // Trim removes separators at both ends of the application data folder so none is
+                // TrimEnd removes a trailing separator of the application data folder so none is
                 // doubled when joining. The result is roughly
                 // "<AppData>\<vendor>\<product>\harness.config".
-                return Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData).Trim(ds) + ds + "Autodesk" + ds + "EPT" + ds + FileName;
+                return Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData).TrimEnd(ds) + ds + "Autodesk" + ds + "EPT" + ds + FileName;
             }
         }
 

@@ -8,11 +8,6 @@ using System.Drawing;
 namespace Cube.Logger
 {
     /// <summary>
-    /// Log Type
-    /// </summary>
-    public enum InfoType { Info, Debug, Error, Highlight, None };
-
-    /// <summary>
     /// Class relates to QA report
     /// </summary>
     public class RunTimeOutput
