@@ -7,15 +7,8 @@ using System.Linq;
 using System.Xml.Linq;
 using PriveRo.Syvotro.Common;
 using PriveRo.Syvotro.Common.Configuration;
-using PriveRo.Syvotro.Common.Configuration.Controls;
 using PriveRo.Syvotro.Common.Configuration.Option;
 using PriveRo.Syvotro.Common.Configuration.Serialization;
-using PriveRo.Syvotro.Common.Configuration.Xml;
-using PriveRo.Syvotro.Common.Configuration.Xml.Base;
-using PriveRo.Syvotro.Common.Configuration.Xml.Factories;
-using PriveRo.Syvotro.Common.Configuration.Xml.Serialization;
-using PriveRo.Syvotro.Common.Configuration.Xml.Serialization.Base;
-using PriveRo.Syvotro.Common.Configuration.Xml.Serialization.Common;
 using PriveRo.Syvotro.Common.Localization;
 
 namespace PriveRo.Syvotro.Common
@@ -76,7 +69,7 @@ namespace PriveRo.Syvotro.Common
                 }
                 else
                 {
-                    var temporaryPathOption = Option.OptionManager.Current.LoadSettings<TemporaryPathOptionData>();
+                    var temporaryPathOption = OptionManager.Current.LoadSettings<TemporaryPathOptionData>();
                     if (temporaryPathOption == null || String.IsNullOrEmpty(temporaryPathOption.TemporaryPath))
                     {
                         tempFileLocalPath = CommonUtils.GetDefaultTempPath(projectModel.Name);
