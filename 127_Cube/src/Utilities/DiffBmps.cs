@@ -401,6 +401,24 @@ public class DiffBmps {
       m_bitmap.UnlockBits(m_bitmapData);
     }
 
+    //-------------------------------------------------------------------------
+
+    public unsafe Color GetPixel(int x, int y)
+    {
+      byte* p = (byte*)m_bitmapData.Scan0 + (y * m_bitmapData.Stride) + (x * m_bytesPerPixel);
+      return Color.FromArgb(p[2], p[1], p[0]);
+    }
+
+    //-------------------------------------------------------------------------
+
+    public unsafe void SetPixel(int x, int y, Color c)
+    {
+      byte* p = (byte*)m_bitmapData.Scan0 + (y * m_bitmapData.Stride) + (x * m_bytesPerPixel);
+      p[0] = c.B;
+      p[1] = c.G;
+      p[2] = c.R;
+    }
+
 
     //-------------------------------------------------------------------------
 

@@ -8,8 +8,6 @@ namespace Cube.Utilities {
     using System.Xml.Serialization;
     using System.Text;
 
-    public delegate void UIElementMetaChangeNotification(UIElementMeta source, string change);
-
     /// <summary>
     /// Used to hold settings and code generation properties for a UIAutomationNode
     /// </summary>
@@ -171,10 +169,9 @@ namespace Cube.Utilities {
                 return Parent;
             }
             set {
-                // This compares the current containerParent with parent, not the incoming value
-                // with parent. Setting the container to Parent stores null, and UIContainer then
-                // falls back to Parent anyway.
-                if (containerParent == parent) {
+                // Setting the container to Parent stores null, and UIContainer then falls back to
+                // Parent anyway.
+                if (value == parent) {
                     containerParent = null;
                 } else {
                     containerParent = value;
