@@ -636,11 +636,12 @@ namespace Autodesk.Catalyst.Components.IO
 						// Past the decoded end, decoding moves forward to the target instead of
 						// seeking.
 						int nSkipBytes = (int)(value - this.Position);
-						mDecodingSource.SecureDecodedStream(nSkipBytes);
-						if (value <= this.BaseStream.Length)
+						SecureDecodedStream(nSkipBytes);
+						if (value > this.BaseStream.Length)
 						{
 							throw new IndexOutOfRangeException();
 						}
+						this.BaseStream.Position = value;
 
 					}
 				}

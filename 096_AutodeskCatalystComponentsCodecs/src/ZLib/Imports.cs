@@ -411,12 +411,12 @@ namespace Autodesk.Catalyst.Components.Codecs.ZLib
 		/// This count is the number of entries to step through with unzGoToNextFile before it
 		/// returns EndOfFiles.
 		/// </summary>
-		public uint NumberOfFiles;
+		public UIntPtr NumberOfFiles;
 
 		/// <summary>
 		/// This is the length in bytes of the archive-wide comment.
 		/// </summary>
-		public uint SizeOfComment;
+		public UIntPtr SizeOfComment;
 	}
 
 	/// <summary>

@@ -1,0 +1,13 @@
+// Stand-in for the modelling framework: the cultures the application runs under.
+using System.Globalization;
+
+namespace Autodesk.Catalyst.Components.Core.Localization
+{
+    public static class LocalizationUtils
+    {
+        public static CultureInfo CurrentUICulture
+        {
+            get { return CultureInfo.CurrentUICulture; }
+        }
+    }
+}

@@ -1,0 +1,24 @@
+// Stand-in for the modelling framework's math library: a 2-D point.
+namespace Autodesk.Catalyst.Components.Core.Math
+{
+    public struct Point2d
+    {
+        private const double kTolerance = 1.0e-10;
+
+        public double x;
+        public double y;
+
+        public Point2d(double x, double y)
+        {
+            this.x = x;
+            this.y = y;
+        }
+
+        /// <summary>True when the points are closer than the framework's equal-point tolerance.</summary>
+        public bool isEqualTo(Point2d point)
+        {
+            double dx = x - point.x, dy = y - point.y;
+            return dx * dx + dy * dy <= kTolerance * kTolerance;
+        }
+    }
+}

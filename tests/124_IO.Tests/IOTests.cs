@@ -1,0 +1,67 @@
+using System.IO;
+using System.Linq;
+using Autodesk.Catalyst.Components.Codecs.ZLib;
+using Autodesk.Catalyst.Components.Interfaces.Codecs;
+using Autodesk.Catalyst.Components.IO;
+using Xunit;
+using BinaryReader = Autodesk.Catalyst.Components.IO.BinaryReader;
+using BinaryWriter = Autodesk.Catalyst.Components.IO.BinaryWriter;
+
+public class IOTests
+{
+    [Fact]
+    public void Reader_ByteOrderFindAndPositionStack()
+    {
+        var reader = new BinaryReader(new MemoryStream(new byte[] { 0, 0, 1, 2, 0xAA, 0xBB, 0xCC, 0xAA, 0xBB }));
+        Assert.Equal(258, reader.ReadInt32(ByteOrder.BigEndian));
+        reader.Position = 0;
+        Assert.Equal(0x02010000, reader.ReadInt32(ByteOrder.LittleEndian));
+        Assert.Equal(0xAABBu, reader.ReadUInt16(ByteOrder.BigEndian));
+
+        reader.PushPosition();
+        Assert.Equal(7, reader.Find(new byte[] { 0xAA, 0xBB }, Direction.Forward)); // 6 is CC: next match
+        reader.Position = 9;
+        Assert.Equal(7, reader.Find(new byte[] { 0xAA, 0xBB }, Direction.Backward));
+        Assert.Equal(-1, reader.Find(new byte[] { 0xDD }, Direction.Backward));
+        Assert.Equal(9, reader.Position);
+        reader.PopPosition();
+        Assert.Equal(6, reader.Position);
+    }
+
+    // The storage stream's shape (part 015): a length slot, a compressed section, then plain data.
+    [Fact]
+    public void CodecSection_WrittenCompressed_ReadsBack()
+    {
+        byte[] payload = Enumerable.Range(0, 20000).Select(i => (byte)(i % 7)).ToArray();
+        var stream = new MemoryStream();
+        var writer = new BinaryWriter(stream);
+        writer.PushPosition();
+        writer.Write(0);
+        ICodec codec = new Codec();
+        codec.Encoder.EncoderInitialize();
+        writer.PushCodec(codec);
+        writer.Write(payload);
+        writer.Write(12345);
+        writer.PopCodec();
+        int end = (int)writer.Position;
+        writer.PopPosition();
+        ((System.IO.BinaryWriter)writer).Write(end - (int)writer.Position - 4);
+        writer.Position = end;
+        writer.Write("after");
+        Assert.True(end < 1000); // compressed
+
+        stream.Position = 0;
+        var reader = new BinaryReader(stream);
+        int length = reader.ReadInt32();
+        codec = new Codec();
+        codec.Decoder.DecoderInitialize();
+        reader.PushCodec(codec, length);
+        reader.Skip(5); // before anything is decoded
+        Assert.Equal(payload.Skip(5).Take(5), reader.ReadBytes(5));
+        reader.Skip(payload.Length - 10);
+        Assert.Equal(12345, reader.ReadInt32());
+        reader.PopCodec();
+        codec.Decoder.DecoderDeinitialize();
+        Assert.Equal("after", reader.ReadString());
+    }
+}
