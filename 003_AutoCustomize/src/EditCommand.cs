@@ -7,8 +7,7 @@ namespace AutoCustomize
 	public partial class EditCommand
 	{
 		/// <summary>
-		/// These two fields are never assigned in the code shown; the button definition in use is
-		/// m_oCommandButtonDef.
+		/// Set by CreateButtonDefinition: the definition and handler that Detach disconnects.
 		/// </summary>
 		private ButtonDefinition oButtonDefinition;
 		private ButtonDefinitionSink_OnExecuteEventHandler oButtonHandler;

@@ -28,6 +28,7 @@ namespace AutoCustomize
 		public UserCommandsProject(AutoCustomizeMgr parent, string strProjectName, string strFileName) 
 		{
 			m_strName				= strProjectName;
+			m_strProjectName		= strProjectName;
 			m_strFileName			= strFileName;
 			m_strProjectDescription	= m_strName;
 			m_strReleaseDate		= System.DateTime.Now.Date.ToShortDateString();
@@ -82,7 +83,7 @@ namespace AutoCustomize
 		public void LoadProjectConfiguration() 
 		{ 
 			// Verify if there is a configuration file
-			if(System.IO.File.Exists(GetFileName())) 
+			if(System.IO.File.Exists(GetConfigurationFileName())) 
 			{
 				// Read the configuration file
 				XmlDocument oCfgReader = new XmlDocument();

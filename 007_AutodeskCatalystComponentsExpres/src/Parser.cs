@@ -268,7 +268,7 @@ namespace Autodesk.Catalyst.Components.ExpressionParser
 
                     //if last unit is less then override it with appropriate value!
 
-                    if (sExprUnit.CompareTo(ParserStrings.GetParserStringResource().UnitLess()) == 0 &&
+                    if (bTokenzRet && sExprUnit.CompareTo(ParserStrings.GetParserStringResource().UnitLess()) == 0 &&
                         m_sOutputType != null)
                     {
                         if (m_sOutputType.CompareTo(ParserStrings.GetParserStringResource().Linear()) == 0)

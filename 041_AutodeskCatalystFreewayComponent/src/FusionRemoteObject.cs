@@ -3,6 +3,7 @@ using System.Linq;
 using System.Security.Permissions;
 using Autodesk.Catalyst.Components.RemotingSupport;
 using Autodesk.Catalyst.Components.Core;
+using Win32 = Autodesk.Catalyst.Components.Core.Win32;
 using System.Diagnostics;
 
 namespace Autodesk.Catalyst.Freeway.Components.FusionRemoteControl

@@ -658,6 +658,10 @@ namespace TDxInput {
         /// <param name="PreferencesName">Full path to the configuration .xml file.</param>
         [DispId(7)]
         public virtual extern void LoadPreferences([MarshalAs(UnmanagedType.BStr)] [In()] string PreferencesName);
+        
+        // The event members of the source interface; the runtime forwards them to the COM object.
+        public virtual extern void add_DeviceChange(_ISimpleDeviceEvents_DeviceChangeEventHandler handler);
+        public virtual extern void remove_DeviceChange(_ISimpleDeviceEvents_DeviceChangeEventHandler handler);
     }
     
     /// <summary>
@@ -730,6 +734,12 @@ namespace TDxInput {
         ///</summary>
         [DispId(7)]
         public virtual extern bool IsKeyUp([In()] int key);
+        
+        // The event members of the source interface; the runtime forwards them to the COM object.
+        public virtual extern void add_KeyDown(_IKeyboardEvents_KeyDownEventHandler handler);
+        public virtual extern void remove_KeyDown(_IKeyboardEvents_KeyDownEventHandler handler);
+        public virtual extern void add_KeyUp(_IKeyboardEvents_KeyUpEventHandler handler);
+        public virtual extern void remove_KeyUp(_IKeyboardEvents_KeyUpEventHandler handler);
     }
     
     /// <summary>

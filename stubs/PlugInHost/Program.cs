@@ -13,6 +13,20 @@ namespace PlugInHost
 {
     public static class Program
     {
+        // A type whose fields need an assembly this runtime lacks (WPF under Mono) cannot be
+        // loaded; it is not the plug-in class.
+        private static bool IsPlugInClass(Type type)
+        {
+            try
+            {
+                return typeof(IPlugIn).IsAssignableFrom(type) && !type.IsAbstract;
+            }
+            catch (TypeLoadException)
+            {
+                return false;
+            }
+        }
+
         public static int Main(string[] args)
         {
             int split = Array.IndexOf(args, "--");
@@ -28,7 +42,7 @@ namespace PlugInHost
             foreach (string file in assemblies)
             {
                 Assembly assembly = Assembly.LoadFrom(Path.GetFullPath(file));
-                foreach (Type type in assembly.GetTypes().Where(t => typeof(IPlugIn).IsAssignableFrom(t) && !t.IsAbstract))
+                foreach (Type type in assembly.GetTypes().Where(IsPlugInClass))
                 {
                     IPlugIn plugIn = (IPlugIn)Activator.CreateInstance(type);
                     application.PlugIns.Add(plugIn);

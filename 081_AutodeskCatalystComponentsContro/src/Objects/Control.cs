@@ -137,7 +137,7 @@ namespace Autodesk.Catalyst.Components.Controls.Objects
 				ISupportForControl support = this.Support;
 				if (support != null)
 				{
-					support.SetEnabled(this, value);
+					support.SetVisible(this, value);
 				}
 				mVisible = value;
 			}

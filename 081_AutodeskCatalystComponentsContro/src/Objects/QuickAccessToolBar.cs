@@ -3,8 +3,6 @@ using Autodesk.Catalyst.Components.Interfaces.Controls.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Controls.Support;
 using Autodesk.Catalyst.Components.Interfaces.Controls.Handlers;
 using Autodesk.Catalyst.Components.Interfaces.Core;
-using Autodesk.Catalyst.Components.Interfaces.Resources;
-using Autodesk.Catalyst.Components.Core.Support;
 
 namespace Autodesk.Catalyst.Components.Controls.Objects
 {

@@ -5,7 +5,6 @@ using Autodesk.Catalyst.Components.Interfaces.Controls.Objects;
 using System.Drawing;
 using Autodesk.Catalyst.Components.Interfaces.Core;
 using Autodesk.Catalyst.Components.Interfaces.Controls.Handlers;
-using Autodesk.Catalyst.Components.Interfaces.Utility;
 
 #endregion
 
@@ -37,7 +36,7 @@ namespace Autodesk.Catalyst.Components.Controls.Objects
         /// dark-background processing on.
         /// </summary>
         private RibbonControlSize mRibbonControlSize = RibbonControlSize.Large;
-        private RibbonItemResizeStyles mResizeStyle = RibbonItemResizeStyles.None;
+        private RibbonItemResizeStyles mResizeStyle = RibbonItemResizeStyles.NoResize;
 
         public virtual Bitmap Image
         {

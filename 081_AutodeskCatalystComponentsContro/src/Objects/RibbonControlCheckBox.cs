@@ -1,6 +1,6 @@
 using Autodesk.Catalyst.Components.Interfaces.Controls.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Controls.Support;
-using Autodesk.Catalyst.Components.Interfaces.Core.Singletons;
+using Autodesk.Catalyst.Components.Interfaces.Core;
 
 using System.Drawing;
 
@@ -43,11 +43,11 @@ namespace Autodesk.Catalyst.Components.Controls.Objects
                 {
                     if (this.Image != null)
                     {
-                        mUnCheckedImage = ImageCacheManager.GetContourFromImage(this.Image);
+                        mUnCheckedImage = Singletons.ImageCacheManager.GetContourFromImage(this.Image);
                     }
                     else if (this.Icon != null)
                     {
-                        mUnCheckedImage = ImageCacheManager.GetContourFromIcon(this.Icon, new Size(16, 16));
+                        mUnCheckedImage = Singletons.ImageCacheManager.GetContourFromIcon(this.Icon, new Size(16, 16));
                     }
                 }
                 return mUnCheckedImage;

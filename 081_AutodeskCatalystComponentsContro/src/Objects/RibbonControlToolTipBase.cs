@@ -1,7 +1,6 @@
 using System;
 using Autodesk.Catalyst.Components.Interfaces.Controls.Objects;
 using System.Drawing;
-using Autodesk.Catalyst.Components.Core.Exceptions;
 
 namespace Autodesk.Catalyst.Components.Controls.Objects
 {

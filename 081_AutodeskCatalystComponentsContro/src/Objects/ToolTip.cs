@@ -1,6 +1,6 @@
 using Autodesk.Catalyst.Components.Interfaces.Controls.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Controls.Support;
-using Autodesk.Catalyst.Components.Interfaces.Core.Singletons;
+using Autodesk.Catalyst.Components.Interfaces.Core;
 
 namespace Autodesk.Catalyst.Components.Controls.Objects
 {
@@ -41,7 +41,7 @@ namespace Autodesk.Catalyst.Components.Controls.Objects
             // nothing.
             get
             {
-                var application = ApplicationManager.Application;
+                var application = Singletons.Application;
                 var clientApplication = application != null ? application.ClientApplication : null;
                 if (clientApplication != null && clientApplication.MDIParent != null &&
                     clientApplication.MDIParent.ControlSupport != null)

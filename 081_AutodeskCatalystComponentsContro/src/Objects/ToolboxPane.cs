@@ -16,7 +16,7 @@ namespace Autodesk.Catalyst.Components.Controls.Objects
     public class ToolboxPane : OrderedControl, IDisposable
     {
         private IApplication mApplication;
-        private Control mControl;
+        private System.Windows.Forms.Control mControl;
         private Bitmap mIcon;
         private bool mFilterDocuments;
         private Autodesk.Catalyst.Components.Core.Utility.Set<IDocument> mFilteredDocuments;
@@ -25,7 +25,7 @@ namespace Autodesk.Catalyst.Components.Controls.Objects
         public event PaneDisplayModeChangedHandler PaneDisplayModeChanged;
         private string mDisplayName = "";
 
-        public ToolboxPane(IApplication application, Control control, string identifier, ToolboxPanel toolboxPanel, uint order) : base(identifier, order)
+        public ToolboxPane(IApplication application, System.Windows.Forms.Control control, string identifier, ToolboxPanel toolboxPanel, uint order) : base(identifier, order)
         {
             mApplication = application;
             mControl = control;  
@@ -49,7 +49,7 @@ namespace Autodesk.Catalyst.Components.Controls.Objects
             }
         }
 
-        public Control Control
+        public System.Windows.Forms.Control Control
         {
             get
             {

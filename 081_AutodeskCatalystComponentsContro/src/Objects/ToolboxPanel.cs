@@ -5,7 +5,6 @@ using Autodesk.Catalyst.Components.Interfaces.Framework;
 
 using System;
 
-using Autodesk.Catalyst.Components.Controls.Support;
 
 namespace Autodesk.Catalyst.Components.Controls.Objects
 {

@@ -90,9 +90,8 @@ namespace Autodesk.Catalyst.Components.Profiles.Objects
             base.Load(context);
             context.CurrentStream.PopBase();
 
-            // Passed by ref so the loader can fill or replace the list of an object built without
-            // one.
-            context.CurrentStream.LoadEntity2dList("Entities", ref mEntities);
+            // The loader hands back the stored list, which an object built without one needs.
+            context.CurrentStream.LoadEntity2dList("Entities", out mEntities);
         }
 
         #endregion

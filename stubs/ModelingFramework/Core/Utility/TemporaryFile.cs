@@ -24,7 +24,7 @@ namespace Autodesk.Catalyst.Components.Core.Utility
             return AcquireByName(prefix + ".tmp");
         }
 
-        public static explicit operator string(TemporaryFile file)
+        public static implicit operator string(TemporaryFile file)
         {
             return file.mPath;
         }

@@ -1,7 +1,9 @@
 // Stand-in for the modelling framework: the application object, keeping the activated plug-ins,
 // the type factories they hand over and the commands they create.
 using System.Collections.Generic;
+using Autodesk.Catalyst.Components.Interfaces.Core;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
+using Autodesk.Catalyst.Components.Interfaces.Framework.Events;
 using Autodesk.Catalyst.Components.Interfaces.Types;
 
 namespace Autodesk.Catalyst.Components.Framework.Objects
@@ -11,6 +13,12 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         private readonly List<IPlugIn> mPlugIns = new List<IPlugIn>();
         private readonly RegisteredTypeFactories mRegisteredTypeFactories = new RegisteredTypeFactories();
         private readonly CommandManager mCommandManager = new CommandManager();
+
+        /// <summary>The new application is the running one (Singletons.Application).</summary>
+        public Application()
+        {
+            Singletons.Application = this;
+        }
 
         public IList<IPlugIn> PlugIns
         {
@@ -25,6 +33,41 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         public CommandManager CommandManager
         {
             get { return mCommandManager; }
+        }
+
+        private readonly EventManager mEventManager = new EventManager();
+
+        public EventManager EventManager
+        {
+            get { return mEventManager; }
+        }
+
+        public IDocument ActiveDocument { get; set; }
+
+        public Application ClientApplication
+        {
+            get { return this; }
+        }
+
+        private readonly Dictionary<int, string> mLaunchInfo = new Dictionary<int, string>();
+        private MainFrame mMDIParent;
+
+        public MainFrame MDIParent
+        {
+            get { return mMDIParent ?? (mMDIParent = new MainFrame(this)); }
+        }
+
+        public CommandLineManager CommandLineManager { get; protected set; }
+
+        /// <summary>What a launch asked to open, under the cookie its window message carries.</summary>
+        public IDictionary<int, string> LaunchInfo
+        {
+            get { return mLaunchInfo; }
+        }
+
+        public void AddLaunchInfo(int cookie, string launchInfo)
+        {
+            mLaunchInfo[cookie] = launchInfo;
         }
     }
 }

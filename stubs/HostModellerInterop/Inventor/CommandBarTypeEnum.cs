@@ -1,0 +1,9 @@
+// Stand-in for the host modeller's interop: the kinds of command bars.
+namespace Inventor
+{
+    public enum CommandBarTypeEnum
+    {
+        kRegularCommandBarType = 1,
+        kCustomCommandBarType = 2,
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for the modelling framework: where the application is installed.
+using System;
+using System.IO;
+
+namespace Autodesk.Catalyst.Components.Core.Utility
+{
+    public static class Configuration
+    {
+        public static DirectoryInfo ApplicationLocation
+        {
+            get { return new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); }
+        }
+    }
+}

@@ -1,0 +1,23 @@
+// Stand-in for the modelling framework: the application's command line, program path first.
+namespace Autodesk.Catalyst.Components.Framework.Objects
+{
+    public class CommandLineParser
+    {
+        private readonly string[] mArgs;
+
+        public CommandLineParser(string[] args)
+        {
+            mArgs = args;
+        }
+
+        public string ApplicationName
+        {
+            get { return mArgs.Length > 0 ? mArgs[0] : string.Empty; }
+        }
+
+        internal string[] Args
+        {
+            get { return mArgs; }
+        }
+    }
+}

@@ -1,0 +1,34 @@
+// Stand-in for the modelling framework: the application's main (MDI parent) frame. Its window is
+// created on first use, on the calling thread.
+using System.Windows.Forms;
+using Autodesk.Catalyst.Components.Interfaces.Controls.Support;
+
+namespace Autodesk.Catalyst.Components.Framework.Objects
+{
+    public class MainFrame
+    {
+        private readonly Application mApplication;
+        private Form mWindow;
+
+        public MainFrame(Application application)
+        {
+            mApplication = application;
+        }
+
+        /// <summary>The host UI layer behind the ribbon, menus and bars; none unless a host sets it.</summary>
+        public IControlSupport ControlSupport { get; set; }
+
+        public Form Window
+        {
+            get
+            {
+                if (mWindow == null)
+                {
+                    mWindow = new MainFrameWindow(mApplication);
+                    mWindow.CreateControl();
+                }
+                return mWindow;
+            }
+        }
+    }
+}

@@ -1,0 +1,32 @@
+// Stand-in for the modelling framework: the main frame's window. On the "startup files" message
+// (posted with a launch cookie) it opens what was recorded under that cookie: here it prints it.
+using System;
+using System.Windows.Forms;
+
+namespace Autodesk.Catalyst.Components.Framework.Objects
+{
+    public class MainFrameWindow : Form
+    {
+        private const int WM_DOA_STARTUP_FILES = 32770;
+
+        private readonly Application mApplication;
+
+        public MainFrameWindow(Application application)
+        {
+            mApplication = application;
+            Text = "Application";
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            string launchInfo;
+            if (m.Msg == WM_DOA_STARTUP_FILES && mApplication.LaunchInfo.TryGetValue(m.LParam.ToInt32(), out launchInfo))
+            {
+                mApplication.LaunchInfo.Remove(m.LParam.ToInt32());
+                Console.WriteLine("open {0}", launchInfo);
+                return;
+            }
+            base.WndProc(ref m);
+        }
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the modelling framework: controls enumeration.
+namespace Autodesk.Catalyst.Components.Interfaces.Controls.Objects
+{
+    public enum TaskDialogCommonButtons
+    {
+    }
+}

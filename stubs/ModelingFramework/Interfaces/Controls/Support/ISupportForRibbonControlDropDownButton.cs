@@ -1,0 +1,11 @@
+// Stand-in for the modelling framework: what the host UI layer does for a control object (implemented by the host).
+using Autodesk.Catalyst.Components.Interfaces.Controls.Objects;
+
+namespace Autodesk.Catalyst.Components.Interfaces.Controls.Support
+{
+    public interface ISupportForRibbonControlDropDownButton : ISupportForControl
+    {
+        bool GetPressed(IControl control);
+        void SetPressed(IControl control, bool pressed);
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the modelling framework: what the host UI layer does for a control object (implemented by the host).
+using Autodesk.Catalyst.Components.Interfaces.Controls.Objects;
+
+namespace Autodesk.Catalyst.Components.Interfaces.Controls.Support
+{
+    public interface ISupportForRibbonControlLabel : ISupportForControl
+    {
+        void SetLabelText(IControl control, string text);
+    }
+}

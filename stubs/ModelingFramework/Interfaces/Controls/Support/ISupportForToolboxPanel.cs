@@ -1,0 +1,11 @@
+// Stand-in for the modelling framework: what the host UI layer does for a control object (implemented by the host).
+using Autodesk.Catalyst.Components.Interfaces.Controls.Objects;
+
+namespace Autodesk.Catalyst.Components.Interfaces.Controls.Support
+{
+    public interface ISupportForToolboxPanel : ISupportForControl
+    {
+        string GetCaption(IControl panel);
+        void SetCaption(IControl panel, string caption);
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for the modelling framework: when in an operation an event is fired.
+namespace Autodesk.Catalyst.Components.Interfaces.Framework
+{
+    public enum EventTiming
+    {
+        Before,
+        After,
+    }
+}

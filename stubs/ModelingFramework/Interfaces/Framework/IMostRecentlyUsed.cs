@@ -1,0 +1,8 @@
+// Stand-in for the modelling framework: application object.
+namespace Autodesk.Catalyst.Components.Interfaces.Framework
+{
+    public interface IMostRecentlyUsed
+    {
+        IMRUList ReadMRUList();
+    }
+}

@@ -1,0 +1,27 @@
+// Stand-in for the usage telemetry library: a named group of attributes.
+using System.Collections.Generic;
+
+namespace MC3DotNetWrapper
+{
+    public class mgMLState
+    {
+        private readonly List<mgMLAttribute> mAttributes = new List<mgMLAttribute>();
+
+        public mgMLState(string name)
+        {
+            Name = name;
+        }
+
+        public string Name { get; private set; }
+
+        public void AddAttribute(mgMLAttribute attribute)
+        {
+            mAttributes.Add(attribute);
+        }
+
+        public override string ToString()
+        {
+            return Name + "[" + string.Join(",", mAttributes) + "]";
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using Autodesk.Catalyst.Components.ExpressionParser;
+using Xunit;
+
+public class ParserTests
+{
+    static bool Parse(string expr, string outFormat, out double value)
+    {
+        value = 0;
+        return new Parser().ParseString(expr, "in", "deg", "mm", "rad", outFormat, ref value);
+    }
+
+    [Fact]
+    public void Lengths_InMixedUnits_ComeOutInInternalUnit()
+    {
+        double v;
+        Assert.True(Parse("2ft + 6 in", "Len", out v));
+        Assert.Equal(762.0, v, 6); // 30 in displayed, stored in mm
+        Assert.True(Parse("-(1m - 50cm) * 2", "Len", out v));
+        Assert.Equal(-1000.0, v, 6);
+        Assert.True(Parse("3", "Len", out v)); // unitless: the display unit
+        Assert.Equal(76.2, v, 6);
+    }
+
+    [Fact]
+    public void Functions_AndPrecedence()
+    {
+        double v;
+        Assert.True(Parse("sin(30deg)", "Sca", out v));
+        Assert.Equal(0.5, v, 9);
+        Assert.True(Parse("sqrt(16) + 2^3 * 2", "Sca", out v));
+        Assert.Equal(20.0, v, 9);
+        Assert.True(Parse("90", "Ang", out v)); // degrees shown, radians stored
+        Assert.Equal(System.Math.PI / 2, v, 9);
+    }
+
+    [Fact]
+    public void Malformed_IsReported()
+    {
+        double v;
+        Assert.False(Parse("(2 + 3", "Len", out v));
+        Assert.False(Parse("2 + abc", "Len", out v));
+        Assert.False(Parse("5 in", "Ang", out v)); // a length where an angle is asked
+    }
+}
