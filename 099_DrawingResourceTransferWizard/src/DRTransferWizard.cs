@@ -30,20 +30,6 @@ namespace Drawing_Resource_Transfer_Wizard
 		private const string c_HelpProgressPage = "DrawingResourceTransferWizard_Wizard_ProgressPage.htm";
 		private const string c_HelpCompletePage = "DrawingResourceTransferWizard_Wizard_CompletePage.htm";
 		
-		//Define the process status
-		public enum ProcessStatusEnum
-		{
-			/// <summary>
-			/// The values are explicit, so casting an int back to the enum keeps the same meaning
-			/// if members are reordered.
-			/// </summary>
-			sNotStarted = 0,
-			sStarted = 1,
-			sPausing = 2,
-			sPaused = 3,			
-			sResuming = 4
-		}
-		
 		/// <summary>
 		/// A ListView column width of -2 makes the control size the column to its header text, or
 		/// fill the remaining width for the last column. It is not a pixel count.

@@ -17,7 +17,7 @@ namespace Connectivity.Request.ExtensionHandler.Autocad
     /// FixReferenceUtils recognises as DWG, DGN or ACE config or project files.
     /// </summary>
     [ExtensionHandler(new string[] { "dwg", "dws", "wdp", "wdt", "wdl", "wdd", "dat", "wdw", "loc", "mst", "wdr", "wdx", "wdi", "wdf", "wdn", "wda", "inst", "dgn", "hlm", "s01", "sht", "dgnlib", "rdl" },
-        FileOwner = FileOwner.ExtensionHandlerCommandValidator)]
+        FileOwner = FileOwner.AutoCAD)]
     public class CommandValidatorExtensionHandler : ICommandValidatorExtensionHandler
     {
         #region Public Functions

@@ -26,6 +26,9 @@ namespace Autodesk.JalbeMex.StyleManager {
             Unique,
             Partial,
             Full,
+            kUnique = Unique,
+            kMismatch = Partial,
+            kMatch = Full,
         }
 
         private static string NameElementName = "Name";

@@ -5,7 +5,7 @@ using Connectivity.Common;
 
 namespace Connectivity.AutoCAD.Forms
 {
-	public class FileScanDetailDlg : CommonDialog
+	public class FileScanDetailDlg : Connectivity.Common.CommonDialog
 	{
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Button btnYes;

@@ -260,7 +260,7 @@ namespace Connectivity.Explorer.ExtensionHandlerAutocad
                         else if(childNode.OperationType == PluginOperationNode.FileOperationType.Delete
                             && IsDwgFile(childNode.NewFileName))
                         {
-                            AceOperationNode newChild = new AceOperationNode(childNode.LocalPath, childNode.NewFileName, childNode.NewFilePath, AceOperationNode.FileOperationType.Delete);
+                            AceOperationNode newChild = new AceOperationNode(childNode.LocalPath, childNode.NewFileName, childNode.NewFilePath, AceOperationNode.FileOperationType.Exclude);
                             newChildren.Add(newChild);
                         }
                         
@@ -272,7 +272,7 @@ namespace Connectivity.Explorer.ExtensionHandlerAutocad
                     // The first failing project records an error and returns true, so the caller
                     // stops as if the user had cancelled.
                     AceCDProject.Error err = project.UpdateProject(projectLocation, child);
-                    if(err != AceCDProject.Error.Success)
+                    if(err != AceCDProject.Error.eNone)
                     {
                         //There was an error updating this project.  I'll bail out.
                         copyResults.Add( new PluginStatus( Path.GetFileName(projectLocation), PluginStatus.PluginStatusCode.Error, ResourceUtil.Format("acadRepairError", new string[] {Path.GetFileName(projectLocation)})));

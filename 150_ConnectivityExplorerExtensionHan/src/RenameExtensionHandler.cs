@@ -747,7 +747,7 @@ namespace Connectivity.Explorer.ExtensionHandlerAutocad
                     // Call ace library before processing child files
                     AceCopyDesign.AceOperationNode operationNode = new AceCopyDesign.AceOperationNode(
                                 xref, Path.GetFileName(xref), Path.GetDirectoryName(xref),
-                                AceCopyDesign.AceOperationNode.FileOperationType.Update);
+                                AceCopyDesign.AceOperationNode.FileOperationType.Rename);
 
                     affectedOperationNodes.Add(operationNode);
                 }
@@ -841,7 +841,7 @@ namespace Connectivity.Explorer.ExtensionHandlerAutocad
                             string newFileNameWithoutExtension = Path.GetFileNameWithoutExtension(newChild);
                             AceCopyDesign.AceOperationNode updateOperationNode = new AceCopyDesign.AceOperationNode(
                                         oldChild, Path.GetFileName(newChild), Path.GetDirectoryName(newChild),
-                                        AceCopyDesign.AceOperationNode.FileOperationType.UpdateReference);
+                                        AceCopyDesign.AceOperationNode.FileOperationType.Rename);
 
                             affectedOperationNodes.Add(updateOperationNode);
                         }
@@ -866,7 +866,7 @@ namespace Connectivity.Explorer.ExtensionHandlerAutocad
                         // All UpdateReference nodes for this project are applied in one call after
                         // every reference has been visited.
                         AceCopyDesign.AceCDProject.Error aceErr = acecdProject.UpdateProject(xref, configurationOperationNodes);
-                        if (aceErr != AceCopyDesign.AceCDProject.Error.Ok)
+                        if (aceErr != AceCopyDesign.AceCDProject.Error.eNone)
                         {
                             // Means failed
                             renameResults.Add(new AutocadRepairFileResult(xref, false, ResourceUtil.GetString("acadFileSaveError")));

@@ -21,11 +21,11 @@ namespace StyleLibraryManager
 			this.StyleList = new Microsoft.VisualBasic.Collection();
 			this.m_SlmResources = new System.Resources.ResourceManager("StyleLibraryManager.Resources", System.Reflection.Assembly.GetExecutingAssembly());
 			this.lastColumnSorted = 0;
-			this.columnSortOrder = StyleLibraryManager.DeepStylesDialog.FileListSortOrder.Descending;
+			this.columnSortOrder = DeepStylesDialog.FileListSortOrder.Descending;
 
 			RxInventorUtilitiesInterop.Utilities invUtils;
 			Guid utilitiesClsid = new Guid("E1C85E9F-60B2-4007-80C3-2C5E09474C3B");
-			invUtils = (RxInventorUtilitiesInterop.Utilities)Activator.CreateInstance(Type.GetTypeFromCLSID(utilitiesClsid));
+			invUtils = new RxInventorUtilitiesInterop.Utilities();
 			// InitializeComponent runs after this, so every resources.GetString and GetObject call
 			// there uses the Inventor locale set here. Moving these lines below it would leave the
 			// dialog in the machine's default language.
@@ -407,13 +407,13 @@ namespace StyleLibraryManager
 				if (Operators.ConditionalCompareObjectEqual(GetLateProperty(LVI.Tag, "ListAction"), eListActions.eYesAction, false))
 				{
 					NewLateBinding.LateSetComplex(LVI.Tag, null, "ListAction", new object[] { eListActions.eNoAction }, null, null, false, true);
-					strToggleAction = StyleLibraryManager.DeepStylesDialog.SafeLoadString("NoLiteral");
+					strToggleAction = DeepStylesDialog.SafeLoadString("NoLiteral");
 					LVI.SubItems[iSubItemIndex].Text = strToggleAction;
 				}
 				else if (Operators.ConditionalCompareObjectEqual(GetLateProperty(LVI.Tag, "ListAction"), eListActions.eNoAction, false))
 				{
 					NewLateBinding.LateSetComplex(LVI.Tag, null, "ListAction", new object[] { eListActions.eYesAction }, null, null, false, true);
-					strToggleAction = StyleLibraryManager.DeepStylesDialog.SafeLoadString("YesLiteral");
+					strToggleAction = DeepStylesDialog.SafeLoadString("YesLiteral");
 					LVI.SubItems[iSubItemIndex].Text = strToggleAction;
 				}
 				foreach (ListViewItem tempLVI in this.DeepStylesListView.Items)
@@ -459,7 +459,7 @@ namespace StyleLibraryManager
 					for (i = 1; i <= checked(LVI.SubItems.Count - 1); i++)
 					{
 						lvit = LVI.SubItems[i];
-						StyleLibraryManager.DeepStylesDialog.RECT rc = new StyleLibraryManager.DeepStylesDialog.RECT();
+						DeepStylesDialog.RECT rc = new DeepStylesDialog.RECT();
 						rc.top = i;
 						rc.left = 0;
 
@@ -506,7 +506,7 @@ namespace StyleLibraryManager
 			foreach (ListViewItem LVI in this.DeepStylesListView.Items)
 			{
 				NewLateBinding.LateSetComplex(LVI.Tag, null, "ListAction", new object[] { eListActions.eYesAction }, null, null, false, true);
-				LVI.SubItems[3].Text = StyleLibraryManager.DeepStylesDialog.SafeLoadString("YesLiteral");
+				LVI.SubItems[3].Text = DeepStylesDialog.SafeLoadString("YesLiteral");
 			}
 		}
 
@@ -518,7 +518,7 @@ namespace StyleLibraryManager
 			foreach (ListViewItem LVI in this.DeepStylesListView.Items)
 			{
 				NewLateBinding.LateSetComplex(LVI.Tag, null, "ListAction", new object[] { eListActions.eNoAction }, null, null, false, true);
-				LVI.SubItems[3].Text = StyleLibraryManager.DeepStylesDialog.SafeLoadString("NoLiteral");
+				LVI.SubItems[3].Text = DeepStylesDialog.SafeLoadString("NoLiteral");
 			}
 		}
 		/// <summary>
@@ -538,7 +538,7 @@ namespace StyleLibraryManager
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(StyleLibraryManager.DeepStylesDialog));
+			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(DeepStylesDialog));
 			this.DeepStylesOkBtn = new System.Windows.Forms.Button();
 			this.DeepStylesCancelBtn = new System.Windows.Forms.Button();
 			this.DeepStylesMessageLabel = new System.Windows.Forms.Label();

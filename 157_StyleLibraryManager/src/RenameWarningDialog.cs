@@ -10,7 +10,7 @@ namespace StyleLibraryManager
         public RenameWarningDialog()
         {
             //Force culture info
-            RxInventorUtilitiesInterop.Utilities oUtilities = (RxInventorUtilitiesInterop.Utilities)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("E1C85E9F-60B2-4007-80C3-2C5E09474C3B")));
+            RxInventorUtilitiesInterop.Utilities oUtilities = new RxInventorUtilitiesInterop.Utilities();
             Thread.CurrentThread.CurrentCulture = new CultureInfo(oUtilities.CurrentLocaleName);
             Thread.CurrentThread.CurrentUICulture = new CultureInfo(oUtilities.CurrentLocaleName);
 

@@ -54,7 +54,7 @@ namespace StyleLibraryManager
 
             // Use the locale Inventor is running in.
             Guid utilitiesClassId = new Guid("E1C85E9F-60B2-4007-80C3-2C5E09474C3B");
-            inventorUtilities = (RxInventorUtilitiesInterop.Utilities)Activator.CreateInstance(Type.GetTypeFromCLSID(utilitiesClassId));
+            inventorUtilities = new RxInventorUtilitiesInterop.Utilities();
             // The thread cultures are set before InitializeComponent, so the
             // ComponentResourceManager there resolves localized resources for Inventor's locale
             // rather than the default thread culture.
@@ -1122,7 +1122,7 @@ namespace StyleLibraryManager
             {
                 // The Tag carries the collection for the selection handler, and the name shown is
                 // entry 0.
-                System.Windows.Forms.ListViewItem listItem = new System.Windows.Forms.ListViewItem(styleCollection.get_Name(0).Text);
+                System.Windows.Forms.ListViewItem listItem = new System.Windows.Forms.ListViewItem(styleCollection[0].Text);
                 listItem.ImageIndex = styleCollection.IconIndex;
                 listItem.Tag = styleCollection;
                 StyleCollectionListView.Items.Add(listItem);
@@ -1407,7 +1407,7 @@ namespace StyleLibraryManager
             // Rename is enabled only with exactly one selection, so SelectedItem is that style.
             Autodesk.JalbeMex.StyleManager.Style currentStyle = (Autodesk.JalbeMex.StyleManager.Style)Library1ListBox.SelectedItem;
             RenameStyleDialog renameStyleDlg = new RenameStyleDialog();
-            renameStyleDlg.CurrentNameTextBox.Text = currentStyle.get_Name(0).Text;
+            renameStyleDlg.CurrentNameTextBox.Text = currentStyle[0].Text;
 
             bool bSuccess = false;
             // The dialog reopens until a rename succeeds or the user cancels. An unchanged name,
@@ -1466,7 +1466,7 @@ namespace StyleLibraryManager
             // This is the same single-selection rule as for library 1.
             Autodesk.JalbeMex.StyleManager.Style currentStyle = (Autodesk.JalbeMex.StyleManager.Style)Library2ListBox.SelectedItem;
             RenameStyleDialog renameStyleDlg = new RenameStyleDialog();
-            renameStyleDlg.CurrentNameTextBox.Text = currentStyle.get_Name(0).Text;
+            renameStyleDlg.CurrentNameTextBox.Text = currentStyle[0].Text;
 
             bool bSuccess = false;
             while ((!bSuccess && renameStyleDlg.ShowDialog(this) != System.Windows.Forms.DialogResult.Cancel))
@@ -1699,7 +1699,7 @@ namespace StyleLibraryManager
             }
 
             // Display the text.
-            e.Graphics.DrawString(viewStyle.get_Name(0).Text, style, myBrush, new System.Drawing.RectangleF(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height));
+            e.Graphics.DrawString(viewStyle[0].Text, style, myBrush, new System.Drawing.RectangleF(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height));
         }
 
         private void OpenLibrary1Button_Click(object sender, System.EventArgs e)
@@ -1940,7 +1940,7 @@ namespace StyleLibraryManager
 
                 if (subStyle.MatchStatus == Autodesk.JalbeMex.StyleManager.Style.MatchStatusEnum.kMismatch)
                 {
-                    string newPath = absolutePath + theStyle.get_Name(0).Text + System.IO.Path.DirectorySeparatorChar;
+                    string newPath = absolutePath + theStyle[0].Text + System.IO.Path.DirectorySeparatorChar;
 
                     // Check the list to prevent duplicate listing.
                     bool newItem = true;
@@ -1956,10 +1956,10 @@ namespace StyleLibraryManager
                     {
                         // The row's columns are the sub-style name, its path, its collection's
                         // display name and a resource text.
-                        System.Windows.Forms.ListViewItem listItem = new System.Windows.Forms.ListViewItem(subStyle.get_Name(0).Text);
+                        System.Windows.Forms.ListViewItem listItem = new System.Windows.Forms.ListViewItem(subStyle[0].Text);
 
                         listItem.SubItems.Add(newPath);
-                        listItem.SubItems.Add(subStyle.StyleCollection.get_Name(0).Text);
+                        listItem.SubItems.Add(subStyle.StyleCollection[0].Text);
                         string tmpFirstStr = "NoLiteral";
                         listItem.SubItems.Add(SafeLoadString(ref tmpFirstStr));
 
@@ -1974,7 +1974,7 @@ namespace StyleLibraryManager
                 }
                 // The recursion runs for mismatched and matching sub-styles alike, extending the
                 // path by this style's name.
-                string subPath = absolutePath + theStyle.get_Name(0).Text + System.IO.Path.DirectorySeparatorChar;
+                string subPath = absolutePath + theStyle[0].Text + System.IO.Path.DirectorySeparatorChar;
                 FillDeepStyles(ref subStyle, ref subPath, ref theDeepItems);
             }
         }

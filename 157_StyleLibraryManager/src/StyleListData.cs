@@ -14,6 +14,12 @@ namespace StyleLibraryManager
         /// </summary>
         private DeepStylesDialog.eListActions m_eListAction;
 
+        public StyleListData(ref Style style, DeepStylesDialog.eListActions listAction)
+        {
+            m_Style = style;
+            m_eListAction = listAction;
+        }
+
         public Style Style
         {
             set { m_Style = value; }

@@ -20,7 +20,7 @@ namespace Connectivity.Request.ExtensionHandler.Autocad.Internal
     /// calls must run in that order on the same instance.
     /// </summary>
     [ExtensionHandler(new string[] { "dwg", "dws", "dgn", "hlm", "s01", "sht", "dgnlib", "rdl", "wdp" },
-        FileOwner = FileOwner.ExtensionHandler)]
+        FileOwner = FileOwner.AutoCAD)]
     internal class CopyExtensionHandler : ICopyExtensionHandler
     {
         #region data members

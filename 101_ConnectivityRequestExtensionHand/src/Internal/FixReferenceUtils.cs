@@ -283,11 +283,11 @@ namespace Connectivity.Request.ExtensionHandler.Autocad.Internal
 
                     List<AceOperationNode> projectChildren = new List<AceOperationNode>();
                     // The project file itself goes first in the list passed to UpdateProject,
-                    // always marked Modified.
+                    // always marked Copy.
                     AceOperationNode aceProjectNode = new AceOperationNode(projectNode.LocalPath,
                         projectNode.NewFileName,
                         projectNode.NewFilePath,
-                        AceOperationNode.FileOperationType.Modified);
+                        AceOperationNode.FileOperationType.Copy);
                     projectChildren.Add(aceProjectNode);
 
                     foreach (PluginVersionDependency child in children)
@@ -298,7 +298,7 @@ namespace Connectivity.Request.ExtensionHandler.Autocad.Internal
                         iProgressNotifier.Status = folderUtils.FormatUserReadablePath(fileName, Path.DirectorySeparatorChar);
 
                         // Only DWG children are passed on. An added drawing is reported to the
-                        // project as Modified, and a removed one as Removed. Renamed, moved and
+                        // project as Copy, and a removed one as Exclude. Renamed, moved and
                         // modified children are not passed.
                         if (node.OperationType == PluginOperationNode.FileOperationType.Added &&
                             IsDwgFile(node.NewFileName))
@@ -306,7 +306,7 @@ namespace Connectivity.Request.ExtensionHandler.Autocad.Internal
                             AceOperationNode childNode = new AceOperationNode(node.LocalPath,
                                 node.NewFileName,
                                 node.NewFilePath,
-                                AceOperationNode.FileOperationType.Modified);
+                                AceOperationNode.FileOperationType.Copy);
 
                             projectChildren.Add(childNode);
                         }
@@ -316,7 +316,7 @@ namespace Connectivity.Request.ExtensionHandler.Autocad.Internal
                             AceOperationNode removeNode = new AceOperationNode(node.LocalPath,
                                 node.NewFileName,
                                 node.NewFilePath,
-                                AceOperationNode.FileOperationType.Removed);
+                                AceOperationNode.FileOperationType.Exclude);
                             projectChildren.Add(removeNode);
                         }
                     }
@@ -327,7 +327,7 @@ namespace Connectivity.Request.ExtensionHandler.Autocad.Internal
                     // The first failing project records an error and stops the loop, so later
                     // projects are left untouched.
                     AceCDProject.Error err = projectHandler.UpdateProject(file, treeChildren);
-                    if (err != AceCDProject.Error.OK)
+                    if (err != AceCDProject.Error.eNone)
                     {
                         copyResults.Add(new PluginStatus(Path.GetFileName(file),
                             PluginStatus.PluginStatusCode.Error,

@@ -16,7 +16,7 @@ namespace Connectivity.Request.ExtensionHandler.Autocad.Internal
     /// </summary>
     [Connectivity.Request.Document.Services.ExtensionHandler(new string[]
         { "dwg", "dws", "dgn", "hlm", "s01", "sht", "dgnlib", "rdl", "wdp" },
-        FileOwner=Connectivity.Request.Document.Currency.ExtensionHandler.FileOwner.ClientApplication )]
+        FileOwner=Connectivity.Request.Document.Currency.ExtensionHandler.FileOwner.AutoCAD )]
     public class MoveExtensionHandler : IMoveExtensionHandler
     {
         public MoveExtensionHandler()

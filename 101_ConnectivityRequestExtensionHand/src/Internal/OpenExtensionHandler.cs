@@ -7,6 +7,7 @@ using System.Collections.Generic;
 
 using Connectivity.Services.Document;
 using Connectivity.Request.Document.Services;
+using Connectivity.Request.Document.Currency;
 using Connectivity.Request.Document.Currency.ExtensionHandler;
 using Connectivity.Request.Runtime;
 
@@ -15,7 +16,7 @@ namespace Connectivity.Request.ExtensionHandler.Autocad.Internal
     /// <summary>
     /// Open file extension handler for Autodesk file types.
     /// </summary>
-    [ExtensionHandlerAttribute(new string[] { "dwg", "dxf" }, FileOwner = FileOwner.Webflow)]
+    [ExtensionHandlerAttribute(new string[] { "dwg", "dxf" }, FileOwner = FileOwner.AutoCAD)]
     public class OpenExtensionHandler : IOpenExtensionHandler
     {
         public const string ACE_PROFILE   = " /p \"<<ACADE>>\" ";

@@ -20,7 +20,7 @@ namespace Connectivity.Request.ExtensionHandler.Autocad.Internal
     /// Handles dwg files only. One instance carries state across a sequence of calls:
     /// GetChildDependents first, then FillChildDependentsLocalPaths, then CreateDwfFile.
     /// </summary>
-    [ExtensionHandler(new string[] { "dwg" }, FileOwner = FileOwner.ClientApplication)]
+    [ExtensionHandler(new string[] { "dwg" }, FileOwner = FileOwner.AutoCAD)]
     public class UpdateViewExtensionHandler : IUpdateViewExtensionHandler
     {
         // Set by GetChildDependents. The fill and create steps read this same list, so they depend

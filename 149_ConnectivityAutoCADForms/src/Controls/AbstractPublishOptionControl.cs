@@ -55,6 +55,14 @@ namespace Connectivity.AutoCAD.Forms.Controls
             }
         }
 
+        public virtual PublishMethod SelectedPublishMethod { get; set; }
+
+        public virtual bool IsApplyToAll
+        {
+            get { return m_abstractApplyToAllCheckBox.Checked; }
+            set { m_abstractApplyToAllCheckBox.Checked = value; }
+        }
+
         public bool IsAceCheckIn
         {
             set

@@ -97,7 +97,7 @@ namespace Connectivity.Request.ExtensionHandler.Dwg.Internal
                 }
                 m_acadGuid = Guid.NewGuid();
                 m_acadHandler =
-                    m_handlerUtil.CreateHandler<IMoveExtensionHandler>(FileOwner.Autocad, m_acadGuid);
+                    m_handlerUtil.CreateHandler<IMoveExtensionHandler>(FileOwner.AutoCAD, m_acadGuid);
             }
             return m_acadHandler;
         }
@@ -115,7 +115,7 @@ namespace Connectivity.Request.ExtensionHandler.Dwg.Internal
         {
             // Only the Inventor class is checked; every other classification, including any class
             // other than the two handlers' owners, falls through to the AutoCAD handler.
-            if (vp.FileVersion.FileClass == Connectivity.Proxies.Document.DocumentServiceProxy.FileClassification.Inventor)
+            if (vp.FileVersion.FileClass == Connectivity.Proxies.Document.DocumentServiceProxy.FileClassification.DesignDocument)
             {
                 return InventorHandler(rContext).FileNeedsUpdateReferences(rContext, vp);
             }
@@ -133,7 +133,7 @@ namespace Connectivity.Request.ExtensionHandler.Dwg.Internal
         {
             // The parent's own class picks the handler; the class of the file being moved plays no
             // part.
-            if (parentVp.FileVersion.FileClass == Connectivity.Proxies.Document.DocumentServiceProxy.FileClassification.Inventor)
+            if (parentVp.FileVersion.FileClass == Connectivity.Proxies.Document.DocumentServiceProxy.FileClassification.DesignDocument)
             {
                 return InventorHandler(rContext).ParentNeedsUpdateReferences(rContext, parentVp, selectFolder);
             }
@@ -152,7 +152,7 @@ namespace Connectivity.Request.ExtensionHandler.Dwg.Internal
         {
             // The owner of the root node decides which handler gathers the extra dependencies, and
             // that handler also sets the restriction text.
-            if (rootOpNode.FileVersion.FileClass == Connectivity.Proxies.Document.DocumentServiceProxy.FileClassification.Inventor)
+            if (rootOpNode.FileVersion.FileClass == Connectivity.Proxies.Document.DocumentServiceProxy.FileClassification.DesignDocument)
             {
                 return InventorHandler(rContext).GatherAdditionalDependencies(rContext, rootOpNode, out restriction);
             }
@@ -207,7 +207,7 @@ namespace Connectivity.Request.ExtensionHandler.Dwg.Internal
             // always the delegate's.
             results = new List<PluginStatus>();
 
-            if (parentNode.FileVersion.FileClass == Connectivity.Proxies.Document.DocumentServiceProxy.FileClassification.Inventor)
+            if (parentNode.FileVersion.FileClass == Connectivity.Proxies.Document.DocumentServiceProxy.FileClassification.DesignDocument)
             {
                 return InventorHandler(rContext).GatherReferences(rContext, parentNode, filesList, progressNotifier, out results);
             }
@@ -234,7 +234,7 @@ namespace Connectivity.Request.ExtensionHandler.Dwg.Internal
 
             // Reference updates follow the parent's class; the files in filesList are passed whole
             // to that one handler and are not split by owner.
-            if (parentNode.FileVersion.FileClass == Connectivity.Proxies.Document.DocumentServiceProxy.FileClassification.Inventor)
+            if (parentNode.FileVersion.FileClass == Connectivity.Proxies.Document.DocumentServiceProxy.FileClassification.DesignDocument)
             {
                 return InventorHandler(rContext).UpdateReferences(rContext, parentNode, filesList, progressNotifier, out results, out projectNode);
             }
@@ -253,7 +253,7 @@ namespace Connectivity.Request.ExtensionHandler.Dwg.Internal
         {
             // Precheck and move-restriction queries route per file version, so each file is asked
             // of one handler only.
-            if (fv.FileClass == Connectivity.Proxies.Document.DocumentServiceProxy.FileClassification.Inventor)
+            if (fv.FileClass == Connectivity.Proxies.Document.DocumentServiceProxy.FileClassification.DesignDocument)
             {
                 return InventorHandler(rContext).IsPrecheckRequired(rContext, fv, fileName);
             }
@@ -270,7 +270,7 @@ namespace Connectivity.Request.ExtensionHandler.Dwg.Internal
         /// <returns>A string containing any restrictions.</returns>
         public string GetMoveRestrictions(RequestContext rContext, Connectivity.Services.Document.FileVersion fv, String fileName)
         {
-            if (fv.FileClass == Connectivity.Proxies.Document.DocumentServiceProxy.FileClassification.Inventor)
+            if (fv.FileClass == Connectivity.Proxies.Document.DocumentServiceProxy.FileClassification.DesignDocument)
             {
                 return InventorHandler(rContext).GetMoveRestrictions(rContext, fv, fileName);
             }
@@ -414,7 +414,7 @@ namespace Connectivity.Request.ExtensionHandler.Dwg.Internal
         {
             // The post-move result is whatever the chosen handler returns; the other handler is
             // not created.
-            if (fv.FileClass == Connectivity.Proxies.Document.DocumentServiceProxy.FileClassification.Inventor)
+            if (fv.FileClass == Connectivity.Proxies.Document.DocumentServiceProxy.FileClassification.DesignDocument)
             {
                 return InventorHandler(rContext).PostVaultMove(rContext, fv, sourceFolder, destFolder);
             }
@@ -432,7 +432,7 @@ namespace Connectivity.Request.ExtensionHandler.Dwg.Internal
         // file class.
         public bool CanUpdateReferences(RequestContext rContext, PluginOperationNode opNode)
         {
-            if(opNode.FileVersion.FileClass == Connectivity.Proxies.Document.DocumentServiceProxy.FileClassification.Inventor)
+            if(opNode.FileVersion.FileClass == Connectivity.Proxies.Document.DocumentServiceProxy.FileClassification.DesignDocument)
             {
                 return InventorHandler(rContext).CanUpdateReferences(rContext, opNode);
             }
@@ -474,7 +474,7 @@ namespace Connectivity.Request.ExtensionHandler.Dwg.Internal
         // The answer depends on the handler for the file's own class; no file list is involved.
         public bool ReferencesAreRelativeToParent(RequestContext rContext, Connectivity.Services.Document.FileVersion fv)
         {
-            if (fv.FileClass == Connectivity.Proxies.Document.DocumentServiceProxy.FileClassification.Inventor)
+            if (fv.FileClass == Connectivity.Proxies.Document.DocumentServiceProxy.FileClassification.DesignDocument)
             {
                 return InventorHandler(rContext).ReferencesAreRelativeToParent(rContext, fv);
             }
@@ -485,7 +485,7 @@ namespace Connectivity.Request.ExtensionHandler.Dwg.Internal
         {
             // Routing follows the parent's file class only, so an Inventor parent sends the pair
             // to the Inventor handler even when the child is classified otherwise.
-            if (ParentOpNode.FileVersion.FileClass == Connectivity.Proxies.Document.DocumentServiceProxy.FileClassification.Inventor)
+            if (ParentOpNode.FileVersion.FileClass == Connectivity.Proxies.Document.DocumentServiceProxy.FileClassification.DesignDocument)
             {
                 return InventorHandler(rContext).DoesChildReferenceNeedToBeUpdated(rContext, ParentOpNode, ChildOpNode);
             }
@@ -507,7 +507,7 @@ namespace Connectivity.Request.ExtensionHandler.Dwg.Internal
             // FileVersion is null, throws here.
             foreach (Connectivity.Services.Document.File currentFile in fileList)
             {
-                if (currentFile.FileVersion.FileClass == Connectivity.Proxies.Document.DocumentServiceProxy.FileClassification.Inventor)
+                if (currentFile.FileVersion.FileClass == Connectivity.Proxies.Document.DocumentServiceProxy.FileClassification.DesignDocument)
                 {
                     invFileList.Add(currentFile);
                 }
@@ -529,7 +529,7 @@ namespace Connectivity.Request.ExtensionHandler.Dwg.Internal
             // both need a non-null list.
             foreach (PluginOperationNode opNode in opNodes)
             {
-                if (opNode.FileVersion.FileClass == Connectivity.Proxies.Document.DocumentServiceProxy.FileClassification.Inventor)
+                if (opNode.FileVersion.FileClass == Connectivity.Proxies.Document.DocumentServiceProxy.FileClassification.DesignDocument)
                 {
                     invOpNodes.Add(opNode);
                 }
@@ -616,7 +616,7 @@ namespace Connectivity.Request.ExtensionHandler.Dwg.Internal
                 }
                 m_acadGuid = Guid.NewGuid();
                 m_acadHandler =
-                    m_handlerUtil.CreateHandler<ICommandValidatorExtensionHandler>(FileOwner.Autocad, m_acadGuid);
+                    m_handlerUtil.CreateHandler<ICommandValidatorExtensionHandler>(FileOwner.AutoCAD, m_acadGuid);
             }
             return m_acadHandler;
         }
@@ -643,7 +643,7 @@ namespace Connectivity.Request.ExtensionHandler.Dwg.Internal
 
             // Dispatch uses the fileClass argument rather than anything read from the file at
             // localFilePath, and the same value is passed on to the chosen handler.
-            if (fileClass == Connectivity.Proxies.Document.DocumentServiceProxy.FileClassification.Inventor)
+            if (fileClass == Connectivity.Proxies.Document.DocumentServiceProxy.FileClassification.DesignDocument)
             {
                 return InventorHandler(rContext).ValidateAddFile(rContext, fileClass, localFilePath, virtualRoot, out longResultMessage, out shortResultMessage);
             }
@@ -667,7 +667,7 @@ namespace Connectivity.Request.ExtensionHandler.Dwg.Internal
 
             // Unlike add validation, check-in routing reads the class from the vault file's
             // version, so the caller passes no class here.
-            if (file.FileVersion.FileClass == Connectivity.Proxies.Document.DocumentServiceProxy.FileClassification.Inventor)
+            if (file.FileVersion.FileClass == Connectivity.Proxies.Document.DocumentServiceProxy.FileClassification.DesignDocument)
             {
                 return InventorHandler(rContext).ValidateCheckinFile(rContext, file, localFilePath, out longResultMessage, out shortResultMessage);
             }
