@@ -361,7 +361,7 @@ namespace GBClassLib
             theTreeList.BeforeFocusNode += new DevExpress.XtraTreeList.BeforeFocusNodeEventHandler(theTreeList.beforeFocusNode);
             theTreeList.FocusedNodeChanged += new FocusedNodeChangedEventHandler(selectionChanged);
             theTreeList.ColumnChanged += new ColumnChangedEventHandler(columnChanged);
-            theTreeList.ColumnWidthChanged += new ColumnWidthChangedEventHandler(columnWidthChanged);
+            theTreeList.ColumnWidthChanged += new DevExpress.XtraTreeList.ColumnWidthChangedEventHandler(columnWidthChanged);
             theTreeList.DragObjectOver += new DragObjectOverEventHandler(onDragObjectOver);
             theTreeList.BeforeExpand += new DevExpress.XtraTreeList.BeforeExpandEventHandler(BeforeNodeExpand);
 
@@ -520,7 +520,7 @@ namespace GBClassLib
             for (int i = 0; i < columnCol.Count; i++)
             {
                 m_sortStates[viewIndex][i].m_index = columnCol[i].SortIndex;
-                m_sortStates[viewIndex][i].m_order = columnCol[i].SortOrder;
+                m_sortStates[viewIndex][i].m_order = (DevExpress.Data.ColumnSortOrder)columnCol[i].SortOrder;
 
                 // Tag "0" marks a standard column. Any other Tag is read as a property index for a
                 // custom column. A column with a null Tag throws here.

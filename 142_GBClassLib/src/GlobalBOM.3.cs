@@ -11,7 +11,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
-using DevExpress.XtraTreeList.StyleFormatConditions;
 using DevExpress.XtraTreeList.Localization;
 using DevExpress.XtraBars.Localization;
 using DevExpress.XtraEditors.Controls;

@@ -6,7 +6,6 @@ using DevExpress.Utils;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
-using DevExpress.XtraTab;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Localization;
 using DevExpress.XtraTreeList.Menu;

@@ -8,7 +8,6 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Nodes.Operations;
 using DevExpress.XtraTreeList.Columns;
-using DevExpress.XtraTreeList.StyleFormatConditions;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraBars;
@@ -52,8 +51,6 @@ namespace GBClassLib
                 return ((TreeListColumn)x).VisibleIndex.CompareTo(((TreeListColumn)y).VisibleIndex);
             }
         }
-
-        private delegate void PopulateColumnCellsDelegate(DevExpress.XtraTreeList.Columns.TreeListColumn column);
 
         internal class GlobalBOMLocalizer : DevExpress.XtraTreeList.Localization.TreeListLocalizer
         {

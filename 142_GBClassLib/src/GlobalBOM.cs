@@ -15,7 +15,6 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.ViewInfo;
 using DevExpress.XtraTreeList.Columns;
-using DevExpress.XtraTreeList.Blending;
 using DevExpress.XtraTreeList.Localization;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Localization;

@@ -306,4 +306,12 @@ namespace FTCA
     {
         private long alignment;
     }
+
+    /// <summary>
+    /// The comparer functor std.ComparerHolder is built from; an empty C++ class, one byte.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Size=1), DebugInfoInPDB, NativeCppClass, MiscellaneousBits(64)]
+    internal struct ASMVectorComparer
+    {
+    }
 }

@@ -1,0 +1,5 @@
+// Stand-in for the tree-list/editor control suite: horizontal text alignment.
+namespace DevExpress.Utils
+{
+    public enum HorzAlignment { Default, Near, Center, Far }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the tree-list/editor control suite: a toolbar or menu item was used.
+using System;
+
+namespace DevExpress.XtraBars
+{
+    public class ItemClickEventArgs : EventArgs
+    {
+        public ItemClickEventArgs(BarItem item) { Item = item; }
+        public BarItem Item { get; private set; }
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for the tree-list/editor control suite: a button of an editor.
+namespace DevExpress.XtraEditors.Controls
+{
+    public class EditorButton
+    {
+        public EditorButton(ButtonPredefines kind) { Kind = kind; }
+        public ButtonPredefines Kind { get; private set; }
+    }
+}

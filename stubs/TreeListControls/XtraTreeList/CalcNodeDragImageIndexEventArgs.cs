@@ -1,0 +1,20 @@
+// Stand-in for the tree-list/editor control suite: arguments of a tree-list event.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraTreeList.Columns;
+using DevExpress.XtraTreeList.Menu;
+using DevExpress.XtraTreeList.Nodes;
+
+namespace DevExpress.XtraTreeList
+{
+    public class CalcNodeDragImageIndexEventArgs : NodeEventArgs
+    {
+        public CalcNodeDragImageIndexEventArgs(TreeListNode node, Point ptClient, DragEventArgs dragArgs, int imageIndex) : base(node) { PtClient = ptClient; DragArgs = dragArgs; ImageIndex = imageIndex; }
+        public Point PtClient { get; private set; }
+        public DragEventArgs DragArgs { get; private set; }
+        public int ImageIndex { get; set; }
+    }
+}

@@ -1,0 +1,20 @@
+// Stand-in for the tree-list/editor control suite: arguments of a tree-list event.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraTreeList.Columns;
+using DevExpress.XtraTreeList.Menu;
+using DevExpress.XtraTreeList.Nodes;
+
+namespace DevExpress.XtraTreeList
+{
+    public class DragObjectOverEventArgs : EventArgs
+    {
+        public DragObjectOverEventArgs(object dragObject, Point pt, DragDropInfo dropInfo) { DragObject = dragObject; Point = pt; DropInfo = dropInfo; }
+        public object DragObject { get; private set; }
+        public Point Point { get; private set; }
+        public DragDropInfo DropInfo { get; private set; }
+    }
+}

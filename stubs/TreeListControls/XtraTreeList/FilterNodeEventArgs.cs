@@ -1,0 +1,19 @@
+// Stand-in for the tree-list/editor control suite: arguments of a tree-list event.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraTreeList.Columns;
+using DevExpress.XtraTreeList.Menu;
+using DevExpress.XtraTreeList.Nodes;
+
+namespace DevExpress.XtraTreeList
+{
+    public class FilterNodeEventArgs : NodeEventArgs
+    {
+        public FilterNodeEventArgs(TreeListNode node) : base(node) { }
+        /// <summary>Set by a handler that decided the node's visibility itself.</summary>
+        public bool Handled { get; set; }
+    }
+}

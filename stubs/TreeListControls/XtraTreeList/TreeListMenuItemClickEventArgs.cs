@@ -1,0 +1,23 @@
+// Stand-in for the tree-list/editor control suite: arguments of a tree-list event.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraTreeList.Columns;
+using DevExpress.XtraTreeList.Menu;
+using DevExpress.XtraTreeList.Nodes;
+
+namespace DevExpress.XtraTreeList
+{
+    public class TreeListMenuItemClickEventArgs : EventArgs
+    {
+        public TreeListMenuItemClickEventArgs(TreeListColumn column, TreeListMenuType menuType, DevExpress.Utils.Menu.DXMenuItem menuItem) { Column = column; MenuType = menuType; MenuItem = menuItem; }
+        public TreeListColumn Column { get; private set; }
+        public TreeListMenuType MenuType { get; private set; }
+        public DevExpress.Utils.Menu.DXMenuItem MenuItem { get; private set; }
+        public bool IsFooter { get { return MenuType == TreeListMenuType.Footer; } }
+        /// <summary>Set by a handler that did the item's work itself.</summary>
+        public bool Handled { get; set; }
+    }
+}
