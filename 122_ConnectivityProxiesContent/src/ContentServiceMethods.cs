@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.Services;
 using System.Xml;
 using System.Xml.Serialization;
-using Microsoft.Web.Services3.Messaging;
 
 using Connectivity.Proxies;
 using Connectivity.Proxies.Utils;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using Connectivity.Content.SchemaObjects;
+using FamilyIndex = Connectivity.Content.SchemaObjects.FamilyIndex;
 
 namespace TransferUtility
 {

@@ -3,20 +3,12 @@ using System.Windows.Forms;
 using System.Security.Principal;
 using System.Resources;
 
-using Connectivity.Library.Common.Util;
-using Connectivity.Library.Common.Exceptions;
 using Connectivity.Library.Common.Resources;
 using Connectivity.Library.Common.ContentCenter.Objects;
-using Connectivity.Library.Common.ContentCenter.Download;
-using Connectivity.Library.Common.ContentCenter.Objects.Download;
-using Connectivity.Library.Common.ContentCenter.Jobs;
-using IConnectivity.Webservices;
 
 using CCServerProxies.Security;
 using Connectivity.Proxies.Information;
 using CCServerProxies;
-using CCServerProxies.Base;
-using CCServerProxies.Object;
 using ProxyContent.Content;
 using ProxyContent.TransferInterface;
 

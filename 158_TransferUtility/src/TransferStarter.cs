@@ -5,7 +5,6 @@ using System.Security.Principal;
 
 using Connectivity.Library.Common.Resources;
 using Connectivity.Library.Common.ContentCenter.Objects;
-using ProxyContent.Load;
 
 namespace TransferUtility
 {

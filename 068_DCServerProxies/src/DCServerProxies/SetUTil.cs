@@ -1,7 +1,5 @@
 using System;
 
-using Connectivity.VaultManagement.ContentService;
-
 using ProxyContent.TransferInterface;
 using ProxyContent.Content;
 

@@ -3,7 +3,6 @@ namespace Connectivity.Proxies.Content.ContentServiceProxy {
     using System.Web.Services;
     using System.Diagnostics;
     using Microsoft.Web.Services3;
-    using Microsoft.Web.Services3.Design;
     using System.Xml.Serialization;
     using System.ComponentModel;
     using System.Web.Services.Protocols;
@@ -3171,7 +3170,7 @@ namespace Connectivity.Proxies.Content.ContentServiceProxy {
         }
 
         public void CancelAsync(object userState) {
-            ((System.Web.Services.Protocols.HttpWebClientProtocol)(this)).CancelAsync(userState);
+            base.CancelAsync(userState);
         }
 
         private bool IsLocalFileSystemWebService(string url) {

@@ -4,13 +4,11 @@ using System.Resources;
 using System.Security.Principal;
 
 using CCServerProxies.Security;
-using ProxyContent.Load;
 using ProxyContent.Content;
 using Connectivity.Proxies.Information;
 
 using Connectivity.Library.Common.Resources;
 using Connectivity.Library.Common.ContentCenter.Objects;
-using Connectivity.Library.Common.Util;
 
 namespace TransferUtility.UI
 {

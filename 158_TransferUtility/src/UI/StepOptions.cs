@@ -50,9 +50,9 @@ namespace TransferUtility.UI
         public override void OnNext(StepEventArgs sea)
         {
             // Both properties come from the same button, so TransferToDC is always true exactly
-            // when TransferOption is ToDC. Any option other than rdoRC2DC counts as ToRC.
+            // when TransferOption is eDC. Any option other than rdoRC2DC counts as eRC.
             Wizard.TransferToDC = this.rdoRC2DC.Checked;
-            Wizard.TransferOption = this.rdoRC2DC.Checked ? TransferTo.ToDC : TransferTo.ToRC;
+            Wizard.TransferOption = this.rdoRC2DC.Checked ? TransferTo.eDC : TransferTo.eRC;
         }
 
         protected override void Dispose(bool disposing)

@@ -7,7 +7,6 @@ namespace TransferUtility.UI
     using System.Reflection;
     using System.Text;
     using System.Windows.Forms;
-    using CCServerProxies.Object;
     using ProxyContent;
 
     /// <summary>

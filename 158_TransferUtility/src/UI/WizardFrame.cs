@@ -12,7 +12,6 @@ using Connectivity.Library.Common.ContentCenter.Objects;
 using TransferUtility;
 using CCServerProxies.Security;
 using Connectivity.Library.Common.Resources;
-using CCServerProxies.Object;
 
 namespace TransferUtility.UI
 {

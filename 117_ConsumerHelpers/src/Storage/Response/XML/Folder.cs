@@ -1,0 +1,23 @@
+using System;
+using System.Xml.Serialization;
+
+namespace ConsumerHelpers.Storage.Response.XML
+{
+    public class Folder
+    {
+        [XmlAttribute]
+        public string id;
+
+        [XmlAttribute]
+        public string name;
+
+        [XmlAttribute]
+        public string parentId;
+
+        [XmlAttribute]
+        public DateTime modified;
+
+        [XmlElement("attribute")]
+        public Attribute[] Attributes;
+    }
+}

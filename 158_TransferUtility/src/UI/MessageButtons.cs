@@ -1,0 +1,7 @@
+namespace TransferUtility
+{
+    /// <summary>
+    /// The buttons a MessageBoxForm offers.
+    /// </summary>
+    public enum MessageButtons {YesNo}
+}

@@ -1,0 +1,7 @@
+namespace TransferUtility
+{
+    /// <summary>
+    /// The system icon a MessageBoxForm shows beside its text.
+    /// </summary>
+    public enum MessageIcon {Question}
+}
