@@ -529,4 +529,13 @@ namespace Autodesk.AutoCAD.Customization
         [Description("PROP_Value_RibbonPanelResizeStyle_NoCollapse")] NoCollapse,
         [Description("PROP_Value_RibbonPanelResizeStyle_CollapseLast")] CollapseLast
     }
+
+    [XmlType()]
+    public enum RibbonSplitButtonBehavior
+    {
+        DropDownFollow,
+        DropDownNoFollow,
+        SplitFollow,
+        SplitNoFollow,
+    }
 }

@@ -1,0 +1,8 @@
+// Stand-in for the ribbon library's task dialog notifications.
+namespace Autodesk.Windows
+{
+    public enum TaskDialogNotification
+    {
+        HyperlinkClicked
+    }
+}
