@@ -12,7 +12,7 @@ using Connectivity.Common;
 using Connectivity.Common.BatchPlot;
 using Connectivity.Explorer.Framework;
 
-using Utilities;
+using ResourceUtil = Connectivity.Explorer.ExtensionHandlerAutocad.Utilities;
 
 #endregion
 

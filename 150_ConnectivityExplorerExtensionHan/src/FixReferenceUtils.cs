@@ -6,7 +6,7 @@ using Connectivity.Explorer.Document;
 using Connectivity.Request.Document.Currency;
 using Connectivity.Common.Utils;
 using AceCopyDesign;
-using Utilities;
+using ResourceUtil = Connectivity.Explorer.ExtensionHandlerAutocad.Utilities;
 using Connectivity.Common;
 using Path = System.IO.Path;
 

@@ -8,7 +8,7 @@ using Connectivity.Explorer.Document.Objects;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Utilities;
+using ResourceUtil = Connectivity.Explorer.ExtensionHandlerAutocad.Utilities;
 using Connectivity.Common;
 using ACA = Autodesk.AutoCAD.Interop;
 using Connectivity.Client.Interfaces;

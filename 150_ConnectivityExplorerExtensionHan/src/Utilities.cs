@@ -19,6 +19,19 @@ namespace Connectivity.Explorer.ExtensionHandlerAutocad
 		}
 
 		/// <summary>
+		/// The older files reach the strings as a static ResourceUtil (their using alias names this class).
+		/// </summary>
+		public static string GetString(string name)
+		{
+			return Utilities.m_resourceUtil.GetString(name);
+		}
+
+		public static string Format(string name, params object[] args)
+		{
+			return Utilities.m_resourceUtil.Format(name, args);
+		}
+
+		/// <summary>
 		/// Compares path segments case-insensitively, so C:\a\b to C:\a\c\d.txt gives ..\c\d.txt.
 		/// Null input gives an empty string, and equal strings give ".\".
 		/// </summary>

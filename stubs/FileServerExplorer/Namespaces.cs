@@ -10,3 +10,6 @@ namespace Connectivity.Request.Runtime.Services { internal static class Namespac
 namespace Connectivity.Common.Windows { internal static class Namespace { } }
 namespace Connectivity.Explorer.ControlLibrary { internal static class Namespace { } }
 namespace Connectivity.Explorer.ComponentModel { internal static class Namespace { } }
+namespace Connectivity.Explorer.Document.ViewModel { internal static class Namespace { } }
+namespace Connectivity.Explorer.ExtensionHandler.Utilities { internal static class Namespace { } }
+namespace Connectivity.Client.Interfaces { internal static class Namespace { } }

@@ -676,7 +676,7 @@ namespace Connectivity.Explorer.ExtensionHandler.Office
 
 
             //tidy up
-            File.Delete(filename);
+            System.IO.File.Delete(filename);
         }
 
         /// <summary>

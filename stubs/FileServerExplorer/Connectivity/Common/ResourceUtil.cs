@@ -17,5 +17,10 @@ namespace Connectivity.Common
         {
             return m_manager.GetString(name);
         }
+
+        public string Format(string name, params object[] args)
+        {
+            return string.Format(GetString(name), args);
+        }
     }
 }

@@ -10,10 +10,17 @@ namespace Connectivity.Services.Document
             None
         }
 
+        private static long s_lastId;
+
         public File(Folder folder)
         {
             ParentFolders = new[] { folder };
+            Id = System.Threading.Interlocked.Increment(ref s_lastId);
         }
+
+        // The stand-in's vault keeps one version of each file, so a file and its master share the id.
+        public long Id { get; private set; }
+        public long MasterId { get { return Id; } }
 
         public bool Cloaked { get; set; }
         public FileVersion FileVersion { get; set; }

@@ -24,6 +24,7 @@ namespace Connectivity.Services.Document
             Name = localPath.Substring(localPath.LastIndexOfAny(new[] { '\\', '/' }) + 1);
             LifecycleInfo = new Lifecycle();
             Dependencies = new List<FileVersion>();
+            Parents = new List<FileVersion>();
         }
 
         public File File { get; private set; }
@@ -33,5 +34,8 @@ namespace Connectivity.Services.Document
         public Lifecycle LifecycleInfo { get; private set; }
         // The files this version references, as the server stores them.
         public List<FileVersion> Dependencies { get; private set; }
+        // The files that reference this version.
+        public List<FileVersion> Parents { get; private set; }
+        public long MasterId { get { return File.MasterId; } }
     }
 }

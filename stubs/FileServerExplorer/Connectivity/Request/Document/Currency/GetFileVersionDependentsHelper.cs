@@ -7,6 +7,9 @@ namespace Connectivity.Request.Document.Currency
 {
     public class GetFileVersionDependentsHelper
     {
+        // Tells whether a parent of the file takes part in the operation.
+        public delegate bool FilterParentDelegate(FileVersion parent);
+
         private readonly FileVersion m_fileVersion;
 
         public GetFileVersionDependentsHelper(FileVersion fileVersion)
@@ -51,6 +54,10 @@ namespace Connectivity.Request.Document.Currency
 
         // The nodes carry their folders from the start.
         public void GetVirtualPaths(RequestContext rContext, List<PluginOperationNode> nodes)
+        {
+        }
+
+        public void GetVirtualPaths(List<PluginOperationNode> nodes)
         {
         }
     }

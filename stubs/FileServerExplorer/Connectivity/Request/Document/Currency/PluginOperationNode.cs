@@ -44,13 +44,16 @@ namespace Connectivity.Request.Document.Currency
             get { return System.IO.Path.Combine(NewFilePath, NewFileName); }
         }
         public FileOperationType OperationType { get; set; }
-        public GenCopyFileName CopyNameType { get; private set; }
+        public GenCopyFileName CopyNameType { get; set; }
         public bool OperationProcessed { get; private set; }
         public bool CheckoutAllowed { get; private set; }
         public VirtualFolder VirtualPath { get; set; }
         public List<VirtualFolder> VirtualPaths { get; private set; }
         public List<PluginVersionDependency> ChildDependencies { get; private set; }
         public List<PluginOperationNode> ParentDependencies { get; private set; }
+        public bool Processed { get; set; }
+        // Other local folders holding a copy of the file under the same name; none in the stand-in.
+        public List<string> SharedDirs { get; set; }
 
         public bool IsOperationSupported(FileOperationType type)
         {
@@ -76,6 +79,11 @@ namespace Connectivity.Request.Document.Currency
 
         // Documents the server publishes by itself; this stand-in publishes none.
         public bool IsAutoPublishingDocumentation(RequestContext rContext)
+        {
+            return false;
+        }
+
+        public bool IsAutoPublishingDocumentation()
         {
             return false;
         }
