@@ -36,7 +36,7 @@ namespace Drawing_Resource_Transfer_Wizard
 			TViewUtil = new TreeViewUtil(TreeViewDrwRes);
 			HelpFile = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "DRTransferWizard.chm");
 
-			// Use Inventor's application font when one is set.
+			// Use the host modeller's application font when one is set.
 			string FontName = string.Empty;
 			int FontSize = 0;
 			if (RegUtil.ReadInventorFont(ref FontName, ref FontSize) && FontName != string.Empty && FontSize > 0)

@@ -3,7 +3,7 @@ namespace Drawing_Resource_Transfer_Wizard
     public partial class InventorUtil
     {
         //---------------------------------------------------------------------
-        // Ends the Inventor instance this object started; an instance it did not start is left alone.
+        // Ends the host modeller instance this object started; an instance it did not start is left alone.
         private void KillInventor()
         {
             if (this.InvApp == null) return;

@@ -5,7 +5,7 @@ using Connectivity.Request.Document.Currency;
 namespace Connectivity.Explorer.ExtensionHandlerAutocad
 {
     /// <summary>
-    /// AutoCAD Replace extension handler: the parents of a replaced drawing (drawings, DGN files
+    /// Drafting-host Replace extension handler: the parents of a replaced drawing (drawings, DGN files
     /// and ACE projects) are made to reference the replacement instead, the same way the rename
     /// handler repairs them.
     /// </summary>

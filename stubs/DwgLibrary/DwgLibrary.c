@@ -1,7 +1,11 @@
 /* Stand-in for the DWG library DwgLibrary.dll under Mono: the host start and stop that DwgDatabase's
-   type initializer calls, and GetIsDgnFile, which the file type checks call for names without a .dgn
-   extension. Opening drawings is not here. The path comes as UTF-16 (CharSet.Unicode). */
+   type initializer calls, GetIsDgnFile, which the file type checks call for names without a .dgn
+   extension, and Open, IsSupportedFileVersion and Close, which the rename restriction check calls on a
+   drawing. It reads only a drawing's version header: it keeps no xref table and edits no drawing.
+   The path comes as UTF-16 (CharSet.Unicode). */
+#include <errno.h>
 #include <stdio.h>
+#include <stdlib.h>
 #include <string.h>
 
 /* nothing to start: this library holds no drawings */
@@ -45,4 +49,47 @@ int GetIsDgnFile(const unsigned short *fullFilePath)
     if (n >= 4 && (head[0] == 0x08 || head[0] == 0xC8) && head[1] == 0x09 && head[2] == 0xFE && head[3] == 0x02)
         return 1;
     return n == 8 && memcmp(head, ole, 8) == 0;
+}
+
+/* an open drawing: the version its header names, 15 for "AC1015" */
+typedef struct {
+    int version;
+} Drawing;
+
+/* A drawing starts with its version, "AC10" and two digits. The file is only read, whatever the
+   share mode; a file that can't be read gives its errno, one of another kind EINVAL, with no handle. */
+Drawing *Open(const unsigned short *fullFileName, int openMode, int *errorStatus)
+{
+    char path[4096], head[6];
+    Drawing *db;
+    FILE *f;
+    size_t n;
+
+    to_utf8(fullFileName, path, sizeof path);
+    f = fopen(path, "rb");
+    if (!f) {
+        *errorStatus = errno;
+        return NULL;
+    }
+    n = fread(head, 1, sizeof head, f);
+    fclose(f);
+    if (n < sizeof head || memcmp(head, "AC10", 4) != 0 || head[4] < '0' || head[4] > '9' || head[5] < '0' || head[5] > '9') {
+        *errorStatus = EINVAL;
+        return NULL;
+    }
+    db = malloc(sizeof *db);
+    db->version = (head[4] - '0') * 10 + head[5] - '0';
+    *errorStatus = 0;
+    return db;
+}
+
+/* the callers rename and fix references of drawings of the 2000 format (AC1015) or later only */
+int IsSupportedFileVersion(Drawing *db)
+{
+    return db->version >= 15;
+}
+
+void Close(Drawing *db)
+{
+    free(db);
 }

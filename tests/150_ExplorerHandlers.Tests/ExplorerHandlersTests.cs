@@ -55,6 +55,18 @@ public class ExplorerHandlersTests : IDisposable
         Assert.False(File.Exists(Path.Combine(dir, "q.wdl")));
     }
 
+    // The drawing library reads only the version header of the drawing it opens.
+    [Fact]
+    public void DrawingRename_RewritesTheProjectFileWithTheNewName()
+    {
+        File.WriteAllText(Path.Combine(dir, "a.dwg"), "AC1032");
+
+        Assert.Equal(0, Run("rename", "p.wdp", "a.dwg=a2.dwg", "b.dwg"));
+
+        Assert.Equal(new[] { "=Main", "a2.dwg", "b.dwg" }, File.ReadAllLines(Path.Combine(dir, "p.wdp")));
+        Assert.Equal("AC1032", File.ReadAllText(Path.Combine(dir, "a2.dwg")));
+    }
+
     [Fact]
     public void DrawingReplace_PointsTheProjectFileAtTheReplacement()
     {
