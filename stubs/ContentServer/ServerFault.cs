@@ -5,7 +5,7 @@ namespace ContentServer
 {
     public class ServerFault : Exception
     {
-        public const string SignedOut = "300";
+        public const string SignedOut = Connectivity.Proxies.Utils.SecurityUtilities.SignedOutCode;
         public const string BadCredentials = "301";
         public const string LibraryNotFound = "1400";
         public const string LibraryExists = "1401";

@@ -3,18 +3,18 @@ namespace MC3DotNetWrapper
 {
     public class mgMLAttribute
     {
+        private readonly string mName;
+        private readonly string mValue;
+
         public mgMLAttribute(string name, string value)
         {
-            Name = name;
-            Value = value;
+            mName = name;
+            mValue = value;
         }
-
-        public string Name { get; private set; }
-        public string Value { get; private set; }
 
         public override string ToString()
         {
-            return Name + "=" + Value;
+            return mName + "=" + mValue;
         }
     }
 }

@@ -5,14 +5,13 @@ namespace MC3DotNetWrapper
 {
     public class mgMLState
     {
+        private readonly string mName;
         private readonly List<mgMLAttribute> mAttributes = new List<mgMLAttribute>();
 
         public mgMLState(string name)
         {
-            Name = name;
+            mName = name;
         }
-
-        public string Name { get; private set; }
 
         public void AddAttribute(mgMLAttribute attribute)
         {
@@ -21,7 +20,7 @@ namespace MC3DotNetWrapper
 
         public override string ToString()
         {
-            return Name + "[" + string.Join(",", mAttributes) + "]";
+            return mName + "[" + string.Join(",", mAttributes) + "]";
         }
     }
 }

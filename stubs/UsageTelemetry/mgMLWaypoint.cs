@@ -5,14 +5,13 @@ namespace MC3DotNetWrapper
 {
     public class mgMLWaypoint
     {
+        private readonly string mName;
         private readonly List<mgMLState> mStates = new List<mgMLState>();
 
         public mgMLWaypoint(string name)
         {
-            Name = name;
+            mName = name;
         }
-
-        public string Name { get; private set; }
 
         public void AddState(mgMLState state)
         {
@@ -21,7 +20,7 @@ namespace MC3DotNetWrapper
 
         public override string ToString()
         {
-            return Name + (mStates.Count == 0 ? "" : " " + string.Join(" ", mStates));
+            return mName + (mStates.Count == 0 ? "" : " " + string.Join(" ", mStates));
         }
     }
 }

@@ -14,9 +14,18 @@ using Xunit;
 // Mono serves IPC channels over Unix sockets in the temp folder.
 public class FusionRemoteTests
 {
+    // Keeps the command line a launch hands over.
+    class LaunchedCommandLine : CommandLineManager
+    {
+        public string[] Args;
+        public LaunchedCommandLine() : base(new[] { "Fusion.exe" }) { }
+        public override void ReInitializeWithNewCommandLine(string[] args) { Args = args; base.ReInitializeWithNewCommandLine(args); }
+    }
+
     class App : Application
     {
-        public App() { CommandLineManager = new CommandLineManager(new[] { "Fusion.exe" }); }
+        public readonly LaunchedCommandLine Line = new LaunchedCommandLine();
+        public App() { CommandLineManager = Line; }
     }
 
     static void Pump(Application app)
@@ -48,9 +57,7 @@ public class FusionRemoteTests
             int pid = -1;
             Assert.True(remote.OpenFileWithArgs(new[] { "part.ipt", "/extapp=Inventor" }, ref pid));
             Assert.Equal(Process.GetCurrentProcess().Id, pid);
-            string file;
-            Assert.True(app.CommandLineManager.GetFileToOpen(out file));
-            Assert.Equal("part.ipt", file);
+            Assert.Equal(new[] { "Fusion.exe", "part.ipt", "/extapp=Inventor" }, app.Line.Args);
             Assert.Equal("Fusion.exe", app.CommandLineManager.Parser.ApplicationName);
             Pump(app); // the window takes the launch before the next one comes (the extapp entry used the next cookie)
             Assert.True(remote.OpenFileFromInventor("asm.iam"));

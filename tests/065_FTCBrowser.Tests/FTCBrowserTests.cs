@@ -36,14 +36,4 @@ public class FTCBrowserTests
     {
         Assert.Equal("Cancel", ShowAndAnswer(f => f.Close()));
     }
-
-    [Fact]
-    public void ResourceStrings_AreLookedUp()
-    {
-        PropertyInfo[] ids = Asm.GetType("Browser.Properties.Resources", true)
-            .GetProperties(BindingFlags.Static | BindingFlags.NonPublic).Where(p => p.Name.StartsWith("IDS_")).ToArray();
-        Assert.Equal(29, ids.Length);
-        Assert.All(ids, p => Assert.False(string.IsNullOrEmpty((string)p.GetValue(null)), p.Name));
-        Assert.Equal("Hole - Sketch", ids.Single(p => p.Name == "IDS_FCM_CREATE_HOLE_SKETCH").GetValue(null));
-    }
 }

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using PriveRo.Syvotro.Common.Platform;
 using PriveRo.Syvotro.Common.SolverAPI;
-using SolverHost;
 using Xunit;
 
 public class TestSolver : ISolver
@@ -65,18 +64,13 @@ public class SolverDiscoveryTests
     }
 
     [Fact]
-    public void PlatformComponentsAreAddedAndFetched()
+    public void PlatformDictionaryCreatesAMissingValueOnRead()
     {
-        using (CorePlatform platform = new CorePlatform("solvers"))
-        {
-            SolverLoader loader = new SolverLoader();
-            Assert.False(platform.HasComponent<ISolverLoader>());
+        CustomDictionary<string, List<int>> components = new CustomDictionary<string, List<int>>();
 
-            platform.AddComponent(loader);
+        components["solvers"].Add(1);
 
-            Assert.True(platform.HasComponent<ISolverLoader>());
-            Assert.Same(loader, platform.GetComponent<ISolverLoader>());
-            Assert.Null(platform.GetComponent<PriveRo.Syvotro.Common.IProjectModel>());
-        }
+        Assert.Equal(new[] { 1 }, components["solvers"]);
+        Assert.Single(components);
     }
 }

@@ -3,10 +3,10 @@ using System.IO;
 using AceCopyDesign;
 using Xunit;
 
-// Vault names are Windows paths; Mono reads their folders with MONO_IOMAP=all, as CI sets it.
+// Node names are Windows paths; Mono reads their folders with MONO_IOMAP=all, as CI sets it.
 public class AceCDProjectTests : IDisposable
 {
-    const string Proj = @"C:\Vault\Proj\";
+    const string Proj = @"C:\Work\Proj\";
     readonly string dir = Path.Combine(Path.GetTempPath(), "acecd" + Guid.NewGuid().ToString("N"));
     readonly string file;
 

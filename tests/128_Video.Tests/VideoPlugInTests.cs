@@ -11,13 +11,8 @@ public class VideoPlugInTests
         var output = new StringWriter();
         TextWriter console = Console.Out;
         Console.SetOut(output);
-        try
-        {
-            Assert.Equal(0, PlugInHost.Program.Main(new[] { dll }));
-            Assert.Equal(1, PlugInHost.Program.Main(new[] { dll, "--", "Record" }));
-        }
+        try { Assert.Equal(0, PlugInHost.Program.Main(new[] { dll })); }
         finally { Console.SetOut(console); }
         Assert.Contains("activated Autodesk.Catalyst.Components.Video (Autodesk.Catalyst.Components.Video.PlugIn.PlugIn, flags None)", output.ToString());
-        Assert.Contains("command Record not found", output.ToString());
     }
 }

@@ -57,6 +57,9 @@ public class GlobalBOMTests
         Assert.True(view.Nodes[0].Expanded);
         Assert.Equal("P-7", view.Nodes[0].Nodes[0].GetValue(view.Columns["Part Number"]));
         Assert.Equal("ExpandItem(0,0,False)", host.Calls.Single(c => c.StartsWith("ExpandItem")));
+        // Collapsing a row by hand is stored as the item's state.
+        view.Nodes[0].Expanded = false;
+        Assert.Equal("SetItemState(0,0,1,0)", host.Calls.Last());
     }
 
     [Fact]

@@ -82,6 +82,6 @@ public class ExplorerHandlersTests : IDisposable
     {
         Assert.Equal(1, Run("print", "a.dwg"));
 
-        Assert.Contains("a.dwg cannot be printed: AutoCAD could not be started", output.ToString());
+        Assert.Contains("a.dwg cannot be printed: The drafting host could not be started", output.ToString());
     }
 }

@@ -73,8 +73,8 @@ namespace ConsumerHelpers.Storage
         }
 
         /// <summary>
-        /// Sends the files (from disk, posted in a web form or given as bytes by name; a null source
-        /// adds nothing) as one multipart/form-data POST.
+        /// Sends the files (from disk or posted in a web form; a null source adds nothing) as one
+        /// multipart/form-data POST. No caller hands in fileData.
         /// </summary>
         public static WebResponse PrepareMultiPartDataAndSend(HttpWebRequest request, string[] fileNames, HttpPostedFileBase[] files, Dictionary<string, byte[]> fileData)
         {
@@ -87,8 +87,6 @@ namespace ConsumerHelpers.Storage
                     WritePart(body, boundary, Path.GetFileName(fileName), File.ReadAllBytes(fileName));
                 foreach (HttpPostedFileBase file in files ?? new HttpPostedFileBase[0])
                     WritePart(body, boundary, Path.GetFileName(file.FileName), ReadResponseStream(file.InputStream));
-                foreach (KeyValuePair<string, byte[]> data in fileData ?? new Dictionary<string, byte[]>())
-                    WritePart(body, boundary, data.Key, data.Value);
                 byte[] end = Encoding.UTF8.GetBytes("--" + boundary + "--\r\n");
                 body.Write(end, 0, end.Length);
                 request.ContentLength = body.Length;

@@ -12,7 +12,6 @@ namespace Cube.Utilities
         /// </summary>
         public static string GetCubeType(ControlType controlType)
         {
-            if (controlType == null) return "UIWindow";
             return "UI" + controlType.ProgrammaticName.Replace("ControlType.", "");
         }
     }

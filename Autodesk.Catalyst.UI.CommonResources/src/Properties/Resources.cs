@@ -1,34 +1,17 @@
 // Strings shared by the application's components (unit abbreviations), read from Resources.resx.
 namespace Autodesk.Catalyst.UI.CommonResources.Properties
 {
-    public class Resources
+    public static class Resources
     {
-        private static global::System.Resources.ResourceManager resourceMan;
+        private static readonly global::System.Resources.ResourceManager resourceMan =
+            new global::System.Resources.ResourceManager("Autodesk.Catalyst.UI.CommonResources.Properties.Resources", typeof(Resources).Assembly);
 
-        internal Resources()
-        {
-        }
-
-        public static global::System.Resources.ResourceManager ResourceManager
-        {
-            get
-            {
-                if (object.ReferenceEquals(resourceMan, null))
-                {
-                    resourceMan = new global::System.Resources.ResourceManager("Autodesk.Catalyst.UI.CommonResources.Properties.Resources", typeof(Resources).Assembly);
-                }
-                return resourceMan;
-            }
-        }
-
-        public static global::System.Globalization.CultureInfo Culture { get; set; }
-
-        public static string IDS_COMMON_CM { get { return ResourceManager.GetString("IDS_COMMON_CM", Culture); } }
-        public static string IDS_COMMON_DEG { get { return ResourceManager.GetString("IDS_COMMON_DEG", Culture); } }
-        public static string IDS_COMMON_FT { get { return ResourceManager.GetString("IDS_COMMON_FT", Culture); } }
-        public static string IDS_COMMON_INCH { get { return ResourceManager.GetString("IDS_COMMON_INCH", Culture); } }
-        public static string IDS_COMMON_M { get { return ResourceManager.GetString("IDS_COMMON_M", Culture); } }
-        public static string IDS_COMMON_MM { get { return ResourceManager.GetString("IDS_COMMON_MM", Culture); } }
-        public static string IDS_COMMON_RAD { get { return ResourceManager.GetString("IDS_COMMON_RAD", Culture); } }
+        public static string IDS_COMMON_CM { get { return resourceMan.GetString("IDS_COMMON_CM"); } }
+        public static string IDS_COMMON_DEG { get { return resourceMan.GetString("IDS_COMMON_DEG"); } }
+        public static string IDS_COMMON_FT { get { return resourceMan.GetString("IDS_COMMON_FT"); } }
+        public static string IDS_COMMON_INCH { get { return resourceMan.GetString("IDS_COMMON_INCH"); } }
+        public static string IDS_COMMON_M { get { return resourceMan.GetString("IDS_COMMON_M"); } }
+        public static string IDS_COMMON_MM { get { return resourceMan.GetString("IDS_COMMON_MM"); } }
+        public static string IDS_COMMON_RAD { get { return resourceMan.GetString("IDS_COMMON_RAD"); } }
     }
 }

@@ -8,14 +8,12 @@ namespace Inventor
     {
         private readonly ControlDefinitions _owner;
 
-        internal ButtonDefinition(Application application, ControlDefinitions owner, string displayName, string internalName, string descriptionText, string toolTipText)
+        internal ButtonDefinition(Application application, ControlDefinitions owner, string displayName, string internalName)
         {
             Application = application;
             _owner = owner;
             DisplayName = displayName;
             InternalName = internalName;
-            DescriptionText = descriptionText;
-            ToolTipText = toolTipText;
         }
 
         public event ButtonDefinitionSink_OnExecuteEventHandler OnExecute;
@@ -23,8 +21,6 @@ namespace Inventor
         public Application Application { get; private set; }
         public string DisplayName { get; private set; }
         public string InternalName { get; private set; }
-        public string DescriptionText { get; private set; }
-        public string ToolTipText { get; private set; }
 
         public void Execute()
         {

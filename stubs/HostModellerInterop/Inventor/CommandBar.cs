@@ -3,13 +3,11 @@ namespace Inventor
 {
     public class CommandBar
     {
-        internal CommandBar(string displayName, string internalName)
+        internal CommandBar(string internalName)
         {
-            DisplayName = displayName;
             InternalName = internalName;
         }
 
-        public string DisplayName { get; private set; }
         public string InternalName { get; private set; }
         public CommandBarControls Controls { get; } = new CommandBarControls();
         public bool Visible { get; set; }

@@ -25,12 +25,12 @@ namespace Inventor
 
         public CommandBarControl AddButton(ButtonDefinition ButtonDefinition, int Before = 0)
         {
-            return Insert(new CommandBarControl(ButtonDefinition.InternalName, ButtonDefinition, null), Before);
+            return Insert(new CommandBarControl(ButtonDefinition.InternalName, null), Before);
         }
 
         public CommandBarControl AddPopup(CommandBar CommandBar, int Before = 0)
         {
-            return Insert(new CommandBarControl(CommandBar.InternalName, null, CommandBar), Before);
+            return Insert(new CommandBarControl(CommandBar.InternalName, CommandBar), Before);
         }
 
         // Before is the position the control takes: 0 puts it first, past the end appends.

@@ -3,7 +3,6 @@ namespace Inventor
 {
     public enum CommandBarTypeEnum
     {
-        kRegularCommandBarType = 1,
-        kCustomCommandBarType = 2,
+        kCustomCommandBarType,
     }
 }

@@ -15,7 +15,7 @@ namespace Inventor
             {
                 throw new ArgumentException("A command bar named " + InternalName + " exists already.");
             }
-            CommandBar bar = new CommandBar(DisplayName, InternalName);
+            CommandBar bar = new CommandBar(InternalName);
             _items.Add(bar);
             return bar;
         }

@@ -15,26 +15,13 @@ namespace Inventor
             _application = application;
         }
 
-        public ButtonDefinition this[string InternalName]
-        {
-            get
-            {
-                ButtonDefinition definition = _items.Find(d => d.InternalName == InternalName);
-                if (definition == null)
-                {
-                    throw new ArgumentException("No command named " + InternalName);
-                }
-                return definition;
-            }
-        }
-
         public ButtonDefinition AddButtonDefinition(string DisplayName, string InternalName, CommandTypesEnum Classification, string ClientId = null, string DescriptionText = "", string ToolTipText = "", object StandardIcon = null, object LargeIcon = null, ButtonDisplayEnum ButtonDisplay = ButtonDisplayEnum.kDisplayTextInLearningMode)
         {
             if (_items.Exists(d => d.InternalName == InternalName))
             {
                 throw new ArgumentException("A command named " + InternalName + " exists already.");
             }
-            ButtonDefinition definition = new ButtonDefinition(_application, this, DisplayName, InternalName, DescriptionText, ToolTipText);
+            ButtonDefinition definition = new ButtonDefinition(_application, this, DisplayName, InternalName);
             _items.Add(definition);
             return definition;
         }

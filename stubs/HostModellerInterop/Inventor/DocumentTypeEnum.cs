@@ -3,9 +3,8 @@ namespace Inventor
 {
     public enum DocumentTypeEnum
     {
-        kUnknownDocumentObject = 12289,
-        kPartDocumentObject = 12290,
-        kAssemblyDocumentObject = 12291,
-        kDrawingDocumentObject = 12292,
+        kPartDocumentObject,
+        kAssemblyDocumentObject,
+        kDrawingDocumentObject,
     }
 }

@@ -3,14 +3,12 @@ namespace Inventor
 {
     public class Environment
     {
-        internal Environment(string displayName, string internalName)
+        internal Environment(string internalName)
         {
-            DisplayName = displayName;
             InternalName = internalName;
-            DefaultMenuBar = new CommandBar(displayName, internalName + ":MenuBar");
+            DefaultMenuBar = new CommandBar(internalName + ":MenuBar");
         }
 
-        public string DisplayName { get; private set; }
         public string InternalName { get; private set; }
         public CommandBar DefaultMenuBar { get; private set; }
         public PanelBar PanelBar { get; } = new PanelBar();

@@ -13,9 +13,9 @@ namespace Inventor
             get { return _items.Find(e => e.InternalName == InternalName); }
         }
 
-        public Environment Add(string DisplayName, string InternalName)
+        internal Environment Add(string InternalName)
         {
-            Environment environment = new Environment(DisplayName, InternalName);
+            Environment environment = new Environment(InternalName);
             _items.Add(environment);
             return environment;
         }

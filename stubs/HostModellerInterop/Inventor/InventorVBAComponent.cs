@@ -7,7 +7,7 @@ namespace Inventor
         {
             Parent = project;
             Name = name;
-            VBComponent = new VBIDE.VBComponent(name, type);
+            VBComponent = new VBIDE.VBComponent(type);
         }
 
         public InventorVBAProject Parent { get; private set; }

@@ -3,9 +3,8 @@ namespace Inventor
 {
     public enum ObjectTypeEnum
     {
-        kApplicationObject = 50331904,
-        kAssemblyComponentDefinitionObject = 100675073,
-        kPartComponentDefinitionObject = 100675074,
+        kAssemblyComponentDefinitionObject,
+        kPartComponentDefinitionObject,
         // The value the parts compare with.
         kVirtualComponentDefinitionObject = 100675072,
     }

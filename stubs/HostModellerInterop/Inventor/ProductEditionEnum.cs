@@ -3,8 +3,8 @@ namespace Inventor
 {
     public enum ProductEditionEnum
     {
-        kLTEdition = 54273,
+        kLTEdition,
         kProductEditionLTEdition = kLTEdition,
-        kProfessionalEdition = 54274,
+        kProfessionalEdition,
     }
 }

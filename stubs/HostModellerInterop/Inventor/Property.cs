@@ -13,7 +13,6 @@ namespace Inventor
         }
 
         public string Name { get { return (string)_xml.Attribute("Name"); } }
-        public int PropId { get { return (int)_xml.Attribute("Id"); } }
 
         public object Value
         {

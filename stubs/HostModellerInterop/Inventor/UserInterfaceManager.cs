@@ -6,9 +6,9 @@ namespace Inventor
         internal UserInterfaceManager()
         {
             // The host's main frame: its menu bar has Tools, with a Macros submenu.
-            Environment main = Environments.Add("Main", "FWxMainFrameEnvironment");
-            CommandBar tools = new CommandBar("Tools", "AppToolsMenu");
-            tools.Controls.AddPopup(new CommandBar("Macros", "AppMacroMenu"));
+            Environment main = Environments.Add("FWxMainFrameEnvironment");
+            CommandBar tools = new CommandBar("AppToolsMenu");
+            tools.Controls.AddPopup(new CommandBar("AppMacroMenu"));
             main.DefaultMenuBar.Controls.AddPopup(tools);
         }
 

@@ -3,13 +3,11 @@ namespace VBIDE
 {
     public class VBComponent
     {
-        public VBComponent(string name, vbext_ComponentType type)
+        public VBComponent(vbext_ComponentType type)
         {
-            Name = name;
             Type = type;
         }
 
-        public string Name { get; private set; }
         public vbext_ComponentType Type { get; private set; }
     }
 }

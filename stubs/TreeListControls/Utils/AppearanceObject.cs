@@ -59,10 +59,8 @@ namespace DevExpress.Utils
         {
             StringFormat format = new StringFormat();
             format.Alignment = ToAlignment(TextOptions.HAlignment);
-            format.LineAlignment = TextOptions.VAlignment == VertAlignment.Top ? StringAlignment.Near
-                : TextOptions.VAlignment == VertAlignment.Bottom ? StringAlignment.Far : StringAlignment.Center;
-            if (TextOptions.WordWrap != WordWrap.Wrap)
-                format.FormatFlags |= StringFormatFlags.NoWrap;
+            format.LineAlignment = StringAlignment.Center;
+            format.FormatFlags |= StringFormatFlags.NoWrap;
             format.Trimming = TextOptions.Trimming == Trimming.None ? StringTrimming.None : StringTrimming.EllipsisCharacter;
             return format;
         }

@@ -1,12 +1,9 @@
-// Stand-in for the tree-list/editor control suite: base of the option groups (batched changes).
+// Stand-in for the tree-list/editor control suite: base of the option groups (changes take effect at once).
 namespace DevExpress.Utils
 {
     public class BaseOptions
     {
-        private int m_lockCount;
-
-        public void BeginUpdate() { m_lockCount++; }
-        public void EndUpdate() { if (m_lockCount > 0) m_lockCount--; }
-        public bool IsLockUpdate { get { return m_lockCount > 0; } }
+        public void BeginUpdate() { }
+        public void EndUpdate() { }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the tree-list/editor control suite: horizontal text alignment.
 namespace DevExpress.Utils
 {
-    public enum HorzAlignment { Default, Near, Center, Far }
+    public enum HorzAlignment { Default, Center, Far }
 }

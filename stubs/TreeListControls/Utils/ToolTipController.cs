@@ -11,8 +11,6 @@ namespace DevExpress.Utils
         private readonly ToolTip m_toolTip = new ToolTip();
         private ToolTipControllerShowEventArgs m_shown;
 
-        public ToolTipController() : this(null) { }
-
         public ToolTipController(IContainer container)
         {
             if (container != null)

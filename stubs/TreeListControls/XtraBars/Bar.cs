@@ -7,11 +7,10 @@ namespace DevExpress.XtraBars
         {
             LinksPersistInfo = new LinksInfo();
             OptionsBar = new BarOptions();
-            BarName = Text = string.Empty;
+            BarName = string.Empty;
         }
 
         public string BarName { get; set; }
-        public string Text { get; set; }
         public int DockCol { get; set; }
         public int DockRow { get; set; }
         public BarDockStyle DockStyle { get; set; }

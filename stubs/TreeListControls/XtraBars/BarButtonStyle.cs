@@ -5,5 +5,5 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraBars
 {
-    public enum BarButtonStyle { Default, Check, DropDown, CheckDropDown }
+    public enum BarButtonStyle { Default, Check }
 }

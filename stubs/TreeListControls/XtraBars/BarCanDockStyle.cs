@@ -5,5 +5,5 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraBars
 {
-    [Flags] public enum BarCanDockStyle { None = 0, Floating = 1, Left = 2, Top = 4, Right = 8, Bottom = 16, Standalone = 32, All = 63 }
+    [Flags] public enum BarCanDockStyle { None = 0, Floating = 1, Top = 4, Bottom = 16 }
 }

@@ -36,7 +36,7 @@ namespace DevExpress.XtraBars
         internal void OnHiddenEditor()
         {
             if (HiddenEditor != null)
-                HiddenEditor(this, new ItemClickEventArgs(this));
+                HiddenEditor(this, new ItemClickEventArgs());
         }
     }
 }

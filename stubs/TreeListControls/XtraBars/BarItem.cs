@@ -30,7 +30,7 @@ namespace DevExpress.XtraBars
         public virtual void PerformClick()
         {
             if (m_enabled && ItemClick != null)
-                ItemClick(this, new ItemClickEventArgs(this));
+                ItemClick(this, new ItemClickEventArgs());
         }
 
         protected void OnChanged()

@@ -5,5 +5,5 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraBars
 {
-    public enum BarItemPaintStyle { Standard, Caption, CaptionInMenu, CaptionGlyph }
+    public enum BarItemPaintStyle { Standard, CaptionInMenu }
 }

@@ -9,8 +9,6 @@ namespace DevExpress.XtraBars
 {
     public class BarManager : Component, ISupportInitialize
     {
-        public BarManager() : this(null) { }
-
         public BarManager(IContainer container)
         {
             if (container != null)
@@ -52,7 +50,7 @@ namespace DevExpress.XtraBars
             bars.Sort((a, b) => b.DockRow.CompareTo(a.DockRow));
             foreach (Bar bar in bars)
             {
-                ToolStrip strip = new ToolStrip { Text = bar.Text, Dock = DockStyle.Top, ImageList = Images as ImageList };
+                ToolStrip strip = new ToolStrip { Dock = DockStyle.Top, ImageList = Images as ImageList };
                 foreach (LinkPersistInfo link in bar.LinksPersistInfo)
                 {
                     if (link.BeginGroup && strip.Items.Count > 0)
@@ -136,8 +134,7 @@ namespace DevExpress.XtraBars
                 target.ImageIndex = item.ImageIndex;
                 target.Enabled = item.Enabled;
                 target.ToolTipText = item.Hint.Length > 0 ? item.Hint : item.Caption;
-                target.DisplayStyle = item.ImageIndex >= 0 && item.PaintStyle != BarItemPaintStyle.Caption
-                    ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Text;
+                target.DisplayStyle = item.ImageIndex >= 0 ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Text;
                 BarButtonItem button = item as BarButtonItem;
                 if (button != null && target is ToolStripButton)
                     ((ToolStripButton)target).Checked = button.Down;

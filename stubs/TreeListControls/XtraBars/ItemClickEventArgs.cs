@@ -5,7 +5,5 @@ namespace DevExpress.XtraBars
 {
     public class ItemClickEventArgs : EventArgs
     {
-        public ItemClickEventArgs(BarItem item) { Item = item; }
-        public BarItem Item { get; private set; }
     }
 }

@@ -7,8 +7,6 @@ namespace DevExpress.XtraBars
 {
     public class PopupMenu : Component, ISupportInitialize
     {
-        public PopupMenu() : this(null) { }
-
         public PopupMenu(IContainer container)
         {
             if (container != null)

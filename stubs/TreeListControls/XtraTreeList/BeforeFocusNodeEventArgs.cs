@@ -12,7 +12,7 @@ namespace DevExpress.XtraTreeList
 {
     public class BeforeFocusNodeEventArgs : FocusedNodeChangedEventArgs
     {
-        public BeforeFocusNodeEventArgs(TreeListNode oldNode, TreeListNode node) : base(oldNode, node) { CanFocus = true; }
+        public BeforeFocusNodeEventArgs(TreeListNode node) : base(node) { CanFocus = true; }
         public bool CanFocus { get; set; }
     }
 }

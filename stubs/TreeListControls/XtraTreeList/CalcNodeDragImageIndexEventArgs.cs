@@ -12,9 +12,7 @@ namespace DevExpress.XtraTreeList
 {
     public class CalcNodeDragImageIndexEventArgs : NodeEventArgs
     {
-        public CalcNodeDragImageIndexEventArgs(TreeListNode node, Point ptClient, DragEventArgs dragArgs, int imageIndex) : base(node) { PtClient = ptClient; DragArgs = dragArgs; ImageIndex = imageIndex; }
-        public Point PtClient { get; private set; }
-        public DragEventArgs DragArgs { get; private set; }
+        public CalcNodeDragImageIndexEventArgs(TreeListNode node, int imageIndex) : base(node) { ImageIndex = imageIndex; }
         public int ImageIndex { get; set; }
     }
 }

@@ -12,7 +12,6 @@ namespace DevExpress.XtraTreeList
 {
     public class CalcNodeHeightEventArgs : NodeEventArgs
     {
-        public CalcNodeHeightEventArgs(TreeListNode node, int nodeHeight) : base(node) { NodeHeight = nodeHeight; }
-        public int NodeHeight { get; set; }
+        public CalcNodeHeightEventArgs(TreeListNode node) : base(node) { }
     }
 }

@@ -17,8 +17,11 @@ namespace DevExpress.XtraTreeList
         {
             Column = column; Pressed = pressed;
             Caption = column == null ? string.Empty : column.GetCaption();
-            Painter = new DevExpress.Utils.Drawing.HeaderObjectPainter();
-            ObjectArgs = new DevExpress.Utils.Drawing.HeaderObjectInfoArgs(cache, bounds, appearance, Caption);
+            // the themed header painter under the WindowsXP look
+            Painter = column != null && column.TreeList.LookAndFeel.ActiveStyle == DevExpress.LookAndFeel.ActiveLookAndFeelStyle.WindowsXP
+                ? new DevExpress.Utils.Drawing.SkinHeaderObjectPainter(new DevExpress.LookAndFeel.Helpers.EmbeddedLookAndFeel())
+                : new DevExpress.Utils.Drawing.HeaderObjectPainter();
+            ObjectArgs = new DevExpress.Utils.Drawing.HeaderObjectInfoArgs(cache, bounds, appearance);
         }
         public TreeListColumn Column { get; private set; }
         public string Caption { get; private set; }

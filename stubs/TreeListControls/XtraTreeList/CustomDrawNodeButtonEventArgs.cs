@@ -12,8 +12,6 @@ namespace DevExpress.XtraTreeList
 {
     public class CustomDrawNodeButtonEventArgs : CustomDrawEventArgs
     {
-        public CustomDrawNodeButtonEventArgs(GraphicsCache cache, Rectangle bounds, AppearanceObject appearance, TreeListNode node) : base(cache, bounds, appearance) { Node = node; }
-        public TreeListNode Node { get; private set; }
-        public bool Expanded { get { return Node.Expanded; } }
+        public CustomDrawNodeButtonEventArgs(GraphicsCache cache, Rectangle bounds, AppearanceObject appearance) : base(cache, bounds, appearance) { }
     }
 }

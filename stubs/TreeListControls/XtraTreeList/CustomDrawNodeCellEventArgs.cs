@@ -16,12 +16,11 @@ namespace DevExpress.XtraTreeList
             : base(cache, bounds, appearance)
         {
             Node = node; Column = column; Focused = focused;
-            CellValue = node.GetValue(column); CellText = node.GetDisplayText(column);
+            CellText = node.GetDisplayText(column);
             EditViewInfo = new DevExpress.XtraEditors.ViewInfo.BaseEditViewInfo(bounds);
         }
         public TreeListNode Node { get; private set; }
         public TreeListColumn Column { get; private set; }
-        public object CellValue { get; private set; }
         public string CellText { get; set; }
         public bool Focused { get; private set; }
         public DevExpress.XtraEditors.ViewInfo.BaseEditViewInfo EditViewInfo { get; private set; }

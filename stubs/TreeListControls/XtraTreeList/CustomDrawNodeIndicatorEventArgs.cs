@@ -12,7 +12,6 @@ namespace DevExpress.XtraTreeList
 {
     public class CustomDrawNodeIndicatorEventArgs : CustomDrawEventArgs
     {
-        public CustomDrawNodeIndicatorEventArgs(GraphicsCache cache, Rectangle bounds, AppearanceObject appearance, TreeListNode node) : base(cache, bounds, appearance) { Node = node; }
-        public TreeListNode Node { get; private set; }
+        public CustomDrawNodeIndicatorEventArgs(GraphicsCache cache, Rectangle bounds, AppearanceObject appearance) : base(cache, bounds, appearance) { }
     }
 }

@@ -3,8 +3,7 @@ namespace DevExpress.XtraTreeList
 {
     public class DragDropInfo
     {
-        public DragDropInfo(int index, bool valid) { Index = index; Valid = valid; }
-        public int Index { get; set; }
+        public DragDropInfo(bool valid) { Valid = valid; }
         public bool Valid { get; set; }
     }
 }

@@ -12,9 +12,8 @@ namespace DevExpress.XtraTreeList
 {
     public class DragObjectOverEventArgs : EventArgs
     {
-        public DragObjectOverEventArgs(object dragObject, Point pt, DragDropInfo dropInfo) { DragObject = dragObject; Point = pt; DropInfo = dropInfo; }
+        public DragObjectOverEventArgs(object dragObject, DragDropInfo dropInfo) { DragObject = dragObject; DropInfo = dropInfo; }
         public object DragObject { get; private set; }
-        public Point Point { get; private set; }
         public DragDropInfo DropInfo { get; private set; }
     }
 }

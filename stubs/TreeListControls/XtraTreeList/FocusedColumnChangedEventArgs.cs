@@ -12,8 +12,7 @@ namespace DevExpress.XtraTreeList
 {
     public class FocusedColumnChangedEventArgs : EventArgs
     {
-        public FocusedColumnChangedEventArgs(TreeListColumn oldColumn, TreeListColumn column) { OldColumn = oldColumn; Column = column; }
-        public TreeListColumn OldColumn { get; private set; }
+        public FocusedColumnChangedEventArgs(TreeListColumn column) { Column = column; }
         public TreeListColumn Column { get; private set; }
     }
 }

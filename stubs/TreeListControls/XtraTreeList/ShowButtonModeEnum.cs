@@ -5,5 +5,5 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraTreeList
 {
-    public enum ShowButtonModeEnum { Default, ShowAlways, ShowForFocusedRow, ShowForFocusedCell, ShowOnlyInEditor }
+    public enum ShowButtonModeEnum { Default, ShowForFocusedCell }
 }

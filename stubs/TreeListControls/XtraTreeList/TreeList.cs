@@ -95,7 +95,6 @@ namespace DevExpress.XtraTreeList
         public event EventHandler HiddenEditor;
         public event InvalidValueExceptionEventHandler InvalidValueException;
         public event EventHandler LayoutUpdated;
-        public event EventHandler SelectionChanged;
         public event EventHandler TopVisibleNodeIndexChanged;
         public event EventHandler LeftCoordChanged;
         #endregion
@@ -191,10 +190,9 @@ namespace DevExpress.XtraTreeList
             {
                 if (value == m_focusedNode)
                     return;
-                TreeListNode old = m_focusedNode;
                 if (BeforeFocusNode != null)
                 {
-                    BeforeFocusNodeEventArgs args = new BeforeFocusNodeEventArgs(old, value);
+                    BeforeFocusNodeEventArgs args = new BeforeFocusNodeEventArgs(value);
                     BeforeFocusNode(this, args);
                     if (!args.CanFocus)
                         return;
@@ -206,7 +204,7 @@ namespace DevExpress.XtraTreeList
                 MakeNodeVisible(value);
                 Invalidate();
                 if (FocusedNodeChanged != null)
-                    FocusedNodeChanged(this, new FocusedNodeChangedEventArgs(old, value));
+                    FocusedNodeChanged(this, new FocusedNodeChangedEventArgs(value));
             }
         }
 
@@ -220,11 +218,10 @@ namespace DevExpress.XtraTreeList
                 if (value == m_focusedColumn)
                     return;
                 CloseEditor();
-                TreeListColumn old = m_focusedColumn;
                 m_focusedColumn = value;
                 Invalidate();
                 if (FocusedColumnChanged != null)
-                    FocusedColumnChanged(this, new FocusedColumnChangedEventArgs(old, value));
+                    FocusedColumnChanged(this, new FocusedColumnChangedEventArgs(value));
             }
         }
 
@@ -259,11 +256,6 @@ namespace DevExpress.XtraTreeList
             if (OptionsBehavior.AutoFocusNewNode)
                 FocusedNode = node;
             return node;
-        }
-
-        public TreeListNode AppendNode(object nodeData, int parentNodeId)
-        {
-            return AppendNode(nodeData, FindNodeByID(parentNodeId));
         }
 
         public void DeleteNode(TreeListNode node)
@@ -307,16 +299,11 @@ namespace DevExpress.XtraTreeList
         /// <summary>The node whose KeyFieldName column holds keyID.</summary>
         public TreeListNode FindNodeByKeyID(object keyID)
         {
-            return FindNodeByFieldValue(KeyFieldName, keyID);
-        }
-
-        public TreeListNode FindNodeByFieldValue(string fieldName, object value)
-        {
-            TreeListColumn column = Columns[fieldName];
+            TreeListColumn column = Columns[KeyFieldName];
             if (column == null)
                 return null;
-            return m_nodesById.Values.OrderBy(n => n.Id).FirstOrDefault(n => object.Equals(n.GetValue(column), value)
-                || (n.GetValue(column) != null && value != null && n.GetValue(column).ToString() == value.ToString()));
+            return m_nodesById.Values.OrderBy(n => n.Id).FirstOrDefault(n => object.Equals(n.GetValue(column), keyID)
+                || (n.GetValue(column) != null && keyID != null && n.GetValue(column).ToString() == keyID.ToString()));
         }
 
         /// <summary>Moves a node (with its children) under another node, or to the roots when destination is null.</summary>
@@ -350,9 +337,7 @@ namespace DevExpress.XtraTreeList
             return node == null ? -1 : node.Owner.IndexOf(node);
         }
 
-        public void FullExpand() { ExpandAll(); }
-
-        public void ExpandAll()
+        public void FullExpand()
         {
             BeginUpdate();
             foreach (TreeListNode node in Nodes.List.ToArray())
@@ -477,12 +462,6 @@ namespace DevExpress.XtraTreeList
                 handler(this, new NodeEventArgs(node));
         }
 
-        internal void RaiseSelectionChanged()
-        {
-            Invalidate();
-            if (SelectionChanged != null)
-                SelectionChanged(this, EventArgs.Empty);
-        }
         #endregion
 
         #region columns and sorting
@@ -631,14 +610,11 @@ namespace DevExpress.XtraTreeList
 
         public void ForceInitialize() { LayoutChanged(); }
         public void InvalidateNodes() { Invalidate(); }
-        public void InvalidateNode(TreeListNode node) { Invalidate(); }
         public virtual void BeginInit() { BeginUpdate(); }
         public virtual void EndInit() { EndUpdate(); }
         #endregion
 
         #region best fit
-        public void BestFitColumns() { BestFitColumns(false); }
-
         /// <summary>Sizes every shown column (or every column) to its widest text; fixed-width columns keep theirs.</summary>
         public virtual void BestFitColumns(bool applyAutoWidth)
         {
@@ -891,7 +867,7 @@ namespace DevExpress.XtraTreeList
 
         public TreeListHitInfo CalcHitInfo(Point pt)
         {
-            TreeListHitInfo hit = new TreeListHitInfo { MousePoint = pt, HitInfoType = HitInfoType.None };
+            TreeListHitInfo hit = new TreeListHitInfo { HitInfoType = HitInfoType.None };
             if (!ClientRectangle.Contains(pt))
                 return hit;
             TreeListColumn column = null;
@@ -1007,7 +983,7 @@ namespace DevExpress.XtraTreeList
             {
                 string text = hit.Node.GetDisplayText(hit.Column);
                 if (TextRenderer.MeasureText(text, Appearance.Row.Font).Width > hit.Bounds.Width)
-                    info = new ToolTipControlInfo(new TreeListCellToolTipInfo(hit.Node, hit.Column), text);
+                    info = new ToolTipControlInfo(new TreeListCellToolTipInfo(), text);
             }
             ToolTipController.ProcessMouseMove(this, e.Location, info);
         }
@@ -1021,7 +997,7 @@ namespace DevExpress.XtraTreeList
         /// <summary>Builds the column menu, lets PopupMenuShowing change it, then shows it.</summary>
         private void ShowColumnMenu(TreeListHitInfo hit, Point location)
         {
-            TreeListMenu menu = new TreeListMenu(this, TreeListMenuType.Column, hit.Column);
+            TreeListMenu menu = new TreeListMenu(TreeListMenuType.Column, hit.Column);
             TreeListStringId[] ids = { TreeListStringId.MenuColumnSortAscending, TreeListStringId.MenuColumnSortDescending,
                 TreeListStringId.MenuColumnColumnCustomization, TreeListStringId.MenuColumnBestFit, TreeListStringId.MenuColumnBestFitAllColumns };
             foreach (TreeListStringId id in ids)
@@ -1047,19 +1023,14 @@ namespace DevExpress.XtraTreeList
         private void OnColumnMenuItem(TreeListMenu menu, DXMenuItem item, TreeListStringId id)
         {
             if (TreeListMenuItemClick != null)
-            {
-                TreeListMenuItemClickEventArgs args = new TreeListMenuItemClickEventArgs(menu.Column, menu.MenuType, item);
-                TreeListMenuItemClick(this, args);
-                if (args.Handled)
-                    return;
-            }
+                TreeListMenuItemClick(this, new TreeListMenuItemClickEventArgs(menu.MenuType, item));
             switch (id)
             {
                 case TreeListStringId.MenuColumnSortAscending: menu.Column.SortOrder = SortOrder.Ascending; break;
                 case TreeListStringId.MenuColumnSortDescending: menu.Column.SortOrder = SortOrder.Descending; break;
                 case TreeListStringId.MenuColumnColumnCustomization: ColumnsCustomization(); break;
                 case TreeListStringId.MenuColumnBestFit: menu.Column.BestFit(); break;
-                case TreeListStringId.MenuColumnBestFitAllColumns: BestFitColumns(); break;
+                case TreeListStringId.MenuColumnBestFitAllColumns: BestFitColumns(false); break;
             }
         }
 
@@ -1143,7 +1114,7 @@ namespace DevExpress.XtraTreeList
             if (IndicatorWidth > 0)
             {
                 Rectangle indicator = new Rectangle(0, top, IndicatorWidth, RowHeight);
-                CustomDrawNodeIndicatorEventArgs args = new CustomDrawNodeIndicatorEventArgs(cache, indicator, Appearance.HeaderPanel, node);
+                CustomDrawNodeIndicatorEventArgs args = new CustomDrawNodeIndicatorEventArgs(cache, indicator, Appearance.HeaderPanel);
                 if (CustomDrawNodeIndicator != null)
                     CustomDrawNodeIndicator(this, args);
                 if (!args.Handled)
@@ -1186,7 +1157,7 @@ namespace DevExpress.XtraTreeList
             if (node.HasChildren && OptionsView.ShowButtons)
             {
                 Rectangle button = new Rectangle(x - Indent + 4, bounds.Top + (bounds.Height - 9) / 2, 9, 9);
-                CustomDrawNodeButtonEventArgs args = new CustomDrawNodeButtonEventArgs(cache, button, Appearance.Row, node);
+                CustomDrawNodeButtonEventArgs args = new CustomDrawNodeButtonEventArgs(cache, button, Appearance.Row);
                 if (CustomDrawNodeButton != null)
                     CustomDrawNodeButton(this, args);
                 if (!args.Handled)

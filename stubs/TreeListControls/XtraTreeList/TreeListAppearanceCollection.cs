@@ -12,7 +12,6 @@ namespace DevExpress.XtraTreeList
             Row = new AppearanceObject("Row");
             SelectedRow = new AppearanceObject("SelectedRow") { BackColor = SystemColors.Highlight, ForeColor = SystemColors.HighlightText };
             FocusedCell = new AppearanceObject("FocusedCell") { BackColor = SystemColors.Window, ForeColor = SystemColors.WindowText };
-            FocusedRow = new AppearanceObject("FocusedRow") { BackColor = SystemColors.Highlight, ForeColor = SystemColors.HighlightText };
             HideSelectionRow = new AppearanceObject("HideSelectionRow") { BackColor = SystemColors.InactiveCaption, ForeColor = SystemColors.InactiveCaptionText };
             HeaderPanel = new AppearanceObject("HeaderPanel") { BackColor = SystemColors.Control, ForeColor = SystemColors.ControlText };
             Empty = new AppearanceObject("Empty") { BackColor = SystemColors.Window };
@@ -23,7 +22,6 @@ namespace DevExpress.XtraTreeList
         public AppearanceObject Row { get; private set; }
         public AppearanceObject SelectedRow { get; private set; }
         public AppearanceObject FocusedCell { get; private set; }
-        public AppearanceObject FocusedRow { get; private set; }
         public AppearanceObject HideSelectionRow { get; private set; }
         public AppearanceObject HeaderPanel { get; private set; }
         public AppearanceObject Empty { get; private set; }
@@ -32,7 +30,7 @@ namespace DevExpress.XtraTreeList
 
         public IEnumerator GetEnumerator()
         {
-            return new AppearanceObject[] { Row, SelectedRow, FocusedCell, FocusedRow, HideSelectionRow, HeaderPanel, Empty, VertLine, HorzLine }.GetEnumerator();
+            return new AppearanceObject[] { Row, SelectedRow, FocusedCell, HideSelectionRow, HeaderPanel, Empty, VertLine, HorzLine }.GetEnumerator();
         }
     }
 }

@@ -10,7 +10,6 @@ namespace DevExpress.XtraTreeList
         public HitInfoType HitInfoType { get; internal set; }
         public TreeListNode Node { get; internal set; }
         public TreeListColumn Column { get; internal set; }
-        public Point MousePoint { get; internal set; }
         /// <summary>The cell (or column header) under the point.</summary>
         public Rectangle Bounds { get; internal set; }
     }

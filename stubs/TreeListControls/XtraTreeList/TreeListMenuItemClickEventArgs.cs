@@ -12,12 +12,8 @@ namespace DevExpress.XtraTreeList
 {
     public class TreeListMenuItemClickEventArgs : EventArgs
     {
-        public TreeListMenuItemClickEventArgs(TreeListColumn column, TreeListMenuType menuType, DevExpress.Utils.Menu.DXMenuItem menuItem) { Column = column; MenuType = menuType; MenuItem = menuItem; }
-        public TreeListColumn Column { get; private set; }
+        public TreeListMenuItemClickEventArgs(TreeListMenuType menuType, DevExpress.Utils.Menu.DXMenuItem menuItem) { MenuType = menuType; MenuItem = menuItem; }
         public TreeListMenuType MenuType { get; private set; }
         public DevExpress.Utils.Menu.DXMenuItem MenuItem { get; private set; }
-        public bool IsFooter { get { return MenuType == TreeListMenuType.Footer; } }
-        /// <summary>Set by a handler that did the item's work itself.</summary>
-        public bool Handled { get; set; }
     }
 }

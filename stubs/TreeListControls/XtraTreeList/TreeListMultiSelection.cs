@@ -21,13 +21,13 @@ namespace DevExpress.XtraTreeList
             if (node == null || m_list.Contains(node))
                 return;
             m_list.Add(node);
-            m_treeList.RaiseSelectionChanged();
+            m_treeList.Invalidate();
         }
 
         public void Remove(TreeListNode node)
         {
             if (m_list.Remove(node))
-                m_treeList.RaiseSelectionChanged();
+                m_treeList.Invalidate();
         }
 
         public void Clear()
@@ -35,7 +35,7 @@ namespace DevExpress.XtraTreeList
             if (m_list.Count == 0)
                 return;
             m_list.Clear();
-            m_treeList.RaiseSelectionChanged();
+            m_treeList.Invalidate();
         }
 
         internal void Set(TreeListNode node)

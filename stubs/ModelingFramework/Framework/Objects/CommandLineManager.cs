@@ -15,21 +15,5 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         {
             Parser = new CommandLineParser(args);
         }
-
-        /// <summary>The first argument after the program that is not a switch ("/x" or "-x").</summary>
-        public bool GetFileToOpen(out string fileName)
-        {
-            string[] args = Parser.Args;
-            for (int i = 1; i < args.Length; i++)
-            {
-                if (!args[i].StartsWith("/") && !args[i].StartsWith("-"))
-                {
-                    fileName = args[i];
-                    return true;
-                }
-            }
-            fileName = null;
-            return false;
-        }
     }
 }

@@ -14,10 +14,5 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         {
             get { return mArgs.Length > 0 ? mArgs[0] : string.Empty; }
         }
-
-        internal string[] Args
-        {
-            get { return mArgs; }
-        }
     }
 }

@@ -44,9 +44,6 @@ namespace DotNetOpenAuth.OAuth
             AuthorizedTokenResponse response = new AuthorizedTokenResponse();
             response.AccessToken = reply["oauth_token"];
             response.TokenSecret = reply["oauth_token_secret"];
-            reply.Remove("oauth_token");
-            reply.Remove("oauth_token_secret");
-            response.ExtraData = reply;
             ((ITokenManager)TokenManager).ExpireRequestTokenAndStoreNewAccessToken(TokenManager.ConsumerKey, requestToken, response.AccessToken, response.TokenSecret);
             return response;
         }

@@ -5,15 +5,13 @@ namespace DevExpress.Utils.Drawing
 {
     public class HeaderObjectInfoArgs : ObjectInfoArgs
     {
-        public HeaderObjectInfoArgs(GraphicsCache cache, Rectangle bounds, AppearanceObject appearance, string caption) : base(cache, bounds)
+        public HeaderObjectInfoArgs(GraphicsCache cache, Rectangle bounds, AppearanceObject appearance) : base(cache, bounds)
         {
             Appearance = appearance;
-            Caption = caption;
             InnerElements = new DrawElementInfoCollection();
         }
 
         public AppearanceObject Appearance { get; private set; }
-        public string Caption { get; private set; }
         public Point TopLeft { get { return Bounds.Location; } }
         public Rectangle CaptionRect { get { return Rectangle.Inflate(Bounds, -4, -2); } }
         /// <summary>Glyphs drawn inside the header (none in this replacement).</summary>

@@ -19,8 +19,6 @@ namespace DevExpress.Utils.Menu
 
         public void Insert(int index, DXMenuItem item) { m_list.Insert(index, item); }
         public void RemoveAt(int index) { m_list.RemoveAt(index); }
-        public void Remove(DXMenuItem item) { m_list.Remove(item); }
-        public void Clear() { m_list.Clear(); }
         public void BeginUpdate() { }
         public void EndUpdate() { }
         public IEnumerator GetEnumerator() { return m_list.GetEnumerator(); }

@@ -4,7 +4,6 @@ namespace DevExpress.Utils.Menu
     public class DXSubMenuItem : DXMenuItem
     {
         public DXSubMenuItem() { Items = new DXMenuItemCollection(); }
-        public DXSubMenuItem(string caption) : base(caption) { Items = new DXMenuItemCollection(); }
         public DXMenuItemCollection Items { get; private set; }
     }
 }

@@ -10,10 +10,8 @@ namespace DevExpress.Utils.Paint
 
         public static XPaint Graphics { get { return graphics; } }
 
-        /// <summary>Text is drawn with TextRenderer (GDI) from now on, process-wide.</summary>
-        public static bool TextRenderPaint { get; private set; }
-
-        public static void ForceTextRenderPaint() { TextRenderPaint = true; }
+        /// <summary>Asks for GDI text drawing; this replacement draws all text one way, so nothing changes.</summary>
+        public static void ForceTextRenderPaint() { }
 
         public void FillRectangle(System.Drawing.Graphics g, Brush brush, Rectangle r) { g.FillRectangle(brush, r); }
 

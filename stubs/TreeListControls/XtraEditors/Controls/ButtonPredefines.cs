@@ -5,5 +5,5 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum ButtonPredefines { Glyph, Combo, Ellipsis, Close, Delete }
+    public enum ButtonPredefines { Combo }
 }

@@ -5,5 +5,5 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum ExceptionMode { Default, ThrowException, DisplayError, Ignore, NoAction }
+    public enum ExceptionMode { Default, NoAction }
 }

@@ -5,9 +5,6 @@ namespace DevExpress.XtraEditors.Controls
 {
     public class InvalidValueExceptionEventArgs : EventArgs
     {
-        public InvalidValueExceptionEventArgs(string errorText, object value) { ErrorText = errorText; Value = value; }
-        public string ErrorText { get; set; }
-        public object Value { get; private set; }
         public ExceptionMode ExceptionMode { get; set; }
     }
 }

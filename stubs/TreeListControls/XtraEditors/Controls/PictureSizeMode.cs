@@ -5,5 +5,5 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum PictureSizeMode { Clip, Stretch, Zoom, Squeeze }
+    public enum PictureSizeMode { Clip, Zoom }
 }

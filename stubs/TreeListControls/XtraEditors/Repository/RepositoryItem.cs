@@ -17,7 +17,6 @@ namespace DevExpress.XtraEditors.Repository
         public string Name { get; set; }
         public AppearanceObject Appearance { get; private set; }
         public string NullText { get; set; }
-        public bool ReadOnly { get; set; }
         public event KeyPressEventHandler KeyPress;
 
         /// <summary>Makes the editor control for a cell; the editor passes its key presses to KeyPress handlers.</summary>

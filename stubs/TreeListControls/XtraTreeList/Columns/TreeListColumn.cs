@@ -16,7 +16,6 @@ namespace DevExpress.XtraTreeList.Columns
         {
             OptionsColumn = new TreeListOptionsColumn();
             AppearanceCell = new AppearanceObject();
-            AppearanceHeader = new AppearanceObject();
             Caption = FieldName = Name = string.Empty;
             SortIndex = -1;
         }
@@ -28,7 +27,6 @@ namespace DevExpress.XtraTreeList.Columns
         public object Tag { get; set; }
         public TreeListOptionsColumn OptionsColumn { get; private set; }
         public AppearanceObject AppearanceCell { get; private set; }
-        public AppearanceObject AppearanceHeader { get; private set; }
         public RepositoryItem ColumnEdit { get; set; }
         public FixedStyle Fixed { get; set; }
         public int SortIndex { get; internal set; }

@@ -6,14 +6,12 @@ namespace DevExpress.XtraTreeList.Menu
 {
     public class TreeListMenu : DXPopupMenu
     {
-        public TreeListMenu(TreeList treeList, TreeListMenuType menuType, TreeListColumn column)
+        public TreeListMenu(TreeListMenuType menuType, TreeListColumn column)
         {
-            TreeList = treeList;
             MenuType = menuType;
             Column = column;
         }
 
-        public TreeList TreeList { get; private set; }
         public TreeListMenuType MenuType { get; private set; }
         public TreeListColumn Column { get; private set; }
     }

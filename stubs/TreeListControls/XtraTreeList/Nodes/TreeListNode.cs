@@ -30,7 +30,6 @@ namespace DevExpress.XtraTreeList.Nodes
         public int ImageIndex { get; set; }
         public int SelectImageIndex { get; set; }
         public int StateImageIndex { get; set; }
-        public bool Checked { get; set; }
 
         public TreeListNode RootNode
         {
@@ -62,9 +61,7 @@ namespace DevExpress.XtraTreeList.Nodes
             get { return TreeList != null && TreeList.Selection.Contains(this); }
         }
 
-        public bool Focused { get { return TreeList != null && TreeList.FocusedNode == this; } }
-
-        /// <summary>Expanding asks BeforeExpand/BeforeCollapse first and reports AfterExpand/AfterCollapse.</summary>
+        /// <summary>Expanding asks BeforeExpand/BeforeCollapse first and reports NodeChanged and AfterExpand/AfterCollapse.</summary>
         public bool Expanded
         {
             get { return m_expanded; }
@@ -76,8 +73,10 @@ namespace DevExpress.XtraTreeList.Nodes
                     return;
                 m_expanded = value;
                 Changed();
-                if (TreeList != null)
-                    TreeList.RaiseAfterExpandCollapse(this, value);
+                if (TreeList == null)
+                    return;
+                TreeList.RaiseNodeChanged(this, NodeChangeTypeEnum.Expanded);
+                TreeList.RaiseAfterExpandCollapse(this, value);
             }
         }
 
@@ -111,12 +110,6 @@ namespace DevExpress.XtraTreeList.Nodes
             if (col != null && col.ColumnEdit != null)
                 return col.ColumnEdit.GetDisplayText(value);
             return value == null ? string.Empty : value.ToString();
-        }
-
-        public object this[object column]
-        {
-            get { return GetValue(column); }
-            set { SetValue(column, value); }
         }
 
         internal void SetValuesSilently(object[] values)

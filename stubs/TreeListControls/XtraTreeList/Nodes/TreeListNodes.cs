@@ -19,8 +19,6 @@ namespace DevExpress.XtraTreeList.Nodes
         public TreeListNode ParentNode { get; private set; }
         public int Count { get { return List.Count; } }
         public TreeListNode this[int index] { get { return index >= 0 && index < List.Count ? List[index] : null; } }
-        public TreeListNode FirstNode { get { return this[0]; } }
-        public TreeListNode LastNode { get { return this[List.Count - 1]; } }
 
         public int IndexOf(TreeListNode node) { return List.IndexOf(node); }
 
@@ -30,17 +28,6 @@ namespace DevExpress.XtraTreeList.Nodes
         public void Add(TreeListNode node)
         {
             List.Add(node);
-        }
-
-        public void Remove(TreeListNode node)
-        {
-            TreeList.DeleteNode(node);
-        }
-
-        public void Clear()
-        {
-            foreach (TreeListNode node in List.ToArray())
-                TreeList.DeleteNode(node);
         }
 
         public IEnumerator<TreeListNode> GetEnumerator() { return List.GetEnumerator(); }

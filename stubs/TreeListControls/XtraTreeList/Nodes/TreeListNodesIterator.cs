@@ -11,18 +11,7 @@ namespace DevExpress.XtraTreeList.Nodes
 
         public void DoOperation(TreeListOperation operation)
         {
-            DoOperation(operation, m_treeList.Nodes);
-        }
-
-        public void DoOperation(TreeListOperation operation, TreeListNodes nodes)
-        {
-            Walk(operation, nodes);
-        }
-
-        public void DoLocalOperation(TreeListOperation operation, TreeListNodes nodes)
-        {
-            foreach (TreeListNode node in nodes.List.ToArray())
-                operation.Execute(node);
+            Walk(operation, m_treeList.Nodes);
         }
 
         private static bool Walk(TreeListOperation operation, TreeListNodes nodes)

@@ -27,7 +27,7 @@ namespace DevExpress.XtraTreeList.ViewInfo
                 if (column == null || column.VisibleIndex < 0)
                     return null;
                 Rectangle cell = m_treeList.GetCellRectangle(Node, column);
-                return new CellInfo(column, new Rectangle(cell.X, Bounds.Y, cell.Width, Bounds.Height));
+                return new CellInfo(new Rectangle(cell.X, Bounds.Y, cell.Width, Bounds.Height));
             }
         }
     }

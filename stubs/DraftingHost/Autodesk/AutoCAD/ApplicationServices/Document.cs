@@ -5,13 +5,10 @@ namespace Autodesk.AutoCAD.ApplicationServices
     {
         private readonly DocumentCollection mOwner;
 
-        internal Document(DocumentCollection owner, string name)
+        internal Document(DocumentCollection owner)
         {
             mOwner = owner;
-            Name = name;
         }
-
-        public string Name { get; private set; }
 
         public void CloseAndDiscard()
         {

@@ -12,15 +12,13 @@ namespace Autodesk.AutoCAD.ApplicationServices
             get { return mDocuments.Count; }
         }
 
-        public Document MdiActiveDocument { get; private set; }
-
         public event DocumentCollectionEventHandler DocumentActivated;
         public event DocumentCollectionEventHandler DocumentToBeDestroyed;
 
         // Opens a new drawing from the template and makes it the active one.
         public Document Add(string templateFileName)
         {
-            var document = new Document(this, templateFileName);
+            var document = new Document(this);
             mDocuments.Add(document);
             Activate(document);
             return document;
@@ -30,16 +28,15 @@ namespace Autodesk.AutoCAD.ApplicationServices
         {
             // Raised while the document still counts among the open ones.
             if (DocumentToBeDestroyed != null)
-                DocumentToBeDestroyed(this, new DocumentCollectionEventArgs(document));
+                DocumentToBeDestroyed(this, new DocumentCollectionEventArgs());
             mDocuments.Remove(document);
             Activate(mDocuments.Count > 0 ? mDocuments[mDocuments.Count - 1] : null);
         }
 
         private void Activate(Document document)
         {
-            MdiActiveDocument = document;
             if (document != null && DocumentActivated != null)
-                DocumentActivated(this, new DocumentCollectionEventArgs(document));
+                DocumentActivated(this, new DocumentCollectionEventArgs());
         }
     }
 }

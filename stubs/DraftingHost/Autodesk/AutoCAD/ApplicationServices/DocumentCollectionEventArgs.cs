@@ -5,11 +5,5 @@ namespace Autodesk.AutoCAD.ApplicationServices
 {
     public class DocumentCollectionEventArgs : EventArgs
     {
-        internal DocumentCollectionEventArgs(Document document)
-        {
-            Document = document;
-        }
-
-        public Document Document { get; private set; }
     }
 }

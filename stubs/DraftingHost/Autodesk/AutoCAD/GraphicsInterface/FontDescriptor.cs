@@ -5,17 +5,6 @@ namespace Autodesk.AutoCAD.GraphicsInterface
     {
         public FontDescriptor(string typeFace, bool bold, bool italic, int characterSet, int pitchAndFamily)
         {
-            TypeFace = typeFace;
-            Bold = bold;
-            Italic = italic;
-            CharacterSet = characterSet;
-            PitchAndFamily = pitchAndFamily;
         }
-
-        public string TypeFace { get; private set; }
-        public bool Bold { get; private set; }
-        public bool Italic { get; private set; }
-        public int CharacterSet { get; private set; }
-        public int PitchAndFamily { get; private set; }
     }
 }

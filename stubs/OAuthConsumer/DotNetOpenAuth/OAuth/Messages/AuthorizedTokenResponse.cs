@@ -1,12 +1,9 @@
-// Stand-in for the OAuth library: the access token the provider grants, with any extra data.
-using System.Collections.Generic;
-
+// Stand-in for the OAuth library: the access token the provider grants.
 namespace DotNetOpenAuth.OAuth.Messages
 {
     public class AuthorizedTokenResponse
     {
         public string AccessToken { get; internal set; }
         public string TokenSecret { get; internal set; }
-        public IDictionary<string, string> ExtraData { get; internal set; }
     }
 }

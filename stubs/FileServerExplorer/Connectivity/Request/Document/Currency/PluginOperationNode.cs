@@ -46,7 +46,6 @@ namespace Connectivity.Request.Document.Currency
         public FileOperationType OperationType { get; set; }
         public GenCopyFileName CopyNameType { get; set; }
         public bool OperationProcessed { get; private set; }
-        public bool CheckoutAllowed { get; private set; }
         public VirtualFolder VirtualPath { get; set; }
         public List<VirtualFolder> VirtualPaths { get; private set; }
         public List<PluginVersionDependency> ChildDependencies { get; private set; }
@@ -62,7 +61,8 @@ namespace Connectivity.Request.Document.Currency
 
         public void SetOperationType(RequestContext rContext, FileOperationType type) { OperationType = type; }
         public void SetOperationProcessed(RequestContext rContext, bool processed) { OperationProcessed = processed; }
-        public void SetCheckoutAllowed(RequestContext rContext, bool allowed) { CheckoutAllowed = allowed; }
+        // Checkouts are the server's: the stand-in keeps no checkout state.
+        public void SetCheckoutAllowed(RequestContext rContext, bool allowed) { }
         public void SetCopyNameType(RequestContext rContext, GenCopyFileName type) { CopyNameType = type; }
 
         public void SetAvailableOperations(RequestContext rContext, int operations)

@@ -10,8 +10,6 @@ namespace Connectivity.Library.Common.ContentCenter.Objects
     /// </summary>
     public static class InvAppWrapper
     {
-        private static string s_ccLanguage = "en-US";
-
         public static string DCLocation { get; set; }
 
         public static string InventorVersion { get; set; }
@@ -19,11 +17,7 @@ namespace Connectivity.Library.Common.ContentCenter.Objects
         /// <summary>
         /// Language of the content center data; en-US until the host says otherwise.
         /// </summary>
-        public static string CCLanguage
-        {
-            get { return s_ccLanguage; }
-            set { s_ccLanguage = value; }
-        }
+        public static string CCLanguage { get; set; } = "en-US";
 
         /// <summary>
         /// The host's dialog font, or null to keep each form's own font.
