@@ -22,8 +22,12 @@ namespace Autodesk.AutoCAD.Customization
                 return;
             if (!Reader.IsStartElement("WSRibbonRoot", ""))
                 throw CreateUnknownNodeException();
-            // WSRibbonRoot has no members, so its content is passed over.
-            Reader.Skip();
+            XmlElement root = (XmlElement)Document.ReadNode(Reader);
+            o.Attributes = new XmlAttribute[root.Attributes.Count];
+            root.Attributes.CopyTo(o.Attributes, 0);
+            o.Nodes = new XmlNode[root.ChildNodes.Count];
+            for (int i = 0; i < o.Nodes.Length; i++)
+                o.Nodes[i] = root.ChildNodes[i];
         }
     }
 
@@ -43,6 +47,10 @@ namespace Autodesk.AutoCAD.Customization
                 return;
             }
             Writer.WriteStartElement(n, ns ?? "");
+            foreach (XmlAttribute a in o.Attributes ?? new XmlAttribute[0])
+                a.WriteTo(Writer);
+            foreach (XmlNode node in o.Nodes ?? new XmlNode[0])
+                node.WriteTo(Writer);
             Writer.WriteEndElement();
         }
     }

@@ -93,9 +93,9 @@ public class CustomizationTests : IDisposable
     [Fact]
     public void RibbonWorkspaceDataIsWrittenAndRead()
     {
-        string xml = RibbonUtil.WriteRibbonWorkspaceData(new WSRibbonRoot());
-        Assert.Equal("<WSRibbonRoot />", xml);
-        Assert.NotNull(RibbonUtil.ReadRibbonWorkspaceData(xml));
+        string xml = "<WSRibbonRoot Collapsed=\"false\">\n    <TabReference Group=\"ACAD\" Id=\"ID_Home\" />\n" +
+            "    <TabReference Group=\"ACAD\" Id=\"ID_Insert\" />\n</WSRibbonRoot>";
+        Assert.Equal(xml, RibbonUtil.WriteRibbonWorkspaceData(RibbonUtil.ReadRibbonWorkspaceData(xml)));
         Assert.Null(RibbonUtil.ReadRibbonWorkspaceData("<Workspace />"));
         string group, id;
         RibbonUtil.SplitId(RibbonUtil.FormatId("ACAD", "ID_Line.2"), out group, out id);

@@ -259,7 +259,11 @@ namespace Autodesk.Catalyst.Components.Codecs.ZLib
 	/// <summary>
 	/// Represents a zlib stream object in the unmanaged heap.
 	/// </summary>
-	[StructLayout(LayoutKind.Sequential, Pack = 4)]
+	/// <remarks>
+	/// Pointers and C's unsigned long are pointer-sized (IntPtr, nuint), as in zlib on a 32- or 64-bit
+	/// Linux. Every field is blittable, so zlib is handed the record itself rather than a copy.
+	/// </remarks>
+	[StructLayout(LayoutKind.Sequential)]
 	internal struct ZStream
 	{
 		/// <summary>
@@ -275,7 +279,7 @@ namespace Autodesk.Catalyst.Components.Codecs.ZLib
 		/// <summary>
 		/// Total number of input bytes.
 		/// </summary>
-		public uint total_in;			// total nb of input bytes read so far 
+		public nuint total_in;			// total nb of input bytes read so far 
 
 		/// <summary>
 		/// Pointer to the next available output buffer.
@@ -290,33 +294,32 @@ namespace Autodesk.Catalyst.Components.Codecs.ZLib
 		/// <summary>
 		/// Total number of output bytes.
 		/// </summary>
-		public uint total_out;			// total nb of bytes output so far 
+		public nuint total_out;			// total nb of bytes output so far 
 
 		/// <summary>
 		/// Last error message, or NULL.
 		/// </summary>
-		[MarshalAs(UnmanagedType.LPStr)]
-		string msg;						// last error message, NULL if no error 
+		IntPtr msg;						// last error message, NULL if no error 
 		/// <summary>
 		/// These private fields are never read from managed code. They are kept so that adler and
 		/// reserved sit at the same offsets as in the native stream record. Removing or reordering
 		/// any of them shifts every later field and changes the size checked by inflateInit_ and
 		/// deflateInit_.
 		/// </summary>
-		uint state;						// not visible by applications 
-		uint zalloc;					// used to allocate the internal state 
-		uint zfree;						// used to free the internal state 
-		uint opaque;					// private data object passed to zalloc and zfree 
+		IntPtr state;					// not visible by applications 
+		IntPtr zalloc;					// used to allocate the internal state 
+		IntPtr zfree;					// used to free the internal state 
+		IntPtr opaque;					// private data object passed to zalloc and zfree 
 		int data_type;					// best guess about the data type: ascii or binary 
 
 		/// <summary>
 		/// Adler-32 or CRC-32 value of the uncompressed data.
 		/// </summary>
-		public uint adler;				// adler32 value of the uncompressed data 
+		public nuint adler;				// adler32 value of the uncompressed data 
 		/// <summary>
 		/// The trailing reserved field counts toward the marshalled size passed to the init calls.
 		/// </summary>
-		uint reserved;					// reserved for future use 
+		nuint reserved;					// reserved for future use 
 	}
 
 	/// <summary>

@@ -1,16 +1,25 @@
-// Stand-in for the electrical drafting host's OLE DB wrapper: hands the work to System.Data.OleDb.
+// Stand-in for the electrical drafting host's OLE DB wrapper: opens the file that the connection
+// string's Data Source names with SQLite (Microsoft.Data.Sqlite over the system's libsqlite3), in
+// place of the Jet engine, and reads Jet's "select top N ..." as SQLite's "... limit N".
 using System.Data;
-using System.Data.OleDb;
+using System.Data.Common;
+using System.Text.RegularExpressions;
+using Microsoft.Data.Sqlite;
 
 namespace AceMgdUtils
 {
     public class AcePmOleDbWrap
     {
-        private OleDbConnection m_connection;
+        private SqliteConnection m_connection;
 
         public bool Connect(string connectionString)
         {
-            m_connection = new OleDbConnection(connectionString);
+            DbConnectionStringBuilder oleDb = new DbConnectionStringBuilder { ConnectionString = connectionString };
+            m_connection = new SqliteConnection(new SqliteConnectionStringBuilder
+            {
+                DataSource = (string)oleDb["Data Source"],
+                Mode = SqliteOpenMode.ReadWrite
+            }.ToString());
             m_connection.Open();
             return IsConnected();
         }
@@ -24,13 +33,18 @@ namespace AceMgdUtils
         {
             if (!IsConnected())
                 return false;
-            using (OleDbDataAdapter adapter = new OleDbDataAdapter(sql, m_connection))
+            using (SqliteCommand command = m_connection.CreateCommand())
             {
-                if (schemaOnly)
-                    adapter.FillSchema(table, SchemaType.Source);
-                else
-                    adapter.Fill(table);
+                command.CommandText = Regex.Replace(sql, @"^\s*select\s+top\s+(\d+)\s+(.*)$", "select $2 limit $1",
+                    RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                string name = table.TableName;
+                using (SqliteDataReader reader = command.ExecuteReader())
+                    table.Load(reader);
+                // Load names the table after the queried one; a fill keeps the caller's name.
+                table.TableName = name;
             }
+            if (schemaOnly)
+                table.Clear();
             return true;
         }
 
