@@ -591,9 +591,9 @@ namespace StyleControlLibrary
 			try
 			{
 
-				// The trailing separator is trimmed and the path is lower-cased so both path
-				// checks see one form, e.g. "C:\Libs\New\" becomes "c:\libs\new".
-				string designDataFolderPath = this.NewLibraryTextBox.Text.TrimEnd(Path.DirectorySeparatorChar).ToLower();
+				// The trailing separator is trimmed and the case kept, so the folder is made where
+				// the caller opens it, e.g. "C:\Libs\New\" becomes "C:\Libs\New".
+				string designDataFolderPath = this.NewLibraryTextBox.Text.TrimEnd(Path.DirectorySeparatorChar);
 				if (designDataFolderPath.Trim() == string.Empty)
 				{
 					// A blank or whitespace-only path is thrown into the catch below, so it is
@@ -670,7 +670,7 @@ namespace StyleControlLibrary
 			try
 			{
 
-				string designDataFolderPath = this.NewLibraryTextBox.Text.TrimEnd(Path.DirectorySeparatorChar).ToLower();
+				string designDataFolderPath = this.NewLibraryTextBox.Text.TrimEnd(Path.DirectorySeparatorChar);
 				if (designDataFolderPath.Trim() == string.Empty)
 				{
 					throw new ArgumentNullException();
