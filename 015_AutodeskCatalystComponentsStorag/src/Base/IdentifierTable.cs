@@ -4,11 +4,7 @@ namespace Autodesk.Catalyst.Components.Storage.Base {
 	using System.Drawing.Imaging;
 
 	using Autodesk.Catalyst.Components.Core;
-	using Autodesk.Catalyst.Components.Core.Encoding;
-	using Autodesk.Catalyst.Components.Core.Logging;
 	using Autodesk.Catalyst.Components.Interfaces;
-	using Autodesk.Catalyst.Components.Interfaces.Graphics;
-	using Autodesk.Catalyst.Components.Interfaces.IO;
 	using Autodesk.Catalyst.Components.Interfaces.Storage;
 
 	// Many of the implementation details in this file are heavily accented toward speed.  Namely, during data persistance, markers 

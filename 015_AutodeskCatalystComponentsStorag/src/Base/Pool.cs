@@ -4,20 +4,6 @@ namespace Autodesk.Catalyst.Components.Storage.Base {
 	using System.IO;
 	using Autodesk.Catalyst.Components.Core.Utility;
 
-  internal interface IPoolEntry {
-    void Save(BinaryWriter writer);
-    void Load(BinaryReader reader, UInt64 fileVersion);
-    bool Saved {
-      get;
-    }
-    bool Used {
-      get;
-    }
-    UInt32 Identifier {
-      get;
-    }
-  }
-
   /// <summary>
   /// Keyed store of entries by identifier that hands out new identifiers and recycles freed ones.
   /// Identifier 0 is never handed out while mNextIdentifier starts at 1.

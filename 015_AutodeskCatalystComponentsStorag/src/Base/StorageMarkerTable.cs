@@ -1,5 +1,4 @@
 using System;
-using Autodesk.Catalyst.Components.Interfaces.Object;
 using Autodesk.Catalyst.Components.Storage.Binary;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Autodesk.Catalyst.Components.Interfaces.Object;
 using Autodesk.Catalyst.Components.Storage.Binary;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 

@@ -78,11 +78,11 @@ namespace Autodesk.Catalyst.Components.Storage.Base
 			Add(typeof(BoundBlock3d), TypeTableEntryClassification.BoundBlock3d);
 			// DerivedTypes entries also match subclasses, for example any Stream subclass resolves
 			// to the Stream entry.
-			Add(typeof(Entity2d), TypeTableEntryClassification.Entity2d, TypeTableEntryFlags.DerivedTypes);
-			Add(typeof(Entity3d), TypeTableEntryClassification.Entity3d, TypeTableEntryFlags.DerivedTypes);			
-			Add(typeof(Surface), TypeTableEntryClassification.Surface, TypeTableEntryFlags.DerivedTypes);
-			Add(typeof(Stream), TypeTableEntryClassification.Stream, TypeTableEntryFlags.DerivedTypes);
-			Add(typeof(System.Drawing.Bitmap), TypeTableEntryClassification.Bitmap, TypeTableEntryFlags.DerivedTypes);
+			Add(typeof(Entity2d), TypeTableEntryClassification.Entity2d, TypeTableEntryFlags.IsUsedForDerivedTypes);
+			Add(typeof(Entity3d), TypeTableEntryClassification.Entity3d, TypeTableEntryFlags.IsUsedForDerivedTypes);			
+			Add(typeof(Surface), TypeTableEntryClassification.Surface, TypeTableEntryFlags.IsUsedForDerivedTypes);
+			Add(typeof(Stream), TypeTableEntryClassification.Stream, TypeTableEntryFlags.IsUsedForDerivedTypes);
+			Add(typeof(System.Drawing.Bitmap), TypeTableEntryClassification.Bitmap, TypeTableEntryFlags.IsUsedForDerivedTypes);
 			Add(typeof(AttributeSets), TypeTableEntryClassification.AttributeSets);
 			Add(typeof(PropertySets), TypeTableEntryClassification.PropertySets);
 			Add(typeof(Guid), TypeTableEntryClassification.Guid);
@@ -134,7 +134,7 @@ namespace Autodesk.Catalyst.Components.Storage.Base
 				mTypesByName.Add(entry.Type.FullName, entry);
 			}
 
-			if (((UInt16)entry.Flags & (UInt16)TypeTableEntryFlags.DerivedTypes) > 0)
+			if (((UInt16)entry.Flags & (UInt16)TypeTableEntryFlags.IsUsedForDerivedTypes) > 0)
 			{
 				mTypesForDerivedTypes.Add(entry);
 			}

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using Autodesk.Catalyst.Components.Framework;
 using Autodesk.Catalyst.Components.Core;
-using Autodesk.Catalyst.Components.Core.Exceptions;
 using Autodesk.Catalyst.Components.Core.Metrics;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Components.Interfaces.Storage;

@@ -6,13 +6,11 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 
-using Autodesk.Catalyst.Components.Core.Invocations;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Interfaces.Core;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Components.Interfaces.Outcomes;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
-using Autodesk.Catalyst.Components.Interfaces.Storage.Binary;
 using Autodesk.Catalyst.Components.Interfaces.Types;
 using Autodesk.Catalyst.Components.IO;
 using Autodesk.Catalyst.Components.Storage.Base;
@@ -2019,7 +2017,7 @@ namespace Autodesk.Catalyst.Components.Storage.Binary
             }
 
             IdentifierTableEntry identifierTableEntry = IdentifierTable[ uniqueIdentifier ];
-            if ( identifierTableEntry != null && identifierTableEntry.Used )
+            if ( identifierTableEntry != null && ( ( IPoolEntry )identifierTableEntry ).Used )
             {
                 // Look to the object table for the raw object
                 ObjectTableEntry storageObjectTableEntry = ObjectTable.GetEntryForIdentifier( uniqueIdentifier );

@@ -19,12 +19,9 @@ using Autodesk.Catalyst.Components.Interfaces.Traits;
 using Autodesk.Catalyst.Components.Interfaces.Types;
 
 using Autodesk.Catalyst.Components.Storage.Base;
-using Autodesk.Catalyst.Components.Storage.Bindings;
 using Autodesk.Catalyst.Components.Storage.Binary;
-using Autodesk.Catalyst.Components.Storage.Loaders;
 using Autodesk.Catalyst.Components.Storage.Metrics;
 
-using Trace = Autodesk.Catalyst.Components.Core.Utility.Trace;
 
 namespace Autodesk.Catalyst.Components.Storage.Binary
 {
@@ -2536,7 +2533,7 @@ namespace Autodesk.Catalyst.Components.Storage.Binary
 
                     foreach (StorageObjectHandle<V> v in value)
                     {
-                        if (Provider.IsImported(v) == false)
+                        if (Provider.IsImported(v.Target) == false)
                         {
                             nLength++;
                         }
@@ -2555,7 +2552,7 @@ namespace Autodesk.Catalyst.Components.Storage.Binary
                         }
                         else
                         {
-                            if (Provider.IsImported(v) == false)
+                            if (Provider.IsImported(v.Target) == false)
                             {
                                 WriteHandle(v);
                             }
@@ -3213,7 +3210,7 @@ namespace Autodesk.Catalyst.Components.Storage.Binary
             {
                 WriteGuid(set.Key);
 
-                Properties properties = set.Properties;
+                Autodesk.Catalyst.Components.Interfaces.Core.Properties properties = set.Properties;
 
                 nLength = (uint)properties.Count;
 
@@ -6244,7 +6241,7 @@ namespace Autodesk.Catalyst.Components.Storage.Binary
 
                 PropertySet set = value.Add(key);
 
-                Properties properties = set.Properties;
+                Autodesk.Catalyst.Components.Interfaces.Core.Properties properties = set.Properties;
 
                 for (uint a = ReadUInt32(), ai = 0; ai < a; ++ai)
                 {

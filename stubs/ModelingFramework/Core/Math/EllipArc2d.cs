@@ -10,6 +10,12 @@ namespace Autodesk.Catalyst.Components.Core.Math
         private readonly double mStartAng;
         private readonly double mEndAng;
 
+        /// <summary>The full ellipse with its axes along x and y.</summary>
+        public EllipArc2d(Point2d center, double majorRadius, double minorRadius)
+            : this(center, new Vector2d(majorRadius, 0), new Vector2d(0, minorRadius), 0, 2 * System.Math.PI)
+        {
+        }
+
         public EllipArc2d(Point2d center, Vector2d majorAxis, Vector2d minorAxis, double startAng, double endAng)
         {
             mCenter = center;
@@ -19,6 +25,31 @@ namespace Autodesk.Catalyst.Components.Core.Math
             mEndAng = endAng;
         }
 
+        public Point2d center
+        {
+            get { return mCenter; }
+        }
+
+        public Vector2d majorAxis
+        {
+            get { return mMajorAxis; }
+        }
+
+        public Vector2d minorAxis
+        {
+            get { return mMinorAxis; }
+        }
+
+        public double startAngParam
+        {
+            get { return mStartAng; }
+        }
+
+        public double endAngParam
+        {
+            get { return mEndAng; }
+        }
+
         public override Entity2dType EntityType
         {
             get { return Entity2dType.EllipArc2d; }
@@ -26,12 +57,12 @@ namespace Autodesk.Catalyst.Components.Core.Math
 
         public double majorAxisLen
         {
-            get { return mMajorAxis.length; }
+            get { return mMajorAxis.length(); }
         }
 
         public double minorAxisLen
         {
-            get { return mMinorAxis.length; }
+            get { return mMinorAxis.length(); }
         }
 
         public override Interval interval

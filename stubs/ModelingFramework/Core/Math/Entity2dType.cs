@@ -6,5 +6,10 @@ namespace Autodesk.Catalyst.Components.Core.Math
         LineSeg2d,
         CircArc2d,
         EllipArc2d,
+        Null,
+        Line,
+        LineSegment = LineSeg2d,
+        CircularArc = CircArc2d,
+        EllipticalArc = EllipArc2d,
     }
 }

@@ -5,11 +5,25 @@ namespace Autodesk.Catalyst.Components.Core.Math
     {
         public double lower;
         public double upper;
+        public bool boundedBelow;
+        public bool boundedAbove;
 
         public Interval(double lower, double upper)
         {
             this.lower = lower;
             this.upper = upper;
+            boundedBelow = true;
+            boundedAbove = true;
+        }
+
+        public bool isBoundedBelow()
+        {
+            return boundedBelow;
+        }
+
+        public bool isBoundedAbove()
+        {
+            return boundedAbove;
         }
 
         public double length

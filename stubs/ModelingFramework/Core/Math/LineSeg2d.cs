@@ -12,6 +12,16 @@ namespace Autodesk.Catalyst.Components.Core.Math
             mEnd = end;
         }
 
+        public Point2d start
+        {
+            get { return mStart; }
+        }
+
+        public Point2d end
+        {
+            get { return mEnd; }
+        }
+
         public override Entity2dType EntityType
         {
             get { return Entity2dType.LineSeg2d; }

@@ -1,5 +1,6 @@
 // Stand-in for the modelling framework: the application's product names, which an application
-// (e.g. the Freeway one) fills in through its constructor.
+// (e.g. the Freeway one) fills in through its constructor. The last one made is the running
+// application's (Instance); without one, Instance describes the program that was started.
 namespace Autodesk.Catalyst.Components.Core.Utility
 {
     public class ApplicationInformation
@@ -9,10 +10,63 @@ namespace Autodesk.Catalyst.Components.Core.Utility
         protected string mProductNameInRegistry;
         protected string mProductVersionInRegistry;
 
+        private static ApplicationInformation sInstance;
+
         public ApplicationInformation(string productName)
         {
             mProductName = productName;
             mShortName = productName;
+            sInstance = this;
+        }
+
+        public static ApplicationInformation Instance
+        {
+            get
+            {
+                if (sInstance == null)
+                {
+                    System.Reflection.AssemblyName entry = (System.Reflection.Assembly.GetEntryAssembly() ?? typeof(ApplicationInformation).Assembly).GetName();
+                    new ApplicationInformation(entry.Name).mVersion = entry.Version;
+                }
+                return sInstance;
+            }
+        }
+
+        /// <summary>Whether the performance counters are being collected.</summary>
+        public static bool IsPerfMonActive { get; set; }
+
+        protected System.Version mVersion = new System.Version(0, 0, 0, 0);
+        protected string mUPI = string.Empty;
+
+        public string Name
+        {
+            get { return mProductName; }
+        }
+
+        /// <summary>The product's identifier in the install database.</summary>
+        public string UPI
+        {
+            get { return mUPI; }
+        }
+
+        public int MajorVersion
+        {
+            get { return mVersion.Major; }
+        }
+
+        public int MinorVersion
+        {
+            get { return mVersion.Minor; }
+        }
+
+        public int BuildVersion
+        {
+            get { return System.Math.Max(mVersion.Build, 0); }
+        }
+
+        public int RevisionVersion
+        {
+            get { return System.Math.Max(mVersion.Revision, 0); }
         }
 
         public string ProductName

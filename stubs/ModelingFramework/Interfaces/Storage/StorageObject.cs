@@ -4,17 +4,52 @@ using Autodesk.Catalyst.Components.Interfaces.Types;
 
 namespace Autodesk.Catalyst.Components.Interfaces.Storage
 {
-    public abstract class StorageObject
+    public abstract class StorageObject : IStorageObject
     {
         private StorageObjectStates mState = StorageObjectStates.NotDeleted;
 
         /// <summary>Used when the storage re-creates the object; Load then fills it.</summary>
         protected StorageObject(IRegisteredTypeActivationContext context)
         {
+            IStorageObjectActivationContext storageContext = context as IStorageObjectActivationContext;
+            if (storageContext != null)
+                StorageProvider = storageContext.StorageProvider;
         }
 
         protected StorageObject(IStorageProvider storageProvider)
         {
+            StorageProvider = storageProvider;
+        }
+
+        /// <summary>Created in the state given (an object made deleted is kept out of the storage).</summary>
+        protected StorageObject(IStorageProvider storageProvider, StorageObjectStates state)
+        {
+            StorageProvider = storageProvider;
+            mState = state;
+        }
+
+        /// <summary>Created in the state given, in no storage.</summary>
+        protected StorageObject(StorageObjectStates state)
+        {
+            mState = state;
+        }
+
+        public IStorageProvider StorageProvider { get; set; }
+
+        public IStorageProvider _StorageProvider
+        {
+            get { return StorageProvider; }
+        }
+
+        public StorageObjectStates _StorageState
+        {
+            get { return mState; }
+        }
+
+        /// <summary>The document whose storage holds the object; the stand-in's storages belong to none.</summary>
+        public object _StorageDocument
+        {
+            get { return null; }
         }
 
         public virtual void Save(IStorageContext context)

@@ -5,5 +5,7 @@ namespace Autodesk.Catalyst.Components.Interfaces.Storage
     {
         NotDeleted,
         Deleted,
+        Delete = Deleted,
+        Max,
     }
 }

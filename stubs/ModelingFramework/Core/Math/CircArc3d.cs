@@ -1,0 +1,41 @@
+// Stand-in for the modelling framework's math library: a circular arc in the plane through center normal to normal, angles from refVec.
+using System.Collections.Generic;
+
+namespace Autodesk.Catalyst.Components.Core.Math
+{
+    public class CircArc3d : Curve3d
+    {
+        public Point3d center;
+        public Vector3d normal;
+        public Vector3d refVec;
+        public double radius;
+        public double startAng;
+        public double endAng;
+
+        public CircArc3d(Point3d center, Vector3d normal, Vector3d refVec, double radius, double startAng, double endAng)
+        {
+            this.center = center;
+            this.normal = normal;
+            this.refVec = refVec;
+            this.radius = radius;
+            this.startAng = startAng;
+            this.endAng = endAng;
+        }
+
+        public override Entity3dType EntityType
+        {
+            get { return Entity3dType.CircularArc3d; }
+        }
+    
+
+        protected override IEnumerable<Point3d> SamplePoints()
+        {
+            Vector3d n = normal.normal(), r = refVec.normal();
+            double sweep = endAng - startAng;
+            for (int i = 0; i <= 360; i++)
+            {
+                yield return center + r.rotateBy(startAng + sweep * i / 360, n) * radius;
+            }
+        }
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the modelling framework's math library: base of the 3-D geometry entities.
+namespace Autodesk.Catalyst.Components.Core.Math
+{
+    public abstract class Entity3d
+    {
+        public abstract Entity3dType EntityType { get; }
+    }
+}

@@ -1,0 +1,82 @@
+// Stand-in for the modelling framework's math library: a 3-D half line; a pick ray also has a radius
+// (an angle per unit distance for a perspective ray).
+namespace Autodesk.Catalyst.Components.Core.Math
+{
+    public class Ray3d : Entity3d
+    {
+        public Point3d pointOnLine;
+        public Vector3d direction;
+        public double radius;
+        public bool isPerspective;
+
+        public Ray3d(Point3d pointOnLine, Vector3d direction)
+        {
+            this.pointOnLine = pointOnLine;
+            this.direction = direction;
+        }
+
+        public Ray3d(Point3d pointOnLine, Vector3d direction, double radius, bool isPerspective)
+            : this(pointOnLine, direction)
+        {
+            this.radius = radius;
+            this.isPerspective = isPerspective;
+        }
+
+        public override Entity3dType EntityType
+        {
+            get { return Entity3dType.Ray3d; }
+        }
+
+        public Point3d evalPoint(double parameter)
+        {
+            return pointOnLine + direction * parameter;
+        }
+
+        /// <summary>The distance from the point to the ray's line.</summary>
+        public double distanceTo(Point3d point)
+        {
+            Vector3d d = direction.normal();
+            Vector3d v = point - pointOnLine;
+            return (v - d * v.dotProduct(d)).length();
+        }
+
+        /// <summary>The ray parameter where the ray meets the plane; false when parallel or behind.</summary>
+        public bool IntersectPlane(Plane plane, out double parameter)
+        {
+            parameter = 0;
+            double denominator = plane.normal.dotProduct(direction);
+            if (System.Math.Abs(denominator) <= Tol.defaultTol.equalVector)
+            {
+                return false;
+            }
+            parameter = plane.normal.dotProduct(plane.pointOnPlane - pointOnLine) / denominator;
+            return parameter >= 0;
+        }
+
+        /// <summary>
+        /// The closest approach of the ray and the segment: true when it lies within the radius, with the ray
+        /// parameter and the segment parameter (0 at start, 1 at end).
+        /// </summary>
+        public bool IntersectSegment(Point3d start, Point3d end, out double rayParameter, out double segmentParameter)
+        {
+            Vector3d u = direction, v = end - start, w = pointOnLine - start;
+            double a = u.dotProduct(u), b = u.dotProduct(v), c = v.dotProduct(v), d = u.dotProduct(w), e = v.dotProduct(w);
+            double den = a * c - b * b;
+            double s = den > Tol.defaultTol.equalVector ? (b * e - c * d) / den : 0;
+            double t = c > 0 ? (e + b * s) / c : 0;
+            t = System.Math.Max(0, System.Math.Min(1, t));
+            Point3d onSegment = start + v * t;
+            s = a > 0 ? System.Math.Max(0, (onSegment - pointOnLine).dotProduct(u) / a) : 0;
+            rayParameter = s;
+            segmentParameter = t;
+            double allowed = isPerspective ? radius * (evalPoint(s) - pointOnLine).length() : radius;
+            return evalPoint(s).distanceTo(onSegment) <= allowed;
+        }
+
+        /// <summary>The ray in the space the matrix maps to; parameters stay the same along it.</summary>
+        public Ray3d transformBy(Matrix3d matrix)
+        {
+            return new Ray3d(matrix * pointOnLine, matrix * direction, radius, isPerspective);
+        }
+    }
+}

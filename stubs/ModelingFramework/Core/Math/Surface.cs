@@ -1,0 +1,8 @@
+// Stand-in for the modelling framework's math library: base of the surfaces.
+namespace Autodesk.Catalyst.Components.Core.Math
+{
+    public abstract class Surface : Entity3d
+    {
+        public abstract SurfaceType SurfaceType { get; }
+    }
+}

@@ -1,0 +1,43 @@
+// Stand-in for the modelling framework: collects the outcomes of the current operation; the caller reads and
+// clears them.
+using System.Collections.Generic;
+
+namespace Autodesk.Catalyst.Components.Interfaces.Outcomes
+{
+    public class OutcomeManager
+    {
+        private static readonly OutcomeManager sInstance = new OutcomeManager();
+        private readonly List<Outcome> mOutcomes = new List<Outcome>();
+
+        public static OutcomeManager Instance
+        {
+            get { return sInstance; }
+        }
+
+        public IList<Outcome> Outcomes
+        {
+            get { return mOutcomes; }
+        }
+
+        public void AddOutcome(Outcome outcome)
+        {
+            mOutcomes.Add(outcome);
+        }
+
+        /// <summary>Puts the outcome first, ahead of those already reported.</summary>
+        public void PushOutcome(Outcome outcome)
+        {
+            mOutcomes.Insert(0, outcome);
+        }
+
+        public bool HasErrorOutcomes()
+        {
+            return mOutcomes.Exists(o => o.IsError);
+        }
+
+        public void Clear()
+        {
+            mOutcomes.Clear();
+        }
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the modelling framework: the activation context of a copy between storages.
+namespace Autodesk.Catalyst.Components.Interfaces.Storage
+{
+    public interface IStorageObjectCopyActivationContext : IStorageObjectActivationContext
+    {
+    }
+}
