@@ -38,6 +38,13 @@ namespace PlugInHost
                 return 2;
             }
 
+            // A plug-in's own dependencies (e.g. the resource reader its resources name) sit beside it.
+            AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
+            {
+                string name = new AssemblyName(e.Name).Name + ".dll";
+                string found = assemblies.Select(a => Path.Combine(Path.GetDirectoryName(Path.GetFullPath(a)), name)).FirstOrDefault(File.Exists);
+                return found == null ? null : Assembly.LoadFrom(found);
+            };
             Application application = new Application();
             foreach (string file in assemblies)
             {

@@ -1,5 +1,3 @@
-using Autodesk.Catalyst.Components.Framework.Meta;
-
 namespace Autodesk.Catalyst.Components.Shapes.PlugIn
 {
     /// <summary>

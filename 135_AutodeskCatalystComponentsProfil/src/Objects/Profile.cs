@@ -13,7 +13,18 @@ namespace Autodesk.Catalyst.Components.Profiles.Objects
     {
         Filled,
         NotFilled,
-        Clipped
+        Clipped,
+        // the styles the Shapes part (014) gives its outlines
+        Empty,
+        Line,
+        Dot,
+        Outlined,
+        OpenHatch,
+        OpenSolid,
+        SimpleFill,
+        SolidOpaque,
+        FilledSolid,
+        RightHalf
     }
 
     /// <summary>

@@ -3,9 +3,6 @@ using System.Drawing;
 using Autodesk.Catalyst.Components.Profiles.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 
-using Autodesk.Catalyst.Components.Profiles.Utilities;
-
-using Autodesk.Catalyst.Components.Shapes.Utilities;
 using Autodesk.Catalyst.Components.Core.Math;
 
 namespace Autodesk.Catalyst.Components.Shapes.Objects.Arrowheads

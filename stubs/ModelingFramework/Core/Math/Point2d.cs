@@ -14,6 +14,23 @@ namespace Autodesk.Catalyst.Components.Core.Math
             this.y = y;
         }
 
+        public static readonly Point2d kOrigin = new Point2d(0, 0);
+
+        public static Vector2d operator -(Point2d a, Point2d b)
+        {
+            return new Vector2d(a.x - b.x, a.y - b.y);
+        }
+
+        public static Point2d operator +(Point2d p, Vector2d v)
+        {
+            return new Point2d(p.x + v.x, p.y + v.y);
+        }
+
+        public static Point2d operator -(Point2d p, Vector2d v)
+        {
+            return new Point2d(p.x - v.x, p.y - v.y);
+        }
+
         /// <summary>True when the points are closer than the framework's equal-point tolerance.</summary>
         public bool isEqualTo(Point2d point)
         {

@@ -1,9 +1,10 @@
 // Stand-in for the modelling framework: the application object, keeping the activated plug-ins,
-// the type factories they hand over and the commands they create.
+// the type factories they hand over, the commands they create and the services they register.
 using System.Collections.Generic;
 using Autodesk.Catalyst.Components.Interfaces.Core;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Components.Interfaces.Framework.Events;
+using Autodesk.Catalyst.Components.Interfaces.Framework.Services;
 using Autodesk.Catalyst.Components.Interfaces.Types;
 
 namespace Autodesk.Catalyst.Components.Framework.Objects
@@ -33,6 +34,34 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         public CommandManager CommandManager
         {
             get { return mCommandManager; }
+        }
+
+        private readonly ServiceManager mServiceManager = new ServiceManager();
+
+        public ServiceManager ServiceManager
+        {
+            get { return mServiceManager; }
+        }
+
+        private readonly SettingsManager mSettings = new SettingsManager();
+        private bool mAbortRender;
+
+        public SettingsManager Settings
+        {
+            get { return mSettings; }
+        }
+
+        /// <summary>Whether the render under way has been asked to stop.</summary>
+        public bool RenderAborted
+        {
+            get { return mAbortRender; }
+        }
+
+        public bool AbortRender(bool abort)
+        {
+            bool previous = mAbortRender;
+            mAbortRender = abort;
+            return previous;
         }
 
         private readonly EventManager mEventManager = new EventManager();

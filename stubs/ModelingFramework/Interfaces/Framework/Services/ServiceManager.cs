@@ -1,0 +1,27 @@
+// Stand-in for the modelling framework: the application's service registry. Services are kept by
+// ServiceType; the one registered last for a type answers GetService until it is unregistered.
+using System;
+using System.Collections.Generic;
+
+namespace Autodesk.Catalyst.Components.Interfaces.Framework.Services
+{
+    public class ServiceManager
+    {
+        private readonly List<Service> mServices = new List<Service>();
+
+        public void RegisterService(Service service)
+        {
+            mServices.Add(service);
+        }
+
+        public void UnregisterService(Service service)
+        {
+            mServices.Remove(service);
+        }
+
+        public Service GetService(Guid serviceType)
+        {
+            return mServices.FindLast(s => s.ServiceType == serviceType);
+        }
+    }
+}
