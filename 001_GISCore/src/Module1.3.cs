@@ -653,11 +653,6 @@ internal partial class Module1
         return GdiObjectSelect((CGdiObject*)font, CreateFontA(height, width, escapement, orientation, weight, italic, underline, strikeOut, charSet, outPrecision, clipPrecision, quality, pitchAndFamily, faceName));
     }
 
-    internal static unsafe ATL.IAtlStringMgr* GetStringManager()
-    {
-        return AfxGetStringManager();
-    }
-
     internal static unsafe CPen* WrapPen(HPEN__* pen)
     {
         return (CPen*)GdiObjectFromHandle(pen);

@@ -7,10 +7,6 @@ using App.NativeLayouts;
 
 internal partial class Module1
 {
-	[DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
-	[SuppressUnmanagedCodeSecurity()]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern void delete(void* p0);
 	internal unsafe static bxe.iterator* IncrementIterator3(bxe.iterator* a)
 	{
 		bgvv((bxe.const_iterator*)a);

@@ -8,11 +8,6 @@ using System.Security;
 
 internal partial class Module1
 {
-    [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    public static extern unsafe void delete(void* p0);
-
     internal static unsafe void DeallocateSearchWay(SearchWayAllocator* aroVar, PriveRo.Syvotro.Core.SpatialAPI.DBSemanticIndex.SearchWay* pSearchWay, ulong num)
     {
         // The allocator and the count are not used. The whole block goes to delete, whatever num

@@ -5,7 +5,7 @@ using PriveRo.Syvotro.Core.API.Data.Structures.Indexer.Build.Parameters;
 using PriveRo.Syvotro.Core.API.Data.Structures.Indexer.Map.Parameters;
 using PriveRo.Syvotro.Core.API.Data.Structures.Indexer.Nns.Parameters;
 using PriveRo.Syvotro.Core.API.General;
-using PriveRo.Syvotro.Core.SpatialAPI.Masking;
+using static PriveRo.Syvotro.Core.SpatialAPI.Masking;
 using PriveRo.Syvotro.Core.SpatialAPI.Structures.Indexer.Dao;
 using PriveRo.Syvotro.Core.Types;
 using StlAdapter;

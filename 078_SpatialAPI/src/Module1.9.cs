@@ -7,15 +7,6 @@ using App.NativeLayouts;
 internal partial class Module1
 {
 	/// <summary>
-	/// Every FreeNodeBlock helper in this class releases memory through this import. SetLastError
-	/// captures the native error code after each call.
-	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern unsafe void delete(void* p0);
-
-	/// <summary>
 	/// Reinterprets self as a StyleIterator and seeds it through bard with the element pointer _Ptr
 	/// and the owning container _Pvector. self must point to storage with that layout. Returning
 	/// self lets the call be used like a constructor expression.

@@ -4,12 +4,7 @@ using System.Security;
 
 internal partial class Module1
 {
-    [DllImport("", EntryPoint="", CallingConvention=CallingConvention.Cdecl, SetLastError=true )]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void delete(void* _Ptr);
-
-    [DllImport("", EntryPoint="", CallingConvention=CallingConvention.Cdecl, SetLastError=true )]
+    [DllImport(NativeModule, CallingConvention=CallingConvention.Cdecl, SetLastError=true )]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int memcmp(void* _Buf1, void* _Buf2, ulong _Size);

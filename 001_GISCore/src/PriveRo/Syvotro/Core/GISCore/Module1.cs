@@ -1,7 +1,6 @@
 #pragma warning disable 1591
 
-namespace PriveRo.Syvotro.Core.GISCore
-{
+using PriveRo.Syvotro.Core.GISCore;
     using System;
     
     
@@ -1056,6 +1055,11 @@ namespace PriveRo.Syvotro.Core.GISCore
             return tmp1_return;
         }
 
+        internal static double Square(double v)
+        {
+            return (v * v);
+        }
+
         /// <summary>
         /// Euclidean distance. Argument order does not matter because the differences are squared.
         /// (0,0) to (3,4) gives 5, and any NaN coordinate gives NaN.
@@ -1466,6 +1470,5 @@ namespace PriveRo.Syvotro.Core.GISCore
             return tmp3_return;
         }
     }
-}
 
 #pragma warning restore 1591

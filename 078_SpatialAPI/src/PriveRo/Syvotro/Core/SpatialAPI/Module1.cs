@@ -2,9 +2,8 @@ using System;
 using System.Runtime.InteropServices;
 using System.Security.Permissions;
 using System.Security;
+using PriveRo.Syvotro.Core.SpatialAPI;
 
-namespace PriveRo.Syvotro.Core.SpatialAPI
-{
     internal partial class Module1
     {
 
@@ -13,10 +12,6 @@ namespace PriveRo.Syvotro.Core.SpatialAPI
         /// permission, because of SuppressUnmanagedCodeSecurity. SetLastError makes the runtime
         /// save the thread's last error after each call, for Marshal.GetLastWin32Error.
         /// </summary>
-        [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-        [SuppressUnmanagedCodeSecurityAttribute()]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-        public static extern unsafe void delete(void* p0);
         /// <summary>
         /// Pointers given to free must come from malloc, calloc or realloc of this same C runtime.
         /// Passing null does nothing.
@@ -1333,4 +1328,3 @@ namespace PriveRo.Syvotro.Core.SpatialAPI
             return ret;
         }
     }
-}
