@@ -26,7 +26,7 @@ namespace Autodesk.Catalyst.Components.Adorners.Adorners
 		/// </summary>
 		private Group CreateLine(int size, Color color)
 		{
-			Lines line = new Lines(mParentNode._StorageProvider);
+			Lines line = new Lines(mParentNode._StorageProvider, Interfaces.Display.LineFormat.t_Lines);
 			Point3d start = Axis.pointOnLine;
 			Point3d end = start + Axis.direction * 0.001;
 			float[] positions = new float[] { (float)start.x, (float)start.y, (float)start.z,

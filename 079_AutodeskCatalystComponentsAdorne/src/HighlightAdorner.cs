@@ -5,7 +5,6 @@ using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Display.Common;
 using Autodesk.Catalyst.Components.Display.Shaders.Selection;
 using Autodesk.Catalyst.Components.Interfaces.Display;
-using Autodesk.Catalyst.Components.Interfaces.Extensions;
 using Autodesk.Catalyst.Components.Interfaces.Names;
 using Autodesk.Catalyst.Components.Display.Shaders.Highlight;
 using Autodesk.Catalyst.Components.Display.Scene;

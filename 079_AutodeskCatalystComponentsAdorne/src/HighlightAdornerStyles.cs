@@ -1,15 +1,12 @@
 namespace Autodesk.Catalyst.Components.Adorners.Adorners
 {
     using Autodesk.Catalyst.Components.Adorners.Services;
-    using Autodesk.Catalyst.Components.Core.Configuration;
     using Autodesk.Catalyst.Components.Core.Math;
     using Autodesk.Catalyst.Components.Core.Utility;
     using Autodesk.Catalyst.Components.Display.Attributes;
     using Autodesk.Catalyst.Components.Display.Common;
-    using Autodesk.Catalyst.Components.Display.Extensions;
     using Autodesk.Catalyst.Components.Display.Geometry;
     using Autodesk.Catalyst.Components.Display.Scene;
-    using Autodesk.Catalyst.Components.Display.Shaders.PhongSurface;
     using Autodesk.Catalyst.Components.Framework.Objects;
     using Autodesk.Catalyst.Components.Interfaces.Display;
     using Autodesk.Catalyst.Components.Interfaces.Storage;

@@ -32,7 +32,7 @@ namespace Autodesk.Catalyst.Components.Adorners.Adorners
         /// Adds a one-segment line strip in its own child group under the adorned node, using the
         /// current Line and Color; later changes need an End and Begin to show.
         /// </summary>
-        protected override void OnBegin(Adorners adorners)
+        protected override void OnBegin(Framework.Objects.Adorners adorners)
         {
             NodePath path;
             mParentNode = GetNodeAndPathForAdornedObject(out path) as Group;
@@ -64,7 +64,7 @@ namespace Autodesk.Catalyst.Components.Adorners.Adorners
         /// Removes only the group added by OnBegin and clears the references, so a second call is a
         /// no-op.
         /// </summary>
-        protected override void OnEnd(Adorners adorners)
+        protected override void OnEnd(Framework.Objects.Adorners adorners)
         {
             if (mParentNode != null)
             {

@@ -23,7 +23,7 @@ namespace Autodesk.Catalyst.Components.Adorners.Adorners
         /// Resolves the scene paths of the root and moving objects, but the results are not used
         /// and the base OnBegin is not called.
         /// </summary>
-        protected override void OnBegin(Adorners adorners)
+        protected override void OnBegin(Framework.Objects.Adorners adorners)
         {
             //Find Node and Path for RootObject
             NodePath path;
@@ -34,7 +34,7 @@ namespace Autodesk.Catalyst.Components.Adorners.Adorners
             GetNodeAndPathForAdornedObject(out MovingPath);
         }
 
-        protected override void OnEnd(Adorners adorners)
+        protected override void OnEnd(Framework.Objects.Adorners adorners)
         {
             //Find Node and Path for RootObject
             NodePath path;

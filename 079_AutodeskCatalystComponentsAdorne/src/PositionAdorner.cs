@@ -27,7 +27,7 @@ namespace Autodesk.Catalyst.Components.Adorners.Adorners
             mPosition = point;
         }
 
-        protected override void OnBegin(Adorners adorners)
+        protected override void OnBegin(Framework.Objects.Adorners adorners)
         {
             NodePath path;
             mParentNode = GetNodeAndPathForAdornedObject(out path) as Group;
@@ -67,7 +67,7 @@ namespace Autodesk.Catalyst.Components.Adorners.Adorners
         /// Removes only the group added by OnBegin; it does nothing if the adorned node was not a
         /// Group.
         /// </summary>
-        protected override void OnEnd(Adorners adorners)
+        protected override void OnEnd(Framework.Objects.Adorners adorners)
         {
             if (mParentNode != null)
             {

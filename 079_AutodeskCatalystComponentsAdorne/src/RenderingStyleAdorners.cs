@@ -41,7 +41,7 @@ namespace Autodesk.Catalyst.Components.Adorners.Adorners
         /// Reuses the cached set if Attributes was read first, so the same instances are added here
         /// and removed again in OnEnd.
         /// </summary>
-        protected override void OnBegin(Adorners adorners)
+        protected override void OnBegin(Framework.Objects.Adorners adorners)
         {
             if (mAttributes == null)
             {
@@ -61,7 +61,7 @@ namespace Autodesk.Catalyst.Components.Adorners.Adorners
         /// Removes exactly the instances added in OnBegin; the cache is kept, so a later OnBegin
         /// adds the same instances again.
         /// </summary>
-        protected override void OnEnd(Adorners adorners)
+        protected override void OnEnd(Framework.Objects.Adorners adorners)
         {
             if (mAttributes != null)
             {

@@ -47,7 +47,7 @@ namespace Autodesk.Catalyst.Components.Adorners.Adorners
             mCapMaterial = capMaterial;
         }
 
-        protected override void OnBegin(Adorners adorners)
+        protected override void OnBegin(Framework.Objects.Adorners adorners)
         {
             // Marks the subtree clippable before the clipping planes are added; both are removed
             // together in OnEnd.
@@ -63,7 +63,7 @@ namespace Autodesk.Catalyst.Components.Adorners.Adorners
         /// Null checks let OnEnd run safely without a prior OnBegin; clearing the fields makes a
         /// repeat call a no-op.
         /// </summary>
-        protected override void OnEnd(Adorners adorners)
+        protected override void OnEnd(Framework.Objects.Adorners adorners)
         {
             if (mClipabilityAttribute != null)
             {

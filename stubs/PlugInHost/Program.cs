@@ -1,6 +1,7 @@
 // Stand-in for the modelling framework's plug-in host: loads the named plug-in assemblies, creates
 // each IPlugIn class, activates it with the stand-in application, registers the type factories it
 // hands over, lets it create its commands, then runs a command by name and prints the outcome.
+// The host's renderer plug-in (HostRendererPlugIn) is in place before the others.
 using System;
 using System.IO;
 using System.Linq;
@@ -46,6 +47,8 @@ namespace PlugInHost
                 return found == null ? null : Assembly.LoadFrom(found);
             };
             Application application = new Application();
+            // The host's own renderer plug-in, which the display plug-in hands renderer creation to.
+            application.PlugIns.Add(new HostRendererPlugIn());
             foreach (string file in assemblies)
             {
                 Assembly assembly = Assembly.LoadFrom(Path.GetFullPath(file));

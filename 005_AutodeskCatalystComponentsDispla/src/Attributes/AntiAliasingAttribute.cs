@@ -2,7 +2,6 @@ using System;
 
 using Autodesk.Catalyst;
 using Autodesk.Catalyst.Components.Interfaces.Core;
-using Autodesk.Catalyst.Components.Interfaces.Math;
 using Autodesk.Catalyst.Components.Interfaces.Names;
 using Autodesk.Catalyst.Components.Interfaces.Types;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
@@ -10,8 +9,6 @@ using Autodesk.Catalyst.Components.Display.Common;
 using Autodesk.Catalyst.Components.Display.Scene;
 using Autodesk.Catalyst.Components.Display.Renderer;
 
-using Autodesk.Scout;
-using Autodesk.Scout.IScoutPersist;
 using Autodesk.Catalyst.Components.Interfaces.Display;
 
 namespace Autodesk.Catalyst.Components.Display.Attributes

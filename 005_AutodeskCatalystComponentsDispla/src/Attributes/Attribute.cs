@@ -136,6 +136,8 @@ namespace Autodesk.Catalyst.Components.Display.Attributes
             /// Decal attribute type
             /// </summary>
             Decal = 0x8000000,
+            WorldBounds = 0x10000000,
+            Prototypical = 0x20000000,
             /// <summary>
             /// Object Id attribute type
             /// </summary>
@@ -165,6 +167,10 @@ namespace Autodesk.Catalyst.Components.Display.Attributes
             /// An instruction attribute classification.
             /// </summary>
             Instruction = 0x02,
+            /// <summary>
+            /// The operand and instruction classifications together.
+            /// </summary>
+            Standard = Operand | Instruction,
             /// <summary>
             /// The logical or of operand and instruction classifications.
             /// </summary>

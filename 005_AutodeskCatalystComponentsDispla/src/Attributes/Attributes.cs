@@ -2,14 +2,11 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using LinearAlgebra = Autodesk.Catalyst.Components.Core.Math;
-using Diag = Autodesk.Catalyst.Components.Core.Diagnostics;
 using Autodesk.Catalyst.Components.Display.Common;
 using Autodesk.Catalyst.Components.Display.Scene;
-using Autodesk.Catalyst.Components.Display.Elements;
 using Autodesk.Catalyst.Components.Display.Shaders.FloorReflection;
 using Autodesk.Catalyst.Components.Display.Shaders.FloorShadow;
 using Autodesk.Catalyst.Components.Interfaces.Core;
-using Autodesk.Catalyst.Components.Interfaces.Geometry;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Components.Interfaces.Types;
 

@@ -92,7 +92,7 @@ namespace Autodesk.Catalyst.Components.Display.Attributes
 
                 context.CurrentStream.PopBase();
 
-                context.CurrentStream.LoadRectangle("Rectangle", ref this.mRectangle);
+                context.CurrentStream.LoadRectangle("Rectangle", out this.mRectangle);
             }
         }
 

@@ -1,5 +1,4 @@
 using System;
-using Autodesk.Catalyst.Components.Core.Types;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Components.Interfaces.Types;
 using Attribute = Autodesk.Catalyst.Components.Display.Attributes.Attribute;

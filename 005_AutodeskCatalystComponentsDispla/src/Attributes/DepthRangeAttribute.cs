@@ -1,5 +1,4 @@
 using Autodesk.Catalyst.Components.Interfaces.Storage;
-using Autodesk.Catalyst.Components.Core.Geometry;
 using Autodesk.Catalyst.Components.Interfaces.Types;
 
 namespace Autodesk.Catalyst.Components.Display.Attributes

@@ -1,6 +1,5 @@
 using Autodesk.Catalyst.Components.Display.Scene;
 using Autodesk.Catalyst.Components.Interfaces.Core;
-using Autodesk.Catalyst.Components.Interfaces.Database;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Components.Interfaces.Types;
 using System;

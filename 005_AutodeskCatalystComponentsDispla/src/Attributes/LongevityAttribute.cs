@@ -1,5 +1,4 @@
 using Autodesk.Catalyst.Components.Interfaces.Storage;
-using Autodesk.Catalyst.Components.Core.Geometry;
 using System;
 using Autodesk.Catalyst.Components.Interfaces.Types;
 
@@ -65,7 +64,8 @@ namespace Autodesk.Catalyst.Components.Display.Attributes
             /// Default is an alias for LongTerm, not a separate value, so comparisons against
             /// either name match the same objects.
             /// </summary>
-            Default = LongTerm
+            Default = LongTerm,
+            Temporary = Dynamic
         }
 
         /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using Autodesk.Catalyst.Components.Core.Utility;
-using Autodesk.Catalyst.Components.Interfaces.Logging;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 
 namespace Autodesk.Catalyst.Components.Display.Attributes
@@ -135,7 +134,7 @@ namespace Autodesk.Catalyst.Components.Display.Attributes
                 context.CurrentStream.LoadGuid("ShaderID", out mId);
                 // Load takes the dictionary by ref, so it may replace the default empty dictionary
                 // or fill it in place.
-                context.CurrentStream.LoadDictionaryBaseValue("Properties", ref mProperties);
+                context.CurrentStream.LoadDictionaryBaseValue("Properties", out mProperties);
             }
         }
 

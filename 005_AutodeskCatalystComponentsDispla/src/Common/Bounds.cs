@@ -812,13 +812,13 @@ namespace Autodesk.Catalyst.Components.Display.Common
 
 
                 // Load the world center point
-                context.CurrentStream.LoadPoint3f("Center", ref ptCenter);
+                context.CurrentStream.LoadPoint3f("Center", out ptCenter);
 
                 // Load the screen radius.
                 context.CurrentStream.LoadFloat("ScreenRadius", out extraSreenRadius);
 
                 // Load the sacles along the orientated pricipal axis.
-                context.CurrentStream.LoadVector3f("Scales", ref vecHalfAxisDist);
+                context.CurrentStream.LoadVector3f("Scales", out vecHalfAxisDist);
 
                 // Load the rotation quat.
                 context.CurrentStream.LoadQuaternion3f("Rotation", out querRotation);
@@ -951,7 +951,7 @@ namespace Autodesk.Catalyst.Components.Display.Common
             }
 
             Point3f mptCenter = new Point3f();
-            context.CurrentStream.LoadPoint3f("Center", ref mptCenter);
+            context.CurrentStream.LoadPoint3f("Center", out mptCenter);
 
             float screenRadius = 0;
             if ((flags & 0x200) != 0)
@@ -960,7 +960,7 @@ namespace Autodesk.Catalyst.Components.Display.Common
                 context.CurrentStream.LoadFloat("ScreenRadius", out screenRadius);
 
             Vector3f scale = new Vector3f();
-            context.CurrentStream.LoadVector3f("Scales", ref scale);
+            context.CurrentStream.LoadVector3f("Scales", out scale);
 
             this.mptCenter = (Point3f)mptCenter;
             mdScreenRadius = screenRadius;

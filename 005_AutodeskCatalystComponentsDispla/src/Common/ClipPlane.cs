@@ -105,7 +105,7 @@ namespace Autodesk.Catalyst.Components.Display.Common
                 if (mActive)
                 {
                     Surface sur = null;
-                    context.CurrentStream.LoadSurface("Plane", ref sur);
+                    context.CurrentStream.LoadSurface("Plane", out sur);
                     // A stored surface that is not a Plane leaves mPlane null.
                     mPlane = sur as Plane;
                 }

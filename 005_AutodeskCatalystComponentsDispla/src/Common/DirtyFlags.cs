@@ -18,6 +18,26 @@ namespace Autodesk.Catalyst.Components.Display.Common
         NonPropagateAttributeDirty = ( 1<<4 ),
         DynamicCompositeDirty = ( 1 << 5 ),
         ContentsDirty         = ( 1 << 6 ),
+        StructureChange       = ( 1 << 7 ),
+
+        Dirty                 = All,
+        DirtyOrientation      = ViewOrientedDirty,
+        HintDirty             = ViewOrientedDirty,
+        KeepUpFlag            = ViewOrientedDirty,
+        NodeDirtyBounds       = BoundsDirty,
+        VolumeDirty           = BoundsDirty,
+        ComponentBounds       = BoundsDirty,
+        BoundsSubscribe       = BoundsAttributeDirty,
+        Attribute_PixelScaling = BoundsAttributeDirty,
+        NodeDirtyAttributes   = AttributesDirty,
+        Attribute             = AttributesDirty,
+        AttributesLocallyDirty = AttributesDirty,
+        AttributesPushedInto  = AttributesDirty,
+        TraverseDown          = NonPropagateAttributeDirty,
+        DynamicComposite      = DynamicCompositeDirty,
+        ContentChange         = ContentsDirty,
+        ReconstructDisplayList = ContentsDirty,
+        MaterialDirtyForDisplay = ContentsDirty,
         /// <summary>
         /// All is 0xff, which also sets bit 7, an unused bit.
         /// </summary>

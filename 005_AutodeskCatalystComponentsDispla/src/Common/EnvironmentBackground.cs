@@ -1,4 +1,3 @@
-using Autodesk.Catalyst.Components.Core.Exceptions;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Display.Common;
 using Autodesk.Catalyst.Components.Interfaces.Display;

@@ -151,7 +151,7 @@ namespace Autodesk.Catalyst.Components.Display.Common
                 // backgrounds, which read only version 0.
                 default:
                     Surface groundSurface = null;
-                    context.CurrentStream.LoadSurface("GroundPlane", ref groundSurface);
+                    context.CurrentStream.LoadSurface("GroundPlane", out groundSurface);
                     // If the stored surface is not a Plane, the cast gives null and the ground
                     // plane is lost.
                     mGroundPlane = groundSurface as Plane;

@@ -1,7 +1,6 @@
 using System;
 
 using Autodesk.Catalyst.Components.Core.Utility;
-using Autodesk.Catalyst.Components.Interfaces.Logging;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using System.Drawing;
 using Autodesk.Catalyst.Components.Interfaces.Display;

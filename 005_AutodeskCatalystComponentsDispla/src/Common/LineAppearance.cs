@@ -23,6 +23,12 @@ namespace Autodesk.Catalyst.Components.Display.Common
            
            // draw lines with user defined weight and color
            Weighted,
+
+           // draw lines dashed
+           Dashed,
+
+           // draw lines smoothed
+           Smooth,
        };
 
        // Cap Style of lines 
@@ -60,6 +66,7 @@ namespace Autodesk.Catalyst.Components.Display.Common
  
            // line is weighted in screen space
            ViewSpace,
+           InPixels = ViewSpace,
        };
 
        static LineAppearance mDefault;
@@ -221,6 +228,7 @@ namespace Autodesk.Catalyst.Components.Display.Common
            /// Default value of Solid, will not appear dashed
            /// </summary>
            SOLID = 0,
+           Solid = SOLID,
            ACAD_ISO02W100 = 1,
            ACAD_ISO03W100,
            ACAD_ISO04W100,

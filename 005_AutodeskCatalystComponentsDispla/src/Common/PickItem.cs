@@ -5,11 +5,8 @@ using System.Collections.Generic;
 using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Display.Scene;
-using Autodesk.Catalyst.Components.Interfaces.Events;
-using Autodesk.Catalyst.Components.Interfaces.Core.Singletons;
+using Autodesk.Catalyst.Components.Interfaces.Core;
 using Autodesk.Catalyst.Components.Interfaces.Display;
-using Autodesk.Catalyst.Components.Interfaces.MessageBus;
-using Autodesk.Catalyst.Components.Interfaces.Runtime.WPF;
 
 namespace Autodesk.Catalyst.Components.Display.Common
 {
@@ -532,14 +529,14 @@ namespace Autodesk.Catalyst.Components.Display.Common
                 OcclusionTypes occType = OcclusionTypes.None;
                 // Only an occlusion group attribute gives a type; Occluder and Combi both count as
                 // Occluding.
-                if ((TreeNode.Attributes.AttributeTypes & Attributes.Attributes.TypeFlags.OcclusionGroup) > 0)
+                if ((TreeNode.Attributes.AttributeTypes & Attributes.Attribute.AttributeTypes.OcclusionGroup) > 0)
                 {
-                    if (TreeNode.Attributes.OcclusionGroupAttribute.OcclusionType == Attributes.Attributes.OcclusionGroupAttribute.OcclusionTypes.Occludee)
+                    if (TreeNode.Attributes.OcclusionGroupAttribute.OcclusionType == (byte)Attributes.OcclusionGroupAttribute.OcclusionTypes.Occluded)
                     {
                         occType = OcclusionTypes.Occluded;
                     }
-                    else if((TreeNode.Attributes.OcclusionGroupAttribute.OcclusionType == Attributes.Attributes.OcclusionGroupAttribute.OcclusionTypes.Occluder) ||
-                        (TreeNode.Attributes.OcclusionGroupAttribute.OcclusionType == Attributes.Attributes.OcclusionGroupAttribute.OcclusionTypes.Combi))
+                    else if((TreeNode.Attributes.OcclusionGroupAttribute.OcclusionType == (byte)Attributes.OcclusionGroupAttribute.OcclusionTypes.Occluding_Visible) ||
+                        (TreeNode.Attributes.OcclusionGroupAttribute.OcclusionType == (byte)Attributes.OcclusionGroupAttribute.OcclusionTypes.Occluding_Invisible))
                     {
                         occType = OcclusionTypes.Occluding;
                     }

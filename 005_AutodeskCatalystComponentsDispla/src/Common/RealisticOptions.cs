@@ -1,5 +1,5 @@
 using Autodesk.Catalyst.Components.Interfaces.Storage;
-using Autodesk.Catalyst.Components.Display.PlugIn.Globals;
+using static Autodesk.Catalyst.Components.Display.PlugIn.Globals;
 using Autodesk.Catalyst.Components.Interfaces.Types;
 
 namespace Autodesk.Catalyst.Components.Display.Common

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Components.Interfaces.Types;
 using Autodesk.Catalyst.Components.Display;
-using Autodesk.Catalyst.Components.Interfaces.Common;
 
 
 namespace Autodesk.Catalyst.Components.Display.Common

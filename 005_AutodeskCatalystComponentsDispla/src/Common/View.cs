@@ -41,7 +41,7 @@ namespace Autodesk.Catalyst.Components.Display.Common
         /// Constructors
         /// </summary>
         /// <param name="context"></param>
-        [Obsolete( "Use the constructor that takes an IStorageProvider", true )]
+        [Obsolete( "Use the constructor that takes an IStorageProvider" )]
         public View( IRegisteredTypeActivationContext context )
             : base( context )
         {

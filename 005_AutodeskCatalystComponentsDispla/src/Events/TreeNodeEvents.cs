@@ -1,4 +1,3 @@
-using Autodesk.Catalyst.Components.Interfaces.Events;
 using Autodesk.Catalyst.Components.Display.Scene;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
 

@@ -186,10 +186,10 @@ namespace Autodesk.Catalyst.Components.Display.Geometry
                 base.Load(context);
                 context.CurrentStream.PopBase();
                 context.CurrentStream.LoadInt32("Primitives", out miPrimitiveCount);
-                context.CurrentStream.LoadFloatArray("Positions", ref marrPositions);
-                context.CurrentStream.LoadFloatArray("Normals", ref marrNormals);
-                context.CurrentStream.LoadFloatArray("TextureCoordinates", ref marrTexCoords);
-                context.CurrentStream.LoadColorArray("Colors", ref marrColors);
+                context.CurrentStream.LoadFloatArray("Positions", out marrPositions);
+                context.CurrentStream.LoadFloatArray("Normals", out marrNormals);
+                context.CurrentStream.LoadFloatArray("TextureCoordinates", out marrTexCoords);
+                context.CurrentStream.LoadColorArray("Colors", out marrColors);
                 context.CurrentStream.LoadInt32Array("Indices", out marrIndices);
             }
         }

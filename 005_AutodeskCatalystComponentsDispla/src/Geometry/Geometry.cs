@@ -7,7 +7,6 @@ using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Display.Common;
 using Autodesk.Catalyst.Components.Display.Scene;
 using Autodesk.Catalyst.Components.Interfaces.Core;
-using Autodesk.Catalyst.Components.Interfaces.Core.Singletons;
 using Autodesk.Catalyst.Components.Interfaces.Display;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Components.Interfaces.Types;
@@ -991,7 +990,7 @@ namespace Autodesk.Catalyst.Components.Display.Geometry
         throw new ArgumentNullException();
       }
       double dt1 = 0, dt2 = 0;
-      if (context.LocalRay.IntersectSegment(p0, p1, ref dt1, ref dt2))
+      if (context.LocalRay.IntersectSegment(p0, p1, out dt1, out dt2))
       {
         // The hit point is taken on the segment, at dt2, while the pick distance stored is the ray
         // parameter dt1.
@@ -1011,7 +1010,7 @@ namespace Autodesk.Catalyst.Components.Display.Geometry
         throw new ArgumentNullException();
       }
       double dRoot = 0;
-      if (GeomUtility.PierceTriangle(context.LocalRay.pointOnLine, context.LocalRay.direction, p0, p1, p2, Tol.defaultTol.equalRoot, ref dRoot))
+      if (GeomUtility.PierceTriangle(context.LocalRay.pointOnLine, context.LocalRay.direction, p0, p1, p2, Tol.defaultTol.equalRoot, out dRoot))
       {
         Point3d pt = context.LocalRay.evalPoint(dRoot);
         // The normal is not normalized; its length is twice the triangle's area.
@@ -1174,7 +1173,7 @@ namespace Autodesk.Catalyst.Components.Display.Geometry
                 startPoint = (Point3d)lineMesh.GetVertex(l*2);
                 endPoint = (Point3d)lineMesh.GetVertex((l*2) + 1);
                 double t0 = 0, t1 = 0;
-                if (context.LocalRay.IntersectSegment(startPoint, endPoint, ref t0, ref t1))
+                if (context.LocalRay.IntersectSegment(startPoint, endPoint, out t0, out t1))
                 {
                   // Only the hit nearest the ray origin, the smallest t0, is kept, so one PickItem
                   // is added per mesh.
@@ -1198,7 +1197,7 @@ namespace Autodesk.Catalyst.Components.Display.Geometry
               {
                 endPoint = (Point3d)lineMesh.GetVertex(l + 1);
                 double t0 = 0, t1 = 0;
-                if (context.LocalRay.IntersectSegment(startPoint, endPoint, ref t0, ref t1))
+                if (context.LocalRay.IntersectSegment(startPoint, endPoint, out t0, out t1))
                 {
                   if (!picked || t0 < distant)
                   {
@@ -1566,7 +1565,7 @@ namespace Autodesk.Catalyst.Components.Display.Geometry
     public virtual void InvalidateCache()
     {
       // need to stop render first as we are going to free. Mostly GPU caches
-      Application.AbortRender(true);
+      Singletons.Application.AbortRender(true);
       if (mRenderCacheForFrontVertexBuffer == null && mRenderCacheForIndexBuffer == null &&
         mRenderCacheForGeometryDef == null && mTriMeshSpaceIndex == null)
       {

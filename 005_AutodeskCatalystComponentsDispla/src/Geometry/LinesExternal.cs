@@ -1,19 +1,15 @@
 using Autodesk.Catalyst.Components.Core.Utility;
 
 using Autodesk.Catalyst.Components.Interfaces.Core;
-using Autodesk.Catalyst.Components.Interfaces.Math;
 using Autodesk.Catalyst.Components.Interfaces.Types;
 using Autodesk.Catalyst.Components.Interfaces.Names;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Components.Interfaces.Display;
-using Autodesk.Protein.Framework.Types.Interfaces;
 
 using Autodesk.Catalyst.Components.Display.Common;
 using Autodesk.Catalyst.Components.Display.Scene;
 using Autodesk.Catalyst.Components.Display.Renderer;
 using Autodesk.Catalyst.Components.Display.Attributes;
-using Autodesk.Catalyst.Components.Display.Materials;
-using Catalyst = Autodesk.Catalyst.Components.Core.Root;
 using Autodesk.Catalyst.Components.Display.Geometry;
 
 namespace Autodesk.Catalyst.Components.Display.Geometry

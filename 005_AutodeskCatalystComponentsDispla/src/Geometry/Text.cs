@@ -123,7 +123,7 @@ namespace Autodesk.Catalyst.Components.Display.Geometry
                 Ray3d ray   = context.WorldRay;
 
                 Plane plane = new Plane(worldPoint, context.View.Direction);
-                if (ray.IntersectPlane(plane, ref dist))
+                if (ray.IntersectPlane(plane, out dist))
                 {
                     Point3d hitPoint    = ray.evalPoint(dist);
                     PickItem pickItem   = new PickItem(context.CurrentTreeNode, context.NodePath.CreateArray(),this

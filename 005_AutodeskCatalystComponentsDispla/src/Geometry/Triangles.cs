@@ -2,7 +2,6 @@ using Autodesk.Catalyst.Components.Display.Scene;
 using Autodesk.Catalyst.Components.Interfaces.Core;
 using Autodesk.Catalyst.Components.Interfaces.Display;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
-using Autodesk.Catalyst.Components.Interfaces.Math;
 using Autodesk.Catalyst.Components.Interfaces.Types;
 
 namespace Autodesk.Catalyst.Components.Display.Geometry

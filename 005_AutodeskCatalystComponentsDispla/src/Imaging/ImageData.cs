@@ -5,7 +5,6 @@ using Autodesk.Catalyst.Components.Interfaces.Names;
 
 using System.Drawing;
 using System.Drawing.Imaging;
-using Autodesk.Catalyst.Components.Display.Environment;
 using Autodesk.Catalyst.Components.Display.Imaging;
 
 namespace Autodesk.Catalyst.Components.Display.Imaging

@@ -1,6 +1,4 @@
 using Autodesk.Catalyst.Components.Display.Shaders;
-using Autodesk.Catalyst.Components.Interfaces.Scene;
-using Autodesk.Catalyst.Components.Display.Thumbnail;
 
 namespace Autodesk.Catalyst.Components.Display.Metrics
 {

@@ -1,6 +1,4 @@
 using Autodesk.Catalyst.Components.Display.Shaders;
-using Autodesk.Catalyst.Components.Interfaces.Scene;
-using Autodesk.Catalyst.Components.Display.Thumbnail;
 using Autodesk.Catalyst.Components.Display.Renderer;
 
 namespace Autodesk.Catalyst.Components.Display.Metrics

@@ -1,7 +1,7 @@
 using System;
 
 using Autodesk.Catalyst.Components.Core.Metrics;
-using Autodesk.Catalyst.Components.Interfaces.Core.Singletons;
+using Autodesk.Catalyst.Components.Interfaces.Core;
 
 namespace Autodesk.Catalyst.Components.Display.Metrics
 {

@@ -1,8 +1,5 @@
-using Autodesk.Catalyst.Components.Core.Exceptions;
 using Autodesk.Catalyst.Components.Core.Metrics;
-using Autodesk.Catalyst.Components.Core.Performance;
 using Autodesk.Catalyst.Components.Display.Common;
-using Autodesk.Catalyst.Components.Display.Performance;
 using Autodesk.Catalyst.Components.Display.Properties;
 
 namespace Autodesk.Catalyst.Components.Display.Metrics

@@ -1,36 +1,24 @@
 using System;
 
 using Autodesk.Catalyst;
-using Autodesk.Catalyst.MemoryManager;
 
 using Autodesk.Catalyst.Components.Core.Utility;
 
 using Autodesk.Catalyst.Components.Core;
 using Autodesk.Catalyst.Components.Interfaces.Core;
-using Autodesk.Catalyst.Components.Interfaces.Math;
 using Autodesk.Catalyst.Components.Interfaces.Names;
 
-using Autodesk.Catalyst.Components.Interfaces.Names.Commands;
-using Autodesk.Catalyst.Components.Interfaces.Attributes;
-using Autodesk.Catalyst.Components.Interfaces.Selection;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Components.Interfaces.Framework.Events;
+using Autodesk.Catalyst.Components.Interfaces.Types;
 
 using Autodesk.Catalyst.Components.Display.Scene;
 using Autodesk.Catalyst.Components.Display.Renderer;
-using Autodesk.Catalyst.Components.Display.Effects;
 using Autodesk.Catalyst.Components.Display.Geometry;
 using Autodesk.Catalyst.Components.Display.Attributes;
 
-using Autodesk.Catalyst.Components.Display.Materials;
 
 using Autodesk.Catalyst.Components.Display.Events;
-using Autodesk.Catalyst.Components.Display.Commands;
-using Autodesk.Catalyst.Components.Display.PropertiesUI;
-using Autodesk.Catalyst.Components.Display.PlugIn.CommandsUI;
-using Autodesk.Catalyst.Components.Display.PlugIn.MenusUI;
-using Autodesk.Catalyst.Components.Display.PlugIn.ToolBarsUI;
-using Autodesk.Catalyst.Components.Display.Environment;
 using Autodesk.Catalyst.Components.Interfaces.Display;
 using Autodesk.Catalyst.Components.Display.Services;
 using Autodesk.Catalyst.Components.ProteinMaterialUtility;
@@ -169,7 +157,7 @@ namespace Autodesk.Catalyst.Components.Display.PlugIn
             if ( Settings.Instance != null )
             {
                 // User settings are written before the renderer shuts down.
-                Settings.SerializeUserSettings<Settings>(Autodesk.Catalyst.Components.Interfaces.Names.Settings.DisplaySettings.UniqueIdentifier, Settings.Instance);
+                Core.Utility.Settings.SerializeUserSettings<Settings>(Autodesk.Catalyst.Components.Interfaces.Names.Settings.DisplaySettings.UniqueIdentifier, Settings.Instance);
             }
 
             Singletons.RendererFactory.ShutDown();

@@ -3,10 +3,8 @@ using System;
 using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Display.Scene;
 using Autodesk.Catalyst.Components.Display.Scene.Resolve;
-using Autodesk.Catalyst.Components.Display.Globals;
 using Autodesk.Catalyst.Components.Display.Attributes;
 using Autodesk.Catalyst.Components.Display.Geometry;
-using Autodesk.Catalyst.Components.Display.Utilities.Debug;
 
 namespace Autodesk.Catalyst.Components.Display.Renderer
 {

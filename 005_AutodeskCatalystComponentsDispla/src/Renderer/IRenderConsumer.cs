@@ -4,12 +4,6 @@ using Autodesk.Catalyst.Components.Display.Geometry;
 using Autodesk.Catalyst.Components.Display.Events;
 using Autodesk.Catalyst.Components.Display.Scene;
 using Autodesk.Catalyst.Components.Display.Shaders;
-using Autodesk.Catalyst.Components.Display.Nodes;
-using Autodesk.Catalyst.Components.Display.Backgrounds;
-using Autodesk.Catalyst.Components.Display.Lighting;
-using Autodesk.Catalyst.Components.Display.Resources;
-using Autodesk.Catalyst.Components.Core.DataSrv;
-using Autodesk.Catalyst.Components.Core.DataSrv.Session;
 
 namespace Autodesk.Catalyst.Components.Display.Renderer
 {

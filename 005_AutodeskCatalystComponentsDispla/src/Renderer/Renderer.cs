@@ -5,17 +5,10 @@ using Autodesk.Catalyst.Components.Display.Common;
 using Autodesk.Catalyst.Components.Display.Scene;
 using Autodesk.Catalyst.Components.Display.Scene.Resolve;
 using Autodesk.Catalyst.Components.Display.PlugIn;
-using Autodesk.Catalyst.Components.Display.Lights;
-using Autodesk.Catalyst.Components.Display.Environments;
 using Autodesk.Catalyst.Components.Display.Geometry;
-using Autodesk.Catalyst.Components.Display.Materials;
-using Autodesk.Catalyst.Components.Common;
 
 using Autodesk.Catalyst.Components.Interfaces.Display;
 using Autodesk.Catalyst.Components.Interfaces.Environments;
-using Autodesk.Catalyst.Components.Interfaces.Lights;
-using Autodesk.Catalyst.Components.Interfaces.Geometry;
-using Autodesk.Catalyst.Components.Interfaces.Materials;
 
 namespace Autodesk.Catalyst.Components.Display.Renderer
 {

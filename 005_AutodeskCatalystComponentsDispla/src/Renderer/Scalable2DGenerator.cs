@@ -1,4 +1,3 @@
-using Autodesk.Catalyst.Components.Interfaces.Math;
 using Autodesk.Catalyst.Components.Interfaces.Display;
 using Autodesk.Catalyst.Components.Display.Scene;
 

@@ -4,11 +4,8 @@ using System.Collections.Generic;
 using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Display.Attributes;
 using Autodesk.Catalyst.Components.Display.Common;
-using Autodesk.Catalyst.Components.Interfaces.MessageBus;
-using Autodesk.Catalyst.Components.Interfaces.Metrics;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Iterator = Autodesk.Catalyst.Components.Display.Attributes.Attributes.Iterator;
-using Autodesk.Catalyst.Components.Interfaces.Runtime.WPF;
 
 namespace Autodesk.Catalyst.Components.Display.Scene
 {

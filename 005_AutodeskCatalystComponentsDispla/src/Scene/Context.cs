@@ -424,13 +424,14 @@ namespace Autodesk.Catalyst.Components.Display.Scene
 
             // A node that is not selectable-visible is skipped, unless its selectability attribute
             // says it is always traversable.
-            if (0 == (traversable & Selectability.Visible) && ((selectabilityAttr = CurrentTreeNode.Attributes.SelectabilityAttribute) == null || !selectabilityAttr.TraversableAlways))
+            if (0 == (traversable & Selectability.SelectableWhenVisible) && ((selectabilityAttr = CurrentTreeNode.Attributes.SelectabilityAttribute) == null || !selectabilityAttr.TraversableAlways))
             {
                 return false;
             }
-            else if (0 != (traversable & Selectability.Forced) || IsTraversedInRenderingImpl())
+            else if (0 != (traversable & Selectability.SelectableWhenInvisible) || IsTraversedInRenderingImpl())
             {
-                BoundingBox bounds = CurrentGraphNode.GetBoundsByNodePath(NodePath);
+                bool isOverride;
+                Bounds bounds = CurrentGraphNode.GetBoundsByNodePath(NodePath, out isOverride);
 
                 return ! bounds.IsEmpty;
             }

@@ -4,10 +4,9 @@ using System.Diagnostics;
 
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Display.Attributes;
-using Autodesk.Catalyst.Components.Display.PlugIn.Globals;
+using static Autodesk.Catalyst.Components.Display.PlugIn.Globals;
 using Autodesk.Catalyst.Components.Display.Scene.Resolve;
 using Autodesk.Catalyst.Components.Interfaces.Core;
-using Autodesk.Catalyst.Components.Interfaces.Core.Singletons;
 using Autodesk.Catalyst.Components.Interfaces.Display;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Components.Display.Common;
@@ -172,7 +171,7 @@ namespace Autodesk.Catalyst.Components.Display.Scene
         public void AddNode( Node node )
         {
             // A render in progress is aborted before the child list changes under it.
-            Application.AbortRender(true);
+            Singletons.Application.AbortRender(true);
             if ( null == node )
             {
                 throw new System.ArgumentNullException();
@@ -232,7 +231,7 @@ namespace Autodesk.Catalyst.Components.Display.Scene
         /// <param name="node">A node previously added to the collection</param>
         public void RemoveNode(Node node, bool bRecursive)
         {
-            Application.AbortRender(true);
+            Singletons.Application.AbortRender(true);
             if ( null == node )
             {
                 throw new System.ArgumentNullException();

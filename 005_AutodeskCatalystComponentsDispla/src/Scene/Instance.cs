@@ -12,7 +12,7 @@ namespace Autodesk.Catalyst.Components.Display.Scene
     /// Places a shared Geometry in the scene; the geometry keeps track of each instance attached to
     /// it.
     /// </summary>
-    public class Instance : Scene.Node, Interfaces.Display.IInstance, IVisitable
+    public class Instance : Node, Interfaces.Display.IInstance, IVisitable
     {
         public Instance(IRegisteredTypeActivationContext context) : base(context) { }
         /// <summary>

@@ -6,7 +6,6 @@ namespace Autodesk.Catalyst.Components.Display.Scene
     using System.Collections.Generic;
 
     using Autodesk.Catalyst.Components.Interfaces.Core;
-    using Autodesk.Catalyst.Components.Interfaces.Events;
     using Autodesk.Catalyst.Components.Interfaces.Framework;
     using Autodesk.Catalyst.Components.Interfaces.Storage;
     using Autodesk.Catalyst.Components.Interfaces.Types;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Components.Interfaces.Types;
-using Autodesk.Catalyst.Components.Display.PlugIn.Globals;
+using static Autodesk.Catalyst.Components.Display.PlugIn.Globals;
 using Autodesk.Catalyst.Components.Core.Utility;
 
 namespace Autodesk.Catalyst.Components.Display.Scene
@@ -453,7 +453,7 @@ namespace Autodesk.Catalyst.Components.Display.Scene
                     }
                 case RegisteredTypeVersions.NodePath.StorageChange:
                     {
-                        context.CurrentStream.LoadTypedPathBase<Node>("Path", ref mPath);
+                        context.CurrentStream.LoadTypedPathBase<Node>("Path", out mPath);
                         break;
                     }
                 // Unknown versions leave the path as it was before Load was called.

@@ -1,6 +1,5 @@
 namespace Autodesk.Catalyst.Components.Display.Scene
 {
-    using Autodesk.Catalyst.Components.Core.Collections;
     using Autodesk.Catalyst.Components.Core.Math;
     using Autodesk.Catalyst.Components.Core.Metrics;
     using Autodesk.Catalyst.Components.Core.Utility;
@@ -14,7 +13,6 @@ namespace Autodesk.Catalyst.Components.Display.Scene
     using Autodesk.Catalyst.Components.Display.Services;
     using Autodesk.Catalyst.Components.Interfaces.Controls.Handlers;
     using Autodesk.Catalyst.Components.Interfaces.Core;
-    using Autodesk.Catalyst.Components.Interfaces.Core.Singletons;
     using Autodesk.Catalyst.Components.Interfaces.Storage;
     using Autodesk.Catalyst.Components.Interfaces.Types;
     using System;
@@ -408,7 +406,7 @@ namespace Autodesk.Catalyst.Components.Display.Scene
             // A node can be collapsed only when it has a parent with attributes, and that parent
             // is not fully selectable.
             if (null == nodeFromPath || null == nodeFromPath.Attributes || null == nodeFromPath.Parent || null == nodeFromPath.Parent.Attributes ||
-                nodeFromPath.Parent.Attributes.Selectability == (byte)Attribute.AttributeSelectability.FullySelectable)
+                nodeFromPath.Parent.Attributes.Selectability == Selectability.SelectableAlways)
             {
                 return false;
             }
@@ -774,7 +772,7 @@ namespace Autodesk.Catalyst.Components.Display.Scene
                                     // A proximity-traversal limitation on an ancestor moves the
                                     // worker's root up to that ancestor. The path collected so far
                                     // is cleared, because it now lies below the new root.
-                                    if (0 != ((byte)limitation.TraversalFlags & (byte)TraversalLimitation.TraversalFlag.ProximityTraversal))
+                                    if (0 != ((byte)limitation.TraversalFlags & (byte)TraversalFlags.ProximityTraversal))
                                     {
                                         // Thread root needs to change to the limitation node instead.
                                         topLevelNodeToResolve = n;
@@ -1179,7 +1177,7 @@ namespace Autodesk.Catalyst.Components.Display.Scene
         /// </summary>
         /// <param name="renderer"> The renderer object to pass down the graph to initialize the resolved graph. </param>
         /// <returns> Success returns true. </returns>
-        public bool InitResolvedGraph(Renderer.Renderer renderer)
+        public bool InitResolvedGraph(Display.Renderer.Renderer renderer)
         {
             // The flag is set even when the renderer reports failure.
             this.mIsSceneResolvedGraphInitialized = true;
@@ -1190,7 +1188,7 @@ namespace Autodesk.Catalyst.Components.Display.Scene
         /// Shuts down a resolve graph.
         /// </summary>
         /// <param name="renderer"> The renderer object to pass down the graph to shut down the resolved graph. </param>
-        public void ShutdownResolvedGraph(Renderer.Renderer renderer)
+        public void ShutdownResolvedGraph(Display.Renderer.Renderer renderer)
         {
             renderer.ShutdownResolvedGraph(this.TreeTop);
             this.mIsSceneResolvedGraphInitialized = false;
@@ -2210,7 +2208,7 @@ namespace Autodesk.Catalyst.Components.Display.Scene
             context.CurrentStream.LoadHandle<Group>("TopNode", out this.mTopNode);
 
             Surface load = null;
-            context.CurrentStream.LoadSurface("GroundPlane", ref load);
+            context.CurrentStream.LoadSurface("GroundPlane", out load);
             // A surface that is not a Plane loads as null.
             this.mGroundPlane = load as Plane;
             context.CurrentStream.LoadBoolean("RenderCulling", out this.mbRenderCulling);

@@ -1,7 +1,6 @@
 using System;
 using Autodesk.Catalyst.Components.Display.Attributes;
 using Autodesk.Catalyst.Components.Interfaces.Core;
-using Autodesk.Catalyst.Components.Interfaces.Core.Singletons;
 using Autodesk.Catalyst.Components.Display.Scene.Resolve;
 using Autodesk.Catalyst.Components.Interfaces.Framework.Services;
 
@@ -25,7 +24,7 @@ namespace Autodesk.Catalyst.Components.Display.Services
                 {
                     // A service registered under this type that does not derive from
                     // AttributeService yields null.
-                    gInstance = Application.ServiceManager.GetService(AttributeFilterServiceType) as AttributeService;
+                    gInstance = Singletons.Application.ServiceManager.GetService(AttributeFilterServiceType) as AttributeService;
                 }
                 return gInstance;
             }

@@ -2,7 +2,7 @@ using Autodesk.Catalyst.Components.Display.Common;
 using Autodesk.Catalyst.Components.Display.Scene;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Components.Interfaces.Framework.Services;
-using Autodesk.Catalyst.Components.Interfaces.Core.Singletons;
+using Autodesk.Catalyst.Components.Interfaces.Core;
 using Autodesk.Catalyst.Components.Display.Renderer;
 using System;
 
@@ -23,7 +23,7 @@ namespace Autodesk.Catalyst.Components.Display.Services
                 // The lookup runs only until a service is found; a null result is not cached, so a
                 // later call retries after a service registers.
                 if (_kInstance == null)
-                    _kInstance = Application.ServiceManager.GetService(GroundPositionServiceType) as GroundPositionService;
+                    _kInstance = Singletons.Application.ServiceManager.GetService(GroundPositionServiceType) as GroundPositionService;
                 return _kInstance;
             }
         }

@@ -1,7 +1,5 @@
 using System;
-using Autodesk.Catalyst.Components.Display.Mesh;
-using Autodesk.Catalyst.Components.Interfaces.Core.Singletons;
-using Autodesk.Catalyst.Components.Interfaces.Core.Geometry;
+using Autodesk.Catalyst.Components.Interfaces.Core;
 using Autodesk.Catalyst.Components.Interfaces.Display;
 using Autodesk.Catalyst.Components.Interfaces.Framework.Services;
 

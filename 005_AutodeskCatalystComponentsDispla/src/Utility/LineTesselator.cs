@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using Autodesk.Shared.UtilityFunction;
 using Autodesk.Catalyst.Components.Core.Math;
-using Autodesk.Catalyst.Components.Core.Interfaces;
 using Autodesk.Catalyst.Components.Core.Utility;
 
 namespace Autodesk.Catalyst.Components.Display.Utility

@@ -5,7 +5,7 @@ namespace Autodesk.Catalyst.Components.Display.Analyses.Skeletal
     /// </summary>
     public class SkeletalAnalysisResult : AnalysisResult
     {
-        public SkeletalAnalysisResult(Analyses.AnalysisRequests requests)
+        public SkeletalAnalysisResult(AnalysisRequests requests)
             : base(requests)
         {
         }

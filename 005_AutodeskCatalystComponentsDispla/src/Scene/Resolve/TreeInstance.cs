@@ -17,7 +17,7 @@ namespace Autodesk.Catalyst.Components.Display.Scene.Resolve
         {
             get
             {
-                return Renderer.DisplayListItem.IsTransparent(this.Attributes, (this.GraphNode as Scene.Instance).Geometry);
+                return Renderer.DisplayListItem.IsTransparent(this.Attributes, (this.GraphNode as Instance).Geometry);
             }
         }
 
@@ -56,7 +56,7 @@ namespace Autodesk.Catalyst.Components.Display.Scene.Resolve
             {
                 instance.Geometry.PickByRectangle( context );
             }
-            else if ( this.Attributes.Selectability != Attributes.SelectabilityType.Invisible )
+            else if ( this.Attributes.Selectability != Display.Attributes.Selectability.NotSelectable )
             {
                 instance.Geometry.Pick( context );
             }

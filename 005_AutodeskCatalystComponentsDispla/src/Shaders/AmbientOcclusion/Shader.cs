@@ -1,4 +1,3 @@
-using Autodesk.Catalyst.Components.Display.Common.Gdi;
 using Autodesk.Catalyst.Components.Display.Renderer;
 using Autodesk.Catalyst.Components.Display.Scene;
 using System;

@@ -1,7 +1,6 @@
 using System;
 using Autodesk.Catalyst.Components.Display.Attributes;
 using Autodesk.Catalyst.Components.Display.Renderer;
-using Renderer = Autodesk.Catalyst.Components.Display.Renderer.Shader;
 
 namespace Autodesk.Catalyst.Components.Display.Shaders.EdgeComposite
 {

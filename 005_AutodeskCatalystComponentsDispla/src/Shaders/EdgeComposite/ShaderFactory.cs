@@ -1,20 +1,14 @@
 using System;
 
-using Autodesk.Catalyst.Components.Core.Drawing;
 using Autodesk.Catalyst.Components.Interfaces.Display;
 
 using Autodesk.Catalyst.Components.Core.Math;
-using Autodesk.Catalyst.Components.Core.Drawing.OpenGL;
 using Autodesk.Catalyst.Components.Display.Renderer;
-using Autodesk.Catalyst.Components.Interfaces.Core.Geometry;
 using Autodesk.Catalyst.Components.Display.Attributes;
 using Autodesk.Catalyst.Components.Core.Utility;
-using Autodesk.Catalyst.Components.Interfaces.Core.Text;
 
 using Autodesk.Catalyst.Components.Core.Win32;
 
-using MathF = Autodesk.Catalyst.Components.Core.Math.MathF;
-using Autodesk.Catalyst.Components.Core.OpenGL;
 
 using Core = Autodesk.Catalyst.Components.Core;
 

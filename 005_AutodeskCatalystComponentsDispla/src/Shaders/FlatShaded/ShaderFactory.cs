@@ -11,6 +11,11 @@ namespace Autodesk.Catalyst.Components.Display.Shaders.FlatShaded
         /// </summary>
         public static Guid kUniqueIdentifier = new Guid("{74981E02-25AE-4f1e-BC23-DE5B1BFFAA24}");
 
+        internal override Guid UniqueIdentifier
+        {
+            get { return kUniqueIdentifier; }
+        }
+
         internal ShaderFactory()
         {
         }

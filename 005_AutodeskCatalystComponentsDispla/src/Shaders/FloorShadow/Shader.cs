@@ -1,7 +1,6 @@
 using System;
 using Autodesk.Catalyst.Components.Display.Renderer;
 using Autodesk.Catalyst.Components.Display.Attributes;
-using Renderer = Autodesk.Catalyst.Components.Display.Renderer.Shader;
 
 namespace Autodesk.Catalyst.Components.Display.Shaders.FloorShadow
 {
@@ -29,7 +28,7 @@ namespace Autodesk.Catalyst.Components.Display.Shaders.FloorShadow
             get { return 0; }
         }
 
-        public override Renderer.ShaderFlags Flags
+        public override ShaderFlags Flags
         {
             get { return ShaderFlags.None; }
         }

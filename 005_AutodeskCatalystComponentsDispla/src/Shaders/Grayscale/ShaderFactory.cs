@@ -4,7 +4,6 @@ using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Display.Attributes;
 using Autodesk.Catalyst.Components.Display.Common;
 using Autodesk.Catalyst.Components.Display.Renderer;
-using Autodesk.Catalyst.Components.Interfaces.Events;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
 
 namespace Autodesk.Catalyst.Components.Display.Shaders.Grayscale
@@ -24,6 +23,11 @@ namespace Autodesk.Catalyst.Components.Display.Shaders.Grayscale
         public static Guid kUniqueIdentifier = new Guid("{0657EB0B-6B7E-4eb9-9E9C-5BCCCE7293A0}");
 
         #endregion Static Methods
+
+        internal override Guid UniqueIdentifier
+        {
+            get { return kUniqueIdentifier; }
+        }
 
         /// <summary>
         /// Do not create ShaderFactory instance in external of this class

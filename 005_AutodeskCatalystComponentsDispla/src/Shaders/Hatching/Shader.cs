@@ -9,9 +9,6 @@ using Autodesk.Catalyst.Components.Interfaces.Names;
 
 namespace Autodesk.Catalyst.Components.Display.Shaders.Hatching
 {
-    using GLPath    = System.Collections.Generic.LinkedList<
-                      System.Collections.Generic.LinkedList<
-                      Autodesk.Catalyst.Components.Core.Math.Vector>>;
     using AttMatrix = System.Collections.Generic.Dictionary<string, 
                       System.Collections.Generic.LinkedList<Attributes.ShaderAttribute>>;
 

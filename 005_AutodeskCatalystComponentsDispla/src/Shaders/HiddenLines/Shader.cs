@@ -6,7 +6,6 @@ using Autodesk.Catalyst.Components.Display.Attributes;
 using Autodesk.Catalyst.Components.Display.Common;
 using Autodesk.Catalyst.Components.Display.Geometry;
 using Autodesk.Catalyst.Components.Display.Renderer;
-using Autodesk.Catalyst.Components.Display.Utilities.Debug;
 
 namespace Autodesk.Catalyst.Components.Display.Shaders.HiddenLines
 {

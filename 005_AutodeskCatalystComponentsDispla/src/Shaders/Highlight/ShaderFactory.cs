@@ -1,10 +1,6 @@
 using System;
 
-using Autodesk.Shared.UtilityFunction;
 
-using Autodesk.Catalyst.Components.Core.Singletons;
-using Autodesk.Catalyst.Components.Core.Interfaces;
-using Autodesk.Catalyst.Components.Display.FX;
 using Autodesk.Catalyst.Components.Core.Math;
 
 namespace Autodesk.Catalyst.Components.Display.Shaders.Highlight

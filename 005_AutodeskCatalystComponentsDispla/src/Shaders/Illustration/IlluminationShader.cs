@@ -2,7 +2,6 @@ using System;
 using Autodesk.Catalyst.Components.Display.Shaders;
 using Autodesk.Catalyst.Components.Display.Renderer;
 using Autodesk.Catalyst.Components.Display.Attributes;
-using Autodesk.Catalyst.Components.Display.Renderer.GL;
 
 namespace Autodesk.Catalyst.Components.Display.Shaders.Illustration
 {
@@ -29,7 +28,7 @@ namespace Autodesk.Catalyst.Components.Display.Shaders.Illustration
        /// <summary>
        /// Creates a new instance of an Illustration shader.
        /// </summary>
-       protected override Shader OnCreate( Display.Renderer.Renderer renderer)
+       protected override Shaders.Shader OnCreate( Display.Renderer.Renderer renderer)
        {
            return new Shader( renderer );
        }

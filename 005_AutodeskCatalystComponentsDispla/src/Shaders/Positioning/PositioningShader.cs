@@ -1,5 +1,4 @@
 using System;
-using Autodesk.Catalyst.Components.Core.Geometry;
 
 namespace Autodesk.Catalyst.Components.Display.Shaders.Positioning
 {

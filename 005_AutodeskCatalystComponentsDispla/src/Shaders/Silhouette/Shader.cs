@@ -1,6 +1,5 @@
 using System;
 
-using Autodesk.Catalyst.Components.Interfaces.Math;
 using Autodesk.Catalyst.Components.Interfaces.Core;
 using Autodesk.Catalyst.Components.Interfaces.Names;
 
@@ -8,16 +7,10 @@ using Autodesk.Catalyst.Components.Display.Scene;
 using Autodesk.Catalyst.Components.Display.Geometry;
 using Autodesk.Catalyst.Components.Display.Renderer;
 using Autodesk.Catalyst.Components.Display.Common;
-using Autodesk.Catalyst.Components.Display.Materials;
 using Autodesk.Catalyst.Components.Display.Attributes;
 
-using D3D = SharpDX.Direct3D9;
 using System.Drawing;
-using Autodesk.Catalyst.Components.Display.Lights;
-using Autodesk.Catalyst.Components.Display.Range;
-using Autodesk.Catalyst.Components.Display.Environment;
 using System.Runtime.InteropServices;
-using SharpDX.Direct3D9;
 
 namespace Autodesk.Catalyst.Components.Display.Shaders.Silhouette
 {

@@ -8,13 +8,9 @@ using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Core.Win32;
 
 using Autodesk.Catalyst.Components.Interfaces.Core;
-using Autodesk.Catalyst.Components.Interfaces.Core.Geometry;
 using Autodesk.Catalyst.Components.Interfaces.Display;
-using Autodesk.Catalyst.Components.Interfaces.Exceptions;
 using System.Runtime.InteropServices;
 using System.Drawing.Imaging;
-using Autodesk.Catalyst.Components.Interfaces.Core.Text;
-using Autodesk.Catalyst.Components.Core.OpenGL;
 
 namespace Autodesk.Catalyst.Components.Display.Shaders.TwoSidedFace
 {

@@ -1,14 +1,8 @@
 using System;
 using Autodesk.Catalyst.Components.Display.Attributes;
-using Autodesk.Catalyst.Components.Display.Materials;
 using Autodesk.Catalyst.Components.Display.Renderer;
 using Autodesk.Catalyst.Components.Display.Shaders;
-using Autodesk.Catalyst.Components.PublicInterfaces;
-using Autodesk.Catalyst.Components.opengl;
-using Autodesk.Catalyst.Components.Math.LinearAlgebra;
-using Autodesk.Catalyst.Components.Math.Geometry;
 using System.Drawing;
-using Autodesk.Catalyst.Components.Math.Geometry2d;
 
 namespace Autodesk.Catalyst.Components.Display.Shaders.ZebraEffect
 {

@@ -1,7 +1,7 @@
 // Stand-in for the modelling framework's math library: an unbounded 3-D line.
 namespace Autodesk.Catalyst.Components.Core.Math
 {
-    public class Line3d : Entity3d
+    public class Line3d : LinearEnt3d
     {
         public Point3d pointOnLine;
         public Vector3d direction;
@@ -15,6 +15,22 @@ namespace Autodesk.Catalyst.Components.Core.Math
         public override Entity3dType EntityType
         {
             get { return Entity3dType.Line; }
+        }
+
+        internal override Point3d Origin
+        {
+            get { return pointOnLine; }
+        }
+
+        internal override Vector3d Direction
+        {
+            get { return direction; }
+        }
+
+        // Unbounded: the one point it holds stands for it.
+        protected override System.Collections.Generic.IEnumerable<Point3d> SamplePoints()
+        {
+            yield return pointOnLine;
         }
     }
 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Autodesk.Catalyst.Components.Core.Math
 {
-    public class LineSeg3d : Curve3d
+    public class LineSeg3d : LinearEnt3d
     {
         public Point3d start;
         public Point3d end;
@@ -19,6 +19,21 @@ namespace Autodesk.Catalyst.Components.Core.Math
             get { return Entity3dType.LineSegment3d; }
         }
     
+
+        internal override Point3d Origin
+        {
+            get { return start; }
+        }
+
+        internal override Vector3d Direction
+        {
+            get { return end - start; }
+        }
+
+        internal override bool Bounded
+        {
+            get { return true; }
+        }
 
         protected override IEnumerable<Point3d> SamplePoints()
         {

@@ -33,6 +33,22 @@ namespace Autodesk.Catalyst.Components.Core.Math
             return normal.dotProduct(point - pointOnPlane);
         }
 
+        public bool isParallelTo(Plane plane, Tol tol)
+        {
+            return normal.normal().crossProduct(plane.normal.normal()).length() <= tol.equalVector;
+        }
+
+        /// <summary>The line two planes that are not parallel share.</summary>
+        public Line3d Intersection(Plane plane)
+        {
+            Vector3d n1 = normal, n2 = plane.normal;
+            double h1 = n1.dotProduct(pointOnPlane - Point3d.kOrigin), h2 = n2.dotProduct(plane.pointOnPlane - Point3d.kOrigin);
+            double n11 = n1.dotProduct(n1), n22 = n2.dotProduct(n2), n12 = n1.dotProduct(n2);
+            double det = n11 * n22 - n12 * n12;
+            Vector3d toPoint = n1 * ((h1 * n22 - h2 * n12) / det) + n2 * ((h2 * n11 - h1 * n12) / det);
+            return new Line3d(Point3d.kOrigin + toPoint, n1.crossProduct(n2).normal());
+        }
+
         public override Entity3dType EntityType
         {
             get { return Entity3dType.Plane3d; }

@@ -24,6 +24,12 @@ namespace Autodesk.Catalyst.Components.Core.Math
         {
         }
 
+        /// <summary>Component 0, 1 or 2 (x, y, z).</summary>
+        public double this[int index]
+        {
+            get { return index == 0 ? x : index == 1 ? y : z; }
+        }
+
         public static explicit operator Vector3f(Vector3d v)
         {
             return new Vector3f((float)v.x, (float)v.y, (float)v.z);

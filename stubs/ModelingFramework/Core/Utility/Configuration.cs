@@ -10,5 +10,12 @@ namespace Autodesk.Catalyst.Components.Core.Utility
         {
             get { return new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); }
         }
+    
+
+        /// <summary>Where the plug-ins built for this platform are: the application's folder here.</summary>
+        public static DirectoryInfo PlatformSpecificPluginLocation
+        {
+            get { return ApplicationLocation; }
+        }
     }
 }

@@ -5,5 +5,10 @@ namespace Autodesk.Catalyst.Components.Core.Utility
 {
     public class Set<T> : HashSet<T>
     {
+        /// <summary>Removes every element of the other set.</summary>
+        public void RemoveSet(IEnumerable<T> other)
+        {
+            ExceptWith(other);
+        }
     }
 }

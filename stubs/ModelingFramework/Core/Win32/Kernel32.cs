@@ -21,5 +21,12 @@ namespace Autodesk.Catalyst.Components.Core.Win32
             Environment.Exit((int)uExitCode);
             return true;
         }
+    
+
+        /// <summary>Unloads a module; no module is loaded through this stand-in, so it fails as Win32 does for a bad handle.</summary>
+        public static bool FreeLibrary(IntPtr hModule)
+        {
+            return false;
+        }
     }
 }

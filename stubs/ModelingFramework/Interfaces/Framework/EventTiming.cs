@@ -5,5 +5,8 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework
     {
         Before,
         After,
+        Instant,
+        Post,
+        RenderEnd,
     }
 }

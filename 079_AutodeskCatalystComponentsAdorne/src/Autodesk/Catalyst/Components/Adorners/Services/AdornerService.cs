@@ -4,7 +4,7 @@ namespace Autodesk.Catalyst.Components.Adorners.Services
     using Autodesk.Catalyst.Components.Core.Utility;
     using Autodesk.Catalyst.Components.Display.Attributes;
     using Autodesk.Catalyst.Components.Framework.Objects;
-    using Autodesk.Catalyst.Components.Interfaces.Core.Singletons;
+    using Autodesk.Catalyst.Components.Interfaces.Core;
     using Autodesk.Catalyst.Components.Interfaces.Framework.Services;
 
     /// <summary>
@@ -45,7 +45,7 @@ namespace Autodesk.Catalyst.Components.Adorners.Services
                 if (gInstance == null)
                 {
                     // Go ask for the service
-                    gInstance = Application.ServiceManager.GetService(AdornerServiceType) as AdornerService;
+                    gInstance = Singletons.Application.ServiceManager.GetService(AdornerServiceType) as AdornerService;
                 }
                 return gInstance;
             }

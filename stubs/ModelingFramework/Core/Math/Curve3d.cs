@@ -1,0 +1,22 @@
+// Stand-in for the modelling framework's math library: base of the bounded 3-D curves.
+namespace Autodesk.Catalyst.Components.Core.Math
+{
+    public abstract class Curve3d : Entity3d
+    {
+        /// <summary>An axis-aligned box around the curve.</summary>
+        public BoundBlock3d boundBlock()
+        {
+            Point3d min = new Point3d(double.MaxValue, double.MaxValue, double.MaxValue);
+            Point3d max = new Point3d(double.MinValue, double.MinValue, double.MinValue);
+            foreach (Point3d p in SamplePoints())
+            {
+                min = new Point3d(System.Math.Min(min.x, p.x), System.Math.Min(min.y, p.y), System.Math.Min(min.z, p.z));
+                max = new Point3d(System.Math.Max(max.x, p.x), System.Math.Max(max.y, p.y), System.Math.Max(max.z, p.z));
+            }
+            return new BoundBlock3d(min, new Vector3d(max.x - min.x, 0, 0), new Vector3d(0, max.y - min.y, 0), new Vector3d(0, 0, max.z - min.z));
+        }
+
+        /// <summary>Points along the curve, close enough together to bound it.</summary>
+        protected abstract System.Collections.Generic.IEnumerable<Point3d> SamplePoints();
+    }
+}

@@ -1,0 +1,52 @@
+// Stand-in for the modelling framework's math library: base of the 3-D lines and line segments.
+namespace Autodesk.Catalyst.Components.Core.Math
+{
+    public abstract class LinearEnt3d : Curve3d
+    {
+        /// <summary>A point of the line, where its parameter is 0.</summary>
+        internal abstract Point3d Origin { get; }
+
+        /// <summary>The step of one parameter unit along the line.</summary>
+        internal abstract Vector3d Direction { get; }
+
+        /// <summary>True for a segment, which holds the parameters 0 to 1 only.</summary>
+        internal virtual bool Bounded
+        {
+            get { return false; }
+        }
+
+        /// <summary>
+        /// The single point both lines pass through (within their bounds, for segments).
+        /// Parallel lines, and lines that pass each other farther apart than tol, give false.
+        /// </summary>
+        public bool intersectWith(LinearEnt3d line, ref Point3d pnt, Tol tol)
+        {
+            Vector3d d1 = Direction;
+            Vector3d d2 = line.Direction;
+            if (d1.crossProduct(d2).length() <= tol.equalVector * d1.length() * d2.length())
+            {
+                return false;
+            }
+            Vector3d w = Origin - line.Origin;
+            double a = d1.dotProduct(d1), b = d1.dotProduct(d2), c = d2.dotProduct(d2);
+            double d = d1.dotProduct(w), e = d2.dotProduct(w);
+            double denom = a * c - b * b;
+            double s = (b * e - c * d) / denom;
+            double t = (a * e - b * d) / denom;
+            Point3d q1 = Origin + d1 * s;
+            Point3d q2 = line.Origin + d2 * t;
+            if (q1.distanceTo(q2) > tol.equalPoint || !Holds(s, tol) || !line.Holds(t, tol))
+            {
+                return false;
+            }
+            pnt = q1;
+            return true;
+        }
+
+        private bool Holds(double param, Tol tol)
+        {
+            double slack = tol.equalPoint / Direction.length();
+            return !Bounded || (param >= -slack && param <= 1.0 + slack);
+        }
+    }
+}

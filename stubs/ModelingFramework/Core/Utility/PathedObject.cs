@@ -1,0 +1,47 @@
+// Stand-in for the modelling framework: an object together with the path of owners it was reached
+// through, from the outermost owner to the object itself.
+using System.Collections.Generic;
+
+namespace Autodesk.Catalyst.Components.Core.Utility
+{
+    public class PathedObject
+    {
+        private readonly List<object> mPath = new List<object>();
+
+        /// <summary>A path of the one object.</summary>
+        public PathedObject(object obj)
+        {
+            mPath.Add(obj);
+        }
+
+        /// <summary>A path of the objects, outermost first.</summary>
+        public PathedObject(IEnumerable<object> path)
+        {
+            mPath.AddRange(path);
+        }
+
+        /// <summary>The objects of the path, outermost first.</summary>
+        public object[] ToArray()
+        {
+            return mPath.ToArray();
+        }
+
+        /// <summary>The outermost object of the path.</summary>
+        public object First
+        {
+            get { return mPath.Count > 0 ? mPath[0] : null; }
+        }
+
+        /// <summary>The number of objects in the path.</summary>
+        public int Length
+        {
+            get { return mPath.Count; }
+        }
+
+        /// <summary>The object at the end of the path.</summary>
+        public object Target
+        {
+            get { return mPath.Count > 0 ? mPath[mPath.Count - 1] : null; }
+        }
+    }
+}

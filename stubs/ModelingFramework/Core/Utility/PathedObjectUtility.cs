@@ -1,0 +1,54 @@
+// Stand-in for the modelling framework: maps paths between the model (document objects) and the
+// scene (their display nodes). A display object is a descendant of the model object it shows
+// (IStorageObjectDescendant.Ancestor); a model object keeps its display node (IDisplayNode.GraphicsCache).
+using System.Collections.Generic;
+using Autodesk.Catalyst.Components.Interfaces.Display;
+using Autodesk.Catalyst.Components.Interfaces.Storage;
+
+namespace Autodesk.Catalyst.Components.Core.Utility
+{
+    public static class PathedObjectUtility
+    {
+        /// <summary>
+        /// The path with each model object replaced by its display node; null when an object of the path
+        /// has none.
+        /// </summary>
+        public static PathedObject EnsurePathForScene(PathedObject pathedObject)
+        {
+            if (pathedObject == null)
+            {
+                return null;
+            }
+            List<object> path = new List<object>();
+            foreach (object element in pathedObject.ToArray())
+            {
+                IDisplayNode displayNode = element as IDisplayNode;
+                object sceneElement = displayNode != null ? displayNode.GraphicsCache : element;
+                if (sceneElement == null)
+                {
+                    return null;
+                }
+                path.Add(sceneElement);
+            }
+            return new PathedObject(path);
+        }
+
+        /// <summary>
+        /// The model path of a scene path: each display node that shows a model object gives that object;
+        /// null when none does.
+        /// </summary>
+        public static PathedObject CreatePathForModel(object[] scenePath)
+        {
+            List<object> path = new List<object>();
+            foreach (object element in scenePath)
+            {
+                IStorageObjectDescendant descendant = element as IStorageObjectDescendant;
+                if (descendant != null && descendant.Ancestor != null)
+                {
+                    path.Add(descendant.Ancestor);
+                }
+            }
+            return path.Count == 0 ? null : new PathedObject(path);
+        }
+    }
+}

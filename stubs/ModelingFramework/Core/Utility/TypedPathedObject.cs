@@ -1,0 +1,17 @@
+// Stand-in for the modelling framework: a pathed object whose path elements and object are typed.
+namespace Autodesk.Catalyst.Components.Core.Utility
+{
+    public class TypedPathedObject<TPath, TObject> : PathedObject where TPath : class where TObject : class
+    {
+        public TypedPathedObject(TObject obj)
+            : base(obj)
+        {
+        }
+
+        /// <summary>The object at the end of the path.</summary>
+        public TObject Object
+        {
+            get { return Target as TObject; }
+        }
+    }
+}

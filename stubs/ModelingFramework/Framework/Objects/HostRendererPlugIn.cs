@@ -1,0 +1,39 @@
+// Stand-in for the host's renderer: the host's own plug-in, handing over the renderer factory.
+using Autodesk.Catalyst.Components.Interfaces.Framework;
+using Autodesk.Catalyst.Components.Interfaces.Types;
+
+namespace Autodesk.Catalyst.Components.Framework.Objects
+{
+    public class HostRendererPlugIn : IPlugIn
+    {
+        private readonly RegisteredTypeFactories mFactories = new RegisteredTypeFactories { new HostRendererFactory() };
+
+        public string UniqueIdentifier
+        {
+            get { return "HostRenderer"; }
+        }
+
+        public PlugInFlags Flags
+        {
+            get { return PlugInFlags.None; }
+        }
+
+        public RegisteredTypeFactories RegisteredTypeFactories
+        {
+            get { return mFactories; }
+        }
+
+        public IFrameworkSettings Settings
+        {
+            get { return null; }
+        }
+
+        public void OnActivate(IApplication application) { }
+        public void OnDeactivate() { }
+        public void OnCreateCommands() { }
+        public void OnDestroyCommands() { }
+        public void OnCreateUI() { }
+        public void OnDestroyUI() { }
+        public void OnCreatePropertiesUI(IPropertyUI propUI) { }
+    }
+}

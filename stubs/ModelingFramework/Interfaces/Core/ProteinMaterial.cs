@@ -1,0 +1,26 @@
+// Stand-in for the modelling framework: a document material from the material library, by library
+// and asset name, or as a loaded asset instance.
+using System;
+using Autodesk.Catalyst.Components.Interfaces.Display;
+using Autodesk.Catalyst.Components.Interfaces.Storage;
+
+namespace Autodesk.Catalyst.Components.Interfaces.Core
+{
+    public class ProteinMaterial : RenderCacheContainerObject
+    {
+        public ProteinMaterial(IStorageProvider provider)
+            : base(provider)
+        {
+        }
+
+        public string LibraryName { get; set; }
+        public string AssetDefinitionName { get; set; }
+        public string GenericName { get; set; }
+        public IntPtr AssetInstance { get; set; }
+
+        public override RenderCacheContainerCapabilities CacheCapabilities
+        {
+            get { return RenderCacheContainerCapabilities.Protein; }
+        }
+    }
+}

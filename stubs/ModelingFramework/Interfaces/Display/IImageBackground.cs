@@ -1,0 +1,8 @@
+// Stand-in for the modelling framework: an image background.
+namespace Autodesk.Catalyst.Components.Interfaces.Display
+{
+    public interface IImageBackground : IBackground
+    {
+        ITexture Image { get; }
+    }
+}

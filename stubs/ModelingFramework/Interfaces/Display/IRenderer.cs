@@ -1,0 +1,7 @@
+// Stand-in for the modelling framework: a renderer drawing display lists into a render target.
+namespace Autodesk.Catalyst.Components.Interfaces.Display
+{
+    public interface IRenderer
+    {
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for the modelling framework: how a line mesh's vertices form lines.
+namespace Autodesk.Catalyst.Components.Interfaces.Display
+{
+    public enum LineFormat
+    {
+        None = 0,
+        t_Lines = 1,
+        V3C32 = t_Lines,
+        t_LineStrip = 2,
+        V3Line = t_LineStrip,
+        LinesStrip = t_LineStrip,
+        CountOf = 3,
+    }
+}

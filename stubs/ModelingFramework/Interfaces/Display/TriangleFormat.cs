@@ -1,0 +1,15 @@
+// Stand-in for the modelling framework: how a triangle mesh's vertices form triangles.
+namespace Autodesk.Catalyst.Components.Interfaces.Display
+{
+    public enum TriangleFormat
+    {
+        Triangles = 0,
+        t_Triangles = Triangles,
+        V3N3F2 = Triangles,
+        Strips = 1,
+        V3N3F2T3 = Strips,
+        Fans = 2,
+        Fan = Fans,
+        Indexed = 3,
+    }
+}

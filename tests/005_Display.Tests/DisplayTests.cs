@@ -1,0 +1,175 @@
+using System;
+using System.IO;
+using System.Linq;
+using Autodesk.Catalyst.Components.Adorners.Adorners;
+using Autodesk.Catalyst.Components.Core.Math;
+using Autodesk.Catalyst.Components.Core.Utility;
+using Autodesk.Catalyst.Components.Display.Analyses;
+using Autodesk.Catalyst.Components.Display.Analyses.Boundary;
+using Autodesk.Catalyst.Components.Display.Analyses.Depth;
+using Autodesk.Catalyst.Components.Display.Attributes;
+using Autodesk.Catalyst.Components.Display.Geometry;
+using Autodesk.Catalyst.Components.Display.PlugIn;
+using Autodesk.Catalyst.Components.Display.Scene;
+using Autodesk.Catalyst.Components.Display.Services;
+using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.Interfaces.Core;
+using Autodesk.Catalyst.Components.Interfaces.Framework;
+using Autodesk.Catalyst.Components.Interfaces.Storage;
+using System.Drawing;
+using Xunit;
+using DisplayPlugIn = Autodesk.Catalyst.Components.Display.PlugIn.PlugIn;
+
+// One class, so the tests share the activated display plug-in one after another.
+public class DisplayTests
+{
+    static readonly IStorageProvider NoStorage = null;
+
+    class Window : IWindow { }
+
+    static string Activate()
+    {
+        var output = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(output);
+        try { Assert.Equal(0, PlugInHost.Program.Main(new[] { typeof(Scene).Assembly.Location })); }
+        finally { Console.SetOut(console); }
+        return output.ToString();
+    }
+
+    static void EnsureActivated()
+    {
+        if (DisplayPlugIn.Instance == null)
+            Activate();
+    }
+
+    // A 2 x 2 x 2 box at the origin and a unit sphere at (5, 0, 0), seen from (0, 0, 10) over 20 x 15.
+    static Scene SmallScene(out Instance box)
+    {
+        EnsureActivated();
+        var scene = new Scene(NoStorage);
+        box = new Instance(Geometry.CreateBox(NoStorage, new Point3d(0, 0, 0), 2));
+        scene.TopNode.AddNode(box);
+        scene.TopNode.AddNode(new Instance(Geometry.CreateSphere(NoStorage, new Point3d(5, 0, 0), 1)));
+        scene.View.Position = new Point3d(0, 0, 10);
+        scene.View.Target = new Point3d(0, 0, 0);
+        scene.View.Up = new Vector3d(0, 1, 0);
+        scene.View.Width = 20;
+        scene.View.Height = 15;
+        return scene;
+    }
+
+    [Fact]
+    public void PlugIn_ActivatedByHost_RegistersTypesAndHandsRenderersToTheHost()
+    {
+        string output = Activate();
+        Assert.Contains("registered factory a229a255-5d5d-42c0-a836-9e53e3989621: Appearance, Bounds", output);
+        RegisteredTypeOf<Group>();
+        Assert.IsType<Group>(Factory.Instance.Create(RegisteredTypeOf<Group>(), null));
+        Assert.NotNull(RendererDataService.Instance);
+        Assert.NotNull(GroundPositionService.Instance);
+
+        var window = new Window();
+        var renderer = Assert.IsType<HostRenderer>(Singletons.RendererFactory.CreateRenderer(1, window));
+        Assert.Same(window, renderer.Window);
+        Assert.Equal("HostRenderer", Singletons.RendererFactory.ActiveSystemUID);
+    }
+
+    static Autodesk.Catalyst.Components.Interfaces.Types.RegisteredType RegisteredTypeOf<T>()
+    {
+        return Factory.Instance.RegisteredTypes.Single(r => r.Type == typeof(T));
+    }
+
+    [Fact]
+    public void Scene_OfTwoInstances_IsBoundedCompiledAndPicked()
+    {
+        Instance box;
+        Scene scene = SmallScene(out box);
+
+        var bounds = scene.ComputeBounds(false);
+        Assert.Equal(2.5, bounds.Center.x, 5); // x from -1 (box) to 6 (sphere)
+        Assert.Equal(Math.Sqrt(7 * 7 + 2 * 2 + 2 * 2) / 2, bounds.Radius, 3);
+        Assert.NotNull(scene.CompileDisplay());
+
+        // The ray down the z axis passes through the box's front (z = 1) and back faces.
+        var hits = scene.Pick(new Ray3d(new Point3d(0.2, 0.3, 10), new Vector3d(0, 0, -1), 0.01, false));
+        Assert.Equal(2, hits.Count);
+        Assert.All(hits, h => Assert.Same(box.Geometry, h.Geometry));
+        Assert.Equal(9.0, hits.Min(h => h.Distance), 6);
+
+        // Screen picks: the centre of the view hits the box, a corner hits nothing.
+        Size size = scene.View.Dimensions;
+        Assert.NotNull(scene.Pick(size.Width / 2, size.Height / 2, 1));
+        Assert.Null(scene.Pick(0, 0, 1));
+    }
+
+    [Fact]
+    public void Analyses_OfAScene_AreFlattenedByLayerAndGroupedBySimilarity()
+    {
+        Instance box;
+        Analyses analyses = SmallScene(out box).Analyses;
+        var depth = new DepthAnalysisRequest(0x80);
+        var boundary = new BoundaryAnalysisRequest(0x40);
+        depth.Dependencies.Add(boundary);
+        analyses.Requests.Add(depth);
+        analyses.Requests.Add(new BoundaryAnalysisRequest(0x80));
+        analyses.Requests.Add(new DepthAnalysisRequest(0x80));
+
+        // Dependencies come first, whatever their layer; a boundary request depends on an
+        // identification request.
+        var flattened = analyses.Requests.GetFlattenedRequests(0x80);
+        Assert.Equal(new[] { "Identification", "Boundary", "Depth", "Identification", "Boundary", "Depth" },
+            flattened.Select(r => r.GetType().Name.Replace("AnalysisRequest", "")));
+        Assert.Empty(analyses.Requests.GetFlattenedRequests(0x40));
+
+        var similar = analyses.Requests.PopNextSetOfSimilarRequests();
+        Assert.Equal(2, similar.Count);
+        Assert.All(similar, r => Assert.IsType<DepthAnalysisRequest>(r));
+        Assert.IsType<BoundaryAnalysisRequest>(analyses.Requests.PopNextSetOfSimilarRequests().Single());
+        Assert.Null(analyses.Requests.PopNextSetOfSimilarRequests());
+    }
+
+    [Fact]
+    public void Settings_AreSavedForTheUserOnDeactivate()
+    {
+        string home = Path.Combine(Path.GetTempPath(), "display-settings-" + Guid.NewGuid().ToString("N"));
+        string previous = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
+        try
+        {
+            EnsureActivated();
+            IPlugIn plugIn = DisplayPlugIn.Instance;
+            plugIn.Settings["RenderingQuality"] = 0.25f;
+            plugIn.OnDeactivate();
+            Assert.Null(DisplayPlugIn.Instance);
+
+            var saved = Autodesk.Catalyst.Components.Core.Utility.Settings.DeserializeUserSettings<Autodesk.Catalyst.Components.Display.PlugIn.Settings>("DisplaySettings");
+            Assert.Equal(0.25f, saved.RenderingQuality);
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", previous);
+            EnsureActivated();
+        }
+    }
+
+    [Fact]
+    public void Adorners_AddAttributesToTheAdornedNodeAndTakeThemOff()
+    {
+        Instance box;
+        SmallScene(out box);
+        var adorners = new Adorners();
+        var opacity = new OpacityAdorner(new PathedObject(box)) { Opacity = 0.3f };
+        var hatching = new ShaderAdorner(new PathedObject(box), Autodesk.Catalyst.Components.Display.Shaders.Hatching.ShaderFactory.kUniqueIdentifier);
+
+        adorners.Add(opacity);
+        adorners.Add(hatching);
+        Assert.Equal(0.3f, box.Attributes.OfType<OpacityAttribute>().Single().Opacity);
+        Assert.Contains(box.Attributes.OfType<ShaderAttribute>(), s => s.ShaderId == hatching.Shader);
+
+        adorners.Remove(opacity);
+        adorners.Remove(hatching);
+        Assert.Empty(box.Attributes.OfType<OpacityAttribute>());
+        Assert.Empty(box.Attributes.OfType<ShaderAttribute>());
+    }
+}
