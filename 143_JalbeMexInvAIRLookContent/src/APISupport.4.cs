@@ -570,7 +570,7 @@ namespace JalbeMex.InvAIRLookContent
                 {
                     return false;
                 }
-                int nParentType = this.GetRibbonCommandItemType(itemParent);
+                int nParentType = GetRibbonCommandItemType(itemParent);
                 return AddToRibbonMultiItem(strRibbonId, strTabId, strPanelId, strParentCmdId, nParentType, bIsBuildin, strItemIdAfter, bAfter, strInternalCmdName, strButtonText, strTooltip, strDescription, hImage, hLargeImage, bShowText, bUseLargeIcon);
             }
 

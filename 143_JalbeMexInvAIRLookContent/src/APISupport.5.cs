@@ -720,7 +720,7 @@ namespace JalbeMex.InvAIRLookContent
 		/// </summary>
 		/// <param name="item">RibbonCommandItem</param>
 		/// <returns>the item type as an int</returns>
-		private int GetRibbonCommandItemType(RibbonItem item)
+		private static int GetRibbonCommandItemType(RibbonItem item)
 		{
 			if (item is ApplicationMenuItem)
 			{
@@ -821,7 +821,7 @@ namespace JalbeMex.InvAIRLookContent
 		}
 
 		// Utility routines
-		private string GetControlId(RibbonItem item)
+		private static string GetControlId(RibbonItem item)
 		{
 			string id = "";
 			if (item is InvFlowRibbonSplitButton)

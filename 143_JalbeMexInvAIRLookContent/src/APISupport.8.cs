@@ -5,6 +5,7 @@ namespace JalbeMex.InvAIRLookContent
     using System.Windows;
     using System.Windows.Media.Imaging;
     using Autodesk.Windows;
+    using Ribbon = Autodesk.Ribbon;
     using JalbeMex.InvAIRLookResources;
     using JalbeMex.Util;
     using System.Windows.Controls;
@@ -227,7 +228,7 @@ namespace JalbeMex.InvAIRLookContent
                     // After a size change the images are reloaded from module resources, keyed by
                     // the item id. Checklist buttons without a resource id fall back to their own
                     // image id. If neither resource exists, the current images stay as they are.
-                    if (ribbonItem.Id != null && Module.Resources.Contains(ribbonItem.Id))
+                    if (ribbonItem.Id != null && InvAIRLookResources.Module.Resources.Contains(ribbonItem.Id))
                     {
                         ribbonItem.LargeImage = InvFlowRibbonUtil.Image(ribbonItem, true);
                         ribbonItem.Image = InvFlowRibbonUtil.Image(ribbonItem, false);
@@ -236,7 +237,7 @@ namespace JalbeMex.InvAIRLookContent
                     {
                         InvFlowRibbonChecklistButton checkListButton = ribbonItem as InvFlowRibbonChecklistButton;
                         string imageId = InvControls.GetImageId(checkListButton);
-                        if (!string.IsNullOrEmpty(imageId) && Module.Resources.Contains(imageId))
+                        if (!string.IsNullOrEmpty(imageId) && InvAIRLookResources.Module.Resources.Contains(imageId))
                         {
                             ribbonItem.LargeImage = InvFlowRibbonUtil.Image(imageId, true);
                             ribbonItem.Image = InvFlowRibbonUtil.Image(imageId, false);

@@ -592,7 +592,7 @@ namespace JalbeMex.InvAIRLookContent
 
                 // The tooltip argument is applied unless the command is built-in and has an entry
                 // in Module.ToolTipResources.
-                if ((!bIsBuildin) || (!Module.ToolTipResources.Contains(itemId)))
+                if ((!bIsBuildin) || (!InvAIRLookResources.Module.ToolTipResources.Contains(itemId)))
                 {
                     // For built-in commands, we don't display tooltip if the tooltip
                     // from the dll (and Language files) is not properly set.
@@ -602,7 +602,7 @@ namespace JalbeMex.InvAIRLookContent
 
                 // Built-in commands that have resources take both images from InvFlowRibbonUtil,
                 // and the handles are ignored. Only the other branch caches images.
-                if (bIsBuildin && Module.Resources.Contains(itemId))
+                if (bIsBuildin && InvAIRLookResources.Module.Resources.Contains(itemId))
                 {
                     item.LargeImage = InvFlowRibbonUtil.Image(item, true);
                     item.Image = InvFlowRibbonUtil.Image(item, false);

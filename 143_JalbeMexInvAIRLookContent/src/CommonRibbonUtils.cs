@@ -30,11 +30,11 @@ namespace JalbeMex.InvAIRLookContent
             // leave the current Dock as it is.
             if (InvFlowRibbonControl.GetRibbonDockPosition() != 0)
             {
-                if (InvFlowRibbonControl.GetRibbonDockPosition() == RibbonDockPosition.EVerticalLeft)
+                if (InvFlowRibbonControl.GetRibbonDockPosition() == RibbonDockPosition.Left)
                 {
                     invFlowRibbonControl.Dock = RibbonDock.Left;
                 }
-                else if (InvFlowRibbonControl.GetRibbonDockPosition() == RibbonDockPosition.EVerticalRight)
+                else if (InvFlowRibbonControl.GetRibbonDockPosition() == RibbonDockPosition.Right)
                 {
                     invFlowRibbonControl.Dock = RibbonDock.Right;
                 }

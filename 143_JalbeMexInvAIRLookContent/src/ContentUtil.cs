@@ -41,7 +41,7 @@ namespace JalbeMex.InvAIRLookContent
 
             // A missing entry or one that is not a string gives null, which skips straight to the
             // icon fallback.
-            string svgname = Module.Resources[id] as string;
+            string svgname = InvAIRLookResources.Module.Resources[id] as string;
 
             if (svgname != null)
             {

@@ -9,7 +9,7 @@ using System.Windows.Automation;
 using System.Windows.Automation.Peers;
 using System.Windows.Automation.Provider;
 using System.Windows.Media.Imaging;
-using ContentUtil;
+using static JalbeMex.InvAIRLookContent.ContentUtil;
 
 namespace JalbeMex.InvAIRLookContent
 {

@@ -4,6 +4,7 @@ using System.Linq;
 using Autodesk.Windows;
 using Autodesk.Windows.ToolBars;
 using Autodesk.Ribbon;
+using FlowRibbon = Autodesk.Ribbon.FlowRibbon;
 using JalbeMex.InvAIRLookResources;
 
 

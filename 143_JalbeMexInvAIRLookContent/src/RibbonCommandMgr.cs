@@ -11,7 +11,6 @@ using Microsoft.Win32;
 using System.Windows.Controls.Primitives;
 
 using ToolTip = Autodesk.Internal.Windows.ToolTip;
-using Orientation = Autodesk.Windows.Orientation;
 using RibbonCommandHandler = Autodesk.Windows.RibbonCommandHandler;
 using RibbonControl = Autodesk.Windows.RibbonControl;
 using System.Windows.Markup;

@@ -30,5 +30,22 @@ namespace JalbeMex.InvAIRLookResources
         /// Items are selectable unless set otherwise.
         /// </summary>
         private bool m_bSelectable = true;
+
+        /// <summary>
+        /// Marks an item that sits in a drop-down of the panel, so the customize dialog can list it
+        /// among the commands in flyouts.
+        /// </summary>
+        public bool FlyoutItem
+        {
+            get { return m_bFlyoutItem; }
+            set
+            {
+                if (m_bFlyoutItem == value)
+                    return;
+                m_bFlyoutItem = value;
+                NotifyPropertyChanged("FlyoutItem");
+            }
+        }
+        private bool m_bFlyoutItem;
     }
 }

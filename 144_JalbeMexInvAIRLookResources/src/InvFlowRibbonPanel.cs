@@ -17,5 +17,10 @@ namespace JalbeMex.InvAIRLookResources
         {
             get { return mContainer; }
         }
+
+        /// <summary>
+        /// Whether any item of the panel is available, as the last UI update found.
+        /// </summary>
+        public bool PanelHasVisibleItems { get; set; } = true;
     }
 }

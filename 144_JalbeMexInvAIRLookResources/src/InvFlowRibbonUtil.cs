@@ -376,7 +376,7 @@ namespace JalbeMex.InvAIRLookResources
 			return s_bOutputCommandTable;
 		}
 
-		public static void InitializeButton(RibbonItem button, bool makeLargeImage)
+		public static void InitializeButton(RibbonItem button, bool makeLargeImage = false)
 		{
 			// RibbonSeparators don't support images, ignore them
 			if (button is RibbonSeparator)

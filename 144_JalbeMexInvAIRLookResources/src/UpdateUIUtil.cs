@@ -5,6 +5,7 @@ using Autodesk.InventorBuilder;
 using Autodesk.Windows;
 using JalbeMex.InvAIRLookResources.Util;
 using Autodesk.Ribbon.FlowRibbon;
+using Ribbon = Autodesk.Ribbon;
 
 
 namespace JalbeMex.InvAIRLookResources

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Autodesk.Ribbon;
 using Autodesk.Ribbon.FlowRibbon;
+using Autodesk.Windows;
 
 namespace JalbeMex.InvAIRLookResources.PersistCache
 {

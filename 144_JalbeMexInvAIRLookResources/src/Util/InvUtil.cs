@@ -168,7 +168,7 @@ namespace JalbeMex.InvAIRLookResources.Util
             return NativeMethods.DestroyIcon(hIcon);
         }
 
-        public static bool DeleteGdiObject(IntPtr hObject)
+        public static bool DeleteGdiObject(this IntPtr hObject)
         {
             return NativeMethods.DeleteObject(hObject);
         }
@@ -179,7 +179,7 @@ namespace JalbeMex.InvAIRLookResources.Util
         /// </summary>
         /// <param name="hBitmap">HBITMAP</param>
         /// <returns>The converted BitmapSource</returns>
-        public static BitmapSource GetBitmapSourceFromHBitmap(IntPtr hBitmap)
+        public static BitmapSource GetBitmapSourceFromHBitmap(this IntPtr hBitmap)
         {
             // A null handle yields null, not an exception.
             if (hBitmap == IntPtr.Zero)

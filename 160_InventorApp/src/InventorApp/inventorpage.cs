@@ -9,6 +9,7 @@ using System.Windows.Media.Effects;
 using System.Windows.Controls;
 using System.Windows;
 using Autodesk.Windows;
+using AppMenu = JalbeMex.InvAIRLookContent.AppMenu;
 
 namespace InventorApp
 {

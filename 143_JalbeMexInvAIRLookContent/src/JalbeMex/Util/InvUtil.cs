@@ -84,6 +84,27 @@ namespace JalbeMex.Util
             return productName;
         }
 
+        /// <summary>
+        /// An icon handle for the image, for the host; the caller destroys it. A null image gives a
+        /// zero handle.
+        /// </summary>
+        public static System.IntPtr GetHIconFromBitmapSource(System.Windows.Media.Imaging.BitmapSource image)
+        {
+            if (image == null)
+                return System.IntPtr.Zero;
+
+            System.Windows.Media.Imaging.PngBitmapEncoder encoder = new System.Windows.Media.Imaging.PngBitmapEncoder();
+            encoder.Frames.Add(System.Windows.Media.Imaging.BitmapFrame.Create(image));
+            using (System.IO.MemoryStream stream = new System.IO.MemoryStream())
+            {
+                encoder.Save(stream);
+                using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(stream))
+                {
+                    return bitmap.GetHicon();
+                }
+            }
+        }
+
         //Used by Ribbon.xml
         public static string GetProductReleaseYear()
         {

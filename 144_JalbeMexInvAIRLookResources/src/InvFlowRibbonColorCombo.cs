@@ -1,0 +1,9 @@
+namespace JalbeMex.InvAIRLookResources
+{
+    /// <summary>
+    /// Combo of the colour styles, with material colours per entry.
+    /// </summary>
+    public class InvFlowRibbonColorCombo : InvFlowRibbonComboBox
+    {
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the ribbon library: a button that keeps its checked state.
+
+namespace Autodesk.Windows
+{
+    public class RibbonToggleButton : RibbonButton
+    {
+    }
+}
