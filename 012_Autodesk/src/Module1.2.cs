@@ -805,42 +805,42 @@ internal partial class Module1
     /// <summary>
     /// Any TextureAddress value without a case returns the enum default rather than throwing.
     /// </summary>
-    internal static OGS.Objects.ETextureAddress ToTextureAddressMode(Autodesk.Catalyst.Components.Interfaces.Core.TextureAddress textureAddress)
+    internal static OGS.Objects.ETextureAddress ToTextureAddressMode(Autodesk.Catalyst.Components.Interfaces.Display.TextureAddress textureAddress)
     {
         OGS.Objects.ETextureAddress unknown = default(OGS.Objects.ETextureAddress);
         switch (textureAddress)
             {
-            case Autodesk.Catalyst.Components.Interfaces.Core.TextureAddress.Wrap:
+            case Autodesk.Catalyst.Components.Interfaces.Display.TextureAddress.Wrap:
                 {
                     unknown = OGS.Objects.ETextureAddress.kETA_Address_WRAP;
                     break;
                 }
 
-            case Autodesk.Catalyst.Components.Interfaces.Core.TextureAddress.Mirror:
+            case Autodesk.Catalyst.Components.Interfaces.Display.TextureAddress.Mirror:
                 {
                     unknown = OGS.Objects.ETextureAddress.kETA_Address_MIRROR;
                     break;
                 }
 
-            case Autodesk.Catalyst.Components.Interfaces.Core.TextureAddress.Clamp:
+            case Autodesk.Catalyst.Components.Interfaces.Display.TextureAddress.Clamp:
                 {
                     unknown = OGS.Objects.ETextureAddress.kETA_Address_CLAMP;
                     break;
                 }
 
-            case Autodesk.Catalyst.Components.Interfaces.Core.TextureAddress.Border:
+            case Autodesk.Catalyst.Components.Interfaces.Display.TextureAddress.Border:
                 {
                     unknown = OGS.Objects.ETextureAddress.kETA_Address_BORDER;
                     break;
                 }
 
-            case Autodesk.Catalyst.Components.Interfaces.Core.TextureAddress.MirrorOnce:
+            case Autodesk.Catalyst.Components.Interfaces.Display.TextureAddress.MirrorOnce:
                 {
                     unknown = OGS.Objects.ETextureAddress.kETA_Address_MIRRORONCE;
                     break;
                 }
 
-            case Autodesk.Catalyst.Components.Interfaces.Core.TextureAddress.Decal:
+            case Autodesk.Catalyst.Components.Interfaces.Display.TextureAddress.Decal:
                 {
                     unknown = OGS.Objects.ETextureAddress.kETA_Address_DECAL;
                     break;

@@ -428,12 +428,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ShaderAttribute FindShaderAttribute(CappingAgent* agent, Attributes attributes, ref Guid id)
     {
-        if ((attributes.AttributeTypes & AttributeType.Shader) == AttributeType.Shader)
+        if ((attributes.AttributeTypes & Autodesk.Catalyst.Components.Display.Attributes.Attribute.AttributeTypes.Shader) == Autodesk.Catalyst.Components.Display.Attributes.Attribute.AttributeTypes.Shader)
         {
             for (int i = 0; i < attributes.Count; i++)
             {
                 var attribute = attributes[i];
-                if (attribute.AttributeType == AttributeType.Shader)
+                if (attribute.AttributeType == Autodesk.Catalyst.Components.Display.Attributes.Attribute.AttributeTypes.Shader)
                 {
                     // An attribute tagged Shader that is not a ShaderAttribute is skipped instead
                     // of failing the cast.

@@ -3,21 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Catalyst.Components.Display.Shaders.Highlight;
 using Autodesk.Catalyst.Components.Display.Attributes;
-using Autodesk.Catalyst.Components.Core.Levels;
 using Autodesk.Catalyst.Components.Core.Math;
-using Autodesk.Catalyst.Components.Model;
-using Autodesk.Catalyst.Components.Model.Primitives;
-using Autodesk.Catalyst.Components.Display.Quantities;
-using Autodesk.Catalyst.Components.Display.Modeling;
 using Autodesk.Catalyst.Components.Display.Shaders;
-using Autodesk.Catalyst.Components.Display.Environments;
-using OGSPrimitives = OGS.Modeling.Primitives;
 using OGS.Devices;
 using OGS.Graphics;
 using OGS.Objects;
-using Autodesk.Catalyst.Components.Interfaces.Protein;
 using Autodesk.Catalyst.Components.ProteinMaterialUtility;
-using Autodesk.Catalyst.Components.Display.Materials;
 
 internal unsafe partial class Module1
 {
@@ -362,7 +353,7 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// Returns true only when attribs is non-null, its AttributeTypes flags include
-    /// kShaderReference, and at least one of its kShaderReference entries is a ShaderAttribute
+    /// Shader, and at least one of its Shader entries is a ShaderAttribute
     /// whose ShaderId equals id. Null or empty attribs gives false. The agent argument is never
     /// read.
     /// </summary>
@@ -374,8 +365,8 @@ internal unsafe partial class Module1
         // 
         // If this isn't the correct Attribute type, nothing can be affected
         // 
-        if (((AttributeType.kShaderReference 
-                    == (attribs.AttributeTypes & AttributeType.kShaderReference)) 
+        if (((Autodesk.Catalyst.Components.Display.Attributes.Attribute.AttributeTypes.Shader 
+                    == (attribs.AttributeTypes & Autodesk.Catalyst.Components.Display.Attributes.Attribute.AttributeTypes.Shader)) 
                     == false)) {
             return false;
         }
@@ -386,12 +377,12 @@ internal unsafe partial class Module1
             do  {
                 Autodesk.Catalyst.Components.Display.Attributes.Attribute attrib = attribs[i];
                 if (attrib.AttributeType 
-                            == AttributeType.kShaderReference) {
+                            == Autodesk.Catalyst.Components.Display.Attributes.Attribute.AttributeTypes.Shader) {
                     // 
                     // If it isn't a ShaderAttribute, it cannot be affected
                     // 
                     Autodesk.Catalyst.Components.Display.Attributes.ShaderAttribute shaderAttrib = attrib as Autodesk.Catalyst.Components.Display.Attributes.ShaderAttribute;
-                    // Entries typed kShaderReference that are not ShaderAttribute instances are
+                    // Entries typed Shader that are not ShaderAttribute instances are
                     // skipped rather than treated as a match.
                     if ((null != shaderAttrib)) {
                         if ((shaderAttrib.ShaderId == id)) {
@@ -650,30 +641,30 @@ internal unsafe partial class Module1
     
     /// <summary>
     /// Only exact unit axes are recognised, and they are tested in the order z, y, x. Any other up
-    /// vector, including a tilted or unnormalised one, falls back to kZUp; e.g. (0, 0, 2) or (0.7,
-    /// 0.7, 0) both give kZUp.
+    /// vector, including a tilted or unnormalised one, falls back to PositiveZ; e.g. (0, 0, 2) or (0.7,
+    /// 0.7, 0) both give PositiveZ.
     /// </summary>
     internal static Autodesk.Catalyst.Components.OGSLink.FloorEffectsUtility.PlaneOrientation GetPlaneOrientation3(Autodesk.Catalyst.Components.Core.Math.Vector3d up) {
         if ((up.z == 1)) {
-            return Autodesk.Catalyst.Components.OGSLink.FloorEffectsUtility.PlaneOrientation.kZUp;
+            return Autodesk.Catalyst.Components.OGSLink.FloorEffectsUtility.PlaneOrientation.PositiveZ;
         }
         else if ((up.z == -1)) {
-            return Autodesk.Catalyst.Components.OGSLink.FloorEffectsUtility.PlaneOrientation.kZDown;
+            return Autodesk.Catalyst.Components.OGSLink.FloorEffectsUtility.PlaneOrientation.NegativeZ;
         }
         else if ((up.y == 1)) {
-            return Autodesk.Catalyst.Components.OGSLink.FloorEffectsUtility.PlaneOrientation.kYUp;
+            return Autodesk.Catalyst.Components.OGSLink.FloorEffectsUtility.PlaneOrientation.PositiveY;
         }
         else if ((up.y == -1)) {
-            return Autodesk.Catalyst.Components.OGSLink.FloorEffectsUtility.PlaneOrientation.kYDown;
+            return Autodesk.Catalyst.Components.OGSLink.FloorEffectsUtility.PlaneOrientation.NegativeY;
         }
         else if ((up.x == 1)) {
-            return Autodesk.Catalyst.Components.OGSLink.FloorEffectsUtility.PlaneOrientation.kXUp;
+            return Autodesk.Catalyst.Components.OGSLink.FloorEffectsUtility.PlaneOrientation.PositiveX;
         }
         else if ((up.x == -1)) {
-            return Autodesk.Catalyst.Components.OGSLink.FloorEffectsUtility.PlaneOrientation.kXDown;
+            return Autodesk.Catalyst.Components.OGSLink.FloorEffectsUtility.PlaneOrientation.NegativeX;
         }
-        // kZUp is also the result for an all-zero vector.
-        return Autodesk.Catalyst.Components.OGSLink.FloorEffectsUtility.PlaneOrientation.kZUp;
+        // PositiveZ is also the result for an all-zero vector.
+        return Autodesk.Catalyst.Components.OGSLink.FloorEffectsUtility.PlaneOrientation.PositiveZ;
     }
 
     [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]

@@ -14,39 +14,39 @@ internal partial class Module1
     internal static FloorEffectsUtility.PlaneOrientation GetPlaneOrientation4(Vector3d up)
     {
         // Checks run in the order z, y, x and only exact unit values match, so a vector such as
-        // (0, 0.9999, 0) falls through to Identity rather than yPos.
+        // (0, 0.9999, 0) falls through to PositiveZ rather than PositiveY.
         double z = up.z;
         if (z == 1d)
         {
-            return FloorEffectsUtility.PlaneOrientation.Identity;
+            return FloorEffectsUtility.PlaneOrientation.PositiveZ;
         }
         else if (z == -1d)
         {
-            return FloorEffectsUtility.PlaneOrientation.zNeg;
+            return FloorEffectsUtility.PlaneOrientation.NegativeZ;
         }
 
         double y = up.y;
         if (y == 1d)
         {
-            return FloorEffectsUtility.PlaneOrientation.yPos;
+            return FloorEffectsUtility.PlaneOrientation.PositiveY;
         }
         else if (y == -1d)
         {
-            return FloorEffectsUtility.PlaneOrientation.yNeg;
+            return FloorEffectsUtility.PlaneOrientation.NegativeY;
         }
 
         double x = up.x;
         if (x == 1d)
         {
-            return FloorEffectsUtility.PlaneOrientation.xPos;
+            return FloorEffectsUtility.PlaneOrientation.PositiveX;
         }
         else if (x == -1d)
         {
-            return FloorEffectsUtility.PlaneOrientation.xNeg;
+            return FloorEffectsUtility.PlaneOrientation.NegativeX;
         }
 
         // Any up vector that is not exactly an axis, including the zero vector, is treated as +Z.
-        return FloorEffectsUtility.PlaneOrientation.Identity;
+        return FloorEffectsUtility.PlaneOrientation.PositiveZ;
     }
     #endregion
     #region Depth Priority Offset

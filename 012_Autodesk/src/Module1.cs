@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using ATL;
 using Autodesk.Catalyst.Components.Display.Attributes;
 using Autodesk.Catalyst.Components.OGSLink;
-using Autodesk.Catalyst.Components.OGSLink.FragmentStage;
 using Autodesk.Catalyst.Components.OGSLink.Renderer;
 using msclr;
 using OGS;
@@ -126,7 +125,7 @@ internal partial class Module1
     
     internal unsafe static AVirtualDevice* GetPlugInDevice()
     {
-       return PlugIn.PlugIn.Instance.Device;
+       return Autodesk.Catalyst.Components.OGSLink.PlugIn.PlugIn.Instance.VirtualDevice;
     }
     
     internal unsafe static void ProcessFragmentList(FragmentList* list)

@@ -301,7 +301,7 @@ namespace Autodesk.Catalyst.Components.AutoCamLink
     public class NativeFloatArray : IDisposable
     {
         private object _mpParent;
-        private unsafe float* _array;
+        protected unsafe float* _array;
 
         [SpecialName]
         unsafe protected static ArrayFloat3 op_Implicit(NativeFloatArray other)
@@ -387,7 +387,7 @@ namespace Autodesk.Catalyst.Components.AutoCamLink
     public class NativeDoubleArray : IDisposable
     {
         private object _mpParent;
-        private unsafe double* _array;
+        protected unsafe double* _array;
 
         [SpecialName]
         unsafe protected static ArrayDouble3 op_Implicit(NativeDoubleArray other)

@@ -5,7 +5,7 @@ using System.Runtime.ExceptionServices;
 using System.Security;
 using System.Drawing;
 
-using AutoCam;
+using static AutoCam;
 using static NativeMethods;
 
 /////////////////////////////////////////////////////////////////////////////////////////////

@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Security;
 
-using AutoCam;
+using static AutoCam;
 using static NativeMethods;
 
 namespace Autodesk.Catalyst.Components.AutoCamLink

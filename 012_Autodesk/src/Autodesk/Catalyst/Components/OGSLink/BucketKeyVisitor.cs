@@ -1,35 +1,17 @@
 namespace Autodesk.Catalyst.Components.OGSLink
 {
   using Autodesk;
-  using Autodesk.Catalyst.Components.Interfaces.Display.Scene;
   using Autodesk.Catalyst.Components.Display.Shaders;
-  using Autodesk.Catalyst.Components.Display.Style;
-  using Autodesk.Catalyst.Components.Display.Buffer;
   using Autodesk.Catalyst.Components.Interfaces.Core;
-  using Autodesk.Catalyst.Components.Interfaces.Camera;
   using Autodesk.Catalyst.Components.Interfaces.Display;
-  using Autodesk.Catalyst.Components.Interfaces.Display.Style;
   using Autodesk.Catalyst.Components.Interfaces.Environments;
 
-  using ProjectCatalyst.Common.Matrix;
-  using ProjectCatalyst.Common.Math;
-  using ProjectCatalyst.Common.DisplayCache;
 
   using Autodesk.Catalyst.Components.Display.PlugIn;
-  using Autodesk.Catalyst.Components.Environments.Display;
-  using Autodesk.Catalyst.Components.Interfaces.Model;
-  using Autodesk.Catalyst.Components.Model;
   using Autodesk.Catalyst.Components.ProteinMaterialUtility;
-  using Autodesk.Catalyst.Components.Interfaces.Core.Acap;
 
   using OGS;
-  using Autodesk.Catalyst.Components.Interfaces.Metadata.Component;
   using Autodesk.Catalyst.Components.Interfaces.Framework;
-  using Autodesk.Catalyst.Components.Interfaces.UserProfile;
-  using Autodesk.Catalyst.Components.Interfaces.Exception;
-  using Autodesk.Catalyst.Utilities.Logging;
-  using Autodesk.Catalyst.Components.Interfaces.InjectedStyle;
-  using Jalranix.Catalyst.Displays;
   using Autodesk.Catalyst.Components.Core;
   
 
@@ -51,6 +33,30 @@ namespace Autodesk.Catalyst.Components.OGSLink
     {
       // The caller must keep the key alive and pinned for as long as this visitor may write to it.
       _pBucketKey = pKey;
+    }
+
+    public void Visit(ILineMesh lineMesh) { Fill(lineMesh); }
+    public void Visit(ITriangleMesh triangleMesh) { Fill(triangleMesh); }
+    public void Visit(ITextMesh textMesh) { Fill(textMesh); }
+    public void Visit(IImageSprite imageSprite) { Fill(imageSprite); }
+    public void VisitPoint(IBaseMesh pointMesh) { Fill(pointMesh); }
+    public void VisitCurve(ICurve curve) { Fill(curve); }
+
+    /// <summary>
+    /// The native half fills the key from the visited geometry, which it reaches through a handle
+    /// for the length of the call.
+    /// </summary>
+    private unsafe void Fill(object geometry)
+    {
+      System.Runtime.InteropServices.GCHandle handle = System.Runtime.InteropServices.GCHandle.Alloc(geometry);
+      try
+      {
+        Module1.FillBucketKey(_pBucketKey, System.Runtime.InteropServices.GCHandle.ToIntPtr(handle).ToPointer());
+      }
+      finally
+      {
+        handle.Free();
+      }
     }
   }
 }

@@ -2,24 +2,16 @@ namespace Autodesk.Catalyst.Components.OGSLink.PlugIn
 {
   using System;
   using System.Drawing;
-  using Jalranix.Catalyst.Utilities;
   using Autodesk.Catalyst.Components.Display;
   using Autodesk.Catalyst.Components.Display.PlugIn;
   using Autodesk.Catalyst.Components.Display.Scene;
   using Autodesk.Catalyst.Components.Display.Shaders;
-  using Autodesk.Catalyst.Components.Display.Style;
-  using Autodesk.Catalyst.Components.Display.UserInterface.PropertyUI;
   using Autodesk.Catalyst.Components.Display.Utility;
   using Autodesk.Catalyst.Components.Framework;
   using Autodesk.Catalyst.Components.Interfaces.Core;
-  using Autodesk.Catalyst.Components.Interfaces.Core.Acap;
-  using Autodesk.Catalyst.Components.Interfaces.Display.Style;
-  using Autodesk.Catalyst.Components.Interfaces.Exception;
   using Autodesk.Catalyst.Components.Interfaces.Framework;
-  using Autodesk.Catalyst.Components.Interfaces.Monitoring;
   using Autodesk.Catalyst.Components.Interfaces.Names;
   using Autodesk.Catalyst.Components.Interfaces.Types;
-  using Autodesk.Catalyst.Components.Model;
   using Autodesk.Catalyst.Components.OGSLink;
   using Autodesk.Catalyst.Components.ProteinMaterialUtility;
   using CatalystStrings;

@@ -1,0 +1,8 @@
+// Stand-in for the modelling framework's model layer: a sheet of a model document and its camera.
+namespace Autodesk.Catalyst.Components.Model.Objects
+{
+    public class ModelSheet
+    {
+        public Camera ActiveCamera { get; set; }
+    }
+}
