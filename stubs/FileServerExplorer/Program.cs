@@ -131,13 +131,19 @@ public static class Program
         }
 
         List<PluginStatus> results;
+        List<PluginStatus> postResults = new List<PluginStatus>();
         Dictionary<PluginOperationNode, string> projects;
         bool canceled = handler.DoCopy(context, progress, nodes, out results)
-            || handler.PostCopy(context, progress, out results, out projects);
+            || handler.PostCopy(context, progress, out postResults, out projects);
+        results.AddRange(postResults);
+        bool failed = canceled;
         foreach (PluginStatus status in results)
+        {
             Console.WriteLine(status);
-        Console.WriteLine(canceled ? "copy stopped" : nodes.Count + " file(s) copied to " + target);
-        return canceled ? 1 : 0;
+            failed |= status.Code == PluginStatus.PluginStatusCode.Error;
+        }
+        Console.WriteLine(canceled ? "copy stopped" : failed ? "copy failed" : nodes.Count + " file(s) copied to " + target);
+        return failed ? 1 : 0;
     }
 
     // The handler that the first extension of the handler assemblies gives for the command on this file.

@@ -59,6 +59,27 @@ public class ContentTransferTests : IDisposable
         return server;
     }
 
+    // Runs the add-in's command in the host stand-in and returns what it printed.
+    private string RunHost(string command, string user)
+    {
+        ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(Bin, "HostModeller.exe") + "\" \"" + typeof(TransferAddIn).Assembly.Location + "\" " + command);
+        start.UseShellExecute = false;
+        start.RedirectStandardOutput = true;
+        start.EnvironmentVariables["DATASERVER_PORT"] = m_port.ToString();
+        start.EnvironmentVariables["TU_DC"] = DC;
+        start.EnvironmentVariables["TMPDIR"] = m_temp;
+        if (user != null)
+            start.EnvironmentVariables["TU_USER"] = user;
+        using (Process host = Process.Start(start))
+        {
+            string output = host.StandardOutput.ReadToEnd();
+            if (!host.WaitForExit(120000))
+                host.Kill();
+            Assert.Equal(0, host.ExitCode);
+            return output;
+        }
+    }
+
     [Fact]
     public void FamiliesAndParametersGoFromA2011ServerToDesktopContent()
     {
@@ -93,17 +114,7 @@ public class ContentTransferTests : IDisposable
     {
         using (PublishedServer("16.0.0.0"))
         {
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(Bin, "HostModeller.exe") + "\" \"" + typeof(TransferAddIn).Assembly.Location + "\" LibraryTransfer");
-            start.UseShellExecute = false;
-            start.EnvironmentVariables["DATASERVER_PORT"] = m_port.ToString();
-            start.EnvironmentVariables["TU_DC"] = DC;
-            start.EnvironmentVariables["TMPDIR"] = m_temp;
-            using (Process host = Process.Start(start))
-            {
-                if (!host.WaitForExit(120000))
-                    host.Kill();
-                Assert.Equal(0, host.ExitCode);
-            }
+            RunHost("LibraryTransfer", null);
         }
         using (DomainPlugConnector plug = new DomainPlugConnector(Bin, "DCServerProxies.dll"))
         {
@@ -114,6 +125,25 @@ public class ContentTransferTests : IDisposable
             FamilyAspect[] aspects = dc.GetAllFamilyAspects("UserLib", FamId, out data);
             Assert.Equal(new[] { "FamilyParameters", "TransferWizardHelper" }, aspects.Select(a => a.AspectName));
             Assert.Equal("Length", dc.GetCategories("UserLib", "Fasteners", "en-US").Single().CategoryParameter.Single().DisplayName1);
+        }
+    }
+
+    // A user clicks through the wizard: server to desktop content, a wrong password, then the
+    // right one, the listed library, the transfer.
+    [Fact]
+    public void TheWizardSignsInAfterAWrongPasswordAndTransfersTheCheckedLibrary()
+    {
+        string output;
+        using (PublishedServer("16.0.0.0"))
+            output = RunHost("LibraryTransferGuide", "admin;wrong,pw;127.0.0.1:" + m_port + ";Vault");
+
+        Assert.Contains("message: The user name or password is not correct.", output);
+        Assert.Contains("result: 1 library(ies) transferred, 0 failed.", output);
+        using (DomainPlugConnector plug = new DomainPlugConnector(Bin, "DCServerProxies.dll"))
+        {
+            ISetContent dc = plug.GetISetContent();
+            dc.SignIn("", "", DC, "");
+            Assert.Equal("UserLib", dc.GetAllLibraries().Single().Name);
         }
     }
 }
