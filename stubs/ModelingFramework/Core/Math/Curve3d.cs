@@ -16,6 +16,29 @@ namespace Autodesk.Catalyst.Components.Core.Math
             return new BoundBlock3d(min, new Vector3d(max.x - min.x, 0, 0), new Vector3d(0, max.y - min.y, 0), new Vector3d(0, 0, max.z - min.z));
         }
 
+        /// <summary>The curve's start, the first of its sample points.</summary>
+        public bool hasStartPoint(ref Point3d point)
+        {
+            foreach (Point3d p in SamplePoints())
+            {
+                point = p;
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>The curve's end, the last of its sample points.</summary>
+        public bool hasEndPoint(ref Point3d point)
+        {
+            bool found = false;
+            foreach (Point3d p in SamplePoints())
+            {
+                point = p;
+                found = true;
+            }
+            return found;
+        }
+
         /// <summary>Points along the curve, close enough together to bound it.</summary>
         protected abstract System.Collections.Generic.IEnumerable<Point3d> SamplePoints();
     }
