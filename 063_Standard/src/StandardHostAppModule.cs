@@ -663,7 +663,7 @@ public unsafe partial struct CStandardHostMainFrameInterop
 /// Sequential layout with Pack = 4 matches the native class that stores the proxy block pointer.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Pack = 4)]
-public unsafe struct CStandardHostRibbonControlBarInterop
+public unsafe partial struct CStandardHostRibbonControlBarInterop
 {
     internal void* m_pClr;
 
@@ -708,7 +708,7 @@ public unsafe struct CStandardHostRibbonControlBarInterop
 /// Sequential layout with Pack = 4 matches the native class that stores the proxy block pointer.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Pack = 4)]
-public unsafe struct StandardHostSupportForStatusBarInterop
+public unsafe partial struct StandardHostSupportForStatusBarInterop
 {
     internal void* m_pClr;
 
@@ -745,7 +745,7 @@ public unsafe struct StandardHostSupportForStatusBarInterop
 /// Sequential layout with Pack = 4 matches the native class that stores the proxy block pointer.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Pack = 4)]
-public unsafe struct StandardHostSupportForToolboxPanelsInterop
+public unsafe partial struct StandardHostSupportForToolboxPanelsInterop
 {
     internal void* m_pClr;
 

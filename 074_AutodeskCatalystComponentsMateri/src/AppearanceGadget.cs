@@ -126,7 +126,7 @@ namespace Autodesk.Catalyst.Components.MaterialSelector
             : base(application)
         {
             // UI startup runs before any overlay item or menu is created in Compose.
-            awUI.AwUIStartup.Startup();
+            Ui.ObvaTiaStartup.Startup();
 
 
             mItems = new List<HeadsUpDisplayItem>();
@@ -136,7 +136,7 @@ namespace Autodesk.Catalyst.Components.MaterialSelector
             var view_placement_attribute = new Display.Attributes.ViewPlacementAttribute();
             var clip_attribute = new Display.Attributes.ClipabilityAttribute(false);
             var pixel_scaling_attribute = new Display.Attributes.PixelScalingAttribute(1f);
-            var longevity_attribute = new Display.Attributes.LongevityAttribute(Display.Attributes.LongevityAttribute.Durations.Session);
+            var longevity_attribute = new Display.Attributes.LongevityAttribute(Display.Attributes.LongevityAttribute.Durations.LongTerm);
             mAttributes.Add(view_placement_attribute);
             mAttributes.Add(depth_attribute);
             mAttributes.Add(clip_attribute);

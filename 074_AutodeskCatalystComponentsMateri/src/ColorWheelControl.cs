@@ -9,7 +9,7 @@ using Autodesk.Catalyst.Components.OverlayControls.Controls;
 using Autodesk.Catalyst.Components.Display.Common;
 using Autodesk.Catalyst.Components.Display.Geometry;
 using Autodesk.Catalyst.Components.Display.Renderer;
-using awUI;
+using Ui;
 
 namespace Autodesk.Catalyst.Components.MaterialSelector
 {

@@ -7,7 +7,6 @@ using Autodesk.Catalyst.Components.OverlayControls.Controls;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Display.Attributes;
 using Autodesk.Catalyst.Components.Display.Geometry;
-using Autodesk.Catalyst.Components.Model.Interfaces;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Components.Display;
 using Autodesk.Catalyst.Components.Controls.Objects;

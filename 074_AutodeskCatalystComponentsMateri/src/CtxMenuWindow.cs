@@ -8,6 +8,7 @@ using Autodesk.Catalyst.Components.OverlayControls.Containers;
 using Autodesk.Catalyst.Components.OverlayControls.Controls;
 using Autodesk.Catalyst.Components.OverlayControls.Windows;
 using Control = Autodesk.Catalyst.Components.OverlayControls.Controls.Control;
+using Window = Autodesk.Catalyst.Components.Framework.Objects.Window;
 
 namespace Autodesk.Catalyst.Components.MaterialSelector
 {

@@ -2,7 +2,6 @@ using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Display.Renderer;
 using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Framework.Objects;
-using Autodesk.Catalyst.Components.Interfaces.Framework.Objects;
 using Autodesk.Catalyst.Components.Model.Objects;
 using System.Drawing;
 

@@ -5,7 +5,6 @@ namespace Autodesk.Catalyst.Components.MaterialSelector
     using Autodesk.Catalyst.Components.Core.Utility;
     using Autodesk.Catalyst.Components.Display.Geometry;
     using Autodesk.Catalyst.Components.Framework.Objects;
-    using Autodesk.Catalyst.Components.Interfaces.Selection;
     using Autodesk.Catalyst.Components.OverlayControls.Controls;
     using Autodesk.Catalyst.Components.OverlayControls.Windows;
 

@@ -96,7 +96,7 @@ namespace Autodesk.Catalyst.Components.MaterialSelector {
                 DepthLayerAttribute depthLayerAttribute = new DepthLayerAttribute(byte.MaxValue);
                 ViewPlacementAttribute viewPlacementAttribute = new ViewPlacementAttribute();
                 ClipabilityAttribute clipabilityAttribute = new ClipabilityAttribute(false);
-                LongevityAttribute longevityAttribute = new LongevityAttribute(LongevityAttribute.Durations.Persistent);
+                LongevityAttribute longevityAttribute = new LongevityAttribute(LongevityAttribute.Durations.LongTerm);
                 OpacityAttribute opacityAttribute = new OpacityAttribute(1.0f);
 
                 attributes.Add(depthLayerAttribute);

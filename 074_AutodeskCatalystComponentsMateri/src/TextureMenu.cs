@@ -4,6 +4,7 @@ namespace Autodesk.Catalyst.Components.MaterialSelector
     using Autodesk.Catalyst.Components.Framework.Objects;
     using Autodesk.Catalyst.Components.OverlayControls.Controls;
     using Autodesk.Catalyst.Components.OverlayControls.Windows;
+    using Window = Autodesk.Catalyst.Components.Framework.Objects.Window;
 
     /// <summary>
     ///  Specialised Menu that holds texture menu items correctly.
@@ -82,7 +83,7 @@ namespace Autodesk.Catalyst.Components.MaterialSelector
                 newMenuItem.Caption = info.Label;
                 newMenuItem.Icon = info.Icon;
 
-                if (itemPosition == MenuItemPosition.Start)
+                if (itemPosition == MenuItemPosition.Top)
                 {
                     this.ControlView.AddFirst(newMenuItem);
                 }

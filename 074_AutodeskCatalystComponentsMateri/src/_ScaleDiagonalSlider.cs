@@ -15,12 +15,6 @@ using PathedObject = Autodesk.Catalyst.Components.Core.Utility.PathedObject;
 namespace Autodesk.Catalyst.Components.MaterialSelector
 {
     /// <summary>
-    /// Represents the method that handles a change of scale.
-    /// </summary>
-    /// <param name="newValue">Contains the amount by which the scale changed</param>
-    public delegate void ScaleChangedEventHandler(float newValue);
-
-    /// <summary>
     /// This HUD displays a diagonal slider that can be clicked and dragged
     /// (similar to drag scale). A delegate is fired when the drag
     /// scale value is changed.

@@ -46,7 +46,7 @@ public class ControlsTests
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
-    class Doc : IDocument { }
+    class Doc : Document { public Doc() : base(null) { } }
 
     [Fact]
     public void PlugIn_ActivatedByHost_AddsEventSources()

@@ -59,6 +59,43 @@ namespace Ui
         }
 
         /// <summary>
+        /// Mouse events over the host are posted to the toolkit pane, at positions local to the host.
+        /// </summary>
+        public unsafe void OnMouseEventDown(System.Windows.Forms.MouseEventArgs e)
+        {
+            int x = e.X, y = e.Y;
+            ConvertToLocalCoordinates(e.X, e.Y, &x, &y);
+            Module1.PostMousePress(m_qt, x, y, Module1.getModifiers(), Module1.convertToQtButton(Module1.mouseButtonFlag(e.Button)));
+        }
+
+        public unsafe void OnMouseEventUp(System.Windows.Forms.MouseEventArgs e)
+        {
+            int x = e.X, y = e.Y;
+            ConvertToLocalCoordinates(e.X, e.Y, &x, &y);
+            Module1.PostMouseRelease(m_qt, x, y, Module1.getModifiers(), Module1.convertToQtButton(Module1.mouseButtonFlag(e.Button)));
+        }
+
+        public unsafe void OnMouseEventMove(System.Windows.Forms.MouseEventArgs e)
+        {
+            int x = e.X, y = e.Y;
+            ConvertToLocalCoordinates(e.X, e.Y, &x, &y);
+            Module1.PostMouseMove(m_qt, x, y, Module1.getModifiers());
+        }
+
+        /// <summary>
+        /// The pointer entering the host gives the toolkit pane the focus; leaving it resets the pane.
+        /// </summary>
+        public unsafe void OnMouseEventEnter()
+        {
+            Module1.FocusToolkitPane(m_qt);
+        }
+
+        public unsafe void OnMouseEventLeave()
+        {
+            Module1.ResetToolkitPane(m_qt);
+        }
+
+        /// <summary>
         /// Explicit disposal runs Destruct; the finalizer path runs native_Dispose, which only
         /// drops the host reference.
         /// </summary>

@@ -5,6 +5,7 @@ namespace Autodesk.Catalyst.Components.MaterialSelector.Main
     using Autodesk.Catalyst.Components.OverlayControls;
     using Autodesk.Catalyst.Components.OverlayControls.Controls;
     using Autodesk.Catalyst.Components.OverlayControls.Windows;
+    using Window = Autodesk.Catalyst.Components.OverlayControls.Windows.Window;
 
     /// <summary>
     /// Materials Selection HUD

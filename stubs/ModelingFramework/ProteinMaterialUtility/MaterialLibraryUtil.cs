@@ -1,17 +1,17 @@
 // Stand-in for the material library (native asset library behind the library materials): a plain
-// library that holds no assets, so no asset instance is found or made.
+// library that holds the assets of the libraries the host loaded (AssetLibrary), none unless it loaded one.
 using System;
 using System.Drawing;
 using System.IO;
 
 namespace Autodesk.Catalyst.Components.ProteinMaterialUtility
 {
-    public static class MaterialLibraryUtil
+    public static partial class MaterialLibraryUtil
     {
         /// <summary>The asset of the library by name: none here.</summary>
         public static IntPtr GetAssetInstanceIntPtr(string libraryName, string assetDefinitionName)
         {
-            return IntPtr.Zero;
+            return AssetLibrary.Find(libraryName, assetDefinitionName);
         }
 
         public static Color GetDiffuseColor(IntPtr assetInstance)

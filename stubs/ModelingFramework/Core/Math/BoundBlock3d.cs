@@ -8,6 +8,42 @@ namespace Autodesk.Catalyst.Components.Core.Math
         public Vector3d direction2;
         public Vector3d direction3;
 
+        private bool mEmpty;
+
+        /// <summary>An empty block, which the first extension sets.</summary>
+        public BoundBlock3d()
+        {
+            mEmpty = true;
+        }
+
+        /// <summary>Grows the block, taken axis-aligned, to hold the point.</summary>
+        public void orthoExtend(Point3d point)
+        {
+            Point3d min = point, max = point;
+            if (!mEmpty)
+            {
+                getMinMaxPoints(ref min, ref max);
+                min = new Point3d(System.Math.Min(min.x, point.x), System.Math.Min(min.y, point.y), System.Math.Min(min.z, point.z));
+                max = new Point3d(System.Math.Max(max.x, point.x), System.Math.Max(max.y, point.y), System.Math.Max(max.z, point.z));
+            }
+            mEmpty = false;
+            basePoint = min;
+            direction1 = new Vector3d(max.x - min.x, 0, 0);
+            direction2 = new Vector3d(0, max.y - min.y, 0);
+            direction3 = new Vector3d(0, 0, max.z - min.z);
+        }
+
+        /// <summary>Grows the block, taken axis-aligned, to hold the other block (an empty one adds nothing).</summary>
+        public void orthoExtend(BoundBlock3d block)
+        {
+            if (block == null || block.mEmpty)
+                return;
+            Point3d min = block.basePoint, max = block.basePoint;
+            block.getMinMaxPoints(ref min, ref max);
+            orthoExtend(min);
+            orthoExtend(max);
+        }
+
         public BoundBlock3d(Point3d basePoint, Vector3d direction1, Vector3d direction2, Vector3d direction3)
         {
             this.basePoint = basePoint;

@@ -1,4 +1,4 @@
-// Stand-in for the modelling framework's math library: a plane patch spanned by two directions from a point.
+// Stand-in for the modelling framework's math library: a plane patch spanned by two directions from a point (a dimension's rectangle by Fit).
 namespace Autodesk.Catalyst.Components.Core.Math
 {
     public class BoundedPlane : Entity3d
@@ -6,6 +6,31 @@ namespace Autodesk.Catalyst.Components.Core.Math
         public Point3d pointOnPlane;
         public Vector3d directionU;
         public Vector3d directionV;
+
+        /// <summary>The rectangle Fit spans: point1, point2 given, point4 and point3 beside them on the
+        /// line through the third point parallel to point1-point2.</summary>
+        public Point3d point1;
+        public Point3d point2;
+        public Point3d point3;
+        public Point3d point4;
+
+        public BoundedPlane()
+        {
+        }
+
+        /// <summary>Spans the rectangle of the two points and the parallel line through the third.</summary>
+        public void Fit(Point3d p1, Point3d p2, Point3d onLine)
+        {
+            Vector3d along = (p2 - p1).normal();
+            Vector3d offset = (onLine - p1) - (onLine - p1).dotProduct(along) * along;
+            point1 = p1;
+            point2 = p2;
+            point3 = p2 + offset;
+            point4 = p1 + offset;
+            pointOnPlane = p1;
+            directionU = p2 - p1;
+            directionV = offset;
+        }
 
         public BoundedPlane(Point3d pointOnPlane, Vector3d directionU, Vector3d directionV)
         {

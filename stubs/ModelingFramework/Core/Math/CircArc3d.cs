@@ -28,6 +28,17 @@ namespace Autodesk.Catalyst.Components.Core.Math
         }
     
 
+        /// <summary>The arc's angles, from the reference vector about the normal.</summary>
+        public override Interval interval
+        {
+            get { return new Interval(startAng, endAng); }
+        }
+
+        public override Point3d evalPoint(double angle)
+        {
+            return center + refVec.normal().rotateBy(angle, normal.normal()) * radius;
+        }
+
         protected override IEnumerable<Point3d> SamplePoints()
         {
             Vector3d n = normal.normal(), r = refVec.normal();

@@ -39,6 +39,12 @@ namespace Autodesk.Catalyst.Components.Core.Math
             return found;
         }
 
+        /// <summary>The curve's parameter range.</summary>
+        public abstract Interval interval { get; }
+
+        /// <summary>The point of the curve at the parameter.</summary>
+        public abstract Point3d evalPoint(double param);
+
         /// <summary>Points along the curve, close enough together to bound it.</summary>
         protected abstract System.Collections.Generic.IEnumerable<Point3d> SamplePoints();
     }

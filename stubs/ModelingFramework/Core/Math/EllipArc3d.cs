@@ -31,7 +31,13 @@ namespace Autodesk.Catalyst.Components.Core.Math
             get { return minorAxis.normal(); }
         }
 
-        public Point3d evalPoint(double angle)
+        /// <summary>The arc's angle parameters.</summary>
+        public override Interval interval
+        {
+            get { return new Interval(startAngParam, endAngParam); }
+        }
+
+        public override Point3d evalPoint(double angle)
         {
             return center + majorAxis * System.Math.Cos(angle) + minorAxis * System.Math.Sin(angle);
         }

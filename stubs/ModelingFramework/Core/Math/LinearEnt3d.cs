@@ -43,6 +43,49 @@ namespace Autodesk.Catalyst.Components.Core.Math
             return true;
         }
 
+        /// <summary>The point of the line (of the segment, for a segment) closest to the point.</summary>
+        public Point3d closestPointTo(Point3d point, Tol tol)
+        {
+            Vector3d d = Direction;
+            double dd = d.dotProduct(d);
+            double s = dd <= tol.equalVector * tol.equalVector ? 0 : d.dotProduct(point - Origin) / dd;
+            if (Bounded)
+                s = System.Math.Max(0, System.Math.Min(1, s));
+            return Origin + d * s;
+        }
+
+        /// <summary>
+        /// The point of this line closest to the other line; pntOnOtherLine gets the other line's
+        /// closest point. Parallel lines give this line's origin and its foot on the other line.
+        /// </summary>
+        public Point3d closestPointTo(LinearEnt3d line, ref Point3d pntOnOtherLine, Tol tol)
+        {
+            Vector3d d1 = Direction;
+            Vector3d d2 = line.Direction;
+            Vector3d w = Origin - line.Origin;
+            double a = d1.dotProduct(d1), b = d1.dotProduct(d2), c = d2.dotProduct(d2);
+            double d = d1.dotProduct(w), e = d2.dotProduct(w);
+            double denom = a * c - b * b;
+            if (denom <= tol.equalVector * a * c)
+            {
+                pntOnOtherLine = line.closestPointTo(Origin, tol);
+                return Origin;
+            }
+            Point3d onThis = Origin + d1 * ((b * e - c * d) / denom);
+            pntOnOtherLine = line.closestPointTo(onThis, tol);
+            return closestPointTo(pntOnOtherLine, tol);
+        }
+
+        public override Interval interval
+        {
+            get { return Bounded ? new Interval(0, 1) : new Interval(double.MinValue, double.MaxValue) { boundedBelow = false, boundedAbove = false }; }
+        }
+
+        public override Point3d evalPoint(double param)
+        {
+            return Origin + Direction * param;
+        }
+
         private bool Holds(double param, Tol tol)
         {
             double slack = tol.equalPoint / Direction.length();

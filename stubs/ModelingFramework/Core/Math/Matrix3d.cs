@@ -49,6 +49,12 @@ namespace Autodesk.Catalyst.Components.Core.Math
             set { mElements[0] = value; }
         }
 
+        public double m01
+        {
+            get { return mElements[1]; }
+            set { mElements[1] = value; }
+        }
+
         public double m11
         {
             get { return mElements[5]; }
@@ -112,6 +118,30 @@ namespace Autodesk.Catalyst.Components.Core.Math
                 mElements[row * 4] *= sx;
                 mElements[row * 4 + 1] *= sy;
                 mElements[row * 4 + 2] *= sz;
+            }
+        }
+
+        /// <summary>The rotation by the angle (radians, right-handed) about the axis through the point.</summary>
+        public void setRotation(Point3d center, Vector3d axis, double angle)
+        {
+            Vector3d u = axis.normal();
+            double c = System.Math.Cos(angle), s = System.Math.Sin(angle), t = 1 - c;
+            double[] r =
+            {
+                t * u.x * u.x + c, t * u.x * u.y - s * u.z, t * u.x * u.z + s * u.y,
+                t * u.x * u.y + s * u.z, t * u.y * u.y + c, t * u.y * u.z - s * u.x,
+                t * u.x * u.z - s * u.y, t * u.y * u.z + s * u.x, t * u.z * u.z + c
+            };
+            makeIdentity();
+            for (int row = 0; row < 3; row++)
+            {
+                for (int column = 0; column < 3; column++)
+                {
+                    mElements[row * 4 + column] = r[row * 3 + column];
+                }
+                // the centre stays in place: t = c - R * c
+                mElements[row * 4 + 3] = (row == 0 ? center.x : row == 1 ? center.y : center.z)
+                    - (r[row * 3] * center.x + r[row * 3 + 1] * center.y + r[row * 3 + 2] * center.z);
             }
         }
 

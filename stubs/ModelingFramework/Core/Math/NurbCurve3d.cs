@@ -31,6 +31,50 @@ namespace Autodesk.Catalyst.Components.Core.Math
             get { return controlPoints.Count; }
         }
 
+        /// <summary>The knots the curve spans, from the degree-th to the control-point-count-th.</summary>
+        public override Interval interval
+        {
+            get
+            {
+                double[] k = knots.ToArray();
+                return new Interval(k[degree], k[controlPoints.Count]);
+            }
+        }
+
+        /// <summary>The point at the parameter (de Boor's algorithm on the weighted control points).</summary>
+        public override Point3d evalPoint(double param)
+        {
+            double[] k = knots.ToArray();
+            int n = controlPoints.Count;
+            int span = degree;
+            while (span < n - 1 && param >= k[span + 1])
+                span++;
+            double[] x = new double[degree + 1], y = new double[degree + 1], z = new double[degree + 1], w = new double[degree + 1];
+            for (int j = 0; j <= degree; j++)
+            {
+                int i = span - degree + j;
+                double wi = weights != null && weights.Count > i ? weights[i] : 1.0;
+                x[j] = controlPoints[i].x * wi;
+                y[j] = controlPoints[i].y * wi;
+                z[j] = controlPoints[i].z * wi;
+                w[j] = wi;
+            }
+            for (int r = 1; r <= degree; r++)
+            {
+                for (int j = degree; j >= r; j--)
+                {
+                    int i = span - degree + j;
+                    double denom = k[i + degree - r + 1] - k[i];
+                    double a = denom == 0 ? 0 : (param - k[i]) / denom;
+                    x[j] = (1 - a) * x[j - 1] + a * x[j];
+                    y[j] = (1 - a) * y[j - 1] + a * y[j];
+                    z[j] = (1 - a) * z[j - 1] + a * z[j];
+                    w[j] = (1 - a) * w[j - 1] + a * w[j];
+                }
+            }
+            return new Point3d(x[degree] / w[degree], y[degree] / w[degree], z[degree] / w[degree]);
+        }
+
         /// <summary>The control points: the curve lies in their convex hull.</summary>
         protected override IEnumerable<Point3d> SamplePoints()
         {

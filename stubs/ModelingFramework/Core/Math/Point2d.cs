@@ -31,6 +31,11 @@ namespace Autodesk.Catalyst.Components.Core.Math
             return new Point2d(p.x - v.x, p.y - v.y);
         }
 
+        public double distanceTo(Point2d point)
+        {
+            return (this - point).length();
+        }
+
         /// <summary>True when the points are closer than the framework's equal-point tolerance.</summary>
         public bool isEqualTo(Point2d point)
         {

@@ -21,6 +21,12 @@ namespace Autodesk.Catalyst.Components.Core.Math
         {
         }
 
+        /// <summary>The point of the plane z = 0 at the screen point's coordinates.</summary>
+        public Point3d(System.Drawing.Point p)
+            : this(p.X, p.Y, 0)
+        {
+        }
+
         public static explicit operator Point3f(Point3d p)
         {
             return new Point3f((float)p.x, (float)p.y, (float)p.z);

@@ -35,6 +35,11 @@ namespace Autodesk.Catalyst.Components.Core.Metrics
             SetValue(mValue + 1);
         }
 
+        public void IncrementBy(long amount)
+        {
+            SetValue(mValue + amount);
+        }
+
         /// <summary>True when the value was set more than the interval (milliseconds) ago.</summary>
         public bool ShouldRecalculateAgain(int interval)
         {

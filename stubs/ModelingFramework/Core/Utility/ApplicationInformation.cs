@@ -9,6 +9,9 @@ namespace Autodesk.Catalyst.Components.Core.Utility
         protected string mShortName;
         protected string mProductNameInRegistry;
         protected string mProductVersionInRegistry;
+        protected string mProductReleaseVersion;
+        protected string mProductLine;
+        protected string mProductId;
 
         private static ApplicationInformation sInstance;
 
@@ -87,6 +90,23 @@ namespace Autodesk.Catalyst.Components.Core.Utility
         public string ProductVersionInRegistry
         {
             get { return mProductVersionInRegistry; }
+        }
+
+        public string ProductReleaseVersion
+        {
+            get { return mProductReleaseVersion; }
+        }
+
+        /// <summary>The product line's code.</summary>
+        public string ProductLine
+        {
+            get { return mProductLine; }
+        }
+
+        /// <summary>The product's install id (a GUID string).</summary>
+        public string ProductId
+        {
+            get { return mProductId; }
         }
     }
 }

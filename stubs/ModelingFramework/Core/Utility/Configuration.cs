@@ -1,4 +1,4 @@
-// Stand-in for the modelling framework: where the application is installed.
+// Stand-in for the modelling framework: where the application is installed and keeps its shared settings.
 using System;
 using System.IO;
 
@@ -12,10 +12,29 @@ namespace Autodesk.Catalyst.Components.Core.Utility
         }
     
 
+        /// <summary>The settings shared by the machine's users: the folder the setting
+        /// CATALYST_GLOBAL_SETTINGS names, else Catalyst in the common application data folder.</summary>
+        public static DirectoryInfo GlobalSettingsLocation
+        {
+            get
+            {
+                string folder = Environment.GetEnvironmentVariable("CATALYST_GLOBAL_SETTINGS");
+                if (string.IsNullOrEmpty(folder))
+                    folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Catalyst");
+                return new DirectoryInfo(folder);
+            }
+        }
+
         /// <summary>Where the plug-ins built for this platform are: the application's folder here.</summary>
         public static DirectoryInfo PlatformSpecificPluginLocation
         {
             get { return ApplicationLocation; }
+        }
+
+        /// <summary>The user's settings folder of the application.</summary>
+        public static DirectoryInfo UserSettingsLocation
+        {
+            get { return new DirectoryInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Catalyst")); }
         }
     }
 }

@@ -8,6 +8,11 @@ namespace Autodesk.Catalyst.Components.Core.Utility
     {
         private readonly List<object> mPath = new List<object>();
 
+        /// <summary>An empty path.</summary>
+        public PathedObject()
+        {
+        }
+
         /// <summary>A path of the one object.</summary>
         public PathedObject(object obj)
         {
@@ -20,10 +25,34 @@ namespace Autodesk.Catalyst.Components.Core.Utility
             mPath.AddRange(path);
         }
 
+        /// <summary>A copy of the path.</summary>
+        public PathedObject(PathedObject other)
+        {
+            mPath.AddRange(other.mPath);
+        }
+
+        /// <summary>Adds an object at the end of the path.</summary>
+        public void Push(object obj)
+        {
+            mPath.Add(obj);
+        }
+
+        /// <summary>Takes the object at the end of the path off.</summary>
+        public void Pop()
+        {
+            mPath.RemoveAt(mPath.Count - 1);
+        }
+
         /// <summary>The objects of the path, outermost first.</summary>
         public object[] ToArray()
         {
             return mPath.ToArray();
+        }
+
+        /// <summary>The object at the index, 0 being the outermost.</summary>
+        public object this[int index]
+        {
+            get { return mPath[index]; }
         }
 
         /// <summary>The outermost object of the path.</summary>
@@ -42,6 +71,12 @@ namespace Autodesk.Catalyst.Components.Core.Utility
         public object Target
         {
             get { return mPath.Count > 0 ? mPath[mPath.Count - 1] : null; }
+        }
+
+        /// <summary>The object at the end of the path (Target).</summary>
+        public object Object
+        {
+            get { return Target; }
         }
     }
 }

@@ -18,6 +18,18 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             adorner.OnBegin(this);
         }
 
+        /// <summary>Ends every adorner of the object (with includeDescendants, also those of objects reached through it).</summary>
+        public void RemoveAll(object adornedObject, bool includeDescendants)
+        {
+            foreach (Adorner adorner in mAdorners.ToArray())
+            {
+                object[] path = adorner.AdornedObject == null ? new object[0] : adorner.AdornedObject.ToArray();
+                bool adorns = path.Length > 0 && path[path.Length - 1] == adornedObject;
+                if (adorns || (includeDescendants && System.Array.IndexOf(path, adornedObject) >= 0))
+                    Remove(adorner);
+            }
+        }
+
         public void Remove(Adorner adorner)
         {
             if (mAdorners.Remove(adorner))

@@ -21,6 +21,20 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             Singletons.Application = this;
         }
 
+        /// <summary>The running application.</summary>
+        public static Application ApplicationInstance
+        {
+            get { return Singletons.Application as Application; }
+        }
+
+        private readonly Settings.EnvironmentsSettings.EnvironmentSettings mEnvironmentSettings = new Settings.EnvironmentsSettings.EnvironmentSettings();
+
+        /// <summary>The user's environment settings.</summary>
+        public Settings.EnvironmentsSettings.EnvironmentSettings EnvironmentSettings
+        {
+            get { return mEnvironmentSettings; }
+        }
+
         public IList<IPlugIn> PlugIns
         {
             get { return mPlugIns; }
@@ -71,7 +85,33 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             get { return mEventManager; }
         }
 
-        public IDocument ActiveDocument { get; set; }
+        public Document ActiveDocument { get; set; }
+
+        IDocument IApplication.ActiveDocument
+        {
+            get { return ActiveDocument; }
+        }
+
+        private readonly List<Document> mDocuments = new List<Document>();
+        private readonly Autodesk.Catalyst.Components.Framework.Events.ApplicationEvents mApplicationEvents = new Autodesk.Catalyst.Components.Framework.Events.ApplicationEvents();
+
+        /// <summary>The open documents.</summary>
+        public IList<Document> Documents
+        {
+            get { return mDocuments; }
+        }
+
+        public Autodesk.Catalyst.Components.Framework.Events.ApplicationEvents ApplicationEvents
+        {
+            get { return mApplicationEvents; }
+        }
+
+        public Autodesk.Catalyst.Components.Framework.Settings.GeneralAppSettings GeneralAppSettings { get; set; } = new Autodesk.Catalyst.Components.Framework.Settings.GeneralAppSettings();
+
+        public Core.Utility.ApplicationInformation ApplicationInformation
+        {
+            get { return Core.Utility.ApplicationInformation.Instance; }
+        }
 
         public Application ClientApplication
         {

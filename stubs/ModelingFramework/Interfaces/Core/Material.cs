@@ -15,6 +15,30 @@ namespace Autodesk.Catalyst.Components.Interfaces.Core
             Opacity = 1;
         }
 
+        /// <summary>A material of the document's materials, in their storage.</summary>
+        public Material(Components.Framework.Objects.DocumentMaterials materials)
+            : this(materials.StorageProvider)
+        {
+        }
+
+        private int mReferences;
+
+        /// <summary>How many objects use the material.</summary>
+        public int References
+        {
+            get { return mReferences; }
+        }
+
+        public void AddRef()
+        {
+            mReferences++;
+        }
+
+        public void RemoveRef()
+        {
+            mReferences--;
+        }
+
         public Color AmbientColor { get; set; }
         public Color DiffuseColor { get; set; }
         public Color EmissiveColor { get; set; }

@@ -13,6 +13,9 @@ namespace Autodesk.Catalyst.Components.Interfaces.Core
         {
         }
 
+        /// <summary>Whether library materials are switched off in this application (they are not).</summary>
+        public static bool Disabled { get; set; }
+
         public string LibraryName { get; set; }
         public string AssetDefinitionName { get; set; }
         public string GenericName { get; set; }

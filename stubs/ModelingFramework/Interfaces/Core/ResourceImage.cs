@@ -11,6 +11,24 @@ namespace Autodesk.Catalyst.Components.Interfaces.Core
         {
         }
 
+        private int mReferences;
+
+        /// <summary>How many objects use the image.</summary>
+        public int References
+        {
+            get { return mReferences; }
+        }
+
+        public void AddRef()
+        {
+            mReferences++;
+        }
+
+        public void RemoveRef()
+        {
+            mReferences--;
+        }
+
         public Bitmap Image { get; set; }
 
         public string Filename { get; set; }

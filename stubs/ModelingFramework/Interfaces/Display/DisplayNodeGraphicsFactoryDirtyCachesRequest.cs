@@ -11,6 +11,20 @@ namespace Autodesk.Catalyst.Components.Interfaces.Display
             InvalidatedCaches = invalidatedCaches;
         }
 
+        /// <summary>The caches a request names, as the caches they drop.</summary>
+        public enum CacheTypes
+        {
+            IndexBufferCache = RenderCacheContainerCapabilities.IndexBuffer,
+            RebuildIndices = RenderCacheContainerCapabilities.IndexBuffer,
+            Payload = RenderCacheContainerCapabilities.AnyBuffer,
+            GraphicsCache = RenderCacheContainerCapabilities.AnyBuffer | RenderCacheContainerCapabilities.Texture,
+        }
+
+        public DisplayNodeGraphicsFactoryDirtyCachesRequest(TypedPathedObject<IDisplayNode, IDisplayNode> displayNode, CacheTypes cacheTypes)
+            : this(displayNode, (RenderCacheContainerCapabilities)cacheTypes)
+        {
+        }
+
         /// <summary>The caches to drop.</summary>
         public RenderCacheContainerCapabilities InvalidatedCaches { get; private set; }
     }

@@ -9,5 +9,30 @@ namespace Autodesk.Catalyst.Components.Interfaces.Display
             : base(displayNode)
         {
         }
+
+        public DisplayNodeGraphicsFactoryUpdateRequest(TypedPathedObject<IDisplayNode, IDisplayNode> displayNode, UpdateFlags flags)
+            : base(displayNode)
+        {
+            Flags = flags;
+        }
+
+        public DisplayNodeGraphicsFactoryUpdateRequest(TypedPathedObject<IDisplayNode, IDisplayNode> displayNode, UpdateFlags flags, UpdateTiming timing)
+            : this(displayNode, flags)
+        {
+            Timing = timing;
+        }
+
+        public DisplayNodeGraphicsFactoryUpdateRequest(TypedPathedObject<IDisplayNode, IDisplayNode> displayNode, UpdateFlags flags, uint customFlags)
+            : this(displayNode, flags)
+        {
+            CustomFlags = customFlags;
+        }
+
+        public UpdateFlags Flags { get; private set; }
+
+        /// <summary>Flags the object's own graphics factory defines.</summary>
+        public uint CustomFlags { get; private set; }
+
+        public UpdateTiming Timing { get; private set; }
     }
 }

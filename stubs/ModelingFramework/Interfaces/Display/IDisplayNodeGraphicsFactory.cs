@@ -4,5 +4,11 @@ namespace Autodesk.Catalyst.Components.Interfaces.Display
     public interface IDisplayNodeGraphicsFactory
     {
         void Create(DisplayNodeGraphicsFactoryCreateRequest request);
+
+        void Attach(DisplayNodeGraphicsFactoryAttachRequest request);
+
+        void Update(DisplayNodeGraphicsFactoryUpdateRequest request);
+
+        void Detach(DisplayNodeGraphicsFactoryDetachRequest request);
     }
 }

@@ -9,6 +9,11 @@ namespace Autodesk.Catalyst.Components.Interfaces.Display
         t_LineStrip = 2,
         V3Line = t_LineStrip,
         LinesStrip = t_LineStrip,
+        LinePairs = t_Lines,
+        Segments = t_Lines,
+        Solid = t_Lines,
+        LineStrip = t_LineStrip,
+        Strip = t_LineStrip,
         CountOf = 3,
     }
 }

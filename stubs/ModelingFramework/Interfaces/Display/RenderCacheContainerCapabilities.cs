@@ -11,5 +11,8 @@ namespace Autodesk.Catalyst.Components.Interfaces.Display
         Protein = 8,
         GeometryDef = 16,
         All = AnyBuffer | Texture | Protein | GeometryDef,
+        Geometry = AnyBuffer,
+        VERTEX_BUFFER_CACHING = VertexBuffer,
+        TextureMapCacheContainer = Texture,
     }
 }

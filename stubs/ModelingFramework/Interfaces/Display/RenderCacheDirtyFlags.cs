@@ -8,5 +8,8 @@ namespace Autodesk.Catalyst.Components.Interfaces.Display
         IndexBuffer = 2,
         Texture = 4,
         Dirty = FrontVertexBuffer | IndexBuffer | Texture,
+        Geometry = FrontVertexBuffer | IndexBuffer,
+        DIRTY_RENDERCACHE = FrontVertexBuffer,
+        TextureContainerTextureCacheInvalidated = Texture,
     }
 }

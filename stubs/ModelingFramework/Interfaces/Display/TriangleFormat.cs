@@ -6,6 +6,7 @@ namespace Autodesk.Catalyst.Components.Interfaces.Display
         Triangles = 0,
         t_Triangles = Triangles,
         V3N3F2 = Triangles,
+        kTriangleList = Triangles,
         Strips = 1,
         V3N3F2T3 = Strips,
         Fans = 2,

@@ -8,5 +8,7 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework
         Instant,
         Post,
         RenderEnd,
+        During,
+        PRE_DEFAULT,
     }
 }

@@ -65,6 +65,12 @@ namespace Autodesk.Catalyst.Components.Interfaces.Storage
                 provider.BindHandle(this);
         }
 
+        /// <summary>A handle to look the object up by (as a dictionary key).</summary>
+        public static StorageObjectHandle<T> CreateForHashing(T value)
+        {
+            return new StorageObjectHandle<T>(value);
+        }
+
         public static implicit operator StorageObjectHandle<T>(T value)
         {
             return new StorageObjectHandle<T>(value);

@@ -6,6 +6,8 @@ namespace Autodesk.Catalyst.Components.Interfaces.Storage
         NotDeleted,
         Deleted,
         Delete = Deleted,
+        /// <summary>Deleted for good (not brought back when an undo restores stored states).</summary>
+        DurableDeleted = Deleted,
         Max,
     }
 }

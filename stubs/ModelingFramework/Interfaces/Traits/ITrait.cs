@@ -3,5 +3,7 @@ namespace Autodesk.Catalyst.Components.Interfaces.Traits
 {
     public interface ITrait
     {
+        /// <summary>What the trait is (shared by every trait of its kind).</summary>
+        ITraitType Type { get; }
     }
 }

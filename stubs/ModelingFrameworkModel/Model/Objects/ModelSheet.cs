@@ -4,5 +4,8 @@ namespace Autodesk.Catalyst.Components.Model.Objects
     public class ModelSheet
     {
         public Camera ActiveCamera { get; set; }
+
+        /// <summary>The display scene of the sheet.</summary>
+        public Autodesk.Catalyst.Components.Display.Scene.Scene Scene { get; set; }
     }
 }

@@ -29,6 +29,7 @@ namespace Autodesk.Windows
         public bool IsDocumentGroupByButtonVisible { get; set; }
         public bool IsDocumentViewButtonVisible { get; set; }
         public bool IsSearchEnabled { get; set; }
+        public string KeyTip { get; set; }
 
         /// <summary>
         /// The sources the menu's search looks into.

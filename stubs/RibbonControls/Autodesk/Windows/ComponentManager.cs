@@ -34,6 +34,53 @@ namespace Autodesk.Windows
         public static PaletteMgr InfoCenterPaletteManager { get; set; }
         public static InfoToolbar InfoCenterToolBar { get; set; }
         public static IntPtr ApplicationWindow { get; set; }
+        public static bool CanActivateRibbonPopupsOnClick { get; set; }
+        public static bool IsStandardButtonBorderVisible { get; set; }
+        public static bool IsTransparencyEnabled { get; set; }
+
+        /// <summary>
+        /// Whether the key tips are shown (while the user navigates the ribbon by keyboard).
+        /// </summary>
+        public static bool AreKeyTipsVisible { get; set; }
+
+        /// <summary>
+        /// The theme the ribbon controls are drawn with.
+        /// </summary>
+        public static Theme CurrentTheme { get; set; } = Themes.Dark;
+
+        /// <summary>
+        /// The number of standard items of the info center toolbar.
+        /// </summary>
+        const int InfoCenterItemCount = 13;
+
+        /// <summary>
+        /// Creates the info center in the parent window: its toolbar with the standard items, and its
+        /// palette manager; the connector tells it about the product.
+        /// </summary>
+        public static void CreateInfoCenter(IntPtr parent, ICommunicationCenterConnector connector, bool flag)
+        {
+            s_infoCenterConnector = connector;
+            CreateInfoCenterToolBar();
+        }
+
+        /// <summary>
+        /// Creates an info center that offers help only (no connector to the product's services).
+        /// </summary>
+        public static void CreateHelpOnlyInfoCenter(IntPtr parent)
+        {
+            s_infoCenterConnector = null;
+            CreateInfoCenterToolBar();
+        }
+
+        static ICommunicationCenterConnector s_infoCenterConnector;
+
+        static void CreateInfoCenterToolBar()
+        {
+            InfoCenterToolBar = new InfoToolbar();
+            for (int i = 0; i < InfoCenterItemCount; i++)
+                InfoCenterToolBar.Source.Items.Add(new RibbonButton { Id = "InfoCenterItem" + i });
+            InfoCenterPaletteManager = new PaletteMgr { Initialized = true };
+        }
 
         public static QuickAccessToolBarLocation QuickAccessToolBarLocation
         {

@@ -1,6 +1,7 @@
 // Stand-in for the ribbon library: the ribbon control: its tabs and where it is docked. Layout and drawing are left to WPF.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
 using System.Linq;
 using System.Windows.Controls;
 using Autodesk.Internal.Windows;
@@ -22,7 +23,20 @@ namespace Autodesk.Windows
         public RibbonTabCollection Tabs { get { return m_tabs; } }
         public ReadOnlyCollection<RibbonPanel> FloatingPanels { get { return new ReadOnlyCollection<RibbonPanel>(m_floatingPanels); } }
         public RibbonAutoHideMode AutoHideMode { get; set; }
+        public RibbonAutoHideMode CurrentAutoHideMode { get { return AutoHideMode; } }
         public RibbonDock Dock { get; set; }
+        public bool IsTruncated { get; set; }
+
+        /// <summary>
+        /// The window the ribbon is hosted in; the ribbon follows its size.
+        /// </summary>
+        public IRibbonControlHostWindow HostWindow { get; set; }
+
+        public event PropertyChangedEventHandler PropertyChanged;
+        public event System.EventHandler<RibbonWindowSizeEventArgs> PanelBarPopupSizeChanged;
+        public event System.EventHandler AutoHideModeChanged;
+        public event System.EventHandler<RibbonContextMenuEventArgs> ContextMenuOpened;
+        public event System.EventHandler<RibbonContextMenuEventArgs> ContextMenuClosed;
 
         /// <summary>
         /// The entries of the ribbon's minimize button.

@@ -1,4 +1,4 @@
-// Stand-in for the modelling framework: the application's event sources, by unique identifier.
+// Stand-in for the modelling framework: the application's event sources, by unique identifier, and its document events.
 using System.Collections.Generic;
 
 namespace Autodesk.Catalyst.Components.Interfaces.Framework.Events
@@ -6,6 +6,42 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework.Events
     public class EventManager
     {
         private readonly Dictionary<string, Events> mEvents = new Dictionary<string, Events>();
+        private Components.Framework.Events.SelectionEvents mSelectionEvents;
+
+        /// <summary>The selection events of the running application.</summary>
+        public Components.Framework.Events.SelectionEvents SelectionEvents
+        {
+            get
+            {
+                return mSelectionEvents ?? (mSelectionEvents = new Components.Framework.Events.SelectionEvents(
+                    Core.Singletons.Application as Components.Framework.Objects.Application));
+            }
+        }
+        private readonly Autodesk.Catalyst.Components.Framework.Events.DocumentEvents mDocumentEvents = new Autodesk.Catalyst.Components.Framework.Events.DocumentEvents();
+
+        public Autodesk.Catalyst.Components.Framework.Events.DocumentEvents DocumentEvents
+        {
+            get { return mDocumentEvents; }
+        }
+
+        private Components.Framework.Events.MouseEvents mMouseEvents;
+
+        /// <summary>The mouse events of the running application.</summary>
+        public Components.Framework.Events.MouseEvents MouseEvents
+        {
+            get
+            {
+                return mMouseEvents ?? (mMouseEvents = new Components.Framework.Events.MouseEvents(
+                    Core.Singletons.Application as Components.Framework.Objects.Application));
+            }
+        }
+
+        private readonly Autodesk.Catalyst.Components.Framework.Events.InPlaceEditEvents mInPlaceEditEvents = new Autodesk.Catalyst.Components.Framework.Events.InPlaceEditEvents();
+
+        public Autodesk.Catalyst.Components.Framework.Events.InPlaceEditEvents InPlaceEditEvents
+        {
+            get { return mInPlaceEditEvents; }
+        }
 
         public void Add(Events events)
         {

@@ -8,6 +8,17 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework.Services
     public class ServiceManager
     {
         private readonly List<Service> mServices = new List<Service>();
+        private Components.Framework.Services.ApplicationService mApplicationService = new Components.Framework.Services.ApplicationService();
+
+        /// <summary>The application's display choices (an application may hand over its own).</summary>
+        public Components.Framework.Services.ApplicationService ApplicationService
+        {
+            get { return mApplicationService; }
+            set { mApplicationService = value; }
+        }
+
+        /// <summary>The help the application shows; none unless its host sets one.</summary>
+        public Components.Framework.Services.OnlineHelpService OnlineHelpService { get; set; }
 
         public void RegisterService(Service service)
         {

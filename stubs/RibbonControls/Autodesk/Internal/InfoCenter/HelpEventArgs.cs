@@ -5,5 +5,11 @@ namespace Autodesk.Internal.InfoCenter
 {
     public class HelpEventArgs : EventArgs
     {
+        /// <summary>Whether the help is a topic of the product's compiled help file (else a URI).</summary>
+        public bool IsChmFile { get; set; }
+
+        public string Topic { get; set; }
+
+        public string Uri { get; set; }
     }
 }

@@ -12,5 +12,6 @@ namespace Autodesk.Internal.InfoCenter
         public bool KeepFocus { get; set; }
 
         public event EventHandler<InfoToolbarItemEventArgs> InfoToolbarControlClicked;
+        public event EventHandler<InfoToolbarItemClickedEventArgs> InfoToolbarButtonClicked;
     }
 }

@@ -11,6 +11,11 @@ namespace Autodesk.Internal.InfoCenter
         public bool Initialized { get; set; }
 
         public event EventHandler<HelpEventArgs> HelpClicked;
+        public event EventHandler<IcLaunchEventArgs> IcLaunch;
+        public event EventHandler SettingsDialogLaunched;
+        public event EventHandler ActivePaletteClosed;
+        public event EventHandler ActivePalettePinToggled;
+        public event EventHandler<SearchLocationClickedEventArgs> SearchDropDownClicked;
 
         public void Dispose()
         {

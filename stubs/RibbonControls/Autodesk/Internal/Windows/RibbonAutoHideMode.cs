@@ -5,6 +5,9 @@ namespace Autodesk.Internal.Windows
     public enum RibbonAutoHideMode
     {
         Disabled,
-        Enabled
+        Enabled,
+        None = Disabled,
+        All,
+        SIMPLE_COLLAPSE_TO_TAB_SETTING
     }
 }

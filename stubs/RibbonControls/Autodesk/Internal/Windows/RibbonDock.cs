@@ -7,6 +7,7 @@ namespace Autodesk.Internal.Windows
         Top,
         Left,
         Right,
-        Bottom
+        Bottom,
+        TOP = Top
     }
 }

@@ -112,8 +112,10 @@ namespace Autodesk.Catalyst.UI.Hosts.Objects.Standard
 
             // An empty service URL is exposed as is through SubAwareServiceUrl.
             mSubAwareServiceUrl = "";
+            // The search service is on this machine unless the setting INFOCENTER_SEARCH_URL
+            // names another.
             mSearchServiceUrl =
-                "http://productsearch.example:8380/search/search";
+                Environment.GetEnvironmentVariable("INFOCENTER_SEARCH_URL") ?? "http://localhost:8380/search/search";
         }
 
         /// <summary>

@@ -35,6 +35,19 @@ namespace Autodesk.Catalyst.UI.Hosts.Objects.Standard
         private Separator mpSeparator = null;
 
         /// <summary>
+        /// Relays the events of the control bar's ribbon, and makes the theme submenu.
+        /// </summary>
+        public RibbonEventHandler(StandardHostRibbonControlBarProxy ribbonControlBar)
+        {
+            mpRibbonControlBar = ribbonControlBar;
+            mpSeparator = new Separator();
+            mpThemeGroupItem = new MenuItem { Header = "Theme" };
+            mpDarkThemeItem = new MenuItem { Header = "Dark" };
+            mpLightThemeItem = new MenuItem { Header = "Light" };
+            mpBlackThemeItem = new MenuItem { Header = "Black" };
+        }
+
+        /// <summary>
         /// Needs mpRibbonControlBar to be set and to return a ManagedRibbonControl, or the cast
         /// fails. Calling this twice subscribes every handler twice.
         /// </summary>

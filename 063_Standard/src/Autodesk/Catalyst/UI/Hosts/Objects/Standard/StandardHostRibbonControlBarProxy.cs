@@ -57,6 +57,8 @@ namespace Autodesk.Catalyst.UI.Hosts.Objects.Standard
 					Autodesk.Windows.ComponentManager.IsTransparencyEnabled = transparentTruncatedRibbonEnabled;
 				}
 			}
+			mpHandler = new RibbonEventHandler(this);
+			mpHandler.AddEventHandler();
 		}
 
 		private void Cleanup()
@@ -79,6 +81,14 @@ namespace Autodesk.Catalyst.UI.Hosts.Objects.Standard
 				return 0;
 			}
 			return (int)mRibbonControl.ActualHeight;
+		}
+
+		/// <summary>
+		/// The ribbon's height changed: the native control bar lays the frame out again.
+		/// </summary>
+		public unsafe void RibbonControl_SizeChanged()
+		{
+			NativeHost.RecalcRibbonLayout(m_pRibbonControlBar);
 		}
 
 		public int GetLogPixelsX()

@@ -2,6 +2,7 @@ using Autodesk.Catalyst.Components.Interfaces.Controls.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Controls.Support;
 using Autodesk.Catalyst.UI.Controls.Support;
 using Autodesk.Catalyst.UI.Controls.Utility;
+using Autodesk.Catalyst.UI.Hosts.Services;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,0 +1,34 @@
+// Stand-in for the modelling framework: the application's document events; whoever opens a
+// document raises OnDocumentEventOpened through FireDocumentOpened.
+namespace Autodesk.Catalyst.Components.Framework.Events
+{
+    public class DocumentEvents
+    {
+        public event DocumentOpenEventContextHandler OnDocumentEventOpened;
+        public event DocumentEventContextHandler OnDocumentEventActivated;
+        public event DocumentEventContextHandler OnDocumentEventClosed;
+        public event DocumentEventContextHandler OnDocumentEventSave;
+        public event DocumentEventContextHandler OnDocumentEventModified;
+        public event DocumentEventContextHandler OnDocumentEventStartDefaultCommand;
+
+        public void FireDocumentOpened(DocumentOpenEventContext context)
+        {
+            DocumentOpenEventContextHandler handler = OnDocumentEventOpened;
+            if (handler != null)
+                handler(context);
+        }
+
+        public void FireDocumentClosed(DocumentEventContext context)
+        {
+            if (OnDocumentEventClosed != null)
+                OnDocumentEventClosed(context);
+        }
+
+        /// <summary>Asks the listeners to start the default command in the document.</summary>
+        public void FireStartDefaultCommand(DocumentEventContext context)
+        {
+            if (OnDocumentEventStartDefaultCommand != null)
+                OnDocumentEventStartDefaultCommand(context);
+        }
+    }
+}

@@ -1,0 +1,23 @@
+// Stand-in for the modelling framework: a selection made in a document.
+using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.Framework.Selections;
+using Autodesk.Catalyst.Components.Interfaces.Framework.Events;
+
+namespace Autodesk.Catalyst.Components.Framework.Events
+{
+    public class SelectionEventContext : EventContext
+    {
+        public SelectionEventContext(Application application, Document document, Selection selection)
+            : base(application, EventContextTiming.Immediate)
+        {
+            Document = document;
+            Selection = selection;
+        }
+
+        public Document Document { get; private set; }
+
+        public Selection Selection { get; private set; }
+
+        public bool Handled { get; set; }
+    }
+}

@@ -1,0 +1,99 @@
+// Stand-in for the modelling framework: a document of the running application, kept in its storage,
+// with its rendering styles, materials and resources.
+using Autodesk.Catalyst.Components.Interfaces.Framework;
+using Autodesk.Catalyst.Components.Interfaces.Storage;
+
+namespace Autodesk.Catalyst.Components.Framework.Objects
+{
+    public class Document : StorageObject, IDocument
+    {
+        private readonly RenderingStyleHandles mRenderingStyleHandles = new RenderingStyleHandles();
+        private readonly DocumentMaterials mMaterials;
+        private readonly DocumentResources mResources;
+
+        public Document(IStorageProvider provider)
+            : base(provider)
+        {
+            mMaterials = new DocumentMaterials(this);
+            mResources = new DocumentResources(this);
+        }
+
+        public RenderingStyleHandles RenderingStyleHandles
+        {
+            get { return mRenderingStyleHandles; }
+        }
+
+        private readonly SelectionSet mSelectionSet = new SelectionSet();
+
+        /// <summary>The objects selected in the document.</summary>
+        public SelectionSet SelectionSet
+        {
+            get { return mSelectionSet; }
+        }
+
+        /// <summary>The application the document is open in (the running one).</summary>
+        public Application Application
+        {
+            get { return Application.ApplicationInstance; }
+        }
+
+        private readonly Adorners mAdorners = new Adorners();
+
+        /// <summary>The adorners in effect in the document's windows.</summary>
+        public Adorners Adorners
+        {
+            get { return mAdorners; }
+        }
+
+        /// <summary>Asks for the document's windows to be drawn again (the stand-in has no window to draw).</summary>
+        public void DrawLater()
+        {
+        }
+
+        public DocumentMaterials Materials
+        {
+            get { return mMaterials; }
+        }
+
+        public DocumentResources Resources
+        {
+            get { return mResources; }
+        }
+
+        private readonly DocumentStorage mStorage = new DocumentStorage();
+
+        /// <summary>What a read-only document's title says it is.</summary>
+        public static string ReadOnlyText
+        {
+            get { return "Read-Only"; }
+        }
+
+        public DocumentStorage Storage
+        {
+            get { return mStorage; }
+        }
+
+        /// <summary>The name shown for the document (its title).</summary>
+        public string DisplayName { get; set; }
+
+        public bool IsReadOnly { get; set; }
+
+        /// <summary>Whether the document has changes not yet saved.</summary>
+        public bool Dirty { get; set; }
+
+        public bool IsDirty()
+        {
+            return Dirty;
+        }
+
+        /// <summary>The window the document is shown in.</summary>
+        public Window DefaultWindow { get; set; }
+
+        /// <summary>Draws the document's window again.</summary>
+        public void Draw()
+        {
+            if (DefaultWindow != null)
+                DefaultWindow.Draw();
+        }
+    }
+}

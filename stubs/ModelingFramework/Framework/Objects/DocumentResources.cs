@@ -1,0 +1,31 @@
+// Stand-in for the modelling framework: the images of a document; the same bitmap gives the same
+// resource image.
+using System.Collections.Generic;
+using System.Drawing;
+using Autodesk.Catalyst.Components.Interfaces.Core;
+
+namespace Autodesk.Catalyst.Components.Framework.Objects
+{
+    public class DocumentResources
+    {
+        private readonly Document mDocument;
+        private readonly Dictionary<Bitmap, ResourceImage> mImages = new Dictionary<Bitmap, ResourceImage>();
+
+        public DocumentResources(Document document)
+        {
+            mDocument = document;
+        }
+
+        public ResourceImage ObtainImage(Bitmap image)
+        {
+            ResourceImage resource;
+            if (!mImages.TryGetValue(image, out resource))
+            {
+                resource = new ResourceImage(mDocument.StorageProvider);
+                resource.Image = image;
+                mImages.Add(image, resource);
+            }
+            return resource;
+        }
+    }
+}

@@ -1,0 +1,97 @@
+// Stand-in for the modelling framework: an overlay drawn over a document's window (a menu, a toolbar,
+// a gadget). It is shown over the window it is given, holds its bounds, its behaviour while shown, the
+// item under the pointer and the display it was opened from.
+using System.Drawing;
+using Autodesk.Catalyst.Components.Core.Utility;
+
+namespace Autodesk.Catalyst.Components.Framework.Objects
+{
+    public abstract class HeadsUpDisplay
+    {
+        private Rectangle mBounds;
+
+        protected HeadsUpDisplay(Application application)
+        {
+            Application = application;
+            Opacity = 1f;
+        }
+
+        public Application Application { get; private set; }
+
+        public Document Document { get; set; }
+
+        public Window Window { get; set; }
+
+        public HeadsUpDisplayBehavior Behavior { get; set; }
+
+        /// <summary>The display this one was opened from (a menu's parent menu), or null.</summary>
+        public HeadsUpDisplay Parent { get; set; }
+
+        /// <summary>The item under the pointer (highlighted), or null.</summary>
+        public HeadsUpDisplayItem ActiveItem { get; set; }
+
+        public float Opacity { get; set; }
+
+        /// <summary>Whether the display hides what lies under it.</summary>
+        public bool KnockOut { get; set; }
+
+        /// <summary>Whether the display must be drawn again.</summary>
+        public bool IsInvalid { get; private set; }
+
+        public virtual Rectangle Bounds
+        {
+            get { return mBounds; }
+            set { mBounds = value; }
+        }
+
+        /// <summary>Creates the display's items.</summary>
+        protected virtual void Compose()
+        {
+        }
+
+        public virtual void Show()
+        {
+            Window.HeadsUpDisplays.Add(this);
+            if (Behavior != null)
+                Behavior.Begin();
+        }
+
+        public virtual void Hide()
+        {
+            if (Behavior != null)
+                Behavior.End();
+            Window.HeadsUpDisplays.Remove(this);
+        }
+
+        public virtual bool IsShowing()
+        {
+            return Window != null && Window.HeadsUpDisplays.Contains(this);
+        }
+
+        public virtual void Draw(HeadsUpDisplayDrawContext context)
+        {
+            IsInvalid = false;
+        }
+
+        /// <summary>The item at the point (relative to the display's corner), or null.</summary>
+        public virtual HeadsUpDisplayItem GetHitItem(Point point)
+        {
+            return null;
+        }
+
+        public void Invalidate()
+        {
+            IsInvalid = true;
+        }
+
+        /// <summary>Whether a display opened from this one is shown over the window.</summary>
+        public bool HasChildren()
+        {
+            if (Window != null)
+                foreach (HeadsUpDisplay headsUpDisplay in Window.HeadsUpDisplays)
+                    if (headsUpDisplay.Parent == this)
+                        return true;
+            return false;
+        }
+    }
+}

@@ -1,0 +1,18 @@
+// Stand-in for the modelling framework: what a heads-up display does while it is shown (Begin when it
+// is shown, End when it is hidden).
+namespace Autodesk.Catalyst.Components.Framework.Objects
+{
+    public abstract class HeadsUpDisplayBehavior
+    {
+        protected HeadsUpDisplayBehavior(HeadsUpDisplay headsUpDisplay)
+        {
+            HeadsUpDisplay = headsUpDisplay;
+        }
+
+        public HeadsUpDisplay HeadsUpDisplay { get; private set; }
+
+        public abstract void Begin();
+
+        public abstract void End();
+    }
+}

@@ -1,0 +1,75 @@
+// Stand-in for the modelling framework: a document's view window. It keeps the heads-up displays shown
+// over it and draws them when it is drawn; its messages wait in its queue until it processes them.
+using System.Collections.Generic;
+using System.Drawing;
+using Autodesk.Catalyst.Components.Framework.Messages;
+using Autodesk.Catalyst.Components.Interfaces.Framework;
+
+namespace Autodesk.Catalyst.Components.Framework.Objects
+{
+    public class Window : IWindow
+    {
+        private readonly List<HeadsUpDisplay> mHeadsUpDisplays = new List<HeadsUpDisplay>();
+        private readonly List<Message> mMessageQueue = new List<Message>();
+
+        /// <summary>The client area of the window, in screen coordinates.</summary>
+        public Rectangle ClientWindowRectangle { get; set; }
+
+        /// <summary>The document the window shows.</summary>
+        public Document Document { get; set; }
+
+        /// <summary>Gives the client area the size of the host frame it is put in.</summary>
+        public void Resize(Size size)
+        {
+            ClientWindowRectangle = new Rectangle(ClientWindowRectangle.Location, size);
+        }
+
+        /// <summary>The window's view as an image of the size asked for (blank: the host's renderer draws nothing).</summary>
+        public Bitmap DrawImage(int width, int height, DrawImageFlags flags)
+        {
+            return new Bitmap(width, height);
+        }
+
+        /// <summary>The times the window has been drawn.</summary>
+        public int DrawCount { get; private set; }
+
+        public List<HeadsUpDisplay> HeadsUpDisplays
+        {
+            get { return mHeadsUpDisplays; }
+        }
+
+        public List<Message> MessageQueue
+        {
+            get { return mMessageQueue; }
+        }
+
+        /// <summary>A screen point in the window's client coordinates.</summary>
+        public Point PointToClientWindow(Point point)
+        {
+            return new Point(point.X - ClientWindowRectangle.X, point.Y - ClientWindowRectangle.Y);
+        }
+
+        /// <summary>Draws the heads-up displays shown over the window, first shown first.</summary>
+        public virtual void Draw()
+        {
+            DrawCount++;
+            HeadsUpDisplayDrawContext context = CreateHeadsUpDisplayDrawContext();
+            foreach (HeadsUpDisplay headsUpDisplay in mHeadsUpDisplays.ToArray())
+                headsUpDisplay.Draw(context);
+        }
+
+        protected virtual HeadsUpDisplayDrawContext CreateHeadsUpDisplayDrawContext()
+        {
+            return new HeadsUpDisplayDrawContext(this);
+        }
+
+        /// <summary>Carries out the queued messages, first queued first.</summary>
+        public void ProcessMessages()
+        {
+            Message[] messages = mMessageQueue.ToArray();
+            mMessageQueue.Clear();
+            foreach (Message message in messages)
+                message.Execute();
+        }
+    }
+}

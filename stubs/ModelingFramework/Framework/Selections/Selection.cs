@@ -1,0 +1,21 @@
+// Stand-in for the modelling framework: what a pick selected (an object and the path it was reached
+// through), or nothing.
+using Autodesk.Catalyst.Components.Core.Utility;
+
+namespace Autodesk.Catalyst.Components.Framework.Selections
+{
+    public class Selection
+    {
+        public Selection(PathedObject pathedObject)
+        {
+            PathedObject = pathedObject;
+        }
+
+        public PathedObject PathedObject { get; private set; }
+
+        public bool Empty
+        {
+            get { return PathedObject == null || PathedObject.Length == 0; }
+        }
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the modelling framework: how a window's image is drawn (flag values are the callers').
+namespace Autodesk.Catalyst.Components.Interfaces.Framework
+{
+    [System.Flags]
+    public enum DrawImageFlags
+    {
+    }
+}

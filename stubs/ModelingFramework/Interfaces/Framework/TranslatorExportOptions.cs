@@ -1,0 +1,12 @@
+// Stand-in for the modelling framework: a translator's options for exporting a document to another format.
+namespace Autodesk.Catalyst.Components.Interfaces.Framework
+{
+    public class TranslatorExportOptions
+    {
+        public IDocument Document { get; set; }
+
+        public virtual void Dispose()
+        {
+        }
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the modelling framework: a translator's options for saving a document in another format.
+namespace Autodesk.Catalyst.Components.Interfaces.Framework
+{
+    public class TranslatorSaveOptions
+    {
+        public IDocument Document { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the modelling framework: the layered trait overrides an object shows.
+namespace Autodesk.Catalyst.Components.Interfaces.Traits
+{
+    public class TraitLayerStack
+    {
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the framework's overlay controls: how a control view places its controls.
+namespace Autodesk.Catalyst.Components.OverlayControls.Controls
+{
+    public enum ControlViewLayout
+    {
+        /// <summary>One control under the other.</summary>
+        Vertical,
+        /// <summary>Rows of controls of one size.</summary>
+        PackingUniform
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the framework's overlay controls: the frame of a menu window (its banner and background).
+namespace Autodesk.Catalyst.Components.OverlayControls.Windows
+{
+    public class Frame
+    {
+        public FrameLayout Layout { get; set; }
+    }
+}
