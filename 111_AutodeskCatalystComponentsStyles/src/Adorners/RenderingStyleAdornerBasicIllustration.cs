@@ -72,15 +72,15 @@ namespace Autodesk.Catalyst.Components.Styles.Adorners
                 var edgeLineAttribute = new LineAppearance(GlobalStorageProvider.Instance);
                 // Width exactly 1 draws continuous lines; wider ones, such as 2, use the masked
                 // style.
-                edgeLineAttribute.Style = mStyle.EdgeWidth == 1f ? LineAppearance.LineStyle.Continuous : LineAppearance.LineStyle.Masked;
+                edgeLineAttribute.Style = mStyle.EdgeWidth == 1f ? LineAppearance.LineStyle.Unweighted : LineAppearance.LineStyle.Weighted;
                 edgeLineAttribute.Color = mStyle.EdgeColor;
                 edgeLineAttribute.Weight = mStyle.EdgeWidth;
-                edgeLineAttribute.Space = LineAppearance.WeightSpace.World;
+                edgeLineAttribute.Space = LineAppearance.WeightSpace.ModelSpace;
 
                 var edgeAttribute = new LineAppearanceAttribute(edgeLineAttribute);
-                // Custom4 priority is what makes this line appearance take effect over other line
-                // attributes on the object.
-                edgeAttribute.Priority = (byte)AttributePriority.Custom4;
+                // Priority 16, as the other style adorners give their edge lines, makes this line
+                // appearance take effect over other line attributes on the object.
+                edgeAttribute.Priority = 16;
                 edgeAttribute.ClientId = StyleClientIdentifier;
                 attributes.Add(edgeAttribute);
             }

@@ -55,10 +55,10 @@ namespace Autodesk.Catalyst.Components.Styles.Adorners
 					LineAppearance edgeAppearance = new LineAppearance(GlobalStorageProvider.Instance);
 					// Width exactly 1 uses a cosmetic line; any other width uses a geometric line
 					// measured in world space.
-					edgeAppearance.Style = 1.0f != mStyle.EdgeWidth ? LineAppearance.LineStyle.Geometric : LineAppearance.LineStyle.Cosmetic;
+					edgeAppearance.Style = 1.0f != mStyle.EdgeWidth ? LineAppearance.LineStyle.Weighted : LineAppearance.LineStyle.Unweighted;
 					edgeAppearance.Color = mStyle.EdgeColor;
 					edgeAppearance.Weight = mStyle.EdgeWidth;
-					edgeAppearance.Space = LineAppearance.WeightSpace.World;
+					edgeAppearance.Space = LineAppearance.WeightSpace.ModelSpace;
 					LineAppearanceAttribute edgeAppearanceAttr = new LineAppearanceAttribute(edgeAppearance);
 					edgeAppearanceAttr.Priority = 16;
 					edgeAppearanceAttr.ClientId = 164;

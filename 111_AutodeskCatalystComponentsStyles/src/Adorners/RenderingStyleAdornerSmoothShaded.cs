@@ -71,11 +71,11 @@ namespace Autodesk.Catalyst.Components.Styles.Adorners
                     if (mStyle.EdgeWidth != 1.0f)
                         lineAppearanceEdge.Style = LineAppearance.LineStyle.Dashed;
                     else
-                        lineAppearanceEdge.Style = LineAppearance.LineStyle.Solid;
+                        lineAppearanceEdge.Style = LineAppearance.LineStyle.Unweighted;
                     lineAppearanceEdge.Color = mStyle.EdgeColor;
                     lineAppearanceEdge.Weight = mStyle.EdgeWidth;
                     // The weight is in screen pixels, so edge thickness does not scale with zoom.
-                    lineAppearanceEdge.Space = LineAppearance.WeightSpace.Pixels;
+                    lineAppearanceEdge.Space = LineAppearance.WeightSpace.ViewSpace;
                     LineAppearanceAttribute lineAppearanceAttributeEdge = new LineAppearanceAttribute(lineAppearanceEdge);
                     lineAppearanceAttributeEdge.Priority = 16;
                     lineAppearanceAttributeEdge.ClientId = 0xA4;

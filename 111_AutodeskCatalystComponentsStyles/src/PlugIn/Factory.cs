@@ -4,7 +4,6 @@ using Autodesk.Catalyst.Components.Interfaces.Style;
 using Autodesk.Catalyst.Components.Interfaces.Types;
 using Autodesk.Catalyst.Components.Styles.Objects.CommonStyle;
 using Autodesk.Catalyst.Components.Styles.Objects.RenderingStyles;
-using Globals = Autodesk.Catalyst.Components.Interfaces.Globals;
 
 namespace Autodesk.Catalyst.Components.Styles.PlugIn
 {

@@ -177,7 +177,7 @@ namespace Autodesk.Catalyst.Components.Styles.Utilities
                 int[] indices = new int[]{0,1,1,3,3,2,2,0,  //Outer 4
                                       4,5,5,7,7,6,6,4,  //Inner 4
                                       0,4, 1,5, 3,7, 2,6}; //Connect
-                Lines boxLines = new Lines(GlobalStorageProvider.Instance, LineFormat.Polyline, 12, verts, indices);
+                Lines boxLines = new Lines(GlobalStorageProvider.Instance, LineFormat.t_Lines, 12, verts, indices);
                 #endregion primitives
 
                 #region init scene & instances
@@ -225,7 +225,7 @@ namespace Autodesk.Catalyst.Components.Styles.Utilities
                 // An orthogonal view spanning verticalBuffer units in both axes, so the box and
                 // sphere keep the same size at any pixel size.
                 mScene.View.Width = mScene.View.Height = verticalBuffer * scale;
-                mScene.View.Projection = Autodesk.Catalyst.Components.Display.Common.View.ProjectionMode.Orthogonal;
+                mScene.View.Projection = Autodesk.Catalyst.Components.Display.Common.View.ProjectionMode.Orthographic;
 
                 // Attributes are cleared before adding new ones, otherwise the shared nodes would
                 // keep attributes from the previous style.

@@ -146,9 +146,9 @@ namespace Autodesk.Catalyst.Components.Styles.Objects.CommonStyle
 
                 // A missing key leaves the enum at value 0.
                 Int16 type = 0, size = 0;
-                context.CurrentStream.LoadInt16("mType", ref type);
+                context.CurrentStream.LoadInt16("mType", out type);
                 mType = (ArrowType)type;
-                context.CurrentStream.LoadInt16("mSize", ref size);
+                context.CurrentStream.LoadInt16("mSize", out size);
                 mSize = (ArrowSize)size;
             }
         }

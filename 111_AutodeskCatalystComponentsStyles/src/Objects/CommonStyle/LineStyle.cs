@@ -4,7 +4,6 @@ using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Components.Interfaces.Style;
 using System.Diagnostics.CodeAnalysis;
 using Autodesk.Catalyst.Components.Framework.Objects;
-using Autodesk.Catalyst.Components.Framework.Properties;
 
 namespace Autodesk.Catalyst.Components.Styles.Objects.CommonStyle
 {
@@ -80,7 +79,7 @@ namespace Autodesk.Catalyst.Components.Styles.Objects.CommonStyle
                 base.Load(context);
                 context.CurrentStream.PopBase();
 
-                context.CurrentStream.LoadFloat("mWeight", ref mWeight);
+                context.CurrentStream.LoadFloat("mWeight", out mWeight);
                 context.CurrentStream.LoadColor("mColor", out mColor);
             }
         }

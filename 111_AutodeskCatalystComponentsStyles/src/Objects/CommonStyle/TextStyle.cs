@@ -225,18 +225,16 @@ namespace Autodesk.Catalyst.Components.Styles.Objects.CommonStyle
                 base.Load(context);
                 context.CurrentStream.PopBase();
 
-                // LoadFloat takes the field by ref, so the current size is kept if the stream
-                // supplies nothing.
-                context.CurrentStream.LoadFloat("mFontSize", ref mFontSize);
+                context.CurrentStream.LoadFloat("mFontSize", out mFontSize);
                 context.CurrentStream.LoadString("mFontTypeface", out mFontTypeface);
                 context.CurrentStream.LoadColor("mColor", out mColor);
                 // Temporaries default to 0, so a missing key turns into the enum value 0.
                 Int16 align = 0, verAlign = 0, fontStyle = 0;
-                context.CurrentStream.LoadInt16("mHorizontalAlignment", ref align);
+                context.CurrentStream.LoadInt16("mHorizontalAlignment", out align);
                 mHorizontalAlignment = (HorizontalAlignment)align;
-                context.CurrentStream.LoadInt16("mVerticalAlignment", ref verAlign);
+                context.CurrentStream.LoadInt16("mVerticalAlignment", out verAlign);
                 mVerticalAlignment = (VerticalAlignment)verAlign;
-                context.CurrentStream.LoadInt16("mFontStyle", ref fontStyle);
+                context.CurrentStream.LoadInt16("mFontStyle", out fontStyle);
                 mFontStyle = (FontStyle)fontStyle;
             }
         }

@@ -135,10 +135,9 @@ namespace Autodesk.Catalyst.Components.Styles.Objects.RenderingStyles
 				context.CurrentStream.PopBase();
 
 				context.CurrentStream.LoadColor("EdgeColor", out mEdgeColor);
-				// Loaded by ref, so the 1.0 default may survive when the entry is absent.
-				context.CurrentStream.LoadFloat("EdgeWidth", ref mEdgeWidth);
+				context.CurrentStream.LoadFloat("EdgeWidth", out mEdgeWidth);
 				context.CurrentStream.LoadColor("SilhouetteColor", out mSilhouetteColor);
-				context.CurrentStream.LoadFloat("SilhouetteWidth", ref mSilhouetteWidth);
+				context.CurrentStream.LoadFloat("SilhouetteWidth", out mSilhouetteWidth);
 				context.CurrentStream.LoadBoolean("IsFilledColor", out mIsFilledColor);
 				context.CurrentStream.LoadColor("Color", out mColor);
 			}

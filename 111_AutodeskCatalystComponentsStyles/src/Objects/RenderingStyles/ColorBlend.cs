@@ -93,9 +93,7 @@ namespace Autodesk.Catalyst.Components.Styles.Objects.RenderingStyles
             if (/*kInitialVersion*/0x00 == currentVersion)
             {
                 context.CurrentStream.LoadColor("Color", out mColor);
-                // LoadFloat takes the field by ref, so mFactor keeps its current value if the
-                // stream fills nothing in.
-                context.CurrentStream.LoadFloat("Factor", ref mFactor);
+                context.CurrentStream.LoadFloat("Factor", out mFactor);
             }
         }
 

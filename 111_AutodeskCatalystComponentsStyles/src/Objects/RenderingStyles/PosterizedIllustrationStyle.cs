@@ -3,7 +3,6 @@ using Autodesk.Catalyst.Components.Framework.Objects;
 using System.Drawing;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using System.Diagnostics.CodeAnalysis;
-using Autodesk.Catalyst.Components.Interfaces.Framework.Peg;
 
 namespace Autodesk.Catalyst.Components.Styles.Objects.RenderingStyles
 {
@@ -182,11 +181,11 @@ namespace Autodesk.Catalyst.Components.Styles.Objects.RenderingStyles
 
                 context.CurrentStream.LoadBoolean("ShowEdges", out mShowEdges);
                 context.CurrentStream.LoadColor("EdgeColor", out mEdgeColor);
-                context.CurrentStream.LoadFloat("EdgeWidth", ref mEdgeWidth);
+                context.CurrentStream.LoadFloat("EdgeWidth", out mEdgeWidth);
 
                 context.CurrentStream.LoadBoolean("ShowSilhouette", out mShowSilhouette);
                 context.CurrentStream.LoadColor("SilhouetteColor", out mSilhouetteColor);
-                context.CurrentStream.LoadFloat("SilhouetteWidth", ref mSilhouetteWidth);
+                context.CurrentStream.LoadFloat("SilhouetteWidth", out mSilhouetteWidth);
 
                 context.CurrentStream.LoadBoolean("GrayScale", out mGrayScale);
                 context.CurrentStream.LoadHandle("ColorBlend", out mColorBlend);

@@ -109,9 +109,7 @@ namespace Autodesk.Catalyst.Components.Styles.Objects.RenderingStyles
 				context.CurrentStream.PopBase();
 
 				context.CurrentStream.LoadColor("SilhouetteColor", out mSilhouetteColor);
-				// LoadFloat takes the field by ref, so the default of 2.0 may survive when the
-				// entry is absent.
-				context.CurrentStream.LoadFloat("SilhouetteWidth", ref mSilhouetteWidth);
+				context.CurrentStream.LoadFloat("SilhouetteWidth", out mSilhouetteWidth);
 				context.CurrentStream.LoadBoolean("IsFilledColor", out mIsFilledColor);
 				context.CurrentStream.LoadColor("Color", out mColor);
 			}

@@ -153,12 +153,12 @@ namespace Autodesk.Catalyst.Components.Styles.Objects.RenderingStyles
 
 				context.CurrentStream.LoadBoolean("ShowEdges", out mShowEdges);
 				context.CurrentStream.LoadColor("EdgeColor", out mEdgeColor);
-				context.CurrentStream.LoadFloat("EdgeWidth", ref mEdgeWidth);
+				context.CurrentStream.LoadFloat("EdgeWidth", out mEdgeWidth);
 				context.CurrentStream.LoadBoolean("ShowSilhouette", out mShowSilhouette);
 				context.CurrentStream.LoadColor("SilhouetteColor", out mSilhouetteColor);
-				context.CurrentStream.LoadFloat("SilhouetteWidth", ref mSilhouetteWidth);
+				context.CurrentStream.LoadFloat("SilhouetteWidth", out mSilhouetteWidth);
 				context.CurrentStream.LoadBoolean("GrayScale", out mGrayScale);
-				context.CurrentStream.LoadFloat("Opacity", ref mOpacity);
+				context.CurrentStream.LoadFloat("Opacity", out mOpacity);
 				context.CurrentStream.LoadBoolean("AmbientOcclusion", out mAmbientOcclusion);
 				context.CurrentStream.LoadHandle<ColorBlend>("ColorBlend", out mColorBlend);
 			}

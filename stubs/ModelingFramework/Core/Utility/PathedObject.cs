@@ -49,6 +49,12 @@ namespace Autodesk.Catalyst.Components.Core.Utility
             return mPath.ToArray();
         }
 
+        /// <summary>The objects of the path, outermost first.</summary>
+        public IEnumerator<object> GetEnumerator()
+        {
+            return mPath.GetEnumerator();
+        }
+
         /// <summary>The object at the index, 0 being the outermost.</summary>
         public object this[int index]
         {

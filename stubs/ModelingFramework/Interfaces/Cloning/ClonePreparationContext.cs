@@ -72,6 +72,9 @@ namespace Autodesk.Catalyst.Components.Interfaces.Cloning
         /// <summary>Whether the copy takes this object along.</summary>
         public bool IsObjectProcessedForClone(object value)
         {
+            IStorageObjectHandle handle = value as IStorageObjectHandle;
+            if (handle != null)
+                value = handle.Target;
             IStorageObject storageObject = value as IStorageObject;
             return storageObject != null && mIncluded.Contains(storageObject);
         }

@@ -14,7 +14,7 @@ namespace Autodesk.Catalyst.Components.Environments
     using Autodesk.Catalyst.Components.Display;
     using Autodesk.Catalyst.Components.Display.Common;
     using Autodesk.Catalyst.Components.Display.Scene;
-    using Autodesk.Catalyst.Components.Framework.Objects.Application;
+    using static Autodesk.Catalyst.Components.Framework.Objects.Application;
     using Autodesk.Catalyst.Components.Framework.Settings.EnvironmentsSettings;
     using Autodesk.Catalyst.Components.Interfaces.Environments;
     using Autodesk.Catalyst.Components.Interfaces.Names.Settings;
@@ -133,7 +133,7 @@ namespace Autodesk.Catalyst.Components.Environments
         {
             float user_ambient_gain = mEnvInfo.mAmbientLightGain;
 
-            Color ambient_color = ButtonForm.StringToRGBColor (mAmbientLightColor, user_ambient_gain.ToString (System.Globalization.CultureInfo.InvariantCulture));
+            Color ambient_color = Module1.ParseColor (mAmbientLightColor, user_ambient_gain.ToString (System.Globalization.CultureInfo.InvariantCulture));
             mAuxLighting.AmbientLight = ambient_color;   
 
         }
@@ -530,7 +530,7 @@ namespace Autodesk.Catalyst.Components.Environments
 
             mAmbientLightColor = ambientLightColorString;
 
-            Color ambient_color = ButtonForm.StringToRGBColor (mAmbientLightColor, mEnvInfo.mAmbientLightGain.ToString (System.Globalization.CultureInfo.InvariantCulture));
+            Color ambient_color = Module1.ParseColor (mAmbientLightColor, mEnvInfo.mAmbientLightGain.ToString (System.Globalization.CultureInfo.InvariantCulture));
             mAuxLighting.AmbientLight = ambient_color;
 
             // The Lighting element's children are the Light entries, so this must run while the
@@ -618,7 +618,7 @@ namespace Autodesk.Catalyst.Components.Environments
         {
             if (reader.IsStartElement("Background"))
             {
-                Color color = ButtonForm.StringToRGBColor (reader.GetAttribute("RGB"));
+                Color color = Module1.ParseColor (reader.GetAttribute("RGB"));
                 Bitmap bitmap = new Bitmap (2, 2);
                 mBackgroundImage = bitmap;
                 Graphics graphics = Graphics.FromImage (bitmap);
@@ -674,7 +674,7 @@ namespace Autodesk.Catalyst.Components.Environments
                     light.Type = Light.TypeEnum.Directional;
                     if (null != colorString)
                     {
-                        Color the_color = ButtonForm.StringToRGBColor (colorString);
+                        Color the_color = Module1.ParseColor (colorString);
                         light.Color = the_color;
                     }
                     else
@@ -696,7 +696,7 @@ namespace Autodesk.Catalyst.Components.Environments
                     LightInstance instance = new LightInstance (light);
                     if (null != directionString)
                     {
-                        Vector3d vector = (Vector3d) ButtonForm.StringToVector3d (directionString);
+                        Vector3d vector = (Vector3d) Module1.ParseVector (directionString);
                         instance.Direction = vector;
                     }
                     else

@@ -7,7 +7,7 @@ namespace Autodesk.Catalyst.Components.Environments
     using Autodesk.Catalyst.Components.Display;
     using Autodesk.Catalyst.Components.Display.Common;
     using Autodesk.Catalyst.Components.Framework;
-    using Autodesk.Catalyst.Components.Framework.Objects.Application;
+    using static Autodesk.Catalyst.Components.Framework.Objects.Application;
     using Autodesk.Catalyst.Components.Interfaces.Framework;
     using Autodesk.Catalyst.Components.Interfaces.Names.Settings;
     using Autodesk.Catalyst.Components.Interfaces.Storage;

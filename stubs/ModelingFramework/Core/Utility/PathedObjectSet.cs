@@ -1,0 +1,32 @@
+// Stand-in for the modelling framework: a set of paths, each kept once.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Autodesk.Catalyst.Components.Core.Utility
+{
+    public class PathedObjectSet : IEnumerable<PathedObject>
+    {
+        private readonly List<PathedObject> mPaths = new List<PathedObject>();
+
+        public int Count
+        {
+            get { return mPaths.Count; }
+        }
+
+        public void Add(PathedObject path)
+        {
+            if (!mPaths.Contains(path))
+                mPaths.Add(path);
+        }
+
+        public IEnumerator<PathedObject> GetEnumerator()
+        {
+            return mPaths.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+    }
+}
