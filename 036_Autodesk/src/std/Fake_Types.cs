@@ -10,7 +10,6 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.Serialization;
 using System.Security;
 using System.Threading;
-using Autodesk.Catalyst.Freeway.Components.Storage;
 
 namespace std
 {

@@ -1,4 +1,3 @@
-using Autodesk.Catalyst.Freeway.Components.Storage;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -555,6 +554,66 @@ namespace Autodesk.Catalyst.Freeway.Components.FITag
         public static void SuspendNameTagging()
         {
             FIAS.NameMgrSuspend();
+        }
+
+        // Tag to entity: the active document's name manager finds the entity carrying the tag,
+        // or null.
+        public unsafe static void* FIGetBodyFromTag(TagIdType tag)
+        {
+            NameTagData data = new NameTagData(tag.Primary(), tag.Secondary());
+            return FIAS.NameMgrFindBody(&data);
+        }
+
+        public unsafe static void* FIGetFaceFromTag(TagIdType tag)
+        {
+            NameTagData data = new NameTagData(tag.Primary(), tag.Secondary());
+            return FIAS.NameMgrFindFace(&data);
+        }
+
+        public unsafe static void* FIGetEdgeFromTag(TagIdType tag)
+        {
+            NameTagData data = new NameTagData(tag.Primary(), tag.Secondary());
+            return FIAS.NameMgrFindEdge(&data);
+        }
+
+        public unsafe static void* FIGetVertexFromTag(TagIdType tag)
+        {
+            NameTagData data = new NameTagData(tag.Primary(), tag.Secondary());
+            return FIAS.NameMgrFindVertex(&data);
+        }
+
+        // Entity to tag: null when the entity carries no name tag.
+        public unsafe static TagIdType FIGetEntityTag(void* pEntity)
+        {
+            NameTagData data = new NameTagData();
+            return FIAS.NameMgrGetEntityTag(pEntity, &data) ? new TagIdType(&data) : null;
+        }
+
+        public unsafe static void* FIGetFeatureTag(void* pEntity)
+        {
+            return FIAS.FindFeatureTag(pEntity);
+        }
+
+        // User tags are name/value pairs; a name given more than once keeps all its values.
+        public unsafe static void FIGetUserTags(void* pEntity, Dictionary<string, List<string>> userTags)
+        {
+            int count = FIAS.NameMgrGetUserTagCount(pEntity);
+            for (int i = 0; i < count; i++)
+            {
+                string name = FIAS.NameMgrGetUserTagName(pEntity, i);
+                List<string> values;
+                if (!userTags.TryGetValue(name, out values))
+                {
+                    values = new List<string>();
+                    userTags.Add(name, values);
+                }
+                values.Add(FIAS.NameMgrGetUserTagValue(pEntity, i));
+            }
+        }
+
+        public unsafe static void FIAddUserTag(void* pEntity, string name, string value)
+        {
+            FIAS.NameMgrAddUserTag(pEntity, name, value);
         }
     }
 }

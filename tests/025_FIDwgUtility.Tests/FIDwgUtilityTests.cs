@@ -1,0 +1,33 @@
+using System;
+using System.Xml.Linq;
+using Autodesk.Catalyst.Freeway.Components.FIDwgUtility;
+using Xunit;
+
+public class FIDwgUtilityTests
+{
+    [Fact]
+    public void WorkGeometryXml_WrittenThroughSharedWriter_IsAVersionedDocument()
+    {
+        XmlWriteHelper.StartHelper();
+        XmlWriteHelper writer = XmlWriteHelper.WorkGeometryXmlWriter();
+        writer.WriteStartElement("WorkPlane");
+        writer.WriteAttributeString("name", "Plane1");
+        writer.WriteEndElement();
+        XmlWriteHelper.EndHelper();
+
+        XElement root = XDocument.Parse(writer.toString()).Root;
+        Assert.Equal("WorkGeometries", root.Name.LocalName);
+        Assert.Equal("1.0", (string)root.Attribute("version"));
+        Assert.Equal("Plane1", (string)root.Element("WorkPlane").Attribute("name"));
+
+        // The document is closed: ending it again fails instead of writing after its end.
+        Assert.Throws<NullReferenceException>(() => XmlWriteHelper.EndHelper());
+    }
+
+    [Fact]
+    public void DrawingCalls_GoToTheLostNativeHalf()
+    {
+        Assert.Throws<DllNotFoundException>(() => FIDwgUtil.GetCurrentDwgVersion());
+        Assert.Throws<DllNotFoundException>(() => FIDwgUtil.IsLockedByOtherApps("a.dwg"));
+    }
+}
