@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 
-using Autodesk.Catalyst.Components.Core.Interop.Internals;
 using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Body.Objects;
 using Autodesk.Catalyst.Components.Model.Objects;
-using Autodesk.Catalyst.Components.Core.Math.Collision;
 
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.Components.FITag;

@@ -434,7 +434,7 @@ internal partial class Module1
         case FwComponents.Display.Geometry.Text.VerticalTextAlignment.Top:
             result = AcDb.TextVertMode.kTextTop;
             break;
-        case FwComponents.Display.Geometry.Text.VerticalTextAlignment.Middle:
+        case FwComponents.Display.Geometry.Text.VerticalTextAlignment.Center:
             result = AcDb.TextVertMode.kTextVertMid;
             break;
         default:

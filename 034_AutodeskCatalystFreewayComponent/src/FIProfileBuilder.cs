@@ -5,6 +5,7 @@ using Autodesk.Catalyst.Components.Body.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Core;
 using Autodesk.Catalyst.Freeway.Components.FITag;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Materials = Autodesk.Catalyst.Components.Framework.Objects.DocumentMaterials;
 
 namespace Autodesk.Catalyst.Freeway.Components.FISketchUtil
 {

@@ -7,7 +7,6 @@ using System.Drawing;
 using Autodesk.Catalyst.Components.Display.Geometry;
 using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Display.Common;
-using Autodesk.Catalyst.Components.Dimensions.Common;
 
 namespace Autodesk.Catalyst.Components.Dimensions.Graphics
 {
@@ -40,8 +39,8 @@ namespace Autodesk.Catalyst.Components.Dimensions.Graphics
 
             //set line apperance properties
             LineAppearance lineProp = new LineAppearance(topNode._StorageProvider);
-            lineProp.Style = LineAppearance.LineStyle.Solid;
-            lineProp.Space = LineAppearance.WeightSpace.Model;
+            lineProp.Style = LineAppearance.LineStyle.Unweighted;
+            lineProp.Space = LineAppearance.WeightSpace.ModelSpace;
             lineProp.Weight = dimension.DimensionStyle.LineStyle.LineWeight;
             lineProp.Color = dimension.DimensionStyle.LineStyle.LineColor;
 

@@ -2,11 +2,10 @@ using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Display.Attributes;
 using Autodesk.Catalyst.Components.Display.Common;
 using Autodesk.Catalyst.Components.Display.Geometry;
-using Autodesk.Catalyst.Components.Display.Geometry.Text;
 using Autodesk.Catalyst.Components.Display.Scene;
 using Autodesk.Catalyst.Components.Dimensions.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Display;
-using Autodesk.Catalyst.Components.Styles.Objects;
+using CommonStyle = Autodesk.Catalyst.Components.Styles.Objects.CommonStyle;
 using System;
 using Size = System.Drawing.Size;
 using System.Drawing;
@@ -74,7 +73,7 @@ namespace Autodesk.Catalyst.Components.Dimensions.Graphics
                 var realOut = textOutline < textOutCorner ? textOutline : textOutCorner;
                 textHigh = lengthScreenToWorld * realOut;
             }
-            var lines = new Lines(topNode._StorageProvider, LineFormat.LineList);
+            var lines = new Lines(topNode._StorageProvider, LineFormat.t_Lines);
             var leaderLength = linearDimension.PointOnDimension - boundedplane.point3;
             // Zero or less means PointOnDimension lies between point3 and point4, so the label
             // sits inside the span; positive means it lies outside.
@@ -157,7 +156,7 @@ namespace Autodesk.Catalyst.Components.Dimensions.Graphics
                               (float) boundedplane.point3.x, (float) boundedplane.point3.y, (float) boundedplane.point3.z,
                           };
             var outline1Ind = new[] {0, 1, 2, 3};
-            var line1 = new Lines(topNode._StorageProvider, LineFormat.LineList);
+            var line1 = new Lines(topNode._StorageProvider, LineFormat.t_Lines);
             line1.Positions = outline1Pos;
             line1.Indices = outline1Ind;
             line1.PrimitiveCount = 2;

@@ -1,11 +1,7 @@
 using System;
 using System.Drawing;
-using Autodesk.Catalyst.Components.Dimensions.Interfaces.Editors;
 using Autodesk.Catalyst.Components.Core.Math;
-using Autodesk.Catalyst.Components.Core.Database.Objects;
 using Autodesk.Catalyst.Components.Dimensions.Objects;
-using Autodesk.Catalyst.Components.Dimensions.UI;
-using Autodesk.Catalyst.Components.Display.Gizmo;
 using Autodesk.Catalyst.Components.Display.Scene;
 using Autodesk.Catalyst.Components.Dimensions.Settings;
 using Autodesk.Catalyst.Components.Framework.Objects;
@@ -43,7 +39,7 @@ namespace Autodesk.Catalyst.Components.Dimensions.Graphics
         /// </summary>
         void Transfer(DimensionRadial radialDimension, Autodesk.Catalyst.Components.Display.Scene.Group topNode)
 		{
-			topNode.Attributes.SetVisibility(radialDimension.Visibility, Autodesk.Catalyst.Components.Display.Attributes.VisibilityFlags.All);
+			topNode.Attributes.SetVisibility(radialDimension.Visibility, 159);
             TransferStyle(radialDimension, topNode);
 		    Autodesk.Catalyst.Components.Display.Geometry.Text dimText = null;
             // Text is created only when it is shown. When it is hidden, dimText stays null and the
@@ -69,7 +65,7 @@ namespace Autodesk.Catalyst.Components.Dimensions.Graphics
                 showLeaderLine = false;
             }
 
-            Autodesk.Catalyst.Components.Display.Geometry.Lines leaderLine = new Autodesk.Catalyst.Components.Display.Geometry.Lines(topNode._StorageProvider, Autodesk.Catalyst.Components.Interfaces.Display.LineFormat.Independent);
+            Autodesk.Catalyst.Components.Display.Geometry.Lines leaderLine = new Autodesk.Catalyst.Components.Display.Geometry.Lines(topNode._StorageProvider, Autodesk.Catalyst.Components.Interfaces.Display.LineFormat.t_LineStrip);
             Point3d startVetex = radialDimension.CircleCenter;
             // When the circle is too small on screen, the line starts at the rim instead of the
             // centre, so it is not drawn across the arrow.
@@ -210,16 +206,16 @@ namespace Autodesk.Catalyst.Components.Dimensions.Graphics
 
 			switch (request.Flags)
 			{
-			case Autodesk.Catalyst.Components.Interfaces.Display.UpdateFlags.Highlighted:
+			case Autodesk.Catalyst.Components.Interfaces.Display.UpdateFlags.Highlight:
 			        HighLight(nodePath);
 				break;
-			case Autodesk.Catalyst.Components.Interfaces.Display.UpdateFlags.Unhighlighted:
+			case Autodesk.Catalyst.Components.Interfaces.Display.UpdateFlags.Unhighlight:
 				UnHighLight(nodePath);
 				break;
-			case Autodesk.Catalyst.Components.Interfaces.Display.UpdateFlags.Selected:
+			case Autodesk.Catalyst.Components.Interfaces.Display.UpdateFlags.Select:
 				Select(nodePath);
 				break;
-			case Autodesk.Catalyst.Components.Interfaces.Display.UpdateFlags.Unselected:
+			case Autodesk.Catalyst.Components.Interfaces.Display.UpdateFlags.Unselect:
 				UnSelect(nodePath);
 				break;
 			// Any flag other than the four highlight and selection states causes a full rebuild.

@@ -9,11 +9,8 @@ using Autodesk.Catalyst.Components.Interfaces.Display;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Components.Interfaces.Types;
 using Autodesk.Catalyst.Components.Model.Objects;
-using Autodesk.Catalyst.Components.Model.Objects.Containers;
-using Autodesk.Catalyst.Components.Display.Foundation;
 using Autodesk.Catalyst.Components.Display.Geometry;
 using Autodesk.Catalyst.Components.Display.Attributes;
-using Autodesk.Catalyst.Components.Dimensions.Common;
 
 namespace Autodesk.Catalyst.Components.Dimensions.Objects
 {

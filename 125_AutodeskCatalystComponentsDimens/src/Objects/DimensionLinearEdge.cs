@@ -8,7 +8,6 @@ using Autodesk.Catalyst.Components.Interfaces.Display;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Components.Interfaces.Types;
 using Autodesk.Catalyst.Components.Model.Objects;
-using Autodesk.Catalyst.Components.Model.Objects.Containers;
 
 namespace Autodesk.Catalyst.Components.Dimensions.Objects
 {
@@ -110,8 +109,7 @@ namespace Autodesk.Catalyst.Components.Dimensions.Objects
                 context.CurrentStream.PushBase("DimensionLinear");
                 base.Load( context );
                 context.CurrentStream.PopBase();
-                // Passed by ref so the loader fills the existing field.
-                context.CurrentStream.LoadPathedObject<Edge>("Edge", ref mEdge);
+                context.CurrentStream.LoadPathedObject<Edge>("Edge", out mEdge);
             }
         }
 

@@ -7,7 +7,6 @@ using Autodesk.Catalyst.Components.Interfaces.Display;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Components.Interfaces.Types;
 using Autodesk.Catalyst.Components.Model.Objects;
-using Autodesk.Catalyst.Components.Model.Objects.Containers;
 
 namespace Autodesk.Catalyst.Components.Dimensions.Objects
 {

@@ -1,5 +1,3 @@
-using Autodesk.Catalyst.Components.Dimensions.Interfaces.Objects;
-using Autodesk.Catalyst.Components.Core.Database.Objects;
 using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Dimensions.Settings;
 using Autodesk.Catalyst.Components.Framework.Objects;
@@ -7,8 +5,6 @@ using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Components.Dimensions.PlugIn;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Display;
-using Autodesk.Catalyst.Components.Dimensions.Extensions;
-using Autodesk.Catalyst.Components.Interfaces.Editors;
 using Autodesk.Catalyst.Components.Body.Objects;
 using Autodesk.Catalyst.Components.Display.Geometry;
 
@@ -80,8 +76,8 @@ namespace Autodesk.Catalyst.Components.Dimensions.Objects
                 context.CurrentStream.PushBase("DimensionLinear");
                 base.Load(context);
                 context.CurrentStream.PopBase();
-                context.CurrentStream.LoadPathedObject<Vertex>("Vertex1", ref mVertex1);
-                context.CurrentStream.LoadPathedObject<Vertex>("Vertex2", ref mVertex2);
+                context.CurrentStream.LoadPathedObject<Vertex>("Vertex1", out mVertex1);
+                context.CurrentStream.LoadPathedObject<Vertex>("Vertex2", out mVertex2);
             }
         }
 	}

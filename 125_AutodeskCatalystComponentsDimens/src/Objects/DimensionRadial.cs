@@ -1,14 +1,10 @@
 using Autodesk.Catalyst.Components.Body;
-using Autodesk.Catalyst.Components.Core.Attributes;
 using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Dimensions.Graphics;
 using Autodesk.Catalyst.Components.Dimensions.Objects.FakeMoniker;
 using Autodesk.Catalyst.Components.Dimensions.Properties;
 using Autodesk.Catalyst.Components.Display.Common;
-using Autodesk.Catalyst.Components.Display.Geometry.Text;
-using Autodesk.Catalyst.Components.Model.Commands;
 using Autodesk.Catalyst.Components.Model.Objects;
-using Autodesk.Catalyst.Components.Model.CompToGeometryArray;
 using Autodesk.Catalyst.Components.Interfaces.Display;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Components.Interfaces.Types;
@@ -93,14 +89,14 @@ namespace Autodesk.Catalyst.Components.Dimensions.Objects
         /// away from the circle. The result depends on the current view, so it can change when the
         /// view rotates.
         /// </summary>
-        public TextAlignment TextAlignment
+        public Autodesk.Catalyst.Components.Display.Geometry.Text.TextAlignment TextAlignment
         {
             get
             {
                 var center = View.WorldToWindow(CircleCenter);
                 return View.WorldToWindow(mSegmentPosition).x > center.x
-                    ? TextAlignment.LeftMiddle
-                    : TextAlignment.RightMiddle;
+                    ? Autodesk.Catalyst.Components.Display.Geometry.Text.TextAlignment.Left
+                    : Autodesk.Catalyst.Components.Display.Geometry.Text.TextAlignment.Right;
             }
         }
 

@@ -3,15 +3,8 @@ using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Components.Display.Scene;
 using Autodesk.Catalyst.Components.Display.Geometry;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
-using Autodesk.Catalyst.Components.Interfaces.Display.Gizmo;
 using Autodesk.Catalyst.Components.Interfaces.Display;
-using Autodesk.Catalyst.Components.Interfaces.Editors;
-using Autodesk.Catalyst.Components.Dimensions.Interfaces.Objects;
-using Autodesk.Catalyst.Components.Dimensions.Interfaces.Editors;
-using Autodesk.Catalyst.Components.Dimensions.Editors;
 using Autodesk.Catalyst.Components.Model.Events;
-using Autodesk.Catalyst.Components.Interfaces.Events;
-using Autodesk.Catalyst.Components.Core.Database.Objects;
 using Autodesk.Catalyst.Components.Dimensions.PlugIn;
 
 

@@ -1,14 +1,10 @@
 using Autodesk.Catalyst.Components.Styles.Objects.CommonStyle;
 using Autodesk.Catalyst.Components.Interfaces.Style;
-using Autodesk.Catalyst.Components.Styles.Enumerations;
 using Autodesk.Catalyst.Components.Dimensions.Settings;
 using Autodesk.Catalyst.Components.Framework.Objects;
-using Autodesk.Catalyst.Components.Interfaces.Events;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Components.Dimensions.PlugIn;
-using Autodesk.Catalyst.Components.Interfaces.Enumerations;
 using Autodesk.Catalyst.Components.Interfaces.Types;
-using Autodesk.Catalyst.Components.Core.Database.Objects;
 
 namespace Autodesk.Catalyst.Components.Dimensions.Objects
 {

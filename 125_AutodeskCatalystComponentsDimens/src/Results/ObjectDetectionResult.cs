@@ -1,7 +1,6 @@
 using Autodesk.Catalyst.Components.Dimensions.Objects;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Components.Core.Math;
-using Autodesk.Catalyst.Components.Dimensions.Common;
 
 namespace Autodesk.Catalyst.Components.Dimensions.Results
 {

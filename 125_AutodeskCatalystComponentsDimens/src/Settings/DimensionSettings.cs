@@ -16,7 +16,7 @@ namespace Autodesk.Catalyst.Components.Dimensions.Settings
         /// Unset fields keep the zero value of their enum.
         /// </summary>
         ArrowType mLeaderType;
-        ArrowSize mLeaderSize = ArrowSize.Medium;
+        ArrowSize mLeaderSize = ArrowSize.Middle;
         float mLineWeight = 1.0f;
         /// <summary>
         /// Colors are kept as KnownColor and turned into Color only in UpdateDimensionStyle.

@@ -1,11 +1,8 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using Autodesk.Catalyst.Components.Body.Objects;
-using Autodesk.Catalyst.Components.Framework.Utility;
-using Autodesk.Catalyst.Components.Framework.Adorners;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Interfaces.Display;
-using Autodesk.Catalyst.Components.Interfaces.Framework.Objects;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Adorners.Adorners;
 
@@ -35,7 +32,7 @@ namespace Autodesk.Catalyst.Components.Body.Adorners
 		private static HighlightAdornerStyles MapToHighlightStyle(MeshAdornerStyles style)
 		{
 			// Default to Highlight to avoid a compile error.  Should never be used.
-			HighlightAdornerStyles result = HighlightAdornerStyles.Highlight;
+			HighlightAdornerStyles result = HighlightAdornerStyles.None;
 
 			// Choose the appropriate highlight rendering style for the specified MeshAdornerStyle
 			switch (style)

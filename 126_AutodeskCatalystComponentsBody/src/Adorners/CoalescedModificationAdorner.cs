@@ -65,7 +65,7 @@ namespace Autodesk.Catalyst.Components.Body.Adorners
 					imposterGroup.Attributes.Add(visibility);
 					// The imposter group's attributes get the PerFrame longevity setting with a
 					// value of 0.
-					imposterGroup.Attributes.SetLongevity(LongevityAttribute.Durations.PerFrame, 0);
+					imposterGroup.Attributes.SetLongevity(LongevityAttribute.Durations.Dynamic, 0);
 				}
 
 				if (imposterGroup != null)

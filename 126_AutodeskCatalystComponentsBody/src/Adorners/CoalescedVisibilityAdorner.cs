@@ -3,7 +3,6 @@ using Autodesk.Catalyst.Components.Adorners.Adorners;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Display.Scene;
 using Autodesk.Catalyst.Components.Framework.Objects;
-using Autodesk.Catalyst.Components.Interfaces.Assert;
 using Autodesk.Catalyst.Components.Body.Objects;
 using Autodesk.Catalyst.Components.Display.Attributes;
 
@@ -70,7 +69,7 @@ namespace Autodesk.Catalyst.Components.Body.Adorners
                 {
                     // Create a traversal attribute to disable adornment interest
 
-                    mTraversal = new TraversalAttribute(null,TraversalFlags.TraverseIntersections);
+                    mTraversal = new TraversalAttribute(null,TraversalFlags.Picking);
                     // Limiting traversal to intersections on the container is what turns off
                     // adornment interest for the shape's regular graphics.
                     mContainer.Attributes.Add(mTraversal);

@@ -91,10 +91,10 @@ namespace Autodesk.Catalyst.Components.Body.Adorners
                 Common.LineAppearance appearance = new Common.LineAppearance(Storage.GlobalStorageProvider.Instance);
 
                 appearance.Color = System.Drawing.Color.Yellow;
-                appearance.Style = Common.LineAppearance.LineStyle.LineStyleContinuous;
+                appearance.Style = Common.LineAppearance.LineStyle.Weighted;
                 // Weight 2 is measured in screen coordinates, and the attribute is added at
                 // priority 32.
-                appearance.Space = Common.LineAppearance.WeightSpace.ScreenCoordinates;
+                appearance.Space = Common.LineAppearance.WeightSpace.ViewSpace;
                 appearance.Weight = 2.0f;
 
                 Attributes.LineAppearanceAttribute appearanceAttr = new Attributes.LineAppearanceAttribute(appearance);

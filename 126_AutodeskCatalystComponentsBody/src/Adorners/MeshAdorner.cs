@@ -22,14 +22,14 @@ namespace Autodesk.Catalyst.Components.Body.Adorners
         /// </summary>
         private static HighlightAdornerStyles MapToHighlightStyle(MeshAdornerStyles style)
         {
-            HighlightAdornerStyles hStyle = HighlightAdornerStyles.ManipulationHighlight;
+            HighlightAdornerStyles hStyle = HighlightAdornerStyles.None;
             switch (style)
             {
                 case MeshAdornerStyles.Selection:
-                    hStyle = HighlightAdornerStyles.SelectionHighlight;
+                    hStyle = HighlightAdornerStyles.Selection;
                     break;
                 case MeshAdornerStyles.SelectionPreview:
-                    hStyle = HighlightAdornerStyles.PreSelectionHighlight;
+                    hStyle = HighlightAdornerStyles.SelectionPreview;
                     break;
                 default:
                     break;

@@ -3,12 +3,9 @@ using System;
 using Autodesk.Catalyst.Components.Interfaces.Display;
 
 using Autodesk.Catalyst.Components.Display.Scene;
-using Autodesk.Catalyst.Components.Core.Storage;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Body.Objects;
-using Autodesk.Catalyst.Components.Interfaces.Geometry;
 using Autodesk.Catalyst.Components.Display.Attributes;
-using Autodesk.Catalyst.Components.Display.Display;
 using Autodesk.Catalyst.Components.Display.Geometry;
 using Autodesk.Catalyst.Components.Body;
 

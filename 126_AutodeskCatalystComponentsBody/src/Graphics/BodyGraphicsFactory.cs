@@ -7,6 +7,7 @@ using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Core;
 using Autodesk.Catalyst.Components.Interfaces.Display;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
+using Attribute = Autodesk.Catalyst.Components.Display.Attributes.Attribute;
 
 namespace Autodesk.Catalyst.Components.Body.Graphics
 {

@@ -43,7 +43,7 @@ namespace Autodesk.Catalyst.Components.Body.Graphics
         /// Makes one child visible through the coalesced node. Paths of two entries or fewer are
         /// ignored.
         /// </summary>
-        protected void OnShowCoalescedChild(Body body, NodePath nodePath, bool bForSelect)
+        protected void OnShowCoalescedChild(Objects.Body body, NodePath nodePath, bool bForSelect)
         {
             if (nodePath.Count > 2)
             {
@@ -55,13 +55,13 @@ namespace Autodesk.Catalyst.Components.Body.Graphics
                 coalescedPath.PushLast(nodePath.PopFirst());
 
                 // Let the coalesced node traverse to the individual child
-                TraversalAttribute traversal = new TraversalAttribute(new NodePath(nodePath), TraversalFlags.Include);
+                TraversalAttribute traversal = new TraversalAttribute(new NodePath(nodePath), TraversalFlags.All);
                 traversal.OverridePath = coalescedPath;
                 traversal.ClientId = 128;
                 coalescedPath.Last.Attributes.Add(traversal);
                 // Client id 198 tags this transient longevity so OnHideCoalescedChild can remove
                 // it by that id.
-                nodePath.Last.Attributes.SetLongevity(LongevityAttribute.Durations.Transient, 198);
+                nodePath.Last.Attributes.SetLongevity(LongevityAttribute.Durations.Temporary, 198);
 
                 NodePath vizPath = new NodePath(coalescedPath);
                 vizPath.PushLast(nodePath);
@@ -83,7 +83,7 @@ namespace Autodesk.Catalyst.Components.Body.Graphics
         /// Undoes OnShowCoalescedChild, splitting the path the same way so the traversal and group
         /// entry match the ones that were added.
         /// </summary>
-        protected void OnHideCoalescedChild(Body body, NodePath nodePath, bool bForSelect)
+        protected void OnHideCoalescedChild(Objects.Body body, NodePath nodePath, bool bForSelect)
         {
             if (nodePath.Count > 2)
             {
@@ -100,7 +100,7 @@ namespace Autodesk.Catalyst.Components.Body.Graphics
                     for (int i = 0; i < traversals.Count; i++)
                     {
                         TraversalAttribute traversal = traversals[i] as TraversalAttribute;
-                        if (traversal != null && traversal.TraversalFlag == TraversalFlags.Include && traversal.TraversalPath.Equals(nodePath))
+                        if (traversal != null && traversal.TraversalFlag == TraversalFlags.All && traversal.TraversalPath.Equals(nodePath))
                         {
                             coalescedPath.Last.Attributes.Remove(traversal);
                             break;

@@ -128,7 +128,7 @@ namespace Autodesk.Catalyst.Components.Body.Graphics
                     linesNode.Attributes.SetVisibility(false, BodyImplClient, CoalescedVisibilityFlags);
                     // Selection stays Always plus Accelerated, so the hidden nodes can still be
                     // picked through the coalition.
-                    linesNode.Attributes.SetSelectability(Selectability.Always | Selectability.Accelerated, BodyImplClient);
+                    linesNode.Attributes.SetSelectability(Selectability.SelectableAlways, BodyImplClient);
                     // Disable the line list within coalition.
                     linesNode.Attributes.Add(new DisabledAttribute(BodyImplDisabledClient));
                 }
@@ -137,7 +137,7 @@ namespace Autodesk.Catalyst.Components.Body.Graphics
                 {
                     // Wipe out any vizibility and selectability settings.
                     edgesNode.Attributes.SetVisibility(false, BodyImplClient, CoalescedVisibilityFlags);
-                    edgesNode.Attributes.SetSelectability(Selectability.Always | Selectability.Accelerated, BodyImplClient);
+                    edgesNode.Attributes.SetSelectability(Selectability.SelectableAlways, BodyImplClient);
                     // Disable the line list within coalition.
                     edgesNode.Attributes.Add(new DisabledAttribute(BodyImplDisabledClient));
                 }

@@ -1,6 +1,5 @@
 using System;
 using Autodesk.Catalyst.Components.Interfaces.Display;
-using Autodesk.Catalyst.Components.Interfaces.Drawing;
 using Autodesk.Catalyst.Components.Display.Scene;
 using Autodesk.Catalyst.Components.Display.Attributes;
 using Autodesk.Catalyst.Components.Body.Objects;
@@ -46,7 +45,7 @@ namespace Autodesk.Catalyst.Components.Body.Graphics
         #endregion
         #region Adjust body states
         // Dissapears the individual faces and adds the coalesced face to be drawing. 
-        internal void AdjustBodyStates(Body body, Group bodyNode)
+        internal void AdjustBodyStates(Objects.Body body, Group bodyNode)
         {
             // While coalesced meshes exist, the per-face mesh and face nodes are hidden,
             // unselectable and disabled, so each face is drawn only once, in the merged node.
@@ -62,14 +61,14 @@ namespace Autodesk.Catalyst.Components.Body.Graphics
                     nodeMeshes.Attributes.SetVisibility(false, 128);
 
                     // make it unselectable.
-                    nodeMeshes.Attributes.SetSelectability( Selectability.All, 128);
+                    nodeMeshes.Attributes.SetSelectability( Selectability.SelectableAlways, 128);
                     // make it unselectable and undraggable
                     nodeMeshes.Attributes.Add( new DisabledAttribute( 190));
                 }
                 if (nodeFaces != null)
                 {
                     nodeFaces.Attributes.SetVisibility(false, 128);
-                    nodeFaces.Attributes.SetSelectability( Selectability.All, 128);
+                    nodeFaces.Attributes.SetSelectability( Selectability.SelectableAlways, 128);
                     // make it unselectable and undraggable
                     nodeFaces.Attributes.Add( new DisabledAttribute( 190));
                 }
@@ -100,14 +99,14 @@ namespace Autodesk.Catalyst.Components.Body.Graphics
         /// Has an effect only while the body has coalesced meshes; otherwise the children are drawn
         /// on their own.
         /// </summary>
-        internal void ShowCoalescedChild(Body body, NodePath nodePath, bool bForSelect)
+        internal void ShowCoalescedChild(Objects.Body body, NodePath nodePath, bool bForSelect)
         {
             if (body.CoalescedMeshes.Count > 0)
             {
                 OnShowCoalescedChild(body, nodePath, bForSelect);
             }
         }
-        internal void HideCoalescedChild(Body body, NodePath nodePath, bool bForSelect)
+        internal void HideCoalescedChild(Objects.Body body, NodePath nodePath, bool bForSelect)
         {
             if (body.CoalescedMeshes.Count > 0)
             {

@@ -1,18 +1,12 @@
 using Autodesk.Catalyst.Components.Body.Objects;
 using Autodesk.Catalyst.Components.Body.Interfaces;
-using Autodesk.Catalyst.Components.Core.Geometry;
 using Autodesk.Catalyst.Components.Core.Math;
-using Autodesk.Catalyst.Components.Core.Types;
 using Autodesk.Catalyst.Components.Core.Utility;
-using Autodesk.Catalyst.Components.Core.Visitors;
 using Autodesk.Catalyst.Components.Display.Common;
 using Autodesk.Catalyst.Components.Display.Attributes;
 using Autodesk.Catalyst.Components.Display.Scene;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Display;
-using Autodesk.Catalyst.Components.Interfaces.Flags;
-using Autodesk.Catalyst.Components.Interfaces.Parameters;
-using Autodesk.Catalyst.Components.Interfaces.Qualifiers;
 
 namespace Autodesk.Catalyst.Components.Body.Graphics
 {

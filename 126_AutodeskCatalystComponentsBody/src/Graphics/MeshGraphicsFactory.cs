@@ -280,7 +280,7 @@ namespace Autodesk.Catalyst.Components.Body.Graphics
                     graphicsTexture.TextureMatrix = texMap.TextureMatrix;
                     // Every decal texture mirrors at its edges and is flagged as a decal, whatever
                     // the source map says.
-                    graphicsTexture.TextureAddress = Interfaces.Core.TextureAddress.Mirror;
+                    graphicsTexture.TextureAddress = Components.Interfaces.Display.TextureAddress.Mirror;
                     graphicsTexture.Decal = true;
                     C.Common.TextureMapItem textureMapItem;
 

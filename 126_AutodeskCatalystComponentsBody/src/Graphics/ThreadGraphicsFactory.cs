@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 
 using Autodesk.Catalyst.Components.Interfaces.Display;
-using Autodesk.Catalyst.Components.Interfaces.Flags;
 
 using Autodesk.Catalyst.Components.Core.Math;
-using Autodesk.Catalyst.Components.Core.Visitors;
 using Autodesk.Catalyst.Components.Core.Utility;
 
 using Autodesk.Catalyst.Components.Display.Scene;
@@ -13,7 +11,6 @@ using Autodesk.Catalyst.Components.Display.Common;
 
 using Autodesk.Catalyst.Components.Body.Objects;
 using Autodesk.Catalyst.Components.Body.Adorners;
-using Autodesk.Catalyst.Components.Core.Types;
 
 
 namespace Autodesk.Catalyst.Components.Body.Graphics

@@ -34,17 +34,17 @@ namespace Autodesk.Catalyst.Components.Body.Migrators
 
             // Only nodes whose selectability attribute belongs to the body client are changed, so
             // settings made by other clients survive.
-            if (node != null && node.Attributes != null && (node.Attributes.AttributeTypes & AttributeTypes.Selectability) > 0 && node.Attributes.SelectabilityAttribute.ClientId == BodyImplClient)
+            if (node != null && node.Attributes != null && (node.Attributes.AttributeTypes & Attribute.AttributeTypes.Selectability) > 0 && node.Attributes.SelectabilityAttribute.ClientId == BodyImplClient)
             {
                 // If a body is either "Surface" or "WireFrame", selection flags is set to Always (3).
                 // In order to replicate the old behavior, we need to add "Accelerated" because the
                 // bodies have been set to be Transient (default) in this migrator, which does not
                 // default the bodies to be accelerated for CCV.
-                if (node.Attributes.Selectability == Selectability.Always)
+                if (node.Attributes.Selectability == Selectability.SelectableAlways)
                 {
-                    // Adds Accelerated only when the selectability is exactly Always. Any other
-                    // combination stays as it is.
-                    node.Attributes.SelectabilityAttribute.Selectability = Selectability.Always | Selectability.Accelerated;
+                    // The display has no accelerated selectability (the area selection accelerator
+                    // was removed), so Always stays Always.
+                    node.Attributes.SelectabilityAttribute.Selectability = Selectability.SelectableAlways;
                 }
             }
         }
@@ -53,7 +53,7 @@ namespace Autodesk.Catalyst.Components.Body.Migrators
         {
             Autodesk.Catalyst.Components.Display.Scene.Node node = displayNode.GraphicsCache as Autodesk.Catalyst.Components.Display.Scene.Node;
 
-            if (node != null && node.Attributes != null && (node.Attributes.AttributeTypes & AttributeTypes.Selectability) > 0 && node.Attributes.SelectabilityAttribute.ClientId == BodyImplClient)
+            if (node != null && node.Attributes != null && (node.Attributes.AttributeTypes & Attribute.AttributeTypes.Selectability) > 0 && node.Attributes.SelectabilityAttribute.ClientId == BodyImplClient)
             {
                 // Coalesced nodes are made always traversable, so selection can reach their
                 // participants.

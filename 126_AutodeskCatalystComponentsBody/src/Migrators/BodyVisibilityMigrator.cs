@@ -23,7 +23,7 @@ namespace Autodesk.Catalyst.Components.Body.Migrators
                 // whose graphics cache is not a Node, or that has no such attribute, is left as
                 // loaded.
                 var attrib = dnNode.Attributes.GetAttributeByAttributeTypeAndClientId(
-                    Attribute.AttributeTypes.Trait,
+                    Attribute.AttributeTypes.Visibility,
                     151);
 
                 if (attrib != null)

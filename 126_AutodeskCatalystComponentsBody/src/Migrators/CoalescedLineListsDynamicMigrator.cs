@@ -40,7 +40,7 @@ namespace Autodesk.Catalyst.Components.Body.Migrators
             {
                 // Marks the node Transient under the body client id. This relies on the edge
                 // visibility migration having already reset the states.
-                node.Attributes.SetLongevity(LongevityAttribute.Durations.Transient, BodyImplClient);
+                node.Attributes.SetLongevity(LongevityAttribute.Durations.Temporary, BodyImplClient);
             }
         }
         

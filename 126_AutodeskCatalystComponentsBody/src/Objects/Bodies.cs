@@ -17,6 +17,11 @@ namespace Autodesk.Catalyst.Components.Body.Objects
       private LinkedList<StorageObjectHandle<Body>> mBodies = null;
       private StorageObjectHandle<IStorageObject> mGraphicsCache = null;
 
+      // Stored versions (the factory registers version 2).
+      protected const ulong VERSION_ORIGINAL_0 = 0;
+      protected const ulong VERSION_ORIGINAL_1 = 1;
+      protected const ulong VERSION_FIX_DESTRUCTOR_2 = 2;
+
       public Bodies(IStorageObject owner) : base(owner.StorageProvider)
       {
          mOwner = new StorageObjectHandle<IStorageObject>(owner);
@@ -159,7 +164,7 @@ namespace Autodesk.Catalyst.Components.Body.Objects
       {
          // Events fire only when the owner is a component definition; other owners add or remove
          // without any notice.
-         var document = body.Owner as Interfaces.Framework.IComponentDefinition;
+         var document = body.Owner as Components.Interfaces.Framework.IComponentDefinition;
          if (null != document)
          {
             var da = document.Document as Framework.Objects.Document;
@@ -170,7 +175,7 @@ namespace Autodesk.Catalyst.Components.Body.Objects
 
       public void FireRemoveEvent(Body body)
       {
-         var document = body.Owner as Interfaces.Framework.IComponentDefinition;
+         var document = body.Owner as Components.Interfaces.Framework.IComponentDefinition;
          if (null != document)
          {
             var da = document.Document as Framework.Objects.Document;
@@ -206,8 +211,8 @@ namespace Autodesk.Catalyst.Components.Body.Objects
             context.CurrentStream.PopBase();
             context.CurrentStream.LoadHandle<IStorageObject>("Owner", out mOwner);
             context.CurrentStream.LoadLinkedListHandles<Body>("Bodies", out mBodies);
-            Interfaces.Storage.StorageObject storageObject = null;
-            context.CurrentStream.LoadStorageObject<Interfaces.Storage.StorageObject>("GraphicsCache", out storageObject);
+            Components.Interfaces.Storage.StorageObject storageObject = null;
+            context.CurrentStream.LoadStorageObject<Components.Interfaces.Storage.StorageObject>("GraphicsCache", out storageObject);
             Display.Graph.DisplayNodeGraphicsCache graphicsCache = storageObject as Display.Graph.DisplayNodeGraphicsCache;
             if (graphicsCache != null)
             {

@@ -7,11 +7,9 @@ using Autodesk.Catalyst.Components.Body.Traits.VisibilityTraits;
 using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Display.Graph;
-using Autodesk.Catalyst.Components.Interfaces.Adorners;
 using Autodesk.Catalyst.Components.Interfaces.Core;
 using Autodesk.Catalyst.Components.Interfaces.Display;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
-using Autodesk.Catalyst.Components.Interfaces.Nesting;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Components.Interfaces.Traits;
 using Autodesk.Catalyst.Components.Interfaces.Types;
@@ -240,7 +238,7 @@ namespace Autodesk.Catalyst.Components.Body.Objects
 
                 // update meshes
                 TypedPathedObject<IDisplayNode, IDisplayNode> meshes = new TypedPathedObject<IDisplayNode, IDisplayNode>(this);
-                IDisplayNodeGraphicsFactoryUpdateRequest upreq = new DisplayNodeGraphicsFactoryUpdateRequest(meshes, UpdateFlags.MaterialUpdated);
+                DisplayNodeGraphicsFactoryUpdateRequest upreq = new DisplayNodeGraphicsFactoryUpdateRequest(meshes, UpdateFlags.MaterialUpdated);
                 meshes.Object.GraphicsFactory.Update(upreq);
 
                 // note - must be two separate calls so we don't get sticky color states
@@ -260,7 +258,7 @@ namespace Autodesk.Catalyst.Components.Body.Objects
 
                 // update meshes
                 TypedPathedObject<IDisplayNode, IDisplayNode> meshes = new TypedPathedObject<IDisplayNode, IDisplayNode>(this);
-                IDisplayNodeGraphicsFactoryUpdateRequest upreq = new DisplayNodeGraphicsFactoryUpdateRequest(meshes, UpdateFlags.MaterialUpdated);
+                DisplayNodeGraphicsFactoryUpdateRequest upreq = new DisplayNodeGraphicsFactoryUpdateRequest(meshes, UpdateFlags.MaterialUpdated);
                 meshes.Object.GraphicsFactory.Update(upreq);
 
                 Coalesce();
@@ -280,7 +278,7 @@ namespace Autodesk.Catalyst.Components.Body.Objects
                     mProteinMaterialResolution = value;
                     // update meshes
                     TypedPathedObject<IDisplayNode, IDisplayNode> meshes = new TypedPathedObject<IDisplayNode, IDisplayNode>(this);
-                    IDisplayNodeGraphicsFactoryUpdateRequest upreq = new DisplayNodeGraphicsFactoryUpdateRequest(meshes, UpdateFlags.MaterialUpdated, UpdateTiming.Immediate);
+                    DisplayNodeGraphicsFactoryUpdateRequest upreq = new DisplayNodeGraphicsFactoryUpdateRequest(meshes, UpdateFlags.MaterialUpdated, UpdateTiming.Immediate);
                     meshes.Object.GraphicsFactory.Update(upreq);
                 }
             }
@@ -449,7 +447,7 @@ namespace Autodesk.Catalyst.Components.Body.Objects
         {
             // The body is responsible for coalescing all of its payloads so that they are properly rendered.
             TypedPathedObject<IDisplayNode, IDisplayNode> meshes = new TypedPathedObject<IDisplayNode, IDisplayNode>(this);
-            IDisplayNodeGraphicsFactoryUpdateRequest upreq = new DisplayNodeGraphicsFactoryUpdateRequest(meshes, UpdateFlags.CoalescedRepresentation, (uint)DisplayLayers.COALESCED);
+            DisplayNodeGraphicsFactoryUpdateRequest upreq = new DisplayNodeGraphicsFactoryUpdateRequest(meshes, UpdateFlags.CoalescedRepresentation, (uint)DisplayLayers.COALESCED);
             meshes.Object.GraphicsFactory.Update(upreq);
         }
 
@@ -491,7 +489,7 @@ namespace Autodesk.Catalyst.Components.Body.Objects
 
             TypedPathedObject<IDisplayNode, IDisplayNode> graphNode = new TypedPathedObject<IDisplayNode, IDisplayNode>(this);
             TypedPathedObject<IDisplayNode, IDisplayNode> attachingGraphNode = new TypedPathedObject<IDisplayNode, IDisplayNode>(thread);
-            IDisplayNodeGraphicsFactoryAttachRequest attachreq = new DisplayNodeGraphicsFactoryAttachRequest(graphNode, attachingGraphNode);
+            DisplayNodeGraphicsFactoryAttachRequest attachreq = new DisplayNodeGraphicsFactoryAttachRequest(graphNode, attachingGraphNode);
             graphNode.Object.GraphicsFactory.Attach(attachreq);
         }
 
@@ -506,7 +504,7 @@ namespace Autodesk.Catalyst.Components.Body.Objects
                     TypedPathedObject<IDisplayNode, IDisplayNode> graphNode = new TypedPathedObject<IDisplayNode, IDisplayNode>(this);
                     TypedPathedObject<IDisplayNode, IDisplayNode> detachingGraphNode = new TypedPathedObject<IDisplayNode, IDisplayNode>(thread);
 
-                    IDisplayNodeGraphicsFactoryDetachRequest detachreq = new DisplayNodeGraphicsFactoryDetachRequest(graphNode, detachingGraphNode);
+                    DisplayNodeGraphicsFactoryDetachRequest detachreq = new DisplayNodeGraphicsFactoryDetachRequest(graphNode, detachingGraphNode);
                     graphNode.Object.GraphicsFactory.Detach(detachreq);
                 }
                 mThreads.Clear();
@@ -767,8 +765,8 @@ namespace Autodesk.Catalyst.Components.Body.Objects
                         context.CurrentStream.LoadHandle("ProteinMaterial", out mProteinMaterial);
                     }
 
-                    context.CurrentStream.LoadDictionaryHandlesKey("FaceEdges", ref mFaceEdges);
-                    context.CurrentStream.LoadDictionaryHandlesKey("EdgeFaces", ref mEdgeFaces);
+                    context.CurrentStream.LoadDictionaryHandlesKey("FaceEdges", out mFaceEdges);
+                    context.CurrentStream.LoadDictionaryHandlesKey("EdgeFaces", out mEdgeFaces);
 
                     context.RequiresMigration(CoalescedEdgeVisibilityMigrator.Instance);
                     context.RequiresMigration(BodyVisibilityMigrator.Instance);
@@ -798,8 +796,8 @@ namespace Autodesk.Catalyst.Components.Body.Objects
                         context.CurrentStream.LoadHandle("ProteinMaterial", out mProteinMaterial);
                     }
 
-                    context.CurrentStream.LoadDictionaryHandlesKey("FaceEdges", ref mFaceEdges);
-                    context.CurrentStream.LoadDictionaryHandlesKey("EdgeFaces", ref mEdgeFaces);
+                    context.CurrentStream.LoadDictionaryHandlesKey("FaceEdges", out mFaceEdges);
+                    context.CurrentStream.LoadDictionaryHandlesKey("EdgeFaces", out mEdgeFaces);
 
                     context.RequiresMigration(BodyVisibilityMigrator.Instance);
                     break;
@@ -828,8 +826,8 @@ namespace Autodesk.Catalyst.Components.Body.Objects
                         context.CurrentStream.LoadHandle("ProteinMaterial", out mProteinMaterial);
                     }
 
-                    context.CurrentStream.LoadDictionaryHandlesKey("FaceEdges", ref mFaceEdges);
-                    context.CurrentStream.LoadDictionaryHandlesKey("EdgeFaces", ref mEdgeFaces);
+                    context.CurrentStream.LoadDictionaryHandlesKey("FaceEdges", out mFaceEdges);
+                    context.CurrentStream.LoadDictionaryHandlesKey("EdgeFaces", out mEdgeFaces);
                     context.CurrentStream.LoadListHandles("Threads", out mThreads);
 
                     context.RequiresMigration(BodyVisibilityMigrator.Instance);
@@ -865,8 +863,8 @@ namespace Autodesk.Catalyst.Components.Body.Objects
                         mProteinMaterialResolution = (ProteinMaterialResolution)tempByte;
                     }
 
-                    context.CurrentStream.LoadDictionaryHandlesKey("FaceEdges", ref mFaceEdges);
-                    context.CurrentStream.LoadDictionaryHandlesKey("EdgeFaces", ref mEdgeFaces);
+                    context.CurrentStream.LoadDictionaryHandlesKey("FaceEdges", out mFaceEdges);
+                    context.CurrentStream.LoadDictionaryHandlesKey("EdgeFaces", out mEdgeFaces);
                     context.CurrentStream.LoadListHandles("Threads", out mThreads);
 
                     context.RequiresMigration(BodyVisibilityMigrator.Instance);
@@ -903,8 +901,8 @@ namespace Autodesk.Catalyst.Components.Body.Objects
                         mProteinMaterialResolution = (ProteinMaterialResolution)tempByte;
                     }
 
-                    context.CurrentStream.LoadDictionaryHandlesKey("FaceEdges", ref mFaceEdges);
-                    context.CurrentStream.LoadDictionaryHandlesKey("EdgeFaces", ref mEdgeFaces);
+                    context.CurrentStream.LoadDictionaryHandlesKey("FaceEdges", out mFaceEdges);
+                    context.CurrentStream.LoadDictionaryHandlesKey("EdgeFaces", out mEdgeFaces);
                     context.CurrentStream.LoadListHandles("Threads", out mThreads);
 
                     // This one is hackisary, but necessary.  There was an accidental commit, where we left a line list
@@ -946,8 +944,8 @@ namespace Autodesk.Catalyst.Components.Body.Objects
                         mProteinMaterialResolution = (ProteinMaterialResolution)tempByte;
                     }
 
-                    context.CurrentStream.LoadDictionaryHandlesKey("FaceEdges", ref mFaceEdges);
-                    context.CurrentStream.LoadDictionaryHandlesKey("EdgeFaces", ref mEdgeFaces);
+                    context.CurrentStream.LoadDictionaryHandlesKey("FaceEdges", out mFaceEdges);
+                    context.CurrentStream.LoadDictionaryHandlesKey("EdgeFaces", out mEdgeFaces);
                     context.CurrentStream.LoadListHandles("Threads", out mThreads);
                     break;
 
@@ -998,7 +996,7 @@ namespace Autodesk.Catalyst.Components.Body.Objects
                 }
 
                 TypedPathedObject<IDisplayNode, IDisplayNode> manager = new TypedPathedObject<IDisplayNode, IDisplayNode>(this);
-                IDisplayNodeGraphicsFactoryUpdateRequest updateReq = new DisplayNodeGraphicsFactoryUpdateRequest(manager, graphicsFlags);
+                DisplayNodeGraphicsFactoryUpdateRequest updateReq = new DisplayNodeGraphicsFactoryUpdateRequest(manager, graphicsFlags);
 
                 manager.Object.GraphicsFactory.Update(updateReq);
             }

@@ -1,5 +1,5 @@
-using Autodesk.Catalyst.Components.Core.Storage;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
+using Autodesk.Catalyst.Components.Interfaces.Types;
 
 
 

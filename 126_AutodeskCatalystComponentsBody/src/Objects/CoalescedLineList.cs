@@ -6,7 +6,6 @@ using Autodesk.Catalyst.Components.Interfaces;
 using Autodesk.Catalyst.Components.Interfaces.Traits;
 using Autodesk.Catalyst.Components.Interfaces.Types;
 using Autodesk.Catalyst.Components.Body.Interfaces;
-using Autodesk.Catalyst.Components.Core.Visitors;
 using Autodesk.Catalyst.Components.Display.Scene;
 using Autodesk.Catalyst.Components.Display.Attributes;
 using Autodesk.Catalyst.Components.Body.Graphics;
@@ -30,7 +29,7 @@ namespace Autodesk.Catalyst.Components.Body.Objects
         internal CoalescedLineList(
             Payload payload,
             Line line
-            ) : base(payload, line.PayloadIndicesArray)
+            ) : base(payload, line.PayloadIndicesArray, null)
         {
             // Wrapping a single line gives one participant spanning every index, from 0 to Length
             // - 1.
@@ -43,7 +42,7 @@ namespace Autodesk.Catalyst.Components.Body.Objects
             Payload payload,
             List<CoalescedLineListParticipant> coalescedParticipants,
             int[] coalescedIndices
-            ) : base(payload, coalescedIndices)
+            ) : base(payload, coalescedIndices, null)
         {
             // The list is kept as passed, not copied, so the caller must not change it afterwards.
             mCoalescedParticipants = coalescedParticipants;

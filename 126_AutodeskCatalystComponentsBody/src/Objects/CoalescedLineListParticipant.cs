@@ -1,7 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
-using Autodesk.Catalyst.Components.Core.Geometry;
 using Autodesk.Catalyst.Components.Core.Utility;
-using Autodesk.Catalyst.Components.Interfaces.Apps;
 using Autodesk.Catalyst.Components.Interfaces.Display;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Components.Interfaces.Types;

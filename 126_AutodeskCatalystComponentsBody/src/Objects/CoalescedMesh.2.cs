@@ -1,21 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
-using Autodesk.Catalyst.Components.Framework.Utility;
-using Autodesk.Catalyst.Components.Framework.InformationViewer;
-using Autodesk.Catalyst.Components.Core.Geometry;
 using Autodesk.Catalyst.Components.Core.Utility;
-using Autodesk.Catalyst.Components.Interfaces.Adorners;
-using Autodesk.Catalyst.Components.Interfaces.Apps;
 using Autodesk.Catalyst.Components.Interfaces.Display;
 using Autodesk.Catalyst.Components.Interfaces.Framework.Events;
-using Autodesk.Catalyst.Components.Interfaces.Framework.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Components.Interfaces.Types;
 using Autodesk.Catalyst.Components.Interfaces.Core;
 using Autodesk.Catalyst.Components.Body.Adorners;
 using Autodesk.Catalyst.Components.Body.Graphics;
-using Autodesk.Catalyst.Components.Body.Prominents;
 using Autodesk.Catalyst.Components.Body.Events;
 
 namespace Autodesk.Catalyst.Components.Body.Objects

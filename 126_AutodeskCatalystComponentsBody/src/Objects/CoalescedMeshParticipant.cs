@@ -2,7 +2,6 @@ using System;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Components.Interfaces.Types;
 using Autodesk.Catalyst.Components.Body;
-using Autodesk.Catalyst.Components.Display.Interfaces.Attributes;
 using Autodesk.Catalyst.Components.Framework.Selections;
 using Autodesk.Catalyst.Components.Body.Selections;
 

@@ -2,7 +2,7 @@ using Autodesk.Catalyst.Components.Interfaces.Types;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Components.Interfaces.Cloning;
 using Autodesk.Catalyst.Components.Core.Utility;
-using Autodesk.Catalyst.Components.Body.PlugIn.Globals;
+using static Autodesk.Catalyst.Components.Body.PlugIn.Globals;
 
 namespace Autodesk.Catalyst.Components.Body.Objects
 {

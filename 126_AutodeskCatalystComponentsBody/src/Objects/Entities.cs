@@ -13,7 +13,6 @@ using Autodesk.Catalyst.Components.Interfaces.Display;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Components.Interfaces.Framework.Events;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
-using Autodesk.Catalyst.Components.Interfaces.Translation;
 using Autodesk.Catalyst.Components.Interfaces.Types;
 
 namespace Autodesk.Catalyst.Components.Body.Objects
@@ -63,7 +62,7 @@ namespace Autodesk.Catalyst.Components.Body.Objects
             // Listeners see the precondition event before the entity is in the list or attached to
             // the display.
             BodyEventEntityContext preContext = new BodyEventEntityContext(entity, EventContextTiming.Precondition);
-            PlugIn.gBodyEvents.FireEntityAdded(preContext);
+            PlugInImplementation.PlugIn.gBodyEvents.FireEntityAdded(preContext);
 
             StorageObjectHandle<T> entityHandle = new StorageObjectHandle<T>(entity);
             // AddLast keeps insertion order, which is the order enumeration, saving and attaching
@@ -86,13 +85,13 @@ namespace Autodesk.Catalyst.Components.Body.Objects
             // same entity.
             BodyEventEntityContext postContext = preContext;
             postContext.Timing = EventContextTiming.Postcondition;
-            PlugIn.gBodyEvents.FireEntityAdded(postContext);
+            PlugInImplementation.PlugIn.gBodyEvents.FireEntityAdded(postContext);
         }
 
         public virtual void Remove(T entity)
         {
             BodyEventEntityContext preContext = new BodyEventEntityContext(entity, EventContextTiming.Precondition);
-            PlugIn.gBodyEvents.FireEntityRemoved(preContext);
+            PlugInImplementation.PlugIn.gBodyEvents.FireEntityRemoved(preContext);
 
             //Remove the entity's adorners from the application.
             Application.ApplicationInstance.ActiveDocument.Adorners.RemoveAll(entity, false);
@@ -113,7 +112,7 @@ namespace Autodesk.Catalyst.Components.Body.Objects
 
             BodyEventEntityContext postContext = preContext;
             postContext.Timing = EventContextTiming.Postcondition;
-            PlugIn.gBodyEvents.FireEntityRemoved(postContext);
+            PlugInImplementation.PlugIn.gBodyEvents.FireEntityRemoved(postContext);
 
             //Remember to bypass the restored Durable states
             entity._StorageChangeState(StorageObjectStates.DurableDeleted);

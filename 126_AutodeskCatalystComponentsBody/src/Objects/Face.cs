@@ -23,7 +23,7 @@ namespace Autodesk.Catalyst.Components.Body.Objects
 			: base(payload, payloadIndices, surface)
 		{
 		}
-		public Face(Interfaces.Types.IRegisteredTypeActivationContext context) : base(context) { }
+		public Face(Components.Interfaces.Types.IRegisteredTypeActivationContext context) : base(context) { }
 		/// <summary>
 		/// Records the link both ways, face to edge and edge to face, so Has and EdgeEnumerator on
 		/// either side agree. Does nothing when the face has no body.

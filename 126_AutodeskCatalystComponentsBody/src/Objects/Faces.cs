@@ -1,6 +1,7 @@
 namespace Autodesk.Catalyst.Components.Body.Objects
 {
     using Autodesk.Catalyst.Components.Interfaces.Storage;
+    using Autodesk.Catalyst.Components.Interfaces.Types;
 
     /// <summary>
 	///     This class implements a storage object container that contains a

@@ -155,7 +155,7 @@ namespace Autodesk.Catalyst.Components.Body.Objects
             BodyEventEntityContext lEventContext = new BodyEventEntityContext(this, EventContextTiming.Pre);
             // The Pre event fires before anything changes, so listeners can still find the entity
             // at its old place in the body.
-            PlugIn.gBodyEvents.FireEntityUpdated(lEventContext);
+            PlugInImplementation.PlugIn.gBodyEvents.FireEntityUpdated(lEventContext);
 
 
             UpdatePayload(payload);
@@ -168,7 +168,7 @@ namespace Autodesk.Catalyst.Components.Body.Objects
             lEventContext.Timing = EventContextTiming.Post;
             // The Post event fires once the payload, the indices and the coalesced line lists are
             // all updated.
-            PlugIn.gBodyEvents.FireEntityUpdated(lEventContext);
+            PlugInImplementation.PlugIn.gBodyEvents.FireEntityUpdated(lEventContext);
 
             // Notify any graphics factory, via the dirty node mechanism.
             TypedPathedObject<IDisplayNode, IDisplayNode> lParent = 
@@ -221,7 +221,7 @@ namespace Autodesk.Catalyst.Components.Body.Objects
                 context.CurrentStream.LoadInt32Array("PayloadIndices", out mPayloadIndices);
 
                 uint lFormat = 0;
-                context.CurrentStream.LoadUInt32("LineFormat", ref lFormat);
+                context.CurrentStream.LoadUInt32("LineFormat", out lFormat);
                 mLineFormat = (LineFormat)lFormat;
             }
         }
@@ -421,6 +421,11 @@ namespace Autodesk.Catalyst.Components.Body.Objects
             }
 
             this.Payload.UnMapVertexBuffer();
+        }
+
+        void Components.Interfaces.Core.IVisitable.Accept(Components.Interfaces.Core.VisitorContext context)
+        {
+            context.VisitThis(this);
         }
 
         static private float[] sFloatBuffer = new float[3];

@@ -22,7 +22,11 @@ namespace Autodesk.Catalyst.Components.Body.Objects
 
     using JetBrains.Annotations;
 
-    public class Mesh : Entity, ITriangleMesh
+    using MaterialTrait = Autodesk.Catalyst.Components.Body.Traits.MeshTraits.MaterialTrait;
+    using OpacityTrait = Autodesk.Catalyst.Components.Body.Traits.MeshTraits.OpacityTrait;
+    using ProteinMaterialTrait = Autodesk.Catalyst.Components.Body.Traits.MeshTraits.ProteinMaterialTrait;
+
+    public class Mesh : Entity, ITriangleMesh, ITraitOwner
     {
         protected Surface           mSurface;
         protected int[]             mPayloadIndices;
@@ -46,14 +50,14 @@ namespace Autodesk.Catalyst.Components.Body.Objects
             mPayloadIndices = null;
 
             mOpacity = new OpacityTrait(this, 1.0f);
-            mMaterial = new MaterialTrait(this);
+            mMaterial = new MaterialTrait(this, null);
             mTextureMaps = new TextureMaps(this);
 
             // The protein material trait exists only while the feature is enabled. Otherwise the
             // field stays null, which the ProteinMaterial getter allows for.
             if (!ProteinMaterial.Disabled)
             {
-                mProteinMaterial = new ProteinMaterialTrait(this);
+                mProteinMaterial = new ProteinMaterialTrait(this, null);
             }
         }
 
@@ -503,7 +507,7 @@ namespace Autodesk.Catalyst.Components.Body.Objects
                         if (!ProteinMaterial.Disabled)
                         {
                             mTraits = new TraitDictionary(this);
-                            mProteinMaterial = new ProteinMaterialTrait(this);
+                            mProteinMaterial = new ProteinMaterialTrait(this, null);
                         }
 
                         // Visibility was stored only from format version 3 onward. Earlier files
@@ -532,7 +536,7 @@ namespace Autodesk.Catalyst.Components.Body.Objects
                         if (!ProteinMaterial.Disabled)
                         {
                             mTraits = new TraitDictionary(this);
-                            mProteinMaterial = new ProteinMaterialTrait(this);
+                            mProteinMaterial = new ProteinMaterialTrait(this, null);
                         }
 
                         mVisible = true;
@@ -887,6 +891,11 @@ namespace Autodesk.Catalyst.Components.Body.Objects
             }
 
             Payload.UnMapVertexBuffer();
+        }
+
+        void IVisitable.Accept(VisitorContext context)
+        {
+            context.VisitThis(this);
         }
 
         void ITraitOwner.OnTraitChanged(TraitChangedContext context)

@@ -4,9 +4,7 @@ using Autodesk.Catalyst.Components.Interfaces;
 using Autodesk.Catalyst.Components.Interfaces.Names;
 using Autodesk.Catalyst.Components.Interfaces.Cloning;
 using Autodesk.Catalyst.Components.Interfaces.Core;
-using Autodesk.Catalyst.Components.Interfaces.Injection;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
-using Autodesk.Catalyst.Components.Interfaces.Stats;
 using Autodesk.Catalyst.Components.Interfaces.Traits;
 using Autodesk.Catalyst.Components.Interfaces.Types;
 
@@ -14,8 +12,6 @@ using Autodesk.Catalyst.Components.Display.Attributes;
 using Autodesk.Catalyst.Components.Core;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Core.Math;
-using Autodesk.Catalyst.Components.Core.Geometry;
-using Autodesk.Catalyst.Components.Core.Types;
 
 namespace Autodesk.Catalyst.Components.Body.Objects
 {

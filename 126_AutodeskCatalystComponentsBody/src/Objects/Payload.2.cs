@@ -13,6 +13,7 @@ namespace Autodesk.Catalyst.Components.Body.Objects
 		Normals					= 0x02,
 		TextureCoordinates		= 0x04,
 		FaceVertexColor			= 0x08,
+		Colors					= FaceVertexColor,
 		All						= 0x0F,
 	};
 

@@ -277,7 +277,7 @@ namespace Autodesk.Catalyst.Components.Body.Objects
             {
                 mBody = value;
                 // Setting the body also moves this object to the body's storage provider.
-                _StorageProvider = ((Body)mBody)._StorageProvider;
+                StorageProvider = ((Body)mBody)._StorageProvider;
             }
         }
 
@@ -773,9 +773,9 @@ namespace Autodesk.Catalyst.Components.Body.Objects
                         VertexBuffer vBuffer = GetInternalBuffer();
 
                         context.CurrentStream.LoadHandle<Body>("Body", out mBody);
-                        context.CurrentStream.LoadFloatArray("Coordinates", ref vBuffer.mCoordinates);
-                        context.CurrentStream.LoadFloatArray("Normals", ref vBuffer.mNormals);
-                        context.CurrentStream.LoadFloatArray("TextureCoordinates", ref vBuffer.mTextureCoordinates);
+                        context.CurrentStream.LoadFloatArray("Coordinates", out vBuffer.mCoordinates);
+                        context.CurrentStream.LoadFloatArray("Normals", out vBuffer.mNormals);
+                        context.CurrentStream.LoadFloatArray("TextureCoordinates", out vBuffer.mTextureCoordinates);
                         context.CurrentStream.LoadLinkedList<PayloadParticipant>
                                                                     ("PayloadParticipants", out mPayloadParticipants);
                     }
@@ -786,7 +786,7 @@ namespace Autodesk.Catalyst.Components.Body.Objects
                         VertexBuffer vBuffer = GetInternalBuffer();
 
                         context.CurrentStream.LoadHandle<Body>("Body", out mBody);
-                        context.CurrentStream.LoadFloatArray("Coordinates", ref vBuffer.mCoordinates);
+                        context.CurrentStream.LoadFloatArray("Coordinates", out vBuffer.mCoordinates);
 
                         int[] normals = null;
                         context.CurrentStream.LoadInt32Array("Normals", out normals);
@@ -802,7 +802,7 @@ namespace Autodesk.Catalyst.Components.Body.Objects
                         {
                             vBuffer.mNormals = null;
                         }
-                        context.CurrentStream.LoadFloatArray("TextureCoordinates", ref vBuffer.mTextureCoordinates);
+                        context.CurrentStream.LoadFloatArray("TextureCoordinates", out vBuffer.mTextureCoordinates);
                         context.CurrentStream.LoadLinkedList<PayloadParticipant>
                                                         ("PayloadParticipants", out mPayloadParticipants);
                     }
@@ -813,7 +813,7 @@ namespace Autodesk.Catalyst.Components.Body.Objects
                         VertexBuffer vBuffer = GetInternalBuffer();
 
                         context.CurrentStream.LoadHandle<Body>("Body", out mBody);
-                        context.CurrentStream.LoadFloatArray("Coordinates", ref vBuffer.mCoordinates);
+                        context.CurrentStream.LoadFloatArray("Coordinates", out vBuffer.mCoordinates);
 
                         int[] normals = null;
                         context.CurrentStream.LoadInt32Array("Normals", out normals);
@@ -828,12 +828,12 @@ namespace Autodesk.Catalyst.Components.Body.Objects
                             vBuffer.mNormals = null;
                         }
 
-                        context.CurrentStream.LoadFloatArray("TextureCoordinates", ref vBuffer.mTextureCoordinates);
+                        context.CurrentStream.LoadFloatArray("TextureCoordinates", out vBuffer.mTextureCoordinates);
 
                         context.CurrentStream.LoadLinkedList<PayloadParticipant>
                                                         ("PayloadParticipants", out mPayloadParticipants);
 
-                        context.CurrentStream.LoadColorArray("FaceVertexColors", ref vBuffer.mFaceVertexColor);
+                        context.CurrentStream.LoadColorArray("FaceVertexColors", out vBuffer.mFaceVertexColor);
                     }
                     break;
             }

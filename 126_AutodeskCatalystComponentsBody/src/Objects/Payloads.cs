@@ -3,7 +3,6 @@ namespace Autodesk.Catalyst.Components.Body.Objects
     using System.Collections.Generic;
     using Autodesk.Catalyst.Components.Core.Math;
     using Autodesk.Catalyst.Components.Core.Utility;
-    using Autodesk.Catalyst.Components.Display.Graphics;
     using Autodesk.Catalyst.Components.Interfaces.Display;
     using Autodesk.Catalyst.Components.Interfaces.Storage;
     using Autodesk.Catalyst.Components.Interfaces.Types;

@@ -1,14 +1,10 @@
 using Autodesk.Catalyst.Components.Core;
 using Autodesk.Catalyst.Components.Core.Math;
-using Autodesk.Catalyst.Components.Core.Storage;
 
-using Autodesk.Catalyst.Components.Interfaces.Container;
 using Autodesk.Catalyst.Components.Interfaces.Core;
 using Autodesk.Catalyst.Components.Interfaces.Cloning;
 using Autodesk.Catalyst.Components.Interfaces.Display;
-using Autodesk.Catalyst.Components.Interfaces.Dispose;
 using Autodesk.Catalyst.Components.Interfaces.Types;
-using Autodesk.Catalyst.Components.Interfaces.Messages;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 
 namespace Autodesk.Catalyst.Components.Body.Objects
@@ -119,7 +115,7 @@ namespace Autodesk.Catalyst.Components.Body.Objects
                     context.CurrentStream.LoadHandle<ResourceImage>("Texture", out mTexture);
                     // Loaded by ref, so the existing array reference is passed in rather than an
                     // out value.
-                    context.CurrentStream.LoadFloatArray("Coordinates", ref mCoordinates);
+                    context.CurrentStream.LoadFloatArray("Coordinates", out mCoordinates);
                     
                     return;
             }

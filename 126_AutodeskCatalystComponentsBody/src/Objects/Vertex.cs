@@ -1,15 +1,11 @@
 using System.Collections.Generic;
 
-using Autodesk.Catalyst.Components.Interfaces.Redundancy;
-using Autodesk.Catalyst.Components.Interfaces.Compression;
 using Autodesk.Catalyst.Components.Interfaces.Types;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 
 using Autodesk.Catalyst.Components.Interfaces.Display;
-using Autodesk.Catalyst.Components.Interfaces.Serialization;
 
 using Autodesk.Catalyst.Components.Core.Math;
-using Autodesk.Catalyst.Components.Core.Storage;
 
 namespace Autodesk.Catalyst.Components.Body.Objects
 {

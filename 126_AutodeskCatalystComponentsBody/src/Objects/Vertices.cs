@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 
 using Autodesk.Catalyst.Components.Core;
-using Autodesk.Catalyst.Components.Core.Span;
-using Autodesk.Catalyst.Components.Core.Storage;
 
 using Autodesk.Catalyst.Components.Interfaces.Display;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
@@ -26,7 +24,7 @@ namespace Autodesk.Catalyst.Components.Body.Objects
             mVertices = new LinkedList<StorageObjectHandle<Vertex>>();
         }
 
-        public Vertices(Interfaces.Types.IRegisteredTypeActivationContext context)
+        public Vertices(Components.Interfaces.Types.IRegisteredTypeActivationContext context)
             : base(context)
         {
         }

@@ -1,6 +1,5 @@
 using System;
 using Autodesk.Catalyst;
-using Autodesk.Catalyst.Components.Framework.PlugIn;
 
 namespace Autodesk.Catalyst.Components.Body.PlugIn
 {

@@ -21,7 +21,7 @@ namespace Autodesk.Catalyst.Components.Body.PlugInImplementation
 		{
 			get
 			{
-				return	PlugIn.Globals.RegisteredTypeFactories.Default;
+				return	Body.PlugIn.Globals.RegisteredTypeFactories.Default;
 			}
 		}
 		#endregion
@@ -91,49 +91,49 @@ namespace Autodesk.Catalyst.Components.Body.PlugInImplementation
 		{
 			mRegisteredTypes	=	new	Autodesk.Catalyst.Components.Interfaces.Types.RegisteredTypes();
 
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Bodies), (ulong)2, PlugIn.Globals.RegisteredTypes.Bodies, (uint)kBodies);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Body), (ulong)12, PlugIn.Globals.RegisteredTypes.Body, (uint)kBody);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Payloads), (ulong)0, PlugIn.Globals.RegisteredTypes.Payloads, (uint)kPayloads);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Payload), (ulong)2, PlugIn.Globals.RegisteredTypes.Payload, (uint)kPayload);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.PayloadParticipant), (ulong)0, PlugIn.Globals.RegisteredTypes.PayloadParticipant, (uint)kPayloadParticipant);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Faces), (ulong)0, PlugIn.Globals.RegisteredTypes.Faces, (uint)kFaces);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Face), (ulong)0, PlugIn.Globals.RegisteredTypes.Face, (uint)kFace);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Edges), (ulong)0, PlugIn.Globals.RegisteredTypes.Edges, (uint)kEdges);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Edge), (ulong)0, PlugIn.Globals.RegisteredTypes.Edge, (uint)kEdge);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Vertices), (ulong)0, PlugIn.Globals.RegisteredTypes.Vertices, (uint)kVertices);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Vertex), (ulong)0, PlugIn.Globals.RegisteredTypes.Vertex, (uint)kVertex);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Entity), (ulong)1, PlugIn.Globals.RegisteredTypes.Entity, (uint)kEntity);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Bodies), (ulong)2, Body.PlugIn.Globals.RegisteredTypes.Bodies, (uint)kBodies);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Body), (ulong)12, Body.PlugIn.Globals.RegisteredTypes.Body, (uint)kBody);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Payloads), (ulong)0, Body.PlugIn.Globals.RegisteredTypes.Payloads, (uint)kPayloads);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Payload), (ulong)2, Body.PlugIn.Globals.RegisteredTypes.Payload, (uint)kPayload);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.PayloadParticipant), (ulong)0, Body.PlugIn.Globals.RegisteredTypes.PayloadParticipant, (uint)kPayloadParticipant);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Faces), (ulong)0, Body.PlugIn.Globals.RegisteredTypes.Faces, (uint)kFaces);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Face), (ulong)0, Body.PlugIn.Globals.RegisteredTypes.Face, (uint)kFace);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Edges), (ulong)0, Body.PlugIn.Globals.RegisteredTypes.Edges, (uint)kEdges);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Edge), (ulong)0, Body.PlugIn.Globals.RegisteredTypes.Edge, (uint)kEdge);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Vertices), (ulong)0, Body.PlugIn.Globals.RegisteredTypes.Vertices, (uint)kVertices);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Vertex), (ulong)0, Body.PlugIn.Globals.RegisteredTypes.Vertex, (uint)kVertex);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Entity), (ulong)1, Body.PlugIn.Globals.RegisteredTypes.Entity, (uint)kEntity);
             // Open generic types such as Entities<>, CoalescedEntityParticipant<>,
             // CoalescedEntities<,,> and EntitySet<> are registered here but have no case in
             // Create, so requests for them return null from this factory.
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Entities<>), (ulong)1, PlugIn.Globals.RegisteredTypes.Entities, (uint)kEntities);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Meshes), (ulong)0, PlugIn.Globals.RegisteredTypes.Meshes, (uint)kMeshes);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Mesh), (ulong)5, PlugIn.Globals.RegisteredTypes.Mesh, (uint)kMesh);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Lines), (ulong)0, PlugIn.Globals.RegisteredTypes.Lines, (uint)kLines);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Line), (ulong)1, PlugIn.Globals.RegisteredTypes.Line, (uint)kLine);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.CoalescedMesh), (ulong)0, PlugIn.Globals.RegisteredTypes.CoalescedMesh, (uint)kCoalescedMesh);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.CoalescedMeshParticipant), (ulong)0, PlugIn.Globals.RegisteredTypes.CoalescedMeshParticipant, kCoalescedMeshParticipant);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.CoalescedMeshes), (ulong)0, PlugIn.Globals.RegisteredTypes.CoalescedMeshes, kCoalescedMeshes);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.CoalescedEntityParticipant<>), (ulong)0, PlugIn.Globals.RegisteredTypes.CoalescedEntityParticipant, kCoalescedEntityParticipant);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.CoalescedEntities<,,>), (ulong)0, PlugIn.Globals.RegisteredTypes.CoalescedEntities, kCoalescedEntities);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.CoalescedLineListParticipant), (ulong)0, PlugIn.Globals.RegisteredTypes.CoalescedLineListParticipant, kCoalescedLineListParticipant);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.CoalescedLineLists), (ulong)0, PlugIn.Globals.RegisteredTypes.CoalescedLineLists, kCoalescedLineLists);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.CoalescedLineList), (ulong)0, PlugIn.Globals.RegisteredTypes.CoalescedLineList, kCoalescedLineList);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Traits.MeshTraits.MaterialTrait), (ulong)0, PlugIn.Globals.RegisteredTypes.MeshTraitMaterial, kMeshTraitMaterial);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Traits.MeshTraits.OpacityTrait), (ulong) 0, PlugIn.Globals.RegisteredTypes.OpacityTrait, kOpacity);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Traits.VisibilityTraits.VisibilityTrait), (ulong) 0, PlugIn.Globals.RegisteredTypes.VisibilityTrait, kVisibility);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Traits.MeshTraits.ProteinMaterialTrait), (ulong)0, PlugIn.Globals.RegisteredTypes.MeshTraitProteinMaterial, kMeshTraitProteinMaterial);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.TextureMaps), (ulong)0, PlugIn.Globals.RegisteredTypes.TextureMaps, kTextureMaps);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.TextureMap), (ulong)0, PlugIn.Globals.RegisteredTypes.TextureMap, kTextureMap);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.BodiesObjectId), (ulong)0, PlugIn.Globals.RegisteredTypes.BodiesObjectId, kBodiesObjectId);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.EdgeFaces), (ulong)0, PlugIn.Globals.RegisteredTypes.EdgeFaces, kEdgeFaces);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.FaceEdges), (ulong)0, PlugIn.Globals.RegisteredTypes.FaceEdges, kFaceEdges);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.EntitySet<>), (ulong)0, PlugIn.Globals.RegisteredTypes.EntitySet, kEntitySet);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Entities<>), (ulong)1, Body.PlugIn.Globals.RegisteredTypes.Entities, (uint)kEntities);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Meshes), (ulong)0, Body.PlugIn.Globals.RegisteredTypes.Meshes, (uint)kMeshes);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Mesh), (ulong)5, Body.PlugIn.Globals.RegisteredTypes.Mesh, (uint)kMesh);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Lines), (ulong)0, Body.PlugIn.Globals.RegisteredTypes.Lines, (uint)kLines);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Line), (ulong)1, Body.PlugIn.Globals.RegisteredTypes.Line, (uint)kLine);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.CoalescedMesh), (ulong)0, Body.PlugIn.Globals.RegisteredTypes.CoalescedMesh, (uint)kCoalescedMesh);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.CoalescedMeshParticipant), (ulong)0, Body.PlugIn.Globals.RegisteredTypes.CoalescedMeshParticipant, kCoalescedMeshParticipant);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.CoalescedMeshes), (ulong)0, Body.PlugIn.Globals.RegisteredTypes.CoalescedMeshes, kCoalescedMeshes);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.CoalescedEntityParticipant<>), (ulong)0, Body.PlugIn.Globals.RegisteredTypes.CoalescedEntityParticipant, kCoalescedEntityParticipant);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.CoalescedEntities<,,>), (ulong)0, Body.PlugIn.Globals.RegisteredTypes.CoalescedEntities, kCoalescedEntities);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.CoalescedLineListParticipant), (ulong)0, Body.PlugIn.Globals.RegisteredTypes.CoalescedLineListParticipant, kCoalescedLineListParticipant);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.CoalescedLineLists), (ulong)0, Body.PlugIn.Globals.RegisteredTypes.CoalescedLineLists, kCoalescedLineLists);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.CoalescedLineList), (ulong)0, Body.PlugIn.Globals.RegisteredTypes.CoalescedLineList, kCoalescedLineList);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Traits.MeshTraits.MaterialTrait), (ulong)0, Body.PlugIn.Globals.RegisteredTypes.MeshTraitMaterial, kMeshTraitMaterial);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Traits.MeshTraits.OpacityTrait), (ulong) 0, Body.PlugIn.Globals.RegisteredTypes.OpacityTrait, kOpacity);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Traits.VisibilityTraits.VisibilityTrait), (ulong) 0, Body.PlugIn.Globals.RegisteredTypes.VisibilityTrait, kVisibility);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Traits.MeshTraits.ProteinMaterialTrait), (ulong)0, Body.PlugIn.Globals.RegisteredTypes.MeshTraitProteinMaterial, kMeshTraitProteinMaterial);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.TextureMaps), (ulong)0, Body.PlugIn.Globals.RegisteredTypes.TextureMaps, kTextureMaps);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.TextureMap), (ulong)0, Body.PlugIn.Globals.RegisteredTypes.TextureMap, kTextureMap);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.BodiesObjectId), (ulong)0, Body.PlugIn.Globals.RegisteredTypes.BodiesObjectId, kBodiesObjectId);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.EdgeFaces), (ulong)0, Body.PlugIn.Globals.RegisteredTypes.EdgeFaces, kEdgeFaces);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.FaceEdges), (ulong)0, Body.PlugIn.Globals.RegisteredTypes.FaceEdges, kFaceEdges);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.EntitySet<>), (ulong)0, Body.PlugIn.Globals.RegisteredTypes.EntitySet, kEntitySet);
             // Thread, MeshBodies and MeshBody are registered last; their identifiers 36 to 38
             // follow on after EntitySet's 35.
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Thread), (ulong)0, PlugIn.Globals.RegisteredTypes.Thread, kThread);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.MeshBodies), (ulong)0, PlugIn.Globals.RegisteredTypes.MeshBodies, kMeshBodies);
-            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.MeshBody), (ulong)0, PlugIn.Globals.RegisteredTypes.MeshBody, kMeshBody);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.Thread), (ulong)0, Body.PlugIn.Globals.RegisteredTypes.Thread, kThread);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.MeshBodies), (ulong)0, Body.PlugIn.Globals.RegisteredTypes.MeshBodies, kMeshBodies);
+            mRegisteredTypes.Register(this, typeof(Autodesk.Catalyst.Components.Body.Objects.MeshBody), (ulong)0, Body.PlugIn.Globals.RegisteredTypes.MeshBody, kMeshBody);
         }
 
 		/// <summary>

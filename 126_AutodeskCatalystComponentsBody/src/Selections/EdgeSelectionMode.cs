@@ -8,9 +8,6 @@ namespace Autodesk.Catalyst.Components.Body.Selections
     using Autodesk.Catalyst.Components.Display.Common;
     using Autodesk.Catalyst.Components.Framework;
     using Autodesk.Catalyst.Components.Framework.Selections;
-    using Autodesk.Catalyst.Components.Interfaces.Selections;
-    using Autodesk.Catalyst.Components.Interfaces.Tools;
-    using Autodesk.Catalyst.Components.Interfaces.ViewAccess;
 
     public class EdgeSelectionMode : FilterSelectionMode
     {

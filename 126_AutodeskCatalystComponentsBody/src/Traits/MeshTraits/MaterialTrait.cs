@@ -2,14 +2,11 @@ using System;
 
 using Autodesk.Catalyst.Components.Interfaces;
 using Autodesk.Catalyst.Components.Interfaces.Types;
-using Autodesk.Catalyst.Components.Interfaces.Injection;
 using Autodesk.Catalyst.Components.Interfaces.Names;
 using Autodesk.Catalyst.Components.Interfaces.Traits;
-using Autodesk.Catalyst.Components.Interfaces.Stats;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Components.Interfaces.Cloning;
 
-using Autodesk.Catalyst.Components.Display.Colors;
 using Autodesk.Catalyst.Components.Interfaces.Core;
 
 namespace Autodesk.Catalyst.Components.Body.Traits.MeshTraits

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using Autodesk.Catalyst.Components.Core.Geometry;
 using Autodesk.Catalyst.Components.Core.Math;
-using Autodesk.Catalyst.Freeway.Components.FIMathUtil;
 using m = Autodesk.Catalyst.Freeway.Components.FIBodyUtil.FIBodyUtility;
 using Autodesk.Catalyst.Freeway.Components.FITag;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Autodesk.Catalyst.Components.Core.Clean;
 using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Freeway.Components.FIBodyUtil;
@@ -56,6 +55,12 @@ namespace Autodesk.Catalyst.Freeway.Components.FIEntityTracking
     /// </summary>
     public class FIFaceName : FIEntityName
     {
+        public FIFaceName(int primary, int secondary)
+        {
+            mPrimary = primary;
+            mSecondary = secondary;
+        }
+
         /// <summary>
         /// Returns the name tag of morph body it currently owns as native structure
         /// </summary>
@@ -170,6 +175,11 @@ namespace Autodesk.Catalyst.Freeway.Components.FIEntityTracking
     /// </summary>
     public partial class FIAdjFaceName : FIFaceName
     {
+        public FIAdjFaceName(int primary, int secondary)
+            : base(primary, secondary)
+        {
+        }
+
         /// <summary>
         /// Returns the type name of the hierarchy.
         /// </summary>
@@ -210,6 +220,11 @@ namespace Autodesk.Catalyst.Freeway.Components.FIEntityTracking
     /// </summary>
     public class FIBoundedFaceName : FIFaceName
     {
+        public FIBoundedFaceName(int primary, int secondary)
+            : base(primary, secondary)
+        {
+        }
+
         /// <summary>
         /// Returns a COPY of the underlying list. As such, altering the array will
         /// have no efffect.
@@ -359,6 +374,11 @@ namespace Autodesk.Catalyst.Freeway.Components.FIEntityTracking
     [Obsolete("We no longer use this matching method")]
     public class FIBlendFaceName : FIFaceName
     {
+        public FIBlendFaceName(int primary, int secondary)
+            : base(primary, secondary)
+        {
+        }
+
         /// <summary>
         /// Returns a COPY of the underlying list. As such, altering the array will have no efffect.
         /// </summary>
@@ -486,6 +506,12 @@ namespace Autodesk.Catalyst.Freeway.Components.FIEntityTracking
     /// </summary>
     public partial class FIVertexName : FIEntityName
     {
+        public FIVertexName(int primary, int secondary)
+        {
+            mPrimary = primary;
+            mSecondary = secondary;
+        }
+
         /// <summary>
         /// Returns the name tag of morph body it currently owns as native structure
         /// </summary>
@@ -670,6 +696,12 @@ namespace Autodesk.Catalyst.Freeway.Components.FIEntityTracking
     /// </summary>
     public class FIEdgeName : FIEntityName
     {
+        public FIEdgeName(int primary, int secondary)
+        {
+            mPrimary = primary;
+            mSecondary = secondary;
+        }
+
         /// <summary>
         /// Returns the name tag of morph body it currently owns as native structure
         /// </summary>

@@ -1,12 +1,8 @@
-using Autodesk.Catalyst.Components.Geometry;
-using Autodesk.Catalyst.Components.Core.Geometry;
-using Autodesk.Catalyst.Components.Core.IO;
+using System.Collections.Generic;
 using Autodesk.Catalyst.Components.Core.Math;
-using Autodesk.Catalyst.Components.Math;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Freeway.Components.FIBodyUtil;
 using Autodesk.Catalyst.Freeway.Components.FICommonLib;
-using Autodesk.Catalyst.Freeway.Components.FIMathUtil;
 using Autodesk.Catalyst.Freeway.Components.FIEntityTracking;
 using Autodesk.Catalyst.Freeway.Components.FITag;
 using fi = Autodesk.Catalyst.Freeway.Components.FIBodyUtil.FIBodyUtility;
@@ -76,6 +72,42 @@ namespace Autodesk.Catalyst.Freeway.Components.FIEntityTracking
             if (blendFace != null)
             {
                 name = new FIFaceName(blendFace.TagId().Primary(), blendFace.TagId().Secondary());
+            }
+        }
+
+        /// <summary>
+        /// Adds the tag of the face the name stands for, when the active document still holds it.
+        /// </summary>
+        public unsafe static void MatchFaceName(FIFaceName name, List<TagIdType> tags)
+        {
+            TagIdType tag = name.TagId();
+            if (FITagUtil.FIGetFaceFromTag(tag) != null)
+            {
+                tags.Add(tag);
+            }
+        }
+
+        /// <summary>
+        /// Adds the tag of the edge the name stands for, when the active document still holds it.
+        /// </summary>
+        public unsafe static void MatchEdgeName(FIEdgeName name, List<TagIdType> tags)
+        {
+            TagIdType tag = name.TagId();
+            if (FITagUtil.FIGetEdgeFromTag(tag) != null)
+            {
+                tags.Add(tag);
+            }
+        }
+
+        /// <summary>
+        /// Adds the tag of the vertex the name stands for, when the active document still holds it.
+        /// </summary>
+        public unsafe static void MatchVertexName(FIVertexName name, List<TagIdType> tags)
+        {
+            TagIdType tag = name.TagId();
+            if (FITagUtil.FIGetVertexFromTag(tag) != null)
+            {
+                tags.Add(tag);
             }
         }
     }

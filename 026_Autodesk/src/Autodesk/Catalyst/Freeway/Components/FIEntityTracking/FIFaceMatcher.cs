@@ -1,6 +1,3 @@
-using Autodesk.Catalyst.Components.Core.Geometry;
-using Autodesk.Catalyst.Freeway.Components.FIMathUtil;
-using m = Autodesk.Catalyst.Freeway.Components.FITag.FITagManager;
 using Autodesk.Catalyst.Freeway.Components.FITag;
 using Autodesk.Catalyst.Freeway.Components.FIBodyUtil;
 

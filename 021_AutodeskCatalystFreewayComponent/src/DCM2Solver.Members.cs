@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using Autodesk.Catalyst.Components.Core.Math;
+using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+
+namespace Autodesk.Catalyst.Freeway.Components.FIDCM2Solver
+{
+    public unsafe partial class DCM2Solver
+    {
+        /// <summary>
+        /// Moves the given geometry by translate (towards position) in the solver; changed receives
+        /// the geometry the solve moved. Returns false when the solve fails.
+        /// </summary>
+        private bool Drag(List<SketchGeometry> geomsToDrag, Vector3d translate, Point3d position, List<SketchGeometry> changed)
+        {
+            return m_pSolveSet->Drag(m_geometries, geomsToDrag, translate, position, changed);
+        }
+    }
+}

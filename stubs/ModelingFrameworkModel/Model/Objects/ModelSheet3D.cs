@@ -1,0 +1,8 @@
+// Stand-in for the modelling framework's model layer: the 3-D sheet of a model document.
+namespace Autodesk.Catalyst.Components.Model.Objects
+{
+    public class ModelSheet3D : ModelSheet
+    {
+        public Model Model { get; set; }
+    }
+}

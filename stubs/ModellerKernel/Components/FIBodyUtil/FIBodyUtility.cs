@@ -1,0 +1,31 @@
+// Stand-in for the modeller's kernel: body queries by tag. It holds no bodies, so a tag names no
+// geometry here.
+using System.Collections.Generic;
+using Autodesk.Catalyst.Components.Core.Math;
+using Autodesk.Catalyst.Freeway.Components.FITag;
+
+namespace Autodesk.Catalyst.Freeway.Components.FIBodyUtil
+{
+    public static class FIBodyUtility
+    {
+        /// <summary>The curve of the tagged edge, or null.</summary>
+        public static Curve3d GetEdgeSegment(TagIdType edgeTag)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Widens min and max to the extent of the tagged bodies; bodies the kernel does not hold
+        /// add nothing.
+        /// </summary>
+        public static void GetBodiesExtent(List<TagIdType> bodyTags, ref Point3d min, ref Point3d max)
+        {
+        }
+
+        /// <summary>The surface of the tagged face, or null.</summary>
+        public static Surface GetSurface(TagIdType faceTag)
+        {
+            return null;
+        }
+    }
+}

@@ -1,0 +1,29 @@
+// Stand-in for the modeller's object model: the bodies of a component.
+using System.Collections.Generic;
+using Autodesk.Catalyst.Components.Body.Objects;
+using Autodesk.Catalyst.Components.Interfaces.Storage;
+using Autodesk.Catalyst.Freeway.Components.FITag;
+
+namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
+{
+    public class FreewayBodies : Bodies
+    {
+        public FreewayBodies(IStorageObject owner)
+            : base(owner)
+        {
+        }
+
+        /// <summary>The tags of the Freeway bodies, in order.</summary>
+        public List<TagIdType> GetBodyIds()
+        {
+            List<TagIdType> ids = new List<TagIdType>();
+            foreach (Body body in this)
+            {
+                FreewayBody freewayBody = body as FreewayBody;
+                if (freewayBody != null)
+                    ids.Add(freewayBody.Tag);
+            }
+            return ids;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for the modeller's object model: what a body is used for.
+namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
+{
+    public enum FreewayBodyType
+    {
+        kModelBody,
+        kPreviewInterferenceBody
+    }
+}

@@ -1,0 +1,78 @@
+// Stand-in for the modeller's object model: a component of the design and what it holds.
+using System.Collections.Generic;
+using Autodesk.Catalyst.Components.Body.Objects;
+using Autodesk.Catalyst.Components.Interfaces.Core;
+using Autodesk.Catalyst.Components.Model.Objects;
+
+namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
+{
+    public class FreewayComponent : ComponentDefinition
+    {
+        private readonly FreewayAnnotationPlanes mAnnotationPlanes = new FreewayAnnotationPlanes();
+        private readonly FreewayMeshBodies mMeshBodies;
+        private readonly Sketches mSketches = new Sketches();
+        private readonly FreewayRelationships mRelationships = new FreewayRelationships();
+        private readonly FreewayFeatures mFeatures = new FreewayFeatures();
+
+        public FreewayComponent(FreewayDocument document)
+            : base(document)
+        {
+            mMeshBodies = new FreewayMeshBodies(this);
+        }
+
+        protected override Bodies CreateBodies()
+        {
+            return new FreewayBodies(this);
+        }
+
+        public FreewayAnnotationPlanes AnnotationPlanes
+        {
+            get { return mAnnotationPlanes; }
+        }
+
+        public FreewayMeshBodies MeshBodies
+        {
+            get { return mMeshBodies; }
+        }
+
+        public Sketches Sketches
+        {
+            get { return mSketches; }
+        }
+
+        public FreewayRelationships Relationships
+        {
+            get { return mRelationships; }
+        }
+
+        public FreewayFeatures Features
+        {
+            get { return mFeatures; }
+        }
+
+        public string FreewayDisplayName { get; set; }
+
+        public ProteinMaterial ProteinMaterial { get; set; }
+
+        public ProteinMaterialResolution ProteinMaterialResolution { get; set; }
+
+        /// <summary>Adds the component's Freeway bodies, and with recursive those of the components placed in it.</summary>
+        public void GetAllBodies(bool recursive, ref List<FreewayBody> bodies)
+        {
+            foreach (Body body in Bodies)
+            {
+                FreewayBody freewayBody = body as FreewayBody;
+                if (freewayBody != null)
+                    bodies.Add(freewayBody);
+            }
+            if (!recursive)
+                return;
+            foreach (Autodesk.Catalyst.Components.Model.Objects.ComponentInstance instance in ReferencedComponentInstances)
+            {
+                FreewayComponent child = instance.Child as FreewayComponent;
+                if (child != null)
+                    child.GetAllBodies(true, ref bodies);
+            }
+        }
+    }
+}

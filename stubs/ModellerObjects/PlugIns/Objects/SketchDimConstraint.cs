@@ -1,0 +1,36 @@
+// Stand-in for the modeller's object model: a dimension on one or two sketch geometries.
+namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
+{
+    public class SketchDimConstraint
+    {
+        public enum DimType
+        {
+            Angular,
+            Angle,
+            Radius,
+            Distance,
+            Distance8,
+            Distance16,
+            Perpendicular
+        }
+
+        public SketchDimConstraint(Sketch sketch, DimType dimensionType, SketchGeometry geom1, SketchGeometry geom2, double value)
+        {
+            Sketch = sketch;
+            DimensionType = dimensionType;
+            Geom1 = geom1;
+            Geom2 = geom2;
+            Value = value;
+        }
+
+        public Sketch Sketch { get; private set; }
+
+        public DimType DimensionType { get; private set; }
+
+        public SketchGeometry Geom1 { get; private set; }
+
+        public SketchGeometry Geom2 { get; private set; }
+
+        public double Value { get; set; }
+    }
+}
