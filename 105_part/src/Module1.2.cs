@@ -120,12 +120,6 @@ internal partial class Module1
 		return *(long*)self != 0L;
 	}
 
-	internal unsafe static std.ac.const_iterator* Increment(std.ac.const_iterator* self)
-	{
-		gyv(self);
-		return self;
-	}
-
 	/// <summary>
 	/// Zeroes the first word, which detaches the iterator; the object is returned so calls can be
 	/// chained.
@@ -195,21 +189,6 @@ internal partial class Module1
 	internal unsafe static void CompositeLayer_ReleaseSpatialAPI(PriveRo.Syvotro.Core.Sde.CompositeLayer* self)
 	{
 		kbt((PriveRo.Syvotro.Core.SpatialAPI.CompositeSpatialAPI*)hlx((PriveRo.Syvotro.Core.Sde.ACLayer*)self));
-	}
-
-	/// <summary>
-	/// Copy and move share one routine; the third argument, false here, selects a copy.
-	/// </summary>
-	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool CopyLayer(ATL.cx* sourceName, ATL.cx* destName, bool* terminate, double* progress, ATL.cf* taskDescription)
-	{
-		return hap(sourceName, destName, false, terminate, progress, taskDescription);
-	}
-
-	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool MoveLayer(ATL.cx* sourceName, ATL.cx* destName, bool* terminate, double* progress, ATL.cf* taskDescription)
-	{
-		return hap(sourceName, destName, true, terminate, progress, taskDescription);
 	}
 
 	internal unsafe static std.ab.iterator* Decrement(std.ab.iterator* self)

@@ -173,7 +173,6 @@ internal partial class Module1
 		}
 
 		// This branch runs only when type1 is 12, because the switch above has no case for 12.
-		// Note that (12,8) gives 17 and (12,10) gives 18, while SplitType maps 17 to (12,9).
 		if (type1 == 12)
 		{
 			switch (type2)
@@ -184,7 +183,7 @@ internal partial class Module1
 				return 15;
 			case 7:
 				return 16;
-			case 8:
+			case 9:
 				return 17;
 			case 10:
 				return 18;

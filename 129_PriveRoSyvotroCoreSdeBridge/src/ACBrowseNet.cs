@@ -2,7 +2,8 @@ using System;
 using System.Collections;
 using PriveRo.Syvotro.Common;
 using PriveRo.Syvotro.Core.GISCore;
-using SystemNet;
+using static PriveRo.Syvotro.Core.SdeBridge.SystemNet;
+using static Module1;
 
 namespace PriveRo.Syvotro.Core.SdeBridge
 {
@@ -213,6 +214,57 @@ namespace PriveRo.Syvotro.Core.SdeBridge
                 retVal = null;
 
             return retVal;
+        }
+
+        /// <summary>
+        /// Draws a sample of a native style into the rectangle: a line for a pen, a filled and
+        /// outlined box for a brush and its kinds, the symbol letter for a font. The background takes
+        /// the given colour unless transparent is set; scale is the share of the rectangle, in
+        /// percent, that the sample fills, centred.
+        /// </summary>
+        public static void DrawStyleSample(System.Drawing.Graphics graphics, System.IntPtr style, System.Drawing.Rectangle rectangle,
+                                           int red, int green, int blue, int objectType, bool transparent, int scale)
+        {
+            if (!transparent)
+            {
+                using (System.Drawing.SolidBrush background = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(red, green, blue)))
+                {
+                    graphics.FillRectangle(background, rectangle);
+                }
+            }
+            System.Drawing.Rectangle sample = rectangle;
+            sample.Inflate(-rectangle.Width * (100 - scale) / 200, -rectangle.Height * (100 - scale) / 200);
+
+            BaseStyleNet styleNet = BaseStyleNet.GetBaseStyleNet(style);
+            if (styleNet is PenNet)
+            {
+                PenNet pen = (PenNet)styleNet;
+                using (System.Drawing.Pen line = new System.Drawing.Pen(pen.Color, pen.Width))
+                {
+                    int y = sample.Top + sample.Height / 2;
+                    graphics.DrawLine(line, sample.Left, y, sample.Right, y);
+                }
+            }
+            else if (styleNet is BrushNet)
+            {
+                BrushNet brush = (BrushNet)styleNet;
+                using (System.Drawing.SolidBrush fill = new System.Drawing.SolidBrush(brush.ForeGroundColor))
+                using (System.Drawing.Pen outline = new System.Drawing.Pen(brush.PenColor, brush.PenWidth))
+                {
+                    graphics.FillRectangle(fill, sample);
+                    graphics.DrawRectangle(outline, sample);
+                }
+            }
+            else if (styleNet is FontNet)
+            {
+                FontNet font = (FontNet)styleNet;
+                string text = styleNet is SymbolNet ? ((char)((SymbolNet)styleNet).Letter).ToString() : font.FaceName;
+                using (System.Drawing.Font drawingFont = new System.Drawing.Font(font.FaceName, System.Math.Max(1, sample.Height * 3 / 4), System.Drawing.GraphicsUnit.Pixel))
+                using (System.Drawing.SolidBrush textBrush = new System.Drawing.SolidBrush(font.TextColor))
+                {
+                    graphics.DrawString(text, drawingFont, textBrush, sample.Location);
+                }
+            }
         }
 
         /// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.Serialization;
 using System.Collections.Generic;
 using PriveRo.Syvotro.Core.GISCore;
-using SystemNet;
+using static PriveRo.Syvotro.Core.SdeBridge.SystemNet;
 
 
 namespace PriveRo.Syvotro.Core.SdeBridge
@@ -94,6 +94,22 @@ namespace PriveRo.Syvotro.Core.SdeBridge
         {
             GC.SuppressFinalize(this);
         }
+    }
+
+    /// <summary>
+    /// A field of an object or map directory in the layer information.
+    /// </summary>
+    [DataContract]
+    public class ACFieldDescriptionNet
+    {
+    }
+
+    /// <summary>
+    /// One layer of the layer information list.
+    /// </summary>
+    [DataContract]
+    public class ACLayerInfoNet
+    {
     }
 
     [DataContract]

@@ -1,4 +1,5 @@
 using System;
+using static Module1;
 
 namespace PriveRo.Syvotro.Core.SdeBridge
 {

@@ -22,7 +22,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
 		public event LayersChangedEventHandler LayersChangesCancelled;
 		public event LayersChangedEventHandler LayersDeleted;
 
-		public override void Dispose()
+		public void Dispose()
 		{
 			this.Dispose(true);
 			GC.SuppressFinalize(this);
@@ -369,6 +369,22 @@ namespace PriveRo.Syvotro.Core.SdeBridge
 		{
 			this.sde = (ACSde*)((void*)null);
 			this.disposed = false;
+		}
+
+		/// <summary>
+		/// Releases the native engine once; the flag makes a second call do nothing.
+		/// </summary>
+		protected virtual unsafe void Dispose(bool disposing)
+		{
+			if (!this.disposed)
+			{
+				if (this.sde != null)
+				{
+					Module1.ReleaseAcSde(this.sde, 1u);
+				}
+				this.sde = (ACSde*)((void*)null);
+				this.disposed = true;
+			}
 		}
 
 		public virtual unsafe void Clear()

@@ -132,25 +132,25 @@ namespace PriveRo.Syvotro.Core.SdeBridge
                 case StyleNet.StylesEnum.Classifier:
                     return new ACClassifierNet((ACClassifier*)style);
 
-                case StyleNet.StylesEnum.GradientPalette:
+                case StyleNet.StylesEnum.Gradient:
                     return new GradientNet((ACGradient*)style);
 
-                case StyleNet.StylesEnum.IncrementalPalette:
+                case StyleNet.StylesEnum.Incremental:
                     return new ACIncrementalNet((Incremental*)style);
 
-                case StyleNet.StylesEnum.TrenchStratComposite:
+                case StyleNet.StylesEnum.ClassifierStratum:
                     return new ACClassifierStratumNet((ClassifierStratum*)style);
 
-                case StyleNet.StylesEnum.CutoffGradientPalette:
+                case StyleNet.StylesEnum.CutoffGradient:
                     return new CutoffGradientNet((CutoffGradient*)style);
 
-                case StyleNet.StylesEnum.TransparentGradientPalette:
+                case StyleNet.StylesEnum.TransparentGradient:
                     return new TransparentGradientNet((TransparentGradient*)style);
 
                 case StyleNet.StylesEnum.TransparentClassifier:
                     return new TransparentClassifierNet((TransparentClassifier*)style);
 
-                case StyleNet.StylesEnum.TransparentIncrementalPalette:
+                case StyleNet.StylesEnum.TransparentIncremental:
                     return new TransparentIncrementalNet((TransparentIncremental*)style);
             }
 
@@ -308,6 +308,28 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             return retValue;
         }
 
+
+        /// <summary>
+        /// A new native pen filled from this one; the caller owns it.
+        /// </summary>
+        public override unsafe ACStyle* GetUnmanagedStyle()
+        {
+            ACPen* pen = GisCoreNative.NewPen();
+            SetToUnmanagedStyle((ACStyle*)pen);
+            return (ACStyle*)pen;
+        }
+
+        /// <summary>
+        /// Writes the pen back the way the pointer constructor reads it: the colour packed as
+        /// 0x00BBGGRR.
+        /// </summary>
+        public override unsafe void SetToUnmanagedStyle(ACStyle* stylePtr)
+        {
+            ACPen* pen = (ACPen*)stylePtr;
+            GisCoreNative.PenSetWidth(pen, this.Width);
+            GisCoreNative.PenSetColor(pen, (uint)(this.Color.R | this.Color.G << 8 | this.Color.B << 16));
+            GisCoreNative.PenSetStyle(pen, this.Style);
+        }
         #endregion
     }
 
@@ -415,6 +437,32 @@ namespace PriveRo.Syvotro.Core.SdeBridge
         }
 
 
+
+        /// <summary>
+        /// A new native brush filled from this one; the caller owns it.
+        /// </summary>
+        public override unsafe ACStyle* GetUnmanagedStyle()
+        {
+            ACBrush* brush = GisCoreNative.NewBrush();
+            SetToUnmanagedStyle((ACStyle*)brush);
+            return (ACStyle*)brush;
+        }
+
+        /// <summary>
+        /// Writes every brush field back the way the pointer constructor reads them. The native
+        /// style and background mode codes are written as they are held.
+        /// </summary>
+        public override unsafe void SetToUnmanagedStyle(ACStyle* stylePtr)
+        {
+            ACBrush* brush = (ACBrush*)stylePtr;
+            GisCoreNative.BrushSetPenWidth(brush, this.PenWidth);
+            GisCoreNative.BrushSetPenColor(brush, (uint)(this.PenColor.R | this.PenColor.G << 8 | this.PenColor.B << 16));
+            GisCoreNative.BrushSetStyle(brush, this.Style);
+            GisCoreNative.BrushSetHatch(brush, this.Hatch);
+            GisCoreNative.BrushSetBkMode(brush, this.BkMode);
+            GisCoreNative.BrushSetForeColor(brush, (uint)(this.ForeGroundColor.R | this.ForeGroundColor.G << 8 | this.ForeGroundColor.B << 16));
+            GisCoreNative.BrushSetBGColor(brush, (uint)(this.BackGroundColor.R | this.BackGroundColor.G << 8 | this.BackGroundColor.B << 16));
+        }
         #endregion
     }
 
@@ -480,6 +528,23 @@ namespace PriveRo.Syvotro.Core.SdeBridge
         }
 
 
+
+        public override unsafe ACStyle* GetUnmanagedStyle()
+        {
+            ACSymbolB* symbolB = GisCoreNative.NewSymbolB();
+            SetToUnmanagedStyle((ACStyle*)symbolB);
+            return (ACStyle*)symbolB;
+        }
+
+        /// <summary>
+        /// The brush part first, then the symbol code and width, both cut to 16 bits.
+        /// </summary>
+        public override unsafe void SetToUnmanagedStyle(ACStyle* stylePtr)
+        {
+            base.SetToUnmanagedStyle(stylePtr);
+            GisCoreNative.SymbolBSetLetter((ACSymbolB*)stylePtr, (ushort)this.Letter);
+            GisCoreNative.SymbolBSetLetterWidth((ACSymbolB*)stylePtr, (ushort)this.Width);
+        }
         #endregion
     }
 
@@ -524,6 +589,13 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             get
             {
                 return LFFaceName;
+            }
+            // The family is looked up with the name, because the flag setters check the styles
+            // against it.
+            set
+            {
+                LFFaceName = value;
+                LFFontFamily = new FontFamily(value);
             }
         }
 
@@ -823,7 +895,49 @@ namespace PriveRo.Syvotro.Core.SdeBridge
         #endregion
         #region Generation Methods
 
+        /// <summary>
+        /// Reads the LOGFONT fields and the two colours, unpacked as in PenNet.
+        /// </summary>
+        public unsafe FontNet(ACFont* font) :
+            base((ACStyle*)font)
+        {
+            this.LFEscapement = GisCoreNative.FontGetEscapement(font);
+            this.LFWidth = GisCoreNative.FontGetWidth(font);
+            this.LFHeight = GisCoreNative.FontGetHeight(font);
+            this.LFWeight = GisCoreNative.FontGetWeight(font);
+            this.LFItalic = GisCoreNative.FontGetItalic(font);
+            this.LFUnderline = GisCoreNative.FontGetUnderline(font);
+            this.LFStrikeOut = GisCoreNative.FontGetStrikeOut(font);
+            this.BkMode = GisCoreNative.FontGetBkMode(font);
+            this.TextColor = Color.FromArgb((int)(GisCoreNative.FontGetColor(font) & 0xFF),
+                                            (int)((GisCoreNative.FontGetColor(font) >> 8) & 0xFF),
+                                            (int)((GisCoreNative.FontGetColor(font) >> 16) & 0xFF));
+            this.BackGroundColor = Color.FromArgb((int)(GisCoreNative.FontGetBGColor(font) & 0xFF),
+                                                  (int)((GisCoreNative.FontGetBGColor(font) >> 8) & 0xFF),
+                                                  (int)((GisCoreNative.FontGetBGColor(font) >> 16) & 0xFF));
+            this.styleNetType = StyleNet.StylesEnum.Font;
+            FaceName = new string(GisCoreNative.FontGetFaceName(font));
+        }
 
+        /// <summary>
+        /// Default font: the generic sans-serif family, the default LOGFONT size and weight, and
+        /// the device defaults of black text on an opaque white background.
+        /// </summary>
+        public FontNet()
+        {
+            this.LFEscapement = 0;
+            this.LFWidth = 0;
+            this.LFHeight = 0;
+            this.LFWeight = 0;
+            this.LFItalic = 0;
+            this.LFUnderline = 0;
+            this.LFStrikeOut = 0;
+            this.BkMode = 2;
+            this.TextColor = Color.Black;
+            this.BackGroundColor = Color.White;
+            this.styleNetType = StyleNet.StylesEnum.Font;
+            FaceName = FontFamily.GenericSansSerif.Name;
+        }
 
         /// <summary>
         /// Stores the raw values directly into the fields, bypassing the property setters. No
@@ -870,6 +984,36 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             return ret;
         }
 
+
+        public override unsafe ACStyle* GetUnmanagedStyle()
+        {
+            ACFont* font = GisCoreNative.NewFont();
+            SetToUnmanagedStyle((ACStyle*)font);
+            return (ACStyle*)font;
+        }
+
+        /// <summary>
+        /// Writes the LOGFONT fields and the two colours back the way the pointer constructor
+        /// reads them.
+        /// </summary>
+        public override unsafe void SetToUnmanagedStyle(ACStyle* stylePtr)
+        {
+            ACFont* font = (ACFont*)stylePtr;
+            fixed (char* faceName = this.LFFaceName)
+            {
+                GisCoreNative.FontSetFaceName(font, faceName);
+            }
+            GisCoreNative.FontSetEscapement(font, this.LFEscapement);
+            GisCoreNative.FontSetWidth(font, this.LFWidth);
+            GisCoreNative.FontSetHeight(font, this.LFHeight);
+            GisCoreNative.FontSetWeight(font, this.LFWeight);
+            GisCoreNative.FontSetItalic(font, this.LFItalic);
+            GisCoreNative.FontSetUnderline(font, this.LFUnderline);
+            GisCoreNative.FontSetStrikeOut(font, this.LFStrikeOut);
+            GisCoreNative.FontSetBkMode(font, this.BkMode);
+            GisCoreNative.FontSetColor(font, (uint)(this.TextColor.R | this.TextColor.G << 8 | this.TextColor.B << 16));
+            GisCoreNative.FontSetBGColor(font, (uint)(this.BackGroundColor.R | this.BackGroundColor.G << 8 | this.BackGroundColor.B << 16));
+        }
         #endregion
     }
 
@@ -932,6 +1076,19 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             return ret;
         }
 
+
+        public override unsafe ACStyle* GetUnmanagedStyle()
+        {
+            ACSymbol* symbol = GisCoreNative.NewSymbol();
+            SetToUnmanagedStyle((ACStyle*)symbol);
+            return (ACStyle*)symbol;
+        }
+
+        public override unsafe void SetToUnmanagedStyle(ACStyle* stylePtr)
+        {
+            base.SetToUnmanagedStyle(stylePtr);
+            GisCoreNative.SymbolSetLetter((ACSymbol*)stylePtr, this.Letter);
+        }
         #endregion
     }
 
@@ -1002,6 +1159,21 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             return ret;
         }
 
+
+        public override unsafe ACStyle* GetUnmanagedStyle()
+        {
+            ACTunnelProfile* tunnelProfile = GisCoreNative.NewTunnelProfile();
+            SetToUnmanagedStyle((ACStyle*)tunnelProfile);
+            return (ACStyle*)tunnelProfile;
+        }
+
+        public override unsafe void SetToUnmanagedStyle(ACStyle* stylePtr)
+        {
+            base.SetToUnmanagedStyle(stylePtr);
+            GisCoreNative.TunnelSetLetter((ACTunnelProfile*)stylePtr, (ushort)this.Letter);
+            GisCoreNative.TunnelSetNetWidth((ACTunnelProfile*)stylePtr, this.Width);
+            GisCoreNative.TunnelSetNetHeight((ACTunnelProfile*)stylePtr, this.Height);
+        }
         #endregion
     }
 
@@ -1076,6 +1248,22 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             BaseStyleNet ret = new TrenchProfileNet(this.PenWidth, this.PenColor, this.Style, this.Hatch,
                                                     this.BkMode, this.ForeGroundColor, this.BackGroundColor, this.Letter, this.Width, this.Height, this.Shift);
             return ret;
+        }
+
+        public override unsafe ACStyle* GetUnmanagedStyle()
+        {
+            ACTrenchProfile* trenchProfile = GisCoreNative.NewTrenchProfile();
+            SetToUnmanagedStyle((ACStyle*)trenchProfile);
+            return (ACStyle*)trenchProfile;
+        }
+
+        public override unsafe void SetToUnmanagedStyle(ACStyle* stylePtr)
+        {
+            base.SetToUnmanagedStyle(stylePtr);
+            GisCoreNative.TrenchSetLetter((ACTrenchProfile*)stylePtr, (ushort)this.Letter);
+            GisCoreNative.TrenchSetNetWidth((ACTrenchProfile*)stylePtr, this.Width);
+            GisCoreNative.TrenchSetNetHeight((ACTrenchProfile*)stylePtr, this.Height);
+            GisCoreNative.TrenchSetNetShift((ACTrenchProfile*)stylePtr, this.Shift);
         }
         #endregion
 

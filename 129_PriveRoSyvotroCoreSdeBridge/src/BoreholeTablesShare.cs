@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 
-using SystemNet;
+using static PriveRo.Syvotro.Core.SdeBridge.SystemNet;
 
  
 namespace PriveRo.Syvotro.Core.SdeBridge

@@ -91,6 +91,43 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             return aCStyle;
         }
 
+        public override unsafe void SetToUnmanagedStyle(ACStyle* stylePtr)
+        {
+            fillUnmanagedStyle((Incremental*) stylePtr);
+        }
+
+        /// <summary>
+        /// A new native incremental palette of this style's kind; the caller owns it.
+        /// </summary>
+        protected virtual unsafe Incremental* CreateUnmanagedStyle()
+        {
+            return GisCoreNative.NewIncremental((int) styleNetType);
+        }
+
+        /// <summary>
+        /// Writes the palette back the way the pointer constructor reads it; a null class slot
+        /// stays empty in the native array.
+        /// </summary>
+        protected unsafe void fillUnmanagedStyle(Incremental* incremental)
+        {
+            ACStyle* style = (ACStyle*) incremental;
+            fixed (char* caption = Caption, comment1 = Comment1, comment2 = Comment2)
+            {
+                style->SetCaption(caption);
+                style->SetComment1(comment1);
+                style->SetComment2(comment2);
+            }
+            NoDataDesc.SetToUnmanaged(incremental->noDataDesc);
+            incremental->SetCountOfInflections(Inflections.Count);
+            for (var i = 0; i < Inflections.Count; i++)
+            {
+                if (Inflections[i] != null)
+                {
+                    Inflections[i].SetToUnmanaged(incremental->inflections[i]);
+                }
+            }
+        }
+
         public override BaseStyleNet GetClone()
         {
             var i = 0;
@@ -771,6 +808,19 @@ namespace PriveRo.Syvotro.Core.SdeBridge
         public List<Color> ColorsInflections;
 
         public AttributeGridThemeNet()
+        {
+            newGridStyle = IntPtr.Zero;
+            NewGridStyleNet = null;
+            GridStyleNet = null;
+            ColorsInflections = new List<Color>();
+        }
+
+        /// <summary>
+        /// Wraps a native grid theme; the replacement style starts empty as in the managed
+        /// constructor.
+        /// </summary>
+        public unsafe AttributeGridThemeNet(AttributeGridTheme* attributeGridTheme)
+            : base((Theme*) attributeGridTheme)
         {
             newGridStyle = IntPtr.Zero;
             NewGridStyleNet = null;

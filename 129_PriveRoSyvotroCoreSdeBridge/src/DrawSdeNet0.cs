@@ -142,6 +142,17 @@ namespace PriveRo.Syvotro.Core.SdeBridge
         /// </summary>
         public uint GetSubSublayer() { return (uint)objectTable; }
         public uint GetVerticesID() { return (uint)subObjectTable; }    
+
+        /// <summary>
+        /// Copies the four levels of a native table id.
+        /// </summary>
+        public unsafe void SetTSID(Syvotro.Core.GISCore.ATTSID* id)
+        {
+            layer = id->layer;
+            mapDir = id->mapDir;
+            objectTable = id->objectTable;
+            subObjectTable = id->subObjectTable;
+        }
     }
 
     [Serializable]
@@ -163,6 +174,14 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             {
                 return false;
             }
+        }
+
+        /// <summary>
+        /// Built from the same four levels that Equals compares, so equal ids hash alike.
+        /// </summary>
+        public virtual int GetHashCode(ACTSIDNet id)
+        {
+            return id.GetLayerID() ^ (id.GetSublayer() << 8) ^ ((int)id.GetSubSublayer() << 16) ^ ((int)id.GetVerticesID() << 24);
         }
     }
 
@@ -321,6 +340,18 @@ namespace PriveRo.Syvotro.Core.SdeBridge
         {
             return (uint)subSubObjectR;
         }
+
+        /// <summary>
+        /// Copies the levels of a native record id; the sort settings are left as they are.
+        /// </summary>
+        public unsafe void SetTSRecord(Syvotro.Core.GISCore.ATTSRecord* record)
+        {
+            layerR = record->layerR;
+            mapR = record->mapR;
+            objectR = record->objectR;
+            subObjectR = record->subObjectR;
+            subSubObjectR = record->subSubObjectR;
+        }
     }
 
     public unsafe class ObjectsWhereaboutsNet
@@ -349,6 +380,35 @@ namespace PriveRo.Syvotro.Core.SdeBridge
         public double value;
         [DataMember]
         public long type;
+
+        public UnitAttributeNet()
+        {
+        }
+
+        /// <summary>
+        /// A copy of a native unit; a null unit leaves every field at its default.
+        /// </summary>
+        public unsafe UnitAttributeNet(Syvotro.Core.SpatialAPI.UnitAttribute* unit)
+        {
+            if (unit != null)
+            {
+                code = unit->code;
+                name = new string(unit->name);
+                value = unit->value;
+                type = unit->type;
+            }
+        }
+
+        /// <summary>
+        /// A new native unit made from this one; the caller deletes it.
+        /// </summary>
+        public unsafe Syvotro.Core.SpatialAPI.UnitAttribute* GetUnitAttribute()
+        {
+            fixed (char* text = name)
+            {
+                return Module1.NewUnitAttribute(code, text, value, type);
+            }
+        }
 
         public override string ToString()
         {
@@ -492,6 +552,22 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             FenceSetName = fenceSetName;
             IsPrimary = isPrimary;
             FencesArray = new List<FenceInfoNet>();
+        }
+
+        /// <summary>
+        /// A copy of a native fence set with each of its fences in order.
+        /// </summary>
+        public unsafe FenceSetNet(Syvotro.Core.GISCore.FenceSet* fenceSet)
+        {
+            FenceSetName = new string(fenceSet->GetName());
+            IsPrimary = fenceSet->IsPrimary();
+            FencesArray = new List<FenceInfoNet>();
+            for (int i = 0; i < fenceSet->GetFencesCount(); i++)
+            {
+                Syvotro.Core.GISCore.FenceInfo* fence = fenceSet->GetFence(i);
+                FencesArray.Add(new FenceInfoNet(fence->OriginX, fence->OriginY, fence->OriginZ,
+                    fence->NormalX, fence->NormalY, fence->NormalZ));
+            }
         }                
     }
 
@@ -579,6 +655,23 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             MapID = -1;
             ObjectID = UInt64.MaxValue;
             SubObjectID = UInt32.MaxValue;
+        }
+
+        /// <summary>
+        /// A copy of a native id in the given table; a null id gives the unset values of the
+        /// default constructor.
+        /// </summary>
+        public unsafe ATIDNet(Syvotro.Core.GISCore.ATID* id, SystemNet.TableType table)
+            : this()
+        {
+            Table = table;
+            if (id != null)
+            {
+                LayerID = (int)id->LayerID;
+                MapID = (int)id->MapID;
+                ObjectID = id->ObjectID;
+                SubObjectID = id->SubObjectID;
+            }
         }
     }
 

@@ -123,7 +123,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             else
             {
                 //default для меньшего масштаба
-                workingStyle = base.StylesNet[0];
+                workingStyle = (SymbolBNet)base.StylesNet[0];
                 // Values above the first inflection's end, or below the last inflection's start,
                 // take that inflection's style as it is, with no blending.
                 if (value > base.ThemeInflections[0].InflectionEnd)
@@ -147,8 +147,8 @@ namespace PriveRo.Syvotro.Core.SdeBridge
                                 halfPresentation = (base.ThemeInflections[i - 1].InflectionStart - base.ThemeInflections[i].InflectionStart) / 2;
                                 k = Math.Abs(base.ThemeInflections[i - 1].InflectionStart - base.ThemeInflections[i].InflectionStart);
                                 k = (value - base.ThemeInflections[i].InflectionStart) / k;
-                                minInflectionStyle = base.StylesNet[base.ThemeInflections[i].StyleIndex];
-                                maxInflectionStyle = base.StylesNet[base.ThemeInflections[i - 1].StyleIndex];
+                                minInflectionStyle = (SymbolBNet)base.StylesNet[base.ThemeInflections[i].StyleIndex];
+                                maxInflectionStyle = (SymbolBNet)base.StylesNet[base.ThemeInflections[i - 1].StyleIndex];
                             }
                             else
                             {

@@ -149,8 +149,8 @@ namespace PriveRo.Syvotro.Core.SdeBridge
                                 // With starts 10 and 20 and a value of 15, k is 0.5 and each
                                 // channel lands halfway.
                                 k = (value - base.ThemeInflections[i].InflectionStart) / k;
-                                minInflectionStyle = base.StylesNet[base.ThemeInflections[i].StyleIndex];
-                                maxInflectionStyle = base.StylesNet[base.ThemeInflections[i - 1].StyleIndex];
+                                minInflectionStyle = (BrushNet)base.StylesNet[base.ThemeInflections[i].StyleIndex];
+                                maxInflectionStyle = (BrushNet)base.StylesNet[base.ThemeInflections[i - 1].StyleIndex];
 
                                 maxRed = (byte)(minInflectionStyle.ForeGroundColor.R + ((uint)((maxInflectionStyle.ForeGroundColor.R -
                                     minInflectionStyle.ForeGroundColor.R) * k) & 0xFF));

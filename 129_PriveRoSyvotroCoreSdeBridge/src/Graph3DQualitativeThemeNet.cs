@@ -43,6 +43,27 @@ namespace PriveRo.Syvotro.Core.SdeBridge
         [DataMember]
         public List<System.Drawing.Color> ColorsInflections;
 
+        /// <summary>
+        /// Wraps a native qualitative graph theme; the tables and colours start unassigned as in
+        /// the managed constructor.
+        /// </summary>
+        public unsafe Graph3DQualitativeThemeNet(Graph3DQualitativeTheme* graph3DQualitativeTheme)
+            : base((Theme*)graph3DQualitativeTheme)
+        {
+            this.ColorsInflections = new List<System.Drawing.Color>();
+            this.FirstExternalTable = -1;
+            this.FirstExternalTableFieldId = -1;
+            this.FirstExternalTableFieldValue = -1;
+            this.SecondExternalTable = -1;
+            this.SecondExternalTableFieldId = -1;
+            this.SecondExternalTableFieldValue = -1;
+            this.SecondThematicField = -1;
+            this.FirstExternalTableFileName = string.Empty;
+            this.SecondExternalTableFileName = string.Empty;
+            this.OtherArcsDepictionMethod = 0;
+            this.OtherArcsColor = System.Drawing.Color.Black;
+        }
+
         public Graph3DQualitativeThemeNet()
         {
             // InflectionsVisibility is not allocated here and stays null until it is set or

@@ -5,6 +5,11 @@ using PriveRo.Syvotro.Core.SpatialAPI;
 namespace PriveRo.Syvotro.Core.SdeBridge
 {
     /// <summary>
+    /// Called once when an index build ends; true when it completed normally and succeeded.
+    /// </summary>
+    public delegate void CalculationFinishedCallback(bool success);
+
+    /// <summary>
     /// Wraps one index build of one layer so progress, stopping, cleanup and the finished callback
     /// can be driven from managed code.
     /// </summary>

@@ -253,8 +253,8 @@ namespace PriveRo.Syvotro.Core.SdeBridge
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         unsafe private bool CheckObjectMasking(Guid tagID, SystemNet.MaskingType maskingType, ulong id)
         {
-			// MT_None selects every object without asking the masking service.
-			if (maskingType == SystemNet.MaskingType.MT_None)
+			// MT_Non selects every object without asking the masking service.
+			if (maskingType == SystemNet.MaskingType.MT_Non)
 			{
 				return true;
 			}
@@ -307,6 +307,26 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             ATL.NativeDescription *description = (ATL.NativeDescription *)Module1.@new(8ul);
             taskDescription = description != null ? Module1.ConstructNativeDescription(description) : null;
             needAddNewBlockObjects = true;
+        }
+
+        /// <summary>
+        /// Closes the layer when one is open; with none it does nothing.
+        /// </summary>
+        unsafe private void CloseTry()
+        {
+            if (layer != null)
+            {
+                Module1.DisposeAcLayer(layer);
+                layer = null;
+            }
+        }
+
+        /// <summary>
+        /// The first map directory of the layer, or null when there is no layer.
+        /// </summary>
+        unsafe private PriveRo.Syvotro.Core.SpatialAPI.MapDirectory* GetMapDirectory()
+        {
+            return layer != null ? layer->GetMapDirectory(0) : null;
         }
 
         /// <summary>

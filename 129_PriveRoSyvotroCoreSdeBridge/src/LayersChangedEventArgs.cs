@@ -6,6 +6,8 @@ using PriveRo.Syvotro.Common.Localization;
 
 namespace PriveRo.Syvotro.Core.SdeBridge
 {
+	public delegate void LayersChangedEventHandler(object sender, LayersChangedEventArgs e);
+
 	/// <summary>
 	/// Carries the ids of the layers affected by a change. The array is stored as given.
 	/// </summary>

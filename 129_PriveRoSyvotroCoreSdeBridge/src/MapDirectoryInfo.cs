@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-using SystemNet;
+using static PriveRo.Syvotro.Core.SdeBridge.SystemNet;
 
 namespace PriveRo.Syvotro.Core.SdeBridge
 {

@@ -6,12 +6,28 @@ using PriveRo.Syvotro.Core.Sde;
 
 namespace PriveRo.Syvotro.Core.SdeBridge
 {
+    /// <summary>
+    /// Turns the native layer name into the title the metadata reports.
+    /// </summary>
+    public unsafe delegate string GetLayerNameDelegate(char* name);
+
     public class MetadataProvider
     {
         private unsafe SpatialAPI.SpatialAPI* sapi;
         private unsafe ATBox* extent;
 
         private GetLayerNameDelegate getLayerNameDelegate;
+
+        /// <summary>
+        /// Metadata of a native layer: its spatial API names it, its extent bounds it, and
+        /// getLayerName turns the native name into the title.
+        /// </summary>
+        public unsafe MetadataProvider(IntPtr spatialAPI, IntPtr extent, GetLayerNameDelegate getLayerName)
+        {
+            sapi = (SpatialAPI.SpatialAPI*)spatialAPI.ToPointer();
+            this.extent = (ATBox*)extent.ToPointer();
+            getLayerNameDelegate = getLayerName;
+        }
 
         /// <summary>
         /// These getters return null for every metadata item except the title and the west bounding

@@ -4,18 +4,18 @@ using System.Security;
 using PriveRo.Syvotro.Core.GISCore;
 using PriveRo.Syvotro.Core.Sde;
 using PriveRo.Syvotro.Core.SpatialAPI;
-using PriveRo.Syvotro.Core.SpatialAPI.DBObjectIndex;
-using PriveRo.Syvotro.Core.SpatialAPI.DBSpatialIndex;
+using static PriveRo.Syvotro.Core.SpatialAPI.DBObjectIndex;
+using static PriveRo.Syvotro.Core.SpatialAPI.DBSpatialIndex;
 using CppStd;
 
 internal partial class Module1
 {
-   [DllImport("?delete@@$$FYSXPEAX@Z", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl)]
+   [DllImport(NativeModule, EntryPoint="?delete@@$$FYSXPEAX@Z", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl)]
    [MethodImpl(MethodImplOptions.Unmanaged)]
    [SuppressUnmanagedCodeSecurity]
    public static extern unsafe void delete(void* p0);
    
-   [DllImport("?$?1ScaleInflection@SpatialAPI@Core@@QEAA@XZ", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl)]
+   [DllImport(NativeModule, EntryPoint="?$?1ScaleInflection@SpatialAPI@Core@@QEAA@XZ", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl)]
    [MethodImpl(MethodImplOptions.Unmanaged)]
    [SuppressUnmanagedCodeSecurity]
    public static extern unsafe void nbs(ScaleInflection* p0);

@@ -34,35 +34,31 @@ internal partial class Module1
     internal static unsafe void* LockObjectHandle;
 
     [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged), DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint="")]
-    public static extern unsafe void delete(void* p0);
-
-    [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged), DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint="")]
+    [MethodImpl(MethodImplOptions.Unmanaged), DllImport(NativeModule, CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern void ThrowModuleLoadException(string p0, Exception p1);
 
     [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged), DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint="")]
+    [MethodImpl(MethodImplOptions.Unmanaged), DllImport(NativeModule, CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern void ThrowModuleLoadException(string p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged), DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint="")]
+    [MethodImpl(MethodImplOptions.Unmanaged), DllImport(NativeModule, CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern void ThrowNestedModuleLoadException(Exception p0, Exception p1);
 
     [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged), DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint="")]
+    [MethodImpl(MethodImplOptions.Unmanaged), DllImport(NativeModule, CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern unsafe void* _encode_pointer(void* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged), DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint="")]
+    [MethodImpl(MethodImplOptions.Unmanaged), DllImport(NativeModule, CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern void AcquireLock(int p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged), DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint="")]
+    [MethodImpl(MethodImplOptions.Unmanaged), DllImport(NativeModule, CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern void ReleaseLock(int p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged), DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint="")]
+    [MethodImpl(MethodImplOptions.Unmanaged), DllImport(NativeModule, CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern void abort();
 
     /// <summary>

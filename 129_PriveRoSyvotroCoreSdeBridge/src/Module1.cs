@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using PriveRo.Syvotro.Core.GISCore;
-using PriveRo.Syvotro.Core.Sde.BoreholeLayer;
+using static PriveRo.Syvotro.Core.Sde.BoreholeLayer;
 using PriveRo.Syvotro.Core.SdeBridge.i.__l75;
 using PriveRo.Syvotro.Core.SpatialAPI;
 using ATL;

@@ -26,5 +26,14 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             Locations = locations;
             objectType = SystemNet.ObjectsNetEnum.MultiPoint;
         }
+
+        /// <summary>
+        /// Like its 3D siblings, a multipoint makes no native object here.
+        /// </summary>
+        protected override unsafe PriveRo.Syvotro.Core.GISCore.BaseObject* GetUnmanagedObjectPtr()
+        {
+            PriveRo.Syvotro.Core.GISCore.BaseObject* result = null;
+            return result;
+        }
     }
 }

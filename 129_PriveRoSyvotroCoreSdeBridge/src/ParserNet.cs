@@ -1,6 +1,7 @@
 using System;
 using PriveRo.Syvotro.Core.SdeBridge;
 using PriveRo.Syvotro.Core.GISCore;
+using static Module1;
 
 namespace PriveRo.Syvotro.Core.SdeBridge
 {

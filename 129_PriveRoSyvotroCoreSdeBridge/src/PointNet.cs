@@ -28,5 +28,14 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             Location = location;
             objectType = SystemNet.ObjectsNetEnum.Point;
         }
+
+        /// <summary>
+        /// Like its 3D siblings, a point makes no native object here.
+        /// </summary>
+        protected override unsafe PriveRo.Syvotro.Core.GISCore.BaseObject* GetUnmanagedObjectPtr()
+        {
+            PriveRo.Syvotro.Core.GISCore.BaseObject* result = null;
+            return result;
+        }
     }
 }

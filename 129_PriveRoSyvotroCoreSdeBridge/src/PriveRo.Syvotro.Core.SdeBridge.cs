@@ -1,6 +1,7 @@
 using System;
 using System.Data.SqlTypes;
 using PriveRo.Syvotro.Core.GISCore;
+using static Module1;
 
 namespace PriveRo.Syvotro.Core.SdeBridge
 {

@@ -1,8 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using PriveRo.Syvotro.Common.ACProjectionSystem.Managed;
-using SystemNet = PriveRo.Syvotro.Core.SpatialAPI.Managed.SystemNet;
+using SystemNet = PriveRo.Syvotro.Core.SdeBridge.SystemNet;
 using System.Runtime.InteropServices;
 
 namespace PriveRo.Syvotro.Core.SdeBridge
@@ -48,7 +47,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
 		private Projection projection = null;
 		private Box2DNet extent = null;
 		private List<ThemeNet>							themesNetList = null;
-		private List<PriveRo.Syvotro.Core.SpatialAPI.Managed.ATIDNet> idsNetList = null;
+		private List<ATIDNet> idsNetList = null;
 		private List<BaseObjectNet>						inputObjectsNetList = null;
 		private List<BaseStyleNet>						inputStyleNetList = null;
 		private List<int> stylesIndices = null;
@@ -521,7 +520,7 @@ public void SetThemesNetList(List<ThemeNet> themesNetList)
 /// <summary>
 /// The caller chooses the output type, so one id list can serve several id-returning requests.
 /// </summary>
-public void SetIdsNetList(List<PriveRo.Syvotro.Core.SpatialAPI.Managed.ATIDNet> idsNetList, int outputDataType)
+public void SetIdsNetList(List<ATIDNet> idsNetList, int outputDataType)
 {
     this.idsNetList = idsNetList;
     this.AddOutputData(outputDataType);
@@ -637,9 +636,9 @@ unsafe public void AddID(System.IntPtr id)
 /// A null list is ignored and null entries are skipped, so only non-null ids reach the query, in
 /// list order.
 /// </summary>
-public void AddIdsList(List<PriveRo.Syvotro.Core.SpatialAPI.Managed.ATIDNet> idsNetList)
+public void AddIdsList(List<ATIDNet> idsNetList)
 {
-    PriveRo.Syvotro.Core.SpatialAPI.Managed.ATIDNet atId = null;
+    ATIDNet atId = null;
 
     if (null == idsNetList)
         return;
@@ -1450,9 +1449,7 @@ unsafe public LayerInfo GetLayerInfo(ArrayList mapDirectoryInfoList)
 	layerInfo.DeletedObjectsCount = this.GetDeletedObjectsCount();
 	layerInfo.Extent = this.GetExtent3D();
 	layerInfo.InitMinMaxAttributes = this.GetMinMaxAttributes(ref layerInfo.AttributeMin, ref layerInfo.AttributeMax);
-	// Both pairs are filled by the same GetMinMaxAttributes call, so the A fields do not come from
-	// GetMinMaxAttributesA.
-	layerInfo.InitMinMaxAttributesA = this.GetMinMaxAttributes(ref layerInfo.AttributeMinA, ref layerInfo.AttributeMaxA);
+	layerInfo.InitMinMaxAttributesA = this.GetMinMaxAttributesA(ref layerInfo.AttributeMinA, ref layerInfo.AttributeMaxA);
 	layerInfo.StyleList = this.GetStyleList();
 	layerInfo.CoorSys = this.GetCoorSys();
 	layerInfo.Projection = this.GetProjection();
@@ -1549,8 +1546,7 @@ unsafe public MapDirectoryInfo GetMapDirectoryInfo(int nMap)
 	mapDirectoryInfo.Extent = this.GetExtent3D(nMap);
 	mapDirectoryInfo.Unit = this.GetUnitAttribute(nMap);
 	mapDirectoryInfo.InitMinMaxAttributes = this.GetMinMaxAttributes(nMap, ref mapDirectoryInfo.AttributeMin, ref mapDirectoryInfo.AttributeMax);
-	// Both attribute ranges are filled by GetMinMaxAttributes, not GetMinMaxAttributesA.
-	mapDirectoryInfo.InitMinMaxAttributesA = this.GetMinMaxAttributes(nMap, ref mapDirectoryInfo.AttributeMinA, ref mapDirectoryInfo.AttributeMaxA);
+	mapDirectoryInfo.InitMinMaxAttributesA = this.GetMinMaxAttributesA(nMap, ref mapDirectoryInfo.AttributeMinA, ref mapDirectoryInfo.AttributeMaxA);
 	mapDirectoryInfo.InitCellSize = this.GetCellSize(nMap, ref mapDirectoryInfo.CellSizeX, ref mapDirectoryInfo.CellSizeY, ref mapDirectoryInfo.CellSizeZ);
 	mapDirectoryInfo.InitTileSize = this.GetTileSize(nMap, ref mapDirectoryInfo.TileSizeX, ref mapDirectoryInfo.TileSizeY, ref mapDirectoryInfo.TileSizeZ);
 	mapDirectoryInfo.InitSize = this.GetGridSize(nMap, ref mapDirectoryInfo.Height, ref mapDirectoryInfo.Width, ref mapDirectoryInfo.Depth);
@@ -1911,7 +1907,7 @@ public List<ThemeNet> GetThemesNet()
 	return themesNetList;
 }
 
-public List<PriveRo.Syvotro.Core.SpatialAPI.Managed.ATIDNet> GetIdsNet()
+public List<ATIDNet> GetIdsNet()
 {
 	return idsNetList;
 }

@@ -1,10 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Security;
+using static Module1;
 
 namespace PriveRo.Syvotro.Core.SdeBridge
 {
-    using SystemNet;
+    using static PriveRo.Syvotro.Core.SdeBridge.SystemNet;
     using SpatialAPI = PriveRo.Syvotro.Core.SpatialAPI.SpatialAPI;
     using PriveRo.Syvotro.Core.GISCore;
 
@@ -19,6 +20,11 @@ namespace PriveRo.Syvotro.Core.SdeBridge
         private CalculationFinishedCallback _calculationFinishedCallback;
 
         #region Inner classes
+
+        /// <summary>
+        /// Called once when the calculation ends; true when it completed normally and succeeded.
+        /// </summary>
+        public delegate void CalculationFinishedCallback(bool success);
 
         /// <summary>
         /// Parameters are copied to a native heap at construction and held until Release. _layer
@@ -318,6 +324,34 @@ namespace PriveRo.Syvotro.Core.SdeBridge
         #endregion Methods
 
         #region Static methods
+
+        /// <summary>
+        /// Copies the parameters to a native heap, map by map, each map's fields in order and each
+        /// field's histograms in order. A null list gives no heap.
+        /// </summary>
+        private static unsafe CppStd.Heap* ToUnmanagedCalculateParameters(List<CalculateParameters> calculateParameters)
+        {
+            if (calculateParameters == null)
+                return null;
+
+            CppStd.Heap* heap = NewCalculateParametersHeap();
+            foreach (CalculateParameters map in calculateParameters)
+            {
+                AddCalculateParameters(heap, map.Map, (int)map.SubTable);
+                foreach (CalculateFieldParameters field in map.FieldParametersList)
+                {
+                    AddCalculateFieldParameters(heap, field.Field, field.StatisticsTypes,
+                        field.RecalculateStatistics, field.RecalculateHistograms);
+                    foreach (HistogramParameters histogram in field.HistogramParametersList)
+                    {
+                        AddHistogramParameters(heap, histogram.NumberIntervals, histogram.InitBounds,
+                            histogram.LeftBound, histogram.RightBound, histogram.FragmentationMinIntervalLength,
+                            histogram.FragmentationParameter, histogram.FragmentationNumberIntervals);
+                    }
+                }
+            }
+            return heap;
+        }
 
         public static bool IsSupportSpatialType(SpatialDataEnum type)
         {

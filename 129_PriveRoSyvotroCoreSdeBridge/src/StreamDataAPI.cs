@@ -107,6 +107,53 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             return objectsCount;
         }
 
+        /// <summary>
+        /// The parser's kinds are feature kinds: points, lines and polygons of a feature layer. A
+        /// multipolygon becomes a region, which holds several rings.
+        /// </summary>
+        protected SystemNet.ObjectsNetEnum TypeConverter(ObjectType type)
+        {
+            switch (type)
+            {
+                case ObjectType.Point:
+                    return SystemNet.ObjectsNetEnum.Point;
+                case ObjectType.MultiPoint:
+                    return SystemNet.ObjectsNetEnum.MultiPoint;
+                case ObjectType.Line:
+                    return SystemNet.ObjectsNetEnum.Line;
+                case ObjectType.PolyLine:
+                    return SystemNet.ObjectsNetEnum.PolyLine;
+                case ObjectType.Polygon:
+                case ObjectType.MultiPolygon:
+                    return SystemNet.ObjectsNetEnum.Region;
+                default:
+                    return SystemNet.ObjectsNetEnum.NullObject;
+            }
+        }
+
+        /// <summary>
+        /// The inverse of the overload above; a region goes back as a polygon, and any other kind
+        /// as Unknown.
+        /// </summary>
+        protected ObjectType TypeConverter(SystemNet.ObjectsNetEnum type)
+        {
+            switch (type)
+            {
+                case SystemNet.ObjectsNetEnum.Point:
+                    return ObjectType.Point;
+                case SystemNet.ObjectsNetEnum.MultiPoint:
+                    return ObjectType.MultiPoint;
+                case SystemNet.ObjectsNetEnum.Line:
+                    return ObjectType.Line;
+                case SystemNet.ObjectsNetEnum.PolyLine:
+                    return ObjectType.PolyLine;
+                case SystemNet.ObjectsNetEnum.Region:
+                    return ObjectType.Polygon;
+                default:
+                    return ObjectType.Unknown;
+            }
+        }
+
         protected unsafe ACSymbolB* GetSymbolB(XmlBaseObjectStyle style)
         {
             ACSymbolB* unmanagedS_propPtr = null;

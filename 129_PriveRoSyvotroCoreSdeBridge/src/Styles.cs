@@ -34,6 +34,47 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             Blue = initBlue;
             Text = initText;
         }
+
+        /// <summary>
+        /// A copy of a native stop.
+        /// </summary>
+        public unsafe InflectionDescNet(ATInflectionDesc* desc)
+        {
+            Value = desc->Value;
+            Red = desc->Red;
+            Green = desc->Green;
+            Blue = desc->Blue;
+            Text = new string(desc->Text);
+        }
+
+        /// <summary>
+        /// A black stop at 0 with no text.
+        /// </summary>
+        public InflectionDescNet()
+        {
+            Value = 0;
+            Red = 0;
+            Green = 0;
+            Blue = 0;
+            Text = string.Empty;
+        }
+
+        /// <summary>
+        /// Writes the stop into a native one; the text goes through the native setter, which
+        /// copies it.
+        /// </summary>
+        internal unsafe void SetToUnmanaged(ATInflectionDesc* desc)
+        {
+            desc->Value = Value;
+            desc->Red = Red;
+            desc->Green = Green;
+            desc->Blue = Blue;
+            fixed (char* text = Text)
+            {
+                desc->SetText(text);
+            }
+        }
+
         /// <summary>
         /// Returns an independent copy, so editing the clone's Value does not move a stop in the
         /// source ramp.
@@ -218,6 +259,42 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             return (ACStyle*)gradient;
         }
 
+        public override unsafe void SetToUnmanagedStyle(ACStyle* stylePtr)
+        {
+            fillUnmanagedStyle((ACGradient*)stylePtr);
+        }
+
+        /// <summary>
+        /// A new native gradient of this style's kind; the caller owns it.
+        /// </summary>
+        protected virtual unsafe ACGradient* CreateUnmanagedStyle()
+        {
+            return GisCoreNative.NewGradient((int)this.styleNetType);
+        }
+
+        /// <summary>
+        /// Writes the ramp back the way the pointer constructor reads it: the texts, the two modes,
+        /// the no-data stop and every stop in order.
+        /// </summary>
+        protected unsafe void fillUnmanagedStyle(ACGradient* gradient)
+        {
+            ACStyle* style = (ACStyle*)gradient;
+            fixed (char* caption = this.Caption, comment1 = this.Comment1, comment2 = this.Comment2)
+            {
+                style->SetCaption(caption);
+                style->SetComment1(comment1);
+                style->SetComment2(comment2);
+            }
+            *gradient->Interpolation = (byte)this.Interpolation;
+            *gradient->Interpretation = (byte)this.Interpretation;
+            this.NoDataDesc.SetToUnmanaged(gradient->NoDataDesc);
+            gradient->SetInflectionCount(this.Inflections.Count);
+            for (int j = 0; j < this.Inflections.Count; j++)
+            {
+                this.Inflections[j].SetToUnmanaged(gradient->Inflections[j]);
+            }
+        }
+
         /// <summary>
         /// Deep copy: each stop and the no-data entry are cloned, so editing the copy leaves this
         /// ramp untouched.
@@ -381,6 +458,24 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             this.UniformLawParameter = uniformLawParameter;
         }
 
+        /// <summary>
+        /// The ramp is read by the gradient constructor; the histogram and its law come from the
+        /// native transparent gradient.
+        /// </summary>
+        public unsafe TransparentGradientNet(TransparentGradient* transparentGradient)
+            : base((ACGradient*)transparentGradient)
+        {
+            this.styleNetType = StyleNet.StylesEnum.TransparentGradient;
+            int count = transparentGradient->GetHistogramSize();
+            this.Histogram = count > 0 ? new byte[count] : null;
+            for (int i = 0; i < count; i++)
+            {
+                this.Histogram[i] = transparentGradient->GetHistogramValue(i);
+            }
+            this.DistributionLaw = (DistributionLaws)transparentGradient->GetDistributionLaw();
+            this.UniformLawParameter = transparentGradient->GetUniformLawParameter();
+        }
+
         public TransparentGradientNet()
             : base()
         {
@@ -495,6 +590,53 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             IsVisible = isVisible;
             Text = initText;
         }
+
+        /// <summary>
+        /// A copy of a native class.
+        /// </summary>
+        public unsafe ClassifierDescNet(ATClassifierDesc* desc)
+        {
+            Value = desc->Value;
+            Red = desc->Red;
+            Green = desc->Green;
+            Blue = desc->Blue;
+            Alpha = desc->Alpha;
+            IsVisible = desc->IsVisible;
+            Text = new string(desc->Text);
+        }
+
+        /// <summary>
+        /// A hidden, transparent black class at 0 with no text.
+        /// </summary>
+        public ClassifierDescNet()
+        {
+            Value = 0;
+            Red = 0;
+            Green = 0;
+            Blue = 0;
+            Alpha = 0;
+            IsVisible = false;
+            Text = string.Empty;
+        }
+
+        /// <summary>
+        /// Writes the class into a native one; the text goes through the native setter, which
+        /// copies it.
+        /// </summary>
+        internal unsafe void SetToUnmanaged(ATClassifierDesc* desc)
+        {
+            desc->Value = Value;
+            desc->Red = Red;
+            desc->Green = Green;
+            desc->Blue = Blue;
+            desc->Alpha = Alpha;
+            desc->IsVisible = IsVisible;
+            fixed (char* text = Text)
+            {
+                desc->SetText(text);
+            }
+        }
+
         public virtual ClassifierDescNet GetClone()
         {
             ClassifierDescNet copyClassifierDesc = new ClassifierDescNet(this.Value, this.Red, this.Green, this.Blue, this.Alpha, this.IsVisible, this.Text);
@@ -617,6 +759,43 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             ACClassifier* classifier = CreateUnmanagedStyle();
             fillUnmanagedStyle(classifier);
             return (ACStyle*)classifier;
+        }
+
+        public override unsafe void SetToUnmanagedStyle(ACStyle* stylePtr)
+        {
+            fillUnmanagedStyle((ACClassifier*)stylePtr);
+        }
+
+        /// <summary>
+        /// A new native classifier of this style's kind; the caller owns it.
+        /// </summary>
+        protected virtual unsafe ACClassifier* CreateUnmanagedStyle()
+        {
+            return GisCoreNative.NewClassifier((int)this.styleNetType);
+        }
+
+        /// <summary>
+        /// Writes the classes back the way the pointer constructor reads them; a null class slot
+        /// stays empty in the native table.
+        /// </summary>
+        protected unsafe void fillUnmanagedStyle(ACClassifier* classifier)
+        {
+            ACStyle* style = (ACStyle*)classifier;
+            fixed (char* caption = this.Caption, comment1 = this.Comment1, comment2 = this.Comment2)
+            {
+                style->SetCaption(caption);
+                style->SetComment1(comment1);
+                style->SetComment2(comment2);
+            }
+            this.NoDataDesc.SetToUnmanaged(classifier->NoDataDesc);
+            classifier->SetClassCount(this.Classes.Count);
+            for (int j = 0; j < this.Classes.Count; j++)
+            {
+                if (this.Classes[j] != null)
+                {
+                    this.Classes[j].SetToUnmanaged(classifier->Classes[j]);
+                }
+            }
         }
 
         /// <summary>
@@ -763,6 +942,57 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             this.Text = initText;
             this.IsVisible = isVisible;
         }
+
+        /// <summary>
+        /// A copy of a native class.
+        /// </summary>
+        public unsafe IncrementalDescNet(IncrementalDesc* desc)
+        {
+            this.ValueMin = desc->ValueMin;
+            this.ValueMax = desc->ValueMax;
+            this.RedMin = desc->RedMin;
+            this.GreenMin = desc->GreenMin;
+            this.BlueMin = desc->BlueMin;
+            this.AlphaMin = desc->AlphaMin;
+            this.RedMax = desc->RedMax;
+            this.GreenMax = desc->GreenMax;
+            this.BlueMax = desc->BlueMax;
+            this.AlphaMax = desc->AlphaMax;
+            this.Text = new string(desc->Text);
+            this.IsVisible = desc->IsVisible;
+        }
+
+        /// <summary>
+        /// A hidden, transparent black class from 0 to 0 with no text.
+        /// </summary>
+        public IncrementalDescNet()
+        {
+            this.Text = string.Empty;
+        }
+
+        /// <summary>
+        /// Writes the class into a native one; the text goes through the native setter, which
+        /// copies it.
+        /// </summary>
+        internal unsafe void SetToUnmanaged(IncrementalDesc* desc)
+        {
+            desc->ValueMin = this.ValueMin;
+            desc->ValueMax = this.ValueMax;
+            desc->RedMin = this.RedMin;
+            desc->GreenMin = this.GreenMin;
+            desc->BlueMin = this.BlueMin;
+            desc->AlphaMin = this.AlphaMin;
+            desc->RedMax = this.RedMax;
+            desc->GreenMax = this.GreenMax;
+            desc->BlueMax = this.BlueMax;
+            desc->AlphaMax = this.AlphaMax;
+            desc->IsVisible = this.IsVisible;
+            fixed (char* text = this.Text)
+            {
+                desc->SetText(text);
+            }
+        }
+
         public virtual IncrementalDescNet GetClone()
         {
             IncrementalDescNet copyIncrementalDesc = new IncrementalDescNet(this.ValueMin, this.RedMin, this.GreenMin, this.BlueMin, this.AlphaMin,

@@ -171,7 +171,23 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             PointZAttr = 73728,
             MultiPointZA = 65569,
             MultiPoint = 65585,
-            Fence = 1073741825
+            Fence = 1073741825,
+            /// <summary>
+            /// Kinds that the generalization and thematic-mapping switches name and this list
+            /// lacked. Their native codes are not known, so they take the next free values and match
+            /// no native code.
+            /// </summary>
+            Point2,
+            PointZ2,
+            PointZA2,
+            PointM2,
+            PointPart,
+            PointVAttr,
+            PointVLAttr,
+            PointVALAttr,
+            PolyLineZL,
+            PolyLineZLA,
+            ObjectAttr
         }
 
         public enum SpatialAPIFunctionality
@@ -389,6 +405,111 @@ namespace PriveRo.Syvotro.Core.SdeBridge
         public unsafe static bool SetValue(TypesEnum type, object data, void* value)
         {
             return SetValue(type, data, value, 0);
+        }
+
+        /// <summary>
+        /// Reads one value of the given type at the native address, offset bytes in. Strings are
+        /// null-terminated wide strings; types with no single value (TUnknown, TArray, TBitmap)
+        /// give null.
+        /// </summary>
+        public unsafe static object GetValue(TypesEnum type, void* value, int offset)
+        {
+            byte* p = (byte*)value + offset;
+            switch (type)
+            {
+                case TypesEnum.TByte:
+                    return *p;
+                case TypesEnum.TShort:
+                    return *(short*)p;
+                case TypesEnum.TLong:
+                    return *(int*)p;
+                case TypesEnum.TFloat:
+                    return *(float*)p;
+                case TypesEnum.TDouble:
+                    return *(double*)p;
+                case TypesEnum.TLongLong:
+                    return *(long*)p;
+                case TypesEnum.TString:
+                    return new string((char*)p);
+                case TypesEnum.TBoolean:
+                    return *p != 0;
+                case TypesEnum.TDateTime:
+                    return (ulong)(*(long*)p);
+                default:
+                    return null;
+            }
+        }
+
+        /// <summary>
+        /// Writes data as a value of the given type at the native address, offset bytes in. Returns
+        /// false for a null value and for types that have no fixed size, strings included.
+        /// </summary>
+        public unsafe static bool SetValue(TypesEnum type, object data, void* value, int offset)
+        {
+            if (data == null)
+                return false;
+            byte* p = (byte*)value + offset;
+            switch (type)
+            {
+                case TypesEnum.TByte:
+                    *p = Convert.ToByte(data);
+                    return true;
+                case TypesEnum.TShort:
+                    *(short*)p = Convert.ToInt16(data);
+                    return true;
+                case TypesEnum.TLong:
+                    *(int*)p = Convert.ToInt32(data);
+                    return true;
+                case TypesEnum.TFloat:
+                    *(float*)p = Convert.ToSingle(data);
+                    return true;
+                case TypesEnum.TDouble:
+                    *(double*)p = Convert.ToDouble(data);
+                    return true;
+                case TypesEnum.TLongLong:
+                    *(long*)p = Convert.ToInt64(data);
+                    return true;
+                case TypesEnum.TBoolean:
+                    *p = Convert.ToBoolean(data) ? (byte)1 : (byte)0;
+                    return true;
+                case TypesEnum.TDateTime:
+                    *(long*)p = (long)Convert.ToUInt64(data);
+                    return true;
+                default:
+                    return false;
+            }
+        }
+
+        /// <summary>
+        /// The inverse of ConvertBitmapToUnmanaged: the native bitmap is copied through a GDI
+        /// handle, which is deleted afterwards. A zero pointer gives null.
+        /// </summary>
+        public unsafe static System.Drawing.Bitmap ConvertBitmapToManaged(IntPtr bitmap)
+        {
+            if (bitmap == IntPtr.Zero) return null;
+            HBITMAP__* ptrHBitmap = Module1.GetBitmapHBITMAP((Gdiplus.Bitmap*)bitmap.ToPointer());
+            System.Drawing.Bitmap result = System.Drawing.Image.FromHbitmap(new IntPtr(ptrHBitmap));
+            Module1.DeleteObject((void*)ptrHBitmap);
+            return result;
+        }
+
+        /// <summary>
+        /// Deletes a native bitmap made by ConvertBitmapToUnmanaged; a zero pointer is ignored.
+        /// </summary>
+        public unsafe static void ReleaseUnmanagedBitmap(IntPtr bitmap)
+        {
+            if (bitmap != IntPtr.Zero)
+                Module1.DisposeBitmap((Gdiplus.Bitmap*)bitmap.ToPointer());
+        }
+
+        /// <summary>
+        /// The native GUID has the same 16 bytes as a managed Guid.
+        /// </summary>
+        internal unsafe static _GUID GuidToGUID(ref Guid guid)
+        {
+            _GUID result;
+            *(Guid*)&result = guid;
+            return result;
         }
 
         public unsafe static IntPtr ConvertBitmapToUnmanaged(System.Drawing.Bitmap bmp)

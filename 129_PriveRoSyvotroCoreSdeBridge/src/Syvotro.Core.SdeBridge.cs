@@ -1,4 +1,5 @@
 using System.Runtime.InteropServices;
+using ATL;
 
 internal partial class Module1
 {
@@ -576,7 +577,7 @@ internal partial class Module1
 		return array;
 	}
 
-	internal static unsafe void* ReleaseGiObject(TagIdList* list, uint flags)
+	internal static unsafe void* ReleaseGiObject(CppStd.TagIdList* list, uint flags)
 	{
 		huh(list);
 		if ((flags & 1u) != 0u)

@@ -6,11 +6,12 @@ using System.Drawing;
 using PriveRo.Syvotro.Core.Sde;
 using PriveRo.Syvotro.Core.GISCore;
 using PriveRo.Syvotro.Core.SpatialAPI;
-using PriveRo.Syvotro.Core.SystemNet;
+using static PriveRo.Syvotro.Core.SdeBridge.SystemNet;
 using System.Runtime.Serialization;
 using PriveRo.Syvotro.Common.XmlBasedParser;
 using System.Xml.Linq;
 using PriveRo.Syvotro.Common.Localization;
+using static Module1;
 
 
 
@@ -565,6 +566,18 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             Invisible = 1,
             Custom = 2,
             Native = 0,
+        }
+
+        /// <summary>
+        /// The kind of default style a map directory takes: a symbol for points, a pen for lines,
+        /// a brush for polygons and a profile for tunnels, as in BaseStyleNet.GetDefaultStyleNet.
+        /// </summary>
+        public enum DefaultStyleTypesNet
+        {
+            Point,
+            Line,
+            Polygon,
+            Tunnel
         }
         
         #region Semantic values count

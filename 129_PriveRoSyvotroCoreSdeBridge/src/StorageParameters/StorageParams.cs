@@ -114,6 +114,12 @@ namespace PriveRo.Syvotro.Core.SdeBridge.StorageParameters
         {
        }
 
+        //- Retrurns pointer to unmanaged copy
+        public override unsafe PriveRo.Syvotro.Core.SpatialAPI.CoordinatesStorageParameters* ToUnmanaged()
+        {
+            return Module1.NewXYDoubleStorageParameters(Pack);
+        }
+
         //- Releases the object without finalization
         public void ReleaseXYDoubleResources()
         {
@@ -129,6 +135,12 @@ namespace PriveRo.Syvotro.Core.SdeBridge.StorageParameters
         public XYFloatStorageParameters()
             : base(CoordinatesStorageType.XYFloat)
         {
+        }
+
+        //- Retrurns pointer to unmanaged copy
+        public override unsafe PriveRo.Syvotro.Core.SpatialAPI.CoordinatesStorageParameters* ToUnmanaged()
+        {
+            return Module1.NewXYFloatStorageParameters(Pack);
         }
 
         //- Releases the object without finalization
@@ -199,6 +211,12 @@ namespace PriveRo.Syvotro.Core.SdeBridge.StorageParameters
                 if (!flag)
                     ReleaseCoordinatesResources();
             }
+        }
+
+        //- Retrurns pointer to unmanaged copy
+        public override unsafe PriveRo.Syvotro.Core.SpatialAPI.CoordinatesStorageParameters* ToUnmanaged()
+        {
+            return Module1.NewXYIntegerStorageParameters(Pack, xStep, yStep);
         }
 
         //- Releases the object without finalization
@@ -302,6 +320,12 @@ namespace PriveRo.Syvotro.Core.SdeBridge.StorageParameters
             return result;
         }
 
+        //- Retrurns pointer to unmanaged copy
+        public override unsafe PriveRo.Syvotro.Core.SpatialAPI.AttributeStorageParameters* ToUnmanaged()
+        {
+            return Module1.NewAttributeOriginalStorageParameters(Pack);
+        }
+
         //- Releases the object without finalization
         public void ReleaseAttributeOriginalResources()
         {
@@ -368,6 +392,23 @@ namespace PriveRo.Syvotro.Core.SdeBridge.StorageParameters
             return result;
         }
 
+        //- Retrurns pointer to unmanaged copy; the strings are copied in list order
+        public override unsafe PriveRo.Syvotro.Core.SpatialAPI.AttributeStorageParameters* ToUnmanaged()
+        {
+            PriveRo.Syvotro.Core.SpatialAPI.AttributeStorageParameters* parameters = Module1.NewAttributeDictionaryStorageParameters(Pack);
+            if (dictionary != null)
+            {
+                foreach (String word in dictionary)
+                {
+                    fixed (char* text = word)
+                    {
+                        Module1.AddAttributeDictionaryString(parameters, text);
+                    }
+                }
+            }
+            return parameters;
+        }
+
         //- Releases the object without finalization
         public void ReleaseAttributeDictionaryResources()
         {
@@ -400,6 +441,12 @@ namespace PriveRo.Syvotro.Core.SdeBridge.StorageParameters
 
             Boolean result = l1 != 0;
             return result;
+        }
+
+        //- Retrurns pointer to unmanaged copy
+        public override unsafe PriveRo.Syvotro.Core.SpatialAPI.AttributeStorageParameters* ToUnmanaged()
+        {
+            return Module1.NewAttributeBitsetStorageParameters(Pack);
         }
 
         //- Releases the object without finalization
@@ -449,6 +496,12 @@ namespace PriveRo.Syvotro.Core.SdeBridge.StorageParameters
             return result;
         }
 
+        //- Retrurns pointer to unmanaged copy
+        public override unsafe PriveRo.Syvotro.Core.SpatialAPI.AttributeStorageParameters* ToUnmanaged()
+        {
+            return Module1.NewAttributePrincipalValueStorageParameters(Pack);
+        }
+
         //- Releases the object without finalization
         public void ReleaseAttributePrincipalValueResources()
         {
@@ -482,6 +535,12 @@ namespace PriveRo.Syvotro.Core.SdeBridge.StorageParameters
 
             Boolean result = l1 != 0;
             return result;
+        }
+
+        //- Retrurns pointer to unmanaged copy
+        public override unsafe PriveRo.Syvotro.Core.SpatialAPI.AttributeStorageParameters* ToUnmanaged()
+        {
+            return Module1.NewAttributeFloatStorageParameters(Pack);
         }
 
         //- Releases the object without finalization
@@ -574,6 +633,12 @@ namespace PriveRo.Syvotro.Core.SdeBridge.StorageParameters
 
             Boolean result = l1 != 0;
             return result;
+        }
+
+        //- Retrurns pointer to unmanaged copy
+        public override unsafe PriveRo.Syvotro.Core.SpatialAPI.AttributeStorageParameters* ToUnmanaged()
+        {
+            return Module1.NewAttributeIntegerStorageParameters(Pack, origin, step);
         }
 
         //- Releases the object without finalization

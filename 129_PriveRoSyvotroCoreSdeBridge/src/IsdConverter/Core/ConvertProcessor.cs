@@ -5,6 +5,7 @@ using PriveRo.Syvotro.Common;
 using PriveRo.Syvotro.Common.Localization;
 using PriveRo.Syvotro.Core.Sde;
 using PriveRo.Syvotro.Core.GISCore;
+using ATL;
 
 namespace PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Core
 {

@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using PriveRo.Syvotro.Core.SdeBridge;
+using PriveRo.Syvotro.Core.SdeBridge.StorageParameters;
+using PriveRo.Syvotro.Core.SpatialAPI;
+using Xunit;
+using TypesEnum = PriveRo.Syvotro.Core.SdeBridge.SystemNet.TypesEnum;
+using ObjectsNetEnum = PriveRo.Syvotro.Core.SdeBridge.SystemNet.ObjectsNetEnum;
+
+// The bridge's managed jobs, run from their public calls; each stops before the lost native engine.
+public unsafe class BridgeJobTests
+{
+    [Fact]
+    public void Parser_TokenKindsSurviveTheNativeSymbolCodes()
+    {
+        foreach (ParserNet.TokenType token in Enum.GetValues(typeof(ParserNet.TokenType)))
+        {
+            Assert.Equal(token, ParserNet.getTokenTypeFromSymbolType(ParserNet.getSymbolTypeFromTokenType(token, false)));
+            Assert.Equal(token, ParserNet.getTokenTypeFromSymbolType(ParserNet.getSymbolTypeFromTokenType(token, true)));
+        }
+        // Unary and binary plus are different native symbols of the same token.
+        Assert.NotEqual(ParserNet.getSymbolTypeFromTokenType(ParserNet.TokenType.Plus, true),
+                        ParserNet.getSymbolTypeFromTokenType(ParserNet.TokenType.Plus, false));
+        Assert.Equal(ParserNet.TokenType.EOL, ParserNet.getTokenTypeFromSymbolType(-1));
+    }
+
+    class UnsetConvertor : BasePrjConvertor
+    {
+        public override bool ConvertToSYVOTRO() { return false; }
+        public override bool ConvertFromSYVOTRO() { return false; }
+    }
+
+    [Fact]
+    public void CoordinateSystems_UnitsAndCompatibilityCodes()
+    {
+        CoorSys geographic = new CoorSys { Type = 1, UnitAngle = Math.PI / 180 };
+        Projection feet = new Projection { Type = 3, Unit = 0.3048 };
+        Assert.Equal(0.3048, ReprojectionNet.UnitMeters(55.0, feet, geographic));
+        Assert.Equal(1.0, ReprojectionNet.UnitMeters(55.0, feet, null));
+        Assert.Equal(1.0, ReprojectionNet.UnitMeters(55.0, feet, new CoorSys { Type = -1 }));
+
+        IntPtr layer = new IntPtr(1);
+        Assert.Equal(30, ReprojectionNet.CompatibilityCoorSys(IntPtr.Zero, IntPtr.Zero));
+        Assert.Equal(10, ReprojectionNet.CompatibilityCoorSys(IntPtr.Zero, layer));
+        Assert.Equal(20, ReprojectionNet.CompatibilityCoorSys(layer, IntPtr.Zero));
+
+        // A converter that has set no native system reports no managed one either.
+        UnsetConvertor convertor = new UnsetConvertor();
+        Assert.Null(convertor.MCoorSys);
+        Assert.Null(convertor.MProjection);
+    }
+
+    [Fact]
+    public void StorageParameters_AcceptTheirAttributeTypes()
+    {
+        XYIntegerStorageParameters xy = new XYIntegerStorageParameters(0.01, 0.02);
+        Assert.Equal(CoordinatesStorageType.XYInteger, xy.StorageType);
+        Assert.True(xy.Pack);
+        Assert.Equal(0.02, xy.YStep);
+
+        Assert.True(new AttributeDictionaryStorageParameters(new List<string> { "sand" }).IsSupportAttributeType(TypesEnum.TString));
+        Assert.False(new AttributeDictionaryStorageParameters(null).IsSupportAttributeType(TypesEnum.TLong));
+        Assert.True(new AttributeBitsetStorageParameters().IsSupportAttributeType(TypesEnum.TBoolean));
+        Assert.False(new AttributeBitsetStorageParameters().IsSupportAttributeType(TypesEnum.TByte));
+        Assert.True(new AttributePrincipalValueStorageParameters().IsSupportAttributeType(TypesEnum.TDateTime));
+        Assert.False(new AttributePrincipalValueStorageParameters().IsSupportAttributeType(TypesEnum.TFloat));
+        Assert.True(new AttributeFloatStorageParameters().IsSupportAttributeType(TypesEnum.TDouble));
+        Assert.False(new AttributeFloatStorageParameters().IsSupportAttributeType(TypesEnum.TFloat));
+        Assert.True(new AttributeIntegerStorageParameters(0, 0.5).IsSupportAttributeType(TypesEnum.TFloat));
+        Assert.False(new AttributeIntegerStorageParameters(0, 0.5).IsSupportAttributeType(TypesEnum.TShort));
+        Assert.True(new AttributeOriginalStorageParameters().IsSupportAttributeType(TypesEnum.TBitmap));
+    }
+
+    [Fact]
+    public void Selections_CheckTheirParametersAndPoints()
+    {
+        Assert.True(new AttributeRangeSelection(PointLAS.Attribute.Attribute_Z, 1, 3).CheckParameters());
+        Assert.False(new AttributeRangeSelection(PointLAS.Attribute.Attribute_Z, 5, 2).CheckParameters());
+
+        // A point without attribute rings is rejected before its value is read.
+        PointZAttrIndex point = new PointZAttrIndex();
+        Assert.False(new AttributeRangeSelection().CheckPoint(&point));
+
+        ProximitySelection nearest = new ProximitySelection(10, 20, 5);
+        Assert.True(nearest.CheckParameters());
+        Assert.True(nearest.CheckPoint(&point));
+        Assert.Equal(20, nearest.Point.y);
+    }
+
+    [Fact]
+    public void Statistics_ReportsSuccessOnlyWhenBothTheTaskAndTheCalculationSucceeded()
+    {
+        List<bool> reports = new List<bool>();
+        StatisticsNet statistics = new StatisticsNet(7, "heights", null, success => reports.Add(success));
+        statistics.InvokeCalculationFinishedCallback(true);
+        statistics.CalculateSuccess = true;
+        statistics.InvokeCalculationFinishedCallback(false);
+        statistics.InvokeCalculationFinishedCallback(true);
+        Assert.Equal(new[] { false, false, true }, reports);
+
+        // With no layer attached there is nothing to run or stop.
+        Assert.Equal(0.0, statistics.GetProgress());
+        Assert.True(statistics.Terminate());
+        statistics.Release();
+
+        StatisticsNet.CalculateFieldParameters field = new StatisticsNet.CalculateFieldParameters(StatisticsNet.NonSemanticFieldID.NSF_AttributeZ);
+        Assert.Equal(uint.MaxValue, field.Field);
+    }
+
+    [Fact]
+    public void Themes_BlendStylesBetweenInflections()
+    {
+        GradientNet ramp = new GradientNet(
+            new List<InflectionDescNet> { new InflectionDescNet(0, 0, 0, 0, "low"), new InflectionDescNet(1, 255, 100, 0, "high") },
+            new InflectionDescNet(-9999, 1, 2, 3, "no data"), "ramp", "", "", StyleNet.InterpolationEnum.Bilinear, StyleNet.InterpretationEnum.Attributive);
+        Assert.Equal(Color.FromArgb(63, 25, 0), ramp.GetRGB(0.25f));
+        Assert.Equal(Color.FromArgb(1, 2, 3), ramp.GetRGB(-9999f));
+        Assert.Equal(Color.FromArgb(255, 100, 0), ramp.GetRGB(5f));
+
+        // Inflection starts run downwards; a value between two starts blends their styles.
+        GradientThemeNet theme = new GradientThemeNet();
+        theme.ThemeInflections.Add(new InflectionNet(20, 30, 0));
+        theme.ThemeInflections.Add(new InflectionNet(10, 20, 1));
+        theme.StylesNet.Add(new SymbolBNet(1, Color.Black, 0, 0, 2, Color.FromArgb(200, 0, 0), Color.FromArgb(200, 0, 0), 0, 5));
+        theme.StylesNet.Add(new SymbolBNet(1, Color.Black, 0, 0, 2, Color.FromArgb(0, 0, 0), Color.FromArgb(0, 0, 0), 0, 5));
+        SymbolBNet blended = (SymbolBNet)theme.ParseValue(15);
+        Assert.Equal(100, blended.BackGroundColor.R);
+        Assert.Same(theme.StylesNet[0], theme.ParseValue(35));
+
+        ThematicMappingNet mapping = new ThematicMappingNet(3);
+        List<MapDirectoryNet> directories = new List<MapDirectoryNet>
+        {
+            new MapDirectoryNet { MapDirectoryId = 1, MapDirectoryType = ObjectsNetEnum.PointZAttr, MinZAttr = -5, MaxZAttr = 40 },
+            new MapDirectoryNet { MapDirectoryId = 2, MapDirectoryType = ObjectsNetEnum.Polygon }
+        };
+        mapping.SetCurrentThematicMappingInfo(IntPtr.Zero, directories, IntPtr.Zero, "/data/layer.sde");
+        Assert.Equal(new[] { 1 }, mapping.GetMapDirectoriesForTM().ConvertAll(d => d.MapDirectoryId));
+        double min = 0, max = 0;
+        mapping.GetLayerMinMax(1, ref min, ref max);
+        Assert.Equal(40, max);
+        Assert.False(ThematicMappingNet.CheckMapDirectoryStyleCorrespondence((int)ObjectsNetEnum.PointZ, (int)ThematicMappingNet.DefaultStyleTypesNet.Line));
+    }
+
+    [Fact]
+    public void Metadata_ReadsTheWestEdgeOfTheExtent()
+    {
+        double* box = stackalloc double[4];
+        box[0] = 12;
+        Assert.Equal("12", new MetadataProvider(IntPtr.Zero, new IntPtr(box), null).getWestBoundingCoordinate());
+        Assert.Null(new MetadataProvider(IntPtr.Zero, IntPtr.Zero, null).getWestBoundingCoordinate());
+    }
+
+    [Fact]
+    public void Generalization_NeedsPointDataEnoughVerticesAndAnArea()
+    {
+        GeneralizationNet.SetMinCountVerticesForPointGeneralization(100);
+        Box2DNet extent = new Box2DNet(0, 0, 10, 5);
+        Assert.True(GeneralizationNet.AllowPyramideBuilding(ObjectsNetEnum.PointZAttr, 100, extent));
+        Assert.False(GeneralizationNet.AllowPyramideBuilding(ObjectsNetEnum.PointZAttr, 99, extent));
+        Assert.False(GeneralizationNet.AllowPyramideBuilding(ObjectsNetEnum.Line, 1000, extent));
+        Assert.False(GeneralizationNet.AllowPyramideBuilding(ObjectsNetEnum.PointZAttr, 1000, new Box2DNet(3, 0, 3, 5)));
+    }
+}
