@@ -574,7 +574,7 @@ namespace Autodesk.Catalyst.Components.Inferencing
 
                             Vector3d normal1 = new Vector3d();
                             Vector3d normal2 = new Vector3d();
-                            parasolidGraphEvaluator.GetTangentsAtParam(paramPoint, ref normal1, ref normal2);
+                            parasolidGraphEvaluator.GetTangentsAtParam(paramPoint, out normal1, out normal2);
 
                             IPathedObjectUtility pathedObjectUtility = Singletons.PathedObjectUtility;
                             Matrix3d objectToWorldMatrix = pathedObjectUtility.CalculateTransformFromObjectPathToWorld(referencePath);
@@ -861,7 +861,7 @@ namespace Autodesk.Catalyst.Components.Inferencing
                 {
                     // use the inference constrained vector
                     Point3d intersection2 = new Point3d();
-                    intersectFlag = pickRay.intersectWithClosest(ConstrainedWorldRay, ref intersection2, ref intersection);
+                    intersectFlag = pickRay.intersectWithClosest(ConstrainedWorldRay, out intersection2, out intersection);
                 }
                 else if (activeSelection == null)
                 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Autodesk.Catalyst.Components.Core.Objects;
+using Autodesk.Catalyst.Components.Framework.Selections;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Framework.Objects;

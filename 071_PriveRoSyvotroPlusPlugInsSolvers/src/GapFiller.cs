@@ -316,7 +316,7 @@ namespace PriveRo.SyvotroPlus.PlugIns.Solvers.GapFillerBase
 		{
 			// Finalization is suppressed first, so cleanup runs only once, through this call.
 			GC.SuppressFinalize(this);
-			Finalize();
+			FinalizeResources();
 		}
 	}
 }

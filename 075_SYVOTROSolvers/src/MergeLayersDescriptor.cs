@@ -18,6 +18,11 @@ namespace SYVOTRO.Solvers
             get { return typeof( ACMergeLayers ); }
         }
 
+        public virtual string SolverID
+        {
+            get { return "MergeLayers"; }
+        }
+
         #endregion
     }
 }

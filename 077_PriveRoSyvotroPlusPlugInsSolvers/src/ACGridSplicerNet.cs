@@ -104,7 +104,7 @@ namespace PriveRo.SyvotroPlus.PlugIns.Solvers.ACGridSplicerNet
     public CalculationCanceledException(ErrorLevel errorLevel) : base(errorLevel) { }
   }
 
-  public class ACGridSplicerNet
+  public partial class ACGridSplicerNet
   {
     const int MaxNodesCount = 1345294336; //maximum number of elements (nodes) in the grid
 

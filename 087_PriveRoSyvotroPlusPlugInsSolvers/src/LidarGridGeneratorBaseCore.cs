@@ -396,7 +396,7 @@ namespace PriveRo.SyvotroPlus.PlugIns.Solvers.LidarGridGeneratorBaseCore
     /// Plain storage for generator settings. The native pointers held here, such as outProjection,
     /// outCoorSys and outLayer2, are stored and returned as raw addresses without any ownership.
     /// </summary>
-    public abstract class LidarGeneratorParametersBase : ILidarGridGeneratorParameters
+    public abstract partial class LidarGeneratorParametersBase : ILidarGridGeneratorParameters
     {
 	    protected int inputClass;
 	    protected int availableMemory;
@@ -699,7 +699,7 @@ namespace PriveRo.SyvotroPlus.PlugIns.Solvers.LidarGridGeneratorBaseCore
             set { _outPath = value; }
         }
 
-        public virtual unsafe ACGridLayer* outLayer
+        public override unsafe ACGridLayer* outLayer
 		{
 			get { return _outLayer; }
 			set { _outLayer = value; }
@@ -711,7 +711,7 @@ namespace PriveRo.SyvotroPlus.PlugIns.Solvers.LidarGridGeneratorBaseCore
 			set { _savingGrid = value; }
 		}
 
-		public virtual IntPtr outLayers
+		public override IntPtr outLayers
 		{
 			get { return _outLayers; }
 			set { _outLayers = value; }
@@ -723,7 +723,7 @@ namespace PriveRo.SyvotroPlus.PlugIns.Solvers.LidarGridGeneratorBaseCore
 			set { _percent = value; }
 		}
 
-		public virtual bool m_terminateFlag
+		public override bool m_terminateFlag
 		{
             [return: MarshalAs(UnmanagedType.U1)] 
             get { return _m_terminateFlag; }
@@ -735,25 +735,25 @@ namespace PriveRo.SyvotroPlus.PlugIns.Solvers.LidarGridGeneratorBaseCore
         /// When this is set, the terminateFlag setter writes cancellation through this pointer, so
         /// the pointed-to bool must outlive the generation run.
         /// </summary>
-        public virtual unsafe bool* terminateFlagPointer
+        public override unsafe bool* terminateFlagPointer
 		{
 			get { return _terminateFlagPointer; }
 			set { _terminateFlagPointer = value; }
 		}
 
-        public virtual unsafe GridTransformation* transformGrid
+        public override unsafe GridTransformation* transformGrid
 		{
 			get { return _transformGrid; }
 			set { _transformGrid = value; }
 		}
 
-        public virtual string taskDescription
+        public override string taskDescription
         {
             get { return _taskDescription; }
             set { _taskDescription = value; }
         }
 
-        public virtual unsafe ATBox* extent
+        public override unsafe ATBox* extent
 		{
 			get { return _extent; }
 			set { _extent = value; }

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Inferencing.Operands;
 using Autodesk.Catalyst.Components.Model.Objects;
-using Autodesk.Catalyst.Components.Inferencing.Manipulation;
 
 namespace Autodesk.Catalyst.Components.Inferencing.Inferences
 {
@@ -48,7 +47,7 @@ namespace Autodesk.Catalyst.Components.Inferencing.Inferences
             double dynamicGridSpacing = 0d;
             // The document's dynamic grid spacing at the cursor is preferred. The evaluator's
             // fixed increment is used only when no dynamic spacing is found.
-            if (!Grid.GetDynamicSpacing(Evaluator.Document, context.WorldPosition, ref dynamicGridSpacing))
+            if (!Grid.GetDynamicSpacing(Evaluator.Document, context.WorldPosition, out dynamicGridSpacing))
             {
                dynamicGridSpacing = Evaluator.WorldDistanceIncrement;
             }

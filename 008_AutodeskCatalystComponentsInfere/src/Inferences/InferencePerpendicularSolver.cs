@@ -1,7 +1,6 @@
 using Autodesk.Catalyst.Components.Inferencing.Operands;
 using d = Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Model.Objects;
-using Autodesk.Catalyst.Components.Inferencing.Manipulation;
 
 namespace Autodesk.Catalyst.Components.Inferencing.Inferences
 {

@@ -16,7 +16,9 @@ namespace Autodesk.Catalyst.Components.Inferencing.Inferences
       Unknown,
       SolveInferencesWithoutOperands,
       SolveInferencesWithTargetOperands,
-      SolveInferencesWithTargetAndSourceOperands
+      SolveInferencesWithTargetAndSourceOperands,
+      SolveInferencesSourceless = SolveInferencesWithTargetOperands,
+      SolveInferencesWithOperands = SolveInferencesWithTargetAndSourceOperands
    }
 
 

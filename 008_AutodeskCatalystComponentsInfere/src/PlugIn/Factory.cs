@@ -1,5 +1,4 @@
 using System;
-using Autodesk.Catalyst.Components.Framework.PlugIn;
 using Autodesk.Catalyst.Components.Interfaces.Types;
 
 namespace Autodesk.Catalyst.Components.Inferencing.PlugIn

@@ -212,7 +212,7 @@ namespace Autodesk.Catalyst.Components.Materials.Objects
         public Material GetMaterialForDocument(Document document)
         { 
             Material material = null;
-            Autodesk.Catalyst.Components.Interfaces.Core.Materials materials = document.Materials;
+            DocumentMaterials materials = document.Materials;
 
             //We use internal name first to lookup the document to be consistent
             //with how materials normally work with animation, etc.
@@ -229,7 +229,7 @@ namespace Autodesk.Catalyst.Components.Materials.Objects
         public Material GetMaterialForDocumentByDispName(Document document)
         {
             Material material = null;
-            Autodesk.Catalyst.Components.Interfaces.Core.Materials materials = document.Materials;
+            DocumentMaterials materials = document.Materials;
 
             // Same as GetMaterialForDocument, except the lookup is by display name.
             material = materials.FindByDisplayName(mDisplayName);

@@ -1,4 +1,3 @@
-using Autodesk.Catalyst.Components.Core.Types;
  
 using System;
 using System.Collections;

@@ -170,12 +170,12 @@ namespace Autodesk.Catalyst.Components.Materials.Objects
                 XmlNode substyle = MaterialUtility.LookupChildNode(node, "SubStyle");
                 // A node without a SubStyle child throws here.
                 String substyelvalue = substyle.InnerText;
-                string StyleInternalName = Properties.Resource.IDS_DEFAULT_INT_NAME;
+                string StyleInternalName = Materials.Properties.Resource.IDS_DEFAULT_INT_NAME;
                 string StylePrefix = "1:";
                 // The default material keeps the unassigned internal name; any other substyle is
                 // looked up as "1:" plus its name, e.g. "Steel" becomes "1:Steel", and must exist
                 // in the library.
-                if (!substyelvalue.Equals(Properties.Resource.IDS_DEFAULT_MATERIAL))
+                if (!substyelvalue.Equals(Materials.Properties.Resource.IDS_DEFAULT_MATERIAL))
                 {
                     substyelvalue = StylePrefix + substyelvalue;
                     MaterialDefinition matStyle = MaterialLibrary.Instance.MaterialDefinitions.Find(substyelvalue);

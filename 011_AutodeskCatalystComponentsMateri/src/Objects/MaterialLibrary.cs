@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 
-using Autodesk.Catalyst.Components.Core.Types;
 using Autodesk.Catalyst.Components.Materials.Utility;
 
 namespace Autodesk.Catalyst.Components.Materials.Objects

@@ -11,6 +11,7 @@ namespace Autodesk.Catalyst.Components.Materials.Utility {
     using System;
     using System.Drawing;
     using System.Windows.Forms;
+    using View = Autodesk.Catalyst.Components.Display.Common.View;
 /// <summary>
     ///the implementation of material preview
     /// </summary>
@@ -142,7 +143,7 @@ namespace Autodesk.Catalyst.Components.Materials.Utility {
                 // The light is in view space, so it stays fixed relative to the camera and lights
                 // the ball from the same side every render.
                 instance.Direction = new Vector3d(-0.5f, -0.5f, -1.0f);
-                light.Type = Light.TypeEnum.Replacement;
+                light.Type = Light.TypeEnum.Directional;
                 mScene.Lighting.GlobalLights.Add(instance);
                 mbRenderNeedsList = !mScene.InitResolvedGraph(mRder);
             }
@@ -151,7 +152,7 @@ namespace Autodesk.Catalyst.Components.Materials.Utility {
             if(mMat!=null)
             {
                 mScene.View.Width = mScene.View.Height = viewDimToeye;
-                mScene.View.Projection = View.ProjectionMode.Parallel;
+                mScene.View.Projection = View.ProjectionMode.Orthographic;
                 mInst.Geometry = ball;
                 // A fresh StdMaterial replaces the old appearance attribute, so settings from the
                 // previous material, such as a texture, never carry over.

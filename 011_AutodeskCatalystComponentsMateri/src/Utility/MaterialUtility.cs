@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Xml;
 using Autodesk.Catalyst.Components.Core.Localization;
-using Autodesk.Catalyst.Components.Core.Utility.Configuration;
+using static Autodesk.Catalyst.Components.Core.Utility.Configuration;
 using System.Drawing;
 using System.IO;
 using System.Xml.XPath;

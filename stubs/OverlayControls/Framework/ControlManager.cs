@@ -1,5 +1,6 @@
 // Stand-in for the framework: the application's control manager, which keeps the control contexts
-// (the ribbon controls of each context) of the controls part.
+// (the ribbon controls of each context) of the controls part, the ribbon, the help buttons, the
+// application menu and the quick access toolbar.
 using System.Runtime.CompilerServices;
 using Autodesk.Catalyst.Components.Controls.Objects;
 
@@ -9,16 +10,50 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
     {
         private static readonly ConditionalWeakTable<Application, ControlManager> sManagers = new ConditionalWeakTable<Application, ControlManager>();
         private readonly ControlContexts mControlContexts = new ControlContexts();
+        private readonly RibbonControls mHelpButtons = new RibbonControls();
+        private Ribbon mRibbon;
+        private ApplicationMenu mApplicationMenu;
+        private QuickAccessToolBar mQuickAccessToolBar;
+        private Application mApplication;
 
         public ControlContexts ControlContexts
         {
             get { return mControlContexts; }
         }
 
+        /// <summary>The ribbon of the application's main window.</summary>
+        public Ribbon Ribbon
+        {
+            get { return mRibbon ?? (mRibbon = new Ribbon(mApplication)); }
+        }
+
+        /// <summary>The entries of the help drop-down.</summary>
+        public RibbonControls HelpButtons
+        {
+            get { return mHelpButtons; }
+        }
+
+        /// <summary>The application menu, with the standard items.</summary>
+        public ApplicationMenu ApplicationMenu
+        {
+            get { return mApplicationMenu ?? (mApplicationMenu = FrameworkControls.ControlDefinitions.CreateApplicationMenu("ApplicationMenu")); }
+        }
+
+        public QuickAccessToolBar QuickAccessToolBar
+        {
+            get { return mQuickAccessToolBar ?? (mQuickAccessToolBar = FrameworkControls.ControlDefinitions.CreateQuickAccessToolBar("QuickAccessToolBar")); }
+        }
+
+        /// <summary>The control context of the framework's own controls.</summary>
+        private ControlContext FrameworkControls
+        {
+            get { return mControlContexts.Contains("Catalyst") ? mControlContexts["Catalyst"] : mControlContexts.Create("Catalyst"); }
+        }
+
         /// <summary>The control manager of the application (one an application).</summary>
         public static ControlManager Of(Application application)
         {
-            return sManagers.GetValue(application, a => new ControlManager());
+            return sManagers.GetValue(application, a => new ControlManager { mApplication = a });
         }
     }
 }

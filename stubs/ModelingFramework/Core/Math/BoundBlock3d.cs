@@ -64,5 +64,25 @@ namespace Autodesk.Catalyst.Components.Core.Math
                 max = new Point3d(max.x + System.Math.Max(0, d.x), max.y + System.Math.Max(0, d.y), max.z + System.Math.Max(0, d.z));
             }
         }
-    }
+    
+        /// <summary>The axis-aligned block between the two corners.</summary>
+        public BoundBlock3d(Point3d min, Point3d max)
+            : this()
+        {
+            orthoExtend(min);
+            orthoExtend(max);
+        }
+
+        /// <summary>Whether the block holds nothing yet.</summary>
+        public bool isEmpty()
+        {
+            return mEmpty;
+        }
+
+        /// <summary>Grows the block to hold the other block.</summary>
+        public void extend(BoundBlock3d block)
+        {
+            orthoExtend(block);
+        }
+}
 }

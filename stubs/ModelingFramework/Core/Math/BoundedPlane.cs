@@ -43,5 +43,28 @@ namespace Autodesk.Catalyst.Components.Core.Math
         {
             get { return Entity3dType.BoundedPlane; }
         }
+
+        /// <summary>Whether the other patch lies in the same infinite plane.</summary>
+        public bool isCoplanarTo(BoundedPlane other, Tol tol)
+        {
+            Vector3d normal = directionU.crossProduct(directionV).normal();
+            Vector3d otherNormal = other.directionU.crossProduct(other.directionV).normal();
+            return normal.crossProduct(otherNormal).length() <= tol.equalVector
+                && System.Math.Abs((other.pointOnPlane - pointOnPlane).dotProduct(normal)) <= tol.equalPoint;
+        }
+
+        /// <summary>The patch moved by the matrix (its rectangle's corners as well).</summary>
+        public BoundedPlane transformBy(Matrix3d matrix)
+        {
+            BoundedPlane moved = (BoundedPlane)Clone();
+            moved.pointOnPlane = matrix * pointOnPlane;
+            moved.directionU = matrix * directionU;
+            moved.directionV = matrix * directionV;
+            moved.point1 = matrix * point1;
+            moved.point2 = matrix * point2;
+            moved.point3 = matrix * point3;
+            moved.point4 = matrix * point4;
+            return moved;
+        }
     }
 }

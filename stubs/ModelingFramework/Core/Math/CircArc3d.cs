@@ -39,6 +39,29 @@ namespace Autodesk.Catalyst.Components.Core.Math
             return center + refVec.normal().rotateBy(angle, normal.normal()) * radius;
         }
 
+        public Point3d startPoint
+        {
+            get { return evalPoint(startAng); }
+        }
+
+        public Point3d endPoint
+        {
+            get { return evalPoint(endAng); }
+        }
+
+        /// <summary>True for a full circle (the sweep is a whole turn).</summary>
+        public bool isClosed()
+        {
+            return endAng - startAng >= 2 * System.Math.PI - Tol.defaultTol.equalVector;
+        }
+
+        /// <summary>The arc the matrix maps this one to (the radius scales with the reference vector).</summary>
+        public CircArc3d transformBy(Matrix3d matrix)
+        {
+            Vector3d reference = matrix * refVec.normal();
+            return new CircArc3d(matrix * center, matrix * normal, reference, radius * reference.length(), startAng, endAng);
+        }
+
         protected override IEnumerable<Point3d> SamplePoints()
         {
             Vector3d n = normal.normal(), r = refVec.normal();

@@ -17,6 +17,11 @@ namespace Autodesk.Catalyst.Components.Core.Math
             get { return Entity3dType.Line; }
         }
 
+        public Line3d transformBy(Matrix3d matrix)
+        {
+            return new Line3d(matrix * pointOnLine, matrix * direction);
+        }
+
         internal override Point3d Origin
         {
             get { return pointOnLine; }

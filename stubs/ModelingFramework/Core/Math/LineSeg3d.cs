@@ -20,6 +20,28 @@ namespace Autodesk.Catalyst.Components.Core.Math
         }
     
 
+        /// <summary>The segment's start, where its line's parameter is 0.</summary>
+        public Point3d pointOnLine
+        {
+            get { return start; }
+        }
+
+        /// <summary>The unit direction from start to end.</summary>
+        public Vector3d direction
+        {
+            get { return (end - start).normal(); }
+        }
+
+        public Point3d midPoint
+        {
+            get { return start + (end - start) * 0.5; }
+        }
+
+        public LineSeg3d transformBy(Matrix3d matrix)
+        {
+            return new LineSeg3d(matrix * start, matrix * end);
+        }
+
         internal override Point3d Origin
         {
             get { return start; }

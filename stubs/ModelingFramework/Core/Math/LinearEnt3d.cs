@@ -43,6 +43,24 @@ namespace Autodesk.Catalyst.Components.Core.Math
             return true;
         }
 
+        /// <summary>intersectWith at the default tolerance; pnt is the origin when there is none.</summary>
+        public bool intersectWith(LinearEnt3d line, out Point3d pnt)
+        {
+            pnt = Point3d.kOrigin;
+            return intersectWith(line, ref pnt, Tol.defaultTol);
+        }
+
+        /// <summary>True when the point lies on the line (on the segment, for a segment).</summary>
+        public bool isOn(Point3d point)
+        {
+            return closestPointTo(point).distanceTo(point) <= Tol.defaultTol.equalPoint;
+        }
+
+        public Point3d closestPointTo(Point3d point)
+        {
+            return closestPointTo(point, Tol.defaultTol);
+        }
+
         /// <summary>The point of the line (of the segment, for a segment) closest to the point.</summary>
         public Point3d closestPointTo(Point3d point, Tol tol)
         {

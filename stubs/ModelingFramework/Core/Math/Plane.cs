@@ -5,11 +5,60 @@ namespace Autodesk.Catalyst.Components.Core.Math
     {
         public Point3d pointOnPlane;
         public Vector3d normal;
+        private Vector3d? mDirectionU;
+        private Vector3d? mDirectionV;
 
         public Plane(Point3d pointOnPlane, Vector3d normal)
         {
             this.pointOnPlane = pointOnPlane;
             this.normal = normal;
+        }
+
+        /// <summary>The plane through the point spanned by the two directions.</summary>
+        public Plane(Point3d pointOnPlane, Vector3d directionU, Vector3d directionV)
+            : this(pointOnPlane, directionU, directionV, directionU.crossProduct(directionV).normal())
+        {
+        }
+
+        public Plane(Point3d pointOnPlane, Vector3d directionU, Vector3d directionV, Vector3d normal)
+            : this(pointOnPlane, normal)
+        {
+            mDirectionU = directionU;
+            mDirectionV = directionV;
+        }
+
+        /// <summary>The plane's first in-plane direction (one at right angles to the normal unless given).</summary>
+        public Vector3d directionU
+        {
+            get { return mDirectionU ?? normal.perpVector(); }
+        }
+
+        /// <summary>The plane's second in-plane direction (normal x U unless given).</summary>
+        public Vector3d directionV
+        {
+            get { return mDirectionV ?? normal.crossProduct(directionU).normal(); }
+        }
+
+        /// <summary>Moves the plane to the point and turns it to the normal; the directions stay while they lie in it.</summary>
+        public void set(Point3d point, Vector3d normal)
+        {
+            pointOnPlane = point;
+            this.normal = normal;
+            if (!Tol.defaultTol.isZero(normal.normal().dotProduct(directionU.normal())) || !Tol.defaultTol.isZero(normal.normal().dotProduct(directionV.normal())))
+            {
+                mDirectionU = mDirectionV = null;
+            }
+        }
+
+        public bool isOn(Point3d point)
+        {
+            return System.Math.Abs(signedDistanceTo(point)) <= Tol.defaultTol.equalPoint * normal.length();
+        }
+
+        /// <summary>The plane the matrix maps this one to.</summary>
+        public static Plane operator *(Matrix3d matrix, Plane plane)
+        {
+            return new Plane(matrix * plane.pointOnPlane, matrix * plane.directionU, matrix * plane.directionV, (matrix * plane.normal).normal());
         }
 
         /// <summary>The plane through three points, with the normal (c - a) x (b - a).</summary>
@@ -58,5 +107,19 @@ namespace Autodesk.Catalyst.Components.Core.Math
         {
             get { return SurfaceType.Plane; }
         }
-    }
+    
+        /// <summary>The foot of the point on the plane.</summary>
+        public Point3d closestPointTo(Point3d point, Tol tol)
+        {
+            return point - normal * (signedDistanceTo(point) / normal.dotProduct(normal));
+        }
+
+        /// <summary>Turns the plane over: the normal, and the second direction with it, point the other way.</summary>
+        public void reverseNormal()
+        {
+            normal = -normal;
+            if (mDirectionV.HasValue)
+                mDirectionV = -mDirectionV.Value;
+        }
+}
 }

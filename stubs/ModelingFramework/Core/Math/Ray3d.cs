@@ -22,9 +22,56 @@ namespace Autodesk.Catalyst.Components.Core.Math
             this.isPerspective = isPerspective;
         }
 
+        public Ray3d(Ray3d ray)
+            : this(ray.pointOnLine, ray.direction, ray.radius, ray.isPerspective)
+        {
+        }
+
         public override Entity3dType EntityType
         {
             get { return Entity3dType.Ray3d; }
+        }
+
+        /// <summary>Where the ray meets the plane; false when it runs parallel to it or away from it.</summary>
+        public bool intersectWith(Plane plane, ref Point3d point)
+        {
+            double parameter;
+            if (!IntersectPlane(plane, out parameter))
+            {
+                return false;
+            }
+            point = evalPoint(parameter);
+            return true;
+        }
+
+        /// <summary>
+        /// The closest points of the lines the ray and the line lie on: pointOnThis on the ray's line,
+        /// pointOnOther on the other; false (the ray's origin and its foot on the other) when parallel.
+        /// </summary>
+        public bool intersectWithClosest(LinearEnt3d line, out Point3d pointOnThis, out Point3d pointOnOther)
+        {
+            return ClosestPoints(line.evalPoint(0), line.evalPoint(1) - line.evalPoint(0), out pointOnThis, out pointOnOther);
+        }
+
+        public bool intersectWithClosest(Ray3d ray, out Point3d pointOnThis, out Point3d pointOnOther)
+        {
+            return ClosestPoints(ray.pointOnLine, ray.direction, out pointOnThis, out pointOnOther);
+        }
+
+        private bool ClosestPoints(Point3d origin, Vector3d otherDirection, out Point3d pointOnThis, out Point3d pointOnOther)
+        {
+            Vector3d u = direction, v = otherDirection, w = pointOnLine - origin;
+            double a = u.dotProduct(u), b = u.dotProduct(v), c = v.dotProduct(v), d = u.dotProduct(w), e = v.dotProduct(w);
+            double den = a * c - b * b;
+            if (den <= Tol.defaultTol.equalVector * a * c)
+            {
+                pointOnThis = pointOnLine;
+                pointOnOther = origin + v * (e / c);
+                return false;
+            }
+            pointOnThis = evalPoint((b * e - c * d) / den);
+            pointOnOther = origin + v * ((a * e - b * d) / den);
+            return true;
         }
 
         public Point3d evalPoint(double parameter)

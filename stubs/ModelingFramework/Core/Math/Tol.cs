@@ -28,5 +28,10 @@ namespace Autodesk.Catalyst.Components.Core.Math
         {
             return System.Math.Abs(value) <= equalPoint;
         }
+
+        public bool isEqual(double a, double b)
+        {
+            return System.Math.Abs(a - b) <= equalPoint;
+        }
     }
 }

@@ -78,6 +78,19 @@ namespace Autodesk.Catalyst.Components.Core.Math
             return length() <= tol.equalVector;
         }
 
+        public bool isZero(Tol tol)
+        {
+            return isZeroLength(tol);
+        }
+
+        /// <summary>The angle (radians, 0 to 2 pi) that turns from the first vector to the second, right-handed about the normal.</summary>
+        public static double getAngleBetweenVectors(Vector3d from, Vector3d to, Vector3d normal)
+        {
+            Vector3d n = normal.normal();
+            double angle = System.Math.Atan2(from.crossProduct(to).dotProduct(n), from.dotProduct(to));
+            return angle < 0 ? angle + 2 * System.Math.PI : angle;
+        }
+
         public bool isEqualTo(Vector3d v)
         {
             return isEqualTo(v, Tol.defaultTol);

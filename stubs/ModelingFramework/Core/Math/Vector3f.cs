@@ -19,6 +19,14 @@ namespace Autodesk.Catalyst.Components.Core.Math
             this.z = z;
         }
 
+        /// <summary>The vector from one point to another.</summary>
+        public Vector3f(Point3f from, Point3f to)
+        {
+            x = to.x - from.x;
+            y = to.y - from.y;
+            z = to.z - from.z;
+        }
+
         /// <summary>Component 0, 1 or 2 (x, y, z).</summary>
         public float this[int index]
         {

@@ -13,17 +13,60 @@ namespace Autodesk.Catalyst.Components.Core.Utility
         protected string mProductLine;
         protected string mProductId;
 
+        protected string mInternalName;
+        protected System.Drawing.Bitmap mAboutImage;
+        protected System.Drawing.Bitmap mSplashScreen;
+        protected System.Drawing.Image[] mApplicationButtonImages;
+        protected string mCodeName;
+        protected System.Drawing.Icon mIcon;
+        protected string mFullName;
+        protected string mTrademarks;
+
         private static ApplicationInformation sInstance;
 
         public ApplicationInformation(string productName)
         {
             mProductName = productName;
             mShortName = productName;
+            mInternalName = productName;
             sInstance = this;
+        }
+
+        /// <summary>The framework's own information: the program that was started.</summary>
+        public ApplicationInformation()
+            : this((System.Reflection.Assembly.GetEntryAssembly() ?? typeof(ApplicationInformation).Assembly).GetName().Name)
+        {
+        }
+
+        /// <summary>An application's information: names, version, splash screen, application button
+        /// images (large normal, hot, selected, then small), code name, icon, full name, trademarks
+        /// and install id.</summary>
+        public ApplicationInformation(string productName, int majorVersion, int minorVersion, int buildVersion, int revisionVersion,
+            System.Drawing.Bitmap splashScreen,
+            System.Drawing.Image largeNormal, System.Drawing.Image largeHot, System.Drawing.Image largeSelected,
+            System.Drawing.Image smallNormal, System.Drawing.Image smallHot, System.Drawing.Image smallSelected,
+            string codeName, System.Drawing.Icon icon, string fullName, string trademarks, string upi)
+            : this(productName)
+        {
+            mVersion = new System.Version(majorVersion, minorVersion, System.Math.Max(buildVersion, 0), System.Math.Max(revisionVersion, 0));
+            mSplashScreen = splashScreen;
+            mApplicationButtonImages = new[] { largeNormal, largeHot, largeSelected, smallNormal, smallHot, smallSelected };
+            mCodeName = codeName;
+            mIcon = icon;
+            mFullName = fullName;
+            mTrademarks = trademarks;
+            mUPI = upi;
+        }
+
+        /// <summary>The product's name inside the company (its settings folder's name).</summary>
+        public string InternalName
+        {
+            get { return mInternalName; }
         }
 
         public static ApplicationInformation Instance
         {
+            set { sInstance = value; }
             get
             {
                 if (sInstance == null)

@@ -25,6 +25,12 @@ namespace Autodesk.Catalyst.Components.Core.Utility
             }
         }
 
+        /// <summary>The platform the process runs as: "x64" or "x86".</summary>
+        public static string ExecutingPlatformLabel
+        {
+            get { return Environment.Is64BitProcess ? "x64" : "x86"; }
+        }
+
         /// <summary>Where the plug-ins built for this platform are: the application's folder here.</summary>
         public static DirectoryInfo PlatformSpecificPluginLocation
         {

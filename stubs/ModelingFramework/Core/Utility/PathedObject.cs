@@ -37,6 +37,12 @@ namespace Autodesk.Catalyst.Components.Core.Utility
             mPath.Add(obj);
         }
 
+        /// <summary>Adds an object at the start of the path (as the new outermost owner).</summary>
+        public void AddFirst(object obj)
+        {
+            mPath.Insert(0, obj);
+        }
+
         /// <summary>Takes the object at the end of the path off.</summary>
         public void Pop()
         {

@@ -10,6 +10,23 @@ namespace Autodesk.Catalyst.Components.Core.Win32
     {
         private static readonly MethodInfo sWndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
 
+        /// <summary>Brings the window's form to the front.</summary>
+        public static bool SetForegroundWindow(IntPtr hWnd)
+        {
+            Form form = Control.FromHandle(hWnd) as Form;
+            if (form == null)
+                return false;
+            form.Activate();
+            return true;
+        }
+
+        /// <summary>The window's parent window; zero for a top-level window.</summary>
+        public static IntPtr GetParent(IntPtr hWnd)
+        {
+            Control control = Control.FromHandle(hWnd);
+            return control == null || control.Parent == null ? IntPtr.Zero : control.Parent.Handle;
+        }
+
         public static bool PostMessage(IntPtr hWnd, uint msg, int wParam, int lParam)
         {
             Control control = Control.FromHandle(hWnd);

@@ -9,6 +9,43 @@ namespace Autodesk.Catalyst.Components.Framework.Events
         public event Action<ApplicationEventIdleContext> OnApplicationIdle;
         public event Action<ApplicationEventContext> OnApplicationTimer;
         public event Action<ApplicationEventThemeChangedContext> OnThemeChanged;
+        public event ApplicationEventContextHandler OnApplicationEventReady;
+        public event ApplicationEventContextHandler OnApplicationEventClose;
+        public event ApplicationEventContextHandler OnEnvironmentChanged;
+        public event ApplicationEventProcessCommandLineContextHandler OnApplicationEventProcessCommandLine;
+
+        /// <summary>The application has started: its plug-ins, menus and command line are in place.</summary>
+        public void FireReady(ApplicationEventContext context)
+        {
+            if (OnApplicationEventReady != null)
+                OnApplicationEventReady(context);
+        }
+
+        public void FireClose(ApplicationEventContext context)
+        {
+            if (OnApplicationEventClose != null)
+                OnApplicationEventClose(context);
+        }
+
+        /// <summary>The application's environment (e.g. model or drawing) has changed.</summary>
+        public void FireEnvironmentChange(ApplicationEventContext context)
+        {
+            if (OnEnvironmentChanged != null)
+                OnEnvironmentChanged(context);
+        }
+
+        /// <summary>Hands the command line to its listeners, until one has handled it.</summary>
+        public void FireProcessCommandLine(ApplicationEventProcessCommandLineContext context)
+        {
+            if (OnApplicationEventProcessCommandLine == null)
+                return;
+            foreach (ApplicationEventProcessCommandLineContextHandler handler in OnApplicationEventProcessCommandLine.GetInvocationList())
+            {
+                handler(context);
+                if (context.Handled)
+                    return;
+            }
+        }
 
         public void FireApplicationIdle(ApplicationEventIdleContext context)
         {

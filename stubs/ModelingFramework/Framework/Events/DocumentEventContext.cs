@@ -16,5 +16,8 @@ namespace Autodesk.Catalyst.Components.Framework.Events
         public object Sender { get; private set; }
 
         public Document Document { get; private set; }
+
+        /// <summary>The file the event is about (e.g. the one dropped on the application).</summary>
+        public string Filename { get; set; }
     }
 }

@@ -10,12 +10,20 @@ namespace Autodesk.Catalyst.Components.Framework.Events
         public event DocumentEventContextHandler OnDocumentEventSave;
         public event DocumentEventContextHandler OnDocumentEventModified;
         public event DocumentEventContextHandler OnDocumentEventStartDefaultCommand;
+        public event DocumentEventContextHandler OnDocumentEventDeactivated;
+        public event DocumentEventContextHandler OnDocumentEventDropped;
 
         public void FireDocumentOpened(DocumentOpenEventContext context)
         {
             DocumentOpenEventContextHandler handler = OnDocumentEventOpened;
             if (handler != null)
                 handler(context);
+        }
+
+        public void FireDocumentModified(DocumentEventContext context)
+        {
+            if (OnDocumentEventModified != null)
+                OnDocumentEventModified(context);
         }
 
         public void FireDocumentClosed(DocumentEventContext context)

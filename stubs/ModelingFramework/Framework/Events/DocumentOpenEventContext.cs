@@ -4,9 +4,10 @@ using Autodesk.Catalyst.Components.Interfaces.Framework.Events;
 
 namespace Autodesk.Catalyst.Components.Framework.Events
 {
-    public class DocumentOpenEventContext
+    public class DocumentOpenEventContext : DocumentEventContext
     {
         public DocumentOpenEventContext(Document document, EventContextTiming timing)
+            : base(Application.ApplicationInstance, null, document, timing)
         {
             Document = document;
             Timing = timing;

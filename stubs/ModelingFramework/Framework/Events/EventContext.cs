@@ -12,6 +12,12 @@ namespace Autodesk.Catalyst.Components.Framework.Events
             Timing = timing;
         }
 
+        /// <summary>An event fired at once about a document (the stand-in keeps only the application).</summary>
+        public EventContext(Application application, Document document)
+            : this(application, EventContextTiming.Immediate)
+        {
+        }
+
         public Application Application { get; private set; }
 
         public EventContextTiming Timing { get; set; }

@@ -20,6 +20,12 @@ namespace Autodesk.Catalyst.Components.Framework.Events
         /// <summary>The selection the pointer is working on (the last one fired), or null.</summary>
         public Selection ActiveSelection { get; set; }
 
+        /// <summary>Forgets the active selection.</summary>
+        public void Clear()
+        {
+            ActiveSelection = null;
+        }
+
         public event DragEventContextHandler OnSelectionEventDragBegin
         {
             add { mDragBegin = (DragEventContextHandler)IncrementListeners(mDragBegin, value); }

@@ -19,6 +19,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         public Application()
         {
             Singletons.Application = this;
+            mDocuments = new Documents(this);
         }
 
         /// <summary>The running application.</summary>
@@ -50,6 +51,14 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             get { return mCommandManager; }
         }
 
+        private readonly TransactionManager mTransactionManager = new TransactionManager();
+
+        /// <summary>The undo record of the application's documents.</summary>
+        public TransactionManager TransactionManager
+        {
+            get { return mTransactionManager; }
+        }
+
         private readonly ServiceManager mServiceManager = new ServiceManager();
 
         public ServiceManager ServiceManager
@@ -78,6 +87,11 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             return previous;
         }
 
+        /// <summary>Tells the host that long work is still going (the stand-in host watches nothing).</summary>
+        public void Heartbeat()
+        {
+        }
+
         private readonly EventManager mEventManager = new EventManager();
 
         public EventManager EventManager
@@ -92,11 +106,11 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             get { return ActiveDocument; }
         }
 
-        private readonly List<Document> mDocuments = new List<Document>();
+        private readonly Documents mDocuments;
         private readonly Autodesk.Catalyst.Components.Framework.Events.ApplicationEvents mApplicationEvents = new Autodesk.Catalyst.Components.Framework.Events.ApplicationEvents();
 
         /// <summary>The open documents.</summary>
-        public IList<Document> Documents
+        public Documents Documents
         {
             get { return mDocuments; }
         }
@@ -137,6 +151,203 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         public void AddLaunchInfo(int cookie, string launchInfo)
         {
             mLaunchInfo[cookie] = launchInfo;
+        }
+
+        private readonly Interfaces.Framework.Translators mTranslators = new Interfaces.Framework.Translators();
+        private Clipboard mClipboard;
+        private Core.Utility.ApplicationInformation mOwnInformation;
+
+        /// <summary>The translators of the plug-ins.</summary>
+        public Interfaces.Framework.Translators Translators
+        {
+            get { return mTranslators; }
+        }
+
+        public Clipboard Clipboard
+        {
+            get { return mClipboard; }
+        }
+
+        /// <summary>The help the application's help commands open.</summary>
+        public string HelpNamespace { get; set; }
+
+        public virtual Core.Localization.EulaValidationType EulaValidationMethod
+        {
+            get { return Core.Localization.EulaValidationType.External; }
+        }
+
+        #region What an application overrides; the framework calls it while the application starts
+
+        protected virtual Core.Utility.ApplicationInformation GetApplicationInformation()
+        {
+            return Core.Utility.ApplicationInformation.Instance;
+        }
+
+        protected virtual Clipboard CreateClipboard()
+        {
+            return new Clipboard(this);
+        }
+
+        protected virtual void InitializeServices()
+        {
+        }
+
+        /// <summary>The files in the plug-ins folder to load as plug-ins.</summary>
+        public virtual System.IO.FileInfo[] GetDllNamesForStartup(System.IO.DirectoryInfo pluginsDirectory)
+        {
+            return pluginsDirectory.GetFiles("*.dll");
+        }
+
+        protected virtual void BuildApplicationMenu()
+        {
+        }
+
+        protected virtual void BuildQuickAccessToolBar()
+        {
+        }
+
+        protected virtual void PostInitialize()
+        {
+        }
+
+        /// <summary>The first of the ports a launcher may reach the application on.</summary>
+        public virtual int GetLauncherPortStart()
+        {
+            return 0;
+        }
+
+        public virtual int GetNumLauncherPorts()
+        {
+            return 0;
+        }
+
+        /// <summary>Opens the port for launchers; false when it cannot be had.</summary>
+        public virtual bool OpenThisPort(int portNum)
+        {
+            return false;
+        }
+
+        public virtual void ShowWelcomeScreen()
+        {
+        }
+
+        /// <summary>Opens a new document; the framework has no document type of its own.</summary>
+        public virtual Document OpenDocument()
+        {
+            return null;
+        }
+
+        #endregion
+
+        /// <summary>The first part of the start, when the host creates the application: its own
+        /// information (the running one, which the host set, stays), its clipboard and its services,
+        /// among them the application service the host asks for the time-out date.</summary>
+        public void Initialize()
+        {
+            Core.Utility.ApplicationInformation running = Core.Utility.ApplicationInformation.Instance;
+            mOwnInformation = GetApplicationInformation();
+            Core.Utility.ApplicationInformation.Instance = running;
+            mClipboard = CreateClipboard();
+            InitializeServices();
+        }
+
+        /// <summary>The rest of the start, once the host lets the application run: the plug-ins (the
+        /// files GetDllNamesForStartup names in the plug-ins folder, then the more files given), the
+        /// application menu and quick access toolbar, PostInitialize, a launcher port, the welcome
+        /// screen and the command line; then the application is ready.</summary>
+        public void Run(System.IO.DirectoryInfo pluginsDirectory, IEnumerable<System.IO.FileInfo> morePlugIns)
+        {
+            List<System.IO.FileInfo> files = new List<System.IO.FileInfo>(GetDllNamesForStartup(pluginsDirectory));
+            files.AddRange(morePlugIns);
+            List<IPlugIn> loaded = new List<IPlugIn>();
+            foreach (System.IO.FileInfo file in files)
+                loaded.AddRange(LoadPlugIns(file));
+            foreach (IPlugIn plugIn in loaded)
+                plugIn.OnCreateCommands();
+            foreach (IPlugIn plugIn in loaded)
+                plugIn.OnCreateUI();
+
+            BuildApplicationMenu();
+            BuildQuickAccessToolBar();
+            PostInitialize();
+
+            int first = GetLauncherPortStart();
+            for (int port = first; port < first + GetNumLauncherPorts(); port++)
+            {
+                if (OpenThisPort(port))
+                {
+                    RemotingSupport.BaseRemoteConnector.RecordOpenedPort(SettingsPath(), port);
+                    break;
+                }
+            }
+
+            ShowWelcomeScreen();
+            if (CommandLineManager != null)
+                ApplicationEvents.FireProcessCommandLine(new Events.ApplicationEventProcessCommandLineContext(this, string.Join(" ", CommandLineManager.Parser.Arguments)));
+            ApplicationEvents.FireReady(new Events.ApplicationEventContext(this, this, EventContextTiming.After));
+        }
+
+        /// <summary>Loads the file's plug-ins and translators; a file that is no assembly has none.</summary>
+        private List<IPlugIn> LoadPlugIns(System.IO.FileInfo file)
+        {
+            List<IPlugIn> plugIns = new List<IPlugIn>();
+            System.Reflection.Assembly assembly;
+            try
+            {
+                assembly = System.Reflection.Assembly.LoadFrom(file.FullName);
+            }
+            catch (System.BadImageFormatException)
+            {
+                return plugIns;
+            }
+            System.Type[] types;
+            try
+            {
+                types = assembly.GetTypes();
+            }
+            catch (System.Reflection.ReflectionTypeLoadException e)
+            {
+                // Types whose fields need an assembly this runtime lacks (WPF under Mono) are left out.
+                types = System.Array.FindAll(e.Types, t => t != null);
+            }
+            foreach (System.Type type in types)
+            {
+                if (type.IsAbstract || type.IsInterface)
+                    continue;
+                if (typeof(IPlugIn).IsAssignableFrom(type))
+                {
+                    IPlugIn plugIn = (IPlugIn)System.Activator.CreateInstance(type);
+                    mPlugIns.Add(plugIn);
+                    plugIn.OnActivate(this);
+                    if (plugIn.RegisteredTypeFactories != null)
+                        mRegisteredTypeFactories.AddRange(plugIn.RegisteredTypeFactories);
+                    plugIns.Add(plugIn);
+                }
+                else if (typeof(Interfaces.Framework.ITranslator).IsAssignableFrom(type))
+                {
+                    Interfaces.Framework.ITranslator translator = (Interfaces.Framework.ITranslator)System.Activator.CreateInstance(type);
+                    translator.OnActivate(this);
+                    mTranslators.Add(new Interfaces.Framework.Translator(translator));
+                }
+            }
+            return plugIns;
+        }
+
+        /// <summary>The application's settings folder: application data\Autodesk\internal name\language,
+        /// the language the user runs it in, else the one it was installed in (HKLM MUILANG), else en-US.</summary>
+        private static string SettingsPath()
+        {
+            Core.Utility.ApplicationInformation information = Core.Utility.ApplicationInformation.Instance;
+            string path = Core.Localization.LanguageSetting.GetSettingPathForFusionLauncher(information.InternalName);
+            if (path.Length > 0)
+                return path;
+            string language = "en-US";
+            using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\Autodesk\" + information.ProductNameInRegistry + @"\" + information.ProductVersionInRegistry))
+            {
+                if (key != null && key.GetValue("MUILANG") != null)
+                    language = key.GetValue("MUILANG").ToString();
+            }
+            return System.IO.Path.Combine(System.IO.Path.Combine(System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData), "Autodesk"), information.InternalName), language);
         }
     }
 }

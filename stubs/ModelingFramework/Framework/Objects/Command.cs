@@ -18,11 +18,16 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
 
         public abstract string UniqueIdentifier { get; }
 
-        public object ExecuteContext { get; private set; }
+        /// <summary>What the command is to act on; set before Execute(), or handed to Execute(context).</summary>
+        public object ExecuteContext { get; set; }
 
+        /// <summary>A suspended command is not run from the user interface.</summary>
+        public bool Suspended { get; set; }
+
+        /// <summary>Runs the command on the ExecuteContext set before.</summary>
         public void Execute()
         {
-            Execute(null);
+            OnExecute();
         }
 
         public void Execute(object context)

@@ -10,6 +10,12 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             mArgs = args;
         }
 
+        /// <summary>The arguments after the program.</summary>
+        public string[] Arguments
+        {
+            get { return mArgs.Length > 0 ? System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Skip(mArgs, 1)) : mArgs; }
+        }
+
         public string ApplicationName
         {
             get { return mArgs.Length > 0 ? mArgs[0] : string.Empty; }

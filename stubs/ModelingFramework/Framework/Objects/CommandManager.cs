@@ -9,5 +9,11 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         {
             get { return mCommands; }
         }
+
+        /// <summary>Asks the user interface to show the commands' current state; the stand-in
+        /// shows no commands, so there is nothing to refresh.</summary>
+        public void UpdateUI()
+        {
+        }
     }
 }

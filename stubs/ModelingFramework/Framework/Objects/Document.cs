@@ -86,8 +86,43 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             return Dirty;
         }
 
+        public void ClearDirty()
+        {
+            Dirty = false;
+        }
+
+        private static int sLastCookie;
+        private readonly int mCookie = System.Threading.Interlocked.Increment(ref sLastCookie);
+
+        /// <summary>The number the application knows the document by, its own for each document.</summary>
+        public int Cookie
+        {
+            get { return mCookie; }
+        }
+
         /// <summary>The window the document is shown in.</summary>
         public Window DefaultWindow { get; set; }
+
+        /// <summary>The sheet the document's window shows.</summary>
+        public virtual Sheet ActiveSheet { get; set; }
+
+        /// <summary>Names the document after a file (its name without folder and extension).</summary>
+        public void SetDisplayNameFromFileName(string fileName)
+        {
+            DisplayName = System.IO.Path.GetFileNameWithoutExtension(fileName);
+        }
+
+        /// <summary>The frame the document's window is shown in (its default window).</summary>
+        public Window MDIChild
+        {
+            get { return DefaultWindow; }
+        }
+
+        /// <summary>Makes the document the application's active one.</summary>
+        public void Activate()
+        {
+            Application.ActiveDocument = this;
+        }
 
         /// <summary>Draws the document's window again.</summary>
         public void Draw()

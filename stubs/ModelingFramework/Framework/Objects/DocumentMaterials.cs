@@ -27,6 +27,18 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             get { return mMaterials.Count; }
         }
 
+        /// <summary>The document's material of the internal name, or null.</summary>
+        public Material FindByInternalName(string internalName)
+        {
+            return mMaterials.Find(m => m.InternalName == internalName);
+        }
+
+        /// <summary>The document's (first) material of the display name, or null.</summary>
+        public Material FindByDisplayName(string displayName)
+        {
+            return mMaterials.Find(m => m.DisplayName == displayName);
+        }
+
         /// <summary>The document's material like this one (the same colours, finish and textures); this one when there is none.</summary>
         public Material UseSimilar(Material material)
         {

@@ -10,10 +10,24 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
     {
         private readonly Document mDocument;
         private readonly Dictionary<Bitmap, ResourceImage> mImages = new Dictionary<Bitmap, ResourceImage>();
+        private readonly Dictionary<string, ResourceImage> mFiles = new Dictionary<string, ResourceImage>();
 
         public DocumentResources(Document document)
         {
             mDocument = document;
+        }
+
+        /// <summary>The resource image of the image file (the same file gives the same resource).</summary>
+        public ResourceImage ObtainImage(string filename)
+        {
+            ResourceImage resource;
+            if (!mFiles.TryGetValue(filename, out resource))
+            {
+                resource = new ResourceImage(mDocument.StorageProvider);
+                resource.Filename = filename;
+                mFiles.Add(filename, resource);
+            }
+            return resource;
         }
 
         public ResourceImage ObtainImage(Bitmap image)

@@ -10,5 +10,8 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             get { return mFilename; }
             set { mFilename = value ?? string.Empty; }
         }
+
+        /// <summary>The translator that saves the document to its file (null: the application's own format).</summary>
+        public Interfaces.Framework.ITranslatorSave TranslatorForSave { get; set; }
     }
 }

@@ -18,6 +18,12 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         /// <summary>The document the window shows.</summary>
         public Document Document { get; set; }
 
+        /// <summary>The cursor shown over the window.</summary>
+        public System.Windows.Forms.Cursor Cursor { get; set; }
+
+        /// <summary>The control the view is drawn in (none unless the host puts the window in one).</summary>
+        public System.Windows.Forms.Control ClientWindow { get; set; }
+
         /// <summary>Gives the client area the size of the host frame it is put in.</summary>
         public void Resize(Size size)
         {

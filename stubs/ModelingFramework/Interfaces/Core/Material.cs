@@ -39,6 +39,8 @@ namespace Autodesk.Catalyst.Components.Interfaces.Core
             mReferences--;
         }
 
+        public string InternalName { get; set; }
+        public string DisplayName { get; set; }
         public Color AmbientColor { get; set; }
         public Color DiffuseColor { get; set; }
         public Color EmissiveColor { get; set; }

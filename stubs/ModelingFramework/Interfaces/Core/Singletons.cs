@@ -26,6 +26,9 @@ namespace Autodesk.Catalyst.Components.Interfaces.Core
         /// <summary>The host that finds the storages a storage imports; none unless the application sets one.</summary>
         public static IStorageProviderHost StorageProviderHost { get; set; }
 
+        /// <summary>The helper for paths of model objects (the model layer sets it).</summary>
+        public static IPathedObjectUtility PathedObjectUtility { get; set; }
+
         public static ImageCacheManager ImageCacheManager
         {
             get { return sImageCacheManager; }

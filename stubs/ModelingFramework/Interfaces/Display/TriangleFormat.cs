@@ -12,5 +12,7 @@ namespace Autodesk.Catalyst.Components.Interfaces.Display
         Fans = 2,
         Fan = Fans,
         Indexed = 3,
+        /// <summary>One square given as four points in strip order (a slice's capping face).</summary>
+        Uniform = Strips,
     }
 }

@@ -3,5 +3,6 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework
 {
     public interface IDocument
     {
+        void Activate();
     }
 }

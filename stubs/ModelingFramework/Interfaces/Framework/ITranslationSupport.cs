@@ -7,5 +7,10 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework
         bool Translating { get; }
 
         bool Updating { get; }
+
+        /// <summary>The document is being filled from a file (the options of the open or import).</summary>
+        void BeginTranslation(object options);
+
+        void EndTranslation();
     }
 }

@@ -3,7 +3,11 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework
 {
     public class TranslatorExportOptions
     {
+        public string FileName { get; set; }
+
         public IDocument Document { get; set; }
+
+        public TranslatorExportFlags ExportFlags { get; set; }
 
         public virtual void Dispose()
         {

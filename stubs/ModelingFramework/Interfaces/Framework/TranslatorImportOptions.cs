@@ -4,5 +4,8 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework
     public class TranslatorImportOptions
     {
         public IDocument Document { get; set; }
+
+        /// <summary>The document the file is imported into.</summary>
+        public IDocument Target { get; set; }
     }
 }

@@ -3,6 +3,8 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework
 {
     public class TranslatorSaveOptions
     {
+        public string FileName { get; set; }
+
         public IDocument Document { get; set; }
     }
 }

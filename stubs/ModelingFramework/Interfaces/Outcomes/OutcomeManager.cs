@@ -39,5 +39,10 @@ namespace Autodesk.Catalyst.Components.Interfaces.Outcomes
         {
             mOutcomes.Clear();
         }
+
+        public void ClearOutcomes()
+        {
+            Clear();
+        }
     }
 }

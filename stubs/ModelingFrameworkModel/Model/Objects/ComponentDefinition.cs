@@ -11,13 +11,14 @@ namespace Autodesk.Catalyst.Components.Model.Objects
             : base(document._StorageProvider)
         {
             Document = document;
+            mReferencedComponentInstances = new ComponentInstances(this);
             mBodies = CreateBodies();
         }
 
         public ModelDocument Document { get; private set; }
 
         private readonly Bodies mBodies;
-        private readonly ComponentInstances mReferencedComponentInstances = new ComponentInstances();
+        private readonly ComponentInstances mReferencedComponentInstances;
 
         /// <summary>The bodies collection a definition of this kind keeps.</summary>
         protected virtual Bodies CreateBodies()

@@ -1,7 +1,7 @@
 // Stand-in for the modelling framework's model layer: a sheet of a model document and its camera.
 namespace Autodesk.Catalyst.Components.Model.Objects
 {
-    public class ModelSheet
+    public class ModelSheet : Autodesk.Catalyst.Components.Framework.Objects.Sheet
     {
         public Camera ActiveCamera { get; set; }
 

@@ -4,5 +4,8 @@ namespace Autodesk.Catalyst.Components.Model.Objects
     public class ModelSheet3D : ModelSheet
     {
         public Model Model { get; set; }
+
+        /// <summary>The grid positions on the sheet snap to.</summary>
+        public Grid ActiveGrid { get; set; } = new Grid();
     }
 }

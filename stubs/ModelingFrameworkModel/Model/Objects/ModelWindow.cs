@@ -1,5 +1,8 @@
 // Stand-in for the modelling framework's model layer: a model window and the display renderer that
-// draws it (the host's renderer; none unless a host sets it).
+// draws it (the host's renderer; none unless a host sets it). It maps between the world and its pixels
+// through the view of the scene of the sheet it shows.
+using Autodesk.Catalyst.Components.Core.Math;
+
 namespace Autodesk.Catalyst.Components.Model.Objects
 {
     public class ModelWindow : Autodesk.Catalyst.Components.Framework.Objects.Window
@@ -8,6 +11,46 @@ namespace Autodesk.Catalyst.Components.Model.Objects
 
         /// <summary>The model document shown in the window.</summary>
         public ModelDocument ModelDocument { get; set; }
+
+        /// <summary>The view of the scene of the sheet the window shows.</summary>
+        internal Autodesk.Catalyst.Components.Display.Common.View View
+        {
+            get { return (ModelDocument ?? Document as ModelDocument).ActiveModelSheet.Scene.View; }
+        }
+
+        /// <summary>The window point (pixels) the world point is seen at.</summary>
+        public Point2d WorldToDevice(Point3d worldPoint)
+        {
+            return View.WorldToWindow(worldPoint);
+        }
+
+        /// <summary>The pick ray through the window point, its radius given in pixels.</summary>
+        public Ray3d GetRayFromDevice(Point2d devicePoint, double radius)
+        {
+            return View.GetPickRay((int)devicePoint.x, (int)devicePoint.y, radius);
+        }
+
+        /// <summary>
+        /// The pick ray from the eye through the world point, its radius given in pixels; its direction is zero
+        /// where the point is the eye itself.
+        /// </summary>
+        public Ray3d GetRayFromWorld(Point3d worldPoint, double radius)
+        {
+            Autodesk.Catalyst.Components.Display.Common.View view = View;
+            double pixelSize = view.Width / view.Dimensions.Width;
+            if (view.Projection == Autodesk.Catalyst.Components.Display.Common.View.ProjectionMode.Perspective)
+            {
+                return new Ray3d(view.Position, (worldPoint - view.Position).normal(), radius * pixelSize / view.Target.distanceTo(view.Position), true);
+            }
+            Vector3d direction = view.Direction;
+            return new Ray3d(worldPoint - direction * direction.dotProduct(worldPoint - view.Position), direction, radius * pixelSize, false);
+        }
+
+        /// <summary>The world size of a size in pixels, at the distance from the eye.</summary>
+        public double GetDeviceSizeForWorldSize(double deviceSize, double distance)
+        {
+            return deviceSize * View.GetPixelSize(distance);
+        }
 
         /// <summary>Heads-up displays draw their display lists into the model window's scene.</summary>
         protected override Autodesk.Catalyst.Components.Framework.Objects.HeadsUpDisplayDrawContext CreateHeadsUpDisplayDrawContext()

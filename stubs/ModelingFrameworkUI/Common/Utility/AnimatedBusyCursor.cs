@@ -7,6 +7,12 @@ namespace Autodesk.Catalyst.UI.Common.Utility
 {
     public class AnimatedBusyCursor
     {
+        /// <summary>A busy cursor over whatever is shown.</summary>
+        public AnimatedBusyCursor()
+            : this(null)
+        {
+        }
+
         public AnimatedBusyCursor(IDocument document)
         {
             ContextDocument = document;

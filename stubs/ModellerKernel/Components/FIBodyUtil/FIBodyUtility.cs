@@ -22,10 +22,34 @@ namespace Autodesk.Catalyst.Freeway.Components.FIBodyUtil
         {
         }
 
+        /// <summary>The tag of the body the tagged face lies on, or null.</summary>
+        public static TagIdType GetBodyFromFace(TagIdType faceTag)
+        {
+            return null;
+        }
+
+        /// <summary>The tag of the body the tagged edge lies on, or null.</summary>
+        public static TagIdType GetBodyFromEdge(TagIdType edgeTag)
+        {
+            return null;
+        }
+
         /// <summary>The surface of the tagged face, or null.</summary>
         public static Surface GetSurface(TagIdType faceTag)
         {
             return null;
         }
-    }
+    
+        /// <summary>Whether the tag names an edge of a body the kernel holds.</summary>
+        public static bool IsEdge(TagIdType edgeTag)
+        {
+            return false;
+        }
+
+        /// <summary>Whether the tag names a face of a body the kernel holds.</summary>
+        public static bool IsFace(TagIdType faceTag)
+        {
+            return false;
+        }
+}
 }

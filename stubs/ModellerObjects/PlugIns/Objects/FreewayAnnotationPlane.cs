@@ -1,12 +1,83 @@
 // Stand-in for the modeller's object model: an annotation plane and the 3-D dimensions placed on it.
+// Its references (tagged faces or edges) are followed by the modelling kernel, which is not here,
+// so updating from them leaves the plane where it is; it has no display node of its own.
 using System.Collections.Generic;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
+using Autodesk.Catalyst.Components.Model.Objects;
+using Autodesk.Catalyst.Freeway.Components.FITag;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
-    public class FreewayAnnotationPlane
+    public class FreewayAnnotationPlane : AnnotationPlane
     {
         private readonly List<StorageObjectHandle<Freeway3DADimension>> mDimensions = new List<StorageObjectHandle<Freeway3DADimension>>();
+        private readonly List<FreewayTrackInstEnt> mTrackers = new List<FreewayTrackInstEnt>();
+        private readonly List<TagIdType> mTagIds = new List<TagIdType>();
+
+        public FreewayAnnotationPlane()
+        {
+        }
+
+        /// <summary>A plane of the component (added to its annotation planes), tied to the tagged
+        /// entities the trackers follow.</summary>
+        public FreewayAnnotationPlane(FreewayComponent component, Autodesk.Catalyst.Components.Core.Math.BoundedPlane location, List<FreewayTrackInstEnt> trackers, List<TagIdType> tagIds, AssociateType assocType)
+        {
+            Component = component;
+            Location = location;
+            mTrackers.AddRange(trackers);
+            mTagIds.AddRange(tagIds);
+            AssocType = assocType;
+            Visible = true;
+            component.AnnotationPlanes.Add(this);
+        }
+
+        public FreewayComponent Component { get; private set; }
+
+        public AssociateType AssocType { get; private set; }
+
+        /// <summary>Whether the plane is being placed (shown for direct editing).</summary>
+        public bool IsCreating { get; set; }
+
+        public bool DrawCorner { get; set; }
+
+        public bool Visible { get; set; }
+
+        /// <summary>The plane the annotations lie on, as tied to its references.</summary>
+        public Autodesk.Catalyst.Components.Core.Math.BoundedPlane AssociativePlane()
+        {
+            return Location;
+        }
+
+        public void AddFreeway3DADimension(Freeway3DADimension dimension)
+        {
+            mDimensions.Add(dimension);
+        }
+
+        public void RemoveFreeway3DADimension(Freeway3DADimension dimension)
+        {
+            mDimensions.Remove(dimension);
+        }
+
+        /// <summary>Follows the references to where their geometry is now (none here).</summary>
+        public void UpdateFromReferences()
+        {
+        }
+
+        /// <summary>Brings the plane's dimensions up to date.</summary>
+        public void UpdateDimensions()
+        {
+            foreach (Freeway3DADimension dimension in mDimensions)
+                dimension.UpdateFromReferences();
+        }
+
+        /// <summary>Drops the name tags the kernel generated for the plane's references.</summary>
+        public void RemoveGenTags()
+        {
+        }
+
+        public void UpdateAnnotationPlaneDisplayNode()
+        {
+        }
 
         /// <summary>The plane patch the annotations lie on.</summary>
         public Autodesk.Catalyst.Components.Core.Math.BoundedPlane Location { get; set; }

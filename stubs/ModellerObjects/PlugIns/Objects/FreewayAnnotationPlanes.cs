@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
-    public class FreewayAnnotationPlanes : IEnumerable
+    public class FreewayAnnotationPlanes : IEnumerable<FreewayAnnotationPlane>
     {
         private readonly List<FreewayAnnotationPlane> mPlanes = new List<FreewayAnnotationPlane>();
 
@@ -13,7 +13,17 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             mPlanes.Add(plane);
         }
 
-        public IEnumerator GetEnumerator()
+        public bool Remove(FreewayAnnotationPlane plane)
+        {
+            return mPlanes.Remove(plane);
+        }
+
+        public IEnumerator<FreewayAnnotationPlane> GetEnumerator()
+        {
+            return mPlanes.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
         {
             return mPlanes.GetEnumerator();
         }

@@ -22,5 +22,8 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         }
 
         public FreewayBodyType BodyType { get; set; }
+
+        /// <summary>The body's name in the modeller's browser.</summary>
+        public string FreewayName { get; set; }
     }
 }

@@ -4,6 +4,8 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
     public enum FreewayBodyType
     {
         kModelBody,
-        kPreviewInterferenceBody
+        kPreviewInterferenceBody,
+        /// <summary>A sketch's profile (the region its curves close).</summary>
+        Profile
     }
 }

@@ -13,6 +13,9 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         private readonly Sketches mSketches = new Sketches();
         private readonly FreewayRelationships mRelationships = new FreewayRelationships();
         private readonly FreewayFeatures mFeatures = new FreewayFeatures();
+        private readonly FreewayWorkFeatures mWorkFeatures = new FreewayWorkFeatures();
+        private readonly FreewayWorkFeatures mOrigin = new FreewayWorkFeatures();
+        private readonly FreewayAssyConstraints mAssyConstraints = new FreewayAssyConstraints();
 
         public FreewayComponent(FreewayDocument document)
             : base(document)
@@ -50,6 +53,36 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             get { return mFeatures; }
         }
 
+        /// <summary>The component's work features.</summary>
+        public FreewayWorkFeatures WorkFeatures
+        {
+            get { return mWorkFeatures; }
+        }
+
+        /// <summary>The work features of the component's origin.</summary>
+        public FreewayWorkFeatures Origin
+        {
+            get { return mOrigin; }
+        }
+
+        /// <summary>The assembly constraints between the occurrences placed in the component.</summary>
+        public FreewayAssyConstraints AssyConstraints
+        {
+            get { return mAssyConstraints; }
+        }
+
+        /// <summary>The component's body with the tag, or null.</summary>
+        public Body GetBodyFromTag(Autodesk.Catalyst.Freeway.Components.FITag.TagIdType tag)
+        {
+            foreach (Body body in Bodies)
+            {
+                FreewayBody freewayBody = body as FreewayBody;
+                if (freewayBody != null && tag != null && tag.Equals(freewayBody.Tag))
+                    return body;
+            }
+            return null;
+        }
+
         public string FreewayDisplayName { get; set; }
 
         public ProteinMaterial ProteinMaterial { get; set; }
@@ -74,5 +107,8 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
                     child.GetAllBodies(true, ref bodies);
             }
         }
-    }
+    
+        /// <summary>The number of features made in the component so far (it numbers the next one).</summary>
+        public int FeatureCount { get; set; }
+}
 }

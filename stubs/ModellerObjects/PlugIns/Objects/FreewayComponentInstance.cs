@@ -10,7 +10,11 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
     {
         public string FreewayDisplayName { get; set; }
 
-        public Matrix3d ChildToParentTransform { get; set; }
+        /// <summary>Places the instance in its parent (for a preview as well: the preview shows the placement).</summary>
+        public void SetChildToParentTransform(Matrix3d transform, bool preview)
+        {
+            ChildToParentTransform = transform;
+        }
 
         /// <summary>The material the instance overrides its component's with, or null.</summary>
         public ProteinMaterial ProteinMaterial { get; set; }

@@ -7,9 +7,57 @@ using Autodesk.Catalyst.Components.Model.Objects;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
-    public class FreewayDocument : ModelDocument
+    public class FreewayDocument : ModelDocument, Autodesk.Catalyst.Components.Interfaces.Framework.ITranslationSupport
     {
+        /// <summary>The document guids a drawing the modeller wrote carries (of its two releases).</summary>
+        public static readonly System.Guid FusionDocumentGuid = new System.Guid("6f0f3c1e-2a44-4e0b-9b51-3d1f2c7a9e01");
+        public static readonly System.Guid PolarisDocumentGuid = new System.Guid("6f0f3c1e-2a44-4e0b-9b51-3d1f2c7a9e02");
+
+        private readonly Autodesk.Catalyst.Freeway.Components.FIExternalDatabaseInfo.FIExternalDatabaseInfo mExternalDatabaseInfo = new Autodesk.Catalyst.Freeway.Components.FIExternalDatabaseInfo.FIExternalDatabaseInfo();
+
+        /// <summary>The document's drawing database.</summary>
+        public Autodesk.Catalyst.Freeway.Components.FIExternalDatabaseInfo.FIExternalDatabaseInfo ExternalDatabaseInfo
+        {
+            get { return mExternalDatabaseInfo; }
+        }
+
+        /// <summary>The name the document is saved under (the file name without extension).</summary>
+        public string DocDisplayName { get; set; }
+
+        public bool IsLockedByOtherApp { get; set; }
+
+        /// <summary>Whether the document was made from a plain drafting drawing and not saved yet.</summary>
+        public bool IsInInitStatusCreatedFromAcadDwg { get; set; }
+
+        /// <summary>The status of the last failed request, shown as the document's error glyph.</summary>
+        public FreewayStatus ErrorGlyphStatus { get; private set; }
+
+        public void ShowErrorGlyph(FreewayStatus status)
+        {
+            ErrorGlyphStatus = status;
+        }
+
+        public bool Translating { get; private set; }
+
+        public bool Updating
+        {
+            get { return false; }
+        }
+
+        public void BeginTranslation(object options)
+        {
+            Translating = true;
+        }
+
+        public void EndTranslation()
+        {
+            Translating = false;
+        }
+
         public FreewayComponent RootComponent { get; set; }
+
+        /// <summary>Whether the document was handed over by the application that invoked the modeller.</summary>
+        public bool IsExternalAppDocument { get; set; }
 
         /// <summary>The document's 3-D sheet, whose model holds the root component.</summary>
         public ModelSheet3D Sheet3D { get; set; }
@@ -27,6 +75,12 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         public Dictionary<string, ulong> ProteinMaterialHandles
         {
             get { return mProteinMaterialHandles; }
+        }
+
+        /// <summary>Solves the document's assembly constraints with the solver: null when it succeeds.</summary>
+        public FreewayErrorCode SolveAllConstraints(AssySolver solver)
+        {
+            return solver.SolveAllConstraints();
         }
 
         /// <summary>The path of every component instance below the root instance.</summary>
@@ -63,5 +117,115 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             return 0UL;
         }
-    }
+
+        /// <summary>
+        /// Runs a request: PreExecute, Execute, PostExecute, then the requests it queued (each run
+        /// the same way), then UpdateUI. The transactions made on the way form one undo item.
+        /// </summary>
+        public void ProcessChangeRequest(Autodesk.Catalyst.Freeway.Components.FreewayFramework.Request request, ref FreewayStatus status)
+        {
+            Autodesk.Catalyst.Components.Framework.Objects.TransactionManager manager = Application != null ? Application.TransactionManager : null;
+            if (manager != null)
+                manager.StartMultiTransaction(this, request.GetType().Name);
+            try
+            {
+                RunRequest(request, ref status);
+            }
+            finally
+            {
+                if (manager != null)
+                    manager.EndMultiTransaction();
+            }
+            request.UpdateUI(status);
+        }
+
+        private static void RunRequest(Autodesk.Catalyst.Freeway.Components.FreewayFramework.Request request, ref FreewayStatus status)
+        {
+            request.PreExecute();
+            request.Execute(ref status);
+            request.PostExecute(ref status);
+            foreach (Autodesk.Catalyst.Freeway.Components.FreewayFramework.Request queued in request.QueuedRequests.ToArray())
+                RunRequest(queued, ref status);
+        }
+
+        /// <summary>Has the updater visit the annotation planes of the root component and of the
+        /// components placed below it (each once), then finish.</summary>
+        public void VisitAnnotations(FreewayAnnotationUpdater updater)
+        {
+            VisitAnnotations(RootComponent, updater, new HashSet<ComponentDefinition>());
+            updater.PostVisitAll();
+        }
+
+        private static void VisitAnnotations(ComponentDefinition definition, FreewayAnnotationUpdater updater, HashSet<ComponentDefinition> visited)
+        {
+            if (definition == null || !visited.Add(definition))
+                return;
+            FreewayComponent component = definition as FreewayComponent;
+            if (component != null)
+                foreach (FreewayAnnotationPlane plane in component.AnnotationPlanes)
+                    updater.Visit(plane);
+            foreach (ComponentInstance instance in definition.ReferencedComponentInstances)
+                VisitAnnotations(instance.Child, updater, visited);
+        }
+    
+        private readonly List<FreewaySheet2D> mSheet2Ds = new List<FreewaySheet2D>();
+        private Dictionary<Autodesk.Catalyst.Freeway.Components.FITag.TagIdType, ProteinMaterial> mEntityAppearanceDic = new Dictionary<Autodesk.Catalyst.Freeway.Components.FITag.TagIdType, ProteinMaterial>();
+        private Dictionary<Autodesk.Catalyst.Freeway.Components.FITag.TagIdType, PhysicalProperty> mEntityPhysicalProDic = new Dictionary<Autodesk.Catalyst.Freeway.Components.FITag.TagIdType, PhysicalProperty>();
+        private Dictionary<Autodesk.Catalyst.Freeway.Components.FITag.TagIdType, ProteinMaterialResolution> mEntityProteinMaterialResolutionDic = new Dictionary<Autodesk.Catalyst.Freeway.Components.FITag.TagIdType, ProteinMaterialResolution>();
+
+        /// <summary>The appearance given to single bodies and faces, by tag.</summary>
+        public Dictionary<Autodesk.Catalyst.Freeway.Components.FITag.TagIdType, ProteinMaterial> EntityAppearanceDic
+        {
+            get { return mEntityAppearanceDic; }
+            set { mEntityAppearanceDic = value; }
+        }
+
+        /// <summary>The physical property given to single bodies, by tag.</summary>
+        public Dictionary<Autodesk.Catalyst.Freeway.Components.FITag.TagIdType, PhysicalProperty> EntityPhysicalProDic
+        {
+            get { return mEntityPhysicalProDic; }
+            set { mEntityPhysicalProDic = value; }
+        }
+
+        /// <summary>The material resolution given to single bodies and faces, by tag.</summary>
+        public Dictionary<Autodesk.Catalyst.Freeway.Components.FITag.TagIdType, ProteinMaterialResolution> EntityProteinMaterialResolutionDic
+        {
+            get { return mEntityProteinMaterialResolutionDic; }
+            set { mEntityProteinMaterialResolutionDic = value; }
+        }
+
+        /// <summary>The document's drawing sheets, in order.</summary>
+        public List<FreewaySheet2D> Sheet2Ds
+        {
+            get { return mSheet2Ds; }
+        }
+
+        public void AddSheet2D(FreewaySheet2D sheet)
+        {
+            mSheet2Ds.Add(sheet);
+        }
+
+        public void RemoveSheet2D(FreewaySheet2D sheet)
+        {
+            mSheet2Ds.Remove(sheet);
+            if (ActiveModelSheet == sheet)
+                ActiveModelSheet = Sheet3D;
+        }
+
+        /// <summary>
+        /// Makes a sheet active: 0 the 3-D sheet, any other id the drawing sheet whose model has it
+        /// (an unknown id leaves the active sheet as it is).
+        /// </summary>
+        public void SwitchSheet(int sheetId)
+        {
+            if (sheetId == 0)
+            {
+                ActiveModelSheet = Sheet3D;
+                return;
+            }
+            FreewaySheet2D sheet = mSheet2Ds.Find(s => s.FreewayModel2D != null && s.FreewayModel2D.IncrementID == sheetId);
+            if (sheet != null)
+                ActiveModelSheet = sheet;
+        }
+}
 }

@@ -17,5 +17,36 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             return mFeatures.GetEnumerator();
         }
-    }
+    
+        private readonly List<FreewayFeature> mModified = new List<FreewayFeature>();
+
+        public void Remove(FreewayFeature feature)
+        {
+            mFeatures.Remove(feature);
+        }
+
+        /// <summary>The feature with the number, or null.</summary>
+        public FreewayFeature GetFeatureFromId(int featureId)
+        {
+            return mFeatures.Find(f => f.FeatureId == featureId);
+        }
+
+        /// <summary>Marks the feature as changed, to be recomputed.</summary>
+        public void SetModified(FreewayFeature feature)
+        {
+            if (!mModified.Contains(feature))
+                mModified.Add(feature);
+        }
+
+        /// <summary>The features marked as changed.</summary>
+        public List<FreewayFeature> Modified
+        {
+            get { return mModified; }
+        }
+
+        /// <summary>Refreshes the features' nodes in the browser (the host's tree; none here).</summary>
+        public void UpdateBrowser(bool expand)
+        {
+        }
+}
 }

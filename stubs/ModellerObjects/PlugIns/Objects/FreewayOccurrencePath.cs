@@ -1,6 +1,9 @@
 // Stand-in for the modeller's object model: the path of component instances from the root to an
 // occurrence.
+using System.Collections.Generic;
+using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Core.Utility;
+using Autodesk.Catalyst.Components.Model.Objects;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
@@ -14,5 +17,84 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             : base(other)
         {
         }
-    }
+
+        /// <summary>The occurrence path of a document object's path.</summary>
+        public FreewayOccurrencePath(PathedObject path)
+            : base(path)
+        {
+        }
+
+        /// <summary>The scene path of an occurrence. The modeller's scene is not built here (no
+        /// component has scene nodes), so the path stays the occurrence's own.</summary>
+        public static PathedObject ConvertFreewayOccurrenceToComponentScenePath(FreewayOccurrencePath path)
+        {
+            return new PathedObject(path);
+        }
+
+        /// <summary>The component instances of the path, root first.</summary>
+        public IEnumerable<ComponentInstance> AllInstances()
+        {
+            for (int i = 0; i < Length; i++)
+            {
+                ComponentInstance instance = this[i] as ComponentInstance;
+                if (instance != null)
+                    yield return instance;
+            }
+        }
+
+        /// <summary>The deepest component instance of the path, or null.</summary>
+        public ComponentInstance LeafComponentInstance
+        {
+            get
+            {
+                ComponentInstance leaf = null;
+                foreach (ComponentInstance instance in AllInstances())
+                    leaf = instance;
+                return leaf;
+            }
+        }
+
+        /// <summary>The component the deepest instance places, or null.</summary>
+        public FreewayComponent LeafFreewayComponent
+        {
+            get { return LeafComponentInstance != null ? LeafComponentInstance.Child as FreewayComponent : null; }
+        }
+
+        /// <summary>The placement of the occurrence in the root: the instances' transforms composed from the leaf up.</summary>
+        public Matrix3d NetTransformation
+        {
+            get
+            {
+                Matrix3d net = Matrix3d.Identity;
+                foreach (ComponentInstance instance in AllInstances())
+                    net = instance.ChildToParentTransform * net;
+                return net;
+            }
+        }
+
+        /// <summary>Whether the path holds the same objects in the same order.</summary>
+        public bool IsSame(PathedObject path)
+        {
+            return path != null && path.Length == Length && Contains(path);
+        }
+
+        /// <summary>Whether the path begins with the given one (an occurrence at or below it).</summary>
+        public bool Contains(PathedObject path)
+        {
+            if (path == null || path.Length > Length)
+                return false;
+            for (int i = 0; i < path.Length; i++)
+            {
+                if (this[i] != path[i])
+                    return false;
+            }
+            return true;
+        }
+    
+        /// <summary>The path holding the one object.</summary>
+        public FreewayOccurrencePath(object obj)
+            : base(obj)
+        {
+        }
+}
 }

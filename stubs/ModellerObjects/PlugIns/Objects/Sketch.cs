@@ -49,5 +49,8 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             public SketchBodiesOwner() : base((IStorageProvider)null) { }
         }
-    }
+    
+        /// <summary>The sketch's frame in its component: x and y axes in the sketch plane, z its normal.</summary>
+        public Autodesk.Catalyst.Components.Core.Math.Matrix3d Transform { get; set; } = Autodesk.Catalyst.Components.Core.Math.Matrix3d.Identity;
+}
 }

@@ -3,5 +3,7 @@ namespace Autodesk.Catalyst.Components.Interfaces.Controls.Objects
 {
     public enum ApplicationMenuButtons
     {
+        Options,
+        Exit,
     }
 }

@@ -9,5 +9,8 @@ namespace Autodesk.Catalyst.Components.Interfaces.Controls.Objects
         Undo = 1 << 0,
         Redo = 1 << 1,
         Dropdown = 1 << 2,
+        New = 1 << 3,
+        Open = 1 << 4,
+        Save = 1 << 5,
     }
 }

@@ -12,5 +12,8 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework.Events
         Postcondition = After,
         TimingDuringEvent = Immediate,
         END = After,
+        PostTimed = After,
+        /// <summary>After the document was written to its file.</summary>
+        Saved,
     }
 }

@@ -23,6 +23,8 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework.Services
         public void RegisterService(Service service)
         {
             mServices.Add(service);
+            if (service is Components.Framework.Services.ApplicationService)
+                mApplicationService = (Components.Framework.Services.ApplicationService)service;
         }
 
         public void UnregisterService(Service service)

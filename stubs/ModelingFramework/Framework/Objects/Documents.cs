@@ -1,0 +1,38 @@
+// Stand-in for the modelling framework: the application's open documents; a new one is made by the
+// plug-in factory that registers its type.
+using System;
+using System.Collections.Generic;
+using Autodesk.Catalyst.Components.Interfaces.Types;
+
+namespace Autodesk.Catalyst.Components.Framework.Objects
+{
+    public class Documents : List<Document>
+    {
+        private readonly Application mApplication;
+
+        public Documents(Application application)
+        {
+            mApplication = application;
+        }
+
+        /// <summary>Makes a document of the registered type and adds it; null when no plug-in
+        /// registers the type.</summary>
+        public Document Add(Guid registeredType)
+        {
+            RegisteredType type = new RegisteredTypeManager(mApplication.RegisteredTypeFactories).Query(registeredType);
+            Document document = type == null ? null : type.Factory.Create(type, null) as Document;
+            if (document != null)
+                Add(document);
+            return document;
+        }
+
+        /// <summary>Makes a document of the registered type as Add does; a visible one becomes the active document.</summary>
+        public Document Add(Guid registeredType, bool visible)
+        {
+            Document document = Add(registeredType);
+            if (document != null && visible)
+                document.Activate();
+            return document;
+        }
+    }
+}

@@ -1,0 +1,57 @@
+// Stand-in for the modelling framework: the changes of one command, undone and redone together.
+using System.Collections.Generic;
+
+namespace Autodesk.Catalyst.Components.Framework.Objects
+{
+    public class MultiTransaction : Transaction
+    {
+        private readonly List<Transaction> mTransactions = new List<Transaction>();
+
+        public MultiTransaction(Document document, string name)
+            : base(document)
+        {
+            Name = name;
+        }
+
+        public string Name { get; private set; }
+
+        public List<Transaction> Transactions
+        {
+            get { return mTransactions; }
+        }
+
+        /// <summary>Undoes the changes last to first, then lets each finish.</summary>
+        public override void Undo()
+        {
+            for (int i = mTransactions.Count - 1; i >= 0; i--)
+                mTransactions[i].Undo();
+            for (int i = mTransactions.Count - 1; i >= 0; i--)
+                mTransactions[i].PostUndo();
+        }
+
+        public override void UndoForDiscard()
+        {
+            for (int i = mTransactions.Count - 1; i >= 0; i--)
+                mTransactions[i].UndoForDiscard();
+        }
+
+        public override void Redo()
+        {
+            foreach (Transaction transaction in mTransactions)
+                transaction.Redo();
+            foreach (Transaction transaction in mTransactions)
+                transaction.PostRedo();
+        }
+
+        public override uint Size
+        {
+            get
+            {
+                uint size = 0;
+                foreach (Transaction transaction in mTransactions)
+                    size += transaction.Size;
+                return size;
+            }
+        }
+    }
+}

@@ -1,0 +1,70 @@
+// Stand-in for the modelling framework: the application's undo record. A command's changes are
+// gathered in a multi-transaction, which becomes one undo item when it ends; a change made with no
+// multi-transaction open is an undo item of its own.
+namespace Autodesk.Catalyst.Components.Framework.Objects
+{
+    public class TransactionManager
+    {
+        private readonly TransactionStack mUndoItems = new TransactionStack();
+        private MultiTransaction mOpen;
+        private int mDepth;
+
+        public TransactionStack UndoItems
+        {
+            get { return mUndoItems; }
+        }
+
+        private readonly TransactionStack mRedoItems = new TransactionStack();
+
+        /// <summary>The undone items that can be redone.</summary>
+        public TransactionStack RedoItems
+        {
+            get { return mRedoItems; }
+        }
+
+        /// <summary>Drops every undo item, so nothing done so far can be undone.</summary>
+        public void TruncateUndo()
+        {
+            mUndoItems.Clear();
+        }
+
+        /// <summary>Opens a multi-transaction; a nested one joins the one already open.</summary>
+        public void StartMultiTransaction(Document document, string name)
+        {
+            if (mDepth++ == 0)
+                mOpen = new MultiTransaction(document, name);
+        }
+
+        /// <summary>Adds a change to the open multi-transaction (once). The flag is passed false by
+        /// every caller.</summary>
+        public void AddToMultiTransaction(Transaction transaction, bool flag)
+        {
+            if (mOpen == null)
+            {
+                mUndoItems.Push(transaction);
+                return;
+            }
+            if (!mOpen.Transactions.Contains(transaction))
+                mOpen.Transactions.Add(transaction);
+        }
+
+        /// <summary>Closes the multi-transaction; the outermost end makes it an undo item when it
+        /// holds a change.</summary>
+        public void EndMultiTransaction()
+        {
+            if (mDepth == 0 || --mDepth > 0)
+                return;
+            if (mOpen.Transactions.Count > 0)
+                mUndoItems.Push(mOpen);
+            mOpen = null;
+        }
+
+        /// <summary>Drops a change from the record without undoing it.</summary>
+        public void AbortTransaction(Transaction transaction)
+        {
+            if (mOpen != null)
+                mOpen.Transactions.Remove(transaction);
+            mUndoItems.Remove(transaction);
+        }
+    }
+}

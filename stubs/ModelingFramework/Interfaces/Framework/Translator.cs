@@ -1,0 +1,48 @@
+// Stand-in for the modelling framework: a translator of the application, as the application's
+// Translators hand it out; it runs the plug-in's translator.
+namespace Autodesk.Catalyst.Components.Interfaces.Framework
+{
+    public class Translator
+    {
+        private readonly ITranslator mTranslator;
+
+        public Translator(ITranslator translator)
+        {
+            mTranslator = translator;
+        }
+
+        public string UniqueIdentifier
+        {
+            get { return mTranslator.UniqueIdentifier; }
+        }
+
+        /// <summary>Whether the translator handles files with this extension (".sat").</summary>
+        public bool HandlesExtension(string extension)
+        {
+            foreach (string pattern in (mTranslator.FileFilterExtensions ?? string.Empty).Split(';'))
+                if (string.Equals(System.IO.Path.GetExtension(pattern.Trim()), extension, System.StringComparison.OrdinalIgnoreCase))
+                    return true;
+            return false;
+        }
+
+        public TranslatorOpenOptions CreateOpenOptions()
+        {
+            return mTranslator.TranslatorForOpen.CreateOpenOptions();
+        }
+
+        public TranslatorOpenResults Open(TranslatorOpenOptions options)
+        {
+            return mTranslator.TranslatorForOpen.Open(options);
+        }
+
+        public TranslatorExportOptions CreateExportOptions()
+        {
+            return mTranslator.TranslatorForExport.CreateExportOptions();
+        }
+
+        public void Export(TranslatorExportOptions options)
+        {
+            mTranslator.TranslatorForExport.Export(options);
+        }
+    }
+}

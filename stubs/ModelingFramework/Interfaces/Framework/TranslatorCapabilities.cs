@@ -1,0 +1,16 @@
+// Stand-in for the modelling framework: what a translator can do with files of its format.
+namespace Autodesk.Catalyst.Components.Interfaces.Framework
+{
+    [System.Flags]
+    public enum TranslatorCapabilities
+    {
+        ImportModelData = 1,
+        ImportSceneData = 2,
+        Open = 4,
+        Save = 8,
+        Import = 16,
+        Export = 32,
+        /// <summary>A translator of a file format that does each of the four.</summary>
+        FileToFile_Default = Open | Save | Import | Export,
+    }
+}

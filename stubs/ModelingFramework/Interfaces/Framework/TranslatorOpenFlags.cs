@@ -1,0 +1,10 @@
+// Stand-in for the modelling framework: how a translator is asked to open a file.
+namespace Autodesk.Catalyst.Components.Interfaces.Framework
+{
+    public enum TranslatorOpenFlags
+    {
+        None,
+        /// <summary>Open a drawing as a plain drafting drawing, whoever wrote it.</summary>
+        AsAcadDWG,
+    }
+}

@@ -1,0 +1,18 @@
+// Stand-in for the modelling framework's model layer: a selection in a model window, with the
+// display pick it was made from.
+using Autodesk.Catalyst.Components.Core.Utility;
+using Autodesk.Catalyst.Components.Display.Common;
+
+namespace Autodesk.Catalyst.Components.Model.Objects
+{
+    public class ModelSelection : Autodesk.Catalyst.Components.Framework.Selections.Selection
+    {
+        public ModelSelection(PathedObject pathedObject, PickItem pickItem)
+            : base(pathedObject)
+        {
+            PickItem = pickItem;
+        }
+
+        public PickItem PickItem { get; private set; }
+    }
+}

@@ -1,0 +1,27 @@
+// Stand-in for the modeller's status texts (its FreewayStatusCodes resources): each text is its
+// name, as no resource file came with them.
+namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties
+{
+    public static class FreewayStatusCodes
+    {
+        public static string FWY_ERROR_SOLVER_INCONSISTENT_CONSTRAINTS
+        {
+            get { return "FWY_ERROR_SOLVER_INCONSISTENT_CONSTRAINTS"; }
+        }
+
+        public static string FWY_INFO_FILE_OPEN_NEWER_VERSION_ENQUIRY
+        {
+            get { return "FWY_INFO_FILE_OPEN_NEWER_VERSION_ENQUIRY"; }
+        }
+
+        public static string FWY_INFO_FILE_NO_OPEN_NEWER_VERSION
+        {
+            get { return "FWY_INFO_FILE_NO_OPEN_NEWER_VERSION"; }
+        }
+
+        public static string FWY_INFO_NO_3D_DATA
+        {
+            get { return "FWY_INFO_NO_3D_DATA"; }
+        }
+    }
+}

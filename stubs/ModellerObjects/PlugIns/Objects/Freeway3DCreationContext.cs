@@ -1,0 +1,28 @@
+// Stand-in for the modeller's object model: what new 3-D objects of a sheet are made in, the
+// active occurrence (the root instance unless one is set).
+using Autodesk.Catalyst.Components.Model.Objects;
+
+namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
+{
+    public class Freeway3DCreationContext
+    {
+        private readonly ModelSheet3D mSheet;
+        private FreewayOccurrencePath mActiveOccurrencePath;
+
+        public Freeway3DCreationContext(ModelSheet3D sheet)
+        {
+            mSheet = sheet;
+        }
+
+        public FreewayOccurrencePath ActiveOccurrencePath
+        {
+            get
+            {
+                if (mActiveOccurrencePath == null && mSheet.Model != null && mSheet.Model.ComponentInstance != null)
+                    return new FreewayOccurrencePath(mSheet.Model.ComponentInstance);
+                return mActiveOccurrencePath;
+            }
+            set { mActiveOccurrencePath = value; }
+        }
+    }
+}

@@ -1,0 +1,61 @@
+// Stand-in for the modeller's object model: an assembly constraint between two geometries of
+// occurrences placed in its parent component; it keeps whether it is valid and suppressed.
+using Autodesk.Catalyst.Freeway.PlugIns.Interfaces;
+
+namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
+{
+    public class FreewayAssyConstraint
+    {
+        public enum ConstraintType
+        {
+            Mate,
+            Insert,
+            Axis
+        }
+
+        private readonly ConstraintType mType;
+        private bool mValid = true;
+        private bool mSuppressed;
+
+        public FreewayAssyConstraint(IConstrainableEntity trackGeometry1, IConstrainableEntity trackGeometry2, FreewayAssyData assyData, FreewayComponent parentComponent, ConstraintType type = ConstraintType.Mate)
+        {
+            FreewayTrackGeometry1 = trackGeometry1;
+            FreewayTrackGeometry2 = trackGeometry2;
+            FreewayAssyData = assyData;
+            ParentComponent = parentComponent;
+            mType = type;
+        }
+
+        public IConstrainableEntity FreewayTrackGeometry1 { get; private set; }
+
+        public IConstrainableEntity FreewayTrackGeometry2 { get; private set; }
+
+        public FreewayAssyData FreewayAssyData { get; private set; }
+
+        public FreewayComponent ParentComponent { get; private set; }
+
+        /// <summary>Whether the solve places the geometries at the points they were picked at.</summary>
+        public bool UsePickPoints { get; set; }
+
+        public ConstraintType GetConstraintType()
+        {
+            return mType;
+        }
+
+        public bool GetValidity()
+        {
+            return mValid;
+        }
+
+        /// <summary>Marks the constraint valid or not (for a preview as well).</summary>
+        public void SetValidity(bool valid, bool preview, bool notify)
+        {
+            mValid = valid;
+        }
+
+        public bool IsSuppressed()
+        {
+            return mSuppressed;
+        }
+    }
+}

@@ -1,0 +1,27 @@
+// Stand-in for the modeller's object model: the assembly constraints of a component, in order.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
+{
+    public class FreewayAssyConstraints : IEnumerable<FreewayAssyConstraint>
+    {
+        private readonly List<FreewayAssyConstraint> mConstraints = new List<FreewayAssyConstraint>();
+
+        /// <summary>Adds the constraint at the end (for a preview as well).</summary>
+        public void AddAssyConstraint(FreewayAssyConstraint constraint, bool preview)
+        {
+            mConstraints.Add(constraint);
+        }
+
+        public IEnumerator<FreewayAssyConstraint> GetEnumerator()
+        {
+            return mConstraints.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+    }
+}

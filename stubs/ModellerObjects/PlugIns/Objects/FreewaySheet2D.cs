@@ -1,0 +1,15 @@
+// Stand-in for the modeller's object model: a 2-D (drawing) sheet of the modeller's document.
+using Autodesk.Catalyst.Components.Model.Objects;
+
+namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
+{
+    public class FreewaySheet2D : ModelSheet2D
+    {
+    
+        /// <summary>The sheet's drawing model.</summary>
+        public FreewayModel2D FreewayModel2D
+        {
+            get { return Model2D as FreewayModel2D; }
+        }
+}
+}

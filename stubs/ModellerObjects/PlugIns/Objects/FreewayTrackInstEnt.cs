@@ -1,0 +1,20 @@
+// Stand-in for the modeller's object model: a tracker that follows the geometry of a tagged entity
+// of an occurrence. The geometry is the modelling kernel's, which is not here, so no entity has a
+// surface or curve to track.
+using Autodesk.Catalyst.Freeway.Components.FITag;
+
+namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
+{
+    public class FreewayTrackInstEnt
+    {
+        public static FreewayTrackInstEnt CreateSurfaceTracker(TagIdType tag, FreewayDocument document, FreewayOccurrencePath path)
+        {
+            return null;
+        }
+
+        public static FreewayTrackInstEnt CreateCurveTracker(TagIdType tag, FreewayDocument document, FreewayOccurrencePath path)
+        {
+            return null;
+        }
+    }
+}

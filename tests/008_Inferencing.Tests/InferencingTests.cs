@@ -1,0 +1,198 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using Autodesk.Catalyst.Components.Body.Objects;
+using Autodesk.Catalyst.Components.Core.Math;
+using Autodesk.Catalyst.Components.Core.Utility;
+using Autodesk.Catalyst.Components.Display.Scene;
+using Autodesk.Catalyst.Components.Framework.Events;
+using Autodesk.Catalyst.Components.Framework.Selections;
+using Autodesk.Catalyst.Components.Inferencing;
+using Autodesk.Catalyst.Components.Inferencing.Events;
+using Autodesk.Catalyst.Components.Inferencing.Inferences;
+using Autodesk.Catalyst.Components.Inferencing.Operands;
+using Autodesk.Catalyst.Components.Interfaces.Storage;
+using Autodesk.Catalyst.Components.Model.Events;
+using Autodesk.Catalyst.Components.Model.Objects;
+using Xunit;
+using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
+using Body = Autodesk.Catalyst.Components.Body.Objects.Body;
+using InferencingPlugIn = Autodesk.Catalyst.Components.Inferencing.PlugIn.PlugIn;
+using View = Autodesk.Catalyst.Components.Display.Common.View;
+
+// One class, so the tests share the activated plug-ins one after another.
+public class InferencingTests
+{
+    // The host starts the display, body and inferencing plug-ins; the model layer adds its camera events.
+    static Application Start()
+    {
+        if (InferencingPlugIn.gInferenceEvaluatorEvents == null)
+        {
+            TextWriter console = Console.Out;
+            Console.SetOut(TextWriter.Null);
+            try
+            {
+                Assert.Equal(0, PlugInHost.Program.Main(new[] { typeof(Scene).Assembly.Location, typeof(Body).Assembly.Location, typeof(InferenceEvaluator).Assembly.Location }));
+            }
+            finally { Console.SetOut(console); }
+            Application.ApplicationInstance.EventManager.Add(new CameraEvents(Application.ApplicationInstance));
+        }
+        return Application.ApplicationInstance;
+    }
+
+    // A model document seen from above in a 200 x 200 pixel window 20 units wide (0.1 a pixel), and its
+    // evaluator begun.
+    static InferenceEvaluator Begin(out ComponentDefinition definition)
+    {
+        Start();
+        var scene = new Scene((IStorageProvider)null);
+        scene.View.Position = new Point3d(0, 0, 10);
+        scene.View.Target = new Point3d(0, 0, 0);
+        scene.View.Up = new Vector3d(0, 1, 0);
+        scene.View.Width = scene.View.Height = 20;
+        scene.View.Dimensions = new System.Drawing.Size(200, 200);
+        scene.View.Projection = View.ProjectionMode.Orthographic;
+        var document = new ModelDocument { ActiveModelSheet = new ModelSheet3D { Scene = scene } };
+        var window = new ModelWindow { ModelDocument = document };
+        document.DefaultWindow = window;
+        document.ActiveModelSheet.ActiveCamera = new Camera { Window = window };
+        definition = new ComponentDefinition(document);
+        var evaluator = new InferenceEvaluator(document);
+        evaluator.Begin();
+        return evaluator;
+    }
+
+    // An edge of a new body of the definition, as the path the host hands out.
+    static PathedObject Edge(ComponentDefinition definition, Curve3d curve, params object[] owners)
+    {
+        var body = new Body(definition.Bodies);
+        definition.Bodies.Add(body);
+        var payload = new Payload(body, new float[] { 0, 0, 0, 1, 0, 0 });
+        var path = new List<object>(owners) { body, new Edge(payload, new[] { 0, 1 }, curve) };
+        return new PathedObject(path);
+    }
+
+    // The pointer passes over the object: the host asks whether it may be pre-selected.
+    static void Hover(InferenceEvaluator evaluator, PathedObject path)
+    {
+        Application app = Application.ApplicationInstance;
+        app.EventManager.SelectionEvents.FirePreSelectPermitted(new SelectionEventQueryContext(app, evaluator.Document, new Selection(path)));
+    }
+
+    static bool Move(InferenceEvaluator evaluator, double x, double y)
+    {
+        Point2d pixel = evaluator.Document.DefaultModelWindow.WorldToDevice(new Point3d(x, y, 0));
+        var args = new MouseEventArgs(MouseButtons.None, 0, (int)pixel.x, (int)pixel.y, 0);
+        return evaluator.EvaluateInferences(new MouseEventContext(Application.ApplicationInstance, evaluator.Document, args));
+    }
+
+    [Fact]
+    public void Perpendicular_FoundBetweenTheLineDrawnAndAHoveredEdge()
+    {
+        ComponentDefinition definition;
+        InferenceEvaluator evaluator = Begin(out definition);
+        PathedObject target = Edge(definition, new LineSeg3d(new Point3d(0, 0, 0), new Point3d(4, 0, 0)));
+        PathedObject source = Edge(definition, new LineSeg3d(new Point3d(6, -3, 0), new Point3d(6, -1, 0)));
+        Hover(evaluator, target);
+        evaluator.AddSource(source);
+
+        Assert.True(evaluator.EvaluateInferences(new Point3d(3, -2, 0)));
+
+        var perpendicular = Assert.IsType<InferencePerpendicular>(Assert.Single(evaluator.LastResults.Inferences));
+        Assert.Same(target, perpendicular.Target.Source);
+        Assert.Same(source, perpendicular.Source.Source);
+        Assert.True(evaluator.LastResults.WorldPosition.isEqualTo(new Point3d(3, -2, 0)));
+
+        // Without the source line there is nothing to be perpendicular to.
+        evaluator.RemoveSource(source);
+        evaluator.EvaluateInferences(new Point3d(3, -2, 0));
+        Assert.Empty(evaluator.LastResults.Inferences);
+        evaluator.End();
+    }
+
+    [Fact]
+    public void Pointer_SnapsToAnEndPoint_AndAlignsWithItAlongX()
+    {
+        ComponentDefinition definition;
+        InferenceEvaluator evaluator = Begin(out definition);
+        Hover(evaluator, Edge(definition, new LineSeg3d(new Point3d(0, 0, 0), new Point3d(0, 4, 0))));
+
+        // Within the snap distance (8 pixels) of the end: the position is the end itself, nothing else holds.
+        Assert.True(Move(evaluator, 0.3, 4.2));
+        Assert.IsType<InferenceCoincident>(Assert.Single(evaluator.LastResults.Inferences));
+        Assert.True(evaluator.ResultingWorldPosition.isEqualTo(new Point3d(0, 4, 0)));
+
+        // Farther along x: the position moves onto the x line through the end.
+        Assert.True(Move(evaluator, 5, 4.2));
+        var align = Assert.IsType<InferenceAlignX>(Assert.Single(evaluator.LastResults.Inferences));
+        Assert.Equal(4, evaluator.ResultingWorldPosition.y, 9);
+        Assert.Equal(5, evaluator.ResultingWorldPosition.x, 0);
+        Assert.True(align.InferredWorldLine.isOn(evaluator.ResultingWorldPosition));
+
+        // Out of reach of every line and point: the position stays where the pointer is.
+        Assert.True(Move(evaluator, 5, 6));
+        Assert.Empty(evaluator.LastResults.Inferences);
+        evaluator.End();
+    }
+
+    [Fact]
+    public void ArcEdges_OfferTheirCentre_AndTheirEndsWhenOpen()
+    {
+        ComponentDefinition definition;
+        InferenceEvaluator evaluator = Begin(out definition);
+        var quarter = new CircArc3d(new Point3d(0, 0, 0), new Vector3d(0, 0, 1), new Vector3d(1, 0, 0), 5, 0, Math.PI / 2);
+        var circle = new CircArc3d(new Point3d(-6, -6, 0), new Vector3d(0, 0, 1), new Vector3d(1, 0, 0), 3, 0, 2 * Math.PI);
+        Hover(evaluator, Edge(definition, quarter));
+        Hover(evaluator, Edge(definition, circle));
+
+        Move(evaluator, 5.3, 0.3);
+        Assert.True(evaluator.ResultingWorldPosition.isEqualTo(new Point3d(5, 0, 0)));
+        Move(evaluator, -5.8, -6.2);
+        Assert.True(evaluator.ResultingWorldPosition.isEqualTo(new Point3d(-6, -6, 0)));
+        // A closed circle has no start point to snap to.
+        Move(evaluator, -2.7, -6.5);
+        Assert.DoesNotContain(evaluator.LastResults.Inferences, i => i is InferenceCoincident);
+        evaluator.End();
+    }
+
+    [Fact]
+    public void Vertex_SnapsWhereItsInstancePlacesIt()
+    {
+        ComponentDefinition definition;
+        InferenceEvaluator evaluator = Begin(out definition);
+        var instance = new ComponentInstance { ChildToParentTransform = new Matrix3d(new Point3d(2, 3, 0)) };
+        var body = new Body(definition.Bodies);
+        definition.Bodies.Add(body);
+        Hover(evaluator, new PathedObject(new object[] { instance, body, new Vertex(new Payload(body)) }));
+
+        Move(evaluator, 2.2, 3.3);
+        Assert.IsType<InferenceCoincident>(Assert.Single(evaluator.LastResults.Inferences));
+        Assert.True(evaluator.ResultingWorldPosition.isEqualTo(new Point3d(2, 3, 0)));
+        evaluator.End();
+    }
+
+    [Fact]
+    public void Listener_KeepsTargetOperandsOut()
+    {
+        ComponentDefinition definition;
+        InferenceEvaluator evaluator = Begin(out definition);
+        InferenceEvaluatorOperandQueryEventContextHandler refuse = context => context.IsPermitted = !(context.Operand is OperandPoint);
+        InferencingPlugIn.gInferenceEvaluatorEvents.OnInferenceEvaluatorEventTargetOperandPermitted += refuse;
+        try
+        {
+            Hover(evaluator, Edge(definition, new LineSeg3d(new Point3d(0, 0, 0), new Point3d(4, 0, 0))));
+            // No end point to snap to; the segment itself still holds the pointer on it.
+            Move(evaluator, 4.3, 0.3);
+            Assert.DoesNotContain(evaluator.LastResults.Inferences, i => i.Target is OperandPoint);
+            Move(evaluator, 2, 0.3);
+            Assert.IsType<InferenceCoincident>(Assert.Single(evaluator.LastResults.Inferences));
+            Assert.Equal(0, evaluator.ResultingWorldPosition.y, 9);
+        }
+        finally
+        {
+            InferencingPlugIn.gInferenceEvaluatorEvents.OnInferenceEvaluatorEventTargetOperandPermitted -= refuse;
+            evaluator.End();
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using PriveRo.Syvotro.Common;
+using PriveRo.SyvotroPlus.PlugIns.Solvers.ACGridSplicerNet;
+using Xunit;
+
+public class GridSplicerTests
+{
+    [Fact]
+    public void Merge_RefusesAMissingGrid_AndReadsAnExistingOneThroughTheNativeSplicer()
+    {
+        ACGridSplicerNet splicer = new ACGridSplicerNet();
+        string missing = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".grd");
+        string grid = Path.GetTempFileName();
+        try
+        {
+            Assert.Throws<ACFileNotFoundException>(() => splicer.MergeFiles(new List<string> { missing }, "out.grd", new SplicerSettings()));
+            Assert.Throws<DllNotFoundException>(() => splicer.MergeFiles(new List<string> { grid }, "out.grd", new SplicerSettings()));
+            // No splicer was made, so there is no progress to read.
+            Assert.Equal(0.0, splicer.GetProgress());
+        }
+        finally
+        {
+            File.Delete(grid);
+        }
+    }
+}
