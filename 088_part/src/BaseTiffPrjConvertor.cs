@@ -1,8 +1,11 @@
+using System;
 using System.Globalization;
+using System.IO;
 using System.Text;
-using Microsoft.Practices.EnterpriseLibrary.Logging;
 using PriveRo.Syvotro.Core.SdeBridge;
 using PriveRo.Syvotro.Core.GISCore;
+
+namespace PriveRo.SyvotroPlus.PlugIns.PluginGeneral.PrjConvertors.BaseTiffConvertor;
 
 public abstract unsafe class BaseTiffPrjConvertor : BasePrjConvertor
 {
@@ -588,6 +591,272 @@ public abstract unsafe class BaseTiffPrjConvertor : BasePrjConvertor
         // Any EPSG code not listed, such as 9801, gives -1.
         return -1;
     }
+
+    #region Conversion
+
+    /// <summary>
+    /// Reads the file's keys and makes the native SYVOTRO coordinate system and, for a projected
+    /// model, the projection with its parameters. An EPSG-coded system is looked up in the EPSG
+    /// tables; a user-defined projection is read from its keys. False when the keys are missing or
+    /// name a system or method that the tables or SYVOTRO don't know.
+    /// </summary>
+    public override bool ConvertToSYVOTRO()
+    {
+        ushort keysSize = 0;
+        ushort doublesSize = 0;
+        ushort asciiSize = 0;
+        ushort* keys = null;
+        double* doubles = null;
+        sbyte* ascii = null;
+
+        if (!GetGeoKeyDirectories(&keysSize, &keys))
+            return false;
+        gKeyDir = keys;
+        gDouble = GetGeoDoubleParams(&doublesSize, &doubles) ? doubles : null;
+        asciiDataTag = GetGeoAsciiParams(&asciiSize, &ascii) ? ascii : null;
+        LoadTables();
+
+        int gcsCode = GetShortKey(2048);    // GeographicTypeGeoKey
+        int pcsCode = GetShortKey(3072);    // ProjectedCSTypeGeoKey
+        Projection projection = null;
+
+        if (GetShortKey(1024) == 1)         // GTModelTypeGeoKey: projected
+        {
+            int projType;
+            projection = new Projection();
+            if (pcsCode != -1 && pcsCode != UserDefined)
+            {
+                int operation = ToInt(pcs.GetValue(pcsCode, "COORD_OP_CODE"));
+                if (operation == -1)
+                    return false;
+
+                projection.Name = pcs.GetValue(pcsCode, "COORD_REF_SYS_NAME");
+                SetUnit(projection, ToInt(pcs.GetValue(pcsCode, "UOM_CODE")));
+                if (gcsCode == -1 || gcsCode == UserDefined)
+                    gcsCode = ToInt(pcs.GetValue(pcsCode, "SOURCE_GEOGCRS_CODE"));
+                projType = EPSGProjMethodToSYVOTROProjType(ToInt(projop_wparm.GetValue(operation, "COORD_OP_METHOD_CODE")));
+                ReadOperationParameters(operation);
+            }
+            else
+            {
+                int linearUnit = GetShortKey(3076);     // ProjLinearUnitsGeoKey, metres when absent
+                SetUnit(projection, linearUnit == -1 ? 9001 : linearUnit);
+                projType = CTProjMethodToSYVOTROProjType(GetShortKey(3075));    // ProjCoordTransGeoKey
+                ReadProjectionKeys(projection.Unit);
+            }
+            if (projType == -1)
+                return false;
+            projection.Type = projType;
+        }
+
+        CoorSys coorSys = GetCoorSys(gcsCode);
+        if (coorSys == null)
+            return false;
+
+        geoCoorSys = (GeoCoorSys*)ReprojectionNet.CoorSysToU(coorSys).ToPointer();
+        if (projection != null)
+        {
+            prjCoorSys = (PrjCoorSys*)ReprojectionNet.ProjectionToU(projection).ToPointer();
+            SetProjectionParameters();
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// The keys are only read here: no keys are made for a SYVOTRO system.
+    /// </summary>
+    public override bool ConvertFromSYVOTRO()
+    {
+        return false;
+    }
+
+    /// <summary>
+    /// Key value of a system the file defines itself rather than by an EPSG code.
+    /// </summary>
+    private const int UserDefined = 32767;
+
+    /// <summary>
+    /// Opens the EPSG tables, which lie beside this assembly, once.
+    /// </summary>
+    private void LoadTables()
+    {
+        if (initialized)
+            return;
+
+        format = CultureInfo.InvariantCulture.NumberFormat;
+        string folder = Path.GetDirectoryName(typeof(BaseTiffPrjConvertor).Assembly.Location);
+        datum = new CSVReader(Path.Combine(folder, "datum.csv"));
+        ellipsoid = new CSVReader(Path.Combine(folder, "ellipsoid.csv"));
+        gcs = new CSVReader(Path.Combine(folder, "gcs.csv"));
+        pcs = new CSVReader(Path.Combine(folder, "pcs.csv"));
+        prime_meridian = new CSVReader(Path.Combine(folder, "prime_meridian.csv"));
+        projop_wparm = new CSVReader(Path.Combine(folder, "projop_wparm.csv"));
+        unit_of_measure = new CSVReader(Path.Combine(folder, "unit_of_measure.csv"));
+        initialized = true;
+    }
+
+    private int ToInt(string text)
+    {
+        return text == null ? -1 : Int32.Parse(text, format);
+    }
+
+    private double ToDouble(string text)
+    {
+        return text == null ? Double.NaN : Double.Parse(text, format);
+    }
+
+    /// <summary>
+    /// Size of one unit in the base unit of its kind: radians for an angle, metres for a length.
+    /// </summary>
+    private double UnitFactor(int uom)
+    {
+        return ToDouble(unit_of_measure.GetValue(uom, "FACTOR_B")) / ToDouble(unit_of_measure.GetValue(uom, "FACTOR_C"));
+    }
+
+    /// <summary>
+    /// A value in the given unit as the parameters take it: angles in degrees, lengths in metres,
+    /// scales as they are.
+    /// </summary>
+    private double ToParameterUnit(double value, int uom)
+    {
+        if (unit_of_measure.GetValue(uom, "UNIT_OF_MEAS_TYPE") == "angle")
+            return value * UnitFactor(uom) * 180.0 / Math.PI;
+        return value * UnitFactor(uom);
+    }
+
+    private void SetUnit(Projection projection, int uom)
+    {
+        projection.UnitName = unit_of_measure.GetValue(uom, "UNIT_OF_MEAS_NAME");
+        projection.Unit = UnitFactor(uom);
+    }
+
+    /// <summary>
+    /// The geographic system of an EPSG code, with its datum, ellipsoid, prime meridian and angular
+    /// unit; null for a code the tables don't hold.
+    /// </summary>
+    private CoorSys GetCoorSys(int gcsCode)
+    {
+        int datumCode = ToInt(gcs.GetValue(gcsCode, "DATUM_CODE"));
+        if (datumCode == -1)
+            return null;
+
+        int ellipsoidCode = ToInt(datum.GetValue(datumCode, "ELLIPSOID_CODE"));
+        int meridianCode = ToInt(gcs.GetValue(gcsCode, "PRIME_MERIDIAN_CODE"));
+        int angleUnit = ToInt(gcs.GetValue(gcsCode, "UOM_CODE"));
+
+        CoorSys coorSys = new CoorSys();
+        coorSys.Name = gcs.GetValue(gcsCode, "COORD_REF_SYS_NAME");
+        coorSys.DatumName = datum.GetValue(datumCode, "DATUM_NAME");
+        coorSys.SpheroidName = ellipsoid.GetValue(ellipsoidCode, "ELLIPSOID_NAME");
+        coorSys.EquatorialRadius = ToParameterUnit(ToDouble(ellipsoid.GetValue(ellipsoidCode, "SEMI_MAJOR_AXIS")), ToInt(ellipsoid.GetValue(ellipsoidCode, "UOM_CODE")));
+        coorSys.ReverseFlattening = ToDouble(ellipsoid.GetValue(ellipsoidCode, "INV_FLATTENING"));
+        coorSys.PrimeMeridianName = prime_meridian.GetValue(meridianCode, "PRIME_MERIDIAN_NAME");
+        coorSys.PrimeMeridian = ToParameterUnit(ToDouble(prime_meridian.GetValue(meridianCode, "GREENWICH_LONGITUDE")), ToInt(prime_meridian.GetValue(meridianCode, "UOM_CODE")));
+        coorSys.UnitAngleName = unit_of_measure.GetValue(angleUnit, "UNIT_OF_MEAS_NAME");
+        coorSys.UnitAngle = UnitFactor(angleUnit);
+        return coorSys;
+    }
+
+    /// <summary>
+    /// Value of a key held in the key directory itself; -1 when the directory lacks it. The
+    /// directory starts with four shorts, the last of them the number of keys, followed by four
+    /// shorts a key: its id, where its value lies (0: in the fourth short), the value count and
+    /// the value or its offset.
+    /// </summary>
+    private int GetShortKey(ushort id)
+    {
+        for (int i = 1; i <= gKeyDir[3]; i++)
+        {
+            ushort* key = gKeyDir + 4 * i;
+            if (key[0] == id && key[1] == 0)
+                return key[3];
+        }
+        return -1;
+    }
+
+    /// <summary>
+    /// Reads the parameters of a user-defined projection from the keys held in the double
+    /// parameters; lengths come in the projection's unit, given in metres per unit.
+    /// </summary>
+    private void ReadProjectionKeys(double unit)
+    {
+        if (gDouble == null)
+            return;
+
+        for (int i = 1; i <= gKeyDir[3]; i++)
+        {
+            ushort* key = gKeyDir + 4 * i;
+            if (key[1] != 34736)    // GeoDoubleParamsTag
+                continue;
+
+            double value = gDouble[key[3]];
+            switch (key[0])
+            {
+                case 3078: stdParallel1Lat = value; break;                // ProjStdParallel1GeoKey
+                case 3079: stdParallel2Lat = value; break;                // ProjStdParallel2GeoKey
+                case 3080: natOriginLong = value; break;                  // ProjNatOriginLongGeoKey
+                case 3081: natOriginLat = value; break;                   // ProjNatOriginLatGeoKey
+                case 3082: falseEasting = value * unit; break;            // ProjFalseEastingGeoKey
+                case 3083: falseNorthing = value * unit; break;           // ProjFalseNorthingGeoKey
+                case 3084: falseOriginLong = value; break;                // ProjFalseOriginLongGeoKey
+                case 3085: falseOriginLat = value; break;                 // ProjFalseOriginLatGeoKey
+                case 3086: falseOriginEasting = value * unit; break;      // ProjFalseOriginEastingGeoKey
+                case 3087: falseOriginNorthing = value * unit; break;     // ProjFalseOriginNorthingGeoKey
+                case 3088: projCenterLong = value; break;                 // ProjCenterLongGeoKey
+                case 3089: projCenterLat = value; break;                  // ProjCenterLatGeoKey
+                case 3090: projCenterEasting = value * unit; break;       // ProjCenterEastingGeoKey
+                case 3091: projCenterNorthing = value * unit; break;      // ProjCenterNorthingGeoKey
+                case 3092: natOriginScaleFactor = value; break;           // ProjScaleAtNatOriginGeoKey
+                case 3093: initialLineScaleFactor = value; break;         // ProjScaleAtCenterGeoKey
+                case 3094: azimuth = value; break;                        // ProjAzimuthAngleGeoKey
+            }
+        }
+    }
+
+    /// <summary>
+    /// Reads the parameters of an EPSG projection operation (up to seven a row) from projop_wparm.
+    /// </summary>
+    private void ReadOperationParameters(int operation)
+    {
+        for (int i = 1; i <= 7; i++)
+        {
+            int code = ToInt(projop_wparm.GetValue(operation, "PARAMETER_CODE_" + i));
+            if (code == -1)
+                continue;
+
+            double value = ToParameterUnit(ToDouble(projop_wparm.GetValue(operation, "PARAMETER_VALUE_" + i)),
+                ToInt(projop_wparm.GetValue(operation, "PARAMETER_UOM_" + i)));
+            switch (code)
+            {
+                case 8801: natOriginLat = value; break;                   // Latitude of natural origin
+                case 8802: natOriginLong = value; break;                  // Longitude of natural origin
+                case 8805: natOriginScaleFactor = value; break;           // Scale factor at natural origin
+                case 8806: falseEasting = value; break;
+                case 8807: falseNorthing = value; break;
+                case 8811: projCenterLat = value; break;                  // Latitude of projection centre
+                case 8812: projCenterLong = value; break;                 // Longitude of projection centre
+                case 8813: azimuth = value; break;                        // Azimuth of initial line
+                case 8814: angleRectifiedToSkewedGrid = value; break;
+                case 8815: initialLineScaleFactor = value; break;         // Scale factor on initial line
+                case 8816: projCenterEasting = value; break;
+                case 8817: projCenterNorthing = value; break;
+                case 8818: pseudoStdParallelLat = value; break;           // Latitude of pseudo standard parallel
+                case 8819: pseudoStdParallelScaleFactor = value; break;
+                case 8821: falseOriginLat = value; break;                 // Latitude of false origin
+                case 8822: falseOriginLong = value; break;                // Longitude of false origin
+                case 8823: stdParallel1Lat = value; break;                // Latitude of 1st standard parallel
+                case 8824: stdParallel2Lat = value; break;                // Latitude of 2nd standard parallel
+                case 8826: falseOriginEasting = value; break;             // Easting at false origin
+                case 8827: falseOriginNorthing = value; break;            // Northing at false origin
+                case 8828: sphericalOriginLat = value; break;             // Spherical latitude of origin
+                case 8829: sphericalOriginLong = value; break;            // Spherical longitude of origin
+                case 8830: initialLongitude = value; break;
+                case 8831: zoneWidth = value; break;
+            }
+        }
+    }
+
+    #endregion
 
     /// <summary>
     /// Gets the GKeyDir data.

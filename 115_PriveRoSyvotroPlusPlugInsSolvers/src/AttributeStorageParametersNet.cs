@@ -63,6 +63,10 @@ namespace PriveRo.SyvotroPlus.PlugIns.Solvers.LasPointConversion.Base
             Float = 5,
             [Description("Integer")]
             Integer = 6,
+            [Description("Double")]
+            Double = 7,
+            [Description("Short")]
+            Short = 8,
         }
     }
 }

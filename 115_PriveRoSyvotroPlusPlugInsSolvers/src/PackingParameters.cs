@@ -15,7 +15,9 @@ namespace PriveRo.SyvotroPlus.PlugIns.Solvers.LasPointConversion.Base
             [Description("LZMA Compression")]
             LzmaPacker,
             [Description("LZO Compression")]
-            LzoPacker
+            LzoPacker,
+            [Description("Tiled")]
+            Tiled
         }
 
         /// <summary>

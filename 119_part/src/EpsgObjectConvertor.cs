@@ -1,5 +1,11 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Resources;
+using System.Xml.XPath;
+
+namespace PriveRo.SyvotroPlus.PlugIns.PluginGeneral.PrjConvertors.EPSGConvertor;
 
 // EPSG object is a combination of many object types, such as prime mediem, axis unit, etc,
 // This class is to build EPSG code to SYVOTRO code mapping for this object types
@@ -42,6 +48,42 @@ public class EpsgObjectConvertor
     private Dictionary<ObjectType, Dictionary<int, int>> epsgCodeToSyvotroCodeMap;
 
     #endregion Fields
+
+    #region Constructor
+
+    /// <summary>
+    /// Reads the mapping from EpsgCodes.xml beside this assembly: under its root, one element per
+    /// pair, named after the object type, with the EPSG code and the SYVOTRO code as attributes,
+    /// e.g. &lt;PrjCoorSys epsg="32631" syvotro="3"/&gt;.
+    /// </summary>
+    private EpsgObjectConvertor()
+    {
+        epsgCodesFileName = Path.Combine(Path.GetDirectoryName(typeof(EpsgObjectConvertor).Assembly.Location), "EpsgCodes.xml");
+        epsgAttribute = "epsg";
+        syvotroCodeAttribute = "syvotro";
+        objectTypeToElementNameMap = new Dictionary<ObjectType, string>();
+        syvotroCodetoEpsgCodeMap = new Dictionary<ObjectType, Dictionary<int, int>>();
+        epsgCodeToSyvotroCodeMap = new Dictionary<ObjectType, Dictionary<int, int>>();
+
+        XPathNavigator root = new XPathDocument(epsgCodesFileName).CreateNavigator();
+        foreach (ObjectType objectType in Enum.GetValues(typeof(ObjectType)))
+        {
+            objectTypeToElementNameMap[objectType] = objectType.ToString();
+            Dictionary<int, int> syvotroToEpsg = new Dictionary<int, int>();
+            Dictionary<int, int> epsgToSyvotro = new Dictionary<int, int>();
+            foreach (XPathNavigator node in root.Select("/*/" + objectTypeToElementNameMap[objectType]))
+            {
+                int epsgCode = int.Parse(node.GetAttribute(epsgAttribute, String.Empty), CultureInfo.InvariantCulture);
+                int syvotroCode = int.Parse(node.GetAttribute(syvotroCodeAttribute, String.Empty), CultureInfo.InvariantCulture);
+                epsgToSyvotro[epsgCode] = syvotroCode;
+                syvotroToEpsg[syvotroCode] = epsgCode;
+            }
+            syvotroCodetoEpsgCodeMap[objectType] = syvotroToEpsg;
+            epsgCodeToSyvotroCodeMap[objectType] = epsgToSyvotro;
+        }
+    }
+
+    #endregion Constructor
 
     public bool ConvertFromSyvotroToEpsg(ObjectType objectType, int syvotroCode, ref int epsgCode)
     {

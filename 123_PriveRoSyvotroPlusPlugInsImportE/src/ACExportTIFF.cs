@@ -61,7 +61,7 @@ namespace PriveRo.SyvotroPlus.PlugIns.ImportExport.ExportTiff
         public void ReleaseResources()
         {
             GC.SuppressFinalize(this);
-            Finalize();
+            FinalizeResources();
         }
 
         public ExportTiffTags.AttributeDataType eaType;

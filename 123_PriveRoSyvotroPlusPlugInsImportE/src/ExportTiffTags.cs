@@ -105,7 +105,7 @@ namespace PriveRo.SyvotroPlus.PlugIns.ImportExport.ExportTiff
         public void ReleaseResources()
         {
             GC.SuppressFinalize(this);
-            Finalize();
+            FinalizeResources();
         }
     };
 }

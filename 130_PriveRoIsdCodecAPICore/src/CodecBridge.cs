@@ -1,4 +1,4 @@
-using PriveRo.Syvotro.Core.SdeBridge.SystemNet;
+using static PriveRo.Syvotro.Core.SdeBridge.SystemNet;
 using PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Core;
 using PriveRo.Syvotro.Core.SdeBridge;
 using PriveRo.IsdCodecAPI.Common;
@@ -37,13 +37,13 @@ namespace PriveRo.IsdCodecAPI.Core
         /// Returns IImporter.
         /// </summary>
         /// <returns>IImporter.</returns>
-        public abstract IImporter CreateImporterAdapter();
+        public abstract IsdConverter.Core.IImporter CreateImporterAdapter();
 
         /// <summary>
         ///  Returns IExporter.
         /// </summary>
         /// <returns>IExporter.</returns>
-        public abstract IExporter CreateExporterAdapter();
+        public abstract IsdConverter.Core.IExporter CreateExporterAdapter();
 
         /// <summary>
         /// Default ctor.

@@ -124,7 +124,7 @@ namespace PriveRo.IsdCodecAPI.Core
                     // Called before every import; export does not call it.
                     IsdCodecApiHelper.SetGeneralizationParameters();
 
-                    IImporter importer = codecBridge.CreateImporterAdapter();
+                    IsdConverter.Core.IImporter importer = codecBridge.CreateImporterAdapter();
                     IsdConverter.Core.ImportParameters parameters2 = codecBridge.ConvertImportParameters(parameters);
                     if (importer == null || parameters2 == null)
                         throw new IsdCodecApiException("Unknown data type");
@@ -185,7 +185,7 @@ namespace PriveRo.IsdCodecAPI.Core
             {
                 lock (processor)
                 {
-                    IExporter exporter = codecBridge.CreateExporterAdapter();
+                    IsdConverter.Core.IExporter exporter = codecBridge.CreateExporterAdapter();
                     IsdConverter.Core.ExportParameters parameters2 = codecBridge.ConvertExportParameters(parameters);
                     if (exporter == null || parameters2 == null)
                         throw new IsdCodecApiException("Unknown data type");

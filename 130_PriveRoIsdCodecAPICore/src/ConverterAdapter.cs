@@ -1,5 +1,5 @@
 using System;
-using PriveRo.Syvotro.Core.SdeBridge.SystemNet;
+using static PriveRo.Syvotro.Core.SdeBridge.SystemNet;
 using PriveRo.IsdCodecAPI.Common;
 using ISDConverter = PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Core;
 

@@ -125,12 +125,12 @@ namespace PriveRo.IsdCodecAPI.Core
         {
             if (dataInfo != null)
             {
-                dataInfo.AttributesInfo.Add(new AttributeDescriptionInfo("Intensity", SystemNet.TypesEnum.igmTypesDouble));
-                dataInfo.AttributesInfo.Add(new AttributeDescriptionInfo("Classification", SystemNet.TypesEnum.igmTypesLong));
-                dataInfo.AttributesInfo.Add(new AttributeDescriptionInfo("GPS Time", SystemNet.TypesEnum.igmTypesString));
-                dataInfo.AttributesInfo.Add(new AttributeDescriptionInfo("Red", SystemNet.TypesEnum.igmTypesLong));
-                dataInfo.AttributesInfo.Add(new AttributeDescriptionInfo("Green", SystemNet.TypesEnum.igmTypesLong));
-                dataInfo.AttributesInfo.Add(new AttributeDescriptionInfo("Blue", SystemNet.TypesEnum.igmTypesLong));
+                dataInfo.AttributesInfo.Add(new AttributeDescriptionInfo("Intensity", SystemNet.TypesEnum.TDouble));
+                dataInfo.AttributesInfo.Add(new AttributeDescriptionInfo("Classification", SystemNet.TypesEnum.TLong));
+                dataInfo.AttributesInfo.Add(new AttributeDescriptionInfo("GPS Time", SystemNet.TypesEnum.TString));
+                dataInfo.AttributesInfo.Add(new AttributeDescriptionInfo("Red", SystemNet.TypesEnum.TLong));
+                dataInfo.AttributesInfo.Add(new AttributeDescriptionInfo("Green", SystemNet.TypesEnum.TLong));
+                dataInfo.AttributesInfo.Add(new AttributeDescriptionInfo("Blue", SystemNet.TypesEnum.TLong));
             }
         }
 
@@ -169,7 +169,7 @@ namespace PriveRo.IsdCodecAPI.Core
         /// An EPSG code of -1 means no coordinate system, and both outputs stay null. Any other
         /// code that cannot be converted throws.
         /// </summary>
-        public static void GetSyvotroCoorSysProjection(int epsg, out CoorSys coorSys, out Projection projection)
+        public static unsafe void GetSyvotroCoorSysProjection(int epsg, out CoorSys coorSys, out Projection projection)
         {
             coorSys = null;
             projection = null;

@@ -17,7 +17,7 @@ namespace PriveRo.IsdCodecAPI.Core
 
         public override SystemNet.ObjectsNetEnum SyvotroDataType
         {
-            get { return SystemNet.ObjectsNetEnum.igmRasterAttributeFloat; }
+            get { return SystemNet.ObjectsNetEnum.AttributeFloat; }
         }
     }
 }

@@ -17,7 +17,7 @@ namespace PriveRo.IsdCodecAPI.Core
 
         public override SystemNet.ObjectsNetEnum SyvotroDataType
         {
-            get { return SystemNet.ObjectsNetEnum.igmRasterImageGrayScale; }
+            get { return SystemNet.ObjectsNetEnum.ImageGrayScale; }
         }
     }
 }

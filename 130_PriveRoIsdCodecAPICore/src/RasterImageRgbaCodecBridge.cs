@@ -17,7 +17,7 @@ namespace PriveRo.IsdCodecAPI.Core
 
         public override SystemNet.ObjectsNetEnum SyvotroDataType
         {
-            get { return SystemNet.ObjectsNetEnum.igmRasterImageRGBA; }
+            get { return SystemNet.ObjectsNetEnum.ImageRGBA; }
         }        
     }
 

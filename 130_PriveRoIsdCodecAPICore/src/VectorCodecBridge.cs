@@ -23,7 +23,7 @@ namespace PriveRo.IsdCodecAPI.Core
         public override SystemNet.ObjectsNetEnum SyvotroDataType
         {
             // Vector point data is stored in the store as this layer type.
-            get { return SystemNet.ObjectsNetEnum.igmTextureAttributeLayer; }
+            get { return SystemNet.ObjectsNetEnum.PointZAttr; }
         }
 
         private IVectorCodec Codec

@@ -1,6 +1,6 @@
 using PriveRo.IsdCodecAPI.Common;
 using PriveRo.Syvotro.Core.SdeBridge;
-using PriveRo.Syvotro.Core.SdeBridge.SystemNet;
+using static PriveRo.Syvotro.Core.SdeBridge.SystemNet;
 using PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Core;
 
 namespace PriveRo.IsdCodecAPI.Core

@@ -19,6 +19,7 @@ using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Framework.Services;
 using Autodesk.Catalyst.Components.Framework.Utilities;
+using Autodesk.Catalyst.Components.Interfaces.Controls.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Controls.Handlers;
 using Autodesk.Catalyst.Components.Interfaces.Controls.Support;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
@@ -73,7 +74,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Application.Objects
             // it would actually have to live in memory.
             FIDwgUtil.DeactivateCurrentDatabase();
 
-            return base.Documents.Add(PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument) as FreewayDocument;
+            return base.Documents.Add(Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument) as FreewayDocument;
         }
 
         protected override Catalyst.Components.Framework.Objects.Clipboard CreateClipboard()
@@ -88,7 +89,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Application.Objects
         protected override void InitializeServices()
         {
             // Add the Service for Application
-            base.ServiceManager.RegisterService(ApplicationService.Instance);
+            base.ServiceManager.RegisterService(Services.ApplicationService.Instance);
 
             Catalyst.Components.Framework.Services.LicenseService service = new StartupLicenseService();
             base.ServiceManager.RegisterService(service);
@@ -109,7 +110,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Application.Objects
             IpcServerChannel channel = null;
             try
             {
-                channel = new IpcServerChannel("Localhost_" + portNum);
+                channel = new IpcServerChannel("localhost_" + portNum);
                 ChannelServices.RegisterChannel(channel, false);
                 RemotingConfiguration.RegisterWellKnownServiceType(typeof(FusionRemoteObject), "FusionRemoting", WellKnownObjectMode.SingleCall);
                 FusionRemoteObject.mApplication = this;
@@ -132,14 +133,14 @@ namespace Autodesk.Catalyst.Freeway.Components.Application.Objects
             // use the name of the executing assembly to create the context
             // this allows only the commands from this application to be added to controls on the ribbon
             base.BuildApplicationMenu();
-            mControlContext =  ControlManager.ControlContexts.Create(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name);
+            mControlContext =  this.ControlManager.ControlContexts.Create(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name);
 
             // Get a pointer to the control definitions interface
             // this is used to access ribbon menu functions
             ControlDefinitions controlDefs = mControlContext.ControlDefinitions;
 
             // Get the standard "New" button
-            RibbonControl ctlNew = ApplicationMenu.GetStandardMenuItem(ApplicationMenuStandardItems.New);
+            RibbonControl ctlNew = this.ApplicationMenu.GetStandardMenuItem(ApplicationMenuStandardItems.New);
             ApplicationMenuItem btnNew = ctlNew as ApplicationMenuItem;
 
             // Reset the properties from the default
@@ -150,7 +151,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Application.Objects
             btnNew.Handler = (IRibbonControlMenuItemHandler)(CommandManager.Commands["FreewayFileNewCommand"]);
 
             // Get the standard "Open" button
-            RibbonControl cmdOpenControl = ApplicationMenu.GetStandardMenuItem(ApplicationMenuStandardItems.Open);
+            RibbonControl cmdOpenControl = this.ApplicationMenu.GetStandardMenuItem(ApplicationMenuStandardItems.Open);
             ApplicationMenuItem btnOpen = cmdOpenControl as ApplicationMenuItem;
             btnOpen.IsSplit = true;
             btnOpen.Description = Autodesk.Catalyst.Freeway.Components.Application.Properties.Resources.AppMenuItemOpen;
@@ -158,14 +159,14 @@ namespace Autodesk.Catalyst.Freeway.Components.Application.Objects
             btnOpen.Handler = (IRibbonControlMenuItemHandler)(CommandManager.Commands["FreewayFileOpenCommand"]);
 
             // Get the standard "Save" button
-            RibbonControl cmdSaveControl = ApplicationMenu.GetStandardMenuItem(ApplicationMenuStandardItems.Save);
+            RibbonControl cmdSaveControl = this.ApplicationMenu.GetStandardMenuItem(ApplicationMenuStandardItems.Save);
             ApplicationMenuItem btnSave = cmdSaveControl as ApplicationMenuItem;
             btnSave.Description = Autodesk.Catalyst.Freeway.Components.Application.Properties.Resources.AppMenuItemSave;
             btnSave.Icon = FreewayResource.IconSave;
             btnSave.Handler = (IRibbonControlMenuItemHandler)(CommandManager.Commands["FreewayFileSaveCommand"]);
 
             // Get the standard "Save as" button
-            RibbonControl cmdSaveAsControl = ApplicationMenu.GetStandardMenuItem(ApplicationMenuStandardItems.SaveAs);
+            RibbonControl cmdSaveAsControl = this.ApplicationMenu.GetStandardMenuItem(ApplicationMenuStandardItems.SaveAs);
             ApplicationMenuItem btnSaveAs = cmdSaveAsControl as ApplicationMenuItem;
             btnSaveAs.Description = Freeway.Components.Application.Properties.Resources.AppMenuItemSaveAs;
             btnSaveAs.Text = Freeway.Components.Application.Properties.Resources.AppMenuItemSaveAsText;
@@ -176,7 +177,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Application.Objects
             ApplicationMenuItem btnPublish = new ApplicationMenuItem("ApplicationMenu-Publish");
 
             // Insert it after the Save as button
-            ApplicationMenu.InsertMenuItemAfter(btnSaveAs.UniqueIdentifier, btnPublish);
+            this.ApplicationMenu.InsertMenuItemAfter(btnSaveAs.UniqueIdentifier, btnPublish);
 
             // Set its properties
             btnPublish.Text = Autodesk.Catalyst.Freeway.Components.Application.Properties.Resources.AppMenuItemPublishText;
@@ -188,7 +189,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Application.Objects
             ApplicationMenuItem btnRecover = recoverControl as ApplicationMenuItem;
 
             // Insert it after the Publish button
-            ApplicationMenu.InsertMenuItemAfter(btnPublish.UniqueIdentifier, recoverControl);
+            this.ApplicationMenu.InsertMenuItemAfter(btnPublish.UniqueIdentifier, recoverControl);
 
             // Set its properties
             btnRecover.Text = Freeway.Components.Application.Properties.Resources.AppMenuItemRecover;
@@ -203,7 +204,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Application.Objects
             ApplicationMenuItem btnPrintSetup = new ApplicationMenuItem("ApplicationMenu-PrintSetup");
 
             // Insert it after the Save as button
-            ApplicationMenu.InsertMenuItemAfter(btnSaveAs.UniqueIdentifier, btnPrintSetup);
+            this.ApplicationMenu.InsertMenuItemAfter(btnSaveAs.UniqueIdentifier, btnPrintSetup);
 
             // Set its properties
             btnPrintSetup.Description = Autodesk.Catalyst.Freeway.Components.Application.Properties.Resources.AppMenuItemPrintSetup;
@@ -214,7 +215,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Application.Objects
             ApplicationMenuItem btnPrintPreview = new ApplicationMenuItem("ApplicationMenu-PrintPreview");
 
             // Insert it after the Print Setup button
-            ApplicationMenu.InsertMenuItemAfter(btnPrintSetup.UniqueIdentifier, btnPrintPreview);
+            this.ApplicationMenu.InsertMenuItemAfter(btnPrintSetup.UniqueIdentifier, btnPrintPreview);
 
             // Set its properties
             btnPrintPreview.Description = Autodesk.Catalyst.Freeway.Components.Application.Properties.Resources.AppMenuItemPrintPreview;
@@ -225,7 +226,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Application.Objects
             ApplicationMenuItem btnPrint = new ApplicationMenuItem("ApplicationMenu-Print");
 
             // Insert it after the Print Preview button
-            ApplicationMenu.InsertMenuItemAfter(btnPrintPreview.UniqueIdentifier, btnPrint);
+            this.ApplicationMenu.InsertMenuItemAfter(btnPrintPreview.UniqueIdentifier, btnPrint);
 
             // Set its properties
             btnPrint.Text = Autodesk.Catalyst.Freeway.Components.Application.Properties.Resources.AppMenuItemPrintText;
@@ -234,7 +235,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Application.Objects
             btnPrint.Handler = (IRibbonControlMenuItemHandler)(CommandManager.Commands[Catalyst.Components.Interfaces.Names.Commands.CommandPrint]);
 
             // Get the standard "Close" button
-            RibbonControl cmdCloseControl = ApplicationMenu.GetStandardMenuItem(ApplicationMenuStandardItems.Close);
+            RibbonControl cmdCloseControl = this.ApplicationMenu.GetStandardMenuItem(ApplicationMenuStandardItems.Close);
             ApplicationMenuItem btnClose = cmdCloseControl as ApplicationMenuItem;
 
             // Set its properties
@@ -246,7 +247,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Application.Objects
             ApplicationMenuItem btnCloseAll = new ApplicationMenuItem("ApplicationMenu-CloseAll");
 
             // Insert it after the Close button
-            ApplicationMenu.InsertMenuItemAfter(btnClose.UniqueIdentifier, btnCloseAll);
+            this.ApplicationMenu.InsertMenuItemAfter(btnClose.UniqueIdentifier, btnCloseAll);
 
             // Set its properties
             btnCloseAll.Text = Autodesk.Catalyst.Freeway.Components.Application.Properties.Resources.AppMenuItemCloseAllText;
@@ -259,7 +260,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Application.Objects
             ApplicationMenuItem btnWelcomeScreen = WelcomeScreenControl as ApplicationMenuItem;
 
             // Insert it after the Close All button
-            ApplicationMenu.InsertMenuItemAfter(btnCloseAll.UniqueIdentifier, WelcomeScreenControl);
+            this.ApplicationMenu.InsertMenuItemAfter(btnCloseAll.UniqueIdentifier, WelcomeScreenControl);
 
             // Set its properties
             btnWelcomeScreen.Text = Autodesk.Catalyst.Freeway.Components.Application.Properties.Resources.AppMenuItemWelcomeScreenText;
@@ -267,17 +268,17 @@ namespace Autodesk.Catalyst.Freeway.Components.Application.Objects
             btnWelcomeScreen.Icon = FreewayResource.IconNew;
             btnWelcomeScreen.Handler = (IRibbonControlMenuItemHandler)(CommandManager.Commands["FreewayWelcomeScreenCommand"]);
 
-            ApplicationMenu.SetCommandForApplicationMenuButtons(ApplicationMenuButtons.Exit, (IRibbonControlButtonHandler)(CommandManager.Commands[Autodesk.Catalyst.Components.Interfaces.Names.Commands.CommandExit]));
-            ApplicationMenu.SetCommandForApplicationMenuButtons(ApplicationMenuButtons.Options, (IRibbonControlButtonHandler)(CommandManager.Commands[Autodesk.Catalyst.Components.Interfaces.Names.Commands.CommandApplicationOptions]));
+            this.ApplicationMenu.SetCommandForApplicationMenuButtons(ApplicationMenuButtons.Exit, (IRibbonControlButtonHandler)(CommandManager.Commands[Autodesk.Catalyst.Components.Interfaces.Names.Commands.CommandExit]));
+            this.ApplicationMenu.SetCommandForApplicationMenuButtons(ApplicationMenuButtons.Options, (IRibbonControlButtonHandler)(CommandManager.Commands[Autodesk.Catalyst.Components.Interfaces.Names.Commands.CommandApplicationOptions]));
 
-            ApplicationMenu.SetRecentlyDocumentItemHandler((IRibbonControlButtonHandler)(CommandManager.Commands[Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names.Commands.FileOpenFromMRUCommand]));
+            this.ApplicationMenu.SetRecentlyDocumentItemHandler((IRibbonControlButtonHandler)(CommandManager.Commands[Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names.Commands.FileOpenFromMRUCommand]));
         }
         protected override void BuildQuickAccessToolBar()
         {
             // Set the standard commands for the buttons in the Quick Access Toolbar
             base.BuildQuickAccessToolBar();
 
-            QuickAccessToolBar qatDoc = QuickAccessToolBar;
+            QuickAccessToolBar qatDoc = this.QuickAccessToolBar;
 
             qatDoc.IsMenuBarVisible = false;
             qatDoc.IsShowMenuBarCommandVisible = false;
@@ -296,16 +297,16 @@ namespace Autodesk.Catalyst.Freeway.Components.Application.Objects
             RibbonControlMenuItem cmdFusHelp = controlDefs.CreateRibbonControlMenuItem("ID_WebLinksFusHelp");
             cmdFusHelp.Text = Autodesk.Catalyst.Freeway.Components.Application.Properties.Resources.WebLinksFusCommunityHelpText;
             cmdFusHelp.Handler = (IRibbonControlMenuItemHandler)(CommandManager.Commands[Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names.Commands.CommandWLFusCommunityHelp]);
-            ControlManager.HelpButtons.Add(cmdFusHelp);
+            this.ControlManager.HelpButtons.Add(cmdFusHelp);
 
             RibbonControlSeperator sep = controlDefs.CreateRibbonControlSeparator();
-            ControlManager.HelpButtons.Add(sep);
+            this.ControlManager.HelpButtons.Add(sep);
 
             // Command for group of items that provide access to CIP and XHTML files
             RibbonControlMenuItem cmdCIP = controlDefs.CreateRibbonControlMenuItem("ID_CIP");
             cmdCIP.Text = Autodesk.Catalyst.Freeway.Components.Application.Properties.Resources.HelpCIPText;
             cmdCIP.Handler = (IRibbonControlMenuItemHandler)(CommandManager.Commands[Catalyst.Components.Interfaces.Names.Commands.CommandCIP]);
-            ControlManager.HelpButtons.Add(cmdCIP);
+            this.ControlManager.HelpButtons.Add(cmdCIP);
 
             // Update the locale setting from the current UI culture
             LanguageSetting.UpdateLocale(LocalizationUtils.CurrentUICulture.Name);
@@ -316,7 +317,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Application.Objects
                 RibbonControlMenuItem cmdShowLocaleDlg = controlDefs.CreateRibbonControlMenuItem("ID_LanguageSelection");
                 cmdShowLocaleDlg.Text = Autodesk.Catalyst.Freeway.Components.Application.Properties.Resources.HelpSetLocaleRoot;
                 cmdShowLocaleDlg.ToolTipContentText = Autodesk.Catalyst.Freeway.Components.Application.Properties.Resources.HelpSetLocaleRootTip;
-                ControlManager.HelpButtons.Add(cmdShowLocaleDlg);
+                this.ControlManager.HelpButtons.Add(cmdShowLocaleDlg);
 
                 RibbonControlMenuItem cmdSetSysLang = controlDefs.CreateRibbonControlMenuItem("ID_LanguageSelection_Reset");
                 cmdSetSysLang.Text = Autodesk.Catalyst.Freeway.Components.Application.Properties.Resources.Help_Reset_Locales_Text;
@@ -332,13 +333,13 @@ namespace Autodesk.Catalyst.Freeway.Components.Application.Objects
 
 
             // command for pane for housing Community Help buttons
-            ControlManager.HelpButtons.Add(sep);
+            this.ControlManager.HelpButtons.Add(sep);
 
             // Help
             RibbonControlMenuItem cmdHelpAbout = controlDefs.CreateRibbonControlMenuItem("ID_About");
             cmdHelpAbout.Text = Autodesk.Catalyst.Freeway.Components.Application.Properties.Resources.HelpButtonAboutText;
             cmdHelpAbout.Handler = (IRibbonControlMenuItemHandler)(CommandManager.Commands[Catalyst.Components.Interfaces.Names.Commands.CommandAbout]);
-            ControlManager.HelpButtons.Add(cmdHelpAbout);
+            this.ControlManager.HelpButtons.Add(cmdHelpAbout);
 
         }
 
@@ -372,6 +373,12 @@ namespace Autodesk.Catalyst.Freeway.Components.Application.Objects
             ViewCubeAppSettings.mbSnapDefault = false;
             ViewCubeAppSettings.mbFitSceneDefault = false ; // Disabling fit scene for View Cube
             ViewCubeAppSettings.mbKeepSceneUpDefault = true ; //Enabling this option disables fit scene as well. We should only be using this.
+        }
+        private void OnReady(ApplicationEventContext context)
+        {
+            // Once the application is up, the settings loaded in PostInitialize are saved when it closes
+            if (context.Timing == Catalyst.Components.Interfaces.Framework.Events.EventContextTiming.After)
+                ApplicationEvents.OnApplicationEventClose += OnClose;
         }
         public override void ShowWelcomeScreen()
         {
@@ -422,7 +429,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Application.Objects
             if (null == mExternalAppRibbonPage)
                 return;
 
-            if (!ControlManager.Ribbon.Pages.Contains(mExternalAppRibbonPage))
+            if (!this.ControlManager.Ribbon.Pages.Contains(mExternalAppRibbonPage))
             {
                 // Normalize the application name for display
                 if (strTrimmedFilename.Equals("inventor", StringComparison.OrdinalIgnoreCase))
@@ -437,7 +444,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Application.Objects
                     sb.AppendFormat(mExternalAppRibbonPage.Text, "");
                     mExternalAppRibbonPage.Groups[0].Controls[0].Text = sb.ToString() + strTrimmedFilename;
                 }
-                ControlManager.Ribbon.Pages.Add(mExternalAppRibbonPage);
+                this.ControlManager.Ribbon.Pages.Add(mExternalAppRibbonPage);
                 mExternalAppRibbonPage.Visible = true;
             }
 
@@ -720,15 +727,15 @@ namespace Autodesk.Catalyst.Freeway.Components.Application.Objects
         }
         private void ToggleRecentDocumentList(bool bVisible)
         {
-            RibbonControls mruList = ApplicationMenu.ApplicationMenuRecentDocuments;
+            RibbonControls mruList = this.ApplicationMenu.ApplicationMenuRecentDocuments;
             if (bVisible)
             {
-                ApplicationMenu.FreshMRUListRequired = true;
+                this.ApplicationMenu.FreshMRUListRequired = true;
             }
             else
             {
                 mruList.Clear();
-                ApplicationMenu.RefreshRecentDocuments();
+                this.ApplicationMenu.RefreshRecentDocuments();
             }
         }
         private void ToggleFunctionalityForExtApp(bool bEnableFuc)
@@ -842,7 +849,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Application.Objects
                     mExternalAppFileName = "";
 
                     mExternalAppRibbonPage.Visible = false;
-                    ControlManager.Ribbon.Pages.Remove(mExternalAppRibbonPage);
+                    this.ControlManager.Ribbon.Pages.Remove(mExternalAppRibbonPage);
 
                     CommandManager.UpdateUI();
                 }

@@ -23,7 +23,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Application.Objects
             String assemblyPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 
             // Image.FromFile keeps the file locked for as long as the bitmap is alive.
-            return (System.Drawing.Bitmap)System.Drawing.Image.FromFile(assemblyPath + @"\SplashScreen.png");
+            return (System.Drawing.Bitmap)System.Drawing.Image.FromFile(System.IO.Path.Combine(assemblyPath, "SplashScreen.png"));
         }
 
 
@@ -57,7 +57,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Application.Objects
             string assemblyPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
             // About.png is read from the same folder as the splash image, and a missing file
             // throws out of the constructor.
-            mAboutImage = (System.Drawing.Bitmap)System.Drawing.Image.FromFile(assemblyPath + @"\About.png");
+            mAboutImage = (System.Drawing.Bitmap)System.Drawing.Image.FromFile(System.IO.Path.Combine(assemblyPath, "About.png"));
 
             mProductLine = "INVFUS";
 

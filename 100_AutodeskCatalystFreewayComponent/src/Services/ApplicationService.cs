@@ -5,6 +5,7 @@ using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Display.Scene;
 using Autodesk.Catalyst.Components.Framework.Interaction;
 using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.Framework.Selections;
 using Autodesk.Catalyst.Components.Framework.Services;
 using Autodesk.Catalyst.Components.Framework.Utilities;
 using Autodesk.Catalyst.Components.Interfaces.Messaging;

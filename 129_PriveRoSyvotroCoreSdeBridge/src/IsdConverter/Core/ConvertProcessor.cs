@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Runtime.InteropServices;
 
 using PriveRo.Syvotro.Common;
@@ -188,6 +189,258 @@ namespace PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Core
 			bool result;
 			result = this.CheckDadaType(dataType);
 			return result;
+		}
+
+		/// <summary>
+		/// The description the native conversion code writes for the running task; empty once it
+		/// is freed.
+		/// </summary>
+		public unsafe string TaskDescription
+		{
+			get
+			{
+				if (this.taskDescription == null)
+				{
+					return String.Empty;
+				}
+				return new string(((TaskDescriptionChars*)this.taskDescription)->CString());
+			}
+		}
+
+		/// <summary>
+		/// Imports what the importer reads from source into a new layer at dest, in the parameters'
+		/// coordinate system. The layer and the reprojection are the native engine's. A terminated
+		/// task ends in ProcessTerminatedException, any other failure in ConvertProcessorException
+		/// holding its cause.
+		/// </summary>
+		public unsafe void ImportData(string source, string dest, IImporter importer, ImportParameters parameters)
+		{
+			this.busy = true;
+			try
+			{
+				this.CheckImporter(importer);
+				this.StartTask();
+				if (!importer.Open(source))
+				{
+					throw new ConvertProcessorException("Unable to open " + source);
+				}
+				try
+				{
+					DataInfo dataInfo = importer.GetDataInfo();
+					if (dataInfo == null || !this.CheckDadaType(dataInfo.DataType))
+					{
+						throw new ConvertProcessorException("Unsupported data type");
+					}
+					Reprojector* reprojector = NewReprojector(dataInfo.CoorSys, dataInfo.Projection, parameters.CoorSys, parameters.Projection);
+					try
+					{
+						// The space the task needs is checked against the free space of the target's drive.
+						ulong space = 0;
+						if (this.GetRequiredDiskSpace(dataInfo, parameters, reprojector, &space) &&
+							(ulong)new DriveInfo(Path.GetPathRoot(Path.GetFullPath(dest))).AvailableFreeSpace < space)
+						{
+							throw new ConvertProcessorException("Not enough disk space");
+						}
+						ACLayer* layer = CreateLayer(dest, dataInfo.DataType, parameters);
+						try
+						{
+							this.DoImportData(layer, importer, dataInfo, parameters, reprojector);
+						}
+						finally
+						{
+							Module1.IsdConverter_CloseLayer(layer);
+						}
+					}
+					finally
+					{
+						Module1.IsdConverter_ReleaseReprojector(reprojector);
+					}
+				}
+				finally
+				{
+					importer.Close();
+				}
+				this.CheckTerminated();
+			}
+			catch (ProcessTerminatedException)
+			{
+				throw;
+			}
+			catch (ConvertProcessorException)
+			{
+				throw;
+			}
+			catch (Exception ex)
+			{
+				throw new ConvertProcessorException("Import data error", ex);
+			}
+			finally
+			{
+				this.busy = false;
+			}
+		}
+
+		/// <summary>
+		/// Exports the layer at source through the exporter to dest, in the parameters' coordinate
+		/// system; it ends as ImportData does.
+		/// </summary>
+		public unsafe void ExportData(string source, string dest, IExporter exporter, ExportParameters parameters)
+		{
+			this.busy = true;
+			try
+			{
+				this.CheckExporter(exporter);
+				this.StartTask();
+				ACLayer* layer;
+				fixed (char* path = source)
+				{
+					layer = Module1.IsdConverter_OpenLayer(path);
+				}
+				if (layer == null)
+				{
+					throw new ConvertProcessorException("Unable to open " + source);
+				}
+				try
+				{
+					if (!exporter.Open(dest))
+					{
+						throw new ConvertProcessorException("Unable to open " + dest);
+					}
+					try
+					{
+						Reprojector* reprojector = NewReprojector(ReprojectionNet.CoorSysToManaged(layer->GetCoordinateDescriptor()),
+							ReprojectionNet.ProjectionToManaged(layer->GetProjectionDescriptor()), parameters.CoorSys, parameters.Projection);
+						try
+						{
+							this.DoExportData(layer, exporter, parameters, reprojector);
+						}
+						finally
+						{
+							Module1.IsdConverter_ReleaseReprojector(reprojector);
+						}
+					}
+					finally
+					{
+						exporter.Close();
+					}
+				}
+				finally
+				{
+					Module1.IsdConverter_CloseLayer(layer);
+				}
+				this.CheckTerminated();
+			}
+			catch (ProcessTerminatedException)
+			{
+				throw;
+			}
+			catch (ConvertProcessorException)
+			{
+				throw;
+			}
+			catch (Exception ex)
+			{
+				throw new ConvertProcessorException("Export data error", ex);
+			}
+			finally
+			{
+				this.busy = false;
+			}
+		}
+
+		/// <summary>
+		/// Whether the running task was asked to stop; the derived converters end their loops on it.
+		/// </summary>
+		protected unsafe bool Terminated
+		{
+			get { return this.taskTerminateFlag != null && *(sbyte*)this.taskTerminateFlag != 0; }
+		}
+
+		/// <summary>
+		/// Sets the progress of the running task, in percent.
+		/// </summary>
+		protected unsafe void SetProgress(double progress)
+		{
+			if (this.taskProgress != null)
+			{
+				*this.taskProgress = progress;
+			}
+		}
+
+		private unsafe void StartTask()
+		{
+			if (this.taskTerminateFlag != null)
+			{
+				*(sbyte*)this.taskTerminateFlag = 0;
+			}
+			this.SetProgress(0.0);
+		}
+
+		private void CheckTerminated()
+		{
+			if (this.Terminated)
+			{
+				throw new ProcessTerminatedException();
+			}
+		}
+
+		/// <summary>
+		/// The native reprojection from the source's systems to the target's; the native copies of
+		/// the systems are released once it is made.
+		/// </summary>
+		private static unsafe Reprojector* NewReprojector(CoorSys sourceCoorSys, Projection sourceProjection, CoorSys coorSys, Projection projection)
+		{
+			GeoCoorSys* sourceGeo = (GeoCoorSys*)ReprojectionNet.CoorSysToU(sourceCoorSys).ToPointer();
+			PrjCoorSys* sourcePrj = (PrjCoorSys*)ReprojectionNet.ProjectionToU(sourceProjection).ToPointer();
+			GeoCoorSys* targetGeo = (GeoCoorSys*)ReprojectionNet.CoorSysToU(coorSys).ToPointer();
+			PrjCoorSys* targetPrj = (PrjCoorSys*)ReprojectionNet.ProjectionToU(projection).ToPointer();
+			try
+			{
+				return Module1.IsdConverter_CreateReprojector(sourceGeo, sourcePrj, targetGeo, targetPrj);
+			}
+			finally
+			{
+				ReleaseSystems(sourceGeo, sourcePrj);
+				ReleaseSystems(targetGeo, targetPrj);
+			}
+		}
+
+		/// <summary>
+		/// A new native layer at dest for the data type, in the parameters' coordinate system.
+		/// </summary>
+		private static unsafe ACLayer* CreateLayer(string dest, SystemNet.ObjectsNetEnum dataType, ImportParameters parameters)
+		{
+			GeoCoorSys* geo = (GeoCoorSys*)ReprojectionNet.CoorSysToU(parameters.CoorSys).ToPointer();
+			PrjCoorSys* prj = (PrjCoorSys*)ReprojectionNet.ProjectionToU(parameters.Projection).ToPointer();
+			try
+			{
+				ACLayer* layer;
+				fixed (char* path = dest)
+				{
+					layer = Module1.IsdConverter_CreateLayer(path, (int)dataType, geo, prj, parameters.BuildPyramid);
+				}
+				if (layer == null)
+				{
+					throw new ConvertProcessorException("Unable to create " + dest);
+				}
+				return layer;
+			}
+			finally
+			{
+				ReleaseSystems(geo, prj);
+			}
+		}
+
+		private static unsafe void ReleaseSystems(GeoCoorSys* geo, PrjCoorSys* prj)
+		{
+			if (geo != null)
+			{
+				ReprojectionNet.ReleaseGeoCoorSys(new IntPtr(geo));
+			}
+			if (prj != null)
+			{
+				ReprojectionNet.ReleasePrjCoorSys(new IntPtr(prj));
+			}
 		}
 
 	}

@@ -12,11 +12,19 @@ namespace PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Core
 		void Close();
 	}
 
+	/// <summary>
+	/// Describes the opened source before its data is read.
+	/// </summary>
 	public interface IImporter : IConverter
 	{
+		DataInfo GetDataInfo();
 	}
 
+	/// <summary>
+	/// Takes the description of the data before the data itself; false refuses it.
+	/// </summary>
 	public interface IExporter : IConverter
 	{
+		bool SetDataInfo(DataInfo dataInfo);
 	}
 }

@@ -48,5 +48,23 @@ namespace Autodesk.Catalyst.Components.Model.Objects
         {
             return GetEnumerator();
         }
+
+        /// <summary>Takes the instance out; it keeps its parent.</summary>
+        public bool Remove(ComponentInstance instance)
+        {
+            return mInstances.Remove(instance);
+        }
+
+        /// <summary>Puts the instance at the index (at the end when the index is past it).</summary>
+        public void Insert(int index, ComponentInstance instance)
+        {
+            if (index < 0 || index > mInstances.Count)
+                index = mInstances.Count;
+            mInstances.Insert(index, instance);
+            if (mOwner != null)
+            {
+                instance.Parent = mOwner;
+            }
+        }
     }
 }

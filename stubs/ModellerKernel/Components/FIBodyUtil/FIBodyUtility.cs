@@ -51,5 +51,11 @@ namespace Autodesk.Catalyst.Freeway.Components.FIBodyUtil
         {
             return false;
         }
+
+        /// <summary>The plane of the tagged planar face, or null (the kernel holds no faces here).</summary>
+        public static BoundedPlane GetPlaneInfo(TagIdType faceTag)
+        {
+            return null;
+        }
 }
 }

@@ -7,5 +7,36 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         public void UpdateFromReferences()
         {
         }
+
+        /// <summary>The annotation plane the dimension lies on.</summary>
+        public FreewayAnnotationPlane AnnotationPlane { get; set; }
+
+        /// <summary>The relationship the dimension drives, or null.</summary>
+        public FreewayRelationship Relationship { get; set; }
+
+        /// <summary>The component the dimension annotates.</summary>
+        public Autodesk.Catalyst.Components.Model.Objects.ComponentDefinition ComponentDefinition { get; set; }
+
+        /// <summary>The handle of the dimension in the drawing database (0 here: the drawing
+        /// database is the lost native half's).</summary>
+        public ulong DimensionHandle { get; set; }
+
+        /// <summary>
+        /// The plane the dimension's placement lies on. The kernel works it out from the
+        /// dimension's references; the stand-in holds no geometry, so it finds none (false).
+        /// </summary>
+        public bool DimensionAPInfo(ref Autodesk.Catalyst.Components.Core.Math.BoundedPlane position)
+        {
+            return false;
+        }
+
+        /// <summary>Rebuilds the dimension's display node (no display here).</summary>
+        public void UpdateDimensionDisplayNode()
+        {
+        }
+
+        public void UpdateDimensionDisplayNode(Autodesk.Catalyst.Components.Interfaces.Display.UpdateFlags flags)
+        {
+        }
     }
 }

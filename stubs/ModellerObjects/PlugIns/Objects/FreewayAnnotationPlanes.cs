@@ -27,5 +27,8 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             return mPlanes.GetEnumerator();
         }
+
+        /// <summary>The plane new annotations go on, or null.</summary>
+        public FreewayAnnotationPlane ActiveAnnotationPlane { get; set; }
     }
 }

@@ -23,5 +23,11 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             return GetEnumerator();
         }
+
+        /// <summary>Removes the constraint (for a preview as well).</summary>
+        public void RemoveAssyConstraint(FreewayAssyConstraint constraint, bool preview)
+        {
+            mConstraints.Remove(constraint);
+        }
     }
 }

@@ -110,5 +110,42 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
     
         /// <summary>The number of features made in the component so far (it numbers the next one).</summary>
         public int FeatureCount { get; set; }
+
+        private readonly List<Freeway3DADimension> mDimensions = new List<Freeway3DADimension>();
+        private FreewaySurfaceGroups mFreewaySurfaceGroups;
+        private readonly FreewaySectionGroup mFreewaySectionGroup = new FreewaySectionGroup();
+
+        /// <summary>The 3-D dimensions cached with the component.</summary>
+        public List<Freeway3DADimension> Dimensions
+        {
+            get { return mDimensions; }
+        }
+
+        public void AddDimension(Freeway3DADimension dimension)
+        {
+            mDimensions.Add(dimension);
+        }
+
+        public void RemoveDimension(Freeway3DADimension dimension)
+        {
+            mDimensions.Remove(dimension);
+        }
+
+        /// <summary>The component's top-level surface groups.</summary>
+        public FreewaySurfaceGroups FreewaySurfaceGroups
+        {
+            get
+            {
+                if (mFreewaySurfaceGroups == null)
+                    mFreewaySurfaceGroups = new FreewaySurfaceGroups(this);
+                return mFreewaySurfaceGroups;
+            }
+        }
+
+        /// <summary>The component's section planes.</summary>
+        public FreewaySectionGroup FreewaySectionGroup
+        {
+            get { return mFreewaySectionGroup; }
+        }
 }
 }

@@ -227,5 +227,45 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             if (sheet != null)
                 ActiveModelSheet = sheet;
         }
+
+        private readonly List<FreewayNamedView> mNamedViews = new List<FreewayNamedView>();
+        private readonly List<KeyValuePair<FreewayOccurrencePath, ulong>> mOccurrenceHandles = new List<KeyValuePair<FreewayOccurrencePath, ulong>>();
+
+        /// <summary>The document's named views.</summary>
+        public List<FreewayNamedView> NamedViews
+        {
+            get { return mNamedViews; }
+        }
+
+        /// <summary>Takes the instance out of its parent component (it keeps its parent): false
+        /// when the parent does not hold it.</summary>
+        public bool DeleteInstance(FreewayComponentInstance instance)
+        {
+            return instance.Parent != null && instance.Parent.ReferencedComponentInstances.Remove(instance);
+        }
+
+        /// <summary>Puts a deleted instance back into its parent component at the index it had.</summary>
+        public void ReinstateInstance(FreewayComponentInstance instance, int index)
+        {
+            instance.Parent.ReferencedComponentInstances.Insert(index, instance);
+        }
+
+        /// <summary>Keeps the drawing handle of an occurrence's block reference.</summary>
+        public void AddOccurrencePath(FreewayOccurrencePath path, ulong handle)
+        {
+            mOccurrenceHandles.Add(new KeyValuePair<FreewayOccurrencePath, ulong>(new FreewayOccurrencePath(path), handle));
+        }
+
+        /// <summary>Drops what is kept for the occurrence.</summary>
+        public void RemoveOccurrencePath(FreewayOccurrencePath path)
+        {
+            mOccurrenceHandles.RemoveAll(entry => entry.Key.IsSame(path));
+        }
+
+        /// <summary>The occurrences kept with their drawing handles.</summary>
+        public List<KeyValuePair<FreewayOccurrencePath, ulong>> OccurrenceHandles
+        {
+            get { return mOccurrenceHandles; }
+        }
 }
 }

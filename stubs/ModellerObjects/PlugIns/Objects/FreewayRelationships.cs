@@ -11,5 +11,18 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             get { return mRelationships.Count; }
         }
+
+        /// <summary>Adds the relationship, which gets this list as its parent.</summary>
+        public void Add(FreewayRelationship relationship)
+        {
+            mRelationships.Add(relationship);
+            relationship.Parent = this;
+        }
+
+        /// <summary>Removes the relationship; it keeps its parent.</summary>
+        public bool Remove(FreewayRelationship relationship)
+        {
+            return mRelationships.Remove(relationship);
+        }
     }
 }

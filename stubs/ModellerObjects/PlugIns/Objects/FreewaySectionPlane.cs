@@ -3,5 +3,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
     public class FreewaySectionPlane
     {
+        /// <summary>The component the section plane belongs to.</summary>
+        public Autodesk.Catalyst.Components.Model.Objects.ComponentDefinition Owner { get; set; }
     }
 }

@@ -23,5 +23,10 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             get { return mVisible; }
             set { mVisible = value; }
         }
+
+        public bool Remove(object feature)
+        {
+            return mFeatures.Remove(feature);
+        }
     }
 }

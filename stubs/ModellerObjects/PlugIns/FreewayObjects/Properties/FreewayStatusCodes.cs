@@ -23,5 +23,10 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties
         {
             get { return "FWY_INFO_NO_3D_DATA"; }
         }
+
+        public static string FWY_ERROR_DELETE_COMPONENT_FAILED
+        {
+            get { return "FWY_ERROR_DELETE_COMPONENT_FAILED"; }
+        }
     }
 }

@@ -1,0 +1,31 @@
+// Stand-in for the modeller's object model: the section planes of a component.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
+{
+    public class FreewaySectionGroup : IEnumerable<FreewaySectionPlane>
+    {
+        private readonly List<FreewaySectionPlane> mPlanes = new List<FreewaySectionPlane>();
+
+        public void Add(FreewaySectionPlane plane)
+        {
+            mPlanes.Add(plane);
+        }
+
+        public bool Remove(FreewaySectionPlane plane)
+        {
+            return mPlanes.Remove(plane);
+        }
+
+        public IEnumerator<FreewaySectionPlane> GetEnumerator()
+        {
+            return mPlanes.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+    }
+}

@@ -1,0 +1,53 @@
+// Stand-in for the modeller's object model: the top-level surface groups of a component.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
+{
+    public class FreewaySurfaceGroups : IEnumerable<FreewaySurfaceGroup>
+    {
+        private readonly List<FreewaySurfaceGroup> mGroups = new List<FreewaySurfaceGroup>();
+        private readonly FreewayComponent mComponent;
+
+        public FreewaySurfaceGroups(FreewayComponent component)
+        {
+            mComponent = component;
+        }
+
+        public int Count
+        {
+            get { return mGroups.Count; }
+        }
+
+        /// <summary>Adds the component's default group.</summary>
+        public void Add(FreewaySurfaceGroup group)
+        {
+            Add(group, false);
+        }
+
+        /// <summary>Adds a group at the top level of the component (it has no parent group);
+        /// isNonDefault is false for the component's default group.</summary>
+        public void Add(FreewaySurfaceGroup group, bool isNonDefault)
+        {
+            mGroups.Add(group);
+            group.FreewayComponent = mComponent;
+            group.Parent = null;
+            group.mIsDefault = !isNonDefault;
+        }
+
+        public bool Remove(FreewaySurfaceGroup group)
+        {
+            return mGroups.Remove(group);
+        }
+
+        public IEnumerator<FreewaySurfaceGroup> GetEnumerator()
+        {
+            return mGroups.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+    }
+}
