@@ -616,7 +616,7 @@ internal partial class Module1
         // narrowed back to float only at the end.
         Point3d p = new Point3d((double)point.x, (double)point.y, (double)point.z);
         // mat must box a Matrix3d, or the unboxing cast throws InvalidCastException.
-        p = (Matrix3d)mat * p;
+        p = (Matrix3d)(object)mat * p;
         Point3f p3f = new Point3f((float)p.x, (float)p.y, (float)p.z);
         return p3f;
     }
@@ -624,7 +624,7 @@ internal partial class Module1
     internal static unsafe Vector3f TransformByMatrix(CHoopsImporterContext* c, Vector3f vector, ValueType mat)
     {
         Vector3d v = new Vector3d((double) vector.x, (double) vector.y, (double) vector.z);
-        v = (Matrix3d)mat * v;
+        v = (Matrix3d)(object)mat * v;
 
         // Each component is rounded to float before normalizing, so the result matches what a
         // float vector would normalize to.

@@ -14,15 +14,15 @@ using Autodesk.Catalyst.Components.Model.Objects;
 internal partial class Module1 {
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport(NativeModule, CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     internal extern static unsafe void* AllocateNative(ulong size);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport(NativeModule, CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     internal extern static unsafe void FreeNative(void* memory);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport(NativeModule, CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     internal extern static unsafe void RegisterOpcodeHandler(BStreamFileToolkit* toolkit, int opcode, BBaseOpcodeHandler* handler);
 
     /// <summary>

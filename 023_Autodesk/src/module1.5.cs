@@ -1,3 +1,9 @@
+using GraphEdge = std.GraphEdge;
+using ListHeader = std.ListHeader;
+using NodeLink = std.NodeLink;
+using TimerSlot = std.TimerSlot;
+using VectorMeta = std.VectorMeta;
+
 internal partial class Module1
 {
     internal static unsafe void
@@ -300,12 +306,6 @@ internal partial class Module1
 
     internal static unsafe DWFToolkit.DWFObject**
         ForwardObject(DWFToolkit.DWFObject** _Arg)
-    {
-        return _Arg;
-    }
-
-    internal static unsafe DWFToolkit.DWFInstance**
-        ForwardInstance(DWFToolkit.DWFInstance** _Arg)
     {
         return _Arg;
     }

@@ -120,11 +120,11 @@ public class FIFreewaySheet2DTransaction : FIFreewayTransaction
 		Autodesk.Catalyst.Freeway.Components.Application.Objects.Application app = (Autodesk.Catalyst.Freeway.Components.Application.Objects.Application) this.Application;
 		if (sheetId == 0)
 		{
-			app.EnvironmentManager.ActiveEnvironment = Autodesk.Catalyst.Freeway.Components.Application.Objects.FreewayEnvironment.MODEL;
+			app.EnvironmentManager.ActiveEnvironment = Autodesk.Catalyst.Freeway.Components.Application.Objects.FreewayEnvironment.ENVIRONMENT_3D;
 		}
 		else
 		{
-			app.EnvironmentManager.ActiveEnvironment = Autodesk.Catalyst.Freeway.Components.Application.Objects.FreewayEnvironment.DRAWING;
+			app.EnvironmentManager.ActiveEnvironment = Autodesk.Catalyst.Freeway.Components.Application.Objects.FreewayEnvironment.ENVIRONMENT_2D;
 		}
 
 		this.Application.ApplicationEvents.FireEnvironmentChange(new ApplicationEventContext(this.Application, this, EventContextTiming.After));

@@ -204,8 +204,8 @@ namespace Autodesk.Catalyst.Freeway.Components.Slicer
                 // Both the NotClipable and NotClippable attribute types are disabled, so sketches
                 // and work features stay visible through the cut. RestoreScene removes these same
                 // instances, so they must not be replaced while the scene is sliced.
-                mClipabilityDisabledAttribute = new DisabledAttribute(Autodesk.Catalyst.Components.Display.Attributes.Attribute.AttributeTypes.NotClipable);
-                mClippingPlaneDisabledAttribute = new DisabledAttribute(Autodesk.Catalyst.Components.Display.Attributes.Attribute.AttributeTypes.NotClippable);
+                mClipabilityDisabledAttribute = new DisabledAttribute(Autodesk.Catalyst.Components.Display.Attributes.Attribute.AttributeTypes.Clipability);
+                mClippingPlaneDisabledAttribute = new DisabledAttribute(Autodesk.Catalyst.Components.Display.Attributes.Attribute.AttributeTypes.ClippingPlane);
                 // Attributes go on the whole component tree before the clip planes are added to
                 // the scene.
                 AddDisableAttributeOnSlicingPlanes(definition, true);                

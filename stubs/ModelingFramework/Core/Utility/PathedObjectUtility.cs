@@ -23,7 +23,8 @@ namespace Autodesk.Catalyst.Components.Core.Utility
             foreach (object element in pathedObject.ToArray())
             {
                 IDisplayNode displayNode = element as IDisplayNode;
-                object sceneElement = displayNode != null ? displayNode.GraphicsCache : element;
+                // A scene node stays itself; any other object that shows no display node has none.
+                object sceneElement = displayNode != null ? displayNode.GraphicsCache : element as INode;
                 if (sceneElement == null)
                 {
                     return null;

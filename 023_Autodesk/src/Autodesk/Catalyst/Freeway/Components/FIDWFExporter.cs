@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Autodesk.Catalyst.Components.Framework.Extensions;
 
 namespace Autodesk.Catalyst.Freeway.Components
 {
@@ -18,7 +17,7 @@ namespace Autodesk.Catalyst.Freeway.Components
         Autodesk.Catalyst.Components.Interfaces.Framework.TranslatorSaveOptions m_saveOptions;
 
         /// <summary>
-        /// Native toolkit file pointer; nothing in this class assigns or frees it.
+        /// Native toolkit file that Export publishes to; nothing in this class frees it.
         /// </summary>
         unsafe DWFCore.DWFFile *m_pDWFFile;
 
@@ -41,6 +40,54 @@ namespace Autodesk.Catalyst.Freeway.Components
             // FIDWFTranslatorExportOptions.
             m_exportOptions = options;
             m_application = application;
+        }
+
+        ///<summary>
+        /// Exports the document of the options to the DWF file they name.
+        ///</summary>
+        ///<returns>
+        /// false when there is no document or its 3D canvas is blank; otherwise whether the package
+        /// was published
+        ///</returns>
+        public unsafe bool Export()
+        {
+            Autodesk.Catalyst.Components.Model.Objects.ModelDocument pDocument = GetExportDocument();
+            if (pDocument == null)
+            {
+                return false;
+            }
+            string fileName = (m_exportOptions != null) ? m_exportOptions.FileName : m_saveOptions.FileName;
+
+            CHoopsExporterContext context;
+            Module1.InitializeExporterContext(&context, m_application, pDocument, m_exportOptions, m_saveOptions);
+            try
+            {
+                if (IsEmptyDocument(&context))
+                {
+                    return false;
+                }
+
+                // Only the export options carry permissions; a save publishes with everything enabled.
+                int nPermission = (m_exportOptions != null) ? GetPermission() : 0;
+
+                ExportInitializeEngine();
+                CHoopsExporter* pExporter = Module1.CreateHoopsExporter(&context);
+                try
+                {
+                    Module1.ExportActiveModelSheet(pExporter, &context);
+                    ExportLights(&context);
+                    m_pDWFFile = Module1.CreateDWFFile(fileName);
+                    return Module1.PublishDWF(pExporter, &context, m_pDWFFile, nPermission);
+                }
+                finally
+                {
+                    Module1.DeleteHoopsExporter(pExporter);
+                }
+            }
+            finally
+            {
+                Module1.ReleaseExporterContext(&context);
+            }
         }
 
 #pragma warning disable 169
@@ -120,7 +167,7 @@ namespace Autodesk.Catalyst.Freeway.Components
         {
             bool bIsEmpty = false;
             // check if we have any models exported.
-            Autodesk.Catalyst.Components.Model.Objects.ModelSheet3D pObj3DCanvas = (Autodesk.Catalyst.Components.Model.Objects.ModelSheet3D)Module1.mow(pContext).ActiveModelSheet;
+            Autodesk.Catalyst.Components.Model.Objects.ModelSheet3D pObj3DCanvas = (Autodesk.Catalyst.Components.Model.Objects.ModelSheet3D)Module1.GetContextDocument(pContext).ActiveModelSheet;
             if (pObj3DCanvas != null)
             {
                 Autodesk.Catalyst.Components.Model.Objects.Model pModel = pObj3DCanvas.Model;

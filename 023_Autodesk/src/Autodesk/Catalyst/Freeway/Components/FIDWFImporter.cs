@@ -1,6 +1,4 @@
 using System;
-using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects;
-using Autodesk.Catalyst.Components.Framework.Extensions;
 
 namespace Autodesk.Catalyst.Freeway.Components
 {

@@ -1,0 +1,56 @@
+using System;
+using System.IO;
+using Autodesk.Catalyst.Components.Body.Objects;
+using Autodesk.Catalyst.Components.Core.Math;
+using Autodesk.Catalyst.Components.Core.Utility;
+using Autodesk.Catalyst.Components.Display.Scene;
+using Autodesk.Catalyst.Components.Interfaces.Storage;
+using Autodesk.Catalyst.Components.Model.Objects;
+using Autodesk.Catalyst.Freeway.Components.Slicer;
+using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Xunit;
+
+public class SceneSlicerTests
+{
+    [Fact]
+    public void SliceScene_ByAPickedWorkPlane_ThenRestoreScene()
+    {
+        // The framework host activates the display and body plug-ins and this plug-in, which keeps
+        // the application the slicer is made with (as part 016 makes it).
+        TextWriter console = Console.Out;
+        var output = new StringWriter();
+        Console.SetOut(output);
+        try
+        {
+            Assert.Equal(0, PlugInHost.Program.Main(new[] { typeof(Scene).Assembly.Location, typeof(Body).Assembly.Location, typeof(SceneSlicer).Assembly.Location }));
+        }
+        finally { Console.SetOut(console); }
+
+        var doc = new FreewayDocument();
+        var root = new FreewayComponent(doc);
+        var sheet = new FreewaySheet3D { Scene = new Scene((IStorageProvider)null) };
+        sheet.Model = new Model { ComponentDefinition = root, ComponentInstance = new FreewayComponentInstance { Child = root } };
+        doc.Sheet3D = sheet;
+        doc.ActiveModelSheet = sheet;
+        doc.Activate();
+
+        var slicer = new SceneSlicer(PlugIn.Application);
+        slicer.SetEntityForSlicing(new PathedObject(new object[] { new WorkPlane { Location = new BoundedPlane(new Point3d(0, 0, 1), new Vector3d(1, 0, 0), new Vector3d(0, 1, 0)) } }));
+        slicer.SliceScene();
+        Assert.True(slicer.IsSliced);
+        Assert.Equal(1, sheet.Scene.ClipPlaneList.Count);
+
+        slicer.RestoreScene();
+        Assert.False(slicer.IsSliced);
+        Assert.Equal(0, sheet.Scene.ClipPlaneList.Count);
+    }
+
+    [Fact]
+    public void SliceScene_WithNothingPicked_LeavesTheSceneAlone()
+    {
+        var slicer = new SceneSlicer(null);
+        slicer.SetActiveSketchForSlicing(null);
+        slicer.SliceScene();
+        Assert.False(slicer.IsSliced);
+    }
+}
