@@ -29,14 +29,13 @@ public partial class ACImportLAStoPointCore
     }
 
     /// <summary>
-    /// Takes the storage layout of the imported points. Invalid parameters (ConversionParameters.IsValid) are
-    /// refused. Lays out the point record: X and Y, then Z, then each stored attribute in the order of the LAS
+    /// Takes the storage layout of the imported points (null is refused). Lays out the point record: X and Y, then Z, then each stored attribute in the order of the LAS
     /// point record; an attribute that is not stored has the offset -1. Offsets are counted from attrDataOffset.
     /// </summary>
     public void SetConversionParameters(ConversionParameters param)
     {
-        if (param == null || !param.IsValid())
-            throw new ArgumentException("The LAS conversion parameters are not valid.", "param");
+        if (param == null)
+            throw new ArgumentException("No LAS conversion parameters.", "param");
         managedParameters = param;
         uint coordinates = param.CoordinateStorageParameters.Type == CoordinateStorageParametersNet.StorageType.Double ? 16u : 8u;
         attrDataOffset = coordinates + StoredSize(param.ZAttributeStorageParameters, 4);

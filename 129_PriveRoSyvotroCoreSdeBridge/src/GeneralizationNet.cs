@@ -7,7 +7,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
     /// Reads and sets native state shared with a running generalization task: progress, stop flag
     /// and description.
     /// </summary>
-    public class GeneralizationNet
+    public partial class GeneralizationNet
     {
         unsafe double* progress;
         unsafe bool* terminateFlag;

@@ -165,6 +165,11 @@ namespace PriveRo.Syvotro.Core.SdeBridge
                     ? PriveRo.Syvotro.Core.SdeBridge.ReprojectionNet.CoorSysToManaged(layer->GetCoordinateDescriptor())
                     : null;
             }
+            // Writes the system into the open layer (072 assigns it); null clears it. The engine does the work.
+            set
+            {
+                LidarAccessNative.SetLayerCoorSys(layer, (GISCore.GeoCoorSys*)ReprojectionNet.CoorSysToU(value).ToPointer());
+            }
         }
         /// <summary>
         /// Projection
@@ -176,6 +181,10 @@ namespace PriveRo.Syvotro.Core.SdeBridge
                 return layer != null && layer->GetProjectionDescriptor() != null
                     ? PriveRo.Syvotro.Core.SdeBridge.ReprojectionNet.ProjectionToManaged(layer->GetProjectionDescriptor())
                     : null;
+            }
+            set
+            {
+                LidarAccessNative.SetLayerProjection(layer, (GISCore.PrjCoorSys*)ReprojectionNet.ProjectionToU(value).ToPointer());
             }
         }
         /// <summary>

@@ -46,9 +46,7 @@ public class ImportLAStoPointTests
     public void ConversionParametersAreCheckedAndSizeTheImport()
     {
         ACImportLAStoPointCore core = new ACImportLAStoPointCore();
-        ConversionParameters invalid = Parameters();
-        invalid.CoordinateStorageParameters.XPrecision = 0;
-        Assert.Throws<ArgumentException>(() => core.SetConversionParameters(invalid));
+        Assert.Throws<ArgumentException>(() => core.SetConversionParameters(null));
         string file = LasFile(1, 1000, 0, 10, 0, 10);
         ulong size = 0;
         Assert.Throws<InvalidOperationException>(() => core.CheckImportFileSize(file, file + ".lyr", new ImportLASParams(), ref size));

@@ -1,6 +1,7 @@
 using System;
 
 using PriveRo.Syvotro.Core.SdeBridge;
+using PriveRo.SyvotroPlus.PlugIns.PluginGeneral.PrjConvertors.EPSGConvertor;
 
 namespace PriveRo.LidarAccessAPI.Core
 {

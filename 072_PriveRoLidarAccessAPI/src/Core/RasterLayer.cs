@@ -1,6 +1,6 @@
 using System;
 using PriveRo.Syvotro.Core.SdeBridge;
-using PriveRo.Syvotro.Core.SdeBridge.SystemNet;
+using static PriveRo.Syvotro.Core.SdeBridge.SystemNet;
 
 namespace PriveRo.LidarAccessAPI.Core
 {
@@ -33,13 +33,13 @@ namespace PriveRo.LidarAccessAPI.Core
                 RasterType rasterType = RasterType.Unknown;
                 switch (layer.ObjectsType)
                 {
-                    case ObjectsNetEnum.IM_P_RASTER_FLOAT:
+                    case ObjectsNetEnum.AttributeFloat:
                         rasterType = RasterType.AttributeFloat;
                         break;
-                    case ObjectsNetEnum.IM_P_IMAGE:
+                    case ObjectsNetEnum.ImageRGBA:
                         rasterType = RasterType.ImageRGBA;
                         break;
-                    case ObjectsNetEnum.IM_P_IMAGE_GREY:
+                    case ObjectsNetEnum.ImageGrayScale:
                         rasterType = RasterType.ImageGrayScale;
                         break;
                 }

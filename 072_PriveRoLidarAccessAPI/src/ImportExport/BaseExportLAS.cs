@@ -13,17 +13,17 @@ namespace PriveRo.LidarAccessAPI.ImportExport
     {
         #region Constructors
         public ExportException()
-            : base(ErrorLevel.ACCritical)
+            : base(ErrorLevel.CriticalError)
         {
         }
 
         public ExportException(String message)
-            : base(ErrorLevel.ACCritical, message)
+            : base(ErrorLevel.CriticalError, message)
         {
         }
 
         public ExportException(String message, Exception innerException)
-            : base(ErrorLevel.ACCritical, message, innerException)
+            : base(ErrorLevel.CriticalError, message, innerException)
         {
         }
         #endregion 

@@ -52,7 +52,7 @@ namespace PriveRo.LidarAccessAPI.ImportExport
         {
             ExportAsciiDelimitedParams exParams = new ExportAsciiDelimitedParams();
 
-            exParams.typeRecord = this.ExportTypeRecord;
+            exParams.typeRecord = (int)this.ExportTypeRecord;
             exParams.reproject  = true;
             LidarAccessAPIHelper.GetSyvotroCoorSysProjection(this.OutputEPSGCode, out exParams.coorSys, out exParams.projection);
 

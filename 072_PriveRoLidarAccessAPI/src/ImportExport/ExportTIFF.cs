@@ -49,7 +49,7 @@ namespace PriveRo.LidarAccessAPI.ImportExport
         /// </summary>
         private void SetExportParameters()
         {
-            export.eaType = this.OutputAttributeType;
+            export.eaType = (ExportTiffTags.AttributeDataType)this.OutputAttributeType;
             export.reproject = true;
             LidarAccessAPIHelper.GetSyvotroCoorSysProjection(this.OutputEPSGCode, out export.coorSys, out export.projection);
 		}
@@ -113,7 +113,7 @@ namespace PriveRo.LidarAccessAPI.ImportExport
                     {
                         if (export != null)
                         {
-                            export.Release();
+                            export.ReleaseResources();
                             export = null;
                         }
                     }

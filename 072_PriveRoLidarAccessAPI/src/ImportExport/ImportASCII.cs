@@ -191,7 +191,7 @@ namespace PriveRo.LidarAccessAPI.ImportExport
                     {
                         if (import != null)
                         {
-                            import.Release();
+                            import.ReleaseResources();
                             import = null;
                         }
                     }

@@ -13,17 +13,17 @@ namespace PriveRo.LidarAccessAPI.ImportExport
     {
         #region Constructors
         public ImportException()
-            : base(ErrorLevel.ACCritical)
+            : base(ErrorLevel.CriticalError)
         {
         }
 
         public ImportException(String message)
-            : base(ErrorLevel.ACCritical, message)
+            : base(ErrorLevel.CriticalError, message)
         {
         }
 
         public ImportException(String message, Exception innerException)
-            : base(ErrorLevel.ACCritical, message, innerException)
+            : base(ErrorLevel.CriticalError, message, innerException)
         {
         }
         #endregion 

@@ -68,38 +68,38 @@ namespace PriveRo.LidarAccessAPI.ImportExport
             ConversionParameters param = new ConversionParameters();
 
             param.CoordinateStorageParameters = new CoordinateStorageParametersNet(
-                        CoordinateStorageParametersNet.StorageType.ST_INTEGER,
+                        CoordinateStorageParametersNet.StorageType.Integer,
                         0.001,
                         0.001);
             param.ZAttributeStorageParameters = new AttributeStorageParametersNet(
-                        AttributeStorageParametersNet.StorageType.ST_DOUBLE,
+                        AttributeStorageParametersNet.StorageType.Double,
                         0.001);
             param.IntensityAttributeStorageParameters = new AttributeStorageParametersNet(
-                        AttributeStorageParametersNet.StorageType.ST_DOUBLE,
+                        AttributeStorageParametersNet.StorageType.Double,
                         1.0);
             param.ClassificationStorageParameters = new AttributeStorageParametersNet(
-                        SyvotroPlus.PlugIns.Solvers.LasPointConversion.Base.AttributeStorageParametersNet.StorageType.ST_INTEGER);
+                        SyvotroPlus.PlugIns.Solvers.LasPointConversion.Base.AttributeStorageParametersNet.StorageType.Integer);
             param.GpsTimeStorageParameters = new AttributeStorageParametersNet(
-                        AttributeStorageParametersNet.StorageType.ST_DOUBLE,
+                        AttributeStorageParametersNet.StorageType.Double,
                         0.00001);
             param.RgbStorageParameters = new AttributeStorageParametersNet(
-                        AttributeStorageParametersNet.StorageType.ST_INTEGER);
+                        AttributeStorageParametersNet.StorageType.Integer);
             param.PointSourceIdStorageParameters = new AttributeStorageParametersNet(
-                        AttributeStorageParametersNet.StorageType.ST_SHORT);
+                        AttributeStorageParametersNet.StorageType.Short);
             param.ReturnNumberStorageParameters = new AttributeStorageParametersNet(
-                        AttributeStorageParametersNet.StorageType.ST_SHORT);
+                        AttributeStorageParametersNet.StorageType.Short);
             param.NumberOfReturnsStorageParameters = new AttributeStorageParametersNet(
-                        AttributeStorageParametersNet.StorageType.ST_SHORT);
+                        AttributeStorageParametersNet.StorageType.Short);
             param.ScanDirectionFlagStorageParameters = new AttributeStorageParametersNet(
-                        AttributeStorageParametersNet.StorageType.ST_SHORT);
+                        AttributeStorageParametersNet.StorageType.Short);
             param.EdgeOfFlightLineStorageParameters = new AttributeStorageParametersNet(
-                        AttributeStorageParametersNet.StorageType.ST_SHORT);
+                        AttributeStorageParametersNet.StorageType.Short);
             param.ScanAngleRankStorageParameters = new AttributeStorageParametersNet(
-                        AttributeStorageParametersNet.StorageType.ST_SHORT);
+                        AttributeStorageParametersNet.StorageType.Short);
             param.UserDataStorageParameters = new AttributeStorageParametersNet(
-                        AttributeStorageParametersNet.StorageType.ST_SHORT);
+                        AttributeStorageParametersNet.StorageType.Short);
             param.PackingParameters = new PackingParameters(
-                        PackingParameters.PackerType.TILED);
+                        PackingParameters.PackerType.Tiled);
             return param;
         }
 
@@ -185,7 +185,7 @@ namespace PriveRo.LidarAccessAPI.ImportExport
                     {
                         if (this.import != null)
                         {
-                            this.import.Release();
+                            this.import.Dispose();
                             this.import = null;
                         }
                     }

@@ -1,4 +1,3 @@
-using PriveRo.SyvotroPlus.PlugIns.ImportExport.ImportSDTSCore;
 using PriveRo.LidarAccessAPI.Core;
 using PriveRo.Syvotro.Common;
 

@@ -18,7 +18,7 @@ namespace PriveRo.LidarAccessAPI.ImportExport
 
         #region Private members
         private bool disposed;
-        private SYVOTRO.ImportTiffCore import = new SYVOTRO.ImportTiffCore();
+        private SYVOTRO::ImportTiffCore import = new SYVOTRO::ImportTiffCore();
 
         #endregion 
 
@@ -44,10 +44,10 @@ namespace PriveRo.LidarAccessAPI.ImportExport
         /// A fresh parameter object is built on each call. OutputEPSGCode is therefore read at the
         /// moment the call is made.
         /// </summary>
-        private SYVOTRO.ImportTiffParams CreateImportParams()
+        private SYVOTRO::ImportTiffParams CreateImportParams()
         {
-            SYVOTRO.ImportTiffParams importParams;
-            importParams = new SYVOTRO.ImportTiffParams();
+            SYVOTRO::ImportTiffParams importParams;
+            importParams = new SYVOTRO::ImportTiffParams();
 
             // set parameters
             importParams.indexedColorType = 1;

@@ -1,4 +1,3 @@
-using PriveRo.SyvotroPlus.PlugIns.ImportExport.ImportUSGSCore;
 using PriveRo.LidarAccessAPI.Core;
 using PriveRo.Syvotro.Common;
 

@@ -32,17 +32,17 @@ namespace PriveRo.LidarAccessAPI.LidarGridGenerator
     public class LidarGridGeneratorException : ACCommon.BaseException
     {
         public LidarGridGeneratorException()
-            : base(ACCommon.ErrorLevel.ERROR)
+            : base(ACCommon.ErrorLevel.Error)
         {
         }
 
         public LidarGridGeneratorException(string message)
-            : base(ACCommon.ErrorLevel.ERROR, message)
+            : base(ACCommon.ErrorLevel.Error, message)
         {
         }
 
         public LidarGridGeneratorException(string message, Exception innerException)
-            : base(ACCommon.ErrorLevel.ERROR, message, innerException)
+            : base(ACCommon.ErrorLevel.Error, message, innerException)
         {
         }
     }

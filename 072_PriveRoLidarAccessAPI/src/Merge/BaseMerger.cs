@@ -23,17 +23,17 @@ namespace PriveRo.LidarAccessAPI.Merge
     public class MergerException : ACCommon.BaseException
     {
         public MergerException()
-            : base(ACCommon.ErrorLevel.ERROR)
+            : base(ACCommon.ErrorLevel.Error)
         {
         }
 
         public MergerException(string message)
-            : base(ACCommon.ErrorLevel.ERROR, message)
+            : base(ACCommon.ErrorLevel.Error, message)
         {
         }
 
         public MergerException(string message, Exception innerException)
-            : base(ACCommon.ErrorLevel.ERROR, message, innerException)
+            : base(ACCommon.ErrorLevel.Error, message, innerException)
         {
         }
     }
