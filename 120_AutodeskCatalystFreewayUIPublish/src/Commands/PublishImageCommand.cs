@@ -24,7 +24,7 @@ namespace Autodesk.Catalyst.Freeway.UI.PublishCommands.Commands
     public class PublishImageCommand : PublishCommand
     {
         #region Constructors
-        public PublishImageCommand(Application application)
+        public PublishImageCommand(Autodesk.Catalyst.Components.Framework.Objects.Application application)
             : base(application)
         {
             // Publisher, settings and options live as long as the command, so choices made in the

@@ -8,6 +8,7 @@ using System.Drawing.Imaging;
 using Autodesk.Catalyst.Freeway.UI.PublishCommands.PlugIn;
 using System.IO;
 using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.Interfaces.Framework;
 
 namespace Autodesk.Catalyst.Freeway.UI.PublishCommands.Objects
 {
@@ -18,7 +19,7 @@ namespace Autodesk.Catalyst.Freeway.UI.PublishCommands.Objects
     public class ImagePublisher : Publisher
     {
         #region Constructor
-        public ImagePublisher(Components.Framework.Objects.Application application)
+        public ImagePublisher(Autodesk.Catalyst.Components.Framework.Objects.Application application)
             : base(application)
         {
             // The table is static, so only the first instance fills it; later instances reuse it.

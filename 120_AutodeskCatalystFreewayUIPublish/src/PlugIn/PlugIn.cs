@@ -5,6 +5,7 @@ using Autodesk.Catalyst.Components.Interfaces.Controls;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Components.Interfaces.Types;
 using Autodesk.Catalyst.Components.Controls.Objects;
+using Autodesk.Catalyst.Components.Framework.Objects;
 
 using ACFrameworkObjects = Autodesk.Catalyst.Components.Framework.Objects;
 using ACPlugInsFreewayObjects = Autodesk.Catalyst.Freeway.PlugIns.Objects;

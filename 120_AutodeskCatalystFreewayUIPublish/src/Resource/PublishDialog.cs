@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using Autodesk.Catalyst.UI.Controls.Dialog;
 using Autodesk.Catalyst.Freeway.UI.PublishCommands.Objects;
 
 namespace Autodesk.Catalyst.Freeway.UI.PublishCommands.Resource

@@ -86,5 +86,370 @@ namespace Autodesk.Catalyst.Freeway.Properties
         {
             get { return new Bitmap(16, 16); }
         }
+
+        public static Bitmap IconDeleteView32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconInsertView32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM1d
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM1o
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM1r
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM2d
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM2o
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM2r
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM2regionshor
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM2regionsver
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM3d
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM3o
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM3r
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM4d
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM4o
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM4r
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM4regions
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM5d
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM5o
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM5r
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM6d
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM6o
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM6r
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM711d
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM711o
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM711r
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM712d
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM712o
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM712r
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM713d
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM713o
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM713r
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM7d
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM7o
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM7r
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM8d
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM8o
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM8r
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMM8regions
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMMCancel
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMMCtxMenu
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMMDelete
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMMHole
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMMMove
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMMOK
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMMPressPull
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMMRepeatLastCmd
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMMSelect
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMMUndo
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconMMsmm73regions
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Icon IconOK16
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon IconCancel16
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Bitmap IconCheckBoxChecked
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap IconCheckBoxIndeterminate
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap IconCheckBoxUnChecked
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap IconCtxMenuBg
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap IconCtxMenuBotItemActive
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap IconCtxMenuBotItemDef
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap IconCtxMenuBotItemHl
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap IconCtxMenuMidItemActive
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap IconCtxMenuMidItemDef
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap IconCtxMenuMidItemHl
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap IconCtxMenuSeparator
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap IconCtxMenuSingleItemActive
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap IconCtxMenuSingleItemDef
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap IconCtxMenuSingleItemHl
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap IconCtxMenuTopItemActive
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap IconCtxMenuTopItemDef
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap IconCtxMenuTopItemHl
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap IconEmpty16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap IconWorkAxis16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap IconWorkPlane16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap IconWorkPoint16
+        {
+            get { return new Bitmap(16, 16); }
+        }
     }
 }

@@ -41,6 +41,9 @@ namespace Autodesk.Catalyst.Components.OverlayControls.Controls
 
         public bool Highlighted { get; set; }
 
+        /// <summary>Whether the item is the chosen (pressed) one.</summary>
+        public bool Selected { get; set; }
+
         /// <summary>The menu the item opened, or null.</summary>
         public MenuWindow SubMenu { get; protected set; }
 

@@ -8,6 +8,10 @@ namespace Autodesk.Catalyst.Components.OverlayControls.Controls
         MultiLineBottomBorder,
         SingleLineSingleBorder,
         SingleLineSingleSeparator,
-        SubMenu
+        SubMenu,
+        Top,
+        Middle,
+        Bottom,
+        Single
     }
 }

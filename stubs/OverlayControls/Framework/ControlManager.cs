@@ -50,6 +50,21 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             get { return mControlContexts.Contains("Catalyst") ? mControlContexts["Catalyst"] : mControlContexts.Create("Catalyst"); }
         }
 
+        /// <summary>The button the command is the handler of, in any control context, or null.</summary>
+        public RibbonControl LookUpRibbonControlByCommand(Command command)
+        {
+            foreach (ControlContext context in mControlContexts)
+            {
+                foreach (RibbonControl control in context.ControlDefinitions.RibbonControls)
+                {
+                    RibbonControlButton button = control as RibbonControlButton;
+                    if (button != null && button.Handler != null && ReferenceEquals(button.Handler, command))
+                        return control;
+                }
+            }
+            return null;
+        }
+
         /// <summary>The control manager of the application (one an application).</summary>
         public static ControlManager Of(Application application)
         {

@@ -4,5 +4,8 @@ namespace Autodesk.Catalyst.Components.OverlayControls.Windows
     public class Frame
     {
         public FrameLayout Layout { get; set; }
+
+        /// <summary>The window the frame belongs to (null for a menu's frame).</summary>
+        public Autodesk.Catalyst.Components.Framework.Objects.HeadsUpDisplay HeadsUpDisplay { get; set; }
     }
 }

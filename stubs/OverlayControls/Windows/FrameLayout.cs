@@ -4,6 +4,7 @@ namespace Autodesk.Catalyst.Components.OverlayControls.Windows
     public enum FrameLayout
     {
         Default,
-        None
+        None,
+        Centered
     }
 }

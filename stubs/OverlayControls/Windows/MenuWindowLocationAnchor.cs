@@ -3,6 +3,7 @@ namespace Autodesk.Catalyst.Components.OverlayControls.Windows
 {
     public enum MenuWindowLocationAnchor
     {
-        NorthWest
+        NorthWest,
+        BottomLeft
     }
 }

@@ -5,6 +5,11 @@ namespace Autodesk.Catalyst.Components.Core.Localization
 {
     public static class LocalizationUtils
     {
+        public static CultureInfo CurrentCulture
+        {
+            get { return CultureInfo.CurrentCulture; }
+        }
+
         public static CultureInfo CurrentUICulture
         {
             get { return CultureInfo.CurrentUICulture; }

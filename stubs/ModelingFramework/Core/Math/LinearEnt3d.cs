@@ -104,6 +104,13 @@ namespace Autodesk.Catalyst.Components.Core.Math
             return Origin + Direction * param;
         }
 
+        /// <summary>The parameter of the point's projection onto the line.</summary>
+        public double paramOf(Point3d point)
+        {
+            Vector3d d = Direction;
+            return d.dotProduct(point - Origin) / d.dotProduct(d);
+        }
+
         private bool Holds(double param, Tol tol)
         {
             double slack = tol.equalPoint / Direction.length();

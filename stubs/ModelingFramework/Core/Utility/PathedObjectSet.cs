@@ -8,6 +8,17 @@ namespace Autodesk.Catalyst.Components.Core.Utility
     {
         private readonly List<PathedObject> mPaths = new List<PathedObject>();
 
+        public PathedObjectSet()
+        {
+        }
+
+        /// <summary>A set of the paths given.</summary>
+        public PathedObjectSet(IEnumerable<PathedObject> paths)
+        {
+            foreach (PathedObject path in paths)
+                Add(path);
+        }
+
         public int Count
         {
             get { return mPaths.Count; }

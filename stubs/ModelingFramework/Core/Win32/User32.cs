@@ -27,6 +27,21 @@ namespace Autodesk.Catalyst.Components.Core.Win32
             return control == null || control.Parent == null ? IntPtr.Zero : control.Parent.Handle;
         }
 
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        public static extern bool OpenClipboard(IntPtr hWndNewOwner);
+
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        public static extern bool CloseClipboard();
+
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        public static extern uint EnumClipboardFormats(uint format);
+
+        [System.Runtime.InteropServices.DllImport("user32.dll", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+        public static extern int GetClipboardFormatName(uint format, System.Text.StringBuilder formatName, int maxCount);
+
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        public static extern IntPtr GetClipboardData(uint format);
+
         public static bool PostMessage(IntPtr hWnd, uint msg, int wParam, int lParam)
         {
             Control control = Control.FromHandle(hWnd);

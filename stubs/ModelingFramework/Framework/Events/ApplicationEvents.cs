@@ -13,6 +13,7 @@ namespace Autodesk.Catalyst.Components.Framework.Events
         public event ApplicationEventContextHandler OnApplicationEventClose;
         public event ApplicationEventContextHandler OnEnvironmentChanged;
         public event ApplicationEventProcessCommandLineContextHandler OnApplicationEventProcessCommandLine;
+        public event ApplicationEventSettingChangedHandler OnApplicationEventSettingsChanged;
 
         /// <summary>The application has started: its plug-ins, menus and command line are in place.</summary>
         public void FireReady(ApplicationEventContext context)

@@ -51,6 +51,14 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             get { return mCommandManager; }
         }
 
+        private readonly HotKeyManager mHotKeyManager = new HotKeyManager();
+
+        /// <summary>The keys the application's commands are started with.</summary>
+        public HotKeyManager HotKeyManager
+        {
+            get { return mHotKeyManager; }
+        }
+
         private readonly TransactionManager mTransactionManager = new TransactionManager();
 
         /// <summary>The undo record of the application's documents.</summary>

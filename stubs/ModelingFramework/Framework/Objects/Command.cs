@@ -2,7 +2,7 @@
 // the given context.
 namespace Autodesk.Catalyst.Components.Framework.Objects
 {
-    public abstract class Command
+    public abstract class Command : Autodesk.Catalyst.Components.Interfaces.Controls.Handlers.IRibbonControlMenuItemHandler
     {
         private readonly Application mApplication;
 
@@ -21,8 +21,17 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         /// <summary>What the command is to act on; set before Execute(), or handed to Execute(context).</summary>
         public object ExecuteContext { get; set; }
 
+        /// <summary>How the command was started (a menu, a key), while it runs from there.</summary>
+        public string InvocationMethod { get; set; }
+
         /// <summary>A suspended command is not run from the user interface.</summary>
         public bool Suspended { get; set; }
+
+        /// <summary>Whether the command can run now; a command says when it cannot.</summary>
+        public virtual bool Enabled
+        {
+            get { return true; }
+        }
 
         /// <summary>Runs the command on the ExecuteContext set before.</summary>
         public void Execute()
@@ -37,5 +46,14 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         }
 
         protected abstract void OnExecute();
+
+        /// <summary>The command becomes the handler of a control (the stand-in's controls have no use to hook).</summary>
+        public virtual void Advise(Autodesk.Catalyst.Components.Interfaces.Controls.Objects.IControl control)
+        {
+        }
+
+        public virtual void UnAdvise(Autodesk.Catalyst.Components.Interfaces.Controls.Objects.IControl control)
+        {
+        }
     }
 }

@@ -31,6 +31,25 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             get { return mSelectionSet; }
         }
 
+        /// <summary>Whether the document is being closed.</summary>
+        public bool IsClosing { get; set; }
+
+        private readonly Interactors mInteractors = new Interactors();
+
+        /// <summary>The interactions of the commands running in the document.</summary>
+        public Interactors Interactors
+        {
+            get { return mInteractors; }
+        }
+
+        private readonly HighlightSet mHighlightSet = new HighlightSet();
+
+        /// <summary>The objects highlighted in the document.</summary>
+        public HighlightSet HighlightSet
+        {
+            get { return mHighlightSet; }
+        }
+
         /// <summary>The application the document is open in (the running one).</summary>
         public Application Application
         {
@@ -47,6 +66,15 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
 
         /// <summary>Asks for the document's windows to be drawn again (the stand-in has no window to draw).</summary>
         public void DrawLater()
+        {
+        }
+
+        /// <summary>Suspends drawing the document's windows, and resumes it (the stand-in has no window to draw).</summary>
+        public void DrawSuspend()
+        {
+        }
+
+        public void DrawResume(bool draw)
         {
         }
 

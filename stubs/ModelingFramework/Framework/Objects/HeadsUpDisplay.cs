@@ -30,7 +30,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         /// <summary>The item under the pointer (highlighted), or null.</summary>
         public HeadsUpDisplayItem ActiveItem { get; set; }
 
-        public float Opacity { get; set; }
+        public virtual float Opacity { get; set; }
 
         /// <summary>Whether the display hides what lies under it.</summary>
         public bool KnockOut { get; set; }
@@ -42,6 +42,13 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         {
             get { return mBounds; }
             set { mBounds = value; }
+        }
+
+        /// <summary>Whether the window point lies on the display; gives it in the display's own coordinates.</summary>
+        public virtual bool Occupies(Point screenPosition, ref Point localPosition)
+        {
+            localPosition = new Point(screenPosition.X - Bounds.X, screenPosition.Y - Bounds.Y);
+            return Bounds.Contains(screenPosition);
         }
 
         /// <summary>Creates the display's items.</summary>
@@ -79,7 +86,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             return null;
         }
 
-        public void Invalidate()
+        public virtual void Invalidate()
         {
             IsInvalid = true;
         }

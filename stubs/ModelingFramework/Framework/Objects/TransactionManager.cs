@@ -59,6 +59,13 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             mOpen = null;
         }
 
+        /// <summary>The name of the unit of work undo would take back (the closest multi-transaction's), or null.</summary>
+        public string GetUndoTransactingUnitName()
+        {
+            MultiTransaction closest = mUndoItems.PeekClosest() as MultiTransaction;
+            return closest != null ? closest.Name : null;
+        }
+
         /// <summary>Drops a change from the record without undoing it.</summary>
         public void AbortTransaction(Transaction transaction)
         {

@@ -36,6 +36,20 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             return new Bitmap(width, height);
         }
 
+        /// <summary>The size of the window's client area.</summary>
+        public Size Size
+        {
+            get { return ClientWindowRectangle.Size; }
+        }
+
+        /// <summary>The window's view as an image of the size and resolution asked for (blank: the host's renderer draws nothing).</summary>
+        public Bitmap DrawImage(int width, int height, int ppi, DrawImageFlags flags)
+        {
+            Bitmap image = new Bitmap(width, height);
+            image.SetResolution(ppi, ppi);
+            return image;
+        }
+
         /// <summary>The times the window has been drawn.</summary>
         public int DrawCount { get; private set; }
 

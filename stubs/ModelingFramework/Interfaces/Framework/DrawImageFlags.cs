@@ -4,5 +4,8 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework
     [System.Flags]
     public enum DrawImageFlags
     {
+        None = 0,
+        Transparent = 1 << 0,
+        AntiAliasing = 1 << 1,
     }
 }

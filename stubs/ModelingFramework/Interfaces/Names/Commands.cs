@@ -13,7 +13,9 @@ namespace Autodesk.Catalyst.Components.Interfaces.Names
         public const string CommandPrintPreview = "PrintPreview";
         public const string CommandPrintSetup = "PrintSetup";
         public const string CommandRedo = "Redo";
+        public const string CommandSelect = "Select";
         public const string CommandUndo = "Undo";
+        public const string CommandViewHome = "ViewHome";
         public const string CommandZoomFit = "ZoomFit";
     }
 }

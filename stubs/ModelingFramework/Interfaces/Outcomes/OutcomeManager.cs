@@ -19,6 +19,17 @@ namespace Autodesk.Catalyst.Components.Interfaces.Outcomes
             get { return mOutcomes; }
         }
 
+        public IList<Outcome> GetOutcomes()
+        {
+            return mOutcomes;
+        }
+
+        /// <summary>Reports an exception the operation ran into, as an error outcome.</summary>
+        public void AddExceptioin(System.Exception exception)
+        {
+            mOutcomes.Add(new ExceptionOutcome(exception));
+        }
+
         public void AddOutcome(Outcome outcome)
         {
             mOutcomes.Add(outcome);

@@ -5,6 +5,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
     {
         Horizontal,
         Vertical,
-        Both
+        Both,
+        LETTER,
     }
 }

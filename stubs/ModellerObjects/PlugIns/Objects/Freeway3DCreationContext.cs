@@ -14,6 +14,9 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             mSheet = sheet;
         }
 
+        /// <summary>The sketch being edited in the sheet, or null.</summary>
+        public Sketch ActiveSketch { get; set; }
+
         public FreewayOccurrencePath ActiveOccurrencePath
         {
             get

@@ -6,6 +6,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         kModelBody,
         kPreviewInterferenceBody,
         /// <summary>A sketch's profile (the region its curves close).</summary>
-        Profile
+        Profile,
+        eFreewayBodyTypeSketchProfile,
     }
 }

@@ -33,6 +33,14 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             get { return mAnnotationPlanes; }
         }
 
+        private readonly Autodesk.Catalyst.Components.Annotations.Objects.Annotations mAnnotations = new Autodesk.Catalyst.Components.Annotations.Objects.Annotations();
+
+        /// <summary>The annotations placed in the component.</summary>
+        public Autodesk.Catalyst.Components.Annotations.Objects.Annotations Annotations
+        {
+            get { return mAnnotations; }
+        }
+
         public FreewayMeshBodies MeshBodies
         {
             get { return mMeshBodies; }

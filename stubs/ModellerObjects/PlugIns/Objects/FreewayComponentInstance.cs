@@ -20,5 +20,20 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         public ProteinMaterial ProteinMaterial { get; set; }
 
         public ProteinMaterialResolution ProteinMaterialResolution { get; set; }
+
+        public bool IsGrounded()
+        {
+            return Grounded;
+        }
+
+        /// <summary>Grounds or releases the instance (the second flag is passed true by callers; for a
+        /// preview as well).</summary>
+        public void SetGround(bool ground, bool flag, bool preview)
+        {
+            Grounded = ground;
+        }
+
+        /// <summary>The occurrence paths of the instance, as its last move found them.</summary>
+        public System.Collections.Generic.List<FreewayOccurrencePath> OccPathList { get; set; }
     }
 }

@@ -21,6 +21,23 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             get { return mExternalDatabaseInfo; }
         }
 
+        private readonly FreewayApplicationSettings mFreewayApplicationSettings = new FreewayApplicationSettings();
+
+        /// <summary>The modeller's settings the document follows.</summary>
+        public FreewayApplicationSettings FreewayApplicationSettings
+        {
+            get { return mFreewayApplicationSettings; }
+        }
+
+        /// <summary>Whether the model browser's context menu is open over the document.</summary>
+        public bool BrowserContextMenuShown { get; set; }
+
+        /// <summary>A sheet of a document was made, deleted or switched to.</summary>
+        public static event SheetEventHandler SheetEvent;
+
+        /// <summary>The document's units have changed.</summary>
+        public event UnitsChangeEventHandler UnitsChangeEvent;
+
         /// <summary>The name the document is saved under (the file name without extension).</summary>
         public string DocDisplayName { get; set; }
 
@@ -55,6 +72,12 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         }
 
         public FreewayComponent RootComponent { get; set; }
+
+        /// <summary>The component being edited: the root component (the stand-in edits no other in place).</summary>
+        public FreewayComponent ActiveComponent
+        {
+            get { return RootComponent; }
+        }
 
         /// <summary>Whether the document was handed over by the application that invoked the modeller.</summary>
         public bool IsExternalAppDocument { get; set; }

@@ -22,6 +22,35 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             mViews.Remove(view);
         }
 
+        private readonly Dictionary<string, string> mTitleBlockData = new Dictionary<string, string>();
+        private readonly FreewayDrawingBorder mBorder = new FreewayDrawingBorder();
+
+        public string DisplayName { get; set; }
+
+        public FreewayPageSize PageSize { get; set; }
+
+        public bool IsPageLandscape { get; set; }
+
+        public FreewayDrawingBorder Border
+        {
+            get { return mBorder; }
+        }
+
+        public string StandardTitleBlockName { get; set; }
+
+        public TitleBlockDock TitleBlockDock { get; set; }
+
+        /// <summary>The title block's fields, by name.</summary>
+        public Dictionary<string, string> TitleBlockData
+        {
+            get { return mTitleBlockData; }
+        }
+
+        public void SetTitleBlcokDataItem(string key, string value)
+        {
+            mTitleBlockData[key] = value;
+        }
+
         /// <summary>The view with the id, or null.</summary>
         public FreewayDrawingView GetViewByID(int id)
         {

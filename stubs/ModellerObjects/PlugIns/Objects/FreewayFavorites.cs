@@ -1,7 +1,11 @@
 // Stand-in for the modeller's object model: FreewayFavorites.
+using Autodesk.Catalyst.Components.Core.Utility;
+using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
+using Autodesk.Catalyst.Freeway.PlugIns.Utils;
+
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
-    public class FreewayFavorites
+    public class FreewayFavorites : IFreewayBrowserObject
     {
         private readonly System.Collections.Generic.List<FreewayFavorites> mFolders = new System.Collections.Generic.List<FreewayFavorites>();
 
@@ -13,6 +17,78 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             mFolders.Add(folder);
             folder.Parent = this;
+        }
+
+        private readonly System.Collections.Generic.List<IFreewayBrowserObject> mItems = new System.Collections.Generic.List<IFreewayBrowserObject>();
+
+        public string FreewayDisplayName { get; set; }
+
+        public bool FreewayObjectVisible { get; set; }
+
+        /// <summary>Whether the folder holds the results of a search rather than objects put in it.</summary>
+        public bool IsSearchFolder { get; set; }
+
+        /// <summary>The objects in the folder, in order (folders put in through Add(FreewayFavorites) first).</summary>
+        public System.Collections.Generic.List<IFreewayBrowserObject> BrowseableObjects()
+        {
+            System.Collections.Generic.List<IFreewayBrowserObject> objects = new System.Collections.Generic.List<IFreewayBrowserObject>(mFolders);
+            objects.AddRange(mItems);
+            return objects;
+        }
+
+        public PathedObject GetPathForBrowserNode(PathedObject browserOccurencePath)
+        {
+            return browserOccurencePath;
+        }
+
+        public System.Collections.Generic.Dictionary<string, string> Info()
+        {
+            return new System.Collections.Generic.Dictionary<string, string>();
+        }
+
+        /// <summary>Puts an object at the end of the folder.</summary>
+        public void Add(IFreewayBrowserObject obj)
+        {
+            mItems.Add(obj);
+            FreewayFavorites folder = obj as FreewayFavorites;
+            if (folder != null)
+                folder.Parent = this;
+        }
+
+        public bool Remove(IFreewayBrowserObject obj)
+        {
+            return mItems.Remove(obj) || (obj is FreewayFavorites && mFolders.Remove((FreewayFavorites)obj));
+        }
+
+        /// <summary>Puts an object before or after the relative one (at the end when that is not in the folder).</summary>
+        public void AddOrdered(IFreewayBrowserObject obj, IFreewayBrowserObject relativeTo, BrowserUtil.DropPointPosition position)
+        {
+            int index = relativeTo == null ? -1 : mItems.IndexOf(relativeTo);
+            if (index < 0)
+            {
+                Add(obj);
+                return;
+            }
+            bool before = position == BrowserUtil.DropPointPosition.eBefore || position == BrowserUtil.DropPointPosition.Before;
+            mItems.Insert(before ? index : index + 1, obj);
+            FreewayFavorites folder = obj as FreewayFavorites;
+            if (folder != null)
+                folder.Parent = this;
+        }
+
+        /// <summary>Takes an object out of its folder and puts it in this one by the relative object.</summary>
+        public void MoveItem(IFreewayBrowserObject obj, FreewayFavorites sourceFolder, IFreewayBrowserObject relativeTo, BrowserUtil.DropPointPosition position)
+        {
+            if (sourceFolder != null)
+                sourceFolder.Remove(obj);
+            AddOrdered(obj, relativeTo, position);
+        }
+
+        /// <summary>The object after the given one in the folder; null when it is last or not here.</summary>
+        public IFreewayBrowserObject FindNextObject(IFreewayBrowserObject obj)
+        {
+            int index = mItems.IndexOf(obj);
+            return index >= 0 && index + 1 < mItems.Count ? mItems[index + 1] : null;
         }
 
         /// <summary>Takes the folder out; it keeps its Parent, so it can be put back.</summary>

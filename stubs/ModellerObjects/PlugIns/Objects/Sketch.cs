@@ -7,6 +7,9 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
     public class Sketch
     {
+        /// <summary>Whether the sketch only serves a command for a while (not edited as a sketch).</summary>
+        public bool WorkAsTransient { get; set; }
+
         private readonly List<SketchPoint> mPoints = new List<SketchPoint>();
         private readonly List<SketchCurve> mCurves = new List<SketchCurve>();
 

@@ -11,7 +11,14 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             Distance,
             Distance8,
             Distance16,
-            Perpendicular
+            Perpendicular,
+            ANGLE,
+            ELLIPSE_MAJOR_AXIS,
+            ELLIPSE_MINOR_AXIS,
+            LINE_LINE_DIST,
+            MIN_DIST,
+            POINT_LINE_DIST,
+            XY_RADIUS,
         }
 
         public SketchDimConstraint(Sketch sketch, DimType dimensionType, SketchGeometry geom1, SketchGeometry geom2, double value)

@@ -7,6 +7,20 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Utils
         public enum DropPointPosition
         {
             Below,
+            AFTER_TARGET,
+            AT_TARGET,
+            After,
+            Before,
+            DROP_POINT_POSITION_INTERMEDIATE,
+            DROP_POINT_POSITION_ON_TOP_LEVEL_NODE,
+            INSIDE,
+            None,
+            Tail,
+            Within,
+            dpInside,
+            eBefore,
+            kInFamily,
+            kNone,
         }
     }
 }

@@ -28,5 +28,50 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties
         {
             get { return "FWY_ERROR_DELETE_COMPONENT_FAILED"; }
         }
+
+        public static string FWY_ERROR_CLONE_FAIL
+        {
+            get { return "FWY_ERROR_CLONE_FAIL"; }
+        }
+
+        public static string FWY_ERROR_FAILED_APPLY_MASSPROPERTY
+        {
+            get { return "FWY_ERROR_FAILED_APPLY_MASSPROPERTY"; }
+        }
+
+        public static string FWY_ERROR_NO_OBJ_TO_PASTE
+        {
+            get { return "FWY_ERROR_NO_OBJ_TO_PASTE"; }
+        }
+
+        public static string FWY_ERROR_NO_OBJ_TO_PASTE_FAV
+        {
+            get { return "FWY_ERROR_NO_OBJ_TO_PASTE_FAV"; }
+        }
+
+        public static string FWY_ERROR_SEL_OBJ_COPY
+        {
+            get { return "FWY_ERROR_SEL_OBJ_COPY"; }
+        }
+
+        public static string FWY_ERROR_SEL_OBJ_CUT
+        {
+            get { return "FWY_ERROR_SEL_OBJ_CUT"; }
+        }
+
+        public static string FWY_ERROR_SKETCH_GEOM_OVERCONSTRAINED
+        {
+            get { return "FWY_ERROR_SKETCH_GEOM_OVERCONSTRAINED"; }
+        }
+
+        public static string FWY_ERROR_WRONG_PASTE
+        {
+            get { return "FWY_ERROR_WRONG_PASTE"; }
+        }
+
+        public static string FWY_ERROR_WRONG_PASTE_SOURCE
+        {
+            get { return "FWY_ERROR_WRONG_PASTE_SOURCE"; }
+        }
     }
 }

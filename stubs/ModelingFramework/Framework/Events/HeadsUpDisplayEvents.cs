@@ -1,0 +1,27 @@
+// Stand-in for the modelling framework: the heads-up display events.
+using Autodesk.Catalyst.Components.Framework.Objects;
+namespace Autodesk.Catalyst.Components.Framework.Events
+{
+    public class HeadsUpDisplayEvents : Events
+    {
+        public HeadsUpDisplayEvents(Application application)
+            : base(application)
+        {
+        }
+
+        public override string UniqueIdentifier
+        {
+            get { return "Catalyst-Events-HeadsUpDisplay"; }
+        }
+
+        public event HeadsUpDisplayEventContextHandler OnHeadsUpDisplayRemoved;
+
+        protected override void OnEnabled()
+        {
+        }
+
+        protected override void OnDisabled()
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the modeller's interfaces: the kinds a command classifies itself as (Error: a
+// command that is not to be run again; UserDefined: the kind a context-menu entry starts as).
+namespace Autodesk.Catalyst.Freeway.Components.FreewayInterfaces
+{
+    public enum CommandType
+    {
+        Error,
+        UserDefined,
+    }
+}

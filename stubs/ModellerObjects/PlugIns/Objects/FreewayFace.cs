@@ -1,0 +1,13 @@
+// Stand-in for the modeller's object model: a face of a modeller body (a 126 Face the modeller tags).
+using Autodesk.Catalyst.Components.Body.Objects;
+using Autodesk.Catalyst.Components.Interfaces.Types;
+namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
+{
+    public class FreewayFace : Face
+    {
+        public FreewayFace(IRegisteredTypeActivationContext context)
+            : base(context)
+        {
+        }
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for the modeller's object model: the kind of a surface group.
+namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
+{
+    public enum SurfaceGroupType
+    {
+        kGeomGroup,
+        kUnstichedGroup,
+        kOutlinePlaneX,
+        kOutlinePlaneY,
+        kOutlinePlaneZ,
+        Root,
+        Unstitched = kUnstichedGroup,
+    }
+}

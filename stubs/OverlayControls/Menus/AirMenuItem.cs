@@ -1,0 +1,11 @@
+// Stand-in for the framework's overlay controls: an item of a marking ("air") menu, which may be
+// checkable; reported to the marking-menu events when chosen.
+namespace Autodesk.Catalyst.Components.OverlayControls.Menus
+{
+    public class AirMenuItem
+    {
+        public bool IsCheckable { get; set; }
+
+        public bool IsChecked { get; set; }
+    }
+}

@@ -1,0 +1,125 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Autodesk.Catalyst.Components.Annotations.Objects;
+using Autodesk.Catalyst.Components.Controls.Objects;
+using Autodesk.Catalyst.Components.Interfaces.Outcomes;
+using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Autodesk.Catalyst.Freeway.UI.PublishCommands.Resource;
+using Autodesk.Catalyst.UI.Controls.Dialog;
+using Xunit;
+using FrameworkApplication = Autodesk.Catalyst.Components.Framework.Objects.Application;
+using FrameworkCommand = Autodesk.Catalyst.Components.Framework.Objects.Command;
+using Autodesk.Catalyst.Components.Framework.Objects;
+using Application = System.Windows.Forms.Application;
+using Control = System.Windows.Forms.Control;
+using FrameworkWindow = Autodesk.Catalyst.Components.Framework.Objects.Window;
+
+// The modeller's start stops at its time-out date (100), so the test begins behind it: the framework
+// runs the display plug-in and the publish plug-in (activate, commands, UI) as the start does, with the
+// Publish menu entry the modeller's application menu has; then the command runs by name on a document
+// with a 320 x 240 window, and the test answers its dialogs as a user would.
+public class PublishCommandsTests
+{
+    const string CommandName = "Autodesk.Catalyst.Freeway.UI.PublishCommands.PublishImageCommand";
+    static readonly FrameworkApplication App = new FrameworkApplication();
+    static readonly ApplicationMenuItem PublishMenu = new ApplicationMenuItem("ApplicationMenu-Publish");
+
+    static PublishCommandsTests()
+    {
+        App.ApplicationMenu.ApplicationMenuItems.Add(PublishMenu);
+        string none = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "pub120-" + Guid.NewGuid().ToString("N"))).FullName;
+        App.Run(new DirectoryInfo(none), new[] { typeof(Autodesk.Catalyst.Components.Display.Scene.Scene).Assembly.Location,
+            typeof(ImageOptionPanel).Assembly.Location }.Select(f => new FileInfo(f)));
+        var document = new FreewayDocument { DefaultWindow = new FrameworkWindow { ClientWindowRectangle = new Rectangle(0, 0, 320, 240) } };
+        document.RootComponent = new FreewayComponent(document);
+        document.RootComponent.Annotations.Add(new TableAnnotation { Visibility = true });
+        App.ActiveDocument = document;
+    }
+
+    // Every shown control has a size and lies inside its parent.
+    static bool LaidOut(Control parent)
+    {
+        return parent.Controls.Cast<Control>().Where(c => c.Visible).All(c => !c.Size.IsEmpty && parent.ClientRectangle.Contains(c.Bounds) && LaidOut(c));
+    }
+
+    static T Find<T>(Form form, string name) where T : Control
+    {
+        return (T)form.Controls.Find(name, true).Single();
+    }
+
+    static void Answer<T>(Action<T> answer) where T : Form
+    {
+        EventHandler idle = null;
+        idle = (s, e) =>
+        {
+            T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+            if (dialog == null) return;
+            Application.Idle -= idle;
+            answer(dialog);
+        };
+        Application.Idle += idle;
+    }
+
+    static void SaveAs(string file, int type, Action<ImageOptionPanel> options)
+    {
+        Answer<PublishDialog>(dialog =>
+        {
+            Find<TextBox>(dialog, "fileNameTextBox").Text = file;
+            Find<ComboBox>(dialog, "fileTypeComboBox").SelectedIndex = type - 1;
+            if (options != null)
+            {
+                Answer<ImageOptionPanel>(panel =>
+                {
+                    Assert.True(LaidOut(panel));
+                    options(panel);
+                    Find<Button>(panel, "buttonOK").PerformClick();
+                });
+                Find<Button>(dialog, "optionsButton").PerformClick();
+            }
+            Find<Button>(dialog, "saveButton").PerformClick();
+        });
+    }
+
+    [Fact]
+    public void PublishImage_SavesTheViewInTheChosenTypeAndSize()
+    {
+        Assert.Same(App.CommandManager.Commands[CommandName], PublishMenu.Items.Cast<ApplicationMenuItem>().Single(i => i.Text == "Image...").Handler);
+        string file = Path.Combine(Path.GetTempPath(), "pub120-" + Guid.NewGuid().ToString("N"));
+        SaveAs(file, 2, panel =>
+        {
+            ComboBox resolutions = Find<ComboBox>(panel, "comboBoxResolutions");
+            resolutions.SelectedItem = resolutions.Items.Cast<object>().First(i => i.ToString().StartsWith("640 x 480"));
+        });
+        App.CommandManager.Commands[CommandName].Execute();
+
+        // "plan" with the second type (JPEG) gets ".jpg"; the size is the preset's.
+        using (Image image = Image.FromFile(file + ".jpg"))
+        {
+            Assert.Equal(ImageFormat.Jpeg.Guid, image.RawFormat.Guid);
+            Assert.Equal(new Size(640, 480), image.Size);
+        }
+        File.Delete(file + ".jpg");
+    }
+
+    [Fact]
+    public void PublishImage_ToAMissingFolder_ReportsFailedToPublish()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "missing-" + Guid.NewGuid().ToString("N"), "plan.png");
+        string shown = null;
+        SaveAs(file, 1, null);
+        Answer<OutcomeDialog>(dialog =>
+        {
+            shown = string.Join("|", dialog.Controls.OfType<Label>().Select(l => l.Text));
+            dialog.Close();
+        });
+        App.CommandManager.Commands[CommandName].Execute();
+
+        Assert.Equal("publishFile failed.", shown);
+        Assert.IsType<FailedToPublishOutcome>(OutcomeManager.Instance.GetOutcomes().First());
+        Assert.False(File.Exists(file));
+    }
+}
