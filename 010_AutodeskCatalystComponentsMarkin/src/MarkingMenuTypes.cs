@@ -6,8 +6,14 @@ namespace Autodesk.Catalyst.Components.MarkingMenuLink
   // </summary>
   public enum Position
   {
+    Position0,
+    Position1,
     Position2,
+    Position3,
+    Position4,
+    Position5,
     Position6,
+    Position7,
   }
 
   // <summary>

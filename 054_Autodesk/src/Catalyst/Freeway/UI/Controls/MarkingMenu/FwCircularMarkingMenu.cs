@@ -3,7 +3,7 @@ using System.Linq;
 using Autodesk.Catalyst.Components.Controls.Objects;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Commands.Base;
-using Autodesk.Catalyst.Components.Interfaces.Core.Singletons;
+using static Autodesk.Catalyst.Components.Interfaces.Core.Singletons;
 using Autodesk.Catalyst.Components.MarkingMenuLink;
 using Autodesk.Catalyst.Components.OverlayControls.MarkingMenu;
 using MarkingMenuRes = Autodesk.Catalyst.Freeway.UI.Controls.MarkingMenu.Properties.MarkingMenuRes;

@@ -1,7 +1,7 @@
 using System.Drawing;
 using Autodesk.Catalyst.Components.Controls.Objects;
 using Autodesk.Catalyst.Components.Framework.Objects;
-using Autodesk.Catalyst.Components.Interfaces.Core.Singletons;
+using static Autodesk.Catalyst.Components.Interfaces.Core.Singletons;
 using Autodesk.Catalyst.Components.MarkingMenuLink;
 using Autodesk.Catalyst.Components.OverlayControls.MarkingMenu;
 using MarkingMenuRes = Autodesk.Catalyst.Freeway.UI.Controls.MarkingMenu.Properties.MarkingMenuRes;

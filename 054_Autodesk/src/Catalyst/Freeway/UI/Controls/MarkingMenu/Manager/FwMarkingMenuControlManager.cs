@@ -150,7 +150,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.MarkingMenu.Manager
             {
                 // Get environment and active interactor
                 var activeEnv = Application.EnvironmentManager.ActiveEnvironment;
-                if (activeEnv == FreewayEnvironment.Env3D)
+                if (activeEnv == FreewayEnvironment.ENVIRONMENT_3D)
                 {
                     var activeInteractor = mApplication.ActiveDocument.Interactors.ActiveInteractor;
                     // Tools implementing ISupportMarkingMenu and viewing-command interactors both
@@ -176,7 +176,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.MarkingMenu.Manager
                         circularMenu = mMenus["CmdActive"] as CircularMarkingMenu;
                     }
                 }
-                else if (activeEnv == FreewayEnvironment.Env2D && mMenus.ContainsKey("Env2DNoCmd"))
+                else if (activeEnv == FreewayEnvironment.ENVIRONMENT_2D && mMenus.ContainsKey("Env2DNoCmd"))
                 {
                     circularMenu = mMenus["Env2DNoCmd"] as CircularMarkingMenu;
                 }
