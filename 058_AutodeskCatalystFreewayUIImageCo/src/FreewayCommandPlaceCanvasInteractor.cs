@@ -11,6 +11,7 @@ using Autodesk.Catalyst.Components.Interfaces.Framework.Events;
 using Autodesk.Catalyst.Components.Model.Commands;
 using System.Collections.Generic;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 using Autodesk.Catalyst.Components.OverlayControls.Events;
 using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
 

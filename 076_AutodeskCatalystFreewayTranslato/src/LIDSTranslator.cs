@@ -1,4 +1,4 @@
-using Autodesk.Catalyst.Components.Core.Utility.Configuration;
+using static Autodesk.Catalyst.Components.Core.Utility.Configuration;
 using Autodesk.Catalyst.Components.Core.Utility.Localization;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Framework;

@@ -1,7 +1,10 @@
 // Stand-in for the modelling framework's plug-in host: loads the named plug-in assemblies, creates
 // each IPlugIn class, activates it with the stand-in application, registers the type factories it
-// hands over, lets it create its commands, then runs a command by name and prints the outcome.
+// hands over, lets it create its commands (at once for plug-ins flagged AutoCreateCommands, the
+// others' once every plug-in is loaded) and its user interface, then runs a command by name and
+// prints the outcome.
 // The host's renderer plug-in (HostRendererPlugIn) is in place before the others.
+// Translators in the named assemblies are activated and listed with their extensions and capabilities.
 using System;
 using System.IO;
 using System.Linq;
@@ -28,6 +31,32 @@ namespace PlugInHost
             }
         }
 
+        private static bool IsTranslatorClass(Type type)
+        {
+            try
+            {
+                return typeof(ITranslator).IsAssignableFrom(type) && !type.IsAbstract && !type.IsInterface;
+            }
+            catch (TypeLoadException)
+            {
+                return false;
+            }
+        }
+
+        // Asked again after the plug-ins ran, Mono reports the types it cannot load (WPF fields);
+        // those are no translators.
+        private static Type[] LoadableTypes(Assembly assembly)
+        {
+            try
+            {
+                return assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException e)
+            {
+                return e.Types.Where(t => t != null).ToArray();
+            }
+        }
+
         public static int Main(string[] args)
         {
             int split = Array.IndexOf(args, "--");
@@ -49,6 +78,7 @@ namespace PlugInHost
             Application application = new Application();
             // The host's own renderer plug-in, which the display plug-in hands renderer creation to.
             application.PlugIns.Add(new HostRendererPlugIn());
+            System.Collections.Generic.List<IPlugIn> loaded = new System.Collections.Generic.List<IPlugIn>();
             foreach (string file in assemblies)
             {
                 Assembly assembly = Assembly.LoadFrom(Path.GetFullPath(file));
@@ -69,9 +99,27 @@ namespace PlugInHost
                                 string.Join(", ", factory.RegisteredTypes.Select(r => r.Type.Name)));
                         }
                     }
-                    plugIn.OnCreateCommands();
+                    if ((plugIn.Flags & PlugInFlags.AutoCreateCommands) != 0)
+                        plugIn.OnCreateCommands();
+                    loaded.Add(plugIn);
+                }
+                // The assembly's translators: activated with the application and listed as the
+                // application's file dialogs offer them.
+                foreach (Type type in LoadableTypes(assembly).Where(IsTranslatorClass))
+                {
+                    ITranslator translator = (ITranslator)Activator.CreateInstance(type);
+                    translator.OnActivate(application);
+                    application.Translators.Add(new Translator(translator));
+                    Console.WriteLine("translator {0} ({1}): {2} \"{3}\", capabilities {4}", translator.UniqueIdentifier, type.FullName,
+                        translator.FileFilterExtensions, translator.FileFilterDescription, translator.Capabilities);
                 }
             }
+            // The others' commands are made just before the user interface, which refers to them.
+            foreach (IPlugIn plugIn in loaded)
+                if ((plugIn.Flags & PlugInFlags.AutoCreateCommands) == 0)
+                    plugIn.OnCreateCommands();
+            foreach (IPlugIn plugIn in loaded)
+                plugIn.OnCreateUI();
             Console.WriteLine("{0} plug-in(s), {1} command(s): {2}", application.PlugIns.Count,
                 application.CommandManager.Commands.Count, string.Join(", ", application.CommandManager.Commands.Keys));
 

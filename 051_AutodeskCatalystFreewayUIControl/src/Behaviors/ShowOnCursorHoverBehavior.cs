@@ -1,6 +1,5 @@
 using System;
 using CCUtility = Autodesk.Catalyst.Components.Core.Utility;
-using CMSupport = Autodesk.Catalyst.Components.Model.Support;
 using CCMath = Autodesk.Catalyst.Components.Core.Math;
 using CMObjects = Autodesk.Catalyst.Components.Model.Objects;
 using CFObjects = Autodesk.Catalyst.Components.Framework.Objects;

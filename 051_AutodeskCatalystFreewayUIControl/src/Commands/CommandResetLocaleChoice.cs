@@ -6,9 +6,9 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Commands
     using Autodesk.Catalyst.Components.Framework.Objects;
     using Autodesk.Catalyst.Freeway.Components.Application.Objects;
     using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
+    using Commands = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names.Commands;
     using Autodesk.Catalyst.Freeway.UI.Controls.Common.Properties;
     using System;
-    using Autodesk.Catalyst.Components.Framework.Properties;
 
     class CommandResetLocaleChoice : Command
     {

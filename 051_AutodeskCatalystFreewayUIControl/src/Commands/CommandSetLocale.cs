@@ -4,6 +4,7 @@ using Autodesk.Catalyst.Components.Controls.Objects;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Core.Localization;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 using Autodesk.Catalyst.Freeway.UI.Controls.Common.Properties;
 using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
 

@@ -2,6 +2,7 @@ using System.Windows.Forms;
 
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
 
 namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Commands

@@ -1,6 +1,6 @@
 namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
 {
-    using Autodesk.Catalyst.Components.Display.Geometry.Text;
+    using static Autodesk.Catalyst.Components.Display.Geometry.Text;
     using Autodesk.Catalyst.Components.Framework.Objects;
     using Autodesk.Catalyst.Components.OverlayControls.Controls;
     using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;

@@ -1,7 +1,7 @@
 namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
 {
     using Autodesk.Catalyst.Components.Core.Utility;
-    using Autodesk.Catalyst.Components.Display.Geometry.Text;
+    using static Autodesk.Catalyst.Components.Display.Geometry.Text;
     using Autodesk.Catalyst.Components.Framework.Events;
     using Autodesk.Catalyst.Components.Framework.Objects;
     using Autodesk.Catalyst.Components.OverlayControls.Controls;

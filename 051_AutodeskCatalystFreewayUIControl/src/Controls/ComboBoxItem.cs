@@ -3,7 +3,8 @@ using System.Drawing;
 using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Display.Attributes;
-using Autodesk.Catalyst.Components.Display.Geometry.Text;
+using static Autodesk.Catalyst.Components.Display.Geometry.Text;
+using Text = Autodesk.Catalyst.Components.Display.Geometry.Text;
 using Autodesk.Catalyst.Components.Display.Renderer;
 using Autodesk.Catalyst.Components.Display.Scene;
 using Autodesk.Catalyst.Components.Framework.Objects;
@@ -35,8 +36,8 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
 			mText.Bold = false;
 			mText.Typeface = "Segoe UI";
 			mText.Color = Color.White;
-			mText.Alignment = TextAlignment.Near;
-			mText.VerticalAlignment = VerticalTextAlignment.Near;
+			mText.Alignment = TextAlignment.Left;
+			mText.VerticalAlignment = VerticalTextAlignment.Top;
 
 			ModelWindow modelWindow = HeadsUpDisplay.Window as ModelWindow;
 			mTextSize = modelWindow.Renderer.ComputeSize(mText).Size;
@@ -125,7 +126,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
 				{
 					Point textPosition;
 
-					if (Alignment == TextAlignment.Near)
+					if (Alignment == TextAlignment.Left)
 					{
 						// Set the position of the text based on the extents of the control.
 						textPosition = new Point(Extents.X + mPadding.Left, Extents.Y + Extents.Height / 2 - mTextSize.Height / 2 + mPadding.Top);

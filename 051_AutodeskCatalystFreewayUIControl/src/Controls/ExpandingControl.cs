@@ -1,7 +1,6 @@
 using ACDisplay = Autodesk.Catalyst.Components.Display;
 using CFAttributes = Autodesk.Catalyst.Components.Display.Attributes;
 using CCMath = Autodesk.Catalyst.Components.Core.Math;
-using CMAttributes = Autodesk.Catalyst.Components.Model.Attributes;
 using CMObjects = Autodesk.Catalyst.Components.Model.Objects;
 using CCUtilty = Autodesk.Catalyst.Components.Core.Utility;
 using CFObjects = Autodesk.Catalyst.Components.Framework.Objects;
@@ -9,7 +8,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using Autodesk.Catalyst.Components.OverlayControls.Controls;
-using Autodesk.Catalyst.Components.Interfaces.OverlayControls.Controls;
 using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Freeway.UI.Controls.Common.Plugin;

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Autodesk.Catalyst.Components.OverlayControls.Controls;
+using Autodesk.Catalyst.Components.OverlayControls.Windows;
 using System.ComponentModel.Design;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Core.Math;
@@ -95,7 +96,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
       mText.Bold = true;
       mText.Typeface = "Segoe UI";
       mText.Color = Color.White;
-      mText.VerticalAlignment = Text.VerticalTextAlignment.Middle;
+      mText.VerticalAlignment = Text.VerticalTextAlignment.Center;
       mText.Alignment = Text.TextAlignment.Left;
 
       if (bCreateClose)

@@ -1,10 +1,9 @@
 using Autodesk.Catalyst.Components.Display;
 using Autodesk.Catalyst.Components.OverlayControls;
 using Autodesk.Catalyst.Components.OverlayControls.Controls;
-using Autodesk.Catalyst.Components.OverlayControls.Interfaces;
+using Autodesk.Catalyst.Components.OverlayControls.Windows;
 
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
-using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Controls;
 
 using Autodesk.Catalyst.Freeway.UI.Controls.Common.Plugin;
 

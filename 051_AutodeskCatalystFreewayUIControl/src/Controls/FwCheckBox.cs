@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.OverlayControls.Controls;
 using Autodesk.Catalyst.Freeway.UI.Controls.Common.Plugin;
-using Autodesk.Catalyst.Freeway.PlugIns.Util;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
@@ -38,7 +37,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
             }
         }
 
-        public override void OnClick(Components.Core.Utility.PathedObject pathToObject)
+        public override void OnClick(Catalyst.Components.Core.Utility.PathedObject pathToObject)
         {
             // A disabled box keeps its state and raises no click event.
             if (!Enabled) return;

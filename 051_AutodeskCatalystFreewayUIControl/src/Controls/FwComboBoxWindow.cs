@@ -2,43 +2,28 @@ using System;
 using System.Drawing.Imaging;
 using System.Linq;
 
-using Autodesk.Catalyst.Components.Framework.ObjectCommands;
 using Autodesk.Catalyst.Components.Framework.Objects;
-using Autodesk.Catalyst.Components.ACLink;
 
-using Autodesk.Catalyst.Components.Core.Communication;
-using Autodesk.Catalyst.Components.Core.IO;
 using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Interfaces.Input;
-using Autodesk.Catalyst.Components.Interfaces.PropertySheets;
-using Autodesk.Catalyst.Components.Interfaces.ShortcutCommands;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
-using Autodesk.Catalyst.Components.Interfaces.Value;
-using Autodesk.Catalyst.Components.Interfaces.ValueRegistry;
 
 using Autodesk.Catalyst.Components.Display.Geometry;
-using Autodesk.Catalyst.Components.Display.Geometry.Text;
+using static Autodesk.Catalyst.Components.Display.Geometry.Text;
 using Autodesk.Catalyst.Components.Display.Attributes;
 using Autodesk.Catalyst.Components.Display.Renderer;
 using Autodesk.Catalyst.Components.Display.Scene;
 using Autodesk.Catalyst.Components.Display.Common;
-using Autodesk.Catalyst.Components.Display.Common.DirectX;
-using Autodesk.Catalyst.Components.Display.Entities;
 
 using Autodesk.Catalyst.Components.Model.Objects;
-using Autodesk.Catalyst.Components.Model.Selection;
 
 using Autodesk.Catalyst.Components.Controls;
 using Autodesk.Catalyst.Components.Framework;
 using Autodesk.Catalyst.Components.OverlayControls;
 using Autodesk.Catalyst.Components.OverlayControls.Controls;
+using Autodesk.Catalyst.Components.OverlayControls.Windows;
 
-using Autodesk.Catalyst.Freeway.Components.FreewayObjects;
-using Autodesk.Catalyst.Freeway.Components.FreewayObjects.Documents;
-using Autodesk.Catalyst.Freeway.FileAccess;
-using Autodesk.Catalyst.Freeway.Registry;
-using Autodesk.Catalyst.Freeway.ContentManaging.ContentItems;
 
 using Autodesk.Catalyst.Freeway.UI.Controls.Common;
 using Autodesk.Catalyst.Freeway.UI.Controls.Common.Plugin;

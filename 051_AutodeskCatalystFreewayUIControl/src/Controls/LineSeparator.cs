@@ -1,7 +1,6 @@
 using ACDisplay = Autodesk.Catalyst.Components.Display;
 using CFAttributes = Autodesk.Catalyst.Components.Display.Attributes;
 using CCMath = Autodesk.Catalyst.Components.Core.Math;
-using CMAttributes = Autodesk.Catalyst.Components.Model.Attributes;
 using CMObjects = Autodesk.Catalyst.Components.Model.Objects;
 using CCUtility = Autodesk.Catalyst.Components.Core.Utility;
 using CFObjects = Autodesk.Catalyst.Components.Framework.Objects;
@@ -30,7 +29,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
         #endregion
 
         #region Private Members
-        private CCMath.Margins mPadding = new CCMath.Margins(0, 0, 0, 0);
+        private CFObjects.Margins mPadding = new CFObjects.Margins(0, 0, 0, 0);
         private Bitmap mLineSeparatorImage;
 
         #endregion
@@ -68,7 +67,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
                 drawContext.PushHitTestItem(this);
 
                 // A fresh attribute set is built on every call. The sprite is drawn fully opaque.
-                CFAttributes.Attributes itemAttributes = new CFAttributes.Attributes(null);
+                CFAttributes.Attributes itemAttributes = new CFAttributes.Attributes((Autodesk.Catalyst.Components.Display.Scene.Node)null);
                 itemAttributes.Add(new CFAttributes.DepthLayerAttribute((byte)255));
                 itemAttributes.Add(new CFAttributes.ViewPlacementAttribute());
                 itemAttributes.Add(new CFAttributes.ClipabilityAttribute(false));

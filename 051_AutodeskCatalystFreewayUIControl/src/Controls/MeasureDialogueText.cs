@@ -117,7 +117,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
             Autodesk.Catalyst.Components.Display.Attributes.Attributes attributes = null;
             Autodesk.Catalyst.Components.Display.Attributes.AppearanceAttribute Material_0 = new Autodesk.Catalyst.Components.Display.Attributes.AppearanceAttribute(Autodesk.Catalyst.Components.Display.Common.StdMaterial.Default);
 
-            attributes = new Autodesk.Catalyst.Components.Display.Attributes.Attributes(null);
+            attributes = new Autodesk.Catalyst.Components.Display.Attributes.Attributes((Autodesk.Catalyst.Components.Display.Scene.Node)null);
 
 
             // Depth layer 255, no clipping, full opacity and a one-frame longevity are set for
@@ -137,7 +137,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
             attributes.Add(Material_0);
             attributes.Add(Attribute_7);
             attributes.Add(Attribute_8);
-            attributes.Add(new Autodesk.Catalyst.Components.Display.Attributes.LongevityAttribute(Autodesk.Catalyst.Components.Display.Attributes.LongevityAttribute.Durations.ThisFrame));
+            attributes.Add(new Autodesk.Catalyst.Components.Display.Attributes.LongevityAttribute(Autodesk.Catalyst.Components.Display.Attributes.LongevityAttribute.Durations.Immediate));
 
             Autodesk.Catalyst.Components.Display.Renderer.DisplayListItem displayListItem = new DisplayListItem(text);
             displayListItem.Attributes = attributes;

@@ -1,6 +1,5 @@
 using System.Drawing;
 
-using Autodesk.Catalyst.Components.ACLink;
 using Autodesk.Catalyst.Components.Controls.Objects;
 using Autodesk.Catalyst.Components.Display.Renderer;
 using Autodesk.Catalyst.Components.Framework.Objects;

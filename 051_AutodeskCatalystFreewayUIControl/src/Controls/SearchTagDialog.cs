@@ -4,41 +4,27 @@ using System.Drawing;
 using System.Collections.Generic;
 
 using Autodesk.Catalyst.Components.Framework.Objects;
-using Autodesk.Catalyst.Components.Framework.Objects.Presentation;
-using Autodesk.Catalyst.Components.Framework.Objects.Drawing;
-using Autodesk.Catalyst.Components.Framework.Utils.Messages;
 using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Interfaces.Framework.Events;
-using Autodesk.Catalyst.Components.Interfaces.Windows;
 using Autodesk.Catalyst.Components.Display;
-using Autodesk.Catalyst.Components.Display.Geometry.Text;
+using static Autodesk.Catalyst.Components.Display.Geometry.Text;
 using Autodesk.Catalyst.Components.OverlayControls;
 using Autodesk.Catalyst.Components.OverlayControls.Controls;
-using Autodesk.Catalyst.Components.OverlayControls.Interfaces;
 
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
-using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Controls;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
-using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Events;
-using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.InfoCenter;
-using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Commands;
-using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.FreewayWindow;
 
 using Autodesk.Catalyst.Freeway.Components.Application;
 
-using Autodesk.Catalyst.Components.Framework.Utils;
-using Autodesk.Catalyst.Components.Framework.Utils.Settings;
 using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects;
+using FreewayObjects = Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.PlugIns.Utils;
-using Autodesk.Catalyst.Freeway.PlugIns.Commands;
 
 using Autodesk.Catalyst.Freeway.UI.Controls.Common.Plugin;
 using Autodesk.Catalyst.Freeway.UI.Controls.Common.Behaviors;
 using Autodesk.Catalyst.Freeway.UI.Controls.Common.Properties;
 
-using Autodesk.Catalyst.ACLink.Elements;
-using Autodesk.Catalyst.ACLink.Documents;
 using System.Windows.Forms;
 
 namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls

@@ -144,7 +144,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
                         attr.Add(mat);
                         attr.Add(ClipabilityAttribute);
                         attr.Add(OpacityAttribute);
-                        attr.Add(new LongevityAttribute(LongevityAttribute.Durations.Permanent));
+                        attr.Add(new LongevityAttribute(LongevityAttribute.Durations.LongTerm));
                     }
 
                     var item = new Autodesk.Catalyst.Components.Display.Renderer.DisplayListItem(mText);

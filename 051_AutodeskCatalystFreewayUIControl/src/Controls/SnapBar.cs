@@ -1,9 +1,9 @@
 using System.Drawing;
 using Autodesk.Catalyst.Components.Framework.Objects;
-using Autodesk.Catalyst.Components.OverlayControls.Events;
-using Autodesk.Catalyst.Components.OverlayControls.Glyph;
 using Autodesk.Catalyst.Components.OverlayControls.ScaleBar;
+using Autodesk.Catalyst.Components.OverlayControls.Glyph;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Document = Autodesk.Catalyst.Components.Framework.Objects.Document;
 
@@ -154,15 +154,15 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
                 DisplayLengthUnit newScaleUnit = GetUnitFromString(context.ID);
                 LengthUnit newDisplayUnit = ModelUnits.GetLengthUnit(newScaleUnit);
 
-                LengthUnit curDisplayUnit = (Window.Document as Components.Model.Objects.ModelDocument).Units.LengthDisplayUnit;
+                LengthUnit curDisplayUnit = (Window.Document as Catalyst.Components.Model.Objects.ModelDocument).Units.LengthDisplayUnit;
                 // Units change through the document units command, so the change goes through the
                 // command manager rather than being set directly.
                 if (newDisplayUnit != curDisplayUnit)
                 {
-                    Components.Framework.Objects.Units newUnits = new Components.Framework.Objects.Units(Document);
+                    Catalyst.Components.Framework.Objects.Units newUnits = new Catalyst.Components.Framework.Objects.Units(Document);
                     newUnits.LengthDisplayUnit = newDisplayUnit;
 
-                    Components.Framework.Objects.Command cmd = base.Application.CommandManager.Commands[Names.Commands.SetDocumentUnitsCommand];
+                    Catalyst.Components.Framework.Objects.Command cmd = base.Application.CommandManager.Commands[Names.Commands.SetDocumentUnitsCommand];
                     cmd.ExecuteContext = newUnits;
                     cmd.Execute();
 
@@ -190,7 +190,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
             }
         }
 
-        private void SnapBar_UnitsChangeEvent(FreewayDocument freewayDoc, Components.Framework.Objects.Units oldUnits, Components.Framework.Objects.Units newUnits)
+        private void SnapBar_UnitsChangeEvent(FreewayDocument freewayDoc, Catalyst.Components.Framework.Objects.Units oldUnits, Catalyst.Components.Framework.Objects.Units newUnits)
         {
             // Handles only changes to this bar's own document, as the event is raised per
             // document.

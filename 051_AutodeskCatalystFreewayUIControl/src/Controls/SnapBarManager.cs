@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Display.Geometry;
-using Autodesk.Catalyst.Components.Display.Particles;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Components.Display.Attributes;
 using Autodesk.Catalyst.Components.OverlayControls.ScaleBar;

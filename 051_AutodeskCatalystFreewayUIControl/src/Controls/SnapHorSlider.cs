@@ -5,22 +5,22 @@ using Autodesk.Catalyst.Components.Controls.Objects;
 using Autodesk.Catalyst.Components.Core.Localization;
 using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Display.Attributes;
-using Autodesk.Catalyst.Components.Display.Geometry.Text;
+using static Autodesk.Catalyst.Components.Display.Geometry.Text;
 using Autodesk.Catalyst.Components.Display.Scene;
 using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Interfaces;
 using Autodesk.Catalyst.Components.Model.Objects;
-using Autodesk.Catalyst.Components.ACLink;
 using Autodesk.Catalyst.Components.OverlayControls.Controls;
 using Autodesk.Catalyst.Components.OverlayControls.ScaleBar;
 using Autodesk.Catalyst.Freeway.FreewayResources;
-using Autodesk.Catalyst.Freeway.PlugIns.Settings;
 using Autodesk.Catalyst.PlugIns.ACSupport;
 using Autodesk.Catalyst.Freeway.Components.Application;
+using Autodesk.Catalyst.Freeway.PlugIns.Settings;
 using Autodesk.Catalyst.Freeway.UI.Controls.Common.Commands;
 using Autodesk.Catalyst.Freeway.UI.Controls.Common.Plugin;
 using Attribute = Autodesk.Catalyst.Components.Display.Attributes.Attribute;
+using Node = Autodesk.Catalyst.Components.Display.Scene.Node;
 
 namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
 {

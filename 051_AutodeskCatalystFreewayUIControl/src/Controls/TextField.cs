@@ -1,7 +1,6 @@
 using ACDisplay = Autodesk.Catalyst.Components.Display;
 using CFAttributes = Autodesk.Catalyst.Components.Display.Attributes;
 using CCMath = Autodesk.Catalyst.Components.Core.Math;
-using CMAttributes = Autodesk.Catalyst.Components.Model.Attributes;
 using CMObjects = Autodesk.Catalyst.Components.Model.Objects;
 using CCUtilty = Autodesk.Catalyst.Components.Core.Utility;
 using CFObjects = Autodesk.Catalyst.Components.Framework.Objects;
@@ -16,8 +15,6 @@ using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Display.Geometry;
 using Autodesk.Catalyst.Components.Framework.Objects;
-using Autodesk.Catalyst.Components.Framework.Applications;
-using Autodesk.Catalyst.Components.Interfaces.Framework.PlugIn;
 
 namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
 {

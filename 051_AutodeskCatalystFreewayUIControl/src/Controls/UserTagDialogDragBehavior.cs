@@ -1,7 +1,6 @@
 namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
 {
     using Autodesk.Catalyst.Components.Core.Utility;
-    using Autodesk.Catalyst.Components.Framework.Core;
     using Autodesk.Catalyst.Components.Framework.Events;
     using Autodesk.Catalyst.Components.Framework.Objects;
 

@@ -3,11 +3,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Diagnostics.CodeAnalysis;
 using CCAppFramework = Autodesk.Catalyst.Components.Framework;
-using CCPlugIn = Autodesk.Catalyst.Components.Framework.PlugIn;
 using CCFramework = Autodesk.Catalyst.Components.Framework.Objects;
 using CCControls = Autodesk.Catalyst.Components.Controls;
 using CMModel = Autodesk.Catalyst.Components.Model;
-using CMSupport = Autodesk.Catalyst.Components.Model.Support;
 using CCMath = Autodesk.Catalyst.Components.Core.Math;
 using CCModel = Autodesk.Catalyst.Components.Model.Objects;
 

@@ -3,10 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-using Autodesk.Catalyst.Freeway.UI.Application.Utilities;
 using Autodesk.Catalyst.Freeway.FreewayResources;
-using Autodesk.Catalyst.Freeway.FreewayResources.IconLibraries;
-using Autodesk.Catalyst.Freeway.FreewayResources.Cursors;
 using Autodesk.Catalyst.Components.Framework.Objects;
 
 

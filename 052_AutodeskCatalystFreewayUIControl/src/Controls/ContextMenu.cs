@@ -2,6 +2,8 @@ using Autodesk.Catalyst.Components.Controls.Objects;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Components.OverlayControls.Controls;
+using Autodesk.Catalyst.Components.OverlayControls.Containers;
+using Autodesk.Catalyst.Components.OverlayControls.Windows;
 using Autodesk.Catalyst.Freeway.FreewayResources;
 using Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu.Controls;
 using Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu.Manager;

@@ -71,45 +71,45 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu.Manager
 
             // These split buttons are created up front under fixed names so they exist before any
             // menu refers to them.
-            RibbonControlSplitButton ctl = mControlContext.ControlDefinitions.CreateRibbonControlSplitButton(MarkingMenuNames.ContextMenuItemSketch, RibbonListButtonStyle.ImageAndText) as RibbonControlSplitButton;
+            RibbonControlSplitButton ctl = mControlContext.ControlDefinitions.CreateRibbonControlSplitButton(MarkingMenuNames.ContextMenuItemSketch, RibbonListButtonStyle.SplitButton) as RibbonControlSplitButton;
             ctl.Text = ContextMenuRes.IDS_Label_Sketch;
-            ctl.RibbonControlSize = RibbonControlSize.Popup;
+            ctl.RibbonControlSize = RibbonControlSize.Standard;
             ctl.IsSplit = true;
             ctl.ListStyle = RibbonSplitButtonListStyle.List;
 
-            ctl = mControlContext.ControlDefinitions.CreateRibbonControlSplitButton(MarkingMenuNames.ContextMenuItemFeatures, RibbonListButtonStyle.ImageAndText) as RibbonControlSplitButton;
+            ctl = mControlContext.ControlDefinitions.CreateRibbonControlSplitButton(MarkingMenuNames.ContextMenuItemFeatures, RibbonListButtonStyle.SplitButton) as RibbonControlSplitButton;
             ctl.Text = ContextMenuRes.IDS_Label_Features;
-            ctl.RibbonControlSize = RibbonControlSize.Popup;
+            ctl.RibbonControlSize = RibbonControlSize.Standard;
             ctl.IsSplit = true;
             ctl.ListStyle = RibbonSplitButtonListStyle.List;
             
-            ctl = mControlContext.ControlDefinitions.CreateRibbonControlSplitButton(MarkingMenuNames.ContextMenuItemPatterns, RibbonListButtonStyle.ImageAndText) as RibbonControlSplitButton;
+            ctl = mControlContext.ControlDefinitions.CreateRibbonControlSplitButton(MarkingMenuNames.ContextMenuItemPatterns, RibbonListButtonStyle.SplitButton) as RibbonControlSplitButton;
             ctl.Text = ContextMenuRes.IDS_Label_Patterns;
-            ctl.RibbonControlSize = RibbonControlSize.Popup;
+            ctl.RibbonControlSize = RibbonControlSize.Standard;
             ctl.IsSplit = true;
             ctl.ListStyle = RibbonSplitButtonListStyle.List;
 
-            ctl = mControlContext.ControlDefinitions.CreateRibbonControlSplitButton(MarkingMenuNames.ContextMenuItemConstructionFeatures, RibbonListButtonStyle.ImageAndText) as RibbonControlSplitButton;
+            ctl = mControlContext.ControlDefinitions.CreateRibbonControlSplitButton(MarkingMenuNames.ContextMenuItemConstructionFeatures, RibbonListButtonStyle.SplitButton) as RibbonControlSplitButton;
             ctl.Text = ContextMenuRes.IDS_Label_ConstructionFeatures;
-            ctl.RibbonControlSize = RibbonControlSize.Popup;
+            ctl.RibbonControlSize = RibbonControlSize.Standard;
             ctl.IsSplit = true;
             ctl.ListStyle = RibbonSplitButtonListStyle.List;
 
-            ctl = mControlContext.ControlDefinitions.CreateRibbonControlSplitButton(MarkingMenuNames.ContextMenuItemDimConstrain, RibbonListButtonStyle.ImageAndText) as RibbonControlSplitButton;
+            ctl = mControlContext.ControlDefinitions.CreateRibbonControlSplitButton(MarkingMenuNames.ContextMenuItemDimConstrain, RibbonListButtonStyle.SplitButton) as RibbonControlSplitButton;
             ctl.Text = ContextMenuRes.IDS_Label_DimConstrain;
-            ctl.RibbonControlSize = RibbonControlSize.Popup;
+            ctl.RibbonControlSize = RibbonControlSize.Standard;
             ctl.IsSplit = true;
             ctl.ListStyle = RibbonSplitButtonListStyle.List;
 
-            ctl = mControlContext.ControlDefinitions.CreateRibbonControlSplitButton(MarkingMenuNames.ContextMenuItemCircle, RibbonListButtonStyle.ImageAndText) as RibbonControlSplitButton;
+            ctl = mControlContext.ControlDefinitions.CreateRibbonControlSplitButton(MarkingMenuNames.ContextMenuItemCircle, RibbonListButtonStyle.SplitButton) as RibbonControlSplitButton;
             ctl.Text = ContextMenuRes.IDS_Label_Circle;
-            ctl.RibbonControlSize = RibbonControlSize.Popup;
+            ctl.RibbonControlSize = RibbonControlSize.Standard;
             ctl.IsSplit = true;
             ctl.ListStyle = RibbonSplitButtonListStyle.List;
 
-            ctl = mControlContext.ControlDefinitions.CreateRibbonControlSplitButton(MarkingMenuNames.ContextMenuItemRectangle, RibbonListButtonStyle.ImageAndText) as RibbonControlSplitButton;
+            ctl = mControlContext.ControlDefinitions.CreateRibbonControlSplitButton(MarkingMenuNames.ContextMenuItemRectangle, RibbonListButtonStyle.SplitButton) as RibbonControlSplitButton;
             ctl.Text = ContextMenuRes.IDS_Label_Rectangle;
-            ctl.RibbonControlSize = RibbonControlSize.Popup;
+            ctl.RibbonControlSize = RibbonControlSize.Standard;
             ctl.IsSplit = true;
             ctl.ListStyle = RibbonSplitButtonListStyle.List;
         }
@@ -692,7 +692,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu.Manager
                     {
                         // Preset menus are offered only in the 3D modelling environment; elsewhere
                         // the overflow list is left untouched.
-                        if (noSelectionBased && (mApplication as Components.Application.Objects.Application).EnvironmentManager.ActiveEnvironment == Components.Application.Objects.FreewayEnvironment.Modeling3D)
+                        if (noSelectionBased && (mApplication as Components.Application.Objects.Application).EnvironmentManager.ActiveEnvironment == Components.Application.Objects.FreewayEnvironment.ENVIRONMENT_3D)
                         {
                             FreewayDocument doc = (mApplication as Components.Application.Objects.Application).ActiveDocument as FreewayDocument;
                             FreewaySheet3D fwSheet3d = doc.ActiveModelSheet as FreewaySheet3D;
@@ -764,7 +764,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu.Manager
         private ModeEnum GetCurrentMode()
         {
             ModeEnum ret = ModeEnum.Modeling;
-            if((mApplication as Components.Application.Objects.Application).EnvironmentManager.ActiveEnvironment == Components.Application.Objects.FreewayEnvironment.Modeling3D)
+            if((mApplication as Components.Application.Objects.Application).EnvironmentManager.ActiveEnvironment == Components.Application.Objects.FreewayEnvironment.ENVIRONMENT_3D)
             {
                 FreewayDocument doc = (mApplication as Components.Application.Objects.Application).ActiveDocument as FreewayDocument;
                 FreewaySheet3D fwSheet3d = doc.ActiveModelSheet as FreewaySheet3D;

@@ -7,6 +7,7 @@ using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.OverlayControls;
 using Autodesk.Catalyst.Components.OverlayControls.Controls;
 using Autodesk.Catalyst.Components.OverlayControls.Windows;
+using Window = Autodesk.Catalyst.Components.Framework.Objects.Window;
 using Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu.Controls;
 using Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu.Plugin;
 

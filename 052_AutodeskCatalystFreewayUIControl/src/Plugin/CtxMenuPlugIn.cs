@@ -28,7 +28,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu.Plugin
             get { return Globals.UniqueIdentifier; }
         }
 
-        Components.Interfaces.Framework.PlugInFlags IPlugIn.Flags
+        Catalyst.Components.Interfaces.Framework.PlugInFlags IPlugIn.Flags
         {
             get { return PlugInFlags.Private; }
         }
@@ -40,7 +40,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu.Plugin
         void IPlugIn.OnActivate(IApplication application)
         {
             // Save a reference to the application
-            mApplication = application as Components.Framework.Objects.Application;
+            mApplication = application as Catalyst.Components.Framework.Objects.Application;
 
             // Create the UI manager
             mCtxMenuMgr = new CtxMenuManager(mApplication);
@@ -86,7 +86,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu.Plugin
         /// <summary>
         /// Null means this plug-in registers no type factories.
         /// </summary>
-        Components.Interfaces.Types.RegisteredTypeFactories IPlugIn.RegisteredTypeFactories
+        Catalyst.Components.Interfaces.Types.RegisteredTypeFactories IPlugIn.RegisteredTypeFactories
         {
             get { return null; }
         }
@@ -98,7 +98,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu.Plugin
         /// <summary>
         /// Null means the plug-in exposes no framework settings.
         /// </summary>
-        Components.Interfaces.Framework.IFrameworkSettings IPlugIn.Settings
+        Catalyst.Components.Interfaces.Framework.IFrameworkSettings IPlugIn.Settings
         {
             get { return null; }
         }

@@ -2,6 +2,7 @@ using Autodesk.Catalyst.Freeway.Properties;
 using System.Drawing;
 using Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu.Properties;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 namespace Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu.Plugin
 {

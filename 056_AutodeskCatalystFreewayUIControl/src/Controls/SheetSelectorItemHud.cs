@@ -449,11 +449,11 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.SheetDocSelector.Controls
                 // that was just switched to.
                 if (itemID == 0)
                 {
-                    (Application as Components.Application.Objects.Application).EnvironmentManager.ActiveEnvironment = FreewayEnvironment.Environment3D;
+                    (Application as Components.Application.Objects.Application).EnvironmentManager.ActiveEnvironment = FreewayEnvironment.ENVIRONMENT_3D;
                 }
                 else
                 {
-                    (Application as Components.Application.Objects.Application).EnvironmentManager.ActiveEnvironment = FreewayEnvironment.Environment2D;
+                    (Application as Components.Application.Objects.Application).EnvironmentManager.ActiveEnvironment = FreewayEnvironment.ENVIRONMENT_2D;
                 }
 
                 

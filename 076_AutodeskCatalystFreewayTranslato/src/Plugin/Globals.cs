@@ -1,7 +1,7 @@
 using System;
 using System.Reflection;
 
-using Autodesk.Catalyst.Components.Core.Utility.Configuration;
+using static Autodesk.Catalyst.Components.Core.Utility.Configuration;
 using Autodesk.Catalyst.Components.Core.Utility.Localization;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Components.Interfaces.Types;

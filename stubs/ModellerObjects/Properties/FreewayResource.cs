@@ -347,6 +347,16 @@ namespace Autodesk.Catalyst.Freeway.Properties
             get { return BlankIcon(16); }
         }
 
+        public static Icon IconOK
+        {
+            get { return BlankIcon(32); }
+        }
+
+        public static Icon IconCancel
+        {
+            get { return BlankIcon(32); }
+        }
+
         public static Bitmap IconCheckBoxChecked
         {
             get { return new Bitmap(16, 16); }
@@ -448,6 +458,71 @@ namespace Autodesk.Catalyst.Freeway.Properties
         }
 
         public static Bitmap IconWorkPoint16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap IconSDSelDocSmallDef
+        {
+            get { return new Bitmap(53, 70); }
+        }
+
+        public static Bitmap IconSDSelDocSmallHl
+        {
+            get { return new Bitmap(53, 70); }
+        }
+
+        public static Bitmap IconSDSelSheetBigRegion
+        {
+            get { return new Bitmap(100, 112); }
+        }
+
+        public static Bitmap IconSDSelSheetLayoutBigDef
+        {
+            get { return new Bitmap(100, 112); }
+        }
+
+        public static Bitmap IconSDSelSheetLayoutBigHl
+        {
+            get { return new Bitmap(100, 112); }
+        }
+
+        public static Bitmap IconSDSelSheetLayoutSmallDef
+        {
+            get { return new Bitmap(53, 70); }
+        }
+
+        public static Bitmap IconSDSelSheetLayoutSmallHl
+        {
+            get { return new Bitmap(53, 70); }
+        }
+
+        public static Bitmap IconSDSelSheetModelBigDef
+        {
+            get { return new Bitmap(100, 112); }
+        }
+
+        public static Bitmap IconSDSelSheetModelBigHl
+        {
+            get { return new Bitmap(100, 112); }
+        }
+
+        public static Bitmap IconSDSelSheetModelSmallDef
+        {
+            get { return new Bitmap(53, 70); }
+        }
+
+        public static Bitmap IconSDSelSheetModelSmallHl
+        {
+            get { return new Bitmap(53, 70); }
+        }
+
+        public static Bitmap IconSDSelSheetSmallRegion
+        {
+            get { return new Bitmap(53, 70); }
+        }
+
+        public static Bitmap GenericFolder
         {
             get { return new Bitmap(16, 16); }
         }

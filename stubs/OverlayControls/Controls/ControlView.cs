@@ -3,12 +3,71 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
+using Autodesk.Catalyst.Components.Framework.Objects;
 
 namespace Autodesk.Catalyst.Components.OverlayControls.Controls
 {
-    public class ControlView : IEnumerable<Control>
+    public class ControlView : Control, IEnumerable<Control>
     {
         private readonly List<Control> mControls = new List<Control>();
+
+        public ControlView()
+            : base(null)
+        {
+        }
+
+        /// <summary>A view of the display's controls, itself an item of the display.</summary>
+        public ControlView(HeadsUpDisplay headsUpDisplay)
+            : base(headsUpDisplay)
+        {
+        }
+
+        /// <summary>The columns and rows the view may hold.</summary>
+        public int MaximumTotalColumns { get; set; }
+
+        public int MaximumTotalRows { get; set; }
+
+        public void SetLocation(Point location)
+        {
+            Extents = new Rectangle(location, Extents.Size);
+        }
+
+        /// <summary>Moves the view and its controls by the offset.</summary>
+        public void Offset(Point offset)
+        {
+            Rectangle extents = Extents;
+            extents.Offset(offset);
+            Extents = extents;
+            foreach (Control control in mControls)
+            {
+                Rectangle controlExtents = control.Extents;
+                controlExtents.Offset(offset);
+                control.Extents = controlExtents;
+            }
+        }
+
+        /// <summary>Puts the control after the given one (at the end when that one is not in the view).</summary>
+        public void AddAfter(Control previous, Control control)
+        {
+            int index = mControls.IndexOf(previous);
+            mControls.Insert(index < 0 ? mControls.Count : index + 1, control);
+        }
+
+        /// <summary>The control at the point, or null.</summary>
+        public Control HitTest(Point point)
+        {
+            foreach (Control control in mControls)
+                if (control != null && control.ItemHitTest(point))
+                    return control;
+            return null;
+        }
+
+        public override void Draw(HeadsUpDisplayDrawContext context)
+        {
+            foreach (Control control in mControls)
+                if (control != null)
+                    control.Draw(context);
+        }
 
         public ControlViewLayout Layout { get; set; }
 

@@ -6,6 +6,8 @@ namespace Autodesk.Catalyst.Components.OverlayControls.Controls
         /// <summary>One control under the other.</summary>
         Vertical,
         /// <summary>Rows of controls of one size.</summary>
-        PackingUniform
+        PackingUniform,
+        /// <summary>One control under the other, each in its own row.</summary>
+        SimpleVerticalStack = Vertical
     }
 }

@@ -28,6 +28,8 @@ namespace Autodesk.Catalyst.Components.OverlayControls.Events
         public event MarkingMenuUpdateOverflowEventHandler OnUpdateOverflow;
 
         public event MarkingMenuItemSelectEventHandler OnItemSelected;
+        /// <summary>A marking menu is about to be shown (sender: the menu).</summary>
+        public event MarkingMenuEventHandler OnShowMarkingMenu;
 
         /// <summary>Asks the listeners whether a menu may show; true unless one refuses.</summary>
         public bool FireQueryMarkingMenuPermitted(MarkingMenuQueryContext context)

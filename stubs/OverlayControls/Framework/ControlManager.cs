@@ -70,5 +70,18 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         {
             return sManagers.GetValue(application, a => new ControlManager { mApplication = a });
         }
+        /// <summary>The control with the identifier, in any control context, or null.</summary>
+        public RibbonControl LookUpRibbonControlById(string uniqueIdentifier)
+        {
+            foreach (ControlContext context in mControlContexts)
+            {
+                foreach (RibbonControl control in context.ControlDefinitions.RibbonControls)
+                {
+                    if (control.UniqueIdentifier == uniqueIdentifier)
+                        return control;
+                }
+            }
+            return null;
+        }
     }
 }

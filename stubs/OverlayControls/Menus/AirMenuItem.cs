@@ -7,5 +7,8 @@ namespace Autodesk.Catalyst.Components.OverlayControls.Menus
         public bool IsCheckable { get; set; }
 
         public bool IsChecked { get; set; }
+
+        /// <summary>The item's identifier (a command's or a marking-menu item's name).</summary>
+        public string Id { get; set; }
     }
 }

@@ -10,5 +10,16 @@ namespace Autodesk.Catalyst.Components.OverlayControls.Menus
             : base(headsUpDisplay)
         {
         }
+
+        /// <summary>The colour of the item's area in the menu's regions image.</summary>
+        public System.Drawing.Color RegionColor { get; set; }
+
+        private Autodesk.Catalyst.Components.Controls.Objects.ToolTips mToolTips;
+
+        /// <summary>The tool tips shown over the item.</summary>
+        public Autodesk.Catalyst.Components.Controls.Objects.ToolTips ToolTips
+        {
+            get { return mToolTips ?? (mToolTips = new Autodesk.Catalyst.Components.Controls.Objects.ToolTips(UniqueIdentifier)); }
+        }
     }
 }

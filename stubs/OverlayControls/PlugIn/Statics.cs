@@ -9,5 +9,6 @@ namespace Autodesk.Catalyst.Components.OverlayControls.PlugIn
         public static Bitmap CloseDefault = new Bitmap(16, 16);
         public static Bitmap CloseHighlighted = new Bitmap(16, 16);
         public static Bitmap ContextMenuSeparatorWithoutTitle = new Bitmap(100, 3);
+        public static Bitmap IndirectSelectionFromChild = new Bitmap(16, 16);
     }
 }

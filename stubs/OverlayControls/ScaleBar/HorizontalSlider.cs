@@ -13,6 +13,15 @@ namespace Autodesk.Catalyst.Components.OverlayControls.ScaleBar
 
         public virtual double Value { get; set; }
 
+        /// <summary>How far the slider's value moves it across the bar (none for a horizontal slider).</summary>
+        public double DisplacementRatio { get; set; }
+
+        /// <summary>The slider's top-left corner on the window.</summary>
+        public System.Drawing.Point Position
+        {
+            get { return Bounds.Location; }
+        }
+
         /// <summary>The slider's place on the bar; the slider moves within it.</summary>
         protected new virtual System.Drawing.Rectangle Bounds
         {

@@ -12,5 +12,8 @@ namespace Autodesk.Catalyst.Components.OverlayControls.Windows
 
         /// <summary>Whether the background is at least the frame's default width.</summary>
         public bool UseDefaultWidth { get; set; }
+
+        /// <summary>The room kept between the background's edge and the window's content.</summary>
+        public Autodesk.Catalyst.Components.Framework.Objects.Margins Margins { get; set; }
     }
 }

@@ -7,5 +7,11 @@ namespace Autodesk.Catalyst.Components.OverlayControls.Windows
             : base(frame)
         {
         }
+
+        /// <summary>Taken as a frame window's banner, it is a banner of no size.</summary>
+        public static implicit operator FrameBanner(FrameBannerNone banner)
+        {
+            return banner == null ? null : new FrameBanner(banner.Frame);
+        }
     }
 }

@@ -5,6 +5,11 @@ namespace Autodesk.Catalyst.Components.OverlayControls.Windows
     {
         Default,
         None,
-        Centered
+        Centered,
+        // where a frame window's banner sits on its frame
+        HeaderTopLeft,
+        HeaderTopRight,
+        HeaderBottomLeft,
+        HeaderBottomRight
     }
 }

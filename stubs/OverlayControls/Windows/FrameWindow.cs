@@ -26,6 +26,16 @@ namespace Autodesk.Catalyst.Components.OverlayControls.Windows
 
         public FrameBackgroundOutline Background { get; set; }
 
+        /// <summary>The frame's part at the point (banner, then background), or null.</summary>
+        public HeadsUpDisplayItem HitTest(Point point)
+        {
+            if (Banner != null && Banner.ItemHitTest(point))
+                return Banner;
+            if (Background != null && Background.ItemHitTest(point))
+                return Background;
+            return null;
+        }
+
         public override void Draw(HeadsUpDisplayDrawContext context)
         {
             if (Background != null)

@@ -11,9 +11,10 @@ namespace Autodesk.Catalyst.Components.Core.Localization
 {
     public static class LanguageSetting
     {
-        public static IList<CultureInfo> SupportedLanguages
+        /// <summary>The languages shipped, each as "display name|locale name".</summary>
+        public static IList<string> SupportedLanguages
         {
-            get { return new[] { new CultureInfo("en-US") }; }
+            get { return new[] { new CultureInfo("en-US").NativeName + "|en-US" }; }
         }
 
         private static string KeyName(string internalName)
@@ -22,10 +23,11 @@ namespace Autodesk.Catalyst.Components.Core.Localization
         }
 
         /// <summary>Records the locale the running application uses.</summary>
-        public static void UpdateLocale(string locale)
+        public static bool UpdateLocale(string locale)
         {
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(KeyName(Utility.ApplicationInformation.Instance.InternalName)))
                 key.SetValue("Locale", locale);
+            return true;
         }
 
         /// <summary>The settings folder of the application in the recorded locale

@@ -84,5 +84,15 @@ namespace Autodesk.Catalyst.Components.Core.Math
         {
             orthoExtend(block);
         }
+
+        /// <summary>A copy of the block.</summary>
+        public BoundBlock3d(BoundBlock3d block)
+        {
+            basePoint = block.basePoint;
+            direction1 = block.direction1;
+            direction2 = block.direction2;
+            direction3 = block.direction3;
+            mEmpty = block.mEmpty;
+        }
 }
 }

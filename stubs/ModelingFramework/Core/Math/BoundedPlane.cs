@@ -66,5 +66,41 @@ namespace Autodesk.Catalyst.Components.Core.Math
             moved.point4 = matrix * point4;
             return moved;
         }
+
+        /// <summary>A unit patch at the point, at right angles to the normal.</summary>
+        public BoundedPlane(Point3d pointOnPlane, Vector3d normal)
+        {
+            this.pointOnPlane = pointOnPlane;
+            directionU = normal.perpVector().normal();
+            directionV = normal.normal().crossProduct(directionU);
+        }
+
+        /// <summary>The unit normal, U x V.</summary>
+        public Vector3d normal
+        {
+            get { return directionU.crossProduct(directionV).normal(); }
+        }
+
+        /// <summary>The middle of the patch.</summary>
+        public Point3d Center
+        {
+            get { return pointOnPlane + (directionU + directionV) * 0.5; }
+        }
+
+        /// <summary>The patch moved the distance along its normal.</summary>
+        public Entity3d translateBy(double distance)
+        {
+            return translateBy(normal * distance);
+        }
+
+        public bool isParallelTo(BoundedPlane other, Tol tol)
+        {
+            return normal.crossProduct(other.normal).length() <= tol.equalVector;
+        }
+
+        protected override Entity3d TransformedBy(Matrix3d matrix)
+        {
+            return transformBy(matrix);
+        }
     }
 }

@@ -50,7 +50,7 @@ namespace Autodesk.Catalyst.Components.Core.Math
         }
 
         /// <summary>True for a full circle (the sweep is a whole turn).</summary>
-        public bool isClosed()
+        public override bool isClosed()
         {
             return endAng - startAng >= 2 * System.Math.PI - Tol.defaultTol.equalVector;
         }
@@ -70,6 +70,52 @@ namespace Autodesk.Catalyst.Components.Core.Math
             {
                 yield return center + r.rotateBy(startAng + sweep * i / 360, n) * radius;
             }
+        }
+    
+        /// <summary>The full circle of the radius about center, normal to normal.</summary>
+        public CircArc3d(Point3d center, Vector3d normal, double radius)
+            : this(center, normal, normal.perpVector(), radius, 0, 2 * System.Math.PI)
+        {
+        }
+
+        public CircArc3d(CircArc3d arc)
+            : this(arc.center, arc.normal, arc.refVec, arc.radius, arc.startAng, arc.endAng)
+        {
+        }
+
+        /// <summary>The arc from startPoint through pnt to endPoint.</summary>
+        public CircArc3d(Point3d startPoint, Point3d pnt, Point3d endPoint)
+            : this(startPoint, Vector3d.kAxisZ, Vector3d.kAxisX, 0, 0, 0)
+        {
+            Vector3d a = pnt - startPoint, b = endPoint - startPoint;
+            Vector3d n = a.crossProduct(b);
+            double nn = n.dotProduct(n);
+            // circumcentre of the three points
+            Vector3d toCenter = (b.crossProduct(n) * a.dotProduct(a) + n.crossProduct(a) * b.dotProduct(b)) / (2 * nn);
+            center = startPoint + toCenter;
+            normal = n.normal();
+            radius = toCenter.length();
+            refVec = (startPoint - center).normal();
+            startAng = 0;
+            endAng = Vector3d.getAngleBetweenVectors(refVec, endPoint - center, normal);
+            if (endAng <= 0)
+                endAng += 2 * System.Math.PI;
+        }
+
+        /// <summary>The angle of the point's foot on the circle, from the reference vector.</summary>
+        public override double paramOf(Point3d point)
+        {
+            double angle = Vector3d.getAngleBetweenVectors(refVec, point - center, normal);
+            while (angle < startAng - Tol.defaultTol.equalVector)
+                angle += 2 * System.Math.PI;
+            while (angle > startAng + 2 * System.Math.PI)
+                angle -= 2 * System.Math.PI;
+            return angle;
+        }
+
+        protected override Entity3d TransformedBy(Matrix3d matrix)
+        {
+            return transformBy(matrix);
         }
     }
 }

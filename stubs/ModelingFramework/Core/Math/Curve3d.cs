@@ -47,5 +47,91 @@ namespace Autodesk.Catalyst.Components.Core.Math
 
         /// <summary>Points along the curve, close enough together to bound it.</summary>
         protected abstract System.Collections.Generic.IEnumerable<Point3d> SamplePoints();
+    
+        /// <summary>The parameter of the curve's point nearest to the point (sampled over the interval, then refined).</summary>
+        public virtual double paramOf(Point3d point)
+        {
+            Interval range = interval;
+            double lo = range.lower, hi = range.upper, step = (hi - lo) / 360, best = lo;
+            for (int i = 1; i <= 360; i++)
+            {
+                if (evalPoint(lo + step * i).distanceTo(point) < evalPoint(best).distanceTo(point))
+                    best = lo + step * i;
+            }
+            double a = System.Math.Max(lo, best - step), b = System.Math.Min(hi, best + step);
+            for (int i = 0; i < 100 && b - a > 1.0e-12; i++)
+            {
+                double m1 = a + (b - a) / 3, m2 = b - (b - a) / 3;
+                if (evalPoint(m1).distanceTo(point) < evalPoint(m2).distanceTo(point)) b = m2; else a = m1;
+            }
+            return (a + b) / 2;
+        }
+
+        /// <summary>The curve's point nearest to the point.</summary>
+        public virtual Point3d closestPointTo(Point3d point)
+        {
+            return evalPoint(paramOf(point));
+        }
+
+        public double distanceTo(Point3d point)
+        {
+            return closestPointTo(point).distanceTo(point);
+        }
+
+        /// <summary>True when the point lies on the curve at the default tolerance.</summary>
+        public virtual bool isOn(Point3d point)
+        {
+            return distanceTo(point) <= Tol.defaultTol.equalPoint * 1.0e4;
+        }
+
+        /// <summary>True when the curve ends where it starts.</summary>
+        public virtual bool isClosed()
+        {
+            Point3d start = Point3d.kOrigin, end = Point3d.kOrigin;
+            return hasStartPoint(ref start) && hasEndPoint(ref end) && start.isEqualTo(end, Tol.defaultTol);
+        }
+
+        /// <summary>A copy of the curve turned by angle about the axis through center.</summary>
+        public Curve3d rotateBy(double angle, Vector3d axis, Point3d center)
+        {
+            Matrix3d m = new Matrix3d(true);
+            m.setRotation(center, axis, angle);
+            if (this is CircArc3d) return ((CircArc3d)this).transformBy(m);
+            if (this is EllipArc3d) return ((EllipArc3d)this).transformBy(m);
+            if (this is NurbCurve3d) return ((NurbCurve3d)this).transformBy(m);
+            if (this is LineSeg3d) return ((LineSeg3d)this).transformBy(m);
+            if (this is Line3d) return ((Line3d)this).transformBy(m);
+            return this;
+        }
+
+        /// <summary>True for a straight curve, giving the line it lies on.</summary>
+        public bool isLinear(out Line3d line)
+        {
+            LinearEnt3d linear = this as LinearEnt3d;
+            line = linear == null ? null : new Line3d(linear.Origin, linear.Direction);
+            return linear != null;
+        }
+
+        /// <summary>The point at the parameter and its first numDeriv derivatives (by central differences).</summary>
+        public Point3d evalPoint(double param, int numDeriv, out System.Collections.Generic.List<Vector3d> derivatives)
+        {
+            derivatives = new System.Collections.Generic.List<Vector3d>();
+            Interval range = interval;
+            double h = range.boundedBelow && range.boundedAbove ? System.Math.Max((range.upper - range.lower) * 1.0e-6, 1.0e-9) : 1.0e-6;
+            for (int order = 1; order <= numDeriv; order++)
+            {
+                Vector3d d = order == 1
+                    ? (evalPoint(param + h) - evalPoint(param - h)) / (2 * h)
+                    : ((evalPoint(param + h) - evalPoint(param)) - (evalPoint(param) - evalPoint(param - h))) / (h * h);
+                derivatives.Add(d);
+            }
+            return evalPoint(param);
+        }
+    
+        /// <summary>True when the point lies on the curve within the tolerance.</summary>
+        public bool isOn(Point3d point, Tol tol)
+        {
+            return distanceTo(point) <= tol.equalPoint;
+        }
     }
 }

@@ -43,5 +43,10 @@ namespace Autodesk.Catalyst.Components.Core.Math
         {
             return mParams2[index];
         }
+    
+        /// <summary>The intersections are worked out when the pair is given; nothing is left to do.</summary>
+        public void doIntersection()
+        {
+        }
     }
 }

@@ -70,5 +70,66 @@ namespace Autodesk.Catalyst.Components.Core.Math
                 yield return evalPoint(startAngParam + (endAngParam - startAngParam) * i / 360);
             }
         }
+    
+        /// <summary>The full ellipse.</summary>
+        public EllipArc3d(Point3d center, Vector3d majorAxis, Vector3d minorAxis)
+            : this(center, majorAxis, minorAxis, 0, 2 * System.Math.PI)
+        {
+        }
+
+        public EllipArc3d(EllipArc3d arc)
+            : this(arc.center, arc.majorAxis, arc.minorAxis, arc.startAngParam, arc.endAngParam)
+        {
+        }
+
+        public Vector3d majorAxisDir
+        {
+            get { return majorAxis.normal(); }
+        }
+
+        public double majorAxisLen
+        {
+            get { return majorAxis.length(); }
+        }
+
+        public double minorAxisLen
+        {
+            get { return minorAxis.length(); }
+        }
+
+        /// <summary>True for a whole ellipse.</summary>
+        public override bool isClosed()
+        {
+            return endAngParam - startAngParam >= 2 * System.Math.PI - Tol.defaultTol.equalVector;
+        }
+
+        /// <summary>True when the angle parameter lies within the arc.</summary>
+        public bool isOn(double angParam)
+        {
+            double a = angParam;
+            while (a < startAngParam - Tol.defaultTol.equalVector)
+                a += 2 * System.Math.PI;
+            while (a > startAngParam + 2 * System.Math.PI)
+                a -= 2 * System.Math.PI;
+            return a <= endAngParam + Tol.defaultTol.equalVector;
+        }
+
+        public EllipArc3d transformBy(Matrix3d matrix)
+        {
+            return new EllipArc3d(matrix * center, matrix * majorAxis, matrix * minorAxis, startAngParam, endAngParam);
+        }
+
+        protected override Entity3d TransformedBy(Matrix3d matrix)
+        {
+            return transformBy(matrix);
+        }
+    
+        /// <summary>The angle parameter of the point on the ellipse center + major cos t + minor sin t.</summary>
+        public static double decomposePointIntoAngParam(Point3d center, Vector3d majorAxis, Vector3d minorAxis, Point3d point)
+        {
+            Vector3d d = point - center;
+            double angle = System.Math.Atan2(d.dotProduct(minorAxis) / minorAxis.lengthSqrd(), d.dotProduct(majorAxis) / majorAxis.lengthSqrd());
+            return angle < 0 ? angle + 2 * System.Math.PI : angle;
+        }
     }
 }

@@ -19,5 +19,24 @@ namespace Autodesk.Catalyst.Components.Core.Math
         {
             return (double[])mKnots.Clone();
         }
+    
+        public int Count
+        {
+            get { return mKnots.Length; }
+        }
+
+        /// <summary>How many times the knot at the index repeats from there on.</summary>
+        public int multiplicityAt(int index)
+        {
+            int m = 1;
+            while (index + m < mKnots.Length && System.Math.Abs(mKnots[index + m] - mKnots[index]) <= 1.0e-12)
+                m++;
+            return m;
+        }
+    
+        public double this[int index]
+        {
+            get { return mKnots[index]; }
+        }
     }
 }

@@ -37,5 +37,16 @@ namespace Autodesk.Catalyst.Components.Core.Math
         {
             yield return pointOnLine;
         }
+
+        /// <summary>The line through the two points, its direction from the first to the second.</summary>
+        public Line3d(Point3d point1, Point3d point2)
+            : this(point1, point2 - point1)
+        {
+        }
+
+        protected override Entity3d TransformedBy(Matrix3d matrix)
+        {
+            return transformBy(matrix);
+        }
     }
 }

@@ -62,5 +62,19 @@ namespace Autodesk.Catalyst.Components.Core.Math
             yield return start;
             yield return end;
         }
+
+        protected override Entity3d TransformedBy(Matrix3d matrix)
+        {
+            return transformBy(matrix);
+        }
+    
+        /// <summary>True when the other line lies on this segment's line.</summary>
+        public bool isColinearTo(LinearEnt3d line, Tol tol)
+        {
+            Vector3d d = direction;
+            Point3d onLine = Point3d.kOrigin;
+            return line.Direction.crossProduct(d).length() <= tol.equalVector * d.length() * line.Direction.length()
+                && new Line3d(start, d).closestPointTo(line.Origin).distanceTo(line.Origin) <= tol.equalPoint;
+        }
     }
 }

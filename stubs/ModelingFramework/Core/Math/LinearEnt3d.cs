@@ -51,12 +51,12 @@ namespace Autodesk.Catalyst.Components.Core.Math
         }
 
         /// <summary>True when the point lies on the line (on the segment, for a segment).</summary>
-        public bool isOn(Point3d point)
+        public override bool isOn(Point3d point)
         {
             return closestPointTo(point).distanceTo(point) <= Tol.defaultTol.equalPoint;
         }
 
-        public Point3d closestPointTo(Point3d point)
+        public override Point3d closestPointTo(Point3d point)
         {
             return closestPointTo(point, Tol.defaultTol);
         }
@@ -105,7 +105,7 @@ namespace Autodesk.Catalyst.Components.Core.Math
         }
 
         /// <summary>The parameter of the point's projection onto the line.</summary>
-        public double paramOf(Point3d point)
+        public override double paramOf(Point3d point)
         {
             Vector3d d = Direction;
             return d.dotProduct(point - Origin) / d.dotProduct(d);

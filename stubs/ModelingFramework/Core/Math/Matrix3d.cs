@@ -239,5 +239,20 @@ namespace Autodesk.Catalyst.Components.Core.Math
                                 e[4] * v.x + e[5] * v.y + e[6] * v.z,
                                 e[8] * v.x + e[9] * v.y + e[10] * v.z);
         }
+    
+        public Matrix3d GetInverse()
+        {
+            return invert();
+        }
+    
+        public static Point3f operator *(Matrix3d m, Point3f p)
+        {
+            return (Point3f)(m * (Point3d)p);
+        }
+
+        public static Vector3f operator *(Matrix3d m, Vector3f v)
+        {
+            return (Vector3f)(m * (Vector3d)v);
+        }
     }
 }

@@ -80,5 +80,28 @@ namespace Autodesk.Catalyst.Components.Core.Math
         {
             return controlPoints;
         }
+    
+        /// <summary>The degree-1 curve of the segment.</summary>
+        public NurbCurve3d(LineSeg3d line)
+            : this(1, new KnotVector(new double[] { 0, 0, 1, 1 }), new List<Point3d> { line.start, line.end }, null, false)
+        {
+        }
+
+        public NurbCurve3d(NurbCurve3d curve)
+            : this(curve.degree, new KnotVector(curve.knots.ToArray()), new List<Point3d>(curve.controlPoints),
+                   curve.weights == null ? null : new List<double>(curve.weights), curve.isPeriodic)
+        {
+        }
+
+        public NurbCurve3d transformBy(Matrix3d matrix)
+        {
+            return new NurbCurve3d(degree, new KnotVector(knots.ToArray()), controlPoints.ConvertAll(p => matrix * p),
+                                   weights == null ? null : new List<double>(weights), isPeriodic);
+        }
+
+        protected override Entity3d TransformedBy(Matrix3d matrix)
+        {
+            return transformBy(matrix);
+        }
     }
 }

@@ -1,10 +1,8 @@
 // Stand-in for the modelling framework's math library: an unbounded plane.
 namespace Autodesk.Catalyst.Components.Core.Math
 {
-    public class Plane : Surface
+    public class Plane : PlanarEnt
     {
-        public Point3d pointOnPlane;
-        public Vector3d normal;
         private Vector3d? mDirectionU;
         private Vector3d? mDirectionV;
 
@@ -121,5 +119,27 @@ namespace Autodesk.Catalyst.Components.Core.Math
             if (mDirectionV.HasValue)
                 mDirectionV = -mDirectionV.Value;
         }
-}
+
+        /// <summary>The XY plane through the origin.</summary>
+        public Plane()
+            : this(Point3d.kOrigin, Vector3d.kAxisZ)
+        {
+        }
+
+        protected override Entity3d TransformedBy(Matrix3d matrix)
+        {
+            return matrix * this;
+        }
+
+
+        public bool isCoplanarTo(Plane plane, Tol tol)
+        {
+            return isParallelTo(plane, tol) && System.Math.Abs(signedDistanceTo(plane.pointOnPlane)) <= tol.equalPoint;
+        }
+
+        public Plane transformBy(Matrix3d matrix)
+        {
+            return matrix * this;
+        }
+    }
 }

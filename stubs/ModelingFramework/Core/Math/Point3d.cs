@@ -96,5 +96,11 @@ namespace Autodesk.Catalyst.Components.Core.Math
                 else z = value;
             }
         }
+
+        /// <summary>The point scaled by the factor about the centre.</summary>
+        public Point3d scaleBy(double factor, Point3d center)
+        {
+            return center + (this - center) * factor;
+        }
     }
 }

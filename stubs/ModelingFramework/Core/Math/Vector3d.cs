@@ -172,5 +172,36 @@ namespace Autodesk.Catalyst.Components.Core.Math
         {
             return new Vector3d(a.x / s, a.y / s, a.z / s);
         }
+
+        /// <summary>The vector from the first point to the second.</summary>
+        public Vector3d(Point3d from, Point3d to)
+        {
+            x = to.x - from.x;
+            y = to.y - from.y;
+            z = to.z - from.z;
+        }
+
+        /// <summary>The angle from this vector to the other, counter-clockwise about refVec.</summary>
+        public double angleTo(Vector3d vec, Vector3d refVec)
+        {
+            double angle = getAngleBetweenVectors(this, vec, refVec);
+            return angle < 0 ? angle + 2 * System.Math.PI : angle;
+        }
+
+        public bool isParallelTo(Vector3d vec, Tol tol)
+        {
+            return crossProduct(vec).length() <= tol.equalVector * length() * vec.length();
+        }
+
+        public bool isColinearTo(Vector3d vec, Tol tol)
+        {
+            return isParallelTo(vec, tol);
+        }
+    
+        /// <summary>The angle between the two vectors, 0 to pi.</summary>
+        public double angleTo(Vector3d vec)
+        {
+            return System.Math.Atan2(crossProduct(vec).length(), dotProduct(vec));
+        }
     }
 }

@@ -9,5 +9,15 @@ namespace Autodesk.Catalyst.Components.Core.Utility
         {
             return new Font(typeface ?? FontFamily.GenericSansSerif.Name, size, FontStyle.Regular, unit);
         }
+
+        public static Font CreateFont(string typeface, float size, FontStyle style, GraphicsUnit unit, byte gdiCharSet)
+        {
+            return new Font(typeface ?? FontFamily.GenericSansSerif.Name, size, style, unit, gdiCharSet);
+        }
+
+        public static Font CreateFont(string typeface, float size, FontStyle style)
+        {
+            return new Font(typeface ?? FontFamily.GenericSansSerif.Name, size, style);
+        }
     }
 }

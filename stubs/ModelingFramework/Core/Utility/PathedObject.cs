@@ -56,6 +56,18 @@ namespace Autodesk.Catalyst.Components.Core.Utility
         }
 
         /// <summary>The objects of the path, outermost first.</summary>
+        public object[] ToObjectArray()
+        {
+            return ToArray();
+        }
+
+        /// <summary>The objects of the path, outermost first.</summary>
+        public List<object> ObjectPath
+        {
+            get { return new List<object>(mPath); }
+        }
+
+        /// <summary>The objects of the path, outermost first.</summary>
         public IEnumerator<object> GetEnumerator()
         {
             return mPath.GetEnumerator();

@@ -24,6 +24,12 @@ namespace Autodesk.Catalyst.Components.Core.Utility
             get { return mPaths.Count; }
         }
 
+        /// <summary>The path at the index, in the order the paths were added.</summary>
+        public PathedObject this[int index]
+        {
+            get { return mPaths[index]; }
+        }
+
         public void Add(PathedObject path)
         {
             if (!mPaths.Contains(path))

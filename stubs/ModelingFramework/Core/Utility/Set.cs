@@ -10,5 +10,32 @@ namespace Autodesk.Catalyst.Components.Core.Utility
         {
             ExceptWith(other);
         }
+
+        /// <summary>The element at the position, in the order the elements were added.</summary>
+        public T GetAt(int index)
+        {
+            int i = 0;
+            foreach (T element in this)
+            {
+                if (i == index)
+                    return element;
+                i++;
+            }
+            throw new System.ArgumentOutOfRangeException("index");
+        }
+
+        public T this[int index]
+        {
+            get { return GetAt(index); }
+        }
+
+        /// <summary>A new set of the elements of both sets.</summary>
+        public Set<T> union(Set<T> other)
+        {
+            Set<T> result = new Set<T>();
+            result.UnionWith(this);
+            result.UnionWith(other);
+            return result;
+        }
     }
 }

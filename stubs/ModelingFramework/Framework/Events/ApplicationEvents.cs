@@ -14,6 +14,14 @@ namespace Autodesk.Catalyst.Components.Framework.Events
         public event ApplicationEventContextHandler OnEnvironmentChanged;
         public event ApplicationEventProcessCommandLineContextHandler OnApplicationEventProcessCommandLine;
         public event ApplicationEventSettingChangedHandler OnApplicationEventSettingsChanged;
+        public event Action<Autodesk.Catalyst.Components.Framework.Objects.BrowserClipboardQueryContext> OnClipboardPastePermitted;
+
+        /// <summary>Asks the listeners whether the clipboard may be pasted (a listener sets IsPermitted).</summary>
+        public void FireClipboardPastePermitted(Autodesk.Catalyst.Components.Framework.Objects.BrowserClipboardQueryContext context)
+        {
+            if (OnClipboardPastePermitted != null)
+                OnClipboardPastePermitted(context);
+        }
 
         /// <summary>The application has started: its plug-ins, menus and command line are in place.</summary>
         public void FireReady(ApplicationEventContext context)

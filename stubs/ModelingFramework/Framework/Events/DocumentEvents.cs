@@ -12,6 +12,8 @@ namespace Autodesk.Catalyst.Components.Framework.Events
         public event DocumentEventContextHandler OnDocumentEventStartDefaultCommand;
         public event DocumentEventContextHandler OnDocumentEventDeactivated;
         public event DocumentEventContextHandler OnDocumentEventDropped;
+        /// <summary>A file was translated into documents (opened or replacing a document).</summary>
+        public event DocumentTranslationContextHandler OnDocumentEventFileTranslation;
 
         public void FireDocumentOpened(DocumentOpenEventContext context)
         {

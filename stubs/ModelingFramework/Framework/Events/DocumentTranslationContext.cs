@@ -11,5 +11,8 @@ namespace Autodesk.Catalyst.Components.Framework.Events
         }
 
         public System.Collections.Generic.List<object> Documents { get; set; }
+
+        /// <summary>The options the translation ran with (its operation: open or replace).</summary>
+        public Autodesk.Catalyst.Components.Interfaces.Framework.TranslatorOptions Options { get; set; }
     }
 }

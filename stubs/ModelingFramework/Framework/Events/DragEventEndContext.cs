@@ -6,6 +6,9 @@ namespace Autodesk.Catalyst.Components.Framework.Events
 {
     public class DragEventEndContext : DragEventContext
     {
+        /// <summary>Whether the selection is emptied after the drag (on unless a listener turns it off).</summary>
+        public bool ClearAfterDrag { get; set; } = true;
+
         public DragEventEndContext(Application application, Document document, Selection selection, MouseEventContext mouseEventContext)
             : base(application, document, selection, mouseEventContext)
         {

@@ -17,5 +17,8 @@ namespace Autodesk.Catalyst.Components.Framework.Events
         public object Sender { get; private set; }
 
         public KeyEventArgs KeyEventArgs { get; private set; }
+
+        /// <summary>Whether a listener has taken the key.</summary>
+        public bool Handled { get; set; }
     }
 }

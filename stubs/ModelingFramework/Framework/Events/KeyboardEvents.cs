@@ -16,6 +16,15 @@ namespace Autodesk.Catalyst.Components.Framework.Events
 
         public event KeyboardPressEventContextHandler OnKeyboardEventKeyPress;
 
+        /// <summary>A key went down in a document's window.</summary>
+        public event KeyboardEventContextHandler OnKeyboardEventKeyDown;
+
+        public void FireKeyDown(KeyboardEventContext context)
+        {
+            if (Enabled && OnKeyboardEventKeyDown != null)
+                OnKeyboardEventKeyDown(context);
+        }
+
         protected override void OnEnabled()
         {
         }

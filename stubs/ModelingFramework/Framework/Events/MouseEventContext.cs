@@ -18,6 +18,9 @@ namespace Autodesk.Catalyst.Components.Framework.Events
 
         public MouseEventArgs MouseEventArgs { get; private set; }
 
+        /// <summary>Where the pointer was on the screen.</summary>
+        public System.Drawing.Point ScreenCursorPosition { get; set; }
+
         public bool Handled { get; set; }
     }
 }

@@ -9,6 +9,7 @@ namespace Autodesk.Catalyst.Components.Framework.Events
         private MouseEventContextHandler mMove;
         private MouseEventContextHandler mHoverBegin;
         private MouseEventContextHandler mClick;
+        private MouseEventContextHandler mDown;
 
         public MouseEvents(Application application)
             : base(application)
@@ -38,6 +39,18 @@ namespace Autodesk.Catalyst.Components.Framework.Events
             remove { mClick = (MouseEventContextHandler)DecrementListeners(mClick, value); }
         }
 
+        public event MouseEventContextHandler OnMouseEventDown
+        {
+            add { mDown = (MouseEventContextHandler)IncrementListeners(mDown, value); }
+            remove { mDown = (MouseEventContextHandler)DecrementListeners(mDown, value); }
+        }
+
+        public void FireDown(MouseEventContext context)
+        {
+            if (mDown != null && Enabled)
+                mDown(context);
+        }
+
         public void FireMove(MouseEventContext context)
         {
             if (mMove != null && Enabled)
@@ -54,6 +67,62 @@ namespace Autodesk.Catalyst.Components.Framework.Events
         {
             if (mClick != null && Enabled)
                 mClick(context);
+        }
+
+        private MouseEventContextHandler mUp;
+
+        public event MouseEventContextHandler OnMouseEventUp
+        {
+            add { mUp = (MouseEventContextHandler)IncrementListeners(mUp, value); }
+            remove { mUp = (MouseEventContextHandler)DecrementListeners(mUp, value); }
+        }
+
+        public void FireUp(MouseEventContext context)
+        {
+            if (mUp != null && Enabled)
+                mUp(context);
+        }
+
+        private MouseEventContextHandler mDoubleClick;
+
+        public event MouseEventContextHandler OnMouseEventDoubleClick
+        {
+            add { mDoubleClick = (MouseEventContextHandler)IncrementListeners(mDoubleClick, value); }
+            remove { mDoubleClick = (MouseEventContextHandler)DecrementListeners(mDoubleClick, value); }
+        }
+
+        public void FireDoubleClick(MouseEventContext context)
+        {
+            if (mDoubleClick != null && Enabled)
+                mDoubleClick(context);
+        }
+
+        private MouseEventContextHandler mHoverEnd;
+
+        public event MouseEventContextHandler OnMouseEventHoverEnd
+        {
+            add { mHoverEnd = (MouseEventContextHandler)IncrementListeners(mHoverEnd, value); }
+            remove { mHoverEnd = (MouseEventContextHandler)DecrementListeners(mHoverEnd, value); }
+        }
+
+        public void FireHoverEnd(MouseEventContext context)
+        {
+            if (mHoverEnd != null && Enabled)
+                mHoverEnd(context);
+        }
+
+        private MouseEventContextHandler mWheel;
+
+        public event MouseEventContextHandler OnMouseEventWheel
+        {
+            add { mWheel = (MouseEventContextHandler)IncrementListeners(mWheel, value); }
+            remove { mWheel = (MouseEventContextHandler)DecrementListeners(mWheel, value); }
+        }
+
+        public void FireWheel(MouseEventContext context)
+        {
+            if (mWheel != null && Enabled)
+                mWheel(context);
         }
 
         protected override void OnEnabled()

@@ -270,12 +270,19 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             List<IPlugIn> loaded = new List<IPlugIn>();
             foreach (System.IO.FileInfo file in files)
                 loaded.AddRange(LoadPlugIns(file));
+            // Plug-ins flagged AutoCreateCommands have their commands made as they load; the others
+            // just before the user interface, which refers to them.
             foreach (IPlugIn plugIn in loaded)
-                plugIn.OnCreateCommands();
+                if ((plugIn.Flags & PlugInFlags.AutoCreateCommands) != 0)
+                    plugIn.OnCreateCommands();
+            foreach (IPlugIn plugIn in loaded)
+                if ((plugIn.Flags & PlugInFlags.AutoCreateCommands) == 0)
+                    plugIn.OnCreateCommands();
+
+            // The application menu comes first: plug-ins put their items under its entries.
+            BuildApplicationMenu();
             foreach (IPlugIn plugIn in loaded)
                 plugIn.OnCreateUI();
-
-            BuildApplicationMenu();
             BuildQuickAccessToolBar();
             PostInitialize();
 

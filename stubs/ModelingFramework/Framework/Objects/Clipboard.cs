@@ -15,5 +15,8 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         public virtual void Clear()
         {
         }
+    
+        /// <summary>Whether the objects held were cut rather than copied.</summary>
+        public bool IsCut { get; set; }
     }
 }

@@ -27,6 +27,14 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         /// <summary>A suspended command is not run from the user interface.</summary>
         public bool Suspended { get; set; }
 
+        /// <summary>Whether the command's button shows pressed.</summary>
+        public bool Pressed { get; set; }
+
+        /// <summary>Brings the command's controls up to date (the host calls it when its state changes).</summary>
+        public virtual void OnUpdateUI()
+        {
+        }
+
         /// <summary>Whether the command can run now; a command says when it cannot.</summary>
         public virtual bool Enabled
         {

@@ -18,17 +18,32 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             mResources = new DocumentResources(this);
         }
 
+        private Units mUnits;
+
+        /// <summary>The units the document shows its values in.</summary>
+        public Units Units
+        {
+            get { return mUnits ?? (mUnits = new Units(this)); }
+            set { mUnits = value; }
+        }
+
         public RenderingStyleHandles RenderingStyleHandles
         {
             get { return mRenderingStyleHandles; }
         }
 
-        private readonly SelectionSet mSelectionSet = new SelectionSet();
+        private SelectionSet mSelectionSet;
 
         /// <summary>The objects selected in the document.</summary>
         public SelectionSet SelectionSet
         {
-            get { return mSelectionSet; }
+            get { return mSelectionSet ?? (mSelectionSet = CreateSelectionSet()); }
+        }
+
+        /// <summary>The document's kind of selection set (an application's document may have its own).</summary>
+        protected virtual SelectionSet CreateSelectionSet()
+        {
+            return new SelectionSet();
         }
 
         /// <summary>Whether the document is being closed.</summary>
@@ -134,6 +149,14 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         /// <summary>The sheet the document's window shows.</summary>
         public virtual Sheet ActiveSheet { get; set; }
 
+        private readonly System.Collections.Generic.List<Sheet> mSheets = new System.Collections.Generic.List<Sheet>();
+
+        /// <summary>The document's sheets.</summary>
+        public System.Collections.Generic.List<Sheet> Sheets
+        {
+            get { return mSheets; }
+        }
+
         /// <summary>Names the document after a file (its name without folder and extension).</summary>
         public void SetDisplayNameFromFileName(string fileName)
         {
@@ -157,6 +180,12 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         {
             if (DefaultWindow != null)
                 DefaultWindow.Draw();
+        }
+    
+        /// <summary>Readies a new document once its contents are in; the stand-in has nothing to link, so it is left clean.</summary>
+        public virtual void InitializeNew(bool showDefaults)
+        {
+            Dirty = false;
         }
     }
 }

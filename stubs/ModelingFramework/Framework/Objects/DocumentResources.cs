@@ -30,6 +30,24 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             return resource;
         }
 
+        /// <summary>Adds the image file to the resources; the resource has no image when the file can't be read.</summary>
+        public ResourceImage AddImage(string filename)
+        {
+            ResourceImage resource = ObtainImage(filename);
+            if (resource.Image == null)
+            {
+                try { resource.Image = new Bitmap(filename); }
+                catch (System.ArgumentException) { }
+                catch (System.IO.IOException) { }
+            }
+            return resource;
+        }
+
+        public ResourceImage AddImage(Bitmap image)
+        {
+            return ObtainImage(image);
+        }
+
         public ResourceImage ObtainImage(Bitmap image)
         {
             ResourceImage resource;

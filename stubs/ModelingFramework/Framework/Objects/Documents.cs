@@ -34,5 +34,13 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
                 document.Activate();
             return document;
         }
+    
+        /// <summary>Adds a document made elsewhere; a visible one becomes the active document.</summary>
+        public void Add(Document document, bool visible)
+        {
+            Add(document);
+            if (visible)
+                document.Activate();
+        }
     }
 }

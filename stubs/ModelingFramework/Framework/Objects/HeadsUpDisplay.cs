@@ -13,14 +13,30 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         protected HeadsUpDisplay(Application application)
         {
             Application = application;
-            Opacity = 1f;
         }
 
         public Application Application { get; private set; }
 
         public Document Document { get; set; }
 
-        public Window Window { get; set; }
+        protected Window mWindow;
+
+        public Window Window
+        {
+            get { return mWindow; }
+            set { mWindow = value; }
+        }
+
+        /// <summary>The display's image in the highlight pass (its hit regions) and its plain image.</summary>
+        public System.Drawing.Bitmap ImageForHighlight { get; private set; }
+
+        public System.Drawing.Bitmap ImageDefault { get; private set; }
+
+        protected void SetImages(System.Drawing.Bitmap imageForHighlight, System.Drawing.Bitmap imageDefault)
+        {
+            ImageForHighlight = imageForHighlight;
+            ImageDefault = imageDefault;
+        }
 
         public HeadsUpDisplayBehavior Behavior { get; set; }
 
@@ -30,7 +46,15 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         /// <summary>The item under the pointer (highlighted), or null.</summary>
         public HeadsUpDisplayItem ActiveItem { get; set; }
 
-        public virtual float Opacity { get; set; }
+        // The starting opacity is set on the field: a display that overrides Opacity is not yet built
+        // while this constructor runs.
+        private float mOpacity = 1f;
+
+        public virtual float Opacity
+        {
+            get { return mOpacity; }
+            set { mOpacity = value; }
+        }
 
         /// <summary>Whether the display hides what lies under it.</summary>
         public bool KnockOut { get; set; }

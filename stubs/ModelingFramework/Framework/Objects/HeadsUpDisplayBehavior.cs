@@ -11,8 +11,12 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
 
         public HeadsUpDisplay HeadsUpDisplay { get; private set; }
 
-        public abstract void Begin();
+        public virtual void Begin()
+        {
+        }
 
-        public abstract void End();
+        public virtual void End()
+        {
+        }
     }
 }

@@ -23,6 +23,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             events.OnSelectionEventDragBegin += OnDragBegin;
             events.OnSelectionEventDragMove += OnDragMove;
             events.OnSelectionEventDragEnd += OnDragEnd;
+            HeadsUpDisplay.Application.EventManager.MouseEvents.OnMouseEventDown += mouseEvents_OnMouseEventDown;
         }
 
         public override void End()
@@ -31,7 +32,17 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             events.OnSelectionEventDragBegin -= OnDragBegin;
             events.OnSelectionEventDragMove -= OnDragMove;
             events.OnSelectionEventDragEnd -= OnDragEnd;
+            HeadsUpDisplay.Application.EventManager.MouseEvents.OnMouseEventDown -= mouseEvents_OnMouseEventDown;
             mLastLocation = null;
+        }
+
+        /// <summary>A press on the display's grip item (or any of its items) starts the drag.</summary>
+        protected virtual void mouseEvents_OnMouseEventDown(MouseEventContext context)
+        {
+            HeadsUpDisplaySelection selection = HeadsUpDisplay.Application.EventManager.SelectionEvents.ActiveSelection as HeadsUpDisplaySelection;
+            HeadsUpDisplayItem item = selection != null && selection.PathedObject != null ? selection.PathedObject.Object as HeadsUpDisplayItem : null;
+            if (item != null && item.HeadsUpDisplay == HeadsUpDisplay && (GripItem == null || item == GripItem))
+                mLastLocation = context.MouseEventArgs.Location;
         }
 
         private void OnDragBegin(DragEventContext context)

@@ -48,5 +48,19 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         public virtual void OnMouseEventUp(MouseEventContext context)
         {
         }
+
+        public virtual void OnMouseEventClick(MouseEventContext context)
+        {
+        }
+
+        public virtual void OnMouseEventDoubleClick(MouseEventContext context)
+        {
+        }
+
+        /// <summary>The cursor shown over the item; null keeps the window's cursor.</summary>
+        public virtual System.Windows.Forms.Cursor Cursor
+        {
+            get { return null; }
+        }
     }
 }

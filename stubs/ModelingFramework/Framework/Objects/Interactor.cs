@@ -14,5 +14,38 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
 
         /// <summary>Whether the interaction has its input and can be finished.</summary>
         public bool IsReady { get; set; }
+
+        /// <summary>Why an interaction ends.</summary>
+        public enum ReasonsForEnding
+        {
+            Commited,
+            Applied,
+            Cancelled,
+        }
+
+        /// <summary>Starts the interaction.</summary>
+        public void Begin()
+        {
+            OnBegin();
+        }
+
+        /// <summary>Ends the interaction with its input taken.</summary>
+        public void End()
+        {
+            End(ReasonsForEnding.Commited);
+        }
+
+        public void End(ReasonsForEnding reason)
+        {
+            OnEnd(reason);
+        }
+
+        public virtual void OnBegin()
+        {
+        }
+
+        public virtual void OnEnd(ReasonsForEnding reason)
+        {
+        }
     }
 }

@@ -16,6 +16,10 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         CentiMeter = LengthUnit_Cm,
         Meter = LengthUnit_M,
         Inch = LengthUnit_In,
-        Foot = LengthUnit_Ft
+        Foot = LengthUnit_Ft,
+
+        // the unit the model keeps its lengths in
+        InternalUnit = LengthUnit_Cm,
+        Default = InternalUnit
     }
 }

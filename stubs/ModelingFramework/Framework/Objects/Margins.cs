@@ -15,9 +15,9 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             Bottom = bottom;
         }
 
-        public int Left { get; private set; }
-        public int Right { get; private set; }
-        public int Top { get; private set; }
-        public int Bottom { get; private set; }
+        public int Left { get; set; }
+        public int Right { get; set; }
+        public int Top { get; set; }
+        public int Bottom { get; set; }
     }
 }

@@ -12,5 +12,15 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         {
             get { return mEditContext; }
         }
+
+        public string Name { get; set; }
+
+        /// <summary>The document the sheet belongs to.</summary>
+        public Document Document { get; set; }
+    
+        /// <summary>Fits the sheet's view to what it shows (the stand-in's views draw nothing).</summary>
+        public virtual void Fit()
+        {
+        }
     }
 }

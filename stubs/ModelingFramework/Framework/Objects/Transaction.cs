@@ -67,5 +67,13 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         public virtual void Dispose()
         {
         }
+    
+        /// <summary>The name the undo list shows for the change.</summary>
+        public string UserName { get; set; }
+
+        /// <summary>Closes the change; it is already in the undo record, so nothing is left to do here.</summary>
+        public virtual void Commit()
+        {
+        }
     }
 }

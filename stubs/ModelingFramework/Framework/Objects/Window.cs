@@ -42,6 +42,12 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             get { return ClientWindowRectangle.Size; }
         }
 
+        /// <summary>The size of the window's drawing area.</summary>
+        public Size ClientWindowSize
+        {
+            get { return ClientWindowRectangle.Size; }
+        }
+
         /// <summary>The window's view as an image of the size and resolution asked for (blank: the host's renderer draws nothing).</summary>
         public Bitmap DrawImage(int width, int height, int ppi, DrawImageFlags flags)
         {
@@ -61,6 +67,27 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         public List<Message> MessageQueue
         {
             get { return mMessageQueue; }
+        }
+
+        /// <summary>The frame the window is shown in (the stand-in's window is its own frame).</summary>
+        public Window MDIChild
+        {
+            get { return this; }
+        }
+
+        /// <summary>Whether the window's frame is maximized, minimized or neither.</summary>
+        public System.Windows.Forms.FormWindowState WindowState { get; set; }
+
+        /// <summary>The application the window is open in (the running one).</summary>
+        public Application Application
+        {
+            get { return Application.ApplicationInstance; }
+        }
+
+        /// <summary>Asks for the window to be drawn (the stand-in draws it at once).</summary>
+        public void DrawLater()
+        {
+            Draw();
         }
 
         /// <summary>A screen point in the window's client coordinates.</summary>

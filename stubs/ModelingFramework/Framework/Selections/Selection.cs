@@ -11,6 +11,15 @@ namespace Autodesk.Catalyst.Components.Framework.Selections
             PathedObject = pathedObject;
         }
 
+        public Selection(DefaultSelectionContext context, PathedObject pathedObject)
+            : this(pathedObject)
+        {
+            Context = context;
+        }
+
+        /// <summary>The context the selection was made in, or null.</summary>
+        public DefaultSelectionContext Context { get; private set; }
+
         public PathedObject PathedObject { get; private set; }
 
         public bool Empty

@@ -12,5 +12,8 @@ namespace Autodesk.Catalyst.Components.Interfaces.Core
 
         /// <summary>The transform from the space of the path's last object to world.</summary>
         Matrix3d CalculateTransformFromObjectPathToWorld(PathedObject pathedObject);
+
+        /// <summary>The model path of a path of display objects (scene nodes); null when there is none.</summary>
+        PathedObject CreatePathForModel(object[] path);
     }
 }

@@ -25,5 +25,13 @@ namespace Autodesk.Catalyst.Components.Interfaces.Core
         {
             get { return RenderCacheContainerCapabilities.Protein; }
         }
+    
+        /// <summary>The material of the asset in the library, for the document's material list.</summary>
+        public ProteinMaterial(System.Collections.Generic.List<ProteinMaterial> materials, string assetDefinitionName, string libraryName)
+            : this((IStorageProvider)null)
+        {
+            AssetDefinitionName = assetDefinitionName;
+            LibraryName = libraryName;
+        }
     }
 }

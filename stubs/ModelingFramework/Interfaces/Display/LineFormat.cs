@@ -15,5 +15,7 @@ namespace Autodesk.Catalyst.Components.Interfaces.Display
         LineStrip = t_LineStrip,
         Strip = t_LineStrip,
         CountOf = 3,
+        /// <summary>Line pairs whose points (and colours) change from draw to draw.</summary>
+        DynamicPos3Lines2Col4 = t_Lines,
     }
 }

@@ -14,5 +14,7 @@ namespace Autodesk.Catalyst.Components.Interfaces.Display
         Indexed = 3,
         /// <summary>One square given as four points in strip order (a slice's capping face).</summary>
         Uniform = Strips,
+        /// <summary>Triangles whose points change from draw to draw.</summary>
+        Dynamic3 = Triangles,
     }
 }

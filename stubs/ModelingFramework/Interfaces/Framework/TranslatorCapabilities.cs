@@ -12,5 +12,9 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework
         Export = 32,
         /// <summary>A translator of a file format that does each of the four.</summary>
         FileToFile_Default = Open | Save | Import | Export,
+        /// <summary>Spellings other translators use for the same capabilities (076, 108).</summary>
+        READ = Open,
+        IMPORT = Import,
+        OpenSaveImportExport = Open | Save | Import | Export,
     }
 }

@@ -7,5 +7,10 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework
 
         /// <summary>The document the file is imported into.</summary>
         public IDocument Target { get; set; }
+
+        public string FileName { get; set; }
+
+        /// <summary>The node of the target document the imported component is placed under.</summary>
+        public Autodesk.Catalyst.Components.Core.Utility.PathedObject TargetComponentNode { get; set; }
     }
 }

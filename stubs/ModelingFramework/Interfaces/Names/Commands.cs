@@ -5,6 +5,7 @@ namespace Autodesk.Catalyst.Components.Interfaces.Names
     public static class Commands
     {
         public const string CommandAbout = "About";
+        public const string CommandACShowMotion = "ACShowMotion";
         public const string CommandApplicationOptions = "ApplicationOptions";
         public const string CommandCIP = "CIP";
         public const string CommandExit = "Exit";
@@ -17,5 +18,6 @@ namespace Autodesk.Catalyst.Components.Interfaces.Names
         public const string CommandUndo = "Undo";
         public const string CommandViewHome = "ViewHome";
         public const string CommandZoomFit = "ZoomFit";
+        public const string CommandHelp = "Help";
     }
 }

@@ -7,5 +7,8 @@ namespace Autodesk.Catalyst.Components.Model.Objects
     
         /// <summary>Where the plane lies in its component.</summary>
         public Autodesk.Catalyst.Components.Core.Math.BoundedPlane Location { get; set; }
+
+        /// <summary>Whether the plane and its annotations are shown.</summary>
+        public bool Visible { get; set; } = true;
 }
 }

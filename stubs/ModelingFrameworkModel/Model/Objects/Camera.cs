@@ -21,5 +21,49 @@ namespace Autodesk.Catalyst.Components.Model.Objects
         public void Fit()
         {
         }
+    
+        public Autodesk.Catalyst.Components.Core.Math.Point3d Position
+        {
+            get { return Window.View.Position; }
+        }
+
+        public Autodesk.Catalyst.Components.Core.Math.Point3d Target
+        {
+            get { return Window.View.Target; }
+        }
+
+        public Autodesk.Catalyst.Components.Core.Math.Vector3d Up
+        {
+            get { return Window.View.Up; }
+        }
+
+        /// <summary>The view's right-hand direction (direction x up).</summary>
+        public Autodesk.Catalyst.Components.Core.Math.Vector3d Right
+        {
+            get { return Window.View.Direction.crossProduct(Window.View.Up).normal(); }
+        }
+
+        public double Height
+        {
+            get { return Window.View.Height; }
+        }
+
+        public double Near
+        {
+            get { return Window.View.NearClip; }
+        }
+
+        public double Far
+        {
+            get { return Window.View.FarClip; }
+        }
+    
+        /// <summary>Sets a view to look as the camera looks.</summary>
+        public void ToView(Autodesk.Catalyst.Components.Display.Common.View view)
+        {
+            view.Position = Position;
+            view.Target = Target;
+            view.Up = Up;
+        }
     }
 }

@@ -5,7 +5,7 @@ using Autodesk.Catalyst.Components.Interfaces.Storage;
 
 namespace Autodesk.Catalyst.Components.Model.Objects
 {
-    public class ComponentDefinition : StorageObject
+    public class ComponentDefinition : StorageObject, Autodesk.Catalyst.Components.Interfaces.Cloning.IPasteContainer
     {
         public ComponentDefinition(ModelDocument document)
             : base(document._StorageProvider)
@@ -16,6 +16,14 @@ namespace Autodesk.Catalyst.Components.Model.Objects
         }
 
         public ModelDocument Document { get; private set; }
+
+        private readonly Autodesk.Catalyst.Components.Core.GraphicsSystem.Graphics2DResourceCollection mImages = new Autodesk.Catalyst.Components.Core.GraphicsSystem.Graphics2DResourceCollection();
+
+        /// <summary>The images (canvases) placed in the component's model.</summary>
+        public Autodesk.Catalyst.Components.Core.GraphicsSystem.Graphics2DResourceCollection Images
+        {
+            get { return mImages; }
+        }
 
         private readonly Bodies mBodies;
         private readonly ComponentInstances mReferencedComponentInstances;
@@ -36,6 +44,17 @@ namespace Autodesk.Catalyst.Components.Model.Objects
         public ComponentInstances ReferencedComponentInstances
         {
             get { return mReferencedComponentInstances; }
+        }
+    
+        public Autodesk.Catalyst.Components.Interfaces.Core.PhysicalProperty PhysicalProperty { get; set; }
+
+        /// <summary>The library material the component shows.</summary>
+        public Autodesk.Catalyst.Components.Interfaces.Core.ProteinMaterial ProteinMaterial { get; set; }
+    
+        /// <summary>Takes in the objects pasted into the component; the framework's cloning service places them,
+        /// and it is not here, so the stand-in places nothing.</summary>
+        public virtual void Paste(Autodesk.Catalyst.Components.Interfaces.Cloning.PasteContainerContext context)
+        {
         }
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the modelling framework's model layer: one placement of a component definition.
 namespace Autodesk.Catalyst.Components.Model.Objects
 {
-    public class ComponentInstance
+    public class ComponentInstance : Autodesk.Catalyst.Components.Interfaces.Framework.IComponentInstance, Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNode, Autodesk.Catalyst.Components.Interfaces.Storage.IStorageObject
     {
         /// <summary>The definition placed.</summary>
         public ComponentDefinition Child { get; set; }
@@ -22,6 +22,59 @@ namespace Autodesk.Catalyst.Components.Model.Objects
         {
             get { return Autodesk.Catalyst.Components.Core.Math.Matrix3d.Identity * mChildToParentTransform; }
             set { mChildToParentTransform = Autodesk.Catalyst.Components.Core.Math.Matrix3d.Identity * value; }
+        }
+    
+        /// <summary>The document the instance is in (its parent's, else its child's).</summary>
+        public ModelDocument Document
+        {
+            get { return Parent != null ? Parent.Document : Child != null ? Child.Document : null; }
+        }
+
+        public Autodesk.Catalyst.Components.Framework.Objects.Application Application
+        {
+            get { return Document == null ? null : Document.Application; }
+        }
+
+        /// <summary>The inverse of the placement.</summary>
+        public Autodesk.Catalyst.Components.Core.Math.Matrix3d ParentToChildTransform
+        {
+            get { return ChildToParentTransform.invert(); }
+        }
+
+        /// <summary>The library material the instance shows.</summary>
+        public Autodesk.Catalyst.Components.Interfaces.Core.ProteinMaterial ProteinMaterial { get; set; }
+
+        private readonly System.Collections.Generic.Dictionary<ComponentInstanceTraitName, System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<Autodesk.Catalyst.Components.Core.Utility.PathedObject, object>>> mTraits =
+            new System.Collections.Generic.Dictionary<ComponentInstanceTraitName, System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<Autodesk.Catalyst.Components.Core.Utility.PathedObject, object>>>();
+
+        /// <summary>Sets the trait's value for the path below the instance; null takes the override away.</summary>
+        public void SetTraitValue(ComponentInstanceTraitName trait, Autodesk.Catalyst.Components.Core.Utility.PathedObject path, object value)
+        {
+            System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<Autodesk.Catalyst.Components.Core.Utility.PathedObject, object>> values;
+            if (!mTraits.TryGetValue(trait, out values))
+                mTraits[trait] = values = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<Autodesk.Catalyst.Components.Core.Utility.PathedObject, object>>();
+            values.RemoveAll(v => v.Key == path);
+            if (value != null)
+                values.Add(new System.Collections.Generic.KeyValuePair<Autodesk.Catalyst.Components.Core.Utility.PathedObject, object>(path, value));
+        }
+    
+        public Autodesk.Catalyst.Components.Interfaces.Storage.IStorageObject GraphicsCache { get; set; }
+
+        /// <summary>No scene nodes are built here.</summary>
+        public Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNodeGraphicsFactory GraphicsFactory
+        {
+            get { return null; }
+        }
+    
+        public Autodesk.Catalyst.Components.Interfaces.Storage.IStorageProvider StorageProvider { get; set; }
+
+        /// <summary>The instance is saved with its parent; nothing of its own is written here.</summary>
+        public void Save(Autodesk.Catalyst.Components.Interfaces.Storage.IStorageContext context)
+        {
+        }
+
+        public void Load(Autodesk.Catalyst.Components.Interfaces.Storage.IStorageContext context)
+        {
         }
     }
 }

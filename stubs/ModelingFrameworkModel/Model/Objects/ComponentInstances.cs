@@ -66,5 +66,25 @@ namespace Autodesk.Catalyst.Components.Model.Objects
                 instance.Parent = mOwner;
             }
         }
+    
+        /// <summary>Puts the instance just after the reference one (at the end when that is not here).</summary>
+        public void AddAfter(ComponentInstance instance, ComponentInstance reference)
+        {
+            int index = reference == null ? -1 : FindIndex(reference);
+            if (index < 0)
+                Add(instance);
+            else
+                Insert(index + 1, instance);
+        }
+
+        /// <summary>Puts the instance just before the reference one (at the end when that is not here).</summary>
+        public void AddBefore(ComponentInstance instance, ComponentInstance reference)
+        {
+            int index = reference == null ? -1 : FindIndex(reference);
+            if (index < 0)
+                Add(instance);
+            else
+                Insert(index, instance);
+        }
     }
 }

@@ -22,6 +22,35 @@ namespace Autodesk.Catalyst.Components.Model.Objects
 
         public ModelWindow ModelWindow { get; private set; }
 
+        private readonly Stack<HeadsUpDisplayItem> mHitTestItems = new Stack<HeadsUpDisplayItem>();
+
+        /// <summary>The item what is drawn now stands for when it is hit (the last pushed), or null.</summary>
+        public HeadsUpDisplayItem HitTestItem
+        {
+            get { return mHitTestItems.Count == 0 ? null : mHitTestItems.Peek(); }
+        }
+
+        public void PushHitTestItem(HeadsUpDisplayItem item)
+        {
+            mHitTestItems.Push(item);
+        }
+
+        public void PopHitTestItem()
+        {
+            mHitTestItems.Pop();
+        }
+
+        /// <summary>Draws the item, at full opacity while it is its display's active item.</summary>
+        public void DrawOpaqueIfActive(HeadsUpDisplayItem item)
+        {
+            bool active = item.HeadsUpDisplay != null && item.HeadsUpDisplay.ActiveItem == item;
+            if (active)
+                PushAttribute(new Autodesk.Catalyst.Components.Display.Attributes.OpacityAttribute(1f));
+            item.Draw(this);
+            if (active)
+                PopAttribute();
+        }
+
         /// <summary>The attributes in effect: those pushed so far, the last pushed winning.</summary>
         public DisplayAttributes PeekAttribute
         {

@@ -44,5 +44,15 @@ namespace Autodesk.Catalyst.Components.Model.Objects
             }
             return transform;
         }
+
+        /// <summary>The model path of the display objects; null for an empty path.</summary>
+        public PathedObject CreatePathForModel(object[] path)
+        {
+            if (path == null || path.Length == 0)
+            {
+                return null;
+            }
+            return EnsurePathForModel(new PathedObject(path));
+        }
     }
 }

@@ -18,6 +18,13 @@ namespace Autodesk.Catalyst.Components.Model.Objects
             get { return (ModelDocument ?? Document as ModelDocument).ActiveModelSheet.Scene.View; }
         }
 
+        /// <summary>Draws a sheet seen from a view into an image of the renderer (the host's renderer does the
+        /// drawing; the stand-in has none, so the image stays as it was made).</summary>
+        public void DrawImage(Autodesk.Catalyst.Components.Display.Common.View view, ModelSheet sheet, bool flag,
+            Autodesk.Catalyst.Components.Display.Renderer.RenderImage image)
+        {
+        }
+
         /// <summary>The window point (pixels) the world point is seen at.</summary>
         public Point2d WorldToDevice(Point3d worldPoint)
         {

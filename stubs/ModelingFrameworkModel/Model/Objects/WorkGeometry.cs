@@ -5,5 +5,8 @@ namespace Autodesk.Catalyst.Components.Model.Objects
     public class WorkGeometry
     {
         public ComponentDefinition Component { get; protected set; }
+    
+        /// <summary>Whether the work geometry is shown.</summary>
+        public bool Visible { get; set; } = true;
     }
 }

@@ -22,5 +22,17 @@ namespace Autodesk.Catalyst.Freeway.Components.FreewayFramework
             if (document != null)
                 document.VisitAnnotations(new FreewayAnnotationUpdater(document, new FreewayStatus(), Preview));
         }
+    
+        /// <summary>A change that is not a preview.</summary>
+        public FreewayTransaction(FreewayDocument document)
+            : this(document, false)
+        {
+        }
+    
+        /// <summary>The modeller document changed.</summary>
+        public FreewayDocument FreewayDoc
+        {
+            get { return Document as FreewayDocument; }
+        }
     }
 }

@@ -53,5 +53,8 @@ namespace Autodesk.Catalyst.Freeway.Components.FreewayFramework
         public virtual void Dispose()
         {
         }
+    
+        /// <summary>The status the request ended with.</summary>
+        public FreewayStatus Status { get; set; }
     }
 }

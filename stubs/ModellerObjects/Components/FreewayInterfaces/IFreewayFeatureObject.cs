@@ -8,5 +8,20 @@ namespace Autodesk.Catalyst.Freeway.Components.FreewayInterfaces
         bool ContainsFace(Face face);
 
         List<object> GetFeatureFaces();
+
+        /// <summary>The number of faces the feature made.</summary>
+        int GetFaceCount();
+
+        /// <summary>Whether the feature can be edited with its command; gives the command's id.</summary>
+        bool IsSmartEditableFeature(out string commandId);
+
+        /// <summary>Whether the feature can be copied; gives the command that copies it.</summary>
+        bool IsCopyable(out string commandId);
+
+        /// <summary>Whether the feature only records surfaces (it keeps no editable definition).</summary>
+        bool IsWeak { get; }
+
+        /// <summary>Opens the feature's command to edit it.</summary>
+        void Edit();
     }
 }

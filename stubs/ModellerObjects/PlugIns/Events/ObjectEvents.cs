@@ -14,5 +14,25 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Events
             if (handler != null)
                 handler(document, changedObject, parent);
         }
+
+        public static event ObjectEventHandler OnObjectAdd;
+
+        public static event ObjectEventHandler OnObjectRemove;
+
+        /// <summary>An object was added to the document under the parent.</summary>
+        public static void FireObjectAddEvent(object document, object addedObject, object parent)
+        {
+            ObjectEventHandler handler = OnObjectAdd;
+            if (handler != null)
+                handler(document, addedObject, parent);
+        }
+
+        /// <summary>An object was removed from the document (from under the parent).</summary>
+        public static void FireObjectRemoveEvent(object document, object removedObject, object parent)
+        {
+            ObjectEventHandler handler = OnObjectRemove;
+            if (handler != null)
+                handler(document, removedObject, parent);
+        }
     }
 }

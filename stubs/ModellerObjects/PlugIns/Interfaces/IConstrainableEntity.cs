@@ -7,7 +7,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Interfaces
     public interface IConstrainableEntity
     {
         /// <summary>The occurrence the geometry is reached through.</summary>
-        FreewayOccurrencePath OccurrencePath { get; }
+        FreewayOccurrencePath OccurrencePath { get; set; }
 
         /// <summary>The entity constrained: a tag of a face or edge, or a work feature.</summary>
         object GetConstrainableEntity();

@@ -27,5 +27,23 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             }
             set { mActiveOccurrencePath = value; }
         }
+
+        /// <summary>The component new objects go into: the one the active occurrence places, else the model's own.</summary>
+        public FreewayComponent ActiveComponent
+        {
+            get
+            {
+                FreewayOccurrencePath path = ActiveOccurrencePath;
+                if (path != null && path.LeafFreewayComponent != null)
+                    return path.LeafFreewayComponent;
+                return mSheet.Model == null ? null : mSheet.Model.ComponentDefinition as FreewayComponent;
+            }
+        }
+    
+        /// <summary>The annotation plane new annotations go on, or null.</summary>
+        public AnnotationPlane ActiveAnnotationPlane { get; set; }
+
+        /// <summary>The body being edited, or null.</summary>
+        public FreewayBody ActiveBody { get; set; }
     }
 }

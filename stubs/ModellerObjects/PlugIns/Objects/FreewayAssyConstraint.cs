@@ -32,7 +32,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 
         public FreewayAssyData FreewayAssyData { get; private set; }
 
-        public FreewayComponent ParentComponent { get; private set; }
+        public FreewayComponent ParentComponent { get; set; }
 
         /// <summary>Whether the solve places the geometries at the points they were picked at.</summary>
         public bool UsePickPoints { get; set; }
@@ -56,6 +56,31 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         public bool IsSuppressed()
         {
             return mSuppressed;
+        }
+    
+        /// <summary>The path from the root to the constraint's parent component.</summary>
+        public FreewayOccurrencePath SetPathFromRootToParent { get; set; }
+
+        /// <summary>The path of the first geometry's occurrence, as picked.</summary>
+        public Autodesk.Catalyst.Components.Core.Utility.PathedObject PathedObjectForSelection1()
+        {
+            return SetPathFromRootToParent;
+        }
+
+        /// <summary>The path of the second geometry's occurrence, as picked.</summary>
+        public Autodesk.Catalyst.Components.Core.Utility.PathedObject PathedObjectForSelection2()
+        {
+            return SetPathFromRootToParent;
+        }
+
+        /// <summary>Suppresses the constraint or lifts the suppression.</summary>
+        public void SetSuppressed(bool suppressed, bool preview, bool notify)
+        {
+            mSuppressed = suppressed;
+        }
+        public object BrowserParent()
+        {
+            return ParentComponent == null ? null : ParentComponent.AssyConstraints;
         }
     }
 }

@@ -29,5 +29,17 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             mConstraints.Remove(constraint);
         }
+    
+        /// <summary>Refreshes the constraints' nodes in the browser (the host's tree; none here).</summary>
+        public void UpdateBrowser(bool expand)
+        {
+        }
+        private readonly List<FreewayAssyConstraint> mConstraintsAddedToBrowser = new List<FreewayAssyConstraint>();
+
+        /// <summary>The constraints the browser shows (not the previews).</summary>
+        public List<FreewayAssyConstraint> ConstraintsAddedToBrowser
+        {
+            get { return mConstraintsAddedToBrowser; }
+        }
     }
 }

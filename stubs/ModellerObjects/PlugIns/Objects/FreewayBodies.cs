@@ -25,5 +25,19 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             }
             return ids;
         }
+    
+        private readonly List<FreewayBody> mModifiedBodies = new List<FreewayBody>();
+
+        /// <summary>Notes the body as changed, to be saved and redrawn.</summary>
+        public void CacheModifiedBody(FreewayBody body)
+        {
+            if (!mModifiedBodies.Contains(body))
+                mModifiedBodies.Add(body);
+        }
+
+        /// <summary>Refreshes the bodies' nodes in the browser (the host's tree; none here).</summary>
+        public void UpdateBrowser()
+        {
+        }
     }
 }

@@ -25,5 +25,56 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 
         /// <summary>The body's name in the modeller's browser.</summary>
         public string FreewayName { get; set; }
+    
+        /// <summary>The kernel's kind of the body.</summary>
+        public FreewayASMBodyType ASMBodyType { get; set; }
+
+        /// <summary>The surface group the body is in, or null.</summary>
+        public FreewaySurfaceGroup Group { get; set; }
+
+        public Autodesk.Catalyst.Components.Interfaces.Core.PhysicalProperty PhysicalProperty { get; set; }
+
+        public Autodesk.Catalyst.Components.Interfaces.Core.ProteinMaterial ProteinMaterial { get; set; }
+
+        public Autodesk.Catalyst.Components.Interfaces.Core.Material Material { get; private set; }
+
+        /// <summary>Gives the body the physical property and the material it shows.</summary>
+        public void ApplyPhysicalProperty(Autodesk.Catalyst.Components.Interfaces.Core.PhysicalProperty property, Autodesk.Catalyst.Components.Interfaces.Core.Material material)
+        {
+            PhysicalProperty = property;
+            Material = material;
+        }
+
+        /// <summary>Gives the body the physical property and the library material it shows.</summary>
+        public void ApplyProteinPhysicalProperty(Autodesk.Catalyst.Components.Interfaces.Core.PhysicalProperty property, Autodesk.Catalyst.Components.Interfaces.Core.ProteinMaterial material)
+        {
+            PhysicalProperty = property;
+            ProteinMaterial = material;
+        }
+
+        /// <summary>The body's face of the tag, or null (the kernel holds no faces here).</summary>
+        public FreewayFace GetFaceFromTag(TagIdType tag)
+        {
+            return null;
+        }
+
+        /// <summary>The body's edge of the tag, or null (the kernel holds no edges here).</summary>
+        public object GetEdgeFromTag(TagIdType tag)
+        {
+            return null;
+        }
+        /// <summary>Whether the body is a quilt (stitched surfaces, not a solid).</summary>
+        public bool IsQuilt()
+        {
+            return BodyType == FreewayBodyType.Sheet || BodyType == FreewayBodyType.SheetBody;
+        }
+
+        /// <summary>Whether the kernel holds a body for it (a body being made has none yet).</summary>
+        public bool HasASMBody()
+        {
+            return ASMBodyMade;
+        }
+
+        public bool ASMBodyMade { get; set; } = true;
     }
 }

@@ -8,5 +8,10 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         /// <summary>A sketch's profile (the region its curves close).</summary>
         Profile,
         eFreewayBodyTypeSketchProfile,
+        /// <summary>An open surface body.</summary>
+        Sheet,
+        SheetBody,
+        /// <summary>A sketch's body (its curves).</summary>
+        SKETCH,
     }
 }

@@ -6,7 +6,7 @@ using Autodesk.Catalyst.Components.Model.Objects;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
-    public class FreewayComponent : ComponentDefinition
+    public class FreewayComponent : Part, Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject
     {
         private readonly FreewayAnnotationPlanes mAnnotationPlanes = new FreewayAnnotationPlanes();
         private readonly FreewayMeshBodies mMeshBodies;
@@ -21,6 +21,8 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             : base(document)
         {
             mMeshBodies = new FreewayMeshBodies(this);
+            mSketches.Owner = this;
+            mFreewaySectionGroup.Owner = this;
         }
 
         protected override Bodies CreateBodies()
@@ -93,7 +95,6 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 
         public string FreewayDisplayName { get; set; }
 
-        public ProteinMaterial ProteinMaterial { get; set; }
 
         public ProteinMaterialResolution ProteinMaterialResolution { get; set; }
 
@@ -155,5 +156,124 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             get { return mFreewaySectionGroup; }
         }
-}
+
+        /// <summary>The component's name in the modeller.</summary>
+        public string FreewayName { get; set; }
+
+        /// <summary>The file the component came from, or null.</summary>
+        public string TCFileName { get; set; }
+
+        /// <summary>The handle of the component's block in the drawing database.</summary>
+        public ulong BlockHandle { get; set; }
+
+        /// <summary>How many instances of the component there are.</summary>
+        public int InstanceCount { get; set; }
+
+        /// <summary>Gives the component the physical property.</summary>
+        public void ApplyPhysicalProperty(PhysicalProperty property)
+        {
+            PhysicalProperty = property;
+        }
+
+        /// <summary>Puts the body before or after the reference body (at the end when there is none).</summary>
+        public void AddBodyOrdered(FreewayBody body, FreewayBody reference, Autodesk.Catalyst.Freeway.PlugIns.Utils.BrowserUtil.DropPointPosition position)
+        {
+            bool before = position == Autodesk.Catalyst.Freeway.PlugIns.Utils.BrowserUtil.DropPointPosition.eBefore
+                || position == Autodesk.Catalyst.Freeway.PlugIns.Utils.BrowserUtil.DropPointPosition.Before;
+            if (reference == null)
+                Bodies.Add(body);
+            else if (before)
+                Bodies.AddBefore(body, reference);
+            else
+                Bodies.AddAfter(body, reference);
+        }
+
+        public void AddMeshBody(FreewayMeshBody body)
+        {
+            MeshBodies.Add(body);
+        }
+
+        /// <summary>Notes the body as changed.</summary>
+        public void CacheModifiedBody(FreewayBody body)
+        {
+            FreewayBodies bodies = Bodies as FreewayBodies;
+            if (bodies != null)
+                bodies.CacheModifiedBody(body);
+        }
+
+        /// <summary>Refreshes the component's node in the browser (the host's tree; none here).</summary>
+        public void UpdateBrowser()
+        {
+        }
+
+        /// <summary>The component's face of the tag, or null (the kernel holds no faces here).</summary>
+        public FreewayFace GetFaceFromId(Autodesk.Catalyst.Freeway.Components.FITag.TagIdType face)
+        {
+            return null;
+        }
+        private FreewayCanvases mImages;
+
+        /// <summary>The canvases (images placed in the model) of the component.</summary>
+        public FreewayCanvases Images
+        {
+            get { return mImages ?? (mImages = new FreewayCanvases(this)); }
+        }
+        /// <summary>The application of the component's document.</summary>
+        public Autodesk.Catalyst.Components.Framework.Objects.Application Application
+        {
+            get { return Document == null ? null : Document.Application; }
+        }
+        #region browser
+        public string FreewayEditableName
+        {
+            get { return FreewayDisplayName; }
+            set { FreewayDisplayName = value; }
+        }
+
+        public bool FreewayObjectVisible { get; set; } = true;
+
+        public void ToggleVisibility()
+        {
+            FreewayObjectVisible = !FreewayObjectVisible;
+        }
+
+        /// <summary>What the browser shows under the component: its features, in order.</summary>
+        public List<Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject> BrowseableObjects()
+        {
+            List<Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject> objects = new List<Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject>();
+            foreach (object feature in mFeatures)
+            {
+                Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject browsable = feature as Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject;
+                if (browsable != null)
+                    objects.Add(browsable);
+            }
+            return objects;
+        }
+
+        public Autodesk.Catalyst.Components.Core.Utility.PathedObject GetPathForBrowserNode(Autodesk.Catalyst.Components.Core.Utility.PathedObject browserOccurencePath)
+        {
+            return browserOccurencePath;
+        }
+
+        public Dictionary<string, string> Info()
+        {
+            return new Dictionary<string, string>();
+        }
+
+        public Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.BrowserNodeType BrowserNodeType()
+        {
+            return Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.BrowserNodeType.Component;
+        }
+
+        public object BrowserParent()
+        {
+            return Document;
+        }
+
+        public bool IsGroupNodeEmpty()
+        {
+            return false;
+        }
+        #endregion
+    }
 }

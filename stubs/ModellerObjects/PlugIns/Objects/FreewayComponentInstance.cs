@@ -6,7 +6,7 @@ using Autodesk.Catalyst.Components.Model.Objects;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
-    public class FreewayComponentInstance : ComponentInstance
+    public class FreewayComponentInstance : ComponentInstance, Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserContextForComponentInstance
     {
         public string FreewayDisplayName { get; set; }
 
@@ -17,7 +17,6 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         }
 
         /// <summary>The material the instance overrides its component's with, or null.</summary>
-        public ProteinMaterial ProteinMaterial { get; set; }
 
         public ProteinMaterialResolution ProteinMaterialResolution { get; set; }
 
@@ -35,5 +34,12 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 
         /// <summary>The occurrence paths of the instance, as its last move found them.</summary>
         public System.Collections.Generic.List<FreewayOccurrencePath> OccPathList { get; set; }
+    
+        /// <summary>The material (style) the instance shows.</summary>
+        public Material Material { get; set; }
+
+        public MaterialResolution MaterialResolution { get; set; }
+
+        public double Opacity { get; set; } = 1.0;
     }
 }

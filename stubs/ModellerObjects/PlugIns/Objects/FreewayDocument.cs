@@ -7,7 +7,7 @@ using Autodesk.Catalyst.Components.Model.Objects;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
-    public class FreewayDocument : ModelDocument, Autodesk.Catalyst.Components.Interfaces.Framework.ITranslationSupport
+    public class FreewayDocument : ModelDocument, Autodesk.Catalyst.Components.Interfaces.Framework.ITranslationSupport, Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject
     {
         /// <summary>The document guids a drawing the modeller wrote carries (of its two releases).</summary>
         public static readonly System.Guid FusionDocumentGuid = new System.Guid("6f0f3c1e-2a44-4e0b-9b51-3d1f2c7a9e01");
@@ -27,6 +27,14 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         public FreewayApplicationSettings FreewayApplicationSettings
         {
             get { return mFreewayApplicationSettings; }
+        }
+
+        private readonly Stack<string> mRecentUserTags = new Stack<string>();
+
+        /// <summary>The user tag names used last in the document, the latest on top.</summary>
+        public Stack<string> RecentUserTags
+        {
+            get { return mRecentUserTags; }
         }
 
         /// <summary>Whether the model browser's context menu is open over the document.</summary>
@@ -290,5 +298,201 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             get { return mOccurrenceHandles; }
         }
-}
+        private readonly Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayFavorites mFavorites = new FreewayFavorites();
+
+        /// <summary>The document's favourites: the root folder of the browser's favourites pane.</summary>
+        public FreewayFavorites Favorites
+        {
+            get { return mFavorites; }
+        }
+
+        private readonly List<Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject> mBrowseableObjects = new List<Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject>();
+
+        /// <summary>The objects the browser shows at the document's top, before the root component's.</summary>
+        public List<Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject> BrowseableObjects()
+        {
+            return mBrowseableObjects;
+        }
+
+        /// <summary>The document's section tool (set by the view-layout plug-in when the document opens).</summary>
+        public object SceneSlicer { get; set; }
+
+        /// <summary>The objects whose visibility an isolate toggled; null when nothing is isolated.</summary>
+        public List<object> ObjectsToggledInIsolate { get; set; }
+
+        private readonly HashSet<object> mMaterialOverrides = new HashSet<object>();
+
+        /// <summary>The bodies and component instances given their own appearance.</summary>
+        public HashSet<object> MaterialOverrides
+        {
+            get { return mMaterialOverrides; }
+        }
+
+        public bool BodyMaterailOverride(Autodesk.Catalyst.Components.Body.Objects.Body body)
+        {
+            return mMaterialOverrides.Contains(body);
+        }
+
+        public bool ComponentMaterailOverride(ComponentInstance componentInstance)
+        {
+            return mMaterialOverrides.Contains(componentInstance);
+        }
+
+        /// <summary>How many components the document has made (names new ones).</summary>
+        public int ComponentCount { get; set; }
+
+        /// <summary>The document's identity, written into its drawing.</summary>
+        public System.Guid DocumentGuid { get; set; } = System.Guid.NewGuid();
+
+        /// <summary>The document's library material of the asset (added when it has none).</summary>
+        public ProteinMaterial GetProteinMaterial(string assetDefinitionName, System.IntPtr assetInstance)
+        {
+            ProteinMaterial material = ProteinMaterials.Find(m => m.AssetDefinitionName == assetDefinitionName);
+            if (material == null)
+            {
+                material = new ProteinMaterial(ProteinMaterials, assetDefinitionName, null);
+                material.AssetInstance = assetInstance;
+                ProteinMaterials.Add(material);
+            }
+            return material;
+        }
+
+        /// <summary>Makes the pasted component the document's root.</summary>
+        public void PasteRootComponent(FreewayComponent component)
+        {
+            RootComponent = component;
+        }
+
+        /// <summary>A new, empty component placed in the component the target instance places (the root when none).</summary>
+        public ComponentInstance CreateNewComponent(ComponentInstance targetInstance)
+        {
+            ComponentDefinition parent = targetInstance != null && targetInstance.Child != null ? targetInstance.Child : RootComponent;
+            ComponentCount++;
+            FreewayComponent component = new FreewayComponent(this);
+            component.FreewayName = "Component" + ComponentCount;
+            FreewayComponentInstance instance = new FreewayComponentInstance();
+            instance.Child = component;
+            component.InstanceCount++;
+            parent.ReferencedComponentInstances.Add(instance);
+            return instance;
+        }
+
+        /// <summary>A new instance of the source's component, placed in the target's component.</summary>
+        public ComponentInstance CreateNewInstance(PathedObject target, PathedObject source, ref FreewayStatus status)
+        {
+            return CreateNewInstance(target, source, null, Autodesk.Catalyst.Freeway.PlugIns.Utils.BrowserUtil.DropPointPosition.AT_TARGET, ref status);
+        }
+
+        /// <summary>A new instance of the source's component placed in the parent's component, by the drop target instance.</summary>
+        public ComponentInstance CreateNewInstance(PathedObject parent, PathedObject source, PathedObject dropTarget, Autodesk.Catalyst.Freeway.PlugIns.Utils.BrowserUtil.DropPointPosition position, ref FreewayStatus status)
+        {
+            ComponentInstance sourceInstance = source == null ? null : source.Object as ComponentInstance;
+            if (sourceInstance == null || sourceInstance.Child == null)
+                return null;
+            ComponentInstance parentInstance = parent == null ? null : parent.Object as ComponentInstance;
+            ComponentDefinition parentComponent = parentInstance != null && parentInstance.Child != null ? parentInstance.Child : RootComponent;
+            FreewayComponentInstance instance = new FreewayComponentInstance();
+            instance.Child = sourceInstance.Child;
+            instance.ChildToParentTransform = sourceInstance.ChildToParentTransform;
+            FreewayComponent component = sourceInstance.Child as FreewayComponent;
+            if (component != null)
+                component.InstanceCount++;
+            ComponentInstance reference = dropTarget == null ? null : dropTarget.Object as ComponentInstance;
+            if (reference != null && (position == Autodesk.Catalyst.Freeway.PlugIns.Utils.BrowserUtil.DropPointPosition.eBefore
+                || position == Autodesk.Catalyst.Freeway.PlugIns.Utils.BrowserUtil.DropPointPosition.Before))
+                parentComponent.ReferencedComponentInstances.AddBefore(instance, reference);
+            else
+                parentComponent.ReferencedComponentInstances.AddAfter(instance, reference);
+            return instance;
+        }
+
+        /// <summary>Moves the body into the component (its features go with it; the kernel renumbers none here).</summary>
+        public void MoveBody(FreewayComponent target, FreewayBody body, Autodesk.Catalyst.Freeway.PlugIns.Utils.BrowserUtil.DropPointPosition position,
+            List<FreewayFeature> features, out bool isChildConstraint, Dictionary<int, int> oldVsNewFeatureIds, List<FreewayFeature> addedFeatures)
+        {
+            isChildConstraint = false;
+            Autodesk.Catalyst.Components.Body.Objects.Bodies from = body.Owner as Autodesk.Catalyst.Components.Body.Objects.Bodies;
+            if (from != null && from != target.Bodies)
+                from.Remove(body);
+            if (from != target.Bodies)
+                target.Bodies.Add(body);
+            if (features != null)
+            {
+                foreach (FreewayFeature feature in features)
+                {
+                    target.Features.Add(feature);
+                    feature.Component = target;
+                    if (addedFeatures != null)
+                        addedFeatures.Add(feature);
+                }
+            }
+        }
+
+        /// <summary>Moves the mesh body into the component.</summary>
+        public void MoveMeshBody(FreewayComponent target, FreewayMeshBody body, Autodesk.Catalyst.Freeway.PlugIns.Utils.BrowserUtil.DropPointPosition position, object reference)
+        {
+            Autodesk.Catalyst.Components.Body.Objects.Bodies from = body.Owner as Autodesk.Catalyst.Components.Body.Objects.Bodies;
+            if (from != null && from != target.MeshBodies)
+                from.Remove(body);
+            if (from != target.MeshBodies)
+                target.MeshBodies.Add(body);
+        }
+    
+        /// <summary>The modeller's selection set.</summary>
+        public new Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.SelectionSet.FreewaySelectionSet SelectionSet
+        {
+            get { return (Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.SelectionSet.FreewaySelectionSet)base.SelectionSet; }
+        }
+
+        protected override Autodesk.Catalyst.Components.Framework.Objects.SelectionSet CreateSelectionSet()
+        {
+            return new Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.SelectionSet.FreewaySelectionSet();
+        }
+
+        // The document as the browser's top node: its name is the document's display name.
+        public string FreewayDisplayName
+        {
+            get { return DocDisplayName; }
+            set { DocDisplayName = value; }
+        }
+
+        public string FreewayEditableName
+        {
+            get { return DocDisplayName; }
+            set { DocDisplayName = value; }
+        }
+
+        public bool FreewayObjectVisible { get; set; } = true;
+
+        public void ToggleVisibility()
+        {
+            FreewayObjectVisible = !FreewayObjectVisible;
+        }
+
+        public PathedObject GetPathForBrowserNode(PathedObject browserOccurencePath)
+        {
+            return browserOccurencePath;
+        }
+
+        public Dictionary<string, string> Info()
+        {
+            return new Dictionary<string, string>();
+        }
+
+        public Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.BrowserNodeType BrowserNodeType()
+        {
+            return Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.BrowserNodeType.Component;
+        }
+
+        /// <summary>The document is the browser's top node.</summary>
+        public object BrowserParent()
+        {
+            return null;
+        }
+
+        public bool IsGroupNodeEmpty()
+        {
+            return false;
+        }
+    }
 }

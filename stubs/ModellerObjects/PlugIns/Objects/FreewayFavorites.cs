@@ -9,6 +9,32 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
     {
         private readonly System.Collections.Generic.List<FreewayFavorites> mFolders = new System.Collections.Generic.List<FreewayFavorites>();
 
+        public FreewayFavorites()
+        {
+        }
+
+        /// <summary>A folder of the document's favourites.</summary>
+        public FreewayFavorites(FreewayDocument document)
+        {
+            Document = document;
+        }
+
+        /// <summary>The document the folder belongs to, or null.</summary>
+        public FreewayDocument Document { get; private set; }
+
+        /// <summary>Adds this folder and the folders under it that hold the object (as a browser object).</summary>
+        public void GetContainingFavourites(Autodesk.Catalyst.Components.Interfaces.Storage.IStorageObject obj, ref System.Collections.Generic.List<FreewayFavorites> favorites)
+        {
+            if (mItems.Contains(obj as IFreewayBrowserObject) && !favorites.Contains(this))
+                favorites.Add(this);
+            foreach (IFreewayBrowserObject item in BrowseableObjects())
+            {
+                FreewayFavorites folder = item as FreewayFavorites;
+                if (folder != null)
+                    folder.GetContainingFavourites(obj, ref favorites);
+            }
+        }
+
         /// <summary>The folder it sits in; null for the root folder.</summary>
         public FreewayFavorites Parent { get; set; }
 
@@ -25,6 +51,18 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 
         public bool FreewayObjectVisible { get; set; }
 
+        /// <summary>A folder's editable name is its display name.</summary>
+        public string FreewayEditableName
+        {
+            get { return FreewayDisplayName; }
+            set { FreewayDisplayName = value; }
+        }
+
+        public void ToggleVisibility()
+        {
+            FreewayObjectVisible = !FreewayObjectVisible;
+        }
+
         /// <summary>Whether the folder holds the results of a search rather than objects put in it.</summary>
         public bool IsSearchFolder { get; set; }
 
@@ -39,6 +77,40 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         public PathedObject GetPathForBrowserNode(PathedObject browserOccurencePath)
         {
             return browserOccurencePath;
+        }
+
+        public BrowserNodeType BrowserNodeType()
+        {
+            return Components.FreewayInterfaces.BrowserNodeType.Folder;
+        }
+
+        public object BrowserParent()
+        {
+            return Parent;
+        }
+
+        public bool IsGroupNodeEmpty()
+        {
+            return false;
+        }
+
+        /// <summary>Whether the search folder is being emptied to be filled again.</summary>
+        public bool IsRefreshFolder { get; set; }
+
+        /// <summary>The search the folder was filled by; null for a folder filled by hand.</summary>
+        public FreewayTagSearchCriteria TagSearchCriteria { get; set; }
+
+        /// <summary>Adds the number of objects in this folder and the folders under it.</summary>
+        public void RecursivelyCountItems(ref int count)
+        {
+            foreach (IFreewayBrowserObject obj in BrowseableObjects())
+            {
+                FreewayFavorites folder = obj as FreewayFavorites;
+                if (folder != null)
+                    folder.RecursivelyCountItems(ref count);
+                else
+                    count++;
+            }
         }
 
         public System.Collections.Generic.Dictionary<string, string> Info()

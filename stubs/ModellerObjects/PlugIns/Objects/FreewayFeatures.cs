@@ -48,5 +48,11 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         public void UpdateBrowser(bool expand)
         {
         }
-}
+
+        /// <summary>The features that made any of the faces.</summary>
+        public List<FreewayFeature> GetInferenceFeatures(List<Autodesk.Catalyst.Freeway.Components.FITag.TagIdType> faces)
+        {
+            return mFeatures.FindAll(f => f.Faces.Exists(faces.Contains));
+        }
+    }
 }

@@ -9,5 +9,10 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             : base(meshBodies)
         {
         }
+        public object BrowserParent()
+        {
+            FreewayComponent component = Owner as FreewayComponent;
+            return component == null ? null : component.MeshBodies;
+        }
     }
 }

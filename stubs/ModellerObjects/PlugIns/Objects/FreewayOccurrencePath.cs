@@ -31,6 +31,15 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             return new PathedObject(path);
         }
 
+        /// <summary>The scene path to a face of the occurrence: the occurrence's scene path with the face at its end.</summary>
+        public static PathedObject ConvertFaceToScenePath(FreewayOccurrencePath path, Autodesk.Catalyst.Components.Body.Objects.Face face)
+        {
+            PathedObject scenePath = ConvertFreewayOccurrenceToComponentScenePath(path);
+            if (face != null && (scenePath.Length == 0 || scenePath.Object != face))
+                scenePath.Push(face);
+            return scenePath;
+        }
+
         /// <summary>The component instances of the path, root first.</summary>
         public IEnumerable<ComponentInstance> AllInstances()
         {

@@ -5,5 +5,16 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
     {
         /// <summary>The relationships of the component it belongs to; kept after removal.</summary>
         public FreewayRelationships Parent { get; set; }
+    
+        private readonly System.Collections.Generic.List<Autodesk.Catalyst.Freeway.Components.FITag.TagIdType> mEntities = new System.Collections.Generic.List<Autodesk.Catalyst.Freeway.Components.FITag.TagIdType>();
+
+        /// <summary>The tagged entities the relationship ties together.</summary>
+        public System.Collections.Generic.List<Autodesk.Catalyst.Freeway.Components.FITag.TagIdType> Entities
+        {
+            get { return mEntities; }
+        }
+
+        /// <summary>Marked to be solved again.</summary>
+        public bool IsDirty { get; set; }
     }
 }

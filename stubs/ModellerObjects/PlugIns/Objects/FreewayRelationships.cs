@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
-    public class FreewayRelationships
+    public class FreewayRelationships : System.Collections.IEnumerable
     {
         private readonly List<object> mRelationships = new List<object>();
 
@@ -23,6 +23,16 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         public bool Remove(FreewayRelationship relationship)
         {
             return mRelationships.Remove(relationship);
+        }
+    
+        /// <summary>Refreshes the relationships' nodes in the browser (the host's tree; none here).</summary>
+        public void UpdateBrowser(bool expand)
+        {
+        }
+    
+        public System.Collections.IEnumerator GetEnumerator()
+        {
+            return mRelationships.GetEnumerator();
         }
     }
 }

@@ -11,6 +11,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         public void Add(FreewaySectionPlane plane)
         {
             mPlanes.Add(plane);
+            plane.Group = this;
         }
 
         public bool Remove(FreewaySectionPlane plane)
@@ -26,6 +27,13 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         IEnumerator IEnumerable.GetEnumerator()
         {
             return GetEnumerator();
+        }
+        /// <summary>The component the section planes belong to.</summary>
+        public object Owner { get; set; }
+
+        public int Count
+        {
+            get { return mPlanes.Count; }
         }
     }
 }

@@ -5,6 +5,11 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
     public class FreewaySheet2D : ModelSheet2D
     {
+        /// <summary>The application setting that turns the drawing (2-D) sheets off.</summary>
+        public static bool Disabled { get; set; }
+
+        /// <summary>The name the sheet is shown under.</summary>
+        public string DisplayName { get; set; }
     
         /// <summary>The sheet's drawing model.</summary>
         public FreewayModel2D FreewayModel2D

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
-    public class FreewaySurfaceGroup
+    public class FreewaySurfaceGroup : Autodesk.Catalyst.Components.Interfaces.Cloning.IPasteContainer
     {
         private readonly List<FreewaySurfaceGroup> mGroups = new List<FreewaySurfaceGroup>();
         internal bool mIsDefault;
@@ -41,6 +41,70 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         public bool IsDefaultGroup()
         {
             return mIsDefault;
+        }
+    
+        private readonly List<FreewayBody> mBodies = new List<FreewayBody>();
+
+        /// <summary>The kind of group.</summary>
+        public SurfaceGroupType SurfaceGroupType { get; set; }
+
+        /// <summary>The bodies in the group itself.</summary>
+        public int BodyCount
+        {
+            get { return mBodies.Count; }
+        }
+
+        /// <summary>The groups nested in this one, at any depth.</summary>
+        public int TotalGroupCount
+        {
+            get
+            {
+                int count = mGroups.Count;
+                foreach (FreewaySurfaceGroup group in mGroups)
+                    count += group.TotalGroupCount;
+                return count;
+            }
+        }
+
+        /// <summary>The group of the kind nested directly in this one, or null.</summary>
+        public FreewaySurfaceGroup GetSpecialSurfaceGroup(SurfaceGroupType type)
+        {
+            return mGroups.Find(g => g.SurfaceGroupType == type);
+        }
+
+        /// <summary>Puts the body in the group, before or after the reference body (at the end when there is none).</summary>
+        public void Add(FreewayBody body, FreewayBody reference, Autodesk.Catalyst.Freeway.PlugIns.Utils.BrowserUtil.DropPointPosition position)
+        {
+            if (body.Group != null && body.Group != this)
+                body.Group.mBodies.Remove(body);
+            mBodies.Remove(body);
+            int index = reference == null ? -1 : mBodies.IndexOf(reference);
+            bool before = position == Autodesk.Catalyst.Freeway.PlugIns.Utils.BrowserUtil.DropPointPosition.eBefore
+                || position == Autodesk.Catalyst.Freeway.PlugIns.Utils.BrowserUtil.DropPointPosition.Before;
+            if (index < 0)
+                mBodies.Add(body);
+            else
+                mBodies.Insert(before ? index : index + 1, body);
+            body.Group = this;
+        }
+    
+        /// <summary>Takes the body out of the group.</summary>
+        public bool Remove(FreewayBody body)
+        {
+            bool removed = mBodies.Remove(body);
+            if (removed && body.Group == this)
+                body.Group = null;
+            return removed;
+        }
+
+        /// <summary>Takes in pasted bodies; the framework's cloning service places them, and it is not here.</summary>
+        public void Paste(Autodesk.Catalyst.Components.Interfaces.Cloning.PasteContainerContext context)
+        {
+        }
+        /// <summary>The bodies in the group itself.</summary>
+        public IEnumerable<FreewayBody> Bodies
+        {
+            get { return mBodies; }
         }
     }
 }

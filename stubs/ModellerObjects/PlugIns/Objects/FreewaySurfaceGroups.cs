@@ -49,5 +49,21 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             return GetEnumerator();
         }
+    
+        /// <summary>The component the groups belong to.</summary>
+        public FreewayComponent FreewayComponent
+        {
+            get { return mComponent; }
+        }
+        /// <summary>The bodies of all the top-level groups.</summary>
+        public IEnumerable<FreewayBody> Bodies
+        {
+            get
+            {
+                foreach (FreewaySurfaceGroup group in mGroups)
+                    foreach (FreewayBody body in group.Bodies)
+                        yield return body;
+            }
+        }
     }
 }

@@ -16,5 +16,11 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             return null;
         }
+    
+        /// <summary>The tag of the entity tracked, when it still exists; none here.</summary>
+        public TagIdType GetExistingTagID()
+        {
+            return null;
+        }
     }
 }

@@ -7,7 +7,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
     public class FreewayTrackWorkGeometry : IConstrainableEntity
     {
         private readonly object mWorkGeometry;
-        private readonly FreewayOccurrencePath mOccurrencePath;
+        private FreewayOccurrencePath mOccurrencePath;
 
         public FreewayTrackWorkGeometry(FreewayWorkPlane workPlane, FreewayOccurrencePath path)
             : this((object)workPlane, path)
@@ -28,6 +28,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         public FreewayOccurrencePath OccurrencePath
         {
             get { return mOccurrencePath; }
+            set { mOccurrencePath = value; }
         }
 
         public object GetConstrainableEntity()

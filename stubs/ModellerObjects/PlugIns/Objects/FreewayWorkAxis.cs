@@ -4,7 +4,7 @@ using Autodesk.Catalyst.Components.Model.Objects;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
-    public class FreewayWorkAxis
+    public class FreewayWorkAxis : WorkAxis
     {
         public FreewayWorkAxis(FreewayComponent component, Line3d location)
         {
@@ -12,12 +12,15 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             Location = location;
         }
 
-        /// <summary>The component the axis is modelled in.</summary>
-        public ComponentDefinition Component { get; private set; }
+        /// <summary>Puts the axis at the new place.</summary>
+        public void SetNewGeometry(Line3d location)
+        {
+            Location = location;
+        }
 
-        public Line3d Location { get; set; }
-
-        /// <summary>An origin axis: it stays where it is.</summary>
-        public bool Fixed { get; set; }
+        /// <summary>Redraws the axis; there is no display here.</summary>
+        public void Update()
+        {
+        }
     }
 }

@@ -2,7 +2,7 @@
 // planes, axes and points, or those of its origin), shown or hidden together.
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
-    public class FreewayWorkFeatures
+    public class FreewayWorkFeatures : System.Collections.IEnumerable
     {
         private bool mVisible = true;
         private readonly System.Collections.Generic.List<object> mFeatures = new System.Collections.Generic.List<object>();
@@ -27,6 +27,12 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         public bool Remove(object feature)
         {
             return mFeatures.Remove(feature);
+        }
+
+        /// <summary>The work features, in the order they were added.</summary>
+        public System.Collections.IEnumerator GetEnumerator()
+        {
+            return mFeatures.GetEnumerator();
         }
     }
 }

@@ -4,7 +4,7 @@ using Autodesk.Catalyst.Components.Model.Objects;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
-    public class FreewayWorkPlane
+    public class FreewayWorkPlane : WorkPlane
     {
         public FreewayWorkPlane(FreewayComponent component, BoundedPlane location)
         {
@@ -12,12 +12,13 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             Location = location;
         }
 
-        /// <summary>The component the plane is modelled in.</summary>
-        public ComponentDefinition Component { get; private set; }
-
-        public BoundedPlane Location { get; set; }
-
         /// <summary>An origin plane: it stays where it is.</summary>
         public bool Fixed { get; set; }
+
+        /// <summary>Puts the plane at the new place.</summary>
+        public void SetNewGeometry(BoundedPlane location)
+        {
+            Location = location;
+        }
     }
 }

@@ -4,7 +4,7 @@ using Autodesk.Catalyst.Components.Model.Objects;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
-    public class FreewayWorkPoint
+    public class FreewayWorkPoint : WorkPoint
     {
         public FreewayWorkPoint(FreewayComponent component, Point3d location)
         {
@@ -12,9 +12,10 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             Location = location;
         }
 
-        /// <summary>The component the point is modelled in.</summary>
-        public ComponentDefinition Component { get; private set; }
-
-        public Point3d Location { get; set; }
+        /// <summary>Puts the point at the new place.</summary>
+        public void SetNewGeometry(Point3d location)
+        {
+            Location = location;
+        }
     }
 }

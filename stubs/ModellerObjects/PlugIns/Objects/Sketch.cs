@@ -5,13 +5,13 @@ using Autodesk.Catalyst.Components.Interfaces.Storage;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
-    public class Sketch
+    public class Sketch : Autodesk.Catalyst.Components.Interfaces.Cloning.IPasteContainer, Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNode
     {
         /// <summary>Whether the sketch only serves a command for a while (not edited as a sketch).</summary>
         public bool WorkAsTransient { get; set; }
 
-        private readonly List<SketchPoint> mPoints = new List<SketchPoint>();
-        private readonly List<SketchCurve> mCurves = new List<SketchCurve>();
+        private readonly SketchPoints mPoints = new SketchPoints();
+        private readonly SketchCurves mCurves = new SketchCurves();
 
         public Sketch(Sketches sketches, int index)
         {
@@ -27,12 +27,12 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 
         public int Index { get; private set; }
 
-        public List<SketchPoint> Points
+        public SketchPoints Points
         {
             get { return mPoints; }
         }
 
-        public List<SketchCurve> Curves
+        public SketchCurves Curves
         {
             get { return mCurves; }
         }
@@ -54,6 +54,195 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         }
     
         /// <summary>The sketch's frame in its component: x and y axes in the sketch plane, z its normal.</summary>
+        /// <summary>The part the sketch was made in.</summary>
+        public Autodesk.Catalyst.Components.Model.Objects.Part ComponentDefinition { get; set; }
+
         public Autodesk.Catalyst.Components.Core.Math.Matrix3d Transform { get; set; } = Autodesk.Catalyst.Components.Core.Math.Matrix3d.Identity;
-}
+
+        /// <summary>How the view is set when sketching starts or ends.</summary>
+        public enum CameraSetting
+        {
+            SaveStartupCamera,
+            RestoreStartupCamera,
+        }
+
+        private readonly List<SketchGeomConstraint> mGeomConstraints = new List<SketchGeomConstraint>();
+        private readonly List<SketchDimConstraint> mDimConstraints = new List<SketchDimConstraint>();
+
+        /// <summary>Raised when the sketch's geometry changed.</summary>
+        public event System.EventHandler Updated;
+
+        public List<SketchGeomConstraint> GeomConstraints
+        {
+            get { return mGeomConstraints; }
+        }
+
+        public List<SketchDimConstraint> DimConstraints
+        {
+            get { return mDimConstraints; }
+        }
+
+        /// <summary>The geometric constraints whose geometries are all still in the sketch.</summary>
+        public List<SketchGeomConstraint> ValidGeomConstraints
+        {
+            get { return mGeomConstraints.FindAll(c => c.SketchGeoms == null || c.SketchGeoms.TrueForAll(Holds)); }
+        }
+
+        /// <summary>The dimensions (the stand-in keeps no dimension geometry to check).</summary>
+        public List<SketchDimConstraint> ValidDimConstraints
+        {
+            get { return new List<SketchDimConstraint>(mDimConstraints); }
+        }
+
+        /// <summary>The sketch's points, then its curves.</summary>
+        public List<SketchGeometry> Geometries
+        {
+            get
+            {
+                List<SketchGeometry> geometries = new List<SketchGeometry>(mPoints);
+                geometries.AddRange(mCurves);
+                return geometries;
+            }
+        }
+
+        /// <summary>The sketch point at the position, or null.</summary>
+        public SketchPoint GetSketchPointForPosition(Autodesk.Catalyst.Components.Core.Math.Point3d position)
+        {
+            return mPoints.Find(p => p.Point.isEqualTo(position, Autodesk.Catalyst.Components.Core.Math.Tol.defaultTol));
+        }
+
+        /// <summary>Scales every point of the sketch by the factor about the centre.</summary>
+        public void ScaleGeometries(double factor, Autodesk.Catalyst.Components.Core.Math.Point3d center)
+        {
+            foreach (SketchPoint point in mPoints)
+                point.Point = center + (point.Point - center) * factor;
+            foreach (SketchCurve curve in mCurves)
+            {
+                SketchCircArc arc = curve as SketchCircArc;
+                if (arc != null)
+                    arc.Radius *= factor;
+                SketchEllipArc ellipse = curve as SketchEllipArc;
+                if (ellipse != null)
+                {
+                    ellipse.MajorAxis = ellipse.MajorAxis * factor;
+                    ellipse.MinorAxis = ellipse.MinorAxis * factor;
+                }
+            }
+        }
+
+        public void FireUpdatedEvent(object sender)
+        {
+            if (Updated != null)
+                Updated(sender, System.EventArgs.Empty);
+        }
+
+        /// <summary>Re-solves the constraints (the solver is outside the stand-in).</summary>
+        public void UpdateGeomConstraint()
+        {
+        }
+
+        /// <summary>Redraws the sketch; there is no display here.</summary>
+        public void UpdateGraphics()
+        {
+        }
+
+        /// <summary>Re-places pinned dimensions; there is no display here.</summary>
+        public void UpdatePinnedDim()
+        {
+        }
+
+        public object BrowserParent()
+        {
+            return Sketches;
+        }
+
+        /// <summary>True while the sketch is open for editing.</summary>
+        public bool IsEditing { get; private set; }
+
+        public void EditSketch()
+        {
+            IsEditing = true;
+        }
+
+        public void Close()
+        {
+            IsEditing = false;
+        }
+
+        /// <summary>Makes sure the sketch is ready for editing.</summary>
+        public void EnsureSketch()
+        {
+            IsEditing = true;
+        }
+
+        public void ToggleVisibility()
+        {
+            FreewayObjectVisible = !FreewayObjectVisible;
+        }
+
+        /// <summary>Whether the view turned to face the sketch when it started.</summary>
+        public bool ChangeView { get; set; }
+
+        /// <summary>A sketch made only to show a preview.</summary>
+        public bool Previewed { get; set; }
+
+        public List<Autodesk.Catalyst.Components.Core.Math.Point3d> GlyphPositions { get; set; }
+
+        public SketchGrid Grid
+        {
+            get { return mGrid ?? (mGrid = new SketchGrid(this)); }
+        }
+
+        private SketchGrid mGrid;
+
+        /// <summary>The document the sketch is in.</summary>
+        public Autodesk.Catalyst.Components.Model.Objects.ModelDocument ModelDocument { get; set; }
+
+        /// <summary>The face the sketch was placed on and the point picked on it.</summary>
+        public Autodesk.Catalyst.Freeway.Components.FITag.TagIdType PlacementFace { get; private set; }
+
+        public Autodesk.Catalyst.Components.Core.Math.Point3d PlacementPoint { get; private set; }
+
+        public void SetPlacementFace(Autodesk.Catalyst.Freeway.Components.FITag.TagIdType faceId, Autodesk.Catalyst.Components.Core.Math.Point3d pickPoint)
+        {
+            PlacementFace = faceId;
+            PlacementPoint = pickPoint;
+        }
+
+        /// <summary>The camera's place when sketching started, restored when it ends.</summary>
+        public Autodesk.Catalyst.Components.Core.Math.Point3d StartupCameraPosition { get; private set; }
+
+        public Autodesk.Catalyst.Components.Core.Math.Point3d StartupCameraTarget { get; private set; }
+
+        public void SaveCameraInformation(Autodesk.Catalyst.Components.Model.Objects.Camera camera, Autodesk.Catalyst.Components.Core.Math.Point3d pickPoint)
+        {
+            StartupCameraPosition = camera.Position;
+            StartupCameraTarget = camera.Target;
+            PlacementPoint = pickPoint;
+        }
+
+        /// <summary>Sets the view for sketching; the stand-in's views draw nothing, so the camera stays.</summary>
+        public void SetCamera(Autodesk.Catalyst.Components.Model.Objects.Camera camera, CameraSetting setting)
+        {
+        }
+
+        private bool Holds(SketchGeometry geometry)
+        {
+            SketchPoint point = geometry as SketchPoint;
+            return point != null ? mPoints.Contains(point) : mCurves.Contains(geometry as SketchCurve);
+        }
+    
+        /// <summary>Takes in pasted sketch geometry; the framework's cloning service places it, and it is not here.</summary>
+        public void Paste(Autodesk.Catalyst.Components.Interfaces.Cloning.PasteContainerContext context)
+        {
+        }
+
+        public Autodesk.Catalyst.Components.Interfaces.Storage.IStorageObject GraphicsCache { get; set; }
+
+        /// <summary>No scene nodes are built here.</summary>
+        public Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNodeGraphicsFactory GraphicsFactory
+        {
+            get { return null; }
+        }
+    }
 }

@@ -32,5 +32,8 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         public SketchGeomConstraintType ConstraintType { get; private set; }
 
         public List<SketchGeometry> SketchGeoms { get; private set; }
+
+        /// <summary>Added without checking whether it over-constrains the sketch.</summary>
+        public bool IgnoreOverConstrainedCheck { get; set; }
     }
 }

@@ -8,10 +8,24 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             StartPoint = startPoint;
             EndPoint = endPoint;
             Sketch = startPoint.Sketch;
+            AddToSketch();
         }
 
-        public SketchPoint StartPoint { get; set; }
+        /// <summary>The unbounded line through the two points.</summary>
+        public Autodesk.Catalyst.Components.Core.Math.Line3d Line3d
+        {
+            get { return new Autodesk.Catalyst.Components.Core.Math.Line3d(StartPoint.Point, EndPoint.Point - StartPoint.Point); }
+        }
 
-        public SketchPoint EndPoint { get; set; }
+        /// <summary>The segment between the two points.</summary>
+        public Autodesk.Catalyst.Components.Core.Math.LineSeg3d LineSeg3d
+        {
+            get { return new Autodesk.Catalyst.Components.Core.Math.LineSeg3d(StartPoint.Point, EndPoint.Point); }
+        }
+
+        public override Autodesk.Catalyst.Components.Core.Math.Curve3d Curve3d
+        {
+            get { return LineSeg3d; }
+        }
     }
 }

@@ -13,6 +13,11 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             mSketches.Add(sketch);
         }
 
+        public void Remove(Sketch sketch)
+        {
+            mSketches.Remove(sketch);
+        }
+
         public int Count
         {
             get { return mSketches.Count; }
@@ -22,5 +27,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             return mSketches.GetEnumerator();
         }
+        /// <summary>The component the sketches belong to.</summary>
+        public object Owner { get; set; }
     }
 }

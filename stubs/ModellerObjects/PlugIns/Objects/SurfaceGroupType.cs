@@ -10,5 +10,10 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         kOutlinePlaneZ,
         Root,
         Unstitched = kUnstichedGroup,
+        /// <summary>The kinds of problem group a surface check makes.</summary>
+        Gap,
+        NearMiss,
+        Overlap,
+        ShortEdge,
     }
 }

@@ -21,6 +21,13 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Utils
             eBefore,
             kInFamily,
             kNone,
+            BEFORE,
+            DropPositionAfter,
+            DropPositionBefore,
+            DropPositionInside,
+            DropPositionInvalid,
+            Into,
+            UnknownLocation,
         }
     }
 }

@@ -13,6 +13,7 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework.Events
         TimingDuringEvent = Immediate,
         END = After,
         PostTimed = After,
+        AfterFiring = After,
         /// <summary>After the document was written to its file.</summary>
         Saved,
     }

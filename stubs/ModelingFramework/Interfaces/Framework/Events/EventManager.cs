@@ -36,11 +36,47 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework.Events
             }
         }
 
+        private Components.Framework.Events.WindowEvents mWindowEvents;
+
+        /// <summary>The window events of the running application.</summary>
+        public Components.Framework.Events.WindowEvents WindowEvents
+        {
+            get
+            {
+                return mWindowEvents ?? (mWindowEvents = new Components.Framework.Events.WindowEvents(
+                    Core.Singletons.Application as Components.Framework.Objects.Application));
+            }
+        }
+
         private readonly Autodesk.Catalyst.Components.Framework.Events.InPlaceEditEvents mInPlaceEditEvents = new Autodesk.Catalyst.Components.Framework.Events.InPlaceEditEvents();
 
         public Autodesk.Catalyst.Components.Framework.Events.InPlaceEditEvents InPlaceEditEvents
         {
             get { return mInPlaceEditEvents; }
+        }
+
+        private Components.Framework.Events.KeyboardEvents mKeyboardEvents;
+
+        /// <summary>The keyboard events of the running application.</summary>
+        public Components.Framework.Events.KeyboardEvents KeyboardEvents
+        {
+            get
+            {
+                return mKeyboardEvents ?? (mKeyboardEvents = new Components.Framework.Events.KeyboardEvents(
+                    Core.Singletons.Application as Components.Framework.Objects.Application));
+            }
+        }
+
+        private Components.Framework.Events.HeadsUpDisplayEvents mHeadsUpDisplayEvents;
+
+        /// <summary>The heads-up display events of the running application.</summary>
+        public Components.Framework.Events.HeadsUpDisplayEvents HeadsUpDisplayEvents
+        {
+            get
+            {
+                return mHeadsUpDisplayEvents ?? (mHeadsUpDisplayEvents = new Components.Framework.Events.HeadsUpDisplayEvents(
+                    Core.Singletons.Application as Components.Framework.Objects.Application));
+            }
         }
 
         public void Add(Events events)

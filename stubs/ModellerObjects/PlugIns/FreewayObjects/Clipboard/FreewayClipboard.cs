@@ -16,10 +16,45 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Clipboard
         /// <summary>The paths of the objects copied.</summary>
         public System.Collections.Generic.List<Autodesk.Catalyst.Components.Core.Utility.PathedObject> SeedObjects { get; set; }
 
+        /// <summary>Whether a feature's node was copied (not objects).</summary>
+        public bool IsCopyFeatureNode { get; set; }
+
         public override void Clear()
         {
             SourceDocument = null;
             SeedObjects = null;
         }
+    
+        /// <summary>What kind of objects the clipboard holds.</summary>
+        public enum ClipboardContentType
+        {
+            kModel,
+            kComponentDef,
+            kComponentOcc,
+            kFaceSet,
+            kDetails,
+            Body,
+            ComponentInstance,
+        }
+
+        /// <summary>The kind of body copied faces came from.</summary>
+        public enum FaceSetContentSourceBodyType
+        {
+            Solid,
+            Surface,
+        }
+
+        public ClipboardContentType ContentType { get; set; }
+
+        public FaceSetContentSourceBodyType FaceSetSourceBodyType { get; set; }
+
+        /// <summary>The copies made of the seed objects by the last paste.</summary>
+        public System.Collections.Generic.List<Autodesk.Catalyst.Components.Interfaces.Storage.IStorageObject> ClonedObjects { get; set; }
+
+        /// <summary>The paths of the objects cut (removed when pasted).</summary>
+        public System.Collections.Generic.List<Autodesk.Catalyst.Components.Core.Utility.PathedObject> CutObjects { get; set; }
+
+        /// <summary>The objects were cut to be dragged elsewhere.</summary>
+        public bool CutForDrag { get; set; }
     }
 }

@@ -10,5 +10,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Settings
         public bool AlternateZoomDirection;
         public bool ShowTransparent = true;
         public bool ShowAntialiased = true;
+        public bool ShowSnapBar = true;
+        public bool ShowBrowser = true;
     }
 }

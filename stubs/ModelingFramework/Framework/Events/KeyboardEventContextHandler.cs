@@ -1,0 +1,5 @@
+// Stand-in for the modelling framework: a listener told that a key went down.
+namespace Autodesk.Catalyst.Components.Framework.Events
+{
+    public delegate void KeyboardEventContextHandler(KeyboardEventContext context);
+}

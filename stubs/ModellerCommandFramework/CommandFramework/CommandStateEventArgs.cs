@@ -1,0 +1,9 @@
+// Stand-in for the modeller's command layer: the event a command state sends its interactor.
+using System;
+
+namespace Autodesk.Catalyst.Freeway.CommandFramework
+{
+    public class CommandStateEventArgs : EventArgs
+    {
+    }
+}

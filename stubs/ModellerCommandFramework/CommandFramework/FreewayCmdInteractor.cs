@@ -1,0 +1,135 @@
+// Stand-in for the modeller's command layer: the interactor that runs a FreewayCommand in a
+// document. It holds the command's states (selections, values), hands their events to
+// CommandStateEventSink, and on apply validates the inputs and executes the command's request.
+using System.Collections.Generic;
+using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+
+namespace Autodesk.Catalyst.Freeway.CommandFramework
+{
+    public abstract class FreewayCmdInteractor : Interactor
+    {
+        protected List<FreewayCommandState> mCommandStates = new List<FreewayCommandState>();
+        protected bool mbSupportsEntityInferencing;
+        protected bool mbAllowCommandSelModeToHandleEsc = true;
+        private readonly Application mApplication;
+        private readonly FreewayDocument mDocument;
+        private bool mEnded;
+
+        protected FreewayCmdInteractor(Application application, FreewayDocument document, Command command)
+            : base(command)
+        {
+            mApplication = application;
+            mDocument = document;
+        }
+
+        public Application Application
+        {
+            get { return mApplication; }
+        }
+
+        public FreewayDocument Document
+        {
+            get { return mDocument; }
+        }
+
+        /// <summary>Whether each preview is its own undo step.</summary>
+        public bool IncrementPreviewWithUndo { get; set; } = true;
+
+        /// <summary>The command's states, in the order they were added.</summary>
+        public IList<FreewayCommandState> CommandStates
+        {
+            get { return mCommandStates; }
+        }
+
+        /// <summary>The status of the last request executed.</summary>
+        public FreewayStatus LastStatus { get; private set; }
+
+        /// <summary>Creates the command states and activates the first.</summary>
+        public virtual void OnBegin()
+        {
+            CreateCommandStates();
+            if (mCommandStates.Count > 0)
+                mCommandStates[0].ActivateCommandState();
+        }
+
+        public virtual void OnEnd(ReasonsForEnding reason)
+        {
+        }
+
+        protected virtual void CreateCommandStates()
+        {
+        }
+
+        protected void AddCommandState(FreewayCommandState state)
+        {
+            mCommandStates.Add(state);
+        }
+
+        /// <summary>Receives the events of the command's states.</summary>
+        public virtual void CommandStateEventSink(object sender, CommandStateEventArgs cmdEventArgs)
+        {
+        }
+
+        protected virtual bool ValidateInputsForRequest(bool preview)
+        {
+            return false;
+        }
+
+        protected virtual void ExecuteRequest(bool preview, ref FreewayStatus status)
+        {
+        }
+
+        /// <summary>Whether the inputs are complete, so the command can be applied.</summary>
+        public bool IsReadyForApply { get; private set; }
+
+        protected void ReadyForApply(bool ready)
+        {
+            IsReady = ready;
+            IsReadyForApply = ready;
+        }
+
+        /// <summary>Executes the request when the inputs are valid; false when they are not.</summary>
+        public bool Apply()
+        {
+            if (!ValidateInputsForRequest(false))
+                return false;
+            FreewayStatus status = new FreewayStatus();
+            ExecuteRequest(false, ref status);
+            LastStatus = status;
+            if (status.IsError() && mDocument != null)
+                mDocument.ShowErrorGlyph(status);
+            return true;
+        }
+
+        /// <summary>Applies the command and ends it.</summary>
+        public void ApplyAndEndCommand()
+        {
+            Apply();
+            End(ReasonsForEnding.Applied);
+        }
+
+        public void CancelAndEndCommand()
+        {
+            End(ReasonsForEnding.Cancelled);
+        }
+
+        public void End()
+        {
+            End(ReasonsForEnding.Applied);
+        }
+
+        private void End(ReasonsForEnding reason)
+        {
+            if (mEnded)
+                return;
+            mEnded = true;
+            foreach (FreewayCommandState state in mCommandStates)
+                state.DeactivateCommandState(false);
+            OnEnd(reason);
+            Document document = mApplication != null ? mApplication.ActiveDocument : null;
+            if (document != null && document.Interactors.ActiveInteractor == this)
+                document.Interactors.Pop();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for the modeller's command layer: the triad modifier; only its part names are used.
+using System;
+
+namespace Autodesk.Catalyst.Freeway.CommandFramework.Modifiers
+{
+    public class FreewayTriadModifier
+    {
+        [Flags]
+        public enum ModifierComponentType
+        {
+            None = 0,
+            AxisX = 1,
+        }
+    }
+}

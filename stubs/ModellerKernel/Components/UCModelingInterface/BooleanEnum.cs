@@ -1,0 +1,10 @@
+// Stand-in for the modeller's kernel modelling interface: the kinds of boolean between bodies.
+namespace Autodesk.Catalyst.Freeway.Components.UCModelingInterface
+{
+    public enum BooleanEnum
+    {
+        FWY_BOOL_UNION,
+        FWY_BOOL_SUBTRACT,
+        FWY_BOOL_INTERSECTION,
+    }
+}

@@ -1,0 +1,72 @@
+// Stand-in for the modeller's object model: the canvases (images placed in the model) of a component.
+using System.Collections.Generic;
+using Autodesk.Catalyst.Components.Core.Utility;
+using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
+
+namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
+{
+    public class FreewayCanvases : IFreewayBrowserObject
+    {
+        private readonly List<FreewayCanvas> mImageList = new List<FreewayCanvas>();
+
+        public FreewayCanvases(FreewayComponent owner)
+        {
+            Owner = owner;
+        }
+
+        public FreewayComponent Owner { get; private set; }
+
+        public List<FreewayCanvas> ImageList
+        {
+            get { return mImageList; }
+        }
+
+        /// <summary>Whether the canvases group is shown.</summary>
+        public bool Visible { get; set; }
+
+        public string FreewayDisplayName { get; set; }
+
+        public bool FreewayObjectVisible { get; set; }
+
+        public string FreewayEditableName
+        {
+            get { return FreewayDisplayName; }
+            set { FreewayDisplayName = value; }
+        }
+
+        public void ToggleVisibility()
+        {
+            FreewayObjectVisible = !FreewayObjectVisible;
+        }
+
+        public List<IFreewayBrowserObject> BrowseableObjects()
+        {
+            return mImageList.ConvertAll<IFreewayBrowserObject>(c => c);
+        }
+
+        public PathedObject GetPathForBrowserNode(PathedObject browserOccurencePath)
+        {
+            return browserOccurencePath;
+        }
+
+        public Dictionary<string, string> Info()
+        {
+            return new Dictionary<string, string>();
+        }
+
+        public BrowserNodeType BrowserNodeType()
+        {
+            return Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.BrowserNodeType.Canvases;
+        }
+
+        public object BrowserParent()
+        {
+            return Owner;
+        }
+
+        public bool IsGroupNodeEmpty()
+        {
+            return mImageList.Count == 0;
+        }
+    }
+}

@@ -1,0 +1,43 @@
+// Stand-in for the modeller's object model: a selection set that keeps, with each selected path,
+// the display pick it was made from (none for a selection typed in or made in the browser).
+using System.Collections.Generic;
+using Autodesk.Catalyst.Components.Core.Utility;
+using Autodesk.Catalyst.Components.Display.Common;
+
+namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
+{
+    public class FreewaySelectionSet : Autodesk.Catalyst.Components.Framework.Objects.SelectionSet
+    {
+        private readonly Dictionary<PathedObject, PickItem> mPickItems = new Dictionary<PathedObject, PickItem>();
+
+        /// <summary>The index-th selected path.</summary>
+        public PathedObject this[int index]
+        {
+            get { return System.Linq.Enumerable.ElementAt(this, index); }
+        }
+
+        public void Add(PathedObject selection, PickItem pickItem)
+        {
+            Add(selection);
+            if (pickItem != null)
+                mPickItems[selection] = pickItem;
+        }
+
+        /// <summary>The pick the selection was made from, or null.</summary>
+        public PickItem GetPickItem(PathedObject selection)
+        {
+            PickItem pickItem;
+            return selection != null && mPickItems.TryGetValue(selection, out pickItem) ? pickItem : null;
+        }
+
+        /// <summary>A pick on the selected entity for a selection without one: the entity's
+        /// origin, facing +Z (the stand-in has no geometry to sample).</summary>
+        public static PickItem GenerateRandomPickItemOnEntity(PathedObject selection)
+        {
+            PickItem pickItem = new PickItem();
+            pickItem.PointWorld = Autodesk.Catalyst.Components.Core.Math.Point3d.kOrigin;
+            pickItem.NormalWorld = Autodesk.Catalyst.Components.Core.Math.Vector3d.kAxisZ;
+            return pickItem;
+        }
+    }
+}

@@ -1,0 +1,24 @@
+// Stand-in for the modeller's object model: the grid drawn in a sketch's plane.
+using Autodesk.Catalyst.Components.Core.Math;
+
+namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
+{
+    public class SketchGrid
+    {
+        private readonly Sketch mSketch;
+
+        public SketchGrid(Sketch sketch)
+        {
+            mSketch = sketch;
+        }
+
+        /// <summary>Shown as a preview only.</summary>
+        public bool Preview { get; set; }
+
+        /// <summary>The sketch's plane: through the frame's origin, normal to its z axis.</summary>
+        public Plane SketchPlane
+        {
+            get { return new Plane(mSketch.Transform.getTranslation(), mSketch.Transform.getAxis(0), mSketch.Transform.getAxis(1)); }
+        }
+    }
+}

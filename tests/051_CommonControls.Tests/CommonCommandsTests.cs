@@ -1,0 +1,39 @@
+using System;
+using System.IO;
+using System.Linq;
+using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.Interfaces.Framework;
+using Autodesk.Catalyst.Freeway.UI.Controls.Common.Plugin;
+using Xunit;
+
+// The part's plug-in registers its four commands; the web-link commands hand their page to the help
+// viewer (MONO_HELP_VIEWER points at a local recorder, so no page is opened).
+public class CommonCommandsTests
+{
+    static Application Activate(Application app)
+    {
+        IPlugIn plugIn = new CommonControlsPlugIn();
+        plugIn.OnActivate(app);
+        plugIn.OnCreateCommands();
+        return app;
+    }
+
+    [Fact]
+    public void WebLinkCommand_HandsItsPageToTheHelpViewer()
+    {
+        Application app = Activate(new Application());
+        Assert.Equal(new[] { "CommandSetLocale", "CommandResetLocale", "CommandWLFusOnLabs", "CommandWLInvFus" },
+            app.CommandManager.Commands.Keys.ToArray());
+
+        string record = Path.GetTempFileName();
+        string viewer = Path.Combine(Path.GetTempPath(), "051-help-viewer.sh");
+        File.WriteAllText(viewer, "#!/bin/sh\nprintf '%s' \"$*\" > " + record + "\n");
+        System.Diagnostics.Process.Start("chmod", "+x " + viewer).WaitForExit();
+        Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
+
+        app.CommandManager.Commands["CommandWLFusOnLabs"].Execute();
+        for (int i = 0; i < 50 && new FileInfo(record).Length == 0; i++)
+            System.Threading.Thread.Sleep(100);
+        Assert.Equal("http://labs.example/technologies/fusion/", File.ReadAllText(record));
+    }
+}
