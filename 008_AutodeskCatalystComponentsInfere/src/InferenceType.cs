@@ -30,6 +30,12 @@ namespace Autodesk.Catalyst.Components.Inferencing
       CenterPoint          = 1 << 13,
       Coaxial              = 1 << 14,
       UserDefined          = 1 << 15,
+      // Spellings of a later framework version that the work-geometry commands (139) use.
+      Entity               = 1 << 16,
+      Direction            = 1 << 17,
+      kAsEntityInference   = 1 << 18,
+      kEntity1D            = 1 << 19,
+      kAxis                = 1 << 20,
       /// <summary>
       /// Covers bits 0 to 15, exactly the members defined. A member at bit 16 or above would fall
       /// outside All.

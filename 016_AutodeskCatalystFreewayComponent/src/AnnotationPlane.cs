@@ -1,12 +1,9 @@
 using System.Windows;
 
 using Autodesk.Catalyst.Components.Framework.Objects;
-using Autodesk.Catalyst.Components.Display.Graphics;
-using Autodesk.Catalyst.Components.Core.Framework.Objects;
 
 using FwProps = Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
 
-using Component = Autodesk.Catalyst.Components.Framework.Objects.Component;
 
 namespace Autodesk.Catalyst.Freeway.Components.Browser
 {

@@ -1,7 +1,4 @@
-using Autodesk.Catalyst.Components.Display.Graphics;
-using Autodesk.Catalyst.Components.Core.Framework.Objects;
 
-using Component = Autodesk.Catalyst.Components.Framework.Objects.Component;
 using static Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.Statics;
 
 namespace Autodesk.Catalyst.Freeway.Components.Browser

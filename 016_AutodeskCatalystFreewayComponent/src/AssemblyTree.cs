@@ -6,14 +6,12 @@ using System.Windows.Forms;
 
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Display;
-using Autodesk.Catalyst.Components.Display.Graphics;
 using Autodesk.Catalyst.Components.Model;
 using Autodesk.Catalyst.Components.Model.Objects;
 
 using FSO = Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects;
 using IFreewayBrowserObject = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject;
 using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
-using Component = Autodesk.Catalyst.Components.Framework.Objects.Component;
 using Point = System.Drawing.Point;
 using Rectangle = System.Drawing.Rectangle;
 using FwProps = Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;

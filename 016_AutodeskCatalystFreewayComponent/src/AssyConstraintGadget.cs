@@ -1,13 +1,9 @@
 using System.Collections.Generic;
 
-using Component = Autodesk.Catalyst.Components.Framework.Objects.Component;
 using Rectangle = System.Drawing.Rectangle;
 using RectangleF = System.Drawing.RectangleF;
 using Size = System.Drawing.Size;
 
-using Autodesk.Catalyst.Components.Core.Framework.Objects;
-using Autodesk.Catalyst.Components.Display.Graphics;
-using Autodesk.Catalyst.Components.Framework.Types;
 using Autodesk.Catalyst.Components.Model;
 using FwProps = Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
 using IFreewayBrowserObject = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject;

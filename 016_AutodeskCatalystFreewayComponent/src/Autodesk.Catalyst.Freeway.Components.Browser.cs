@@ -13,7 +13,8 @@ using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.Components.Browser.Properties;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
-using Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
+using Control = System.Windows.Forms.Control;
 
 namespace Autodesk.Catalyst.Freeway.Components.Browser
 {
@@ -495,7 +496,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
                                                         po);
                             if ( s != null)
                             {
-                                Autodesk.Catalyst.Components.Framework.Objects.SelectionMode sMode = Browser.Application.EventManager.SelectionEvents.SelectionMode;
+                                Autodesk.Catalyst.Components.Framework.Selections.SelectionMode sMode = Browser.Application.EventManager.SelectionEvents.SelectionMode;
                                 if ( s != null )
                                 {
                                     sMode.SelectObject( Browser.Document, s );
@@ -528,7 +529,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
             {
                 Set<BrowserNode> bodyNodes = new Set<BrowserNode>();
                 // Get the list of body nodes
-                Browser.BrowserControl.AssemblyTree.TopComponent.FindAllTheBodyNodes(out bodyNodes);
+                Browser.BrowserControl.AssemblyTree.TopComponent.FindAllTheBodyNodes(ref bodyNodes);
 
                 // Build a pathed object for the component that holds the model object
                 PathedObject componentPO = Parent.MakePathedObject();

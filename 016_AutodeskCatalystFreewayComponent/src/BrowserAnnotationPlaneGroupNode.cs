@@ -1,12 +1,10 @@
 using System;
 
-using Autodesk.Catalyst.Controls.ContextMenu;
 using Autodesk.Catalyst.Components.Core;
 using Autodesk.Catalyst.Components.Display.Geometry;
 using Autodesk.Catalyst.Components.Framework;
 using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Framework.Objects;
-using Autodesk.Catalyst.Components.Core.Undo;
 using Autodesk.Catalyst.Components.Core.Utility;
 
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
@@ -29,8 +27,8 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
         public BrowserAnnotationPlaneGroupNode(BrowserTree browser, PathedObject fwobject)
             : base(browser, fwobject)
         {
-            Gadgets.AddFirst(new FreewayContextMenu.Expander(this));
-            Gadgets.AddLast(new FreewayContextMenu.Eye(this));
+            Gadgets.AddFirst(new Expander(this));
+            Gadgets.AddLast(new Eye(this));
             Gadgets.AddLast(new AnnotationPlaneGroup(this));
             Gadgets.AddLast(new Caption(this, "dummy"));
         }

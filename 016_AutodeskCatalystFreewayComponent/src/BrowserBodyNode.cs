@@ -2,11 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Catalyst.Components.Framework.Objects;
-using Autodesk.Catalyst.Components.ACLink;
 using Autodesk.Catalyst.Components.Core.Utility;
-using Autodesk.Catalyst.Components.Core.Messaging;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 using Face = Autodesk.Catalyst.Components.Body.Objects.Face;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 
 

@@ -1,5 +1,4 @@
 using Autodesk.Catalyst.Components.Controls.Objects;
-using Autodesk.Catalyst.Components.Interfaces.Utility;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Display.Geometry;
 using Autodesk.Catalyst.Components.OverlayControls;
@@ -14,7 +13,6 @@ using Autodesk.Catalyst.Freeway.Components.Browser.PlugIn;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Components.Model.Objects;
 
-using Autodesk.Catalyst.Freeway.PlugIns.Utility;
 
 namespace Autodesk.Catalyst.Freeway.Components.Browser
 {

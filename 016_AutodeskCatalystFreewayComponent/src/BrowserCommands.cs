@@ -1,16 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Autodesk.Catalyst.Components.Body.Commands;
 using Autodesk.Catalyst.Components.Body.Objects;
 using Autodesk.Catalyst.Components.Core;
 using Autodesk.Catalyst.Components.Core.Utility;
-using Autodesk.Catalyst.Components.Display.Objects;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Clipboard;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.PlugIns.Utils;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 namespace Autodesk.Catalyst.Freeway.Components.Browser
 {
@@ -111,7 +110,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
             // A root source node has no parent, so the context gets a null source parent.
             // Likewise, targetParent is null for a root target.
             PathedObject sourceParent = source.Parent == null ? null : source.Parent.MakePathedObject();
-            PasteCommandContext contextObject = new PasteCommandContext(document, invokedCmdId, pos, target, targetParent, sourceParent, source);
+            PasteCommandContext contextObject = new PasteCommandContext(document, invokedCmdId, pos, target, targetParent, sourceParent, source.MakePathedObject());
 
             paste.Execute(contextObject);
         }

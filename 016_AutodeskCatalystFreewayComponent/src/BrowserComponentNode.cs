@@ -7,9 +7,8 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser {
   using Autodesk.Catalyst.Components.Display.Common;
   using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
   using ComponentsDrawing = Autodesk.Catalyst.Components.Display.Geometry;
-  using Autodesk.Catalyst.Freeway.Components.Model;
-  using Autodesk.Catalyst.Freeway.Components.BrowserCommands;
   using Autodesk.Catalyst.Freeway.Components.Slicer;
+  using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
   /// <summary>
   /// Browser node for a component instance: expander, eye, component gadget and caption, in that

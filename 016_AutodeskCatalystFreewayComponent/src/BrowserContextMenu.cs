@@ -1071,9 +1071,9 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
 			
 			// Remove Appearance needs a material override on the body; Reverse Normal is offered
 			// only for surface bodies.
-			if (mTargetNode.ModelObject.Object is Body)
+			if (mTargetNode.ModelObject.Object is Autodesk.Catalyst.Components.Body.Objects.Body)
 			{
-				Body body = mTargetNode.ModelObject.Object as Body;
+				Autodesk.Catalyst.Components.Body.Objects.Body body = mTargetNode.ModelObject.Object as Autodesk.Catalyst.Components.Body.Objects.Body;
 				if (mBrowserControl.FreewayDocument.BodyMaterailOverride(body))
 				{
 					AddContextMenuItem(Autodesk.Catalyst.Freeway.Components.Browser.Properties.Resources.CtxtMenu_AppearanceRemove, menuRibbonControls);
@@ -1111,9 +1111,9 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
 			
 			AddContextMenuItem(Autodesk.Catalyst.Freeway.Components.Browser.Properties.Resources.CtxtMenu_Appearance, menuRibbonControls);
 			
-			if (mTargetNode.ModelObject.Object is Body)
+			if (mTargetNode.ModelObject.Object is Autodesk.Catalyst.Components.Body.Objects.Body)
 			{
-				Body body = mTargetNode.ModelObject.Object as Body;
+				Autodesk.Catalyst.Components.Body.Objects.Body body = mTargetNode.ModelObject.Object as Autodesk.Catalyst.Components.Body.Objects.Body;
 				if (mBrowserControl.FreewayDocument.BodyMaterailOverride(body))
 				{
 					AddContextMenuItem(Autodesk.Catalyst.Freeway.Components.Browser.Properties.Resources.CtxtMenu_AppearanceRemove, menuRibbonControls);

@@ -9,7 +9,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
 {
     //Consists of assembly tree control, favorite folder control and several handlers
 
-    public class BrowserControl : IDisposable
+    public class BrowserControl : IDisposable, PlugIn.IBrowserControl
     {
         #region private fields
 

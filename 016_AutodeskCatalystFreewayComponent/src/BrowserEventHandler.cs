@@ -10,7 +10,6 @@ using Autodesk.Catalyst.Freeway.PlugIns.Events;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Components.Display;
 using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Settings;
-using Autodesk.Catalyst.Components.Interfaces.Model;
 using Autodesk.Catalyst.Components.Interfaces.Framework.Events;
 using Autodesk.Catalyst.Components.Controls;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
@@ -23,8 +22,6 @@ using Autodesk.Catalyst.Components.Model.Events;
 using Autodesk.Catalyst.Components.Body.Events;
 using Autodesk.Catalyst.Components.Model;
 using Autodesk.Catalyst.Components.Core.Utility;
-using Autodesk.Catalyst.Components.Core.Serialization;
-using Autodesk.Catalyst.Freeway.PlugIns.Utility;
 
 namespace Autodesk.Catalyst.Freeway.Components.Browser
 {
@@ -1139,7 +1136,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
             Bodies bodies = comp.Bodies;
             if (bodies.Count > 0)
             {
-                foreach (Body body in bodies)
+                foreach (Autodesk.Catalyst.Components.Body.Objects.Body body in bodies)
                 {
                     // The cast throws if any body is not a FreewayBody.
                     FreewayBody freewayBody = (FreewayBody)body;

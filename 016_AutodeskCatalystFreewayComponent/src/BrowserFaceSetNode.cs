@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Resources;
 
-using Autodesk.Catalyst.Controls.ContextMenu;
 using Autodesk.Catalyst.Components.Core;
 using Autodesk.Catalyst.Components.Display.Geometry;
 using Autodesk.Catalyst.Components.Display.Renderer;
 using Autodesk.Catalyst.Components.Framework;
-using Autodesk.Catalyst.Components.Framework.Actions;
 using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Body.Objects;
@@ -16,6 +14,7 @@ using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Freeway.Components.Browser.PlugIn;
 using Autodesk.Catalyst.Freeway.Components.Browser.Properties;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Autodesk.Catalyst.Components.Framework.Selections;
 
 namespace Autodesk.Catalyst.Freeway.Components.Browser
 {
@@ -34,7 +33,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
         public BrowserFaceSetNode(BrowserTree browser, PathedObject fwobject) : base(browser, fwobject)
         {
             mScenePaths = new List<PathedObject>();
-            Gadgets.AddFirst(new FreewayContextMenu.Expander(this));
+            Gadgets.AddFirst(new Expander(this));
             Gadgets.AddLast(new FeatureFaceCount(this));            
             Gadgets.AddLast(new Caption(this, "dummy"));
             // In the favorites browser the node records the current selection as its scene paths.

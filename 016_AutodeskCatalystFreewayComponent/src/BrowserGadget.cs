@@ -6,7 +6,6 @@ using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Controls.Objects;
 using Autodesk.Catalyst.Components.Display.Geometry;
 using Autodesk.Catalyst.Components.Display.Renderer;
-using Autodesk.Catalyst.Components.Display.CatalystTypes;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 
 namespace Autodesk.Catalyst.Freeway.Components.Browser

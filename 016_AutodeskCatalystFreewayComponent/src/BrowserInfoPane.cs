@@ -4,9 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Autodesk.Catalyst.Components.Display.Renderer;
-using Autodesk.Catalyst.Components.Display.ModelViewer;
-using Autodesk.Catalyst.Components.Display.Renderer.Context;
-using Autodesk.Catalyst.Components.Display.Loader;
 using Autodesk.Catalyst.Components.Display.Attributes;
 using Autodesk.Catalyst.Components.Display.Geometry;
 using Autodesk.Catalyst.Components.Framework.Events;
@@ -14,18 +11,11 @@ using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Core;
 using Autodesk.Catalyst.Components.Core.Math;
-using Autodesk.Catalyst.Components.Controls.Widgets.Toolbars;
-using Autodesk.Catalyst.Components.Controls.Widgets.ToolbarButtons;
-using Autodesk.Catalyst.Interfaces.UI.Controls;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
-using Autodesk.Catalyst.Components.Library.Objects;
-using Autodesk.Catalyst.Components.Library.Utility.Objects;
 
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
-using Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
-using Autodesk.Catalyst.Slicer.Domain.Entities;
 
 using Autodesk.Catalyst.Freeway.Components.Browser.PlugIn;
 

@@ -7,7 +7,6 @@ using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Freeway.Components.Browser.PlugIn;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
-using Autodesk.Catalyst.Components.Framework.CatalystTypes;
 using Autodesk.Catalyst.Components.Core;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
@@ -16,13 +15,11 @@ using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.Components.FreewayFramework;
 using Autodesk.Catalyst.Freeway.Components.Slicer;
 using Autodesk.Catalyst.Components.OverlayControls;
-using Autodesk.Catalyst.Components.Controls.Objects;
 using Autodesk.Catalyst.Components.OverlayControls.Events;
+using Autodesk.Catalyst.Components.Controls.Objects;
 using Autodesk.Catalyst.Components.Display.Renderer;
 using Autodesk.Catalyst.Components.Model;
-using Autodesk.Catalyst.Components.Display.CatalystTypes;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
-using Autodesk.Catalyst.Freeway.UI;
 
 using Autodesk.Catalyst.Freeway.PlugIns.Utils;
 

@@ -5,33 +5,18 @@ using Autodesk.Catalyst.Components.Interfaces;
 using Autodesk.Catalyst.Components.Interfaces.Core;
 using Autodesk.Catalyst.Components.Interfaces.Display;
 using Autodesk.Catalyst.Components.Core.Utility;
-using Autodesk.Catalyst.Components.Core.Application;
-using Autodesk.Catalyst.Components.Core.Commands;
-using Autodesk.Catalyst.Components.Framework.Handles;
-using Autodesk.Catalyst.Components.Framework.Messaging;
 using Autodesk.Catalyst.Components.Framework.Objects;
-using Autodesk.Catalyst.Components.Framework.Accessories;
-using Autodesk.Catalyst.Components.Framework.Collections;
-using Autodesk.Catalyst.Components.Framework.UserInterface;
-using Autodesk.Catalyst.Components.Framework.BodyEdit;
-using Autodesk.Catalyst.Components.Framework.Dependencies;
-using Autodesk.Catalyst.Components.Framework.Actions.Jobs;
-using Autodesk.Catalyst.Components.Framework.Drawing;
 using Autodesk.Catalyst.Components.Framework.Selections;
-using Autodesk.Catalyst.Components.Controls.Input;
-using Autodesk.Catalyst.Components.ACLink;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Components.Display;
-using Autodesk.Catalyst.Components.Body.Adjacency;
 using Autodesk.Catalyst.Components.Body.Objects;
 using Autodesk.Catalyst.Components.OverlayControls;
 using Autodesk.Catalyst.Components.Display.Scene;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
-using Autodesk.Catalyst.Interfaces.UI.Common;
-using Autodesk.Catalyst.Freeway.UI.Browser.Resources;
-using Autodesk.Catalyst.Freeway.Components.Browser.Gadgets;
-using AdornerSelection = Autodesk.Catalyst.Components.Framework.Objects.Selection;
+using AdornerSelection = Autodesk.Catalyst.Components.Framework.Selections.Selection;
 using Autodesk.Catalyst.Components.Framework.Events;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
+using SelectionMode = Autodesk.Catalyst.Components.Framework.Selections.SelectionMode;
 
 
 namespace Autodesk.Catalyst.Freeway.Components.Browser
@@ -348,7 +333,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
                 {
                     Visible = ci.Visible;
                 }
-                AnnotationPlane ap = po.Object as AnnotationPlane;
+                Autodesk.Catalyst.Components.Model.Objects.AnnotationPlane ap = po.Object as Autodesk.Catalyst.Components.Model.Objects.AnnotationPlane;
                 if (ap != null)
                 {
                     Visible = ap.Visible;
@@ -715,7 +700,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
         /// </summary>
         public void RemoveFromWindow()
         {
-			foreach (BrowserGadget g in this.Gadgets)
+			foreach (BrowserNodeGadget g in this.Gadgets)
 			{
 				g.RemoveFromWindow();
 			}

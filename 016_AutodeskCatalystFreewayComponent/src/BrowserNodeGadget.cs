@@ -7,12 +7,11 @@ using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using System.Drawing;
-using Autodesk.Catalyst.Components.ACLink;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 using Autodesk.Catalyst.Freeway.PlugIns.Utils;
-using Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu;
 using System.Windows.Forms;
 using Autodesk.Catalyst.Components.Display.Renderer;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 namespace Autodesk.Catalyst.Freeway.Components.Browser
 {

@@ -46,7 +46,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
                 //Browser.Document and the componentinstance conatined in
                 //parent.ModelObject.
 
-                TypedPathedObject<object, object> parentPathObject = parent.ModelObject;
+                PathedObject parentPathObject = parent.ModelObject;
 
                 // At the assembly root, the list is the definition's browseable objects followed
                 // by the instance child's, so definition entries always sort first.
@@ -73,7 +73,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
             else
             {
                 //Normal operation from here down
-                TypedPathedObject<object, object> parentPathObject = parent.ModelObject;
+                PathedObject parentPathObject = parent.ModelObject;
                 // A parent object that is not an IFreewayBrowserObject gives null here and throws
                 // on the call.
                 browseableObjects = (parentPathObject.Object as IFreewayBrowserObject).BrowseableObjects();
@@ -83,7 +83,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
             // object.
             int nodeIndex =
                 browseableObjects.IndexOf(
-                    (node.ModelObject as TypedPathedObject<object, object>).Object as IFreewayBrowserObject);
+                    node.ModelObject.Object as IFreewayBrowserObject);
 
             // Objects that do not appear in the browseable list are never added, so the caller
             // sees no change.
@@ -112,7 +112,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
                 {
                     // A linear scan inside the backward loop, so the cost is O(index × node
                     // count).
-                    if (((TypedPathedObject<object, object>)bn.ModelObject).Object as IFreewayBrowserObject == pred)
+                    if (bn.ModelObject.Object as IFreewayBrowserObject == pred)
                     {
                         previousNode = bn;
                         break;

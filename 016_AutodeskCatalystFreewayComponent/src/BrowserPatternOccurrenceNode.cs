@@ -2,12 +2,10 @@ using System;
 using System.Resources;
 using System.Windows.Forms;
 
-using Autodesk.Catalyst.Controls.ContextMenu;
 using Autodesk.Catalyst.Components.Core;
 using Autodesk.Catalyst.Components.Display.Geometry;
 using Autodesk.Catalyst.Components.Display.Renderer;
 using Autodesk.Catalyst.Components.Framework;
-using Autodesk.Catalyst.Components.Framework.Actions;
 using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Body.Objects;
@@ -33,7 +31,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
         public BrowserPatternOccurrenceNode(BrowserTree browser, PathedObject fwobject)
             : base(browser, fwobject)
         {
-            Gadgets.AddFirst(new FreewayContextMenu.Expander(this));
+            Gadgets.AddFirst(new Expander(this));
             Gadgets.AddLast(new FeaturePatternOccurrence(this));            
             Gadgets.AddLast(new Caption(this, "dummy"));
         }

@@ -14,5 +14,15 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
             : base(headsUpDisplay)
         {
         }
+
+        /// <summary>
+        /// The region's image in the highlight pass.
+        /// </summary>
+        public System.Drawing.Bitmap ImageForHighlight { get; set; }
+
+        /// <summary>
+        /// The colour that marks the region in the highlight image.
+        /// </summary>
+        public System.Drawing.Color RegionColor { get; set; }
     }
 }

@@ -2,14 +2,11 @@
 
 using System.Resources;
 
-using Autodesk.Catalyst.Controls.ContextMenu;
 using Autodesk.Catalyst.Components.Framework;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Framework.Events;
-using Autodesk.Catalyst.Components.Framework.Actions;
 using Autodesk.Catalyst.Components.Body.Objects;
 using Autodesk.Catalyst.Components.Body.Events;
-using Autodesk.Catalyst.Components.Core.Undo;
 using Autodesk.Catalyst.Components.Core.Utility;
 
 using Autodesk.Catalyst.Freeway.Components.Browser.Properties;
@@ -32,7 +29,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
         public BrowserRelationshipsGroupNode(BrowserTree browser, PathedObject fwobject)
             : base(browser, fwobject)
         {
-            Gadgets.AddFirst(new FreewayContextMenu.Expander(this));
+            Gadgets.AddFirst(new Expander(this));
             Gadgets.AddLast(new RelationshipsGroupGadget(this));
             Gadgets.AddLast(new Caption(this, "Relationships"));
         }

@@ -1,11 +1,11 @@
 namespace Autodesk.Catalyst.Freeway.Components.Browser {
   using Autodesk.Catalyst.Components.Core.Utility;
   using Autodesk.Catalyst.Components.Framework.Objects;
-  using Autodesk.Catalyst.Freeway.Components.BrowserCommands;
   using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 
   using Autodesk.Catalyst.Freeway.PlugIns.Objects;
   using Autodesk.Catalyst.Components.Body.Objects;
+  using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
   /// <summary>
   /// Browser node for a sketch; activating it opens the sketch for editing.

@@ -2,7 +2,6 @@
 
 using System.Drawing;
 
-using Autodesk.Catalyst.Freeway.Attributes;
 
 using Autodesk.Catalyst.Components.Core;
 using Autodesk.Catalyst.Components.Display.Geometry;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Display.Common;
-using Autodesk.Catalyst.Components.Display.Display;
 using Autodesk.Catalyst.Components.Display.Geometry;
 using Autodesk.Catalyst.Components.Display.Renderer;
 using Autodesk.Catalyst.Components.Framework.Events;

@@ -19,6 +19,8 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
     using Autodesk.Catalyst.PlugIns.ACSupport.Commands.View;
     using System.Drawing;
     using Forms = System.Windows.Forms;
+    using Storyboard = Autodesk.Catalyst.Components.AutoCamLink.Storyboard;
+    using Commands = Autodesk.Catalyst.Components.Interfaces.Names.Commands;
 
     /// <summary>
     /// Browser tree, which keeps a tree of BrowserNodes, displays the tree and supports interaction with the tree.

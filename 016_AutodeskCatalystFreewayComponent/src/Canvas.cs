@@ -1,7 +1,6 @@
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.Components.Browser.Properties;
 using Autodesk.Catalyst.Freeway.Components.Browser.PlugIn;
-using Autodesk.Catalyst.Freeway.Attributes;
 
 namespace Autodesk.Catalyst.Freeway.Components.Browser
 {

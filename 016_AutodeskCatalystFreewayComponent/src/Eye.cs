@@ -5,7 +5,6 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
     using Autodesk.Catalyst.Components.Framework.Objects;
     using Autodesk.Catalyst.Freeway.Components.Browser.PlugIn;
     using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
-    using Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu;
     using Autodesk.Catalyst.Components.Core.Utility;
 
     /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
-using Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu;
 using System.Windows.Forms;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 

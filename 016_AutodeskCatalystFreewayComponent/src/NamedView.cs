@@ -1,5 +1,4 @@
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
-using Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu;
 using System.Windows.Forms;
 
 namespace Autodesk.Catalyst.Freeway.Components.Browser

@@ -3,7 +3,6 @@
 
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
-using Autodesk.Catalyst.Freeway.Attributes;
 using Autodesk.Catalyst.Freeway.Components.Browser.PlugIn;
 
 #endregion Using Statements

@@ -1,7 +1,5 @@
 using System.Resources;
 
-using Autodesk.Catalyst.Controls.ContextMenu;
-using Autodesk.Catalyst.Components.Framework.Actions;
 using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Core.Utility;
 

@@ -7,11 +7,9 @@ using Autodesk.Catalyst.Components.Display.Geometry;
 using Autodesk.Catalyst.Components.Display.Renderer;
 using Autodesk.Catalyst.Components.Display.Scene;
 using System.Drawing;
-using Autodesk.Catalyst.Components.Interfaces.Devices;
-using Autodesk.Catalyst.Components.Controls.Keyboard;
-using Autodesk.Catalyst.Freeway.FreewayObjects;
 using Autodesk.Catalyst.Components.Interfaces.Display;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
+using Margins = Autodesk.Catalyst.Components.Framework.Objects.Margins;
 
 
 namespace Autodesk.Catalyst.Freeway.Components.Browser
@@ -869,7 +867,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
         {
             Attributes attr = null;
             var mat = new AppearanceAttribute(StdMaterial.Default);
-            attr = new Attributes(null);
+            attr = new Attributes((Node)null);
 
             // Depth layer 255, with clipping disabled and full opacity, is applied to every
             // browser overlay item.

@@ -1,13 +1,10 @@
 using System.Resources;
 using Autodesk.Catalyst.Components.Core;
 using Autodesk.Catalyst.Components.Display.Geometry;
-using Autodesk.Catalyst.Controls.ContextMenu;
-using Autodesk.Catalyst.Components.Framework.Actions;
 using Autodesk.Catalyst.Components.Framework;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Core.Utility;
 
-using Autodesk.Catalyst.Freeway.Core;
 using Autodesk.Catalyst.Freeway.Components.Browser.PlugIn;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 

@@ -1,6 +1,5 @@
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.Components.Browser.PlugIn;
-using Autodesk.Catalyst.Freeway.Attributes;
 
 namespace Autodesk.Catalyst.Freeway.Components.Browser
 {

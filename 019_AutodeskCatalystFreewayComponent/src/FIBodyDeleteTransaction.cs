@@ -5,7 +5,6 @@ using System.Collections.Generic;
 
 using Autodesk.Catalyst.Components.Core;
 using Autodesk.Catalyst.Components.Core.Math;
-using Autodesk.Catalyst.Components.Framework.Properties;
 using Autodesk.Catalyst.Components.Model.Objects;
 
 using Autodesk.Catalyst.Freeway.Components.FITag;

@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using Autodesk.Catalyst.Components.Core.Math;
-using Autodesk.Catalyst.Components.Framework.Properties;
 using Autodesk.Catalyst.Components.Interfaces;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.Components.FITag;
 using Autodesk.Catalyst.Freeway.Components.FITransaction;
-using Autodesk.Catalyst.Freeway.Components.UCModelingInterface;
 using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using BooleanEnum = Autodesk.Catalyst.Freeway.Components.UCModelingInterface.BooleanEnum;

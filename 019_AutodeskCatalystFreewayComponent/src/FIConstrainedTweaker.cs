@@ -768,7 +768,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 		/// For pure translations, a previous move of 5 along x and a new total of 8 along x give an
 		/// increment of 3 along x. mPreviousTweakTransform is not changed here.
 		/// </summary>
-		public void SetPrimaryTweakTransform(ValueType xform)
+		public void SetPrimaryTweakTransform(Matrix3d xform)
 		{
 			// Delta transform
 			Matrix3d inversePrevious = mPreviousTweakTransform;
@@ -2985,11 +2985,11 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 		/// Tag processing must finish before UpdateTagMaps reads the trackers, so both run inside
 		/// the manager's lifetime.
 		/// </summary>
-		private void TagCleanup()
+		private unsafe void TagCleanup()
 		{
 			using (FINameTagManager tagManager = new FINameTagManager())
 			{
-				tagManager.Initialize(mDocument.FINameTagDatabase, 0L, 0L);
+				tagManager.Initialize(mDocument.FINameTagDatabase, null, null);
 				tagManager.TagBodyModifyRequest();
 				UpdateTagMaps();
 			}

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using Autodesk.Catalyst.Components.Registry;
 using Autodesk.Catalyst.Freeway.Components.FITag;
 using Autodesk.Catalyst.Freeway.Components.FreewayFramework;
 using Autodesk.Catalyst.Freeway.Components.FIUtility;
@@ -11,8 +10,6 @@ using Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 
 using Autodesk.Catalyst.Components.Core.Utility;
-using Autodesk.Catalyst.Components.Display.FileSystem;
-using Autodesk.Catalyst.Components.Display.Objects;
 using Autodesk.Catalyst.Components.Body.Objects;
 using Autodesk.Catalyst.Freeway.Components.ComponentUtility;
 

@@ -1,16 +1,14 @@
 using System.Collections.Generic;
-using Autodesk.Catalyst.Components.Registry;
 using Autodesk.Catalyst.Freeway.Components.FIUtility;
 using Autodesk.Catalyst.Freeway.Components.FreewayFramework;
 using Autodesk.Catalyst.Freeway.Components.FITransaction;
+using Autodesk.Catalyst.Freeway.Components.FITag;
 
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 
 using Autodesk.Catalyst.Components.Core.Objects;
-using Autodesk.Catalyst.Components.FileSystem;
 using Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil;
 using Autodesk.Catalyst.Components.Core.Utility;
-using Autodesk.Catalyst.Components.Display.Objects;
 using Autodesk.Catalyst.Components.Body.Objects;
 
 namespace Autodesk.Catalyst.Freeway.Components.FIRequests

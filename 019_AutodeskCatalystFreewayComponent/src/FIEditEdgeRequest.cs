@@ -11,12 +11,7 @@ using Autodesk.Catalyst.Freeway.Components.FITag;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using System.Diagnostics;
 using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Utils;
-using Autodesk.Catalyst.Components.Framework.PersistedProperties;
 using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
-using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Modeling;
-using Autodesk.Catalyst.Components.Body.ModelingService;
-using Autodesk.Catalyst.Components.Body.Storage;
-using Autodesk.Catalyst.Components.Body.ModelingService.Requests;
 
 
 namespace Autodesk.Catalyst.Freeway.Components.FIRequests
@@ -612,6 +607,12 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
         }
 
         //! Get all faces form this point.
+        /// <summary>The controller's preview bodies of the patches the drag changes, into previewBodies.</summary>
+        private bool CreatePatchPreviewBodies(PlugIns.Objects.FreewayPreviewBodies previewBodies, bool forDrag)
+        {
+            return mEditEdgeController.CreatePatchPreviewBodies(previewBodies, forDrag);
+        }
+
         private bool GetFacesByPointIndex(int ptIndex, ref Components.FITag.TagIdType[] faceIds)
         {
             // The controller's result is ignored, so this always reports success; callers have to

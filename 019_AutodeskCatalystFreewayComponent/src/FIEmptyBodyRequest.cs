@@ -8,7 +8,6 @@ using Autodesk.Catalyst.Freeway.Components.FIBodyUtil;
 using Autodesk.Catalyst.Freeway.Components.FIEntityTracking;
 using Autodesk.Catalyst.Freeway.Components.FITag;
 using Autodesk.Catalyst.Freeway.Components.FIUtility;
-using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Applications;
 using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 

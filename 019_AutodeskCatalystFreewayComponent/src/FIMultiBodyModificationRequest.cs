@@ -4,22 +4,15 @@ using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 
 using Autodesk.Catalyst.Components.Body.Objects;
-using Autodesk.Catalyst.Components.Body.Services;
 using Autodesk.Catalyst.Components.Core;
 using Autodesk.Catalyst.Components.Core.Objects;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Display;
 using Autodesk.Catalyst.Components.Display.Services;
-using Autodesk.Catalyst.Components.Display.Objects;
-using Autodesk.Catalyst.Components.Display.Features;
 using Autodesk.Catalyst.Components.Display.Geometry;
 using Autodesk.Catalyst.Components.Display.Utility;
-using Autodesk.Catalyst.Components.Display.Providers;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Framework.Services;
-using Autodesk.Catalyst.Components.Framework.Directives;
-using Autodesk.Catalyst.Components.Framework.Providers;
-using Autodesk.Catalyst.Components.Framework.Utility;
 using Autodesk.Catalyst.Components.Interfaces.Core;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
@@ -460,6 +453,30 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
         }
 
         /// <summary>
+        /// Checks the features the modification touched; the base finds nothing to check.
+        /// </summary>
+        public virtual bool ValidateAffectedFeatures()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Checks the component's feature against the model: the faces the kernel no longer
+        /// holds are dropped from it.
+        /// </summary>
+        public void ValidateFeature(FreewayComponent component, int featureId)
+        {
+            FreewayFeature feature = component.Features.GetFeatureFromId(featureId);
+            if (feature == null)
+                return;
+            foreach (TagIdType face in new List<TagIdType>(feature.Faces))
+            {
+                if (!FIBodyUtility.IsFace(face))
+                    feature.RemoveFace(face);
+            }
+        }
+
+        /// <summary>
         /// Update this feature.
         /// </summary>
         public void UpdateFeature()
@@ -499,7 +516,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
         {
             foreach (FreewayBody gcBody in mgcFreewayBodies)
             {
-                IEnumerator<Face> faceEnume = ((Autodesk.Catalyst.Components.Body.Objects.Body)gcBody).Faces.GetEnumerator();
+                IEnumerator<Face> faceEnume = ((IEnumerable<Face>)((Autodesk.Catalyst.Components.Body.Objects.Body)gcBody).Faces).GetEnumerator();
                 try
                 {
                     while (faceEnume.MoveNext())
@@ -865,7 +882,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
         {
             // This passes the stored deltas, so mpAfter is null unless PostExecute or
             // DELTA_STATE_AFTER has set it.
-            mTransaction = new FIASMMultiBodyTransaction(this.mTransactionManager, this.GetFreewayDocument(), this.mgcBodyIds, this.mgcFreewayBodies, this.mpBefore, this.mpAfter, this.GetPreviewFlag(), this.mbSMIManagedHistory);
+            mTransaction = new FIASMMultiBodyTransaction(this.mTransactionManager, this.GetFreewayDocument(), this.mgcBodyIds, this.mgcFreewayBodies, (long)this.mpBefore, (long)this.mpAfter, this.GetPreviewFlag(), this.mbSMIManagedHistory);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]

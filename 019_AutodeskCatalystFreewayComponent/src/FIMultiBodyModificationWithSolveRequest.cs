@@ -108,6 +108,13 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 		private FIConstrainedTweaker.FISolverFace mFace;
 		public unsafe UCTweakerReactor *mInternalReactor;
 
+		/// <summary>A reactor relaying the solver's messages about the face to the tweaker.</summary>
+		public FITweakerReactor(FIConstrainedTweaker tweaker, FIConstrainedTweaker.FISolverFace face)
+		{
+			mTweaker = tweaker;
+			mFace = face;
+		}
+
 		private unsafe void dispose()
 		{
 			Module1.delete((void*)mInternalReactor);

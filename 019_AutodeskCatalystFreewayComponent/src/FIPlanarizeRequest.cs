@@ -1,7 +1,6 @@
 using Autodesk.Catalyst.Freeway.PlugIns;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
-using Autodesk.Catalyst.Freeway.Components.FIBodyModificationRequests;
 using Autodesk.Catalyst.Freeway.Components;
 using Autodesk.Catalyst.Freeway.Components.FITag;
 using Autodesk.Catalyst.Freeway.Components.FIRequests;

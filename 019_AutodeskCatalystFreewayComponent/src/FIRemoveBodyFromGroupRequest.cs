@@ -8,9 +8,7 @@ using Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil;
 
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.PlugIns.Utils;
-using Autodesk.Catalyst.Components.Display.Objects;
 using Autodesk.Catalyst.Components.Core.Utility;
-using Autodesk.Catalyst.Components.Display.FileSystem;
 using Autodesk.Catalyst.Components.Body.Objects;
 using Autodesk.Catalyst.Freeway.Components.ComponentUtility;
 

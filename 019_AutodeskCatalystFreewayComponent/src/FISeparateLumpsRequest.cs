@@ -8,8 +8,6 @@ using Autodesk.Catalyst.Freeway.PlugIns.Utils;
 using Autodesk.Catalyst.Freeway.Components.FITransaction;
 using Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil;
 using Autodesk.Catalyst.Components.Body.Objects;
-using Autodesk.Catalyst.Components.Display.Objects;
-using Autodesk.Catalyst.Components.Display.FileSystem;
 using Autodesk.Catalyst.Freeway.Components.ComponentUtility;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 

@@ -3,17 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.ExceptionServices;
 
 using Autodesk.Catalyst.Components.Body.Interfaces;
-using Autodesk.Catalyst.Components.Core.Cache;
-using Autodesk.Catalyst.Components.Core.Collision;
-using Autodesk.Catalyst.Components.Core.ComponentUtility;
-using Autodesk.Catalyst.Components.Core.Primitives;
-using Autodesk.Catalyst.Components.Core.Query;
-using Autodesk.Catalyst.Components.Display.Visitors;
-using Autodesk.Catalyst.Components.Framework.DataAccess;
-using Autodesk.Catalyst.Components.Framework.Queries;
-using Autodesk.Catalyst.Components.Model.ComponentDefinitions;
 using Autodesk.Catalyst.Components.Model.Events;
-using Autodesk.Catalyst.Components.Model.Interfaces;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.Components.ComponentUtility;
 using Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil;

@@ -6,7 +6,6 @@ using Autodesk.Catalyst.Components.Body.Interfaces;
 using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Components.Model.Events;
-using Autodesk.Catalyst.Components.Framework.Queries;
 using Autodesk.Catalyst.Freeway.Components.ComponentUtility;
 using Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil;
 using Autodesk.Catalyst.Freeway.Components.FIDwg;

@@ -221,6 +221,15 @@ namespace Autodesk.Catalyst.Freeway.Components.FIDCM2Solver
             return retval;
         }
 
+        /// <summary>Holds the geometries in place while the sketch is solved (for a new dimension).</summary>
+        public void Fix(List<SketchGeometry> fixedGeoms)
+        {
+            if (null != m_pSolveSet)
+            {
+                m_pSolveSet->Fix(m_geometries, fixedGeoms);
+            }
+        }
+
         public void Reset(List<SketchGeometry> changed)
         {
             if (null != m_pSolveSet)

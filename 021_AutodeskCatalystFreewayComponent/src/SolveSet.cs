@@ -72,6 +72,11 @@ namespace Autodesk.Catalyst.Freeway.Components.FIDCM2Solver
             fixed (SolveSet* self = &this) Native.UpdateSketch(self, geometries, changed);
         }
 
+        public void Fix(SolverGeometries geometries, List<SketchGeometry> fixedGeoms)
+        {
+            fixed (SolveSet* self = &this) Native.Fix(self, geometries, fixedGeoms);
+        }
+
         private static class Native
         {
             [DllImport(Module1.NativeModule)] internal static extern SolveSet* Construct(SolveSet* self);
@@ -86,6 +91,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIDCM2Solver
             [DllImport(Module1.NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool Drag(SolveSet* self, SolverGeometries geometries, List<SketchGeometry> geomsToDrag, Vector3d translate, Point3d position, List<SketchGeometry> changed);
             [DllImport(Module1.NativeModule)] internal static extern void Reset(SolveSet* self, SolverGeometries geometries, List<SketchGeometry> changed);
             [DllImport(Module1.NativeModule)] internal static extern void UpdateSketch(SolveSet* self, SolverGeometries geometries, List<SketchGeometry> changed);
+            [DllImport(Module1.NativeModule)] internal static extern void Fix(SolveSet* self, SolverGeometries geometries, List<SketchGeometry> fixedGeoms);
         }
     }
 }

@@ -99,6 +99,43 @@ namespace Autodesk.Catalyst.Freeway.Components.FIDwgUtility
 			Module1.vl();
 		}
 
+		/// <summary>Erases the dimension with the handle from the drawing database (native): whether it did.</summary>
+		public static bool RemoveDimension(ulong dimensionHandle)
+		{
+			return Module1.RemoveDimension(dimensionHandle);
+		}
+
+		/// <summary>Erases the block reference with the handle from the drawing database (native;
+		/// the flag is passed on as given).</summary>
+		public static void DeleteBlockReference(ulong handle, bool bFlag)
+		{
+			Module1.DeleteBlockReference(handle, bFlag);
+		}
+
+		/// <summary>Makes a block of the name in the drawing database (native); blockHandle gets its handle.</summary>
+		public static void CreateDwgBlock(ref ulong blockHandle, string name)
+		{
+			Module1.CreateDwgBlock(ref blockHandle, name);
+		}
+
+		/// <summary>Inserts a reference to the block (native); blockReferenceHandle gets its handle.</summary>
+		public static void CreateDwgBlockReference(ulong blockHandle, ref ulong blockReferenceHandle)
+		{
+			Module1.CreateDwgBlockReference(blockHandle, ref blockReferenceHandle);
+		}
+
+		/// <summary>Shows or hides the drawing object with the handle (native).</summary>
+		public static void SetVisibility(ulong handle, bool visible)
+		{
+			Module1.SetVisibility(handle, visible);
+		}
+
+		/// <summary>Erases the solid with the handle from the drawing database (native).</summary>
+		public static void DeleteBody(ulong solidHandle)
+		{
+			Module1.DeleteBody(solidHandle);
+		}
+
 		public FIDwgUtil()
 		{
 		}

@@ -28,6 +28,16 @@ internal static unsafe class Module1
 	[DllImport(NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool un(char* fileName);
 	[DllImport(NativeModule)] internal static extern void vl();
 
+	// Drawing objects erased by the FIRequests parts (032).
+	[DllImport(NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool RemoveDimension(ulong dimensionHandle);
+	[DllImport(NativeModule)] internal static extern void DeleteBlockReference(ulong handle, [MarshalAs(UnmanagedType.U1)] bool bFlag);
+
+	// Drawing blocks, references and solids of the ImmersiveRequests part (137).
+	[DllImport(NativeModule, CharSet = CharSet.Unicode)] internal static extern void CreateDwgBlock(ref ulong blockHandle, string name);
+	[DllImport(NativeModule)] internal static extern void CreateDwgBlockReference(ulong blockHandle, ref ulong blockReferenceHandle);
+	[DllImport(NativeModule)] internal static extern void SetVisibility(ulong handle, [MarshalAs(UnmanagedType.U1)] bool visible);
+	[DllImport(NativeModule)] internal static extern void DeleteBody(ulong solidHandle);
+
 	// FIStreamMgr's blocks: one drawing object each, opened (reading) or created (writing) by index.
 	[DllImport(NativeModule)] internal static extern long OpenStreamBlock(int block, [MarshalAs(UnmanagedType.U1)] bool bForWrite);
 	[DllImport(NativeModule)] internal static extern int ReadStreamBlock(long handle, int start, byte* buffer, int count);

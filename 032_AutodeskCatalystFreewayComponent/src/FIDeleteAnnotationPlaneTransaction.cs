@@ -3,6 +3,7 @@ using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.Components.Browser;
 using Autodesk.Catalyst.Freeway.Components.FITransaction;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using AnnotationPlane = Autodesk.Catalyst.Components.Model.Objects.AnnotationPlane;
 
 namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 {

@@ -8,7 +8,6 @@ using System;
 using System.Linq;
 
 using Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil;
-using Autodesk.Catalyst.Freeway.Components.FIDWF;
 using Autodesk.Catalyst.Freeway.Components.FIDwg;
 using Autodesk.Catalyst.Freeway.Components.FIDwgUtility;
 using Autodesk.Catalyst.Freeway.Components.FIModeling;

@@ -61,6 +61,13 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 
 		
 		/// <summary>
+		/// Fills in the feature data a request records; the base request has none.
+		/// </summary>
+		public virtual void PopulateFeatureData()
+		{
+		} // PopulateFeatureData
+
+		/// <summary>
 		/// This method is used when the request has affected the UI and changes need to be made to the UI after the request is finished
 		/// </summary>
 		public override void UpdateUI(FreewayStatus stat)

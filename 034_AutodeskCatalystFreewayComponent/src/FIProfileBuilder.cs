@@ -131,6 +131,24 @@ namespace Autodesk.Catalyst.Freeway.Components.FISketchUtil
             }
         }
 
+        /// <summary>A builder of the profiles the sketch's curves close in the plane (native builder).</summary>
+        public unsafe FIProfileBuilder(Sketch gcSketch, Autodesk.Catalyst.Components.Core.Math.Plane plane)
+        {
+            m_gcSketch = gcSketch;
+            InitColorWheel();
+            m_pProfileBuilder = NativeInterop.ConstructProfileBuilder(plane.pointOnPlane.x, plane.pointOnPlane.y, plane.pointOnPlane.z,
+                                                                      plane.normal.x, plane.normal.y, plane.normal.z);
+        }
+
+        /// <summary>Rebuilds the sketch's profile bodies (native).</summary>
+        public unsafe void UpdateProfileBodies(ref FreewayStatus status)
+        {
+            if (m_pProfileBuilder != null)
+            {
+                NativeInterop.UpdateProfileBodies(m_pProfileBuilder);
+            }
+        }
+
         public void Dispose()
         {
             Dispose(true);

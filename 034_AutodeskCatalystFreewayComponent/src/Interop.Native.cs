@@ -23,4 +23,7 @@ internal static unsafe class NativeInterop
     [DllImport(NativeModule)] internal static extern void DestructProfileBuilder(ProfileBuilder* builder);
     [DllImport(NativeModule)] internal static extern void Delete(void* p);
     [DllImport(NativeModule)] internal static extern void DeleteEntity(BODY* body);
+    // Making the builder for a sketch plane (point, normal) and rebuilding the profiles (ImmersiveRequests, 137).
+    [DllImport(NativeModule)] internal static extern ProfileBuilder* ConstructProfileBuilder(double px, double py, double pz, double nx, double ny, double nz);
+    [DllImport(NativeModule)] internal static extern void UpdateProfileBodies(ProfileBuilder* builder);
 }

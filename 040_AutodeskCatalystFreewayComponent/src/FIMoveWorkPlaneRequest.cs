@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Components.Core.Math;
-using Autodesk.Catalyst.Components.Core.Lang;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.Components.FIRequests;
 using Autodesk.Catalyst.Components.Framework.Objects;

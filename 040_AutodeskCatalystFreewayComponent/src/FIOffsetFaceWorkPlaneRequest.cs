@@ -10,7 +10,6 @@ using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.PlugIns.Utils;
 using Autodesk.Catalyst.Components.Interfaces;
 using Entity = Autodesk.Catalyst.Components.Body.Objects.Entity;
-using Curve = Autodesk.Catalyst.Components.Body.Objects.Curve;
 
 namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 {

@@ -1,7 +1,6 @@
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Components.Core.Math;
-using Autodesk.Catalyst.Components.Core.Lang;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.Components.FIRequests;
 using Autodesk.Catalyst.Components.Framework.Objects;
@@ -37,7 +36,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
         /// </summary>
         protected Matrix3d GetActiveComponentTransform()
         {
-            FreewaySheet3D gcSheet = GetFreewayDocument().Sheet3D;
+            FreewaySheet3D gcSheet = GetFreewayDocument().Sheet3D as FreewaySheet3D;
             Matrix3d txfCombinedTransform = new Matrix3d();
 
             if (gcSheet != null && gcSheet.Freeway3DCreationContext != null && gcSheet.Freeway3DCreationContext.ActiveOccurrencePath != null)

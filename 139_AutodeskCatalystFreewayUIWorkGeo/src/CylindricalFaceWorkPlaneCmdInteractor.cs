@@ -50,6 +50,7 @@ using Autodesk.Catalyst.Freeway.Components.Tpl.Interfaces;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 
 using Autodesk.Catalyst.Freeway.UI.WorkGeometryCommands.Properties;
+using Autodesk.Catalyst.Components.Framework.Selections;
 
 namespace Autodesk.Catalyst.Freeway.UI.WorkGeometryCommands
 {

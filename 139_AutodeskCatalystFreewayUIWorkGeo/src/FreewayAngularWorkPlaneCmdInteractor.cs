@@ -23,6 +23,7 @@ using Autodesk.Catalyst.Freeway.CommandFramework.Modifiers;
 using Autodesk.Catalyst.Freeway.Components.FIRequests;
 using Autodesk.Catalyst.Freeway.FreewayResources;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
+using Autodesk.Catalyst.Components.Framework.Selections;
 using Point3d = Autodesk.Catalyst.Components.Core.Math.Point3d;
 using Vector3d = Autodesk.Catalyst.Components.Core.Math.Vector3d;
 using Matrix3d = Autodesk.Catalyst.Components.Core.Math.Matrix3d;

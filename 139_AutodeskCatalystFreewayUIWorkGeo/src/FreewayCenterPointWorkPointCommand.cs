@@ -23,7 +23,7 @@ namespace Autodesk.Catalyst.Freeway.UI.WorkGeometryCommands
 	   {
 	   }
 	   
-	   protected override CommandFramework.FreewayCmdInteractor CreateCommandInteractor()
+	   protected override FreewayCmdInteractor CreateCommandInteractor()
       {
          CenterPointWorkPointCmdInteractor icmdinteractor = new CenterPointWorkPointCmdInteractor(
             this.Application, 

@@ -23,7 +23,7 @@ namespace Autodesk.Catalyst.Freeway.UI.WorkGeometryCommands
 	   {
 	   }
 
-        protected override CommandFramework.FreewayCmdInteractor CreateCommandInteractor()
+        protected override FreewayCmdInteractor CreateCommandInteractor()
       {
          NormalAxisPointWorkAxisCmdInteractor icmdinteractor = new NormalAxisPointWorkAxisCmdInteractor(
             this.Application, 

@@ -12,6 +12,7 @@ using Autodesk.Catalyst.Freeway.Components.FreewayFramework ;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.Components.FIRequests;
 using Autodesk.Catalyst.Freeway.UI.WorkGeometryCommands.Properties;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 namespace Autodesk.Catalyst.Freeway.UI.WorkGeometryCommands
 {

@@ -6,6 +6,7 @@ using Autodesk.Catalyst.Freeway.CommandFramework;
 using Autodesk.Catalyst.Freeway.FreewayResources;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 namespace Autodesk.Catalyst.Freeway.UI.WorkGeometryCommands
 {

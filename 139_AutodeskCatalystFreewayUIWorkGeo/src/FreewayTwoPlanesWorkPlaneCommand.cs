@@ -4,6 +4,7 @@ using Autodesk.Catalyst.Freeway.CommandFramework;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
+using Commands = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names.Commands;
 
 namespace Autodesk.Catalyst.Freeway.UI.WorkGeometryCommands
 {

@@ -2,6 +2,7 @@ using Autodesk.Catalyst.Freeway.CommandFramework;
 using Autodesk.Catalyst.Components.Interfaces;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
+using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 
 namespace Autodesk.Catalyst.Freeway.UI.WorkGeometryCommands
 {

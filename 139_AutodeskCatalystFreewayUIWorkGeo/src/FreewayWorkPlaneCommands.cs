@@ -26,7 +26,7 @@ namespace Autodesk.Catalyst.Freeway.UI.WorkGeometryCommands
 	   {
 	   }	   
 	   
-      protected override CommandFramework.FreewayCmdInteractor CreateCommandInteractor()
+      protected override FreewayCmdInteractor CreateCommandInteractor()
       {
          // The active document is passed with an "as" cast, so a document that is not a
          // FreewayDocument reaches the interactor as null.
@@ -263,7 +263,7 @@ namespace Autodesk.Catalyst.Freeway.UI.WorkGeometryCommands
 	   {
 	   }
 
-		protected override CommandFramework.FreewayCmdInteractor CreateCommandInteractor()
+		protected override FreewayCmdInteractor CreateCommandInteractor()
       {
          ThreePlanesWorkPointCmdInteractor icmdinteractor = new ThreePlanesWorkPointCmdInteractor(
             this.Application, 

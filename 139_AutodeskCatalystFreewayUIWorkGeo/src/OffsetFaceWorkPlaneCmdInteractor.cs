@@ -20,6 +20,7 @@ using Autodesk.Catalyst.Freeway.Components.FIBodyUtil;
 using Autodesk.Catalyst.Freeway.Properties;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Interfaces.Core;
+using Autodesk.Catalyst.Components.Framework.Selections;
 
 
 namespace Autodesk.Catalyst.Freeway.UI.WorkGeometryCommands

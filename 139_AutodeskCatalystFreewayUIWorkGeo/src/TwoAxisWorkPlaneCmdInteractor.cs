@@ -13,6 +13,7 @@ using Autodesk.Catalyst.Freeway.Components.FIBodyUtil;
 using Autodesk.Catalyst.Freeway.Components.FIRequests;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.UI.WorkGeometryCommands.Properties;
+using Autodesk.Catalyst.Components.Framework.Selections;
 
 namespace Autodesk.Catalyst.Freeway.UI.WorkGeometryCommands
 {

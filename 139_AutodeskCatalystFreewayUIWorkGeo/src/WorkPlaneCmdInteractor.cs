@@ -108,7 +108,7 @@ namespace Autodesk.Catalyst.Freeway.UI.WorkGeometryCommands
         protected Matrix3d GetActiveComponentTransform()
         {
             FreewayDocument document  = Document as FreewayDocument;
-            FreewaySheet3D sheet3D = document.Sheet3D;
+            FreewaySheet3D sheet3D = (FreewaySheet3D)document.Sheet3D;
             Matrix3d transform = Matrix3d.Identity;
 
             if (sheet3D != null && sheet3D.Freeway3DCreationContext != null && sheet3D.Freeway3DCreationContext.ActiveOccurrencePath != null)

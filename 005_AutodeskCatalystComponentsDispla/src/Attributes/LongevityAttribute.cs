@@ -65,6 +65,7 @@ namespace Autodesk.Catalyst.Components.Display.Attributes
             /// either name match the same objects.
             /// </summary>
             Default = LongTerm,
+            Permanent = LongTerm,
             Temporary = Dynamic
         }
 

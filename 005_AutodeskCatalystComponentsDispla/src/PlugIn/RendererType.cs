@@ -9,6 +9,8 @@ namespace Autodesk.Catalyst.Components.Display.PlugIn
         OGS = 1,
         Last = OGS,
 
-        Initial = OGS
+        Initial = OGS,
+
+        Stereo = 2
     }
 }

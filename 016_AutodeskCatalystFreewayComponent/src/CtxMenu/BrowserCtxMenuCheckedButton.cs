@@ -1,13 +1,9 @@
-using Component = Autodesk.Catalyst.Components.Framework.Objects.Component;
 using Size = System.Drawing.Size;
 
 using Autodesk.Catalyst.Components.Controls.Objects;
-using Autodesk.Catalyst.Components.Core.Framework.Objects;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using CheckState = System.Windows.Forms.CheckState;
-using Autodesk.Catalyst.Components.Framework.Types;
 using Autodesk.Catalyst.Components.Model;
-using Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu;
 using Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu.Controls;
 
 namespace Autodesk.Catalyst.Freeway.Components.Browser.CtxMenu

@@ -9,8 +9,6 @@ using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
-using Autodesk.Catalyst.Freeway.Components.FITagUtility;
-using Autodesk.Catalyst.Freeway.Components.FreewayTransactions;
 
 namespace Autodesk.Catalyst.Freeway.Components.ClipboardRequests
 {

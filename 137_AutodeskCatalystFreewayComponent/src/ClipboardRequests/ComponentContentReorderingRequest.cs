@@ -9,7 +9,6 @@ using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects;
 using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Clipboard;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.PlugIns.Utils;
-using Autodesk.Catalyst.Interfaces.SAND;
 
 namespace Autodesk.Catalyst.Freeway.Components.ClipboardRequests
 {

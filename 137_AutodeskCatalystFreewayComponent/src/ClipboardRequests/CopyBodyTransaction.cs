@@ -6,7 +6,6 @@ using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Freeway.Components.FIUtility;
 using Autodesk.Catalyst.Freeway.Components.FreewayFramework;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
-using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Browser;
 
 namespace Autodesk.Catalyst.Freeway.Components.ClipboardRequests
 {

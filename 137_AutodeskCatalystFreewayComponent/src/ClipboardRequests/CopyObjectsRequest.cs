@@ -5,6 +5,7 @@ using Autodesk.Catalyst.Freeway.Components.FITag;
 using Autodesk.Catalyst.Freeway.Components.ImmersiveRequests.Properties;
 using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Clipboard;
 using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
+using Resources = Autodesk.Catalyst.Freeway.Components.ImmersiveRequests.Properties.Resources;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 #endregion
 

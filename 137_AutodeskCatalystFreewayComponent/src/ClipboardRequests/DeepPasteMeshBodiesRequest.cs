@@ -7,7 +7,6 @@ using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Framework.Utilities;
 using Autodesk.Catalyst.Components.Interfaces.Body;
-using Autodesk.Catalyst.Components.Interfaces.Body.Tag;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.Components.FIDwg;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Autodesk.Catalyst.Freeway.Components.FreewayFramework;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
-using Autodesk.Catalyst.Freeway.PlugIns.Utils.BrowserUtil;
+using static Autodesk.Catalyst.Freeway.PlugIns.Utils.BrowserUtil;
 
 namespace Autodesk.Catalyst.Freeway.Components.ClipboardRequests
 {

@@ -4,6 +4,7 @@ using Autodesk.Catalyst.Freeway.Components.FreewayFramework;
 
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Interfaces;
+using Names = Autodesk.Catalyst.Components.Interfaces.Names;
 using Autodesk.Catalyst.Components.Interfaces.Cloning;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Clipboard;

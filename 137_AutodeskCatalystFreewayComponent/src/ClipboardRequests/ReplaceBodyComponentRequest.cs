@@ -6,12 +6,9 @@ using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.PlugIns.Utils;
-using Autodesk.Catalyst.Freeway.PlugIns.Utils.Forms;
 using Autodesk.Catalyst.Freeway.Components.FreewayFramework;
 using Autodesk.Catalyst.Freeway.Components.FIUtility;
-using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Visual;
 using Autodesk.Catalyst.Freeway.Components.FITransaction;
-using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Assembly.Constraint;
 
 
 namespace Autodesk.Catalyst.Freeway.Components.ClipboardRequests

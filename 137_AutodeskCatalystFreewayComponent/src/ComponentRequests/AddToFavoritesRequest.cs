@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Autodesk.Catalyst.Components.Body.Objects;
 using Autodesk.Catalyst.Components.Core.Utility;
-using Autodesk.Catalyst.Freeway.Components.CommandUtility;
 using Autodesk.Catalyst.Freeway.Components.FreewayFramework;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects;

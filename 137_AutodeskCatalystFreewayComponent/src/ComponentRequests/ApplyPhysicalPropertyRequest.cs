@@ -11,7 +11,6 @@ namespace Autodesk.Catalyst.Freeway.Components.ComponentRequests
     using Autodesk.Catalyst.Components.Model.Objects;
     using Autodesk.Catalyst.Components.ProteinMaterialUtility;
     using Autodesk.Catalyst.Freeway.Components.FreewayFramework;
-    using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Manipulate;
     using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
     using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 

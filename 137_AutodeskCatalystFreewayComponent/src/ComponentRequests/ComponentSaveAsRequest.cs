@@ -7,7 +7,6 @@ namespace Autodesk.Catalyst.Freeway.Components.ComponentRequests
     using Autodesk.Catalyst.Components.Framework.Services;
     using Autodesk.Catalyst.Components.Framework.Utilities;
     using Autodesk.Catalyst.Components.Interfaces.Core;
-    using Autodesk.Catalyst.Components.Interfaces.Drawing;
     using Autodesk.Catalyst.Components.Interfaces.Storage;
     using Autodesk.Catalyst.Components.Interfaces.Types;
     using Autodesk.Catalyst.Components.Materials.Objects;

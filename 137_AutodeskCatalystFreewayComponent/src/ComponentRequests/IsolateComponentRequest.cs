@@ -3,10 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 // Catalyst references
-using Autodesk.Catalyst.Base;
-using Autodesk.Catalyst.Components.Framework.API.Advanced;
-using Autodesk.Catalyst.Components.Framework.API;
-using Autodesk.Catalyst.Components.Core.Framework.Utility;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Core;
 using Autodesk.Catalyst.Components.Core.Math;
@@ -14,8 +10,6 @@ using Autodesk.Catalyst.Components.Model;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Components.Body;
 using Autodesk.Catalyst.Components.Body.Objects;
-using Autodesk.Catalyst.Components.Interfaces.Objects;
-using Autodesk.Catalyst.Components.Interfaces.Commands.OccurrenceCommand;
 using AcComponents = Autodesk.Catalyst.Components.Framework;
 
 // freeway references

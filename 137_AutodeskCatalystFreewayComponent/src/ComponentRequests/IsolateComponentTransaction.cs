@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 // Freeway References
-using Autodesk.Catalyst.Freeway.Components.Browser.Controls;
 using Autodesk.Catalyst.Freeway.Components.FITransaction;
 using Autodesk.Catalyst.Freeway.Components.Browser.PlugIn;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;

@@ -76,7 +76,7 @@ namespace Autodesk.Catalyst.Freeway.Components.ComponentRequests
             p.Coordinates = vectVerts;
             p.Normals = vectNormals;
             body1.Payloads.Add(p);
-            Mesh mesh = new Mesh(p, vectTri);
+            Mesh mesh = new Mesh(p, vectTri, null);
             body1.Meshes.Add(mesh);
             // The mesh is drawn from both sides, so it still shows whichever way its triangles
             // wind.
@@ -130,7 +130,7 @@ namespace Autodesk.Catalyst.Freeway.Components.ComponentRequests
             p.Coordinates = vectVerts;
             p.Normals = vectNormals;
             gcBody.Payloads.Add(p);
-            Mesh mesh = new Mesh(p, vectTri);
+            Mesh mesh = new Mesh(p, vectTri, null);
             gcBody.Meshes.Add(mesh);
         }
     }

@@ -5,7 +5,6 @@ using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Freeway.Components.ComponentRequests;
 using Autodesk.Catalyst.Freeway.Components.FreewayFramework;
-using Autodesk.Catalyst.Freeway.Components.FreewayFramework.FreewayEvents;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using System.Collections.Generic;
 

@@ -3,10 +3,6 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 
 // Catalyst References
-using Autodesk.Catalyst.Base;
-using Autodesk.Catalyst.Components.Framework.API.Advanced;
-using Autodesk.Catalyst.Components.Framework.API;
-using Autodesk.Catalyst.Components.Core.Framework.Utility;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Core;
 using Autodesk.Catalyst.Components.Core.Math;
@@ -14,13 +10,10 @@ using Autodesk.Catalyst.Components.Model;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Components.Body;
 using Autodesk.Catalyst.Components.Body.Objects;
-using Autodesk.Catalyst.Components.Interfaces.Objects;
-using Autodesk.Catalyst.Components.Interfaces.Commands.OccurrenceCommand;
 using AcComponents = Autodesk.Catalyst.Components.Framework;
 
 // Freeway References
 using Autodesk.Catalyst.Freeway.Components.FITransaction;
-using Autodesk.Catalyst.Freeway.Components.ComponentPersistence;
 using Autodesk.Catalyst.Freeway.Components.FreewayFramework;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.Components.ComponentUtility;

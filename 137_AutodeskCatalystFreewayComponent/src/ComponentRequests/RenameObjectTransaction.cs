@@ -2,10 +2,6 @@ using System;
 using System.Xml.Serialization;
 
 // Catalyst References
-using Autodesk.Catalyst.Base;
-using Autodesk.Catalyst.Components.Framework.API.Advanced;
-using Autodesk.Catalyst.Components.Framework.API;
-using Autodesk.Catalyst.Components.Core.Framework.Utility;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Core;
 using Autodesk.Catalyst.Components.Core.Math;
@@ -13,21 +9,16 @@ using Autodesk.Catalyst.Components.Model;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Components.Body;
 using Autodesk.Catalyst.Components.Body.Objects;
-using Autodesk.Catalyst.Components.Interfaces.Objects;
-using Autodesk.Catalyst.Components.Interfaces.Commands.OccurrenceCommand;
 using AcComponents = Autodesk.Catalyst.Components.Framework;
 
 // Freeway References
 using Autodesk.Catalyst.Freeway.Components.FITransaction;
 using Autodesk.Catalyst.Freeway.Components.ComponentUtility;
-using Autodesk.Catalyst.Freeway.Components.ComponentPersistence;
 using Autodesk.Catalyst.Freeway.Components.FreewayFramework;
 using FreewayInterfaces = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.PlugIns.Events;
 using Autodesk.Catalyst.Freeway.Components.Browser.PlugIn;
-using Autodesk.Catalyst.Freeway.PlugIns.Browser;
-using Autodesk.Catalyst.Freeway.Components.Browser.Controls;
 
 namespace Autodesk.Catalyst.Freeway.Components.ComponentRequests
 {

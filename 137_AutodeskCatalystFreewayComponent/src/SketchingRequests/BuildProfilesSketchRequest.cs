@@ -34,7 +34,7 @@ namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests
             {
                 // Delta states bracket the rebuild so the multi-body transaction covers exactly
                 // the modelling changes it made.
-                ulong uiDeltaStateBefore = FIModelingUtil.GetDeltaState(this.FreewayDocument);
+                nint uiDeltaStateBefore = FIModelingUtil.GetDeltaState(this.FreewayDocument);
                 // Constructed before Clear so it snapshots the current bodies; after Clear there
                 // would be nothing to restore.
                 new BuildProfilesTransaction(this.FreewayDocument, sketch);
@@ -44,7 +44,7 @@ namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests
                 FIProfileBuilder builder = new FIProfileBuilder(sketch, plane);
                 builder.UpdateProfileBodies(ref status);
 
-                ulong uiDeltaStateAfter = FIModelingUtil.GetDeltaState(this.FreewayDocument);
+                nint uiDeltaStateAfter = FIModelingUtil.GetDeltaState(this.FreewayDocument);
 
                 List<TagIdType> tagList = new List<TagIdType>();
                 List<FreewayBody> bodyList = new List<FreewayBody>();

@@ -3,7 +3,6 @@ namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests
 {
     using Autodesk.Catalyst.Components.Core.Math;
     using Autodesk.Catalyst.Freeway.Components.FreewayFramework;
-    using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Sketching;
     using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 
     /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Autodesk.Catalyst.Framework;
 using Autodesk.Catalyst.Components.Body;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Autodesk.Catalyst.Framework;
 using Autodesk.Catalyst.Components.Body;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 

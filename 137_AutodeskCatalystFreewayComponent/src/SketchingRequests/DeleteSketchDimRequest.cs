@@ -1,6 +1,5 @@
 using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
-using Autodesk.Catalyst.Freeway.Components.FreewayTransactions;
 
 namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests
 {

@@ -2,7 +2,6 @@ using System;
 using Autodesk.Catalyst.Freeway.Components.FreewayFramework;
 using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
-using Autodesk.Catalyst.Freeway.Components.FreewayTransactions;
 
 namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests
 {

@@ -95,7 +95,7 @@ namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests
                     ConvertMidpointToCoincident(mCurveToExtend as SketchLine);
                     
                     // Update curves
-                    SketchTrimExtendTransaction transaction = new SketchTrimExtendTransaction(FreewayDocument, mCurveToExtend, sketchPoint3, sketchPoint4, useCurveMove: false);
+                    SketchTrimExtendTransaction transaction = new SketchTrimExtendTransaction(FreewayDocument, mCurveToExtend, sketchPoint3, sketchPoint4, false);
                     // The old start point is dropped from the sketch only when no curve uses it
                     // any more and it is not allowed to stand alone. It must be checked after the
                     // transaction has been recorded against it.
@@ -127,7 +127,7 @@ namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests
 
                     ConvertMidpointToCoincident(mCurveToExtend as SketchLine);
 
-                    SketchTrimExtendTransaction transaction = new SketchTrimExtendTransaction(FreewayDocument, mCurveToExtend, sketchPoint3, sketchPoint4, useCurveMove: false);
+                    SketchTrimExtendTransaction transaction = new SketchTrimExtendTransaction(FreewayDocument, mCurveToExtend, sketchPoint3, sketchPoint4, false);
                     // Same cleanup as for the start case: remove the orphaned old end point only
                     // if no curve still uses it and it cannot exist on its own.
                     if (sketchPoint3.CurveUses.Count == 0 && !sketchPoint3.CanExistWithoutCurveUses)
@@ -187,7 +187,7 @@ namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests
                     }
                     SketchLine line2 = new SketchLine(sPoint, sketchPoint);
 
-                    CreateCurvesTransaction transaction = new CreateCurvesTransaction(FreewayDocument, line2, useCurveMove: false);
+                    CreateCurvesTransaction transaction = new CreateCurvesTransaction(FreewayDocument, line2, false);
 
                     // Coincident constraints are added before the old curves are deleted, because
                     // these helpers read the old curves' endpoints and CurveUses.
@@ -247,7 +247,7 @@ namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests
 
                     mCurveToExtend.StartPoint = sketchPointSt;
 
-                    SketchTrimExtendTransaction transaction = new SketchTrimExtendTransaction(FreewayDocument, mCurveToExtend, sketchPoint3, sketchPointSt, useCurveMove: false);
+                    SketchTrimExtendTransaction transaction = new SketchTrimExtendTransaction(FreewayDocument, mCurveToExtend, sketchPoint3, sketchPointSt, false);
                     if (sketchPoint3.CurveUses.Count == 0 && !sketchPoint3.CanExistWithoutCurveUses)
                     {
                         sketchPoint3.Sketch.Points.Remove(sketchPoint3);
@@ -274,7 +274,7 @@ namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests
                     RemoveConstraints(mCurveToExtend.EndPoint);
                     mCurveToExtend.EndPoint = sketchPointEn;
 
-                    SketchTrimExtendTransaction transaction = new SketchTrimExtendTransaction(FreewayDocument, mCurveToExtend, sketchPoint3, sketchPointEn, useCurveMove: false);
+                    SketchTrimExtendTransaction transaction = new SketchTrimExtendTransaction(FreewayDocument, mCurveToExtend, sketchPoint3, sketchPointEn, false);
                     if (sketchPoint3.CurveUses.Count == 0 && !sketchPoint3.CanExistWithoutCurveUses)
                     {
                         sketchPoint3.Sketch.Points.Remove(sketchPoint3);
@@ -286,7 +286,7 @@ namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests
                     // endpoints are not passed in.
                     SketchCircArc newSelfArc = new SketchCircArc(svwarc.CenterPoint, svwarc.Normal, svwarc.Radius);
 
-                    CreateCurvesTransaction transaction = new CreateCurvesTransaction(FreewayDocument, newSelfArc, useCurveMove: false);
+                    CreateCurvesTransaction transaction = new CreateCurvesTransaction(FreewayDocument, newSelfArc, false);
 
                     AddCoincidentConstraintForSelf(mCurveToExtend, newSelfArc);
 
@@ -326,7 +326,7 @@ namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests
                     // which is cast to PlanarEnt.
                     SketchCircArc line2 = new SketchCircArc(((PlanarEnt)mRequestData.ConstrainedPlane).normal, sPoint, sketchPoint.Position, realpoint);
 
-                    CreateCurvesTransaction transaction = new CreateCurvesTransaction(FreewayDocument, line2, useCurveMove: false);
+                    CreateCurvesTransaction transaction = new CreateCurvesTransaction(FreewayDocument, line2, false);
 
                     AddCoincidentConstraintForJoin(mCurveToExtend, line2, sPoint, realpoint);
                     AddCoincidentConstraintForJoin(mJoinCurve, line2, sPoint, realpoint);
@@ -378,7 +378,7 @@ namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests
                     RemoveConstraints(mCurveToExtend.StartPoint);
                     mCurveToExtend.StartPoint = sketchPointEn;
 
-                    SketchTrimExtendTransaction transaction = new SketchTrimExtendTransaction(FreewayDocument, mCurveToExtend, sketchPoint3, sketchPointEn, useCurveMove: false);
+                    SketchTrimExtendTransaction transaction = new SketchTrimExtendTransaction(FreewayDocument, mCurveToExtend, sketchPoint3, sketchPointEn, false);
                     if (sketchPoint3.CurveUses.Count == 0 && !sketchPoint3.CanExistWithoutCurveUses)
                     {
                         sketchPoint3.Sketch.Points.Remove(sketchPoint3);
@@ -403,7 +403,7 @@ namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests
                     RemoveConstraints(mCurveToExtend.EndPoint);
                     mCurveToExtend.EndPoint = sketchPointEn;
 
-                    SketchTrimExtendTransaction transaction = new SketchTrimExtendTransaction(FreewayDocument, mCurveToExtend, sketchPoint3, sketchPointEn, useCurveMove: false);
+                    SketchTrimExtendTransaction transaction = new SketchTrimExtendTransaction(FreewayDocument, mCurveToExtend, sketchPoint3, sketchPointEn, false);
                     if (sketchPoint3.CurveUses.Count == 0 && !sketchPoint3.CanExistWithoutCurveUses)
                     {
                         sketchPoint3.Sketch.Points.Remove(sketchPoint3);
@@ -415,7 +415,7 @@ namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests
                     // parameters are dropped.
                     SketchEllipArc newSelfArc = new SketchEllipArc(svwarc.CenterPoint, svwarc.MajorAxis, svwarc.MinorAxis);
 
-                    CreateCurvesTransaction transaction = new CreateCurvesTransaction(FreewayDocument, newSelfArc, useCurveMove: false);
+                    CreateCurvesTransaction transaction = new CreateCurvesTransaction(FreewayDocument, newSelfArc, false);
 
                     AddCoincidentConstraintForSelf(mCurveToExtend, newSelfArc);
 
@@ -455,7 +455,7 @@ namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests
 
                     SketchEllipArc line2 = new SketchEllipArc(svwarc.CenterPoint, svwarc.MajorAxis, svwarc.MinorAxis, sPoint, sketchPoint);
 
-                    CreateCurvesTransaction transaction = new CreateCurvesTransaction(FreewayDocument, line2, useCurveMove: false);
+                    CreateCurvesTransaction transaction = new CreateCurvesTransaction(FreewayDocument, line2, false);
 
                     AddCoincidentConstraintForJoin(mCurveToExtend, line2, sPoint, sketchPoint);
                     AddCoincidentConstraintForJoin(mJoinCurve, line2, sPoint, sketchPoint);
@@ -472,7 +472,7 @@ namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests
                 SketchSpline newSpline = ExtendSpline(inference);
                 if (newSpline != null)
                 {
-                    CreateCurvesTransaction transaction = new CreateCurvesTransaction(FreewayDocument, newSpline, useCurveMove: false);
+                    CreateCurvesTransaction transaction = new CreateCurvesTransaction(FreewayDocument, newSpline, false);
                     DeleteCurve(mCurveToExtend);
                 }
             }
@@ -632,7 +632,7 @@ namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests
                 SketchPoint item2 = list2[i];
                 points.Remove(item2);
             }
-            DeleteCurvesTransaction transaction = new DeleteCurvesTransaction(FreewayDocument, freewayComponent, curveToDelete.Sketch, list, list2, useCurveMove: false);
+            DeleteCurvesTransaction transaction = new DeleteCurvesTransaction(FreewayDocument, freewayComponent, curveToDelete.Sketch, list, list2, false);
         }
 
         /// <summary>

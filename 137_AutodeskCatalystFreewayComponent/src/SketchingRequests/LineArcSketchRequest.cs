@@ -1,12 +1,10 @@
 using System;
 
 using Autodesk.Catalyst.Freeway.Components.FITransaction;
-using Autodesk.Catalyst.Freeway.Components.FISketch;
 
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 
 using Autodesk.Catalyst.Components.Core.Math;
-using Autodesk.Catalyst.Components.Core.Runtime;
 
 
 namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests

@@ -119,7 +119,7 @@ namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests
                     bSetupProjection = true;
                     // The rotation axis is the line where the drawing plane meets the XY plane,
                     // and the angle is measured between their normals about that axis.
-                    Ray3d tempRay = XYPlane.Intersection(sketchDwgPlane);
+                    Line3d tempRay = XYPlane.Intersection(sketchDwgPlane);
                     origin = tempRay.pointOnLine;
                     vAxis = tempRay.direction;
                     angle = sketchDwgPlane.normal.angleTo(XYPlane.normal, vAxis);

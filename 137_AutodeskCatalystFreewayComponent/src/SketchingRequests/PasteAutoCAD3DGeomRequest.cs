@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Autodesk.Catalyst.Freeway.Components.FreewayFramework;
 using Autodesk.Catalyst.Freeway.Components.FITransaction;
 using Autodesk.Catalyst.Freeway.Components.FIDwg;
-using Autodesk.Catalyst.Freeway.Components.FIBodyModificationRequests;
 using Autodesk.Catalyst.Freeway.Components.FIDwgUtility;
 using Autodesk.Catalyst.Freeway.Components.FIBodyUtil;
 using Autodesk.Catalyst.Freeway.Components.FIModeling;
@@ -13,7 +12,6 @@ using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Components.Body.Objects;
 
-using Autodesk.Catalyst.Components.Core.Runtime;
 
 namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests
 {

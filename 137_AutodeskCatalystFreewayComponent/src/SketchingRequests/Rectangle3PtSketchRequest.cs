@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Components.Core.Math;
-using Autodesk.Catalyst.Freeway.Components.FreewayTransactions;
 
 namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests
 {

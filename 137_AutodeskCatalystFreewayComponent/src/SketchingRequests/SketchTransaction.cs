@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Autodesk.Catalyst.Framework;
 using Autodesk.Catalyst.Components.Model;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;

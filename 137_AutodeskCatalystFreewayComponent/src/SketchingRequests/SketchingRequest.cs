@@ -4,7 +4,6 @@ namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests
     using Autodesk.Catalyst.Components.Core.Utility;
     using Autodesk.Catalyst.Components.Interfaces.Display;
     using Autodesk.Catalyst.Freeway.Components.FreewayFramework;
-    using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Sketching;
     using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 
     /// <summary>

@@ -1,15 +1,8 @@
 using System.Collections.Generic;
 using Autodesk.Catalyst.Components.Core.Math;
-using Autodesk.Catalyst.Components.Interfaces.Model;
 using Autodesk.Catalyst.Components.Interfaces.Body;
-using Autodesk.Catalyst.Freeway.Components.Browser.CoreObjects;
-using Autodesk.Catalyst.Components.Databases;
-using Autodesk.Catalyst.Freeway.Components.Evaluations;
 using Autodesk.Catalyst.Freeway.Components.FITransaction;
-using Autodesk.Catalyst.Freeway.Components.PublicNodes;
 using Autodesk.Catalyst.Freeway.Components.FreewayFramework;
-using Autodesk.Catalyst.Freeway.Components.Autodesk.Catalyst.Freeway.Components.NodeUtility;
-using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Settings;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Display;
 using Autodesk.Catalyst.Components.Core.Utility;

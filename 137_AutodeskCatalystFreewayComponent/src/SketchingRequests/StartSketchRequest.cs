@@ -1,19 +1,15 @@
 using System.Collections.Generic;
 using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Core.Utility;
-using Autodesk.Catalyst.Components.Core.Utility.Interfaces;
 using Autodesk.Catalyst.Components.Body.Objects;
 using Autodesk.Catalyst.Components.Framework.Objects;
-using Autodesk.Catalyst.Components.FIInteract;
 using Autodesk.Catalyst.Components.Model.Objects;
-using Autodesk.Catalyst.Freeway.Components.FIBody;
 using Autodesk.Catalyst.Freeway.Components.FIBodyUtil;
 using Autodesk.Catalyst.Freeway.Components.FITag;
 using Autodesk.Catalyst.Freeway.Components.FreewayFramework;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.Components.FISketchUtil;
-using Autodesk.Catalyst.Freeway.PlugIns.Plugin;
 
 #pragma warning disable 1591
 

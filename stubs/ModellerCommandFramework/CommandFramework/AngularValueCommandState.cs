@@ -6,6 +6,12 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
 {
     public class AngularValueCommandState : ModifierCommandState
     {
+        /// <summary>Whether the angle entered must be positive.</summary>
+        public bool PositiveValuesOnly { get; set; }
+
+        /// <summary>Whether the state's value is shown in the selection pill.</summary>
+        public bool ValidForSelectionPill { get; set; }
+
         public AngularValueCommandState(Application application, FreewayCmdInteractor interactor)
             : base(application, interactor)
         {

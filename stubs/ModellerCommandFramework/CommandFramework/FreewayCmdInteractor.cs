@@ -114,6 +114,16 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             End(ReasonsForEnding.Cancelled);
         }
 
+        /// <summary>Drops the preview bodies the interactor's previews left (this stand-in keeps none).</summary>
+        protected void ClearPreviewBodies()
+        {
+        }
+
+        /// <summary>Brings the ribbon context page's controls up to date (this stand-in shows no context page).</summary>
+        protected virtual void UpdateContextPageControls()
+        {
+        }
+
         public void End()
         {
             End(ReasonsForEnding.Applied);

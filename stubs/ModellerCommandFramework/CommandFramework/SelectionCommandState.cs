@@ -179,6 +179,10 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         }
 
         private readonly string mName;
+
+        /// <summary>The filter for straight edges (lines).</summary>
+        public const SelectionCmdStateFilter sCmdStateFilterForEdges_Line = SelectionCmdStateFilter.EdgeFilter;
+
         private readonly FreewaySelectionSet mSelectionSet = new FreewaySelectionSet();
         private SelectionCmdStateFilter mFilter;
         private SelectionCmdStateBodyTypeFilter mBodyTypeFilter;
@@ -246,6 +250,12 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         public void CompleteSelection()
         {
             Notify(SelectionCommandStateEventArgs.SelectionStateContext.SelectionComplete, null);
+        }
+
+        /// <summary>The user presses Enter in the window to commit the picks (the commands that wait for it).</summary>
+        public void PressEnter()
+        {
+            Notify(SelectionCommandStateEventArgs.SelectionStateContext.SELECT_ENTER_PRESSED, null);
         }
 
         private void Notify(SelectionCommandStateEventArgs.SelectionStateContext context, PathedObject last)

@@ -21,6 +21,21 @@ namespace Autodesk.Catalyst.Freeway.Properties
             get { return BlankIcon(32); }
         }
 
+        public static Icon Select_Face_Selected
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Select_Face_Unselected
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Select_Face_Disabled
+        {
+            get { return BlankIcon(16); }
+        }
+
         public static Icon IconNew
         {
             get { return BlankIcon(32); }
@@ -525,6 +540,136 @@ namespace Autodesk.Catalyst.Freeway.Properties
         public static Bitmap GenericFolder
         {
             get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap Glyph_Single_Idle
+        {
+            get { return new Bitmap(32, 24); }
+        }
+
+        public static Bitmap Glyph_Single_Select
+        {
+            get { return new Bitmap(32, 24); }
+        }
+
+        public static Bitmap Glyph_Center_Idle
+        {
+            get { return new Bitmap(32, 24); }
+        }
+
+        public static Bitmap Glyph_Center_Select
+        {
+            get { return new Bitmap(32, 24); }
+        }
+
+        public static Bitmap Glyph_Left_Idle
+        {
+            get { return new Bitmap(32, 24); }
+        }
+
+        public static Bitmap Glyph_Left_Select
+        {
+            get { return new Bitmap(32, 24); }
+        }
+
+        public static Bitmap Glyph_Right_Idle
+        {
+            get { return new Bitmap(32, 24); }
+        }
+
+        public static Bitmap Glyph_Right_Select
+        {
+            get { return new Bitmap(32, 24); }
+        }
+
+        public static Bitmap GlyphHdlDefault
+        {
+            get { return new Bitmap(32, 24); }
+        }
+
+        public static Bitmap GlyphHdlHighlight
+        {
+            get { return new Bitmap(32, 24); }
+        }
+
+        public static Bitmap SelGlyphBkgCap
+        {
+            get { return new Bitmap(32, 24); }
+        }
+
+        public static Bitmap GlyphFOutMenuDefBkg
+        {
+            get { return new Bitmap(120, 24); }
+        }
+
+        public static Bitmap GlyphFOutMenuHiliteBkg
+        {
+            get { return new Bitmap(120, 24); }
+        }
+
+        public static Bitmap Profile_Glyph
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap go_previous
+        {
+            get { return new Bitmap(24, 24); }
+        }
+
+        public static Bitmap go_next
+        {
+            get { return new Bitmap(24, 24); }
+        }
+
+        public static Bitmap LockGrid
+        {
+            get { return new Bitmap(24, 24); }
+        }
+
+        public static Bitmap UnlockGrid
+        {
+            get { return new Bitmap(24, 24); }
+        }
+
+        public static Bitmap Q_Mark
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap OK
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Icon Design_Extrude16
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Design_Revolve16
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Design_Sweep16
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Design_Loft16
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon iconGlyphReorientSketchCmd
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon iconGlyphLookAtCmd
+        {
+            get { return BlankIcon(16); }
         }
     }
 }

@@ -4,7 +4,6 @@ using System.Linq;
 
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.PlugIns.Utils;
-using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Sketching.Persistence;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 using Autodesk.Catalyst.Freeway.Components.FIModeling;
 using Autodesk.Catalyst.Freeway.Components.FISketchUtil;

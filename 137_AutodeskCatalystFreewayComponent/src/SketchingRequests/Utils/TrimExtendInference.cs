@@ -10,7 +10,6 @@ using Autodesk.Catalyst.Freeway.Components.FISketchUtil;
 using Autodesk.Catalyst.Freeway.Components.FIUtility;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.Components.FIDwgUtility;
-using FreewaySketchDefines;
 
 namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests.Utils
 {

@@ -75,6 +75,12 @@ namespace Autodesk.Catalyst.Components.Core.Math
             directionV = normal.normal().crossProduct(directionU);
         }
 
+        /// <summary>The unbounded plane the patch lies on.</summary>
+        public static explicit operator PlanarEnt(BoundedPlane plane)
+        {
+            return new Plane(plane.pointOnPlane, plane.normal);
+        }
+
         /// <summary>The unit normal, U x V.</summary>
         public Vector3d normal
         {
@@ -102,5 +108,19 @@ namespace Autodesk.Catalyst.Components.Core.Math
         {
             return transformBy(matrix);
         }
-    }
+    
+        /// <summary>The patch turned by the angle (radians, right-handed) about the axis through the point.</summary>
+        public Entity3d rotateBy(double angle, Vector3d axis, Point3d center)
+        {
+            BoundedPlane turned = (BoundedPlane)Clone();
+            turned.pointOnPlane = pointOnPlane.rotateBy(angle, axis, center);
+            turned.directionU = directionU.rotateBy(angle, axis);
+            turned.directionV = directionV.rotateBy(angle, axis);
+            turned.point1 = point1.rotateBy(angle, axis, center);
+            turned.point2 = point2.rotateBy(angle, axis, center);
+            turned.point3 = point3.rotateBy(angle, axis, center);
+            turned.point4 = point4.rotateBy(angle, axis, center);
+            return turned;
+        }
+}
 }

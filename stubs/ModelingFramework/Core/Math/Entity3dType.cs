@@ -12,6 +12,7 @@ namespace Autodesk.Catalyst.Components.Core.Math
         Ray3d,
         BoundedPlane,
         Cylinder3d,
+        Cone3d,
         Plane3d,
         Torus,
         NurbsCurve3d,

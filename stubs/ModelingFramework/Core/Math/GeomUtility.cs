@@ -32,5 +32,12 @@ namespace Autodesk.Catalyst.Components.Core.Math
             parameter = e2.dotProduct(q) / det;
             return true;
         }
-    }
+    
+        /// <summary>The foot of the point on the plane through planePoint with the given normal.</summary>
+        public static Point3d ClosestPointToPlane(Point3d point, Point3d planePoint, Vector3d planeNormal)
+        {
+            Vector3d n = planeNormal.normal();
+            return point - n * (point - planePoint).dotProduct(n);
+        }
+}
 }

@@ -48,5 +48,23 @@ namespace Autodesk.Catalyst.Components.Core.Math
         {
             return transformBy(matrix);
         }
+
+        /// <summary>The line as a ray from its point along its direction.</summary>
+        public static implicit operator Ray3d(Line3d line)
+        {
+            return new Ray3d(line.pointOnLine, line.direction);
+        }
+
+        /// <summary>Whether the lines run the same or the opposite way.</summary>
+        public bool isParallelTo(Line3d line, Tol tol)
+        {
+            return direction.normal().crossProduct(line.direction.normal()).length() <= tol.equalVector;
+        }
+
+        /// <summary>Whether the lines are parallel and the other line's point lies on this one.</summary>
+        public bool isColinearTo(Line3d line, Tol tol)
+        {
+            return isParallelTo(line, tol) && isOn(line.pointOnLine);
+        }
     }
 }

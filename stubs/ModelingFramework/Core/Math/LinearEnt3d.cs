@@ -116,5 +116,22 @@ namespace Autodesk.Catalyst.Components.Core.Math
             double slack = tol.equalPoint / Direction.length();
             return !Bounded || (param >= -slack && param <= 1.0 + slack);
         }
+
+        /// <summary>Where the line meets the plane (within its bounds, for a segment); false when parallel.</summary>
+        public bool intersectWith(PlanarEnt plane, ref Point3d pnt, Tol tol)
+        {
+            double denom = plane.normal.dotProduct(Direction);
+            if (System.Math.Abs(denom) <= tol.equalVector * plane.normal.length() * Direction.length())
+            {
+                return false;
+            }
+            double s = plane.normal.dotProduct(plane.pointOnPlane - Origin) / denom;
+            if (!Holds(s, tol))
+            {
+                return false;
+            }
+            pnt = Origin + Direction * s;
+            return true;
+        }
     }
 }

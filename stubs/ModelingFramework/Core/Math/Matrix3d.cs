@@ -254,5 +254,17 @@ namespace Autodesk.Catalyst.Components.Core.Math
         {
             return (Vector3f)(m * (Vector3d)v);
         }
+
+        /// <summary>The transform from the plane's coordinate system (its point, directions and normal) to world.</summary>
+        public void setCoordinateSystem(Plane plane)
+        {
+            setCoordinateSystem(plane.pointOnPlane, plane.directionU.normal(), plane.directionV.normal(), plane.normal.normal());
+        }
+
+        /// <summary>isIdentity at the default tolerance.</summary>
+        public bool isNearIdentity()
+        {
+            return isIdentity();
+        }
     }
 }

@@ -141,5 +141,15 @@ namespace Autodesk.Catalyst.Components.Core.Math
         {
             return matrix * this;
         }
+
+        public bool isParallelTo(PlanarEnt plane, Tol tol)
+        {
+            return normal.normal().crossProduct(plane.normal.normal()).length() <= tol.equalVector;
+        }
+
+        public bool isCoplanarTo(PlanarEnt plane, Tol tol)
+        {
+            return isParallelTo(plane, tol) && System.Math.Abs(signedDistanceTo(plane.pointOnPlane)) <= tol.equalPoint;
+        }
     }
 }

@@ -14,6 +14,11 @@ namespace Autodesk.Catalyst.Components.Core.Math
             this.y = y;
         }
 
+        public Point2d(System.Drawing.Point point)
+            : this(point.X, point.Y)
+        {
+        }
+
         public static readonly Point2d kOrigin = new Point2d(0, 0);
 
         public static Vector2d operator -(Point2d a, Point2d b)

@@ -6,6 +6,8 @@ namespace Autodesk.Catalyst.Components.Core.Math
         public float x;
         public float y;
 
+        public static readonly Point2f kOrigin = new Point2f(0, 0);
+
         public Point2f(float x, float y)
         {
             this.x = x;

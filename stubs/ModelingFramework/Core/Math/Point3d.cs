@@ -102,5 +102,16 @@ namespace Autodesk.Catalyst.Components.Core.Math
         {
             return center + (this - center) * factor;
         }
-    }
+    
+        public void set(Point3d p)
+        {
+            set(p.x, p.y, p.z);
+        }
+
+        /// <summary>This point turned by the angle (radians, right-handed) about the axis through the center.</summary>
+        public Point3d rotateBy(double angle, Vector3d axis, Point3d center)
+        {
+            return center + (this - center).rotateBy(angle, axis);
+        }
+}
 }

@@ -32,6 +32,12 @@ namespace Autodesk.Catalyst.Components.Core.Math
             get { return Entity3dType.Ray3d; }
         }
 
+        /// <summary>Where the ray meets the planar surface's plane; false when it runs parallel to it or away from it.</summary>
+        public bool intersectWith(PlanarEnt plane, ref Point3d point)
+        {
+            return intersectWith(new Plane(plane.pointOnPlane, plane.normal), ref point);
+        }
+
         /// <summary>Where the ray meets the plane; false when it runs parallel to it or away from it.</summary>
         public bool intersectWith(Plane plane, ref Point3d point)
         {
@@ -56,6 +62,12 @@ namespace Autodesk.Catalyst.Components.Core.Math
         public bool intersectWithClosest(Ray3d ray, out Point3d pointOnThis, out Point3d pointOnOther)
         {
             return ClosestPoints(ray.pointOnLine, ray.direction, out pointOnThis, out pointOnOther);
+        }
+
+        /// <summary>As for any linear entity (a line converts to a ray as well; this overload settles which).</summary>
+        public bool intersectWithClosest(Line3d line, out Point3d pointOnThis, out Point3d pointOnOther)
+        {
+            return intersectWithClosest((LinearEnt3d)line, out pointOnThis, out pointOnOther);
         }
 
         private bool ClosestPoints(Point3d origin, Vector3d otherDirection, out Point3d pointOnThis, out Point3d pointOnOther)

@@ -6,5 +6,6 @@ namespace Autodesk.Catalyst.Components.Core.Math
         Null,
         Plane,
         Cylinder,
+        Cone,
     }
 }

@@ -197,11 +197,28 @@ namespace Autodesk.Catalyst.Components.Core.Math
         {
             return isParallelTo(vec, tol);
         }
-    
+
         /// <summary>The angle between the two vectors, 0 to pi.</summary>
         public double angleTo(Vector3d vec)
         {
             return System.Math.Atan2(crossProduct(vec).length(), dotProduct(vec));
+        }
+
+        public bool isPerpendicularTo(Vector3d vec, Tol tol)
+        {
+            return System.Math.Abs(dotProduct(vec)) <= tol.equalVector * length() * vec.length();
+        }
+
+        public static Point3d operator +(Vector3d v, Point3d p)
+        {
+            return p + v;
+        }
+
+        public void set(double x, double y, double z)
+        {
+            this.x = x;
+            this.y = y;
+            this.z = z;
         }
     }
 }

@@ -18,6 +18,16 @@ namespace Autodesk.Catalyst.Components.Framework.Events
         {
         }
 
+        /// <summary>An event fired at once by a sender about a document (the stand-in keeps only the application).</summary>
+        public EventContext(Application application, object sender, Document document)
+            : this(application, EventContextTiming.Immediate)
+        {
+            Sender = sender;
+        }
+
+        /// <summary>What fired the event, where the firer gives it.</summary>
+        public object Sender { get; private set; }
+
         public Application Application { get; private set; }
 
         public EventContextTiming Timing { get; set; }

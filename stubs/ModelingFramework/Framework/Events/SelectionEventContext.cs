@@ -18,6 +18,15 @@ namespace Autodesk.Catalyst.Components.Framework.Events
 
         public Selection Selection { get; private set; }
 
+        /// <summary>The document's selection set.</summary>
+        public SelectionSet SelectionSet
+        {
+            get { return Document != null ? Document.SelectionSet : null; }
+        }
+
+        /// <summary>The mouse event the selection was made with, or null.</summary>
+        public MouseEventContext MouseEventContext { get; set; }
+
         public bool Handled { get; set; }
     }
 }

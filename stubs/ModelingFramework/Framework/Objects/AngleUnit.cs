@@ -5,6 +5,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
     {
         Radian,
         Degree,
+        Rev,
 
         // the unit the model keeps its angles in
         Default = Radian

@@ -79,6 +79,14 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             get { return mAdorners; }
         }
 
+        private readonly Manipulators mManipulators = new Manipulators();
+
+        /// <summary>The manipulators shown in the document's windows.</summary>
+        public Manipulators Manipulators
+        {
+            get { return mManipulators; }
+        }
+
         /// <summary>Asks for the document's windows to be drawn again (the stand-in has no window to draw).</summary>
         public void DrawLater()
         {

@@ -8,6 +8,14 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             Document = document;
         }
 
+        /// <summary>A copy of the document's units, for conversions.</summary>
+        public Units(Units units)
+            : this(units.Document)
+        {
+            LengthDisplayUnit = units.LengthDisplayUnit;
+            AngleDisplayUnit = units.AngleDisplayUnit;
+        }
+
         public Document Document { get; private set; }
 
         public LengthUnit LengthDisplayUnit { get; set; } = LengthUnit.MilliMeter;
@@ -28,7 +36,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
 
         private static double RadiansPer(AngleUnit unit)
         {
-            return unit == AngleUnit.Degree ? System.Math.PI / 180.0 : 1.0;
+            return unit == AngleUnit.Degree ? System.Math.PI / 180.0 : unit == AngleUnit.Rev ? 2.0 * System.Math.PI : 1.0;
         }
 
         public double ConvertLengthUnit(double value, LengthUnit from, LengthUnit to)

@@ -90,6 +90,22 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             Draw();
         }
 
+        /// <summary>The client rectangle on the screen: the stand-in keeps the client area in screen coordinates.</summary>
+        public Rectangle ClientWindowRectangleToScreen(Rectangle rectangle)
+        {
+            return rectangle;
+        }
+
+        /// <summary>What lies under the pointer in the window (its pick), or null.</summary>
+        public Autodesk.Catalyst.Components.Framework.Selections.Selection WindowSelection { get; set; }
+
+        /// <summary>Gives the control the view is drawn in the keyboard focus.</summary>
+        public void Focus()
+        {
+            if (ClientWindow != null)
+                ClientWindow.Focus();
+        }
+
         /// <summary>A screen point in the window's client coordinates.</summary>
         public Point PointToClientWindow(Point point)
         {

@@ -9,6 +9,7 @@ namespace Autodesk.Catalyst.Components.Interfaces.Names
         public const string CommandApplicationOptions = "ApplicationOptions";
         public const string CommandCIP = "CIP";
         public const string CommandExit = "Exit";
+        public const string CommandLookAt = "LookAt";
         public const string CommandFileClose = "FileClose";
         public const string CommandPrint = "Print";
         public const string CommandPrintPreview = "PrintPreview";

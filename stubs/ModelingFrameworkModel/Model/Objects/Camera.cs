@@ -15,6 +15,7 @@ namespace Autodesk.Catalyst.Components.Model.Objects
         public double Width
         {
             get { return Window.View.Width; }
+            set { Window.View.Width = value; }
         }
 
         /// <summary>Fits the view to the model (the stand-in's views draw nothing, so nothing changes).</summary>
@@ -25,16 +26,19 @@ namespace Autodesk.Catalyst.Components.Model.Objects
         public Autodesk.Catalyst.Components.Core.Math.Point3d Position
         {
             get { return Window.View.Position; }
+            set { Window.View.Position = value; }
         }
 
         public Autodesk.Catalyst.Components.Core.Math.Point3d Target
         {
             get { return Window.View.Target; }
+            set { Window.View.Target = value; }
         }
 
         public Autodesk.Catalyst.Components.Core.Math.Vector3d Up
         {
             get { return Window.View.Up; }
+            set { Window.View.Up = value; }
         }
 
         /// <summary>The view's right-hand direction (direction x up).</summary>
@@ -46,16 +50,19 @@ namespace Autodesk.Catalyst.Components.Model.Objects
         public double Height
         {
             get { return Window.View.Height; }
+            set { Window.View.Height = value; }
         }
 
         public double Near
         {
             get { return Window.View.NearClip; }
+            set { Window.View.NearClip = value; }
         }
 
         public double Far
         {
             get { return Window.View.FarClip; }
+            set { Window.View.FarClip = value; }
         }
     
         /// <summary>Sets a view to look as the camera looks.</summary>

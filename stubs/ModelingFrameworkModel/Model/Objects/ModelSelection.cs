@@ -14,5 +14,11 @@ namespace Autodesk.Catalyst.Components.Model.Objects
         }
 
         public PickItem PickItem { get; private set; }
-    }
+    
+        public ModelSelection(Autodesk.Catalyst.Components.Framework.Selections.DefaultSelectionContext context, PathedObject pathedObject, PickItem pickItem)
+            : base(context, pathedObject)
+        {
+            PickItem = pickItem;
+        }
+}
 }

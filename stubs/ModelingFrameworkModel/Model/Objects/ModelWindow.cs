@@ -31,6 +31,12 @@ namespace Autodesk.Catalyst.Components.Model.Objects
             return View.WorldToWindow(worldPoint);
         }
 
+        /// <summary>The world point seen at the window point (pixels), on the view's target plane.</summary>
+        public Point3d DeviceToWorld(Point2d devicePoint)
+        {
+            return View.WindowToWorld(devicePoint);
+        }
+
         /// <summary>The pick ray through the window point, its radius given in pixels.</summary>
         public Ray3d GetRayFromDevice(Point2d devicePoint, double radius)
         {

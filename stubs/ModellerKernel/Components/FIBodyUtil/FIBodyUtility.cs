@@ -70,6 +70,12 @@ namespace Autodesk.Catalyst.Freeway.Components.FIBodyUtil
             return null;
         }
 
+        /// <summary>Whether the tagged edge bounds one face only (an open edge of a surface); no edges here.</summary>
+        public static bool IsEdgeFreeEdge(TagIdType edgeTag)
+        {
+            return false;
+        }
+
         public static bool IsEdgeLinear(TagIdType edgeTag)
         {
             return false;
@@ -125,5 +131,203 @@ namespace Autodesk.Catalyst.Freeway.Components.FIBodyUtil
         public static void GetFaceEdgeCurves(TagIdType faceTag, bool includeInner, List<List<Curve3d>> loops, Dictionary<Curve3d, TagIdType> edgeByCurve)
         {
         }
-    }
+
+        /// <summary>Whether the tagged face is a fillet face that can be reblended; the kernel holds no faces here, so no.</summary>
+        public static bool IsReblendFilletFace(TagIdType faceTag)
+        {
+            return false;
+        }
+
+        /// <summary>The tagged blend face's convexity: -1 convex, 1 concave, 0 neither (no faces here, so neither).</summary>
+        public static int GetReblendFaceConvexity(TagIdType faceTag)
+        {
+            return 0;
+        }
+
+        // The feature-attribute readers below take an ACIS attribute by pointer. The kernel here
+        // holds no bodies, so no such attribute exists to be read.
+        public static unsafe char[] GetFeatureType(ATTRIB_FEAT_TAG* featureTag)
+        {
+            throw new System.NotSupportedException("No ACIS feature attributes in the kernel stand-in.");
+        }
+
+        public static unsafe FeatureHoleTypeEnum GetHoleType(ATTRIB_HOLE_FEAT_TAG* holeTag)
+        {
+            throw new System.NotSupportedException("No ACIS feature attributes in the kernel stand-in.");
+        }
+
+        public static unsafe ATTRIB_FILLET_FEAT_TAG.OperationEnum GetFilletType(ATTRIB_FILLET_FEAT_TAG* filletTag)
+        {
+            throw new System.NotSupportedException("No ACIS feature attributes in the kernel stand-in.");
+        }
+
+        public static unsafe double GetConstFilletRadius(ATTRIB_FILLET_FEAT_TAG* filletTag)
+        {
+            throw new System.NotSupportedException("No ACIS feature attributes in the kernel stand-in.");
+        }
+
+        public static unsafe double FHGetSimpleHoleMinorRadius(ATTRIB_HOLE_FEAT_TAG* holeTag)
+        {
+            throw new System.NotSupportedException("No ACIS feature attributes in the kernel stand-in.");
+        }
+
+        public static unsafe double GetSimpleHoleDepth(ATTRIB_HOLE_FEAT_TAG* holeTag)
+        {
+            throw new System.NotSupportedException("No ACIS feature attributes in the kernel stand-in.");
+        }
+
+        public static unsafe double FHGetCBHoleFaceMinorRadius(ATTRIB_CBORE_HOLE_FEAT_TAG* cboreTag)
+        {
+            throw new System.NotSupportedException("No ACIS feature attributes in the kernel stand-in.");
+        }
+
+        public static unsafe double GetCBHoleFaceDepth(ATTRIB_CBORE_HOLE_FEAT_TAG* cboreTag)
+        {
+            throw new System.NotSupportedException("No ACIS feature attributes in the kernel stand-in.");
+        }
+    
+        /// <summary>Whether the tagged face is cylindrical (the kernel holds no faces here).</summary>
+        public static bool IsFaceCylindrical(TagIdType faceTag)
+        {
+            return false;
+        }
+
+        /// <summary>Whether the tagged face is conical (the kernel holds no faces here).</summary>
+        public static bool IsFaceConical(TagIdType faceTag)
+        {
+            return false;
+        }
+
+        /// <summary>Whether the tagged face is spherical (the kernel holds no faces here).</summary>
+        public static bool IsFaceSpherical(TagIdType faceTag)
+        {
+            return false;
+        }
+
+        /// <summary>The plane tangent to the tagged face at the point, or null.</summary>
+        public static BoundedPlane GetTangentPlaneInfo(TagIdType faceTag, Point3d point)
+        {
+            return null;
+        }
+
+        /// <summary>The size of the tagged face's bounding box; 0 for a face the kernel does not hold.</summary>
+        public static double GetBBSizeForFace(TagIdType faceTag)
+        {
+            return 0;
+        }
+
+        /// <summary>Fills in the tagged cylindrical face's radius, origin, axis and sense; leaves them for a face the kernel does not hold.</summary>
+        public static void GetCylinderInfo(TagIdType faceTag, ref double radius, ref Point3d origin, ref Vector3d axis, ref bool reversed)
+        {
+        }
+
+        /// <summary>The base radius of the tagged conical face; 0 for a face the kernel does not hold.</summary>
+        public static double GetConeBaseRadius(TagIdType faceTag)
+        {
+            return 0;
+        }
+
+        /// <summary>The axis of the tagged conical face; zero for a face the kernel does not hold.</summary>
+        public static Vector3d GetConeAxis(TagIdType faceTag)
+        {
+            return new Vector3d(0, 0, 0);
+        }
+
+        /// <summary>The base point of the tagged conical face; the origin for a face the kernel does not hold.</summary>
+        public static Point3d GetConeBasePoint(TagIdType faceTag)
+        {
+            return Point3d.kOrigin;
+        }
+
+        /// <summary>Fills in the tagged spherical face's center and radius; leaves them for a face the kernel does not hold.</summary>
+        public static void GetSphereDefinition(TagIdType faceTag, ref Point3d center, ref double radius)
+        {
+        }
+
+        /// <summary>The normal of the tagged face at the point; zero for a face the kernel does not hold.</summary>
+        public static Vector3d GetFaceNormalVector(TagIdType faceTag, Point3d point)
+        {
+            return new Vector3d(0, 0, 0);
+        }
+
+        /// <summary>A point on the tagged face; the origin for a face the kernel does not hold.</summary>
+        public static Point3d GetFacePoint(TagIdType faceTag)
+        {
+            return Point3d.kOrigin;
+        }
+
+        /// <summary>The start point of the tagged edge; the origin for an edge the kernel does not hold.</summary>
+        public static Point3d GetEdgeStartPos(TagIdType edgeTag)
+        {
+            return Point3d.kOrigin;
+        }
+
+        /// <summary>The end point of the tagged edge; the origin for an edge the kernel does not hold.</summary>
+        public static Point3d GetEdgeEndPos(TagIdType edgeTag)
+        {
+            return Point3d.kOrigin;
+        }
+
+        /// <summary>The position of the tagged vertex; the origin for a vertex the kernel does not hold.</summary>
+        public static Point3d GetPosFromVertex(TagIdType vertexTag)
+        {
+            return Point3d.kOrigin;
+        }
+
+        /// <summary>Adds the tags of the faces that meet at the tagged edge (none: the kernel holds no bodies).</summary>
+        public static void GetFacesFromEdge(TagIdType edgeTag, ref List<TagIdType> faceTags)
+        {
+        }
+
+        /// <summary>Adds the tags of the faces next to the tagged face (none: the kernel holds no bodies).</summary>
+        public static void GetFacesFromFace(TagIdType faceTag, ref List<TagIdType> faceTags)
+        {
+        }
+
+        /// <summary>Adds the tags of the faces of the tagged body (none: the kernel holds no bodies).</summary>
+        public static void GetFacesFromBody(TagIdType bodyTag, ref List<TagIdType> faceTags)
+        {
+        }
+
+        /// <summary>Adds the tags of the faces that meet the tagged face smoothly (none: the kernel holds no bodies).</summary>
+        public static void GetTangentFaces(TagIdType faceTag, ref List<TagIdType> faceTags, bool includeSelf)
+        {
+        }
+
+        /// <summary>The kernel makes a body with no faces; null, as there is no kernel here.</summary>
+        public static TagIdType MakeEmptyBody(FINameTagDatabase tagDatabase)
+        {
+            return null;
+        }
+
+        /// <summary>The kernel copies the body; null, as there is no kernel here.</summary>
+        public static TagIdType MakeCopyBody(FINameTagDatabase tagDatabase, TagIdType bodyTag)
+        {
+            return null;
+        }
+
+        /// <summary>The kernel copies a body of another document; null, as there is no kernel here.</summary>
+        public static TagIdType MakeCopyBodyAcrossDocument(int sourceCookie, TagIdType bodyTag, FINameTagDatabase tagDatabase, int targetCookie)
+        {
+            return null;
+        }
+
+        /// <summary>The number of separate solids of the tagged body (0: the kernel holds no bodies).</summary>
+        public static int GetNumberOfLumps(TagIdType bodyTag)
+        {
+            return 0;
+        }
+
+        /// <summary>Whether the tag names a face of a body the kernel holds (none here).</summary>
+        public static bool IsFaceValid(TagIdType faceTag)
+        {
+            return false;
+        }
+
+        /// <summary>The radius of the tagged fillet face (0: the kernel holds no bodies).</summary>
+        public static double GetReblendFilletFaceRadius(TagIdType faceTag)
+        {
+            return 0;
+        }
+}
 }

@@ -116,5 +116,14 @@ namespace Autodesk.Catalyst.Freeway.Components.FIFreeformCommonModel
         {
             return false;
         }
+
+        /// <summary>
+        /// The freeform kernel makes preview bodies of the patches around the dragged point into
+        /// previewBodies; it is not here, so none are made (false).
+        /// </summary>
+        public bool CreatePatchPreviewBodies(Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayPreviewBodies previewBodies, bool forDrag)
+        {
+            return false;
+        }
     }
 }

@@ -113,5 +113,28 @@ namespace Autodesk.Catalyst.Freeway.Components.FIModeling
         public static void AddOccurrencePathAndBlockRef(FreewayComponent component, FreewayOccurrencePath occurrencePath)
         {
         }
+
+        /// <summary>Adds a named view of the document's current view under the name to the document, and returns it.</summary>
+        public static FreewayNamedView CreateNamedView(FreewayDocument document, string name)
+        {
+            FreewayNamedView namedView = new FreewayNamedView(document, NamedViewCamera.NamedViewCamera_View, name, false);
+            document.NamedViews.Add(namedView);
+            return namedView;
+        }
+
+        /// <summary>
+        /// Rebuilds the scene nodes of the bodies from the kernel's created, deleted and modified
+        /// faces (the kernel and display are not here, so nothing is redrawn).
+        /// </summary>
+        public static void UpdateSceneNode(List<TagIdType> bodyIds, List<FreewayBody> bodies, List<long> facesCreated, List<long> facesDeleted, List<long> facesModified,
+            object edgesCreated, object edgesDeleted, bool updateFaces, bool preview, object verticesCreated, object verticesDeleted)
+        {
+        }
+
+        /// <summary>The tags of the faces the feature made on the body (none: the kernel holds no bodies).</summary>
+        public static List<TagIdType> GetFeatureFacesFromBody(int featureId, TagIdType bodyId)
+        {
+            return new List<TagIdType>();
+        }
     }
 }

@@ -94,5 +94,14 @@ namespace Autodesk.Catalyst.Freeway.Components.FIUtility
             knots[points.Count + 1] = points.Count - 1;
             return new NurbCurve3d(1, new KnotVector(knots), points, null, false);
         }
+
+        /// <summary>
+        /// The kernel's wire body through the points and curves; null (the kernel is not here),
+        /// with the error code left as given.
+        /// </summary>
+        public static Autodesk.Catalyst.Freeway.Components.FITag.FIBody BuildWire(bool closed, List<Point3d> points, List<Curve3d> curves, Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayErrorCode errorCode)
+        {
+            return null;
+        }
     }
 }

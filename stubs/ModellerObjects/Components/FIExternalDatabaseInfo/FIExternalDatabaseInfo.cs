@@ -26,5 +26,11 @@ namespace Autodesk.Catalyst.Freeway.Components.FIExternalDatabaseInfo
         public void SetDefaultHistoryStream()
         {
         }
+
+        /// <summary>The kernel's history stream of the document (a native pointer; no kernel here).</summary>
+        public unsafe void* GetHistoryStream()
+        {
+            return null;
+        }
     }
 }

@@ -50,6 +50,16 @@ namespace Autodesk.Catalyst.Freeway.Components.FreewayFramework
         {
         }
 
+        /// <summary>Shows the request's result without recording it; a request with no preview does nothing.</summary>
+        public virtual void ExecuteForPreview()
+        {
+        }
+
+        /// <summary>Records the request's change for undo; a request that records nothing does nothing.</summary>
+        public virtual void CreateTransaction(ref FreewayStatus status)
+        {
+        }
+
         public virtual void Dispose()
         {
         }

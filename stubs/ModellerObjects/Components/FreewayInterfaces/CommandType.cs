@@ -6,5 +6,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FreewayInterfaces
     {
         Error,
         UserDefined,
+        Normal,
+        CommandItem,
     }
 }

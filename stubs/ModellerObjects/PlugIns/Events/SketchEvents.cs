@@ -18,6 +18,13 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Events
         public event SketchEventContextHandler OnSketchEventAdded;
         public event SketchEventContextHandler OnSketchEventRemoved;
         public event SketchEventContextHandler OnSketchEventActivated;
+        public event SketchEventContextHandler OnSketchEventDeactivating;
+
+        public void FireActivated(SketchEventContext context)
+        {
+            if (OnSketchEventActivated != null)
+                OnSketchEventActivated(context);
+        }
 
         protected override void OnEnabled()
         {

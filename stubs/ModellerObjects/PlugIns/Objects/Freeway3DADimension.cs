@@ -38,5 +38,48 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         public void UpdateDimensionDisplayNode(Autodesk.Catalyst.Components.Interfaces.Display.UpdateFlags flags)
         {
         }
+
+        /// <summary>True while the user edits the dimension's value.</summary>
+        public bool IsBeingEdited { get; set; }
+
+        private Autodesk.Catalyst.Freeway.Components.FITag.TagIdType mGroundedEntity;
+
+        /// <summary>The entity that stays put while the dimension is edited, or null.</summary>
+        public Autodesk.Catalyst.Freeway.Components.FITag.TagIdType GetGroundedEntity()
+        {
+            return mGroundedEntity;
+        }
+
+        public void SetGroundedEntity(Autodesk.Catalyst.Freeway.Components.FITag.TagIdType entity)
+        {
+            mGroundedEntity = entity;
+        }
+
+        /// <summary>The point that stays put while the dimension is edited.</summary>
+        public Autodesk.Catalyst.Components.Core.Math.Point3d MarkFixedPosition { get; set; }
+
+        /// <summary>True when the start of the dimension stays put while it is edited.</summary>
+        public bool GroundStart { get; set; }
+
+        /// <summary>Where the dimension's text sits (root coordinates).</summary>
+        public Autodesk.Catalyst.Components.Core.Math.Point3d PointOnDimension { get; set; }
+
+        /// <summary>Puts the dimension's text at the point.</summary>
+        public void UpdateTextPoint(Autodesk.Catalyst.Components.Core.Math.Point3d textPoint)
+        {
+            PointOnDimension = textPoint;
+        }
+
+        /// <summary>
+        /// Follows a drag from the former point to the cursor: the text goes to the cursor, or the
+        /// whole dimension (its text with it) moves by the drag.
+        /// </summary>
+        public void UpdateFromDragPoint(Autodesk.Catalyst.Components.Core.Math.Point3d cursorPoint, Autodesk.Catalyst.Components.Core.Math.Point3d formerPoint, bool dragText)
+        {
+            if (dragText)
+                PointOnDimension = cursorPoint;
+            else
+                PointOnDimension = PointOnDimension + (cursorPoint - formerPoint);
+        }
     }
 }

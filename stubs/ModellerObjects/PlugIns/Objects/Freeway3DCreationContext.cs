@@ -15,7 +15,13 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         }
 
         /// <summary>The sketch being edited in the sheet, or null.</summary>
-        public Sketch ActiveSketch { get; set; }
+        public Sketch ActiveSketch
+        {
+            get { return mActiveSketch; }
+            set { mActiveSketch = value; Sketch.sActiveSketch = value; }
+        }
+
+        private Sketch mActiveSketch;
 
         public FreewayOccurrencePath ActiveOccurrencePath
         {

@@ -86,5 +86,17 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             get { return mDimensions; }
         }
+
+        /// <summary>The name the plane's dimensions are filed under in the drawing.</summary>
+        public string AnnotationPlaneName { get; set; }
+
+        /// <summary>From the plane's component to the world (the root component's: none).</summary>
+        public Autodesk.Catalyst.Components.Core.Math.Matrix3d NetTransformation { get; set; } = Autodesk.Catalyst.Components.Core.Math.Matrix3d.Identity;
+
+        /// <summary>The plane's normal in the world.</summary>
+        public Autodesk.Catalyst.Components.Core.Math.Vector3d WorldPlaneNormal
+        {
+            get { return NetTransformation * Location.normal; }
+        }
     }
 }

@@ -26,13 +26,16 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             mType = type;
         }
 
-        public IConstrainableEntity FreewayTrackGeometry1 { get; private set; }
+        public IConstrainableEntity FreewayTrackGeometry1 { get; set; }
 
-        public IConstrainableEntity FreewayTrackGeometry2 { get; private set; }
+        public IConstrainableEntity FreewayTrackGeometry2 { get; set; }
 
-        public FreewayAssyData FreewayAssyData { get; private set; }
+        public FreewayAssyData FreewayAssyData { get; set; }
 
         public FreewayComponent ParentComponent { get; set; }
+
+        /// <summary>Whether the constraint is shown (in the model and the browser).</summary>
+        public bool FreewayObjectVisible { get; set; } = true;
 
         /// <summary>Whether the solve places the geometries at the points they were picked at.</summary>
         public bool UsePickPoints { get; set; }
@@ -81,6 +84,14 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         public object BrowserParent()
         {
             return ParentComponent == null ? null : ParentComponent.AssyConstraints;
+        }
+
+        /// <summary>The constraint's identity; a copy that keeps it stands for the same constraint.</summary>
+        public int ID { get; set; }
+
+        /// <summary>Re-derives the type from the geometries (the host's work; the stand-in keeps the type it was made with).</summary>
+        public void SetConstraintType()
+        {
         }
     }
 }

@@ -24,6 +24,15 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             return GetEnumerator();
         }
 
+        /// <summary>Puts the constraint back at the index (for a preview as well); an index outside the list appends it.</summary>
+        public void InsertAssyConstraint(FreewayAssyConstraint constraint, int index, bool preview)
+        {
+            if (index < 0 || index > mConstraints.Count)
+                mConstraints.Add(constraint);
+            else
+                mConstraints.Insert(index, constraint);
+        }
+
         /// <summary>Removes the constraint (for a preview as well).</summary>
         public void RemoveAssyConstraint(FreewayAssyConstraint constraint, bool preview)
         {

@@ -76,5 +76,11 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         }
 
         public bool ASMBodyMade { get; set; } = true;
+
+        /// <summary>True for a surface body whose faces are not stitched together (the kernel's answer; no kernel here).</summary>
+        public bool IsUnstitchedSurface()
+        {
+            return false;
+        }
     }
 }

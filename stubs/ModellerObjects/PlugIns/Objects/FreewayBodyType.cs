@@ -13,5 +13,9 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         SheetBody,
         /// <summary>A sketch's body (its curves).</summary>
         SKETCH,
+        Sketch,
+        /// <summary>A body stripped of its history (a dumb solid).</summary>
+        StrippedBody,
+        eSketch,
     }
 }

@@ -275,5 +275,27 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             return false;
         }
         #endregion
+
+        public void AddBody(FreewayBody body)
+        {
+            Bodies.Add(body);
+        }
+
+        /// <summary>The id of the last feature made in the component.</summary>
+        public int CurFeatureId { get; set; }
+
+        public void AddFeature(FreewayFeature feature)
+        {
+            feature.Component = this;
+            mFeatures.Add(feature);
+            if (feature.FeatureId > CurFeatureId)
+            {
+                CurFeatureId = feature.FeatureId;
+            }
+        }
+
+        public Autodesk.Catalyst.Components.Interfaces.Storage.IStorageObject GraphicsCache { get; set; }
+
+        public bool Modified { get; set; }
     }
 }

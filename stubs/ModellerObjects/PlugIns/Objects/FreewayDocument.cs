@@ -236,6 +236,35 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             mSheet2Ds.Add(sheet);
         }
 
+        /// <summary>Adds a new, empty drawing sheet, numbered after the others, and makes it the active sheet.</summary>
+        public FreewaySheet2D AddSheet2D()
+        {
+            int id = 0;
+            foreach (FreewaySheet2D existing in mSheet2Ds)
+                if (existing.FreewayModel2D != null && existing.FreewayModel2D.IncrementID > id)
+                    id = existing.FreewayModel2D.IncrementID;
+            FreewaySheet2D sheet = new FreewaySheet2D();
+            sheet.Model2D = new FreewayModel2D { IncrementID = id + 1 };
+            mSheet2Ds.Add(sheet);
+            ActiveModelSheet = sheet;
+            return sheet;
+        }
+
+        /// <summary>Recomputes the 3-D dimensions' text after a drawing setting changed: the text is the lost drawing library's, so nothing changes here.</summary>
+        public void RecomputeDimensions()
+        {
+        }
+
+        /// <summary>The id of the active sheet, as SwitchSheet takes it: 0 the 3-D sheet, else the drawing sheet's model id.</summary>
+        public int ActiveSheetIndex
+        {
+            get
+            {
+                FreewaySheet2D sheet = ActiveModelSheet as FreewaySheet2D;
+                return sheet != null && sheet.FreewayModel2D != null ? sheet.FreewayModel2D.IncrementID : 0;
+            }
+        }
+
         public void RemoveSheet2D(FreewaySheet2D sheet)
         {
             mSheet2Ds.Remove(sheet);
@@ -259,11 +288,11 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
                 ActiveModelSheet = sheet;
         }
 
-        private readonly List<FreewayNamedView> mNamedViews = new List<FreewayNamedView>();
+        private readonly FreewayNamedViews mNamedViews = new FreewayNamedViews();
         private readonly List<KeyValuePair<FreewayOccurrencePath, ulong>> mOccurrenceHandles = new List<KeyValuePair<FreewayOccurrencePath, ulong>>();
 
         /// <summary>The document's named views.</summary>
-        public List<FreewayNamedView> NamedViews
+        public FreewayNamedViews NamedViews
         {
             get { return mNamedViews; }
         }
@@ -493,6 +522,42 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         public bool IsGroupNodeEmpty()
         {
             return false;
+        }
+
+        private Autodesk.Catalyst.Freeway.Components.FITag.FINameTagDatabase mNameTagDatabase;
+
+        /// <summary>The document's counters of body, face, edge and vertex tags.</summary>
+        public Autodesk.Catalyst.Freeway.Components.FITag.FINameTagDatabase FINameTagDatabase
+        {
+            get { return mNameTagDatabase ?? (mNameTagDatabase = new Autodesk.Catalyst.Freeway.Components.FITag.FINameTagDatabase()); }
+        }
+
+        /// <summary>The body with the tag in the document's components, or null.</summary>
+        public Autodesk.Catalyst.Components.Body.Objects.Body GetBodyFromTag(Autodesk.Catalyst.Freeway.Components.FITag.TagIdType tag)
+        {
+            List<FreewayBody> bodies = new List<FreewayBody>();
+            if (RootComponent != null)
+            {
+                RootComponent.GetAllBodies(true, ref bodies);
+            }
+            foreach (FreewayBody body in bodies)
+            {
+                if (body.Tag == tag)
+                {
+                    return body;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>Refreshes the bodies' appearances from the kernel (no kernel here).</summary>
+        public void UpdateAppearance()
+        {
+        }
+
+        /// <summary>Refreshes the bodies' physical properties from the kernel (no kernel here).</summary>
+        public void UpdatePhysicalProperty()
+        {
         }
     }
 }

@@ -170,5 +170,23 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
         }
         #endregion
+
+        /// <summary>The pattern the feature is repeated by, or null.</summary>
+        public FreewayFeature Parent { get; set; }
+
+        public string ExternalName { get; set; }
+
+        private readonly System.Collections.Generic.List<FreewayRelationship> mInternalConstraints = new System.Collections.Generic.List<FreewayRelationship>();
+
+        /// <summary>The relationships the feature keeps among its own faces.</summary>
+        public System.Collections.Generic.List<FreewayRelationship> InternalConstraints
+        {
+            get { return mInternalConstraints; }
+        }
+
+        /// <summary>Works out the feature's own relationships from its geometry (the kernel's; none here).</summary>
+        public void PopulateInternalConstraints()
+        {
+        }
     }
 }

@@ -10,5 +10,63 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             get { return mVisibleDimensions; }
         }
+
+        public FreewayNamedView()
+        {
+        }
+
+        /// <summary>A named view of that name, seen as the camera says (the flag is kept by nothing here).</summary>
+        public FreewayNamedView(FreewayDocument document, NamedViewCamera camera, string name, bool flag)
+        {
+            NamedViewName = name;
+            Autodesk.Catalyst.Components.Model.Objects.ModelSheet sheet = document.ActiveModelSheet;
+            if (camera == NamedViewCamera.NamedViewCamera_View && sheet != null && sheet.ActiveCamera != null && sheet.Scene != null)
+            {
+                Autodesk.Catalyst.Components.Model.Objects.Camera current = sheet.ActiveCamera;
+                Target = current.Target;
+                Position = current.Position;
+                Up = current.Up;
+                Height = current.Height;
+                Width = current.Width;
+                NearClip = current.Near;
+                FarClip = current.Far;
+            }
+        }
+
+        public string NamedViewName { get; set; }
+
+        public Autodesk.Catalyst.Components.Core.Math.Point3d Target { get; set; }
+
+        public Autodesk.Catalyst.Components.Core.Math.Point3d Position { get; set; }
+
+        public Autodesk.Catalyst.Components.Core.Math.Vector3d Up { get; set; }
+
+        public double Height { get; set; }
+
+        public double Width { get; set; }
+
+        public double NearClip { get; set; }
+
+        public double FarClip { get; set; }
+
+        /// <summary>Takes the other view's name, camera and shown dimensions.</summary>
+        public void CopyFrom(FreewayNamedView view)
+        {
+            NamedViewName = view.NamedViewName;
+            Target = view.Target;
+            Position = view.Position;
+            Up = view.Up;
+            Height = view.Height;
+            Width = view.Width;
+            NearClip = view.NearClip;
+            FarClip = view.FarClip;
+            mVisibleDimensions.Clear();
+            mVisibleDimensions.AddRange(view.VisibleDimensions);
+        }
+
+        /// <summary>Shows the view's dimensions and hides the others in the window: the stand-in's windows draw nothing.</summary>
+        public void SetNamedViewDimensionsVisibility()
+        {
+        }
     }
 }

@@ -72,5 +72,35 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 
         /// <summary>The faces the occurrence made, or null.</summary>
         public FreewayFaceSet FaceSet { get; set; }
+
+        public string OccurrenceName { get; set; }
+
+        private readonly List<Autodesk.Catalyst.Freeway.Components.FITag.TagIdType> mFaces = new List<Autodesk.Catalyst.Freeway.Components.FITag.TagIdType>();
+
+        /// <summary>The faces of the occurrence's face set.</summary>
+        public List<Autodesk.Catalyst.Freeway.Components.FITag.TagIdType> Faces
+        {
+            get { return mFaces; }
+        }
+
+        public void AddFeature(FreewayFeature feature)
+        {
+            mFeatures.Add(feature);
+        }
+
+        public void RemoveFeature(int featureId)
+        {
+            mFeatures.RemoveAll(f => f.FeatureId == featureId);
+        }
+
+        public void AddFaceToFaceSet(Autodesk.Catalyst.Freeway.Components.FITag.TagIdType face)
+        {
+            mFaces.Add(face);
+        }
+
+        public void AddFacesToFaceSet(List<Autodesk.Catalyst.Freeway.Components.FITag.TagIdType> faces)
+        {
+            mFaces.AddRange(faces);
+        }
     }
 }

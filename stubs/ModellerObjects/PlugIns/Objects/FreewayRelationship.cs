@@ -16,5 +16,15 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 
         /// <summary>Marked to be solved again.</summary>
         public bool IsDirty { get; set; }
+
+        /// <summary>The component whose relationships hold this one.</summary>
+        public FreewayComponent Component { get; set; }
+
+        /// <summary>Records trackers of its entities before the bodies change (the tracking is the kernel's; none here).</summary>
+        public void RecordTrackingReferences()
+        {
+        }
+
+        public bool BrowserVisible { get; set; } = true;
     }
 }

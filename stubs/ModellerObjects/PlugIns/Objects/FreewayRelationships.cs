@@ -34,5 +34,11 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             return mRelationships.GetEnumerator();
         }
+
+        /// <summary>The relationships whose entities no longer exist (checked by the kernel; none here).</summary>
+        public List<FreewayRelationship> InvalidRelationships()
+        {
+            return new List<FreewayRelationship>();
+        }
     }
 }

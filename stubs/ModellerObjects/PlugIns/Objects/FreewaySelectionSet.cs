@@ -10,6 +10,9 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
     {
         private readonly Dictionary<PathedObject, PickItem> mPickItems = new Dictionary<PathedObject, PickItem>();
 
+        /// <summary>The set's name (FreewaySelectionManager names the default set).</summary>
+        public string SelSetName { get; set; } = FreewaySelectionManager.DEFAULT_SELECTION_SET;
+
         /// <summary>The index-th selected path.</summary>
         public PathedObject this[int index]
         {

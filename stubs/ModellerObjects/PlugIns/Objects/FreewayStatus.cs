@@ -1,10 +1,10 @@
 // Stand-in for the modeller's object model: the status a request reports back to its caller, the
-// codes its steps added.
+// codes its steps added. Requests throw it to stop at a failed step, so it is an exception.
 using System.Collections.Generic;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
-    public class FreewayStatus
+    public class FreewayStatus : System.Exception
     {
         private readonly List<FreewayStatusCode> mCodes = new List<FreewayStatusCode>();
 

@@ -65,5 +65,18 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
                         yield return body;
             }
         }
+
+        /// <summary>The component's default group, or null.</summary>
+        public FreewaySurfaceGroup GetDefaultGroup()
+        {
+            foreach (FreewaySurfaceGroup group in mGroups)
+            {
+                if (group.IsDefaultGroup())
+                {
+                    return group;
+                }
+            }
+            return null;
+        }
     }
 }

@@ -22,5 +22,15 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             return null;
         }
+
+        /// <summary>The tags of the entities the tracker finds now that pass the filter (none here: no kernel).</summary>
+        public void GetEntities(object filter, System.Collections.Generic.List<TagIdType> tags)
+        {
+        }
+
+        /// <summary>The geometry of the entities the tracker finds that pass the filter (none here: no kernel).</summary>
+        public void GetGeometries(object filter, object matchScheme, System.Collections.IList geometries)
+        {
+        }
     }
 }

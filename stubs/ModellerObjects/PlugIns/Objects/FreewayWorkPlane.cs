@@ -20,5 +20,13 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             Location = location;
         }
+
+        /// <summary>The work-geometry group the plane is listed under, or null.</summary>
+        public FreewayWorkGeometries WorkGeometries { get; set; }
+
+        public object BrowserParent()
+        {
+            return WorkGeometries;
+        }
     }
 }

@@ -23,6 +23,14 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         // by the solver.
         public static bool UseNewSketchConstraint { get; set; }
 
+        /// <summary>The sketch last made active in a sheet (Freeway3DCreationContext.ActiveSketch), or null.</summary>
+        public static Sketch GetActiveSketch()
+        {
+            return sActiveSketch;
+        }
+
+        internal static Sketch sActiveSketch;
+
         public Sketches Sketches { get; private set; }
 
         public int Index { get; private set; }

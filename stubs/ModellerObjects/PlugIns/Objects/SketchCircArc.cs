@@ -85,5 +85,11 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
                 return points;
             }
         }
+    
+        /// <summary>Whether it is a full circle (no start and end point).</summary>
+        public bool IsCircle
+        {
+            get { return StartPoint == null || EndPoint == null; }
+        }
     }
 }

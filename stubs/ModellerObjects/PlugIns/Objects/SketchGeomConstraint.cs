@@ -27,6 +27,15 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             return constraint;
         }
 
+        /// <summary>
+        /// The constraints the solver could add between the selected sketch geometries; the solver is
+        /// not in the stand-in, so none are offered.
+        /// </summary>
+        public static List<SketchGeomConstraintType> GetPotentialConstraintsForCurSelection()
+        {
+            return new List<SketchGeomConstraintType>();
+        }
+
         public Sketch Sketch { get; private set; }
 
         public SketchGeomConstraintType ConstraintType { get; private set; }

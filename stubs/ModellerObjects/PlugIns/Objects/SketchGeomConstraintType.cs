@@ -37,5 +37,18 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         kCoincident,
         kCollinear,
         kMidPointCoincident,
+        eCoincidentSketchGeomConstraintType,
+        eCollinearSketchGeomConstraintType,
+        eConcentricSketchGeomConstraintType,
+        eGroundedSketchGeomConstraintType,
+        eParallelSketchGeomConstraintType,
+        ePerpendicularSketchGeomConstraintType,
+        eHorizontalSketchGeomConstraintType,
+        eVerticalSketchGeomConstraintType,
+        eTangentSketchGeomConstraintType,
+        eSmoothSketchGeomConstraintType,
+        eSymmetricSketchGeomConstraintType,
+        eEqualSketchGeomConstraintType,
+        eMidPointSketchGeomConstraintType,
     }
 }

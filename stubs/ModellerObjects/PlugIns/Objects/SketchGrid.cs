@@ -3,7 +3,7 @@ using Autodesk.Catalyst.Components.Core.Math;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
-    public class SketchGrid
+    public class SketchGrid : SketchGridObject
     {
         private readonly Sketch mSketch;
 
@@ -12,13 +12,16 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             mSketch = sketch;
         }
 
-        /// <summary>Shown as a preview only.</summary>
-        public bool Preview { get; set; }
-
         /// <summary>The sketch's plane: through the frame's origin, normal to its z axis.</summary>
         public Plane SketchPlane
         {
             get { return new Plane(mSketch.Transform.getTranslation(), mSketch.Transform.getAxis(0), mSketch.Transform.getAxis(1)); }
+        }
+
+        /// <summary>Along the sketch's x axis from its origin, one grid spacing a glyph.</summary>
+        public override Point3d Glyph3DPositionForIndex(int index)
+        {
+            return mSketch.Transform.getTranslation() + mSketch.Transform.getAxis(0) * (Spacing * index);
         }
     }
 }

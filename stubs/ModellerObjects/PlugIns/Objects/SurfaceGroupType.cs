@@ -15,5 +15,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         NearMiss,
         Overlap,
         ShortEdge,
+        /// <summary>The component's default group.</summary>
+        Default,
     }
 }

@@ -73,5 +73,35 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties
         {
             get { return "FWY_ERROR_WRONG_PASTE_SOURCE"; }
         }
+
+        public static string FWY_ERROR_EDIT_EDGE_GENERIC
+        {
+            get { return "FWY_ERROR_EDIT_EDGE_GENERIC"; }
+        }
+
+        public static string FWY_INFO_OK
+        {
+            get { return "FWY_INFO_OK"; }
+        }
+
+        public static string FWY_ERROR_SOLVER_FACE_NOT_HANDLED
+        {
+            get { return "FWY_ERROR_SOLVER_FACE_NOT_HANDLED"; }
+        }
+
+        public static string FWY_ERROR_SOLVER_FACE_NOT_FOUND
+        {
+            get { return "FWY_ERROR_SOLVER_FACE_NOT_FOUND"; }
+        }
+
+        public static string FWY_ERROR_TAG_NON_SUPP_ENTITY
+        {
+            get { return "FWY_ERROR_TAG_NON_SUPP_ENTITY"; }
+        }
+
+        public static string FWY_ERROR_DWG_UNKONWN_FAILURE
+        {
+            get { return "FWY_ERROR_DWG_UNKONWN_FAILURE"; }
+        }
     }
 }

@@ -11,7 +11,7 @@ namespace Autodesk.Catalyst.Freeway.Components.DebugRequests
         /// Set by SetFace, SetEdge or SetVertex; Execute looks up nothing while it stays 0.
         /// </summary>
         private int mEntityType = 0;//0 undefined type, 1 face, 2 edge, 3 vertex
-        private TagIdType mEntityID = 0;
+        private TagIdType mEntityID = null;
 
         public TagDebugRequest(FreewayDocument gcDocument, FreewayComponent gcComponent, bool bForPreview)
             : 

@@ -1,0 +1,60 @@
+using System.Drawing;
+using Autodesk.Catalyst.Components.Display.Geometry;
+using Autodesk.Catalyst.Components.Display.Renderer;
+using Autodesk.Catalyst.Components.Framework.Events;
+using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.Interfaces.Storage;
+using Autodesk.Catalyst.Freeway.Components.Browser.PlugIn;
+
+namespace Autodesk.Catalyst.Freeway.Components.Browser
+{
+    /// <summary>
+    /// The text gadget of a node: it shows the node's name (the text given is used while the node
+    /// has none, e.g. the drag text).
+    /// </summary>
+    public class Caption : BrowserNodeGadget
+    {
+        private Text mText;
+
+        public Caption(BrowserNode bn, string text)
+            : base(bn)
+        {
+            mText = new Text(GlobalStorageProvider.Instance, text);
+            mText.FontSize = 15;
+            mText.Typeface = "Segoe UI";
+            mText.Color = Shapes.TextColor;
+            mText.Alignment = Text.TextAlignment.Left;
+            mText.VerticalAlignment = Text.VerticalTextAlignment.Top;
+        }
+
+        public Text CaptionText
+        {
+            get { return mText; }
+        }
+
+        public override DisplayList GetDrawDisplayList()
+        {
+            DisplayList dl = base.GetDrawDisplayList();
+            string name = BrowserNode.Name;
+            if (!string.IsNullOrEmpty(name))
+            {
+                mText.Message = name;
+            }
+            mText.Position = new Autodesk.Catalyst.Components.Core.Math.Point3d(Extents.Left, Extents.Top, 0);
+            DisplayListItem dli = new DisplayListItem(mText);
+            dli.Attributes = Browser.DisplayAttributes;
+            dl.Add(dli);
+            return dl;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (mText != null)
+            {
+                mText.Dispose();
+                mText = null;
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using System.Drawing;
+using Autodesk.Catalyst.Components.Display.Geometry;
+using Autodesk.Catalyst.Components.Display.Renderer;
+using Autodesk.Catalyst.Components.Framework.Events;
+using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.Interfaces.Storage;
+using Autodesk.Catalyst.Freeway.Components.Browser.PlugIn;
+
+namespace Autodesk.Catalyst.Freeway.Components.Browser
+{
+    /// <summary>
+    /// Title-bar button that shows or hides the feature nodes.
+    /// </summary>
+    public class ToggleFeatureNodesButton : BrowserGadget
+    {
+        public ToggleFeatureNodesButton(BrowserTree b)
+            : base(b)
+        {
+            SetImages(Statics.GenericFolder, Statics.GenericFolder);
+            Extents = new Rectangle(0, 0, 16, 16);
+            mbHidden = false;
+        }
+
+        public override void OnMouseLeftClick(MouseEventContext ctx)
+        {
+            Browser.ToggleFeatureNodeVisibility();
+            Browser.ResetExtentsSliderAndRedraw();
+        }
+    }
+}

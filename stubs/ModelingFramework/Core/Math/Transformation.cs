@@ -1,0 +1,13 @@
+// Stand-in for the modelling framework's math library: helpers on transformation matrices.
+namespace Autodesk.Catalyst.Components.Core.Math
+{
+    public static class Transformation
+    {
+        /// <summary>The inverse of the matrix (the matrix itself is left as it is).</summary>
+        public static Matrix3d getInverseOf(Matrix3d matrix)
+        {
+            Matrix3d copy = matrix * Matrix3d.Identity;
+            return copy.invert();
+        }
+    }
+}

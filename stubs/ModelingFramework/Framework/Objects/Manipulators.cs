@@ -1,0 +1,16 @@
+// Stand-in for the modelling framework: the manipulators (drag handles) a document shows.
+using System.Collections.Generic;
+
+namespace Autodesk.Catalyst.Components.Framework.Objects
+{
+    public class Manipulators
+    {
+        private readonly List<object> mManipulators = new List<object>();
+
+        /// <summary>Removes every manipulator from the document.</summary>
+        public void ClearManipulators()
+        {
+            mManipulators.Clear();
+        }
+    }
+}

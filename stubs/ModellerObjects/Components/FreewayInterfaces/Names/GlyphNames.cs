@@ -1,0 +1,9 @@
+// Stand-in for the modeller's interfaces: the ids of the modeller's glyphs.
+namespace Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names
+{
+    public static class GlyphNames
+    {
+        public const string ProfileGlyph = "ProfileGlyph";
+        public const string SelectOtherDepression = "SelectOtherDepression";
+    }
+}

@@ -1,0 +1,88 @@
+using System.Linq;
+using Autodesk.Catalyst.Components.Body.Events;
+using Autodesk.Catalyst.Components.Core.Utility;
+using Autodesk.Catalyst.Components.Display.Scene;
+using Autodesk.Catalyst.Components.Framework.Events;
+using Autodesk.Catalyst.Components.Interfaces.Framework;
+using Autodesk.Catalyst.Components.Interfaces.Framework.Events;
+using Autodesk.Catalyst.Components.Interfaces.Storage;
+using Autodesk.Catalyst.Components.Model.Events;
+using Autodesk.Catalyst.Components.Model.Objects;
+using Autodesk.Catalyst.Components.Model.Settings;
+using Autodesk.Catalyst.Freeway.Components.Browser;
+using Autodesk.Catalyst.Freeway.Components.Browser.PlugIn;
+using Autodesk.Catalyst.Freeway.PlugIns.Events;
+using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Xunit;
+using ModellerApplication = Autodesk.Catalyst.Freeway.Components.Application.Objects.Application;
+
+// The modeller runs the browser plug-in (the start begins behind the product's time-out check, which
+// ModellerHost stops at): when a modeller document opens, the browser lists the document's objects
+// under the document's top node.
+public class BrowserTests
+{
+    [Fact]
+    public void DocumentOpened_BrowserListsTheDocumentsObjects()
+    {
+        // the user's model settings, as an installed modeller keeps them
+        Settings.SerializeUserSettings(Autodesk.Catalyst.Components.Interfaces.Names.Settings.ModelSettings.UniqueIdentifier, new ModelSettings());
+
+        var app = new ModellerApplication();
+        System.GC.SuppressFinalize(app);
+        app.Initialize();
+        // the event sources the framework, the body plug-in and the modeller's objects register
+        app.EventManager.Add(new FreewayObjectEvents(app));
+        app.EventManager.Add(new ComponentInstanceEvents(app));
+        app.EventManager.Add(new BodiesEvents(app));
+        app.EventManager.Add(new SketchEvents(app));
+        app.EventManager.Add(new AssyConstraintEvents(app));
+        app.EventManager.Add(new ImagesEvents(app));
+        app.EventManager.Add(new SectionPlaneEvents(app));
+        // the display plug-in, which every modeller start loads
+        IPlugIn display = new Autodesk.Catalyst.Components.Display.PlugIn.PlugIn();
+        app.PlugIns.Add(display);
+        display.OnActivate(app);
+        // loaded as the application loads its plug-ins (its full Run also needs the modeller's
+        // command plug-ins for the application menu)
+        IPlugIn plugIn = new FreewayBrowserPlugIn();
+        app.PlugIns.Add(plugIn);
+        plugIn.OnActivate(app);
+        plugIn.OnCreateUI();
+
+        var doc = new FreewayDocument { DocDisplayName = "Part1" };
+        // the window's renderer is the native one (lost); the browser only measures text with it here
+        var window = new ModelWindow { ModelDocument = doc, Renderer = new MeasuringRenderer() };
+        doc.DefaultWindow = window;
+        doc.ActiveModelSheet = new ModelSheet { Scene = new Scene((IStorageProvider)null) };
+        var root = new FreewayComponent(doc);
+        root.Features.Add(new FreewayFeature { FreewayDisplayName = "Extrude1", Component = root });
+        doc.Sheet3D = new ModelSheet3D { Model = new Model { ComponentDefinition = root, ComponentInstance = new FreewayComponentInstance { Child = root } } };
+        app.ActiveDocument = doc;
+
+        app.EventManager.DocumentEvents.FireDocumentOpened(new DocumentOpenEventContext(doc, EventContextTiming.After));
+
+        BrowserControl browser = FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc);
+        BrowserNode top = browser.AssemblyTree.TopComponent;
+        Assert.Equal("Part1", top.Name);
+        Assert.Equal(new[] { "Extrude1" }, top.Children.Select(n => n.Name));
+        Assert.IsType<BrowserFeatureNode>(top.Children.First());
+    }
+}
+
+// Stands for the window's native renderer, which is lost: it measures nothing and draws nothing.
+class MeasuringRenderer : Autodesk.Catalyst.Components.Display.Renderer.Renderer
+{
+    public MeasuringRenderer() : base(null) { }
+    public override bool Interactive { get { return false; } }
+    public override void Render(Autodesk.Catalyst.Components.Display.Renderer.DisplayList list) { }
+    public override void ImmediateRender(Autodesk.Catalyst.Components.Display.Renderer.DisplayList list) { }
+    public override void Render(System.Drawing.Rectangle rect, System.Drawing.Color color) { }
+    public override void Render(Autodesk.Catalyst.Components.Display.Renderer.PassThroughFilter filter, Autodesk.Catalyst.Components.Display.Renderer.RenderImage output) { }
+    public override void Render(Autodesk.Catalyst.Components.Display.Renderer.MonochromeFilter filter, Autodesk.Catalyst.Components.Display.Renderer.RenderImage output) { }
+    public override void Render(Autodesk.Catalyst.Components.Display.Renderer.CompositeMaskFilter filter, Autodesk.Catalyst.Components.Display.Renderer.RenderImage output) { }
+    public override Autodesk.Catalyst.Components.Display.Renderer.RenderImage CreateRenderImage(int w, int h) { return null; }
+    public override Autodesk.Catalyst.Components.Display.Renderer.RenderImage CreateRenderImage(int w, int h, int dpi) { return null; }
+    public override Autodesk.Catalyst.Components.Display.Renderer.RenderImage CreateRenderImage(System.Drawing.Bitmap bitmap) { return null; }
+    public override void AntiAlias(bool antiAlias) { }
+    public override Autodesk.Catalyst.Components.Display.Renderer.Scalable2DGenerator Scalable2DGenerator { get { return null; } }
+}

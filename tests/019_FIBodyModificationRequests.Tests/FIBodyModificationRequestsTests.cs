@@ -1,0 +1,66 @@
+using System.Collections.Generic;
+using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Freeway.Components.FIRequests;
+using Autodesk.Catalyst.Freeway.Components.FITag;
+using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Autodesk.Catalyst.Freeway.PlugIns.Utils;
+using Xunit;
+
+public class FIBodyModificationRequestsTests
+{
+    [Fact]
+    public void RemoveBodyFromGroup_TakesTheBodyOutOfTheGroup()
+    {
+        if (Application.ApplicationInstance == null)
+            new Application();
+        var doc = new FreewayDocument();
+        var component = new FreewayComponent(doc);
+        var group = new FreewaySurfaceGroup(component);
+        var body = new FreewayBody(component.Bodies);
+        group.Add(body, null, BrowserUtil.DropPointPosition.None);
+        var status = new FreewayStatus();
+        doc.ProcessChangeRequest(new FIRemoveBodyFromGroupRequest(doc, group, body), ref status);
+        Assert.Empty(group.Bodies);
+        Assert.True(status.IsOK());
+    }
+
+    [Fact]
+    public void FillSelectedOccurrence_AddsUnparentedFeaturesAndEachFaceOnce()
+    {
+        var doc = new FreewayDocument();
+        var component = new FreewayComponent(doc);
+        TagIdType face1 = new TagIdType(1, 1), face2 = new TagIdType(1, 2);
+        var free = new FreewayFeature { FeatureId = 1, ParentId = -1 };
+        free.AddFace(face1);
+        var nested = new FreewayFeature { FeatureId = 2, ParentId = 7 };
+        nested.AddFace(face1);
+        component.Features.Add(free);
+        component.Features.Add(nested);
+        var pattern = new FreewayPatternFeature { Component = component };
+        var occurrence = new FreewayPatternOccurrence(pattern);
+        occurrence.AddFaceToFaceSet(face2);
+
+        Assert.True(FIFeatureUtil.FillSelectedOccurrence(new List<TagIdType> { face1, face2 }, occurrence, null));
+        Assert.Equal(new[] { free }, occurrence.Features);
+        Assert.Equal(new[] { face2, face1 }, occurrence.Faces);
+    }
+
+    [Fact]
+    public void ConstrainedSolve_FaceTheKernelCannotHandle_EndsWithFaceNotHandled()
+    {
+        if (Application.ApplicationInstance == null)
+            new Application();
+        var doc = new FreewayDocument();
+        var component = new FreewayComponent(doc);
+        var rel = new FreewayCoplanarRelationship();
+        rel.Entities.Add(new TagIdType(1, 1));
+        rel.Entities.Add(new TagIdType(1, 2));
+        component.Relationships.Add(rel);
+        var request = new FIMultiBodyModificationWithSolveRequest(doc, component, false);
+        request.Tweaker.AddPrimaryRelationship(rel);
+        var status = new FreewayStatus();
+        request.Execute(ref status);
+        Assert.True(status.IsError());
+        Assert.Equal("FWY_ERROR_SOLVER_FACE_NOT_HANDLED", status.TopStatusString());
+    }
+}

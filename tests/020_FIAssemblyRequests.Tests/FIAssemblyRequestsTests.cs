@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Freeway.Components.FIRequests;
+using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Xunit;
+
+public class FIAssemblyRequestsTests
+{
+    [Fact]
+    public void Ground_TogglesEachInstanceOnItsOwnState()
+    {
+        if (Application.ApplicationInstance == null)
+            new Application();
+        var doc = new FreewayDocument();
+        var root = new FreewayComponent(doc);
+        FreewayComponentInstance grounded = new FreewayComponentInstance { Grounded = true }, free = new FreewayComponentInstance();
+        var status = new FreewayStatus();
+        doc.ProcessChangeRequest(new FIGroundComponentRequest(doc, root, new List<FreewayComponentInstance> { grounded, free }, false), ref status);
+        Assert.False(grounded.IsGrounded());
+        Assert.True(free.IsGrounded());
+        Assert.True(status.IsOK());
+    }
+}

@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Generic;
+using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Freeway.Components.FIRequests;
+using Autodesk.Catalyst.Freeway.Components.FITag;
+using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Xunit;
+
+public class FIUserTagRequestsTests
+{
+    static FreewayDocument Doc()
+    {
+        if (Application.ApplicationInstance == null)
+            new Application();
+        return new FreewayDocument();
+    }
+
+    [Fact]
+    public void AddUserTag_LooksTheEntityUpInTheLostNativeNameManager()
+    {
+        var request = new FIAddUserTagRequest(Doc(), null, false);
+        request.SetTagData(new TagIdType(100, 1), "Material", "Steel");
+        var status = new FreewayStatus();
+        // The body/face lookup and the tag write run in 036's native half, which is not here.
+        Assert.Throws<DllNotFoundException>(() => request.Execute(ref status));
+    }
+
+    [Fact]
+    public void Search_FindsNothing_AndTheNextSearchEmptiesTheConditionsGiven()
+    {
+        FreewayDocument doc = Doc();
+        var request = new FISearchUserTagRequest(doc, new FreewayComponent(doc), false);
+        var condition = new FISearchCondition();
+        condition.SetTagData("Length", 3, 2.0, null, 1, "Length", 4, 5.0, null);
+        var conditions = new List<KeyValuePair<List<FISearchCondition>, int>>
+        {
+            new KeyValuePair<List<FISearchCondition>, int>(new List<FISearchCondition> { condition }, 2)
+        };
+        request.SetTagData(conditions);
+        var status = new FreewayStatus();
+        request.Execute(ref status); // the first commit has no Execute: nothing is searched
+        Assert.Empty(request.GetSearchResult());
+        Assert.Equal("Search Folder", request.GetSearchFolderName());
+
+        request.SetTagData("Material", true);
+        Assert.Empty(conditions);
+    }
+}

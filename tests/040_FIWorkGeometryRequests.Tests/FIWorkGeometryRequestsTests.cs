@@ -1,0 +1,119 @@
+using System.Collections.Generic;
+using Autodesk.Catalyst.Components.Core.Math;
+using Autodesk.Catalyst.Components.Core.Utility;
+using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.Model.Objects;
+using Autodesk.Catalyst.Freeway.Components.FIRequests;
+using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Xunit;
+
+public class FIWorkGeometryRequestsTests
+{
+    // A modeller document on its 3-D sheet, in the running application (whose undo record the
+    // requests' transactions join).
+    static FreewayDocument Doc(out FreewayComponent root)
+    {
+        if (Application.ApplicationInstance == null)
+            new Application();
+        var doc = new FreewayDocument();
+        root = new FreewayComponent(doc);
+        doc.RootComponent = root;
+        doc.Sheet3D = new FreewaySheet3D { Model = new Model { ComponentDefinition = root, ComponentInstance = new FreewayComponentInstance { Child = root } } };
+        doc.ActiveModelSheet = doc.Sheet3D;
+        return doc;
+    }
+
+    static Transaction Run(FreewayDocument doc, FIRequest request)
+    {
+        var status = new FreewayStatus();
+        doc.ProcessChangeRequest(request, ref status);
+        Assert.True(status.IsOK());
+        return Application.ApplicationInstance.TransactionManager.UndoItems.PeekClosest();
+    }
+
+    static FreewayWorkPlane Plane(FreewayComponent root, Point3d at, Vector3d u, Vector3d v)
+    {
+        return new FreewayWorkPlane(root, new BoundedPlane(at, u, v));
+    }
+
+    static T Single<T>(FreewayComponent root)
+    {
+        var found = new List<T>();
+        foreach (object feature in root.WorkFeatures)
+            if (feature is T)
+                found.Add((T)feature);
+        return Assert.Single(found);
+    }
+
+    [Fact]
+    public void ThreePlanesWorkPoint_AddsThePointTheyShare_UndoRemovesIt()
+    {
+        FreewayComponent root;
+        FreewayDocument doc = Doc(out root);
+        var planes = new List<PathedObject>
+        {
+            new PathedObject(Plane(root, new Point3d(1, 0, 0), Vector3d.kAxisY, Vector3d.kAxisZ)),
+            new PathedObject(Plane(root, new Point3d(0, 2, 0), Vector3d.kAxisZ, Vector3d.kAxisX)),
+            new PathedObject(Plane(root, new Point3d(0, 0, 3), Vector3d.kAxisX, Vector3d.kAxisY)),
+        };
+
+        Transaction record = Run(doc, new FIThreePlanesWorkPointRequest(doc, root, new List<PathedObject>(), planes));
+        FreewayWorkPoint point = Single<FreewayWorkPoint>(root);
+        Assert.True(point.Location.isEqualTo(new Point3d(1, 2, 3)));
+        record.Undo();
+        Assert.False(root.WorkFeatures.Find(point));
+    }
+
+    [Fact]
+    public void ThreePlanesWorkPoint_ParallelPlanes_AddNoPoint()
+    {
+        FreewayComponent root;
+        FreewayDocument doc = Doc(out root);
+        var planes = new List<PathedObject>
+        {
+            new PathedObject(Plane(root, new Point3d(1, 0, 0), Vector3d.kAxisY, Vector3d.kAxisZ)),
+            new PathedObject(Plane(root, new Point3d(4, 0, 0), Vector3d.kAxisY, Vector3d.kAxisZ)),
+            new PathedObject(Plane(root, new Point3d(0, 0, 3), Vector3d.kAxisX, Vector3d.kAxisY)),
+        };
+        var status = new FreewayStatus();
+        doc.ProcessChangeRequest(new FIThreePlanesWorkPointRequest(doc, root, new List<PathedObject>(), planes), ref status);
+        Assert.Empty(root.WorkFeatures);
+    }
+
+    [Fact]
+    public void ThreePointsWorkPlane_AddsThePlaneThroughThem()
+    {
+        FreewayComponent root;
+        FreewayDocument doc = Doc(out root);
+        var points = new List<PathedObject>
+        {
+            new PathedObject(new FreewayWorkPoint(root, new Point3d(0, 0, 2))),
+            new PathedObject(new FreewayWorkPoint(root, new Point3d(1, 0, 2))),
+            new PathedObject(new FreewayWorkPoint(root, new Point3d(0, 1, 2))),
+        };
+
+        Run(doc, new FIThreePointsWorkPlaneRequest(doc, root, points, new List<PathedObject>(), new List<PathedObject>()));
+        BoundedPlane plane = Single<FreewayWorkPlane>(root).Location;
+        Assert.True(plane.normal.isEqualTo(Vector3d.kAxisZ) || plane.normal.isEqualTo(-Vector3d.kAxisZ));
+        Assert.Equal(2, plane.pointOnPlane.z, 9);
+    }
+
+    [Fact]
+    public void MoveWorkPlane_MovesThenScales_UndoPutsItBack()
+    {
+        FreewayComponent root;
+        FreewayDocument doc = Doc(out root);
+        FreewayWorkPlane plane = Plane(root, new Point3d(1, 1, 0), Vector3d.kAxisX, Vector3d.kAxisY);
+        var shift = new Matrix3d();
+        shift.setTranslation(new Vector3d(0, 0, 5));
+
+        Transaction record = Run(doc, new FIMoveWorkPlaneRequest(doc, root, new List<FreewayWorkPlane> { plane }, shift, false));
+        Assert.True(plane.Location.pointOnPlane.isEqualTo(new Point3d(1, 1, 5)));
+        record.Undo();
+        Assert.True(plane.Location.pointOnPlane.isEqualTo(new Point3d(1, 1, 0)));
+
+        Run(doc, new FIMoveWorkPlaneRequest(doc, root, new List<FreewayWorkPlane> { plane }, Point3d.kOrigin, 2.0, false));
+        Assert.True(plane.Location.pointOnPlane.isEqualTo(new Point3d(2, 2, 0)));
+        Assert.Equal(2.0, plane.Location.directionU.length(), 9);
+    }
+}

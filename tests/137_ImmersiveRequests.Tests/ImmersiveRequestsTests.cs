@@ -1,0 +1,157 @@
+using System.Collections.Generic;
+using Autodesk.Catalyst.Components.Core.Math;
+using Autodesk.Catalyst.Components.Core.Utility;
+using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Freeway.Components.ClipboardRequests;
+using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
+using Autodesk.Catalyst.Freeway.Components.SketchingRequests.Utils;
+using Autodesk.Catalyst.Freeway.Components.ViewLayoutRequests;
+using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Clipboard;
+using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Xunit;
+using Pos = Autodesk.Catalyst.Freeway.PlugIns.Utils.BrowserUtil.DropPointPosition;
+
+public class ImmersiveRequestsTests
+{
+    // The modeller application as it starts: its clipboard is the modeller's, its undo record takes the requests' steps.
+    class ModellerApplication : Application
+    {
+        protected override Clipboard CreateClipboard()
+        {
+            return new FreewayClipboard(this);
+        }
+    }
+
+    static FreewayClipboard Clipboard()
+    {
+        if (!(Application.ApplicationInstance is ModellerApplication))
+            new ModellerApplication().Initialize();
+        return (FreewayClipboard)Application.ApplicationInstance.Clipboard;
+    }
+
+    static Transaction Run(FreewayDocument doc, Autodesk.Catalyst.Freeway.Components.FreewayFramework.Request request, FreewayStatus status)
+    {
+        doc.ProcessChangeRequest(request, ref status);
+        return Application.ApplicationInstance.TransactionManager.UndoItems.PeekClosest();
+    }
+
+    static FreewayFavorites Folder(FreewayFavorites parent, params IFreewayBrowserObject[] items)
+    {
+        var folder = new FreewayFavorites();
+        if (parent != null)
+            parent.Add((IFreewayBrowserObject)folder);
+        foreach (var item in items)
+            folder.Add(item);
+        return folder;
+    }
+
+    [Fact]
+    public void PasteInFavorites_MovesTheCutItemBeforeTheTarget_UndoPutsItBackBeforeItsOldNeighbour()
+    {
+        FreewayClipboard clipboard = Clipboard();
+        var doc = new FreewayDocument();
+        IFreewayBrowserObject x = new FreewayFaceSet(), y = new FreewayFaceSet(), z = new FreewayFaceSet();
+        FreewayFavorites source = Folder(null, x, y), target = Folder(null, z);
+        clipboard.CutObjects = new List<PathedObject> { new PathedObject(x) };
+
+        var context = new PasteCommandContext(doc, "Paste", Pos.eBefore, new PathedObject(z), new PathedObject(target), new PathedObject(source), new PathedObject(x));
+        var status = new FreewayStatus();
+        Transaction step = Run(doc, new PasteInFavoritesRequest(context), status);
+
+        Assert.True(status.IsOK());
+        Assert.Equal(new[] { x, z }, target.BrowseableObjects());
+        Assert.Equal(new[] { y }, source.BrowseableObjects());
+        step.Undo();
+        Assert.Equal(new[] { z }, target.BrowseableObjects());
+        Assert.Equal(new[] { x, y }, source.BrowseableObjects());
+    }
+
+    [Fact]
+    public void PasteInFavorites_AFolderIntoItsOwnSubfolder_IsRefusedAndNothingMoves()
+    {
+        FreewayClipboard clipboard = Clipboard();
+        var doc = new FreewayDocument();
+        FreewayFavorites root = Folder(null), outer = Folder(root), inner = Folder(outer);
+        clipboard.CutObjects = new List<PathedObject> { new PathedObject(outer) };
+
+        var context = new PasteCommandContext(doc, "Paste", Pos.Into, new PathedObject(inner), new PathedObject(outer), new PathedObject(root), new PathedObject(outer));
+        var status = new FreewayStatus();
+        new PasteInFavoritesRequest(context).Execute(ref status);
+
+        Assert.True(status.IsError());
+        Assert.Equal(new IFreewayBrowserObject[] { outer }, root.BrowseableObjects());
+        Assert.Empty(inner.BrowseableObjects());
+    }
+
+    [Fact]
+    public void ModifyDrawingBorder_RecordsTheEditForUndo_AnUnchangedBorderRecordsNothing()
+    {
+        Clipboard();
+        var doc = new FreewayDocument();
+        var border = new FreewayDrawingBorder { NumberOfHZone = 8, NumberOfVZone = 6, MarginLeft = 0.5f };
+
+        var request = new ModifyDrawingBorderRequest(doc, border);
+        border.NumberOfHZone = 4;
+        border.MarginLeft = 1.0f;
+        var status = new FreewayStatus();
+        Transaction step = Run(doc, request, status);
+        Assert.True(request.IsReallyChanged());
+        step.Undo();
+        Assert.Equal(8, border.NumberOfHZone);
+        Assert.Equal(0.5f, border.MarginLeft);
+        step.Redo();
+        Assert.Equal(4, border.NumberOfHZone);
+
+        var unchanged = new ModifyDrawingBorderRequest(doc, border);
+        unchanged.Execute(ref status);
+        Assert.False(unchanged.IsReallyChanged());
+    }
+
+    [Fact]
+    public void SketchIntersection_TwoSegmentsCross_OnlyWithinTheirBounds()
+    {
+        var crossing = new SketchIntersection(new LineSeg3d(new Point3d(0, 0, 0), new Point3d(4, 0, 0)), new LineSeg3d(new Point3d(1, -1, 0), new Point3d(1, 1, 0)), Tol.defaultTol);
+        crossing.doIntersection();
+        Assert.Equal(1, crossing.numIntPoints());
+        Assert.True(crossing.intPoint(0).isEqualTo(new Point3d(1, 0, 0)));
+        Assert.Equal(0.25, crossing.intParam1(0), 9);
+
+        var apart = new SketchIntersection(new LineSeg3d(new Point3d(0, 0, 0), new Point3d(4, 0, 0)), new LineSeg3d(new Point3d(6, -1, 0), new Point3d(6, 1, 0)), Tol.defaultTol);
+        apart.doIntersection();
+        Assert.Equal(0, apart.numIntPoints());
+    }
+
+    static SketchLine Line(Sketch sketch, double x1, double y1, double x2, double y2)
+    {
+        return new SketchLine(new SketchPoint(new Point3d(x1, y1, 0), sketch), new SketchPoint(new Point3d(x2, y2, 0), sketch));
+    }
+
+    [Fact]
+    public void TrimInference_PickBetweenTwoCrossings_TrimsTheMiddle_NoCrossingDeletes()
+    {
+        var sketch = new Sketch(null, 0);
+        var segment = new LineSeg3d(new Point3d(0, 0, 0), new Point3d(10, 0, 0));
+
+        var trim = new TrimExtendInference(segment, new Point3d(5, 0.1, 0), Mode.eTrim);
+        trim.Evaluate(Line(sketch, 3, -1, 3, 1));
+        trim.Evaluate(Line(sketch, 7, -1, 7, 1));
+        Assert.Equal(TrimType.eMid, trim.TrimType);
+        Assert.True(trim.LoPoint.isEqualTo(new Point3d(3, 0, 0)));
+        Assert.True(trim.HiPoint.isEqualTo(new Point3d(7, 0, 0)));
+
+        var alone = new TrimExtendInference(segment, new Point3d(5, 0, 0), Mode.eTrim);
+        alone.Evaluate(Line(sketch, 20, -1, 20, 1));
+        Assert.Equal(TrimType.eDelete, alone.TrimType);
+    }
+
+    [Fact]
+    public void ExtendInference_ExtendsThePickedEndToTheBoundary()
+    {
+        var sketch = new Sketch(null, 0);
+        var extend = new TrimExtendInference(new LineSeg3d(new Point3d(0, 0, 0), new Point3d(4, 0, 0)), new Point3d(3, 0, 0), Mode.eExtend);
+        extend.Evaluate(Line(sketch, 10, -1, 10, 1));
+        extend.Evaluate(Line(sketch, -5, -1, -5, 1));
+        Assert.Equal(ExtendType.eEnd, extend.ExtendType);
+        Assert.True(extend.ExtendPoint.isEqualTo(new Point3d(10, 0, 0)));
+    }
+}

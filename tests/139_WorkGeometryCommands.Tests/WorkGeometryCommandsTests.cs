@@ -1,0 +1,79 @@
+using System;
+using System.IO;
+using System.Linq;
+using Autodesk.Catalyst.Components.Core.Math;
+using Autodesk.Catalyst.Components.Core.Utility;
+using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Freeway.CommandFramework;
+using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Autodesk.Catalyst.Freeway.UI.WorkGeometryCommands;
+using Xunit;
+
+// The modeller's start stops at its time-out date (100), so the test begins behind it: the plug-in host
+// loads the work-geometry plug-in (activate, commands, UI); each command then runs by name on a small
+// model document whose active interactor is the select command's, as in the modeller.
+public class WorkGeometryCommandsTests
+{
+    class SelectCommand : Command
+    {
+        public SelectCommand(Application application) : base(application) { }
+        public override string UniqueIdentifier { get { return Autodesk.Catalyst.Components.Interfaces.Names.Commands.CommandSelect; } }
+        protected override void OnExecute() { }
+    }
+
+    static Application Start()
+    {
+        TextWriter console = Console.Out;
+        Console.SetOut(TextWriter.Null);
+        try
+        {
+            Assert.Equal(0, PlugInHost.Program.Main(new[] { typeof(WorkGeometryCommandPlugIn).Assembly.Location }));
+        }
+        finally { Console.SetOut(console); }
+        return Application.ApplicationInstance;
+    }
+
+    [Fact]
+    public void WorkGeometryCommands_RunByName_StartTheirInteractorWaitingForSelections()
+    {
+        Application app = Start();
+        string[] names = app.CommandManager.Commands.Keys.Where(k => app.CommandManager.Commands[k] is FreewayCommand).ToArray();
+        Assert.Equal(18, names.Length);
+        foreach (string name in names)
+        {
+            var document = new FreewayDocument();
+            document.Interactors.Push(new Interactor(new SelectCommand(app)));
+            app.ActiveDocument = document;
+
+            app.CommandManager.Commands[name].Execute();
+
+            var interactor = Assert.IsAssignableFrom<FreewayCmdInteractor>(document.Interactors.ActiveInteractor);
+            Assert.Same(app.CommandManager.Commands[name], interactor.Command);
+            Assert.Contains(interactor.CommandStates, s => s.IsActive);
+            Assert.Contains(interactor.CommandStates, s => s is SelectionCommandState);
+            interactor.CancelAndEndCommand();
+            Assert.IsNotType<FreewayCmdInteractor>(document.Interactors.ActiveInteractor);
+        }
+    }
+
+    [Fact]
+    public void TwoPointsWorkAxis_TwoWorkPointsPickedAndEnter_AddsTheAxisThroughThem()
+    {
+        Application app = Start();
+        var document = new FreewayDocument();
+        document.RootComponent = new FreewayComponent(document);
+        document.Interactors.Push(new Interactor(new SelectCommand(app)));
+        app.ActiveDocument = document;
+        app.CommandManager.Commands["TwoPointsWorkAxisCommand"].Execute();
+        var selection = (SelectionCommandState)((FreewayCmdInteractor)document.Interactors.ActiveInteractor).CommandStates.Single(s => s is SelectionCommandState);
+
+        selection.Select(new PathedObject(new FreewayWorkPoint(document.RootComponent, new Point3d(1, 2, 0))), null);
+        selection.Select(new PathedObject(new FreewayWorkPoint(document.RootComponent, new Point3d(1, 2, 5))), null);
+        selection.PressEnter();
+
+        var axis = Assert.IsType<FreewayWorkAxis>(document.RootComponent.WorkFeatures.Cast<object>().Single());
+        Assert.Equal(0, axis.Location.direction.normal().crossProduct(new Vector3d(0, 0, 1)).length(), 9);
+        Assert.True(axis.Location.isOn(new Point3d(1, 2, 3)));
+        Assert.IsNotType<FreewayCmdInteractor>(document.Interactors.ActiveInteractor);
+    }
+}
