@@ -204,7 +204,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Glyph.Controls
                 return;
             }
 
-            if (posEnum == GlyphPositionEnum.eLeft)
+            if (posEnum == GlyphPositionEnum.eLeftInCapsule)
             {
                 glyph.GlyphHdlItem.ImageDefault = Plugin.Statics.GlyphLeftHdlDefault;
                 glyph.GlyphHdlItem.ImageForHighlight = Plugin.Statics.GlyphLeftHdlHighlight;

@@ -98,7 +98,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Glyph.Controls
         /// </summary>
         private void UpdateBackgroundImages(GlyphPositionEnum posEnum)
         {
-            if (posEnum == GlyphPositionEnum.eLeft)
+            if (posEnum == GlyphPositionEnum.eLeftInCapsule)
             {
                 HdlDefaultImg = Plugin.Statics.GlyphLeftHdlDefault;
                 HdlHighlightImg = Plugin.Statics.GlyphLeftHdlHighlight;

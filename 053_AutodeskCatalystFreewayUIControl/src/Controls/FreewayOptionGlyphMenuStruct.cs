@@ -104,7 +104,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Glyph.Controls
         /// </summary>
         private void UpdateBackgroundImages(GlyphPositionEnum posEnum)
         {
-            if (posEnum == GlyphPositionEnum.eLeft)
+            if (posEnum == GlyphPositionEnum.eLeftInCapsule)
             {
                 mHdlDefault = Plugin.Statics.GlyphLeftHdlDefault;
                 mHdlHighlight = Plugin.Statics.GlyphLeftHdlHighlight;

@@ -21,7 +21,9 @@ namespace Autodesk.Catalyst.Freeway.Components.FIEntityTracking
     public enum EMatchScheme
     {
         eDefaultMatch,
-        eConstructionMatch
+        eConstructionMatch,
+        // Matching against the B-rep only, not against its instances (089 asks for it).
+        WithBRepNoInstances
     }
 
     /// <summary>

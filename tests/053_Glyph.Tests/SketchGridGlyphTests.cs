@@ -1,0 +1,82 @@
+using System.Collections.Generic;
+using System.Reflection;
+using Autodesk.Catalyst.Components.Core.Utility;
+using Autodesk.Catalyst.Components.Framework.Events;
+using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.Framework.Selections;
+using Autodesk.Catalyst.Components.Interfaces.Framework;
+using Autodesk.Catalyst.Components.Model.Objects;
+using Autodesk.Catalyst.Components.OverlayControls.Glyph;
+using Autodesk.Catalyst.Freeway.PlugIns.Events;
+using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Autodesk.Catalyst.Freeway.UI.Controls.Glyph.Controls;
+using Autodesk.Catalyst.Freeway.UI.Controls.Glyph.Manager;
+using Autodesk.Catalyst.Freeway.UI.Controls.Glyph.Plugin;
+using Xunit;
+using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
+
+// The glyph plug-in's manager (loaded after the browser plug-in, 016): when a sketch becomes active its grid gets a glyph (stop sketch, with
+// re-orient and look-at in its fly-out); choosing a fly-out item runs the command of that name,
+// marked as invoked from a glyph.
+public class SketchGridGlyphTests
+{
+    class RecordingCommand : Command
+    {
+        readonly string mId;
+        public RecordingCommand(Application app, string id) : base(app) { mId = id; }
+        public override string UniqueIdentifier { get { return mId; } }
+        public string InvokedFrom;
+        protected override void OnExecute() { InvokedFrom = InvocationMethod; }
+    }
+
+    [Fact]
+    public void ActiveSketch_GetsGridGlyph_FlyoutItemRunsItsCommand()
+    {
+        var app = new Application();
+        app.EventManager.Add(new SketchEvents(app));
+        app.EventManager.Add(new SketchGridEvents(app));
+        var window = new ModelWindow();
+        var doc = new FreewayDocument { DefaultWindow = window };
+        window.ModelDocument = doc;
+        app.Documents.Add(doc);
+        app.ActiveDocument = doc;
+        // the modeller's sketch commands the glyph offers
+        var command = new RecordingCommand(app, Names.Commands.ReorientSketchCommand);
+        app.CommandManager.Commands.Add(command);
+        app.CommandManager.Commands.Add(new RecordingCommand(app, Names.Commands.StopSketchCommand));
+        app.CommandManager.Commands.Add(new RecordingCommand(app, Names.Commands.LookAtSketchGridCommand));
+
+        // the browser plug-in (016) is loaded before the glyphs, which follow its trees
+        IPlugIn browser = new Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.FreewayBrowserPlugIn();
+        browser.OnActivate(app);
+        browser.OnCreateUI();
+        IPlugIn plugIn = new FreewayGlyphPlugIn();
+        plugIn.OnActivate(app);
+        plugIn.OnCreateUI();
+
+        var sketch = new Sketch(new Sketches(), 0);
+        ((SketchEvents)app.EventManager["Freeway-Sketch-Events-Sketch"]).FireActivated(new SketchEventContext(app) { Document = doc, Sketch = sketch });
+
+        // the manager's (internal) entity map holds the glyphs it made for the grid
+        object map = typeof(FreewayObjectGlyphManager).GetProperty("EntityMapManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(FreewayGlyphPlugIn.ObjectGlyphManager);
+        var glyphs = (List<FreewayObjectGlyph>)map.GetType().GetMethod("GetGlyphs").Invoke(map, new object[] { sketch.Grid });
+        var glyph = Assert.Single(glyphs);
+        Assert.Equal(Names.Commands.StopSketchCommand, glyph.GlyphID);
+        Assert.True(glyph.Active);
+
+        // the glyph's fly-out item is picked: the pick goes to the glyph, not to the model
+        var item = FindFlyoutItem(glyph, Names.Commands.ReorientSketchCommand);
+        var query = new SelectionEventQueryContext(app, doc, new Selection(new PathedObject(item)));
+        app.EventManager.SelectionEvents.FireSelectPermitted(query);
+
+        Assert.False(query.IsPermitted);
+        Assert.Equal("Glyph", command.InvokedFrom);
+    }
+
+    static GlyphFlyoutMenuItem FindFlyoutItem(Glyph glyph, string id)
+    {
+        var menu = (GlyphFlyoutMenu)typeof(Glyph).GetField("mGlyphFlyoutMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(glyph);
+        return menu.SelectFOutItem(id);
+    }
+}
