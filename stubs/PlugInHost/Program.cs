@@ -57,7 +57,20 @@ namespace PlugInHost
             }
         }
 
+        private static System.Collections.Generic.List<IPlugIn> sLoaded;
+
         public static int Main(string[] args)
+        {
+            int result = Run(args);
+            // Run as the program, the host ends as the real one does: it deactivates its plug-ins (005 stops its
+            // resolve threads there, which would otherwise keep the process alive). Tests calling Main keep theirs.
+            if (Assembly.GetEntryAssembly() == typeof(Program).Assembly && sLoaded != null)
+                for (int i = sLoaded.Count - 1; i >= 0; --i)
+                    sLoaded[i].OnDeactivate();
+            return result;
+        }
+
+        private static int Run(string[] args)
         {
             int split = Array.IndexOf(args, "--");
             string[] assemblies = split < 0 ? args : args.Take(split).ToArray();
@@ -78,7 +91,7 @@ namespace PlugInHost
             Application application = new Application();
             // The host's own renderer plug-in, which the display plug-in hands renderer creation to.
             application.PlugIns.Add(new HostRendererPlugIn());
-            System.Collections.Generic.List<IPlugIn> loaded = new System.Collections.Generic.List<IPlugIn>();
+            System.Collections.Generic.List<IPlugIn> loaded = sLoaded = new System.Collections.Generic.List<IPlugIn>();
             foreach (string file in assemblies)
             {
                 Assembly assembly = Assembly.LoadFrom(Path.GetFullPath(file));
