@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using Autodesk.Catalyst.Components.Core;
-using Autodesk.Catalyst.Freeway.Components.FBM;
 using Autodesk.Catalyst.Freeway.Components.FITag;
 using Autodesk.Catalyst.Freeway.Components.FITransaction;
 using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
-using Autodesk.Catalyst.Freeway.StaticID;
 using Autodesk.Catalyst.Components.Body;
 using Autodesk.Catalyst.Components.Storage;
 using Autodesk.Catalyst.Components.Model;

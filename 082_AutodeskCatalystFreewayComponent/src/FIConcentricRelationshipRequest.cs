@@ -29,7 +29,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
       // AddConcentric uses the faces already collected on the request, so they must be added
       // before execution; its result is stored in Relationship for the transaction below.
       FreewayRelationship existingRel = GetFreewayComponent().Relationships.AddConcentric( Faces );
-      Relationship = existingRel;
+      mRelationship = existingRel;
       return existingRel;
     }
 

@@ -1,8 +1,6 @@
 using System.Linq;
 
 using AdComponents = Autodesk.Catalyst.Components.Core;
-using AdModel = Autodesk.Catalyst.Components.Core.Model;
-using AdDisplay = Autodesk.Catalyst.Components.Core.Display;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 
 namespace Autodesk.Catalyst.Freeway.Components.FIRequests

@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 
 using AdComponents = Autodesk.Catalyst.Components.Core;
-using AdModel = Autodesk.Catalyst.Components.Core.Model;
-using AdDisplay = Autodesk.Catalyst.Components.Core.Display;
 using Freeway = Autodesk.Catalyst.Freeway ;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.Components.FIBodyUtil;
 using Autodesk.Catalyst.Freeway.Components.FITransaction;
-using Autodesk.Catalyst.Freeway.Components.FIBodyModificationRequests;
 
 namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 {

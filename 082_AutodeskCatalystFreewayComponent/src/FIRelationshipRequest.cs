@@ -2,12 +2,9 @@ using System.Collections.Generic;
 using System.Linq;
 
 using AdComponents = Autodesk.Catalyst.Components.Core;
-using AdModel = Autodesk.Catalyst.Components.Core.Model;
-using AdDisplay = Autodesk.Catalyst.Components.Core.Display;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.Components.FIBodyUtil;
 using Autodesk.Catalyst.Freeway.Components.FITransaction;
-using Autodesk.Catalyst.Freeway.Components.FIBodyModificationRequests;
 using Autodesk.Catalyst.Freeway.Components.FITag;
 
 namespace Autodesk.Catalyst.Freeway.Components.FIRequests

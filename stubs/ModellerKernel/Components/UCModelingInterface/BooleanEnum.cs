@@ -6,5 +6,12 @@ namespace Autodesk.Catalyst.Freeway.Components.UCModelingInterface
         FWY_BOOL_UNION,
         FWY_BOOL_SUBTRACT,
         FWY_BOOL_INTERSECTION,
+        // The feature requests' options (027).
+        kBooleanNewSolid,
+        kBooleanJoin,
+        kBooleanCut,
+        kBooleanIntersect,
+        kBooleanNoMerge,
+        kBooleanMerge,
     }
 }

@@ -81,5 +81,44 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             else
                 PointOnDimension = PointOnDimension + (cursorPoint - formerPoint);
         }
+
+        /// <summary>The value the dimension shows (model units, or the angle).</summary>
+        public double Value { get; set; }
+
+        /// <summary>True when the dimension already drives a relationship.</summary>
+        public bool Locked { get; set; }
+
+        private readonly System.Collections.Generic.List<Autodesk.Catalyst.Freeway.Components.FITag.TagIdType> mReferencedEdges = new System.Collections.Generic.List<Autodesk.Catalyst.Freeway.Components.FITag.TagIdType>();
+
+        /// <summary>The tagged edges the dimension measures.</summary>
+        public System.Collections.Generic.List<Autodesk.Catalyst.Freeway.Components.FITag.TagIdType> ReferencedEdges
+        {
+            get { return mReferencedEdges; }
+        }
+
+        /// <summary>The component that owns the referenced entities (the kernel follows occurrence
+        /// paths; here the dimension's own component).</summary>
+        public FreewayComponent GetRefsOwningComponent()
+        {
+            return ComponentDefinition as FreewayComponent;
+        }
+
+        /// <summary>Adds the references a relationship is built on; false when the dimension has none.</summary>
+        public bool GetReferencesForRelationship(System.Collections.Generic.List<Autodesk.Catalyst.Freeway.Components.FITag.TagIdType> faces, System.Collections.Generic.List<Autodesk.Catalyst.Freeway.Components.FITag.TagIdType> edges)
+        {
+            edges.AddRange(mReferencedEdges);
+            return mReferencedEdges.Count > 0;
+        }
+
+        /// <summary>True when both dimensions measure the same edges, in any order.</summary>
+        public bool AreReferencedEdgesIdentical(Freeway3DADimension other)
+        {
+            if (other == null || other.mReferencedEdges.Count != mReferencedEdges.Count)
+                return false;
+            foreach (Autodesk.Catalyst.Freeway.Components.FITag.TagIdType edge in mReferencedEdges)
+                if (!other.mReferencedEdges.Contains(edge))
+                    return false;
+            return true;
+        }
     }
 }

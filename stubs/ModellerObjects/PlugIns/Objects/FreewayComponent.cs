@@ -297,5 +297,13 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         public Autodesk.Catalyst.Components.Interfaces.Storage.IStorageObject GraphicsCache { get; set; }
 
         public bool Modified { get; set; }
+
+        private readonly List<Freeway3DADimension> mFreewayDimensions = new List<Freeway3DADimension>();
+
+        /// <summary>The 3-D annotation dimensions placed in the component.</summary>
+        public List<Freeway3DADimension> FreewayDimensions
+        {
+            get { return mFreewayDimensions; }
+        }
     }
 }

@@ -173,7 +173,8 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         private static void RunRequest(Autodesk.Catalyst.Freeway.Components.FreewayFramework.Request request, ref FreewayStatus status)
         {
             request.PreExecute();
-            request.Execute(ref status);
+            if (request.ExecuteEnabled)
+                request.Execute(ref status);
             request.PostExecute(ref status);
             foreach (Autodesk.Catalyst.Freeway.Components.FreewayFramework.Request queued in request.QueuedRequests.ToArray())
                 RunRequest(queued, ref status);

@@ -18,5 +18,35 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         }
 
         public bool CanChangeToRevolveFeature { get; set; }
+
+        public FreewayHoleFeature()
+        {
+        }
+
+        public FreewayHoleFeature(FreewayComponent component)
+        {
+            Component = component;
+        }
+
+        public Autodesk.Catalyst.Components.Core.Math.Point3d Origin { get; set; }
+
+        public Autodesk.Catalyst.Components.Core.Math.Vector3d Zdir { get; set; }
+
+        /// <summary>1 plain, 2 counterbore, 3 countersink (as FIHoleFeatureRequest sets it).</summary>
+        public int HoleType { get; set; }
+
+        public double HoleDiameter { get; set; }
+
+        public double HoleDepth { get; set; }
+
+        public double TipAngle { get; set; }
+
+        public double CBDiameter { get; set; }
+
+        public double CBDepth { get; set; }
+
+        public double CSDiameter { get; set; }
+
+        public double CSAngle { get; set; }
     }
 }

@@ -38,5 +38,8 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             }
             return null;
         }
+
+        /// <summary>The id of the occurrence the pattern copies.</summary>
+        public int OriginalOccurrenceId { get; set; }
     }
 }

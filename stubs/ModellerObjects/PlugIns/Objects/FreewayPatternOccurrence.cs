@@ -102,5 +102,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             mFaces.AddRange(faces);
         }
+
+        public bool IsSuppressed { get; set; }
     }
 }

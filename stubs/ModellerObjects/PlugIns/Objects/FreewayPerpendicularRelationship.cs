@@ -3,5 +3,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
     public class FreewayPerpendicularRelationship : FreewayRelationship
     {
+        /// <summary>The angle held between the faces.</summary>
+        public double Angle { get; set; }
     }
 }

@@ -26,5 +26,11 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         }
 
         public bool BrowserVisible { get; set; } = true;
+
+        /// <summary>The faces among the entities (face relationships hold faces only).</summary>
+        public System.Collections.Generic.List<Autodesk.Catalyst.Freeway.Components.FITag.TagIdType> Faces
+        {
+            get { return mEntities; }
+        }
     }
 }

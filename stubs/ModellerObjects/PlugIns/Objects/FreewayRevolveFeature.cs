@@ -18,5 +18,25 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         }
 
         public bool CanChangeToHoleFeature { get; set; }
+
+        public FreewayRevolveFeature()
+        {
+        }
+
+        public FreewayRevolveFeature(FreewayComponent component)
+        {
+            Component = component;
+        }
+
+        /// <summary>1 new body, 2 join, 3 cut (as FIRevolveRequest sets it).</summary>
+        public int OperationType { get; set; }
+
+        public bool IsAngleRevolve { get; set; }
+
+        public double RevolveAngle { get; set; }
+
+        public Autodesk.Catalyst.Components.Core.Math.Vector3d Axis { get; set; }
+
+        public Autodesk.Catalyst.Components.Core.Math.Point3d AxisRootPoint { get; set; }
     }
 }

@@ -103,5 +103,10 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties
         {
             get { return "FWY_ERROR_DWG_UNKONWN_FAILURE"; }
         }
+
+        public static string FWY_ERROR_DIM_EDIT_FAILED
+        {
+            get { return "FWY_ERROR_DIM_EDIT_FAILED"; }
+        }
     }
 }
