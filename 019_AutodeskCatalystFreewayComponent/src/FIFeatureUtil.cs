@@ -9,7 +9,7 @@ using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 
 namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 {
-    public class FIFeatureUtil
+    public partial class FIFeatureUtil
     {
         /// <summary>
         /// Builds one wire body from the curves in order. Returns OK with a null body when the list

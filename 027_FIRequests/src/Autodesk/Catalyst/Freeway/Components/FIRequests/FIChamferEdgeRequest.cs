@@ -54,7 +54,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
             mgcAllSelectedEdges = new Dictionary<FreewayComponent, List<TagIdType>>();
             // Native object owned by this request; it is released only through
             // FreeMCompTaggingManager.
-            mpMCompTaggingManager = new MultiComponentBlendTaggingSupportManager();
+            mpMCompTaggingManager = Module1.ConstructTaggingManager((MultiComponentBlendTaggingSupportManager*)Module1.@new(24ul));
         }
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
         {
             if (mpMCompTaggingManager != null)
             {
-                mpMCompTaggingManager->Cleanup();
+                Module1.CleanupTaggingManager(mpMCompTaggingManager);
                 Module1.delete(mpMCompTaggingManager);
                 mpMCompTaggingManager = null;
             }
@@ -196,7 +196,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
             foreach (TagIdType tag in mTangentConnectedEdgeGroups[index])
             {
                 EDGE* edge = (EDGE*)FITagUtil.FIGetEdgeFromTag(tag);
-                connectedEdgeList->add((ENTITY*)edge);
+                Module1.AddToEntityList(connectedEdgeList, (ENTITY*)edge);
             }
             return true;
         }

@@ -13,7 +13,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 	/// Collects the inputs of an extrude: along/against distances, taper, direction, termination
 	/// objects and the profile faces grouped per body.
 	/// </summary>
-	public class FIExtrudeRequest : FIToolCreatingFeatureModificationRequest
+	public partial class FIExtrudeRequest : FIToolCreatingFeatureModificationRequest
 	{
 		private double m_AlongDistance;
 		private double m_AgainstDistance;

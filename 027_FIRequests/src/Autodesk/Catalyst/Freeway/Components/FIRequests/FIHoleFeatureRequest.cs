@@ -14,7 +14,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 	/// <summary>
 	/// Collects hole parameters and writes them into a hole feature for every affected component.
 	/// </summary>
-	public class FIHoleFeatureRequest : FIToolCreatingFeatureModificationRequest
+	public partial class FIHoleFeatureRequest : FIToolCreatingFeatureModificationRequest
 	{
 		private ValueType m_PlacementVector;
 		private ValueType m_PlacementPoint;

@@ -90,7 +90,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
                 // The pattern is wired before the native feature is deleted, and the field is
                 // nulled afterwards so a second dispose does not delete it again.
                 WirePattern(pFeature);
-                delete(pFeature);
+                Module1.delete(pFeature);
                 m_pFeature = null;
             }
         }

@@ -11,7 +11,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
     /// <summary>
     /// This is the class that will handles Revolve requests
     /// </summary>
-    public class FIRevolveRequest : FIToolCreatingFeatureModificationRequest
+    public partial class FIRevolveRequest : FIToolCreatingFeatureModificationRequest
 	{
 		private double m_AlongAngle;
 		private double m_AgainstAngle;
@@ -243,13 +243,13 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
                         // other value leaves OperationType at its default.
                         switch (m_BooleanOption)
                         {
-                            case Autodesk.Catalyst.Freeway.Components.UCModelingInterface.BooleanEnum.NEWBODY:
+                            case Autodesk.Catalyst.Freeway.Components.UCModelingInterface.BooleanEnum.kBooleanNewSolid:
                                 createFeature.OperationType = 1;
                                 break;
-                            case Autodesk.Catalyst.Freeway.Components.UCModelingInterface.BooleanEnum.JOIN:
+                            case Autodesk.Catalyst.Freeway.Components.UCModelingInterface.BooleanEnum.kBooleanJoin:
                                 createFeature.OperationType = 2;								
 								break;
-                            case Autodesk.Catalyst.Freeway.Components.UCModelingInterface.BooleanEnum.CUT:
+                            case Autodesk.Catalyst.Freeway.Components.UCModelingInterface.BooleanEnum.kBooleanCut:
                                 createFeature.OperationType = 3;
 								break;
                         }

@@ -59,7 +59,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
     /// Derived features build a tool body and merge it into target bodies by the chosen boolean
     /// option.
     /// </summary>
-    public abstract class FIToolCreatingFeatureModificationRequest : FIFeatureRequest
+    public abstract partial class FIToolCreatingFeatureModificationRequest : FIFeatureRequest
     {
         protected BooleanEnum m_BooleanOption;
         protected BooleanEnum m_ExtBooleanOption;

@@ -1,0 +1,32 @@
+using System;
+using System.Linq;
+using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Freeway.Components.FIRequests;
+using Autodesk.Catalyst.Freeway.Components.FITag;
+using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Xunit;
+
+public class FIFeatureRequestsTests
+{
+    [Fact]
+    public void CircularPattern_FullTurn_SpreadsTheCountOverTheCircle()
+    {
+        if (Application.ApplicationInstance == null)
+            new Application();
+        var doc = new FreewayDocument();
+        var component = new FreewayComponent(doc);
+        var body = new FreewayBody(component.Bodies);
+        var request = new FICircularPatternCreationRequest(doc, component, false);
+        request.AddTargetBody(new TagIdType(1, 1), body);
+        request.AddPatternFace(new TagIdType(2, 1));
+        request.SetNumberElements(4);
+        request.SetTotalAngle(2.0 * Math.PI);
+        request.AddSuppressedOccurrenceId(3);
+
+        request.UpdateFeatures();
+
+        var pattern = component.Features.OfType<FreewayCircularPatternFeature>().Single();
+        Assert.Equal(Math.PI / 2.0, pattern.UnitAngle, 12);
+        Assert.Equal(new[] { false, true }, pattern.Occurrences.Select(o => o.IsSuppressed));
+    }
+}
