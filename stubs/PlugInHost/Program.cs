@@ -133,6 +133,7 @@ namespace PlugInHost
                     plugIn.OnCreateCommands();
             foreach (IPlugIn plugIn in loaded)
                 plugIn.OnCreateUI();
+            Autodesk.Catalyst.UI.Common.Model.MDIHost.StartupTimeSpan = DateTime.Now - System.Diagnostics.Process.GetCurrentProcess().StartTime;
             Console.WriteLine("{0} plug-in(s), {1} command(s): {2}", application.PlugIns.Count,
                 application.CommandManager.Commands.Count, string.Join(", ", application.CommandManager.Commands.Keys));
 

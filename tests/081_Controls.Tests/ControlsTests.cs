@@ -23,6 +23,8 @@ public class ControlsTests
         public ISupportForRibbon SupportForRibbon { get { return null; } }
         public ISupportForRibbonPage SupportForRibbonPage { get { return null; } }
         public ISupportForToolTip SupportForToolTip { get { return null; } }
+        public ISupportForToolboxPanels SupportForToolboxPanels { get { return null; } }
+        public ISupportForStatusBar SupportForStatusBar { get { return null; } }
         public void SetText(IControl c, string text) { Calls.Add("text " + text); }
         public bool GetEnabled(IControl c) { return true; }
         public void SetEnabled(IControl c, bool enabled) { Calls.Add("enabled " + enabled); }
@@ -42,6 +44,7 @@ public class ControlsTests
     {
         public List<IMRUEntry> Entries = new List<IMRUEntry>();
         public IMRUList ReadMRUList() { return this; }
+        public void AddMRUEntry(string fileName) { }
         public IEnumerator<IMRUEntry> GetEnumerator() { return Entries.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }

@@ -133,7 +133,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.SelectOther.Controls
                 // Width is icon plus four paddings plus the shared text width, e.g. padding 4,
                 // icon 16, textWidth 60 gives 92; the height follows the background image.
                 Size defaultSize = new System.Drawing.Size(padding + ImageDefault.Width + padding + padding + textWidth + padding, defaultImage.Height);
-                System.Drawing.Bitmap d = new System.Drawing.Bitmap(Autodesk.Catalyst.Components.Interfaces.Core.Singletons.ImageCacheManager.GetBitmap(defaultImage, defaultSize, Autodesk.Catalyst.Components.Core.Math.Margins.All));
+                System.Drawing.Bitmap d = new System.Drawing.Bitmap(Autodesk.Catalyst.Components.Interfaces.Core.Singletons.ImageCacheManager.GetBitmap(defaultImage, defaultSize, Autodesk.Catalyst.Components.Framework.Objects.Margins.All));
                 System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(d);
 
                 // The text starts after the icon and two paddings and is centred vertically on the
@@ -148,9 +148,9 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.SelectOther.Controls
                 // The highlight strip covers only the text column with one padding on each side,
                 // e.g. 60 + 4 + 4 = 68.
                 System.Drawing.Size hSize = new System.Drawing.Size(textWidth + padding + padding, defaultImage.Height);
-                System.Drawing.Bitmap h = new System.Drawing.Bitmap(Autodesk.Catalyst.Components.Interfaces.Core.Singletons.ImageCacheManager.GetBitmap(highlightImage, hSize, Autodesk.Catalyst.Components.Core.Math.Margins.All));
+                System.Drawing.Bitmap h = new System.Drawing.Bitmap(Autodesk.Catalyst.Components.Interfaces.Core.Singletons.ImageCacheManager.GetBitmap(highlightImage, hSize, Autodesk.Catalyst.Components.Framework.Objects.Margins.All));
 
-                System.Drawing.Bitmap highlight = new System.Drawing.Bitmap(Autodesk.Catalyst.Components.Interfaces.Core.Singletons.ImageCacheManager.GetBitmap(defaultImage, defaultSize, Autodesk.Catalyst.Components.Core.Math.Margins.All));
+                System.Drawing.Bitmap highlight = new System.Drawing.Bitmap(Autodesk.Catalyst.Components.Interfaces.Core.Singletons.ImageCacheManager.GetBitmap(defaultImage, defaultSize, Autodesk.Catalyst.Components.Framework.Objects.Margins.All));
                 System.Drawing.Bitmap left = new System.Drawing.Bitmap(highlight);
                 System.Drawing.Graphics g2 = System.Drawing.Graphics.FromImage(left);
 

@@ -51,10 +51,17 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             CreateCommandStates();
             if (mCommandStates.Count > 0)
                 mCommandStates[0].ActivateCommandState();
+            OnPostCommandStatesActivation();
         }
 
         public virtual void OnEnd(ReasonsForEnding reason)
         {
+        }
+
+        /// <summary>Whether the document's selection is cleared when the command ends.</summary>
+        public virtual bool ClearSelectionOnEnd()
+        {
+            return true;
         }
 
         protected virtual void CreateCommandStates()
@@ -106,11 +113,13 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         public void ApplyAndEndCommand()
         {
             Apply();
+            OnApply();
             End(ReasonsForEnding.Applied);
         }
 
         public void CancelAndEndCommand()
         {
+            OnCancel();
             End(ReasonsForEnding.Cancelled);
         }
 
@@ -140,6 +149,123 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             Document document = mApplication != null ? mApplication.ActiveDocument : null;
             if (document != null && document.Interactors.ActiveInteractor == this)
                 document.Interactors.Pop();
+        }
+
+        /// <summary>Called once the command's states are activated at the start.</summary>
+        protected virtual void OnPostCommandStatesActivation()
+        {
+        }
+
+        /// <summary>Called when the command is applied and ends.</summary>
+        protected virtual void OnApply()
+        {
+        }
+
+        /// <summary>Called when the command is cancelled.</summary>
+        protected virtual void OnCancel()
+        {
+        }
+
+        /// <summary>Whether the selection pill may show while the command runs.</summary>
+        public virtual bool IsSelectionPillAllowed()
+        {
+            return true;
+        }
+
+        /// <summary>Key handling of the running command (this stand-in routes no keys to it).</summary>
+        protected virtual void keyboardEvents_OnKeyboardEventKeyDown(Autodesk.Catalyst.Components.Framework.Events.KeyboardEventContext context)
+        {
+        }
+
+        protected virtual void KeyboardEvents_OnKeyboardEventKeyUp(Autodesk.Catalyst.Components.Framework.Events.KeyboardEventContext context)
+        {
+        }
+
+        /// <summary>The command state with this identifier, or null.</summary>
+        protected FreewayCommandState GetCommandState(string uniqueIdentifier)
+        {
+            foreach (FreewayCommandState state in mCommandStates)
+                if (state.UniqueIdentifier == uniqueIdentifier)
+                    return state;
+            return null;
+        }
+
+        /// <summary>Activates the state whatever the active one is.</summary>
+        protected void ActivateCommandStateExplicitly(FreewayCommandState state, bool notify)
+        {
+            if (state != null)
+                state.ActivateCommandState();
+        }
+
+        /// <summary>Deactivates the state whatever the active one is.</summary>
+        protected void DeactivateCommandStateExplicitly(FreewayCommandState state, bool notify)
+        {
+            if (state != null)
+                state.DeactivateCommandState(notify);
+        }
+
+        /// <summary>The cursor shown over the view while the command runs.</summary>
+        protected System.Windows.Forms.Cursor ActiveCursor
+        {
+            get { return System.Windows.Forms.Cursor.Current; }
+            set { System.Windows.Forms.Cursor.Current = value; }
+        }
+
+        /// <summary>Which selection changes the running command lets through.</summary>
+        public enum SelectionChangeAllowMode
+        {
+            None,
+            SubObject,
+            SelectByMainEditable,
+        }
+
+        public SelectionChangeAllowMode CommandSelectionChangeMode { get; set; }
+
+        /// <summary>Whether the previews reuse one temporary graphics node.</summary>
+        public bool TemporaryGraphicsReusePreviewNode { get; set; }
+
+        /// <summary>The preview bodies the command shows.</summary>
+        protected FreewayPreviewBodies mTempGraphicsBodies;
+
+        /// <summary>Takes the preview bodies away.</summary>
+        protected void ClearAllPreviewBodies()
+        {
+            if (mTempGraphicsBodies != null)
+                mTempGraphicsBodies.Target.Clear();
+        }
+
+        private readonly List<Autodesk.Catalyst.Components.Framework.Objects.Adorner> mPreviewAdorners = new List<Autodesk.Catalyst.Components.Framework.Objects.Adorner>();
+
+        /// <summary>Shows an adorner with the preview.</summary>
+        protected void AddPreviewAdorner(Autodesk.Catalyst.Components.Framework.Objects.Adorner adorner)
+        {
+            mPreviewAdorners.Add(adorner);
+        }
+
+        protected void ClearAllPreviewAdorners()
+        {
+            mPreviewAdorners.Clear();
+        }
+
+        /// <summary>The command is not offered again by "repeat last command".</summary>
+        protected void IgnoreForRepeatCmd()
+        {
+            IgnoredForRepeat = true;
+        }
+
+        public bool IgnoredForRepeat { get; private set; }
+
+        /// <summary>Whether another interaction runs on top of this one.</summary>
+        public bool IsSuspended { get; private set; }
+
+        public override void OnSuspend()
+        {
+            IsSuspended = true;
+        }
+
+        public override void OnResume()
+        {
+            IsSuspended = false;
         }
     }
 }

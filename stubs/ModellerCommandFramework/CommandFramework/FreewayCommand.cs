@@ -31,8 +31,20 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         {
         }
 
+        /// <summary>Whether the command runs through an interactor (false: it does its work at once).</summary>
+        public bool IsInteractorBased { get; set; } = true;
+
+        /// <summary>Whether the focus goes back to the model window when the command ends.</summary>
+        public bool FocusReset { get; set; } = true;
+
+        /// <summary>Whether the command acts on the document's selection.</summary>
+        public virtual bool IsSelectionUsed()
+        {
+            return false;
+        }
+
         /// <summary>Whether the command ends the running command before it starts.</summary>
-        public virtual bool IsExclusive()
+        public override bool IsExclusive()
         {
             return true;
         }
@@ -99,6 +111,23 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             Document document = Application.ActiveDocument;
             FreewayCmdInteractor running = document == null ? null : document.Interactors.ActiveInteractor as FreewayCmdInteractor;
             return running != null && running.Command == this ? running : null;
+        }
+
+        /// <summary>A context menu asks which commands it offers for its targets (a command that
+        /// subscribes to the context menu manager's query answers here).</summary>
+        protected virtual void OnCtxMenuQuery(Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu.Manager.CtxMenuCmdQuery queryCtx)
+        {
+        }
+
+        /// <summary>Whether the command's context page has OK and Cancel buttons.</summary>
+        public bool NeedsOKCancel { get; set; } = true;
+
+        /// <summary>Whether the command runs inside another running command (a nested command).</summary>
+        protected bool isExecutedAsNested()
+        {
+            Document document = Application.ActiveDocument;
+            FreewayCmdInteractor running = document == null ? null : document.Interactors.ActiveInteractor as FreewayCmdInteractor;
+            return running != null && running.Command != this;
         }
     }
 }

@@ -32,6 +32,12 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
 
         public bool IsActive { get; private set; }
 
+        /// <summary>The caption of the state's control on the command's ribbon context page.</summary>
+        public string ControlText { get; set; }
+
+        /// <summary>The ribbon group the state's control is put in.</summary>
+        public string ControlRibbonGroupName { get; set; }
+
         public virtual void ActivateCommandState()
         {
             IsActive = true;
@@ -47,5 +53,17 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         {
             mInteractor.CommandStateEventSink(this, args);
         }
+
+        /// <summary>Whether the state is the active one.</summary>
+        public bool Active
+        {
+            get { return IsActive; }
+        }
+
+        /// <summary>Whether the state is only offered while something is selected.</summary>
+        public bool SelectionDependent { get; set; } = true;
+
+        /// <summary>Whether the state's control can be used.</summary>
+        public bool Enable { get; set; } = true;
     }
 }

@@ -228,6 +228,12 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             return mSelectionSet;
         }
 
+        /// <summary>Where the selection was picked, or null.</summary>
+        public Autodesk.Catalyst.Components.Display.Common.PickItem GetPickItem(PathedObject selection)
+        {
+            return mSelectionSet.GetPickItem(selection);
+        }
+
         /// <summary>Whether the state has the picks it needs.</summary>
         public bool IsSatisfied
         {
@@ -265,6 +271,45 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             args.mSelectionStateContext = context;
             args.mLastSelection = last == null ? null : new Autodesk.Catalyst.Components.Framework.Selections.Selection(last);
             Fire(args);
+        }
+
+        /// <summary>Whether the state is the one active when the command starts.</summary>
+        public bool DefaultActive { get; set; }
+
+        /// <summary>Whether the preview waits for a valid selection.</summary>
+        public bool ValidSelectionEssentialForCmdPreview { get; set; } = true;
+
+        /// <summary>What the state knows of a picked entity: a face or edge with its kernel tag.</summary>
+        public SelectedEntityInformation GetSelectedEntityInfo(PathedObject selection)
+        {
+            Autodesk.Catalyst.Components.Body.Objects.Entity entity = selection == null ? null : selection.Object as Autodesk.Catalyst.Components.Body.Objects.Entity;
+            Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayProviderInformationForFace face = entity == null ? null : entity.ProviderInformation as Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayProviderInformationForFace;
+            if (face != null)
+                return new SelectedFaceInformation(selection, face.mFaceID);
+            Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayProviderInformationForEdge edge = entity == null ? null : entity.ProviderInformation as Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayProviderInformationForEdge;
+            if (edge != null)
+                return new SelectedEdgeInformation(selection, edge.mEdgeID);
+            return selection == null ? null : new SelectedEntityInformation(selection);
+        }
+
+        /// <summary>Hands over to the interactor's next selection state.</summary>
+        public void ActivateNextSelectionState()
+        {
+            bool found = false;
+            foreach (FreewayCommandState state in Interactor.CommandStates)
+            {
+                if (state == this)
+                {
+                    found = true;
+                    continue;
+                }
+                if (found && state is SelectionCommandState)
+                {
+                    DeactivateCommandState(false);
+                    state.ActivateCommandState();
+                    return;
+                }
+            }
         }
     }
 }

@@ -77,7 +77,6 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             SELECTIONSTATE_PRESELECTED,
             SELECTIONSTATE_STARTED,
             SELECTION_CHANGE,
-            SELECTION_CHANGED,
             SELECT_ENTER_OR_RIGHT_MOUSE_BUTTON_CLICKED,
             SELECT_ENTER_PRESSED,
             SELECT_FINISH,
@@ -168,7 +167,9 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             kSelectionStateRemoveSelection,
             scsCMActivation,
             scsDone,
-            scsMinimumForSelCmdAchieved
+            scsMinimumForSelCmdAchieved,
+            // the spelling of a pick changing the selection in the framework version part 043 was built against
+            SELECTION_CHANGED = ChangedSelection
         }
 
         public Autodesk.Catalyst.Components.Framework.Objects.SelectionSet mSelectionSet;

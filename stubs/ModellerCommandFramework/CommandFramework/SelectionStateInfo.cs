@@ -15,5 +15,11 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         public SelectionCommandState.SelectionCmdStateFilter Filter { get; private set; }
         public SelectionCommandState.SelectionCmdStateBodyTypeFilter BodyTypeFilter { get; private set; }
         public bool Required { get; private set; }
+
+        /// <summary>Any kind of body.</summary>
+        public SelectionStateInfo(SelectionCommandState.SelectionCmdStateFilter filter, bool required)
+            : this(filter, SelectionCommandState.SelectionCmdStateBodyTypeFilter.None, required)
+        {
+        }
     }
 }

@@ -22,5 +22,20 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             args.mModificationState = TransformationCommandStateEventArgs.TransformationState.ValueEnteredByUser;
             Fire(args);
         }
+
+        /// <summary>Where the dragged triad is now.</summary>
+        public Autodesk.Catalyst.Components.Core.Math.Point3d CurrentPosition { get; set; }
+
+        /// <summary>Whether the triad is being dragged.</summary>
+        public bool Dragging { get; set; }
+
+        /// <summary>The movement since the drag began.</summary>
+        public Autodesk.Catalyst.Components.Core.Math.Matrix3d RelativeMovementTransformation { get; set; } = Autodesk.Catalyst.Components.Core.Math.Matrix3d.Identity;
+
+        /// <summary>Whether the triad shows tool tips.</summary>
+        public bool ShowToolTips { get; set; } = true;
+
+        /// <summary>Whether the state puts a control on the ribbon.</summary>
+        public bool mCreateRibbonUIRepresentation = true;
     }
 }

@@ -671,5 +671,823 @@ namespace Autodesk.Catalyst.Freeway.Properties
         {
             get { return BlankIcon(16); }
         }
+
+        public static Icon FolderIconDefault
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon FolderIconOpen
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Vault_32x32
+        {
+            get { return BlankIcon(32); }
+        }
+
+        public static Bitmap DocumentCheckOut
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap DocumentUnknown_QuestionMark
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap DocumentLatest_EmptyCircle
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap DocumentLocalFileChanged_GreenCircle
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap DocumentOutOfDate_RedCircle
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap DocumentLatestChecked_BlueTick
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap DocumentLocalChanged_GreenCircleTick
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap DocumentPromote_RedCircleTick
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap DocumentCheckedBySomeone_BlueCross
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap DocumentSomeoneChecked_GreenCircleCross
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap DocumentSomeoneCheckedEarlier_RedCircleCross
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Icon Annotate_Dimension16
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Autodesk_Simulation_Mechanical_16X16
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Autodesk_Simulation_Mechanical_32X32
+        {
+            get { return BlankIcon(32); }
+        }
+
+        public static Icon Background
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon CFDSimulate_16x16
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon CFDSimulate_32x32
+        {
+            get { return BlankIcon(32); }
+        }
+
+        public static Icon Construction_Axis16
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Construction_Plane32
+        {
+            get { return BlankIcon(32); }
+        }
+
+        public static Icon Construction_Point16
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Design_AssembleComponent16
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Design_AssembleComponent32
+        {
+            get { return BlankIcon(32); }
+        }
+
+        public static Icon Design_Constrain16
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Design_FaceDraft16
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Draw_Arc3Pt
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Draw_ArcCenter2Pt
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Draw_Circle2Pt
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Draw_Circle2TangentRadius
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Draw_Circle3Pt
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Draw_Circle3Tangent
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Draw_CircleCenterRadius
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Draw_EllipseCenter2Pt
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Draw_Fillet
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Draw_Offset
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Draw_Paste
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Draw_Point
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Draw_PolygonCircumscribed
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Draw_PolygonEdge
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Draw_PolygonInscribed
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Draw_ProjectEdges
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Draw_Rectangle2Pt
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Draw_Rectangle3Pt
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Draw_RectangleCenter
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Draw_Spline
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Draw_Spline16
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Draw_StopSketch
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Draw_TrimExtend
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon EdgeEvaluation
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Bitmap EdgeEvaluation16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Icon EditForm
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Enclosure
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Bitmap Eye
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Icon FormSymmetry
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Bitmap FormSymmetry16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Icon HiddenLine
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static string IDS_AnnotPlaneSelectionFilter
+        {
+            get { return "IDS_AnnotPlaneSelectionFilter"; }
+        }
+
+        public static string IDS_AnnotationSelectionFilter
+        {
+            get { return "IDS_AnnotationSelectionFilter"; }
+        }
+
+        public static string IDS_BodySelectionFilter
+        {
+            get { return "IDS_BodySelectionFilter"; }
+        }
+
+        public static string IDS_ComponentSelectionFilter
+        {
+            get { return "IDS_ComponentSelectionFilter"; }
+        }
+
+        public static string IDS_EdgeSelectionFilter
+        {
+            get { return "IDS_EdgeSelectionFilter"; }
+        }
+
+        public static string IDS_FaceSelectionFilter
+        {
+            get { return "IDS_FaceSelectionFilter"; }
+        }
+
+        public static string IDS_SketchCurveSelectionFilter
+        {
+            get { return "IDS_SketchCurveSelectionFilter"; }
+        }
+
+        public static string IDS_SketchPointSelectionFilter
+        {
+            get { return "IDS_SketchPointSelectionFilter"; }
+        }
+
+        public static string IDS_SketchProfileSelectionFilter
+        {
+            get { return "IDS_SketchProfileSelectionFilter"; }
+        }
+
+        public static string IDS_VertexSelectionFilter
+        {
+            get { return "IDS_VertexSelectionFilter"; }
+        }
+
+        public static string IDS_WorkGeomSelectionFilter
+        {
+            get { return "IDS_WorkGeomSelectionFilter"; }
+        }
+
+        public static Icon INV_Tools_Zebra_Cmd_32x32
+        {
+            get { return BlankIcon(32); }
+        }
+
+        public static Icon IconAddTags
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon IconAmbientOcclusionOn32
+        {
+            get { return BlankIcon(32); }
+        }
+
+        public static Icon IconCopy
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Bitmap IconCopy16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Icon IconCut
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Bitmap IconCut16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Icon IconDimStyle
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Bitmap IconEdit
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Icon IconFeatureRec16
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon IconImage
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon IconImageBackGround
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon IconImageCalibrate
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon IconImageEdit
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon IconImageNew
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon IconImageSBD
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon IconImageTransparency
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon IconImageUpdate
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon IconInterferenceDetection16
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon IconInterferenceDetection32
+        {
+            get { return BlankIcon(32); }
+        }
+
+        public static Icon IconLineArc
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon IconLookSelected
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon IconMaterial_32x32
+        {
+            get { return BlankIcon(32); }
+        }
+
+        public static Icon IconNamedView16
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon IconOrbit
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon IconOrbitConstrained
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon IconOrthographic
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon IconPaste
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Bitmap IconPaste16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Icon IconPerspOrthoFaces
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon IconPerspective
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon IconSelect
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon IconSliceGraphics
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon IconUndo
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon IconViewWheel
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon IconZoom
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon IconZoomFit
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon IconZoomPan
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon IconZoomSelected
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon IconZoomWindow
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon InsertEdge
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Bitmap InsertEdge16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap Inventor_Return16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Icon Inventor_Return32
+        {
+            get { return BlankIcon(32); }
+        }
+
+        public static Bitmap Material_16x16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Icon ModelSimplification_16
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Moldflow_Simulate16
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Moldflow_Simulate32
+        {
+            get { return BlankIcon(32); }
+        }
+
+        public static Icon NewSketch
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon PlanarizeEdge
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Bitmap PlanarizeEdge16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap ReorientationGlyphDefault
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Bitmap ShapeEdge16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        public static Icon Simple_Measure16
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Simple_Measure32
+        {
+            get { return BlankIcon(32); }
+        }
+
+        public static Icon Sketch_Extend
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Sketch_FixConstraint_Cmd_16x16
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon Surface_MoveToGroup
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon TwoEdgePlane
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon UserInterface32
+        {
+            get { return BlankIcon(32); }
+        }
+
+        public static Icon WireFrameModelEdges
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon WireFrameVisibleEdges
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon axis_at_edge
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon axis_at_two_planes
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon axis_at_two_points
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon axis_normal_at_point
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon axis_normal_at_point_onFace
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon axis_on_cylinder
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon midplane
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon plane_by_3_points
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon plane_by_angle
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon plane_by_offset
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon plane_by_point_and_axis
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon plane_by_point_on_curve
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon plane_tangent
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon point_at_axis_and_face
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon point_at_center
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon point_at_three_planes
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon point_at_two_edges
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon realistic
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon shaded
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Icon shadedwithedges
+        {
+            get { return BlankIcon(16); }
+        }
+
+        public static Bitmap IconResetID
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconSoFaceLoop
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap CrashFusion
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap gc_32x32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap StopMemMonitoringDef
+        {
+            get { return new Bitmap(24, 24); }
+        }
+
+        public static Bitmap StopMemMonitoringDHl
+        {
+            get { return new Bitmap(24, 24); }
+        }
+
+        public static Bitmap RecordMemMonitioringDef
+        {
+            get { return new Bitmap(24, 24); }
+        }
+
+        public static Bitmap RecordMemMonitioringHL
+        {
+            get { return new Bitmap(24, 24); }
+        }
+
+        // The assembly commands' glyph images (constraint kinds, sense flips, push pins).
+        public static Bitmap Constrain_Align { get { return new Bitmap(16, 16); } }
+        public static Bitmap Constrain_Angle { get { return new Bitmap(16, 16); } }
+        public static Bitmap Constrain_Center { get { return new Bitmap(16, 16); } }
+        public static Bitmap Constrain_Flush { get { return new Bitmap(16, 16); } }
+        public static Bitmap Constrain_Mate { get { return new Bitmap(16, 16); } }
+        public static Bitmap Constrain_Tangent { get { return new Bitmap(16, 16); } }
+        public static Bitmap FlipDown { get { return new Bitmap(16, 16); } }
+        public static Bitmap FlipUp { get { return new Bitmap(16, 16); } }
+        public static Bitmap GlyphHdlDeleteDefault { get { return new Bitmap(16, 16); } }
+        public static Bitmap IconFlush { get { return new Bitmap(16, 16); } }
+        public static Bitmap IconMate { get { return new Bitmap(16, 16); } }
+        public static Bitmap PushpinGlyphSelectionDefault { get { return new Bitmap(16, 16); } }
+        public static Bitmap PushpinGlyphSelectionHighlight { get { return new Bitmap(16, 16); } }
+        public static Bitmap Symmetric { get { return new Bitmap(16, 16); } }
+        public static Bitmap Constrain_Perpendicular { get { return new Bitmap(16, 16); } }
+        public static Bitmap AliasF_SymmetryOn { get { return new Bitmap(16, 16); } }
+        public static Bitmap Lock_locked { get { return new Bitmap(16, 16); } }
+        public static Bitmap iconPreciseInput { get { return new Bitmap(16, 16); } }
+        public static Bitmap IconSnapping { get { return new Bitmap(16, 16); } }
+        public static Bitmap IconSelectorButton { get { return new Bitmap(16, 16); } }
+        public static Icon IconViewGrid { get { return BlankIcon(32); } }
     }
 }

@@ -80,6 +80,9 @@ namespace Autodesk.Catalyst.Components.OverlayControls.Glyph
 
         public Point GlyphBaseScreenPosition { get; set; }
 
+        /// <summary>Whether the glyph is placed on the screen (a fixed window position) rather than following its 3-D point.</summary>
+        public bool mb2DControled;
+
         public void SetImages(Bitmap imageDefault, Bitmap imageForHighlight)
         {
             ImageForDefaultState = imageDefault;
@@ -293,6 +296,12 @@ namespace Autodesk.Catalyst.Components.OverlayControls.Glyph
             ModelHeadsUpDisplayDrawContext modelDrawContext = context as ModelHeadsUpDisplayDrawContext;
             if (modelDrawContext != null)
                 modelDrawContext.Draw(GetDrawDisplayList(modelDrawContext));
+        }
+
+        /// <summary>Where a glyph sits against the point it is anchored to.</summary>
+        public enum GlyphPositionTypeEnum
+        {
+            Middle,
         }
     }
 }

@@ -17,6 +17,12 @@ namespace Autodesk.Catalyst.Components.OverlayControls.Glyph
             ItemStruct = itemStruct;
         }
 
+        /// <summary>An item laid out by its menu itself (no fly-out description).</summary>
+        protected GlyphFlyoutMenuItem(HeadsUpDisplay menu)
+            : base(menu)
+        {
+        }
+
         public GlyphFlyoutMenuItemStruct ItemStruct { get; private set; }
 
         public string Text { get; set; }

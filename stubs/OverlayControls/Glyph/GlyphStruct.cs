@@ -55,5 +55,11 @@ namespace Autodesk.Catalyst.Components.OverlayControls.Glyph
             else
                 mFlyoutItems.Insert(index, item);
         }
+
+        /// <summary>Adds a fly-out item at the end.</summary>
+        public void AddMenuItem(GlyphFlyoutMenuItemStruct item)
+        {
+            AddMenuItem(item, -1);
+        }
     }
 }

@@ -122,5 +122,12 @@ namespace Autodesk.Catalyst.Components.Core.Math
             turned.point4 = point4.rotateBy(angle, axis, center);
             return turned;
         }
+
+        /// <summary>The plane the bounded plane lies in (always planar).</summary>
+        public bool isPlanar(out Plane plane)
+        {
+            plane = new Plane(pointOnPlane, directionU.crossProduct(directionV));
+            return true;
+        }
 }
 }

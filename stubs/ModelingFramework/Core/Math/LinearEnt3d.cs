@@ -133,5 +133,15 @@ namespace Autodesk.Catalyst.Components.Core.Math
             pnt = Origin + Direction * s;
             return true;
         }
+
+        /// <summary>Where the line meets the plane, and how far along the line (in its direction's
+        /// lengths from its origin) that is.</summary>
+        public bool intersectWith(PlanarEnt plane, ref Point3d pnt, Tol tol, ref double distance)
+        {
+            if (!intersectWith(plane, ref pnt, tol))
+                return false;
+            distance = (pnt - Origin).dotProduct(Direction) / Direction.dotProduct(Direction);
+            return true;
+        }
     }
 }

@@ -266,5 +266,11 @@ namespace Autodesk.Catalyst.Components.Core.Math
         {
             return isIdentity();
         }
+
+        /// <summary>Scales the three axes alike.</summary>
+        public void scale(double s)
+        {
+            scale(s, s, s);
+        }
     }
 }

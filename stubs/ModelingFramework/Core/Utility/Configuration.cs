@@ -37,6 +37,17 @@ namespace Autodesk.Catalyst.Components.Core.Utility
             get { return ApplicationLocation; }
         }
 
+        /// <summary>The kinds of build the application is made in.</summary>
+        public enum BuildTypeEnum
+        {
+            Debug,
+            Internal,
+            BuildType_Public,
+        }
+
+        /// <summary>The kind of build that runs (the host sets it; a shipped build is public).</summary>
+        public static BuildTypeEnum BuildType { get; set; } = BuildTypeEnum.BuildType_Public;
+
         /// <summary>The user's settings folder of the application.</summary>
         public static DirectoryInfo UserSettingsLocation
         {

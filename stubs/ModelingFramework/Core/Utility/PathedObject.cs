@@ -102,5 +102,24 @@ namespace Autodesk.Catalyst.Components.Core.Utility
         {
             get { return Target; }
         }
+
+        /// <summary>Whether this path starts with the other path's objects.</summary>
+        public bool BeginsWith(PathedObject other)
+        {
+            if (other == null || other.Length > Length)
+                return false;
+            for (int i = 0; i < other.Length; i++)
+                if (!Equals(this[i], other[i]))
+                    return false;
+            return true;
+        }
+
+        /// <summary>Makes this path a copy of the other.</summary>
+        public void Copy(PathedObject other)
+        {
+            object[] objects = other != null ? other.ToArray() : new object[0];
+            mPath.Clear();
+            mPath.AddRange(objects);
+        }
     }
 }

@@ -13,5 +13,11 @@ namespace Autodesk.Catalyst.Components.Framework.Events
         }
 
         public MouseEventContext MouseEventContext { get; private set; }
+
+        /// <summary>The selections dragged (the one the drag started on).</summary>
+        public System.Collections.Generic.List<Selection> Selections
+        {
+            get { return new System.Collections.Generic.List<Selection> { Selection }; }
+        }
     }
 }

@@ -13,5 +13,8 @@ namespace Autodesk.Catalyst.Components.Framework.Events
         }
 
         public bool IsPermitted { get; set; }
+
+        /// <summary>Whether the object dragged is selected before the drag starts.</summary>
+        public bool SelectBeforeDrag { get; set; }
     }
 }

@@ -13,6 +13,12 @@ namespace Autodesk.Catalyst.Components.Framework.Events
             IsPermitted = true;
         }
 
+        /// <summary>The question asked about a selection in a window (of the window's document).</summary>
+        public SelectionEventQueryContext(Application application, Window window, Selection selection)
+            : this(application, window != null ? window.Document : null, selection)
+        {
+        }
+
         public bool IsPermitted { get; set; }
     }
 }

@@ -179,6 +179,9 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         /// <summary>The help the application's help commands open.</summary>
         public string HelpNamespace { get; set; }
 
+        /// <summary>The text the main window's status bar shows.</summary>
+        public string StatusBarText { get; set; }
+
         public virtual Core.Localization.EulaValidationType EulaValidationMethod
         {
             get { return Core.Localization.EulaValidationType.External; }

@@ -2,7 +2,7 @@
 // the given context.
 namespace Autodesk.Catalyst.Components.Framework.Objects
 {
-    public abstract class Command : Autodesk.Catalyst.Components.Interfaces.Controls.Handlers.IRibbonControlMenuItemHandler
+    public abstract class Command : Autodesk.Catalyst.Components.Interfaces.Controls.Handlers.IRibbonControlMenuItemHandler, Autodesk.Catalyst.Components.Interfaces.Controls.Handlers.IRibbonControlButtonHandler
     {
         private readonly Application mApplication;
 
@@ -41,6 +41,12 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             get { return true; }
         }
 
+        /// <summary>Whether the command works on the current selection (the host keeps it for the command).</summary>
+        public virtual bool IsSelectionUsed()
+        {
+            return false;
+        }
+
         /// <summary>Runs the command on the ExecuteContext set before.</summary>
         public void Execute()
         {
@@ -63,5 +69,20 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         public virtual void UnAdvise(Autodesk.Catalyst.Components.Interfaces.Controls.Objects.IControl control)
         {
         }
+
+        /// <summary>Whether the command ends the running command before it starts.</summary>
+        public virtual bool IsExclusive()
+        {
+            return true;
+        }
+
+        /// <summary>Whether the command suspends the running command instead of leaving it running.</summary>
+        public virtual bool IsInterrupting()
+        {
+            return true;
+        }
+
+        /// <summary>The command's name as the user sees it (undo list, context page).</summary>
+        public string UserName { get; set; }
     }
 }

@@ -38,6 +38,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         public SelectionSet SelectionSet
         {
             get { return mSelectionSet ?? (mSelectionSet = CreateSelectionSet()); }
+            set { mSelectionSet = value; }
         }
 
         /// <summary>The document's kind of selection set (an application's document may have its own).</summary>
@@ -189,11 +190,29 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             if (DefaultWindow != null)
                 DefaultWindow.Draw();
         }
+
+        /// <summary>Draws the document's windows; forced: even when nothing changed (the stand-in draws them either way).</summary>
+        public void Draw(bool force)
+        {
+            Draw();
+        }
     
         /// <summary>Readies a new document once its contents are in; the stand-in has nothing to link, so it is left clean.</summary>
         public virtual void InitializeNew(bool showDefaults)
         {
             Dirty = false;
+        }
+
+        /// <summary>Whether the document shows in a window (one opened invisibly, e.g. to import
+        /// from it, does not).</summary>
+        public bool Visible { get; set; } = true;
+
+        /// <summary>Closes the document: it leaves the application's documents.</summary>
+        public void Close()
+        {
+            Application.Documents.Remove(this);
+            if (Application.ActiveDocument == this)
+                Application.ActiveDocument = null;
         }
     }
 }

@@ -30,6 +30,8 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         public Document Add(Guid registeredType, bool visible)
         {
             Document document = Add(registeredType);
+            if (document != null)
+                document.Visible = visible;
             if (document != null && visible)
                 document.Activate();
             return document;
@@ -39,6 +41,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         public void Add(Document document, bool visible)
         {
             Add(document);
+            document.Visible = visible;
             if (visible)
                 document.Activate();
         }

@@ -9,6 +9,18 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             Command = command;
         }
 
+        public Interactor(Application application, Document document, Command command)
+            : this(command)
+        {
+            Application = application;
+            Document = document;
+        }
+
+        /// <summary>The application and document the interaction runs in (when given).</summary>
+        public Application Application { get; private set; }
+
+        public Document Document { get; private set; }
+
         /// <summary>The command that runs this interaction.</summary>
         public Command Command { get; private set; }
 
@@ -45,6 +57,16 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         }
 
         public virtual void OnEnd(ReasonsForEnding reason)
+        {
+        }
+
+        /// <summary>Another interaction runs on top of this one for a while.</summary>
+        public virtual void OnSuspend()
+        {
+        }
+
+        /// <summary>The interaction on top ended; this one runs again.</summary>
+        public virtual void OnResume()
         {
         }
     }

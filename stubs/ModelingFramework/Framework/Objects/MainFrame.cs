@@ -15,6 +15,17 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             mApplication = application;
         }
 
+        /// <summary>Where the main window is on the screen, and its size.</summary>
+        public System.Drawing.Point Location
+        {
+            get { return Window.Location; }
+        }
+
+        public System.Drawing.Size Size
+        {
+            get { return Window.Size; }
+        }
+
         /// <summary>The host UI layer behind the ribbon, menus and bars; none unless a host sets it.</summary>
         public IControlSupport ControlSupport { get; set; }
 

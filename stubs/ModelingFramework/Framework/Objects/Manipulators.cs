@@ -12,5 +12,17 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         {
             mManipulators.Clear();
         }
+
+        /// <summary>Shows the manipulator in the document.</summary>
+        public void AddManipulator(object manipulator)
+        {
+            mManipulators.Add(manipulator);
+        }
+
+        /// <summary>Takes the manipulator away.</summary>
+        public void RemoveManipulator(object manipulator)
+        {
+            mManipulators.Remove(manipulator);
+        }
     }
 }

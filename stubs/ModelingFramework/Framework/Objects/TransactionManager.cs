@@ -73,5 +73,30 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
                 mOpen.Transactions.Remove(transaction);
             mUndoItems.Remove(transaction);
         }
+
+        /// <summary>Closes the multi-transaction (the context names nothing here).</summary>
+        public void EndMultiTransaction(object context)
+        {
+            EndMultiTransaction();
+        }
+
+        /// <summary>Undoes the open multi-transaction's changes and throws them away (an aborted
+        /// drag); with none open, the last undo item.</summary>
+        public void UndoAndDiscard(object context)
+        {
+            if (mOpen != null)
+            {
+                for (int i = mOpen.Transactions.Count - 1; i >= 0; i--)
+                    mOpen.Transactions[i].UndoForDiscard();
+                mOpen.Transactions.Clear();
+                return;
+            }
+            Transaction last = mUndoItems.PeekClosest();
+            if (last != null)
+            {
+                last.UndoForDiscard();
+                mUndoItems.Remove(last);
+            }
+        }
     }
 }

@@ -4,6 +4,14 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
     public enum UnitType
     {
         Length,
-        Angle
+        Angle,
+
+        // the same kinds as other parts spell them
+        Distance = Length,
+        Linear = Length,
+        kDistanceType = Length,
+        Angular = Angle,
+        // a plain number
+        kUnitlessType
     }
 }

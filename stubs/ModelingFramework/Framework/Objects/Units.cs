@@ -44,6 +44,12 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             return value * MillimetersPer(from) / MillimetersPer(to);
         }
 
+        /// <summary>The factor a length in one unit is multiplied by to give it in the other.</summary>
+        public double GetLengthUnitConversionFactor(LengthUnit from, LengthUnit to)
+        {
+            return ConvertLengthUnit(1.0, from, to);
+        }
+
         public double ConvertAngleUnit(double value, AngleUnit from, AngleUnit to)
         {
             return value * RadiansPer(from) / RadiansPer(to);
@@ -75,6 +81,26 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
                 value = ConvertAngleUnit(number, from, AngleUnit.Default);
             }
             return true;
+        }
+
+        /// <summary>The abbreviation a length in the unit is shown with ("mm", "in").</summary>
+        public string GetLengthUnitSpecifier(LengthUnit unit)
+        {
+            switch (unit)
+            {
+                case LengthUnit.LengthUnit_Cm: return "cm";
+                case LengthUnit.LengthUnit_M: return "m";
+                case LengthUnit.LengthUnit_In: return "in";
+                case LengthUnit.LengthUnit_Ft: return "ft";
+                default: return "mm";
+            }
+        }
+
+        /// <summary>A volume given in cubes of one length unit, in cubes of the other.</summary>
+        public double ConvertVolumeUnit(double value, LengthUnit from, LengthUnit to)
+        {
+            double factor = GetLengthUnitConversionFactor(from, to);
+            return value * factor * factor * factor;
         }
     }
 }

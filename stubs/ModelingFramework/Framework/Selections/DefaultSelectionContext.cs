@@ -2,7 +2,7 @@
 // pick); it tells whether the selection is the last of a group made at once.
 namespace Autodesk.Catalyst.Components.Framework.Selections
 {
-    public class DefaultSelectionContext
+    public class DefaultSelectionContext : SelectionContext
     {
         public DefaultSelectionContext()
             : this(true)

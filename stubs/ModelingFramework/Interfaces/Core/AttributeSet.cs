@@ -8,11 +8,11 @@ namespace Autodesk.Catalyst.Components.Interfaces.Core
         public AttributeSet(object key)
         {
             Key = key;
-            Attributes = new Attributes();
+            Attributes = new Traits.Attributes();
         }
 
         public object Key { get; private set; }
 
-        public Attributes Attributes { get; private set; }
+        public Traits.Attributes Attributes { get; private set; }
     }
 }

@@ -4,5 +4,8 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework
     public interface IMostRecentlyUsed
     {
         IMRUList ReadMRUList();
+
+        /// <summary>Puts the file at the top of the most recently used files.</summary>
+        void AddMRUEntry(string fileName);
     }
 }

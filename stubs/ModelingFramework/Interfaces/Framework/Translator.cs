@@ -44,5 +44,22 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework
         {
             mTranslator.TranslatorForExport.Export(options);
         }
+
+        /// <summary>The file type's description in file dialogs.</summary>
+        public string FileFilterDescription
+        {
+            get { return mTranslator.FileFilterDescription; }
+        }
+
+        /// <summary>The file type's patterns ("*.sat;*.sab").</summary>
+        public string FileFilterExtensions
+        {
+            get { return mTranslator.FileFilterExtensions; }
+        }
+
+        public TranslatorImportResults Import(TranslatorImportOptions options)
+        {
+            return mTranslator.TranslatorForImport.Import(options);
+        }
     }
 }

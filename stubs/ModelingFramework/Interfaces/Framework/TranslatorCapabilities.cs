@@ -16,5 +16,13 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework
         READ = Open,
         IMPORT = Import,
         OpenSaveImportExport = Open | Save | Import | Export,
+        /// <summary>Spellings 060 uses: writes files of its format; exports documents.</summary>
+        dwgWriteCapability = Save,
+        exportCapability = Export,
+        /// <summary>Spellings 046 uses.</summary>
+        CanOpen = Open,
+        CanSave = Save,
+        CanImportToDocument = Import,
+        CanExport = Export,
     }
 }

@@ -30,5 +30,12 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework
         {
             return mTranslatorForPrt;
         }
+
+        /// <summary>The application's translator for the file's extension (null when none handles it).</summary>
+        public Translator GetTranslator(string fileName)
+        {
+            Components.Framework.Objects.Application application = Components.Framework.Objects.Application.ApplicationInstance;
+            return application == null ? null : application.Translators.GetTranslatorForFilename(fileName);
+        }
     }
 }

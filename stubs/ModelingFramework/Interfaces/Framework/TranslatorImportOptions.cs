@@ -12,5 +12,7 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework
 
         /// <summary>The node of the target document the imported component is placed under.</summary>
         public Autodesk.Catalyst.Components.Core.Utility.PathedObject TargetComponentNode { get; set; }
+
+        public TranslatorImportFlags ImportFlags { get; set; }
     }
 }

@@ -76,5 +76,8 @@ namespace Autodesk.Catalyst.Components.Model.Objects
         public void Load(Autodesk.Catalyst.Components.Interfaces.Storage.IStorageContext context)
         {
         }
+
+        /// <summary>The material the instance is shown with over its bodies' own, or null.</summary>
+        public Autodesk.Catalyst.Components.Interfaces.Core.Material Material { get; set; }
     }
 }

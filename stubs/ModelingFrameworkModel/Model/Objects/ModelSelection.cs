@@ -14,7 +14,15 @@ namespace Autodesk.Catalyst.Components.Model.Objects
         }
 
         public PickItem PickItem { get; private set; }
+
+        /// <summary>Everything the pick that made the selection found under the cursor (set by the picker), or null.</summary>
+        public PickList PickList { get; set; }
     
+        public ModelSelection(Autodesk.Catalyst.Components.Framework.Selections.SelectionContext context, PathedObject pathedObject, PickItem pickItem)
+            : this(context as Autodesk.Catalyst.Components.Framework.Selections.DefaultSelectionContext, pathedObject, pickItem)
+        {
+        }
+
         public ModelSelection(Autodesk.Catalyst.Components.Framework.Selections.DefaultSelectionContext context, PathedObject pathedObject, PickItem pickItem)
             : base(context, pathedObject)
         {

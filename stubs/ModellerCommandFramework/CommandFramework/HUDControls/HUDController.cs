@@ -13,5 +13,11 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework.HUDControls
 
         /// <summary>The menu shown, or null.</summary>
         public FreewayHUDContextMenu ShownMenu { get; set; }
+
+        /// <summary>The prompt the display shows.</summary>
+        public string PromptText { get; set; }
+
+        /// <summary>The descriptive fields under the prompt.</summary>
+        public HUDFields DescriptorFields { get; } = new HUDFields();
     }
 }

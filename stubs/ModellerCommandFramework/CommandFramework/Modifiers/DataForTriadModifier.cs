@@ -18,5 +18,11 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework.Modifiers
         public Vector3d m_yVect;
         public Vector3d m_zVect;
         public double m_xRotation;
+
+        /// <summary>The handles of the triad shown.</summary>
+        public FreewayTriadModifier.ModifierComponentType m_VisibleModifiers;
+
+        /// <summary>Whether the components dragged are hidden while the triad is dragged.</summary>
+        public bool m_bHideComponentsWhileDragging = true;
     }
 }

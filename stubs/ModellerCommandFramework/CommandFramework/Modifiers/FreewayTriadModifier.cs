@@ -10,6 +10,8 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework.Modifiers
         {
             None = 0,
             AxisX = 1,
+            // the triad's handles the command shows (the move along its x axis)
+            MoveX = 2,
         }
     }
 }

@@ -22,6 +22,42 @@ namespace Autodesk.Catalyst.Freeway.Components.FIBodyUtil
         {
         }
 
+        /// <summary>The checksum text of the tagged body; false (and an empty text) when the kernel holds no such body.</summary>
+        public static bool GetChecksumFromBody(TagIdType bodyTag, out string checksum)
+        {
+            checksum = string.Empty;
+            return false;
+        }
+
+        /// <summary>Whether the tagged body is a double-sided sheet; false for a body the kernel does not hold.</summary>
+        public static bool IsBodyDoubleSided(TagIdType bodyTag)
+        {
+            return false;
+        }
+
+        /// <summary>Compares two checksum texts line by line; the differing lines go to the result text.</summary>
+        public static bool CompareChecksum(string checksum, string otherChecksum, out string result)
+        {
+            string[] lines = (checksum ?? string.Empty).Split('\n');
+            string[] otherLines = (otherChecksum ?? string.Empty).Split('\n');
+            System.Text.StringBuilder differences = new System.Text.StringBuilder();
+            for (int i = 0; i < System.Math.Max(lines.Length, otherLines.Length); ++i)
+            {
+                string line = i < lines.Length ? lines[i] : string.Empty;
+                string otherLine = i < otherLines.Length ? otherLines[i] : string.Empty;
+                if (line != otherLine)
+                    differences.Append("\n").Append(line).Append(" <> ").Append(otherLine);
+            }
+            result = differences.ToString();
+            return result.Length == 0;
+        }
+
+        /// <summary>The faces of the tagged body (or of the tagged face's blend) that seed a blend badly; none for an entity the kernel does not hold.</summary>
+        public static List<TagIdType> GetBadBlendSeedFaces(TagIdType tag)
+        {
+            return new List<TagIdType>();
+        }
+
         /// <summary>The tag of the body the tagged face lies on, or null.</summary>
         public static TagIdType GetBodyFromFace(TagIdType faceTag)
         {
@@ -291,6 +327,24 @@ namespace Autodesk.Catalyst.Freeway.Components.FIBodyUtil
 
         /// <summary>Adds the tags of the faces that meet the tagged face smoothly (none: the kernel holds no bodies).</summary>
         public static void GetTangentFaces(TagIdType faceTag, ref List<TagIdType> faceTags, bool includeSelf)
+        {
+        }
+
+        /// <summary>Adds the tags of the edges bounding the tagged face (none: the kernel holds no bodies).</summary>
+        public static void GetEdgesFromFace(TagIdType faceTag, ref List<TagIdType> edgeTags)
+        {
+        }
+
+        /// <summary>Adds the tags of the edges smoothly joined to the tagged edge (none: the kernel holds no bodies).</summary>
+        public static void GetSmoothEdges(TagIdType edgeTag, ref List<TagIdType> edgeTags)
+        {
+        }
+
+        /// <summary>
+        /// Adds the tags of the faces of the protrusion (direction 1) or depression (-1) the tagged face
+        /// belongs to (none: the kernel holds no bodies).
+        /// </summary>
+        public static void GetExtrusionForFace(TagIdType faceTag, ref List<TagIdType> faceTags, int direction, bool includeSelf)
         {
         }
 

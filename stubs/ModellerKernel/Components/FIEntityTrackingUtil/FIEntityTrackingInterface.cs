@@ -11,6 +11,16 @@ namespace Autodesk.Catalyst.Freeway.Components.FIEntityTrackingUtil
         public static void TrackInstCurve(TagIdType edgeId, FreewayDocument document, FreewayOccurrencePath path, ref FreewayTrackInstEnt trackInstEnt)
         {
             trackInstEnt = new FreewayTrackInstEnt();
+            trackInstEnt.OccurrencePath = path;
+            trackInstEnt.TracksCurve = true;
+        }
+
+        /// <summary>A tracker following the tagged face of the occurrence.</summary>
+        public static void TrackInstSurface(TagIdType faceId, FreewayDocument document, FreewayOccurrencePath path, ref FreewayTrackInstEnt trackInstEnt)
+        {
+            trackInstEnt = new FreewayTrackInstEnt();
+            trackInstEnt.OccurrencePath = path;
+            trackInstEnt.TracksSurface = true;
         }
     }
 }

@@ -13,6 +13,11 @@ namespace Autodesk.Catalyst.Freeway.Components.FIModeling
         {
         }
 
+        /// <summary>Adds the ids of the features that made the face (none: the kernel keeps no feature history here).</summary>
+        public static void GetFeaturesFromFace(FreewayFace face, List<int> featureIds)
+        {
+        }
+
         /// <summary>The axis of the tagged cylindrical face, or null (the kernel holds no faces here).</summary>
         public static Line3d GetAxisFromFace(TagIdType faceTag)
         {
@@ -26,6 +31,11 @@ namespace Autodesk.Catalyst.Freeway.Components.FIModeling
         public static BoundedPlane GetResizedBoundedPlane(FreewayDocument document, FreewayWorkPlane workPlane)
         {
             return workPlane.Location;
+        }
+
+        /// <summary>Adds the faces of the body that the kernel's last operation changed (none here: the kernel runs no operations).</summary>
+        public static void GetLastAffectedFaces(Autodesk.Catalyst.Components.Body.Objects.Body body, List<Autodesk.Catalyst.Components.Body.Objects.Face> affectedFaces)
+        {
         }
 
         /// <summary>The points where the tagged edges cross, or null (the kernel holds no edges here).</summary>
@@ -135,6 +145,15 @@ namespace Autodesk.Catalyst.Freeway.Components.FIModeling
         public static List<TagIdType> GetFeatureFacesFromBody(int featureId, TagIdType bodyId)
         {
             return new List<TagIdType>();
+        }
+
+        /// <summary>
+        /// The faceted preview of a kernel body (a native pointer), added to the preview bodies by the
+        /// caller; null: there is no kernel here to facet it.
+        /// </summary>
+        public static unsafe FreewayBody CreateFacetedBodyForPreview(FreewayDocument document, void* body, FreewayPreviewBodies previewBodies, bool flag)
+        {
+            return null;
         }
     }
 }

@@ -13,5 +13,12 @@ namespace Autodesk.Catalyst.Freeway.Components.UCModelingInterface
         kBooleanIntersect,
         kBooleanNoMerge,
         kBooleanMerge,
+        // The stitch request's options (035).
+        eNONE,
+        eUNITE,
+        eSUBTRACT_BODY1,
+        eSUBTRACT_BODY2,
+        eINTERSECT,
+        eSUBTRACT_SHORTER,
     }
 }

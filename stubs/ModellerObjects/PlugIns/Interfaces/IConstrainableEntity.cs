@@ -16,5 +16,14 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Interfaces
 
         /// <summary>Whether the geometry stays where it is (an origin feature).</summary>
         bool IsFixed();
+
+        /// <summary>Whether the geometry is a surface (a face or a work plane).</summary>
+        bool IsSurfaceType();
+
+        /// <summary>Whether the geometry is a curve (an edge or a work axis).</summary>
+        bool IsCurveType();
+
+        /// <summary>Whether the geometry is a point.</summary>
+        bool IsPointType();
     }
 }

@@ -51,5 +51,10 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 
         /// <summary>The body being edited, or null.</summary>
         public FreewayBody ActiveBody { get; set; }
+
+        /// <summary>A context with no sheet (no sketch or component is active in it).</summary>
+        public Freeway3DCreationContext()
+        {
+        }
     }
 }

@@ -93,5 +93,16 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         public void SetConstraintType()
         {
         }
+
+        /// <summary>The constraint's name in the browser.</summary>
+        public string FreewayDisplayName { get; set; }
+
+        /// <summary>Whether the constraint is only a preview of a command (not kept).</summary>
+        public bool Temporary { get; private set; }
+
+        public bool MarkTemporary
+        {
+            set { Temporary = value; }
+        }
     }
 }

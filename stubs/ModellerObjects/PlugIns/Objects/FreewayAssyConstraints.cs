@@ -50,5 +50,10 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             get { return mConstraintsAddedToBrowser; }
         }
+
+        public bool Contains(FreewayAssyConstraint constraint)
+        {
+            return mConstraints.Contains(constraint);
+        }
     }
 }

@@ -59,7 +59,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         }
 
         /// <summary>The body's edge of the tag, or null (the kernel holds no edges here).</summary>
-        public object GetEdgeFromTag(TagIdType tag)
+        public Autodesk.Catalyst.Components.Body.Objects.Edge GetEdgeFromTag(TagIdType tag)
         {
             return null;
         }
@@ -67,6 +67,12 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         public bool IsQuilt()
         {
             return BodyType == FreewayBodyType.Sheet || BodyType == FreewayBodyType.SheetBody;
+        }
+
+        /// <summary>Whether it is a surface body (an open sheet), not a solid.</summary>
+        public override bool IsSurface()
+        {
+            return IsQuilt();
         }
 
         /// <summary>Whether the kernel holds a body for it (a body being made has none yet).</summary>

@@ -17,5 +17,9 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         /// <summary>A body stripped of its history (a dumb solid).</summary>
         StrippedBody,
         eSketch,
+        /// <summary>A closed solid body.</summary>
+        Solid,
+        /// <summary>A body of the model (a solid or a surface).</summary>
+        Body,
     }
 }

@@ -472,6 +472,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         public new Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.SelectionSet.FreewaySelectionSet SelectionSet
         {
             get { return (Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.SelectionSet.FreewaySelectionSet)base.SelectionSet; }
+            set { base.SelectionSet = value; }
         }
 
         protected override Autodesk.Catalyst.Components.Framework.Objects.SelectionSet CreateSelectionSet()
@@ -560,5 +561,13 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         public void UpdatePhysicalProperty()
         {
         }
+
+        /// <summary>Whether closing the document goes back to the external application that
+        /// invoked the modeller.</summary>
+        public bool IsNeedReturnToExtAppWhenClose { get; set; }
+
+        /// <summary>Where the last component was inserted into this document (the insert command
+        /// offers it again).</summary>
+        public Autodesk.Catalyst.Components.Core.Utility.PathedObject PreviousSelctdInsertComponentPath { get; set; }
     }
 }

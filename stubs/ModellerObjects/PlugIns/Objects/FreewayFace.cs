@@ -5,6 +5,9 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
     public class FreewayFace : Face
     {
+        /// <summary>The name the modeller shows for it.</summary>
+        public string FreewayName { get; set; }
+
         public FreewayFace(IRegisteredTypeActivationContext context)
             : base(context)
         {

@@ -118,6 +118,18 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             return new System.Collections.Generic.Dictionary<string, string>();
         }
 
+        /// <summary>Whether the object is in this folder or a folder under it.</summary>
+        public bool IsInFavorites(IFreewayBrowserObject obj)
+        {
+            foreach (IFreewayBrowserObject item in BrowseableObjects())
+            {
+                FreewayFavorites folder = item as FreewayFavorites;
+                if (item == obj || (folder != null && folder.IsInFavorites(obj)))
+                    return true;
+            }
+            return false;
+        }
+
         /// <summary>Puts an object at the end of the folder.</summary>
         public void Add(IFreewayBrowserObject obj)
         {

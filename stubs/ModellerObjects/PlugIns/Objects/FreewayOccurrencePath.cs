@@ -40,6 +40,54 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             return scenePath;
         }
 
+        /// <summary>The scene path to an edge, body, work feature or component instance of the
+        /// occurrence: the occurrence's scene path with the object at its end (as for a face).</summary>
+        public static PathedObject ConvertEdgeToScenePath(FreewayOccurrencePath path, Autodesk.Catalyst.Components.Body.Objects.Edge edge)
+        {
+            return ConvertObjectToScenePath(path, edge);
+        }
+
+        public static PathedObject ConvertBodyToScenePath(FreewayOccurrencePath path, Autodesk.Catalyst.Components.Body.Objects.Body body)
+        {
+            return ConvertObjectToScenePath(path, body);
+        }
+
+        public static PathedObject ConvertWorkPlaneToScenePath(FreewayOccurrencePath path, FreewayWorkPlane workPlane)
+        {
+            return ConvertObjectToScenePath(path, workPlane);
+        }
+
+        public static PathedObject ConvertWorkAxisToScenePath(FreewayOccurrencePath path, FreewayWorkAxis workAxis)
+        {
+            return ConvertObjectToScenePath(path, workAxis);
+        }
+
+        public static PathedObject ConvertWorkPointToScenePath(FreewayOccurrencePath path, FreewayWorkPoint workPoint)
+        {
+            return ConvertObjectToScenePath(path, workPoint);
+        }
+
+        public static PathedObject ConvertComponentInstanceToScenePath(FreewayOccurrencePath path, ComponentInstance componentInstance)
+        {
+            return ConvertObjectToScenePath(path, componentInstance);
+        }
+
+        private static PathedObject ConvertObjectToScenePath(FreewayOccurrencePath path, object obj)
+        {
+            PathedObject scenePath = ConvertFreewayOccurrenceToComponentScenePath(path);
+            if (obj != null && (scenePath.Length == 0 || scenePath.Object != obj))
+                scenePath.Push(obj);
+            return scenePath;
+        }
+
+        /// <summary>Takes the last object off the path and gives it back.</summary>
+        public new object Pop()
+        {
+            object last = Length == 0 ? null : Object;
+            base.Pop();
+            return last;
+        }
+
         /// <summary>The component instances of the path, root first.</summary>
         public IEnumerable<ComponentInstance> AllInstances()
         {
@@ -100,6 +148,15 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             return true;
         }
     
+        /// <summary>The occurrence path of a pick path; with trim set, the objects picked below the
+        /// last component instance (a face, an edge, a body) are left off.</summary>
+        public FreewayOccurrencePath(PathedObject path, bool trim)
+            : base(path)
+        {
+            while (trim && Length > 0 && !(Object is ComponentInstance))
+                Pop();
+        }
+
         /// <summary>The path holding the one object.</summary>
         public FreewayOccurrencePath(object obj)
             : base(obj)

@@ -42,5 +42,11 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             get { return null; }
         }
+
+        /// <summary>The preview bodies shown (added and removed one by one).</summary>
+        public System.Collections.Generic.List<object> Target
+        {
+            get { return mBodies; }
+        }
     }
 }

@@ -6,7 +6,7 @@ using Autodesk.Catalyst.Components.Display.Common;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
-    public class FreewaySelectionSet : Autodesk.Catalyst.Components.Framework.Objects.SelectionSet
+    public class FreewaySelectionSet : Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.SelectionSet.FreewaySelectionSet
     {
         private readonly Dictionary<PathedObject, PickItem> mPickItems = new Dictionary<PathedObject, PickItem>();
 
@@ -41,6 +41,31 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             pickItem.PointWorld = Autodesk.Catalyst.Components.Core.Math.Point3d.kOrigin;
             pickItem.NormalWorld = Autodesk.Catalyst.Components.Core.Math.Vector3d.kAxisZ;
             return pickItem;
+        }
+
+        /// <summary>The selected path with the same objects as the given one, or null.</summary>
+        public PathedObject GetEquivalentInSelectionSet(PathedObject pathedObject)
+        {
+            foreach (PathedObject selection in this)
+                if (System.Linq.Enumerable.SequenceEqual(selection.ToArray(), pathedObject.ToArray()))
+                    return selection;
+            return null;
+        }
+
+        public FreewaySelectionSet()
+        {
+        }
+
+        /// <summary>A named selection set of the document.</summary>
+        public FreewaySelectionSet(Autodesk.Catalyst.Components.Framework.Objects.Application application, FreewayDocument document, string name)
+        {
+            SelSetName = name;
+        }
+
+        /// <summary>Brings the selected vertices up to date after their bodies moved (the stand-in
+        /// keeps no vertex positions).</summary>
+        public void UpdateVertexSelection()
+        {
         }
     }
 }

@@ -41,5 +41,11 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             return !IsError();
         }
+
+        /// <summary>Forgets the codes added, so the status can be used again.</summary>
+        public void ClearStatus()
+        {
+            mCodes.Clear();
+        }
     }
 }

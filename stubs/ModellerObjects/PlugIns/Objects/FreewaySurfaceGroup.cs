@@ -6,6 +6,9 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
     public class FreewaySurfaceGroup : Autodesk.Catalyst.Components.Interfaces.Cloning.IPasteContainer
     {
+        /// <summary>The name the modeller shows for it.</summary>
+        public string FreewayName { get; set; }
+
         private readonly List<FreewaySurfaceGroup> mGroups = new List<FreewaySurfaceGroup>();
         internal bool mIsDefault;
 
@@ -44,6 +47,9 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         }
     
         private readonly List<FreewayBody> mBodies = new List<FreewayBody>();
+
+        /// <summary>Whether the group is shown.</summary>
+        public bool Visible { get; set; } = true;
 
         /// <summary>The kind of group.</summary>
         public SurfaceGroupType SurfaceGroupType { get; set; }

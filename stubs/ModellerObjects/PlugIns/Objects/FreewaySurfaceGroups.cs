@@ -6,6 +6,9 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
     public class FreewaySurfaceGroups : IEnumerable<FreewaySurfaceGroup>
     {
+        /// <summary>The name the browser shows for the component's surface groups.</summary>
+        public string FreewayDisplayName { get; set; }
+
         private readonly List<FreewaySurfaceGroup> mGroups = new List<FreewaySurfaceGroup>();
         private readonly FreewayComponent mComponent;
 

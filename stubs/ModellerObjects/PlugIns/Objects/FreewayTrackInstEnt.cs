@@ -5,7 +5,7 @@ using Autodesk.Catalyst.Freeway.Components.FITag;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
-    public class FreewayTrackInstEnt
+    public class FreewayTrackInstEnt : Autodesk.Catalyst.Freeway.PlugIns.Interfaces.IConstrainableEntity
     {
         public static FreewayTrackInstEnt CreateSurfaceTracker(TagIdType tag, FreewayDocument document, FreewayOccurrencePath path)
         {
@@ -31,6 +31,47 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         /// <summary>The geometry of the entities the tracker finds that pass the filter (none here: no kernel).</summary>
         public void GetGeometries(object filter, object matchScheme, System.Collections.IList geometries)
         {
+        }
+
+        /// <summary>The occurrence the tracked entity is reached through.</summary>
+        public FreewayOccurrencePath OccurrencePath { get; set; }
+
+        /// <summary>The entity tracked: its tag, while it exists.</summary>
+        public object GetConstrainableEntity()
+        {
+            return GetExistingTagID();
+        }
+
+        public bool IsEntitySame(Autodesk.Catalyst.Freeway.PlugIns.Interfaces.IConstrainableEntity other)
+        {
+            return other == this;
+        }
+
+        /// <summary>A tracked entity moves with its occurrence.</summary>
+        public bool IsFixed()
+        {
+            return false;
+        }
+
+        /// <summary>Whether the tracker follows a face (it was started on one).</summary>
+        public bool TracksSurface { get; set; }
+
+        public bool IsSurfaceType()
+        {
+            return TracksSurface;
+        }
+
+        /// <summary>Whether the tracker follows an edge (it was started on one).</summary>
+        public bool TracksCurve { get; set; }
+
+        public bool IsCurveType()
+        {
+            return TracksCurve;
+        }
+
+        public bool IsPointType()
+        {
+            return false;
         }
     }
 }

@@ -49,5 +49,20 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             FreewayWorkAxis axis = mWorkGeometry as FreewayWorkAxis;
             return plane != null ? plane.Fixed : axis != null && axis.Fixed;
         }
+
+        public bool IsSurfaceType()
+        {
+            return mWorkGeometry is FreewayWorkPlane;
+        }
+
+        public bool IsCurveType()
+        {
+            return mWorkGeometry is FreewayWorkAxis;
+        }
+
+        public bool IsPointType()
+        {
+            return false;
+        }
     }
 }

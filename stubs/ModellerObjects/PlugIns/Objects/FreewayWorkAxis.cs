@@ -6,6 +6,9 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
     public class FreewayWorkAxis : WorkAxis
     {
+        /// <summary>The name the modeller shows for it.</summary>
+        public string FreewayName { get; set; }
+
         public FreewayWorkAxis(FreewayComponent component, Line3d location)
         {
             Component = component;

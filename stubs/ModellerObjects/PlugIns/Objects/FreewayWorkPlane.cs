@@ -6,6 +6,9 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
     public class FreewayWorkPlane : WorkPlane
     {
+        /// <summary>The name the modeller shows for it.</summary>
+        public string FreewayName { get; set; }
+
         public FreewayWorkPlane(FreewayComponent component, BoundedPlane location)
         {
             Component = component;

@@ -6,6 +6,9 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
     public class FreewayWorkPoint : WorkPoint
     {
+        /// <summary>The name the modeller shows for it.</summary>
+        public string FreewayName { get; set; }
+
         public FreewayWorkPoint(FreewayComponent component, Point3d location)
         {
             Component = component;

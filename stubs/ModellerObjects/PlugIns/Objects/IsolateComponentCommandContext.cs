@@ -16,5 +16,11 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         public Document Document { get; private set; }
 
         public PathedObject Target { get; private set; }
+
+        /// <summary>The component instance isolated (the target; the callers use both names).</summary>
+        public PathedObject TargetInstance
+        {
+            get { return Target; }
+        }
     }
 }

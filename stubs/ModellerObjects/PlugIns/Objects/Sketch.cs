@@ -23,6 +23,9 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         // by the solver.
         public static bool UseNewSketchConstraint { get; set; }
 
+        // Application setting: sketch dimensions are kept by the sketch itself.
+        public static bool UseNewSketchDimension { get; set; }
+
         /// <summary>The sketch last made active in a sheet (Freeway3DCreationContext.ActiveSketch), or null.</summary>
         public static Sketch GetActiveSketch()
         {
@@ -170,6 +173,17 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         public void EditSketch()
         {
             IsEditing = true;
+        }
+
+        /// <summary>Opens the sketch for editing.</summary>
+        public void Edit()
+        {
+            IsEditing = true;
+        }
+
+        /// <summary>Re-places the sketch's cameras after its transform changed; there is no display here.</summary>
+        public void RecomputeCameraInfo()
+        {
         }
 
         public void Close()

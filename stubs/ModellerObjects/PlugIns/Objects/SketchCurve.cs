@@ -14,6 +14,12 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         // A curve that has collapsed, e.g. to zero length.
         public bool Degenerate { get; set; }
 
+        /// <summary>A curve with start and end points (not a whole circle or ellipse).</summary>
+        public bool Bounded
+        {
+            get { return mStartPoint != null && mEndPoint != null; }
+        }
+
         private SketchPoint mStartPoint;
         private SketchPoint mEndPoint;
         private bool mInSketch;

@@ -34,9 +34,9 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 
         public DimType DimensionType { get; private set; }
 
-        public SketchGeometry Geom1 { get; private set; }
+        public SketchGeometry Geom1 { get; set; }
 
-        public SketchGeometry Geom2 { get; private set; }
+        public SketchGeometry Geom2 { get; set; }
 
         public double Value { get; set; }
     }

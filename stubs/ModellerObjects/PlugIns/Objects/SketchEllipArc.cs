@@ -33,6 +33,10 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 
         public Vector3d MinorAxis { get; set; }
 
+        public double StartAngle { get; set; }
+
+        public double EndAngle { get; set; }
+
         public EllipArc3d EllipArc3d
         {
             get

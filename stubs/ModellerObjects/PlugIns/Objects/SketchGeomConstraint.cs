@@ -19,6 +19,12 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             sConstraintsByHashCode[GetHashCode()] = this;
         }
 
+        public SketchGeomConstraint(Sketch sketch, SketchGeomConstraintType constraintType, List<SketchGeometry> sketchGeoms, bool ignoreOverConstrainedCheck)
+            : this(sketch, constraintType, sketchGeoms)
+        {
+            IgnoreOverConstrainedCheck = ignoreOverConstrainedCheck;
+        }
+
         /// <summary>The constraint of this hash code, or null.</summary>
         public static SketchGeomConstraint GetConstraintFromHashCode(int hashCode)
         {

@@ -50,5 +50,10 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         eSymmetricSketchGeomConstraintType,
         eEqualSketchGeomConstraintType,
         eMidPointSketchGeomConstraintType,
+        Concentric,
+        Fix,
+        Ground,
+        kTangentCircCicrCon,
+        kCoincidentCst,
     }
 }

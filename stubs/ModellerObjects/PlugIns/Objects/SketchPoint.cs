@@ -50,6 +50,13 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         public Point3d Position
         {
             get { return Point; }
+            set { Point = value; }
+        }
+
+        /// <summary>A point that may be merged with another (not a projected point).</summary>
+        public bool IsShareablePoint
+        {
+            get { return !IsProjected; }
         }
     }
 }

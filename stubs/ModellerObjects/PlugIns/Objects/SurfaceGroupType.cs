@@ -17,5 +17,10 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         ShortEdge,
         /// <summary>The component's default group.</summary>
         Default,
+        UnstitchedSurfaceGroup = kUnstichedGroup,
+        /// <summary>Groups whose bodies are quilted or unstitched surfaces.</summary>
+        CompoundQuilt,
+        SurfaceQuilt,
+        UnstitchedSurfaces,
     }
 }

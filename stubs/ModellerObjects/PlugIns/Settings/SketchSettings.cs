@@ -7,5 +7,8 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Settings
         public const string UniqueId = "FreewaySketchSettings";
 
         public bool SnappingEnabled = true;
+
+        /// <summary>Whether the geometric constraints are shown.</summary>
+        public bool GeomConstraintVisible;
     }
 }

@@ -28,6 +28,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Utils
             DropPositionInvalid,
             Into,
             UnknownLocation,
+            FPP_IN,
         }
     }
 }

@@ -15,5 +15,11 @@ namespace Autodesk.Windows
         public object ExpandedContent { get { return Get<object>("ExpandedContent"); } set { Set("ExpandedContent", value); } }
         public ImageSource ExpandedImage { get { return Get<ImageSource>("ExpandedImage"); } set { Set("ExpandedImage", value); } }
         public Uri ExpandedVideo { get { return Get<Uri>("ExpandedVideo"); } set { Set("ExpandedVideo", value); } }
+        public ImageSource Image { get { return Get<ImageSource>("Image"); } set { Set("Image", value); } }
+        public object CustomContent { get { return Get<object>("CustomContent"); } set { Set("CustomContent", value); } }
+        public bool IsHelpEnabled { get { return Get<bool>("IsHelpEnabled"); } set { Set("IsHelpEnabled", value); } }
+        public Uri HelpSource { get { return Get<Uri>("HelpSource"); } set { Set("HelpSource", value); } }
+        public string HelpTopic { get { return Get<string>("HelpTopic"); } set { Set("HelpTopic", value); } }
+        public string Mouse { get { return Get<string>("Mouse"); } set { Set("Mouse", value); } }
     }
 }

@@ -3,7 +3,7 @@ using Autodesk.Catalyst.Components.Interfaces.Controls.Objects;
 
 namespace Autodesk.Catalyst.Components.Interfaces.Controls.Handlers
 {
-    public interface IRibbonControlButtonHandler
+    public interface IRibbonControlButtonHandler : IControlHandler
     {
         /// <summary>The handler is attached to the control (called when it becomes the control's handler).</summary>
         void Advise(IControl control);

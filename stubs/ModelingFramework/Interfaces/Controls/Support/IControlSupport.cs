@@ -9,5 +9,7 @@ namespace Autodesk.Catalyst.Components.Interfaces.Controls.Support
         ISupportForRibbon SupportForRibbon { get; }
         ISupportForRibbonPage SupportForRibbonPage { get; }
         ISupportForToolTip SupportForToolTip { get; }
+        ISupportForToolboxPanels SupportForToolboxPanels { get; }
+        ISupportForStatusBar SupportForStatusBar { get; }
     }
 }

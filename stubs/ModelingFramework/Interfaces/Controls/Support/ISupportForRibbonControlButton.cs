@@ -5,8 +5,8 @@ namespace Autodesk.Catalyst.Components.Interfaces.Controls.Support
 {
     public interface ISupportForRibbonControlButton : ISupportForControl
     {
-        bool GetPressed(IControl control);
-        void SetPressed(IControl control, bool pressed);
+        bool GetPressed(IRibbonControlButton control);
+        void SetPressed(IRibbonControlButton control, bool pressed);
         void UpdateToolTips(IControl control);
     }
 }

@@ -5,5 +5,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names
     {
         public const string ProfileGlyph = "ProfileGlyph";
         public const string SelectOtherDepression = "SelectOtherDepression";
+        public const string SelectOtherProtrusion = "SelectOtherProtrusion";
+        public const string PushPinGroundedGlyph = "PushPinGroundedGlyph";
     }
 }

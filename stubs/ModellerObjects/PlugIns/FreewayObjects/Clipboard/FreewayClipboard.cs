@@ -44,7 +44,24 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Clipboard
             Surface,
         }
 
-        public ClipboardContentType ContentType { get; set; }
+        private ClipboardContentType? mContentType;
+
+        /// <summary>The kind set, else the kind of the first seed object (a body or a component instance).</summary>
+        public ClipboardContentType ContentType
+        {
+            get
+            {
+                if (mContentType.HasValue || SeedObjects == null || SeedObjects.Count == 0)
+                    return mContentType.GetValueOrDefault();
+                object seed = SeedObjects[0].Object;
+                if (seed is Autodesk.Catalyst.Components.Body.Objects.Body)
+                    return ClipboardContentType.Body;
+                if (seed is Autodesk.Catalyst.Components.Model.Objects.ComponentInstance)
+                    return ClipboardContentType.ComponentInstance;
+                return mContentType.GetValueOrDefault();
+            }
+            set { mContentType = value; }
+        }
 
         public FaceSetContentSourceBodyType FaceSetSourceBodyType { get; set; }
 

@@ -108,5 +108,20 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties
         {
             get { return "FWY_ERROR_DIM_EDIT_FAILED"; }
         }
+
+        public static string FWY_ERROR_SURF_TRIM_NO_BLANK
+        {
+            get { return "FWY_ERROR_SURF_TRIM_NO_BLANK"; }
+        }
+
+        public static string FWY_ERROR_SKETCH_SOLVE_FAILED_GENERIC
+        {
+            get { return "FWY_ERROR_SKETCH_SOLVE_FAILED_GENERIC"; }
+        }
+
+        public static string FWY_ERROR_DWF_UNKNOWN_FAILURE
+        {
+            get { return "FWY_ERROR_DWF_UNKNOWN_FAILURE"; }
+        }
     }
 }

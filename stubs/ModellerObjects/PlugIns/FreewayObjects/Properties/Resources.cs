@@ -30,5 +30,9 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties
         public static string RevolveFeatureName { get { return "RevolveFeatureName"; } }
         public static string ShellFeatureName { get { return "ShellFeatureName"; } }
         public static string SweepFeatureName { get { return "SweepFeatureName"; } }
+        public static string IDS_ASSY_SENSE_TYPE_MATE { get { return "IDS_ASSY_SENSE_TYPE_MATE"; } }
+        public static string IDS_ASSY_SENSE_TYPE_FLUSH { get { return "IDS_ASSY_SENSE_TYPE_FLUSH"; } }
+        public static string IDS_ASSY_CONTRAINST_NAME_TEXT { get { return "IDS_ASSY_CONTRAINST_NAME_TEXT"; } }
+        public static string CUBIC { get { return "CUBIC"; } }
     }
 }

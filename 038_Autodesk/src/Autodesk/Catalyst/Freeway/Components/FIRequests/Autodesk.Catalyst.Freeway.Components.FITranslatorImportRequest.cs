@@ -71,7 +71,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
             // chain runs.
             if (p == false)      // if called from finalizer
             {
-                base.Finalize();
+                // base.Finalize(); (C# runs the base finalizers itself after a finalizer and forbids the call: CS0250)
             }
         }
 

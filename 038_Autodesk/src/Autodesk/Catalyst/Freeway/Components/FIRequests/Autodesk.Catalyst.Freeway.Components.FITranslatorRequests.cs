@@ -140,7 +140,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 
         /// <param name="app">The Catalyst translation application component.</param>
         /// <param name="options">The translator save options for saving the document.</param>
-        public FIDWFExportRequest(Application app, Autodesk.Catalyst.Components.Interfaces.Framework.TranslatorSaveOptions options)
+        public FIDWFExportRequest(Autodesk.Catalyst.Components.Framework.Objects.Application app, Autodesk.Catalyst.Components.Interfaces.Framework.TranslatorSaveOptions options)
             : base((FreewayDocument)options.Document, (FreewayComponent)((ModelSheet3D)((FreewayDocument)options.Document).Sheet3D).Model.ComponentDefinition, options.FileName)
         {
             // The application object is used in Execute to build the exporter.

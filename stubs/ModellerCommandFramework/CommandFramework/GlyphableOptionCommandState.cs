@@ -1,0 +1,98 @@
+// Stand-in for the modeller's command layer: an options state shown as a glyph with a fly-out menu
+// of its options in the view; choosing an option tells the interactor. The glyph is placed in a
+// row of glyphs (its placement index) and may stay hidden until the interactor shows it.
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Catalyst.Components.Core.Math;
+using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.OverlayControls.Glyph;
+using Autodesk.Catalyst.Freeway.UI.Controls.Glyph.Controls;
+
+namespace Autodesk.Catalyst.Freeway.CommandFramework
+{
+    public class GlyphableOptionCommandState : OptionsCommandState, IGlyphable
+    {
+        private readonly List<FreewayOptionGlyphMenuStruct> mGlyphOptions = new List<FreewayOptionGlyphMenuStruct>();
+
+        public GlyphableOptionCommandState(Application application, FreewayCmdInteractor interactor, bool notify)
+            : base(application, interactor, notify)
+        {
+        }
+
+        /// <summary>Where the options sit in the glyph's capsule.</summary>
+        public GlyphPositionEnum GlyphPositionEnum { get; set; }
+
+        public Glyph.GlyphPositionTypeEnum GlyphPositionType { get; set; }
+
+        /// <summary>Whether the glyph stays hidden when the state is activated.</summary>
+        public bool HideAtStart { get; set; }
+
+        /// <summary>The glyph's slot (column, row) and offset in the row of glyphs.</summary>
+        public void SetGlyphPlacementIndex(int u, int v, int offsetU, int offsetV)
+        {
+            PlacementU = u;
+            PlacementV = v;
+        }
+
+        public int PlacementU { get; private set; }
+
+        public int PlacementV { get; private set; }
+
+        /// <summary>Adds a fly-out option (its option text becomes an option of the state).</summary>
+        public void AddCommandStateOption(FreewayOptionGlyphMenuStruct option)
+        {
+            if (option == null)
+                return;
+            mGlyphOptions.Add(option);
+            AddCommandStateOption(option.mUniqueId);
+        }
+
+        /// <summary>Removes every option.</summary>
+        public new void ClearCommandStateOptions()
+        {
+            mGlyphOptions.Clear();
+            base.ClearCommandStateOptions();
+        }
+
+        /// <summary>Whether the option is one of the state's.</summary>
+        public bool Contains(string option)
+        {
+            return Options.Contains(option);
+        }
+
+        /// <summary>Builds the glyph from the options added (this stand-in draws no glyph).</summary>
+        public void CreateGlyph()
+        {
+            GlyphVisible = !HideAtStart;
+        }
+
+        public bool GlyphVisible { get; private set; }
+
+        public Point3d SetGlyph3DPosition { set { GlyphPosition = value; } }
+
+        public Point3d GlyphPosition { get; private set; }
+
+        public void ShowGlyph()
+        {
+            GlyphVisible = true;
+        }
+
+        public void HideGlyph()
+        {
+            GlyphVisible = false;
+        }
+
+        /// <summary>What the state's glyphs are made from: the glyph handle's images.</summary>
+        public GlyphStruct GlyphStruct
+        {
+            get
+            {
+                return mGlyphStruct ?? (mGlyphStruct = new GlyphStruct(UniqueIdentifier,
+                    Autodesk.Catalyst.Freeway.UI.Controls.Glyph.Plugin.Statics.GlyphHdlDefault,
+                    Autodesk.Catalyst.Freeway.UI.Controls.Glyph.Plugin.Statics.GlyphHdlHighlight, null, GlyphPosition));
+            }
+        }
+
+        private GlyphStruct mGlyphStruct;
+    }
+}
