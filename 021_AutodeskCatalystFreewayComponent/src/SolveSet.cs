@@ -76,6 +76,14 @@ namespace Autodesk.Catalyst.Freeway.Components.FIDCM2Solver
         {
             fixed (SolveSet* self = &this) Native.Fix(self, geometries, fixedGeoms);
         }
+        public bool Solve(SolverGeometries geometries, List<SketchGeometry> changed, List<SketchGeometry> overConstrained)
+        {
+            fixed (SolveSet* self = &this) return Native.Solve(self, geometries, changed, overConstrained);
+        }
+        public void UpdateInitialGeometries(SolverGeometries geometries, List<SketchGeometry> changed)
+        {
+            fixed (SolveSet* self = &this) Native.UpdateInitialGeometries(self, geometries, changed);
+        }
 
         private static class Native
         {
@@ -92,6 +100,8 @@ namespace Autodesk.Catalyst.Freeway.Components.FIDCM2Solver
             [DllImport(Module1.NativeModule)] internal static extern void Reset(SolveSet* self, SolverGeometries geometries, List<SketchGeometry> changed);
             [DllImport(Module1.NativeModule)] internal static extern void UpdateSketch(SolveSet* self, SolverGeometries geometries, List<SketchGeometry> changed);
             [DllImport(Module1.NativeModule)] internal static extern void Fix(SolveSet* self, SolverGeometries geometries, List<SketchGeometry> fixedGeoms);
+            [DllImport(Module1.NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool Solve(SolveSet* self, SolverGeometries geometries, List<SketchGeometry> changed, List<SketchGeometry> overConstrained);
+            [DllImport(Module1.NativeModule)] internal static extern void UpdateInitialGeometries(SolveSet* self, SolverGeometries geometries, List<SketchGeometry> changed);
         }
     }
 }

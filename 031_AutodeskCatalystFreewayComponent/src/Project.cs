@@ -5,7 +5,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIDynamicRequests
     using System.Runtime.ExceptionServices;
     using System.Runtime.InteropServices;
 
-    public class FIProEExportRequest : FITranslatorExportRequest
+    public partial class FIProEExportRequest : FITranslatorExportRequest
     {
         public FIProEExportRequest(FreewayDocument gcDocument, FreewayComponent gcComponent, string openFileName) : base(gcDocument, gcComponent, openFileName)
         {
@@ -17,7 +17,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIDynamicRequests
             // translator succeeds; on failure nothing is saved and status is left unchanged here.
             if (base.PopulateFTDataFromFreewayData())
             {
-                base.SaveFTDataToForeignData();
+                SaveFTDataToForeignData();
             }
         }
 

@@ -4,6 +4,7 @@ using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.UI.Common.Model;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.TestCommands
 {

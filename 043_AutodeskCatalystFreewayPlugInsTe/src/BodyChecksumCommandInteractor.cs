@@ -17,6 +17,7 @@ using System;
 using System.Runtime.CompilerServices;
 using Autodesk.Catalyst.Freeway.PlugIns.TestCommands.Properties;
 using Autodesk.Catalyst.Freeway.Components.FIBodyUtil;
+using Autodesk.Catalyst.Components.Framework.Selections;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.TestCommands
 {

@@ -15,7 +15,8 @@ using Autodesk.Catalyst.Freeway.Components.FITag;
 using Autodesk.Catalyst.Freeway.Components.FIModeling;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 
-using Autodesk.Catalyst.Components.Interfaces.Core.Singletons;
+using static Autodesk.Catalyst.Components.Interfaces.Core.Singletons;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 /// <summary>
 /// Interactor that, for a picked face, selects every face the last modeling operation on that
@@ -116,7 +117,7 @@ public class FreewayIncrementalFacetingTestCommandInteractor : Interactor
                 pathedObject.Push(freewayBody.Faces);
                 pathedObject.Push(fce);
                 // The path is normalized for the model before it goes into the selection set.
-                PathedObject pathedObjectToAdd = PathedObjectUtility.EnsurePathForModel(pathedObject);
+                PathedObject pathedObjectToAdd = Autodesk.Catalyst.Components.Interfaces.Core.Singletons.PathedObjectUtility.EnsurePathForModel(pathedObject);
 
                 mActiveDocument.SelectionSet.Add(pathedObjectToAdd);
             }

@@ -13,6 +13,7 @@ using Autodesk.Catalyst.Freeway.UI.Controls.Glyph.Events;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.PlugIns.TestCommands;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.TestCommands
@@ -40,6 +41,14 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.TestCommands
             documentEvents.OnDocumentEventActivated += docEvents_OnDocumentEventActivated;
             documentEvents.OnDocumentEventDeactivated += docEvents_OnDocumentEventDeactivated;
             documentEvents.OnDocumentEventClosed += docEvents_OnDocumentEventClosed;
+        }
+
+        /// <summary>
+        /// The name the memory figures of a start or stop are recorded under: the user's.
+        /// </summary>
+        private static string UserName
+        {
+            get { return Environment.UserName; }
         }
 
         public override String UniqueIdentifier

@@ -17,10 +17,10 @@ using Autodesk.Catalyst.Freeway.Components.FIModeling;
 using Autodesk.Catalyst.Freeway.Components.FIModeling.Selection;
 using Autodesk.Catalyst.Freeway.Components.FIModeling.Selection.Modeling;
 using Autodesk.Catalyst.Freeway.Components.Requests.Selection;
-using Container = Autodesk.Catalyst.Components.Framework.Objects.Container;
+// using Container = Autodesk.Catalyst.Components.Framework.Objects.Container; (unused; no part or stand-in holds the type)
 using Resources = Autodesk.Catalyst.Freeway.PlugIns.TestCommands.Properties.Resources;
-using SelectionCommand = Autodesk.Catalyst.Components.Interfaces.Selection.Commands.Modeling.SelectionCommand;
-using Selection = Autodesk.Catalyst.Components.Framework.Objects.Selection;
+// using SelectionCommand = Autodesk.Catalyst.Components.Interfaces.Selection.Commands.Modeling.SelectionCommand; (unused; no part or stand-in holds the type)
+using Selection = Autodesk.Catalyst.Components.Framework.Selections.Selection;
 using Autodesk.Catalyst.Components.Body.Objects;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Base.Exceptions;

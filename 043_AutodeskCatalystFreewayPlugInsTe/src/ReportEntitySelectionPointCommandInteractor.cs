@@ -14,6 +14,7 @@ using Autodesk.Catalyst.Freeway.Components.Requests;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using System;
 using System.Runtime.CompilerServices;
+using Autodesk.Catalyst.Components.Framework.Selections;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.TestCommands
 {

@@ -15,6 +15,7 @@ using Autodesk.Catalyst.Components.Interfaces.Controls.OLD;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.CommandFramework;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Autodesk.Catalyst.Components.Framework.Selections;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.TestCommands
 {

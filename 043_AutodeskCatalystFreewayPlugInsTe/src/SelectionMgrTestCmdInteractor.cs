@@ -4,7 +4,7 @@ using Autodesk.Catalyst.Freeway.CommandFramework;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 using Autodesk.Catalyst.Freeway.Components.Requests;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
-using Selection = Autodesk.Catalyst.Components.Framework.Objects.Selection;
+using Selection = Autodesk.Catalyst.Components.Framework.Selections.Selection;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.TestCommands
 {

@@ -4,6 +4,7 @@ using Autodesk.Catalyst.Components.Core.Utility;
 using System.Collections.Generic;
 using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Body.Selections;
+using Autodesk.Catalyst.Components.Framework.Selections;
 using Autodesk.Catalyst.Components.Body.Objects;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.Components.FITag;

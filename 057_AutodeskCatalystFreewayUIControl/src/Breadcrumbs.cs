@@ -12,6 +12,7 @@ using Autodesk.Catalyst.Freeway.UI.Controls.StatusBar.Properties;
 using System.Collections.Generic;
 using Autodesk.Catalyst.Components.Interfaces.Names;
 using Autodesk.Catalyst.Components.Framework.Selections;
+using Commands = Autodesk.Catalyst.Components.Interfaces.Names.Commands;
 
 namespace Autodesk.Catalyst.Freeway.UI.Controls.StatusBar
 {

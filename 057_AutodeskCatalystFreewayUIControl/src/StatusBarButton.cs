@@ -80,7 +80,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.StatusBar
             {
                 get
                 {
-                    return mSupport != null && ((ISupportForControl)mSupport).GetVisible(this);
+                    return mSupport != null && mSupport.GetVisible(this);
                 }
                 set
                 {
@@ -100,7 +100,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.StatusBar
                 {
                     if (mSupport != null)
                     {
-                        return ((ISupportForControl)mSupport).GetText(this);
+                        return mSupport.GetText(this);
                     }
                     return string.Empty;
                 }

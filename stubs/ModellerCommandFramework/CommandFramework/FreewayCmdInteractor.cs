@@ -45,12 +45,15 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         /// <summary>The status of the last request executed.</summary>
         public FreewayStatus LastStatus { get; private set; }
 
-        /// <summary>Creates the command states and activates the first.</summary>
-        public virtual void OnBegin()
+        /// <summary>Creates the command states and activates the first (also when the interactor is begun itself).</summary>
+        public override void OnBegin()
         {
             CreateCommandStates();
             if (mCommandStates.Count > 0)
                 mCommandStates[0].ActivateCommandState();
+            for (int i = 1; i < mCommandStates.Count; i++)
+                if (mCommandStates[i].ActiveWithOthers)
+                    mCommandStates[i].ActivateCommandState();
             OnPostCommandStatesActivation();
         }
 
@@ -255,6 +258,36 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
 
         public bool IgnoredForRepeat { get; private set; }
 
+        /// <summary>Commits the current step (its request runs for real) and stays in the command.</summary>
+        protected void CommitStep()
+        {
+            Apply();
+        }
+
+        /// <summary>An interactor that ends by itself when another starts (not pushed under it).</summary>
+        public virtual bool IsTransient()
+        {
+            return false;
+        }
+
+        /// <summary>Shift pressed while the command runs; whether it was handled (the base handles nothing).</summary>
+        protected virtual bool OnShiftKeyDown()
+        {
+            return false;
+        }
+
+        /// <summary>Ctrl pressed while the command runs; whether it was handled (the base handles nothing).</summary>
+        protected virtual bool OnCtrlKeyDown()
+        {
+            return false;
+        }
+
+        /// <summary>Esc pressed while the command runs: the base cancels and ends the command.</summary>
+        protected virtual void OnEscKeyDown()
+        {
+            CancelAndEndCommand();
+        }
+
         /// <summary>Whether another interaction runs on top of this one.</summary>
         public bool IsSuspended { get; private set; }
 
@@ -266,6 +299,14 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         public override void OnResume()
         {
             IsSuspended = false;
+        }
+
+        /// <summary>Starts the state over: its selections are dropped.</summary>
+        protected void Reset(FreewayCommandState state)
+        {
+            SelectionCommandState selection = state as SelectionCommandState;
+            if (selection != null && selection.GetSelectionSet() != null)
+                selection.GetSelectionSet().Clear();
         }
     }
 }

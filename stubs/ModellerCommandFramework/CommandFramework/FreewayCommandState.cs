@@ -38,6 +38,12 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         /// <summary>The ribbon group the state's control is put in.</summary>
         public string ControlRibbonGroupName { get; set; }
 
+        /// <summary>Whether the state is active beside the others from the start (a dialog the command shows).</summary>
+        public virtual bool ActiveWithOthers
+        {
+            get { return false; }
+        }
+
         public virtual void ActivateCommandState()
         {
             IsActive = true;

@@ -1,5 +1,8 @@
 // Stand-in for the modeller's command layer: a command interactor whose states show in the
 // heads-up display; the HUD controller holds the menus it shows.
+using System.Collections.Generic;
+using Autodesk.Catalyst.Components.Core.Math;
+using Autodesk.Catalyst.Components.Display.Common;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Freeway.CommandFramework.HUDControls;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
@@ -10,6 +13,12 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
     {
         private readonly HUDController mHUDController;
 
+        /// <summary>The next free slot (columns U, rows V) for a state's glyph around the HUD, and the first slot's offset in pixels.</summary>
+        protected int mGlyphPlacementIndexU;
+        protected int mGlyphPlacementIndexV;
+        protected int mGlyphInitOffsetU;
+        protected int mGlyphInitOffsetV;
+
         protected FreewayHUDCmdInteractor(Application application, FreewayDocument document, Command command)
             : base(application, document, command)
         {
@@ -19,6 +28,15 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         public HUDController HUDController
         {
             get { return mHUDController; }
+        }
+
+        /// <summary>The entities under the point of the model (a pick through the view at the
+        /// point), at most numHits; hitSelf tells whether the running command's own preview was hit.
+        /// The view keeps no pick buffer here, so nothing is hit.</summary>
+        protected List<PickItem> SelectEntitiesByPoint(Point3d point, int numHits, ref bool hitSelf)
+        {
+            hitSelf = false;
+            return new List<PickItem>();
         }
     }
 }

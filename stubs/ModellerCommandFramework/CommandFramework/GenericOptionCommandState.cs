@@ -1,5 +1,6 @@
 // Stand-in for the modeller's command layer: a choice among named options whose ribbon, glyph and
-// modifier presentation the three behaviour types name. Choosing an option tells the interactor.
+// modifier presentation the three behaviour types name. Choosing an option tells the interactor
+// once the state is one of the interactor's.
 using System.Collections.Generic;
 using Autodesk.Catalyst.Components.Framework.Objects;
 
@@ -29,7 +30,8 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
                 if (mActiveOption == value)
                     return;
                 mActiveOption = value;
-                Fire(new GenericOptionCommandStateEventArgs(value));
+                if (Interactor.CommandStates.Contains(this))
+                    Fire(new GenericOptionCommandStateEventArgs(value));
             }
         }
 

@@ -70,6 +70,11 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
 
         public Point3d SetGlyph3DPosition { set { GlyphPosition = value; } }
 
+        /// <summary>Places the glyph at a window point (pixels); the window point it sits at.</summary>
+        public System.Drawing.Point SetGlyph2DPosition { set { Glyph2DPosition = value; } }
+
+        public System.Drawing.Point Glyph2DPosition { get; private set; }
+
         public Point3d GlyphPosition { get; private set; }
 
         public void ShowGlyph()

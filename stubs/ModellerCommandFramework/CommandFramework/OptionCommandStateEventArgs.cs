@@ -9,6 +9,10 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             Enum_Selection,
             RefreshOptions,
             RibbonButtonClicked,
+            /// <summary>An option is about to be chosen (sent when the state asks for it).</summary>
+            E_PRE_OPTION,
+            /// <summary>The spelling of an option chosen in the framework version part 085 was built against.</summary>
+            E_POST_OPTION = Enum_Selection,
         }
 
         public OptionCommandStateEventArgs(ContextArgs context)

@@ -33,10 +33,15 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             {
                 if (!mOptions.Contains(value))
                     return;
+                if (FirePreOptionChange)
+                    Fire(new OptionCommandStateEventArgs(OptionCommandStateEventArgs.ContextArgs.E_PRE_OPTION));
                 mSelectedOption = value;
                 Fire(new OptionCommandStateEventArgs(OptionCommandStateEventArgs.ContextArgs.Enum_Selection));
             }
         }
+
+        /// <summary>Whether the interactor is also told before an option is chosen.</summary>
+        public bool FirePreOptionChange { get; set; }
 
         /// <summary>Removes every option and the choice.</summary>
         public void ClearCommandStateOptions()

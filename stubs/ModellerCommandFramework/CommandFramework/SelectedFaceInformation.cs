@@ -10,7 +10,16 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             : base(pathedObject)
         {
             mFaceId = faceId;
+            mFace = pathedObject == null ? null : pathedObject.Object as Autodesk.Catalyst.Components.Body.Objects.Face;
+            mComponent = pathedObject == null ? null : new Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayOccurrencePath(pathedObject).LeafFreewayComponent;
+            if (mComponent == null && mFace != null && mFace.Body != null)
+                mComponent = mFace.Body.Owner as Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayComponent;
         }
+
+        /// <summary>The picked face, and the component whose body it is on.</summary>
+        public Autodesk.Catalyst.Components.Body.Objects.Face mFace;
+
+        public Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayComponent mComponent;
 
         public TagIdType mFaceId;
 

@@ -264,6 +264,16 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             Notify(SelectionCommandStateEventArgs.SelectionStateContext.SELECT_ENTER_PRESSED, null);
         }
 
+        /// <summary>The document's selection was changed by a pick in the model window: the state reports
+        /// it as a model event (no selection when it was emptied).</summary>
+        public void ModelSelectionChanged()
+        {
+            Document document = Application.ActiveDocument;
+            Notify(document == null || document.SelectionSet.Count == 0
+                ? SelectionCommandStateEventArgs.SelectionStateContext.NoSelection
+                : SelectionCommandStateEventArgs.SelectionStateContext.ModelEvent, null);
+        }
+
         private void Notify(SelectionCommandStateEventArgs.SelectionStateContext context, PathedObject last)
         {
             SelectionCommandStateEventArgs args = new SelectionCommandStateEventArgs();

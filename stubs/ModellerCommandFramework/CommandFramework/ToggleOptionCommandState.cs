@@ -1,5 +1,5 @@
 // Stand-in for the modeller's command layer: an on/off option (a check box or toggle glyph);
-// switching it tells the interactor.
+// switching it tells the interactor once the state is one of the interactor's.
 using Autodesk.Catalyst.Components.Framework.Objects;
 
 namespace Autodesk.Catalyst.Freeway.CommandFramework
@@ -22,7 +22,8 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
                 if (mChecked == value)
                     return;
                 mChecked = value;
-                Fire(new ToggleOptionCommandStateEventArgs(value));
+                if (Interactor.CommandStates.Contains(this))
+                    Fire(new ToggleOptionCommandStateEventArgs(value));
             }
         }
     }

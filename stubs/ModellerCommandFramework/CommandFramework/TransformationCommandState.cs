@@ -35,6 +35,15 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         /// <summary>Whether the triad shows tool tips.</summary>
         public bool ShowToolTips { get; set; } = true;
 
+        /// <summary>The parts of the triad the user may drag.</summary>
+        public Autodesk.Catalyst.Freeway.CommandFramework.Modifiers.FreewayTriadModifier.ModifierComponentType ModifiableTransformationComponents { get; set; }
+
+        /// <summary>Starts the movement again from where the objects are now (no movement so far).</summary>
+        public void ReInitStateToCurrentLocation()
+        {
+            RelativeMovementTransformation = Autodesk.Catalyst.Components.Core.Math.Matrix3d.Identity;
+        }
+
         /// <summary>Whether the state puts a control on the ribbon.</summary>
         public bool mCreateRibbonUIRepresentation = true;
     }

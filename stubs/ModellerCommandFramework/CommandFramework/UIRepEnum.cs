@@ -6,5 +6,6 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         Ribbon,
         kShowDropdown,
         kShowRadioButtons,
+        PNT,
     }
 }

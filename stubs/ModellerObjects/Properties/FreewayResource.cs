@@ -1489,5 +1489,10 @@ namespace Autodesk.Catalyst.Freeway.Properties
         public static Bitmap IconSnapping { get { return new Bitmap(16, 16); } }
         public static Bitmap IconSelectorButton { get { return new Bitmap(16, 16); } }
         public static Icon IconViewGrid { get { return BlankIcon(32); } }
+        public static Bitmap Constrain_Coplanar { get { return new Bitmap(16, 16); } }
+        public static Bitmap Constrain_Concentric { get { return new Bitmap(16, 16); } }
+        public static Bitmap Constrain_Parallel { get { return new Bitmap(16, 16); } }
+        public static Bitmap NonAnchoredGlyphDefault { get { return new Bitmap(16, 16); } }
+        public static Bitmap NonAnchoredGlyphHighlight { get { return new Bitmap(16, 16); } }
     }
 }

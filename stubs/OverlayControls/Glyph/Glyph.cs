@@ -302,6 +302,8 @@ namespace Autodesk.Catalyst.Components.OverlayControls.Glyph
         public enum GlyphPositionTypeEnum
         {
             Middle,
+            /// <summary>At a fixed point of the window.</summary>
+            E_GLYPH_POSITION_AT_2DPOINT_FIXED,
         }
     }
 }

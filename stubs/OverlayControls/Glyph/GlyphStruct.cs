@@ -61,5 +61,11 @@ namespace Autodesk.Catalyst.Components.OverlayControls.Glyph
         {
             AddMenuItem(item, -1);
         }
+
+        /// <summary>The glyph's id (the callers use both names).</summary>
+        public string UniqueIdentifier
+        {
+            get { return ID; }
+        }
     }
 }

@@ -48,6 +48,13 @@ namespace Autodesk.Catalyst.Components.Core.Math
             }
         }
 
+        /// <summary>The point at the parameters (u, v) along the plane's directions, and the plane's normal there.</summary>
+        public Point3d evalPoint(Point2d param, ref Vector3d normalAtPoint)
+        {
+            normalAtPoint = normal;
+            return pointOnPlane + directionU * param.x + directionV * param.y;
+        }
+
         public bool isOn(Point3d point)
         {
             return System.Math.Abs(signedDistanceTo(point)) <= Tol.defaultTol.equalPoint * normal.length();

@@ -7,8 +7,29 @@ using Autodesk.Catalyst.Components.Interfaces.Storage;
 
 namespace Autodesk.Catalyst.Components.Core.Utility
 {
-    public static class PathedObjectUtility
+    public class PathedObjectUtility
     {
+        /// <summary>The utility of the application's model and scene.</summary>
+        public PathedObjectUtility(Autodesk.Catalyst.Components.Framework.Objects.Application application)
+        {
+        }
+
+        /// <summary>The path with each display node replaced by the model object it shows (model objects stay).</summary>
+        public PathedObject EnsurePathForModel(PathedObject pathedObject)
+        {
+            if (pathedObject == null)
+            {
+                return null;
+            }
+            List<object> path = new List<object>();
+            foreach (object element in pathedObject.ToArray())
+            {
+                IStorageObjectDescendant descendant = element as IStorageObjectDescendant;
+                path.Add(descendant != null && descendant.Ancestor != null ? descendant.Ancestor : element);
+            }
+            return new PathedObject(path);
+        }
+
         /// <summary>
         /// The path with each model object replaced by its display node; null when an object of the path
         /// has none.

@@ -15,12 +15,20 @@ namespace Autodesk.Catalyst.Components.Framework.Events
         public event ApplicationEventProcessCommandLineContextHandler OnApplicationEventProcessCommandLine;
         public event ApplicationEventSettingChangedHandler OnApplicationEventSettingsChanged;
         public event Action<Autodesk.Catalyst.Components.Framework.Objects.BrowserClipboardQueryContext> OnClipboardPastePermitted;
+        public event ApplicationEventClipboardQueryContextHandler OnApplicationEventPastePermitted;
+        public event ApplicationEventClipboardQueryContextHandler OnApplicationEventCopyPermitted;
+        public event ApplicationEventClipboardQueryContextHandler OnApplicationEventCutPermitted;
+        public event ApplicationEventClipboardPasteContextHandler OnApplicationEventClipboardPaste;
+        public event ApplicationEventClipboardCopyContextHandler OnApplicationEventClipboardCopy;
+        public event ApplicationEventClipboardCutContextHandler OnApplicationEventClipboardCut;
 
         /// <summary>Asks the listeners whether the clipboard may be pasted (a listener sets IsPermitted).</summary>
         public void FireClipboardPastePermitted(Autodesk.Catalyst.Components.Framework.Objects.BrowserClipboardQueryContext context)
         {
             if (OnClipboardPastePermitted != null)
                 OnClipboardPastePermitted(context);
+            if (OnApplicationEventPastePermitted != null)
+                OnApplicationEventPastePermitted(context);
         }
 
         /// <summary>The application has started: its plug-ins, menus and command line are in place.</summary>

@@ -12,18 +12,23 @@ namespace Autodesk.Catalyst.Components.Framework.Events
             Timing = timing;
         }
 
-        /// <summary>An event fired at once about a document (the stand-in keeps only the application).</summary>
+        /// <summary>An event fired at once about a document.</summary>
         public EventContext(Application application, Document document)
             : this(application, EventContextTiming.Immediate)
         {
+            Document = document;
         }
 
-        /// <summary>An event fired at once by a sender about a document (the stand-in keeps only the application).</summary>
+        /// <summary>An event fired at once by a sender about a document.</summary>
         public EventContext(Application application, object sender, Document document)
             : this(application, EventContextTiming.Immediate)
         {
             Sender = sender;
+            Document = document;
         }
+
+        /// <summary>The document the event is about, where the firer gives it.</summary>
+        public Document Document { get; private set; }
 
         /// <summary>What fired the event, where the firer gives it.</summary>
         public object Sender { get; private set; }

@@ -5,22 +5,29 @@ using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Interfaces.Framework.Events;
 namespace Autodesk.Catalyst.Components.Framework.Objects
 {
-    public class BrowserClipboardQueryContext : EventContext
+    // A clipboard query of the application (Document, IsPermitted are its).
+    public class BrowserClipboardQueryContext : ApplicationEventClipboardQueryContext
     {
         public BrowserClipboardQueryContext(Application application, Document document, string commandId, PathedObject target)
-            : base(application, EventContextTiming.Immediate)
+            : base(application, document)
         {
-            Document = document;
             CommandId = commandId;
             Target = target;
         }
 
-        public Document Document { get; private set; }
-
         public string CommandId { get; private set; }
+
+        public string CommandID
+        {
+            get { return CommandId; }
+        }
 
         public PathedObject Target { get; private set; }
 
-        public bool IsPermitted { get; set; }
+        /// <summary>The browser object the query is about (the target).</summary>
+        public PathedObject ContextBrowserObject
+        {
+            get { return Target; }
+        }
     }
 }

@@ -18,5 +18,8 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
     
         /// <summary>Whether the objects held were cut rather than copied.</summary>
         public bool IsCut { get; set; }
+
+        /// <summary>The document the objects held come from.</summary>
+        public Document SourceDocument { get; set; }
     }
 }

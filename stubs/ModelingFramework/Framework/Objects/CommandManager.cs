@@ -10,6 +10,9 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             get { return mCommands; }
         }
 
+        /// <summary>Raised when the ribbon's menu items go back to their default choice.</summary>
+        public event System.EventHandler OnResetRibbonMenuItemSelection;
+
         /// <summary>Asks the user interface to show the commands' current state; the stand-in
         /// shows no commands, so there is nothing to refresh.</summary>
         public void UpdateUI()

@@ -10,6 +10,11 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework
         Save = 8,
         Import = 16,
         Export = 32,
+        /// <summary>Spellings 046 uses (declared before the others' spellings, which the listing shows).</summary>
+        CanOpen = Open,
+        CanSave = Save,
+        CanImportToDocument = Import,
+        CanExport = Export,
         /// <summary>A translator of a file format that does each of the four.</summary>
         FileToFile_Default = Open | Save | Import | Export,
         /// <summary>Spellings other translators use for the same capabilities (076, 108).</summary>
@@ -19,10 +24,5 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework
         /// <summary>Spellings 060 uses: writes files of its format; exports documents.</summary>
         dwgWriteCapability = Save,
         exportCapability = Export,
-        /// <summary>Spellings 046 uses.</summary>
-        CanOpen = Open,
-        CanSave = Save,
-        CanImportToDocument = Import,
-        CanExport = Export,
     }
 }

@@ -22,6 +22,15 @@ namespace Autodesk.Catalyst.Components.Model.Objects
         public void Fit()
         {
         }
+
+        /// <summary>Starts a change the camera moves to smoothly (until EndTransition); the stand-in's views draw nothing, so it moves at once.</summary>
+        public void BeginTransition()
+        {
+        }
+
+        public void EndTransition()
+        {
+        }
     
         public Autodesk.Catalyst.Components.Core.Math.Point3d Position
         {

@@ -24,5 +24,8 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework.Modifiers
 
         /// <summary>Whether the components dragged are hidden while the triad is dragged.</summary>
         public bool m_bHideComponentsWhileDragging = true;
+
+        /// <summary>Whether the triad may be turned to a new orientation.</summary>
+        public bool m_bAllowReorientation;
     }
 }

@@ -12,6 +12,10 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework.Modifiers
             AxisX = 1,
             // the triad's handles the command shows (the move along its x axis)
             MoveX = 2,
+            TranslateAll = 0x10,
+            TranslateConstruction = 0x20,
+            AnyComponent = 0xFFFF,
+            ALL = 0xFFFF,
         }
     }
 }

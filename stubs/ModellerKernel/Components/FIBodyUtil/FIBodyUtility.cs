@@ -58,6 +58,12 @@ namespace Autodesk.Catalyst.Freeway.Components.FIBodyUtil
             return new List<TagIdType>();
         }
 
+        /// <summary>Whether the tagged face is a fillet (blend) face; false for a face the kernel does not hold.</summary>
+        public static bool IsFilletFace(TagIdType faceTag)
+        {
+            return false;
+        }
+
         /// <summary>The tag of the body the tagged face lies on, or null.</summary>
         public static TagIdType GetBodyFromFace(TagIdType faceTag)
         {
@@ -344,7 +350,16 @@ namespace Autodesk.Catalyst.Freeway.Components.FIBodyUtil
         /// Adds the tags of the faces of the protrusion (direction 1) or depression (-1) the tagged face
         /// belongs to (none: the kernel holds no bodies).
         /// </summary>
-        public static void GetExtrusionForFace(TagIdType faceTag, ref List<TagIdType> faceTags, int direction, bool includeSelf)
+        public static bool GetExtrusionForFace(TagIdType faceTag, ref List<TagIdType> faceTags, int direction, bool includeSelf)
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// Adds, per inner loop of the tagged face, the tags of the faces of the protrusion (direction 1) or
+        /// depression (-1) the loop bounds (none: the kernel holds no bodies).
+        /// </summary>
+        public static void GetExtrusionForFaceUsingInternalLoop(TagIdType faceTag, ref List<List<TagIdType>> extrusions, int direction)
         {
         }
 

@@ -18,6 +18,36 @@ namespace Autodesk.Catalyst.Freeway.Components.FIUtility
             Document = document;
             mFaceIds = new List<TagIdType>(faceIds);
             BodyTag = bodyTag;
+            mIsCopy = isCopy;
+        }
+
+        private readonly bool mIsCopy;
+
+        /// <summary>Whether the faces were copied (not cut).</summary>
+        public bool IsCopy()
+        {
+            return mIsCopy;
+        }
+
+        public Plane GetSrcPlane()
+        {
+            return SrcPlane;
+        }
+
+        /// <summary>The features on the cached faces.</summary>
+        public List<object> GetRelativeFeatures()
+        {
+            return mSelectedFeatures;
+        }
+
+        /// <summary>A copy of the cache for the document (its faces, plane, features and cut state).</summary>
+        public FIFaceSetCache Clone(FreewayDocument document)
+        {
+            FIFaceSetCache clone = new FIFaceSetCache(document, mFaceIds, BodyTag, mIsCopy);
+            clone.SrcPlane = SrcPlane;
+            clone.IsCut = IsCut;
+            clone.mSelectedFeatures = new List<object>(mSelectedFeatures);
+            return clone;
         }
 
         public static FIFaceSetCache MakeCachedFaceSet(FreewayDocument document, List<TagIdType> faceIds, TagIdType bodyTag, bool isCopy)

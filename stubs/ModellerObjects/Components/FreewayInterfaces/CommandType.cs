@@ -11,8 +11,11 @@ namespace Autodesk.Catalyst.Freeway.Components.FreewayInterfaces
         Modify,
         View,
         ContextMenu,
+        eAction,
+        WithSelection,
         COMMAND_TYPE_DIRECT,
         SelectionCommand,
+        e_PropertyToolCommand,
         Container,
         Document,
         Edit,
@@ -23,5 +26,6 @@ namespace Autodesk.Catalyst.Freeway.Components.FreewayInterfaces
         mAssemblyCmd,
         AssembleComponentCommand,
         RenameObjectCommand,
+        Pencil,
     }
 }

@@ -52,6 +52,16 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         /// <summary>The body being edited, or null.</summary>
         public FreewayBody ActiveBody { get; set; }
 
+        /// <summary>The instance the active occurrence ends in (the model's root instance unless one is set).</summary>
+        public ComponentInstance ActiveComponentInstance
+        {
+            get
+            {
+                FreewayOccurrencePath path = ActiveOccurrencePath;
+                return path == null ? null : path.LeafComponentInstance as ComponentInstance;
+            }
+        }
+
         /// <summary>A context with no sheet (no sketch or component is active in it).</summary>
         public Freeway3DCreationContext()
         {

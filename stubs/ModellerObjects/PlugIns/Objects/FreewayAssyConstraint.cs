@@ -34,6 +34,9 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 
         public FreewayComponent ParentComponent { get; set; }
 
+        /// <summary>Pasted instances that stand for the originals while the selection paths are worked out (original, copy).</summary>
+        public System.Collections.Generic.Dictionary<Autodesk.Catalyst.Components.Model.Objects.ComponentInstance, Autodesk.Catalyst.Components.Model.Objects.ComponentInstance> ReorderedPairs { get; set; }
+
         /// <summary>Whether the constraint is shown (in the model and the browser).</summary>
         public bool FreewayObjectVisible { get; set; } = true;
 

@@ -19,7 +19,13 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         eSketch,
         /// <summary>A closed solid body.</summary>
         Solid,
+        /// <summary>A body brought in from another program's file (its faces have no features).</summary>
+        FreewayBodyType_External,
         /// <summary>A body of the model (a solid or a surface).</summary>
         Body,
+        SketchProfileBody,
+        ProfileBody,
+        /// <summary>An ordinary body of the model.</summary>
+        Regular,
     }
 }

@@ -48,6 +48,21 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             get { return mMeshBodies; }
         }
 
+        /// <summary>The component's solid body (it holds at most one), or null.</summary>
+        public FreewayBody SolidBody
+        {
+            get
+            {
+                foreach (Body body in Bodies)
+                {
+                    FreewayBody freewayBody = body as FreewayBody;
+                    if (freewayBody != null && !freewayBody.IsSurface())
+                        return freewayBody;
+                }
+                return null;
+            }
+        }
+
         public Sketches Sketches
         {
             get { return mSketches; }

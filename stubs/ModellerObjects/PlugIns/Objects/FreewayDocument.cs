@@ -62,6 +62,12 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             ErrorGlyphStatus = status;
         }
 
+        /// <summary>Takes the error glyph of the last failed request away.</summary>
+        public void FlushErrorGlyph()
+        {
+            ErrorGlyphStatus = null;
+        }
+
         public bool Translating { get; private set; }
 
         public bool Updating
@@ -477,7 +483,22 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 
         protected override Autodesk.Catalyst.Components.Framework.Objects.SelectionSet CreateSelectionSet()
         {
-            return new Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.SelectionSet.FreewaySelectionSet();
+            return new Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewaySelectionSet();
+        }
+
+        /// <summary>The face or edge of the root component's bodies that has the tag, or null.</summary>
+        public Autodesk.Catalyst.Components.Body.Objects.Entity GetEntityFromTag(Autodesk.Catalyst.Freeway.Components.FITag.TagIdType tag)
+        {
+            if (RootComponent == null)
+                return null;
+            foreach (object item in RootComponent.Bodies)
+            {
+                FreewayBody body = item as FreewayBody;
+                Autodesk.Catalyst.Components.Body.Objects.Entity entity = body == null ? null : (Autodesk.Catalyst.Components.Body.Objects.Entity)body.GetFaceFromTag(tag) ?? body.GetEdgeFromTag(tag);
+                if (entity != null)
+                    return entity;
+            }
+            return null;
         }
 
         // The document as the browser's top node: its name is the document's display name.

@@ -61,6 +61,14 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             return relationship;
         }
 
+        public FreewayParallelRelationship AddParallel(System.Collections.Generic.List<Autodesk.Catalyst.Freeway.Components.FITag.TagIdType> faces)
+        {
+            FreewayParallelRelationship relationship = new FreewayParallelRelationship();
+            relationship.Entities.AddRange(faces);
+            Add(relationship);
+            return relationship;
+        }
+
         public FreewayConcentricRelationship AddConcentric(System.Collections.Generic.List<Autodesk.Catalyst.Freeway.Components.FITag.TagIdType> faces)
         {
             FreewayConcentricRelationship relationship = new FreewayConcentricRelationship();

@@ -19,6 +19,11 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
         }
 
+        public FreewayTrackWorkGeometry(FreewayWorkPoint workPoint, FreewayOccurrencePath path)
+            : this((object)workPoint, path)
+        {
+        }
+
         private FreewayTrackWorkGeometry(object workGeometry, FreewayOccurrencePath path)
         {
             mWorkGeometry = workGeometry;
@@ -62,7 +67,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 
         public bool IsPointType()
         {
-            return false;
+            return mWorkGeometry is FreewayWorkPoint;
         }
     }
 }

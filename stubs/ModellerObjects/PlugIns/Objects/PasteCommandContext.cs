@@ -24,6 +24,12 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 
         public string CommandId { get; private set; }
 
+        /// <summary>The command the paste was asked for by (the command id).</summary>
+        public string InvokedCommandId
+        {
+            get { return CommandId; }
+        }
+
         public BrowserUtil.DropPointPosition DropPosition { get; private set; }
 
         public PathedObject TargetInstance { get; private set; }

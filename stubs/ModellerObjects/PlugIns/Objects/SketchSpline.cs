@@ -43,6 +43,9 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 
         public NurbCurve3d NurbCurve3d { get; set; }
 
+        /// <summary>Whether a drag moves the spline as a whole (its shape kept).</summary>
+        public bool IsRigidForDrag { get; set; }
+
         public bool Closed { get; private set; }
 
         public TagIdType EntityId { get; private set; }

@@ -29,6 +29,11 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Utils
             Into,
             UnknownLocation,
             FPP_IN,
+            CurrentSelection,
+            OnTo,
+            Onto,
+            ON,
+            UNKNOWN,
         }
     }
 }

@@ -37,6 +37,38 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Utils
         public double TagValue2 { get; private set; }
         public UnitType TagValueUnitType2 { get; private set; }
 
+        public FreewayTagSearchCriteria()
+        {
+        }
+
+        /// <summary>A copy of the criteria (kept with the search folder, to search again on refresh).</summary>
+        public FreewayTagSearchCriteria(FreewayTagSearchCriteria other)
+        {
+            TagName = other.TagName;
+            TagValue = other.TagValue;
+            TagName1 = other.TagName1;
+            TagName2 = other.TagName2;
+            TagValueStr1 = other.TagValueStr1;
+            TagValueStr2 = other.TagValueStr2;
+            bValidCheck1 = other.bValidCheck1;
+            bValidCheck2 = other.bValidCheck2;
+            ComparisonOperator1 = other.ComparisonOperator1;
+            ComparisonOperator2 = other.ComparisonOperator2;
+            LogicalOperator = other.LogicalOperator;
+            SetTagValue1(other.TagValue1, other.TagValueUnitType1);
+            SetTagValue2(other.TagValue2, other.TagValueUnitType2);
+            FavoriteFolderName = other.FavoriteFolderName;
+        }
+
+        /// <summary>The name the folder of the results gets.</summary>
+        public string FavoriteFolderName { get; set; }
+
+        /// <summary>Whether there is something to search for: a tag name, or a first or second tag condition.</summary>
+        public bool IsValidSearchCriteria()
+        {
+            return !string.IsNullOrEmpty(TagName) || !string.IsNullOrEmpty(TagName1) || !string.IsNullOrEmpty(TagName2);
+        }
+
         public void SetTagValue1(double value, UnitType unitType)
         {
             TagValue1 = value;

@@ -14,6 +14,7 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework.Events
         END = After,
         PostTimed = After,
         AfterFiring = After,
+        eAfter = After,
         /// <summary>After the document was written to its file.</summary>
         Saved,
     }

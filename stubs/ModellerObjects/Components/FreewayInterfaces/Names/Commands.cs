@@ -224,5 +224,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names
         public const string ToggleSnappingCommand = "ToggleSnappingCommand";
         public const string ToggleSnapping = "ToggleSnapping";
         public const string DocumentSelector = "DocumentSelector";
+        public const string BodyConstraintCommand = "BodyConstraintCommand";
+        public const string DragComponentsCommand = "DragComponentsCommand";
     }
 }

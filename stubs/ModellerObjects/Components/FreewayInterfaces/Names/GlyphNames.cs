@@ -7,5 +7,6 @@ namespace Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names
         public const string SelectOtherDepression = "SelectOtherDepression";
         public const string SelectOtherProtrusion = "SelectOtherProtrusion";
         public const string PushPinGroundedGlyph = "PushPinGroundedGlyph";
+        public const string NonAnchoredGlyph = "NonAnchoredGlyph";
     }
 }

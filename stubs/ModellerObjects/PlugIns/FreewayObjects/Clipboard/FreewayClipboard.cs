@@ -11,7 +11,11 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Clipboard
         }
 
         /// <summary>The document the objects are copied from.</summary>
-        public Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayDocument SourceDocument { get; set; }
+        public new Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayDocument SourceDocument
+        {
+            get { return base.SourceDocument as Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayDocument; }
+            set { base.SourceDocument = value; }
+        }
 
         /// <summary>The paths of the objects copied.</summary>
         public System.Collections.Generic.List<Autodesk.Catalyst.Components.Core.Utility.PathedObject> SeedObjects { get; set; }
@@ -35,6 +39,13 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Clipboard
             kDetails,
             Body,
             ComponentInstance,
+            Sketch,
+            SketchGeometryClipboard,
+            Mesh,
+            CopyComponent,
+            COMPONENT_INSTANCE,
+            FaceSetCache,
+            FaceSet,
         }
 
         /// <summary>The kind of body copied faces came from.</summary>
@@ -73,5 +84,47 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Clipboard
 
         /// <summary>The objects were cut to be dragged elsewhere.</summary>
         public bool CutForDrag { get; set; }
+
+        /// <summary>Whether the clipboard holds objects of the kind.</summary>
+        public bool HasContent(ClipboardContentType type)
+        {
+            return SeedObjects != null && SeedObjects.Count > 0 && ContentType == type;
+        }
+
+        /// <summary>How many of the objects held are solid bodies.</summary>
+        public int GetSeedSolidBodyCount()
+        {
+            int count = 0;
+            if (SeedObjects != null)
+            {
+                foreach (Autodesk.Catalyst.Components.Core.Utility.PathedObject seed in SeedObjects)
+                {
+                    Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayBody body = seed.Object as Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayBody;
+                    if (body != null && !body.IsSurface())
+                        count++;
+                }
+            }
+            return count;
+        }
+
+        public bool HasSolidBody
+        {
+            get { return GetSeedSolidBodyCount() > 0; }
+        }
+
+        /// <summary>Whether a body held is a surface body.</summary>
+        public bool HasSurfaceBody
+        {
+            get
+            {
+                return SeedObjects != null && SeedObjects.Exists(seed =>
+                    seed.Object is Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayBody && ((Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayBody)seed.Object).IsSurface());
+            }
+        }
+
+        public bool IsFaceSetContentSourceBodySolid
+        {
+            get { return FaceSetSourceBodyType == FaceSetContentSourceBodyType.Solid; }
+        }
     }
 }

@@ -94,6 +94,11 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties
             get { return "FWY_ERROR_SOLVER_FACE_NOT_FOUND"; }
         }
 
+        public static string FWY_ERROR_TAG_INVALID_SEARCH_CRITERIA
+        {
+            get { return "FWY_ERROR_TAG_INVALID_SEARCH_CRITERIA"; }
+        }
+
         public static string FWY_ERROR_TAG_NON_SUPP_ENTITY
         {
             get { return "FWY_ERROR_TAG_NON_SUPP_ENTITY"; }

@@ -11,6 +11,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties
         public static string IDS_CONSTRAINT_TYPE_CENTER { get { return "IDS_CONSTRAINT_TYPE_CENTER"; } }
         public static string IDS_CONSTRAINT_TYPE_TANGENT { get { return "IDS_CONSTRAINT_TYPE_TANGENT"; } }
         public static string IDS_FAVORITE_DISPLAY_NAME { get { return "IDS_FAVORITE_DISPLAY_NAME"; } }
+        public static string IDS_CANT_FIND_REQUESTED_FEATURES { get { return "IDS_CANT_FIND_REQUESTED_FEATURES"; } }
         public static string NamedViewFront { get { return "NamedViewFront"; } }
         public static string NamedViewISO { get { return "NamedViewISO"; } }
         public static string NamedViewRight { get { return "NamedViewRight"; } }
@@ -34,5 +35,8 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties
         public static string IDS_ASSY_SENSE_TYPE_FLUSH { get { return "IDS_ASSY_SENSE_TYPE_FLUSH"; } }
         public static string IDS_ASSY_CONTRAINST_NAME_TEXT { get { return "IDS_ASSY_CONTRAINST_NAME_TEXT"; } }
         public static string CUBIC { get { return "CUBIC"; } }
+        public static string IDS_CONSTRAINT_TYPE_COPLANAR { get { return "IDS_CONSTRAINT_TYPE_COPLANAR"; } }
+        public static string IDS_CONSTRAINT_TYPE_PARALLEL { get { return "IDS_CONSTRAINT_TYPE_PARALLEL"; } }
+        public static string IDS_CONSTRAINT_TYPE_PERPENDICULAR { get { return "IDS_CONSTRAINT_TYPE_PERPENDICULAR"; } }
     }
 }

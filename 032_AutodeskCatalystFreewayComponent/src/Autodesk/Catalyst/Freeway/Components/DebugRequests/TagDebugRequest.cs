@@ -44,6 +44,15 @@ namespace Autodesk.Catalyst.Freeway.Components.DebugRequests
         }
 
 
+        /// <summary>
+        /// The faces that seed a blend badly, of the tagged body or of the blend of the tagged face
+        /// (the kernel's blend check).
+        /// </summary>
+        public System.Collections.Generic.List<TagIdType> GetBadBlendSeedFaces(TagIdType entID)
+        {
+            return Autodesk.Catalyst.Freeway.Components.FIBodyUtil.FIBodyUtility.GetBadBlendSeedFaces(entID);
+        }
+
         public override void Execute(ref FreewayStatus status)
         {
             ENTITY* ent = null;

@@ -6,6 +6,19 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 {
     public class DragPointItem: DragItem
     {
+        public DragPointItem(SketchPoint point)
+        {
+            // Taken before the drag is applied, so the first Undo puts the point back.
+            mPoint = point;
+            mPosition = point.Position;
+        }
+
+        /// <summary>Fixed cost reported for the item, as the part's transactions report theirs.</summary>
+        public override uint Size
+        {
+            get { return 100; }
+        }
+
         /// <summary>
         /// Swaps the stored position with the current one, so a second call restores the dragged
         /// position.
@@ -27,6 +40,19 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
     }
     public class ReplacePointItem: DragItem
     {
+        public ReplacePointItem(SketchPoint pointToReplace, SketchPoint replacementPoint, List<SketchCurve> curvesToModify)
+        {
+            mPointToReplace = pointToReplace;
+            mReplacementPoint = replacementPoint;
+            mCurvesToModify = curvesToModify;
+        }
+
+        /// <summary>Fixed cost reported for the item, as the part's transactions report theirs.</summary>
+        public override uint Size
+        {
+            get { return 100; }
+        }
+
         public override void Undo()
         {
             var pointToReplace = mPointToReplace;
@@ -83,6 +109,18 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
     }
     public class DragCircleItem: DragItem
     {
+        public DragCircleItem(SketchCircArc circle)
+        {
+            mCircle = circle;
+            mRadius = circle.Radius;
+        }
+
+        /// <summary>Fixed cost reported for the item, as the part's transactions report theirs.</summary>
+        public override uint Size
+        {
+            get { return 100; }
+        }
+
         public override void Undo()
         {
             var circle = mCircle;
@@ -100,6 +138,21 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
     }
     public class DragEllipseItem: DragItem
     {
+        public DragEllipseItem(SketchEllipArc ellipse)
+        {
+            mEllipse = ellipse;
+            mMajorAxis = ellipse.MajorAxis;
+            mMinorAxis = ellipse.MinorAxis;
+            mStartAngle = ellipse.StartAngle;
+            mEndAngle = ellipse.EndAngle;
+        }
+
+        /// <summary>Fixed cost reported for the item, as the part's transactions report theirs.</summary>
+        public override uint Size
+        {
+            get { return 100; }
+        }
+
         public override void Undo()
         {
             var ellipse = mEllipse;
@@ -133,6 +186,18 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
     }
     public class DragSplineItem: DragItem
     {
+        public DragSplineItem(SketchSpline spline)
+        {
+            mSpline = spline;
+            mCurve = spline.NurbCurve3d;
+        }
+
+        /// <summary>Fixed cost reported for the item, as the part's transactions report theirs.</summary>
+        public override uint Size
+        {
+            get { return 100; }
+        }
+
         public override void Undo()
         {
             var spline = mSpline;

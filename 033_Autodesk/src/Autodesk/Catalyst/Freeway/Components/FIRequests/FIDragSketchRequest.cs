@@ -17,6 +17,18 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
     /// </summary>
     public class CreateConstraintsItem : DragItem
     {
+        public CreateConstraintsItem(List<SketchGeomConstraint> constraints, Sketch sketch)
+        {
+            mConstraints = constraints;
+            mSketch = sketch;
+        }
+
+        /// <summary>Fixed cost reported for the item, as the part's transactions report theirs.</summary>
+        public override uint Size
+        {
+            get { return 100; }
+        }
+
         private List<SketchGeomConstraint> mConstraints;
         private Sketch mSketch;
 
@@ -54,6 +66,18 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
     /// </summary>
     public class ReplaceGeomConstraintItem : DragItem
     {
+        public ReplaceGeomConstraintItem(SketchPoint pointToReplace, SketchPoint replacementPoint)
+        {
+            mPointToReplace = pointToReplace;
+            mReplacementPoint = replacementPoint;
+        }
+
+        /// <summary>Fixed cost reported for the item, as the part's transactions report theirs.</summary>
+        public override uint Size
+        {
+            get { return 100; }
+        }
+
         private SketchPoint mPointToReplace;
         private SketchPoint mReplacementPoint;
 
@@ -112,6 +136,19 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
     /// </summary>
     public class ReplaceDimConstraintItem : DragItem
     {
+        public ReplaceDimConstraintItem(SketchPoint pointToReplace, SketchPoint replacementPoint, List<SketchDimConstraint> constraints)
+        {
+            mPointToReplace = pointToReplace;
+            mReplacementPoint = replacementPoint;
+            mConstraints = constraints;
+        }
+
+        /// <summary>Fixed cost reported for the item, as the part's transactions report theirs.</summary>
+        public override uint Size
+        {
+            get { return 100; }
+        }
+
         private SketchPoint mPointToReplace;
         private SketchPoint mReplacementPoint;
         private List<SketchDimConstraint> mConstraints;

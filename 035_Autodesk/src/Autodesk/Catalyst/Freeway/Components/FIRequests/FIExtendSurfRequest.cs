@@ -50,13 +50,13 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests {
 		{
 			switch (extensionType)
 			{
-				case FIExtensionType.ePerpendicular:
+				case FIExtensionType.kFIExtensionTypePerpendicular:
 					Module1.SetExtendSurfType(this.mExtendSurf, ExtensionType.ePerpendicular);
 					break;
-				case FIExtensionType.eNatural:
+				case FIExtensionType.kFIExtensionTypeNatural:
 					Module1.SetExtendSurfType(this.mExtendSurf, ExtensionType.eNatural);
 					break;
-				case FIExtensionType.eTangent:
+				case FIExtensionType.kFIExtensionTypeTangent:
 					Module1.SetExtendSurfType(this.mExtendSurf, ExtensionType.eTangent);
 					break;
 				default:

@@ -56,7 +56,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests {
 		/// Only the two body references are cleared; face lists, ids, paths and the surface body
 		/// keep their values.
 		/// </summary>
-		public override void ResetAllParameters()
+		public virtual void ResetAllParameters()
 		{
 			this.mTargetBody = null;
 			this.mSourceBody = null;

@@ -49,7 +49,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests {
 		/// <summary>
 		/// The boolean option and the result flags are not reset here.
 		/// </summary>
-		public override void ResetAllParameters()
+		public virtual void ResetAllParameters()
 		{
 			this.mBodyList.Clear();
 			this.mUnstitchedEdgeList.Clear();

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 {
-    public class FISurfaceOffsetRequest : FIToolCreatingFeatureModificationRequest
+    public partial class FISurfaceOffsetRequest : FIToolCreatingFeatureModificationRequest
     {
         /// <summary>
         /// Fields are set inside try so that a failure part-way still releases what the base

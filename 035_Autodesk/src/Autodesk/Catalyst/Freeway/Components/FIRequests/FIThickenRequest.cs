@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 {
-    public class FIThickenRequest : FIToolCreatingFeatureModificationRequest
+    public partial class FIThickenRequest : FIToolCreatingFeatureModificationRequest
     {
         public FIThickenRequest(Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayDocument gcDocument, Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayComponent gcComponent, [MarshalAs(UnmanagedType.U1)] bool bForPreview) : base(gcDocument, gcComponent, bForPreview)
         {

@@ -3,6 +3,7 @@ using System.Drawing;
 using Autodesk.Catalyst.Components.Controls.Objects;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Framework.Events;
+using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Controls.Handlers;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Components.Interfaces.Framework.Events;
@@ -14,6 +15,7 @@ using Autodesk.Catalyst.Freeway.Properties;
 using SApplication = Autodesk.Catalyst.Components.Framework.Objects.Application;
 using SCommand = Autodesk.Catalyst.Components.Framework.Objects.Command;
 using SIApplication = Autodesk.Catalyst.Components.Interfaces.Framework.IApplication;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.PlugIn
 {

@@ -1,0 +1,78 @@
+using System;
+using System.IO;
+using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.Interfaces.Framework;
+using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Autodesk.Catalyst.Freeway.PlugIns.PlugIn;
+using Autodesk.Catalyst.Freeway.Translators.Granite;
+using Xunit;
+
+public class GraniteTranslatorTests
+{
+    static string Start()
+    {
+        // the busy cursor Design Data\Loader2.ani in the shared settings
+        string settings = Path.Combine(Path.GetTempPath(), "046-settings");
+        Directory.CreateDirectory(Path.Combine(settings, "Design Data"));
+        File.WriteAllBytes(Path.Combine(Path.Combine(settings, "Design Data"), "Loader2.ani"), new byte[] { (byte)'R', (byte)'I', (byte)'F', (byte)'F', 4, 0, 0, 0, (byte)'A', (byte)'C', (byte)'O', (byte)'N' });
+        Environment.SetEnvironmentVariable("CATALYST_GLOBAL_SETTINGS", settings);
+
+        var output = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(output);
+        try
+        {
+            Assert.Equal(0, PlugInHost.Program.Main(new[] { typeof(GraniteTranslator).Assembly.Location }));
+        }
+        finally { Console.SetOut(console); }
+        Application.ApplicationInstance.RegisteredTypeFactories.Add(FreewayDocumentFactory.Instance);
+        return output.ToString();
+    }
+
+    static string SmallFile(string name)
+    {
+        string file = Path.Combine(Path.GetTempPath(), name);
+        File.WriteAllText(file, "granite\n");
+        return file;
+    }
+
+    [Fact]
+    public void Start_ListsTheTranslator_OpenStopsAtTheDrawingLibrary()
+    {
+        string output = Start();
+        Assert.Contains("translator GraniteTranslator (Autodesk.Catalyst.Freeway.Translators.Granite.GraniteTranslator): *.g \"Granite Files (*.g;)\"", output);
+
+        Translator translator = Application.ApplicationInstance.Translators.GetTranslatorForFilename("part.g");
+        TranslatorOpenOptions options = translator.CreateOpenOptions();
+        options.FileName = SmallFile("part046.g");
+        // Open first switches off the current drawing database: 025's lost native half.
+        Assert.Throws<DllNotFoundException>(() => translator.Open(options));
+    }
+
+    [Fact]
+    public void SaveAndExportWriteNothing_ImportGoesIntoTheActiveDocument()
+    {
+        Start();
+        Application application = Application.ApplicationInstance;
+        ITranslator translator = new GraniteTranslator();
+        translator.OnActivate(application);
+        var document = (FreewayDocument)application.Documents.Add(Globals.RegisteredTypes.FreewayDocument);
+        string target = Path.Combine(Path.GetTempPath(), "export046.g");
+        File.Delete(target);
+
+        var export = translator.TranslatorForExport.CreateExportOptions();
+        export.Document = document;
+        export.FileName = target;
+        Assert.True(translator.TranslatorForExport.Export(export).Succeeded);
+        Assert.Equal("export046", document.DisplayName);
+        Assert.False(File.Exists(target)); // the kernel's writer is not rebuilt
+
+        application.ActiveDocument = document;
+        var import = translator.TranslatorForImport.CreateImportOptions();
+        import.FileName = SmallFile("import046.g");
+        TranslatorImportResults results = translator.TranslatorForImport.Import(import);
+        Assert.True(results.Succeeded);
+        Assert.Null(results.ComponentInstance);
+        Assert.False(document.Translating);
+    }
+}
