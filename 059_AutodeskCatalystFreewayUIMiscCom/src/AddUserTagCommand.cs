@@ -2,7 +2,7 @@ namespace Autodesk.Catalyst.Freeway.UI.MiscCommands
 {
 using Autodesk.Catalyst.Components.Framework;
 using Autodesk.Catalyst.Components.Framework.Objects;
-using Autodesk.Catalyst.Components.Framework.Objects.Interactor;
+using static Autodesk.Catalyst.Components.Framework.Objects.Interactor;
 using Autodesk.Catalyst.Freeway.CommandFramework;
 using Autodesk.Catalyst.Freeway.Components.FITag;
 using Autodesk.Catalyst.Freeway.Components.FIRequests;
@@ -21,6 +21,7 @@ using Autodesk.Catalyst.Freeway.PlugIns.Exchange;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Display.Objects.Visuals;
 using Autodesk.Catalyst.Freeway.UI.CommandFramework;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 /// <summary>
 /// Collects IDs for the selected bodies, faces and feature faces. When the dialog's OK is pressed,

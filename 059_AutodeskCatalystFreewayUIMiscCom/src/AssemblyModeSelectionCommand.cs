@@ -9,6 +9,7 @@ namespace Autodesk.Catalyst.Freeway.UI.MiscCommands
     using Autodesk.Catalyst.Freeway.PlugIns.Objects;
     using Autodesk.Catalyst.Freeway.UI.Core;
     using Autodesk.Catalyst.Freeway.UI.Utility;
+    using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
     /// <summary>
     /// Switches the ribbon to assembly mode. Enablement and reset-to-solid handling come from

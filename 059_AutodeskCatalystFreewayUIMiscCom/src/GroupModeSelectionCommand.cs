@@ -17,7 +17,7 @@ namespace Autodesk.Catalyst.Freeway.UI.MiscCommands
     using System;
     using Autodesk.Catalyst.Components.Core.Utility;
     using Autodesk.Catalyst.Components.Display.Objects.Visuals;
-    using Autodesk.Catalyst.Components.Framework.Objects.Interactor;
+    using static Autodesk.Catalyst.Components.Framework.Objects.Interactor;
     using Autodesk.Catalyst.Freeway.Components.FreewayFramework;
     using Autodesk.Catalyst.Freeway.UI.Dialogs;
     using Autodesk.Catalyst.Components.Model;

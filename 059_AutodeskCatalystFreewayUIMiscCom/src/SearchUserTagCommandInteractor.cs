@@ -5,7 +5,7 @@ using System.Linq;
 using Autodesk.Catalyst.Components.Body.Objects;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Framework.Objects;
-using Autodesk.Catalyst.Components.Framework.Objects.Interactor;
+using static Autodesk.Catalyst.Components.Framework.Objects.Interactor;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.Components.Browser;
@@ -25,6 +25,8 @@ using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
 using Autodesk.Catalyst.Freeway.PlugIns.Utils;
 using Autodesk.Catalyst.Freeway.UI.MiscCommands.Properties;
 using Autodesk.Catalyst.Freeway.UI.Controls.SelectOther.Properties;
+using Body = Autodesk.Catalyst.Components.Body.Objects.Body;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 namespace Autodesk.Catalyst.Freeway.UI.MiscCommands
 {
@@ -378,7 +380,7 @@ namespace Autodesk.Catalyst.Freeway.UI.MiscCommands
             FreewayDocument fwDoc =
                 Application.ActiveDocument as FreewayDocument;
 
-            FreewaySelectionSet currSelSet = fwDoc.SelectionSet;
+            FreewaySelectionSet currSelSet = fwDoc.SelectionSet as FreewaySelectionSet;
             SearchTagDialogCmdStateEventArgs commandContextArgs =
                                 cmdEventArgs as SearchTagDialogCmdStateEventArgs;
 

@@ -9,6 +9,7 @@ namespace Autodesk.Catalyst.Freeway.UI.MiscCommands
     using Autodesk.Catalyst.Freeway.PlugIns.Objects;
     using Autodesk.Catalyst.Freeway.UI.Core;
     using Autodesk.Catalyst.Freeway.UI.Utility;
+    using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
     public class SolidModeSelectionCommand : GroupModeSelectionCommand
     {
@@ -16,7 +17,7 @@ namespace Autodesk.Catalyst.Freeway.UI.MiscCommands
         {
             // Only the solid command listens for application close, so the ribbon is put back into
             // solid mode once rather than by every mode command.
-            application.ApplicationEvents.OnApplicationClose += new ApplicationEventContextHandler( this.ApplicationEvents_OnApplicationClose );
+            application.ApplicationEvents.OnApplicationEventClose += new ApplicationEventContextHandler( this.ApplicationEvents_OnApplicationClose );
         }
 
         ~SolidModeSelectionCommand()

@@ -10,6 +10,7 @@ namespace Autodesk.Catalyst.Freeway.UI.MiscCommands
     using Autodesk.Catalyst.Freeway.UI.CommandFramework;
     using Autodesk.Catalyst.Freeway.UI.Core;
     using Autodesk.Catalyst.Freeway.UI.Utility;
+    using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
     /// <summary>
     /// Switches the ribbon to surface mode. Enablement and reset-to-solid handling come from the

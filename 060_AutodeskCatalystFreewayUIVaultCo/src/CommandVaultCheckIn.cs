@@ -9,6 +9,8 @@ using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 using Autodesk.Catalyst.Freeway.UI.VaultCommands.Properties;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
+using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 namespace Autodesk.Catalyst.Freeway.UI.VaultCommands
 {

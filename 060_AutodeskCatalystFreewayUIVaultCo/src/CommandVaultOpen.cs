@@ -4,6 +4,8 @@ using System.Windows.Forms;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 using Autodesk.Catalyst.Freeway.UI.VaultCommands.Properties;
+using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 namespace Autodesk.Catalyst.Freeway.UI.VaultCommands
 {

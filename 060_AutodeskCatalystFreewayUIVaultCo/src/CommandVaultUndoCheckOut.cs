@@ -6,6 +6,8 @@ using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 using Autodesk.Catalyst.Freeway.UI.VaultCommands.Properties;
 using Autodesk.Connectivity.WebServices;
 using File = Autodesk.Connectivity.WebServices.File;
+using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 namespace Autodesk.Catalyst.Freeway.UI.VaultCommands
 {

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Freeway.Properties;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 namespace Autodesk.Catalyst.Freeway.UI.VaultCommands
 {
@@ -132,7 +133,7 @@ namespace Autodesk.Catalyst.Freeway.UI.VaultCommands
 
             switch (status)
             {
-                case VaultDocumentStatus.Folder:
+                case VaultDocumentStatus.Checkedout:
                     return 2;
                 case VaultDocumentStatus.Unknown_QuestionMark:
                     return 3;

@@ -26,6 +26,8 @@ namespace Autodesk.Catalyst.Freeway.UI.VaultCommands
         private WinForms.Label m_CommentsText;
 
         private DocumentServiceWse m_docSvc = null;
+        // the folder last selected: Mono drops the tree's selection with its window, which callers read after ShowDialog
+        private Folder mSelectedFolder;
         private Autodesk.Catalyst.Components.Framework.Objects.Application mApplication;
 
         private string m_CommentsLines = string.Empty;
@@ -278,6 +280,7 @@ namespace Autodesk.Catalyst.Freeway.UI.VaultCommands
 
         private void vaultFolderTree_AfterSelect(object sender, TreeViewEventArgs e)
         {
+            mSelectedFolder = (Folder)e.Node.Tag;
             UpdateVaultFileListBox();
         }
 
@@ -422,7 +425,33 @@ namespace Autodesk.Catalyst.Freeway.UI.VaultCommands
                 return (Folder)selectedTreeNode.Tag;
             }
 
-            return null;
+            return mSelectedFolder;
+        }
+
+        /// <summary>
+        /// Selects the folder's node (its files fill the list), loading the branches on the way down
+        /// from the root by the folder's path.
+        /// </summary>
+        public void SelectFolder(Folder folder)
+        {
+            if (m_vaultFolderTree.Nodes.Count == 0)
+                return;
+
+            WinForms.TreeNode node = m_vaultFolderTree.Nodes[0];
+            foreach (string name in folder.FullName.TrimStart('$').Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                AddChildFolders(node);
+                WinForms.TreeNode child = null;
+                foreach (WinForms.TreeNode candidate in node.Nodes)
+                {
+                    if (string.Equals(((Folder)candidate.Tag).Name, name, StringComparison.OrdinalIgnoreCase))
+                        child = candidate;
+                }
+                if (child == null)
+                    return;
+                node = child;
+            }
+            m_vaultFolderTree.SelectedNode = node;
         }
 
         public string GetComments()

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
-using Autodesk.Catalyst.Freeway.Application;
 using Autodesk.Catalyst.Freeway.Browser;
 using Autodesk.Catalyst.Freeway.Objects;
 using Autodesk.Catalyst.Freeway.Properties;
@@ -17,7 +16,7 @@ using Autodesk.Catalyst.UI.Controls.Dialog;
 namespace Autodesk.Catalyst.Freeway.UI.VaultCommands
 {
 	// ========================================================================================
-	public class VaultLocationSelector : CommonDialog
+	public class VaultLocationSelector : Autodesk.Catalyst.UI.Controls.Dialog.CommonDialog
 	{
 		private Autodesk.Catalyst.Components.Framework.Objects.Application	mApplication;
 		private System.Windows.Forms.TreeView m_vaultFolderTree;
@@ -26,6 +25,8 @@ namespace Autodesk.Catalyst.Freeway.UI.VaultCommands
 		private System.Windows.Forms.Label m_FolderTreeLabel;
 		private System.Windows.Forms.Button mNewFolderButton;
 		private DocumentServiceWse m_docSvc;
+		// the folder last selected: Mono drops the tree's selection with its window, which callers read after ShowDialog
+		private Autodesk.Connectivity.WebServices.Folder mSelectedFolder;
 		private string mWorkspacepath = String.Empty;
 		private string mRootFolderName = String.Empty;
 				
@@ -197,6 +198,7 @@ namespace Autodesk.Catalyst.Freeway.UI.VaultCommands
 		// ========================================================================================
 		private void vaultFolderTree_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
 		{
+			mSelectedFolder = (Autodesk.Connectivity.WebServices.Folder)e.Node.Tag;
 			
 			// Reset every node's colors before highlighting the new selection, so only one node
 			// stays highlighted.
@@ -240,7 +242,7 @@ namespace Autodesk.Catalyst.Freeway.UI.VaultCommands
 				// Every node's Tag holds the Folder it was built from.
 				return (Autodesk.Connectivity.WebServices.Folder)node.Tag;
 			}
-			return null;
+			return mSelectedFolder;
 		}
 	
 		// ========================================================================================

@@ -10,6 +10,7 @@ using System.Xml.Serialization;
 using Autodesk.Connectivity.WebServices;
 using Connectivity.Proxies.Content.ContentServiceProxy;
 using Connectivity.Proxies.KnowledgeLibrary.KnowledgeLibraryServiceProxy;
+using File = System.IO.File;
 
 namespace ContentServer
 {

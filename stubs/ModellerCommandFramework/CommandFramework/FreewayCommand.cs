@@ -37,11 +37,6 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         /// <summary>Whether the focus goes back to the model window when the command ends.</summary>
         public bool FocusReset { get; set; } = true;
 
-        /// <summary>Whether the command acts on the document's selection.</summary>
-        public virtual bool IsSelectionUsed()
-        {
-            return false;
-        }
 
         /// <summary>Whether the command ends the running command before it starts.</summary>
         public override bool IsExclusive()

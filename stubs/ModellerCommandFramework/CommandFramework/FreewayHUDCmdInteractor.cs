@@ -38,5 +38,10 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             hitSelf = false;
             return new List<PickItem>();
         }
+
+        /// <summary>An item of the command's marking (or context) menu was chosen; sender is the menu item.</summary>
+        protected virtual void OnMarkingMenuEvent(object sender)
+        {
+        }
     }
 }

@@ -29,6 +29,9 @@ namespace Autodesk.Catalyst.Components.Framework.Events
             get { return mSelectionModes.Count == 0 ? null : mSelectionModes.Peek(); }
         }
 
+        /// <summary>Raised when the selection mode or its filters change.</summary>
+        public event SelectionModeEventContextHandler OnSelectionModeChanged;
+
         public void PushSelectionMode(SelectionMode mode)
         {
             mSelectionModes.Push(mode);

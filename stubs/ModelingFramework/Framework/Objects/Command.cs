@@ -47,6 +47,12 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             return false;
         }
 
+        /// <summary>Whether running the command ends the running one.</summary>
+        public virtual bool IsExclusive()
+        {
+            return true;
+        }
+
         /// <summary>Runs the command on the ExecuteContext set before.</summary>
         public void Execute()
         {
@@ -68,12 +74,6 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
 
         public virtual void UnAdvise(Autodesk.Catalyst.Components.Interfaces.Controls.Objects.IControl control)
         {
-        }
-
-        /// <summary>Whether the command ends the running command before it starts.</summary>
-        public virtual bool IsExclusive()
-        {
-            return true;
         }
 
         /// <summary>Whether the command suspends the running command instead of leaving it running.</summary>

@@ -12,6 +12,8 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         kDistanceType = Length,
         Angular = Angle,
         // a plain number
-        kUnitlessType
+        kUnitlessType,
+        ANGLE = Angle,
+        DISTANCE = Length
     }
 }

@@ -46,6 +46,11 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework
         }
 
         /// <summary>The file type's description in file dialogs.</summary>
+        public TranslatorCapabilities Capabilities
+        {
+            get { return mTranslator.Capabilities; }
+        }
+
         public string FileFilterDescription
         {
             get { return mTranslator.FileFilterDescription; }

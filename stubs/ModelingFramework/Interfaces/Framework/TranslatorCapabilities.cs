@@ -24,5 +24,8 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework
         /// <summary>Spellings 060 uses: writes files of its format; exports documents.</summary>
         dwgWriteCapability = Save,
         exportCapability = Export,
+        /// <summary>Spellings 048 uses: imports into a document; updates what it imported.</summary>
+        CanImport = Import,
+        CanUpdate = 64,
     }
 }

@@ -14,6 +14,9 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework
             mCapabilities = capabilities;
         }
 
+        /// <summary>The file dialog filter of the translators recognized ("description|patterns|...").</summary>
+        public string FileFilter { get; set; }
+
         public bool IsPrtFile(string fileName)
         {
             mFileName = fileName;

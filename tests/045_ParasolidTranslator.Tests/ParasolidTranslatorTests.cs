@@ -1,0 +1,76 @@
+using System;
+using System.IO;
+using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.Interfaces.Framework;
+using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Autodesk.Catalyst.Freeway.PlugIns.PlugIn;
+using Autodesk.Catalyst.Freeway.Translators.Parasolid;
+using Xunit;
+
+public class ParasolidTranslatorTests
+{
+    static Application Start(out string output)
+    {
+        var writer = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(writer);
+        try
+        {
+            Assert.Equal(0, PlugInHost.Program.Main(new[] { typeof(ParasolidTextTranslator).Assembly.Location }));
+        }
+        finally { Console.SetOut(console); }
+        output = writer.ToString();
+        Application.ApplicationInstance.RegisteredTypeFactories.Add(FreewayDocumentFactory.Instance);
+        return Application.ApplicationInstance;
+    }
+
+    static string SmallFile(string name)
+    {
+        string file = Path.Combine(Path.GetTempPath(), name);
+        File.WriteAllText(file, "**ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz**************************\n**END_OF_HEADER*****************************************************************\n");
+        return file;
+    }
+
+    [Fact]
+    public void Start_ListsBothTranslators_OpenStopsAtTheDrawingLibrary()
+    {
+        string output;
+        Application application = Start(out output);
+        Assert.Contains("translator ParasolidBinaryTranslator (Autodesk.Catalyst.Freeway.Translators.Parasolid.ParasolidBinaryTranslator)", output);
+        Assert.Contains("translator ParasolidTextTranslator (Autodesk.Catalyst.Freeway.Translators.Parasolid.ParasolidTextTranslator)", output);
+
+        ITranslator translator = new ParasolidTextTranslator();
+        translator.OnActivate(application);
+        TranslatorOpenOptions options = translator.TranslatorForOpen.CreateOpenOptions();
+        options.FileName = SmallFile("part045.x_t");
+        // Open first switches off the current drawing database: 025's lost native half.
+        Assert.Throws<DllNotFoundException>(() => translator.TranslatorForOpen.Open(options));
+    }
+
+    [Fact]
+    public void ExportRenamesTheDocumentAndWritesNothing_ImportGoesIntoTheActiveDocument()
+    {
+        string output;
+        Application application = Start(out output);
+        ITranslator translator = new ParasolidBinaryTranslator();
+        translator.OnActivate(application);
+        var document = (FreewayDocument)application.Documents.Add(Globals.RegisteredTypes.FreewayDocument);
+        string target = Path.Combine(Path.GetTempPath(), "export045.x_b");
+        File.Delete(target);
+
+        var export = translator.TranslatorForExport.CreateExportOptions();
+        export.Document = document;
+        export.FileName = target;
+        Assert.True(translator.TranslatorForExport.Export(export).Succeeded);
+        Assert.Equal("export045", document.DisplayName);
+        Assert.False(File.Exists(target)); // the kernel's writer is not rebuilt
+
+        application.ActiveDocument = document;
+        var import = translator.TranslatorForImport.CreateImportOptions();
+        import.FileName = SmallFile("import045.x_b");
+        TranslatorImportResults results = translator.TranslatorForImport.Import(import);
+        Assert.True(results.Succeeded);
+        Assert.Null(results.ComponentInstance);
+        Assert.False(document.Translating);
+    }
+}
