@@ -36,6 +36,12 @@ namespace Autodesk.Catalyst.Components.Inferencing
       kAsEntityInference   = 1 << 18,
       kEntity1D            = 1 << 19,
       kAxis                = 1 << 20,
+      // Spellings the clipboard's paste commands (050) use.
+      kVertexInference     = 1 << 21,
+      kModelConstructionPointInference = 1 << 22,
+      kIsotropicInference  = 1 << 23,
+      kInPlaneInference    = 1 << 24,
+      kOrthoginalInference = 1 << 25,
       /// <summary>
       /// Covers bits 0 to 15, exactly the members defined. A member at bit 16 or above would fall
       /// outside All.

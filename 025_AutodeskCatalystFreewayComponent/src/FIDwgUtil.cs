@@ -54,6 +54,23 @@ namespace Autodesk.Catalyst.Freeway.Components.FIDwgUtility
 		}
 
 		/// <summary>
+		/// The drawing version a file was saved with, the modeller's file format version inside it
+		/// and the id of the document it holds.
+		/// </summary>
+		public static void GetFileVersion(string fileName, ref int fileVersion, ref int fileMaintenanceVersion, ref int formatVersion, ref int formatMaintenanceVersion, ref Guid fileGuid)
+		{
+			Module1.GetFileVersion(fileName, ref fileVersion, ref fileMaintenanceVersion, ref formatVersion, ref formatMaintenanceVersion, ref fileGuid);
+		}
+
+		/// <summary>
+		/// The file format version of the open document with that id.
+		/// </summary>
+		public static void GetCurrentDocumentVersion(ref int docVersion, ref int docMaintenanceVersion, Guid fileGuid)
+		{
+			Module1.GetCurrentDocumentVersion(ref docVersion, ref docMaintenanceVersion, fileGuid);
+		}
+
+		/// <summary>
 		/// Both native calls are made in this order; DisableUndoRecording pairs with it using its
 		/// own two calls.
 		/// </summary>
@@ -134,6 +151,15 @@ namespace Autodesk.Catalyst.Freeway.Components.FIDwgUtility
 		public static void DeleteBody(ulong solidHandle)
 		{
 			Module1.DeleteBody(solidHandle);
+		}
+
+		/// <summary>
+		/// The preview image stored in the drawing file (a bitmap handle from the native half), or null.
+		/// </summary>
+		public static System.Drawing.Bitmap GetThumbnail(string fileName)
+		{
+			IntPtr hBitmap = Module1.GetThumbnail(fileName);
+			return hBitmap == IntPtr.Zero ? null : System.Drawing.Image.FromHbitmap(hBitmap);
 		}
 
 		public FIDwgUtil()

@@ -18,6 +18,9 @@ internal static unsafe class Module1
 	[DllImport(NativeModule)] internal static extern int uv();
 	[DllImport(NativeModule)] internal static extern int vs();
 	[DllImport(NativeModule)] internal static extern int uw();
+	[DllImport(NativeModule, CharSet = CharSet.Unicode)] internal static extern void GetFileVersion(string fileName, ref int fileVersion, ref int fileMaintenanceVersion, ref int formatVersion, ref int formatMaintenanceVersion, ref System.Guid fileGuid);
+	[DllImport(NativeModule)] internal static extern void GetCurrentDocumentVersion(ref int docVersion, ref int docMaintenanceVersion, System.Guid fileGuid);
+	[DllImport(NativeModule, CharSet = CharSet.Unicode)] internal static extern System.IntPtr GetThumbnail(string fileName);
 	[DllImport(NativeModule)] internal static extern void vm();
 	[DllImport(NativeModule)] internal static extern void vj();
 	[DllImport(NativeModule)] internal static extern void vi();

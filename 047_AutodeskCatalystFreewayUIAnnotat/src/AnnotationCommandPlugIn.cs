@@ -13,6 +13,7 @@ using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 using Autodesk.Catalyst.Freeway.FreewayResources;
 using files = Autodesk.Catalyst.Freeway.Properties;
 using r= Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 namespace Autodesk.Catalyst.Freeway.UI.AnnotationCommands
 {
@@ -99,6 +100,7 @@ namespace Autodesk.Catalyst.Freeway.UI.AnnotationCommands
             commands.Add(new Edit3DAValueCommand(mApplication));
             commands.Add(new FreewayLock3DADimensionCommand(mApplication));
             commands.Add(new Freeway3DADimensionPrecisionCommand(mApplication));
+            commands.Add(new FreewayAnnotationPlaneCommand(mApplication));
         }
 
         /// <summary>

@@ -13,6 +13,7 @@ using Autodesk.Catalyst.Freeway.Components.FITag;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 using Autodesk.Catalyst.Freeway.Properties;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 using Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu.Manager;
 using Autodesk.Catalyst.Freeway.UI.Controls.Glyph.Controls;
 using WinForms = System.Windows.Forms;

@@ -21,6 +21,7 @@ using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Body.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Framework.Events;
 using Autodesk.Catalyst.Components.Interfaces.Display;
+using Selection = Autodesk.Catalyst.Components.Framework.Selections.Selection;
 
 
 namespace Autodesk.Catalyst.Freeway.UI.AnnotationCommands
@@ -350,7 +351,7 @@ namespace Autodesk.Catalyst.Freeway.UI.AnnotationCommands
                     {
                         for (int i = 0; i < selections.Count; i++)
                         {
-                            Edge edge = selections[i].PathedObject.Object as Edge;
+                            Edge edge = selections[i].Object as Edge;
                             if (edge != null)
                             {
                                 FreewayBody body = (edge.Payload.Body as FreewayBody);
@@ -386,12 +387,12 @@ namespace Autodesk.Catalyst.Freeway.UI.AnnotationCommands
                     SelectionCommandState lSelectionState = GetSelectionCommandState();
                     if (selections.Count > 0)
                     {
-                        Edge edge = selections[selections.Count - 1].PathedObject.Object as Edge;
+                        Edge edge = selections[selections.Count - 1].Object as Edge;
                         if (edge == null)
                         {
                             // Picking an existing 3D dimension is undone. Any other non-edge
                             // object is left in the selection, but no dimension is built from it.
-                            object obj = selections[selections.Count - 1].PathedObject.Object;
+                            object obj = selections[selections.Count - 1].Object;
                             if (obj is Freeway3DADimension)
                             {
                                 selections.Remove(selections[selections.Count - 1]);
@@ -478,7 +479,7 @@ namespace Autodesk.Catalyst.Freeway.UI.AnnotationCommands
 
                     for (int i = 0; i < selections.Count; i++)
                     {
-                        Edge edge = selections[i].PathedObject.Object as Edge;
+                        Edge edge = selections[i].Object as Edge;
                         if (edge != null)
                         {
                             FreewayOccurrencePath pathToEdge = new FreewayOccurrencePath(selections[i]);

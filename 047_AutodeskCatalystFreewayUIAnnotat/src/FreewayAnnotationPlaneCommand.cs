@@ -29,7 +29,7 @@ using Autodesk.Catalyst.Components.Core.Math;
 
 
 using Selection = Autodesk.Catalyst.Components.Selection;
-using Freeway.Components.Freeway3DModel.PayloadsSurface;
+using Autodesk.Catalyst.Freeway.Components.Freeway3DModel.PayloadsSurface;
 using Autodesk.Catalyst.Freeway.Components.FIAnnotationRequests;
 using Autodesk.Catalyst.Freeway.Components.FIRequests;
 
@@ -200,7 +200,7 @@ namespace Autodesk.Catalyst.Freeway.UI.AnnotationCommands
 
                             // A face is passed by occurrence path and face ID rather than by
                             // geometry.
-                            FIAnnotationPlaneRequest fiAnnotationPlaneRequest = new FIAnnotationPlaneRequest(mActiveDocument, mRootComponent, OccurrencePath, freewayFaceInformation.mFaceID);
+                            FIAnnotationPlaneRequest fiAnnotationPlaneRequest = new FIAnnotationPlaneRequest(mActiveDocument, mRootComponent, OccurrencePath, freewayFaceInformation.mFaceID, false);
                             mActiveDocument.ProcessChangeRequest(fiAnnotationPlaneRequest, ref status);
                             mActiveDocument.Draw();
                         }
@@ -210,7 +210,7 @@ namespace Autodesk.Catalyst.Freeway.UI.AnnotationCommands
                             //
                             // Process the workplane face that is selected
                             //
-                            FIAnnotationPlaneRequest fiAnnotationPlaneRequest = new FIAnnotationPlaneRequest(mActiveDocument, mRootComponent, newPlane);
+                            FIAnnotationPlaneRequest fiAnnotationPlaneRequest = new FIAnnotationPlaneRequest(mActiveDocument, mRootComponent, newPlane, false);
                             mActiveDocument.ProcessChangeRequest(fiAnnotationPlaneRequest, ref status);
                             mActiveDocument.Draw();
                         }

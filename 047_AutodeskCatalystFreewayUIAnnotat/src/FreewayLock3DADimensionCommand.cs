@@ -16,6 +16,7 @@ using Autodesk.Catalyst.Freeway.Components.FIDwg;
 using Autodesk.Catalyst.Freeway.Components.FIDwgUtility;
 using Autodesk.Catalyst.Freeway.Components.FIRequests;
 using Autodesk.Catalyst.Freeway.Components.FreewayFramework;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 using Autodesk.Catalyst.Freeway.Properties;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;

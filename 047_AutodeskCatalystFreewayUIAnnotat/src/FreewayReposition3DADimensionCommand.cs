@@ -22,6 +22,7 @@ using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Freeway.Components.FITag;
 using Autodesk.Catalyst.Freeway.Components.FIAnnotationRequests;
 using Autodesk.Catalyst.Components.Framework.Visualization;
+using Selection = Autodesk.Catalyst.Components.Framework.Selections.Selection;
 
 
 namespace Autodesk.Catalyst.Freeway.UI.AnnotationCommands
@@ -90,7 +91,7 @@ namespace Autodesk.Catalyst.Freeway.UI.AnnotationCommands
                 // after construction because later reads return the cached cursor.
                 if (mCursor == null)
                 {
-                    MemoryStream memoryStream = new MemoryStream(Properties.FreewayResource.MoveDimensionCursor);
+                    MemoryStream memoryStream = new MemoryStream(Freeway.Properties.FreewayResource.MoveDimensionCursor);
                     mCursor = new System.Windows.Forms.Cursor(memoryStream);
                     memoryStream.Close();
                 }

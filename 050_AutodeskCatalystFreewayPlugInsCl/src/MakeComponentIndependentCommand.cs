@@ -19,6 +19,7 @@ using Autodesk.Catalyst.Freeway.CommandFramework;
 using Autodesk.Catalyst.Freeway.Components.FIExternalInterface;
 using Autodesk.Catalyst.Freeway.Components.FIRequests;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 using Autodesk.Catalyst.Freeway.Components.FreewayFramework;
 using Autodesk.Catalyst.Freeway.Components.ClipboardRequests;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;

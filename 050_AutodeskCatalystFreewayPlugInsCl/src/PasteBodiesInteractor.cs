@@ -10,6 +10,7 @@ using Autodesk.Catalyst.Freeway.CommandFramework.Modifiers;
 using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Clipboard;
 using Autodesk.Catalyst.Freeway.Components.ClipboardRequests;
 using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.Framework.Selections;
 using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Freeway.PlugIns.Utils;
 using Autodesk.Catalyst.Components.Interfaces.Storage;

@@ -5,6 +5,7 @@ using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.Framework.Selections;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Components.Model.Adorners;
 using Autodesk.Catalyst.Components.Model.Objects;
@@ -218,7 +219,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.ClipboardCommands {
                     adornerPath.Push(pastedInstance);
                     // Ensure managed objects
                     PathedObjectUtility pathUtil = new PathedObjectUtility(Application);
-                    adornerPath = pathUtil.EnsurePathForScene(adornerPath);
+                    adornerPath = PathedObjectUtility.EnsurePathForScene(adornerPath);
 
                     ComponentInstanceAdorner adorner = new ComponentInstanceAdorner(new PathedObject(adornerPath), ComponentInstanceAdornerStyles.COORDINATE_SYSTEM);
                     mAdorners.Add(adorner);

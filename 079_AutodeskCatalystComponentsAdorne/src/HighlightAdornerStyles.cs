@@ -19,6 +19,7 @@ namespace Autodesk.Catalyst.Components.Adorners.Adorners
     {
         None = 0x00,
         Selection = 0x01,
-        SelectionPreview = 0x02
+        SelectionPreview = 0x02,
+        BlackOnWhite = 0x04
     }
 }

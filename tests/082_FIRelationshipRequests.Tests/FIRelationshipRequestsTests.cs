@@ -33,6 +33,22 @@ public class FIRelationshipRequestsTests
     }
 
     [Fact]
+    public void ParallelRequest_AddsAParallelRelationshipOnItsFaces()
+    {
+        var doc = NewDocument();
+        var component = new FreewayComponent(doc);
+        TagIdType face1 = new TagIdType(1, 1), face2 = new TagIdType(1, 2);
+        var request = new FIParallelRelationshipRequest(doc, component, false);
+        request.AddFace(face1, 0);
+        request.AddFace(face2, 1);
+        var status = new FreewayStatus();
+        request.Execute(ref status);
+
+        var rel = Assert.IsType<FreewayParallelRelationship>(component.Relationships.Cast<object>().Single());
+        Assert.Equal(new[] { face1, face2 }, rel.Entities);
+    }
+
+    [Fact]
     public void CreateRequestForDimension_MapsRadialDimToCylRadiusWithItsEdges()
     {
         var doc = NewDocument();

@@ -45,7 +45,14 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Glyph.Controls
         eLeftInCapsule,
         eCenterInCapsule,
         eRightInCapsule,
-        eSingle
+        eSingle,
+        // the places of a command state's glyph around its anchor (the assembly commands)
+        Middle,
+        Upper,
+        Under,
+        TopPos2,
+        BottomPos1,
+        kGlyphLocationTopRight
     }
 
     /// <summary>

@@ -347,6 +347,8 @@ namespace Autodesk.Catalyst.Components.Controls.Objects
                     ribbonSplitButton = new RibbonControlMenuButton(id);
                     break;
                 case RibbonListButtonStyle.ChecklistButton:
+                case RibbonListButtonStyle.CheckListOnly:
+                case RibbonListButtonStyle.DropDownButtonText:
                     ribbonSplitButton = new RibbonControlCheckListButton(id);
                     break;
             }

@@ -260,7 +260,8 @@ namespace Autodesk.Catalyst.Components.Controls.Objects
         public enum ImageSize
         {
             Standard = 0,
-            Large = 1
+            Large = 1,
+            Small = Standard
         }
 
         public enum LayOutOrientation

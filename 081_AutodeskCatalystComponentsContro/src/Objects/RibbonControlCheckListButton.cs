@@ -2,7 +2,7 @@ using Autodesk.Catalyst.Components.Interfaces.Controls.Objects;
 
 namespace Autodesk.Catalyst.Components.Controls.Objects
 {
-    public class RibbonControlCheckListButton : RibbonControlListButton, IRibbonControlCheckListButton
+    public class RibbonControlCheckListButton : RibbonControlSplitButton, IRibbonControlCheckListButton
     {
         public RibbonControlCheckListButton(string id) :
             base(id)

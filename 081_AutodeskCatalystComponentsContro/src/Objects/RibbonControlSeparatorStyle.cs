@@ -26,6 +26,12 @@ namespace Autodesk.Catalyst.Components.Controls.Objects
         /// <summary>
         /// Specifies an invisible delimiter.
         /// </summary>
-        Invisible = 2
+        Invisible = 2,
+        NoSeparator = 3,
+        Horizontal = 4,
+        Vertical = 5,
+        BoldLine = 6,
+        Medium = 7,
+        Long = 8
     }
 }

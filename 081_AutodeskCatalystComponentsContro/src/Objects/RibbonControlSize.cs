@@ -19,7 +19,13 @@ namespace Autodesk.Catalyst.Components.Controls.Objects
         /// <summary>
         /// Larger size.
         /// </summary>
-        Large
+        Large,
+        Small,
+        Medium,
+        LargeButton = Large,
+        MediumButton = Medium,
+        RibbonControlSizeLarge = Large,
+        RibbonControlSizeRegular = Standard
     }
 
 }

@@ -19,6 +19,8 @@ namespace Autodesk.Catalyst.Components.Controls.Objects
         /// <summary>
         /// Specifies large image size.
         /// </summary>
-        Large
+        Large,
+        Small = Standard,
+        Medium
     }
 }

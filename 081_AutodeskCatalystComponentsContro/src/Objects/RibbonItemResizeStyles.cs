@@ -36,6 +36,7 @@ namespace Autodesk.Catalyst.Components.Controls.Objects
         /// type - container flags
         /// the container will never be collapsed.
         /// </summary>
-        Collapse = 1 << 4
+        Collapse = 1 << 4,
+        RowFixed = 1 << 5
     }
 }

@@ -17,7 +17,12 @@ namespace Autodesk.Catalyst.Components.Controls.Objects
         /// <summary>
         /// Specifies the list button displayed as a list button.
         /// </summary>
-        MenuButton
-
+        MenuButton,
+        ListOnly,
+        List,
+        CheckListOnly,
+        DropDownButtonText,
+        SmallWithoutText,
+        ListButton
     }
 }

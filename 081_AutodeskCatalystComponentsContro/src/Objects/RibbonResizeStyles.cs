@@ -41,7 +41,11 @@ namespace Autodesk.Catalyst.Components.Controls.Objects
         /// <summary>
         /// The buttons of the group container will never be made smaller while the ribbon is resized.
         /// </summary>
-        NeverCollapseItem = 1 << 6
+        NeverCollapseItem = 1 << 6,
+        NoFlow = 1 << 7,
+        NoShowLabel = 1 << 8,
+        WhenFull = 1 << 9,
+        WhenUser = 1 << 10
     }
 
 }

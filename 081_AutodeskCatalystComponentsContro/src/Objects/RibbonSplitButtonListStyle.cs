@@ -18,7 +18,12 @@ namespace Autodesk.Catalyst.Components.Controls.Objects
         /// <summary>
         /// Defines that list items should display as descriptive.
         /// </summary>
-        Descriptive
-        
+        Descriptive,
+        ListImage,
+        IconsWithLabel,
+        IconActionText,
+        IconActionTextDescription,
+        ImageAndTextVertical,
+        Dropdown
     }
 }

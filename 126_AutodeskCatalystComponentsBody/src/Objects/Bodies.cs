@@ -131,6 +131,17 @@ namespace Autodesk.Catalyst.Components.Body.Objects
          }
       }
 
+      /// <summary>
+      /// The index-th body in order.
+      /// </summary>
+      public Body this[int index]
+      {
+         get
+         {
+            return (Body)System.Linq.Enumerable.ElementAt(mBodies, index);
+         }
+      }
+
       public Body ActiveBody()
       {
          // The first body in order counts as active; an empty list gives null.

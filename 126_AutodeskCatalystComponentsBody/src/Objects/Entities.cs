@@ -149,6 +149,14 @@ namespace Autodesk.Catalyst.Components.Body.Objects
         {
             get { return mEntities.Count; }
         }
+
+        /// <summary>
+        /// The index-th entity in order.
+        /// </summary>
+        public T this[int index]
+        {
+            get { return System.Linq.Enumerable.ElementAt(this, index); }
+        }
         #endregion
 
         #region Storage, Serialization & Evolution

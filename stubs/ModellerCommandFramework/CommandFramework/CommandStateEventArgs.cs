@@ -5,5 +5,8 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
 {
     public class CommandStateEventArgs : EventArgs
     {
+
+        /// <summary>Whether the event is to update the command's preview.</summary>
+        public bool eventTriggersPreview = true;
     }
 }

@@ -270,6 +270,12 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             return false;
         }
 
+        /// <summary>Which marking menu the interactor shows on a right-click (0: the command layer's default).</summary>
+        protected virtual int GetMMenuType()
+        {
+            return 0;
+        }
+
         /// <summary>Shift pressed while the command runs; whether it was handled (the base handles nothing).</summary>
         protected virtual bool OnShiftKeyDown()
         {
@@ -307,6 +313,21 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             SelectionCommandState selection = state as SelectionCommandState;
             if (selection != null && selection.GetSelectionSet() != null)
                 selection.GetSelectionSet().Clear();
+        }
+
+        /// <summary>Set while a state's event is not to update the preview.</summary>
+        protected bool mbIgnorePreviewForThisEvent;
+
+        /// <summary>Whether the result is kept when the interactor ends.</summary>
+        protected bool mbCommitOnEnd;
+
+        /// <summary>Whether the interactor starts over after each result (creating one after another).</summary>
+        public bool IsCyclic { get; set; }
+
+        /// <summary>Keeps the result of this cycle (applies it); the interactor then takes the next inputs.</summary>
+        protected void CommitCycle()
+        {
+            Apply();
         }
     }
 }

@@ -124,5 +124,18 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             FreewayCmdInteractor running = document == null ? null : document.Interactors.ActiveInteractor as FreewayCmdInteractor;
             return running != null && running.Command != this;
         }
+
+        /// <summary>The keys the command takes while it runs (the others go to the application).</summary>
+        public System.Collections.Generic.List<System.Windows.Forms.Keys> RecordKeys { get; } = new System.Collections.Generic.List<System.Windows.Forms.Keys>();
+
+        /// <summary>Whether the command was started by another running command.</summary>
+        public enum SpawnedStatus
+        {
+            NOTSPAWNED,
+            SPAWNEDBYOTHERCOMMAND,
+            SPAWNEDALONE
+        }
+
+        public SpawnedStatus CommandSpawnedStatus { get; set; }
     }
 }

@@ -21,7 +21,7 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             set
             {
                 mValue = value;
-                Fire(new CommandStateEventArgs());
+                Fire(new RealValueCommandStateEventArgs(RealValueCommandStateEventArgs.RealValueChangeContext.PROCESSVALUE, value));
             }
         }
 
@@ -34,7 +34,13 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         /// <summary>Enters the value the field holds, as pressing Enter in it does.</summary>
         public void Poke()
         {
-            Fire(new CommandStateEventArgs());
+            Fire(new RealValueCommandStateEventArgs(RealValueCommandStateEventArgs.RealValueChangeContext.ENDEDIT, mValue));
+        }
+
+        /// <summary>The user pressed Escape in the field.</summary>
+        public void Cancel()
+        {
+            Fire(new RealValueCommandStateEventArgs(RealValueCommandStateEventArgs.RealValueChangeContext.CANCELEDIT, mValue));
         }
     }
 }

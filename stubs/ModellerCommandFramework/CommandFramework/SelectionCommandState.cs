@@ -321,5 +321,8 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
                 }
             }
         }
+
+        /// <summary>The most objects the state takes (0: no limit).</summary>
+        public int MaximumSelectionAllowed { get; set; }
     }
 }

@@ -1494,5 +1494,33 @@ namespace Autodesk.Catalyst.Freeway.Properties
         public static Bitmap Constrain_Parallel { get { return new Bitmap(16, 16); } }
         public static Bitmap NonAnchoredGlyphDefault { get { return new Bitmap(16, 16); } }
         public static Bitmap NonAnchoredGlyphHighlight { get { return new Bitmap(16, 16); } }
+
+        public static Icon IconAddTags16 { get { return BlankIcon(16); } }
+        public static Icon IconNamedView { get { return BlankIcon(32); } }
+        public static Icon IconRedefineNamedView16 { get { return BlankIcon(16); } }
+        public static Bitmap LockedDimensionDefault { get { return new Bitmap(16, 16); } }
+        public static Bitmap LockedDimensionHighlight { get { return new Bitmap(16, 16); } }
+        public static Bitmap UnlockedDimensionDefault { get { return new Bitmap(16, 16); } }
+        public static Bitmap UnlockedDimensionHighlight { get { return new Bitmap(16, 16); } }
+
+        /// <summary>A blank 32x32 cursor file (.cur: header, one 1-bit image, all transparent).</summary>
+        public static byte[] MoveDimensionCursor
+        {
+            get
+            {
+                var bytes = new System.Collections.Generic.List<byte>();
+                System.Action<int> u16 = v => { bytes.Add((byte)v); bytes.Add((byte)(v >> 8)); };
+                System.Action<int> u32 = v => { u16(v & 0xffff); u16((v >> 16) & 0xffff); };
+                u16(0); u16(2); u16(1);                                   // reserved, cursor, one image
+                bytes.Add(32); bytes.Add(32); bytes.Add(2); bytes.Add(0); // 32x32, 2 colours
+                u16(0); u16(0);                                           // hot spot
+                u32(40 + 8 + 128 + 128); u32(22);                          // size, offset
+                u32(40); u32(32); u32(64); u16(1); u16(1); u32(0); u32(256); u32(0); u32(0); u32(0); u32(0);
+                u32(0); u32(0xffffff);                                    // palette: black, white
+                for (int i = 0; i < 128; i++) bytes.Add(0);               // XOR mask
+                for (int i = 0; i < 128; i++) bytes.Add(0xff);            // AND mask: transparent
+                return bytes.ToArray();
+            }
+        }
     }
 }

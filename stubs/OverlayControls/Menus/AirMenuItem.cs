@@ -10,5 +10,9 @@ namespace Autodesk.Catalyst.Components.OverlayControls.Menus
 
         /// <summary>The item's identifier (a command's or a marking-menu item's name).</summary>
         public string Id { get; set; }
+
+
+        /// <summary>A number the menu's owner keeps with the item (a precision, an index).</summary>
+        public int Tag { get; set; }
     }
 }

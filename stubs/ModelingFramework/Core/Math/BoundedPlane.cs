@@ -129,5 +129,11 @@ namespace Autodesk.Catalyst.Components.Core.Math
             plane = new Plane(pointOnPlane, directionU.crossProduct(directionV));
             return true;
         }
+
+        /// <summary>The plane through three points: at the first, spanned from it to the other two.</summary>
+        public BoundedPlane(Point3d p1, Point3d p2, Point3d p3)
+            : this(p1, p2 - p1, p3 - p1)
+        {
+        }
 }
 }

@@ -117,5 +117,12 @@ namespace Autodesk.Catalyst.Components.Core.Math
         {
             return transformBy(matrix);
         }
+
+        /// <summary>A circle lies in the plane through its centre normal to its axis.</summary>
+        public bool isPlanar(ref Plane plane)
+        {
+            plane = new Plane(center, normal);
+            return true;
+        }
     }
 }

@@ -66,5 +66,11 @@ namespace Autodesk.Catalyst.Components.Core.Math
         {
             return isParallelTo(line, tol) && isOn(line.pointOnLine);
         }
+
+        /// <summary>Whether the line runs along the plane (square to its normal).</summary>
+        public bool isParallelTo(BoundedPlane plane, Tol tol)
+        {
+            return System.Math.Abs(direction.normal().dotProduct(plane.normal.normal())) <= tol.equalVector;
+        }
     }
 }

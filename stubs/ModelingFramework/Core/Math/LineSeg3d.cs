@@ -76,5 +76,12 @@ namespace Autodesk.Catalyst.Components.Core.Math
             return line.Direction.crossProduct(d).length() <= tol.equalVector * d.length() * line.Direction.length()
                 && new Line3d(start, d).closestPointTo(line.Origin).distanceTo(line.Origin) <= tol.equalPoint;
         }
+
+        /// <summary>True when the other line runs the same or the opposite way.</summary>
+        public bool isParallelTo(LinearEnt3d line, Tol tol)
+        {
+            Vector3d d = direction;
+            return line.Direction.crossProduct(d).length() <= tol.equalVector * d.length() * line.Direction.length();
+        }
     }
 }

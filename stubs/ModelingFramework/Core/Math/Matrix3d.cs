@@ -272,5 +272,14 @@ namespace Autodesk.Catalyst.Components.Core.Math
         {
             scale(s, s, s);
         }
+
+        /// <summary>True when every element equals the other matrix's within the default tolerance.</summary>
+        public bool isEqual(Matrix3d matrix)
+        {
+            for (int i = 0; i < 16; i++)
+                if (System.Math.Abs(mElements[i] - matrix.mElements[i]) > Tol.defaultTol.equalPoint)
+                    return false;
+            return true;
+        }
     }
 }

@@ -51,5 +51,10 @@ namespace Autodesk.Catalyst.Components.Core.Math
         {
             return new Vector2d(v.x * s, v.y * s);
         }
+
+        public static Vector2d operator /(Vector2d v, double s)
+        {
+            return v * (1.0 / s);
+        }
     }
 }

@@ -140,6 +140,12 @@ namespace Autodesk.Catalyst.Components.Core.Utility
             get { return mProductReleaseVersion; }
         }
 
+        /// <summary>The product's name as its copyright notice gives it.</summary>
+        public string CopyrightName
+        {
+            get { return ProductName; }
+        }
+
         /// <summary>The product line's code.</summary>
         public string ProductLine
         {

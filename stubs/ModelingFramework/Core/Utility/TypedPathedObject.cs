@@ -13,5 +13,21 @@ namespace Autodesk.Catalyst.Components.Core.Utility
         {
             get { return Target as TObject; }
         }
+
+        protected TypedPathedObject()
+        {
+        }
+
+        /// <summary>A copy of the other path, read with these types.</summary>
+        public TypedPathedObject(PathedObject other)
+            : base(other)
+        {
+        }
+
+        /// <summary>The object-typed path read with these types.</summary>
+        public static explicit operator TypedPathedObject<TPath, TObject>(TypedPathedObject<object, object> other)
+        {
+            return other == null ? null : new TypedPathedObject<TPath, TObject>(other);
+        }
     }
 }

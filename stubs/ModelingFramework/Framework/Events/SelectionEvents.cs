@@ -73,5 +73,8 @@ namespace Autodesk.Catalyst.Components.Framework.Events
         protected override void OnDisabled()
         {
         }
+
+        /// <summary>The selections being dragged, while a drag runs.</summary>
+        public System.Collections.Generic.List<Autodesk.Catalyst.Components.Framework.Selections.Selection> DragTargets { get; } = new System.Collections.Generic.List<Autodesk.Catalyst.Components.Framework.Selections.Selection>();
     }
 }

@@ -109,6 +109,12 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
 
         public Document ActiveDocument { get; set; }
 
+        /// <summary>Makes the open document the active one.</summary>
+        public void SetActiveDocument(Document document)
+        {
+            document.Activate();
+        }
+
         IDocument IApplication.ActiveDocument
         {
             get { return ActiveDocument; }

@@ -3,7 +3,7 @@ using Autodesk.Catalyst.Components.Core.Utility;
 
 namespace Autodesk.Catalyst.Components.Framework.Objects
 {
-    public class HighlightSet : TypedPathedObjectSet<object>
+    public class HighlightSet : SelectionSet
     {
     }
 }

@@ -13,6 +13,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         // the same units as other parts spell them
         Undefined = LengthUnit_Undefined,
         MilliMeter = LengthUnit_Mm,
+        Millimeter = LengthUnit_Mm,
         CentiMeter = LengthUnit_Cm,
         Meter = LengthUnit_M,
         Inch = LengthUnit_In,

@@ -98,5 +98,11 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
                 mUndoItems.Remove(last);
             }
         }
+
+        /// <summary>Opens a multi-transaction with a context for its undo item (none is kept here).</summary>
+        public void StartMultiTransaction(Document document, string name, object context)
+        {
+            StartMultiTransaction(document, name);
+        }
     }
 }

@@ -102,5 +102,8 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             double factor = GetLengthUnitConversionFactor(from, to);
             return value * factor * factor * factor;
         }
+
+        /// <summary>Decimal places lengths are shown with.</summary>
+        public ushort LengthDisplayPrecision { get; set; } = 2;
     }
 }

@@ -34,5 +34,16 @@ namespace Autodesk.Catalyst.Components.Interfaces.Display
         public uint CustomFlags { get; private set; }
 
         public UpdateTiming Timing { get; private set; }
+
+        /// <summary>An update of the display node of the pathed object.</summary>
+        public DisplayNodeGraphicsFactoryUpdateRequest(PathedObject pathedObject)
+            : this(new TypedPathedObject<IDisplayNode, IDisplayNode>(pathedObject))
+        {
+        }
+
+        public DisplayNodeGraphicsFactoryUpdateRequest(PathedObject pathedObject, UpdateFlags flags)
+            : this(new TypedPathedObject<IDisplayNode, IDisplayNode>(pathedObject), flags)
+        {
+        }
     }
 }

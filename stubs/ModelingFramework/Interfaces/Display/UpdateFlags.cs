@@ -31,5 +31,8 @@ namespace Autodesk.Catalyst.Components.Interfaces.Display
         GraphicsElement = TriangulationData,
         ADORNMENT = ShowAdornment,
         CoalescedRepresentation = CustomFlags,
+        NoFlagsNecessary = None,
+        MarkGraphicsPrototypeForUpdate = 0x800,
+        UPDATE_DISPLAY_NODE_ONLY = 0x1000
     }
 }

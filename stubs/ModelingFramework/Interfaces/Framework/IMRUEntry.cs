@@ -7,6 +7,6 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework
         bool Pinned { get; }
         /// <summary>Seconds since 1 January 1900.</summary>
         long AccessTime { get; }
-        string LastSavedBy { get; }
+        string LastSavedBy { get; set; }
     }
 }

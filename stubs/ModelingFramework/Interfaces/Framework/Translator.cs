@@ -40,9 +40,38 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework
             return mTranslator.TranslatorForExport.CreateExportOptions();
         }
 
-        public void Export(TranslatorExportOptions options)
+        public TranslatorExportResults Export(TranslatorExportOptions options)
         {
-            mTranslator.TranslatorForExport.Export(options);
+            return mTranslator.TranslatorForExport.Export(options);
+        }
+
+        public TranslatorImportOptions CreateImportOptions()
+        {
+            return mTranslator.TranslatorForImport.CreateImportOptions();
+        }
+
+        /// <summary>Fills the options with the settings the translator keeps.</summary>
+        public void ReadImportOptions(TranslatorImportOptions options)
+        {
+            mTranslator.TranslatorForImport.ReadImportOptions(options);
+        }
+
+        public void ReadOpenOptions(TranslatorOpenOptions options)
+        {
+            mTranslator.TranslatorForOpen.ReadOpenOptions(options);
+        }
+
+        /// <summary>The extensions it handles, without the dot ("sat", "sab").</summary>
+        public string[] SupportedExtensions
+        {
+            get
+            {
+                System.Collections.Generic.List<string> extensions = new System.Collections.Generic.List<string>();
+                foreach (string pattern in (mTranslator.FileFilterExtensions ?? string.Empty).Split(';'))
+                    if (System.IO.Path.GetExtension(pattern.Trim()).Length > 1)
+                        extensions.Add(System.IO.Path.GetExtension(pattern.Trim()).Substring(1));
+                return extensions.ToArray();
+            }
         }
 
         /// <summary>The file type's description in file dialogs.</summary>

@@ -6,5 +6,7 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework
         None,
         /// <summary>Open a drawing as a plain drafting drawing, whoever wrote it.</summary>
         AsAcadDWG,
+        /// <summary>Repair the file's contents while opening it.</summary>
+        TranslatorOpenFlagsDoRepair,
     }
 }

@@ -51,6 +51,12 @@ namespace Autodesk.Catalyst.Components.Interfaces.Outcomes
             mOutcomes.Clear();
         }
 
+        /// <summary>The outcome reported last, or null.</summary>
+        public Outcome GetLastOutcome()
+        {
+            return mOutcomes.Count > 0 ? mOutcomes[mOutcomes.Count - 1] : null;
+        }
+
         public void ClearOutcomes()
         {
             Clear();

@@ -17,6 +17,9 @@ namespace Autodesk.Catalyst.Components.Model.Objects
 
         public ModelDocument Document { get; private set; }
 
+        /// <summary>The section planes that cut the component.</summary>
+        public SectionPlanes SectionPlanes { get; } = new SectionPlanes();
+
         private readonly Autodesk.Catalyst.Components.Core.GraphicsSystem.Graphics2DResourceCollection mImages = new Autodesk.Catalyst.Components.Core.GraphicsSystem.Graphics2DResourceCollection();
 
         /// <summary>The images (canvases) placed in the component's model.</summary>

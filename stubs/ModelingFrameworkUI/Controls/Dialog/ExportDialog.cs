@@ -13,6 +13,7 @@ namespace Autodesk.Catalyst.UI.Controls.Dialog
     public class ExportDialog
     {
         private readonly SaveFileDialog mDialog = new SaveFileDialog();
+        private readonly System.Collections.Generic.List<string> mFiltersToSkip = new System.Collections.Generic.List<string>();
 
         public ExportDialog(Application application)
         {
@@ -32,10 +33,36 @@ namespace Autodesk.Catalyst.UI.Controls.Dialog
         /// <summary>The export options the dialog fills.</summary>
         public TranslatorExportOptions TranslatorOptions { get; private set; }
 
+        /// <summary>The unique identifier of the translator used when the chosen file's type names none.</summary>
+        public string DefaultTranslator { get; set; }
+
+        public string Title
+        {
+            get { return mDialog.Title; }
+            set { mDialog.Title = value; }
+        }
+
+        /// <summary>The translator that handles the chosen file's extension, else the default one.</summary>
+        public Translator Translator
+        {
+            get
+            {
+                string extension = System.IO.Path.GetExtension(mDialog.FileName);
+                return Application.Translators.FirstOrDefault(t => extension.Length > 0 && t.HandlesExtension(extension))
+                    ?? Application.Translators.FirstOrDefault(t => t.UniqueIdentifier == DefaultTranslator);
+            }
+        }
+
+        /// <summary>A file pattern (e.g. "*.ipb") not to offer.</summary>
+        protected void AddFilterToSkip(string pattern)
+        {
+            mFiltersToSkip.Add(pattern);
+        }
+
         /// <summary>Offers the file types of the application's translators.</summary>
         protected void InitializeTranslators()
         {
-            mDialog.Filter = string.Join("|", Application.Translators.Select(t => t.FileFilterDescription + "|" + t.FileFilterExtensions));
+            mDialog.Filter = string.Join("|", Application.Translators.Where(t => !mFiltersToSkip.Contains(t.FileFilterExtensions)).Select(t => t.FileFilterDescription + "|" + t.FileFilterExtensions));
         }
 
         public DialogResult ShowDialog()

@@ -19,5 +19,8 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework.HUDControls
 
         /// <summary>Whether the manager places the fields.</summary>
         public bool Active { get; set; } = true;
+
+        /// <summary>True while a fly-out menu glyph of the running command is open.</summary>
+        public bool IsFlyOutMenuGlyphActive { get; set; }
     }
 }

@@ -5,6 +5,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FreewayInterfaces
     public enum CommandType
     {
         Error,
+        eConfiguration,
         UserDefined,
         Normal,
         CommandItem,
@@ -27,5 +28,8 @@ namespace Autodesk.Catalyst.Freeway.Components.FreewayInterfaces
         AssembleComponentCommand,
         RenameObjectCommand,
         Pencil,
+        SingleInvocationCommand,
+        kPostCommandSelection,
+        ASSOCIATIVE
     }
 }

@@ -3,6 +3,12 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
     public enum AssociateType
     {
-        kNoAssociate
+        kNoAssociate,
+        // the kinds an annotation plane takes from a dimension's references
+        NONE = kNoAssociate,
+        CENTER_POINT,
+        EDGE_TO_FACE,
+        EDGE_TO_EDGE,
+        EDGES_SAME_PLANE
     }
 }

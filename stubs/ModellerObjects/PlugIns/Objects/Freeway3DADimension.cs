@@ -120,5 +120,112 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
                     return false;
             return true;
         }
+
+        /// <summary>The document the dimension belongs to.</summary>
+        public Autodesk.Catalyst.Components.Framework.Objects.Document Document { get; set; }
+
+        /// <summary>The sphere around the dimension's graphics (root coordinates).</summary>
+        public Autodesk.Catalyst.Components.Display.Common.Bounds Bounds { get; set; } = new Autodesk.Catalyst.Components.Display.Common.Bounds((Autodesk.Catalyst.Components.Interfaces.Storage.IStorageProvider)null);
+
+        /// <summary>The dimension's display graphics (none here).</summary>
+        public object GraphicsCache { get; set; }
+
+        private readonly DimensionGraphicsFactory mGraphicsFactory = new DimensionGraphicsFactory();
+
+        /// <summary>Builds the dimension's display nodes; it counts the updates asked of it (no display here).</summary>
+        public Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNodeGraphicsFactory GraphicsFactory
+        {
+            get { return mGraphicsFactory; }
+        }
+
+        /// <summary>The number of display updates asked of the dimension's graphics.</summary>
+        public int GraphicsUpdates
+        {
+            get { return mGraphicsFactory.Updates; }
+        }
+
+        private class DimensionGraphicsFactory : Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNodeGraphicsFactory
+        {
+            public int Updates;
+            public void Create(Autodesk.Catalyst.Components.Interfaces.Display.DisplayNodeGraphicsFactoryCreateRequest request) { }
+            public void Attach(Autodesk.Catalyst.Components.Interfaces.Display.DisplayNodeGraphicsFactoryAttachRequest request) { }
+            public void Update(Autodesk.Catalyst.Components.Interfaces.Display.DisplayNodeGraphicsFactoryUpdateRequest request) { Updates++; }
+            public void Detach(Autodesk.Catalyst.Components.Interfaces.Display.DisplayNodeGraphicsFactoryDetachRequest request) { }
+        }
+
+        /// <summary>The dimension's transformation from its root to the world.</summary>
+        public Autodesk.Catalyst.Components.Core.Math.Matrix3d GetDimensionRefTransform()
+        {
+            return Autodesk.Catalyst.Components.Core.Math.Matrix3d.Identity;
+        }
+
+        public Autodesk.Catalyst.Components.Core.Math.Point3d RootToWorld(Autodesk.Catalyst.Components.Core.Math.Point3d point)
+        {
+            return point;
+        }
+
+        public Autodesk.Catalyst.Components.Core.Math.Point3d WorldToRoot(Autodesk.Catalyst.Components.Core.Math.Point3d point)
+        {
+            return point;
+        }
+
+        /// <summary>Where the value field shows (root coordinates): the dimension's text point.</summary>
+        public Autodesk.Catalyst.Components.Core.Math.Point3d ScreenPositioningPoint
+        {
+            get { return PointOnDimension; }
+        }
+
+        public bool IsAngularDim { get; set; }
+        public bool IsBeingCreated { get; set; }
+        public bool IsBeingReposition { get; set; }
+        public bool Visible { get; set; } = true;
+        public bool FadeColor { get; set; }
+        public int DimensionStyleNameIndex { get; set; }
+
+        /// <summary>The end points of the referenced edges (the kernel's; none here, so false).</summary>
+        public bool GetEdgeEndPoints(ref System.Collections.Generic.List<Autodesk.Catalyst.Components.Core.Math.Point3d> points)
+        {
+            return false;
+        }
+
+        /// <summary>The end points of the line the text sits on: the text point both.</summary>
+        public void TextLineEndPoints(ref Autodesk.Catalyst.Components.Core.Math.Point3d point1, ref Autodesk.Catalyst.Components.Core.Math.Point3d point2)
+        {
+            point1 = point2 = PointOnDimension;
+        }
+
+        /// <summary>The point of the dimension that stays put for a cursor point, and whether that is its start
+        /// (the kernel measures the references; none here, so false).</summary>
+        public bool GetMarkPositionFromCursorPoint(System.Drawing.Point cursorPoint, ref bool groundStart, ref Autodesk.Catalyst.Components.Core.Math.Point3d markPosition)
+        {
+            return false;
+        }
+
+        /// <summary>Keeps the referenced edges as they are before an edit (the kernel's).</summary>
+        public void CacheOriginalEdgesInfo()
+        {
+        }
+
+        public void CacheIndicatorEdgeInfo()
+        {
+        }
+
+        /// <summary>True when the referenced edges lie on a free-form surface (the kernel's; none here).</summary>
+        public bool AreRefEdgesOnSurface()
+        {
+            return false;
+        }
+
+        /// <summary>True while the dimension has references.</summary>
+        public bool AreReferencesValid()
+        {
+            return mReferencedEdges.Count > 0;
+        }
+
+        /// <summary>True when all references are on one component (the stand-in's dimensions have one).</summary>
+        public bool RefsOnSameComponent()
+        {
+            return true;
+        }
     }
 }

@@ -5,5 +5,10 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
     {
         /// <summary>Where the dimension's text was when its edit began.</summary>
         public Autodesk.Catalyst.Components.Core.Math.Point3d TextPositionBeforeEditing { get; set; }
+
+        /// <summary>Works out where the angle's text goes on the plane (the kernel measures the lines; nothing here).</summary>
+        public void CaculateAngleTextUV()
+        {
+        }
     }
 }

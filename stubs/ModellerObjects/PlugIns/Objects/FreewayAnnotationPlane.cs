@@ -98,5 +98,20 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             get { return NetTransformation * Location.normal; }
         }
+
+        /// <summary>A point of the plane in the world.</summary>
+        public Autodesk.Catalyst.Components.Core.Math.Point3d WorldPointOnPlane
+        {
+            get { return NetTransformation * Location.pointOnPlane; }
+        }
+
+        /// <summary>The circle the plane's drawn extent must hold (last asked).</summary>
+        public Autodesk.Catalyst.Components.Core.Math.CircArc3d ExtentCircle { get; private set; }
+
+        /// <summary>Grows the plane's drawn extent to hold the circle (a dimension's bounds) on the plane.</summary>
+        public void Compute(Autodesk.Catalyst.Components.Core.Math.CircArc3d circle, Autodesk.Catalyst.Components.Core.Math.BoundedPlane plane)
+        {
+            ExtentCircle = circle;
+        }
     }
 }

@@ -27,5 +27,6 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         ProfileBody,
         /// <summary>An ordinary body of the model.</summary>
         Regular,
+        FreeForm
     }
 }

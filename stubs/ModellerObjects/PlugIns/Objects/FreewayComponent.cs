@@ -113,6 +113,14 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 
         public ProteinMaterialResolution ProteinMaterialResolution { get; set; }
 
+        /// <summary>Whether the component (with recursive, and the components placed in it) holds no solid body.</summary>
+        public bool HasZeroVolume(bool recursive)
+        {
+            List<FreewayBody> bodies = new List<FreewayBody>();
+            GetAllBodies(recursive, ref bodies);
+            return bodies.TrueForAll(body => body.IsSurface());
+        }
+
         /// <summary>Adds the component's Freeway bodies, and with recursive those of the components placed in it.</summary>
         public void GetAllBodies(bool recursive, ref List<FreewayBody> bodies)
         {

@@ -87,6 +87,12 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 
         public FreewayComponent RootComponent { get; set; }
 
+        /// <summary>The file the document's drawing database was read from or saved to.</summary>
+        public string DatabaseName
+        {
+            get { return Storage.Filename; }
+        }
+
         /// <summary>The component being edited: the root component (the stand-in edits no other in place).</summary>
         public FreewayComponent ActiveComponent
         {
@@ -590,5 +596,28 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         /// <summary>Where the last component was inserted into this document (the insert command
         /// offers it again).</summary>
         public Autodesk.Catalyst.Components.Core.Utility.PathedObject PreviousSelctdInsertComponentPath { get; set; }
+
+        private readonly System.Collections.Generic.Dictionary<ulong, string> mDimensionStyles = new System.Collections.Generic.Dictionary<ulong, string>();
+
+        /// <summary>The index of the dimension style new dimensions take (0 ANSI, 1 ISO).</summary>
+        public int CurrentDimensionNameIndex { get; private set; }
+
+        public void SetCurrentDimensionName(int index)
+        {
+            CurrentDimensionNameIndex = index;
+        }
+
+        /// <summary>Gives the dimension of the drawing handle the named style (handle 0: the drawing's current style).</summary>
+        public void SetDimensionStyle(ulong handle, string styleName)
+        {
+            mDimensionStyles[handle] = styleName;
+        }
+
+        /// <summary>The style name of the dimension of the handle, or null.</summary>
+        public string GetDimensionStyle(ulong handle)
+        {
+            string name;
+            return mDimensionStyles.TryGetValue(handle, out name) ? name : null;
+        }
     }
 }

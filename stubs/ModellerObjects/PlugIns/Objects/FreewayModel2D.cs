@@ -7,5 +7,8 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
     public class FreewayModel2D : Model2D
     {
         public int IncrementID { get; set; }
+
+        /// <summary>The sheet's layout: its border, title block and the views placed on it.</summary>
+        public FreewayDrawingLayout Layout { get; } = new FreewayDrawingLayout();
     }
 }

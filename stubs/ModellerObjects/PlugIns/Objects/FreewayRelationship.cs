@@ -32,5 +32,8 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             get { return mEntities; }
         }
+
+        /// <summary>False once an entity the relationship holds is gone from the model.</summary>
+        public bool AllEntitiesValid { get; set; } = true;
     }
 }

@@ -4,8 +4,13 @@ using System.Collections.Generic;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
-    public class FreewaySectionGroup : IEnumerable<FreewaySectionPlane>
+    public class FreewaySectionGroup : Autodesk.Catalyst.Components.Model.Objects.SectionGroup, IEnumerable<FreewaySectionPlane>
     {
+        public override void Add(Autodesk.Catalyst.Components.Model.Objects.SectionPlane plane)
+        {
+            Add((FreewaySectionPlane)plane);
+        }
+
         private readonly List<FreewaySectionPlane> mPlanes = new List<FreewaySectionPlane>();
 
         public void Add(FreewaySectionPlane plane)

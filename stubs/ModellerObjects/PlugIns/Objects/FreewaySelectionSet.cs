@@ -67,5 +67,11 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         public void UpdateVertexSelection()
         {
         }
+
+        /// <summary>The number of picked items in the set.</summary>
+        public int PickItemsCount
+        {
+            get { return Count; }
+        }
     }
 }

@@ -5,5 +5,9 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
     public class FreewaySheet3D : ModelSheet3D
     {
+        /// <summary>Applies the document's view settings to the sheet's views again (drawn by the lost renderer: nothing to do here).</summary>
+        public void RefreshViewSettings()
+        {
+        }
     }
 }

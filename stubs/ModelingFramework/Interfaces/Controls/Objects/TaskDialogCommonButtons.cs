@@ -3,5 +3,6 @@ namespace Autodesk.Catalyst.Components.Interfaces.Controls.Objects
 {
     public enum TaskDialogCommonButtons
     {
+        OK = 1,
     }
 }

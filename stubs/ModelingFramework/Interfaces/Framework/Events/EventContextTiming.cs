@@ -17,5 +17,6 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework.Events
         eAfter = After,
         /// <summary>After the document was written to its file.</summary>
         Saved,
+        PostCancelable = After,
     }
 }

@@ -5,6 +5,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names
     public static class Commands
     {
         public const string BoxCommand = "BoxCommand";
+        public const string SetActiveDocumentCommand = "SetActiveDocumentCommand";
         public const string CylinderCommand = "CylinderCommand";
         public const string DeleteCommand = "DeleteCommand";
         public const string SphereCommand = "SphereCommand";
@@ -226,5 +227,9 @@ namespace Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names
         public const string DocumentSelector = "DocumentSelector";
         public const string BodyConstraintCommand = "BodyConstraintCommand";
         public const string DragComponentsCommand = "DragComponentsCommand";
+
+        public const string RepositionDimensionCommand = "RepositionDimensionCommand";
+        public const string DimensionPrecisionCommand = "DimensionPrecisionCommand";
+        public const string AnnotationPlaneCommand = "AnnotationPlaneCommand";
     }
 }

@@ -8,5 +8,8 @@ namespace Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names
         public const string SelectOtherProtrusion = "SelectOtherProtrusion";
         public const string PushPinGroundedGlyph = "PushPinGroundedGlyph";
         public const string NonAnchoredGlyph = "NonAnchoredGlyph";
+
+        public const string LockedDimensionGlyph = "LockedDimensionGlyph";
+        public const string UnlockedDimensionGlyph = "UnlockedDimensionGlyph";
     }
 }

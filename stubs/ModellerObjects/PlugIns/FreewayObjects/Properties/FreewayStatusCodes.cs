@@ -4,6 +4,11 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties
 {
     public static class FreewayStatusCodes
     {
+        public static string FWY_ERROR_FILE_SHARING_VIOLATION
+        {
+            get { return "FWY_ERROR_FILE_SHARING_VIOLATION"; }
+        }
+
         public static string FWY_ERROR_SOLVER_INCONSISTENT_CONSTRAINTS
         {
             get { return "FWY_ERROR_SOLVER_INCONSISTENT_CONSTRAINTS"; }

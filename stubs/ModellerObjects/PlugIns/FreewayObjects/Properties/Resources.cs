@@ -38,5 +38,8 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties
         public static string IDS_CONSTRAINT_TYPE_COPLANAR { get { return "IDS_CONSTRAINT_TYPE_COPLANAR"; } }
         public static string IDS_CONSTRAINT_TYPE_PARALLEL { get { return "IDS_CONSTRAINT_TYPE_PARALLEL"; } }
         public static string IDS_CONSTRAINT_TYPE_PERPENDICULAR { get { return "IDS_CONSTRAINT_TYPE_PERPENDICULAR"; } }
+
+        public static string IDS_ANNOTATIONS_RIBBON_PAGE_TEXT { get { return "IDS_ANNOTATIONS_RIBBON_PAGE_TEXT"; } }
+        public static string IDS_VIEW_LAYOUT_RIBBONPAGE_TEXT { get { return "IDS_VIEW_LAYOUT_RIBBONPAGE_TEXT"; } }
     }
 }

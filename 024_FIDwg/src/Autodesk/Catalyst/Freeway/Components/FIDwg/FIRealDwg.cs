@@ -23,6 +23,13 @@ namespace Autodesk.Catalyst.Freeway.Components.FIDwg
             return Native.LoadDocument(document, fileName, skipAppAttributes, status, fromAddIn);
         }
 
+        /// <summary>Writes the document to a drawing file (save or save-as).</summary>
+        public static bool SaveDWG(FreewayDocument document, string fileName, bool isSaveAs, out FreewayStatus status)
+        {
+            status = new FreewayStatus();
+            return Native.SaveDocument(document, fileName, isSaveAs, status);
+        }
+
         /// <summary>Reads the 2-D curves of a drawing file and the plane they lie in.</summary>
         public static void LoadDWG(string fileName, ref List<Curve3d> curves, ref Plane plane, ref FreewayStatus status)
         {
@@ -142,6 +149,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIDwg
         private static class Native
         {
             [DllImport(Module1.NativeModule, CharSet = CharSet.Unicode)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool LoadDocument(FreewayDocument document, string fileName, [MarshalAs(UnmanagedType.U1)] bool skipAppAttributes, FreewayStatus status, [MarshalAs(UnmanagedType.U1)] bool fromAddIn);
+            [DllImport(Module1.NativeModule, CharSet = CharSet.Unicode)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool SaveDocument(FreewayDocument document, string fileName, [MarshalAs(UnmanagedType.U1)] bool isSaveAs, FreewayStatus status);
             [DllImport(Module1.NativeModule, CharSet = CharSet.Unicode)] internal static extern void LoadCurves(string fileName, List<Curve3d> curves, Plane plane, FreewayStatus status);
             [DllImport(Module1.NativeModule, CharSet = CharSet.Unicode)] internal static extern void LoadSolids(string fileName, ComponentInstance target, Dictionary<FreewayComponentInstance, FreewayBody> instanceBodies, List<FreewayBody> bodies, FreewayStatus status);
             [DllImport(Module1.NativeModule, CharSet = CharSet.Unicode)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool Has2DGeometry(string fileName);

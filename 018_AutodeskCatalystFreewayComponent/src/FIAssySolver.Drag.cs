@@ -1,0 +1,51 @@
+using Autodesk.Catalyst.Components.Core.Math;
+using Autodesk.Catalyst.Components.Model.Objects;
+using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+
+namespace Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil
+{
+	public partial class FIAssySolver
+	{
+		private ComponentInstance mDragInstance;
+		private Point3d mDragPoint;
+
+		/// <summary>
+		/// Starts dragging the occurrence from the picked point. A grounded instance, or a path
+		/// that ends in no instance, cannot be dragged.
+		/// </summary>
+		public bool DragBegin(FreewayOccurrencePath occPath, Point3d dragPoint, FreewayStatus status)
+		{
+			mDragInstance = occPath == null || occPath.Length == 0 ? null : occPath.Object as ComponentInstance;
+			if (mDragInstance == null || mDragInstance.Grounded)
+			{
+				mDragInstance = null;
+				return false;
+			}
+			mDragPoint = dragPoint;
+			return true;
+		}
+
+		/// <summary>
+		/// Moves the dragged occurrence with the pointer: by the move from the last point to the
+		/// target, in the plane facing the view direction. False when no drag was begun.
+		/// </summary>
+		public bool Drag(Point3d target, Vector3d viewDirection, FreewayStatus status)
+		{
+			if (mDragInstance == null)
+			{
+				return false;
+			}
+			Vector3d move = target - mDragPoint;
+			if (viewDirection.length() > 0.0)
+			{
+				Vector3d view = viewDirection.normal();
+				move = move - view * move.dotProduct(view);
+			}
+			Matrix3d transform = mDragInstance.ChildToParentTransform;
+			transform.setTranslation(transform.getTranslation() + move);
+			mDragInstance.ChildToParentTransform = transform;
+			mDragPoint = target;
+			return true;
+		}
+	}
+}

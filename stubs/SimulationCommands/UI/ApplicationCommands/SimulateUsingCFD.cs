@@ -1,0 +1,18 @@
+// Stand-in for the modeller's simulation commands: the command that hands the design to the flow
+// simulation (CFD) program (the command is not in the checkout). Whether the program's
+// importer is installed is looked up once; it is not installed here.
+using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Freeway.Commands.Simulation;
+
+namespace Autodesk.Catalyst.Freeway.UI.ApplicationCommands
+{
+    public abstract class SimulateUsingCFD : SimulationUsingCFDApplication
+    {
+        public SimulateUsingCFD(Application application)
+            : base(application)
+        {
+        }
+
+        public static bool FusionImporterExists { get; private set; }
+    }
+}

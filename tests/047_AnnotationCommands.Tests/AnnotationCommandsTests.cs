@@ -1,0 +1,104 @@
+using System;
+using System.IO;
+using System.Linq;
+using Autodesk.Catalyst.Components.Controls.Objects;
+using Autodesk.Catalyst.Components.Core.Math;
+using Autodesk.Catalyst.Components.Core.Utility;
+using Autodesk.Catalyst.Components.Display.Scene;
+using Autodesk.Catalyst.Components.Interfaces.Storage;
+using Autodesk.Catalyst.Components.Model.Objects;
+using Autodesk.Catalyst.Freeway.CommandFramework;
+using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Autodesk.Catalyst.Freeway.UI.AnnotationCommands;
+using Autodesk.Catalyst.Components.Interfaces.Framework;
+using Xunit;
+using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
+
+// The modeller's start stops at its time-out date (100), so the test begins behind it: the plug-in host
+// loads the display plug-in and the annotation plug-in (activate, commands, UI); each command then runs
+// by name on a small model document holding one 3-D dimension.
+public class AnnotationCommandsTests
+{
+    static Application Start()
+    {
+        TextWriter console = Console.Out;
+        Console.SetOut(TextWriter.Null);
+        try
+        {
+            Assert.Equal(0, PlugInHost.Program.Main(new[] { typeof(Scene).Assembly.Location }));
+        }
+        finally { Console.SetOut(console); }
+        // activated and its commands made as the host does; its ribbon (OnCreateUI) needs the named-view
+        // commands of 061, which is not in the build yet
+        Application app = Application.ApplicationInstance;
+        IPlugIn plugIn = new AnnotationCommandPlugIn();
+        plugIn.OnActivate(app);
+        plugIn.OnCreateCommands();
+        return app;
+    }
+
+    static FreewayDocument ModelDocument(Application app)
+    {
+        var scene = new Scene((IStorageProvider)null);
+        scene.View.Dimensions = new System.Drawing.Size(800, 600);
+        var window = new ModelWindow();
+        window.Resize(new System.Drawing.Size(800, 600));
+        var document = new FreewayDocument { DefaultWindow = window, ActiveModelSheet = new ModelSheet3D { Scene = scene } };
+        window.ModelDocument = document;
+        document.RootComponent = new FreewayComponent(document);
+        app.Documents.Add(document);
+        app.ActiveDocument = document;
+        return document;
+    }
+
+    [Fact]
+    public void EditValue_DoubleClickOnASelectedDimension_StartsTheEditUpToTheDrawingLibrary()
+    {
+        Application app = Start();
+        FreewayDocument document = ModelDocument(app);
+        var plane = new FreewayAnnotationPlane { Location = new BoundedPlane(new Point3d(0, 0, 0), new Vector3d(1, 0, 0), new Vector3d(0, 1, 0)) };
+        var dimension = new Freeway3DADimension { Document = document, DimensionHandle = 7, Value = 5, AnnotationPlane = plane };
+        dimension.ReferencedEdges.Add(new Autodesk.Catalyst.Freeway.Components.FITag.TagIdType(1, 1));
+        dimension.ReferencedEdges.Add(new Autodesk.Catalyst.Freeway.Components.FITag.TagIdType(1, 2));
+        document.SelectionSet.Add(new PathedObject(dimension));
+        var click = new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 2, 100, 100, 0);
+        // the edit starts (its interactor, the value field) and asks the drawing library for the style's
+        // precision: a native call of 025, whose native half is lost, so the job stops there
+        Assert.Throws<DllNotFoundException>(() => app.EventManager.MouseEvents.FireDoubleClick(new Autodesk.Catalyst.Components.Framework.Events.MouseEventContext(app, document, click)));
+        var interactor = Assert.IsType<Freeway3DAEditValueInteractor>(document.Interactors.ActiveInteractor);
+        Assert.Same(dimension, interactor.Dimension);
+        Assert.Single(interactor.CommandStates.OfType<HUDRealValueState>());
+    }
+
+    [Fact]
+    public void AnnotationCommands_RunByName_OnAModelDocument()
+    {
+        Application app = Start();
+        Assert.Equal(7, app.CommandManager.Commands.Values.Count(c => c.GetType().Assembly == typeof(AnnotationCommandPlugIn).Assembly));
+        FreewayDocument document = ModelDocument(app);
+
+        // dimension: a post-selection interactor taking two picks and the cursor's inference
+        app.CommandManager.Commands[Names.Commands.DimensionCommand].Execute();
+        var dimensionInteractor = Assert.IsType<Freeway3DADimensionCommandInteractor>(document.Interactors.ActiveInteractor);
+        Assert.Equal(2, dimensionInteractor.CommandStates.OfType<SelectionCommandState>().Single().MaximumSelectionAllowed);
+        Assert.Single(dimensionInteractor.CommandStates.OfType<InferenceCommandState>());
+        dimensionInteractor.CancelAndEndCommand();
+
+        // annotation plane (registered by the plug-in, as its siblings): its interactor takes a face or work plane
+        app.CommandManager.Commands[Names.Commands.AnnotationPlaneCommand].Execute();
+        Assert.Equal("AnnotationPlaneCmdInteractor", document.Interactors.ActiveInteractor.GetType().Name);
+        ((FreewayCmdInteractor)document.Interactors.ActiveInteractor).CancelAndEndCommand();
+
+        // dimension style from the ISO ribbon entry: the selected dimension's style in the drawing, its index, a redraw
+        var dimension = new Freeway3DADimension { Document = document, DimensionHandle = 7, Value = 5 };
+        document.SelectionSet.Add(new PathedObject(dimension));
+        RibbonControlButton iso = new ControlContexts().Create("AnnotationTest").ControlDefinitions.CreateRibbonControlButton(Names.Commands.DimensionStyleCommand);
+        iso.Text = "ISO";
+        app.CommandManager.Commands[Names.Commands.DimensionStyleCommand].Execute(iso);
+        Assert.Equal("AIF_ISO", document.GetDimensionStyle(7));
+        Assert.Equal(1, dimension.DimensionStyleNameIndex);
+        Assert.Equal(1, document.CurrentDimensionNameIndex);
+        Assert.Equal(1, dimension.GraphicsUpdates);
+    }
+}

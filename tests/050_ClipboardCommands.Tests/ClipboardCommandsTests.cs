@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Catalyst.Components.Core.Math;
+using Autodesk.Catalyst.Components.Core.Utility;
+using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.Interfaces.Framework;
+using Autodesk.Catalyst.Components.Model.Objects;
+using Autodesk.Catalyst.Freeway.CommandFramework;
+using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Clipboard;
+using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Autodesk.Catalyst.Freeway.PlugIns.PlugIn;
+using Xunit;
+using ModellerApplication = Autodesk.Catalyst.Freeway.Components.Application.Objects.Application;
+
+public class ClipboardCommandsTests
+{
+    class SelectCommand : Command
+    {
+        public SelectCommand(Application application) : base(application) { }
+        public override string UniqueIdentifier { get { return Autodesk.Catalyst.Components.Interfaces.Names.Commands.CommandSelect; } }
+        protected override void OnExecute() { }
+    }
+
+    static ModellerApplication Start()
+    {
+        var app = new ModellerApplication();
+        GC.SuppressFinalize(app);
+        app.Initialize();
+        IPlugIn plugIn = new ClipboardCommandsPlugIn();
+        app.PlugIns.Add(plugIn);
+        plugIn.OnActivate(app);
+        plugIn.OnCreateCommands();
+        plugIn.OnCreateUI();
+        return app;
+    }
+
+    static FreewayDocument Document(Application app)
+    {
+        var doc = new FreewayDocument();
+        var root = new FreewayComponent(doc);
+        doc.RootComponent = root;
+        doc.Sheet3D = new ModelSheet3D { Model = new Model { ComponentDefinition = root, ComponentInstance = new FreewayComponentInstance { Child = root } } };
+        doc.ActiveModelSheet = doc.Sheet3D;
+        doc.Interactors.Push(new Interactor(new SelectCommand(app)));
+        app.ActiveDocument = doc;
+        return doc;
+    }
+
+    [Fact]
+    public void ClipboardCommands_RunByName_OnASmallModel()
+    {
+        var app = Start();
+        var cmds = app.CommandManager.Commands;
+        var clipboard = (FreewayClipboard)app.Clipboard;
+
+        // copy, then cut, a selected sketch point: the clipboard holds it, from this document
+        var doc = Document(app);
+        var point = new PathedObject(new SketchPoint(new Point3d(1, 2, 0), new Sketch(new Sketches(), 0)));
+        doc.SelectionSet.Add(point);
+        cmds["CopyObjectsCommand"].Execute();
+        Assert.Same(point, clipboard.SeedObjects.Single());
+        Assert.Same(doc, clipboard.SourceDocument);
+        cmds["CutObjectsCommand"].Execute();
+        Assert.Same(point, clipboard.CutObjects.Single());
+
+        // paste a copied body: the paste-bodies interactor takes over, waiting for the place
+        doc = Document(app);
+        var body = new FreewayBody(doc.RootComponent.Bodies) { BodyType = FreewayBodyType.Solid };
+        doc.RootComponent.Bodies.Add(body);
+        clipboard.Clear();
+        clipboard.SeedObjects = new List<PathedObject> { new PathedObject(body) };
+        clipboard.SourceDocument = doc;
+        cmds["PasteObjectsCommand"].Execute();
+        Assert.Equal("PasteBodiesInteractor", doc.Interactors.ActiveInteractor.GetType().Name);
+        ((FreewayCmdInteractor)doc.Interactors.ActiveInteractor).CancelAndEndCommand();
+        cmds["PasteNewComponentCommand"].Execute();
+        Assert.Equal("PasteCompInstancesInteractor", doc.Interactors.ActiveInteractor.GetType().Name);
+
+        // make a selected instance independent: it is pasted back deep, which stops at 025's native DWG half
+        doc = Document(app);
+        var instance = new PathedObject(new FreewayComponentInstance { Child = new FreewayComponent(doc) });
+        doc.SelectionSet.Add(instance);
+        var e = Assert.Throws<DllNotFoundException>(() => cmds["MakeComponentIndependentCommand"].Execute());
+        Assert.Contains("FIDwgUtility", e.Message);
+        Assert.Same(instance, clipboard.CutObjects.Single());
+    }
+
+    [Fact]
+    public void PasteOntoAnInstance_IsRefused_WhenItsComponentHasASolidAlready()
+    {
+        var app = Start();
+        var doc = Document(app);
+        var clipboard = (FreewayClipboard)app.Clipboard;
+        var body = new FreewayBody(doc.RootComponent.Bodies) { BodyType = FreewayBodyType.Solid };
+        clipboard.Clear();
+        clipboard.SeedObjects = new List<PathedObject> { new PathedObject(body) };
+        var target = new FreewayComponent(doc);
+        var instance = new PathedObject(new FreewayComponentInstance { Child = target });
+        Func<bool> permitted = () =>
+        {
+            var query = new BrowserClipboardQueryContext(app, doc, "PasteObjectsCommand", instance);
+            app.ApplicationEvents.FireClipboardPastePermitted(query);
+            return query.IsPermitted;
+        };
+
+        Assert.True(permitted());
+        target.Bodies.Add(new FreewayBody(target.Bodies) { BodyType = FreewayBodyType.Solid });
+        Assert.False(permitted());
+    }
+}
