@@ -42,6 +42,9 @@ namespace Autodesk.Catalyst.Components.Inferencing
       kIsotropicInference  = 1 << 23,
       kInPlaneInference    = 1 << 24,
       kOrthoginalInference = 1 << 25,
+      // Spellings the view layout commands (061) use.
+      Edge                 = kEntity1D,
+      Point                = kVertexInference,
       /// <summary>
       /// Covers bits 0 to 15, exactly the members defined. A member at bit 16 or above would fall
       /// outside All.

@@ -225,7 +225,7 @@ namespace Autodesk.Catalyst.Freeway.Translators.CoreTranslators
                                             var subComponentRequest = new Autodesk.Catalyst.Freeway.Components.ComponentRequests.NewComponentRequest(fDocument, pathObj);
                                             subComponentRequest.ComponentName = body.FreewayName;
 
-                                            fDocument.ProcessChangeRequest(subComponentRequest, out stat);
+                                            fDocument.ProcessChangeRequest(subComponentRequest, ref stat);
 
                                             var subComponentInstance = (FreewayComponentInstance)subComponentRequest.CreatedComponentInstance;
 
@@ -247,15 +247,15 @@ namespace Autodesk.Catalyst.Freeway.Translators.CoreTranslators
                                             // checked.
                                             CutObjectsRequest req = new CutObjectsRequest(fDocument, destinationBodies, false);
 
-                                            fDocument.ProcessChangeRequest(req, out stat);
+                                            fDocument.ProcessChangeRequest(req, ref stat);
 
                                             DeepPasteBodiesRequest req1 = new DeepPasteBodiesRequest(fDocument, pasteIntoNode, BrowserUtil.DropPointPosition.Below);
 
-                                            fDocument.ProcessChangeRequest(req1, out stat);
+                                            fDocument.ProcessChangeRequest(req1, ref stat);
 
                                             FIDeleteBodyRequest delete = new FIDeleteBodyRequest(fDocument, parentNode);
                                             delete.AddBody(body.Tag, body);
-                                            fDocument.ProcessChangeRequest(delete, out stat);
+                                            fDocument.ProcessChangeRequest(delete, ref stat);
 
                                             mApplication.Clipboard.Clear();
                                         }
@@ -488,7 +488,7 @@ namespace Autodesk.Catalyst.Freeway.Translators.CoreTranslators
                     insertPath,
                     true
                     );
-                targetTopDocument.ProcessChangeRequest(copyRequest, out status);
+                targetTopDocument.ProcessChangeRequest(copyRequest, ref status);
                 // Clean out the clipboard of memories of the DWG
                 clipboard.Clear();
                 //adjust references

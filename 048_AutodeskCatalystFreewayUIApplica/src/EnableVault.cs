@@ -7,6 +7,7 @@ using AInf = Autodesk.Catalyst.Components.Infrastructure;
 using AU = Autodesk.Catalyst;
 using FIN = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 using FreewayObjects = Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Autodesk.Catalyst.Components.Framework.Objects;
 
 using Autodesk.Catalyst.Freeway.Components.Browser;
 using Autodesk.Catalyst.Freeway.Components.Browser.PlugIn;

@@ -28,7 +28,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ApplicationCommands
             {
                 // Returns the open command's identifier, so both commands report the same
                 // UniqueIdentifier.
-                return Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names.Commands.FileOpenFromMRUCommand;
+                return Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names.Commands.FileInsertFromMRUCommand;
             }
         }
 

@@ -2,6 +2,7 @@ using System;
 using Autodesk.Catalyst.Freeway.CommandFramework.Measure;
 using Autodesk.Catalyst.Freeway.Components.FIDwgUtility;
 using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Services;
+using Autodesk.Catalyst.Components.Framework.Services;
 
 namespace Autodesk.Catalyst.Freeway.UI.ApplicationCommands
 {

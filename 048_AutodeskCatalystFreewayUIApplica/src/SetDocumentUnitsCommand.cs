@@ -6,6 +6,7 @@ using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.UI.ApplicationCommands.Properties;
 using Autodesk.Catalyst.Freeway.UI.ApplicationCommands;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 namespace Autodesk.Catalyst.Freeway.UI.ApplicationCommands
 {

@@ -60,7 +60,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
         /// </summary>
         void IPlugIn.OnCreateCommands()
         {
-            Commands commands = mApplication.CommandManager.Commands;
+            Autodesk.Catalyst.Components.Framework.Objects.Commands commands = mApplication.CommandManager.Commands;
             commands.Add(new NewComponentCommand(mApplication));
             commands.Add(new IsolateComponentCommand(mApplication));
             commands.Add(new UnIsolateComponentCommand(mApplication));

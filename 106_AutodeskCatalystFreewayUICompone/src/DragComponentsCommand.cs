@@ -299,7 +299,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
         /// <summary>
         /// The same type rule as CanUseSelections, applied to a single non-empty selection.
         /// </summary>
-        public bool CanDragSelection(Autodesk.Catalyst.Components.Framework.Objects.Selection selection)
+        public bool CanDragSelection(Autodesk.Catalyst.Components.Framework.Selections.Selection selection)
         {
             if ((selection != null) && (!selection.Empty))
             {

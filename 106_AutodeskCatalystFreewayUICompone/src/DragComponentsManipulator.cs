@@ -6,6 +6,7 @@ using Autodesk.Catalyst.Freeway.Components.ComponentUtility;
 using Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Framework.Events;
+using Autodesk.Catalyst.Components.Framework.Selections;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Body.Objects;
 using Autodesk.Catalyst.Components.Model.Objects;

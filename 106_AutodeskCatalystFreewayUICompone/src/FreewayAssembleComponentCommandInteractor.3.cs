@@ -55,9 +55,9 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
             {
                 if (FIAssemblyUtil.IsGeomPlanar(geom))
                 {
-                    optCmdSt.AddCommandStateOption(PlugIn.Statics.GlyphMenuStruct(Resources.IDS_ASSY_SENSE_TYPE_MATE,
+                    optCmdSt.AddCommandStateOption(PlugIn.Statics.GlyphMenuStruct(Properties.Resources.IDS_ASSY_SENSE_TYPE_MATE,
                             optCmdSt.GlyphPositionEnum));
-                    optCmdSt.AddCommandStateOption(PlugIn.Statics.GlyphMenuStruct(Resources.IDS_ASSY_SENSE_TYPE_FLUSH,
+                    optCmdSt.AddCommandStateOption(PlugIn.Statics.GlyphMenuStruct(Properties.Resources.IDS_ASSY_SENSE_TYPE_FLUSH,
                             optCmdSt.GlyphPositionEnum));
                     optCmdSt.AddCommandStateOption(PlugIn.Statics.GlyphMenuStruct(CommandFrameworkRes.IDS_CONSTRAINT_TYPE_ANGLE,
                             optCmdSt.GlyphPositionEnum));
@@ -82,7 +82,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
                         }
                         else
                         {
-                            optCmdSt.SelectedOption = Resources.IDS_ASSY_SENSE_TYPE_MATE;
+                            optCmdSt.SelectedOption = Properties.Resources.IDS_ASSY_SENSE_TYPE_MATE;
                         }
                     }
                 }

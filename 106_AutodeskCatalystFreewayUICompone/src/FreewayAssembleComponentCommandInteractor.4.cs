@@ -50,7 +50,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
             if (mFreewayTrackGeometries.Count != 2)
                 return;
 
-            FreewayAssemblyComponent assyComp = (base.Application.ActiveDocument.ActiveSheet as FreewaySheet3D).Freeway3DCreationContext.ActiveComponent;
+            FreewayComponent assyComp = (base.Application.ActiveDocument.ActiveSheet as FreewaySheet3D).Freeway3DCreationContext.ActiveComponent;
             Geometry3d geom1 = mFreewayTrackGeometries[0].GetConstrainableGeometry();
             Geometry3d geom2 = mFreewayTrackGeometries[1].GetConstrainableGeometry();
 
@@ -63,8 +63,8 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
             {
                 if (FIAssemblyUtil.IsGeomPlanar(geom1) && FIAssemblyUtil.IsGeomPlanar(geom2))
                 {
-                    GlyphableOption.AddCommandStateOption(new GlyphMenuStruct(Resources.IDS_ASSY_SENSE_TYPE_MATE, GlyphableOption.GlyphPositionEnum));
-                    GlyphableOption.AddCommandStateOption(new GlyphMenuStruct(Resources.IDS_ASSY_SENSE_TYPE_FLUSH, GlyphableOption.GlyphPositionEnum));
+                    GlyphableOption.AddCommandStateOption(new GlyphMenuStruct(Properties.Resources.IDS_ASSY_SENSE_TYPE_MATE, GlyphableOption.GlyphPositionEnum));
+                    GlyphableOption.AddCommandStateOption(new GlyphMenuStruct(Properties.Resources.IDS_ASSY_SENSE_TYPE_FLUSH, GlyphableOption.GlyphPositionEnum));
                     GlyphableOption.AddCommandStateOption(new GlyphMenuStruct(CommandFrameworkRes.IDS_CONSTRAINT_TYPE_ANGLE, GlyphableOption.GlyphPositionEnum));
                     GlyphableOption.AddCommandStateOption(new GlyphMenuStruct(CommandFrameworkRes.IDS_CONSTRAINT_TYPE_DELETE, GlyphableOption.GlyphPositionEnum));
                     // The glyph is created after all options are added and before SelectedOption
@@ -91,11 +91,11 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
                                 // the mate side.
                                 if (dotProduct <= 0)
                                 {
-                                    GlyphableOption.SelectedOption = Resources.IDS_ASSY_SENSE_TYPE_MATE;
+                                    GlyphableOption.SelectedOption = Properties.Resources.IDS_ASSY_SENSE_TYPE_MATE;
                                 }
                                 else
                                 {
-                                    GlyphableOption.SelectedOption = Resources.IDS_ASSY_SENSE_TYPE_FLUSH;
+                                    GlyphableOption.SelectedOption = Properties.Resources.IDS_ASSY_SENSE_TYPE_FLUSH;
                                 }
                             }
                             else
@@ -103,7 +103,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
                                 // Either geometry is planar by IsGeomPlanar but not a Plane
                                 // instance, so no facing direction is available and flush is taken
                                 // as the default.
-                                GlyphableOption.SelectedOption = Resources.IDS_ASSY_SENSE_TYPE_FLUSH;
+                                GlyphableOption.SelectedOption = Properties.Resources.IDS_ASSY_SENSE_TYPE_FLUSH;
                             }
                             // Reset here and below so the next pair of selections starts from the
                             // orientation-based default again.
@@ -134,16 +134,16 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
                                     double dotProduct = GetDotProduct(plane, plane1);
                                     if (dotProduct <= 0)
                                     {
-                                        GlyphableOption.SelectedOption = Resources.IDS_ASSY_SENSE_TYPE_MATE;
+                                        GlyphableOption.SelectedOption = Properties.Resources.IDS_ASSY_SENSE_TYPE_MATE;
                                     }
                                     else
                                     {
-                                        GlyphableOption.SelectedOption = Resources.IDS_ASSY_SENSE_TYPE_FLUSH;
+                                        GlyphableOption.SelectedOption = Properties.Resources.IDS_ASSY_SENSE_TYPE_FLUSH;
                                     }
                                 }
                                 else
                                 {
-                                    GlyphableOption.SelectedOption = Resources.IDS_ASSY_SENSE_TYPE_FLUSH;
+                                    GlyphableOption.SelectedOption = Properties.Resources.IDS_ASSY_SENSE_TYPE_FLUSH;
                                 }
                             }
                         }
@@ -345,17 +345,17 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
         /// </summary>
         private void SetDescriptiveTextAccordingToUserChoice(HUDFields descriptorFields)
         {
-            if (mSelConstraintType == Resources.IDS_ASSY_SENSE_TYPE_MATE)
+            if (mSelConstraintType == Properties.Resources.IDS_ASSY_SENSE_TYPE_MATE)
             {
                 mDefaultConstraintType = DefaultConstraintType.E_MATE;
                 if (descriptorFields != null)
-                    descriptorFields.SetInformationText(Resources.IDS_ASSY_SENSE_TYPE_MATE);
+                    descriptorFields.SetInformationText(Properties.Resources.IDS_ASSY_SENSE_TYPE_MATE);
             }
             else
             {
                 mDefaultConstraintType = DefaultConstraintType.E_FLUSH;
                 if (descriptorFields != null)
-                    descriptorFields.SetInformationText(Resources.IDS_ASSY_SENSE_TYPE_FLUSH);
+                    descriptorFields.SetInformationText(Properties.Resources.IDS_ASSY_SENSE_TYPE_FLUSH);
             }
         }
 

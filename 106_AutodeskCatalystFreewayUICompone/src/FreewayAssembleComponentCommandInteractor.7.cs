@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Autodesk.Catalyst.Components.Framework.Selections;
+using Body = Autodesk.Catalyst.Components.Body.Objects.Body;
 using Autodesk.Catalyst.Freeway.CommandFramework;
 using Autodesk.Catalyst.Freeway.CommandFramework.Modifiers;
 using Autodesk.Catalyst.Freeway.Components.ComponentUtility;

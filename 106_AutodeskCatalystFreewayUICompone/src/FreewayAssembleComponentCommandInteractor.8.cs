@@ -1,5 +1,6 @@
 using System ;
 using System . Collections . Generic ;
+using System . Linq ;
 using System . Drawing ;
 using System . Timers ;
 using Autodesk . Catalyst . Freeway . CommandFramework ;
@@ -155,8 +156,8 @@ namespace Autodesk . Catalyst . Freeway . UI . ComponentsCommands
                                  pickItem . PathedObjectFull . Object is Edge ||
                                  pickItem . PathedObjectFull . Object is FreewayWorkPlane ||
                                  pickItem . PathedObjectFull . Object is FreewayWorkAxis ||
-                                 pickItem . PathedObjectFull . ObjectPath . Last is WorkPlane ||
-                                 pickItem . PathedObjectFull . ObjectPath . Last is WorkAxis )
+                                 pickItem . PathedObjectFull . ObjectPath . Last ( ) is WorkPlane ||
+                                 pickItem . PathedObjectFull . ObjectPath . Last ( ) is WorkAxis )
                             {
                                 // Filter non-planar and non-linear.
                                 if ( pickItem . PathedObjectFull . Object is Face )

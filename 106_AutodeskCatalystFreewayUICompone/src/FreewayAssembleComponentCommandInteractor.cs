@@ -10,6 +10,7 @@ using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Display;
 using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.Display.Common;
 using Autodesk.Catalyst.Components.Interfaces.Core;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Components.OverlayControls.Glyph;
@@ -38,14 +39,9 @@ using Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu;
 using Autodesk.Catalyst.Freeway.UI.Controls.Glyph.Controls;
 using Autodesk.Catalyst.Freeway.UI.Controls.Glyph.Plugin;
 using Autodesk.Catalyst.UI.Controls;
-using GraphicsFWTRes = Autodesk.Catalyst.Freeway.Components.FreewayResources.Properties.FWTResources;
 using ObjectFWTRes = Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties.Resources;
 using CommandFrameworkRes = Autodesk.Catalyst.Freeway.UI.CommandFramework.Properties.CommandFrameworkRes;
 using GlyphStatics = Autodesk.Catalyst.Freeway.UI.Controls.Glyph.Plugin.Statics;
-using Rectangle = Autodesk.Catalyst.Components.Core.Math.Rectangle;
-using FreewayRes = Autodesk.Catalyst.Freeway.FreewayResources.Properties.FreewayRes;
-using Image = Autodesk.Catalyst.Components.Display.Common.Image;
-using Tuple = Autodesk.Catalyst.Components.Core.Tuple<Autodesk.Catalyst.Components.Core.Math.Point3d, Autodesk.Catalyst.Components.Core.Math.Vector3d>;
 
 using FIAssemblyRequests = Autodesk.Catalyst.Freeway.Components.FIAssemblyRequests;
 using FIRequests = Autodesk.Catalyst.Freeway.Components.FIRequests;
@@ -201,7 +197,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
             instanceGeometrySelectionState.
                     ValidSelectionEssentialForCmdPreview = false;
             instanceGeometrySelectionState.Prompt =
-                    Resources.IDS_SEL_GEOM_OF_INST_TO_POS;
+                    Properties.Resources.IDS_SEL_GEOM_OF_INST_TO_POS;
             AddCommandState(instanceGeometrySelectionState);
 
             SelectionCommandState targetGeometrySelectionState =
@@ -220,12 +216,12 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
                     SelectionCommandState.SelectionCmdStateBodyTypeFilter.None);
             targetGeometrySelectionState.UniqueIdentifier = TARGET_SEL_STATE_ID;
             targetGeometrySelectionState.MultiSelection = true;
-            targetGeometrySelectionState.Prompt = Resources.IDS_DRAG_SEL_TARGET_GEOM;
+            targetGeometrySelectionState.Prompt = Properties.Resources.IDS_DRAG_SEL_TARGET_GEOM;
             targetGeometrySelectionState.ValidSelectionEssentialForCmdPreview = false;
             AddCommandState(targetGeometrySelectionState);
 
             var senseState = new GlyphableOptionCommandState(Application, this, true);
-            senseState.ControlText = Resources.IDS_CONSTRAINT_TYPES_CONTROL_TEXT;
+            senseState.ControlText = Properties.Resources.IDS_CONSTRAINT_TYPES_CONTROL_TEXT;
             senseState.UniqueIdentifier = SENSE_CMDSTATE_ID;
             senseState.GlyphPositionEnum = GlyphPositionEnum.Middle;
             // The order of these options fixes their order in the glyph menu: mate, flush, align,
@@ -263,8 +259,8 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
             AddCommandState(senseState);
 
             HUDRealValueStateRbC hudState = new HUDRealValueStateRbC(Application, this);
-            hudState.ControlText = Resources.IDS_ASSY_OFFSET_CONTROL_TEXT;
-            hudState.ControlRibbonGroupName = Resources.IDS_INPUT_VALUE;
+            hudState.ControlText = Properties.Resources.IDS_ASSY_OFFSET_CONTROL_TEXT;
+            hudState.ControlRibbonGroupName = Properties.Resources.IDS_INPUT_VALUE;
             hudState.UniqueIdentifier = HUD_CMDSTATE_ID;
             // The edit field is shifted right by twice the default glyph handle width less 15, and
             // down by 4. For example, a handle width of 20 gives 2*20-15 = 25.
@@ -278,8 +274,8 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
             AddCommandState(trfState);
 
             ToggleOptionCommandState snappingState = new ToggleOptionCommandState(Application, this);
-            snappingState.ControlText = Resources.IDS_MULTIPLE_SNAPS;
-            snappingState.ControlRibbonGroupName = Resources.IDS_MULTIPLE_SNAPS;
+            snappingState.ControlText = Properties.Resources.IDS_MULTIPLE_SNAPS;
+            snappingState.ControlRibbonGroupName = Properties.Resources.IDS_MULTIPLE_SNAPS;
             // Both toggles start from flags held on the command, so the choices carry over from
             // one run to the next.
             snappingState.Checked = ((FreewayAssembleComponentCommand)Command).mEnableSnapping;
@@ -288,8 +284,8 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
 
             ToggleOptionCommandState createConstraintsState =
                     new ToggleOptionCommandState(Application, this);
-            createConstraintsState.ControlText = Resources.IDS_CONSTRAINTS;
-            createConstraintsState.ControlRibbonGroupName = Resources.IDS_CREATE_CONSTRAINTS;
+            createConstraintsState.ControlText = Properties.Resources.IDS_CONSTRAINTS;
+            createConstraintsState.ControlRibbonGroupName = Properties.Resources.IDS_CREATE_CONSTRAINTS;
             createConstraintsState.Checked =
                     ((FreewayAssembleComponentCommand)
                      Command).mCreateConstraints;
@@ -304,15 +300,15 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
                                     OptionToggleTwoImageGlyphBehavior,
                                     OptionNoModifierBehavior>(Application, this);
             senseFlip.UniqueIdentifier = SENSE_FLIP_ID;
-            senseFlip.ControlRibbonGroupName = Resources.IDS_ASSY_SENSE;
+            senseFlip.ControlRibbonGroupName = Properties.Resources.IDS_ASSY_SENSE;
             senseFlip.GlyphPositionEnum = GlyphPositionEnum.Upper;
-            senseFlip.AddOption(Resources.IDS_GLYPH_TEXT_MATE,
+            senseFlip.AddOption(Properties.Resources.IDS_GLYPH_TEXT_MATE,
                                 FreewayResource.IconMate,
-                                Resources.IDS_GLYPH_TEXT_MATE,
+                                Properties.Resources.IDS_GLYPH_TEXT_MATE,
                                 FreewayResource.FlipUp);
-            senseFlip.AddOption(Resources.IDS_GLYPH_TEXT_FLUSH,
+            senseFlip.AddOption(Properties.Resources.IDS_GLYPH_TEXT_FLUSH,
                                 FreewayResource.IconFlush,
-                                Resources.IDS_GLYPH_TEXT_FLUSH,
+                                Properties.Resources.IDS_GLYPH_TEXT_FLUSH,
                                 FreewayResource.FlipDown);
             senseFlip.GlyphPositionType = Glyph.GlyphPositionTypeEnum.Middle;
             senseFlip.SelectionDependent = false;

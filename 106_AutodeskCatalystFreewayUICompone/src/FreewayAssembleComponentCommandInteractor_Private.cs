@@ -26,7 +26,6 @@ using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.UI.Controls.Glyph.Controls;
 using Autodesk.Catalyst.Freeway.UI.Controls.Glyph.Plugin;
 using Autodesk.Catalyst.Freeway.UI.CommandFramework;
-using Control = Autodesk.Catalyst.Components.Controls.Control;
 
 namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
 {

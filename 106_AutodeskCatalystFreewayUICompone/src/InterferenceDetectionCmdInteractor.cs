@@ -673,7 +673,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
 
 			// The selection is restored before the dedicated set is dropped. ClearResults above
 			// still needed mInterferenceResultSelectionSet, so its null check passes.
-			activeDocument.SelectionSet = mOriginalselectionSet;
+			((Autodesk.Catalyst.Components.Framework.Objects.Document)activeDocument).SelectionSet = mOriginalselectionSet;
 			mInterferenceResultSelectionSet = null;
 
 			// Restore as much of the original settings as possible
@@ -744,7 +744,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
         {
             FreewayDocument activeDocument = Application.ActiveDocument as FreewayDocument;
             // The value read here is never used. The adorner is always BlackOnWhite.
-            string text = activeDocument.ActiveModelSheet.Scene.UniqueInstantiableObjectId;
+            string text = activeDocument.ActiveModelSheet.Scene.UniqueInstantiableObjectId.ToString();
 
             // for now, assume that the black and white look is what you want
             HighlightAdornerStyles styleToUse = HighlightAdornerStyles.BlackOnWhite;

@@ -19,7 +19,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
         public VisibleAllComponentCommand(Application application)
             : base(application)
         {
-            UserName = Resources.IDS_VISIBLE_ALL_COMP_COMMAND;
+            UserName = Properties.Resources.IDS_VISIBLE_ALL_COMP_COMMAND;
         }
 
         public override String UniqueIdentifier

@@ -66,7 +66,8 @@ namespace Autodesk.Catalyst.Components.Display.Attributes
             /// </summary>
             Default = LongTerm,
             Permanent = LongTerm,
-            Temporary = Dynamic
+            Temporary = Dynamic,
+            SingleInvalidate = Immediate
         }
 
         /// <summary>

@@ -67,6 +67,7 @@ namespace Autodesk.Catalyst.Components.Display.Common
            // line is weighted in screen space
            ViewSpace,
            InPixels = ViewSpace,
+           Screen = ViewSpace,
        };
 
        static LineAppearance mDefault;

@@ -16,6 +16,8 @@ namespace Autodesk.Catalyst.Components.Controls.Objects
         /// <summary>
         /// Hide the ribbon controls.
         /// </summary>
-        HidePanel
+        HidePanel,
+        AlwaysOff = None,
+        AlwaysOn = HidePanel
     }
 }

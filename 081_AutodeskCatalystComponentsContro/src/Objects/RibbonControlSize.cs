@@ -25,7 +25,8 @@ namespace Autodesk.Catalyst.Components.Controls.Objects
         LargeButton = Large,
         MediumButton = Medium,
         RibbonControlSizeLarge = Large,
-        RibbonControlSizeRegular = Standard
+        RibbonControlSizeRegular = Standard,
+        Normal = Standard
     }
 
 }

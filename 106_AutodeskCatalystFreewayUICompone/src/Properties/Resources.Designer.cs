@@ -475,5 +475,23 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands.Properties {
                 return ResourceManager.GetString("IDS_VISIBLE_ALL_COMP_COMMAND", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mate.
+        /// </summary>
+        public static string IDS_ASSY_SENSE_TYPE_MATE {
+            get {
+                return ResourceManager.GetString("IDS_ASSY_SENSE_TYPE_MATE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flush.
+        /// </summary>
+        public static string IDS_ASSY_SENSE_TYPE_FLUSH {
+            get {
+                return ResourceManager.GetString("IDS_ASSY_SENSE_TYPE_FLUSH", resourceCulture);
+            }
+        }
     }
 }

@@ -17,7 +17,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands.Resources
     /// Displays results from an interference check, as well as buttons to export the results 
     /// to a file or just to close the dialog.
     /// </summary>
-    public class InterferenceResultsDialog : CommonDialog
+    public class InterferenceResultsDialog : Autodesk.Catalyst.UI.Controls.Dialog.CommonDialog
     {
         /// <summary>
         /// Index into the column order set in InitializeComponent: check box 0, number 1, two

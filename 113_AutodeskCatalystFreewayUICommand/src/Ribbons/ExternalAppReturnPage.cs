@@ -11,6 +11,7 @@ using Autodesk.Catalyst.Components.Interfaces.Controls.Handlers;
 using Autodesk.Catalyst.Components.Interfaces.Metafiles;
 using Autodesk.Catalyst.Freeway.Properties;
 using Autodesk.Catalyst.Freeway.UI.Commands.Properties;
+using Names = Autodesk.Catalyst.Components.Interfaces.Names;
 
 namespace Autodesk.Catalyst.Freeway.UI.Commands.Ribbons
 {

@@ -3,7 +3,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Commands.Ribbons
     using Objects = Autodesk.Catalyst.Components.Controls.Objects;
     using Framework = Autodesk.Catalyst.Components.Framework.Objects;
 
-    internal class HomeForModel
+    internal partial class HomeForModel
     {
         /// <summary>
         /// Builds the "edit form" ribbon group: one medium edit-edge button followed by two stacked

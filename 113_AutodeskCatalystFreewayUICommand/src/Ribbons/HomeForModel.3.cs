@@ -5,6 +5,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Commands.Ribbons
     using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
     using Autodesk.Catalyst.Freeway.Properties;
     using Autodesk.Catalyst.Freeway.UI.Commands.Properties;
+    using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
     internal partial class HomeForModel
     {

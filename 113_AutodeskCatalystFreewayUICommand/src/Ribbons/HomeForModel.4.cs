@@ -11,6 +11,7 @@ using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Utils;
 using Size = System.Drawing.Size;
 using Autodesk.Catalyst.Freeway.Properties;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 namespace Autodesk.Catalyst.Freeway.UI.Commands.Ribbons
 {

@@ -7,6 +7,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Commands.Ribbons
     using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
     using Autodesk.Catalyst.Freeway.Properties;
     using Components = Autodesk.Catalyst.Components;
+    using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
     /// <summary>
     /// Defines the HomeForModel.

@@ -20,6 +20,7 @@ using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Browser;
 using Autodesk.Catalyst.Freeway.UI.Commands.Properties;
 using Autodesk.Catalyst.Freeway.Properties;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Canvas;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 
 namespace Autodesk.Catalyst.Freeway.UI.Commands.Ribbons
@@ -27,7 +28,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Commands.Ribbons
     /// <summary>
     /// This class contains methods to create Home for Model group
     /// </summary>
-    internal class HomeForModel
+    internal partial class HomeForModel
     {
         #region internal methods
 

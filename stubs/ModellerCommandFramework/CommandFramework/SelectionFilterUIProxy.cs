@@ -7,7 +7,7 @@ using Autodesk.Catalyst.Components.Framework.Selections;
 
 namespace Autodesk.Catalyst.Freeway.CommandFramework
 {
-    public class SelectionFilterUIProxy
+    public class SelectionFilterUIProxy : Autodesk.Catalyst.Components.Interfaces.Controls.Handlers.IRibbonControlButtonHandler
     {
         private readonly List<Type> mSupportedTypes;
 
@@ -35,6 +35,19 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         {
             List<Type> selectable = filterMode.GetSupportedTypes(null);
             Checked = selectable != null && mSupportedTypes.Exists(selectable.Contains);
+        }
+
+        /// <summary>The filter's check box, while the proxy is its handler.</summary>
+        public Autodesk.Catalyst.Components.Interfaces.Controls.Objects.IControl Control { get; private set; }
+
+        public void Advise(Autodesk.Catalyst.Components.Interfaces.Controls.Objects.IControl control)
+        {
+            Control = control;
+        }
+
+        public void UnAdvise(Autodesk.Catalyst.Components.Interfaces.Controls.Objects.IControl control)
+        {
+            Control = null;
         }
 
         /// <summary>Brings the check box up to date (the stand-in shows no ribbon).</summary>

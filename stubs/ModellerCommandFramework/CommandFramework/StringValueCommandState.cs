@@ -10,5 +10,17 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             : base(application, interactor)
         {
         }
+
+        /// <summary>The text in the edit box.</summary>
+        public string TextBoxText { get; private set; } = string.Empty;
+
+        /// <summary>The user types a text.</summary>
+        public void EnterText(string text)
+        {
+            TextBoxText = text;
+            StringValueCommandEventArgs args = new StringValueCommandEventArgs();
+            args.mValue = text;
+            Fire(args);
+        }
     }
 }

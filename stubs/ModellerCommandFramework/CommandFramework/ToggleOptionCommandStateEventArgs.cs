@@ -9,6 +9,8 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             ToggleOff,
             Enum_Checked = ToggleOn,
             Enum_UnChecked = ToggleOff,
+            NameFlip = ToggleOn,
+            NameDefault = ToggleOff,
         }
 
         public ToggleOptionCommandStateEventArgs(bool on)

@@ -107,6 +107,61 @@ namespace Autodesk.Catalyst.Freeway.Properties
             get { return new Bitmap(32, 32); }
         }
 
+        public static Bitmap IconRealistic32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap IconConceptual32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap Icon3DWireFrame32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap Icon3DHidden32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap flip_32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Bitmap FlipDefault
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        public static Icon IconAdd2DSheet
+        {
+            get { return BlankIcon(32); }
+        }
+
+        public static Icon IconInsertView
+        {
+            get { return BlankIcon(32); }
+        }
+
+        public static Icon IconSheetProps
+        {
+            get { return BlankIcon(32); }
+        }
+
+        public static Icon IconBorderProps
+        {
+            get { return BlankIcon(32); }
+        }
+
+        public static Icon IconTitleBlockProps
+        {
+            get { return BlankIcon(32); }
+        }
+
         public static Bitmap IconInsertView32
         {
             get { return new Bitmap(32, 32); }

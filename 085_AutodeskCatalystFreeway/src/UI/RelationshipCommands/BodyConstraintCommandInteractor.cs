@@ -355,7 +355,7 @@ namespace Autodesk.Catalyst.Freeway.UI.RelationshipCommands
         protected override void OnPostCommandStatesActivation()
         {
             FreewayBodyConstraintCommand fwCmd = Command as FreewayBodyConstraintCommand;
-            ((GetCommandState(BODY_CONSTRAINT_CMDSTATE_ID) as OptionsCommandState).SelectedOption = this.ConstraintTypeName(fwCmd.ConstraintType));
+            (GetCommandState(BODY_CONSTRAINT_CMDSTATE_ID) as OptionsCommandState).SelectedOption = this.ConstraintTypeName(fwCmd.ConstraintType);
         }
 
         protected override void KeyboardEvents_OnKeyboardEventKeyUp(Autodesk.Catalyst.Components.Framework.Events.KeyboardEventContext context)

@@ -14,6 +14,12 @@ namespace Autodesk.Catalyst.Components.Core.Math
         public Point3d point3;
         public Point3d point4;
 
+        /// <summary>The patch moved by the matrix.</summary>
+        public static BoundedPlane operator *(Matrix3d matrix, BoundedPlane plane)
+        {
+            return (BoundedPlane)plane.transformBy(matrix);
+        }
+
         public BoundedPlane()
         {
         }

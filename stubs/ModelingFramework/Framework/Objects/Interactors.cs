@@ -18,6 +18,12 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         /// <summary>The command that ran last, or null.</summary>
         public string LastCommandIdentifier { get; set; }
 
+        /// <summary>How many interactors are on the stack.</summary>
+        public int Count
+        {
+            get { return mInteractors.Count; }
+        }
+
         public void Push(Interactor interactor)
         {
             mInteractors.Add(interactor);

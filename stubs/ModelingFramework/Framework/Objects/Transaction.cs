@@ -13,6 +13,12 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             mDocument = document;
         }
 
+        /// <summary>A change recorded by the given manager (the document's application's).</summary>
+        protected Transaction(TransactionManager transactionManager, Document document)
+            : this(document)
+        {
+        }
+
         /// <summary>The document the change was made in.</summary>
         public Document Document
         {

@@ -66,6 +66,17 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             return closest != null ? closest.Name : null;
         }
 
+        /// <summary>Opens a change made outside a command's multi-transaction; it is recorded when it commits.</summary>
+        public void StartTransaction(Document document, Transaction transaction)
+        {
+        }
+
+        /// <summary>Records a started change: in the open multi-transaction, else as an undo item of its own.</summary>
+        public void CommitTransaction(Transaction transaction)
+        {
+            AddToMultiTransaction(transaction, false);
+        }
+
         /// <summary>Drops a change from the record without undoing it.</summary>
         public void AbortTransaction(Transaction transaction)
         {

@@ -17,5 +17,6 @@ namespace Autodesk.Catalyst.Components.Interfaces.Display
         CountOf = 3,
         /// <summary>Line pairs whose points (and colours) change from draw to draw.</summary>
         DynamicPos3Lines2Col4 = t_Lines,
+        Separate = t_Lines,
     }
 }

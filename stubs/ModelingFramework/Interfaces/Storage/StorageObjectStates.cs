@@ -9,5 +9,7 @@ namespace Autodesk.Catalyst.Components.Interfaces.Storage
         /// <summary>Deleted for good (not brought back when an undo restores stored states).</summary>
         DurableDeleted = Deleted,
         Max,
+        /// <summary>Brought (back) into the storage: not deleted.</summary>
+        Created = NotDeleted,
     }
 }

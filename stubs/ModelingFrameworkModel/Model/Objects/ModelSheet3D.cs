@@ -5,6 +5,9 @@ namespace Autodesk.Catalyst.Components.Model.Objects
     {
         public Model Model { get; set; }
 
+        /// <summary>The sheet's background.</summary>
+        public SheetBackground Background { get; } = new SheetBackground();
+
         /// <summary>The grid positions on the sheet snap to.</summary>
         public Grid ActiveGrid { get; set; } = new Grid();
 

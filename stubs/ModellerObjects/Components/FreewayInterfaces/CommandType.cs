@@ -30,6 +30,15 @@ namespace Autodesk.Catalyst.Freeway.Components.FreewayInterfaces
         Pencil,
         SingleInvocationCommand,
         kPostCommandSelection,
-        ASSOCIATIVE
+        ASSOCIATIVE,
+        Temporary,
+        eFWUIGeneralCommand,
+        eFWUI2DCommand,
+        UIGroupCommand,
+        Display,
+        CommandInteractor,
+        Command,
+        eNavigate,
+        GeneralCommand
     }
 }

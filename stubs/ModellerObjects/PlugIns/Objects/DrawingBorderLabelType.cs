@@ -7,5 +7,8 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         Vertical,
         Both,
         LETTER,
+        None,
+        Numeric,
+        Alphabetical = LETTER,
     }
 }

@@ -27,6 +27,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         ProfileBody,
         /// <summary>An ordinary body of the model.</summary>
         Regular,
-        FreeForm
+        FreeForm,
+        eBodyTypeSketchProfile = eFreewayBodyTypeSketchProfile
     }
 }

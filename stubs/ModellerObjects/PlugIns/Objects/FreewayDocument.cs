@@ -268,6 +268,15 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
         }
 
+        /// <summary>The background the document keeps for its 3-D sheet.</summary>
+        public Autodesk.Catalyst.Components.Interfaces.Display.IBackground Background { get; private set; }
+
+        /// <summary>Keeps the background as the document's (saved with it).</summary>
+        public void ChangeBackGround(Autodesk.Catalyst.Components.Interfaces.Display.IBackground background)
+        {
+            Background = background;
+        }
+
         /// <summary>The id of the active sheet, as SwitchSheet takes it: 0 the 3-D sheet, else the drawing sheet's model id.</summary>
         public int ActiveSheetIndex
         {

@@ -15,6 +15,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         public void AddView(FreewayDrawingView view)
         {
             mViews.Add(view);
+            view.Layout = this;
         }
 
         public void RemoveView(FreewayDrawingView view)
@@ -44,6 +45,13 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         public Dictionary<string, string> TitleBlockData
         {
             get { return mTitleBlockData; }
+        }
+
+        /// <summary>The title block's text for the key (empty when it has none).</summary>
+        public string GetTitleBlockData(string key)
+        {
+            string value;
+            return mTitleBlockData.TryGetValue(key, out value) ? value : string.Empty;
         }
 
         public void SetTitleBlcokDataItem(string key, string value)

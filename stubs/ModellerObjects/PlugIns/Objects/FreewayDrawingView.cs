@@ -6,6 +6,12 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
     {
         public int ID { get; set; }
 
+        /// <summary>The layout the view is placed on.</summary>
+        public FreewayDrawingLayout Layout { get; set; }
+
+        /// <summary>Whether the view is shown highlighted (the one the sheet's commands act on).</summary>
+        public bool Hightlight { get; set; }
+
         /// <summary>Where the view sits on the sheet.</summary>
         public Autodesk.Catalyst.Components.Core.Math.Point2f Position { get; set; }
 

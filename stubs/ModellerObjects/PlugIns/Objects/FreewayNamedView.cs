@@ -35,6 +35,38 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 
         public string NamedViewName { get; set; }
 
+        private readonly System.Collections.Generic.List<FreewayAnnotationPlane> mAnnotationPlanes = new System.Collections.Generic.List<FreewayAnnotationPlane>();
+
+        /// <summary>The annotation planes shown in the view.</summary>
+        public System.Collections.Generic.List<FreewayAnnotationPlane> AnnotationPlaneList
+        {
+            get { return mAnnotationPlanes; }
+        }
+
+        /// <summary>The annotation planes that face the view (here: those it lists).</summary>
+        public System.Collections.Generic.List<FreewayAnnotationPlane> GetAnnotationPlanes()
+        {
+            return new System.Collections.Generic.List<FreewayAnnotationPlane>(mAnnotationPlanes);
+        }
+
+        public void AddAnnotationPlane(FreewayAnnotationPlane plane)
+        {
+            if (!mAnnotationPlanes.Contains(plane))
+                mAnnotationPlanes.Add(plane);
+        }
+
+        /// <summary>Whether the name is one of the standard views' (front, back, top, bottom, left, right).</summary>
+        public bool IsStandardNamedViewName()
+        {
+            return System.Array.IndexOf(new[] { "Front", "Back", "Top", "Bottom", "Left", "Right" }, NamedViewName) >= 0;
+        }
+
+        /// <summary>The view's picture in galleries (blank placeholder: the picture is the renderer's).</summary>
+        public System.Drawing.Bitmap Thumbnail
+        {
+            get { return new System.Drawing.Bitmap(32, 32); }
+        }
+
         public Autodesk.Catalyst.Components.Core.Math.Point3d Target { get; set; }
 
         public Autodesk.Catalyst.Components.Core.Math.Point3d Position { get; set; }

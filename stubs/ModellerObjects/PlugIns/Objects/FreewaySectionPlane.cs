@@ -23,6 +23,9 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         /// <summary>The name the browser shows.</summary>
         public string FreewayDisplayName { get; set; }
 
+        /// <summary>Whether the plane cuts the view.</summary>
+        public bool Visible { get; set; } = true;
+
         /// <summary>The component the section plane belongs to.</summary>
         public Autodesk.Catalyst.Components.Model.Objects.ComponentDefinition Owner { get; set; }
         /// <summary>The section group the plane is in.</summary>

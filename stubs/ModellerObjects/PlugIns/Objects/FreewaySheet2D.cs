@@ -10,6 +10,9 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 
         /// <summary>The name the sheet is shown under.</summary>
         public string DisplayName { get; set; }
+
+        /// <summary>Whether a command is editing the sheet (its properties commands wait meanwhile).</summary>
+        public bool IsEditing { get; set; }
     
         /// <summary>The sheet's drawing model.</summary>
         public FreewayModel2D FreewayModel2D

@@ -4,6 +4,8 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
     public enum NamedViewCamera
     {
         /// <summary>The camera the document's active sheet is seen through now.</summary>
-        NamedViewCamera_View
+        NamedViewCamera_View,
+        /// <summary>The standard camera looking at the model from the back.</summary>
+        cBack
     }
 }

@@ -36,6 +36,15 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 
         public Sketches Sketches { get; private set; }
 
+        /// <summary>The axis-aligned block round the sketch's points, in the sketch's coordinates.</summary>
+        public Autodesk.Catalyst.Components.Core.Math.BoundBlock3d GetOrthoBoundingBlock()
+        {
+            Autodesk.Catalyst.Components.Core.Math.BoundBlock3d block = new Autodesk.Catalyst.Components.Core.Math.BoundBlock3d();
+            foreach (SketchPoint point in Points)
+                block.orthoExtend(point.Point);
+            return block;
+        }
+
         public int Index { get; private set; }
 
         public SketchPoints Points

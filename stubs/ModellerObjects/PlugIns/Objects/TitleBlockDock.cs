@@ -6,6 +6,10 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         BottomRight,
         BottomLeft,
         TopRight,
-        TopLeft
+        TopLeft,
+        RightBottom = BottomRight,
+        LeftBottom = BottomLeft,
+        RightTop = TopRight,
+        LeftTop = TopLeft
     }
 }

@@ -3,6 +3,14 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
     public enum VisualStyle
     {
-        Shaded
+        Shaded,
+        Realistic,
+        Conceptual,
+        Wireframe,
+        Hidden,
+        eRealistic = Realistic,
+        eConceptual = Conceptual,
+        eWireframe = Wireframe,
+        eHidden = Hidden
     }
 }

@@ -13,6 +13,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names
         public const string CommandResetLocale = "CommandResetLocale";
         public const string CommandWLFusCommunityHelp = "CommandWLFusCommunityHelp";
         public const string FileOpenFromMRUCommand = "FileOpenFromMRUCommand";
+        public const string FileInsertFromMRUCommand = "FileInsertFromMRUCommand";
         public const string InsertComponentMoveCommand = "InsertComponentMoveCommand";
         public const string CommandSetLocale = "CommandSetLocale";
         public const string CommandWLFusOnLabs = "CommandWLFusOnLabs";
@@ -231,5 +232,13 @@ namespace Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names
         public const string RepositionDimensionCommand = "RepositionDimensionCommand";
         public const string DimensionPrecisionCommand = "DimensionPrecisionCommand";
         public const string AnnotationPlaneCommand = "AnnotationPlaneCommand";
+        public const string ViewPropertiesCommand = "ViewPropertiesCommand";
+        public const string TitleBlockCommand = "TitleBlockCommand";
+        public const string SheetPropsCommand = "SheetPropsCommand";
+        public const string ResizeMoveViewCommand = "ResizeMoveViewCommand";
+        public const string InsertViewCommand = "InsertViewCommand";
+        public const string BorderPropsCommand = "BorderPropsCommand";
+        public const string AddSheet2DCommand = "AddSheet2DCommand";
+        public const string SwitchSheetCommand = "SwitchSheetCommand";
     }
 }

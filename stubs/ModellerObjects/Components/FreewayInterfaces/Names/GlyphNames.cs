@@ -11,5 +11,6 @@ namespace Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names
 
         public const string LockedDimensionGlyph = "LockedDimensionGlyph";
         public const string UnlockedDimensionGlyph = "UnlockedDimensionGlyph";
+        public const string SectionNormalFlipDirection = "SectionNormalFlipDirection";
     }
 }

@@ -5,6 +5,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties
     public static class Resources
     {
         public static string BodiesGroupName { get { return "BodiesGroupName"; } }
+        public static string IDS_SECTION_PLANE_NAME_TEXT { get { return "IDS_SECTION_PLANE_NAME_TEXT"; } }
         public static string IDS_CONSTRAINT_TYPE_ALIGN_FLUSH { get { return "IDS_CONSTRAINT_TYPE_ALIGN_FLUSH"; } }
         public static string IDS_CONSTRAINT_TYPE_ALIGN_MATE { get { return "IDS_CONSTRAINT_TYPE_ALIGN_MATE"; } }
         public static string IDS_CONSTRAINT_TYPE_ANGLE { get { return "IDS_CONSTRAINT_TYPE_ANGLE"; } }

@@ -12,6 +12,9 @@ namespace Autodesk.Catalyst.PlugIns.ACSupport.Commands.View
         {
         }
 
+        /// <summary>The application's cube and navigation bar settings.</summary>
+        public AutoCamAppSettings AutoCamAppSettings { get; } = new AutoCamAppSettings();
+
         public ViewCube AcCube { get; set; }
 
         public NavigationBar AcNavBar { get; set; }

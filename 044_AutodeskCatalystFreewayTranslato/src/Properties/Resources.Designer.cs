@@ -1,0 +1,65 @@
+namespace Autodesk.Catalyst.Freeway.Translators.CoreTranslators.Properties {
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
+    internal class Resources {
+        
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+        internal Resources() {
+        }
+        
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Autodesk.Catalyst.Freeway.Translators.CoreTranslators.Properties.Resources", typeof(Resources).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+        
+        internal static string DWFFileFilterDescription {
+            get {
+                return ResourceManager.GetString("DWFFileFilterDescription", resourceCulture);
+            }
+        }
+        
+        internal static string DWGFileFilterDescription {
+            get {
+                return ResourceManager.GetString("DWGFileFilterDescription", resourceCulture);
+            }
+        }
+        
+        internal static string FailToLoadFile {
+            get {
+                return ResourceManager.GetString("FailToLoadFile", resourceCulture);
+            }
+        }
+        
+        internal static string FileNamePostfix {
+            get {
+                return ResourceManager.GetString("FileNamePostfix", resourceCulture);
+            }
+        }
+        
+        internal static string OpenNonFusionFile {
+            get {
+                return ResourceManager.GetString("OpenNonFusionFile", resourceCulture);
+            }
+        }
+    }
+}

@@ -1,0 +1,64 @@
+using System;
+using System.IO;
+using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.Interfaces.Framework;
+using Autodesk.Catalyst.Components.Model.Objects;
+using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Autodesk.Catalyst.Freeway.Translators.CoreTranslators;
+using Xunit;
+
+// The plug-in host loads the translators of the assembly as the modeller's start does (activate,
+// list with extensions and capabilities); each job then runs on a small document.
+public class CoreTranslatorsTests
+{
+    static string Start()
+    {
+        var output = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(output);
+        try { Assert.Equal(0, PlugInHost.Program.Main(new[] { typeof(DWGTranslator).Assembly.Location })); }
+        finally { Console.SetOut(console); }
+        return output.ToString();
+    }
+
+    [Fact]
+    public void Start_ListsBothTranslators_DwgOpenAndSaveStopAtTheDrawingLibrary()
+    {
+        string output = Start();
+        Assert.Contains("translator DWG Translator (Autodesk.Catalyst.Freeway.Translators.CoreTranslators.DWGTranslator): *.dwg", output);
+        Assert.Contains("translator DWF Translator (Autodesk.Catalyst.Freeway.Translators.CoreTranslators.DWFTranslator): *.dwf", output);
+        Translator dwg = Application.ApplicationInstance.Translators.GetTranslatorForFilename("part.DWG");
+
+        string file = Path.Combine(Path.GetTempPath(), "part044.dwg");
+        File.WriteAllText(file, "AC1027");
+        TranslatorOpenOptions open = dwg.CreateOpenOptions();
+        open.FileName = file;
+        // The version checks are 025's lost native half.
+        Assert.Throws<DllNotFoundException>(() => dwg.Open(open));
+
+        // A document with changes is written by FIFileSaveRequest through 024's lost native half.
+        ITranslator translator = new DWGTranslator();
+        translator.OnActivate(Application.ApplicationInstance);
+        var document = new FreewayDocument { Dirty = true };
+        Assert.Throws<DllNotFoundException>(() => translator.TranslatorForSave.Save(new TranslatorSaveOptions { Document = document, FileName = file }));
+        Assert.True(document.IsDirty());
+    }
+
+    [Fact]
+    public void DwfSave_ReportsFailure_WithOrWithoutChanges()
+    {
+        Start();
+        ITranslator translator = new DWFTranslator();
+        translator.OnActivate(Application.ApplicationInstance);
+        string file = Path.Combine(Path.GetTempPath(), "part044.dwf");
+
+        var clean = new FreewayDocument();
+        Assert.False(translator.TranslatorForSave.Save(new TranslatorSaveOptions { Document = clean, FileName = file }).Succeeded);
+
+        var changed = new FreewayDocument { Dirty = true };
+        changed.Sheet3D = new ModelSheet3D { Model = new Model { ComponentDefinition = new FreewayComponent(changed) } };
+        Assert.False(translator.TranslatorForSave.Save(new TranslatorSaveOptions { Document = changed, FileName = file }).Succeeded);
+        // 038's export request ran and reported a failed status here, so the document keeps its changes.
+        Assert.True(changed.IsDirty());
+    }
+}

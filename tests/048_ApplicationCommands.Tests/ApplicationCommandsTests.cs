@@ -1,0 +1,56 @@
+using System;
+using Autodesk.Catalyst.Components.Controls.Objects;
+using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.Interfaces.Framework;
+using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Autodesk.Catalyst.Freeway.UI.ApplicationCommands;
+using Xunit;
+using ModellerApplication = Autodesk.Catalyst.Freeway.Components.Application.Objects.Application;
+
+// The modeller's start stops at its time-out date (100), so the tests begin behind it: the modeller's
+// application with this part's plug-in, which registers the commands; each runs by name.
+public class ApplicationCommandsTests
+{
+    static ModellerApplication Start()
+    {
+        var app = new ModellerApplication();
+        GC.SuppressFinalize(app);
+        app.Initialize();
+        IPlugIn plugIn = new ApplicationCommandsPlugIn();
+        app.PlugIns.Add(plugIn);
+        plugIn.OnActivate(app);
+        plugIn.OnCreateCommands();
+        return app;
+    }
+
+    [Fact]
+    public void FileNew_RunByName_StopsAtTheLostDrawingDatabase()
+    {
+        var app = Start();
+        // the command first closes the drawing database of the current document: 025's native half (lost)
+        Assert.Throws<DllNotFoundException>(() => app.CommandManager.Commands["FreewayFileNewCommand"].Execute());
+    }
+
+    [Fact]
+    public void DocumentCommands_RunByName_SwitchActiveDocumentAndSetUnits()
+    {
+        var app = Start();
+        var first = new FreewayDocument { DocDisplayName = "Part1" };
+        var second = new FreewayDocument { DocDisplayName = "Part2" };
+        first.RootComponent = new FreewayComponent(first);
+        second.Storage.Filename = "/tmp/Part2.dwg";
+        app.Documents.Add(first);
+        app.Documents.Add(second);
+        app.ActiveDocument = first;
+
+        // units: the document takes the units handed to the command
+        var units = new Units(first) { LengthDisplayUnit = LengthUnit.Inch };
+        app.CommandManager.Commands["SetDocumentUnitsCommand"].Execute(units);
+        Assert.Equal(LengthUnit.Inch, first.Units.LengthDisplayUnit);
+
+        // active document: the application menu's document entry names the file to switch to
+        var item = new ApplicationMenuDocuemntItem("doc") { FullName = "/tmp/Part2.dwg" };
+        app.CommandManager.Commands["SetActiveDocumentCommand"].Execute(item);
+        Assert.Same(second, app.ActiveDocument);
+    }
+}

@@ -1,0 +1,90 @@
+using System;
+using System.IO;
+using System.Linq;
+using Autodesk.Catalyst.Components.Core.Utility;
+using Autodesk.Catalyst.Components.Display.Scene;
+using Autodesk.Catalyst.Freeway.CommandFramework;
+using Autodesk.Catalyst.Freeway.Components.FITag;
+using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Autodesk.Catalyst.Freeway.PlugIns.PlugIn;
+using Autodesk.Catalyst.Freeway.UI.RelationshipCommands;
+using Xunit;
+using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
+using FreewayObjectsResources = Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties.Resources;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
+
+// The modeller's start stops at its time-out date (100), so the test begins behind it: the plug-in host
+// loads the display plug-in and the relationship-command plug-in; the commands run by name on a small
+// part document (one component, two of its faces picked through its instance).
+public class RelationshipCommandsTests
+{
+    static Application Start()
+    {
+        TextWriter console = Console.Out;
+        Console.SetOut(TextWriter.Null);
+        try
+        {
+            Assert.Equal(0, PlugInHost.Program.Main(new[] { typeof(Scene).Assembly.Location, typeof(RelationshipCommandsPlugIn).Assembly.Location }));
+        }
+        finally { Console.SetOut(console); }
+        return Application.ApplicationInstance;
+    }
+
+    [Fact]
+    public void BodyConstraint_ParallelOnTwoPickedFaces_AppliesAParallelRelationshipRequest()
+    {
+        Application app = Start();
+        var document = new FreewayDocument();
+        var component = new FreewayComponent(document);
+        document.RootComponent = component;
+        app.Documents.Add(document);
+        app.ActiveDocument = document;
+        var instance = new FreewayComponentInstance { Child = component };
+        PathedObject[] faces = new[] { 1, 2 }.Select(i =>
+        {
+            var path = new PathedObject(instance);
+            path.Push(new FreewayFace(null) { ProviderInformation = new FreewayProviderInformationForFace(new TagIdType(1, i)) });
+            return path;
+        }).ToArray();
+
+        app.CommandManager.Commands[Names.Commands.BodyConstraintCommand].Execute();
+        var interactor = Assert.IsType<BodyConstraintCommandInteractor>(document.Interactors.ActiveInteractor);
+        var options = interactor.CommandStates.OfType<GlyphableOptionCommandState>().Single();
+        var selection = interactor.CommandStates.OfType<SelectionCommandState>().Single();
+        Assert.Equal(FreewayObjectsResources.IDS_CONSTRAINT_TYPE_COPLANAR, options.SelectedOption);
+
+        options.SelectedOption = FreewayObjectsResources.IDS_CONSTRAINT_TYPE_PARALLEL;
+        Assert.Equal(BodyConstraintType.E_PARALLEL, ((FreewayBodyConstraintCommand)interactor.Command).ConstraintType);
+        Assert.True(selection.Filter.HasFlag(SelectionCommandState.SelectionCmdStateFilter.E_FACE_PLANAR));
+
+        selection.MultiSelection = true;
+        foreach (PathedObject face in faces)
+            selection.Select(face, null);
+        interactor.FillFeatureData(selection.GetSelectionSet());
+
+        // the request (parallel) takes the two faces and grounds the first: the solver asks the kernel stand-in for
+        // that face's geometry, which it does not hold, and stops there
+        Exception solve = Record.Exception(() => interactor.Apply());
+        Assert.IsType<Autodesk.Catalyst.Freeway.Components.FIRequests.FISolver_UnhandledFace>(solve);
+        Assert.Contains("BodyConstraintCommandInteractor.ExecuteRequest", solve.StackTrace);
+    }
+
+    [Fact]
+    public void SimpleMeasure_OnAModelSheet_StartsTheMeasureModeAndEndsWithIt()
+    {
+        Application app = Start();
+        var document = new FreewayDocument();
+        document.RootComponent = new FreewayComponent(document);
+        app.Documents.Add(document);
+        app.ActiveDocument = document;
+        document.ActiveSheet = new FreewaySheet3D();
+
+        app.CommandManager.Commands[Names.Commands.SimpleMeasureCommand].Execute();
+        var interactor = Assert.IsType<MeasureInteractor>(document.Interactors.ActiveInteractor);
+        Autodesk.Catalyst.Freeway.CommandFramework.Measure.FreewaySimpleMeasureMode measure = Autodesk.Catalyst.Freeway.CommandFramework.Measure.FreewaySimpleMeasureMode.Instance(app);
+        Assert.True(measure.mbStartFrCmd);
+
+        Autodesk.Catalyst.Freeway.CommandFramework.Measure.FreewaySimpleMeasureMode.DeActivateMeasureMode();
+        Assert.IsNotType<MeasureInteractor>(document.Interactors.ActiveInteractor);
+    }
+}

@@ -1,0 +1,122 @@
+using System;
+using System.IO;
+using System.Linq;
+using Keys = System.Windows.Forms.Keys;
+using KeyEventArgs = System.Windows.Forms.KeyEventArgs;
+using Autodesk.Catalyst.Components.Core.Utility;
+using Autodesk.Catalyst.Components.Framework.Events;
+using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.Model.Objects;
+using Autodesk.Catalyst.Freeway.CommandFramework;
+using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Autodesk.Catalyst.Freeway.UI.CommandFramework.UserTagCmdStates;
+using Autodesk.Catalyst.Freeway.UI.ComponentsCommands;
+using Xunit;
+
+// The modeller's start stops at its time-out date (100), so the test begins behind it: the plug-in host
+// loads the components plug-in (activate, commands, UI); each command then runs by name on a small
+// assembly: the model's instance Top places Root, which places P1 and P2; P1 is selected.
+public class ComponentsCommandsTests
+{
+    class SelectCommand : Command
+    {
+        public SelectCommand(Application application) : base(application) { }
+        public override string UniqueIdentifier { get { return Autodesk.Catalyst.Components.Interfaces.Names.Commands.CommandSelect; } }
+        protected override void OnExecute() { }
+    }
+
+    readonly Application app;
+    readonly FreewayDocument doc = new FreewayDocument();
+    readonly FreewayComponent root, part;
+    readonly FreewayComponentInstance p1, p2;
+
+    public ComponentsCommandsTests()
+    {
+        TextWriter console = Console.Out;
+        Console.SetOut(TextWriter.Null);
+        try { Assert.Equal(0, PlugInHost.Program.Main(new[] { typeof(ComponentsCommandsPlugIn).Assembly.Location })); }
+        finally { Console.SetOut(console); }
+        app = Application.ApplicationInstance;
+
+        root = new FreewayComponent(doc);
+        part = new FreewayComponent(doc);
+        p1 = new FreewayComponentInstance { Child = part, Parent = root, Visible = true };
+        p2 = new FreewayComponentInstance { Child = new FreewayComponent(doc), Parent = root, Visible = true };
+        root.ReferencedComponentInstances.Add(p1);
+        root.ReferencedComponentInstances.Add(p2);
+        var sheet = new FreewaySheet3D { Model = new Model { ComponentDefinition = root, ComponentInstance = new FreewayComponentInstance { Child = root } } };
+        doc.ActiveModelSheet = sheet;
+        doc.ActiveSheet = sheet;
+        doc.Sheet3D = sheet;
+        doc.Interactors.Push(new Interactor(new SelectCommand(app)));
+        app.ActiveDocument = doc;
+        doc.SelectionSet.Add(new TypedPathedObject<object, object>(p1));
+    }
+
+    void Run(string name, object context = null)
+    {
+        app.CommandManager.Commands[name].Execute(context);
+    }
+
+    [Fact]
+    public void PlugIn_MakesItsCommands_AndTheHKeyTogglesTheSelectionOnly()
+    {
+        Assert.Equal(17, app.CommandManager.Commands.Values.Count(c => c.GetType().Assembly == typeof(ComponentsCommandsPlugIn).Assembly));
+        var h = new KeyboardEventContext(app, this, new KeyEventArgs(Keys.H));
+
+        // H on the selected instance runs ToggleVisibility, whose request stops at 025's lost native half.
+        Assert.Throws<DllNotFoundException>(() => app.EventManager.KeyboardEvents.FireKeyDown(h));
+        // Without a selection, and for another key, nothing runs (the toggle would stop as above).
+        doc.SelectionSet.Clear();
+        app.EventManager.KeyboardEvents.FireKeyDown(h);
+        app.EventManager.KeyboardEvents.FireKeyDown(new KeyboardEventContext(app, this, new KeyEventArgs(Keys.G)));
+    }
+
+    [Fact]
+    public void ComponentCommands_RunByName_IsolateUnIsolateGround_AndStopAtTheDrawingLibrary()
+    {
+        Run("IsolateComponentCommand");
+        Assert.True(p1.Visible);
+        Assert.False(p2.Visible);
+
+        Assert.Contains(p2, doc.ObjectsToggledInIsolate);
+        Run("UnIsolateComponentCommand");
+        Assert.Null(doc.ObjectsToggledInIsolate);
+
+        doc.SelectionSet.Add(new TypedPathedObject<object, object>(p1));
+        Run("GroundComponentCommand");
+        Assert.True(p1.Grounded);
+
+        doc.SelectionSet.Add(new TypedPathedObject<object, object>(p1));
+        Assert.Throws<DllNotFoundException>(() => Run("NewComponentCommand"));
+    }
+
+    [Fact]
+    public void RenameCommand_RunByName_FromTheBrowser_OpensTheEditor_EscapeEndsItWithoutRenaming()
+    {
+        part.FreewayName = "Part1";
+        Run("RenameObjectCommand", new object[] { null, null, new TypedPathedObject<object, object>(p1) });
+        var interactor = Assert.IsType<RenameObjectCommandInteractor>(doc.Interactors.ActiveInteractor);
+        var editor = (RenameObjectCmdState)interactor.CommandStates.Single();
+        Assert.Same(p1, editor.TargetObject.Object);
+
+        editor.EndEdit("Bracket", false);
+
+        Assert.Equal("Part1", part.FreewayName);
+        Assert.IsNotType<RenameObjectCommandInteractor>(doc.Interactors.ActiveInteractor);
+    }
+
+    [Fact]
+    public void AssemblyCommands_RunByName_StartTheirInteractorsOnTheirStates()
+    {
+        foreach (string name in new[] { "AssyAddConstraintCommand", "AssembleComponentCommand", "InterferenceDetectionCommand" })
+        {
+            Run(name);
+            var interactor = Assert.IsAssignableFrom<FreewayCmdInteractor>(doc.Interactors.ActiveInteractor);
+            Assert.Same(app.CommandManager.Commands[name], interactor.Command);
+            Assert.IsAssignableFrom<SelectionCommandState>(interactor.CommandStates.First(s => s.IsActive));
+            interactor.CancelAndEndCommand();
+            Assert.IsNotType(interactor.GetType(), doc.Interactors.ActiveInteractor);
+        }
+    }
+}
