@@ -1,3 +1,4 @@
+using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Freeway.CommandFramework;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 
@@ -5,6 +6,11 @@ namespace Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands
 {
     public class AlternateZoomDirectionCommand : FreewayCommand
     {
+        public AlternateZoomDirectionCommand(Application application)
+            : base(application)
+        {
+        }
+
         public override string UniqueIdentifier
         {
             get

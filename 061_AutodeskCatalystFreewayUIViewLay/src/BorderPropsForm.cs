@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using CommonDialog = Autodesk.Catalyst.UI.Controls.Dialog.CommonDialog;
 using Autodesk.Catalyst.UI.Controls.Common;
 using Autodesk.Catalyst.UI.Controls.Dialog;
 using Autodesk.Catalyst.Freeway.Components.FreewayFramework;

@@ -1,3 +1,4 @@
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Acs.Base;
 using Autodesk.Catalyst.Acs.UI;
@@ -33,6 +34,19 @@ namespace Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands
         protected override void SetCommandType()
         {
             mCommandType = CommandType.eFWUIGeneralCommand;
+        }
+
+        /// <summary>
+        /// Sends the add-sheet request to the active document: a new drawing sheet, made active,
+        /// with its undo step.
+        /// </summary>
+        protected override void ExecuteCommand(ref Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayStatus status)
+        {
+            Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayDocument document = Application.ActiveDocument as Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayDocument;
+            if (null != document)
+            {
+                document.ProcessChangeRequest(new Autodesk.Catalyst.Freeway.Components.FIRequests.AddSheet2DRequest(document), ref status);
+            }
         }
 
         /// <summary>

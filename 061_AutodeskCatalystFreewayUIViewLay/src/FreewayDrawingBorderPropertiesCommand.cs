@@ -1,3 +1,4 @@
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 using Autodesk.Catalyst.Acs.Base;
 using Autodesk.Catalyst.Acs.UI;
 using Autodesk.Catalyst.Components.Framework.Objects;
@@ -10,6 +11,7 @@ using Autodesk.Catalyst.Freeway.PlugIns.Modeling;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.Components.FIViewLayoutRequests;
 using System.Windows.Forms;
+using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
 using Autodesk.Catalyst.Freeway.PlugIns.ViewLayout;
 
 namespace Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands

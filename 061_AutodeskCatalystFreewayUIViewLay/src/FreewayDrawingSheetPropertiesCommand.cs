@@ -1,3 +1,4 @@
+using Commands = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names.Commands;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;

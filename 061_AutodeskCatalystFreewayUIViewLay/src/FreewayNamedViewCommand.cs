@@ -1,3 +1,4 @@
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 using System;
 using System.Collections.Generic;
 using System.Linq;

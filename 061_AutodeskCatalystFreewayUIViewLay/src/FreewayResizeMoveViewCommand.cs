@@ -1,3 +1,5 @@
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
+using Selection = Autodesk.Catalyst.Components.Framework.Selections.Selection;
 using System;
 using System.Collections.Generic;
 using AUI = Autodesk.Catalyst.Components.Framework;
@@ -159,6 +161,26 @@ namespace Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands
         protected override FreewayCmdInteractor CreateCommandInteractor()
         {
             return new FreewayViewPropertiesInteractor(this.Application, this.Application.ActiveDocument as FreewayDocument, this);
+        }
+
+        /// <summary>
+        /// Double-click handler: on a drawing sheet with a highlighted view, runs the view
+        /// properties command, whose context page then shows the view's properties.
+        /// </summary>
+        public static void ShowContextPage(MouseEventContext context)
+        {
+            FreewayDocument document = context == null ? null : context.Document as FreewayDocument;
+            FreewaySheet2D sheet = document == null ? null : document.ActiveModelSheet as FreewaySheet2D;
+            if (sheet == null || sheet.FreewayModel2D == null)
+                return;
+            foreach (FreewayDrawingView view in sheet.FreewayModel2D.Layout.Views)
+            {
+                if (view.Hightlight)
+                {
+                    document.Application.CommandManager.Commands[Names.Commands.ViewPropertiesCommand].Execute();
+                    return;
+                }
+            }
         }
         protected override void SetCommandType()
         {

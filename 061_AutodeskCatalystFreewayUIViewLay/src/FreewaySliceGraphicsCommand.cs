@@ -1,3 +1,4 @@
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 using System;
 using Autodesk.Catalyst.Freeway.CommandFramework;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
@@ -67,7 +68,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands
                 {
                     // Make active selection the only selection for previewing section graphics.
                     (Application.ActiveDocument as FreewayDocument).SelectionSet.Clear();
-                    ModelSelection modelSelection = new ModelSelection(new Autodesk.Catalyst.Components.Framework.Objects.DefaultSelectionContext(), activeSelection, null);
+                    ModelSelection modelSelection = new ModelSelection(new Autodesk.Catalyst.Components.Framework.Selections.DefaultSelectionContext(), activeSelection, null);
                     (Application.ActiveDocument as FreewayDocument).SelectionSet.Add(modelSelection);
                 }
             }

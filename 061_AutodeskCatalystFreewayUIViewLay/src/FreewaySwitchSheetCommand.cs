@@ -1,3 +1,4 @@
+using Commands = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names.Commands;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
@@ -31,6 +32,19 @@ namespace Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands
             get
             {
                 return (null == Application.ActiveDocument) ? false : true;
+            }
+        }
+
+        /// <summary>
+        /// Makes the sheet given as the command's context active (its id, as the sheet selector
+        /// lists it: 0 the 3-D sheet).
+        /// </summary>
+        protected override void OnExecute()
+        {
+            FreewayDocument document = Application.ActiveDocument as FreewayDocument;
+            if (null != document && ExecuteContext is int)
+            {
+                document.SwitchSheet((int)ExecuteContext);
             }
         }
     }

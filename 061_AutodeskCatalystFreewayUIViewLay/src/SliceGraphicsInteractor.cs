@@ -1,3 +1,4 @@
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 using System;
 using System.Collections.Generic;
 using Autodesk.Catalyst.Freeway.CommandFramework;
@@ -14,6 +15,7 @@ using Autodesk.Catalyst.Components.Display.Common;
 using Autodesk.Catalyst.Components.Display.Attributes;
 using Autodesk.Catalyst.Components.Display.Geometry;
 using Autodesk.Catalyst.Components.Body.Objects;
+using Lines = Autodesk.Catalyst.Components.Display.Geometry.Lines;
 using Autodesk.Catalyst.Components.Body.Capture;
 using Autodesk.Catalyst.Components.Body.Geometry;
 using Autodesk.Catalyst.Components.Body.Constraint;
@@ -292,6 +294,23 @@ namespace Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands
             StdMaterial StdMatDefault = new StdMaterial(provider, System.Drawing.Color.White);
             StdMatDefault.DiffuseTexture = new Texture(provider, FreewayResource.CappingFaceTex);
             return StdMatDefault;
+        }
+
+        /// <summary>
+        /// Puts the drag triad on the picked object: at the preview plane's center, its Z axis
+        /// along the plane's normal, so dragging moves the slice through the model.
+        /// </summary>
+        private void StartModifier(PathedObject selection)
+        {
+            TransformationCommandState transformCmdState = GetCommandState(IDS_SECTION_TRANSFORMATION_STATE) as TransformationCommandState;
+            Autodesk.Catalyst.Freeway.CommandFramework.Modifiers.DataForTriadModifier data = new Autodesk.Catalyst.Freeway.CommandFramework.Modifiers.DataForTriadModifier(
+                new ModelSelection(new Autodesk.Catalyst.Components.Framework.Selections.DefaultSelectionContext(), selection, null));
+            data.m_Origin = mPreviewPlane.Center;
+            data.m_xVect = mPreviewPlane.directionU;
+            data.m_yVect = mPreviewPlane.directionV;
+            data.m_zVect = mPreviewPlane.normal;
+            transformCmdState.ReInitStateToCurrentLocation();
+            transformCmdState.SetDataForModifier(data);
         }
 
         /// <summary>

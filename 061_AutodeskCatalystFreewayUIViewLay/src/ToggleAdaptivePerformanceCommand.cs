@@ -1,3 +1,4 @@
+using Commands = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names.Commands;
 using Autodesk.Catalyst.Components.Display.VectorDraw;
 using Autodesk.Catalyst.Components.Display.VectorDraw.OpenGL;
 using Autodesk.Catalyst.Components.Display.VectorDraw.OpenGL.Utility;

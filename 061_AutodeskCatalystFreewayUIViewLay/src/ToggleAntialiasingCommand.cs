@@ -1,3 +1,4 @@
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 using Autodesk.Catalyst.Freeway.CommandFramework;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 using Autodesk.Catalyst.Components.Framework.Objects;
@@ -9,6 +10,11 @@ namespace Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands
     /// </summary>
     public class ToggleAntialiasingCommand : FreewayCommand
     {
+        public ToggleAntialiasingCommand(Application application)
+            : base(application)
+        {
+        }
+
         /// <summary>
         /// Get/set the unique command name of the command
         /// </summary>

@@ -1,3 +1,4 @@
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Acs.Base;
 using Autodesk.Catalyst.Acs.UI;
@@ -17,6 +18,11 @@ namespace Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands
 {
     public class ToggleTransparencyCommand : FreewayCommand
     {
+        public ToggleTransparencyCommand(Application application)
+            : base(application)
+        {
+        }
+
         /// <summary>
         /// Opacities restored when transparency is turned back on; 0.5 is used until a value below
         /// 1 has been seen.

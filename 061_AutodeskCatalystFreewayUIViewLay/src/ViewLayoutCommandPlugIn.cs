@@ -1,3 +1,4 @@
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 using System;
 using Autodesk.Catalyst.Freeway.Components.FIViewLayoutRequests;
 using Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands.Properties;
