@@ -6,6 +6,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
     using Autodesk.Catalyst.Freeway.CommandFramework;
     using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
     using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+    using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
     /// <summary>
     /// This command deletes faces from a surface body.

@@ -29,7 +29,7 @@ using Autodesk.Catalyst.Components.Display.Common;
 using Autodesk.Catalyst.Components.Framework;
 using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Framework.Objects;
-using Autodesk.Catalyst.Components.Interfaces.Core.Singletons;
+using static Autodesk.Catalyst.Components.Interfaces.Core.Singletons;
 using Autodesk.Catalyst.Components.Core;
 using Autodesk.Catalyst.Components.Core.Data;
 using Autodesk.Catalyst.Components.Model;

@@ -8,7 +8,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
 
     using Autodesk.Catalyst.Components.Framework.Events;
     using Autodesk.Catalyst.Components.Framework.Objects;
-    using Autodesk.Catalyst.Components.Framework.Objects.Interactor;
+    using static Autodesk.Catalyst.Components.Framework.Objects.Interactor;
     using Autodesk.Catalyst.Freeway.CommandFramework;
     using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
     using Autodesk.Catalyst.Freeway.PlugIns.Objects;
@@ -24,6 +24,8 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
 
     using Autodesk.Catalyst.Components.Body.Objects;
     using Autodesk.Catalyst.Freeway.UI.SurfaceCommands.Properties;
+    using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
+    using Body = Autodesk.Catalyst.Components.Body.Objects.Body;
     #endregion
 
     #region "ModelSimplificationCmdInteractor Class"

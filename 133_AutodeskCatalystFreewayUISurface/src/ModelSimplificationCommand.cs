@@ -6,7 +6,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
 
     using Autodesk.Catalyst.Components.Framework.Events;
     using Autodesk.Catalyst.Components.Framework.Objects;
-    using Autodesk.Catalyst.Components.Framework.Objects.Interactor;
+    using static Autodesk.Catalyst.Components.Framework.Objects.Interactor;
     using Autodesk.Catalyst.Freeway.CommandFramework;
     using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
     using Autodesk.Catalyst.Freeway.PlugIns.Objects;
@@ -22,6 +22,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
 
     using Autodesk.Catalyst.Components.Body.Objects;
     using Autodesk.Catalyst.Freeway.UI.SurfaceCommands.Properties;
+    using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
     #endregion
 
     #region "ModelSimplificationCommand Class"

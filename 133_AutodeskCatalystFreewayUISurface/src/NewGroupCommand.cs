@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
 
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Core.Utility;
@@ -32,6 +33,7 @@ using Autodesk.Catalyst.Freeway.UI.Parametric;
 
 using Autodesk.Catalyst.Components.FreewayInterfaces;
 using Autodesk.Catalyst.Freeway.Components.ComponentRequests;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
 {

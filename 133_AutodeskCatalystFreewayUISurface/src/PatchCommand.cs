@@ -3,6 +3,7 @@ using Autodesk.Catalyst.Freeway.CommandFramework;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 using FreewayCore = Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Events;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
 {

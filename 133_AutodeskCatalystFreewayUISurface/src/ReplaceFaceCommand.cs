@@ -17,6 +17,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
     using Autodesk.Catalyst.Freeway.PlugIns.Common;
     using Autodesk.Catalyst.Freeway.PlugIns.PartEditor;
     using Autodesk.Catalyst.Freeway.PlugIns.BodyModificationCommands;
+    using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
     #endregion
 
 

@@ -1,13 +1,14 @@
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Framework;
 using Autodesk.Catalyst.Components.Framework.Objects;
-using Autodesk.Catalyst.Components.Framework.Objects.Interactor;
+using static Autodesk.Catalyst.Components.Framework.Objects.Interactor;
 using Autodesk.Catalyst.Freeway.CommandFramework;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using FIRequests = Autodesk.Catalyst.Freeway.Components.FIRequests;
 using FITag = Autodesk.Catalyst.Freeway.Components.FITag;
 using FIBodyUtil = Autodesk.Catalyst.Freeway.Components.FIBodyUtil;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
 {

@@ -10,7 +10,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
     using Autodesk.Catalyst.Freeway.UI.Controls.Glyph.Controls;
     using Autodesk.Catalyst.Freeway.UI.Controls.Glyph.Events;
     using Autodesk.Catalyst.Freeway.UI.Controls.SelectOther.Controls;
-    using Autodesk.Catalyst.Freeway.UI.Controls.SelectOther.Plugin.SelectOtherPlugIn;
+    using static Autodesk.Catalyst.Freeway.UI.Controls.SelectOther.Plugin.SelectOtherPlugIn;
     using Autodesk.Catalyst.Freeway.UI.FeatureCommands;
     using Autodesk.Catalyst.Freeway.UI.FeatureCommands.PlugIn;
     using Autodesk.Catalyst.Freeway.UI.FeatureCommands.Properties;
@@ -40,6 +40,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
     using ProteinMaterialUtility = Autodesk.Catalyst.Components.ProteinMaterialUtility;
 
     using SelectExtScene = Autodesk.Catalyst.Freeway.UI.Controls.SelectOther.Plugin;
+    using Autodesk.Catalyst.Freeway.UI.SurfaceCommands.PlugIn;
 
     internal class SculptCmdInteractor : FreewayHUDCmdInteractor, IContextPageDisplayer, IDisplaysTemporaryGraphics
     {

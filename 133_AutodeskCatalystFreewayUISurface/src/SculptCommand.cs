@@ -9,6 +9,7 @@ using Autodesk.Catalyst.Components.Display.Common;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 
 using Autodesk.Catalyst.Freeway.CommandFramework;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
 {

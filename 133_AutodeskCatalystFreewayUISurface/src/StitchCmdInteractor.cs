@@ -7,12 +7,13 @@ using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Core;
-using Autodesk.Catalyst.Components.Interfaces.Core.Singletons;
+using static Autodesk.Catalyst.Components.Interfaces.Core.Singletons;
 using Autodesk.Catalyst.Components.Model.Objects;
 
 using Autodesk.Catalyst.Freeway.CommandFramework;
 using Autodesk.Catalyst.Freeway.Components;
 using Autodesk.Catalyst.Freeway.Components.FIRequests;
+using FIRequests = Autodesk.Catalyst.Freeway.Components.FIRequests;
 using Autodesk.Catalyst.Freeway.Components.FIBodyUtil;
 using Autodesk.Catalyst.Freeway.Components.FITag;
 using Autodesk.Catalyst.Freeway.Components.FreewayFramework;
@@ -24,6 +25,7 @@ using Autodesk.Catalyst.Freeway.UI.FeatureCommands;
 using Autodesk.Catalyst.Freeway.UI.FeatureCommands.PlugIn;
 using Autodesk.Catalyst.Freeway.UI.FeatureCommands.Properties;
 using Autodesk.Catalyst.Freeway.UI.SurfaceCommands.Properties;
+using Autodesk.Catalyst.Freeway.UI.SurfaceCommands.PlugIn;
 
 namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
 {

@@ -16,6 +16,7 @@ using FreewayCore = Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects;
 using FieldTags = Autodesk.Catalyst.Components.FieldTags;
 using SelOther = Autodesk.Catalyst.Freeway.UI.Controls.SelectOther;
 using Comp1 = Autodesk.Catalyst.Components.Framework;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands {
     /// <summary>

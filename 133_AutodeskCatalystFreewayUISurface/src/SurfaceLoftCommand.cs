@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
+using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
 
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Controls;
@@ -22,6 +23,7 @@ using Autodesk.Catalyst.Freeway;
 using Autodesk.Catalyst.Freeway.CommandFramework;
 
 using Autodesk.Catalyst.Freeway.UI.FeatureCommands;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
 {

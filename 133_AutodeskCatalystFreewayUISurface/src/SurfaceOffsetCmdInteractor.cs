@@ -11,6 +11,8 @@ using FIWrapper = Autodesk.Catalyst.Freeway.Components.FITag;
 
 namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
 {
+    using CommandFramework = Autodesk.Catalyst.Freeway.CommandFramework;
+
     /// <summary>
     /// Interactive offset command for surface or solid faces. Picked faces are kept per body as
     /// groups of connected face IDs, and every group goes into the offset request as its own face

@@ -3,7 +3,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
     #region "Usings"
     using Autodesk.Catalyst.Components.Framework.Events;
     using Autodesk.Catalyst.Components.Framework.Objects;
-    using Autodesk.Catalyst.Components.Framework.Objects.Interactor;
+    using static Autodesk.Catalyst.Components.Framework.Objects.Interactor;
     using Autodesk.Catalyst.Components.Model.Objects;
     using Autodesk.Catalyst.Freeway.Components.FIRequests;
     using Autodesk.Catalyst.Freeway.CommandFramework;
@@ -14,6 +14,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
     using Autodesk.Catalyst.Freeway.UI.CommandFramework;
     using System.Collections.Generic;
     using System.Windows.Forms;
+    using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
     using Autodesk.Catalyst.Freeway.Components.FIFeatureRequests;
     using Autodesk.Catalyst.Components.Controls;
     using Autodesk.Catalyst.Components.Core.Utility;
@@ -25,6 +26,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
     using Autodesk.Catalyst.Freeway.Components.ComponentRequests;
     using Autodesk.Catalyst.Freeway.PlugIns.Utils;
     using Autodesk.Catalyst.Freeway.UI.SurfaceCommands.Properties;
+    using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
     #endregion
 
     #region "SurfaceRevolveCommand Class"

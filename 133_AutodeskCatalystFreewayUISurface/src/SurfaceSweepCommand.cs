@@ -6,6 +6,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
     using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
     using Autodesk.Catalyst.Freeway.PlugIns.Objects;
     using Autodesk.Catalyst.Freeway.UI.FeatureCommands;
+    using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
     /// <summary>
     /// Command to create a surfacesweep.

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Collections.Generic;
 using Autodesk.Catalyst.Components.Framework.Objects;
-using Autodesk.Catalyst.Components.Framework.Objects.Interactor;
+using static Autodesk.Catalyst.Components.Framework.Objects.Interactor;
 using Autodesk.Catalyst.Freeway.CommandFramework;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.Components.FIRequests;
@@ -23,7 +23,7 @@ using Autodesk.Catalyst.Components.Body.Objects;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Components.Adorners;
-using Autodesk.Catalyst.Components.Interfaces.Core.Singletons;
+using static Autodesk.Catalyst.Components.Interfaces.Core.Singletons;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 
 namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
