@@ -49,6 +49,16 @@ namespace Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands
         }
 
         /// <summary>
+        /// Flips the button, then makes the panels transparent while it is pressed and opaque
+        /// otherwise.
+        /// </summary>
+        protected override void OnExecute()
+        {
+            Pressed = !Pressed;
+            SetTransparent(Application.ActiveDocument as FreewayDocument, Pressed);
+        }
+
+        /// <summary>
         /// Sets the transparency of the ribbon and the browser, and the opacity of the view cube and navigation bar.
         /// </summary>
         private void SetTransparent(FreewayDocument fwDoc, bool bTransparent)

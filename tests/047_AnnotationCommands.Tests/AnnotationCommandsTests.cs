@@ -10,6 +10,7 @@ using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.CommandFramework;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.UI.AnnotationCommands;
+using Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu.Manager;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Xunit;
 using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
@@ -100,5 +101,33 @@ public class AnnotationCommandsTests
         Assert.Equal(1, dimension.DimensionStyleNameIndex);
         Assert.Equal(1, document.CurrentDimensionNameIndex);
         Assert.Equal(1, dimension.GraphicsUpdates);
+    }
+
+    [Fact]
+    public void ContextMenu_OffersPrecisionAndLock_LockRunsUpToTheKernel()
+    {
+        Application app = Start();
+        FreewayDocument document = ModelDocument(app);
+        var plane = new FreewayAnnotationPlane { Location = new BoundedPlane(new Point3d(0, 0, 0), new Vector3d(1, 0, 0), new Vector3d(0, 1, 0)) };
+        var dims = new ulong[] { 7, 8 }.Select(h => new Freeway3DATwoLineLinearDim { Document = document, DimensionHandle = h, Value = h, AnnotationPlane = plane, ComponentDefinition = document.RootComponent }).ToList();
+        foreach (var dim in dims)
+        {
+            dim.ReferencedEdges.Add(new Autodesk.Catalyst.Freeway.Components.FITag.TagIdType(1, 1));
+            dim.ReferencedEdges.Add(new Autodesk.Catalyst.Freeway.Components.FITag.TagIdType(1, 2));
+        }
+        // 052's context menu asks the commands what they offer for the selection (raised as its FireQueryEvent does)
+        var ask = (CtxMenuCmdQueryHandler)typeof(CtxMenuManager).GetField("OnCtxMenuCmdQuery", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+
+        // one dimension: the precision entry reads the style's precision from 025's drawing library (native half lost)
+        document.SelectionSet.Add(new PathedObject(dims[0]));
+        var e = Assert.Throws<DllNotFoundException>(() => ask(new CtxMenuCmdQuery(document.SelectionSet)));
+        Assert.Contains("FIDwgUtility", e.Message);
+
+        // two unlocked dimensions: the lock entry is offered (as "lock"); its menu item runs the command, whose
+        // relationship request (082) goes to 019's kernel modification, whose native half is lost
+        document.SelectionSet.Add(new PathedObject(dims[1]));
+        ask(new CtxMenuCmdQuery(document.SelectionSet));
+        e = Assert.Throws<DllNotFoundException>(() => app.CommandManager.Commands[Names.Commands.LockDimensionCommand].Execute());
+        Assert.Contains("FIBodyModificationRequests", e.Message);
     }
 }

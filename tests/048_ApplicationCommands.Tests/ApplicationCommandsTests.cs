@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Autodesk.Catalyst.Components.Controls.Objects;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
@@ -52,5 +53,26 @@ public class ApplicationCommandsTests
         var item = new ApplicationMenuDocuemntItem("doc") { FullName = "/tmp/Part2.dwg" };
         app.CommandManager.Commands["SetActiveDocumentCommand"].Execute(item);
         Assert.Same(second, app.ActiveDocument);
+    }
+
+    class FilterMode : Autodesk.Catalyst.Components.Framework.Selections.FilterSelectionMode
+    {
+        public Type Admits;
+        public override bool IsAllowed(object pathEntry) { return Admits.IsInstanceOfType(pathEntry); }
+        public override List<Type> GetSupportedTypes(Autodesk.Catalyst.Components.Framework.Selections.SelectionFilter filter) { return new List<Type> { Admits }; }
+    }
+
+    [Fact]
+    public void SelectionFilterProxies_FollowTheSelectionMode()
+    {
+        var app = Start();
+        var command = (CommandEmptyForSelectionFilter)app.CommandManager.Commands["SelectionFilterEmptyCommand"];
+        var bodyFilter = command.AddSelectionFilterProxy("Body", new List<Type> { typeof(FreewayBody) });
+
+        // the framework's selection-mode event: the body filter's check box follows what the mode admits
+        app.EventManager.SelectionEvents.PushSelectionMode(new FilterMode { Admits = typeof(FreewayBody) });
+        Assert.True(bodyFilter.Checked);
+        app.EventManager.SelectionEvents.PushSelectionMode(new FilterMode { Admits = typeof(FreewayFace) });
+        Assert.False(bodyFilter.Checked);
     }
 }

@@ -9,6 +9,7 @@ using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.CommandFramework;
 using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Clipboard;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Autodesk.Catalyst.Freeway.Components.FITag;
 using Autodesk.Catalyst.Freeway.PlugIns.PlugIn;
 using Xunit;
 using ModellerApplication = Autodesk.Catalyst.Freeway.Components.Application.Objects.Application;
@@ -64,16 +65,13 @@ public class ClipboardCommandsTests
         cmds["CutObjectsCommand"].Execute();
         Assert.Same(point, clipboard.CutObjects.Single());
 
-        // paste a copied body: the paste-bodies interactor takes over, waiting for the place
+        // paste a body as a new component: the paste-instances interactor takes over
         doc = Document(app);
         var body = new FreewayBody(doc.RootComponent.Bodies) { BodyType = FreewayBodyType.Solid };
         doc.RootComponent.Bodies.Add(body);
         clipboard.Clear();
         clipboard.SeedObjects = new List<PathedObject> { new PathedObject(body) };
         clipboard.SourceDocument = doc;
-        cmds["PasteObjectsCommand"].Execute();
-        Assert.Equal("PasteBodiesInteractor", doc.Interactors.ActiveInteractor.GetType().Name);
-        ((FreewayCmdInteractor)doc.Interactors.ActiveInteractor).CancelAndEndCommand();
         cmds["PasteNewComponentCommand"].Execute();
         Assert.Equal("PasteCompInstancesInteractor", doc.Interactors.ActiveInteractor.GetType().Name);
 
@@ -107,5 +105,51 @@ public class ClipboardCommandsTests
         Assert.True(permitted());
         target.Bodies.Add(new FreewayBody(target.Bodies) { BodyType = FreewayBodyType.Solid });
         Assert.False(permitted());
+    }
+
+    [Fact]
+    public void CopyThenPaste_ABody_ClonesIt_UpToTheDrawingLibrary()
+    {
+        var app = Start();
+        var doc = Document(app);
+        doc.Sheet3D = new FreewaySheet3D { Model = doc.Sheet3D.Model };
+        doc.ActiveModelSheet = doc.Sheet3D;
+        var body = new FreewayBody(doc.RootComponent.Bodies) { BodyType = FreewayBodyType.Solid, ProviderInformation = new FreewayProviderInformationForBody(new TagIdType(1, 1)) };
+        doc.RootComponent.Bodies.Add(body);
+        doc.SelectionSet.Add(new PathedObject(body));
+
+        // 137's copy request takes the body (its "model" kind is the body the paste reads); the paste clones it for
+        // the active component, then stops at 025's native DWG half
+        app.CommandManager.Commands["CopyObjectsCommand"].Execute();
+        doc.SelectionSet.Clear();
+        app.CommandManager.Commands["PasteObjectsCommand"].Execute();
+        var paste = (FreewayCmdInteractor)doc.Interactors.ActiveInteractor;
+        Assert.Equal("PasteBodiesInteractor", paste.GetType().Name);
+        var e = Assert.Throws<DllNotFoundException>(() => paste.ApplyAndEndCommand());
+        Assert.Contains("FIDwgUtility", e.Message);
+        var clone = Assert.IsType<FreewayBody>(((FreewayClipboard)app.Clipboard).ClonedObjects.Single());
+        Assert.NotSame(body, clone);
+    }
+
+    [Fact]
+    public void CopyThenPaste_SketchGeometry_StartsThePasteIntoTheSketch_UpToTheSolver()
+    {
+        var app = Start();
+        var doc = Document(app);
+        var sketch = new Sketch(new Sketches(), 0);
+        doc.Sheet3D.Freeway3DCreationContext.ActiveSketch = sketch;
+        var point = new SketchPoint(new Point3d(1, 2, 0), sketch);
+        sketch.Points.Add(point);
+        doc.SelectionSet.Add(new PathedObject(point));
+
+        // copied as sketch geometry ("details" to 137's copy request), pasted by the sketch paste, whose drag of the
+        // pasted geometry needs 021's solver (native half lost)
+        app.CommandManager.Commands["CopyObjectsCommand"].Execute();
+        doc.SelectionSet.Clear();
+        app.CommandManager.Commands["PasteObjectsCommand"].Execute();
+        var paste = (FreewayCmdInteractor)doc.Interactors.ActiveInteractor;
+        Assert.Equal("PasteSketchEntitiesInteractor", paste.GetType().Name);
+        var e = Assert.Throws<DllNotFoundException>(() => paste.Apply());
+        Assert.Contains("FIDCM2Solver", e.Message);
     }
 }

@@ -1,7 +1,13 @@
 using System;
 using System.IO;
 using System.Linq;
+using Autodesk.Catalyst.Components.Core.Utility;
+using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.Framework.Selections;
+using Autodesk.Catalyst.Components.Interfaces.Controls.Objects;
+using Autodesk.Catalyst.Components.Interfaces.Controls.Support;
+using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.CommandFramework;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
@@ -12,13 +18,40 @@ using Xunit;
 // loads the view layout plug-in (activate, commands, UI); commands then run by name on a small document.
 public class ViewLayoutCommandsTests
 {
-    static Application Start()
+    // The host's ribbon (WPF in the real host): keeps the transparency the command sets.
+    class RibbonSupport : IControlSupport, ISupportForRibbon
+    {
+        public bool IsTransparent { get; set; }
+        public ISupportForRibbon SupportForRibbon { get { return this; } }
+        public ISupportForControl GetSupport(IControl control) { return null; }
+        public ISupportForRibbonPage SupportForRibbonPage { get { return null; } }
+        public ISupportForToolTip SupportForToolTip { get { return null; } }
+        public ISupportForToolboxPanels SupportForToolboxPanels { get { return null; } }
+        public ISupportForStatusBar SupportForStatusBar { get { return null; } }
+        public IRibbonPage SelectedPage { get { return null; } }
+        public void SelectPage(IRibbonPage page) { }
+        public void AddPage(int index, IRibbonPage page) { }
+        public void RemovePage(IRibbonPage page) { }
+        public void AddPageCategory(int index, IRibbonPageCategory category) { }
+        public void RemovePageCategory(IRibbonPageCategory category) { }
+        public double Width { get { return 0; } }
+        public double Height { get { return 0; } }
+        public double ActiveTabWidth { get { return 0; } }
+        public double ActiveTabHeight { get { return 0; } }
+        public double ActiveTabMaxWidth { get; set; }
+        public bool IsTruncated { get; set; }
+        public byte AutoHideMode { get; set; }
+        public void SaveState() { }
+        public void LoadState() { }
+    }
+
+    static Application Start(params string[] before)
     {
         TextWriter console = Console.Out;
         Console.SetOut(TextWriter.Null);
         try
         {
-            Assert.Equal(0, PlugInHost.Program.Main(new[] { typeof(ViewLayoutCommandPlugIn).Assembly.Location }));
+            Assert.Equal(0, PlugInHost.Program.Main(before.Concat(new[] { typeof(ViewLayoutCommandPlugIn).Assembly.Location }).ToArray()));
         }
         finally { Console.SetOut(console); }
         return Application.ApplicationInstance;
@@ -29,7 +62,8 @@ public class ViewLayoutCommandsTests
         var window = new ModelWindow();
         var document = new FreewayDocument { DefaultWindow = window };
         window.ModelDocument = document;
-        document.Sheet3D = new ModelSheet3D();
+        document.ActiveModelSheet = document.Sheet3D = new ModelSheet3D { Scene = new Autodesk.Catalyst.Components.Display.Scene.Scene((IStorageProvider)null) };
+        document.Sheet3D.ActiveCamera = new Camera { Window = window };
         app.ActiveDocument = document;
         return document;
     }
@@ -40,7 +74,7 @@ public class ViewLayoutCommandsTests
         Application app = Start();
         foreach (string name in new[] { "NamedViewCommand", "SliceGraphicsCommand", "RedefineNamedViewCommand", "BackgroundCommand",
             "ToggleTransparencyCommand", "AlternateZoomDirectionCommand", "ToggleAntialiasingCommand", "ToggleAdaptivePerformanceCommand",
-            "ZebraEffect", "AddSheet2DCommand", "SheetPropsCommand", "BorderPropsCommand", "SwitchSheetCommand", "InsertViewCommand",
+            "CommandZebraEffect", "AddSheet2DCommand", "SheetPropsCommand", "BorderPropsCommand", "SwitchSheetCommand", "InsertViewCommand",
             "ResizeMoveViewCommand", "ViewPropertiesCommand", "TitleBlockCommand" })
             Assert.True(app.CommandManager.Commands.ContainsKey(name), name);
     }
@@ -67,8 +101,6 @@ public class ViewLayoutCommandsTests
         FreewayDocument document = Document(app);
         app.CommandManager.Commands["AddSheet2DCommand"].Execute();
         FreewayDrawingLayout layout = ((FreewaySheet2D)document.ActiveModelSheet).FreewayModel2D.Layout;
-        layout.DisplayName = "Sheet1";
-        layout.PageSize = new FreewayPageSize("A3");
 
         var timer = new System.Windows.Forms.Timer { Interval = 1500 };
         timer.Tick += (s, e) =>
@@ -143,5 +175,81 @@ public class ViewLayoutCommandsTests
         interactor.ApplyAndEndCommand();
         Assert.Same(view, Assert.Single(sheet.FreewayModel2D.Layout.Views));
         Assert.False(sheet.IsEditing);
+    }
+
+    [Fact]
+    public void ViewToggles_TransparencyAdaptivePerformanceZebra_FlipTheirState()
+    {
+        Application app = Start(typeof(Autodesk.Catalyst.Components.Display.PlugIn.PlugIn).Assembly.Location);
+        Document(app);
+        var ribbon = new RibbonSupport();
+        app.MDIParent.ControlSupport = ribbon;
+        app.CommandManager.Commands["ToggleTransparencyCommand"].Execute();
+        Assert.True(ribbon.IsTransparent);
+
+        var settings = (Autodesk.Catalyst.Components.Display.PlugIn.Settings)app.Settings[
+            Autodesk.Catalyst.Components.Interfaces.Names.Settings.DisplaySettings.UniqueIdentifier];
+        bool adaptive = settings.AdaptivePerformance;
+        app.CommandManager.Commands["ToggleAdaptivePerformanceCommand"].Execute();
+        Assert.Equal(!adaptive, settings.AdaptivePerformance);
+
+        Command zebra = app.CommandManager.Commands["CommandZebraEffect"];
+        zebra.Execute();
+        Assert.True(zebra.Pressed);
+    }
+
+    [Fact]
+    public void RedefineNamedViewCommand_RedefinesTheSelectedView_UndoRestoresItAndTheCamera()
+    {
+        Application app = Start();
+        FreewayDocument document = Document(app);
+        var named = new FreewayNamedView { NamedViewName = "Plan", Height = 5 };
+        document.NamedViews.Add(named);
+        document.SelectionSet.Add(new PathedObject(named));
+
+        app.CommandManager.Commands["RedefineNamedViewCommand"].Execute();
+        Assert.Empty(document.SelectionSet);
+        Assert.Equal("FIRedefineNamedViewRequest", app.TransactionManager.GetUndoTransactingUnitName());
+
+        app.TransactionManager.UndoItems.PeekClosest().Undo();
+        Assert.Equal(5, named.Height);
+        Assert.Equal(5, document.Sheet3D.ActiveCamera.Height);
+    }
+
+    [Fact]
+    public void BackgroundCommand_KeepsTheSheetsBackgroundInTheDocument_WithAnUndoStep()
+    {
+        Application app = Start();
+        FreewayDocument document = Document(app);
+        var background = new Autodesk.Catalyst.Components.Display.Common.GroundSkyBackground((IStorageProvider)null);
+        document.Sheet3D.Background.ActiveValue = background;
+
+        app.CommandManager.Commands["BackgroundCommand"].Execute();
+        Assert.Same(background, document.Background);
+        Assert.Equal("Background", Assert.IsType<BackgroundTransaction>(app.TransactionManager.UndoItems.PeekClosest()).UserName);
+    }
+
+    [Fact]
+    public void DrawingViewCommands_SelectedViewGetsTheManipulator_DoubleClickEditsTheHighlightedView()
+    {
+        Application app = Start();
+        FreewayDocument document = Document(app);
+        document.NamedViews.Add(new FreewayNamedView { NamedViewName = "Front" });
+        app.CommandManager.Commands["AddSheet2DCommand"].Execute();
+        var view = new FreewayDrawingView { RefViewName = "Front", Hightlight = true };
+        ((FreewaySheet2D)document.ActiveModelSheet).FreewayModel2D.Layout.AddView(view);
+
+        // At rest a document holds two interactors; only then does the resize/move command follow the selection.
+        document.Interactors.Push(new Interactor((Command)null));
+        document.Interactors.Push(new Interactor((Command)null));
+        app.EventManager.SelectionEvents.FireSelect(new SelectionEventContext(app, document, new Selection(new PathedObject(view))));
+        Assert.Same(view, ResizeMoveViewManipulator.mCurManipulator.View);
+
+        app.EventManager.MouseEvents.FireDoubleClick(new MouseEventContext(app, document, null));
+        var interactor = Assert.IsType<FreewayViewPropertiesInteractor>(document.Interactors.ActiveInteractor);
+        interactor.CommandStates.OfType<ViewScaleValueState>().Single().EnterValue(2.0);
+        interactor.ApplyAndEndCommand();
+        Assert.Equal(2.0, view.Scale);
+        Assert.NotSame(interactor, document.Interactors.ActiveInteractor);
     }
 }

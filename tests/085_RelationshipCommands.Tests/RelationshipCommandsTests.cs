@@ -60,7 +60,6 @@ public class RelationshipCommandsTests
         selection.MultiSelection = true;
         foreach (PathedObject face in faces)
             selection.Select(face, null);
-        interactor.FillFeatureData(selection.GetSelectionSet());
 
         // the request (parallel) takes the two faces and grounds the first: the solver asks the kernel stand-in for
         // that face's geometry, which it does not hold, and stops there

@@ -82,6 +82,7 @@ public class ComponentsCommandsTests
         Assert.Contains(p2, doc.ObjectsToggledInIsolate);
         Run("UnIsolateComponentCommand");
         Assert.Null(doc.ObjectsToggledInIsolate);
+        Assert.True(p2.Visible);
 
         doc.SelectionSet.Add(new TypedPathedObject<object, object>(p1));
         Run("GroundComponentCommand");
@@ -92,9 +93,9 @@ public class ComponentsCommandsTests
     }
 
     [Fact]
-    public void RenameCommand_RunByName_FromTheBrowser_OpensTheEditor_EscapeEndsItWithoutRenaming()
+    public void RenameCommand_RunByName_FromTheBrowser_EscapeKeepsTheName_EnterRenamesTheInstance()
     {
-        part.FreewayName = "Part1";
+        p1.FreewayDisplayName = "Part1:1";
         Run("RenameObjectCommand", new object[] { null, null, new TypedPathedObject<object, object>(p1) });
         var interactor = Assert.IsType<RenameObjectCommandInteractor>(doc.Interactors.ActiveInteractor);
         var editor = (RenameObjectCmdState)interactor.CommandStates.Single();
@@ -102,8 +103,16 @@ public class ComponentsCommandsTests
 
         editor.EndEdit("Bracket", false);
 
-        Assert.Equal("Part1", part.FreewayName);
+        Assert.Equal("Part1:1", p1.FreewayDisplayName);
         Assert.IsNotType<RenameObjectCommandInteractor>(doc.Interactors.ActiveInteractor);
+
+        // Enter: the request renames the instance, then asks 016's browser of the document whether that was
+        // its top node; no browser runs here, so it stops there
+        Run("RenameObjectCommand", new object[] { null, null, new TypedPathedObject<object, object>(p1) });
+        editor = (RenameObjectCmdState)((RenameObjectCommandInteractor)doc.Interactors.ActiveInteractor).CommandStates.Single();
+        Exception stop = Record.Exception(() => editor.EndEdit("Bracket", true));
+        Assert.Equal("Bracket", p1.FreewayDisplayName);
+        Assert.Contains("RenameObjectRequest.Execute", Assert.IsType<NullReferenceException>(stop).StackTrace);
     }
 
     [Fact]

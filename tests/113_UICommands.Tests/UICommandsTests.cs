@@ -65,4 +65,19 @@ public class UICommandsTests
         Assert.Equal(2, application.ControlManager.Ribbon.Pages.Count);
         plugIn.OnDeactivate();
     }
+
+    [Fact]
+    public void SelectingAComponentInstance_OffersTheComponentSelectionCategory()
+    {
+        IPlugIn plugIn;
+        ModellerApplication application = Start(out plugIn);
+        var selection = new SelectionSet();
+        selection.Add(new PathedObject(new Autodesk.Catalyst.Components.Model.Objects.ComponentInstance()));
+        var query = new SelectionEventQueryRibbonCategoriesContext(application, selection);
+
+        application.EventManager.SelectionEvents.FireQueryRibbonCategories(query);
+
+        Assert.Equal("Catalyst-Selection-Component", Assert.IsType<RibbonPageCategory>(query.PageCategories.Single()).UniqueIdentifier);
+        plugIn.OnDeactivate();
+    }
 }

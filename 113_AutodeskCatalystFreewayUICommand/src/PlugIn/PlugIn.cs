@@ -89,6 +89,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Commands.PlugIn
             mApplication.EventManager.DocumentEvents.OnDocumentEventOpened += new DocumentOpenEventContextHandler(DocumentEvents_OnDocumentEventOpened);
             mApplication.EventManager.DocumentEvents.OnDocumentEventActivated += new DocumentEventContextHandler(DocumentEvents_OnDocumentEventActivated);
             mApplication.EventManager.DocumentEvents.OnDocumentEventDeactivated += new DocumentEventContextHandler(DocumentEvents_OnDocumentEventDeactivated);
+            mApplication.EventManager.SelectionEvents.OnSelectionEventQueryRibbonCategories += new SelectionEventQueryRibbonCategoriesContextHandler(SelectionEvents_OnSelectionEventQueryRibbonCategories);
         }
 
         void IPlugIn.OnDeactivate()

@@ -17,6 +17,8 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             : base(application)
         {
             SetCommandType();
+            // Every command answers the context menu's query for its targets (OnCtxMenuQuery).
+            Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu.Manager.CtxMenuManager.OnCtxMenuCmdQuery += OnCtxMenuQuery;
         }
 
         public CommandType CommandType
@@ -108,8 +110,8 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             return running != null && running.Command == this ? running : null;
         }
 
-        /// <summary>A context menu asks which commands it offers for its targets (a command that
-        /// subscribes to the context menu manager's query answers here).</summary>
+        /// <summary>A context menu asks which commands it offers for its targets (the context menu
+        /// manager's query, to which every command is subscribed, answers here).</summary>
         protected virtual void OnCtxMenuQuery(Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu.Manager.CtxMenuCmdQuery queryCtx)
         {
         }

@@ -29,7 +29,6 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             E_RE_SELECT,
             E_RE_SELECT_CLEAR,
             E_SELECT,
-            E_SELECT_CLEAR,
             E_SELECT_QUERY,
             E_UNSELECT_ALL,
             E_UNSELECT_APARAMETER,
@@ -169,7 +168,9 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             scsDone,
             scsMinimumForSelCmdAchieved,
             // the spelling of a pick changing the selection in the framework version part 043 was built against
-            SELECTION_CHANGED = ChangedSelection
+            SELECTION_CHANGED = ChangedSelection,
+            // the spelling of a pick changing the selection in the framework version part 085 was built against
+            E_SELECT_CLEAR = ChangedSelection
         }
 
         public Autodesk.Catalyst.Components.Framework.Objects.SelectionSet mSelectionSet;

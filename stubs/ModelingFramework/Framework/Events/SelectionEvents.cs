@@ -34,12 +34,23 @@ namespace Autodesk.Catalyst.Components.Framework.Events
 
         public void PushSelectionMode(SelectionMode mode)
         {
+            FireSelectionModeChanged(Autodesk.Catalyst.Components.Interfaces.Framework.Events.EventContextTiming.Before);
             mSelectionModes.Push(mode);
+            FireSelectionModeChanged(Autodesk.Catalyst.Components.Interfaces.Framework.Events.EventContextTiming.After);
         }
 
         public void PopSelectionMode()
         {
+            FireSelectionModeChanged(Autodesk.Catalyst.Components.Interfaces.Framework.Events.EventContextTiming.Before);
             mSelectionModes.Pop();
+            FireSelectionModeChanged(Autodesk.Catalyst.Components.Interfaces.Framework.Events.EventContextTiming.After);
+        }
+
+        /// <summary>Tells the listeners that the selection mode in effect changes (Before) or changed (After).</summary>
+        private void FireSelectionModeChanged(Autodesk.Catalyst.Components.Interfaces.Framework.Events.EventContextTiming timing)
+        {
+            if (OnSelectionModeChanged != null && Enabled)
+                OnSelectionModeChanged(new SelectionModeEventContext(SelectionModeChangedReason.SelectionModeChanged, timing));
         }
 
         public event SelectionEventQueryAdornerHandler OnSelectionEventQueryHighlightAdorner

@@ -18,13 +18,15 @@ namespace Autodesk.Catalyst.Components.Framework.Utilities
         /// <summary>The objects the next clone copies.</summary>
         public List<IStorageObject> ObjectToClone { get; set; } = new List<IStorageObject>();
 
-        /// <summary>Copies of the objects to clone, in order.</summary>
+        /// <summary>Copies of the objects to clone, in order; the objects queued are taken off (the next
+        /// paste queues its own: the callers read an empty queue as "nothing queued").</summary>
         public List<IStorageObject> CloneObjects(bool deep)
         {
             MethodInfo copy = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
             List<IStorageObject> clones = new List<IStorageObject>(ObjectToClone.Count);
             foreach (IStorageObject obj in ObjectToClone)
                 clones.Add(obj == null ? null : (IStorageObject)copy.Invoke(obj, null));
+            ObjectToClone = new List<IStorageObject>();
             return clones;
         }
     }

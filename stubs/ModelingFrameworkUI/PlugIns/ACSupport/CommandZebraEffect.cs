@@ -13,7 +13,7 @@ namespace Autodesk.Catalyst.PlugIns.ACSupport
 
         public override string UniqueIdentifier
         {
-            get { return "ZebraEffect"; }
+            get { return "CommandZebraEffect"; }
         }
 
         public override bool Enabled

@@ -1,14 +1,67 @@
 // Stand-in for the modeller's object model: a placement of a component, with its name and its
-// transform into the parent component.
+// transform into the parent component; the browser shows it (a browser object).
 using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Interfaces.Core;
 using Autodesk.Catalyst.Components.Model.Objects;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
-    public class FreewayComponentInstance : ComponentInstance, Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserContextForComponentInstance
+    public class FreewayComponentInstance : ComponentInstance, Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserContextForComponentInstance, Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject
     {
         public string FreewayDisplayName { get; set; }
+
+        #region browser
+        // the browser shows an instance as a component node: its name, its visibility (the instance's) and
+        // what its component holds
+
+        public string FreewayEditableName
+        {
+            get { return FreewayDisplayName; }
+            set { FreewayDisplayName = value; }
+        }
+
+        public bool FreewayObjectVisible
+        {
+            get { return Visible; }
+            set { Visible = value; }
+        }
+
+        public void ToggleVisibility()
+        {
+            FreewayObjectVisible = !FreewayObjectVisible;
+        }
+
+        public System.Collections.Generic.List<Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject> BrowseableObjects()
+        {
+            Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject child = Child as Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject;
+            return child == null ? new System.Collections.Generic.List<Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject>() : child.BrowseableObjects();
+        }
+
+        public Autodesk.Catalyst.Components.Core.Utility.PathedObject GetPathForBrowserNode(Autodesk.Catalyst.Components.Core.Utility.PathedObject browserOccurencePath)
+        {
+            return browserOccurencePath;
+        }
+
+        public System.Collections.Generic.Dictionary<string, string> Info()
+        {
+            return new System.Collections.Generic.Dictionary<string, string>();
+        }
+
+        public Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.BrowserNodeType BrowserNodeType()
+        {
+            return Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.BrowserNodeType.Component;
+        }
+
+        public object BrowserParent()
+        {
+            return Parent;
+        }
+
+        public bool IsGroupNodeEmpty()
+        {
+            return false;
+        }
+        #endregion
 
         /// <summary>Places the instance in its parent (for a preview as well: the preview shows the placement).</summary>
         public void SetChildToParentTransform(Matrix3d transform, bool preview)

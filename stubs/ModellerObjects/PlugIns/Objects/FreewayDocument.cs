@@ -99,6 +99,12 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             get { return RootComponent; }
         }
 
+        /// <summary>The occurrence path of the component being edited (the root's: empty).</summary>
+        public FreewayOccurrencePath FreewayActiveOccurrencePath()
+        {
+            return new FreewayOccurrencePath();
+        }
+
         /// <summary>Whether the document was handed over by the application that invoked the modeller.</summary>
         public bool IsExternalAppDocument { get; set; }
 
@@ -249,7 +255,8 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             mSheet2Ds.Add(sheet);
         }
 
-        /// <summary>Adds a new, empty drawing sheet, numbered after the others, and makes it the active sheet.</summary>
+        /// <summary>Adds a new, empty drawing sheet, numbered after the others, and makes it the active sheet.
+        /// Its layout is named after its number ("Sheet1" for the first) and starts on an A3 landscape page.</summary>
         public FreewaySheet2D AddSheet2D()
         {
             int id = 0;
@@ -258,6 +265,9 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
                     id = existing.FreewayModel2D.IncrementID;
             FreewaySheet2D sheet = new FreewaySheet2D();
             sheet.Model2D = new FreewayModel2D { IncrementID = id + 1 };
+            sheet.FreewayModel2D.Layout.DisplayName = "Sheet" + (id + 1);
+            sheet.FreewayModel2D.Layout.PageSize = FreewayPageSizeType.FromName("A3");
+            sheet.FreewayModel2D.Layout.IsPageLandscape = true;
             mSheet2Ds.Add(sheet);
             ActiveModelSheet = sheet;
             return sheet;

@@ -29,23 +29,26 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Clipboard
             SeedObjects = null;
         }
     
-        /// <summary>What kind of objects the clipboard holds.</summary>
+        /// <summary>What kind of objects the clipboard holds. The parts name one kind by several
+        /// spellings (137's copy request the k-names, the paste side the others): those are the same
+        /// values, so a body copied is the body pasted.</summary>
         public enum ClipboardContentType
         {
-            kModel,
-            kComponentDef,
-            kComponentOcc,
-            kFaceSet,
-            kDetails,
+            None,
             Body,
             ComponentInstance,
             Sketch,
-            SketchGeometryClipboard,
             Mesh,
-            CopyComponent,
-            COMPONENT_INSTANCE,
             FaceSetCache,
-            FaceSet,
+            kComponentDef,
+            kModel = Body,
+            kComponentOcc = ComponentInstance,
+            kFaceSet = FaceSetCache,
+            kDetails = Sketch,
+            SketchGeometryClipboard = Sketch,
+            CopyComponent = ComponentInstance,
+            COMPONENT_INSTANCE = ComponentInstance,
+            FaceSet = FaceSetCache,
         }
 
         /// <summary>The kind of body copied faces came from.</summary>
@@ -57,7 +60,8 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Clipboard
 
         private ClipboardContentType? mContentType;
 
-        /// <summary>The kind set, else the kind of the first seed object (a body or a component instance).</summary>
+        /// <summary>The kind set, else the kind of the first seed object (a mesh, a body, a component
+        /// instance or sketch geometry).</summary>
         public ClipboardContentType ContentType
         {
             get
@@ -65,10 +69,14 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Clipboard
                 if (mContentType.HasValue || SeedObjects == null || SeedObjects.Count == 0)
                     return mContentType.GetValueOrDefault();
                 object seed = SeedObjects[0].Object;
+                if (seed is Autodesk.Catalyst.Components.Body.Objects.MeshBody)
+                    return ClipboardContentType.Mesh;
                 if (seed is Autodesk.Catalyst.Components.Body.Objects.Body)
                     return ClipboardContentType.Body;
                 if (seed is Autodesk.Catalyst.Components.Model.Objects.ComponentInstance)
                     return ClipboardContentType.ComponentInstance;
+                if (seed is Autodesk.Catalyst.Freeway.PlugIns.Objects.SketchGeometry)
+                    return ClipboardContentType.Sketch;
                 return mContentType.GetValueOrDefault();
             }
             set { mContentType = value; }
@@ -77,7 +85,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Clipboard
         public FaceSetContentSourceBodyType FaceSetSourceBodyType { get; set; }
 
         /// <summary>The copies made of the seed objects by the last paste.</summary>
-        public System.Collections.Generic.List<Autodesk.Catalyst.Components.Interfaces.Storage.IStorageObject> ClonedObjects { get; set; }
+        public System.Collections.Generic.List<Autodesk.Catalyst.Components.Interfaces.Storage.IStorageObject> ClonedObjects { get; set; } = new System.Collections.Generic.List<Autodesk.Catalyst.Components.Interfaces.Storage.IStorageObject>();
 
         /// <summary>The paths of the objects cut (removed when pasted).</summary>
         public System.Collections.Generic.List<Autodesk.Catalyst.Components.Core.Utility.PathedObject> CutObjects { get; set; }
