@@ -130,5 +130,18 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
             gcPatternFeature.Faces.Clear();
             gcPatternFeature.OccurrenceDictionary.Clear();
         }
+
+        /// <summary>
+        /// Whether the body holds no geometry: it has no kernel tag, or the kernel finds no lump in it
+        /// (133's unstitch drops the empty bodies it made and did not fill).
+        /// </summary>
+        public static bool IsBodyEmpty(FreewayBody gcBody)
+        {
+            if (gcBody.Tag == null)
+            {
+                return true;
+            }
+            return Autodesk.Catalyst.Freeway.Components.FIBodyUtil.FIBodyUtility.GetNumberOfLumps(gcBody.Tag) == 0;
+        }
     }
 }

@@ -43,7 +43,38 @@ internal static unsafe class Module1
     internal static extern void SetExtendSurfType(UCExtendSurf* extendSurf, ExtensionType type);
 
     [DllImport(NativeModuleName)]
+    internal static extern UCExtendSurf* NewUCExtendSurf();
+
+    [DllImport(NativeModuleName)]
+    internal static extern void AddExtendSurfEdge(UCExtendSurf* extendSurf, void* edge, int edgeGroup);
+
+    [DllImport(NativeModuleName)]
     internal static extern void DeleteUCExtendSurf(UCExtendSurf* extendSurf);
+
+    [DllImport(NativeModuleName)]
+    internal static extern void DeleteUCSurfTrim(UCSurfTrim* surfTrim);
+
+    [DllImport(NativeModuleName)]
+    internal static extern int GetSurfTrimSameGroupFaceCount(UCSurfTrim* surfTrim, void* face);
+
+    [DllImport(NativeModuleName)]
+    internal static extern void* GetSurfTrimSameGroupFace(UCSurfTrim* surfTrim, void* face, int index);
+
+    [DllImport(NativeModuleName)]
+    internal static extern int NewSculptCells();
+
+    [DllImport(NativeModuleName)]
+    internal static extern void AddSculptCellsTool(int smiId, BODY* tool);
+
+    [DllImport(NativeModuleName)]
+    internal static extern int GetSculptCellCount(int smiId);
+
+    [DllImport(NativeModuleName)]
+    internal static extern BODY* GetSculptCell(int smiId, int cell);
+
+    [DllImport(NativeModuleName)]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static extern bool IsSculptCellInsideTool(int smiId, int cell, int tool);
 
     [DllImport(NativeModuleName)]
     internal static extern void TagFeatureFaces(BODY* body, int featureId);

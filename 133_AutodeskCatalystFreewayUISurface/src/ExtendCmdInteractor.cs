@@ -29,6 +29,7 @@ using Autodesk.Catalyst.Components.Display.Common;
 using Autodesk.Catalyst.Components.Framework;
 using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.Framework.Selections;
 using static Autodesk.Catalyst.Components.Interfaces.Core.Singletons;
 using Autodesk.Catalyst.Components.Core;
 using Autodesk.Catalyst.Components.Core.Data;
@@ -132,7 +133,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
             extendTypeOption.ControlText = Properties.Resources.IDS_EXTENSION_TYPE;
             extendTypeOption.ControlRibbonGroupName = Properties.Resources.IDS_EXTENSION_TYPE;
             extendTypeOption.UniqueIdentifier = IDS_EXTEND_TYPE_CMDSTATE;
-            extendTypeOption.GlyphPositionEnum = GlyphPositionEnum.Center;
+            extendTypeOption.GlyphPositionEnum = GlyphPositionEnum.eCenterInCapsule;
 
             extendTypeOption.AddCommandStateOption(new FreewayOptionGlyphMenuStruct(Properties.Resources.IDS_NATURAL_EXTENSION,
                                                                                        Properties.Resources.IDS_NATURAL_EXTENSION,
@@ -161,7 +162,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
             alignedOption.ShowRibbon = true;
             alignedOption.ControlText = Properties.Resources.IDS_ALIGNED_TOGGLE_TEXT;
             alignedOption.ControlRibbonGroupName = Properties.Resources.IDS_ALIGNED_TOGGLE_TEXT;
-            alignedOption.GlyphPositionEnum = GlyphPositionEnum.Left;
+            alignedOption.GlyphPositionEnum = GlyphPositionEnum.eLeftInCapsule;
             alignedOption.AddCommandStateOption(new FreewayOptionGlyphMenuStruct(Properties.Resources.IDS_ALIGNED_EXTEND,
                                                                                                     Properties.Resources.IDS_ALIGNED_EXTEND, 
                                                                                                    ImageCacheManager.GetImageFromIcon(FreewayResource.IconAlignedExtend, new Size(16, 16)),
@@ -267,7 +268,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
                         // hidden, and shows its glyph only in that case.
                         if (null != alignedOptionCmdState && !alignedOptionCmdState.Active)
                         {
-                            extendTypeOptionCmdState.GlyphPositionEnum = GlyphPositionEnum.Center;
+                            extendTypeOptionCmdState.GlyphPositionEnum = GlyphPositionEnum.eCenterInCapsule;
                             alignedOptionCmdState.ActivateThis();
                             haveToShowGlyph = true;
                         }
@@ -292,7 +293,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
                         // option is hidden and deactivated and the type glyph moves aside.
                         if (null != alignedOptionCmdState && alignedOptionCmdState.Active)
                         {
-                            extendTypeOptionCmdState.GlyphPositionEnum = GlyphPositionEnum.RightTop;
+                            extendTypeOptionCmdState.GlyphPositionEnum = GlyphPositionEnum.kGlyphLocationTopRight;
                             alignedOptionCmdState.HideGlyph();
                             alignedOptionCmdState.DeactivateCommandState(true);
                         }
@@ -306,7 +307,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
                         GlyphableOptionCommandState alignedOptionCmdState = GetCommandState(EXTEND_ALIGNED_TOGGLE_CMDSTATE_ID) as GlyphableOptionCommandState;
                         if (null != alignedOptionCmdState && alignedOptionCmdState.Active)
                         {
-                            extendTypeOptionCmdState.GlyphPositionEnum = GlyphPositionEnum.RightTop;
+                            extendTypeOptionCmdState.GlyphPositionEnum = GlyphPositionEnum.kGlyphLocationTopRight;
                             alignedOptionCmdState.HideGlyph();
                             alignedOptionCmdState.DeactivateCommandState(true);
                         }

@@ -303,7 +303,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
 
         public override void CommandStateEventSink(Object sender, CommandStateEventArgs cmdEventArgs)
         {
-            StateBasedSelectionSet mSelectionList = (Application.ActiveDocument as FreewayDocument).SelectionSet;
+            SelectionSet mSelectionList = (Application.ActiveDocument as FreewayDocument).SelectionSet;
 
             ModelSimplifyDialogCmdStateEventArgs eventArgs = cmdEventArgs as ModelSimplifyDialogCmdStateEventArgs;
             if (eventArgs != null)

@@ -4,6 +4,7 @@ using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 using FreewayCore = Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Events;
 using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
+using Autodesk.Catalyst.Freeway.UI.FeatureCommands;
 
 namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
 {

@@ -24,6 +24,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
     using Autodesk.Catalyst.Components.Core.Utility;
     using Autodesk.Catalyst.Components.Framework.Events;
     using Autodesk.Catalyst.Components.Framework.Objects;
+    using Autodesk.Catalyst.Components.Framework.Selections;
     using Autodesk.Catalyst.Components.Interfaces.Core;
     using Autodesk.Catalyst.Components.Interfaces.Storage;
     using Autodesk.Catalyst.Components.Model.Events;
@@ -31,6 +32,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
     using Autodesk.Catalyst.Components.Model.PlugInImplementation;
     using Autodesk.Catalyst.Components.OverlayControls.Glyph;
     using Autodesk.Catalyst.Components.Controls.Shared;
+    using Autodesk.Catalyst.Components.ProteinMaterialUtility;
     using System;
     using System.Collections.Generic;
     using System.Drawing;
@@ -79,8 +81,8 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
             this.mPreviewCellsGlyph = new Freeway.UI.Controls.Glyph.Controls.FreewayGlyph( Application, 
                 new FreewayGlyphStruct( GlyphNames.SculptGridSelectionGlyph,
                                         FreewayResource.smart_r_pattern,
-                                        GlyphPositionEnum.eGlyphRightTopTop ) );
-            this.mPreviewCellsGlyph.SetGlyphLevel( 1 );
+                                        GlyphPositionEnum.kGlyphLocationTopRight ) );
+            this.mPreviewCellsGlyph.GlyphVerticalLevel = 1;
         }
 
         /// <summary>
@@ -490,7 +492,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
             var pObj = new PathedObject((Document as FreewayDocument).FreewayActiveOccurrencePath());
             pObj.PopToFirst(typeof(FreewaySheet3D), true);
             pObj.Push(base.GraphicsCache);
-            pObj.Push(this.mTempGraphicsBodies.Target.GraphicsCache);
+            pObj.Push(this.mTempGraphicsBodies.GraphicsCache);
             pObj.Push(selBody);
             return pObj;
         }
@@ -518,6 +520,35 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
             Application.EventManager.SelectionEvents.SelectionMode.SelectObject( Document, new Selection( new DefaultSelectionContext(), pObj));
 
             Document.DrawResume(false);
+        }
+
+        /// <summary>
+        /// Shows the picked tools (bodies and work planes) while mbShowingTools is set and hides
+        /// them otherwise, through the visibility attribute of each tool's scene node. A tool that
+        /// has no scene node is left as it is.
+        /// </summary>
+        private void UpdateToolsVisibility()
+        {
+            SelectionSet selSet = (GetCommandState(IDS_TOOL_SEL_CMDSTATE) as SelectionCommandState).GetSelectionSet();
+            foreach (var pathedObject in selSet)
+            {
+                NodePath nodePath = null;
+                var node = GetNodeAndPathForPathedObject(pathedObject, out nodePath);
+                if (node == null)
+                    continue;
+
+                VisibilityAttribute visibilityAttr = node.Attributes.VisibilityAttribute;
+                // As for the opacity, the attribute is removed and added again so that the scene
+                // takes the change.
+                if (visibilityAttr != null)
+                {
+                    node.Attributes.Remove(visibilityAttr);
+                }
+                if (mbShowingTools == false)
+                {
+                    node.Attributes.Add(new VisibilityAttribute(false));
+                }
+            }
         }
 
         private void UpdateToolOpacity( PathedObject pObj, bool add )
@@ -625,14 +656,14 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
             GlyphableOptionCommandState booleanOptionCmdState = new GlyphableOptionCommandState(Application, this);
             booleanOptionCmdState.UniqueIdentifier = IDS_BOOLEAN_CMDSTATE;
             booleanOptionCmdState.ControlRibbonGroupName = Resources.IDS_SCULPT_CONTROL_BOOLEAN_OPTION;
-            booleanOptionCmdState.GlyphPositionEnum = GlyphPositionEnum.eGlyphRightTopTop;
+            booleanOptionCmdState.GlyphPositionEnum = GlyphPositionEnum.kGlyphLocationTopRight;
             booleanOptionCmdState.GlyphPositionType = Glyph.GlyphPositionTypeEnum.eGlyphSunkenBottomRight;
             booleanOptionCmdState.IsGlyphNeeded = true;
             // The option strings added here must equal the FeatureCommandsRes constants compared
             // in the event sink and ExecuteRequest.
-            booleanOptionCmdState.AddCommandStateOption(Statics.GlyphMenuStruct(FeatureCommandsRes.IDS_BOOL_JOIN, GlyphPositionEnum.eGlyphRightTopTop));
-            booleanOptionCmdState.AddCommandStateOption(Statics.GlyphMenuStruct(FeatureCommandsRes.IDS_BOOL_CUT, GlyphPositionEnum.eGlyphRightTopTop));
-            booleanOptionCmdState.AddCommandStateOption(Statics.GlyphMenuStruct(FeatureCommandsRes.IDS_BOOL_NEWBODY_NEWCOMPONENT, GlyphPositionEnum.eGlyphRightTopTop));
+            booleanOptionCmdState.AddCommandStateOption(Statics.GlyphMenuStruct(FeatureCommandsRes.IDS_BOOL_JOIN, GlyphPositionEnum.kGlyphLocationTopRight));
+            booleanOptionCmdState.AddCommandStateOption(Statics.GlyphMenuStruct(FeatureCommandsRes.IDS_BOOL_CUT, GlyphPositionEnum.kGlyphLocationTopRight));
+            booleanOptionCmdState.AddCommandStateOption(Statics.GlyphMenuStruct(FeatureCommandsRes.IDS_BOOL_NEWBODY_NEWCOMPONENT, GlyphPositionEnum.kGlyphLocationTopRight));
 
             booleanOptionCmdState.SetUIType(UIRepEnum.eDropDownGlyphUI);
 
@@ -1120,7 +1151,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
             if (mTempGraphicsBodies == null)
                 return;
             // The grid is placed 5 pixels to the right of the glyph and level with its top.
-            mPreviewCells.Position = new Point(mPreviewCellsGlyph.GlyphBounds.Location.X + mPreviewCellsGlyph.GlyphBounds.Width + 5, mPreviewCellsGlyph.GlyphBounds.Location.Y);
+            mPreviewCells.Position = new Point(mPreviewCellsGlyph.Bounds.Location.X + mPreviewCellsGlyph.Bounds.Width + 5, mPreviewCellsGlyph.Bounds.Location.Y);
 
             mPreviewCells.Document = Document;
             mPreviewCells.Window = Document.DefaultWindow;
@@ -1137,7 +1168,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
             {
                 // All selected cells share one state, chosen from the boolean option. New
                 // component shows as join.
-                mPreviewCells.SetCellsStatus(cellSel, (mActiveOption == FeatureCommandsRes.IDS_BOOL_CUT) ? Cell.State.eCutState : Cell.State.eJoinState);
+                mPreviewCells.SetCellsStatus(cellSel, (mActiveOption == FeatureCommandsRes.IDS_BOOL_CUT) ? Cell.State.SelectedForCut : Cell.State.SelectedForJoin);
             }
 
             mPreviewCells.Invalidate();
@@ -1185,14 +1216,15 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
             else
             {
                 System.UInt32 ObjectId = (Application.ActiveDocument as FreewayDocument).ActiveModelSheet.Scene.UniqueInstantiableObjectId;
-                context.Adorner = new MaterialsHighlightAdorner(context.AdornedObject, HighlightAdornerStyles.TransparentColored, MaterialsHighlightAdorner._kHighlightGroupId, ObjectId);
+                // 074's material highlight takes the path and a style only (it keeps its own group).
+                context.Adorner = new Autodesk.Catalyst.Components.MaterialSelector.Main.MaterialsHighlightAdorner(context.AdornedObject, HighlightAdornerStyles.Selection);
             }
         }
         private Catalyst.Components.Display.Scene.Node GetNodeAndPathForPathedObject(PathedObject pathedObject, out NodePath nodePath)
         {
             var node = (Catalyst.Components.Display.Scene.Node) null;
             nodePath = (NodePath) null;
-            PathedObject po1 = Catalyst.Components.Interfaces.Core.Singletons.PathedObjectUtility.EnsurePathForScene(pathedObject);
+            PathedObject po1 = PathedObjectUtility.EnsurePathForScene(pathedObject);
             if (null != po1)
             {
                 object[] array = po1.ToArray();

@@ -54,8 +54,8 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
             mTextNode.FontSize = 14;
             mTextNode.Typeface = "Segoe UI";
             mTextNode.Color = Color.Black;
-            mTextNode.Alignment = Text.TextAlignment.eTextAlignmentLeft;
-            mTextNode.VerticalAlignment = Text.VerticalTextAlignment.eTextVAlignmentTop;
+            mTextNode.Alignment = Text.TextAlignment.Left;
+            mTextNode.VerticalAlignment = Text.VerticalTextAlignment.Top;
             mTextNode.Bold = false;
             mTextNode.Message = mDisplayText;
         }

@@ -207,7 +207,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
             AddCommandState(cmdStateSelect);
 
             // The glyph sits at the face center.
-            mGlyphPositionEnum = Autodesk.Catalyst.Freeway.UI.Controls.Glyph.Controls.GlyphPositionEnum.CenterFace;
+            mGlyphPositionEnum = Autodesk.Catalyst.Freeway.UI.Controls.Glyph.Controls.GlyphPositionEnum.Middle;
 
             //Create base command states.
             base.CreateCommandStates();
@@ -312,7 +312,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
                     // Preselect only decides whether the hovered item may be picked. It returns
                     // early and never changes the face groups or redraws.
                     Autodesk.Catalyst.Components.Framework.Events.SelectionEventQueryContext selQueryCtx = selStateEventArgs.mSelectionEventContext as Autodesk.Catalyst.Components.Framework.Events.SelectionEventQueryContext;
-                    Autodesk.Catalyst.Components.Framework.Objects.Selection lastSelection = selStateEventArgs.mLastSelection;
+                    Autodesk.Catalyst.Components.Framework.Selections.Selection lastSelection = selStateEventArgs.mLastSelection;
                     Autodesk.Catalyst.Components.Core.Utility.PathedObject preselectedPathedObject = lastSelection.PathedObject;
 
                     //if the selection set already contains one item (FW_FACE or FW_BODY), then the preselected object
@@ -356,7 +356,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
                     AddFacesFromActiveSelectionSet();
                     break;
                 case CommandFramework.SelectionCommandStateEventArgs.SelectionStateContext.CompleteSelectionAccepted:
-                    Autodesk.Catalyst.Components.Framework.Objects.Selection lastAcceptedSelection = selStateEventArgs.mLastSelection;
+                    Autodesk.Catalyst.Components.Framework.Selections.Selection lastAcceptedSelection = selStateEventArgs.mLastSelection;
                     // In a burst of accepted selections, only the last one triggers the modifier
                     // update and redraw. The earlier ones are only gathered.
                     performModification = lastAcceptedSelection.SelectionContext.IsLastSelection;
@@ -433,7 +433,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
                     }
                     else
                     {
-                        Autodesk.Catalyst.Components.Framework.Objects.Selection lastSelRemoved = selStateEventArgs.mLastSelection;
+                        Autodesk.Catalyst.Components.Framework.Selections.Selection lastSelRemoved = selStateEventArgs.mLastSelection;
                         Autodesk.Catalyst.Components.Core.Utility.PathedObject faceToRemove = lastSelRemoved.PathedObject;
                         if (faceToRemove.Object is FreewayFace)
                         {
@@ -511,7 +511,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
 
         private void ProcessFaceSelection(CommandFramework.SelectionCommandStateEventArgs selStateEventArgs, bool bIsLastSelection)
         {
-            Autodesk.Catalyst.Components.Framework.Objects.Selection lastFaceSelection = selStateEventArgs.mLastSelection;
+            Autodesk.Catalyst.Components.Framework.Selections.Selection lastFaceSelection = selStateEventArgs.mLastSelection;
             if (lastFaceSelection.PathedObject.Object is FreewayFace)
             {
                 // Faces picked before the last selection of a batch are only queued. The whole
@@ -828,7 +828,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
                         mbSelfSelecting = true;
                         if (!(Document.SelectionSet.Contains(connectedPathedObject)))
                         {
-                            var selection = new Autodesk.Catalyst.Components.Framework.Objects.Selection(new Autodesk.Catalyst.Components.Framework.Objects.DefaultSelectionContext(false), connectedPathedObject);
+                            var selection = new Autodesk.Catalyst.Components.Framework.Selections.Selection(new Autodesk.Catalyst.Components.Framework.Selections.DefaultSelectionContext(false), connectedPathedObject);
                             Document.SelectionSet.Add(selection);
                         }
                         mbSelfSelecting = false;

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Collections.Generic;
 using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.Framework.Selections;
 using static Autodesk.Catalyst.Components.Framework.Objects.Interactor;
 using Autodesk.Catalyst.Freeway.CommandFramework;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
@@ -124,7 +125,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
             // geometry.
             if (mToolPlane != null)
             {
-                mRequest.SetToolWorkplane((Components.Core.Math.BoundedPlane)(mToolPlane.Location.Clone()), mToolPath);
+                mRequest.SetToolWorkplane((Catalyst.Components.Core.Math.BoundedPlane)(mToolPlane.Location.Clone()), mToolPath);
             }
 
             if (mToolCurves.Count > 0)
@@ -150,7 +151,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
             if (mTargetBodiesMap.Count > 0)
             {
                 Dictionary<TagIdType, FreewayOccurrencePath> pBlankBodies = new Dictionary<TagIdType,FreewayOccurrencePath>();
-                foreach (KeyValuePair<TagIdType, Components.Core.Utility.PathedObject> kvp in mTargetBodiesMap)
+                foreach (KeyValuePair<TagIdType, Catalyst.Components.Core.Utility.PathedObject> kvp in mTargetBodiesMap)
                 {
                     pBlankBodies.Add(kvp.Key, new FreewayOccurrencePath(kvp.Value));
                 }
@@ -177,7 +178,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
 					// The signature point is keyed to the body, so the second stage can find the
 					// face again after the undo, when imprinted face tags no longer exist; if no
 					// signature is produced the face is left out of mSignatures.
-					Autodesk.Catalyst.Components.Core.Math.Point3d pt = new Components.Core.Math.Point3d(0,0,0);
+					Autodesk.Catalyst.Components.Core.Math.Point3d pt = new Catalyst.Components.Core.Math.Point3d(0,0,0);
 					if ( FIBodyUtility.GenerateFaceSignature( faceId, ref pt ) )
 					{
 						// Dictionary.Add throws if two faces produce an equal signature point, and
@@ -938,7 +939,8 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
             }
             else if (mTempGraphicsBodies.Target.Count > 0)
             {
-                Bodies activeBodies = mTempGraphicsBodies.Target;
+                // The preview keeps its bodies in a plain list; the Bodies it was made for is its Source.
+                Bodies activeBodies = mTempGraphicsBodies.Source as Bodies;
                 activeBodies.ActiveBody();
 
                 // Without tool curves the preview bodies are cleared before any plane preview is

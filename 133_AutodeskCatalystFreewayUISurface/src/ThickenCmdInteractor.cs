@@ -5,6 +5,7 @@ using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Display.Common;
 using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.Framework.Selections;
 using static Autodesk.Catalyst.Components.Interfaces.Core.Singletons;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.Components.ComponentRequests;
@@ -161,7 +162,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
             var sideOption = new GlyphableOptionCommandState(Application, this, true);
             sideOption.ControlText = Properties.Resources.IDS_THICKNESS_SIDE;
             sideOption.UniqueIdentifier = THICKNESS_SIDE_OPTION_CMDSTATE_ID;
-            sideOption.GlyphPositionEnum = GlyphPositionEnum.kLeft;
+            sideOption.GlyphPositionEnum = GlyphPositionEnum.eLeftInCapsule;
             sideOption.AddCommandStateOption(PlugIn.Statics.GlyphMenuStruct(Properties.Resources.IDS_ONE_SIDE, sideOption.GlyphPositionEnum), true);
             sideOption.AddCommandStateOption(PlugIn.Statics.GlyphMenuStruct(Properties.Resources.IDS_SYMMETRIC, sideOption.GlyphPositionEnum));
             sideOption.SetGlyphPlacementIndex(mGlyphPlacementIndexU++, mGlyphPlacementIndexV, mGlyphInitOffsetU, mGlyphInitOffsetV);

@@ -13,6 +13,7 @@ using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.Properties;
 using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.Framework.Selections;
 using Autodesk.Catalyst.Freeway.Components.FIBodyUtil;
 using Autodesk.Catalyst.Freeway.Components.FIFeatureRequests;
 using Autodesk.Catalyst.Freeway.Components.FITag;
@@ -478,7 +479,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
 					Autodesk.Catalyst.Components.Framework.Events.SelectionEventQueryContext lQueryContext = lEventArgs.mSelectionEventContext as Autodesk.Catalyst.Components.Framework.Events.SelectionEventQueryContext;
 					// A pick is refused unless a rule below permits it.
 					lQueryContext.IsPermitted = false;
-					Autodesk.Catalyst.Components.Framework.Objects.Selection lSelection = lEventArgs.mLastSelection as Autodesk.Catalyst.Components.Framework.Objects.Selection;
+					Autodesk.Catalyst.Components.Framework.Selections.Selection lSelection = lEventArgs.mLastSelection as Autodesk.Catalyst.Components.Framework.Selections.Selection;
 					PathedObject lObj = lSelection.PathedObject;
 					Face lFace = lObj.Object as Face;
 					if (lFace != null && !(CreationalCommandUtil.IsEntitySketchProfile(lFace)))
@@ -513,7 +514,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
                     // own lists.
                     if (mbSelfSelecting)
                         break;
-                    Autodesk.Catalyst.Components.Framework.Objects.Selection lSelection2 = lEventArgs.mLastSelection as Autodesk.Catalyst.Components.Framework.Objects.Selection;
+                    Autodesk.Catalyst.Components.Framework.Selections.Selection lSelection2 = lEventArgs.mLastSelection as Autodesk.Catalyst.Components.Framework.Selections.Selection;
                     PathedObject lObj2 = lSelection2.PathedObject;
                     if (lObj2.Object is Face)
                     {
@@ -533,7 +534,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
                     }
                     if (mbSelfSelecting)
                         break;
-                    Autodesk.Catalyst.Components.Framework.Objects.Selection lSelection1 = lEventArgs.mLastSelection as Autodesk.Catalyst.Components.Framework.Objects.Selection;
+                    Autodesk.Catalyst.Components.Framework.Selections.Selection lSelection1 = lEventArgs.mLastSelection as Autodesk.Catalyst.Components.Framework.Selections.Selection;
                     PathedObject lObj1 = lSelection1.PathedObject;
                     if (lObj1.Object is Face)
                     {

@@ -1,6 +1,7 @@
 using Autodesk.Catalyst.Components.Body.Objects;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.Framework.Selections;
 using static Autodesk.Catalyst.Components.Framework.Objects.Interactor;
 using Autodesk.Catalyst.Components.Framework.Objects.Utility;
 using Autodesk.Catalyst.Freeway.CommandFramework;
@@ -883,7 +884,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
       checkingLevelStat.UniqueIdentifier = CHECKING_LEVEL_CMDSTATE_ID;
 
       //Variant Option
-      checkingLevelStat.GlyphPositionEnum = GlyphPositionEnum.CENTERBOTTOM;
+      checkingLevelStat.GlyphPositionEnum = GlyphPositionEnum.BottomPos1;
 
       checkingLevelStat.AddCommandStateOption(new FreewayOptionGlyphMenuStruct(Properties.Resources.IDS_VALIDATE_BASIC_CHECKING, Properties.Resources.IDS_VALIDATE_BASIC_CHECKING, checkingLevelStat.GlyphPositionEnum));
       checkingLevelStat.AddCommandStateOption(new FreewayOptionGlyphMenuStruct(Properties.Resources.IDS_VALIDATE_STANDARD_CHECKING, Properties.Resources.IDS_VALIDATE_STANDARD_CHECKING, checkingLevelStat.GlyphPositionEnum));
@@ -1150,7 +1151,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
 
         if (null != group)
         {
-          List<FreewayBody> bodies = group.Bodies;
+          List<FreewayBody> bodies = new List<FreewayBody>(group.Bodies);
 
           for (int iter = 0; iter < bodies.Count; iter++)
           {

@@ -11,5 +11,15 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         {
             return false;
         }
+
+        /// <summary>Whether the two paths lead through the same component instance (the same occurrence).</summary>
+        public static bool DoPathedObjectBelongToSameCI(Autodesk.Catalyst.Components.Core.Utility.PathedObject first, Autodesk.Catalyst.Components.Core.Utility.PathedObject second)
+        {
+            if (first == null || second == null)
+                return false;
+            Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayOccurrencePath firstPath = new Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayOccurrencePath(first);
+            Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayOccurrencePath secondPath = new Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayOccurrencePath(second);
+            return firstPath.LeafFreewayComponent == secondPath.LeafFreewayComponent;
+        }
     }
 }

@@ -193,6 +193,21 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             return null;
         }
 
+        /// <summary>The command state with this identifier as T, or null.</summary>
+        protected T GetCommandState<T>(string uniqueIdentifier) where T : FreewayCommandState
+        {
+            return GetCommandState(uniqueIdentifier) as T;
+        }
+
+        /// <summary>Hands the document's result over to the application that invoked the modeller
+        /// (the stand-in has no invoking application: it only records the document it was given).</summary>
+        public static void ProcessForExternalApp(FreewayDocument document)
+        {
+            LastDocumentProcessedForExternalApp = document;
+        }
+
+        public static FreewayDocument LastDocumentProcessedForExternalApp { get; private set; }
+
         /// <summary>Activates the state whatever the active one is.</summary>
         protected void ActivateCommandStateExplicitly(FreewayCommandState state, bool notify)
         {
@@ -220,6 +235,9 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             None,
             SubObject,
             SelectByMainEditable,
+            eDeferSelectionEventsInAction,
+            ALL_MODULES,
+            ALLOW_ALL = ALL_MODULES,
         }
 
         public SelectionChangeAllowMode CommandSelectionChangeMode { get; set; }

@@ -43,5 +43,16 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         protected virtual void OnMarkingMenuEvent(object sender)
         {
         }
+
+        private readonly SelectionPill mSelectionPill = new SelectionPill();
+
+        /// <summary>The selection pill of the command's selection states.</summary>
+        public SelectionPill SelectionPill
+        {
+            get { return mSelectionPill; }
+        }
+
+        /// <summary>The scene node the interactor's temporary graphics hang under (none here: the renderer is the host's).</summary>
+        public Autodesk.Catalyst.Components.Interfaces.Storage.IStorageObject GraphicsCache { get; set; }
     }
 }

@@ -35,6 +35,12 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             }
         }
 
+        /// <summary>Adds an option shown by an icon.</summary>
+        public void AddOption(string option, System.Drawing.Icon image, string flipText, System.Drawing.Bitmap flipImage)
+        {
+            AddOption(option, image == null ? null : image.ToBitmap(), flipText, flipImage);
+        }
+
         /// <summary>Adds an option: its text, the glyph's image, and the text and image of its
         /// second (flip) glyph.</summary>
         public void AddOption(string option, System.Drawing.Bitmap image, string flipText, System.Drawing.Bitmap flipImage)

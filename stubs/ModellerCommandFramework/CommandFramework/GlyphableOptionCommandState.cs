@@ -19,6 +19,11 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         {
         }
 
+        public GlyphableOptionCommandState(Application application, FreewayCmdInteractor interactor)
+            : this(application, interactor, true)
+        {
+        }
+
         /// <summary>Where the options sit in the glyph's capsule.</summary>
         public GlyphPositionEnum GlyphPositionEnum { get; set; }
 
@@ -96,6 +101,37 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
                     Autodesk.Catalyst.Freeway.UI.Controls.Glyph.Plugin.Statics.GlyphHdlDefault,
                     Autodesk.Catalyst.Freeway.UI.Controls.Glyph.Plugin.Statics.GlyphHdlHighlight, null, GlyphPosition));
             }
+        }
+
+        /// <summary>Whether the options also show on the command's ribbon context page.</summary>
+        public bool ShowRibbon { get; set; }
+
+        /// <summary>Whether the state shows a glyph.</summary>
+        public bool IsGlyphNeeded { get; set; }
+
+        /// <summary>The least width of the options' control (pixels).</summary>
+        public int MinWidth { get; set; }
+
+        /// <summary>Adds a fly-out option; select: whether it becomes the chosen option.</summary>
+        public void AddCommandStateOption(FreewayOptionGlyphMenuStruct option, bool select)
+        {
+            AddCommandStateOption(option);
+            if (select && option != null)
+                SelectedOption = option.mUniqueId;
+        }
+
+        /// <summary>Activates the state (beside the active one).</summary>
+        public void ActivateThis()
+        {
+            ActivateCommandState();
+        }
+
+        /// <summary>Deactivates the state; hide: whether its glyph is hidden too.</summary>
+        public void DeactivateCommandState(bool notify, bool hide)
+        {
+            DeactivateCommandState(notify);
+            if (hide)
+                HideGlyph();
         }
 
         private GlyphStruct mGlyphStruct;

@@ -13,6 +13,8 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             E_PRE_OPTION,
             /// <summary>The spelling of an option chosen in the framework version part 085 was built against.</summary>
             E_POST_OPTION = Enum_Selection,
+            eOptionModified = Enum_Selection,
+            kDropdownOptionChange = Enum_Selection,
         }
 
         public OptionCommandStateEventArgs(ContextArgs context)

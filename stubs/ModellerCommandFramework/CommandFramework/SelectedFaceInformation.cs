@@ -14,6 +14,8 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             mComponent = pathedObject == null ? null : new Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayOccurrencePath(pathedObject).LeafFreewayComponent;
             if (mComponent == null && mFace != null && mFace.Body != null)
                 mComponent = mFace.Body.Owner as Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayComponent;
+            mBody = mFace == null || mFace.Payload == null ? null : mFace.Body as Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayBody;
+            mBodyId = mBody == null ? null : mBody.Tag;
         }
 
         /// <summary>The picked face, and the component whose body it is on.</summary>
@@ -22,6 +24,11 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         public Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayComponent mComponent;
 
         public TagIdType mFaceId;
+
+        /// <summary>The body of the face and its kernel tag (null when the face is on no body).</summary>
+        public Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayBody mBody;
+
+        public TagIdType mBodyId;
 
         /// <summary>The same tag; the callers spell it both ways.</summary>
         public TagIdType mFaceID

@@ -178,6 +178,14 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             scsNothing = 0,
         }
 
+        /// <summary>More filters of the framework version 133 was built against.</summary>
+        [Flags]
+        public enum SelectionCmdStateFilter2 : long
+        {
+            None = 0,
+            BODY_FACE_SELECTION_SURFACE_ONLY = SelectionCmdStateFilter.BODY_FACE_SELECTION,
+        }
+
         private readonly string mName;
 
         /// <summary>The filter for straight edges (lines).</summary>
@@ -324,5 +332,19 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
 
         /// <summary>The most objects the state takes (0: no limit).</summary>
         public int MaximumSelectionAllowed { get; set; }
+
+        /// <summary>What a window (area) selection may pick while the state is active.</summary>
+        public SelectionCmdStateFilter WindowSelectionFilter { get; private set; }
+
+        public void SetCmdWindowSelectionFilter(SelectionCmdStateFilter filter)
+        {
+            WindowSelectionFilter = filter;
+        }
+
+        /// <summary>Whether the state draws its own graphics for its picks.</summary>
+        public bool CreatesSelectionGraphics { get; set; }
+
+        /// <summary>Whether the state takes the document's selection when the command starts.</summary>
+        public bool ValidForAutoSelect { get; set; } = true;
     }
 }

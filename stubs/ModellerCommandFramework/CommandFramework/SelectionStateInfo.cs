@@ -16,6 +16,16 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         public SelectionCommandState.SelectionCmdStateBodyTypeFilter BodyTypeFilter { get; private set; }
         public bool Required { get; private set; }
 
+        /// <summary>doSelfSelect: the command selects its own inputs from the selection it starts with.</summary>
+        public SelectionStateInfo(SelectionCommandState.SelectionCmdStateFilter filter,
+            SelectionCommandState.SelectionCmdStateBodyTypeFilter bodyTypeFilter, bool required = true, bool doSelfSelect = false)
+            : this(filter, bodyTypeFilter, required)
+        {
+            DoSelfSelect = doSelfSelect;
+        }
+
+        public bool DoSelfSelect { get; private set; }
+
         /// <summary>Any kind of body.</summary>
         public SelectionStateInfo(SelectionCommandState.SelectionCmdStateFilter filter, bool required)
             : this(filter, SelectionCommandState.SelectionCmdStateBodyTypeFilter.None, required)

@@ -20,7 +20,7 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
 
         public bool PositiveValuesOnly { get; set; } = true;
 
-        public double Value { get; private set; }
+        public double Value { get; set; }
 
         /// <summary>The user enters a value (a negative one only where allowed).</summary>
         public void EnterValue(double value)

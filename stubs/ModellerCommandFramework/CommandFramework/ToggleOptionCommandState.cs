@@ -21,10 +21,24 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             {
                 if (mChecked == value)
                     return;
+                if (FirePreToggle && Interactor.CommandStates.Contains(this))
+                    Fire(new ToggleOptionCommandStateEventArgs(ToggleOptionCommandStateEventArgs.ContextArgs.PRE_TOGGLE));
                 mChecked = value;
                 if (Interactor.CommandStates.Contains(this))
                     Fire(new ToggleOptionCommandStateEventArgs(value));
             }
         }
+
+        /// <summary>The same as Checked; the callers spell it both ways.</summary>
+        public bool IsChecked
+        {
+            get { return Checked; }
+        }
+
+        /// <summary>Whether switching first reports PRE_TOGGLE.</summary>
+        public bool FirePreToggle { get; set; }
+
+        /// <summary>The icon of the option's control on the command's context page.</summary>
+        public System.Drawing.Icon ControlIcon { get; set; }
     }
 }

@@ -7,5 +7,10 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         kShowDropdown,
         kShowRadioButtons,
         PNT,
+        TEXTGLYPH,
+        kUIRepRibbon = Ribbon,
+        eDropDownGlyphUI = kShowDropdown,
+        DropDownControl = kShowDropdown,
+        kContextPageAndFlyout = Ribbon,
     }
 }

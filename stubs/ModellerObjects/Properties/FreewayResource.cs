@@ -1577,5 +1577,23 @@ namespace Autodesk.Catalyst.Freeway.Properties
                 return bytes.ToArray();
             }
         }
+
+        // The surface commands' images (blank placeholders).
+        public static Icon IconEdgeTangent { get { return BlankIcon(16); } }
+        public static Icon IconFilletDrag { get { return BlankIcon(16); } }
+        public static Icon Surface_Stitch { get { return BlankIcon(16); } }
+        public static Icon IconAlignedExtend { get { return BlankIcon(16); } }
+        public static Icon IconNonAlignedExtend { get { return BlankIcon(16); } }
+        public static Icon Select_Quilt_Selected { get { return BlankIcon(16); } }
+        public static Icon Select_Quilt_Unselected { get { return BlankIcon(16); } }
+        public static Icon Select_Quilt_Disabled { get { return BlankIcon(16); } }
+        public static Bitmap Extend_Natural { get { return new Bitmap(16, 16); } }
+        public static Bitmap Extend_Perpendicular { get { return new Bitmap(16, 16); } }
+        public static Bitmap Extend_Tangent { get { return new Bitmap(16, 16); } }
+        public static Bitmap One_Left_Side { get { return new Bitmap(16, 16); } }
+        public static Bitmap Body { get { return new Bitmap(16, 16); } }
+        public static Bitmap smart_r_pattern { get { return new Bitmap(16, 16); } }
+        public static Bitmap EyeHL { get { return new Bitmap(16, 16); } }
+        public static Bitmap EyeOff { get { return new Bitmap(16, 16); } }
     }
 }

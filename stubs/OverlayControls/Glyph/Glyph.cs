@@ -304,6 +304,8 @@ namespace Autodesk.Catalyst.Components.OverlayControls.Glyph
             Middle,
             /// <summary>At a fixed point of the window.</summary>
             E_GLYPH_POSITION_AT_2DPOINT_FIXED,
+            /// <summary>Sunk into the bottom right corner of the anchor.</summary>
+            eGlyphSunkenBottomRight,
         }
     }
 }

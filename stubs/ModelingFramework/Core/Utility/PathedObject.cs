@@ -49,6 +49,17 @@ namespace Autodesk.Catalyst.Components.Core.Utility
             mPath.RemoveAt(mPath.Count - 1);
         }
 
+        /// <summary>Takes objects off the end of the path up to the first (outermost) object of the
+        /// type; keep: whether that object stays. False (path unchanged) when the path has none.</summary>
+        public bool PopToFirst(System.Type type, bool keep)
+        {
+            int index = mPath.FindIndex(o => type.IsInstanceOfType(o));
+            if (index < 0)
+                return false;
+            mPath.RemoveRange(keep ? index + 1 : index, mPath.Count - (keep ? index + 1 : index));
+            return true;
+        }
+
         /// <summary>The objects of the path, outermost first.</summary>
         public object[] ToArray()
         {

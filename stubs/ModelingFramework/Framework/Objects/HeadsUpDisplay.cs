@@ -17,6 +17,9 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
 
         public Application Application { get; private set; }
 
+        /// <summary>The name the display is known by.</summary>
+        public string UniqueIdentifier { get; set; }
+
         public Document Document { get; set; }
 
         protected Window mWindow;

@@ -110,6 +110,14 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             }
         }
 
+        /// <summary>Undoes the open multi-transaction's changes (a command's previews) and throws them
+        /// away; with none open there is nothing to discard.</summary>
+        public void UndoForDiscardCurrentTransactions(bool notify)
+        {
+            if (mOpen != null)
+                UndoAndDiscard(null);
+        }
+
         /// <summary>Opens a multi-transaction with a context for its undo item (none is kept here).</summary>
         public void StartMultiTransaction(Document document, string name, object context)
         {

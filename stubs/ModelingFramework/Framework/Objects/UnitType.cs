@@ -14,6 +14,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         // a plain number
         kUnitlessType,
         ANGLE = Angle,
-        DISTANCE = Length
+        DISTANCE = Length,
+        LINEAR = Length,
     }
 }

@@ -16,5 +16,10 @@ namespace Autodesk.Catalyst.Components.Framework.Selections
 
         /// <summary>Whether this is the last selection of the group (the selection events fire after it).</summary>
         public bool IsLast { get; private set; }
+
+        public override bool IsLastSelection
+        {
+            get { return IsLast; }
+        }
     }
 }

@@ -20,6 +20,12 @@ namespace Autodesk.Catalyst.Components.Framework.Selections
         /// <summary>The context the selection was made in, or null.</summary>
         public DefaultSelectionContext Context { get; private set; }
 
+        /// <summary>The context the selection was made in; a selection made with none counts as a single (last) one.</summary>
+        public SelectionContext SelectionContext
+        {
+            get { return (SelectionContext)Context ?? new DefaultSelectionContext(true); }
+        }
+
         public PathedObject PathedObject { get; private set; }
 
         public bool Empty

@@ -22,5 +22,14 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework.HUDControls
 
         /// <summary>True while a fly-out menu glyph of the running command is open.</summary>
         public bool IsFlyOutMenuGlyphActive { get; set; }
+
+        private readonly Dictionary<FreewayCommandState, Autodesk.Catalyst.Components.Core.Math.Point3d> mGlyphPositions = new Dictionary<FreewayCommandState, Autodesk.Catalyst.Components.Core.Math.Point3d>();
+
+        /// <summary>Places the state's glyph at a point of the model.</summary>
+        public void SetGlyphPosition(FreewayCommandState state, Autodesk.Catalyst.Components.Core.Math.Point3d position)
+        {
+            if (state != null)
+                mGlyphPositions[state] = position;
+        }
     }
 }

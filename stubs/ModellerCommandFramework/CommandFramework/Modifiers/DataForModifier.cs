@@ -13,6 +13,18 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework.Modifiers
             mSelectionForModifier = selection;
         }
 
+        /// <summary>A modifier at a point of the model, pointing along the direction (a distance handle).</summary>
+        public DataForModifier(Autodesk.Catalyst.Components.Core.Math.Point3d position, Autodesk.Catalyst.Components.Core.Math.Vector3d direction)
+        {
+            mPosition = position;
+            mDirection = direction;
+        }
+
+        public Autodesk.Catalyst.Components.Core.Math.Point3d mPosition;
+        public Autodesk.Catalyst.Components.Core.Math.Vector3d mDirection;
+        /// <summary>The distance the handle shows.</summary>
+        public double mDistance;
+
         public ModelSelection mSelectionForModifier;
         public bool mEnableInferencing;
         public bool mEnableDimensions;

@@ -398,5 +398,57 @@ namespace Autodesk.Catalyst.Freeway.Components.FIBodyUtil
         {
             return 0;
         }
-}
+
+        /// <summary>Whether the two tagged edges are on one body (no bodies held: false).</summary>
+        public static bool DoEdgesBelongToSameBody(TagIdType edgeTag, TagIdType otherEdgeTag)
+        {
+            return false;
+        }
+
+        /// <summary>Whether the two tagged edges can be extended perpendicular together (no bodies held: false).</summary>
+        public static bool IsEdgesValidForPerpendicularExtension(TagIdType edgeTag, TagIdType otherEdgeTag)
+        {
+            return false;
+        }
+
+        /// <summary>The tangent of the tagged edge at the point, along the face (no bodies held: tangent left as it is).</summary>
+        public static void GetEdgeTangent(TagIdType edgeTag, TagIdType faceTag, Point3d point, ref Vector3d tangent)
+        {
+        }
+
+        /// <summary>Whether the tagged body is a closed solid (no bodies held: false).</summary>
+        public static bool IsSolidBody(TagIdType bodyTag)
+        {
+            return false;
+        }
+
+        /// <summary>Whether the tagged body is closed (no bodies held: false).</summary>
+        public static bool IsClosedBody(TagIdType bodyTag)
+        {
+            return false;
+        }
+
+        /// <summary>Whether the ray hits the body, and where (no bodies held: no hit).</summary>
+        public static bool HitBody(FIBody body, Ray3d ray, ref Point3d hit, double tolerance)
+        {
+            return false;
+        }
+
+        /// <summary>Whether the two tagged faces share an edge (no bodies held: false).</summary>
+        public static bool IsFacesConnected(TagIdType faceTag, TagIdType otherFaceTag)
+        {
+            return false;
+        }
+
+        /// <summary>Adds the faces of the quilt (the faces stitched to it) of the tagged face (no bodies held: none).</summary>
+        public static void GetFaceQuilt(TagIdType faceTag, ref List<TagIdType> quiltFaces)
+        {
+        }
+
+        /// <summary>A point that identifies the tagged face (no bodies held: false, point left as it is).</summary>
+        public static bool GenerateFaceSignature(TagIdType faceTag, ref Point3d point)
+        {
+            return false;
+        }
+    }
 }

@@ -25,6 +25,12 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 
         /// <summary>The body's name in the modeller's browser.</summary>
         public string FreewayName { get; set; }
+
+        /// <summary>The name shown for the body (its browser name).</summary>
+        public string FreewayDisplayName
+        {
+            get { return FreewayName; }
+        }
     
         /// <summary>The kernel's kind of the body.</summary>
         public FreewayASMBodyType ASMBodyType { get; set; }
@@ -36,7 +42,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 
         public Autodesk.Catalyst.Components.Interfaces.Core.ProteinMaterial ProteinMaterial { get; set; }
 
-        public Autodesk.Catalyst.Components.Interfaces.Core.Material Material { get; private set; }
+        public Autodesk.Catalyst.Components.Interfaces.Core.Material Material { get; set; }
 
         /// <summary>Gives the body the physical property and the material it shows.</summary>
         public void ApplyPhysicalProperty(Autodesk.Catalyst.Components.Interfaces.Core.PhysicalProperty property, Autodesk.Catalyst.Components.Interfaces.Core.Material material)

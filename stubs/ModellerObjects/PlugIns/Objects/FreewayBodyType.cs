@@ -28,6 +28,12 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         /// <summary>An ordinary body of the model.</summary>
         Regular,
         FreeForm,
-        eBodyTypeSketchProfile = eFreewayBodyTypeSketchProfile
+        /// <summary>A body shown only while a command previews (not part of the model).</summary>
+        ePreviewBodyType,
+        eBodyTypeSketchProfile = eFreewayBodyTypeSketchProfile,
+        eCompBodyType = Body,
+        SURFACE = Sheet,
+        eSurfaceBody = Sheet,
+        Surface = Sheet,
     }
 }

@@ -140,6 +140,18 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             }
         }
     
+        /// <summary>Adds the kernel tags of the component's Freeway bodies (with recursive, also of the components placed in it).</summary>
+        public void GetAllBodies(bool recursive, ref List<Autodesk.Catalyst.Freeway.Components.FITag.TagIdType> bodyTags)
+        {
+            List<FreewayBody> bodies = new List<FreewayBody>();
+            GetAllBodies(recursive, ref bodies);
+            foreach (FreewayBody body in bodies)
+            {
+                if (body.Tag != null)
+                    bodyTags.Add(body.Tag);
+            }
+        }
+
         /// <summary>The number of features made in the component so far (it numbers the next one).</summary>
         public int FeatureCount { get; set; }
 

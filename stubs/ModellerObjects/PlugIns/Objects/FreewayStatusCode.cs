@@ -14,5 +14,11 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             return false;
         }
+
+        /// <summary>Whether the entry is no error.</summary>
+        public bool IsOK()
+        {
+            return !IsError();
+        }
     }
 }

@@ -40,6 +40,12 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             return mGroups.Remove(group);
         }
 
+        /// <summary>Whether the group may be dropped: it holds no bodies and no groups and is not the default group.</summary>
+        public bool IsPurgeable()
+        {
+            return BodyCount == 0 && mGroups.Count == 0 && !IsDefaultGroup();
+        }
+
         /// <summary>Whether it is the component's default group.</summary>
         public bool IsDefaultGroup()
         {

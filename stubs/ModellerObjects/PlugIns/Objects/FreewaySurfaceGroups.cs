@@ -69,6 +69,19 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             }
         }
 
+        /// <summary>The group of the given kind under the parent group (null: at the top level), or null.</summary>
+        public FreewaySurfaceGroup GetSpecialSurfaceGroup(FreewaySurfaceGroup parent, SurfaceGroupType type)
+        {
+            if (parent != null)
+                return parent.GetSpecialSurfaceGroup(type);
+            foreach (FreewaySurfaceGroup group in mGroups)
+            {
+                if (group.SurfaceGroupType == type)
+                    return group;
+            }
+            return null;
+        }
+
         /// <summary>The component's default group, or null.</summary>
         public FreewaySurfaceGroup GetDefaultGroup()
         {

@@ -9,6 +9,12 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         /// <summary>The name the modeller shows for it.</summary>
         public string FreewayName { get; set; }
 
+        /// <summary>The name shown for the work plane (its browser name).</summary>
+        public string FreewayDisplayName
+        {
+            get { return FreewayName; }
+        }
+
         public FreewayWorkPlane(FreewayComponent component, BoundedPlane location)
         {
             Component = component;

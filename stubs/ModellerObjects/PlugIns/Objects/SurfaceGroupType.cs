@@ -22,5 +22,12 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         CompoundQuilt,
         SurfaceQuilt,
         UnstitchedSurfaces,
+        /// <summary>The special groups the surface check moves bad bodies into.</summary>
+        Invalid,
+        Intersecting,
+        Unstitchable,
+        /// <summary>An ordinary group (not one of the special kinds).</summary>
+        Normal = kGeomGroup,
+        None = kGeomGroup,
     }
 }

@@ -34,6 +34,8 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Utils
             Onto,
             ON,
             UNKNOWN,
+            /// <summary>After the last entry.</summary>
+            Last,
         }
     }
 }

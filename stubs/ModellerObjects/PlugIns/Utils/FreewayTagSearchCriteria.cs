@@ -20,6 +20,20 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Utils
             OR
         }
 
+        /// <summary>Which kind of face a search keeps (DontCare: any face).</summary>
+        public enum FaceTypeCriteria
+        {
+            DontCare,
+            Planar,
+            Cylindrical,
+            Conical,
+            Spherical,
+            Toroidal,
+            Freeform
+        }
+
+        public FaceTypeCriteria FaceTypeSearchCriteria;
+
         public string TagName;
         public string TagValue;
         public string TagName1;

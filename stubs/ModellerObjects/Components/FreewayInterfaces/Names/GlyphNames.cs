@@ -12,5 +12,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names
         public const string LockedDimensionGlyph = "LockedDimensionGlyph";
         public const string UnlockedDimensionGlyph = "UnlockedDimensionGlyph";
         public const string SectionNormalFlipDirection = "SectionNormalFlipDirection";
+        public const string SculptGridSelectionGlyph = "SculptGridSelectionGlyph";
+        public const string SplitToolSelGlyphToolTip = "SplitToolSelGlyphToolTip";
     }
 }

@@ -8,7 +8,8 @@ using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 
 namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 {
-    // The constructor and tool members the recovered file calls and lacks. The tool body itself is the
+    // The constructor and tool members the recovered file calls and lacks, and the imprint members
+    // 133's trim command calls (DeleteUCSurfTrim, GetSameGroupFaces). The tool body itself is the
     // kernel's (the lost native half): the kernel stand-in builds none.
     public partial class FISurfTrimRequest
     {
@@ -58,6 +59,32 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
             mToolSurfaceBody = null;
             mToolFace = null;
             mToolPlane = null;
+        }
+
+        /// <summary>Frees the kernel's trim feature of the first (imprint) step, if one is held.</summary>
+        public unsafe void DeleteUCSurfTrim()
+        {
+            if (mSurfTrim != null)
+            {
+                Module1.DeleteUCSurfTrim(mSurfTrim);
+                mSurfTrim = null;
+            }
+        }
+
+        /// <summary>
+        /// Adds the faces the imprint put in the same region as the face (the face among them); with
+        /// no imprint held nothing is added.
+        /// </summary>
+        public unsafe void GetSameGroupFaces(TagIdType faceId, ref List<TagIdType> sameGroupFaces)
+        {
+            if (mSurfTrim == null)
+                return;
+            void* face = FITagUtil.FIGetFaceFromTag(faceId);
+            int count = Module1.GetSurfTrimSameGroupFaceCount(mSurfTrim, face);
+            for (int i = 0; i < count; i++)
+            {
+                sameGroupFaces.Add(FITagUtil.FIGetEntityTag(Module1.GetSurfTrimSameGroupFace(mSurfTrim, face, i)));
+            }
         }
     }
 }

@@ -1,0 +1,214 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Autodesk.Catalyst.Components.Body.Objects;
+using Autodesk.Catalyst.Components.Core.Utility;
+using Autodesk.Catalyst.Components.Display.Scene;
+using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.Framework.Selections;
+using Autodesk.Catalyst.Components.Model.Objects;
+using Autodesk.Catalyst.Freeway.CommandFramework;
+using Autodesk.Catalyst.Freeway.Components.FITag;
+using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Autodesk.Catalyst.Freeway.PlugIns.Utils;
+using Autodesk.Catalyst.Freeway.UI.CommandFramework;
+using Autodesk.Catalyst.Freeway.UI.FeatureCommands;
+using Autodesk.Catalyst.Freeway.UI.SurfaceCommands;
+using Xunit;
+using Ctx = Autodesk.Catalyst.Freeway.CommandFramework.SelectionCommandStateEventArgs.SelectionStateContext;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
+
+// The plug-in host stand-in loads the display, body and select-other plug-ins and the surface commands
+// (activate, commands, UI); each command then runs by name on a small part: its root component holds one
+// surface body (kernel tag 1,1) with one edge. A pick is what the framework's selection state
+// reports to the interactor (CommandStateEventSink).
+public class SurfaceCommandsTests
+{
+    class SelectCommand : Command
+    {
+        public SelectCommand(Application application) : base(application) { }
+        public override string UniqueIdentifier { get { return Autodesk.Catalyst.Components.Interfaces.Names.Commands.CommandSelect; } }
+        protected override void OnExecute() { }
+    }
+
+    readonly Application app;
+    readonly FreewayDocument doc = new FreewayDocument();
+    readonly FreewayComponent root;
+    readonly FreewayBody body;
+    readonly Edge edge;
+
+    public SurfaceCommandsTests()
+    {
+        TextWriter console = Console.Out;
+        Console.SetOut(TextWriter.Null);
+        try
+        {
+            Assert.Equal(0, PlugInHost.Program.Main(new[] { typeof(Scene).Assembly.Location, typeof(Body).Assembly.Location,
+                typeof(Autodesk.Catalyst.Freeway.UI.Controls.SelectOther.Plugin.SelectOtherPlugIn).Assembly.Location, typeof(SurfaceCommandsPlugIn).Assembly.Location }));
+        }
+        finally { Console.SetOut(console); }
+        app = Application.ApplicationInstance;
+        app.EventManager.Add(new Autodesk.Catalyst.Components.Model.Events.CameraEvents(app));
+
+        doc.Activate();
+        root = new FreewayComponent(doc) { FreewayName = "Part1" };
+        body = new FreewayBody(root.Bodies) { BodyType = FreewayBodyType.Sheet, ProviderInformation = new FreewayProviderInformationForBody(new TagIdType(1, 1)) };
+        root.Bodies.Add(body);
+        var payload = new Payload(body, new float[] { 0, 0, 0, 1, 0, 0, 1, 1, 0 });
+        body.Payloads.Add(payload);
+        edge = new Edge(payload, new[] { 0, 1 }, null) { ProviderInformation = new FreewayProviderInformationForEdge(new TagIdType(3, 3)) };
+        body.Edges.Add(edge);
+        var sheet = new FreewaySheet3D { Model = new Model { ComponentDefinition = root, ComponentInstance = new FreewayComponentInstance { Child = root } } };
+        doc.ActiveModelSheet = sheet;
+        doc.ActiveSheet = sheet;
+        doc.Sheet3D = sheet;
+        doc.RootComponent = root;
+        doc.DefaultWindow = new ModelWindow { ModelDocument = doc };
+        doc.Interactors.Push(new Interactor(new SelectCommand(app)));
+        app.ActiveDocument = doc;
+    }
+
+    FreewayCmdInteractor Run(string name)
+    {
+        app.CommandManager.Commands[name].Execute(null);
+        return Assert.IsAssignableFrom<FreewayCmdInteractor>(doc.Interactors.ActiveInteractor);
+    }
+
+    // The user picks the object: the selection state reports the context to the interactor.
+    static void Pick(FreewayCmdInteractor interactor, SelectionCommandState state, Ctx context, params object[] path)
+    {
+        var picked = new PathedObject(path);
+        state.GetSelectionSet().Add(picked);
+        interactor.CommandStateEventSink(state, new SelectionCommandStateEventArgs
+        {
+            mSelectionStateContext = context, mSelectionSet = state.GetSelectionSet(), mLastSelection = new Selection(picked)
+        });
+    }
+
+    [Fact]
+    public void PlugIn_RegistersItsEighteenCommands_AndItsControlContext()
+    {
+        Assert.Equal(18, app.CommandManager.Commands.Values.Count(c => c.GetType().Assembly == typeof(SurfaceCommandsPlugIn).Assembly));
+        Assert.True(app.ControlManager.ControlContexts.Contains("SurfaceCommandsPlugIn"));
+    }
+
+    [Fact]
+    public void Stitch_PickedSurfaceBody_ApplyRunsTheStitchRequest_WhichStopsAtTheKernelsNativeHalf()
+    {
+        var stitch = Assert.IsType<StitchCmdInteractor>(Run("StitchCommand"));
+        var bodies = stitch.CommandStates.OfType<SelectionCommandState>().Single(s => s.IsActive);
+        Pick(stitch, bodies, Ctx.SELECT_FINISH, body);
+
+        // 035's stitch request goes through 019's multi-body request, whose history stream is native (lost).
+        var stop = Assert.Throws<DllNotFoundException>(() => stitch.Apply());
+        Assert.Contains("FIBodyModificationRequests", stop.Message);
+    }
+
+    [Fact]
+    public void BodyModificationCommands_StartOnTheirStates_ExtendOfAnEdgeStopsAtTheKernelStandIn()
+    {
+        // thicken and offset run on the feature commands' tool-body interactor (stand-in), trim on a chain selection
+        Assert.IsAssignableFrom<ToolBodyFeatureCommonCmdInteractor>(Run("ThickenCommand"));
+        Assert.IsAssignableFrom<ToolBodyFeatureCommonCmdInteractor>(Run("SurfaceOffsetCommand"));
+        Assert.IsType<ChainSelectionCommandState>(Run("SurfaceTrimCommand").CommandStates.First(s => s.IsActive));
+        Assert.IsType<SelectionCommandState>(Run("UnstitchCommand").CommandStates.First(s => s.IsActive));
+
+        var extend = Assert.IsType<ExtendCmdInteractor>(Run("ExtendCommand"));
+        var edges = extend.CommandStates.OfType<SelectionCommandState>().Single();
+        // the extend direction needs the faces at the edge; the kernel stand-in holds none
+        Assert.Throws<ArgumentOutOfRangeException>(() => Pick(extend, edges, Ctx.kSelectionStateAddSelection, body, body.Edges, edge));
+        Assert.False(extend.Apply());
+    }
+
+    [Fact]
+    public void FaceCommands_ReverseNormalOfAPickStopsAtTheKernel_DeleteFaceGoesToTheExternalApp_ReplaceFaceStartsOnItsSources()
+    {
+        var reverse = Assert.IsType<ReverseNormalCmdInteractor>(Run("ReverseNormalCommand"));
+        var picks = reverse.CommandStates.OfType<SelectionCommandState>().Single();
+        // each pick is committed at once: 035's reverse-normal request stops at 019's native half
+        Assert.Throws<DllNotFoundException>(() => Pick(reverse, picks, Ctx.SelectionStateStart, body));
+
+        app.CommandManager.Commands["DeleteFaceCommand"].Execute(null);
+        Assert.Same(doc, FreewayCmdInteractor.LastDocumentProcessedForExternalApp);
+
+        var replace = Run("ReplaceFaceCommand");
+        Assert.Equal("ReplaceFaceCmdInteractor", replace.GetType().Name);
+        Assert.IsType<SelectionCommandStateRbC>(replace.CommandStates.First(s => s.IsActive));
+    }
+
+    [Fact]
+    public void Validate_PickedBody_OpensTheProgressDialog_AndStopsAtTheValidateRequest()
+    {
+        var validate = Assert.IsType<ValidateCmdInteractor>(Run("ValidateCommand"));
+        Pick(validate, validate.CommandStates.OfType<SelectionCommandState>().Single(), Ctx.LastSelectionAdded, body);
+
+        // 035's single-body validate request stops at 019's native half; the progress dialog runs on its own thread
+        Assert.Throws<DllNotFoundException>(() => validate.Apply());
+        System.Windows.Forms.Form progress = null;
+        for (int i = 0; i < 100 && progress == null; i++, System.Threading.Thread.Sleep(50))
+            progress = System.Windows.Forms.Application.OpenForms.OfType<Autodesk.Catalyst.Freeway.UI.SurfaceCommands.Commands.ValidateProgress>().FirstOrDefault();
+        Assert.NotNull(progress);
+        progress.Invoke((Action)progress.Close);
+    }
+
+    [Fact]
+    public void ModelSimplification_ShowsItsDialog_ApplyOfATagSearchThatFindsNoFacesEndsTheCommand()
+    {
+        var simplify = Assert.IsType<ModelSimplificationCmdInteractor>(Run("ModelSimplificationCommand"));
+        var dialog = simplify.CommandStates.OfType<ModelSimplifyDialogCmdState>().Single();
+        Assert.True(dialog.IsDialogShown);
+
+        var search = new FreewayTagSearchCriteria { TagName1 = "material", TagValueStr1 = "steel" };
+        dialog.Apply(new List<KeyValuePair<IList<FreewayTagSearchCriteria>, FreewayTagSearchCriteria.LogicalOprator>>
+        {
+            new KeyValuePair<IList<FreewayTagSearchCriteria>, FreewayTagSearchCriteria.LogicalOprator>(new List<FreewayTagSearchCriteria> { search }, FreewayTagSearchCriteria.LogicalOprator.AND)
+        }, Names.UiNames.ModelSimplificationDelete);
+
+        // 029's tag search finds nothing here (no kernel tags), so nothing is deleted and the command ends
+        Assert.False(dialog.IsDialogShown);
+        Assert.IsNotType<ModelSimplificationCmdInteractor>(doc.Interactors.ActiveInteractor);
+        Assert.Same(body, root.Bodies.Cast<Body>().Single());
+    }
+
+    [Fact]
+    public void Sculpt_PickedBodyBecomesATool_ThePreviewCellsStopAtTheSculptRequestsNativeHalf()
+    {
+        var sculpt = Assert.IsAssignableFrom<IDisplaysTemporaryGraphics>(Run("SculptCommand"));
+        var interactor = (FreewayCmdInteractor)sculpt;
+        Pick(interactor, interactor.CommandStates.OfType<SelectionCommandState>().First(s => s.IsActive), Ctx.eSelectionStateChanged, body);
+
+        // the next graphics pass cuts space into cells by the tools: 035's kernel call (lost)
+        var status = new FreewayStatus();
+        var stop = Assert.Throws<DllNotFoundException>(() => sculpt.CreateGraphicalRepresentation(new Group((Autodesk.Catalyst.Components.Interfaces.Storage.IStorageProvider)null), ref status));
+        Assert.Contains("FISurfaceRequests", stop.Message);
+    }
+
+    [Fact]
+    public void FeatureCommands_SurfaceExtrudeLoftSweepRevolvePatch_StartTheFeatureCommandsInteractorsForSurfaces()
+    {
+        Assert.Equal(eOutPutBodyType.Surface, Assert.IsType<ExtrudeCmdInteractor>(Run("SurfaceExtrudeCommand")).OutputBodyType);
+        Assert.Equal(eOutPutBodyType.Surface, Assert.IsType<LoftCmdInteractor>(Run("SurfaceLoftCommand")).OutputBodyType);
+        Assert.Equal(eOutPutBodyType.Surface, Assert.IsType<SweepCmdInteractor>(Run("SurfaceSweepCommand")).OutputBodyType);
+        Assert.Equal(eOutPutBodyType.GenericBody, Assert.IsType<RevolveCmdInteractor>(Run("SurfaceRevolveCommand")).OutputBodyType);
+        Assert.IsType<PatchCmdInteractor>(Run("PatchCommand"));
+    }
+
+    [Fact]
+    public void NewGroup_FromTheGroupsContextMenu_AddsASurfaceGroup_AndMovesTheSelectedSheetIntoIt()
+    {
+        var defaultGroup = new FreewaySurfaceGroup(root);
+        root.FreewaySurfaceGroups.Add(defaultGroup);
+        defaultGroup.Add(body, null, BrowserUtil.DropPointPosition.None);
+        body.ASMBodyType = FreewayASMBodyType.kAcisSheetBody;
+        doc.SelectionSet.Add(new PathedObject(body));
+
+        app.CommandManager.Commands["NewGroupCommand"].Execute(new TypedPathedObject<object, object>(root.FreewaySurfaceGroups));
+
+        // 137's request: the new group holds the sheet in a nested unstitched group
+        var newGroup = root.FreewaySurfaceGroups.Last();
+        Assert.NotSame(defaultGroup, newGroup);
+        Assert.Same(newGroup, body.Group.Parent);
+        Assert.Empty(doc.SelectionSet);
+    }
+}
