@@ -5,6 +5,7 @@ using Autodesk.Catalyst.Components.Controls.Objects;
 using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Display.Scene;
+using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.CommandFramework;
@@ -17,7 +18,7 @@ using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
 using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 // The modeller's start stops at its time-out date (100), so the test begins behind it: the plug-in host
-// loads the display plug-in and the annotation plug-in (activate, commands, UI); each command then runs
+// loads the display, tag, view layout and annotation plug-ins (activate, commands, UI); each command then runs
 // by name on a small model document holding one 3-D dimension.
 public class AnnotationCommandsTests
 {
@@ -27,16 +28,14 @@ public class AnnotationCommandsTests
         Console.SetOut(TextWriter.Null);
         try
         {
-            Assert.Equal(0, PlugInHost.Program.Main(new[] { typeof(Scene).Assembly.Location }));
+            // its ribbon (OnCreateUI) looks up the tag commands of 059 and the named-view commands of 061
+            Assert.Equal(0, PlugInHost.Program.Main(new[] { typeof(Scene).Assembly.Location,
+                typeof(Autodesk.Catalyst.Freeway.UI.MiscCommands.MiscCommandsPlugIn).Assembly.Location,
+                typeof(Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands.ViewLayoutCommandPlugIn).Assembly.Location,
+                typeof(AnnotationCommandPlugIn).Assembly.Location }));
         }
         finally { Console.SetOut(console); }
-        // activated and its commands made as the host does; its ribbon (OnCreateUI) needs the named-view
-        // commands of 061, which is not in the build yet
-        Application app = Application.ApplicationInstance;
-        IPlugIn plugIn = new AnnotationCommandPlugIn();
-        plugIn.OnActivate(app);
-        plugIn.OnCreateCommands();
-        return app;
+        return Application.ApplicationInstance;
     }
 
     static FreewayDocument ModelDocument(Application app)
@@ -77,6 +76,7 @@ public class AnnotationCommandsTests
     {
         Application app = Start();
         Assert.Equal(7, app.CommandManager.Commands.Values.Count(c => c.GetType().Assembly == typeof(AnnotationCommandPlugIn).Assembly));
+        Assert.True(app.ControlManager.ControlContexts.Contains("FreewayAnnotationCommandPlugIn"));
         FreewayDocument document = ModelDocument(app);
 
         // dimension: a post-selection interactor taking two picks and the cursor's inference
