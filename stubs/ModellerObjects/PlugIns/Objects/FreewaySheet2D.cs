@@ -8,8 +8,14 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         /// <summary>The application setting that turns the drawing (2-D) sheets off.</summary>
         public static bool Disabled { get; set; }
 
-        /// <summary>The name the sheet is shown under.</summary>
-        public string DisplayName { get; set; }
+        /// <summary>The name the sheet is shown under: its layout's name unless one is given.</summary>
+        public string DisplayName
+        {
+            get { return mDisplayName ?? (FreewayModel2D == null || FreewayModel2D.Layout == null ? null : FreewayModel2D.Layout.DisplayName); }
+            set { mDisplayName = value; }
+        }
+
+        private string mDisplayName;
 
         /// <summary>Whether a command is editing the sheet (its properties commands wait meanwhile).</summary>
         public bool IsEditing { get; set; }
