@@ -1,0 +1,54 @@
+using System;
+using System.IO;
+using System.Linq;
+using Autodesk.Catalyst.Components.Controls.Objects;
+using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Freeway.UI.Controls.Common.Plugin;
+using Xunit;
+using ModellerApplication = Autodesk.Catalyst.Freeway.Components.Application.Objects.Application;
+
+// The language menu is rebuilt in the modeller's application context, which its application menu makes
+// (100); the modeller's start stops at its time-out date, so the test begins behind it: the framework runs
+// the application with the application commands (048) and this part's plug-in; the commands of the
+// framework and of the modeller's lost file-command plug-in stand in under their names.
+public class LanguageMenuTests
+{
+    class NamedCommand : Command
+    {
+        private readonly string mName;
+        public NamedCommand(Application application, string name) : base(application) { mName = name; }
+        public override string UniqueIdentifier { get { return mName; } }
+        protected override void OnExecute() { }
+    }
+
+    [Fact]
+    public void ResetLocale_RebuildsTheLanguageMenuWithTheSetLocaleEntries()
+    {
+        var application = new ModellerApplication();
+        GC.SuppressFinalize(application);
+        application.CommandLineManager.ReInitializeWithNewCommandLine(new[] { "Fusion.exe" });
+        application.Initialize();
+        foreach (string name in typeof(Autodesk.Catalyst.Components.Interfaces.Names.Commands).GetFields().Select(f => (string)f.GetValue(null))
+            .Concat(new[] { "FreewayFileOpenCommand", "FreewayFileSaveCommand", "FreewayFileCloseAllCommand", "FreewayWelcomeScreenCommand", "CommandWLFusCommunityHelp" }))
+            application.CommandManager.Commands.Add(new NamedCommand(application, name));
+        string none = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "lang051-" + Guid.NewGuid().ToString("N"))).FullName;
+        application.Run(new DirectoryInfo(none), new[] { typeof(Autodesk.Catalyst.Freeway.UI.ApplicationCommands.ApplicationCommandsPlugIn), typeof(CommonControlsPlugIn) }
+            .Select(t => new FileInfo(t.Assembly.Location)));
+
+        // the reset entry of the language menu, as 100's help menu makes it: its Tag is the language menu
+        ControlDefinitions definitions = application.ApplicationContext.ControlDefinitions;
+        RibbonControlMenuItem languages = definitions.CreateRibbonControlMenuItem("ID_LanguageSelection");
+        RibbonControlMenuItem reset = definitions.CreateRibbonControlMenuItem("ID_LanguageSelection_Reset");
+        reset.Tag = languages;
+        languages.Items.Add(reset);
+        application.CommandManager.Commands["CommandResetLocale"].Execute(reset);
+
+        // one entry per shipped language (here en-US), run by the set-locale command, then a separator and the reset entry
+        RibbonControlMenuItem english = Assert.IsType<RibbonControlMenuItem>(languages.Items[0]);
+        Assert.Equal("en-US", english.Tag);
+        Assert.Same(application.CommandManager.Commands["CommandSetLocale"], english.Handler);
+        Assert.IsType<RibbonControlSeperator>(languages.Items[1]);
+        Assert.Same(reset, languages.Items[2]);
+        Assert.Equal(3, languages.Items.Count);
+    }
+}
