@@ -21,8 +21,8 @@ using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 // The plug-in host stand-in loads the display, body and select-other plug-ins and the surface commands
 // (activate, commands, UI); each command then runs by name on a small part: its root component holds one
-// surface body (kernel tag 1,1) with one edge. A pick is what the framework's selection state
-// reports to the interactor (CommandStateEventSink).
+// surface body (kernel tag 1,1) with one edge. A pick goes through the interactor's selection state (Select),
+// which tells the interactor.
 public class SurfaceCommandsTests
 {
     class SelectCommand : Command
@@ -75,17 +75,6 @@ public class SurfaceCommandsTests
         return Assert.IsAssignableFrom<FreewayCmdInteractor>(doc.Interactors.ActiveInteractor);
     }
 
-    // The user picks the object: the selection state reports the context to the interactor.
-    static void Pick(FreewayCmdInteractor interactor, SelectionCommandState state, Ctx context, params object[] path)
-    {
-        var picked = new PathedObject(path);
-        state.GetSelectionSet().Add(picked);
-        interactor.CommandStateEventSink(state, new SelectionCommandStateEventArgs
-        {
-            mSelectionStateContext = context, mSelectionSet = state.GetSelectionSet(), mLastSelection = new Selection(picked)
-        });
-    }
-
     [Fact]
     public void PlugIn_RegistersItsEighteenCommands_AndItsControlContext()
     {
@@ -98,7 +87,7 @@ public class SurfaceCommandsTests
     {
         var stitch = Assert.IsType<StitchCmdInteractor>(Run("StitchCommand"));
         var bodies = stitch.CommandStates.OfType<SelectionCommandState>().Single(s => s.IsActive);
-        Pick(stitch, bodies, Ctx.SELECT_FINISH, body);
+        bodies.Select(new PathedObject(body), null);
 
         // 035's stitch request goes through 019's multi-body request, whose history stream is native (lost).
         var stop = Assert.Throws<DllNotFoundException>(() => stitch.Apply());
@@ -108,17 +97,33 @@ public class SurfaceCommandsTests
     [Fact]
     public void BodyModificationCommands_StartOnTheirStates_ExtendOfAnEdgeStopsAtTheKernelStandIn()
     {
-        // thicken and offset run on the feature commands' tool-body interactor (stand-in), trim on a chain selection
-        Assert.IsAssignableFrom<ToolBodyFeatureCommonCmdInteractor>(Run("ThickenCommand"));
-        Assert.IsAssignableFrom<ToolBodyFeatureCommonCmdInteractor>(Run("SurfaceOffsetCommand"));
+        // trim starts on a chain selection (its tool)
         Assert.IsType<ChainSelectionCommandState>(Run("SurfaceTrimCommand").CommandStates.First(s => s.IsActive));
         Assert.IsType<SelectionCommandState>(Run("UnstitchCommand").CommandStates.First(s => s.IsActive));
 
         var extend = Assert.IsType<ExtendCmdInteractor>(Run("ExtendCommand"));
         var edges = extend.CommandStates.OfType<SelectionCommandState>().Single();
         // the extend direction needs the faces at the edge; the kernel stand-in holds none
-        Assert.Throws<ArgumentOutOfRangeException>(() => Pick(extend, edges, Ctx.kSelectionStateAddSelection, body, body.Edges, edge));
+        Assert.Throws<ArgumentOutOfRangeException>(() => edges.Select(new PathedObject(new object[] { body, body.Edges, edge }), null));
         Assert.False(extend.Apply());
+    }
+
+    [Fact]
+    public void ThickenAndOffset_OfAPickedFaceAndADistance_RunTheirRequests_WhichStopAtTheKernelsNativeHalf()
+    {
+        var face = new FreewayFace(edge.Payload, new List<int> { 0, 1, 2 }, null) { ProviderInformation = new FreewayProviderInformationForFace(new TagIdType(2, 2)) };
+        body.Faces.Add(face);
+        foreach (string name in new[] { "ThickenCommand", "SurfaceOffsetCommand" })
+        {
+            var interactor = Run(name);
+            interactor.CommandStates.OfType<SelectionCommandState>().Single().Select(new PathedObject(new object[] { doc.Sheet3D.Model.ComponentInstance, body, face }), null);
+            interactor.CommandStates.OfType<LinearDistanceValueState>().Single().EnterValue(2);
+
+            // both run on the feature commands' tool-body interactor (stand-in): 035's thicken / offset request is a
+            // multi-body request of 019, whose history stream is native (lost)
+            var stop = Assert.Throws<DllNotFoundException>(() => interactor.Apply());
+            Assert.Contains("FIBodyModificationRequests", stop.Message);
+        }
     }
 
     [Fact]
@@ -126,8 +131,11 @@ public class SurfaceCommandsTests
     {
         var reverse = Assert.IsType<ReverseNormalCmdInteractor>(Run("ReverseNormalCommand"));
         var picks = reverse.CommandStates.OfType<SelectionCommandState>().Single();
-        // each pick is committed at once: 035's reverse-normal request stops at 019's native half
-        Assert.Throws<DllNotFoundException>(() => Pick(reverse, picks, Ctx.SelectionStateStart, body));
+        // each pick is committed when the state reports its start context (which the stand-in's Select does not fire):
+        // 035's reverse-normal request stops at 019's native half
+        picks.GetSelectionSet().Add(new PathedObject(body));
+        Assert.Throws<DllNotFoundException>(() => reverse.CommandStateEventSink(picks, new SelectionCommandStateEventArgs
+            { mSelectionStateContext = Ctx.SelectionStateStart, mSelectionSet = picks.GetSelectionSet() }));
 
         app.CommandManager.Commands["DeleteFaceCommand"].Execute(null);
         Assert.Same(doc, FreewayCmdInteractor.LastDocumentProcessedForExternalApp);
@@ -141,7 +149,7 @@ public class SurfaceCommandsTests
     public void Validate_PickedBody_OpensTheProgressDialog_AndStopsAtTheValidateRequest()
     {
         var validate = Assert.IsType<ValidateCmdInteractor>(Run("ValidateCommand"));
-        Pick(validate, validate.CommandStates.OfType<SelectionCommandState>().Single(), Ctx.LastSelectionAdded, body);
+        validate.CommandStates.OfType<SelectionCommandState>().Single().Select(new PathedObject(body), null);
 
         // 035's single-body validate request stops at 019's native half; the progress dialog runs on its own thread
         Assert.Throws<DllNotFoundException>(() => validate.Apply());
@@ -176,7 +184,7 @@ public class SurfaceCommandsTests
     {
         var sculpt = Assert.IsAssignableFrom<IDisplaysTemporaryGraphics>(Run("SculptCommand"));
         var interactor = (FreewayCmdInteractor)sculpt;
-        Pick(interactor, interactor.CommandStates.OfType<SelectionCommandState>().First(s => s.IsActive), Ctx.eSelectionStateChanged, body);
+        interactor.CommandStates.OfType<SelectionCommandState>().First(s => s.IsActive).Select(new PathedObject(body), null);
 
         // the next graphics pass cuts space into cells by the tools: 035's kernel call (lost)
         var status = new FreewayStatus();
@@ -195,7 +203,7 @@ public class SurfaceCommandsTests
     }
 
     [Fact]
-    public void NewGroup_FromTheGroupsContextMenu_AddsASurfaceGroup_AndMovesTheSelectedSheetIntoIt()
+    public void NewGroup_OnTheSelectedSheet_AddsASurfaceGroupToTheActivePart_AndMovesTheSheetIntoIt()
     {
         var defaultGroup = new FreewaySurfaceGroup(root);
         root.FreewaySurfaceGroups.Add(defaultGroup);
@@ -203,7 +211,7 @@ public class SurfaceCommandsTests
         body.ASMBodyType = FreewayASMBodyType.kAcisSheetBody;
         doc.SelectionSet.Add(new PathedObject(body));
 
-        app.CommandManager.Commands["NewGroupCommand"].Execute(new TypedPathedObject<object, object>(root.FreewaySurfaceGroups));
+        app.CommandManager.Commands["NewGroupCommand"].Execute(null);
 
         // 137's request: the new group holds the sheet in a nested unstitched group
         var newGroup = root.FreewaySurfaceGroups.Last();

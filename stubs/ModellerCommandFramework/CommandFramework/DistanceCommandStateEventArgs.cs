@@ -14,13 +14,14 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             ModifyingRight,
             Preview,
             PreviewModified,
-            StateValueChanged,
             kDistStateModified,
             kDistStateNotModified,
             kDistStatePreviewModify,
             kDistanceCommitted,
-            kDistanceModified,
-            kDistanceUpdating
+            kDistanceUpdating,
+            // the spellings of an entered value in the framework versions part 133's offset and thicken were built against
+            StateValueChanged = Modified,
+            kDistanceModified = Modified
         }
 
         public DistanceModificationState mModificationState;

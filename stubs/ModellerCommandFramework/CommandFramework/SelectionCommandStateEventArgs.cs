@@ -15,7 +15,6 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             COMMAND_ABORTED,
             ChangedSelection,
             CompleteSelection,
-            CompleteSelectionAccepted,
             CompleteSelectionIgnored,
             Continue,
             ContinueReentering,
@@ -42,7 +41,6 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             Highlight,
             Interactive,
             KEY,
-            LastSelectionAdded,
             LastSelectionCleared,
             LastSelectionRemoved,
             ModelEvent,
@@ -78,7 +76,6 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             SELECTION_CHANGE,
             SELECT_ENTER_OR_RIGHT_MOUSE_BUTTON_CLICKED,
             SELECT_ENTER_PRESSED,
-            SELECT_FINISH,
             SELECT_PREVIEWFINISH,
             SELECT_TIMEOUT,
             SEL_STATE_CONTEXT_ENTITY_SELECTED_AMONG_OTHER_SELECTIONS,
@@ -105,7 +102,6 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             SelectionPreHightlight,
             SelectionPreRemoveHighlight,
             SelectionProSelect,
-            SelectionSetAdd,
             SelectionSetClear,
             SelectionSetRemove,
             SelectionStateChanged,
@@ -138,11 +134,9 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             eDropped,
             eGetPermittedObject,
             eIsSelectionFinished,
-            eSelectionAdded,
             eSelectionCancelled,
             eSelectionRemoved,
             eSelectionStateAdd,
-            eSelectionStateChanged,
             eSelectionStateClear,
             eSelectionStateRemove,
             eTerminateAndRestart,
@@ -152,14 +146,12 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             kQueryIntersection,
             kSelectionExists,
             kSelectionModificationAboutToCommit,
-            kSelectionModificationAccepted,
             kSelectionModificationAccepting,
             kSelectionModificationCommitted,
             kSelectionModificationPreviewed,
             kSelectionModificationPrevious,
             kSelectionModificationRejected,
             kSelectionModificationSetCleared,
-            kSelectionStateAddSelection,
             kSelectionStateDoneSelection,
             kSelectionStateOwnedSelectionProcessing,
             kSelectionStatePostSelection,
@@ -170,7 +162,17 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             // the spelling of a pick changing the selection in the framework version part 043 was built against
             SELECTION_CHANGED = ChangedSelection,
             // the spelling of a pick changing the selection in the framework version part 085 was built against
-            E_SELECT_CLEAR = ChangedSelection
+            E_SELECT_CLEAR = ChangedSelection,
+            // the spellings of a pick changing the selection in the framework versions part 133's commands
+            // were built against (stitch, extend, validate, sculpt, unstitch, offset, thicken, trim)
+            SELECT_FINISH = ChangedSelection,
+            kSelectionStateAddSelection = ChangedSelection,
+            LastSelectionAdded = ChangedSelection,
+            eSelectionStateChanged = ChangedSelection,
+            SelectionSetAdd = ChangedSelection,
+            CompleteSelectionAccepted = ChangedSelection,
+            kSelectionModificationAccepted = ChangedSelection,
+            eSelectionAdded = ChangedSelection
         }
 
         public Autodesk.Catalyst.Components.Framework.Objects.SelectionSet mSelectionSet;

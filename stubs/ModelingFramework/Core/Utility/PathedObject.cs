@@ -19,10 +19,16 @@ namespace Autodesk.Catalyst.Components.Core.Utility
             mPath.Add(obj);
         }
 
-        /// <summary>A path of the objects, outermost first.</summary>
+        /// <summary>A path of the objects, outermost first (an array, list or sequence of .NET). A model
+        /// object that is itself enumerable (a component's surface groups) is not a list of path items:
+        /// it makes a path of the one object.</summary>
         public PathedObject(IEnumerable<object> path)
         {
-            mPath.AddRange(path);
+            string ns = path == null || path is System.Array ? "System" : path.GetType().Namespace;
+            if (ns == null || !ns.StartsWith("System"))
+                mPath.Add(path);
+            else
+                mPath.AddRange(path);
         }
 
         /// <summary>A copy of the path.</summary>

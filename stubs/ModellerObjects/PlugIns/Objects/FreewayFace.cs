@@ -12,5 +12,11 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             : base(context)
         {
         }
+
+        /// <summary>A face of the body the payload belongs to: its triangles (payload indices) and surface.</summary>
+        public FreewayFace(Payload payload, System.Collections.Generic.List<int> payloadIndices, Autodesk.Catalyst.Components.Core.Math.Surface surface)
+            : base(payload, payloadIndices, surface)
+        {
+        }
     }
 }
