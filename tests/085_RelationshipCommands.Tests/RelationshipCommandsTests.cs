@@ -68,6 +68,48 @@ public class RelationshipCommandsTests
         Assert.Contains("BodyConstraintCommandInteractor.ExecuteRequest", solve.StackTrace);
     }
 
+    // the framework asks the interactor before it takes a pick (E_SELECT_QUERY): only a face, not the first face again,
+    // only on the first face's component, and no third face
+    [Fact]
+    public void BodyConstraint_PickQuery_AdmitsTwoDifferentFacesOfOneComponent()
+    {
+        Application app = Start();
+        var document = new FreewayDocument();
+        var component = new FreewayComponent(document);
+        document.RootComponent = component;
+        app.Documents.Add(document);
+        app.ActiveDocument = document;
+        var instance = new FreewayComponentInstance { Child = component };
+        var other = new FreewayComponentInstance { Child = new FreewayComponent(document) };
+        Func<FreewayComponentInstance, int, PathedObject> face = (owner, i) =>
+        {
+            var path = new PathedObject(owner);
+            path.Push(new FreewayFace(null) { ProviderInformation = new FreewayProviderInformationForFace(new TagIdType(1, i)) });
+            return path;
+        };
+
+        app.CommandManager.Commands[Names.Commands.BodyConstraintCommand].Execute();
+        var interactor = Assert.IsType<BodyConstraintCommandInteractor>(document.Interactors.ActiveInteractor);
+        var selection = interactor.CommandStates.OfType<SelectionCommandState>().Single();
+        selection.MultiSelection = true;
+        Func<PathedObject, bool> permitted = path =>
+        {
+            var query = new Autodesk.Catalyst.Components.Framework.Events.SelectionEventQueryContext(app, document, new Autodesk.Catalyst.Components.Framework.Selections.Selection(path));
+            interactor.CommandStateEventSink(selection, new SelectionCommandStateEventArgs
+                { mSelectionStateContext = SelectionCommandStateEventArgs.SelectionStateContext.E_SELECT_QUERY, mSelectionSet = selection.GetSelectionSet(), mSelectionEventContext = query });
+            return query.IsPermitted;
+        };
+
+        Assert.False(permitted(new PathedObject(instance)));
+        Assert.True(permitted(face(instance, 1)));
+        selection.Select(face(instance, 1), null);
+        Assert.False(permitted(face(instance, 1)));
+        Assert.False(permitted(face(other, 2)));
+        Assert.True(permitted(face(instance, 2)));
+        selection.Select(face(instance, 2), null);
+        Assert.False(permitted(face(instance, 3)));
+    }
+
     [Fact]
     public void SimpleMeasure_OnAModelSheet_StartsTheMeasureModeAndEndsWithIt()
     {
