@@ -376,7 +376,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
             {
                 // The receiver goes into the component of the face's occurrence, not the active
                 // component.
-                var occPath = new FreewayOccurrencePath(face);
+                var occPath = new FreewayOccurrencePath(face, true);
                 ComponentInstance comInst = occPath.Object as ComponentInstance;
                 FreewayComponent childComp = comInst.Child as FreewayComponent;
                 FreewayFace fw = face.Object as FreewayFace;

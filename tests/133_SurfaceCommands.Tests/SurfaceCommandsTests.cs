@@ -75,6 +75,14 @@ public class SurfaceCommandsTests
         return Assert.IsAssignableFrom<FreewayCmdInteractor>(doc.Interactors.ActiveInteractor);
     }
 
+    // a face on the body (kernel tag 2,2), as its pick path
+    PathedObject NewFace()
+    {
+        var face = new FreewayFace(edge.Payload, new List<int> { 0, 1, 2 }, null) { ProviderInformation = new FreewayProviderInformationForFace(new TagIdType(2, 2)) };
+        body.Faces.Add(face);
+        return new PathedObject(new object[] { doc.Sheet3D.Model.ComponentInstance, body, face });
+    }
+
     [Fact]
     public void PlugIn_RegistersItsEighteenCommands_AndItsControlContext()
     {
@@ -95,12 +103,8 @@ public class SurfaceCommandsTests
     }
 
     [Fact]
-    public void BodyModificationCommands_StartOnTheirStates_ExtendOfAnEdgeStopsAtTheKernelStandIn()
+    public void Extend_OfAPickedEdge_StopsAtTheKernelStandIn()
     {
-        // trim starts on a chain selection (its tool)
-        Assert.IsType<ChainSelectionCommandState>(Run("SurfaceTrimCommand").CommandStates.First(s => s.IsActive));
-        Assert.IsType<SelectionCommandState>(Run("UnstitchCommand").CommandStates.First(s => s.IsActive));
-
         var extend = Assert.IsType<ExtendCmdInteractor>(Run("ExtendCommand"));
         var edges = extend.CommandStates.OfType<SelectionCommandState>().Single();
         // the extend direction needs the faces at the edge; the kernel stand-in holds none
@@ -111,12 +115,11 @@ public class SurfaceCommandsTests
     [Fact]
     public void ThickenAndOffset_OfAPickedFaceAndADistance_RunTheirRequests_WhichStopAtTheKernelsNativeHalf()
     {
-        var face = new FreewayFace(edge.Payload, new List<int> { 0, 1, 2 }, null) { ProviderInformation = new FreewayProviderInformationForFace(new TagIdType(2, 2)) };
-        body.Faces.Add(face);
+        var face = NewFace();
         foreach (string name in new[] { "ThickenCommand", "SurfaceOffsetCommand" })
         {
             var interactor = Run(name);
-            interactor.CommandStates.OfType<SelectionCommandState>().Single().Select(new PathedObject(new object[] { doc.Sheet3D.Model.ComponentInstance, body, face }), null);
+            interactor.CommandStates.OfType<SelectionCommandState>().Single().Select(face, null);
             interactor.CommandStates.OfType<LinearDistanceValueState>().Single().EnterValue(2);
 
             // both run on the feature commands' tool-body interactor (stand-in): 035's thicken / offset request is a
@@ -124,6 +127,28 @@ public class SurfaceCommandsTests
             var stop = Assert.Throws<DllNotFoundException>(() => interactor.Apply());
             Assert.Contains("FIBodyModificationRequests", stop.Message);
         }
+    }
+
+    [Fact]
+    public void UnstitchAndTrim_OfAPickedFace_StopAtTheKernel()
+    {
+        var face = NewFace();
+        var unstitch = Assert.IsType<UnstitchCmdInteractor>(Run("UnstitchCommand"));
+        unstitch.CommandStates.OfType<SelectionCommandState>().Single().Select(face, null);
+        // the receiver bodies come first: 019's empty-body request stops at its native history stream
+        var stop = Assert.Throws<DllNotFoundException>(() => unstitch.Apply());
+        Assert.Contains("FIBodyModificationRequests", stop.Message);
+
+        var trim = Assert.IsType<SurfaceTrimCmdInteractor>(Run("SurfaceTrimCommand"));
+        trim.CommandStates.OfType<ChainSelectionCommandState>().Single().Select(new PathedObject(new object[] { doc.Sheet3D.Model.ComponentInstance, new FreewayWorkPlane(root, null) }), null);
+        // the tool gave the trim its part, so the graphics pass draws
+        var node = new Group((Autodesk.Catalyst.Components.Interfaces.Storage.IStorageProvider)null);
+        var status = new FreewayStatus();
+        trim.CreateGraphicalRepresentation(node, ref status);
+        Assert.NotEmpty(node.Attributes);
+        trim.CommandStates.OfType<SelectionCommandState>().Last().Select(face, null);
+        // the trim looks the blank face up by its tag; the kernel stand-in holds no faces
+        Assert.Contains("GenerateDataFor2ndCompute", Assert.Throws<NullReferenceException>(() => trim.Apply()).StackTrace);
     }
 
     [Fact]
