@@ -75,6 +75,10 @@ public class ComponentsCommandsTests
     [Fact]
     public void ComponentCommands_RunByName_IsolateUnIsolateGround_AndStopAtTheDrawingLibrary()
     {
+        // P1 picked under Top: Top's Root is an ancestor, not a target, so isolate hides Root's body
+        var body = new FreewayBody(root.Bodies);
+        root.AddBody(body);
+        doc.SelectionSet.Add(new TypedPathedObject<object, object>(new PathedObject(new object[] { doc.Sheet3D.Model.ComponentInstance, p1 })));
         Run("IsolateComponentCommand");
         Assert.True(p1.Visible);
         Assert.False(p2.Visible);
@@ -83,6 +87,7 @@ public class ComponentsCommandsTests
         Run("UnIsolateComponentCommand");
         Assert.Null(doc.ObjectsToggledInIsolate);
         Assert.True(p2.Visible);
+        Assert.True(body.Visible);
 
         doc.SelectionSet.Add(new TypedPathedObject<object, object>(p1));
         Run("GroundComponentCommand");

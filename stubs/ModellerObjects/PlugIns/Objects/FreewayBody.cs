@@ -1,11 +1,14 @@
 // Stand-in for the modeller's object model: a body of the design; its tag comes from the provider
-// information the modeller keeps on it.
+// information the modeller keeps on it; the browser shows it (a browser object).
+using System.Collections.Generic;
 using Autodesk.Catalyst.Components.Body.Objects;
+using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Freeway.Components.FITag;
+using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
-    public class FreewayBody : Body
+    public class FreewayBody : Body, IFreewayBrowserObject
     {
         public FreewayBody(Bodies bodies)
             : base(bodies)
@@ -94,5 +97,19 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             return false;
         }
+
+        #region browser
+        // a body node: its name, its own visibility, nothing under it
+        string IFreewayBrowserObject.FreewayDisplayName { get { return FreewayName; } set { FreewayName = value; } }
+        string IFreewayBrowserObject.FreewayEditableName { get { return FreewayName; } set { FreewayName = value; } }
+        bool IFreewayBrowserObject.FreewayObjectVisible { get { return Visible; } set { Visible = value; } }
+        void IFreewayBrowserObject.ToggleVisibility() { Visible = !Visible; }
+        List<IFreewayBrowserObject> IFreewayBrowserObject.BrowseableObjects() { return new List<IFreewayBrowserObject>(); }
+        PathedObject IFreewayBrowserObject.GetPathForBrowserNode(PathedObject browserOccurencePath) { return browserOccurencePath; }
+        Dictionary<string, string> IFreewayBrowserObject.Info() { return new Dictionary<string, string>(); }
+        BrowserNodeType IFreewayBrowserObject.BrowserNodeType() { return BrowserNodeType.Body; }
+        object IFreewayBrowserObject.BrowserParent() { return Owner; }
+        bool IFreewayBrowserObject.IsGroupNodeEmpty() { return false; }
+        #endregion
     }
 }

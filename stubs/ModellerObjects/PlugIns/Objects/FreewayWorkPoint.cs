@@ -1,10 +1,13 @@
-// Stand-in for the modeller's object model: a work point of a component.
+// Stand-in for the modeller's object model: a work point of a component; the browser shows it (a browser object).
+using System.Collections.Generic;
 using Autodesk.Catalyst.Components.Core.Math;
+using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Model.Objects;
+using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
-    public class FreewayWorkPoint : WorkPoint
+    public class FreewayWorkPoint : WorkPoint, IFreewayBrowserObject
     {
         /// <summary>The name the modeller shows for it.</summary>
         public string FreewayName { get; set; }
@@ -20,5 +23,19 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             Location = location;
         }
+
+        #region browser
+        // a work point node: its name, its own visibility, nothing under it
+        string IFreewayBrowserObject.FreewayDisplayName { get { return FreewayName; } set { FreewayName = value; } }
+        string IFreewayBrowserObject.FreewayEditableName { get { return FreewayName; } set { FreewayName = value; } }
+        bool IFreewayBrowserObject.FreewayObjectVisible { get { return Visible; } set { Visible = value; } }
+        void IFreewayBrowserObject.ToggleVisibility() { Visible = !Visible; }
+        List<IFreewayBrowserObject> IFreewayBrowserObject.BrowseableObjects() { return new List<IFreewayBrowserObject>(); }
+        PathedObject IFreewayBrowserObject.GetPathForBrowserNode(PathedObject browserOccurencePath) { return browserOccurencePath; }
+        Dictionary<string, string> IFreewayBrowserObject.Info() { return new Dictionary<string, string>(); }
+        BrowserNodeType IFreewayBrowserObject.BrowserNodeType() { return BrowserNodeType.WorkPoint; }
+        object IFreewayBrowserObject.BrowserParent() { return Component; }
+        bool IFreewayBrowserObject.IsGroupNodeEmpty() { return false; }
+        #endregion
     }
 }

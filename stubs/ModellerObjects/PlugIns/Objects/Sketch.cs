@@ -1,11 +1,13 @@
-// Stand-in for the modeller's object model: a sketch holds its points and curves.
+// Stand-in for the modeller's object model: a sketch holds its points and curves; the browser shows it (a browser object).
 using System.Collections.Generic;
 using Autodesk.Catalyst.Components.Body.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
+using Autodesk.Catalyst.Components.Core.Utility;
+using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
-    public class Sketch : Autodesk.Catalyst.Components.Interfaces.Cloning.IPasteContainer, Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNode
+    public class Sketch : Autodesk.Catalyst.Components.Interfaces.Cloning.IPasteContainer, Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNode, IFreewayBrowserObject
     {
         /// <summary>Whether the sketch only serves a command for a while (not edited as a sketch).</summary>
         public bool WorkAsTransient { get; set; }
@@ -210,6 +212,17 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             FreewayObjectVisible = !FreewayObjectVisible;
         }
+
+        #region browser
+        // a sketch node: its name, its visibility (above), nothing under it
+        public string FreewayDisplayName { get; set; }
+        string IFreewayBrowserObject.FreewayEditableName { get { return FreewayDisplayName; } set { FreewayDisplayName = value; } }
+        List<IFreewayBrowserObject> IFreewayBrowserObject.BrowseableObjects() { return new List<IFreewayBrowserObject>(); }
+        PathedObject IFreewayBrowserObject.GetPathForBrowserNode(PathedObject browserOccurencePath) { return browserOccurencePath; }
+        Dictionary<string, string> IFreewayBrowserObject.Info() { return new Dictionary<string, string>(); }
+        BrowserNodeType IFreewayBrowserObject.BrowserNodeType() { return BrowserNodeType.Sketch; }
+        bool IFreewayBrowserObject.IsGroupNodeEmpty() { return false; }
+        #endregion
 
         /// <summary>Whether the view turned to face the sketch when it started.</summary>
         public bool ChangeView { get; set; }
