@@ -46,7 +46,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
                 //Browser.Document and the componentinstance conatined in
                 //parent.ModelObject.
 
-                PathedObject parentPathObject = parent.ModelObject;
+                TypedPathedObject<object, object> parentPathObject = parent.ModelObject;
 
                 // At the assembly root, the list is the definition's browseable objects followed
                 // by the instance child's, so definition entries always sort first.
@@ -73,7 +73,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
             else
             {
                 //Normal operation from here down
-                PathedObject parentPathObject = parent.ModelObject;
+                TypedPathedObject<object, object> parentPathObject = parent.ModelObject;
                 // A parent object that is not an IFreewayBrowserObject gives null here and throws
                 // on the call.
                 browseableObjects = (parentPathObject.Object as IFreewayBrowserObject).BrowseableObjects();

@@ -101,7 +101,7 @@ public class ComponentsCommandsTests
     public void RenameCommand_RunByName_FromTheBrowser_EscapeKeepsTheName_EnterRenamesTheInstance()
     {
         p1.FreewayDisplayName = "Part1:1";
-        Run("RenameObjectCommand", new object[] { null, null, new TypedPathedObject<object, object>(p1) });
+        Run("RenameObjectCommand", new object[] { null, null, new PathedObject(p1) });
         var interactor = Assert.IsType<RenameObjectCommandInteractor>(doc.Interactors.ActiveInteractor);
         var editor = (RenameObjectCmdState)interactor.CommandStates.Single();
         Assert.Same(p1, editor.TargetObject.Object);
@@ -113,7 +113,7 @@ public class ComponentsCommandsTests
 
         // Enter: the request renames the instance, then asks 016's browser of the document whether that was
         // its top node; no browser runs here, so it stops there
-        Run("RenameObjectCommand", new object[] { null, null, new TypedPathedObject<object, object>(p1) });
+        Run("RenameObjectCommand", new object[] { null, null, new PathedObject(p1) });
         editor = (RenameObjectCmdState)((RenameObjectCommandInteractor)doc.Interactors.ActiveInteractor).CommandStates.Single();
         Exception stop = Record.Exception(() => editor.EndEdit("Bracket", true));
         Assert.Equal("Bracket", p1.FreewayDisplayName);

@@ -1,13 +1,12 @@
 // Stand-in for the modelling framework: an object together with the path of owners it was reached
-// through, from the outermost owner to the object itself.
+// through, from the outermost owner to the object itself. It is the object-typed pathed object
+// (TypedPathedObject<object, object>), so any path can be read as one and converted from it.
 using System.Collections.Generic;
 
 namespace Autodesk.Catalyst.Components.Core.Utility
 {
-    public class PathedObject
+    public class PathedObject : TypedPathedObject<object, object>
     {
-        private readonly List<object> mPath = new List<object>();
-
         /// <summary>An empty path.</summary>
         public PathedObject()
         {
@@ -15,8 +14,8 @@ namespace Autodesk.Catalyst.Components.Core.Utility
 
         /// <summary>A path of the one object.</summary>
         public PathedObject(object obj)
+            : base(obj)
         {
-            mPath.Add(obj);
         }
 
         /// <summary>A path of the objects, outermost first (an array, list or sequence of .NET). A model
@@ -26,117 +25,16 @@ namespace Autodesk.Catalyst.Components.Core.Utility
         {
             string ns = path == null || path is System.Array ? "System" : path.GetType().Namespace;
             if (ns == null || !ns.StartsWith("System"))
-                mPath.Add(path);
+                Push(path);
             else
-                mPath.AddRange(path);
+                foreach (object obj in path)
+                    Push(obj);
         }
 
         /// <summary>A copy of the path.</summary>
         public PathedObject(PathedObject other)
+            : base(other)
         {
-            mPath.AddRange(other.mPath);
-        }
-
-        /// <summary>Adds an object at the end of the path.</summary>
-        public void Push(object obj)
-        {
-            mPath.Add(obj);
-        }
-
-        /// <summary>Adds an object at the start of the path (as the new outermost owner).</summary>
-        public void AddFirst(object obj)
-        {
-            mPath.Insert(0, obj);
-        }
-
-        /// <summary>Takes the object at the end of the path off.</summary>
-        public void Pop()
-        {
-            mPath.RemoveAt(mPath.Count - 1);
-        }
-
-        /// <summary>Takes objects off the end of the path up to the first (outermost) object of the
-        /// type; keep: whether that object stays. False (path unchanged) when the path has none.</summary>
-        public bool PopToFirst(System.Type type, bool keep)
-        {
-            int index = mPath.FindIndex(o => type.IsInstanceOfType(o));
-            if (index < 0)
-                return false;
-            mPath.RemoveRange(keep ? index + 1 : index, mPath.Count - (keep ? index + 1 : index));
-            return true;
-        }
-
-        /// <summary>The objects of the path, outermost first.</summary>
-        public object[] ToArray()
-        {
-            return mPath.ToArray();
-        }
-
-        /// <summary>The objects of the path, outermost first.</summary>
-        public object[] ToObjectArray()
-        {
-            return ToArray();
-        }
-
-        /// <summary>The objects of the path, outermost first.</summary>
-        public List<object> ObjectPath
-        {
-            get { return new List<object>(mPath); }
-        }
-
-        /// <summary>The objects of the path, outermost first.</summary>
-        public IEnumerator<object> GetEnumerator()
-        {
-            return mPath.GetEnumerator();
-        }
-
-        /// <summary>The object at the index, 0 being the outermost.</summary>
-        public object this[int index]
-        {
-            get { return mPath[index]; }
-        }
-
-        /// <summary>The outermost object of the path.</summary>
-        public object First
-        {
-            get { return mPath.Count > 0 ? mPath[0] : null; }
-        }
-
-        /// <summary>The number of objects in the path.</summary>
-        public int Length
-        {
-            get { return mPath.Count; }
-        }
-
-        /// <summary>The object at the end of the path.</summary>
-        public object Target
-        {
-            get { return mPath.Count > 0 ? mPath[mPath.Count - 1] : null; }
-        }
-
-        /// <summary>The object at the end of the path (Target).</summary>
-        public object Object
-        {
-            get { return Target; }
-        }
-
-        /// <summary>Whether this path starts with the other path's objects.</summary>
-        public bool BeginsWith(PathedObject other)
-        {
-            if (other == null || other.Length > Length)
-                return false;
-            for (int i = 0; i < other.Length; i++)
-                if (!Equals(this[i], other[i]))
-                    return false;
-            return true;
-        }
-
-        /// <summary>Makes this path a copy of the other.</summary>
-        public void Copy(PathedObject other)
-        {
-            object[] objects = other != null ? other.ToArray() : new object[0];
-            mPath.Clear();
-            mPath.AddRange(objects);
         }
     }
 }

@@ -11,6 +11,13 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             Add(selection.PathedObject);
         }
 
+        /// <summary>Selects the path; an object-typed path that is not a PathedObject is kept as a
+        /// PathedObject of the same objects.</summary>
+        public bool Add(TypedPathedObject<object, object> path)
+        {
+            return base.Add(path == null || path is PathedObject ? (PathedObject)path : new PathedObject(path.ToArray()));
+        }
+
         /// <summary>The selection as a set of paths (a copy).</summary>
         public static implicit operator PathedObjectSet(SelectionSet selectionSet)
         {

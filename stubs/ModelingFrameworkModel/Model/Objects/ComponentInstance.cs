@@ -44,18 +44,18 @@ namespace Autodesk.Catalyst.Components.Model.Objects
         /// <summary>The library material the instance shows.</summary>
         public Autodesk.Catalyst.Components.Interfaces.Core.ProteinMaterial ProteinMaterial { get; set; }
 
-        private readonly System.Collections.Generic.Dictionary<ComponentInstanceTraitName, System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<Autodesk.Catalyst.Components.Core.Utility.PathedObject, object>>> mTraits =
-            new System.Collections.Generic.Dictionary<ComponentInstanceTraitName, System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<Autodesk.Catalyst.Components.Core.Utility.PathedObject, object>>>();
+        private readonly System.Collections.Generic.Dictionary<ComponentInstanceTraitName, System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<Autodesk.Catalyst.Components.Core.Utility.TypedPathedObject<Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNode, Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNode>, object>>> mTraits =
+            new System.Collections.Generic.Dictionary<ComponentInstanceTraitName, System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<Autodesk.Catalyst.Components.Core.Utility.TypedPathedObject<Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNode, Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNode>, object>>>();
 
         /// <summary>Sets the trait's value for the path below the instance; null takes the override away.</summary>
-        public void SetTraitValue(ComponentInstanceTraitName trait, Autodesk.Catalyst.Components.Core.Utility.PathedObject path, object value)
+        public void SetTraitValue(ComponentInstanceTraitName trait, Autodesk.Catalyst.Components.Core.Utility.TypedPathedObject<Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNode, Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNode> path, object value)
         {
-            System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<Autodesk.Catalyst.Components.Core.Utility.PathedObject, object>> values;
+            System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<Autodesk.Catalyst.Components.Core.Utility.TypedPathedObject<Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNode, Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNode>, object>> values;
             if (!mTraits.TryGetValue(trait, out values))
-                mTraits[trait] = values = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<Autodesk.Catalyst.Components.Core.Utility.PathedObject, object>>();
+                mTraits[trait] = values = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<Autodesk.Catalyst.Components.Core.Utility.TypedPathedObject<Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNode, Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNode>, object>>();
             values.RemoveAll(v => v.Key == path);
             if (value != null)
-                values.Add(new System.Collections.Generic.KeyValuePair<Autodesk.Catalyst.Components.Core.Utility.PathedObject, object>(path, value));
+                values.Add(new System.Collections.Generic.KeyValuePair<Autodesk.Catalyst.Components.Core.Utility.TypedPathedObject<Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNode, Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNode>, object>(path, value));
         }
     
         public Autodesk.Catalyst.Components.Interfaces.Storage.IStorageObject GraphicsCache { get; set; }

@@ -7,7 +7,7 @@ using Autodesk.Catalyst.Components.Model.Objects;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
-    public class FreewayOccurrencePath : Autodesk.Catalyst.Components.Core.Utility.TypedPathedObject<object, object>
+    public class FreewayOccurrencePath : PathedObject
     {
         public FreewayOccurrencePath()
         {
