@@ -35,16 +35,21 @@ namespace Autodesk.Catalyst.Tools.StorageViewer {
 
         /// <summary>
         /// Opens the storage and shows its provider node with the categories below it. A file the
-        /// storage does not recognize is reported and left closed.
+        /// storage does not recognize, cannot be found or is cut short is reported and left closed.
         /// </summary>
         private void Open(string fileName) {
             OutcomeManager.Instance.Clear();
-            mFile = File.OpenRead(fileName);
-            // The compressing reader serves compressed and plain storages alike.
-            mProvider = new StorageProvider(new StorageContext(new StorageProviderDescriptorFile(fileName)),
-                new Autodesk.Catalyst.Components.IO.BinaryReader(mFile));
-            if (OutcomeManager.Instance.HasErrorOutcomes()) {
-                MessageBox.Show(this, string.Join(Environment.NewLine, OutcomeManager.Instance.Outcomes), Text);
+            string error = null;
+            try {
+                mFile = File.OpenRead(fileName);
+                // The compressing reader serves compressed and plain storages alike.
+                mProvider = new StorageProvider(new StorageContext(new StorageProviderDescriptorFile(fileName)),
+                    new Autodesk.Catalyst.Components.IO.BinaryReader(mFile));
+            } catch (IOException ex) {
+                error = ex.Message;
+            }
+            if (error != null || OutcomeManager.Instance.HasErrorOutcomes()) {
+                MessageBox.Show(this, error ?? string.Join(Environment.NewLine, OutcomeManager.Instance.Outcomes), Text);
                 CloseStorage();
                 return;
             }

@@ -65,4 +65,38 @@ public class ViewerTests
         }
         File.Delete(file);
     }
+    [Fact]
+    public void Viewer_FileCutShort_IsReportedAndLeftClosed()
+    {
+        var profile = new Profile((IStorageProvider)null);
+        string file = System.IO.Path.GetTempFileName();
+        using (var stream = File.Create(file))
+        {
+            var provider = new StorageProvider(new StorageContext(new StorageProviderDescriptorFile(file)), new Autodesk.Catalyst.Components.IO.BinaryWriter(stream));
+            ((IStorageProvider)provider).SaveObject("Profile", profile);
+            provider.Close();
+        }
+        byte[] bytes = File.ReadAllBytes(file);
+        File.WriteAllBytes(file, bytes.Take(bytes.Length / 2).ToArray());
+
+        string reported = null;
+        var closer = new Timer { Interval = 200 };
+        closer.Tick += (s, e) =>
+        {
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => !(f is Viewer)).ToList())
+            {
+                reported = string.Join(" ", box.Controls.Cast<Control>().Select(c => c.Text)) + box.Text;
+                box.Close();
+            }
+        };
+        closer.Start();
+        typeof(Viewer).Assembly.GetType("Autodesk.Catalyst.Tools.StorageViewer.Program").GetField("mApplicationArgs").SetValue(null, new[] { file });
+        using (var viewer = new Viewer())
+        {
+            closer.Stop();
+            Assert.NotNull(reported);
+            Assert.Empty(((TreeView)viewer.Controls.Find("mTree", true).Single()).Nodes);
+        }
+        File.Delete(file);
+    }
 }
