@@ -56,6 +56,8 @@ public class BrowserTests
         doc.ActiveModelSheet = new ModelSheet { Scene = new Scene((IStorageProvider)null) };
         var root = new FreewayComponent(doc);
         root.Features.Add(new FreewayFeature { FreewayDisplayName = "Extrude1", Component = root });
+        root.Bodies.Add(new FreewayBody(root.Bodies) { FreewayName = "Body1" });
+        root.Sketches.Add(new Sketch(root.Sketches, 0) { FreewayDisplayName = "Sketch1" });
         doc.Sheet3D = new ModelSheet3D { Model = new Model { ComponentDefinition = root, ComponentInstance = new FreewayComponentInstance { Child = root } } };
         app.ActiveDocument = doc;
 
@@ -64,8 +66,8 @@ public class BrowserTests
         BrowserControl browser = FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc);
         BrowserNode top = browser.AssemblyTree.TopComponent;
         Assert.Equal("Part1", top.Name);
-        Assert.Equal(new[] { "Extrude1" }, top.Children.Select(n => n.Name));
-        Assert.IsType<BrowserFeatureNode>(top.Children.First());
+        Assert.Equal(new[] { "Body1", "Sketch1", "Extrude1" }, top.Children.Select(n => n.Name));
+        Assert.IsType<BrowserFeatureNode>(top.Children.Last());
     }
 }
 

@@ -9,15 +9,19 @@ public class FIAssemblyRequestsTests
     [Fact]
     public void Ground_TogglesEachInstanceOnItsOwnState()
     {
-        if (Application.ApplicationInstance == null)
-            new Application();
+        var app = Application.ApplicationInstance ?? new Application();
         var doc = new FreewayDocument();
         var root = new FreewayComponent(doc);
-        FreewayComponentInstance grounded = new FreewayComponentInstance { Grounded = true }, free = new FreewayComponentInstance();
+        FreewayComponentInstance grounded = new FreewayComponentInstance { Grounded = true, Parent = root }, free = new FreewayComponentInstance { Parent = root };
         var status = new FreewayStatus();
         doc.ProcessChangeRequest(new FIGroundComponentRequest(doc, root, new List<FreewayComponentInstance> { grounded, free }, false), ref status);
         Assert.False(grounded.IsGrounded());
         Assert.True(free.IsGrounded());
         Assert.True(status.IsOK());
+
+        // the grounding is one undo item, which gives both instances their state back
+        app.TransactionManager.UndoItems.PeekClosest().Undo();
+        Assert.True(grounded.IsGrounded());
+        Assert.False(free.IsGrounded());
     }
 }

@@ -272,15 +272,19 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             FreewayObjectVisible = !FreewayObjectVisible;
         }
 
-        /// <summary>What the browser shows under the component: its features, in order.</summary>
+        /// <summary>What the browser shows under the component, in order: its work geometry, bodies, sketches,
+        /// features and the instances placed in it.</summary>
         public List<Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject> BrowseableObjects()
         {
             List<Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject> objects = new List<Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject>();
-            foreach (object feature in mFeatures)
+            foreach (System.Collections.IEnumerable group in new System.Collections.IEnumerable[] { mWorkFeatures, Bodies, mSketches, mFeatures, ReferencedComponentInstances })
             {
-                Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject browsable = feature as Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject;
-                if (browsable != null)
-                    objects.Add(browsable);
+                foreach (object item in group)
+                {
+                    Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject browsable = item as Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject;
+                    if (browsable != null)
+                        objects.Add(browsable);
+                }
             }
             return objects;
         }

@@ -78,11 +78,39 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             return Grounded;
         }
 
-        /// <summary>Grounds or releases the instance (the second flag is passed true by callers; for a
-        /// preview as well).</summary>
+        /// <summary>Grounds or releases the instance (for a preview as well); with the second flag (callers
+        /// pass true) the change joins the document's undo record.</summary>
         public void SetGround(bool ground, bool flag, bool preview)
         {
+            bool before = Grounded;
             Grounded = ground;
+            FreewayDocument document = Document as FreewayDocument;
+            if (flag && before != ground && document != null)
+                new GroundTransaction(document, this, ground, preview);
+        }
+
+        /// <summary>The undo item of a grounding: undo gives the instance its state before.</summary>
+        private class GroundTransaction : Autodesk.Catalyst.Freeway.Components.FreewayFramework.FreewayTransaction
+        {
+            private readonly FreewayComponentInstance mInstance;
+            private readonly bool mGround;
+
+            public GroundTransaction(FreewayDocument document, FreewayComponentInstance instance, bool ground, bool preview)
+                : base(document, preview)
+            {
+                mInstance = instance;
+                mGround = ground;
+            }
+
+            public override void Undo()
+            {
+                mInstance.Grounded = !mGround;
+            }
+
+            public override void Redo()
+            {
+                mInstance.Grounded = mGround;
+            }
         }
 
         /// <summary>The occurrence paths of the instance, as its last move found them.</summary>
