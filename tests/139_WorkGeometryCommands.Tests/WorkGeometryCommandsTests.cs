@@ -76,4 +76,24 @@ public class WorkGeometryCommandsTests
         Assert.True(axis.Location.isOn(new Point3d(1, 2, 3)));
         Assert.IsNotType<FreewayCmdInteractor>(document.Interactors.ActiveInteractor);
     }
+    [Fact]
+    public void TwoPlanesWorkAxis_TwoWorkPlanesPicked_AddsTheAxisAlongTheirIntersection()
+    {
+        Application app = Start();
+        var document = new FreewayDocument();
+        document.RootComponent = new FreewayComponent(document);
+        document.Interactors.Push(new Interactor(new SelectCommand(app)));
+        app.ActiveDocument = document;
+        app.CommandManager.Commands["TwoPlanesWorkAxisCommand"].Execute();
+        var selection = (SelectionCommandState)((FreewayCmdInteractor)document.Interactors.ActiveInteractor).CommandStates.Single(s => s is SelectionCommandState);
+
+        selection.Select(new PathedObject(new FreewayWorkPlane(document.RootComponent, new BoundedPlane(new Point3d(3, 0, 0), new Vector3d(1, 0, 0)))), null);
+        selection.Select(new PathedObject(new FreewayWorkPlane(document.RootComponent, new BoundedPlane(new Point3d(0, 4, 0), new Vector3d(0, 1, 0)))), null);
+
+        // the second pick completes the command: no Enter
+        var axis = Assert.IsType<FreewayWorkAxis>(document.RootComponent.WorkFeatures.Cast<object>().Single());
+        Assert.Equal(0, axis.Location.direction.normal().crossProduct(new Vector3d(0, 0, 1)).length(), 9);
+        Assert.True(axis.Location.isOn(new Point3d(3, 4, 7)));
+        Assert.IsNotType<FreewayCmdInteractor>(document.Interactors.ActiveInteractor);
+    }
 }

@@ -249,10 +249,10 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         }
 
         /// <summary>A pick (with where it was picked, or null): a single-selection state replaces its
-        /// pick, a multi-selection state adds it.</summary>
+        /// pick, a multi-selection state or one that needs more than one pick adds it.</summary>
         public void Select(PathedObject selection, Autodesk.Catalyst.Components.Display.Common.PickItem pickItem)
         {
-            if (!MultiSelection)
+            if (!MultiSelection && MinSelectionNumForCommand < 2)
                 mSelectionSet.Clear();
             mSelectionSet.Add(selection, pickItem);
             Notify(SelectionCommandStateEventArgs.SelectionStateContext.ChangedSelection, selection);

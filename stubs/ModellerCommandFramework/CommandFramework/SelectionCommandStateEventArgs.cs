@@ -64,7 +64,6 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             Removing,
             RequestInvocation,
             SELECT,
-            SELECTION,
             SELECTIONSTATE_CANCELLED,
             SELECTIONSTATE_CHANGED,
             SELECTIONSTATE_COMPLETED,
@@ -172,7 +171,10 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             SelectionSetAdd = ChangedSelection,
             CompleteSelectionAccepted = ChangedSelection,
             kSelectionModificationAccepted = ChangedSelection,
-            eSelectionAdded = ChangedSelection
+            eSelectionAdded = ChangedSelection,
+            // the spelling of a pick changing the selection in the framework version part 139's two-planes
+            // axis and plane and face-axis point were built against
+            SELECTION = ChangedSelection
         }
 
         public Autodesk.Catalyst.Components.Framework.Objects.SelectionSet mSelectionSet;
