@@ -1,5 +1,6 @@
 // Stand-in for the modeller's command layer: the strings of its command resources that the
-// command parts use. The resources are lost; each string is its name.
+// command parts use. The resources are lost; each string is its name, but for the file
+// filters' word.
 namespace Autodesk.Catalyst.Freeway.UI.CommandFramework.Properties
 {
     public static class CommandFrameworkRes
@@ -36,7 +37,7 @@ namespace Autodesk.Catalyst.Freeway.UI.CommandFramework.Properties
 
         public static string IDS_FILES
         {
-            get { return "IDS_FILES"; }
+            get { return "Files "; }
         }
 
         public static string IDS_GLYPH_TEXT_SYMMETRIC

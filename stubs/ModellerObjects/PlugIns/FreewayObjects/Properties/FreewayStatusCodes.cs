@@ -1,12 +1,12 @@
 // Stand-in for the modeller's status texts (its FreewayStatusCodes resources): each text is its
-// name, as no resource file came with them.
+// name, as no resource file came with them; the file-in-use refusal a user reads is in words.
 namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties
 {
     public static class FreewayStatusCodes
     {
         public static string FWY_ERROR_FILE_SHARING_VIOLATION
         {
-            get { return "FWY_ERROR_FILE_SHARING_VIOLATION"; }
+            get { return "The file is open in another program and cannot be saved. Close it there and try again."; }
         }
 
         public static string FWY_ERROR_SOLVER_INCONSISTENT_CONSTRAINTS
