@@ -1,5 +1,6 @@
 // Stand-in for the modeller's object-model resources: the texts the objects' plug-in keeps (names of
-// groups, constraint types, the favourites folder, the standard views); each text is its name.
+// groups, constraint types, the favourites folder, the standard views); each text is its name, but
+// the standard views, whose names 016 and 061 match.
 namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties
 {
     public static class Resources
@@ -13,10 +14,10 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties
         public static string IDS_CONSTRAINT_TYPE_TANGENT { get { return "IDS_CONSTRAINT_TYPE_TANGENT"; } }
         public static string IDS_FAVORITE_DISPLAY_NAME { get { return "IDS_FAVORITE_DISPLAY_NAME"; } }
         public static string IDS_CANT_FIND_REQUESTED_FEATURES { get { return "IDS_CANT_FIND_REQUESTED_FEATURES"; } }
-        public static string NamedViewFront { get { return "NamedViewFront"; } }
-        public static string NamedViewISO { get { return "NamedViewISO"; } }
-        public static string NamedViewRight { get { return "NamedViewRight"; } }
-        public static string NamedViewTop { get { return "NamedViewTop"; } }
+        public static string NamedViewFront { get { return "Front"; } }
+        public static string NamedViewISO { get { return "Isometric"; } }
+        public static string NamedViewRight { get { return "Right"; } }
+        public static string NamedViewTop { get { return "Top"; } }
         public static string SketchesGroupName { get { return "SketchesGroupName"; } }
         public static string ChamferFeatureName { get { return "ChamferFeatureName"; } }
         public static string CircularPatternFeatureName { get { return "CircularPatternFeatureName"; } }
