@@ -44,7 +44,7 @@ public class MaterialSelectorTests
         Assert.Equal(MaterialItem.ColorPreference.UseCurrent, builder.GetColorPreference("Paint-001"));
 
         // chrome (finishes): four plain finishes and polished/satin for each relief, each a copy of the base asset
-        string id = "[NamedAsset]Metal-017,MAT_METAL_CHROME,[ReliefPattern]1[Finish]1";
+        string id = "[NamedAsset]Metal-017,Chrome,[ReliefPattern]1[Finish]1";
         NamedAssetInfo info = builder.GetNamedAssetInfo(id);
         Assert.Equal("Metal-017", info.BaseMaterialID);
         AssetLibrary.Asset asset = AssetLibrary.Asset.FromIntPtr(info.AssetInstance);
@@ -52,12 +52,12 @@ public class MaterialSelectorTests
         Assert.Equal(Finish.Finish_Polished, asset.Finish);
         Assert.True(builder.IsValidMaterial(id));
         // aluminium is not in the library: its group is empty
-        Assert.Null(builder.GetNamedAssetInfo("[NamedAsset]Metal-040,MAT_METAL_ALUMINUM,[ReliefPattern]1[Finish]0"));
+        Assert.Null(builder.GetNamedAssetInfo("[NamedAsset]Metal-040,Aluminum,[ReliefPattern]1[Finish]0"));
 
         var menu = new List<CtxMenuInfo>();
         builder.Build(menu);
-        Assert.Equal(new[] { "MAT_GRP_METAL", "MAT_GRP_WOOD", "MAT_GRP_PLASTIC", "MAT_GRP_GLASS", "MAT_GRP_PAINT" }, menu.Select(i => i.Id));
-        var chrome = ((CtxMenuDropDownItemInfo)menu[0]).DropDownList.Cast<CtxMenuDropDownItemInfo>().Single(i => i.Id == "MAT_METAL_CHROME");
+        Assert.Equal(new[] { "Metal", "Wood", "Plastic", "Glass", "Paint" }, menu.Select(i => i.Id));
+        var chrome = ((CtxMenuDropDownItemInfo)menu[0]).DropDownList.Cast<CtxMenuDropDownItemInfo>().Single(i => i.Id == "Chrome");
         Assert.Equal(10, chrome.DropDownList.Count);
     }
 
