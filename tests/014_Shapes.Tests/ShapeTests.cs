@@ -46,7 +46,7 @@ public class ShapeTests
         Assert.Equal(33, shapes.Count);
         Assert.Equal(22, shapes.Count(s => s.IsArrowHead));
         Assert.Equal(7, shapes.Count(s => s.IsShape));
-        Assert.Equal("FlaredHalfOneName", FlaredHalfOne.Instance.Name);
+        Assert.Equal("Flared Half Arrow 1", FlaredHalfOne.Instance.Name);
         Assert.Equal(new Size(16, 16), FlaredHalfOne.Instance.SmallBitmap.Size);
     }
 
