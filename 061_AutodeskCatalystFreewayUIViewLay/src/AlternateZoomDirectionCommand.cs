@@ -1,6 +1,7 @@
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Freeway.CommandFramework;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
+using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Settings;
 
 namespace Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands
 {
@@ -16,6 +17,19 @@ namespace Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands
             get
             {                
                 return Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names.Commands.AlternateZoomDirectionCommand; 
+            }
+        }
+
+        /// <summary>
+        /// Flips the zoom direction kept in the view settings; the button follows the setting.
+        /// </summary>
+        protected override void OnExecute()
+        {
+            ViewSettings viewSettings = ((IFreewayApplication)Application).FreewayViewSettings as ViewSettings;
+            if (viewSettings != null)
+            {
+                viewSettings.AlternateZoomDirection = !viewSettings.AlternateZoomDirection;
+                Pressed = viewSettings.AlternateZoomDirection;
             }
         }
 

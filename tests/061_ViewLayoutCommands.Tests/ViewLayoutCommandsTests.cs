@@ -199,6 +199,32 @@ public class ViewLayoutCommandsTests
     }
 
     [Fact]
+    public void AntialiasingAndZoomDirection_FlipTheViewSettingsTheApplicationServiceReads()
+    {
+        // behind the time-out, the modeller's application (100), whose post-initialize loads its view settings
+        var app = new Autodesk.Catalyst.Freeway.Components.Application.Objects.Application();
+        GC.SuppressFinalize(app);
+        app.Initialize();
+        typeof(Autodesk.Catalyst.Freeway.Components.Application.Objects.Application).GetMethod("PostInitialize",
+            System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(app, null);
+        Autodesk.Catalyst.Components.Interfaces.Framework.IPlugIn plugIn = new ViewLayoutCommandPlugIn();
+        app.PlugIns.Add(plugIn);
+        plugIn.OnActivate(app);
+        plugIn.OnCreateCommands();
+        var service = app.ServiceManager.ApplicationService;
+        bool zoom = service.AlternateZoomDirection;
+        var effects = service.DesiredIdleRenderEffects;
+
+        app.CommandManager.Commands["AlternateZoomDirectionCommand"].Execute();
+        Assert.Equal(!zoom, service.AlternateZoomDirection);
+        Assert.Equal(!zoom, app.CommandManager.Commands["AlternateZoomDirectionCommand"].Pressed);
+        app.CommandManager.Commands["ToggleAntialiasingCommand"].Execute();
+        Assert.NotEqual(effects, service.DesiredIdleRenderEffects);
+        app.CommandManager.Commands["ToggleAntialiasingCommand"].Execute();
+        Assert.Equal(effects, service.DesiredIdleRenderEffects);
+    }
+
+    [Fact]
     public void RedefineNamedViewCommand_RedefinesTheSelectedView_UndoRestoresItAndTheCamera()
     {
         Application app = Start();
