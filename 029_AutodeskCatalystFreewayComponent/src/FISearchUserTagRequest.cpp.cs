@@ -11,6 +11,12 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 	using Units = Autodesk.Catalyst.Components.Framework.Objects.Units;
 	using FreewayDocument = Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayDocument;
 	using FreewayComponent = Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayComponent;
+	using FreewayBody = Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayBody;
+	using FreewayProviderInformationForFace = Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayProviderInformationForFace;
+	using FreewayStatus = Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayStatus;
+	using FreewayInfoCode = Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayInfoCode;
+	using Face = Autodesk.Catalyst.Components.Body.Objects.Face;
+	using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
 
 	public partial class FISearchUserTagRequest : FIRequest
 	{
@@ -238,6 +244,48 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 		public string GetSearchFolderName()
 		{
 			return mSearchFolderName;
+		}
+
+		/// <summary>
+		/// Searches the component's bodies and their faces: each entity the name manager finds for
+		/// a tag is checked against the tag data set before (the faces also by their feature tag),
+		/// and the tags of the matches make the result.
+		/// </summary>
+		unsafe public override void Execute(ref FreewayStatus status)
+		{
+			mResultEntityTagList.Clear();
+			FreewayComponent gcComponent = this.GetFreewayComponent();
+			if (gcComponent != null)
+			{
+				foreach (object item in gcComponent.Bodies)
+				{
+					FreewayBody gcBody = item as FreewayBody;
+					if (gcBody == null || gcBody.Tag == null)
+					{
+						continue;
+					}
+					mpEntityToSearch = (ENTITY*)FITagUtil.FIGetBodyFromTag(gcBody.Tag);
+					if (mpEntityToSearch != null)
+					{
+						this.PerformTagSearch(mpEntityToSearch, false);
+					}
+					foreach (Face gcFace in gcBody.Faces)
+					{
+						FreewayProviderInformationForFace gcFaceInfo = gcFace.ProviderInformation as FreewayProviderInformationForFace;
+						if (gcFaceInfo == null || gcFaceInfo.mFaceID == null)
+						{
+							continue;
+						}
+						mpEntityToSearch = (ENTITY*)FITagUtil.FIGetFaceFromTag(gcFaceInfo.mFaceID);
+						if (mpEntityToSearch != null)
+						{
+							this.PerformTagSearch(mpEntityToSearch, true);
+						}
+					}
+				}
+				mpEntityToSearch = null;
+			}
+			status.AddStatusCode(new FreewayInfoCode(FreewayStatusCodes.FWY_INFO_OK));
 		}
 
 		unsafe private void PerformTagSearch(ENTITY* pEntity, [MarshalAs(UnmanagedType.U1)] bool bFeatTag)

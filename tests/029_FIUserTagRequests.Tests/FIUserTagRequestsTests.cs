@@ -4,6 +4,7 @@ using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Freeway.Components.FIRequests;
 using Autodesk.Catalyst.Freeway.Components.FITag;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
 using Xunit;
 
 public class FIUserTagRequestsTests
@@ -38,11 +39,25 @@ public class FIUserTagRequestsTests
         };
         request.SetTagData(conditions);
         var status = new FreewayStatus();
-        request.Execute(ref status); // the first commit has no Execute: nothing is searched
+        request.Execute(ref status); // a component without bodies: nothing to search
         Assert.Empty(request.GetSearchResult());
+        Assert.Equal(FreewayStatusCodes.FWY_INFO_OK, Assert.Single(status.StatusCodes).Message);
         Assert.Equal("Search Folder", request.GetSearchFolderName());
 
         request.SetTagData("Material", true);
         Assert.Empty(conditions);
+    }
+
+    [Fact]
+    public void Search_LooksTheComponentsBodiesUpInTheNameManager()
+    {
+        FreewayDocument doc = Doc();
+        var component = new FreewayComponent(doc);
+        component.Bodies.Add(new FreewayBody(component.Bodies) { ProviderInformation = new FreewayProviderInformationForBody(new TagIdType(1, 0)) });
+        var request = new FISearchUserTagRequest(doc, component, false);
+        request.SetTagData("Material", false);
+        var status = new FreewayStatus();
+        // each body's tag goes to 036's name manager for the kernel's entity; that native half is not here
+        Assert.Throws<DllNotFoundException>(() => request.Execute(ref status));
     }
 }
