@@ -53,6 +53,91 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
         }
 
         /// <summary>
+        /// Saves the component of the target instance as a file of its own: the file dialog asks for
+        /// the name (a name passed as the third argument, from the browser's test tag, skips it),
+        /// the request copies the component into a new document, the translator of the name
+        /// exports it, and the new document is closed.
+        /// </summary>
+        /// <param name="status">The status.</param>
+        protected override void ExecuteCommand(ref FreewayStatus status)
+        {
+            // The browser passes the document, the instance's path and the test tag; otherwise the
+            // single selected instance of the active document is saved.
+            FreewayDocument document = Application.ActiveDocument as FreewayDocument;
+            PathedObject target = null;
+            string fileName = null;
+            object[] args = ExecuteContext as object[];
+            ExecuteContext = null;
+            if (args != null)
+            {
+                document = args[0] as FreewayDocument;
+                target = args[1] as PathedObject;
+                fileName = args.Length > 2 ? args[2] as string : null;
+            }
+            else if (document != null && document.SelectionSet.Count == 1)
+            {
+                target = document.SelectionSet[0];
+            }
+
+            ComponentInstance instance = target == null ? null : target.Object as ComponentInstance;
+            if (document == null || instance == null)
+            {
+                AbortCommand();
+                return;
+            }
+
+            FreewayComponent component = instance.Child as FreewayComponent;
+            ComponentSaveAsFileDialog dialog = new ComponentSaveAsFileDialog(Application, component == null ? null : component.FreewayDisplayName);
+            dialog.DefaultTranslator = Autodesk.Catalyst.Components.Interfaces.Names.Translators.RealDWG.UniqueIdentifier;
+            if (string.IsNullOrEmpty(fileName))
+            {
+                if (DialogResult.OK != dialog.ShowDialog())
+                {
+                    AbortCommand();
+                    return;
+                }
+            }
+            else
+            {
+                dialog.Dialog.FileName = fileName;
+                dialog.TranslatorOptions.FileName = fileName;
+            }
+
+            Translator translator = dialog.Translator;
+            if (translator == null)
+            {
+                AbortCommand();
+                return;
+            }
+
+            Autodesk.Catalyst.Freeway.Components.ComponentRequests.ComponentSaveAsRequest request =
+                new Autodesk.Catalyst.Freeway.Components.ComponentRequests.ComponentSaveAsRequest(document, target);
+            document.ProcessChangeRequest(request, ref status);
+            Document newDocument = request.NewlySavedDocument;
+            if (newDocument == null)
+            {
+                AbortCommand();
+                return;
+            }
+
+            TranslatorExportOptions options = dialog.TranslatorOptions;
+            options.Application = Application;
+            options.Document = newDocument;
+            GetDwgVersion(dialog);
+            TranslatorExportResults results = translator.Export(options);
+            // The new document was made only to be saved; it is closed whatever the outcome.
+            newDocument.Close();
+            if (results.Succeeded)
+            {
+                EndCommand();
+            }
+            else
+            {
+                AbortCommand();
+            }
+        }
+
+        /// <summary>
         /// Get Selection Criteria For Context Invocation
         /// </summary>
         /// <returns>

@@ -98,6 +98,39 @@ public class ComponentsCommandsTests
     }
 
     [Fact]
+    public void ComponentSaveAs_FromTheBrowser_OpensItsFileDialogOnTheComponentsName_ANamedFileGoesToTheSaveAsRequest()
+    {
+        part.FreewayDisplayName = "Bracket";
+        // the user cancels the file dialog: nothing is saved
+        string[] texts = null;
+        var timer = new System.Windows.Forms.Timer { Interval = 1500 };
+        timer.Tick += (s, e) =>
+        {
+            timer.Stop();
+            System.Windows.Forms.Form dialog = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Last();
+            texts = All(dialog).Select(c => c.Text).ToArray();
+            dialog.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+        };
+        timer.Start();
+        Run("ComponentSaveAsCommand", new object[] { doc, new PathedObject(p1), null });
+        Assert.Contains("Bracket", texts);
+        Assert.Empty(app.Documents.Cast<Document>());
+
+        // a name from the browser's test tag: the drawing translator takes it, and the request that copies the
+        // component into a new document stops at 025's lost native half (the drawing library)
+        var translator = new Autodesk.Catalyst.Freeway.Translators.CoreTranslators.DWGTranslator();
+        ((Autodesk.Catalyst.Components.Interfaces.Framework.ITranslator)translator).OnActivate(app);
+        app.Translators.Add(new Autodesk.Catalyst.Components.Interfaces.Framework.Translator(translator));
+        Exception stop = Record.Exception(() => Run("ComponentSaveAsCommand", new object[] { doc, new PathedObject(p1), Path.Combine(Path.GetTempPath(), "Bracket.dwg") }));
+        Assert.Contains("ComponentSaveAsRequest.Execute", Assert.IsType<DllNotFoundException>(stop).StackTrace);
+    }
+
+    static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> All(System.Windows.Forms.Control control)
+    {
+        return control.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+    }
+
+    [Fact]
     public void RenameCommand_RunByName_FromTheBrowser_EscapeKeepsTheName_EnterRenamesTheInstance()
     {
         p1.FreewayDisplayName = "Part1:1";
