@@ -65,4 +65,18 @@ public class InventorTranslatorTests
         Assert.False(document.Translating);
         translator.OnDeactivate();
     }
+
+    [Fact]
+    public void ImportRequest_GoesThroughTheKernelsTranslator_AFileItDoesNotReadFailsTheStatus()
+    {
+        Start();
+        var document = (FreewayDocument)Application.ApplicationInstance.Documents.Add(Globals.RegisteredTypes.FreewayDocument);
+        var request = new Autodesk.Catalyst.Freeway.Components.FIInventorRequests.FIInventorImportRequest(document,
+            (FreewayComponent)document.Sheet3D.Model.ComponentDefinition, SmallFile("request20a.ipt"), false);
+        var status = new FreewayStatus();
+        // the kernel's translator (a stand-in: no reader) gives no model, so the open parses no features
+        document.ProcessChangeRequest(request, ref status);
+        Assert.Equal("FWY_ERROR_TRANSLATOR_UNKNOWN_FAILURE", Assert.Single(status.StatusCodes).Message);
+        Assert.Null(request.GetInsertedComponentInstance());
+    }
 }

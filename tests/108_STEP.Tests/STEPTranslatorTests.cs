@@ -67,4 +67,23 @@ public class STEPTranslatorTests
         Assert.Null(results.ComponentInstance);
         Assert.False(document.Translating);
     }
+
+    [Fact]
+    public void Requests_GoThroughTheKernelsTranslator_AFileItDoesNotReadOrWriteFailsTheStatus()
+    {
+        Start();
+        var document = (FreewayDocument)Application.ApplicationInstance.Documents.Add(Globals.RegisteredTypes.FreewayDocument);
+        var component = (FreewayComponent)document.Sheet3D.Model.ComponentDefinition;
+
+        // the kernel's translator (a stand-in: no reader or writer) gives no model for the file
+        var status = new FreewayStatus();
+        var import = new Autodesk.Catalyst.Freeway.Components.FIDynamicRequests.FISTEPImportRequest(document, component, SmallFile("request20a.stp"), true);
+        document.ProcessChangeRequest(import, ref status);
+        Assert.False(status.IsOK());
+        Assert.Null(import.GetInsertedComponentInstance());
+
+        status = new FreewayStatus();
+        document.ProcessChangeRequest(new Autodesk.Catalyst.Freeway.Components.FIDynamicRequests.FISTEPExportRequest(document, component, Path.Combine(Path.GetTempPath(), "request20a-out.stp")), ref status);
+        Assert.Equal("FWY_ERROR_TRANSLATOR_UNKNOWN_FAILURE", Assert.Single(status.StatusCodes).Message);
+    }
 }

@@ -1,6 +1,8 @@
 using System;
 using Autodesk.Catalyst.Components.Core.Utility;
+using Autodesk.Catalyst.Freeway.Components.FITranslatorUtility;
 using Autodesk.Catalyst.Freeway.Components.FreewayFramework;
+using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 
 namespace Autodesk.Catalyst.Freeway.Components.FIInventorRequests
@@ -40,9 +42,17 @@ namespace Autodesk.Catalyst.Freeway.Components.FIInventorRequests
 
         public override void Execute(ref FreewayStatus status)
         {
-            // The file is converted by the host modeller's conversion server (Live DS), which is not
-            // in this build: nothing is read, so, as after a failed read, the component is left as
-            // it is, nothing is inserted and the status is not changed.
+            // As 045's requests: the kernel's translator reads the part or assembly into its model,
+            // which then goes into the component (or a new component placed under the target
+            // node). A file it cannot read leaves the component as it is and fails the status, so
+            // the open parses no features.
+            IntPtr model = FTModelTranslator.ReadFile(mFileName, "Inventor");
+            if (model == IntPtr.Zero)
+            {
+                status.AddStatusCode(new FreewayErrorCode(FreewayStatusCodes.FWY_ERROR_TRANSLATOR_UNKNOWN_FAILURE));
+                return;
+            }
+            mInsertedComponentInstance = FTModelTranslator.PopulateComponent(model, mDocument, mComponent, mIsInsertComponent, mTargetComponentNode);
         }
     }
 }

@@ -1,5 +1,7 @@
 using System;
+using Autodesk.Catalyst.Freeway.Components.FITranslatorUtility;
 using Autodesk.Catalyst.Freeway.Components.FreewayFramework;
+using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 
 namespace Autodesk.Catalyst.Freeway.Components.FIDynamicRequests
@@ -22,8 +24,14 @@ namespace Autodesk.Catalyst.Freeway.Components.FIDynamicRequests
 
         public override void Execute(ref FreewayStatus status)
         {
-            // The file is written by the modelling kernel's STEP writer, which is not in this build:
-            // nothing is written and the status is not changed, as after a failed write.
+            // As 045's requests: the kernel's translator builds its model of the component, with
+            // the components it places, and writes it; a model not built or not written fails the
+            // status.
+            IntPtr model = FTModelTranslator.CreateModel(mDocument, mComponent);
+            if (model == IntPtr.Zero || !FTModelTranslator.WriteFile(model, mFileName, "STEP", -1))
+            {
+                status.AddStatusCode(new FreewayErrorCode(FreewayStatusCodes.FWY_ERROR_TRANSLATOR_UNKNOWN_FAILURE));
+            }
         }
     }
 }

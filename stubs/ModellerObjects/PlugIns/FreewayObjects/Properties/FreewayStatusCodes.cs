@@ -133,5 +133,10 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties
         {
             get { return "FWY_ERROR_DWF_UNKNOWN_FAILURE"; }
         }
+
+        public static string FWY_ERROR_TRANSLATOR_UNKNOWN_FAILURE
+        {
+            get { return "FWY_ERROR_TRANSLATOR_UNKNOWN_FAILURE"; }
+        }
     }
 }
