@@ -79,6 +79,51 @@ public class FIAddConstraintRequest : FIModificationRequest
 
     public override void PreExecute() { }
 
+    /// <summary>
+    /// Makes the constraint between the two geometries in the closest component both occurrence
+    /// paths share: each geometry keeps the part of its path below that component, the
+    /// constraint is added to the component's constraints, and the assembly is solved with it,
+    /// as the suppress request solves. A constraint the solve cannot meet is taken out again and
+    /// the solver's error is reported; then no transaction is recorded.
+    /// </summary>
+    public override void Execute(ref FreewayStatus stat)
+    {
+        bool bForPreview = GetPreviewFlag();
+        mAssyConstraint = null;
+
+        Autodesk.Catalyst.Components.Core.Utility.PathedObject occurrencePath1 = new Autodesk.Catalyst.Components.Core.Utility.PathedObject();
+        Autodesk.Catalyst.Components.Core.Utility.PathedObject occurrencePath2 = new Autodesk.Catalyst.Components.Core.Utility.PathedObject();
+        mParentComponent = Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil.FIAssemblyUtil.GetClosetCommonParentComponent(
+                                mFullOcccurrencePath1, mFullOcccurrencePath2, ref occurrencePath1, ref occurrencePath2);
+        // Occurrences with no component in common cannot be constrained to each other.
+        if (mParentComponent == null)
+        {
+            mStatus = false;
+            return;
+        }
+        mStatus = true;
+
+        mTrackGeometry1.OccurrencePath = new FreewayOccurrencePath(occurrencePath1);
+        mTrackGeometry2.OccurrencePath = new FreewayOccurrencePath(occurrencePath2);
+        mAssyConstraint = new FreewayAssyConstraint(mTrackGeometry1, mTrackGeometry2, mAssyData, mParentComponent);
+        mAssyConstraint.SetConstraintType();
+        mAssyConstraint.MarkTemporary = mCreateTemporaryConstraints;
+        mParentComponent.AssyConstraints.AddAssyConstraint(mAssyConstraint, bForPreview);
+        mParentComponent.AssyConstraints.UpdateBrowser(bForPreview);
+
+        Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil.FIAssySolver cSolver = new Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil.FIAssySolver(
+                                            this.GetFreewayDocument());
+        cSolver.SetConstraintToCreateOrEdit(mAssyConstraint);
+        cSolver.SetPreview(bForPreview);
+        FreewayErrorCode status = this.GetFreewayDocument().SolveAllConstraints(cSolver);
+        if (status != null && status.IsError())
+        {
+            mParentComponent.AssyConstraints.RemoveAssyConstraint(mAssyConstraint, bForPreview);
+            mStatus = false;
+            stat.AddStatusCode(status);
+        }
+    }
+
     public override void PostExecute(ref FreewayStatus stat)
     {
         bool bStatus = true;

@@ -1,3 +1,4 @@
+using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.Components.FIRequests;
@@ -55,6 +56,41 @@ public class FIConstraintRequestsTests
         Assert.Same(after, live.FreewayAssyData);
         Assert.True(live.UsePickPoints);
         Assert.Equal(new[] { live }, root.AssyConstraints);
+    }
+
+    [Fact]
+    public void Add_PutsTheConstraintInTheCommonParent_WithThePathsBelowIt_ThenSolves()
+    {
+        // the model's instance places root, which places two parts, each with a work plane
+        FreewayComponentInstance top = (FreewayComponentInstance)doc.Sheet3D.Model.ComponentInstance;
+        FreewayComponent partA = new FreewayComponent(doc), partB = new FreewayComponent(doc);
+        var a1 = new FreewayComponentInstance { Child = partA, Parent = root };
+        var b1 = new FreewayComponentInstance { Child = partB, Parent = root };
+        root.ReferencedComponentInstances.Add(a1);
+        root.ReferencedComponentInstances.Add(b1);
+        var planeA = new FreewayWorkPlane(partA, null);
+        var planeB = new FreewayWorkPlane(partB, null);
+        partA.WorkFeatures.Add(planeA);
+        partB.WorkFeatures.Add(planeB);
+        var plane1 = new FreewayTrackWorkGeometry(planeA, new FreewayOccurrencePath());
+        var plane2 = new FreewayTrackWorkGeometry(planeB, new FreewayOccurrencePath());
+        var data = new FreewayAssyData();
+
+        var request = new FIAddConstraintRequest(doc, root, plane1, plane2, data, false);
+        request.SetFullOccPaths(new FreewayOccurrencePath(new PathedObject(new object[] { top, a1 })), new FreewayOccurrencePath(new PathedObject(new object[] { top, b1 })));
+        var status = new FreewayStatus();
+        // the solve with the new constraint stops at 018's lost native solver half
+        Assert.Throws<System.DllNotFoundException>(() => doc.ProcessChangeRequest(request, ref status));
+
+        FreewayAssyConstraint made = request.GetCreatedConstraint();
+        Assert.True(made.GetValidity());
+        Assert.Equal(new[] { made }, root.AssyConstraints);
+        Assert.Same(root, made.ParentComponent);
+        Assert.Same(plane1, made.FreewayTrackGeometry1);
+        Assert.Same(data, made.FreewayAssyData);
+        Assert.Equal(1, made.FreewayTrackGeometry1.OccurrencePath.Length);
+        Assert.Same(a1, made.FreewayTrackGeometry1.OccurrencePath[0]);
+        Assert.Same(b1, made.FreewayTrackGeometry2.OccurrencePath[0]);
     }
 
     [Fact]
