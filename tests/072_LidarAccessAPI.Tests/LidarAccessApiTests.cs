@@ -6,6 +6,7 @@ using PriveRo.LidarAccessAPI.ImportExport;
 using PriveRo.LidarAccessAPI.LidarGridGenerator;
 using PriveRo.LidarAccessAPI.Merge;
 using PriveRo.Syvotro.Common;
+using PriveRo.Syvotro.Core.SdeBridge;
 using Xunit;
 
 public class LidarAccessApiTests
@@ -84,5 +85,74 @@ public class LidarAccessApiTests
     {
         LidarGridGenerator generator = new LidarGridGenerator();
         Assert.Throws<ACFileNotFoundException>(() => generator.CheckSourceFiles(new List<string> { Path.Combine(Path.GetTempPath(), "no_such.lyr") }, null));
+    }
+
+    // A LAS 1.2 file of point format 0 (20-byte records), scale 0.01, with the given X, Y, Z and intensities.
+    private static string LasFile(double[,] points)
+    {
+        int count = points.GetLength(0);
+        byte[] data = new byte[227 + 20 * count];
+        System.Text.Encoding.ASCII.GetBytes("LASF").CopyTo(data, 0);
+        data[24] = 1; data[25] = 2;
+        BitConverter.GetBytes((ushort)227).CopyTo(data, 94);
+        BitConverter.GetBytes(227u).CopyTo(data, 96);
+        BitConverter.GetBytes((ushort)20).CopyTo(data, 105);
+        BitConverter.GetBytes((uint)count).CopyTo(data, 107);
+        for (int i = 0; i < 3; i++)
+            BitConverter.GetBytes(0.01).CopyTo(data, 131 + 8 * i);
+        double[] min = { double.MaxValue, double.MaxValue, double.MaxValue }, max = { double.MinValue, double.MinValue, double.MinValue };
+        for (int p = 0; p < count; p++)
+        {
+            for (int i = 0; i < 3; i++)
+            {
+                BitConverter.GetBytes((int)Math.Round(points[p, i] * 100)).CopyTo(data, 227 + 20 * p + 4 * i);
+                min[i] = Math.Min(min[i], points[p, i]);
+                max[i] = Math.Max(max[i], points[p, i]);
+            }
+            BitConverter.GetBytes((ushort)points[p, 3]).CopyTo(data, 227 + 20 * p + 12);
+        }
+        for (int i = 0; i < 3; i++)
+        {
+            BitConverter.GetBytes(max[i]).CopyTo(data, 179 + 16 * i);
+            BitConverter.GetBytes(min[i]).CopyTo(data, 187 + 16 * i);
+        }
+        string path = Path.GetTempFileName();
+        File.WriteAllBytes(path, data);
+        return path;
+    }
+
+    // The points of a layer file of the native stand-ins' layer store: "SLYR", kind 1, count, then x, y, z, a.
+    private static double[,] LayerPoints(string path)
+    {
+        using (BinaryReader reader = new BinaryReader(File.OpenRead(path)))
+        {
+            Assert.Equal("SLYR", new string(reader.ReadChars(4)));
+            Assert.Equal(1, reader.ReadInt32());
+            long count = reader.ReadInt64();
+            double[,] points = new double[count, 4];
+            for (long p = 0; p < count; p++)
+                for (int i = 0; i < 4; i++)
+                    points[p, i] = reader.ReadDouble();
+            return points;
+        }
+    }
+
+    [Fact]
+    public void LasImportGivesAPointLayerOfTheFilesPoints()
+    {
+        string las = LasFile(new double[,] { { 10.5, 20.25, 101.5, 7 }, { 11, 21, 102, 9 }, { 12.75, 19.5, 99.25, 300 } });
+        string layer = las + ".lyr";
+        using (ImportLAS import = new ImportLAS())
+        {
+            Assert.True(import.ConvertFile(las, layer));
+        }
+        double[,] points = LayerPoints(layer);
+        Assert.Equal(3, points.GetLength(0));
+        Assert.Equal(new double[] { 12.75, 19.5, 99.25, 300 }, new[] { points[2, 0], points[2, 1], points[2, 2], points[2, 3] });
+
+        CoorSys coorSys = null;
+        Projection projection = null;
+        Assert.False(ImportLAS.GetDataProjection(las, ref coorSys, ref projection));
+        Assert.Throws<ACFileNotFoundException>(() => ImportLAS.GetDataProjection(las + ".missing", ref coorSys, ref projection));
     }
 }
