@@ -155,4 +155,18 @@ public class LidarAccessApiTests
         Assert.False(ImportLAS.GetDataProjection(las, ref coorSys, ref projection));
         Assert.Throws<ACFileNotFoundException>(() => ImportLAS.GetDataProjection(las + ".missing", ref coorSys, ref projection));
     }
+
+    [Fact]
+    public void AsciiImportGivesAPointLayerOfTheFilesRows()
+    {
+        string file = TempFile("X Y Z\n20.5 45.1 101.2 10 20 30\n20.6 45.2 101.9 11 21 31\n21.5 44.0 99.5 12 22 32\n");
+        string layer = file + ".lyr";
+        using (ImportASCII import = new ImportASCII())
+        {
+            Assert.True(import.ConvertFile(file, layer));
+        }
+        double[,] points = LayerPoints(layer);
+        Assert.Equal(3, points.GetLength(0));
+        Assert.Equal(new double[] { 21.5, 44.0, 99.5 }, new[] { points[2, 0], points[2, 1], points[2, 2] });
+    }
 }
