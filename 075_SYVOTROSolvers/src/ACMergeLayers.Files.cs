@@ -57,6 +57,10 @@ namespace SYVOTRO.Solvers
         {
             CheckFiles(fileNames);
             Hashtable outputLayers = new Hashtable();
+            Hashtable semanthicMethod = new Hashtable();
+            string[] kinds = { "Fields", "Arcs", "Nodes", "Polygones" };
+            foreach (string kind in kinds)
+                semanthicMethod[kind] = new Hashtable();
             try
             {
                 foreach (string fileName in fileNames)
@@ -69,12 +73,10 @@ namespace SYVOTRO.Solvers
                     for (int map = 0; map < count; map++)
                         maps.Add(map);
                     outputLayers.Add(new IntPtr(layer), maps);
+                    // each layer's (empty) table of maps: no map names a dependency
+                    foreach (string kind in kinds)
+                        ((Hashtable)semanthicMethod[kind])[new IntPtr(layer)] = new Hashtable();
                 }
-                Hashtable semanthicMethod = new Hashtable();
-                semanthicMethod["Fields"] = new Hashtable();
-                semanthicMethod["Arcs"] = new Hashtable();
-                semanthicMethod["Nodes"] = new Hashtable();
-                semanthicMethod["Polygones"] = new Hashtable();
                 MergeFeatureLayers(outputLayers, coorSys, projection, semanthicMethod, destFileName, false, null);
                 return this.currentError == 0 && !*this.terminateFlag;
             }

@@ -169,4 +169,25 @@ public class LidarAccessApiTests
         Assert.Equal(3, points.GetLength(0));
         Assert.Equal(new double[] { 21.5, 44.0, 99.5 }, new[] { points[2, 0], points[2, 1], points[2, 2] });
     }
+
+    [Fact]
+    public void VectorMergeGivesOneLayerWithBothPointSets()
+    {
+        string a = TempFile("1 2 3\n4 5 6\n"), b = TempFile("7 8 9\n");
+        using (ImportASCII import = new ImportASCII())
+        {
+            Assert.True(import.ConvertFile(a, a + ".lyr"));
+            Assert.True(import.ConvertFile(b, b + ".lyr"));
+        }
+        string merged = a + ".merged.lyr";
+        using (VectorMerger merger = new VectorMerger())
+        {
+            Assert.True(merger.MergeFiles(new List<string> { a + ".lyr", b + ".lyr" }, merged, null));
+        }
+        double[,] points = LayerPoints(merged);
+        Assert.Equal(3, points.GetLength(0));
+        double[] x = { points[0, 0], points[1, 0], points[2, 0] };
+        Array.Sort(x);
+        Assert.Equal(new double[] { 1, 4, 7 }, x);
+    }
 }

@@ -35,12 +35,13 @@ public class MergeLayersSolverTests
     }
 
     [Fact]
-    public void Merge_CountsItsStepsAndStopsAtTheNativeEngine()
+    public void Merge_CountsItsStepsAndNeedsTheDependencyTables()
     {
         ACMergeLayers merger = new ACMergeLayers();
         Hashtable layers = new Hashtable { { new IntPtr(1), new[] { 0, 1 } }, { new IntPtr(2), new[] { 0 } } };
 
-        Assert.Throws<DllNotFoundException>(() => merger.MergeFeatureLayers(layers, null, null, new Hashtable(), "merged", false, new AsyncMergeLayersController()));
+        // without the field dependency tables the merge stops before it copies anything
+        Assert.Throws<NullReferenceException>(() => merger.MergeFeatureLayers(layers, null, null, new Hashtable(), Path.Combine(Path.GetTempPath(), "merged"), false, new AsyncMergeLayersController()));
 
         Assert.Equal(3, merger.StepsNumber);
         Assert.Equal("Merging layers", merger.TaskDescription);
