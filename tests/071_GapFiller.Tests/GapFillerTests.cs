@@ -5,11 +5,11 @@ using Xunit;
 public class GapFillerTests
 {
     [Fact]
-    public void FillGaps_StopsAtTheNativeGridAndDisposesOnce()
+    public void FillGaps_WithoutAGridGivesNoneAndDisposesOnce()
     {
         GapFiller filler = new GapFiller();
 
-        Assert.Throws<DllNotFoundException>(() => filler.FillGaps(new IntPtr(1), "filled"));
+        Assert.Equal(IntPtr.Zero, filler.FillGaps(IntPtr.Zero, "filled"));
         Assert.Equal(0.0, filler.Progress);
 
         // Dispose frees the buffers once; the finalizer does not run after it.

@@ -190,4 +190,58 @@ public class LidarAccessApiTests
         Array.Sort(x);
         Assert.Equal(new double[] { 1, 4, 7 }, x);
     }
+
+    // The cells of a grid file of the layer store, top row first, with its size and no-data value.
+    private static float[,] LayerGrid(string path, out float noData)
+    {
+        using (BinaryReader reader = new BinaryReader(File.OpenRead(path)))
+        {
+            Assert.Equal("SLYR", new string(reader.ReadChars(4)));
+            Assert.Equal(2, reader.ReadInt32());
+            int cols = reader.ReadInt32(), rows = reader.ReadInt32();
+            reader.ReadBytes(24);
+            noData = reader.ReadSingle();
+            float[,] cells = new float[rows, cols];
+            for (int r = 0; r < rows; r++)
+                for (int c = 0; c < cols; c++)
+                    cells[r, c] = reader.ReadSingle();
+            return cells;
+        }
+    }
+
+    [Fact]
+    public void GridGenerationGridsThePointsAndFillsTheGap()
+    {
+        // points at whole coordinates 0..10 with Z = X + Y, none in the square 4..6
+        System.Text.StringBuilder text = new System.Text.StringBuilder();
+        for (int x = 0; x <= 10; x++)
+            for (int y = 0; y <= 10; y++)
+                if (x < 4 || x > 6 || y < 4 || y > 6)
+                    text.AppendFormat("{0} {1} {2}\n", x, y, x + y);
+        string file = TempFile(text.ToString()), layer = file + ".lyr", grid = file + ".grd";
+        using (ImportASCII import = new ImportASCII())
+        {
+            Assert.True(import.ConvertFile(file, layer));
+        }
+        GenerateParameters parameters = new GenerateParameters { Radius = 0.8f, CellSize = 1f, FillGaps = true, GapRadius = 3f, InterpolationMode = InterpolationMode.SquareDistance };
+        float noData;
+        using (LidarGridGenerator generator = new LidarGridGenerator())
+        {
+            Assert.True(generator.Generate(layer, grid, parameters));
+            parameters.FillGaps = false;
+            Assert.True(generator.Generate(layer, grid + ".gap", parameters));
+        }
+        float[,] unfilled = LayerGrid(grid + ".gap", out noData);
+        Assert.Equal(noData, unfilled[4, 4]);
+        float[,] cells = LayerGrid(grid, out noData);
+        Assert.Equal(10, cells.GetLength(0));
+        Assert.Equal(10, cells.GetLength(1));
+        // a cell's value is the mean of its four corner points: its centre's X + Y (row 0 is the top)
+        Assert.Equal(0.5f + 9.5f, cells[0, 0]);
+        Assert.Equal(9.5f + 0.5f, cells[9, 9]);
+        // the cells of the gap (centres 4.5 and 5.5) are filled from their neighbours
+        for (int r = 4; r <= 5; r++)
+            for (int c = 4; c <= 5; c++)
+                Assert.InRange(cells[r, c], 8f, 12f);
+    }
 }
