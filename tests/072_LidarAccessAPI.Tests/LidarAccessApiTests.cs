@@ -244,4 +244,43 @@ public class LidarAccessApiTests
             for (int c = 4; c <= 5; c++)
                 Assert.InRange(cells[r, c], 8f, 12f);
     }
+
+    // A grid layer from points at whole coordinates 0..size with Z = X + Y, gridded at cell size 1.
+    private static string GridOfPlane(int size)
+    {
+        System.Text.StringBuilder text = new System.Text.StringBuilder();
+        for (int x = 0; x <= size; x++)
+            for (int y = 0; y <= size; y++)
+                text.AppendFormat("{0} {1} {2}\n", x, y, x + y);
+        string file = TempFile(text.ToString());
+        using (ImportASCII import = new ImportASCII())
+        {
+            Assert.True(import.ConvertFile(file, file + ".lyr"));
+        }
+        using (LidarGridGenerator generator = new LidarGridGenerator())
+        {
+            Assert.True(generator.Generate(file + ".lyr", file + ".grd", new GenerateParameters { Radius = 0.8f, CellSize = 1f, FillGaps = false }));
+        }
+        return file + ".grd";
+    }
+
+    [Fact]
+    public void TiffExportWritesAnImageOfTheGrid()
+    {
+        string grid = GridOfPlane(4), tif = grid + ".tif";
+        using (ExportTIFF export = new ExportTIFF())
+        {
+            Assert.True(export.ConvertFile(grid, tif));
+        }
+        using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(tif))
+        {
+            Assert.Equal(4, image.Width);
+            Assert.Equal(4, image.Height);
+            // the cells' range as a grey ramp: 1 (bottom left) black, 7 (top right) white, 4 (top left) in between
+            Assert.Equal(0, image.GetPixel(0, 3).R);
+            Assert.Equal(255, image.GetPixel(3, 0).G);
+            Assert.Equal(128, image.GetPixel(0, 0).B);
+        }
+        Assert.Throws<ACFileNotFoundException>(() => new ExportTIFF().ConvertFile(grid + ".missing", tif));
+    }
 }
