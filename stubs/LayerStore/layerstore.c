@@ -1,13 +1,14 @@
 /* Stand-in layer store shared by the native stand-ins of the GIS parts (each includes this file): the point and
-   grid layers that the lost storage engine kept, in a plain file format of the stand-ins' own, so that what one job
-   writes the next reads back. A layer handle (ls_layer *) one stand-in hands out may be passed to another's
+   grid layers that the lost storage engine kept, in plain file formats of the stand-ins' own, so that what one job
+   writes the next reads back. A layer handle (ls_layer *) one of these stand-ins hands out may be passed to another's
    functions, so every stand-in builds this same layout. Nothing here is exported.
-
-   File format (little endian): "SLYR", int32 kind (1 points, 2 grid), then
-   - points: uint64 count, then count records of double x, y, z, a (a: the intensity or attribute value);
-   - grid: int32 cols, rows; double xll, yll (lower-left corner), cell size; float no-data value; then rows * cols
-     floats, top row first.
-   A grid is written through: each block written reaches the file at once. */
+   - A point layer is the text file of the bridge's stand-in (stubs/SdeBridge): "SYVOTRO-STANDIN-LAYER 1", then
+     "class 65536", "geometry ...", "levels ..." (and the bridge's "geo"/"prj" lines, skipped here), "points N" and
+     N lines "x y z"; after them this store adds "values N" and N lines of each point's value (its intensity or
+     attribute), which a reader that stops after the points leaves alone.
+   - A grid is binary (little endian): "SLYR", int32 2, int32 cols, rows; double xll, yll (lower-left corner), cell
+     size; float no-data value; then rows * cols floats, top row first. It is written through: each block written
+     reaches the file at once. */
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -20,6 +21,8 @@
 /* the engine's layer kinds (SpatialDataEnum): a point layer is a feature layer, a grid an attribute raster */
 #define LS_CLASS_FEATURE 65536
 #define LS_CLASS_RASTER_ATTRIBUTE 262656
+/* the bridge's geometry kind of a point layer (attributed points) */
+#define LS_POINTZATTR 73728
 
 typedef struct ls_point { double x, y, z, a; } ls_point;
 
@@ -84,13 +87,20 @@ static int ls_save(ls_layer *layer)
 {
     FILE *f;
     int ok;
+    uint64_t i;
     if (!layer || !(f = fopen(layer->path, "wb"))) return 0;
-    ok = fwrite("SLYR", 1, 4, f) == 4 && fwrite(&layer->kind, 4, 1, f) == 1;
-    if (layer->kind == LS_POINTS)
-        ok = ok && fwrite(&layer->count, 8, 1, f) == 1 && fwrite(layer->points, sizeof(ls_point), layer->count, f) == layer->count;
-    else {
+    if (layer->kind == LS_POINTS) {
+        ok = fprintf(f, "SYVOTRO-STANDIN-LAYER 1\nclass %d\ngeometry %d\nlevels 1\npoints %llu\n", LS_CLASS_FEATURE, LS_POINTZATTR,
+            (unsigned long long)layer->count) > 0;
+        for (i = 0; i < layer->count; i++)
+            fprintf(f, "%.17g %.17g %.17g\n", layer->points[i].x, layer->points[i].y, layer->points[i].z);
+        fprintf(f, "values %llu\n", (unsigned long long)layer->count);
+        for (i = 0; i < layer->count; i++)
+            fprintf(f, "%.17g\n", layer->points[i].a);
+    } else {
         size_t cells = (size_t)layer->cols * layer->rows;
-        ok = ok && fwrite(&layer->cols, 4, 1, f) == 1 && fwrite(&layer->rows, 4, 1, f) == 1 && fwrite(&layer->xll, 8, 1, f) == 1
+        ok = fwrite("SLYR", 1, 4, f) == 4 && fwrite(&layer->kind, 4, 1, f) == 1
+            && fwrite(&layer->cols, 4, 1, f) == 1 && fwrite(&layer->rows, 4, 1, f) == 1 && fwrite(&layer->xll, 8, 1, f) == 1
             && fwrite(&layer->yll, 8, 1, f) == 1 && fwrite(&layer->cell, 8, 1, f) == 1 && fwrite(&layer->nodata, 4, 1, f) == 1
             && fwrite(layer->values, 4, cells, f) == cells;
     }
@@ -111,32 +121,48 @@ static ls_layer *ls_new_grid(const uint16_t *path, int cols, int rows, double xl
     return layer;
 }
 
+/* the points of a text point layer, after its first line */
+static int ls_read_points(ls_layer *layer, FILE *f)
+{
+    char line[4096];
+    unsigned long long n = 0, i;
+    int kind = 0;
+    while (fgets(line, sizeof(line), f) && sscanf(line, "points %llu", &n) != 1)
+        if (sscanf(line, "class %d", &kind) == 1 && kind != LS_CLASS_FEATURE) return 0;
+    if (!(layer->points = calloc(n ? n : 1, sizeof(ls_point)))) return 0;
+    for (i = 0; i < n; i++)
+        if (!fgets(line, sizeof(line), f) || sscanf(line, "%lf %lf %lf", &layer->points[i].x, &layer->points[i].y, &layer->points[i].z) != 3)
+            return 0;
+    layer->count = layer->capacity = n;
+    if (fgets(line, sizeof(line), f) && sscanf(line, "values %llu", &n) == 1 && n == layer->count)
+        for (i = 0; i < n && fgets(line, sizeof(line), f); i++)
+            sscanf(line, "%lf", &layer->points[i].a);
+    return 1;
+}
+
 /* the layer in a file; NULL when the file is not one of this store's layers */
 static ls_layer *ls_open(const uint16_t *path)
 {
-    char magic[4];
+    char magic[64];
     int kind;
     ls_layer *layer = NULL;
     FILE *f;
     char name[4096];
     ls_utf8(path, name, sizeof(name));
     if (!(f = fopen(name, "rb"))) return NULL;
-    if (fread(magic, 1, 4, f) == 4 && memcmp(magic, "SLYR", 4) == 0 && fread(&kind, 4, 1, f) == 1
-        && (kind == LS_POINTS || kind == LS_GRID) && (layer = ls_new(kind, path))) {
-        int ok;
-        if (kind == LS_POINTS) {
-            ok = fread(&layer->count, 8, 1, f) == 1 && layer->count < ((uint64_t)1 << 40);
-            layer->capacity = layer->count;
-            ok = ok && (layer->points = malloc(layer->count ? layer->count * sizeof(ls_point) : 1))
-                && fread(layer->points, sizeof(ls_point), layer->count, f) == layer->count;
-        } else {
-            ok = fread(&layer->cols, 4, 1, f) == 1 && fread(&layer->rows, 4, 1, f) == 1 && fread(&layer->xll, 8, 1, f) == 1
+    if (fread(magic, 1, 4, f) == 4 && memcmp(magic, "SLYR", 4) == 0) {
+        if (fread(&kind, 4, 1, f) == 1 && kind == LS_GRID && (layer = ls_new(LS_GRID, path))) {
+            int ok = fread(&layer->cols, 4, 1, f) == 1 && fread(&layer->rows, 4, 1, f) == 1 && fread(&layer->xll, 8, 1, f) == 1
                 && fread(&layer->yll, 8, 1, f) == 1 && fread(&layer->cell, 8, 1, f) == 1 && fread(&layer->nodata, 4, 1, f) == 1
                 && layer->cols > 0 && layer->rows > 0;
             ok = ok && (layer->values = malloc((size_t)layer->cols * layer->rows * sizeof(float)))
                 && fread(layer->values, 4, (size_t)layer->cols * layer->rows, f) == (size_t)layer->cols * layer->rows;
+            if (!ok) { ls_free(layer); layer = NULL; }
         }
-        if (!ok) { ls_free(layer); layer = NULL; }
+    } else if (fseek(f, 0, SEEK_SET) == 0 && fgets(magic, sizeof(magic), f) && strncmp(magic, "SYVOTRO-STANDIN-LAYER ", 22) == 0
+               && (layer = ls_new(LS_POINTS, path)) && !ls_read_points(layer, f)) {
+        ls_free(layer);
+        layer = NULL;
     }
     fclose(f);
     return layer;

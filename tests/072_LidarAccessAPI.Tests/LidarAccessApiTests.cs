@@ -121,20 +121,23 @@ public class LidarAccessApiTests
         return path;
     }
 
-    // The points of a layer file of the native stand-ins' layer store: "SLYR", kind 1, count, then x, y, z, a.
+    // The points of a point layer file of the native stand-ins' layer store: x, y, z after "points N", then each
+    // point's value after "values N".
     private static double[,] LayerPoints(string path)
     {
-        using (BinaryReader reader = new BinaryReader(File.OpenRead(path)))
+        string[] lines = File.ReadAllLines(path);
+        Assert.Equal("SYVOTRO-STANDIN-LAYER 1", lines[0]);
+        int start = Array.FindIndex(lines, l => l.StartsWith("points ")) + 1;
+        int count = int.Parse(lines[start - 1].Substring(7));
+        double[,] points = new double[count, 4];
+        for (int p = 0; p < count; p++)
         {
-            Assert.Equal("SLYR", new string(reader.ReadChars(4)));
-            Assert.Equal(1, reader.ReadInt32());
-            long count = reader.ReadInt64();
-            double[,] points = new double[count, 4];
-            for (long p = 0; p < count; p++)
-                for (int i = 0; i < 4; i++)
-                    points[p, i] = reader.ReadDouble();
-            return points;
+            string[] xyz = lines[start + p].Split(' ');
+            for (int i = 0; i < 3; i++)
+                points[p, i] = double.Parse(xyz[i], System.Globalization.CultureInfo.InvariantCulture);
+            points[p, 3] = double.Parse(lines[start + count + 1 + p], System.Globalization.CultureInfo.InvariantCulture);
         }
+        return points;
     }
 
     [Fact]
