@@ -1,6 +1,7 @@
-// The managed face of the ESRI ASCII grid exporter that 072 (ExportESRIAsc) creates; no part held it. Reading the source file and writing
-// the ASCII grid file were its lost native half (src/NativeModule.cs, module name from one constant): those calls do not run here.
+// The ESRI ASCII grid exporter that 072 (ExportESRIAsc) creates; no part held it. It takes the grid layer from the storage
+// engine (src/NativeModule.cs) and writes the ESRI ASCII grid itself.
 using System;
+using System.Globalization;
 using System.IO;
 using PriveRo.Syvotro.Common;
 using PriveRo.Syvotro.Core.SdeBridge;
@@ -36,7 +37,7 @@ namespace SYVOTRO.Solvers
         }
 
         /// <summary>
-        /// Nothing native is held between calls: the target systems are made and freed within each call.
+        /// Nothing native is held between calls: each layer is opened and closed within its call.
         /// </summary>
         public void Release()
         {
@@ -50,59 +51,78 @@ namespace SYVOTRO.Solvers
             IntPtr layer = OpenLayer(sourceFileName);
             try
             {
-                return (ACSdeNet.LayerType(layer) & SystemNet.SpatialDataEnum.SDRaster) == SystemNet.SpatialDataEnum.SDRaster;
+                return ((SystemNet.SpatialDataEnum)NativeModule.GetLayerFileClass(layer) & SystemNet.SpatialDataEnum.SDRaster) == SystemNet.SpatialDataEnum.SDRaster;
             }
             finally
             {
-                NativeModule.CloseLayer(layer);
+                NativeModule.CloseLayerFile(layer);
             }
         }
 
         /// <summary>
-        /// size receives the size of the file the layer gives; true when the destination's drive has that much free.
+        /// size receives the size of the file the layer gives (its header and up to 16 characters a cell); true when
+        /// the destination's drive has that much free.
         /// </summary>
         public unsafe bool CheckExportFileSize(string sourceFileName, string destFileName, ref ulong size)
         {
             IntPtr layer = OpenLayer(sourceFileName);
-            ulong needed;
+            int cols, rows;
+            double xll, yll, cell;
+            float noData;
             try
             {
-                needed = NativeModule.GetExportSize(layer);
+                NativeModule.GetGridLayerDescription(layer, &cols, &rows, &xll, &yll, &cell, &noData);
             }
             finally
             {
-                NativeModule.CloseLayer(layer);
+                NativeModule.CloseLayerFile(layer);
             }
-            size = needed;
+            size = 200 + (ulong)cols * (ulong)rows * 16;
             DriveInfo drive = new DriveInfo(Path.GetPathRoot(Path.GetFullPath(destFileName)));
             return (ulong)drive.AvailableFreeSpace >= size;
         }
 
+        /// <summary>
+        /// Writes the grid layer (brought into the target system first, when one is asked for) as an ESRI ASCII grid:
+        /// the header, then the rows top first. False when the layer is no grid.
+        /// </summary>
         public unsafe bool ExportLayer(string sourceFileName, string destFileName)
         {
             m_progress = 0.0;
             m_terminate = false;
             m_taskDescription = sourceFileName;
-            IntPtr layer = OpenLayer(sourceFileName);
-            IntPtr geo, prj;
-            MakeTargetSystems(out geo, out prj);
+            IntPtr layer = OpenLayer(Reprojected(sourceFileName, destFileName));
             try
             {
-                bool result;
-                fixed (char* dest = destFileName)
-                fixed (double* progress = &m_progress)
-                fixed (bool* terminate = &m_terminate)
+                int cols, rows;
+                double xll, yll, cell;
+                float noData;
+                NativeModule.GetGridLayerDescription(layer, &cols, &rows, &xll, &yll, &cell, &noData);
+                if (cols == 0)
+                    return false;
+                float[] row = new float[cols];
+                using (StreamWriter writer = new StreamWriter(destFileName))
                 {
-                    result = NativeModule.ExportLayer(layer, dest, geo, prj, progress, terminate);
+                    writer.NewLine = "\n";
+                    writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "ncols {0}\nnrows {1}\nxllcorner {2:R}\nyllcorner {3:R}\ncellsize {4:R}\nNODATA_value {5:R}",
+                        cols, rows, xll, yll, cell, noData));
+                    for (int r = 0; r < rows; r++)
+                    {
+                        if (m_terminate)
+                            throw new ProcessTerminatedException();
+                        fixed (float* cells = row)
+                        {
+                            NativeModule.ReadGridLayerBlock(layer, 0, r, cols, 1, cells, cols);
+                        }
+                        writer.WriteLine(string.Join(" ", Array.ConvertAll(row, v => v.ToString("R", CultureInfo.InvariantCulture))));
+                        m_progress = 100.0 * (r + 1) / rows;
+                    }
                 }
-                if (m_terminate)
-                    throw new ProcessTerminatedException();
-                return result;
+                return true;
             }
             finally
             {
-                ReleaseTargetSystems(geo, prj);
-                NativeModule.CloseLayer(layer);
+                NativeModule.CloseLayerFile(layer);
             }
         }
 
@@ -113,7 +133,7 @@ namespace SYVOTRO.Solvers
             IntPtr layer;
             fixed (char* name = sourceFileName)
             {
-                layer = NativeModule.OpenLayer(name);
+                layer = NativeModule.OpenLayerFile(name);
             }
             if (layer == IntPtr.Zero)
                 throw new ACOpenFileException(sourceFileName);
@@ -121,26 +141,20 @@ namespace SYVOTRO.Solvers
         }
 
         /// <summary>
-        /// The native systems of the reprojection target, through 129; zero where none is asked for.
+        /// The layer to write: the source itself, or, with reproject and a target system, the source brought into
+        /// that system by 129's reprojection (beside the destination, ".tmp").
         /// </summary>
-        private void MakeTargetSystems(out IntPtr geo, out IntPtr prj)
+        private string Reprojected(string sourceFileName, string destFileName)
         {
-            geo = IntPtr.Zero;
-            prj = IntPtr.Zero;
-            if (!reproject)
-                return;
-            if (coorSys != null)
-                geo = ReprojectionNet.CoorSysToU(coorSys);
-            if (projection != null)
-                prj = ReprojectionNet.ProjectionToU(projection);
-        }
-
-        private static void ReleaseTargetSystems(IntPtr geo, IntPtr prj)
-        {
-            if (geo != IntPtr.Zero)
-                ReprojectionNet.ReleaseGeoCoorSys(geo);
-            if (prj != IntPtr.Zero)
-                ReprojectionNet.ReleasePrjCoorSys(prj);
+            if (!reproject || (coorSys == null && projection == null))
+                return sourceFileName;
+            string temp = destFileName + ".tmp";
+            using (ReprojectionNet reprojection = new ReprojectionNet())
+            {
+                if (!reprojection.Reproject(sourceFileName, temp, coorSys, projection))
+                    throw new ACReprojectionImpossibleException();
+            }
+            return temp;
         }
     }
 }

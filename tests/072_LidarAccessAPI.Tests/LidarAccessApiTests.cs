@@ -286,4 +286,24 @@ public class LidarAccessApiTests
         }
         Assert.Throws<ACFileNotFoundException>(() => new ExportTIFF().ConvertFile(grid + ".missing", tif));
     }
+
+    [Fact]
+    public void EsriGridImportAndExportCarryTheCells()
+    {
+        string asc = TempFile("ncols 3\nnrows 2\nxllcenter 100.5\nyllcenter 200.5\ncellsize 1\nNODATA_value -1\n1.5 2 3\n4 -1 6.25\n");
+        string grid = asc + ".grd", back = asc + ".back.asc";
+        using (ImportESRI import = new ImportESRI())
+        {
+            Assert.True(import.CanConvertFile(asc));
+            Assert.True(import.ConvertFile(asc, grid));
+        }
+        using (ExportESRIAsc export = new ExportESRIAsc())
+        {
+            Assert.True(export.CanConvertFile(grid));
+            Assert.True(export.ConvertFile(grid, back));
+        }
+        Assert.Equal(new[] { "ncols 3", "nrows 2", "xllcorner 100", "yllcorner 200", "cellsize 1", "NODATA_value -1", "1.5 2 3", "4 -1 6.25" },
+            File.ReadAllLines(back));
+        Assert.Throws<ACFileNotFoundException>(() => new ImportESRI().ConvertFile(asc + ".missing", grid));
+    }
 }
