@@ -6,7 +6,7 @@ namespace PriveRo.SyvotroPlus.PlugIns.ImportExport.ExportAsciiDelimited
     public class ExportAsciiDelimitedParams
     {
         /// <summary>
-        /// The columns written: 0 XYZ, 1 XYZI, 2 XYZRGB, 3 XYZIRGB (072's ExportASCIITypeRecord). Handed to the native writer.
+        /// The columns written: 0 XYZ, 1 XYZI, 2 XYZRGB, 3 XYZIRGB (072's ExportASCIITypeRecord).
         /// </summary>
         public int typeRecord;
         public bool reproject;

@@ -3,15 +3,15 @@ using System.Runtime.InteropServices;
 
 namespace SYVOTRO.Solvers
 {
-    // The lost native half of this mixed assembly, which opens the layer and writes the file.
-    // These calls do not run here (DllNotFoundException).
+    // The layer side of the storage engine (its lost native half, stubs/Sde): the point layer the exporter reads.
     internal static unsafe class NativeModule
     {
-	internal const string Name = "PriveRo.SyvotroPlus.PlugIns.ImportExport.ExportLAS.dll";
+	internal const string Name = "PriveRo.Syvotro.Core.Sde.dll";
 
-	[DllImport(Name)] internal static extern IntPtr OpenLayer(char* fileName);
-	[DllImport(Name)] internal static extern void CloseLayer(IntPtr layer);
-	[DllImport(Name)] internal static extern ulong GetExportSize(IntPtr layer);
-	[DllImport(Name)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool ExportLayer(IntPtr layer, char* destFileName, IntPtr geoCoorSys, IntPtr prjCoorSys, double* progress, bool* terminate);
+	[DllImport(Name)] internal static extern IntPtr OpenLayerFile(char* fileName);
+	[DllImport(Name)] internal static extern void CloseLayerFile(IntPtr layer);
+	[DllImport(Name)] internal static extern int GetLayerFileClass(IntPtr layer);
+	[DllImport(Name)] internal static extern ulong GetPointLayerCount(IntPtr layer);
+	[DllImport(Name)] internal static extern ulong ReadPointLayerPoints(IntPtr layer, ulong start, ulong count, double* points);
     }
 }

@@ -306,4 +306,46 @@ public class LidarAccessApiTests
             File.ReadAllLines(back));
         Assert.Throws<ACFileNotFoundException>(() => new ImportESRI().ConvertFile(asc + ".missing", grid));
     }
+
+    [Fact]
+    public void LasExportWritesTheLayersPointsBackAsLas()
+    {
+        string las = LasFile(new double[,] { { 10.5, 20.25, 101.5, 7 }, { 11, 21, 102, 9 }, { 12.75, 19.5, 99.25, 300 } });
+        string layer = las + ".lyr", exported = las + ".out.las";
+        using (ImportLAS import = new ImportLAS())
+        {
+            Assert.True(import.ConvertFile(las, layer));
+        }
+        using (ExportLAS export = new ExportLAS())
+        {
+            Assert.True(export.CanConvertFile(layer));
+            Assert.True(export.ConvertFile(layer, exported));
+        }
+        using (ImportLAS import = new ImportLAS())
+        {
+            Assert.True(import.ConvertFile(exported, exported + ".lyr"));
+        }
+        double[,] points = LayerPoints(exported + ".lyr");
+        Assert.Equal(3, points.GetLength(0));
+        Assert.Equal(11.0, points[1, 0], 6);
+        Assert.Equal(19.5, points[2, 1], 6);
+        Assert.Equal(99.25, points[2, 2], 6);
+        Assert.Equal(300.0, points[2, 3]);
+    }
+
+    [Fact]
+    public void DelimitedExportWritesALineAPoint()
+    {
+        string las = LasFile(new double[,] { { 10.5, 20.25, 101.5, 7 }, { 12.75, 19.5, 99.25, 300 } });
+        string layer = las + ".lyr", text = las + ".txt";
+        using (ImportLAS import = new ImportLAS())
+        {
+            Assert.True(import.ConvertFile(las, layer));
+        }
+        using (ExportASCII export = new ExportASCII(ExportASCIITypeRecord.XYZIRGB))
+        {
+            Assert.True(export.ConvertFile(layer, text));
+        }
+        Assert.Equal(new[] { "10.5 20.25 101.5 7 0 0 0", "12.75 19.5 99.25 300 0 0 0" }, File.ReadAllLines(text));
+    }
 }
