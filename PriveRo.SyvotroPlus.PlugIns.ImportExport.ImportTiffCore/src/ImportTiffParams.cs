@@ -6,7 +6,7 @@ namespace PriveRo.SyvotroPlus.PlugIns.ImportExport
     public class ImportTiffParams
     {
         /// <summary>
-        /// How an indexed-colour image is taken; 072 sets 1. Handed to the native reader.
+        /// How an indexed-colour image is taken: 1 (072 sets it) as its colours, else as its indices.
         /// </summary>
         public int indexedColorType;
         public bool reproject;

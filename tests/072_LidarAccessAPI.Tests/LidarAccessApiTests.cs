@@ -262,7 +262,7 @@ public class LidarAccessApiTests
         }
         using (LidarGridGenerator generator = new LidarGridGenerator())
         {
-            Assert.True(generator.Generate(file + ".lyr", file + ".grd", new GenerateParameters { Radius = 0.8f, CellSize = 1f, FillGaps = false }));
+            Assert.True(generator.Generate(file + ".lyr", file + ".grd", new GenerateParameters { Radius = 0.8f, CellSize = 1f, FillGaps = false, InterpolationMode = InterpolationMode.SquareDistance }));
         }
         return file + ".grd";
     }
@@ -347,5 +347,29 @@ public class LidarAccessApiTests
             Assert.True(export.ConvertFile(layer, text));
         }
         Assert.Equal(new[] { "10.5 20.25 101.5 7 0 0 0", "12.75 19.5 99.25 300 0 0 0" }, File.ReadAllLines(text));
+    }
+
+    [Fact]
+    public void TiffImportReadsTheImageWhereItsWorldFilePlacesIt()
+    {
+        string grid = GridOfPlane(3), tif = grid + ".tif", back = grid + ".back.asc";
+        using (ExportTIFF export = new ExportTIFF(AttributeType.Bits32))
+        {
+            Assert.True(export.ConvertFile(grid, tif));
+        }
+        // pixels of 2 units, the upper-left pixel's centre at 501, 1005
+        File.WriteAllLines(grid + ".tfw", new[] { "2", "0", "0", "-2", "501", "1005" });
+        using (ImportTIFF import = new ImportTIFF())
+        {
+            Assert.True(import.CanConvertFile(tif));
+            Assert.True(import.ConvertFile(tif, tif + ".grd"));
+        }
+        using (ExportESRIAsc export = new ExportESRIAsc())
+        {
+            Assert.True(export.ConvertFile(tif + ".grd", back));
+        }
+        string[] lines = File.ReadAllLines(back);
+        Assert.Equal(new[] { "ncols 3", "nrows 3", "xllcorner 500", "yllcorner 1000", "cellsize 2" }, new ArraySegment<string>(lines, 0, 5));
+        Assert.Equal(new[] { "3 4 5", "2 3 4", "1 2 3" }, new ArraySegment<string>(lines, 6, 3));
     }
 }
