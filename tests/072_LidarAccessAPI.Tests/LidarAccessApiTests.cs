@@ -372,4 +372,28 @@ public class LidarAccessApiTests
         Assert.Equal(new[] { "ncols 3", "nrows 3", "xllcorner 500", "yllcorner 1000", "cellsize 2" }, new ArraySegment<string>(lines, 0, 5));
         Assert.Equal(new[] { "3 4 5", "2 3 4", "1 2 3" }, new ArraySegment<string>(lines, 6, 3));
     }
+
+    [Fact]
+    public void UsgsDemImportGridsItsProfiles()
+    {
+        // record A: X, Y, Z resolution 10, 10, 0.5 and 1 row of 3 profiles; then the records B (elevation -32767: void)
+        char[] a = new string(' ', 1024).ToCharArray();
+        string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0,12:F6}{1,12:F6}{2,12:F6}{3,6}{4,6}", 10.0, 10.0, 0.5, 1, 3).CopyTo(0, a, 828, 48);
+        string dem = TempFile(new string(a)
+            + " 1 1 2 1 1000.0D+00 5000.0D+00 100.0 101.0 102.0 2 4"
+            + " 1 2 2 1 1010.0D+00 5000.0D+00 100.0 103.0 103.0 -32767 6"
+            + " 1 3 1 1 1020.0D+00 5010.0D+00 100.0 104.0 104.0 8\n");
+        string grid = dem + ".grd", back = dem + ".asc";
+        using (ImportUSGS import = new ImportUSGS())
+        {
+            Assert.True(import.CanConvertFile(dem));
+            Assert.True(import.ConvertFile(dem, grid));
+        }
+        using (ExportESRIAsc export = new ExportESRIAsc())
+        {
+            Assert.True(export.ConvertFile(grid, back));
+        }
+        Assert.Equal(new[] { "ncols 3", "nrows 2", "xllcorner 995", "yllcorner 4995", "cellsize 10", "NODATA_value -32767", "102 103 104", "101 -32767 -32767" },
+            File.ReadAllLines(back));
+    }
 }
