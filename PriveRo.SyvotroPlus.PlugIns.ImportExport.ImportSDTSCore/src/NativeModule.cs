@@ -3,14 +3,13 @@ using System.Runtime.InteropServices;
 
 namespace SYVOTRO.Solvers
 {
-    // The lost native half of this mixed assembly, which reads the source file and writes the layer.
-    // These calls do not run here (DllNotFoundException).
+    // The layer side of the storage engine (its lost native half, stubs/Sde): the grid layer the importer writes.
     internal static unsafe class NativeModule
     {
-	internal const string Name = "PriveRo.SyvotroPlus.PlugIns.ImportExport.ImportSDTSCore.dll";
+	internal const string Name = "PriveRo.Syvotro.Core.Sde.dll";
 
-	[DllImport(Name)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool CanImportFile(char* fileName, IntPtr geoCoorSys, IntPtr prjCoorSys);
-	[DllImport(Name)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool GetImportSize(char* fileName, ulong* size);
-	[DllImport(Name)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool ImportData(char* sourceFileName, char* destFileName, IntPtr geoCoorSys, IntPtr prjCoorSys, double* progress, bool* terminate);
+	[DllImport(Name)] internal static extern IntPtr CreateGridLayerFile(char* fileName, int cols, int rows, double xll, double yll, double cell, float noData, IntPtr geoCoorSys, IntPtr prjCoorSys);
+	[DllImport(Name)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool WriteGridLayerBlock(IntPtr grid, int x, int y, int width, int height, float* buffer, int stride);
+	[DllImport(Name)] internal static extern void CloseLayerFile(IntPtr layer);
     }
 }

@@ -396,4 +396,72 @@ public class LidarAccessApiTests
         Assert.Equal(new[] { "ncols 3", "nrows 2", "xllcorner 995", "yllcorner 4995", "cellsize 10", "NODATA_value -32767", "102 103 104", "101 -32767 -32767" },
             File.ReadAllLines(back));
     }
+
+    // An ISO 8211 file: its description record (each field: tag, labels, formats), then a record a row of fields
+    // (tag, then the subfields' text, each ended by the unit terminator, or raw bytes).
+    private static void Iso8211(string path, string[][] fields, params object[][] records)
+    {
+        List<byte> file = new List<byte>();
+        Action<char, List<KeyValuePair<string, byte[]>>> record = (id, content) =>
+        {
+            string directory = "";
+            List<byte> area = new List<byte>();
+            foreach (KeyValuePair<string, byte[]> field in content)
+            {
+                directory += field.Key + (field.Value.Length + 1).ToString("D3") + area.Count.ToString("D4");
+                area.AddRange(field.Value);
+                area.Add(0x1e);
+            }
+            int start = 24 + directory.Length + 1;
+            file.AddRange(System.Text.Encoding.ASCII.GetBytes((start + area.Count).ToString("D5") + "3" + id + "E1 06" + start.ToString("D5") + " ! 3404" + directory + "\x1e"));
+            file.AddRange(area);
+        };
+        List<KeyValuePair<string, byte[]>> description = new List<KeyValuePair<string, byte[]>>();
+        foreach (string[] f in fields)
+            description.Add(new KeyValuePair<string, byte[]>(f[0], System.Text.Encoding.ASCII.GetBytes("1600;&" + f[0] + "\x1f" + f[1] + "\x1f" + f[2])));
+        record('L', description);
+        foreach (object[] r in records)
+        {
+            List<KeyValuePair<string, byte[]>> content = new List<KeyValuePair<string, byte[]>>();
+            for (int i = 0; i < r.Length; i += 2)
+                content.Add(new KeyValuePair<string, byte[]>((string)r[i], r[i + 1] as byte[] ?? System.Text.Encoding.ASCII.GetBytes(string.Join("\x1f", (string[])r[i + 1]) + "\x1f")));
+            record('D', content);
+        }
+        File.WriteAllBytes(path, file.ToArray());
+    }
+
+    [Fact]
+    public void SdtsRasterImportReadsItsCellModule()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+        Directory.CreateDirectory(folder);
+        string[] catd = { "CATD", "MODN!RCID!NAME!TYPE!FILE", "(A,I,3A)" };
+        Iso8211(Path.Combine(folder, "TESTCATD.DDF"), new[] { catd },
+            new object[] { "CATD", new[] { "CATD", "1", "IREF", "Internal Spatial Reference", "TESTIREF.DDF" } },
+            new object[] { "CATD", new[] { "CATD", "2", "LDEF", "Layer Definition", "TESTLDEF.DDF" } },
+            new object[] { "CATD", new[] { "CATD", "3", "RSDF", "Raster Definition", "TESTRSDF.DDF" } },
+            new object[] { "CATD", new[] { "CATD", "4", "CEL0", "Cell Values", "TESTCEL0.DDF" } });
+        // internal coordinates scaled by 1 from 500000/4100000; cells of 30 units; the first cell's centre at 15/-15
+        Iso8211(Path.Combine(folder, "TESTIREF.DDF"), new[] { new[] { "IREF", "MODN!RCID!SFAX!SFAY!XORG!YORG!XHRS!YHRS", "(A,I,6R)" } },
+            new object[] { "IREF", new[] { "IREF", "1", "1", "1", "500000", "4100000", "30", "30" } });
+        Iso8211(Path.Combine(folder, "TESTLDEF.DDF"), new[] { new[] { "LDEF", "MODN!RCID!NROW!NCOL", "(A,I,2I)" } },
+            new object[] { "LDEF", new[] { "LDEF", "1", "2", "3" } });
+        Iso8211(Path.Combine(folder, "TESTRSDF.DDF"), new[] { new[] { "RSDF", "MODN!RCID!INTR", "(A,I,A)" }, new[] { "SADR", "X!Y", "(2R)" } },
+            new object[] { "RSDF", new[] { "RSDF", "1", "CE" }, "SADR", new[] { "15", "-15" } });
+        Iso8211(Path.Combine(folder, "TESTCEL0.DDF"), new[] { new[] { "CELL", "MODN!RCID!ROWI!COLI", "(A,I,2I)" }, new[] { "CVLS", "*ELEVATION", "(B(16))" } },
+            new object[] { "CELL", new[] { "CEL0", "1", "1", "1" }, "CVLS", new byte[] { 0, 10, 0, 20, 0x80, 0x01 } },
+            new object[] { "CELL", new[] { "CEL0", "2", "2", "1" }, "CVLS", new byte[] { 0, 40, 0, 50, 0xFF, 0xFA } });
+        string catalog = Path.Combine(folder, "TESTCATD.DDF"), grid = catalog + ".grd", back = catalog + ".asc";
+        using (ImportSDTS import = new ImportSDTS())
+        {
+            Assert.True(import.CanConvertFile(catalog));
+            Assert.True(import.ConvertFile(catalog, grid));
+        }
+        using (ExportESRIAsc export = new ExportESRIAsc())
+        {
+            Assert.True(export.ConvertFile(grid, back));
+        }
+        Assert.Equal(new[] { "ncols 3", "nrows 2", "xllcorner 500000", "yllcorner 4099940", "cellsize 30", "NODATA_value -32767", "10 20 -32767", "40 50 -6" },
+            File.ReadAllLines(back));
+    }
 }
