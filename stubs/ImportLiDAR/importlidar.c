@@ -1,7 +1,7 @@
 /* Stand-in for the lost native half of 136 (the ASCII point importer's layer and point blocks), built by gcc into
    libPriveRo.SyvotroPlus.PlugIns.ImportExport.ImportLiDAR.so: CreatePointLayer makes a point layer of the layer store
    (../LayerStore/layerstore.c), AddPointToBlock(L) add each point the importer read to it, SaveAndCloseLayer writes
-   it. The block stores hold nothing (the plain store keeps the points in the layer); no pyramid is built and the
+   it; GetCString gives the (empty) task text. The block stores hold nothing (the plain store keeps the points in the layer); no pyramid is built and the
    coordinates are kept as read (no reprojection). */
 #include "../LayerStore/layerstore.c"
 
@@ -44,3 +44,10 @@ EXPORT unsigned char SaveAndCloseLayer(ls_layer *layer, store *points, store *po
 EXPORT void cpu(store *s) { }
 EXPORT void cqg(store *s) { }
 EXPORT void delete(void *p) { free(p); }
+
+/* the task text: the importer keeps none (empty) */
+EXPORT const uint16_t *GetCString(const uint16_t *text)
+{
+    static const uint16_t empty[1];
+    return text ? text : empty;
+}
