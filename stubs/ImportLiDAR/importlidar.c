@@ -1,8 +1,8 @@
 /* Stand-in for the lost native half of 136 (the ASCII point importer's layer and point blocks), built by gcc into
    libPriveRo.SyvotroPlus.PlugIns.ImportExport.ImportLiDAR.so: CreatePointLayer makes a point layer of the layer store
    (../LayerStore/layerstore.c), AddPointToBlock(L) add each point the importer read to it, SaveAndCloseLayer writes
-   it; GetCString gives the (empty) task text. The block stores hold nothing (the plain store keeps the points in the layer); no pyramid is built and the
-   coordinates are kept as read (no reprojection). */
+   it; GetCString gives the (empty) task text. The block stores hold nothing (the plain store keeps the points in the
+   layer); no pyramid is built and the coordinates are kept as read (no reprojection). */
 #include "../LayerStore/layerstore.c"
 
 #define EXPORT __attribute__((visibility("default")))
