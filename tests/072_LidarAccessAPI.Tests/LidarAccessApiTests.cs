@@ -230,6 +230,10 @@ public class LidarAccessApiTests
         float noData;
         using (LidarGridGenerator generator = new LidarGridGenerator())
         {
+            // the defaults: the mean point spacing (the extent's area over the 112 points) as cell size, twice that as radius
+            GenerateParameters defaults = generator.GetDefaultParameters(layer);
+            Assert.Equal((float)Math.Sqrt(100.0 / 112), defaults.CellSize);
+            Assert.Equal(2 * defaults.CellSize, defaults.Radius);
             Assert.True(generator.Generate(layer, grid, parameters));
             parameters.FillGaps = false;
             Assert.True(generator.Generate(layer, grid + ".gap", parameters));
