@@ -1,6 +1,6 @@
 // Opaque native types and functions of the lost native half of this mixed assembly (the layer merge engine), which
 // the solver's code uses and no file declares. The DllImport lines take the module name from one constant; those calls
-// do not run here.
+// run on its native stand-in, stubs/SYVOTROSolvers.
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;

@@ -1,6 +1,6 @@
 // Opaque native types and functions of the lost native half of this mixed assembly (the grid generator and the
 // storage engine's calls it makes), which the code uses and no part declares or makes public. The DllImport lines take
-// the module name from one constant; those calls do not run here.
+// the module name from one constant; those calls run on its native stand-in, stubs/LidarGridGeneratorBaseCore.
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;

@@ -5,7 +5,7 @@ namespace PriveRo.SyvotroPlus.PlugIns.ImportExport.ImportLAStoPoint;
 
 /// <summary>
 /// The native module of this mixed assembly: its lost native half (the block buffers, histograms and the LAS reader
-/// and layer writer), typed from the importer's calls. Those calls do not run here.
+/// and layer writer), typed from the importer's calls. They run on its native stand-in, stubs/ImportLAStoPoint.
 /// </summary>
 internal static unsafe class NativeModule
 {

@@ -2,7 +2,7 @@ using System.Runtime.InteropServices;
 using PriveRo.Syvotro.Core.Sde;
 
 // The native module of this mixed assembly: its lost native half (opening the layer and writing the TIFF file), which
-// the exporter calls. Those calls do not run here.
+// the exporter calls. They run on its native stand-in, stubs/ExportTiff.
 internal static unsafe class Module1
 {
 	internal const string NativeModule = "PriveRo.SyvotroPlus.PlugIns.ImportExport.ExportTiff.dll";

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-// The native module of this mixed assembly: its lost native half, which the DllImport lines call. Those calls do not run here.
+// The native module of this mixed assembly: its lost native half, which the DllImport lines call. Those the importer calls run on its native stand-in, stubs/ImportLiDAR.
 // Below: the native functions of that half that Module1 and the importer call and no file declares, typed from their callers.
 internal unsafe partial class Module1
 {
