@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using PriveRo.Syvotro.Common.SolverAPI;
 using PriveRo.Syvotro.Solvers.MergeLayersDefinitions;
@@ -9,8 +10,15 @@ using Xunit;
 
 public class MergeLayersSolverTests
 {
+    private static string PointLayer(string folder, string name, params string[] points)
+    {
+        string path = Path.Combine(folder, name + ".lyr");
+        File.WriteAllText(path, "SYVOTRO-STANDIN-LAYER 1\nclass 65536\ngeometry 73728\nlevels 1\npoints " + points.Length + "\n" + string.Join("\n", points) + "\n");
+        return path;
+    }
+
     [Fact]
-    public void SolverHost_FindsAndLoadsTheMergeLayersSolver()
+    public void SolverHost_LoadsTheMergeLayersSolver_WhichMergesTwoPointLayers()
     {
         string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
         Directory.CreateDirectory(folder);
@@ -25,7 +33,14 @@ public class MergeLayersSolverTests
                 loader.LoadSolvers(platform);
 
                 Assert.Equal(1, loader.SolversCount);
-                Assert.IsType<ACMergeLayers>(loader.GetSolver<IMergeLayersSolver>("MergeLayers"));
+                ACMergeLayers solver = Assert.IsType<ACMergeLayers>(loader.GetSolver<IMergeLayersSolver>("MergeLayers"));
+
+                // two point layers (the layer store's text format) give one with the three points
+                string a = PointLayer(folder, "a", "1 2 3", "4 5 6"), b = PointLayer(folder, "b", "7 8 9"), merged = Path.Combine(folder, "merged.lyr");
+                Assert.True(solver.MergeFeatureLayers(new List<string> { a, b }, null, null, merged));
+                string[] lines = File.ReadAllLines(merged);
+                Assert.Contains("points 3", lines);
+                Assert.Contains("7 8 9", lines);
             }
         }
         finally
