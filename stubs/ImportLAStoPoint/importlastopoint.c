@@ -1,9 +1,9 @@
 /* Stand-in for the lost native half of 091 (the LAS importer's block buffers and its LAS reader and layer writer),
    built by gcc into libPriveRo.SyvotroPlus.PlugIns.ImportExport.ImportLAStoPoint.so. ImportLasPoints reads the LAS
-   file for real (public header, point records: X, Y, Z by the header's scales and offsets, intensity) and writes a
-   point layer of the layer store (../LayerStore/layerstore.c) with one point per record. It keeps the coordinates as
-   read (no reprojection), fills no blocks, histograms or caches, and holds no coordinate systems of its own, so
-   GetLasProjection finds none. */
+   file for real (public header of versions 1.0 to 1.4, point records: X, Y, Z by the header's scales and offsets,
+   intensity) and writes a point layer of the layer store (../LayerStore/layerstore.c) with one point per record. It
+   keeps the coordinates as read (no reprojection), fills no blocks, histograms or caches, and holds no coordinate
+   systems of its own, so GetLasProjection finds none. */
 #include "../LayerStore/layerstore.c"
 
 #define EXPORT __attribute__((visibility("default")))
@@ -82,8 +82,10 @@ EXPORT unsigned char ImportLasPoints(const uint16_t *sourceFileName, const uint1
 {
     unsigned char header[375], *record;
     char name[4096];
-    uint32_t offset, count, i;
+    uint32_t offset;
+    uint64_t count, i;
     uint16_t length;
+    size_t got;
     double scale[3], shift[3];
     ls_layer *layer;
     FILE *f;
@@ -91,10 +93,12 @@ EXPORT unsigned char ImportLasPoints(const uint16_t *sourceFileName, const uint1
     ls_utf8(sourceFileName, name, sizeof(name));
     set_task(taskDescription, "Importing LAS points");
     if (!(f = fopen(name, "rb"))) return 0;
-    if (fread(header, 1, 227, f) != 227 || memcmp(header, "LASF", 4) != 0) { fclose(f); return 0; }
+    if ((got = fread(header, 1, sizeof(header), f)) < 227 || memcmp(header, "LASF", 4) != 0) { fclose(f); return 0; }
     offset = u32(header + 96);
     length = u16(header + 105);
     count = u32(header + 107);
+    /* version 1.4 keeps a 64-bit count (the legacy one is 0 for the newer point formats) */
+    if (header[25] >= 4 && u16(header + 94) >= 255 && got >= 255 && count == 0) memcpy(&count, header + 247, 8);
     for (i = 0; i < 3; i++) { scale[i] = f64(header + 131 + 8 * i); shift[i] = f64(header + 155 + 8 * i); }
     if (length < 14 || !(record = malloc(length)) || !(layer = ls_new(LS_POINTS, destFileName))) { fclose(f); return 0; }
     fseek(f, offset, SEEK_SET);
