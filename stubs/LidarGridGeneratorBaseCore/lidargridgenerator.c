@@ -90,26 +90,55 @@ EXPORT double GetHeight(box *b) { return b->maxY - b->minY; }
 EXPORT uint64_t ForecastGridSize(int layerType, uint32_t rows, uint32_t cols) { return LS_GRID_HEADER + (uint64_t)rows * cols * 4; }
 EXPORT double GetGenerationProgress(void) { return progress; }
 
-/* fills grid from the points within the radius of each cell's centre (value: z, or a when intensity) */
+/* the grid cell (row-major, top row first) a point lies in, the nearest one for a point outside */
+static size_t cell_of(const ls_layer *grid, const ls_point *p)
+{
+    int c = (int)floor((p->x - grid->xll) / grid->cell), r = grid->rows - 1 - (int)floor((p->y - grid->yll) / grid->cell);
+    c = c < 0 ? 0 : c >= grid->cols ? grid->cols - 1 : c;
+    r = r < 0 ? 0 : r >= grid->rows ? grid->rows - 1 : r;
+    return (size_t)r * grid->cols + c;
+}
+
+/* fills grid from the points within the radius of each cell's centre (value: z, or a when intensity); the points
+   are first sorted by their cell, so each cell looks only at the cells within the radius */
 static void fill(ls_layer *grid, list *l, double radius, int mode, int intensity)
 {
-    int r, c;
+    size_t cells = (size_t)grid->cols * grid->rows, n = 0, *start, *next;
+    const ls_point **order;
+    int r, c, reach = (int)ceil(radius / grid->cell);
+    uint64_t i, j;
+    for (i = 0; i < l->size; i++)
+        if (l->items[i] && l->items[i]->kind == LS_POINTS) n += l->items[i]->count;
+    start = calloc(cells + 1, sizeof(size_t));
+    next = calloc(cells, sizeof(size_t));
+    order = malloc((n ? n : 1) * sizeof(*order));
+    if (!start || !next || !order) { free(start); free(next); free(order); return; }
+    for (i = 0; i < l->size; i++)
+        for (j = 0; l->items[i] && l->items[i]->kind == LS_POINTS && j < l->items[i]->count; j++)
+            start[cell_of(grid, &l->items[i]->points[j]) + 1]++;
+    for (i = 0; i < cells; i++) { start[i + 1] += start[i]; next[i] = start[i]; }
+    for (i = 0; i < l->size; i++)
+        for (j = 0; l->items[i] && l->items[i]->kind == LS_POINTS && j < l->items[i]->count; j++)
+            order[next[cell_of(grid, &l->items[i]->points[j])]++] = &l->items[i]->points[j];
     for (r = 0; r < grid->rows; r++) {
         for (c = 0; c < grid->cols; c++) {
             double cx = grid->xll + (c + 0.5) * grid->cell, cy = grid->yll + (grid->rows - r - 0.5) * grid->cell;
             double sum = 0, weights = 0, nearest = -1, value = 0;
-            uint64_t i, j;
-            for (i = 0; i < l->size; i++) {
-                ls_layer *layer = l->items[i];
-                for (j = 0; layer && layer->kind == LS_POINTS && j < layer->count; j++) {
-                    const ls_point *p = &layer->points[j];
-                    double d2 = (p->x - cx) * (p->x - cx) + (p->y - cy) * (p->y - cy), v = intensity ? p->a : p->z;
-                    if (d2 > radius * radius) continue;
-                    if (nearest < 0 || d2 < nearest) { nearest = d2; value = v; }
-                    if (mode == 2 || mode == 4) {
-                        double w = d2 > 0 ? 1 / d2 : 1e300;
-                        sum += w * v; weights += w;
-                    } else { sum += v; weights += 1; }
+            int rr, cc;
+            for (rr = r - reach; rr <= r + reach; rr++) {
+                for (cc = c - reach; cc <= c + reach; cc++) {
+                    size_t cell = (size_t)rr * grid->cols + cc, k;
+                    if (rr < 0 || rr >= grid->rows || cc < 0 || cc >= grid->cols) continue;
+                    for (k = start[cell]; k < start[cell + 1]; k++) {
+                        const ls_point *p = order[k];
+                        double d2 = (p->x - cx) * (p->x - cx) + (p->y - cy) * (p->y - cy), v = intensity ? p->a : p->z;
+                        if (d2 > radius * radius) continue;
+                        if (nearest < 0 || d2 < nearest) { nearest = d2; value = v; }
+                        if (mode == 2 || mode == 4) {
+                            double w = d2 > 0 ? 1 / d2 : 1e300;
+                            sum += w * v; weights += w;
+                        } else { sum += v; weights += 1; }
+                    }
                 }
             }
             if (nearest >= 0)
@@ -117,6 +146,9 @@ static void fill(ls_layer *grid, list *l, double radius, int mode, int intensity
         }
         progress = 100.0 * (r + 1) / grid->rows;
     }
+    free(start);
+    free(next);
+    free(order);
 }
 
 static ls_layer *generate(list *l, const uint16_t *fileName, double radius, double cellSize, int mode, int intensity)
