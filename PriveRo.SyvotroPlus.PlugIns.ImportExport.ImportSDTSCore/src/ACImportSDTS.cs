@@ -204,22 +204,26 @@ namespace SYVOTRO.Solvers
             Dictionary<string, string[]> labels = new Dictionary<string, string[]>();
             Dictionary<string, List<string>> formats = new Dictionary<string, List<string>>();
             List<Dictionary<string, object>> records = new List<Dictionary<string, object>>();
-            int at = 0;
+            int at = 0, reuse = -1;
             try
             {
-                while (at + 24 <= data.Length)
+                // a data record with the leader "R" lends its leader and directory to the records after it, which
+                // hold only their field area
+                while (at < data.Length && (reuse >= 0 || at + 24 <= data.Length))
                 {
-                    string leader = Encoding.ASCII.GetString(data, at, 24);
+                    int header = reuse >= 0 ? reuse : at;
+                    string leader = Encoding.ASCII.GetString(data, header, 24);
                     int length = int.Parse(leader.Substring(0, 5)), fieldArea = int.Parse(leader.Substring(12, 5));
                     int sizeLength = leader[20] - '0', sizePosition = leader[21] - '0', sizeTag = leader[23] - '0';
+                    int area = reuse >= 0 ? at : at + fieldArea;
                     bool description = at == 0, controls = description;
                     Dictionary<string, object> record = new Dictionary<string, object>();
-                    for (int entry = at + 24; data[entry] != 0x1e; entry += sizeTag + sizeLength + sizePosition)
+                    for (int entry = header + 24; data[entry] != 0x1e; entry += sizeTag + sizeLength + sizePosition)
                     {
                         string tag = Encoding.ASCII.GetString(data, entry, sizeTag);
                         int fieldLength = int.Parse(Encoding.ASCII.GetString(data, entry + sizeTag, sizeLength));
                         int position = int.Parse(Encoding.ASCII.GetString(data, entry + sizeTag + sizeLength, sizePosition));
-                        int start = at + fieldArea + position, end = start + fieldLength - 1;
+                        int start = area + position, end = start + fieldLength - 1;
                         if (description)
                         {
                             int controlLength = controls ? int.Parse(leader.Substring(10, 2)) : 0;
@@ -235,7 +239,9 @@ namespace SYVOTRO.Solvers
                     }
                     if (!description)
                         records.Add(record);
-                    at += length;
+                    at += reuse >= 0 ? length - fieldArea : length;
+                    if (!description && reuse < 0 && leader[6] == 'R')
+                        reuse = header;
                 }
             }
             catch (FormatException)

@@ -402,10 +402,12 @@ public class LidarAccessApiTests
     }
 
     // An ISO 8211 file: its description record (each field: tag, labels, formats), then a record a row of fields
-    // (tag, then the subfields' text, each ended by the unit terminator, or raw bytes).
-    private static void Iso8211(string path, string[][] fields, params object[][] records)
+    // (tag, then the subfields' text, each ended by the unit terminator, or raw bytes). With reuse, the first data
+    // record's leader is "R" and the records after it are their field area only.
+    private static void Iso8211(string path, string[][] fields, bool reuse, params object[][] records)
     {
         List<byte> file = new List<byte>();
+        int written = 0;
         Action<char, List<KeyValuePair<string, byte[]>>> record = (id, content) =>
         {
             string directory = "";
@@ -417,7 +419,8 @@ public class LidarAccessApiTests
                 area.Add(0x1e);
             }
             int start = 24 + directory.Length + 1;
-            file.AddRange(System.Text.Encoding.ASCII.GetBytes((start + area.Count).ToString("D5") + "3" + id + "E1 06" + start.ToString("D5") + " ! 3404" + directory + "\x1e"));
+            if (written++ < 2 || !reuse)
+                file.AddRange(System.Text.Encoding.ASCII.GetBytes((start + area.Count).ToString("D5") + "3" + id + "E1 06" + start.ToString("D5") + " ! 3404" + directory + "\x1e"));
             file.AddRange(area);
         };
         List<KeyValuePair<string, byte[]>> description = new List<KeyValuePair<string, byte[]>>();
@@ -429,7 +432,7 @@ public class LidarAccessApiTests
             List<KeyValuePair<string, byte[]>> content = new List<KeyValuePair<string, byte[]>>();
             for (int i = 0; i < r.Length; i += 2)
                 content.Add(new KeyValuePair<string, byte[]>((string)r[i], r[i + 1] as byte[] ?? System.Text.Encoding.ASCII.GetBytes(string.Join("\x1f", (string[])r[i + 1]) + "\x1f")));
-            record('D', content);
+            record(reuse ? 'R' : 'D', content);
         }
         File.WriteAllBytes(path, file.ToArray());
     }
@@ -440,19 +443,19 @@ public class LidarAccessApiTests
         string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
         Directory.CreateDirectory(folder);
         string[] catd = { "CATD", "MODN!RCID!NAME!TYPE!FILE", "(A,I,3A)" };
-        Iso8211(Path.Combine(folder, "TESTCATD.DDF"), new[] { catd },
+        Iso8211(Path.Combine(folder, "TESTCATD.DDF"), new[] { catd }, false,
             new object[] { "CATD", new[] { "CATD", "1", "IREF", "Internal Spatial Reference", "TESTIREF.DDF" } },
             new object[] { "CATD", new[] { "CATD", "2", "LDEF", "Layer Definition", "TESTLDEF.DDF" } },
             new object[] { "CATD", new[] { "CATD", "3", "RSDF", "Raster Definition", "TESTRSDF.DDF" } },
             new object[] { "CATD", new[] { "CATD", "4", "CEL0", "Cell Values", "TESTCEL0.DDF" } });
         // internal coordinates scaled by 1 from 500000/4100000; cells of 30 units; the first cell's centre at 15/-15
-        Iso8211(Path.Combine(folder, "TESTIREF.DDF"), new[] { new[] { "IREF", "MODN!RCID!SFAX!SFAY!XORG!YORG!XHRS!YHRS", "(A,I,6R)" } },
+        Iso8211(Path.Combine(folder, "TESTIREF.DDF"), new[] { new[] { "IREF", "MODN!RCID!SFAX!SFAY!XORG!YORG!XHRS!YHRS", "(A,I,6R)" } }, false,
             new object[] { "IREF", new[] { "IREF", "1", "1", "1", "500000", "4100000", "30", "30" } });
-        Iso8211(Path.Combine(folder, "TESTLDEF.DDF"), new[] { new[] { "LDEF", "MODN!RCID!NROW!NCOL", "(A,I,2I)" } },
+        Iso8211(Path.Combine(folder, "TESTLDEF.DDF"), new[] { new[] { "LDEF", "MODN!RCID!NROW!NCOL", "(A,I,2I)" } }, false,
             new object[] { "LDEF", new[] { "LDEF", "1", "2", "3" } });
-        Iso8211(Path.Combine(folder, "TESTRSDF.DDF"), new[] { new[] { "RSDF", "MODN!RCID!INTR", "(A,I,A)" }, new[] { "SADR", "X!Y", "(2R)" } },
+        Iso8211(Path.Combine(folder, "TESTRSDF.DDF"), new[] { new[] { "RSDF", "MODN!RCID!INTR", "(A,I,A)" }, new[] { "SADR", "X!Y", "(2R)" } }, false,
             new object[] { "RSDF", new[] { "RSDF", "1", "CE" }, "SADR", new[] { "15", "-15" } });
-        Iso8211(Path.Combine(folder, "TESTCEL0.DDF"), new[] { new[] { "CELL", "MODN!RCID!ROWI!COLI", "(A,I,2I)" }, new[] { "CVLS", "*ELEVATION", "(B(16))" } },
+        Iso8211(Path.Combine(folder, "TESTCEL0.DDF"), new[] { new[] { "CELL", "MODN!RCID!ROWI!COLI", "(A,I,2I)" }, new[] { "CVLS", "*ELEVATION", "(B(16))" } }, true,
             new object[] { "CELL", new[] { "CEL0", "1", "1", "1" }, "CVLS", new byte[] { 0, 10, 0, 20, 0x80, 0x01 } },
             new object[] { "CELL", new[] { "CEL0", "2", "2", "1" }, "CVLS", new byte[] { 0, 40, 0, 50, 0xFF, 0xFA } });
         string catalog = Path.Combine(folder, "TESTCATD.DDF"), grid = catalog + ".grd", back = catalog + ".asc";
