@@ -1,6 +1,7 @@
 using System.Runtime.InteropServices;
 
-// The native module of this mixed assembly: its lost native half, which the DllImport lines call. Those calls do not run here.
+// The native module of this mixed assembly: its lost native half, which the DllImport lines call. Only what the
+// plain stand-in (stubs/GISCore) exports runs here.
 // Below: the native functions of that half that Module1 calls and no file declares, typed from their callers.
 internal unsafe partial class Module1
 {
@@ -566,9 +567,9 @@ internal unsafe partial class Module1
 	[DllImport(NativeModule)] internal static extern PriveRo.Syvotro.Core.GISCore.LocatorZ* MultiPointZGetPointRef(PriveRo.Syvotro.Core.GISCore.MultiPointZ* p0, int p1);
 	[DllImport(NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool MultiPointZIsValidIndex(PriveRo.Syvotro.Core.GISCore.MultiPointZ* p0, int p1);
 	[DllImport(NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool ObjectIteratorsEqual(NativeTypes.ObjectIteratorBase* p0, NativeTypes.ObjectIteratorBase* p1);
-	[DllImport(NativeModule)] internal static extern int Orientation(PriveRo.Syvotro.Core.GISCore.LocatorZ* p0, PriveRo.Syvotro.Core.GISCore.LocatorZ* p1, PriveRo.Syvotro.Core.GISCore.LocatorZ* p2);
+	[DllImport(NativeModule, EntryPoint = "OrientationLocatorZ")] internal static extern int Orientation(PriveRo.Syvotro.Core.GISCore.LocatorZ* p0, PriveRo.Syvotro.Core.GISCore.LocatorZ* p1, PriveRo.Syvotro.Core.GISCore.LocatorZ* p2);
 	[DllImport(NativeModule)] internal static extern int Orientation(double p0, double p1, double p2, double p3, double p4, double p5);
-	[DllImport(NativeModule)] internal static extern int Orientation(tagPOINT* p0, tagPOINT* p1, tagPOINT* p2);
+	[DllImport(NativeModule, EntryPoint = "OrientationPoint")] internal static extern int Orientation(tagPOINT* p0, tagPOINT* p1, tagPOINT* p2);
 	[DllImport(NativeModule)] internal static extern int Orientation3D(PriveRo.Syvotro.Core.GISCore.LocatorZ* p0, PriveRo.Syvotro.Core.GISCore.LocatorZ* p1, PriveRo.Syvotro.Core.GISCore.LocatorZ* p2);
 	[DllImport(NativeModule)] internal static extern void PatchConstIterator(NativeTypes.IntSet.const_iterator* p0, NativeTypes.IntTreeNodes._Node* p1, NativeTypes.IntSet* p2);
 	[DllImport(NativeModule)] internal static extern void PlaceFsElement(ATL.AtlStringData* p0, ATL.AtlStringData* p1);

@@ -123,7 +123,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             else
             {
                 //default для меньшего масштаба
-                workingStyle = (SymbolBNet)base.StylesNet[0];
+                workingStyle = (SymbolBNet)base.StylesNet[0].GetClone();
                 // Values above the first inflection's end, or below the last inflection's start,
                 // take that inflection's style as it is, with no blending.
                 if (value > base.ThemeInflections[0].InflectionEnd)
@@ -166,33 +166,31 @@ namespace PriveRo.Syvotro.Core.SdeBridge
                                 workingStyle.Letter = maxInflectionStyle.Letter;
                             }
 
-                            // Here k runs from 0 at the lower start to 1 at the upper start. The
-                            // channel arithmetic wraps in the same way as in
-                            // InterpolateStyleColor.
-                            maxRed = (byte)(minInflectionStyle.BackGroundColor.R + ((uint)((maxInflectionStyle.BackGroundColor.R -
-                                minInflectionStyle.BackGroundColor.R) * k) & 0xFF));
-                            maxGreen = (byte)(minInflectionStyle.BackGroundColor.G + ((uint)((maxInflectionStyle.BackGroundColor.G -
-                                minInflectionStyle.BackGroundColor.G) * k) & 0xFF));
-                            maxBlue = (byte)(minInflectionStyle.BackGroundColor.B + ((uint)((maxInflectionStyle.BackGroundColor.B -
-                                minInflectionStyle.BackGroundColor.B) * k) & 0xFF));
+                            // Here k runs from 0 at the lower start to 1 at the upper start.
+                            maxRed = (byte)(minInflectionStyle.BackGroundColor.R + (int)((maxInflectionStyle.BackGroundColor.R -
+                                minInflectionStyle.BackGroundColor.R) * k));
+                            maxGreen = (byte)(minInflectionStyle.BackGroundColor.G + (int)((maxInflectionStyle.BackGroundColor.G -
+                                minInflectionStyle.BackGroundColor.G) * k));
+                            maxBlue = (byte)(minInflectionStyle.BackGroundColor.B + (int)((maxInflectionStyle.BackGroundColor.B -
+                                minInflectionStyle.BackGroundColor.B) * k));
                             Color bg = Color.FromArgb(maxRed, maxGreen, maxBlue);
                             workingStyle.BackGroundColor = bg;
 
-                            maxRed = (byte)(minInflectionStyle.ForeGroundColor.R + ((uint)((maxInflectionStyle.ForeGroundColor.R -
-                                minInflectionStyle.ForeGroundColor.R) * k) & 0xFF));
-                            maxGreen = (byte)(minInflectionStyle.ForeGroundColor.G + ((uint)((maxInflectionStyle.ForeGroundColor.G -
-                                minInflectionStyle.ForeGroundColor.G) * k) & 0xFF));
-                            maxBlue = (byte)(minInflectionStyle.ForeGroundColor.B + ((uint)((maxInflectionStyle.ForeGroundColor.B -
-                                minInflectionStyle.ForeGroundColor.B) * k) & 0xFF));
+                            maxRed = (byte)(minInflectionStyle.ForeGroundColor.R + (int)((maxInflectionStyle.ForeGroundColor.R -
+                                minInflectionStyle.ForeGroundColor.R) * k));
+                            maxGreen = (byte)(minInflectionStyle.ForeGroundColor.G + (int)((maxInflectionStyle.ForeGroundColor.G -
+                                minInflectionStyle.ForeGroundColor.G) * k));
+                            maxBlue = (byte)(minInflectionStyle.ForeGroundColor.B + (int)((maxInflectionStyle.ForeGroundColor.B -
+                                minInflectionStyle.ForeGroundColor.B) * k));
                             Color fg = Color.FromArgb(maxRed, maxGreen, maxBlue);
                             workingStyle.ForeGroundColor = fg;
 
-                            maxRed = (byte)(minInflectionStyle.PenColor.R + ((uint)((maxInflectionStyle.PenColor.R -
-                                minInflectionStyle.PenColor.R) * k) & 0xFF));
-                            maxGreen = (byte)(minInflectionStyle.PenColor.G + ((uint)((maxInflectionStyle.PenColor.G -
-                                minInflectionStyle.PenColor.G) * k) & 0xFF));
-                            maxBlue = (byte)(minInflectionStyle.PenColor.B + ((uint)((maxInflectionStyle.PenColor.B -
-                                minInflectionStyle.PenColor.B) * k) & 0xFF));
+                            maxRed = (byte)(minInflectionStyle.PenColor.R + (int)((maxInflectionStyle.PenColor.R -
+                                minInflectionStyle.PenColor.R) * k));
+                            maxGreen = (byte)(minInflectionStyle.PenColor.G + (int)((maxInflectionStyle.PenColor.G -
+                                minInflectionStyle.PenColor.G) * k));
+                            maxBlue = (byte)(minInflectionStyle.PenColor.B + (int)((maxInflectionStyle.PenColor.B -
+                                minInflectionStyle.PenColor.B) * k));
                             Color pc = Color.FromArgb(maxRed, maxGreen, maxBlue);
                             workingStyle.PenColor = pc;
 

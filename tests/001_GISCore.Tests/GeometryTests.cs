@@ -37,4 +37,16 @@ public class GeometryTests
         Assert.Equal(-Math.PI / 2, Call("SafeArcSin", -2.0));
         Assert.InRange(Call("MetersPerDegreeLongitude", 60.0), 78626.0, 78627.0);
     }
+    [Fact]
+    public void PointInTriangle2D_FollowsTheEdgeOrientations()
+    {
+        Func<object[], bool> inside = a => (bool)Module1.GetMethod("IsPointInTriangle2D", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, a);
+        // Triangle (0,0), (4,0), (0,4), in either winding.
+        Assert.True(inside(new object[] { 1.0, 1.0, 0.0, 0.0, 4.0, 0.0, 0.0, 4.0 }));
+        Assert.True(inside(new object[] { 1.0, 1.0, 0.0, 4.0, 4.0, 0.0, 0.0, 0.0 }));
+        Assert.False(inside(new object[] { 3.0, 3.0, 0.0, 0.0, 4.0, 0.0, 0.0, 4.0 }));
+        Assert.False(inside(new object[] { -1.0, 1.0, 0.0, 0.0, 4.0, 0.0, 0.0, 4.0 }));
+        // A point on an edge counts as inside.
+        Assert.True(inside(new object[] { 2.0, 0.0, 0.0, 0.0, 4.0, 0.0, 0.0, 4.0 }));
+    }
 }
