@@ -109,6 +109,23 @@ public unsafe class BridgeJobTests
     }
 
     [Fact]
+    public void GradientTheme_BlendsIntoACopyAndChannelsFall()
+    {
+        // The upper inflection's style is black, the lower one's red 200: halfway between the starts red falls to 100.
+        GradientThemeNet theme = new GradientThemeNet();
+        theme.ThemeInflections.Add(new InflectionNet(20, 30, 0));
+        theme.ThemeInflections.Add(new InflectionNet(10, 20, 1));
+        theme.StylesNet.Add(new SymbolBNet(1, Color.Black, 0, 0, 2, Color.Black, Color.Black, 0, 5));
+        theme.StylesNet.Add(new SymbolBNet(1, Color.FromArgb(200, 80, 0), 0, 0, 2, Color.FromArgb(200, 0, 0), Color.FromArgb(200, 0, 40), 0, 5));
+        SymbolBNet blended = (SymbolBNet)theme.ParseValue(15);
+        Assert.Equal(Color.FromArgb(100, 0, 20).ToArgb(), blended.BackGroundColor.ToArgb());
+        Assert.Equal(Color.FromArgb(100, 0, 0).ToArgb(), blended.ForeGroundColor.ToArgb());
+        Assert.Equal(Color.FromArgb(100, 40, 0).ToArgb(), blended.PenColor.ToArgb());
+        Assert.NotSame(theme.StylesNet[0], blended);
+        Assert.Equal(Color.Black.ToArgb(), ((SymbolBNet)theme.StylesNet[0]).BackGroundColor.ToArgb());
+    }
+
+    [Fact]
     public void Themes_BlendStylesBetweenInflections()
     {
         GradientNet ramp = new GradientNet(
