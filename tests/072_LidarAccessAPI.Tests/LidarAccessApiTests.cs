@@ -58,10 +58,9 @@ public class LidarAccessApiTests
             export.OutputEPSGCode = 1;
             LidarAccessException e = Assert.Throws<LidarAccessException>(() => export.CanConvertFile("a.lyr"));
             Assert.Equal("Function ConvertToSYVOTRO returns false", e.InnerException.Message);
-            // a mapped code (UTM 31N) gets to the native coordinate system
+            // a mapped code (UTM 31N) gets its system and goes on to the source file
             export.OutputEPSGCode = 32631;
-            e = Assert.Throws<LidarAccessException>(() => export.CanConvertFile("a.lyr"));
-            Assert.IsType<DllNotFoundException>(e.InnerException);
+            Assert.Throws<ACFileNotFoundException>(() => export.CanConvertFile("a.lyr"));
         }
     }
 
