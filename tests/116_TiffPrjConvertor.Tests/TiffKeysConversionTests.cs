@@ -31,9 +31,21 @@ public unsafe class TiffKeysConversionTests
     [Fact]
     public void EpsgKeys_ResolveThroughTheTablesToTheNativeSystem()
     {
-        // WGS 84 / UTM zone 31N and plain WGS 84 are found in the tables; making the native system is the lost engine's.
-        Assert.Throws<DllNotFoundException>(() => Convert(Keys(1024, 1, 3072, 32631)));
-        Assert.Throws<DllNotFoundException>(() => Convert(Keys(1024, 2, 2048, 4326)));
+        // WGS 84 / UTM zone 31N and plain WGS 84 are found in the tables and made into native systems (stubs/SdeBridge).
+        ExternalTiffInformationPrjConvertor convertor = new ExternalTiffInformationPrjConvertor();
+        ushort[] keys = Keys(1024, 1, 3072, 32631);
+        fixed (ushort* k = keys)
+        {
+            convertor.Init(k, (ushort)keys.Length, null, 0, null, 0);
+            Assert.True(convertor.ConvertToSYVOTRO());
+        }
+        PriveRo.Syvotro.Core.SdeBridge.Projection projection = convertor.MProjection;
+        Assert.Equal("WGS 84 / UTM zone 31N", projection.Name);
+        Assert.Equal(new[] { 3.0, 0.0, 0.9996, 500000.0, 0.0 }, projection.Parameters.ConvertAll(p => Math.Round(p.Value, 9)));
+        Assert.Equal(1.0, projection.Unit);
+        Assert.Equal(6378137.0, convertor.MCoorSys.EquatorialRadius);
+        Assert.Equal(298.257223563, convertor.MCoorSys.ReverseFlattening, 9);
+        Assert.True(Convert(Keys(1024, 2, 2048, 4326)));
     }
 
     [Fact]

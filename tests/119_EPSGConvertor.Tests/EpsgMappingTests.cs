@@ -22,18 +22,20 @@ public class EpsgMappingTests
     }
 
     [Fact]
-    public void EpsgCodes_MapToSyvotroAndStopAtTheNativeSystem()
+    public void EpsgCodes_MapToSyvotroAndToTheNativeSystem()
     {
-        // A projected code is found first; the native projection of its SYVOTRO code is the lost engine's.
+        // A projected code is found first; the native projection of its SYVOTRO code comes from stubs/SdeBridge.
         EPSGPrjConvertor convertor = new EPSGPrjConvertor { EPSGCode = 32632 };
-        Assert.Throws<DllNotFoundException>(() => convertor.ConvertToSYVOTRO());
+        Assert.True(convertor.ConvertToSYVOTRO());
         Assert.Equal(2, convertor.SYVOTROCode);
         Assert.False(convertor.UseGeoCoorSys);
+        Assert.Equal("WGS 84 / UTM zone 32N", convertor.MProjection.Name);
 
         convertor = new EPSGPrjConvertor { EPSGCode = 4258 };
-        Assert.Throws<DllNotFoundException>(() => convertor.ConvertToSYVOTRO());
+        Assert.True(convertor.ConvertToSYVOTRO());
         Assert.Equal(2, convertor.SYVOTROCode);
         Assert.True(convertor.UseGeoCoorSys);
+        Assert.Equal("ETRS89", convertor.MCoorSys.Name);
 
         // A code the mapping lacks fails before any native call.
         convertor = new EPSGPrjConvertor { EPSGCode = 3857 };
