@@ -1,8 +1,8 @@
 using System.Runtime.InteropServices;
 
 // The native half of this mixed assembly, lost: the current indexer plug-in of the host and the
-// reader of the custom data files it opens. Named after what the importer asks of them; the calls
-// do not run here.
+// reader of the custom data files it opens. Named after what the importer asks of them; they run
+// on the plain stand-in stubs/CustomVectorCodec.
 internal static unsafe class Module1
 {
 	internal const string NativeModule = "CustomVectorCodec.dll";

@@ -4,7 +4,10 @@
      SYVOTRO code (as 119 makes them) takes its definition from a small table of the codes of 119's EpsgCodes.xml this
      stand-in knows: geographic WGS 84 (1) and ETRS89 (2), UTM zones 31N-33N on WGS 84 (1-3) and ETRS89 UTM 32N (4).
    - Layers: a point layer is a text file of this stand-in's own ("SYVOTRO-STANDIN-LAYER 1", then its class, geometry
-     kind, pyramid levels, geographic system, projection, and "points N" followed by N lines "x y z").
+     kind, pyramid levels, geographic system, projection, its attribute fields ("field <type> <name>"), and "points N"
+     followed by N lines "x y z" and the point's attribute values).
+   - ISD conversion (129's IsdConverter): point layers are created and filled point by point, reprojected as above;
+     the storage and packing parameters are taken and kept aside, as the plain file stores the values as they are.
    - Reprojection: between geographic WGS 84 and transverse Mercator (UTM) projections on the same ellipsoid, computed
      with the transverse Mercator series; any other pair is refused as the engine refuses it (no layer, false).
    - Pyramids: each level keeps a quarter of the points of the level below, down to one point.
@@ -21,6 +24,7 @@ typedef uint16_t wchar;
 #define TAG_PRJ 0x50524a31
 #define NAME_LEN 96
 #define MAX_PARAMS 16
+#define MAX_FIELDS 32
 
 typedef struct
 {
@@ -49,8 +53,13 @@ typedef struct
     int levels;
     Geo *geo;
     Prj *prj;
-    uint64_t count;
+    uint64_t count, capacity;
     double *xyz;
+    int fields;
+    int fieldType[MAX_FIELDS];
+    wchar fieldName[MAX_FIELDS][NAME_LEN];
+    double *values;
+    int created;
 } Layer;
 
 #define SD_FEATURE 65536
@@ -243,6 +252,7 @@ static void freeLayer(Layer *l)
     free(l->geo);
     free(l->prj);
     free(l->xyz);
+    free(l->values);
     free(l);
 }
 
@@ -303,14 +313,27 @@ static Layer *readLayer(const char *path)
                 wset(p->typeName, "Transverse Mercator");
             readName(f, p->name);
         }
+        else if (!strcmp(word, "field"))
+        {
+            if (l->fields == MAX_FIELDS || fscanf(f, "%d", &l->fieldType[l->fields]) != 1)
+                break;
+            readName(f, l->fieldName[l->fields++]);
+        }
         else if (!strcmp(word, "points"))
         {
             unsigned long long n = 0;
-            if (fscanf(f, "%llu", &n) != 1 || !(l->xyz = malloc((n ? n : 1) * 3 * sizeof(double))))
+            if (fscanf(f, "%llu", &n) != 1 || !(l->xyz = malloc((n ? n : 1) * 3 * sizeof(double)))
+                || !(l->values = calloc((n ? n : 1) * (l->fields ? l->fields : 1), sizeof(double))))
                 break;
+            l->capacity = n;
             for (l->count = 0; l->count < n; l->count++)
-                if (fscanf(f, "%lf %lf %lf", &l->xyz[3 * l->count], &l->xyz[3 * l->count + 1], &l->xyz[3 * l->count + 2]) != 3)
+            {
+                int read = fscanf(f, "%lf %lf %lf", &l->xyz[3 * l->count], &l->xyz[3 * l->count + 1], &l->xyz[3 * l->count + 2]);
+                for (int i = 0; i < l->fields; i++)
+                    read += fscanf(f, "%lf", &l->values[l->count * l->fields + i]);
+                if (read != 3 + l->fields)
                     break;
+            }
             if (l->count == n)
             {
                 fclose(f);
@@ -346,9 +369,19 @@ static int writeLayer(const Layer *l, const char *path)
         wtoa(name, sizeof name, l->prj->name);
         fprintf(f, " %s\n", name);
     }
+    for (int i = 0; i < l->fields; i++)
+    {
+        wtoa(name, sizeof name, l->fieldName[i]);
+        fprintf(f, "field %d %s\n", l->fieldType[i], name);
+    }
     fprintf(f, "points %llu\n", (unsigned long long)l->count);
     for (uint64_t i = 0; i < l->count; i++)
-        fprintf(f, "%.17g %.17g %.17g\n", l->xyz[3 * i], l->xyz[3 * i + 1], l->xyz[3 * i + 2]);
+    {
+        fprintf(f, "%.17g %.17g %.17g", l->xyz[3 * i], l->xyz[3 * i + 1], l->xyz[3 * i + 2]);
+        for (int j = 0; j < l->fields; j++)
+            fprintf(f, " %.17g", l->values[i * l->fields + j]);
+        fputc('\n', f);
+    }
     return fclose(f) == 0;
 }
 
@@ -550,6 +583,31 @@ uint64_t GetReprojectedSize(Layer *l, Geo *g, Prj *p)
     return (g || p) && !reprojectable(l, g, p, &from, &to) ? 0 : l->count * 3 * sizeof(double);
 }
 
+/* One point from one side to the other. */
+static void convertPoint(const Side *from, const Side *to, const double *s, double *d)
+{
+    double lon, lat;
+    if (from->projected)
+        tmInverse(&from->tm, s[0] * from->tm.unit, s[1] * from->tm.unit, &lon, &lat);
+    else
+    {
+        lon = s[0] * from->unitAngle;
+        lat = s[1] * from->unitAngle;
+    }
+    if (to->projected)
+    {
+        tmForward(&to->tm, lon, lat, &d[0], &d[1]);
+        d[0] /= to->tm.unit;
+        d[1] /= to->tm.unit;
+    }
+    else
+    {
+        d[0] = lon / to->unitAngle;
+        d[1] = lat / to->unitAngle;
+    }
+    d[2] = s[2];
+}
+
 Layer *reprojectLayer(Layer *l, wchar *newName, Geo *g, Prj *p, int transformType, double *progress, int8_t *terminate, void *description)
 {
     Side from, to;
@@ -557,49 +615,32 @@ Layer *reprojectLayer(Layer *l, wchar *newName, Geo *g, Prj *p, int transformTyp
     (void)transformType;
     describe(description, "Reprojection");
     if (!l || !reprojectable(l, g, p, &from, &to) || !(out = calloc(1, sizeof(Layer)))
-        || !(out->xyz = malloc((l->count ? l->count : 1) * 3 * sizeof(double))))
+        || !(out->xyz = malloc((l->count ? l->count : 1) * 3 * sizeof(double)))
+        || !(out->values = calloc((l->count ? l->count : 1) * (l->fields ? l->fields : 1), sizeof(double))))
     {
-        if (g || p)
-        {
-            release_geoCoorSys(g);
-            release_prjCoorSys(p);
-        }
+        release_geoCoorSys(g);
+        release_prjCoorSys(p);
         return NULL;
     }
     out->levels = 1;
-    out->count = l->count;
+    out->count = out->capacity = l->count;
     out->geo = p ? NULL : g;
     out->prj = p;
     if (p)
         release_geoCoorSys(g);
+    out->fields = l->fields;
+    memcpy(out->fieldType, l->fieldType, sizeof l->fieldType);
+    memcpy(out->fieldName, l->fieldName, sizeof l->fieldName);
+    memcpy(out->values, l->values, l->count * l->fields * sizeof(double));
     wtoa(out->path, sizeof out->path, newName);
     for (uint64_t i = 0; i < l->count; i++)
     {
-        double *s = l->xyz + 3 * i, *d = out->xyz + 3 * i, lon, lat;
         if (terminate && *terminate)
         {
             freeLayer(out);
             return NULL;
         }
-        if (from.projected)
-            tmInverse(&from.tm, s[0] * from.tm.unit, s[1] * from.tm.unit, &lon, &lat);
-        else
-        {
-            lon = s[0] * from.unitAngle;
-            lat = s[1] * from.unitAngle;
-        }
-        if (to.projected)
-        {
-            tmForward(&to.tm, lon, lat, &d[0], &d[1]);
-            d[0] /= to.tm.unit;
-            d[1] /= to.tm.unit;
-        }
-        else
-        {
-            d[0] = lon / to.unitAngle;
-            d[1] = lat / to.unitAngle;
-        }
-        d[2] = s[2];
+        convertPoint(&from, &to, l->xyz + 3 * i, out->xyz + 3 * i);
         if (progress)
             *progress = (double)(i + 1) / (double)l->count;
     }
@@ -609,4 +650,149 @@ Layer *reprojectLayer(Layer *l, wchar *newName, Geo *g, Prj *p, int transformTyp
         return NULL;
     }
     return out;
+}
+
+/* ---- ISD conversion (129's IsdConverter) ---- */
+
+void *Create(void *description) { return ConstructNativeDescription(description); }
+void _set_sbh_threshold(uint64_t size) { (void)size; }
+
+/* Storage parameters: taken and kept aside; the plain file stores values as they are. */
+typedef struct { int pack; double step1, step2; } Storage;
+static Storage *storage(int pack, double step1, double step2)
+{
+    Storage *s = calloc(1, sizeof(Storage));
+    if (s) { s->pack = pack; s->step1 = step1; s->step2 = step2; }
+    return s;
+}
+Storage *NewXYDoubleStorageParameters(int8_t pack) { return storage(pack, 0, 0); }
+Storage *NewXYFloatStorageParameters(int8_t pack) { return storage(pack, 0, 0); }
+Storage *NewXYIntegerStorageParameters(int8_t pack, double xStep, double yStep) { return storage(pack, xStep, yStep); }
+Storage *NewAttributeOriginalStorageParameters(int8_t pack) { return storage(pack, 0, 0); }
+Storage *NewAttributeFloatStorageParameters(int8_t pack) { return storage(pack, 0, 0); }
+Storage *NewAttributeIntegerStorageParameters(int8_t pack, double min, double step) { return storage(pack, min, step); }
+Storage *NewAttributePrincipalValueStorageParameters(int8_t pack) { return storage(pack, 0, 0); }
+Storage *NewAttributeBitsetStorageParameters(int8_t pack) { return storage(pack, 0, 0); }
+Storage *NewAttributeDictionaryStorageParameters(int8_t pack) { return storage(pack, 0, 0); }
+void AddAttributeDictionaryString(Storage *s, wchar *word) { (void)s; (void)word; }
+
+/* No target system, or no source system to start from: the points are kept as read. A pair of systems this
+   stand-in cannot compute gives a reprojector that refuses every point. */
+typedef struct { int identity, refused; Side from, to; } Reprojector;
+
+Reprojector *IsdConverter_CreateReprojector(Geo *sourceGeo, Prj *sourcePrj, Geo *geo, Prj *prj)
+{
+    Reprojector *r = calloc(1, sizeof(Reprojector));
+    if (!r)
+        return NULL;
+    resolveGeo(sourceGeo);
+    resolvePrj(sourcePrj);
+    resolveGeo(geo);
+    resolvePrj(prj);
+    if ((!geo && !prj) || (!sourceGeo && !sourcePrj))
+        r->identity = 1;
+    else
+        r->refused = !sideOf(sourceGeo, sourcePrj, &r->from) || !sideOf(geo, prj, &r->to) || !sidesMatch(&r->from, &r->to);
+    return r;
+}
+
+void IsdConverter_ReleaseReprojector(Reprojector *r) { free(r); }
+
+static Geo *copyGeo(const Geo *g) { Geo *c = g ? malloc(sizeof(Geo)) : NULL; if (c) *c = *g; return c; }
+static Prj *copyPrj(const Prj *p) { Prj *c = p ? malloc(sizeof(Prj)) : NULL; if (c) *c = *p; return c; }
+
+/* A new point layer; the file is written when the layer is closed. Kinds other than attributed points are not kept
+   by this stand-in: no layer. */
+Layer *IsdConverter_CreateLayer(wchar *path, int dataType, Geo *geo, Prj *prj, int8_t buildPyramid)
+{
+    Layer *l;
+    FILE *f;
+    if (dataType != OBJ_POINTZATTR || !(l = calloc(1, sizeof(Layer))))
+        return NULL;
+    wtoa(l->path, sizeof l->path, path);
+    if (!(f = fopen(l->path, "w")))
+    {
+        free(l);
+        return NULL;
+    }
+    fclose(f);
+    resolveGeo(geo);
+    resolvePrj(prj);
+    l->geo = copyGeo(geo);
+    l->prj = copyPrj(prj);
+    l->levels = buildPyramid ? -1 : 1;
+    l->created = 1;
+    return l;
+}
+
+Layer *IsdConverter_OpenLayer(wchar *path) { return OpenLayer(path); }
+
+void IsdConverter_CloseLayer(Layer *l)
+{
+    if (!l)
+        return;
+    if (l->created)
+    {
+        if (l->levels < 1)
+            l->levels = pyramidLevels(l->count);
+        writeLayer(l, l->path);
+    }
+    freeLayer(l);
+}
+
+void IsdConverter_SetPointZAttrStorage(Layer *l, Storage *xy, Storage *z, int packerType, int8_t indexing, int8_t indexingByZ)
+{
+    (void)l; (void)xy; (void)z; (void)packerType; (void)indexing; (void)indexingByZ;
+}
+
+void IsdConverter_AddPointZAttrField(Layer *l, wchar *name, int type, Storage *storage, int8_t indexing)
+{
+    (void)storage; (void)indexing;
+    if (l->fields == MAX_FIELDS || l->count > 0)
+        return;
+    l->fieldType[l->fields] = type;
+    wcopy(l->fieldName[l->fields++], name);
+}
+
+/* A value in its 8-byte slot, by the field's type (SystemNet.TypesEnum); strings are not kept. */
+static double slotValue(int type, const uint8_t *slot)
+{
+    switch (type)
+    {
+    case 1: case 8: return *slot;
+    case 2: return *(const int32_t *)slot;
+    case 3: return *(const int16_t *)slot;
+    case 4: return *(const double *)slot;
+    case 6: return *(const float *)slot;
+    case 7: case 9: return (double)*(const int64_t *)slot;
+    default: return 0;
+    }
+}
+
+int IsdConverter_AddPointZAttr(Layer *l, Reprojector *r, double x, double y, double z, uint8_t *values)
+{
+    double source[3] = { x, y, z };
+    if (r && r->refused)
+        return 0;
+    if (l->count == l->capacity)
+    {
+        uint64_t capacity = l->capacity ? 2 * l->capacity : 64;
+        double *xyz = realloc(l->xyz, capacity * 3 * sizeof(double));
+        double *v;
+        if (!xyz)
+            return 0;
+        l->xyz = xyz;
+        if (!(v = realloc(l->values, capacity * (l->fields ? l->fields : 1) * sizeof(double))))
+            return 0;
+        l->values = v;
+        l->capacity = capacity;
+    }
+    if (r && !r->identity)
+        convertPoint(&r->from, &r->to, source, l->xyz + 3 * l->count);
+    else
+        memcpy(l->xyz + 3 * l->count, source, sizeof source);
+    for (int i = 0; i < l->fields; i++)
+        l->values[l->count * l->fields + i] = slotValue(l->fieldType[i], values + 8 * i);
+    l->count++;
+    return 1;
 }

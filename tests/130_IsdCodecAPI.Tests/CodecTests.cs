@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using PriveRo.IsdCodecAPI;
 using PriveRo.IsdCodecAPI.Core;
+using PriveRo.Syvotro.Core.SdeBridge;
 using Xunit;
 
 // 130's codec dictionary and codec loading, with 104's CustomVectorCodec as the registered codec.
@@ -40,15 +41,29 @@ public class CodecTests : IDisposable
     }
 
     [Fact]
-    public void Codec_LoadedFromItsAssembly_ConversionStopsAtTheNativeEngine()
+    public void Codec_ImportsItsFileIntoAPointLayer()
     {
-        // Init loads the codec by path and bridges it to 129's point converter, whose native task memory is lost.
-        IsdCodecApiException e = Assert.Throws<IsdCodecApiException>(() => new ConvertProcessor().Init(Info("CustomVectorCodec", DataType.Vector, false, false)));
-        Assert.Contains("SdeBridge", Assert.IsType<DllNotFoundException>(e.InnerException).Message);
-
-        // An importable codec's importer is built at registration: 104's opens the host's native indexer plug-in.
-        e = Assert.Throws<IsdCodecApiException>(() => new CodecManager(Dictionary).RegisterCodec(Info("CustomVectorCodec", DataType.Vector, true, false)));
-        Assert.Contains("CustomVectorCodec", Assert.IsType<DllNotFoundException>(e.InnerException).Message);
+        // 104's CustomData file (its stand-in's text: "epsg N", then "x y z intensity classification gpsTime r g b"),
+        // geographic WGS 84, imported into UTM zone 31N by 129's point converter on the bridge's stand-in.
+        string source = Path.Combine(folder, "points.custom"), dest = Path.Combine(folder, "points.lyr");
+        File.WriteAllText(source, "epsg 4326\n3 45 100 7 2 0.5 10 20 30\n3 0 50 9 1 0.5 1 2 3\n");
+        CodecInfo info = Info("CustomVectorCodec", DataType.Vector, true, false);
+        new CodecManager(Dictionary).RegisterCodec(info);
+        using (ConvertProcessor processor = new ConvertProcessor())
+        {
+            processor.Init(info);
+            processor.ImportData(source, dest, new ImportParameters { EPSGCode = 32631, BuildPyramid = false });
+            Assert.Throws<IsdCodecApiException>(() => processor.ImportData(source + ".missing", dest + "2", null));
+        }
+        using (LayerNet layer = new LayerNet())
+        {
+            Assert.True(layer.Open(dest));
+            Assert.Equal(2ul, layer.CountObjects);
+            Assert.Equal("WGS 84 / UTM zone 31N", layer.Projection.Name);
+            Assert.Equal(500000.0, layer.Extent.left, 3);
+            Assert.Equal(4982950.4, layer.Extent.top, 0);
+            Assert.Equal(50.0, layer.Extent.zMin);
+        }
     }
 
     [Fact]
