@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 using PriveRo.Syvotro.Core.GISCore;
 
 // The native grid splicer of this mixed assembly and its wrapper functions: the lost native half, which the DllImport
-// lines call. Those calls do not run here.
+// lines call. They run on the plain stand-in stubs/ACGridSplicerNet (ESRI ASCII grids).
 namespace NativeGridSplicerWrapper
 {
     [StructLayout(LayoutKind.Sequential, Size=1), NativeCppClass] internal struct ACGridSplicer { }

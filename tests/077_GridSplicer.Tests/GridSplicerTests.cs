@@ -8,7 +8,7 @@ using Xunit;
 public class GridSplicerTests
 {
     [Fact]
-    public void Merge_RefusesAMissingGrid_AndReadsAnExistingOneThroughTheNativeSplicer()
+    public void Merge_RefusesAMissingGrid_AndAFileThatIsNoGrid()
     {
         ACGridSplicerNet splicer = new ACGridSplicerNet();
         string missing = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".grd");
@@ -16,7 +16,8 @@ public class GridSplicerTests
         try
         {
             Assert.Throws<ACFileNotFoundException>(() => splicer.MergeFiles(new List<string> { missing }, "out.grd", new SplicerSettings()));
-            Assert.Throws<DllNotFoundException>(() => splicer.MergeFiles(new List<string> { grid }, "out.grd", new SplicerSettings()));
+            // An empty file is no grid.
+            Assert.Throws<InconsistentLayerTypesException>(() => splicer.MergeFiles(new List<string> { grid }, "out.grd", new SplicerSettings()));
             // No splicer was made, so there is no progress to read.
             Assert.Equal(0.0, splicer.GetProgress());
         }
