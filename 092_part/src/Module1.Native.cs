@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 
 // The module name of this mixed assembly's lost native half, and the native function Module1 calls
-// that no line declares. They do not run here.
+// that no line declares. The string calls run on the plain stand-in stubs/ExportESRIAscii.
 internal unsafe partial class Module1
 {
 	internal const string NativeModule = "ExportESRIAscii.dll";
