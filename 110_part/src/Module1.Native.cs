@@ -2,8 +2,8 @@ using System;
 using System.Runtime.InteropServices;
 
 // The module name of this mixed assembly's lost native half, the native functions and C++ runtime
-// globals Module1 uses that no line declares, and the runtime's lock-object slot helpers. The native
-// functions do not run here.
+// globals Module1 uses that no line declares, and the runtime's lock-object slot helpers. Of the native
+// functions, the wavelet transform runs on the plain stand-in stubs/WaveletCompression.
 internal unsafe partial class Module1
 {
 	internal const string NativeModule = "Syvotro - Wavelet Compression Module.dll";

@@ -42,4 +42,25 @@ public unsafe class Module1Tests
         Assert.Equal(128u, rows);
         Assert.Equal(192u, columns);
     }
+    [Fact]
+    public void WaveletTransform_SeparatesDetailAndIsUndone()
+    {
+        // The native WaveLet2D of the stand-in: width, height, scales. An 8 x 8 ramp in x, two scales.
+        int* wavelet = stackalloc int[3];
+        wavelet[0] = 8; wavelet[1] = 8; wavelet[2] = 2;
+        double[] values = new double[64], input = new double[64];
+        for (int i = 0; i < 64; i++)
+            input[i] = values[i] = 3.0 + (i % 8);
+        fixed (double* p = values)
+        {
+            Call("ForwardTransform", 3, (IntPtr)wavelet, (IntPtr)p, false);
+            // A ramp along the rows has no detail down the columns: the lower half of the first scale is zero.
+            for (int i = 32; i < 64; i++)
+                Assert.Equal(0.0, values[i], 6);
+            Assert.NotEqual(input[0], values[0]);
+            Call("InverseTransform", 2, (IntPtr)wavelet, (IntPtr)p);
+        }
+        for (int i = 0; i < 64; i++)
+            Assert.Equal(input[i], values[i], 9);
+    }
 }
