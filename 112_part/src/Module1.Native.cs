@@ -1,7 +1,8 @@
 using System.Runtime.InteropServices;
 
 // The module name of this mixed assembly's lost native half, the native functions Module1 calls (no line
-// of the part declares them) and the native globals it reads. They do not run here.
+// of the part declares them) and the native globals it reads. The grid and row readers run on the plain stand-in
+// stubs/ImportSDTS; the rest does not run here.
 internal unsafe partial class Module1
 {
 	internal const string NativeModule = "ImportSDTS.dll";
