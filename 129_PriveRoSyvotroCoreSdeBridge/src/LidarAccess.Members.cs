@@ -305,6 +305,22 @@ namespace PriveRo.Syvotro.Core.SdeBridge
     public partial class GeneralizationNet
     {
         /// <summary>
+        /// The progress, stop flag and description a running task shares are allocated natively, as ReprojectionNet
+        /// does; Release frees them.
+        /// </summary>
+        public unsafe GeneralizationNet()
+        {
+            progress = (double*)Module1.@new(8ul);
+            if (progress != null)
+                *progress = 0.0;
+            terminateFlag = (bool*)Module1.@new(1ul);
+            if (terminateFlag != null)
+                *terminateFlag = false;
+            ATL.NativeDescription* description = (ATL.NativeDescription*)Module1.@new(8ul);
+            taskDescription = description != null ? Module1.ConstructNativeDescription(description) : null;
+        }
+
+        /// <summary>
         /// size receives the size the pyramid of the file's layer takes; true when its drive has that much free.
         /// </summary>
         public unsafe bool CheckAvaliableFreeSpace(string fileName, ref ulong size)
@@ -328,6 +344,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
         {
             ACLayer* layer = LidarAccessNative.OpenSourceLayer(fileName);
             currentLayer = layer;
+            *terminateFlag = false;
             try
             {
                 return LidarAccessNative.BuildPyramide(layer, progress, terminateFlag, taskDescription);

@@ -112,6 +112,7 @@ public class ReprojectionTests
             // 20 points: levels of 5, 2 and 1 points, 24 bytes a point
             Assert.Equal(8ul * 24, size);
             Assert.True(builder.BuildPyramid(path));
+            Assert.Equal(1.0, builder.ProcessProgress);
         }
         using (VectorLayer layer = new VectorLayer())
         {
