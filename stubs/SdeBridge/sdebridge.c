@@ -5,7 +5,8 @@
      stand-in knows: geographic WGS 84 (1) and ETRS89 (2), UTM zones 31N-33N on WGS 84 (1-3) and ETRS89 UTM 32N (4).
    - Layers: a point layer is a text file of this stand-in's own ("SYVOTRO-STANDIN-LAYER 1", then its class, geometry
      kind, pyramid levels, geographic system, projection, its attribute fields ("field <type> <name>"), and "points N"
-     followed by N lines "x y z" and the point's attribute values).
+     followed by N lines "x y z" and the point's attribute values); a "values N" section after them, which the layer
+     store of the other GIS stand-ins writes, is kept as it is.
    - ISD conversion (129's IsdConverter): point layers are created and filled point by point, reprojected as above;
      the storage and packing parameters are taken and kept aside, as the plain file stores the values as they are.
    - Reprojection: between geographic WGS 84 and transverse Mercator (UTM) projections on the same ellipsoid, computed
@@ -60,6 +61,7 @@ typedef struct
     wchar fieldName[MAX_FIELDS][NAME_LEN];
     double *values;
     int created;
+    double *tail;   /* a "values N" section after the points (the layer store of the other GIS stand-ins), kept */
 } Layer;
 
 #define SD_FEATURE 65536
@@ -253,6 +255,7 @@ static void freeLayer(Layer *l)
     free(l->prj);
     free(l->xyz);
     free(l->values);
+    free(l->tail);
     free(l);
 }
 
@@ -336,6 +339,10 @@ static Layer *readLayer(const char *path)
             }
             if (l->count == n)
             {
+                unsigned long long tail = 0;
+                if (fscanf(f, " values %llu", &tail) == 1 && tail == n && (l->tail = calloc(n ? n : 1, sizeof(double))))
+                    for (uint64_t i = 0; i < n && fscanf(f, "%lf", &l->tail[i]) == 1; i++)
+                        ;
                 fclose(f);
                 return l;
             }
@@ -381,6 +388,12 @@ static int writeLayer(const Layer *l, const char *path)
         for (int j = 0; j < l->fields; j++)
             fprintf(f, " %.17g", l->values[i * l->fields + j]);
         fputc('\n', f);
+    }
+    if (l->tail)
+    {
+        fprintf(f, "values %llu\n", (unsigned long long)l->count);
+        for (uint64_t i = 0; i < l->count; i++)
+            fprintf(f, "%.17g\n", l->tail[i]);
     }
     return fclose(f) == 0;
 }
@@ -632,6 +645,8 @@ Layer *reprojectLayer(Layer *l, wchar *newName, Geo *g, Prj *p, int transformTyp
     memcpy(out->fieldType, l->fieldType, sizeof l->fieldType);
     memcpy(out->fieldName, l->fieldName, sizeof l->fieldName);
     memcpy(out->values, l->values, l->count * l->fields * sizeof(double));
+    if (l->tail && (out->tail = malloc((l->count ? l->count : 1) * sizeof(double))))
+        memcpy(out->tail, l->tail, l->count * sizeof(double));
     wtoa(out->path, sizeof out->path, newName);
     for (uint64_t i = 0; i < l->count; i++)
     {
