@@ -627,10 +627,11 @@ Layer *reprojectLayer(Layer *l, wchar *newName, Geo *g, Prj *p, int transformTyp
     Layer *out;
     (void)transformType;
     describe(description, "Reprojection");
-    if (!l || !reprojectable(l, g, p, &from, &to) || !(out = calloc(1, sizeof(Layer)))
-        || !(out->xyz = malloc((l->count ? l->count : 1) * 3 * sizeof(double)))
+    out = l && reprojectable(l, g, p, &from, &to) ? calloc(1, sizeof(Layer)) : NULL;
+    if (!out || !(out->xyz = malloc((l->count ? l->count : 1) * 3 * sizeof(double)))
         || !(out->values = calloc((l->count ? l->count : 1) * (l->fields ? l->fields : 1), sizeof(double))))
     {
+        freeLayer(out);
         release_geoCoorSys(g);
         release_prjCoorSys(p);
         return NULL;
