@@ -62,10 +62,12 @@ typedef struct
     double *values;
     int created;
     double *tail;   /* a "values N" section after the points (the layer store of the other GIS stand-ins), kept */
+    int grid;       /* a grid of the layer store ("SLYR"): an attribute raster, opened for its kind only */
 } Layer;
 
 #define SD_FEATURE 65536
 #define SD_RASTER 262144
+#define SD_RASTER_ATTRIBUTE 262656
 #define OBJ_POINTZATTR 73728
 
 /* ---- text ---- */
@@ -400,9 +402,20 @@ static int writeLayer(const Layer *l, const char *path)
 
 Layer *OpenLayer(wchar *fileName)
 {
-    char path[4096];
+    char path[4096], magic[4];
+    Layer *l;
+    FILE *f;
     wtoa(path, sizeof path, fileName);
-    return readLayer(path);
+    if ((l = readLayer(path)) != NULL || !(f = fopen(path, "rb")))
+        return l;
+    if (fread(magic, 1, 4, f) == 4 && !memcmp(magic, "SLYR", 4) && (l = calloc(1, sizeof(Layer))))
+    {
+        snprintf(l->path, sizeof l->path, "%s", path);
+        l->levels = 1;
+        l->grid = 1;
+    }
+    fclose(f);
+    return l;
 }
 
 void mou(Layer *l) { freeLayer(l); }
@@ -425,7 +438,7 @@ void GetLayerExtent(Layer *l, double *box)
 }
 
 uint64_t CountObjects(Layer *l) { return l->count; }
-int GetClass(Layer *l) { return l ? SD_FEATURE : 0; }
+int GetClass(Layer *l) { return l ? (l->grid ? SD_RASTER_ATTRIBUTE : SD_FEATURE) : 0; }
 int GetObjectsType(Layer *l) { (void)l; return 0; /* OT_Feature */ }
 int GetGeometryType(Layer *l, int directory) { (void)l; (void)directory; return OBJ_POINTZATTR; }
 uint32_t GetCountLevels(Layer *l, int directory) { (void)directory; return (uint32_t)l->levels; }
@@ -439,14 +452,16 @@ void SetLayerCoorSys(Layer *l, Geo *g)
 {
     free(l->geo);
     l->geo = g;
-    writeLayer(l, l->path);
+    if (!l->grid)
+        writeLayer(l, l->path);
 }
 
 void SetLayerProjection(Layer *l, Prj *p)
 {
     free(l->prj);
     l->prj = p;
-    writeLayer(l, l->path);
+    if (!l->grid)
+        writeLayer(l, l->path);
 }
 
 /* SpatialDataEnum kinds: a feature layer, a raster. */

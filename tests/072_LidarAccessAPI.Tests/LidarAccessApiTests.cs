@@ -274,8 +274,10 @@ public class LidarAccessApiTests
     public void TiffExportWritesAnImageOfTheGrid()
     {
         string grid = GridOfPlane(4), tif = grid + ".tif";
+        Assert.Equal(LayerType.Raster, LidarLayer.GetLayerType(grid));
         using (ExportTIFF export = new ExportTIFF())
         {
+            Assert.True(export.CanConvertFile(grid));
             Assert.True(export.ConvertFile(grid, tif));
         }
         using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(tif))
