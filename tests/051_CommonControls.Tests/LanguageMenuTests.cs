@@ -9,18 +9,9 @@ using ModellerApplication = Autodesk.Catalyst.Freeway.Components.Application.Obj
 
 // The language menu is rebuilt in the modeller's application context, which its application menu makes
 // (100); the modeller's start stops at its time-out date, so the test begins behind it: the framework runs
-// the application with the application commands (048) and this part's plug-in; the commands of the
-// framework and of the modeller's lost file-command plug-in stand in under their names.
+// the application with the application commands (048) and this part's plug-in.
 public class LanguageMenuTests
 {
-    class NamedCommand : Command
-    {
-        private readonly string mName;
-        public NamedCommand(Application application, string name) : base(application) { mName = name; }
-        public override string UniqueIdentifier { get { return mName; } }
-        protected override void OnExecute() { }
-    }
-
     [Fact]
     public void ResetLocale_RebuildsTheLanguageMenuWithTheSetLocaleEntries()
     {
@@ -28,9 +19,6 @@ public class LanguageMenuTests
         GC.SuppressFinalize(application);
         application.CommandLineManager.ReInitializeWithNewCommandLine(new[] { "Fusion.exe" });
         application.Initialize();
-        foreach (string name in typeof(Autodesk.Catalyst.Components.Interfaces.Names.Commands).GetFields().Select(f => (string)f.GetValue(null))
-            .Concat(new[] { "FreewayFileOpenCommand", "FreewayFileSaveCommand", "FreewayFileCloseAllCommand", "FreewayWelcomeScreenCommand", "CommandWLFusCommunityHelp" }))
-            application.CommandManager.Commands.Add(new NamedCommand(application, name));
         string none = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "lang051-" + Guid.NewGuid().ToString("N"))).FullName;
         application.Run(new DirectoryInfo(none), new[] { typeof(Autodesk.Catalyst.Freeway.UI.ApplicationCommands.ApplicationCommandsPlugIn), typeof(CommonControlsPlugIn) }
             .Select(t => new FileInfo(t.Assembly.Location)));

@@ -3,7 +3,7 @@ using Autodesk.Catalyst.Components.Interfaces.Framework;
 namespace Autodesk.Catalyst.Freeway.UI.ApplicationCommands
 {
     /// <summary>
-    /// Plugin wrapper that registers the application commands (file new/open/insert/recover/save-as, active
+    /// Plugin wrapper that registers the application commands (file new/open/insert/recover/save/save-as/close all, welcome screen, active
     /// document, units, data-server page, empty selection-filter command). No file held it; written in the
     /// pattern of the modeller's other command plug-ins (their OnCreateCommands adds each command).
     /// </summary>
@@ -42,10 +42,14 @@ namespace Autodesk.Catalyst.Freeway.UI.ApplicationCommands
             Autodesk.Catalyst.Components.Framework.Objects.Commands commands = mApplication.CommandManager.Commands;
 
             commands.Add(new FileNewCommand(mApplication));
+            commands.Add(new FileOpenCommand(mApplication));
             commands.Add(new FileOpenFromMRUCommand(mApplication));
             commands.Add(new FileInsertFromMRUCommand(mApplication));
             commands.Add(new FileRecoverCommand(mApplication));
+            commands.Add(new FileSaveCommand(mApplication));
             commands.Add(new FileSaveAsCommand(mApplication));
+            commands.Add(new FileCloseAllCommand(mApplication));
+            commands.Add(new WelcomeScreenCommand(mApplication));
             commands.Add(new SetActiveDocumentCommand(mApplication));
             commands.Add(new SetDocumentUnitsCommand(mApplication));
             commands.Add(new EnableVault(mApplication));

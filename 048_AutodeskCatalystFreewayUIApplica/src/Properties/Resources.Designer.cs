@@ -143,6 +143,17 @@ namespace Autodesk.Catalyst.Freeway.UI.ApplicationCommands.Properties
         }
 
         /// <summary>
+        ///   Looks up a localized string similar to Show at start.
+        /// </summary>
+        public static string WelcomeShowAtStart
+        {
+            get
+            {
+                return ResourceManager.GetString("WelcomeShowAtStart", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Looks up a localized string similar to UnitsToolTip.
         /// </summary>
         public static string UnitsToolTip

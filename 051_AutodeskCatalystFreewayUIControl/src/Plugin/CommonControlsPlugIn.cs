@@ -45,6 +45,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Plugin
             commands.Add(new CommandResetLocaleChoice(mApplication));
             commands.Add(new CommandWLFusOnLabs(mApplication));
             commands.Add(new CommandWLInvFus(mApplication));
+            commands.Add(new CommandWLFusCommunityHelp(mApplication));
         }
 
         void IPlugIn.OnDestroyCommands()

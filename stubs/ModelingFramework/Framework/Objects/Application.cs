@@ -268,14 +268,15 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             InitializeServices();
         }
 
-        /// <summary>The rest of the start, once the host lets the application run: the plug-ins (the
-        /// files GetDllNamesForStartup names in the plug-ins folder, then the more files given), the
+        /// <summary>The rest of the start, once the host lets the application run: the framework's own
+        /// commands, the plug-ins (the files GetDllNamesForStartup names in the plug-ins folder, then the more files given), the
         /// application menu and quick access toolbar, PostInitialize, a launcher port, the welcome
         /// screen and the command line; then the application is ready.</summary>
         public void Run(System.IO.DirectoryInfo pluginsDirectory, IEnumerable<System.IO.FileInfo> morePlugIns)
         {
             List<System.IO.FileInfo> files = new List<System.IO.FileInfo>(GetDllNamesForStartup(pluginsDirectory));
             files.AddRange(morePlugIns);
+            CreateCommands();
             List<IPlugIn> loaded = new List<IPlugIn>();
             foreach (System.IO.FileInfo file in files)
                 loaded.AddRange(LoadPlugIns(file));
@@ -309,6 +310,22 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             if (CommandLineManager != null)
                 ApplicationEvents.FireProcessCommandLine(new Events.ApplicationEventProcessCommandLineContext(this, string.Join(" ", CommandLineManager.Parser.Arguments)));
             ApplicationEvents.FireReady(new Events.ApplicationEventContext(this, this, EventContextTiming.After));
+        }
+
+        /// <summary>The framework's own commands, which the application menu, quick access toolbar and
+        /// help menu hand to their items.</summary>
+        private void CreateCommands()
+        {
+            mCommandManager.Commands.Add(new UndoRedoCommand(this, false));
+            mCommandManager.Commands.Add(new UndoRedoCommand(this, true));
+            mCommandManager.Commands.Add(new FileCloseCommand(this));
+            mCommandManager.Commands.Add(new ExitCommand(this));
+            mCommandManager.Commands.Add(new PrintCommand(this, Interfaces.Names.Commands.CommandPrint));
+            mCommandManager.Commands.Add(new PrintCommand(this, Interfaces.Names.Commands.CommandPrintPreview));
+            mCommandManager.Commands.Add(new PrintCommand(this, Interfaces.Names.Commands.CommandPrintSetup));
+            mCommandManager.Commands.Add(new ApplicationOptionsCommand(this));
+            mCommandManager.Commands.Add(new CIPCommand(this));
+            mCommandManager.Commands.Add(new AboutCommand(this));
         }
 
         /// <summary>Loads the file's plug-ins and translators; a file that is no assembly has none.</summary>
