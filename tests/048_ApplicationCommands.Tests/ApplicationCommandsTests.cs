@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using Autodesk.Catalyst.Components.Controls.Objects;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
@@ -7,6 +10,8 @@ using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.UI.ApplicationCommands;
 using Xunit;
 using ModellerApplication = Autodesk.Catalyst.Freeway.Components.Application.Objects.Application;
+using Application = System.Windows.Forms.Application;
+using Control = System.Windows.Forms.Control;
 
 // The modeller's start stops at its time-out date (100), so the tests begin behind it: the modeller's
 // application with this part's plug-in, which registers the commands; each runs by name.
@@ -22,6 +27,58 @@ public class ApplicationCommandsTests
         plugIn.OnActivate(app);
         plugIn.OnCreateCommands();
         return app;
+    }
+
+    // The start as the framework runs it (the application menu names the commands of 048 and 051), with
+    // the granite translator (046), whose export reports success.
+    static ModellerApplication Run()
+    {
+        var app = new ModellerApplication();
+        GC.SuppressFinalize(app);
+        app.CommandLineManager.ReInitializeWithNewCommandLine(new[] { "Fusion.exe" });
+        app.Initialize();
+        string none = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "app048-" + Guid.NewGuid().ToString("N"))).FullName;
+        app.Run(new DirectoryInfo(none), new[] { typeof(ApplicationCommandsPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.Controls.Common.Plugin.CommonControlsPlugIn),
+            typeof(Autodesk.Catalyst.Freeway.Translators.Granite.GraniteTranslator) }.Select(t => new FileInfo(t.Assembly.Location)));
+        return app;
+    }
+
+    static IEnumerable<Control> All(Control parent)
+    {
+        return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+    }
+
+    // Answers the file dialog as a user would: types the name and presses its Save button.
+    static void AnswerFileDialog(string fileName)
+    {
+        EventHandler idle = null;
+        idle = (s, e) =>
+        {
+            Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && All(f).OfType<Button>().Any(b => b.Text == "Save"));
+            if (dialog == null) return;
+            Application.Idle -= idle;
+            All(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
+            All(dialog).OfType<Button>().First(b => b.Text == "Save").PerformClick();
+        };
+        Application.Idle += idle;
+    }
+
+    [Fact]
+    public void SaveAs_ToTheChosenFile_PutsItAtTheTopOfTheRecentDocuments()
+    {
+        var app = Run();
+        var document = new FreewayDocument { DocDisplayName = "Part1" };
+        document.RootComponent = new FreewayComponent(document);
+        app.Documents.Add(document);
+        app.ActiveDocument = document;
+        string file = Path.Combine(Path.GetTempPath(), "saveas048-" + Guid.NewGuid().ToString("N") + ".g");
+
+        AnswerFileDialog(file);
+        app.CommandManager.Commands["FreewayFileSaveAsCommand"].Execute();
+
+        IMRUEntry recent = app.ApplicationMenu.MostRecentlyUsed.ReadMRUList().First();
+        Assert.Equal(file, recent.FullFilePath);
+        Assert.Equal(Environment.UserName, recent.LastSavedBy);
     }
 
     [Fact]

@@ -33,10 +33,18 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             get { return mHelpButtons; }
         }
 
-        /// <summary>The application menu, with the standard items.</summary>
+        /// <summary>The application menu, with the standard items and the host's recently used documents.</summary>
         public ApplicationMenu ApplicationMenu
         {
-            get { return mApplicationMenu ?? (mApplicationMenu = FrameworkControls.ControlDefinitions.CreateApplicationMenu("ApplicationMenu")); }
+            get
+            {
+                if (mApplicationMenu == null)
+                {
+                    mApplicationMenu = FrameworkControls.ControlDefinitions.CreateApplicationMenu("ApplicationMenu");
+                    mApplicationMenu.MostRecentlyUsed = new MostRecentlyUsed();
+                }
+                return mApplicationMenu;
+            }
         }
 
         public QuickAccessToolBar QuickAccessToolBar
