@@ -47,9 +47,8 @@ public class FusionRemoteTests
         RemotingConfiguration.RegisterWellKnownServiceType(typeof(FusionRemoteObject), "FusionRemoting", WellKnownObjectMode.SingleCall);
         var client = new IpcClientChannel(new Hashtable { { "name", "launcher" } }, null);
         ChannelServices.RegisterChannel(client, false);
-        var output = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(output);
+        var handed = new System.Collections.Generic.List<string>();
+        app.ApplicationEvents.OnApplicationEventProcessCommandLine += context => handed.Add(context.CommandLineArgs);
         try
         {
             var remote = (FusionRemoteObject)RemotingServices.Connect(typeof(FusionRemoteObject), "ipc://" + port + "/FusionRemoting");
@@ -65,14 +64,13 @@ public class FusionRemoteTests
         }
         finally
         {
-            Console.SetOut(console);
             ChannelServices.UnregisterChannel(client);
             server.StopListening(null);
             ChannelServices.UnregisterChannel(server);
             File.Delete(Path.Combine(Path.GetTempPath(), port));
             app.MDIParent.Window.Dispose();
         }
-        Assert.Equal(new[] { "open part.ipt", "open /extapp=Inventor", "open asm.iam" },
-            output.ToString().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries));
+        // the main window hands each launch to the application's command-line processing
+        Assert.Equal(new[] { "part.ipt", "/extapp=Inventor", "asm.iam" }, handed);
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using Autodesk.Catalyst.Components.RemotingSupport;
 using Xunit;
 using ModellerApplication = Autodesk.Catalyst.Freeway.Components.Application.Objects.Application;
@@ -39,40 +40,51 @@ public class FusionLauncherTests
     }
 
     [Fact]
-    public void File_IsHandedToTheRunningModeller()
+    public void File_IsHandedToTheRunningModeller_WhichOpensIt()
     {
-        // The modeller's application past its start: the port it opened for launchers (100's
-        // OpenThisPort) recorded in its settings folder, as the framework does when it runs it.
+        // The modeller's start stops at its time-out date, so the test begins behind it: the application
+        // made, initialized and run by the framework (with the plug-ins its application menu names commands
+        // of, 048 and 051, and the granite translator, 046); the port it opened for launchers (100's
+        // OpenThisPort) is recorded in the launcher's settings folder.
         var information = new ModellerInformation();
         Autodesk.Catalyst.Components.Core.Utility.ApplicationInformation.Instance = information;
         var application = new ModellerApplication();
         GC.SuppressFinalize(application);
+        application.CommandLineManager.ReInitializeWithNewCommandLine(new[] { "Fusion.exe" });
+        application.Initialize();
         IntPtr frame = application.MDIParent.Window.Handle; // the main window lives on this thread
-        int port = Process.GetCurrentProcess().Id;
-        Assert.True(application.OpenThisPort(port));
+        string none = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "app141-" + Guid.NewGuid().ToString("N"))).FullName;
+        application.Run(new DirectoryInfo(none), new[] { typeof(Autodesk.Catalyst.Freeway.UI.ApplicationCommands.ApplicationCommandsPlugIn),
+            typeof(Autodesk.Catalyst.Freeway.UI.Controls.Common.Plugin.CommonControlsPlugIn), typeof(Autodesk.Catalyst.Freeway.Translators.Granite.GraniteTranslator) }
+            .Select(t => new FileInfo(t.Assembly.Location)));
+        // the port the start opened (the first of 100's ports no other process holds)
+        var channel = System.Runtime.Remoting.Channels.ChannelServices.RegisteredChannels.OfType<System.Runtime.Remoting.Channels.Ipc.IpcServerChannel>().Single();
+        int port = int.Parse(channel.GetChannelUri().Substring("ipc://localhost_".Length));
         string home = NewHome();
         BaseRemoteConnector.RecordOpenedPort(Path.Combine(home, ".config", "Autodesk", information.InternalName, "en-US"), port);
-        string file = Path.Combine(home, "part.sat");
+        string file = Path.Combine(home, "part.g");
+        File.WriteAllText(file, "part");
 
-        var output = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(output);
         try
         {
             using (Process launcher = Launch(home, file))
-                Assert.Equal(port & 255, launcher.ExitCode); // the modeller's process id
+                Assert.Equal(Process.GetCurrentProcess().Id & 255, launcher.ExitCode); // the modeller's process id
             var watch = Stopwatch.StartNew();
             while (application.LaunchInfo.Count > 0 && watch.ElapsedMilliseconds < 10000)
                 System.Windows.Forms.Application.DoEvents();
         }
         finally
         {
-            Console.SetOut(console);
+            channel.StopListening(null);
+            System.Runtime.Remoting.Channels.ChannelServices.UnregisterChannel(channel);
             File.Delete(Path.Combine(Path.GetTempPath(), "localhost_" + port));
             application.MDIParent.Window.Dispose();
         }
-        Assert.Equal("open " + file, output.ToString().Trim());
         Assert.Equal(file, application.CommandLineManager.Parser.Arguments[0]);
+        // the main window handed the file to 100's command-line processing, which opens it with its
+        // translator: the open stops at its first line (025's lost native half), so the processing has not
+        // come to its end
+        Assert.True(application.CommandLineManager.ProcessingCommandLine);
     }
 
     [Fact]

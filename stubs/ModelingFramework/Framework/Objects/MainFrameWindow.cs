@@ -1,6 +1,6 @@
 // Stand-in for the modelling framework: the main frame's window. On the "startup files" message
-// (posted with a launch cookie) it opens what was recorded under that cookie: here it prints it.
-using System;
+// (posted with a launch cookie) it hands what was recorded under that cookie to the application's
+// command-line processing (the ProcessCommandLine event), which opens it.
 using System.Windows.Forms;
 
 namespace Autodesk.Catalyst.Components.Framework.Objects
@@ -23,7 +23,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             if (m.Msg == WM_DOA_STARTUP_FILES && mApplication.LaunchInfo.TryGetValue(m.LParam.ToInt32(), out launchInfo))
             {
                 mApplication.LaunchInfo.Remove(m.LParam.ToInt32());
-                Console.WriteLine("open {0}", launchInfo);
+                mApplication.ApplicationEvents.FireProcessCommandLine(new Events.ApplicationEventProcessCommandLineContext(mApplication, launchInfo));
                 return;
             }
             base.WndProc(ref m);
