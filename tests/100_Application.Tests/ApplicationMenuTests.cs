@@ -44,4 +44,32 @@ public class ApplicationMenuTests
         Assert.Equal("Autodesk.Catalyst.Freeway.Components.Application", application.ApplicationContext.UniqueIdentifier);
         Assert.Equal("ID_About", application.ControlManager.HelpButtons.Cast<RibbonControl>().Last().UniqueIdentifier);
     }
+
+    [Fact]
+    public void Run_ShowsTheMenusInTheMainWindow_WhoseItemsRunTheirCommands()
+    {
+        ApplicationInformation.Instance = new ModellerInformation();
+        var application = new ModellerApplication();
+        GC.SuppressFinalize(application);
+        application.CommandLineManager.ReInitializeWithNewCommandLine(new[] { "Fusion.exe" });
+        application.Initialize();
+        string none = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "app100-" + Guid.NewGuid().ToString("N"))).FullName;
+        application.Run(new DirectoryInfo(none), new[] { typeof(ApplicationCommandsPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.Controls.Common.Plugin.CommonControlsPlugIn) }
+            .Select(t => new FileInfo(t.Assembly.Location)));
+        var document = new Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayDocument();
+        application.Documents.Add(document);
+        application.ActiveDocument = document;
+
+        // the application menu, the quick access toolbar's standard buttons and the help menu
+        System.Windows.Forms.MenuStrip strip = application.MDIParent.Window.MainMenuStrip;
+        Assert.Equal(new[] { ApplicationInformation.Instance.ShortName, "New", "Open", "Save", "Undo", "Redo", "Help" }, strip.Items.Cast<System.Windows.Forms.ToolStripItem>().Select(i => i.Text));
+        var menu = (System.Windows.Forms.ToolStripMenuItem)strip.Items[0];
+        Assert.Contains("Recover...", menu.DropDownItems.Cast<System.Windows.Forms.ToolStripItem>().Select(i => i.Text));
+        Assert.Equal("Help - Show About Info", ((System.Windows.Forms.ToolStripMenuItem)strip.Items[6]).DropDownItems.Cast<System.Windows.Forms.ToolStripItem>().Last().Text);
+
+        // Close (the framework's command) closes the active document
+        menu.DropDownItems.Cast<System.Windows.Forms.ToolStripItem>().Single(i => i.Text == "Close").PerformClick();
+        Assert.Empty(application.Documents);
+        application.MDIParent.Window.Dispose();
+    }
 }

@@ -76,7 +76,13 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         /// <summary>The control manager of the application (one an application).</summary>
         public static ControlManager Of(Application application)
         {
-            return sManagers.GetValue(application, a => new ControlManager { mApplication = a });
+            return sManagers.GetValue(application, a =>
+            {
+                // The host's user interface behind the application's menus, unless a host gave its own
+                if (a.MDIParent.ControlSupport == null)
+                    a.MDIParent.ControlSupport = new MainWindowMenu(a);
+                return new ControlManager { mApplication = a };
+            });
         }
         /// <summary>The control with the identifier, in any control context, or null.</summary>
         public RibbonControl LookUpRibbonControlById(string uniqueIdentifier)

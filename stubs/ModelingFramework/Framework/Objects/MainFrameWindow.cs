@@ -15,6 +15,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         {
             mApplication = application;
             Text = "Application";
+            ClientSize = new System.Drawing.Size(800, 600);
         }
 
         protected override void WndProc(ref Message m)
