@@ -4,6 +4,8 @@
 // others' once every plug-in is loaded) and its user interface, then runs a command by name and
 // prints the outcome.
 // The host's renderer plug-in (HostRendererPlugIn) is in place before the others.
+// The modeller's plug-ins (assemblies Autodesk.Catalyst.Freeway.*) are declined: they start through the
+// modeller's start, stubs/ModellerHost, behind its time-out.
 // Translators in the named assemblies are activated and listed with their extensions and capabilities.
 using System;
 using System.IO;
@@ -94,6 +96,12 @@ namespace PlugInHost
             System.Collections.Generic.List<IPlugIn> loaded = sLoaded = new System.Collections.Generic.List<IPlugIn>();
             foreach (string file in assemblies)
             {
+                // The modeller's plug-ins run on the modeller's application, behind its time-out check.
+                if (AssemblyName.GetAssemblyName(Path.GetFullPath(file)).Name.StartsWith("Autodesk.Catalyst.Freeway."))
+                {
+                    Console.WriteLine("{0}: a plug-in of the modeller, started by the modeller's start (stubs/ModellerHost: ModellerHost.exe {0}), behind its time-out; not loaded here", file);
+                    continue;
+                }
                 Assembly assembly = Assembly.LoadFrom(Path.GetFullPath(file));
                 foreach (Type type in assembly.GetTypes().Where(IsPlugInClass))
                 {

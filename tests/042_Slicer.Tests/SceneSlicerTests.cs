@@ -15,16 +15,9 @@ public class SceneSlicerTests
     [Fact]
     public void SliceScene_ByAPickedWorkPlane_ThenRestoreScene()
     {
-        // The framework host activates the display and body plug-ins and this plug-in, which keeps
+        // The modeller's start (behind its time-out check) activates the display and body plug-ins and this plug-in, which keeps
         // the application the slicer is made with (as part 016 makes it).
-        TextWriter console = Console.Out;
-        var output = new StringWriter();
-        Console.SetOut(output);
-        try
-        {
-            Assert.Equal(0, PlugInHost.Program.Main(new[] { typeof(Scene).Assembly.Location, typeof(Body).Assembly.Location, typeof(SceneSlicer).Assembly.Location }));
-        }
-        finally { Console.SetOut(console); }
+        ModellerStart.Run(typeof(Scene).Assembly.Location, typeof(Body).Assembly.Location, typeof(SceneSlicer).Assembly.Location);
 
         var doc = new FreewayDocument();
         var root = new FreewayComponent(doc);

@@ -22,20 +22,14 @@ using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
 using Command = Autodesk.Catalyst.Components.Framework.Objects.Command;
 using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
-// The modeller's start stops at its time-out date (100), so the test begins behind it: the plug-in host
+// The modeller's start stops at its time-out date (100), so the test begins behind it: the framework (../ModellerStart.cs)
 // loads the display plug-in (the model window's view) and the test-command plug-in (activate, commands, UI); each command then runs by name on a small
 // model document. Message boxes the commands show are read and closed by a timer, as a user would.
 public class TestCommandsTests
 {
     static Application Start()
     {
-        TextWriter console = Console.Out;
-        Console.SetOut(TextWriter.Null);
-        try
-        {
-            Assert.Equal(0, PlugInHost.Program.Main(new[] { typeof(Scene).Assembly.Location, typeof(TestCommandPlugIn).Assembly.Location }));
-        }
-        finally { Console.SetOut(console); }
+        ModellerStart.Run(typeof(Scene).Assembly.Location, typeof(TestCommandPlugIn).Assembly.Location);
         return Application.ApplicationInstance;
     }
 

@@ -7,26 +7,21 @@ using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.Translators.CoreTranslators;
 using Xunit;
 
-// The plug-in host loads the translators of the assembly as the modeller's start does (activate,
-// list with extensions and capabilities); each job then runs on a small document.
+// The modeller's start (behind its time-out check, ../ModellerStart.cs) loads the translators of the
+// assembly (activated and listed with their extensions); each job then runs on a small document.
 public class CoreTranslatorsTests
 {
-    static string Start()
+    static Application Start()
     {
-        var output = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(output);
-        try { Assert.Equal(0, PlugInHost.Program.Main(new[] { typeof(DWGTranslator).Assembly.Location })); }
-        finally { Console.SetOut(console); }
-        return output.ToString();
+        return ModellerStart.Run(typeof(DWGTranslator).Assembly.Location);
     }
 
     [Fact]
     public void Start_ListsBothTranslators_DwgOpenAndSaveStopAtTheDrawingLibrary()
     {
-        string output = Start();
-        Assert.Contains("translator DWG Translator (Autodesk.Catalyst.Freeway.Translators.CoreTranslators.DWGTranslator): *.dwg", output);
-        Assert.Contains("translator DWF Translator (Autodesk.Catalyst.Freeway.Translators.CoreTranslators.DWFTranslator): *.dwf", output);
+        Application application = Start();
+        Assert.Contains(application.Translators, t => t.UniqueIdentifier == "DWG Translator" && t.FileFilterExtensions == "*.dwg");
+        Assert.Contains(application.Translators, t => t.UniqueIdentifier == "DWF Translator" && t.FileFilterExtensions == "*.dwf");
         Translator dwg = Application.ApplicationInstance.Translators.GetTranslatorForFilename("part.DWG");
 
         string file = Path.Combine(Path.GetTempPath(), "part044.dwg");

@@ -7,21 +7,15 @@ using Autodesk.Catalyst.Freeway.PlugIns.PlugIn;
 using Autodesk.Catalyst.Freeway.Translators.Parasolid;
 using Xunit;
 
+// The modeller's start (behind its time-out check, ../ModellerStart.cs) loads the plug-in and its
+// translators; each job then runs on a small file or document.
 public class ParasolidTranslatorTests
 {
-    static Application Start(out string output)
+    static Application Start()
     {
-        var writer = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(writer);
-        try
-        {
-            Assert.Equal(0, PlugInHost.Program.Main(new[] { typeof(ParasolidTextTranslator).Assembly.Location }));
-        }
-        finally { Console.SetOut(console); }
-        output = writer.ToString();
-        Application.ApplicationInstance.RegisteredTypeFactories.Add(FreewayDocumentFactory.Instance);
-        return Application.ApplicationInstance;
+        Application application = ModellerStart.Run(typeof(ParasolidTextTranslator).Assembly.Location);
+        application.RegisteredTypeFactories.Add(FreewayDocumentFactory.Instance);
+        return application;
     }
 
     static string SmallFile(string name)
@@ -34,10 +28,9 @@ public class ParasolidTranslatorTests
     [Fact]
     public void Start_ListsBothTranslators_OpenStopsAtTheDrawingLibrary()
     {
-        string output;
-        Application application = Start(out output);
-        Assert.Contains("translator ParasolidBinaryTranslator (Autodesk.Catalyst.Freeway.Translators.Parasolid.ParasolidBinaryTranslator)", output);
-        Assert.Contains("translator ParasolidTextTranslator (Autodesk.Catalyst.Freeway.Translators.Parasolid.ParasolidTextTranslator)", output);
+        Application application = Start();
+        Assert.Contains(application.Translators, t => t.UniqueIdentifier == "ParasolidBinaryTranslator");
+        Assert.Contains(application.Translators, t => t.UniqueIdentifier == "ParasolidTextTranslator");
 
         ITranslator translator = new ParasolidTextTranslator();
         translator.OnActivate(application);
@@ -50,8 +43,7 @@ public class ParasolidTranslatorTests
     [Fact]
     public void ExportRenamesTheDocumentAndWritesNothing_ImportGoesIntoTheActiveDocument()
     {
-        string output;
-        Application application = Start(out output);
+        Application application = Start();
         ITranslator translator = new ParasolidBinaryTranslator();
         translator.OnActivate(application);
         var document = (FreewayDocument)application.Documents.Add(Globals.RegisteredTypes.FreewayDocument);

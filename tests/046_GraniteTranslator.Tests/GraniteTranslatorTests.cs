@@ -7,9 +7,11 @@ using Autodesk.Catalyst.Freeway.PlugIns.PlugIn;
 using Autodesk.Catalyst.Freeway.Translators.Granite;
 using Xunit;
 
+// The modeller's start (behind its time-out check, ../ModellerStart.cs) loads the translator; each job
+// then runs on a small file or document.
 public class GraniteTranslatorTests
 {
-    static string Start()
+    static Application Start()
     {
         // the busy cursor Design Data\Loader2.ani in the shared settings
         string settings = Path.Combine(Path.GetTempPath(), "046-settings");
@@ -17,16 +19,9 @@ public class GraniteTranslatorTests
         File.WriteAllBytes(Path.Combine(Path.Combine(settings, "Design Data"), "Loader2.ani"), new byte[] { (byte)'R', (byte)'I', (byte)'F', (byte)'F', 4, 0, 0, 0, (byte)'A', (byte)'C', (byte)'O', (byte)'N' });
         Environment.SetEnvironmentVariable("CATALYST_GLOBAL_SETTINGS", settings);
 
-        var output = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(output);
-        try
-        {
-            Assert.Equal(0, PlugInHost.Program.Main(new[] { typeof(GraniteTranslator).Assembly.Location }));
-        }
-        finally { Console.SetOut(console); }
-        Application.ApplicationInstance.RegisteredTypeFactories.Add(FreewayDocumentFactory.Instance);
-        return output.ToString();
+        Application application = ModellerStart.Run(typeof(GraniteTranslator).Assembly.Location);
+        application.RegisteredTypeFactories.Add(FreewayDocumentFactory.Instance);
+        return application;
     }
 
     static string SmallFile(string name)
@@ -39,8 +34,8 @@ public class GraniteTranslatorTests
     [Fact]
     public void Start_ListsTheTranslator_OpenStopsAtTheDrawingLibrary()
     {
-        string output = Start();
-        Assert.Contains("translator GraniteTranslator (Autodesk.Catalyst.Freeway.Translators.Granite.GraniteTranslator): *.g \"Granite Files (*.g;)\"", output);
+        Application application = Start();
+        Assert.Contains(application.Translators, t => t.UniqueIdentifier == "GraniteTranslator" && t.FileFilterExtensions == "*.g" && t.FileFilterDescription == "Granite Files (*.g;)");
 
         Translator translator = Application.ApplicationInstance.Translators.GetTranslatorForFilename("part.g");
         TranslatorOpenOptions options = translator.CreateOpenOptions();

@@ -17,24 +17,18 @@ using Xunit;
 using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
 using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
-// The modeller's start stops at its time-out date (100), so the test begins behind it: the plug-in host
+// The modeller's start stops at its time-out date (100), so the test begins behind it: the framework (../ModellerStart.cs)
 // loads the display, tag, view layout and annotation plug-ins (activate, commands, UI); each command then runs
 // by name on a small model document holding one 3-D dimension.
 public class AnnotationCommandsTests
 {
     static Application Start()
     {
-        TextWriter console = Console.Out;
-        Console.SetOut(TextWriter.Null);
-        try
-        {
-            // its ribbon (OnCreateUI) looks up the tag commands of 059 and the named-view commands of 061
-            Assert.Equal(0, PlugInHost.Program.Main(new[] { typeof(Scene).Assembly.Location,
+        // its ribbon (OnCreateUI) looks up the tag commands of 059 and the named-view commands of 061
+        ModellerStart.Run(typeof(Scene).Assembly.Location,
                 typeof(Autodesk.Catalyst.Freeway.UI.MiscCommands.MiscCommandsPlugIn).Assembly.Location,
                 typeof(Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands.ViewLayoutCommandPlugIn).Assembly.Location,
-                typeof(AnnotationCommandPlugIn).Assembly.Location }));
-        }
-        finally { Console.SetOut(console); }
+                typeof(AnnotationCommandPlugIn).Assembly.Location);
         return Application.ApplicationInstance;
     }
 

@@ -11,7 +11,7 @@ using Xunit;
 using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
 using File = System.IO.File;
 
-// The modeller's start stops at its time-out date (100), so the test begins behind it: the plug-in host
+// The modeller's start stops at its time-out date (100), so the test begins behind it: the framework (../ModellerStart.cs)
 // loads the vault plug-in (activate, commands, UI with its automatic log-in); each command then runs by
 // name. The file server is the in-memory stand-in on this machine; the modal dialogs the commands open
 // are answered as a user would, by the steps given to Drive.
@@ -39,13 +39,7 @@ public class VaultCommandsTests : IDisposable
 
     private static Application Start()
     {
-        TextWriter console = Console.Out;
-        Console.SetOut(TextWriter.Null);
-        try
-        {
-            Assert.Equal(0, PlugInHost.Program.Main(new[] { typeof(VaultCommandsPlugIn).Assembly.Location }));
-        }
-        finally { Console.SetOut(console); }
+        ModellerStart.Run(typeof(VaultCommandsPlugIn).Assembly.Location);
         // the modeller's main window fills the screen; the vault dialogs centre on it
         Application.ApplicationInstance.MDIParent.Window.SetBounds(0, 0, 1280, 1024);
         return Application.ApplicationInstance;

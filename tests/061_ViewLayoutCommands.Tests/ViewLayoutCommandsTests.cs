@@ -14,7 +14,7 @@ using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands;
 using Xunit;
 
-// The modeller's start stops at its time-out date (100), so the test begins behind it: the plug-in host
+// The modeller's start stops at its time-out date (100), so the test begins behind it: the framework (../ModellerStart.cs)
 // loads the view layout plug-in (activate, commands, UI); commands then run by name on a small document.
 public class ViewLayoutCommandsTests
 {
@@ -47,13 +47,7 @@ public class ViewLayoutCommandsTests
 
     static Application Start(params string[] before)
     {
-        TextWriter console = Console.Out;
-        Console.SetOut(TextWriter.Null);
-        try
-        {
-            Assert.Equal(0, PlugInHost.Program.Main(before.Concat(new[] { typeof(ViewLayoutCommandPlugIn).Assembly.Location }).ToArray()));
-        }
-        finally { Console.SetOut(console); }
+        ModellerStart.Run(before.Concat(new[] { typeof(ViewLayoutCommandPlugIn).Assembly.Location }).ToArray());
         return Application.ApplicationInstance;
     }
 

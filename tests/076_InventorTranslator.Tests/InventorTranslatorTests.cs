@@ -7,20 +7,15 @@ using Autodesk.Catalyst.Freeway.PlugIns.PlugIn;
 using Autodesk.Catalyst.Freeway.Translators.Inventor;
 using Xunit;
 
+// The modeller's start (behind its time-out check, ../ModellerStart.cs) loads the translator; each job
+// then runs on a small file or document.
 public class InventorTranslatorTests
 {
-    static string Start()
+    static Application Start()
     {
-        var output = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(output);
-        try
-        {
-            Assert.Equal(0, PlugInHost.Program.Main(new[] { typeof(LIDSTranslator).Assembly.Location }));
-        }
-        finally { Console.SetOut(console); }
-        Application.ApplicationInstance.RegisteredTypeFactories.Add(FreewayDocumentFactory.Instance);
-        return output.ToString();
+        Application application = ModellerStart.Run(typeof(LIDSTranslator).Assembly.Location);
+        application.RegisteredTypeFactories.Add(FreewayDocumentFactory.Instance);
+        return application;
     }
 
     static string SmallFile(string name)
@@ -33,10 +28,9 @@ public class InventorTranslatorTests
     [Fact]
     public void Start_ListsThePlugInAndTranslator_OpenStopsAtTheDrawingLibrary()
     {
-        string output = Start();
-        Assert.Contains("activated Autodesk.Catalyst.Freeway.Translators.Inventor", output);
-        Assert.Contains("translator Inventor Translator", output);
-        Assert.Contains("*.iam;*.ipt", output);
+        Application application = Start();
+        Assert.Contains(application.PlugIns, p => p.UniqueIdentifier.StartsWith("Autodesk.Catalyst.Freeway.Translators.Inventor"));
+        Assert.Contains(application.Translators, t => t.UniqueIdentifier == "Inventor Translator" && t.FileFilterExtensions.Contains("*.iam;*.ipt"));
 
         Translator translator = Application.ApplicationInstance.Translators.GetTranslatorForFilename("a.ipt");
         TranslatorOpenOptions options = translator.CreateOpenOptions();

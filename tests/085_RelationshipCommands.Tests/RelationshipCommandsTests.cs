@@ -13,20 +13,14 @@ using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
 using FreewayObjectsResources = Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties.Resources;
 using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
-// The modeller's start stops at its time-out date (100), so the test begins behind it: the plug-in host
+// The modeller's start stops at its time-out date (100), so the test begins behind it: the framework (../ModellerStart.cs)
 // loads the display plug-in and the relationship-command plug-in; the commands run by name on a small
 // part document (one component, two of its faces picked through its instance).
 public class RelationshipCommandsTests
 {
     static Application Start()
     {
-        TextWriter console = Console.Out;
-        Console.SetOut(TextWriter.Null);
-        try
-        {
-            Assert.Equal(0, PlugInHost.Program.Main(new[] { typeof(Scene).Assembly.Location, typeof(RelationshipCommandsPlugIn).Assembly.Location }));
-        }
-        finally { Console.SetOut(console); }
+        ModellerStart.Run(typeof(Scene).Assembly.Location, typeof(RelationshipCommandsPlugIn).Assembly.Location);
         return Application.ApplicationInstance;
     }
 

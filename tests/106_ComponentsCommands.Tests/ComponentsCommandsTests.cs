@@ -13,7 +13,7 @@ using Autodesk.Catalyst.Freeway.UI.CommandFramework.UserTagCmdStates;
 using Autodesk.Catalyst.Freeway.UI.ComponentsCommands;
 using Xunit;
 
-// The modeller's start stops at its time-out date (100), so the test begins behind it: the plug-in host
+// The modeller's start stops at its time-out date (100), so the test begins behind it: the framework (../ModellerStart.cs)
 // loads the components plug-in (activate, commands, UI); each command then runs by name on a small
 // assembly: the model's instance Top places Root, which places P1 and P2; P1 is selected.
 public class ComponentsCommandsTests
@@ -32,10 +32,7 @@ public class ComponentsCommandsTests
 
     public ComponentsCommandsTests()
     {
-        TextWriter console = Console.Out;
-        Console.SetOut(TextWriter.Null);
-        try { Assert.Equal(0, PlugInHost.Program.Main(new[] { typeof(ComponentsCommandsPlugIn).Assembly.Location })); }
-        finally { Console.SetOut(console); }
+        ModellerStart.Run(typeof(ComponentsCommandsPlugIn).Assembly.Location);
         app = Application.ApplicationInstance;
 
         root = new FreewayComponent(doc);

@@ -7,20 +7,15 @@ using Autodesk.Catalyst.Freeway.PlugIns.PlugIn;
 using Autodesk.Catalyst.Freeway.Translators.STEP;
 using Xunit;
 
+// The modeller's start (behind its time-out check, ../ModellerStart.cs) loads the translator; each job
+// then runs on a small file or document.
 public class STEPTranslatorTests
 {
-    static string Start()
+    static Application Start()
     {
-        var output = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(output);
-        try
-        {
-            Assert.Equal(0, PlugInHost.Program.Main(new[] { typeof(STEPTranslator).Assembly.Location }));
-        }
-        finally { Console.SetOut(console); }
-        Application.ApplicationInstance.RegisteredTypeFactories.Add(FreewayDocumentFactory.Instance);
-        return output.ToString();
+        Application application = ModellerStart.Run(typeof(STEPTranslator).Assembly.Location);
+        application.RegisteredTypeFactories.Add(FreewayDocumentFactory.Instance);
+        return application;
     }
 
     static string SmallFile(string name)
@@ -33,9 +28,9 @@ public class STEPTranslatorTests
     [Fact]
     public void Start_ListsTheTranslator_OpenStopsAtTheDrawingLibrary()
     {
-        string output = Start();
-        Assert.Contains("translator STEP Translator", output);
-        Assert.Contains("*.stp;*.step \"STEP AP214 <3D Rep> data (*.stp,*.step) ;;All Files (*.*)\"", output);
+        Application application = Start();
+        Assert.Contains(application.Translators, t => t.UniqueIdentifier == "STEP Translator" && t.FileFilterExtensions == "*.stp;*.step"
+            && t.FileFilterDescription == "STEP AP214 <3D Rep> data (*.stp,*.step) ;;All Files (*.*)");
 
         Translator translator = Application.ApplicationInstance.Translators.GetTranslatorForFilename("part.STEP");
         TranslatorOpenOptions options = translator.CreateOpenOptions();

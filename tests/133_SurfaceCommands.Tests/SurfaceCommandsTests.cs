@@ -19,7 +19,7 @@ using Xunit;
 using Ctx = Autodesk.Catalyst.Freeway.CommandFramework.SelectionCommandStateEventArgs.SelectionStateContext;
 using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
-// The plug-in host stand-in loads the display, body and select-other plug-ins and the surface commands
+// The modeller's start (behind its time-out check) loads the display, body and select-other plug-ins and the surface commands
 // (activate, commands, UI); each command then runs by name on a small part: its root component holds one
 // surface body (kernel tag 1,1) with one edge. A pick goes through the interactor's selection state (Select),
 // which tells the interactor.
@@ -40,14 +40,8 @@ public class SurfaceCommandsTests
 
     public SurfaceCommandsTests()
     {
-        TextWriter console = Console.Out;
-        Console.SetOut(TextWriter.Null);
-        try
-        {
-            Assert.Equal(0, PlugInHost.Program.Main(new[] { typeof(Scene).Assembly.Location, typeof(Body).Assembly.Location,
-                typeof(Autodesk.Catalyst.Freeway.UI.Controls.SelectOther.Plugin.SelectOtherPlugIn).Assembly.Location, typeof(SurfaceCommandsPlugIn).Assembly.Location }));
-        }
-        finally { Console.SetOut(console); }
+        ModellerStart.Run(typeof(Scene).Assembly.Location, typeof(Body).Assembly.Location,
+                typeof(Autodesk.Catalyst.Freeway.UI.Controls.SelectOther.Plugin.SelectOtherPlugIn).Assembly.Location, typeof(SurfaceCommandsPlugIn).Assembly.Location);
         app = Application.ApplicationInstance;
         app.EventManager.Add(new Autodesk.Catalyst.Components.Model.Events.CameraEvents(app));
 

@@ -9,7 +9,7 @@ using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.UI.WorkGeometryCommands;
 using Xunit;
 
-// The modeller's start stops at its time-out date (100), so the test begins behind it: the plug-in host
+// The modeller's start stops at its time-out date (100), so the test begins behind it: the framework (../ModellerStart.cs)
 // loads the work-geometry plug-in (activate, commands, UI); each command then runs by name on a small
 // model document whose active interactor is the select command's, as in the modeller.
 public class WorkGeometryCommandsTests
@@ -23,13 +23,7 @@ public class WorkGeometryCommandsTests
 
     static Application Start()
     {
-        TextWriter console = Console.Out;
-        Console.SetOut(TextWriter.Null);
-        try
-        {
-            Assert.Equal(0, PlugInHost.Program.Main(new[] { typeof(WorkGeometryCommandPlugIn).Assembly.Location }));
-        }
-        finally { Console.SetOut(console); }
+        ModellerStart.Run(typeof(WorkGeometryCommandPlugIn).Assembly.Location);
         return Application.ApplicationInstance;
     }
 
@@ -37,7 +31,8 @@ public class WorkGeometryCommandsTests
     public void WorkGeometryCommands_RunByName_StartTheirInteractorWaitingForSelections()
     {
         Application app = Start();
-        string[] names = app.CommandManager.Commands.Keys.Where(k => app.CommandManager.Commands[k] is FreewayCommand).ToArray();
+        string[] names = app.CommandManager.Commands.Keys.Where(k => app.CommandManager.Commands[k] is FreewayCommand
+            && app.CommandManager.Commands[k].GetType().Assembly == typeof(WorkGeometryCommandPlugIn).Assembly).ToArray();
         Assert.Equal(18, names.Length);
         foreach (string name in names)
         {

@@ -269,7 +269,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         }
 
         /// <summary>The rest of the start, once the host lets the application run: the framework's own
-        /// commands, the plug-ins (the files GetDllNamesForStartup names in the plug-ins folder, then the more files given), the
+        /// commands, the host's renderer plug-in, the plug-ins (the files GetDllNamesForStartup names in the plug-ins folder, then the more files given), the
         /// application menu and quick access toolbar, PostInitialize, a launcher port, the welcome
         /// screen and the command line; then the application is ready.</summary>
         public void Run(System.IO.DirectoryInfo pluginsDirectory, IEnumerable<System.IO.FileInfo> morePlugIns)
@@ -277,6 +277,8 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             List<System.IO.FileInfo> files = new List<System.IO.FileInfo>(GetDllNamesForStartup(pluginsDirectory));
             files.AddRange(morePlugIns);
             CreateCommands();
+            // The host's own renderer plug-in, which the display plug-in hands renderer creation to.
+            mPlugIns.Add(new HostRendererPlugIn());
             List<IPlugIn> loaded = new List<IPlugIn>();
             foreach (System.IO.FileInfo file in files)
                 loaded.AddRange(LoadPlugIns(file));

@@ -1,0 +1,26 @@
+using System;
+using System.IO;
+using System.Linq;
+using ModellerApplication = Autodesk.Catalyst.Freeway.Components.Application.Objects.Application;
+using ModellerInformation = Autodesk.Catalyst.Freeway.Components.Application.Objects.ApplicationInformation;
+
+// The modeller's start stops at its time-out date (100), so tests of the modeller's plug-ins begin behind
+// it, as tests/100 does: the modeller's application is made and initialized as its program does, then the
+// framework runs it with the plug-ins its application menu names commands of (048, 051) and the given
+// assemblies (plug-ins activated, their factories, commands and user interface, translators listed).
+static class ModellerStart
+{
+    public static ModellerApplication Run(params string[] assemblies)
+    {
+        Autodesk.Catalyst.Components.Core.Utility.ApplicationInformation.Instance = new ModellerInformation();
+        var application = new ModellerApplication();
+        GC.SuppressFinalize(application);
+        application.CommandLineManager.ReInitializeWithNewCommandLine(new[] { "Fusion.exe" });
+        application.Initialize();
+        string none = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "start-" + Guid.NewGuid().ToString("N"))).FullName;
+        application.Run(new DirectoryInfo(none), new[] { typeof(Autodesk.Catalyst.Freeway.UI.ApplicationCommands.ApplicationCommandsPlugIn).Assembly.Location,
+            typeof(Autodesk.Catalyst.Freeway.UI.Controls.Common.Plugin.CommonControlsPlugIn).Assembly.Location }
+            .Concat(assemblies).Distinct().Select(f => new FileInfo(f)));
+        return application;
+    }
+}
