@@ -21,6 +21,13 @@ static class ModellerStart
         application.Run(new DirectoryInfo(none), new[] { typeof(Autodesk.Catalyst.Freeway.UI.ApplicationCommands.ApplicationCommandsPlugIn).Assembly.Location,
             typeof(Autodesk.Catalyst.Freeway.UI.Controls.Common.Plugin.CommonControlsPlugIn).Assembly.Location }
             .Concat(assemblies).Distinct().Select(f => new FileInfo(f)));
+        // No launcher reaches a test: the launcher port the start opened is closed again (its listener would keep
+        // the test process from ending).
+        foreach (var channel in System.Runtime.Remoting.Channels.ChannelServices.RegisteredChannels.OfType<System.Runtime.Remoting.Channels.Ipc.IpcServerChannel>().ToArray())
+        {
+            channel.StopListening(null);
+            System.Runtime.Remoting.Channels.ChannelServices.UnregisterChannel(channel);
+        }
         return application;
     }
 }

@@ -29,20 +29,6 @@ public class ApplicationCommandsTests
         return app;
     }
 
-    // The start as the framework runs it (the application menu names the commands of 048 and 051), with
-    // the granite translator (046), whose export reports success.
-    static ModellerApplication Run()
-    {
-        var app = new ModellerApplication();
-        GC.SuppressFinalize(app);
-        app.CommandLineManager.ReInitializeWithNewCommandLine(new[] { "Fusion.exe" });
-        app.Initialize();
-        string none = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "app048-" + Guid.NewGuid().ToString("N"))).FullName;
-        app.Run(new DirectoryInfo(none), new[] { typeof(ApplicationCommandsPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.Controls.Common.Plugin.CommonControlsPlugIn),
-            typeof(Autodesk.Catalyst.Freeway.Translators.Granite.GraniteTranslator) }.Select(t => new FileInfo(t.Assembly.Location)));
-        return app;
-    }
-
     static IEnumerable<Control> All(Control parent)
     {
         return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
@@ -66,7 +52,9 @@ public class ApplicationCommandsTests
     [Fact]
     public void SaveAs_ToTheChosenFile_PutsItAtTheTopOfTheRecentDocuments()
     {
-        var app = Run();
+        // the modeller's start behind its check (../ModellerStart.cs), with the granite translator (046), whose
+        // export reports success
+        var app = ModellerStart.Run(typeof(Autodesk.Catalyst.Freeway.Translators.Granite.GraniteTranslator).Assembly.Location);
         var document = new FreewayDocument { DocDisplayName = "Part1" };
         document.RootComponent = new FreewayComponent(document);
         app.Documents.Add(document);

@@ -6,7 +6,7 @@ using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Freeway.UI.Controls.Common.Plugin;
 using Xunit;
 
-// The part's plug-in registers its four commands; the web-link commands hand their page to the help
+// The part's plug-in registers its five commands; the web-link commands hand their page to the help
 // viewer (MONO_HELP_VIEWER points at a local recorder, so no page is opened).
 public class CommonCommandsTests
 {
@@ -22,7 +22,7 @@ public class CommonCommandsTests
     public void WebLinkCommand_HandsItsPageToTheHelpViewer()
     {
         Application app = Activate(new Application());
-        Assert.Equal(new[] { "CommandSetLocale", "CommandResetLocale", "CommandWLFusOnLabs", "CommandWLInvFus" },
+        Assert.Equal(new[] { "CommandSetLocale", "CommandResetLocale", "CommandWLFusOnLabs", "CommandWLInvFus", "CommandWLFusCommunityHelp" },
             app.CommandManager.Commands.Keys.ToArray());
 
         string record = Path.GetTempFileName();
@@ -35,5 +35,13 @@ public class CommonCommandsTests
         for (int i = 0; i < 50 && new FileInfo(record).Length == 0; i++)
             System.Threading.Thread.Sleep(100);
         Assert.Equal("http://labs.example/technologies/fusion/", File.ReadAllText(record));
+
+        // community help: the application's help, which the application names
+        File.WriteAllText(record, "");
+        app.HelpNamespace = "/help/contents.htm";
+        app.CommandManager.Commands["CommandWLFusCommunityHelp"].Execute();
+        for (int i = 0; i < 50 && new FileInfo(record).Length == 0; i++)
+            System.Threading.Thread.Sleep(100);
+        Assert.Equal("/help/contents.htm", File.ReadAllText(record));
     }
 }

@@ -8,20 +8,14 @@ using Xunit;
 using ModellerApplication = Autodesk.Catalyst.Freeway.Components.Application.Objects.Application;
 
 // The language menu is rebuilt in the modeller's application context, which its application menu makes
-// (100); the modeller's start stops at its time-out date, so the test begins behind it: the framework runs
-// the application with the application commands (048) and this part's plug-in.
+// (100); the modeller's start stops at its time-out date, so the test begins behind it (../ModellerStart.cs):
+// the framework runs the application with the application commands (048) and this part's plug-in.
 public class LanguageMenuTests
 {
     [Fact]
     public void ResetLocale_RebuildsTheLanguageMenuWithTheSetLocaleEntries()
     {
-        var application = new ModellerApplication();
-        GC.SuppressFinalize(application);
-        application.CommandLineManager.ReInitializeWithNewCommandLine(new[] { "Fusion.exe" });
-        application.Initialize();
-        string none = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "lang051-" + Guid.NewGuid().ToString("N"))).FullName;
-        application.Run(new DirectoryInfo(none), new[] { typeof(Autodesk.Catalyst.Freeway.UI.ApplicationCommands.ApplicationCommandsPlugIn), typeof(CommonControlsPlugIn) }
-            .Select(t => new FileInfo(t.Assembly.Location)));
+        ModellerApplication application = ModellerStart.Run();
 
         // the reset entry of the language menu, as 100's help menu makes it: its Tag is the language menu
         ControlDefinitions definitions = application.ApplicationContext.ControlDefinitions;

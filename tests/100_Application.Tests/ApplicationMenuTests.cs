@@ -10,23 +10,16 @@ using Xunit;
 using ModellerApplication = Autodesk.Catalyst.Freeway.Components.Application.Objects.Application;
 using ModellerInformation = Autodesk.Catalyst.Freeway.Components.Application.Objects.ApplicationInformation;
 
-// The modeller's start stops at its time-out date, so the test begins behind it: the application is made
-// and initialized as the program does, then the framework runs it with the plug-ins the application menu
-// names commands of: the application commands (048), the common controls (051) and publish (120); the
-// framework makes its own (close, print, undo, about...).
+// The modeller's start stops at its time-out date, so the test begins behind it (../ModellerStart.cs): the
+// application is made and initialized as the program does, then the framework runs it with the plug-ins the
+// application menu names commands of: the application commands (048), the common controls (051) and, here,
+// publish (120); the framework makes its own (close, print, undo, about...).
 public class ApplicationMenuTests
 {
     [Fact]
     public void Run_BuildsTheApplicationMenuWithThePlugInsCommands()
     {
-        ApplicationInformation.Instance = new ModellerInformation();
-        var application = new ModellerApplication();
-        GC.SuppressFinalize(application);
-        application.CommandLineManager.ReInitializeWithNewCommandLine(new[] { "Fusion.exe" });
-        application.Initialize();
-        string none = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "app100-" + Guid.NewGuid().ToString("N"))).FullName;
-        application.Run(new DirectoryInfo(none), new[] { typeof(ApplicationCommandsPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.Controls.Common.Plugin.CommonControlsPlugIn),
-            typeof(Autodesk.Catalyst.Freeway.UI.PublishCommands.Resource.ImageOptionPanel) }.Select(t => new FileInfo(t.Assembly.Location)));
+        ModellerApplication application = ModellerStart.Run(typeof(Autodesk.Catalyst.Freeway.UI.PublishCommands.Resource.ImageOptionPanel).Assembly.Location);
 
         ApplicationMenu menu = application.ApplicationMenu;
         Assert.IsType<FileNewCommand>(((ApplicationMenuItem)menu.GetStandardMenuItem(ApplicationMenuStandardItems.New)).Handler);
@@ -48,14 +41,7 @@ public class ApplicationMenuTests
     [Fact]
     public void Run_ShowsTheMenusInTheMainWindow_WhoseItemsRunTheirCommands()
     {
-        ApplicationInformation.Instance = new ModellerInformation();
-        var application = new ModellerApplication();
-        GC.SuppressFinalize(application);
-        application.CommandLineManager.ReInitializeWithNewCommandLine(new[] { "Fusion.exe" });
-        application.Initialize();
-        string none = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "app100-" + Guid.NewGuid().ToString("N"))).FullName;
-        application.Run(new DirectoryInfo(none), new[] { typeof(ApplicationCommandsPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.Controls.Common.Plugin.CommonControlsPlugIn) }
-            .Select(t => new FileInfo(t.Assembly.Location)));
+        ModellerApplication application = ModellerStart.Run();
         var document = new Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayDocument();
         application.Documents.Add(document);
         application.ActiveDocument = document;
