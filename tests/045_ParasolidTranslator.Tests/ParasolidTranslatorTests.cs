@@ -43,10 +43,9 @@ public class ParasolidTranslatorTests
     [Fact]
     public void TheHostFindsTheTranslatorByTheFileExtension()
     {
-        string output;
-        Start(out output);
-        Translator text = Application.ApplicationInstance.Translators.GetTranslatorForFilename("part.x_t");
-        Translator binary = Application.ApplicationInstance.Translators.GetTranslatorForFilename("part.X_B");
+        Application application = Start();
+        Translator text = application.Translators.GetTranslatorForFilename("part.x_t");
+        Translator binary = application.Translators.GetTranslatorForFilename("part.X_B");
         Assert.Equal("ParasolidTextTranslator", text.UniqueIdentifier);
         Assert.Equal("ParasolidBinaryTranslator", binary.UniqueIdentifier);
     }
