@@ -1,5 +1,5 @@
 // The native functions of this mixed assembly's lost native half (its modeller name-manager and
-// B-rep cache helpers) that FITag calls. They do not run here.
+// B-rep cache helpers) that FITag calls; stubs/FITag stands in for it.
 using System.Runtime.InteropServices;
 
 internal static unsafe class FIAS
@@ -9,6 +9,9 @@ internal static unsafe class FIAS
     [DllImport(FIAS.NativeModule)] internal static extern void NameMgrCleanseUninitializedEntities();
     [DllImport(FIAS.NativeModule)] internal static extern void NameMgrSuspend();
     [DllImport(FIAS.NativeModule)] internal static extern ENTITY_LIST* ConstructEntityList(ENTITY_LIST* list, [MarshalAs(UnmanagedType.U1)] bool check);
+    [DllImport(FIAS.NativeModule)] internal static extern int EntityListCount(ENTITY_LIST* list);
+    [DllImport(FIAS.NativeModule)] internal static extern void* EntityListItem(ENTITY_LIST* list, int index);
+    [DllImport(FIAS.NativeModule)] internal static extern void NameMgrSetEntityTag(void* entity, int kind, NameTagData* tag);
     [DllImport(FIAS.NativeModule)] internal static extern void NameMgrMarkNamingDataOutOfDate(void* pBeforeDS, void* pAfterDS, ENTITY_LIST* bodies, ENTITY_LIST* faces, ENTITY_LIST* edges, ENTITY_LIST* vertices);
     [DllImport(FIAS.NativeModule)] internal static extern void* NameMgrFindBody(NameTagData* tag);
     [DllImport(FIAS.NativeModule)] internal static extern void* NameMgrFindFace(NameTagData* tag);

@@ -102,10 +102,10 @@ public class EntityNameTests
     }
 
     [Fact]
-    public void TopologicalMatch_AsksTheNameManager()
+    public void TopologicalMatch_AsksTheNameManager_AFaceNoLongerThereMatchesNothing()
     {
-        // The name manager is the FITag part's lost native half.
+        // 036's name manager holds no face with the tag (the kernel is not here): no candidate.
         var matcher = new FIFaceMatcher(new FIFaceName(120, 3), new FIMatchFilter());
-        Assert.Throws<DllNotFoundException>(() => matcher.Match());
+        Assert.False(matcher.Match());
     }
 }

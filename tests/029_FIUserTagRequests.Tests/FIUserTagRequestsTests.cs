@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Freeway.Components.FIRequests;
 using Autodesk.Catalyst.Freeway.Components.FITag;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
 using Xunit;
 
 public class FIUserTagRequestsTests
@@ -16,13 +18,14 @@ public class FIUserTagRequestsTests
     }
 
     [Fact]
-    public void AddUserTag_LooksTheEntityUpInTheLostNativeNameManager()
+    public void AddUserTag_ReportsATagNoBodyOrFaceCarries()
     {
         var request = new FIAddUserTagRequest(Doc(), null, false);
         request.SetTagData(new TagIdType(100, 1), "Material", "Steel");
         var status = new FreewayStatus();
-        // The body/face lookup and the tag write run in 036's native half, which is not here.
-        Assert.Throws<DllNotFoundException>(() => request.Execute(ref status));
+        // 036's name manager finds neither a body nor a face with the tag (the kernel holds none here).
+        request.Execute(ref status);
+        Assert.Equal(FreewayStatusCodes.FWY_ERROR_TAG_NON_SUPP_ENTITY, status.StatusCodes.Single().Message);
     }
 
     [Fact]

@@ -45,13 +45,22 @@ public unsafe class TagTests
     }
 
     [Fact]
-    public void Lookups_GoToTheLostNativeNameManager()
+    public void Modification_TagsWhatTheKernelChanged_AndTheLookupsFindByTag()
     {
-        // Tag lookups, tagging documents and scratch documents run in the assembly's native half,
-        // which is not here.
-        Assert.Throws<DllNotFoundException>(() => { FITagUtil.FIGetFaceFromTag(new TagIdType(100, 1)); });
-        Assert.Throws<DllNotFoundException>(() => FITagUtil.ActivateTaggingManagerDocument(1));
-        // A null scratch document swaps nothing, so it needs no native call.
-        new FIBrepCacheScratchDocumentManager(null).Dispose();
+        // The kernel (a whole engine, not here) reports no changed entity: nothing gets a tag, the
+        // counters stay, and a face lookup of a tag no entity carries gives null.
+        using (var scratch = new FIBrepCacheScratchDocument())
+        using (new FIBrepCacheScratchDocumentManager(scratch))
+        {
+            FINameTagManager.BodyModifyRequestPreExecute();
+            using (var manager = new FINameTagManager())
+            {
+                manager.Initialize(scratch.GetTagDataBase(), (void*)1, (void*)2);
+                manager.TagBodyModifyRequest();
+            }
+            Assert.Equal(100, scratch.GetTagDataBase().FacePrimaryTag());
+            Assert.Equal(scratch.GetDocumentCookie(), FITagUtil.GetActivateTaggingManagerDocument());
+            Assert.True(FITagUtil.FIGetFaceFromTag(new TagIdType(101, 0)) == null);
+        }
     }
 }

@@ -86,8 +86,11 @@ public class MiscCommandsTests
         field.BeginEdit();
         field.EndEdit("color,red");
 
-        // OK: the tag request runs for the body's tag and stops at 036's lost native name manager
-        Assert.Throws<System.DllNotFoundException>(() => ((FrameBannerDialogBar)dialogState.Dialog.Banner).OKButton.OnClick(null));
+        // OK: the tag request runs for the body's tag; 036's name manager finds no kernel entity carrying it
+        // (the kernel is not here), so the error glyph reports the entity and the selection is cleared
+        ((FrameBannerDialogBar)dialogState.Dialog.Banner).OKButton.OnClick(null);
+        Assert.Equal(FreewayStatusCodes.FWY_ERROR_TAG_NON_SUPP_ENTITY, doc.ErrorGlyphStatus.StatusCodes.Single().Message);
+        Assert.Empty(doc.SelectionSet);
     }
 
     [Fact]

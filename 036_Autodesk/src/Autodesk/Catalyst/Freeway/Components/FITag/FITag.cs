@@ -377,6 +377,49 @@ namespace Autodesk.Catalyst.Freeway.Components.FITag
             }
         }
 
+        /// <summary>
+        /// Runs after Initialize: each body, face, edge and vertex the modification changed that carries no
+        /// name yet gets the next primary tag of its kind from the database (the kind's secondary with it),
+        /// and the name manager keeps it, so the tag finds the entity again. Named entities keep their name.
+        /// </summary>
+        public unsafe void TagBodyModifyRequest()
+        {
+            TagEntities(this.m_pBodies, 0);
+            TagEntities(this.m_pFaces, 1);
+            TagEntities(this.m_pEdges, 2);
+            TagEntities(this.m_pVertices, 3);
+        }
+
+        unsafe private void TagEntities(ENTITY_LIST* pList, int kind)
+        {
+            int count = FIAS.EntityListCount(pList);
+            for (int i = 0; i < count; i++)
+            {
+                void* pEntity = FIAS.EntityListItem(pList, i);
+                NameTagData data = new NameTagData();
+                if (pEntity == null || FIAS.NameMgrGetEntityTag(pEntity, &data))
+                {
+                    continue;
+                }
+                switch (kind)
+                {
+                    case 0: m_TagDatabase.GetBodyNameTagData(&data); break;
+                    case 1: m_TagDatabase.GetFaceNameTagData(&data); break;
+                    case 2: m_TagDatabase.GetEdgeNameTagData(&data); break;
+                    default: m_TagDatabase.GetVertexNameTagData(&data); break;
+                }
+                data.Set(data.Primary() + 1, data.Secondary());
+                switch (kind)
+                {
+                    case 0: m_TagDatabase.SetBodyTag(&data); break;
+                    case 1: m_TagDatabase.SetFaceTag(&data); break;
+                    case 2: m_TagDatabase.SetEdgeTag(&data); break;
+                    default: m_TagDatabase.SetVertexTag(&data); break;
+                }
+                FIAS.NameMgrSetEntityTag(pEntity, kind, &data);
+            }
+        }
+
         private FINameTagDatabase m_TagDatabase;
         unsafe private ENTITY_LIST* m_pBodies;
         unsafe private ENTITY_LIST* m_pFaces;
