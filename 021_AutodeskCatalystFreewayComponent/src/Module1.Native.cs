@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 
 // The native half of this mixed assembly is lost: the C++ runtime's operator new/delete and the
-// solver's default autoconstrain options are what DCM2Solver uses of it. They do not run here.
+// solver's default autoconstrain options are what DCM2Solver uses of it (stand-in: stubs/FIDCM2Solver).
 internal static unsafe class Module1
 {
 	internal const string NativeModule = "Autodesk.Catalyst.Freeway.Components.FIDCM2Solver.dll";

@@ -16,7 +16,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIDCM2Solver
 
     /// <summary>
     /// The native solve set (216 bytes, see DCM2Solver's allocation) that holds the 2-D constraint
-    /// solver's model. Its members are the lost native half's; they do not run here.
+    /// solver's model. Its members are the lost native half's (stand-in: stubs/FIDCM2Solver).
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 216), NativeCppClass, MiscellaneousBits(64)]
     internal unsafe struct SolveSet
@@ -85,23 +85,25 @@ namespace Autodesk.Catalyst.Freeway.Components.FIDCM2Solver
             fixed (SolveSet* self = &this) Native.UpdateInitialGeometries(self, geometries, changed);
         }
 
+        // The solver's model keeps the managed geometries, dimensions and lists it is handed as references
+        // (interface pointers); they are not copied.
         private static class Native
         {
             [DllImport(Module1.NativeModule)] internal static extern SolveSet* Construct(SolveSet* self);
             [DllImport(Module1.NativeModule)] internal static extern void Destruct(SolveSet* self);
-            [DllImport(Module1.NativeModule)] internal static extern void Populate(SolveSet* self, SolverGeometries geometries);
-            [DllImport(Module1.NativeModule)] internal static extern void Autoconstrain(SolveSet* self, SolverGeometries geometries, List<SketchGeometry> geomsToDrag, double snapTol, int flags, [MarshalAs(UnmanagedType.U1)] bool dragging);
-            [DllImport(Module1.NativeModule)] internal static extern int AddDimension(SolveSet* self, SolverDimension dimension, SolverGeometries geometries, [MarshalAs(UnmanagedType.U1)] bool trial);
+            [DllImport(Module1.NativeModule)] internal static extern void Populate(SolveSet* self, [MarshalAs(UnmanagedType.IUnknown)] object geometries);
+            [DllImport(Module1.NativeModule)] internal static extern void Autoconstrain(SolveSet* self, [MarshalAs(UnmanagedType.IUnknown)] object geometries, [MarshalAs(UnmanagedType.IUnknown)] object geomsToDrag, double snapTol, int flags, [MarshalAs(UnmanagedType.U1)] bool dragging);
+            [DllImport(Module1.NativeModule)] internal static extern int AddDimension(SolveSet* self, [MarshalAs(UnmanagedType.IUnknown)] object dimension, [MarshalAs(UnmanagedType.IUnknown)] object geometries, [MarshalAs(UnmanagedType.U1)] bool trial);
             [DllImport(Module1.NativeModule)] internal static extern void ModifyDimension(SolveSet* self, int dimId, double value);
             [DllImport(Module1.NativeModule)] internal static extern void RemoveDimension(SolveSet* self, int dimId);
             [DllImport(Module1.NativeModule)] internal static extern void RemoveGeometry(SolveSet* self, int geomId);
             [DllImport(Module1.NativeModule)] internal static extern g_node_status CheckStatus(SolveSet* self, int geomId);
-            [DllImport(Module1.NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool Drag(SolveSet* self, SolverGeometries geometries, List<SketchGeometry> geomsToDrag, Vector3d translate, Point3d position, List<SketchGeometry> changed);
-            [DllImport(Module1.NativeModule)] internal static extern void Reset(SolveSet* self, SolverGeometries geometries, List<SketchGeometry> changed);
-            [DllImport(Module1.NativeModule)] internal static extern void UpdateSketch(SolveSet* self, SolverGeometries geometries, List<SketchGeometry> changed);
-            [DllImport(Module1.NativeModule)] internal static extern void Fix(SolveSet* self, SolverGeometries geometries, List<SketchGeometry> fixedGeoms);
-            [DllImport(Module1.NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool Solve(SolveSet* self, SolverGeometries geometries, List<SketchGeometry> changed, List<SketchGeometry> overConstrained);
-            [DllImport(Module1.NativeModule)] internal static extern void UpdateInitialGeometries(SolveSet* self, SolverGeometries geometries, List<SketchGeometry> changed);
+            [DllImport(Module1.NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool Drag(SolveSet* self, [MarshalAs(UnmanagedType.IUnknown)] object geometries, [MarshalAs(UnmanagedType.IUnknown)] object geomsToDrag, Vector3d translate, Point3d position, [MarshalAs(UnmanagedType.IUnknown)] object changed);
+            [DllImport(Module1.NativeModule)] internal static extern void Reset(SolveSet* self, [MarshalAs(UnmanagedType.IUnknown)] object geometries, [MarshalAs(UnmanagedType.IUnknown)] object changed);
+            [DllImport(Module1.NativeModule)] internal static extern void UpdateSketch(SolveSet* self, [MarshalAs(UnmanagedType.IUnknown)] object geometries, [MarshalAs(UnmanagedType.IUnknown)] object changed);
+            [DllImport(Module1.NativeModule)] internal static extern void Fix(SolveSet* self, [MarshalAs(UnmanagedType.IUnknown)] object geometries, [MarshalAs(UnmanagedType.IUnknown)] object fixedGeoms);
+            [DllImport(Module1.NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool Solve(SolveSet* self, [MarshalAs(UnmanagedType.IUnknown)] object geometries, [MarshalAs(UnmanagedType.IUnknown)] object changed, [MarshalAs(UnmanagedType.IUnknown)] object overConstrained);
+            [DllImport(Module1.NativeModule)] internal static extern void UpdateInitialGeometries(SolveSet* self, [MarshalAs(UnmanagedType.IUnknown)] object geometries, [MarshalAs(UnmanagedType.IUnknown)] object changed);
         }
     }
 }

@@ -87,9 +87,16 @@ public class SolverTests
     }
 
     [Fact]
-    public void Solver_StopsAtTheLostNativeSolveSet()
+    public void Solver_AddsADimensionOnce_ThenModifiesIt_TheSolveEngineIsNotHere()
     {
         sketch.Points.Add(Point(0, 0));
-        Assert.Throws<DllNotFoundException>(() => new DCM2Solver(sketch));
+        SolverDimension d = Geom(SketchGeomConstraintType.Horizontal, Line());
+        using (var solver = new DCM2Solver(sketch))
+        {
+            Assert.True(solver.CheckAddDimension(d));
+            Assert.True(solver.ModifyDimension(d));  // added
+            Assert.False(solver.ModifyDimension(d)); // known: modified, not added
+            Assert.False(solver.Solve(new List<SketchGeometry>(), new List<SketchGeometry>()));
+        }
     }
 }

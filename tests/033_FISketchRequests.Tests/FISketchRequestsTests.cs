@@ -3,6 +3,7 @@ using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Freeway.Components.FIRequests;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
 using Xunit;
 
 public class FISketchRequestsTests
@@ -56,17 +57,19 @@ public class FISketchRequestsTests
     }
 
     [Fact]
-    public void AddGeomConstraint_StopsAtTheNativeSolver()
+    public void AddGeomConstraint_SolvesWith021sSolver_AFailedSolveTakesItOutAgain()
     {
-        // The constraint is added and solved by 021's DCM2 solver, whose native half is lost.
+        // 021's DCM2 solver takes the constraint; its engine is not here, so the solve fails and the
+        // constraint is taken out of the sketch again.
         var a = new SketchPoint(new Point3d(0, 0, 0), sketch);
         var b = new SketchPoint(new Point3d(1, 0, 0), sketch);
         var request = new FIAddGeomConstraintSketchRequest(doc, root, sketch, SketchGeomConstraintType.Coincident);
         request.SetGeometries(new List<SketchGeometry> { a, b });
         var status = new FreewayStatus();
 
-        var e = Assert.Throws<System.DllNotFoundException>(() => doc.ProcessChangeRequest(request, ref status));
+        doc.ProcessChangeRequest(request, ref status);
 
-        Assert.Contains("FIDCM2Solver", e.Message);
+        Assert.Equal(FreewayStatusCodes.FWY_ERROR_SKETCH_SOLVE_FAILED_GENERIC, System.Linq.Enumerable.Single(status.StatusCodes).Message);
+        Assert.Empty(sketch.GeomConstraints);
     }
 }

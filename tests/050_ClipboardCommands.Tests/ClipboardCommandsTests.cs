@@ -132,7 +132,7 @@ public class ClipboardCommandsTests
     }
 
     [Fact]
-    public void CopyThenPaste_SketchGeometry_StartsThePasteIntoTheSketch_UpToTheSolver()
+    public void CopyThenPaste_SketchGeometry_PastesIntoTheSketch_DraggedBy021sSolver()
     {
         var app = Start();
         var doc = Document(app);
@@ -143,13 +143,15 @@ public class ClipboardCommandsTests
         doc.SelectionSet.Add(new PathedObject(point));
 
         // copied as sketch geometry ("details" to 137's copy request), pasted by the sketch paste, whose drag of the
-        // pasted geometry needs 021's solver (native half lost)
+        // pasted geometry goes to 021's solver (its engine is not here: nothing moves)
         app.CommandManager.Commands["CopyObjectsCommand"].Execute();
         doc.SelectionSet.Clear();
         app.CommandManager.Commands["PasteObjectsCommand"].Execute();
         var paste = (FreewayCmdInteractor)doc.Interactors.ActiveInteractor;
         Assert.Equal("PasteSketchEntitiesInteractor", paste.GetType().Name);
-        var e = Assert.Throws<DllNotFoundException>(() => paste.Apply());
-        Assert.Contains("FIDCM2Solver", e.Message);
+        paste.Apply();
+        var pasted = (System.Collections.IList)paste.GetType().GetField("mPastedSketchGeometries", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(paste);
+        Assert.Single(pasted);
+        Assert.Same(paste, doc.Interactors.ActiveInteractor); // placed at the cursor, waiting for the click
     }
 }
