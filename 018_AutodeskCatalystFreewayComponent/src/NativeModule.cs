@@ -4,7 +4,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil
 {
     /// <summary>
     /// The native half of this mixed assembly (its bridge to the rigid-body constraint solver) is
-    /// lost; these are the functions of it that the solver classes call. They do not run here.
+    /// lost; these are the functions of it that the solver classes call (stand-in: stubs/FIAssemblyUtil).
     /// Positions cross as 16 doubles, row by row.
     /// </summary>
     internal static unsafe class NativeModule

@@ -95,14 +95,18 @@ public class AssemblyUtilTests
     }
 
     [Fact]
-    public void Solve_WithoutValidConstraints_MovesNothing_OtherwiseStopsAtTheLostSolver()
+    public void Solve_WithoutValidConstraints_MovesNothing_OtherwiseWritesTheSolvedPlacesBack()
     {
         FreewayAssyConstraint removed = Constrain(WorkPlane(partA, Path(top, a1)), WorkPlane(partB, Path(top, b1), kept: false));
         Assert.Null(doc.SolveAllConstraints(new FIAssySolver(doc)));
         Assert.False(removed.GetValidity());
         Assert.True(a1.ChildToParentTransform.isIdentity());
 
+        // the rigid-body solver's engine is not here: the solve converges with every body where it was placed
+        b1.ChildToParentTransform = new Autodesk.Catalyst.Components.Core.Math.Matrix3d(new Autodesk.Catalyst.Components.Core.Math.Point3d(0, 0, 5));
         Constrain(WorkPlane(partA, Path(top, a1)), WorkPlane(partB, Path(top, b1)));
-        Assert.Throws<DllNotFoundException>(() => doc.SolveAllConstraints(new FIAssySolver(doc)));
+        Assert.Null(doc.SolveAllConstraints(new FIAssySolver(doc)));
+        Assert.Equal(5, b1.ChildToParentTransform.getTranslation().z);
+        Assert.True(a1.ChildToParentTransform.isIdentity());
     }
 }
