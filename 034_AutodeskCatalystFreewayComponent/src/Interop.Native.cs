@@ -1,5 +1,5 @@
 // Native types and functions of this mixed assembly's lost native half (its profile builder over
-// the modelling kernel) that FIProfileBuilder uses. They do not run here.
+// the modelling kernel) that FIProfileBuilder uses (stand-in: stubs/FISketchUtil).
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;

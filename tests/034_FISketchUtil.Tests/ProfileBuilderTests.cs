@@ -17,8 +17,9 @@ public class ProfileBuilderTests
         FIProfileBuilder.DeleteBodies(untagged);
         Assert.Empty(untagged);
 
-        // A tagged body's solid is found through the name manager of the FITag part's lost native half.
+        // A tagged body's solid is looked up through 036's name manager; the kernel holds none, so nothing is deleted.
         var tagged = new List<Body> { new FreewayBody(component.Bodies) { ProviderInformation = new FreewayProviderInformationForBody(new TagIdType(1, 0)) } };
-        Assert.Throws<DllNotFoundException>(() => FIProfileBuilder.DeleteBodies(tagged));
+        FIProfileBuilder.DeleteBodies(tagged);
+        Assert.Empty(tagged);
     }
 }
