@@ -155,14 +155,13 @@ public class MaterialsTests
     }
 
     [Fact]
-    public void Thumbnail_StopsAtTheHostsPlainRenderer()
+    public void Thumbnail_RendersThePreviewBallWithTheHostsPlainRenderer()
     {
-        // no thumbnail yet, so the preview ball is rendered: the host's renderer is not a display Renderer,
-        // the cast gives null and the scene cannot be resolved
+        // no thumbnail yet, so the preview ball is rendered by the host's renderer (a plain display
+        // renderer: it draws nothing)
         MaterialDefinition steel = MaterialLibrary.Instance.GetItem("1:Steel", false);
         Assert.True(steel.ThumbnailNeedsUpdating());
         Assert.EndsWith("\\Design Data\\Steel.png", steel.ThumbnailFullPath());
-        var e = Assert.Throws<NullReferenceException>(() => steel.Thumbnail);
-        Assert.Contains("InitResolvedGraph", e.StackTrace);
+        Assert.NotNull(steel.Thumbnail);
     }
 }

@@ -151,11 +151,13 @@ public class StylesTests
     }
 
     [Fact]
-    public void PreviewImage_StopsAtTheHostsPlainRenderer()
+    public void PreviewImage_IsRenderedByTheHostsPlainRenderer()
     {
-        // the host's renderer is not a display Renderer: the cast gives null and the render image
-        // cannot be made
-        var e = Assert.Throws<NullReferenceException>(() => PreviewRenderingStyle.GetImage(70, 70, new SmoothShadedStyle(NoStorage)));
-        Assert.Contains("InitResolvedGraph", e.StackTrace);
+        // the host's renderer is a plain display renderer: the preview scene is resolved and rendered
+        // (nothing is drawn) into an image of the size asked for
+        using (Bitmap image = PreviewRenderingStyle.GetImage(70, 70, new SmoothShadedStyle(NoStorage)))
+        {
+            Assert.Equal(new Size(70, 70), image.Size);
+        }
     }
 }

@@ -107,13 +107,18 @@ public class DimensionsTests
     }
 
     [Fact]
-    public void LinearGraphics_WithLabel_StopsAtTheModelWindowsRenderer()
+    public void LinearGraphics_WithLabel_MeasuresTheLabelWithTheModelWindowsRenderer()
     {
-        // the label is measured by the model window's renderer, which the host stand-in does not have
+        // the label is measured by the model window's renderer (the host's plain renderer) and the
+        // dimension line leaves a gap of that size around it
         var dimension = new DimensionLinearPoints(Definition(), new Point3d(0, 0, 0), new Point3d(4, 0, 0));
         var request = new DisplayNodeGraphicsFactoryCreateRequest(new TypedPathedObject<IDisplayNode, IDisplayNode>(dimension));
-        var e = Assert.Throws<NullReferenceException>(() => LinearDimensionGraphicsFactory.Instance.Create(request));
-        Assert.Contains("LinearDimensionGraphicsFactory.Transfer", e.StackTrace);
+        LinearDimensionGraphicsFactory.Instance.Create(request);
+
+        Node[] nodes = ((Group)request.Result).ToArray();
+        Assert.Equal("4", ((Text)((Instance)nodes[0]).Geometry).Message);
+        float[] dimensionLine = ((Lines)((Instance)nodes[2]).Geometry).Positions;
+        Assert.True(dimensionLine[6] > 2f); // stops short of the label at the middle by half its measured size
     }
 
     [Fact]

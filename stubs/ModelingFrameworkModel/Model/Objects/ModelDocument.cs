@@ -27,10 +27,18 @@ namespace Autodesk.Catalyst.Components.Model.Objects
             set { ActiveModelSheet = value as ModelSheet; }
         }
 
-        /// <summary>The model window the document is shown in (its default window).</summary>
+        /// <summary>The model window the document is shown in (its default window; a model window of its own
+        /// when none is given).</summary>
         public ModelWindow DefaultModelWindow
         {
-            get { return DefaultWindow as ModelWindow; }
+            get
+            {
+                if (DefaultWindow == null)
+                {
+                    DefaultWindow = new ModelWindow { ModelDocument = this };
+                }
+                return DefaultWindow as ModelWindow;
+            }
         }
 
         /// <summary>The frame the document's window is shown in (the stand-in's model window is its own frame).</summary>

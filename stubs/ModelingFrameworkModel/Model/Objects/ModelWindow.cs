@@ -1,13 +1,20 @@
 // Stand-in for the modelling framework's model layer: a model window and the display renderer that
-// draws it (the host's renderer; none unless a host sets it). It maps between the world and its pixels
-// through the view of the scene of the sheet it shows.
+// draws it (the host's plain renderer unless a host sets another). It maps between the world and its
+// pixels through the view of the scene of the sheet it shows.
 using Autodesk.Catalyst.Components.Core.Math;
 
 namespace Autodesk.Catalyst.Components.Model.Objects
 {
     public class ModelWindow : Autodesk.Catalyst.Components.Framework.Objects.Window
     {
-        public Autodesk.Catalyst.Components.Display.Renderer.Renderer Renderer { get; set; }
+        private Autodesk.Catalyst.Components.Display.Renderer.Renderer mRenderer;
+
+        /// <summary>The window's renderer: the host's renderer for the window, made on first use.</summary>
+        public Autodesk.Catalyst.Components.Display.Renderer.Renderer Renderer
+        {
+            get { return mRenderer ?? (mRenderer = new Autodesk.Catalyst.Components.Framework.Objects.HostRenderer(this)); }
+            set { mRenderer = value; }
+        }
 
         /// <summary>The model document shown in the window.</summary>
         public ModelDocument ModelDocument { get; set; }

@@ -1,5 +1,5 @@
-// Stand-in for the host's renderer: the factory the display plug-in hands renderer creation to. It
-// registers no types of its own.
+// Stand-in for the host's renderer: the factory the display plug-in hands renderer creation to; it hands out
+// the host's plain display renderer. It registers no types of its own.
 using System;
 using Autodesk.Catalyst.Components.Interfaces.Display;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
