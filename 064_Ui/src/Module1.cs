@@ -294,6 +294,7 @@ internal partial class Module1
 		Ui.WindowPane* p0, 
 		Ui.ToolkitPaneImpl* p1
 	);
+	[DllImport(NativeModule, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe Ui.QtApplicationObject* CloneAppObject (
@@ -315,6 +316,7 @@ internal partial class Module1
 	internal static extern unsafe Ui.WindowPane* GetHostPane (
 		Ui.QtHostPane* p0
 	);
+	[DllImport(NativeModule, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ReleaseHostPane (
@@ -364,6 +366,7 @@ internal partial class Module1
 	internal static extern unsafe awLinear.Tuple2* GetRectSize (
 		Ui.Rectangle* p0
 	);
+	[DllImport(NativeModule, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe Ui.QtFactory* CloneFactory (

@@ -108,10 +108,18 @@ public class MaterialSelectorTests
     }
 
     [Fact]
-    public void AppearanceGadget_StopsAtNativeToolkit()
+    public void SelectorWindow_OpensWithItsAppearanceGadget_TheWheelKeepsItsColour()
     {
         Application app;
-        OpenDocument(out app);
-        Assert.Throws<DllNotFoundException>(() => AppearanceGadget.GetInstance(app));
+        ModelWindow window = OpenDocument(out app);
+        var selector = new Autodesk.Catalyst.Components.MaterialSelector.Main.MaterialSelector(app);
+        selector.Show();
+        Assert.True(selector.IsShowing());
+        Assert.Contains(selector, window.HeadsUpDisplays);
+
+        AppearanceGadget gadget = AppearanceGadget.GetInstance(app);
+        Assert.True(gadget.IsComposed);
+        gadget.SetColor(Color.FromArgb(255, 10, 120, 200));
+        Assert.Equal(Color.FromArgb(255, 10, 120, 200), gadget.GetColor());
     }
 }
