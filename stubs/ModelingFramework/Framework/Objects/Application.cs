@@ -277,8 +277,11 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             List<System.IO.FileInfo> files = new List<System.IO.FileInfo>(GetDllNamesForStartup(pluginsDirectory));
             files.AddRange(morePlugIns);
             CreateCommands();
-            // The host's own renderer plug-in, which the display plug-in hands renderer creation to.
-            mPlugIns.Add(new HostRendererPlugIn());
+            // The host's own renderer plug-in, which the display plug-in hands renderer creation to (in the
+            // model layer's stand-in, which sits above this one, so it is found by name).
+            System.Type renderer = System.Type.GetType("Autodesk.Catalyst.Components.Framework.Objects.HostRendererPlugIn, ModelingFrameworkModel");
+            if (renderer != null)
+                mPlugIns.Add((IPlugIn)System.Activator.CreateInstance(renderer));
             List<IPlugIn> loaded = new List<IPlugIn>();
             foreach (System.IO.FileInfo file in files)
                 loaded.AddRange(LoadPlugIns(file));
