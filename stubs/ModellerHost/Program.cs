@@ -50,9 +50,6 @@ namespace ModellerHost
 
             ApplicationInformation.Instance = new ModellerInformation();
             ModellerApplication application = new ModellerApplication();
-            // The application's finalizer asserts on the drawing library through 025's native half,
-            // which is lost; the process ends without finalizing it.
-            GC.SuppressFinalize(application);
             application.CommandLineManager.ReInitializeWithNewCommandLine(new[] { Environment.GetCommandLineArgs()[0] }.Concat(commandLine).ToArray());
             application.Initialize();
 

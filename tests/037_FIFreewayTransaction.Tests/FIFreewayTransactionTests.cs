@@ -110,8 +110,11 @@ public class FIFreewayTransactionTests
     }
 
     [Fact]
-    public void DrawingRecord_UndoStopsAtTheLostNativeHalf()
+    public void DrawingRecord_UndoAndRedo_GoToTheDrawingDatabase()
     {
-        Assert.Throws<DllNotFoundException>(() => new FIRealDWGTransaction(new FreewayDocument(), false).Undo());
+        // the drawing database's native stand-in records no change: undo (for a discard too) and redo have nothing to replay
+        var record = new FIRealDWGTransaction(new FreewayDocument(), false);
+        record.UndoForDiscard();
+        record.Redo();
     }
 }

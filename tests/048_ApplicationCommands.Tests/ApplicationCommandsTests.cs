@@ -2,8 +2,11 @@ using System;
 using System.Collections.Generic;
 using Autodesk.Catalyst.Components.Controls.Objects;
 using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.Framework.Services;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
+using Autodesk.Catalyst.Components.Interfaces.Types;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Autodesk.Catalyst.Freeway.PlugIns.PlugIn;
 using Autodesk.Catalyst.Freeway.UI.ApplicationCommands;
 using Xunit;
 using ModellerApplication = Autodesk.Catalyst.Freeway.Components.Application.Objects.Application;
@@ -25,11 +28,16 @@ public class ApplicationCommandsTests
     }
 
     [Fact]
-    public void FileNew_RunByName_StopsAtTheLostDrawingDatabase()
+    public void FileNew_RunByName_ClosesTheDrawingDatabaseAndAddsADocumentOfTheDefaultType()
     {
         var app = Start();
-        // the command first closes the drawing database of the current document: 025's native half (lost)
-        Assert.Throws<DllNotFoundException>(() => app.CommandManager.Commands["FreewayFileNewCommand"].Execute());
+        app.RegisteredTypeFactories.Add(FreewayDocumentFactory.Instance);
+        app.ServiceManager.RegisterService(new DocumentService(new RegisteredTypeManager(app.RegisteredTypeFactories).Query(Globals.RegisteredTypes.FreewayDocument)));
+        int before = app.Documents.Count;
+        // the command first closes the drawing database of the current document (025's native stand-in: none is open)
+        app.CommandManager.Commands["FreewayFileNewCommand"].Execute();
+        Assert.Equal(before + 1, app.Documents.Count);
+        Assert.IsType<FreewayDocument>(app.Documents[before]);
     }
 
     [Fact]

@@ -75,13 +75,17 @@ public class ClipboardCommandsTests
         cmds["PasteNewComponentCommand"].Execute();
         Assert.Equal("PasteCompInstancesInteractor", doc.Interactors.ActiveInteractor.GetType().Name);
 
-        // make a selected instance independent: it is pasted back deep, which stops at 025's native DWG half
+        // make a selected instance independent: it is pasted back deep
         doc = Document(app);
-        var instance = new PathedObject(new FreewayComponentInstance { Child = new FreewayComponent(doc) });
+        doc.ActiveSheet = doc.Sheet3D = new FreewaySheet3D { Model = doc.Sheet3D.Model };
+        doc.ActiveModelSheet = doc.Sheet3D;
+        var placed = new FreewayComponentInstance { Child = new FreewayComponent(doc) };
+        doc.RootComponent.ReferencedComponentInstances.Add(placed);
+        var instance = new PathedObject(placed);
         doc.SelectionSet.Add(instance);
-        var e = Assert.Throws<DllNotFoundException>(() => cmds["MakeComponentIndependentCommand"].Execute());
-        Assert.Contains("FIDwgUtility", e.Message);
-        Assert.Same(instance, clipboard.CutObjects.Single());
+        // the copy is pasted and the original deleted; the delete then asks 016's browser (not loaded here) about favourites
+        Assert.Throws<NullReferenceException>(() => cmds["MakeComponentIndependentCommand"].Execute());
+        Assert.DoesNotContain(placed, doc.RootComponent.ReferencedComponentInstances);
     }
 
     [Fact]
@@ -108,7 +112,7 @@ public class ClipboardCommandsTests
     }
 
     [Fact]
-    public void CopyThenPaste_ABody_ClonesIt_UpToTheDrawingLibrary()
+    public void CopyThenPaste_ABody_ClonesIt_UpToTheMove()
     {
         var app = Start();
         var doc = Document(app);
@@ -118,16 +122,16 @@ public class ClipboardCommandsTests
         doc.RootComponent.Bodies.Add(body);
         doc.SelectionSet.Add(new PathedObject(body));
 
-        // 137's copy request takes the body (its "model" kind is the body the paste reads); the paste clones it for
-        // the active component, then stops at 025's native DWG half
+        // 137's copy request takes the body (its "model" kind is the body the paste reads); the paste clones it into
+        // the active component (its solid into the drawing block), then moves it into place: 019's history stream
         app.CommandManager.Commands["CopyObjectsCommand"].Execute();
         doc.SelectionSet.Clear();
         app.CommandManager.Commands["PasteObjectsCommand"].Execute();
         var paste = (FreewayCmdInteractor)doc.Interactors.ActiveInteractor;
         Assert.Equal("PasteBodiesInteractor", paste.GetType().Name);
         var e = Assert.Throws<DllNotFoundException>(() => paste.ApplyAndEndCommand());
-        Assert.Contains("FIDwgUtility", e.Message);
-        var clone = Assert.IsType<FreewayBody>(((FreewayClipboard)app.Clipboard).ClonedObjects.Single());
+        Assert.Contains("FIBodyModificationRequests", e.Message);
+        var clone = Assert.IsType<FreewayBody>(doc.RootComponent.Bodies.Cast<object>().Last());
         Assert.NotSame(body, clone);
     }
 

@@ -30,7 +30,6 @@ public class ApplicationMenuTests
     {
         ApplicationInformation.Instance = new ModellerInformation();
         var application = new ModellerApplication();
-        GC.SuppressFinalize(application);
         application.CommandLineManager.ReInitializeWithNewCommandLine(new[] { "Fusion.exe" });
         application.Initialize();
         foreach (string name in typeof(Autodesk.Catalyst.Components.Interfaces.Names.Commands).GetFields().Select(f => (string)f.GetValue(null))

@@ -64,16 +64,20 @@ public class ComponentsCommandsTests
         Assert.Equal(17, app.CommandManager.Commands.Values.Count(c => c.GetType().Assembly == typeof(ComponentsCommandsPlugIn).Assembly));
         var h = new KeyboardEventContext(app, this, new KeyEventArgs(Keys.H));
 
-        // H on the selected instance runs ToggleVisibility, whose request stops at 025's lost native half.
-        Assert.Throws<DllNotFoundException>(() => app.EventManager.KeyboardEvents.FireKeyDown(h));
-        // Without a selection, and for another key, nothing runs (the toggle would stop as above).
+        // H on the selected instance runs ToggleVisibility (137's request: the drawing objects, then the browser's).
+        app.EventManager.KeyboardEvents.FireKeyDown(h);
+        Assert.False(p1.Visible);
+        Assert.True(p2.Visible);
+        // Without a selection, and for another key, nothing runs.
         doc.SelectionSet.Clear();
         app.EventManager.KeyboardEvents.FireKeyDown(h);
+        doc.SelectionSet.Add(new TypedPathedObject<object, object>(p1));
         app.EventManager.KeyboardEvents.FireKeyDown(new KeyboardEventContext(app, this, new KeyEventArgs(Keys.G)));
+        Assert.False(p1.Visible);
     }
 
     [Fact]
-    public void ComponentCommands_RunByName_IsolateUnIsolateGround_AndStopAtTheDrawingLibrary()
+    public void ComponentCommands_RunByName_IsolateUnIsolateGroundNew()
     {
         // P1 picked under Top: Top's Root is an ancestor, not a target, so isolate hides Root's body
         var body = new FreewayBody(root.Bodies);
@@ -94,7 +98,9 @@ public class ComponentsCommandsTests
         Assert.True(p1.Grounded);
 
         doc.SelectionSet.Add(new TypedPathedObject<object, object>(p1));
-        Assert.Throws<DllNotFoundException>(() => Run("NewComponentCommand"));
+        // a new component placed in the selected instance's component (its drawing block and reference: 025, 024)
+        Run("NewComponentCommand");
+        Assert.IsType<FreewayComponent>(part.ReferencedComponentInstances.Single().Child);
     }
 
     [Fact]

@@ -26,7 +26,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Clipboard
         public override void Clear()
         {
             SourceDocument = null;
-            SeedObjects = null;
+            CutObjects = null;
         }
     
         /// <summary>What kind of objects the clipboard holds. The parts name one kind by several
@@ -87,8 +87,14 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Clipboard
         /// <summary>The copies made of the seed objects by the last paste.</summary>
         public System.Collections.Generic.List<Autodesk.Catalyst.Components.Interfaces.Storage.IStorageObject> ClonedObjects { get; set; } = new System.Collections.Generic.List<Autodesk.Catalyst.Components.Interfaces.Storage.IStorageObject>();
 
-        /// <summary>The paths of the objects cut (removed when pasted).</summary>
-        public System.Collections.Generic.List<Autodesk.Catalyst.Components.Core.Utility.PathedObject> CutObjects { get; set; }
+        private System.Collections.Generic.List<Autodesk.Catalyst.Components.Core.Utility.PathedObject> mCutObjects;
+
+        /// <summary>The paths of the objects cut (removed when pasted): they are the seed objects too.</summary>
+        public System.Collections.Generic.List<Autodesk.Catalyst.Components.Core.Utility.PathedObject> CutObjects
+        {
+            get { return mCutObjects; }
+            set { mCutObjects = value; SeedObjects = value; }
+        }
 
         /// <summary>The objects were cut to be dragged elsewhere.</summary>
         public bool CutForDrag { get; set; }

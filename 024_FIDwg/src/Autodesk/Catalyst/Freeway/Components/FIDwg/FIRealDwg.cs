@@ -61,7 +61,10 @@ namespace Autodesk.Catalyst.Freeway.Components.FIDwg
         /// <summary>Sets the transform of the block reference with the handle.</summary>
         public static void SetDWGBlockTransform(ulong blockReferenceHandle, Matrix3d transform)
         {
-            Native.SetBlockTransform(blockReferenceHandle, transform);
+            double[] entries = new double[16];
+            for (int i = 0; i < 16; i++)
+                entries[i] = transform[i];
+            Native.SetBlockTransform(blockReferenceHandle, entries);
         }
 
         /// <summary>Adds an aligned linear dimension to the block and returns its handle.</summary>
@@ -155,7 +158,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIDwg
             [DllImport(Module1.NativeModule, CharSet = CharSet.Unicode)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool Has2DGeometry(string fileName);
             [DllImport(Module1.NativeModule, CharSet = CharSet.Unicode)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool Has3DGeometry(string fileName);
             [DllImport(Module1.NativeModule)] internal static extern ulong AppendBodyToBlock(int bodyPrimary, int bodySecondary, ulong blockHandle, [MarshalAs(UnmanagedType.U1)] bool surfaceBody);
-            [DllImport(Module1.NativeModule)] internal static extern void SetBlockTransform(ulong blockReferenceHandle, Matrix3d transform);
+            [DllImport(Module1.NativeModule)] internal static extern void SetBlockTransform(ulong blockReferenceHandle, double[] transform);
             [DllImport(Module1.NativeModule, CharSet = CharSet.Unicode)] internal static extern ulong AddLinearDimension(Point3d point1, Point3d point2, Point3d textPoint, Vector3d alignment, ulong blockId, string annotationPlaneName);
             [DllImport(Module1.NativeModule, CharSet = CharSet.Unicode)] internal static extern void SaveInventorName(string fileName, System.Guid documentGuid);
             [DllImport(Module1.NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool IsEdgeClosed(int edgePrimary, int edgeSecondary);
