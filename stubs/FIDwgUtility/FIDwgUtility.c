@@ -28,6 +28,13 @@ void vb(void)
 {
 }
 
+/* GetStylePrecision: no drawing is open, so the dimension style is a new drawing's standard one,
+   4 decimal places for lengths (DIMDEC), none for angles (DIMADEC) */
+int vn(int angular)
+{
+    return angular ? 0 : 4;
+}
+
 /* AssertDia: nothing left open at shutdown */
 void vl(void)
 {

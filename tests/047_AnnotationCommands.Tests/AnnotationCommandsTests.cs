@@ -63,9 +63,10 @@ public class AnnotationCommandsTests
         dimension.ReferencedEdges.Add(new Autodesk.Catalyst.Freeway.Components.FITag.TagIdType(1, 2));
         document.SelectionSet.Add(new PathedObject(dimension));
         var click = new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 2, 100, 100, 0);
-        // the edit starts (its interactor, the value field) and asks the drawing library for the style's
-        // precision: a native call of 025, whose native half is lost, so the job stops there
-        Assert.Throws<DllNotFoundException>(() => app.EventManager.MouseEvents.FireDoubleClick(new Autodesk.Catalyst.Components.Framework.Events.MouseEventContext(app, document, click)));
+        // the edit starts (its interactor, the value field at the precision of the drawing's dimension style: 025's native
+        // stand-in, a new drawing's 4 places) and applies the value through the edit request of the dimension's kind,
+        // which 082 keeps for the concrete kinds only (none for this plain dimension)
+        Assert.Throws<ArgumentNullException>(() => app.EventManager.MouseEvents.FireDoubleClick(new Autodesk.Catalyst.Components.Framework.Events.MouseEventContext(app, document, click)));
         var interactor = Assert.IsType<Freeway3DAEditValueInteractor>(document.Interactors.ActiveInteractor);
         Assert.Same(dimension, interactor.Dimension);
         Assert.Single(interactor.CommandStates.OfType<HUDRealValueState>());
@@ -118,16 +119,15 @@ public class AnnotationCommandsTests
         // 052's context menu asks the commands what they offer for the selection (raised as its FireQueryEvent does)
         var ask = (CtxMenuCmdQueryHandler)typeof(CtxMenuManager).GetField("OnCtxMenuCmdQuery", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
 
-        // one dimension: the precision entry reads the style's precision from 025's drawing library (native half lost)
+        // one dimension: the precision entry reads the style's precision from 025's drawing library (its native stand-in)
         document.SelectionSet.Add(new PathedObject(dims[0]));
-        var e = Assert.Throws<DllNotFoundException>(() => ask(new CtxMenuCmdQuery(document.SelectionSet)));
-        Assert.Contains("FIDwgUtility", e.Message);
+        ask(new CtxMenuCmdQuery(document.SelectionSet));
 
         // two unlocked dimensions: the lock entry is offered (as "lock"); its menu item runs the command, whose
         // relationship request (082) goes to 019's kernel modification, whose native half is lost
         document.SelectionSet.Add(new PathedObject(dims[1]));
         ask(new CtxMenuCmdQuery(document.SelectionSet));
-        e = Assert.Throws<DllNotFoundException>(() => app.CommandManager.Commands[Names.Commands.LockDimensionCommand].Execute());
-        Assert.Contains("FIBodyModificationRequests", e.Message);
+        var e = Assert.Throws<DllNotFoundException>(() => app.CommandManager.Commands[Names.Commands.LockDimensionCommand].Execute());
+        Assert.Contains("FITag", e.Message);
     }
 }

@@ -123,14 +123,15 @@ public class ClipboardCommandsTests
         doc.SelectionSet.Add(new PathedObject(body));
 
         // 137's copy request takes the body (its "model" kind is the body the paste reads); the paste clones it into
-        // the active component (its solid into the drawing block), then moves it into place: 019's history stream
+        // the active component (its solid into the drawing block), then moves it into place: 019's history stream (native
+        // stand-in), then the names of the moved entities: 036's name manager (native half lost)
         app.CommandManager.Commands["CopyObjectsCommand"].Execute();
         doc.SelectionSet.Clear();
         app.CommandManager.Commands["PasteObjectsCommand"].Execute();
         var paste = (FreewayCmdInteractor)doc.Interactors.ActiveInteractor;
         Assert.Equal("PasteBodiesInteractor", paste.GetType().Name);
         var e = Assert.Throws<DllNotFoundException>(() => paste.ApplyAndEndCommand());
-        Assert.Contains("FIBodyModificationRequests", e.Message);
+        Assert.Contains("FITag", e.Message);
         var clone = Assert.IsType<FreewayBody>(doc.RootComponent.Bodies.Cast<object>().Last());
         Assert.NotSame(body, clone);
     }

@@ -97,9 +97,10 @@ public class SurfaceCommandsTests
         var bodies = stitch.CommandStates.OfType<SelectionCommandState>().Single(s => s.IsActive);
         bodies.Select(new PathedObject(body), null);
 
-        // 035's stitch request goes through 019's multi-body request, whose history stream is native (lost).
+        // 035's stitch request goes through 019's multi-body request: its history stream (019's native stand-in: the kernel
+        // made no change) and then the names of the changed entities, 036's name manager (FITag, native half lost).
         var stop = Assert.Throws<DllNotFoundException>(() => stitch.Apply());
-        Assert.Contains("FIBodyModificationRequests", stop.Message);
+        Assert.Contains("FITag", stop.Message);
     }
 
     [Fact]
@@ -123,9 +124,9 @@ public class SurfaceCommandsTests
             interactor.CommandStates.OfType<LinearDistanceValueState>().Single().EnterValue(2);
 
             // both run on the feature commands' tool-body interactor (stand-in): 035's thicken / offset request is a
-            // multi-body request of 019, whose history stream is native (lost)
+            // multi-body request of 019: history stream (native stand-in), then 036's name manager (native half lost)
             var stop = Assert.Throws<DllNotFoundException>(() => interactor.Apply());
-            Assert.Contains("FIBodyModificationRequests", stop.Message);
+            Assert.Contains("FITag", stop.Message);
         }
     }
 
@@ -135,9 +136,10 @@ public class SurfaceCommandsTests
         var face = NewFace();
         var unstitch = Assert.IsType<UnstitchCmdInteractor>(Run("UnstitchCommand"));
         unstitch.CommandStates.OfType<SelectionCommandState>().Single().Select(face, null);
-        // the receiver bodies come first: 019's empty-body request stops at its native history stream
+        // the receiver bodies come first: 019's empty-body request takes its history (native stand-in), then stops at
+        // 036's name manager (native half lost)
         var stop = Assert.Throws<DllNotFoundException>(() => unstitch.Apply());
-        Assert.Contains("FIBodyModificationRequests", stop.Message);
+        Assert.Contains("FITag", stop.Message);
 
         var trim = Assert.IsType<SurfaceTrimCmdInteractor>(Run("SurfaceTrimCommand"));
         trim.CommandStates.OfType<ChainSelectionCommandState>().Single().Select(new PathedObject(new object[] { doc.Sheet3D.Model.ComponentInstance, new FreewayWorkPlane(root, null) }), null);
@@ -157,10 +159,11 @@ public class SurfaceCommandsTests
         var reverse = Assert.IsType<ReverseNormalCmdInteractor>(Run("ReverseNormalCommand"));
         var picks = reverse.CommandStates.OfType<SelectionCommandState>().Single();
         // each pick is committed when the state reports its start context (which the stand-in's Select does not fire):
-        // 035's reverse-normal request stops at 019's native half
+        // 035's reverse-normal request: 019's history stream (native stand-in), then 036's name manager (native half lost)
         picks.GetSelectionSet().Add(new PathedObject(body));
-        Assert.Throws<DllNotFoundException>(() => reverse.CommandStateEventSink(picks, new SelectionCommandStateEventArgs
+        var stop = Assert.Throws<DllNotFoundException>(() => reverse.CommandStateEventSink(picks, new SelectionCommandStateEventArgs
             { mSelectionStateContext = Ctx.SelectionStateStart, mSelectionSet = picks.GetSelectionSet() }));
+        Assert.Contains("FITag", stop.Message);
 
         app.CommandManager.Commands["DeleteFaceCommand"].Execute(null);
         Assert.Same(doc, FreewayCmdInteractor.LastDocumentProcessedForExternalApp);
@@ -176,8 +179,10 @@ public class SurfaceCommandsTests
         var validate = Assert.IsType<ValidateCmdInteractor>(Run("ValidateCommand"));
         validate.CommandStates.OfType<SelectionCommandState>().Single().Select(new PathedObject(body), null);
 
-        // 035's single-body validate request stops at 019's native half; the progress dialog runs on its own thread
-        Assert.Throws<DllNotFoundException>(() => validate.Apply());
+        // 035's single-body validate request: 019's history stream (native stand-in), then 036's name manager (native
+        // half lost); the progress dialog runs on its own thread
+        var stop = Assert.Throws<DllNotFoundException>(() => validate.Apply());
+        Assert.Contains("FITag", stop.Message);
         System.Windows.Forms.Form progress = null;
         for (int i = 0; i < 100 && progress == null; i++, System.Threading.Thread.Sleep(50))
             progress = System.Windows.Forms.Application.OpenForms.OfType<Autodesk.Catalyst.Freeway.UI.SurfaceCommands.Commands.ValidateProgress>().FirstOrDefault();
