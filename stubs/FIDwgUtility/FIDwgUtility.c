@@ -2,7 +2,9 @@
    modeller's jobs call. The drawing database itself is an engine that is not here: no drawing is open,
    so closing the current one, undo recording and the shutdown check have nothing to do, and the new
    blocks and references get fresh handles that the callers keep and pass back. */
+#include <fcntl.h>
 #include <stdint.h>
+#include <unistd.h>
 
 static uint64_t last_handle;
 
@@ -33,6 +35,55 @@ void vb(void)
 int vn(int angular)
 {
     return angular ? 0 : 4;
+}
+
+/* GetCurrentDwgVersion (uv) and GetCurrentMaintenanceVersion (vs): no drawing library is here to
+   give its version */
+int uv(void)
+{
+    return 0;
+}
+
+int vs(void)
+{
+    return 0;
+}
+
+/* GetFileVersion: the modeller's versions and document id are kept in the drawing's database, which
+   is not read here: they are left as the caller set them (no modeller document found) */
+void GetFileVersion(const uint16_t *fileName, int *fileVersion, int *fileMaintenanceVersion, int *formatVersion,
+                    int *formatMaintenanceVersion, void *fileGuid)
+{
+}
+
+/* GetCurrentDocumentVersion: no open modeller document of that id is known here */
+void GetCurrentDocumentVersion(int *docVersion, int *docMaintenanceVersion, const uint8_t fileGuid[16])
+{
+}
+
+/* IsLockedByOtherApps: whether another process holds a lock on the file (UTF-16 name) */
+int un(const uint16_t *fileName)
+{
+    char path[4096];
+    size_t n = 0;
+    struct flock lock = { 0 };
+    int fd, locked;
+
+    for (; *fileName && n + 4 < sizeof path; fileName++) {
+        unsigned c = *fileName == '\\' ? '/' : *fileName;
+        if (c < 0x80) path[n++] = (char)c;
+        else if (c < 0x800) { path[n++] = (char)(0xC0 | c >> 6); path[n++] = (char)(0x80 | (c & 0x3F)); }
+        else { path[n++] = (char)(0xE0 | c >> 12); path[n++] = (char)(0x80 | (c >> 6 & 0x3F)); path[n++] = (char)(0x80 | (c & 0x3F)); }
+    }
+    path[n] = '\0';
+    fd = open(path, O_RDONLY);
+    if (fd < 0)
+        return 0;
+    lock.l_type = F_WRLCK;
+    lock.l_whence = SEEK_SET;
+    locked = fcntl(fd, F_GETLK, &lock) == 0 && lock.l_type != F_UNLCK;
+    close(fd);
+    return locked;
 }
 
 /* AssertDia: nothing left open at shutdown */

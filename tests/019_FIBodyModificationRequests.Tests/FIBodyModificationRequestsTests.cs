@@ -25,6 +25,25 @@ public class FIBodyModificationRequestsTests
     }
 
     [Fact]
+    public void DeleteBody_TakesTheHistoryDelta_ThenNamesTheChangeThroughTheNameManager()
+    {
+        if (Application.ApplicationInstance == null)
+            new Application();
+        var doc = new FreewayDocument();
+        var component = new FreewayComponent(doc);
+        doc.RootComponent = component;
+        var body = new FreewayBody(component.Bodies);
+        component.Bodies.Add(body);
+        var delete = new FIDeleteBodyRequest(doc, component);
+        delete.AddBody(new TagIdType(1, 1), body);
+        var status = new FreewayStatus();
+        // the kernel's history stream (019's native stand-in: no change, an empty delta) is read before the kernel
+        // works; the names of what changed then go to 036's name manager, whose native half is lost
+        var stop = Assert.Throws<System.DllNotFoundException>(() => doc.ProcessChangeRequest(delete, ref status));
+        Assert.Contains("FITag", stop.Message);
+    }
+
+    [Fact]
     public void FillSelectedOccurrence_AddsUnparentedFeaturesAndEachFaceOnce()
     {
         var doc = new FreewayDocument();

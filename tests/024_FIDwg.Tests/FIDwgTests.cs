@@ -60,14 +60,17 @@ public class FIDwgTests
     }
 
     [Fact]
-    public void PointsProjectOntoThePlane_DrawingCallsGoToTheLostNativeHalf()
+    public void PointsProjectOntoThePlane_DrawingsAreNotLoaded()
     {
         var plane = new BoundedPlane { pointOnPlane = new Point3d(0, 0, 2), directionU = new Vector3d(1, 0, 0), directionV = new Vector3d(0, 1, 0) };
         Point3d p = FIRealDwg.PointProjectToPlane(new Point3d(3, 4, 9), plane);
         Assert.Equal(0.0, p.distanceTo(new Point3d(3, 4, 2)), 9);
 
-        Assert.Throws<DllNotFoundException>(() => FIRealDwg.Has2DGeometry("a.dwg"));
+        // the drawing database is the native half's: its stand-in loads no drawing (failed), the other calls stop there
+        FreewayStatus status;
+        Assert.False(FIRealDwg.LoadDWG(new FreewayDocument(), "a.dwg", false, out status, false));
+        Assert.Throws<EntryPointNotFoundException>(() => FIRealDwg.Has2DGeometry("a.dwg"));
         var e = Assert.Throws<TargetInvocationException>(() => Call("Module1", "GetUnitScaleFactor"));
-        Assert.IsType<DllNotFoundException>(e.InnerException);
+        Assert.IsType<EntryPointNotFoundException>(e.InnerException);
     }
 }

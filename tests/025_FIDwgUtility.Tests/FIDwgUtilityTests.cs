@@ -25,9 +25,11 @@ public class FIDwgUtilityTests
     }
 
     [Fact]
-    public void DrawingCalls_GoToTheLostNativeHalf()
+    public void IsLockedByOtherApps_AFileNoOneLocks_IsFree()
     {
-        Assert.Throws<DllNotFoundException>(() => FIDwgUtil.GetCurrentDwgVersion());
-        Assert.Throws<DllNotFoundException>(() => FIDwgUtil.IsLockedByOtherApps("a.dwg"));
+        string file = System.IO.Path.GetTempFileName();
+        Assert.False(FIDwgUtil.IsLockedByOtherApps(file));
+        System.IO.File.Delete(file);
+        Assert.False(FIDwgUtil.IsLockedByOtherApps(file));
     }
 }

@@ -22,7 +22,7 @@ public class CoreTranslatorsTests
     }
 
     [Fact]
-    public void Start_ListsBothTranslators_DwgOpenAndSaveStopAtTheDrawingLibrary()
+    public void Start_ListsBothTranslators_DwgOpenStopsAtTheNameManager_SaveFails()
     {
         string output = Start();
         Assert.Contains("translator DWG Translator (Autodesk.Catalyst.Freeway.Translators.CoreTranslators.DWGTranslator): *.dwg", output);
@@ -33,14 +33,17 @@ public class CoreTranslatorsTests
         File.WriteAllText(file, "AC1027");
         TranslatorOpenOptions open = dwg.CreateOpenOptions();
         open.FileName = file;
-        // The version checks are 025's lost native half.
-        Assert.Throws<DllNotFoundException>(() => dwg.Open(open));
+        // The lock and version checks (025's native stand-in: not locked, no modeller document in the drawing) pass;
+        // the name manager (036's native half, lost) is then suspended for the load: the job stops there.
+        var stop = Assert.Throws<DllNotFoundException>(() => dwg.Open(open));
+        Assert.Contains("FITag", stop.Message);
 
-        // A document with changes is written by FIFileSaveRequest through 024's lost native half.
+        // A document with changes is written by FIFileSaveRequest through 024's native stand-in, which has no drawing
+        // database to write: the save fails and the document keeps its changes.
         ITranslator translator = new DWGTranslator();
         translator.OnActivate(Application.ApplicationInstance);
         var document = new FreewayDocument { Dirty = true };
-        Assert.Throws<DllNotFoundException>(() => translator.TranslatorForSave.Save(new TranslatorSaveOptions { Document = document, FileName = file }));
+        Assert.False(translator.TranslatorForSave.Save(new TranslatorSaveOptions { Document = document, FileName = file }).Succeeded);
         Assert.True(document.IsDirty());
     }
 

@@ -1,4 +1,5 @@
 using Autodesk.Catalyst.Freeway.Components.FIDwg;
+using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 
 namespace Autodesk.Catalyst.Freeway.Components.FIRequests
@@ -27,7 +28,10 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 
         public void Execute(out FreewayStatus status)
         {
-            FIRealDwg.SaveDWG(mDocument, mFileName, mIsSaveAs, out status);
+            if (!FIRealDwg.SaveDWG(mDocument, mFileName, mIsSaveAs, out status) && status.IsOK())
+            {
+                status.AddStatusCode(new FreewayErrorCode(FreewayStatusCodes.FWY_ERROR_FILE_SAVE_FAILED));
+            }
             if (status.IsOK())
             {
                 mDocument.Storage.Filename = mFileName;

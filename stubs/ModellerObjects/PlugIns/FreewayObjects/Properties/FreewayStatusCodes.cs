@@ -9,6 +9,11 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties
             get { return "FWY_ERROR_FILE_SHARING_VIOLATION"; }
         }
 
+        public static string FWY_ERROR_FILE_SAVE_FAILED
+        {
+            get { return "FWY_ERROR_FILE_SAVE_FAILED"; }
+        }
+
         public static string FWY_ERROR_SOLVER_INCONSISTENT_CONSTRAINTS
         {
             get { return "FWY_ERROR_SOLVER_INCONSISTENT_CONSTRAINTS"; }
