@@ -210,16 +210,17 @@ public class SurfaceCommandsTests
     }
 
     [Fact]
-    public void Sculpt_PickedBodyBecomesATool_ThePreviewCellsStopAtTheSculptRequestsNativeHalf()
+    public void Sculpt_PickedBodyBecomesATool_ThePreviewCellsStopAtTheNameManager()
     {
         var sculpt = Assert.IsAssignableFrom<IDisplaysTemporaryGraphics>(Run("SculptCommand"));
         var interactor = (FreewayCmdInteractor)sculpt;
         interactor.CommandStates.OfType<SelectionCommandState>().First(s => s.IsActive).Select(new PathedObject(body), null);
 
-        // the next graphics pass cuts space into cells by the tools: 035's kernel call (lost)
+        // the next graphics pass cuts space into cells by the tools: 035's cell set (native stand-in) takes each tool's
+        // kernel body, which 036's name manager finds by its tag (native half lost)
         var status = new FreewayStatus();
         var stop = Assert.Throws<DllNotFoundException>(() => sculpt.CreateGraphicalRepresentation(new Group((Autodesk.Catalyst.Components.Interfaces.Storage.IStorageProvider)null), ref status));
-        Assert.Contains("FISurfaceRequests", stop.Message);
+        Assert.Contains("FITag", stop.Message);
     }
 
     [Fact]
