@@ -68,7 +68,7 @@ internal unsafe partial class Module1
 	[DllImport(NativeModule)] internal static extern void DestructSectionInstance(CDWFSectionInstance* p0);
 	[DllImport(NativeModule)] internal static extern void DestructSectionInstances(CDWFSectionInstances* p0);
 	[DllImport(NativeModule)] internal static extern void DestructTextureService(CTextureService* p0);
-	[DllImport(NativeModule)] internal static extern void ExportComponentDefinition(CHoopsExporter* p0, CHoopsExporterContext* p1, Autodesk.Catalyst.Components.Model.Objects.ComponentDefinition p2, [MarshalAs(UnmanagedType.U1)] bool p3);
+	[DllImport(NativeModule)] internal static extern void ExportComponentDefinition(CHoopsExporter* p0, CHoopsExporterContext* p1, [MarshalAs(UnmanagedType.IUnknown)] Autodesk.Catalyst.Components.Model.Objects.ComponentDefinition p2, [MarshalAs(UnmanagedType.U1)] bool p3);
 	[DllImport(NativeModule)] internal static extern void ExportLineMesh(CHoopsExporter* p0, CHoopsExporterContext* p1, Autodesk.Catalyst.Components.Interfaces.Display.ILineMesh p2);
 	[DllImport(NativeModule)] internal static extern void ExportSnapshot(CDWFAnimationExporter* p0, CHoopsExporterContext* p1, Autodesk.Catalyst.Components.Framework.Objects.Snapshot p2, Autodesk.Catalyst.Components.Framework.Objects.Transition p3, Autodesk.Catalyst.Components.Framework.Objects.Snapshot p4, Autodesk.Catalyst.Components.Framework.Objects.Transition p5, AnimationDataNode* p6);
 	[DllImport(NativeModule)] internal static extern void ExportText(CHoopsExporter* p0, CHoopsExporterContext* p1, Autodesk.Catalyst.Components.Display.Geometry.Text p2);

@@ -3,7 +3,7 @@
    kernel's B-rep behind it are engines that are not here. A body's solid written into a block gets
    a fresh handle, which the caller keeps and passes back; a block transform has nothing to move;
    a drawing file is neither loaded nor saved (failed) and no edge geometry is known, so no two
-   edges are found colinear or two arcs on one circle. The managed objects come as handles the native half would pass back. */
+   edges are found colinear or two arcs on one circle. The managed objects come as COM interface pointers. */
 #include <stdint.h>
 
 static uint64_t last_handle;

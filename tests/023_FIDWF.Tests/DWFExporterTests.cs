@@ -27,11 +27,13 @@ public class DWFExporterTests
     }
 
     [Fact]
-    public void Export_StopsAtTheLostNativeExporter()
+    public void Export_OfAModel_GoesToThePublisher_WhichFails()
     {
+        // the exporter, the model's scene and the package file go to the native half; its stand-in's publisher
+        // writes nothing, so the export reports failure
         using (FIDWFExporter exporter = Exporter(Document(true)))
         {
-            Assert.Throws<DllNotFoundException>(() => exporter.Export());
+            Assert.False(exporter.Export());
         }
     }
 

@@ -20,7 +20,7 @@ public class TranslatorRequestsTests
     }
 
     [Fact]
-    public void DWFExport_EmptyDocumentReportsTheDWFFailure_OtherwiseStopsAtTheLostNativeExporter()
+    public void DWFExport_EmptyOrPublished_ReportsTheDWFFailure()
     {
         FreewayDocument document = Document();
         var status = new FreewayStatus();
@@ -30,8 +30,9 @@ public class TranslatorRequestsTests
         document = Document();
         document.RootComponent.ReferencedComponentInstances.Add(new ComponentInstance { Child = new FreewayComponent(document) });
         status = new FreewayStatus();
-        FreewayDocument placed = document;
-        Assert.Throws<DllNotFoundException>(() => placed.ProcessChangeRequest(DWFExport(placed), ref status));
+        // a placed model goes to 023's exporter, whose publisher (native stand-in) writes nothing
+        document.ProcessChangeRequest(DWFExport(document), ref status);
+        Assert.Equal("FWY_ERROR_DWF_UNKNOWN_FAILURE", Assert.Single(status.StatusCodes).Message);
     }
 
     [Fact]

@@ -20,32 +20,14 @@ namespace Autodesk.Catalyst.Freeway.Components.FIDwg
         public static bool LoadDWG(FreewayDocument document, string fileName, bool skipAppAttributes, out FreewayStatus status, bool fromAddIn)
         {
             status = new FreewayStatus();
-            GCHandle documentHandle = GCHandle.Alloc(document), statusHandle = GCHandle.Alloc(status);
-            try
-            {
-                return Native.LoadDocument(GCHandle.ToIntPtr(documentHandle), fileName, skipAppAttributes, GCHandle.ToIntPtr(statusHandle), fromAddIn);
-            }
-            finally
-            {
-                documentHandle.Free();
-                statusHandle.Free();
-            }
+            return Native.LoadDocument(document, fileName, skipAppAttributes, status, fromAddIn);
         }
 
         /// <summary>Writes the document to a drawing file (save or save-as).</summary>
         public static bool SaveDWG(FreewayDocument document, string fileName, bool isSaveAs, out FreewayStatus status)
         {
             status = new FreewayStatus();
-            GCHandle documentHandle = GCHandle.Alloc(document), statusHandle = GCHandle.Alloc(status);
-            try
-            {
-                return Native.SaveDocument(GCHandle.ToIntPtr(documentHandle), fileName, isSaveAs, GCHandle.ToIntPtr(statusHandle));
-            }
-            finally
-            {
-                documentHandle.Free();
-                statusHandle.Free();
-            }
+            return Native.SaveDocument(document, fileName, isSaveAs, status);
         }
 
         /// <summary>Reads the 2-D curves of a drawing file and the plane they lie in.</summary>
@@ -159,36 +141,18 @@ namespace Autodesk.Catalyst.Freeway.Components.FIDwg
 
         public static bool IsTwoEdgesCoLinear(TagIdType edgeId1, FreewayOccurrencePath path1, TagIdType edgeId2, FreewayOccurrencePath path2)
         {
-            GCHandle path1Handle = GCHandle.Alloc(path1), path2Handle = GCHandle.Alloc(path2);
-            try
-            {
-                return Native.AreEdgesColinear(edgeId1.Primary(), edgeId1.Secondary(), GCHandle.ToIntPtr(path1Handle), edgeId2.Primary(), edgeId2.Secondary(), GCHandle.ToIntPtr(path2Handle));
-            }
-            finally
-            {
-                path1Handle.Free();
-                path2Handle.Free();
-            }
+            return Native.AreEdgesColinear(edgeId1.Primary(), edgeId1.Secondary(), path1, edgeId2.Primary(), edgeId2.Secondary(), path2);
         }
 
         public static bool IsTwoArcsConcyclic(TagIdType edgeId1, FreewayOccurrencePath path1, TagIdType edgeId2, FreewayOccurrencePath path2)
         {
-            GCHandle path1Handle = GCHandle.Alloc(path1), path2Handle = GCHandle.Alloc(path2);
-            try
-            {
-                return Native.AreArcsConcyclic(edgeId1.Primary(), edgeId1.Secondary(), GCHandle.ToIntPtr(path1Handle), edgeId2.Primary(), edgeId2.Secondary(), GCHandle.ToIntPtr(path2Handle));
-            }
-            finally
-            {
-                path1Handle.Free();
-                path2Handle.Free();
-            }
+            return Native.AreArcsConcyclic(edgeId1.Primary(), edgeId1.Secondary(), path1, edgeId2.Primary(), edgeId2.Secondary(), path2);
         }
 
         private static class Native
         {
-            [DllImport(Module1.NativeModule, CharSet = CharSet.Unicode)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool LoadDocument(System.IntPtr document, string fileName, [MarshalAs(UnmanagedType.U1)] bool skipAppAttributes, System.IntPtr status, [MarshalAs(UnmanagedType.U1)] bool fromAddIn);
-            [DllImport(Module1.NativeModule, CharSet = CharSet.Unicode)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool SaveDocument(System.IntPtr document, string fileName, [MarshalAs(UnmanagedType.U1)] bool isSaveAs, System.IntPtr status);
+            [DllImport(Module1.NativeModule, CharSet = CharSet.Unicode)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool LoadDocument([MarshalAs(UnmanagedType.IUnknown)] FreewayDocument document, string fileName, [MarshalAs(UnmanagedType.U1)] bool skipAppAttributes, [MarshalAs(UnmanagedType.IUnknown)] FreewayStatus status, [MarshalAs(UnmanagedType.U1)] bool fromAddIn);
+            [DllImport(Module1.NativeModule, CharSet = CharSet.Unicode)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool SaveDocument([MarshalAs(UnmanagedType.IUnknown)] FreewayDocument document, string fileName, [MarshalAs(UnmanagedType.U1)] bool isSaveAs, [MarshalAs(UnmanagedType.IUnknown)] FreewayStatus status);
             [DllImport(Module1.NativeModule, CharSet = CharSet.Unicode)] internal static extern void LoadCurves(string fileName, List<Curve3d> curves, Plane plane, FreewayStatus status);
             [DllImport(Module1.NativeModule, CharSet = CharSet.Unicode)] internal static extern void LoadSolids(string fileName, ComponentInstance target, Dictionary<FreewayComponentInstance, FreewayBody> instanceBodies, List<FreewayBody> bodies, FreewayStatus status);
             [DllImport(Module1.NativeModule, CharSet = CharSet.Unicode)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool Has2DGeometry(string fileName);
@@ -206,8 +170,8 @@ namespace Autodesk.Catalyst.Freeway.Components.FIDwg
             [DllImport(Module1.NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool AreCircleProjectionsConcentric(FreewayOccurrencePath path1, int edge1Primary, int edge1Secondary, FreewayOccurrencePath path2, int edge2Primary, int edge2Secondary, BoundedPlane plane);
             [DllImport(Module1.NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool AreCirclesForHeight(FreewayOccurrencePath path1, int edge1Primary, int edge1Secondary, FreewayOccurrencePath path2, int edge2Primary, int edge2Secondary, BoundedPlane plane);
             [DllImport(Module1.NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool IsProjectionSensible(List<FreewayOccurrencePath> paths, List<TagIdType> edgeIds, BoundedPlane plane);
-            [DllImport(Module1.NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool AreEdgesColinear(int edge1Primary, int edge1Secondary, System.IntPtr path1, int edge2Primary, int edge2Secondary, System.IntPtr path2);
-            [DllImport(Module1.NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool AreArcsConcyclic(int edge1Primary, int edge1Secondary, System.IntPtr path1, int edge2Primary, int edge2Secondary, System.IntPtr path2);
+            [DllImport(Module1.NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool AreEdgesColinear(int edge1Primary, int edge1Secondary, [MarshalAs(UnmanagedType.IUnknown)] FreewayOccurrencePath path1, int edge2Primary, int edge2Secondary, [MarshalAs(UnmanagedType.IUnknown)] FreewayOccurrencePath path2);
+            [DllImport(Module1.NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool AreArcsConcyclic(int edge1Primary, int edge1Secondary, [MarshalAs(UnmanagedType.IUnknown)] FreewayOccurrencePath path1, int edge2Primary, int edge2Secondary, [MarshalAs(UnmanagedType.IUnknown)] FreewayOccurrencePath path2);
         }
     }
 }
