@@ -32,7 +32,7 @@ public class ParasolidTranslatorTests
     }
 
     [Fact]
-    public void Start_ListsBothTranslators_OpenStopsAtTheDrawingLibrary()
+    public void Start_ListsBothTranslators_OpenMakesADocument()
     {
         string output;
         Application application = Start(out output);
@@ -43,8 +43,11 @@ public class ParasolidTranslatorTests
         translator.OnActivate(application);
         TranslatorOpenOptions options = translator.TranslatorForOpen.CreateOpenOptions();
         options.FileName = SmallFile("part045.x_t");
-        // Open first switches off the current drawing database: 025's lost native half.
-        Assert.Throws<DllNotFoundException>(() => translator.TranslatorForOpen.Open(options));
+        // Open first switches off the current drawing database (025's native stand-in: none is open), then reads the
+        // file into a new document of the application
+        int before = application.Documents.Count;
+        Assert.True(translator.TranslatorForOpen.Open(options).Succeeded);
+        Assert.Equal(before + 1, application.Documents.Count);
     }
 
     [Fact]

@@ -37,7 +37,7 @@ public class GraniteTranslatorTests
     }
 
     [Fact]
-    public void Start_ListsTheTranslator_OpenStopsAtTheDrawingLibrary()
+    public void Start_ListsTheTranslator_OpenMakesADocument()
     {
         string output = Start();
         Assert.Contains("translator GraniteTranslator (Autodesk.Catalyst.Freeway.Translators.Granite.GraniteTranslator): *.g \"Granite Files (*.g;)\"", output);
@@ -45,8 +45,11 @@ public class GraniteTranslatorTests
         Translator translator = Application.ApplicationInstance.Translators.GetTranslatorForFilename("part.g");
         TranslatorOpenOptions options = translator.CreateOpenOptions();
         options.FileName = SmallFile("part046.g");
-        // Open first switches off the current drawing database: 025's lost native half.
-        Assert.Throws<DllNotFoundException>(() => translator.Open(options));
+        // Open first switches off the current drawing database (025's native stand-in: none is open), then reads the
+        // file into a new document
+        TranslatorOpenResults results = translator.Open(options);
+        Assert.True(results.Succeeded);
+        Assert.Single(results.Documents);
     }
 
     [Fact]

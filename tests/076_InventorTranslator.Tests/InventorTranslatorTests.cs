@@ -31,7 +31,7 @@ public class InventorTranslatorTests
     }
 
     [Fact]
-    public void Start_ListsThePlugInAndTranslator_OpenStopsAtTheDrawingLibrary()
+    public void Start_ListsThePlugInAndTranslator_OpenMakesADocument()
     {
         string output = Start();
         Assert.Contains("activated Autodesk.Catalyst.Freeway.Translators.Inventor", output);
@@ -41,8 +41,11 @@ public class InventorTranslatorTests
         Translator translator = Application.ApplicationInstance.Translators.GetTranslatorForFilename("a.ipt");
         TranslatorOpenOptions options = translator.CreateOpenOptions();
         options.FileName = SmallFile("part20a.ipt");
-        // Open first switches off the current drawing database: 025's lost native half.
-        Assert.Throws<DllNotFoundException>(() => translator.Open(options));
+        // Open first switches off the current drawing database (025's native stand-in: none is open), then reads the
+        // file into a new document
+        TranslatorOpenResults results = translator.Open(options);
+        Assert.True(results.Succeeded);
+        Assert.Single(results.Documents);
     }
 
     [Fact]

@@ -31,7 +31,7 @@ public class STEPTranslatorTests
     }
 
     [Fact]
-    public void Start_ListsTheTranslator_OpenStopsAtTheDrawingLibrary()
+    public void Start_ListsTheTranslator_OpenMakesADocument()
     {
         string output = Start();
         Assert.Contains("translator STEP Translator", output);
@@ -40,8 +40,11 @@ public class STEPTranslatorTests
         Translator translator = Application.ApplicationInstance.Translators.GetTranslatorForFilename("part.STEP");
         TranslatorOpenOptions options = translator.CreateOpenOptions();
         options.FileName = SmallFile("part20a.stp");
-        // Open first switches off the current drawing database: 025's lost native half.
-        Assert.Throws<DllNotFoundException>(() => translator.Open(options));
+        // Open first switches off the current drawing database (025's native stand-in: none is open), then reads the
+        // file into a new document
+        TranslatorOpenResults results = translator.Open(options);
+        Assert.True(results.Succeeded);
+        Assert.Single(results.Documents);
     }
 
     [Fact]

@@ -1,6 +1,6 @@
 // Stand-in for the modeller's object plug-in: the factory of the modeller's registered document type
 // (Globals.RegisteredTypes.FreewayDocument). A new document has its window and its 3-D sheet, whose
-// model places the document's root component once.
+// model places the document's root component once and whose camera looks through that window.
 using System;
 using Autodesk.Catalyst.Components.Interfaces.Types;
 using Autodesk.Catalyst.Components.Model.Objects;
@@ -35,7 +35,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.PlugIn
             document.DefaultWindow = new ModelWindow { Document = document };
             FreewayComponent root = new FreewayComponent(document);
             document.RootComponent = root;
-            document.Sheet3D = new ModelSheet3D { Model = new Model { ComponentDefinition = root, ComponentInstance = new FreewayComponentInstance { Child = root } } };
+            document.Sheet3D = new ModelSheet3D { Model = new Model { ComponentDefinition = root, ComponentInstance = new FreewayComponentInstance { Child = root } }, ActiveCamera = new Camera { Window = document.DefaultWindow as ModelWindow } };
             document.ActiveModelSheet = document.Sheet3D;
             return document;
         }
