@@ -29,7 +29,7 @@ public class AnnotationCommandsTests
         try
         {
             // its ribbon (OnCreateUI) looks up the tag commands of 059 and the named-view commands of 061
-            Assert.Equal(0, PlugInHost.Program.Main(new[] { typeof(Scene).Assembly.Location,
+            Assert.Equal(0, PlugInHost.Program.Main(new[] { typeof(Scene).Assembly.Location, typeof(Autodesk.Catalyst.Components.Body.Objects.Body).Assembly.Location,
                 typeof(Autodesk.Catalyst.Freeway.UI.MiscCommands.MiscCommandsPlugIn).Assembly.Location,
                 typeof(Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands.ViewLayoutCommandPlugIn).Assembly.Location,
                 typeof(AnnotationCommandPlugIn).Assembly.Location }));
@@ -80,11 +80,27 @@ public class AnnotationCommandsTests
         Assert.True(app.ControlManager.ControlContexts.Contains("FreewayAnnotationCommandPlugIn"));
         FreewayDocument document = ModelDocument(app);
 
-        // dimension: a post-selection interactor taking two picks and the cursor's inference
+        // dimension: a post-selection interactor taking two picks and the cursor's inference (the body plug-in holds the
+        // picked edges)
         app.CommandManager.Commands[Names.Commands.DimensionCommand].Execute();
         var dimensionInteractor = Assert.IsType<Freeway3DADimensionCommandInteractor>(document.Interactors.ActiveInteractor);
         Assert.Equal(2, dimensionInteractor.CommandStates.OfType<SelectionCommandState>().Single().MaximumSelectionAllowed);
         Assert.Single(dimensionInteractor.CommandStates.OfType<InferenceCommandState>());
+        // two picked edges of a body: 024's drawing library (native stand-in) finds them neither colinear nor on one
+        // circle, and knows no plane their projections fit (no edge geometry), so no dimension is made
+        var body = new FreewayBody(document.RootComponent.Bodies) { BodyType = FreewayBodyType.Solid, ProviderInformation = new FreewayProviderInformationForBody(new Autodesk.Catalyst.Freeway.Components.FITag.TagIdType(1, 1)) };
+        document.RootComponent.Bodies.Add(body);
+        var payload = new Autodesk.Catalyst.Components.Body.Objects.Payload(body, new float[] { 0, 0, 0, 0, 1, 0, 1, 0, 0, 1, 1, 0 });
+        body.Payloads.Add(payload);
+        var picks = dimensionInteractor.CommandStates.OfType<SelectionCommandState>().Single();
+        foreach (int i in new[] { 0, 1 })
+        {
+            var edge = new Autodesk.Catalyst.Components.Body.Objects.Edge(payload, new[] { 2 * i, 2 * i + 1 }, new LineSeg3d(new Point3d(i, 0, 0), new Point3d(i, 1, 0))) { ProviderInformation = new FreewayProviderInformationForEdge(new Autodesk.Catalyst.Freeway.Components.FITag.TagIdType(3, 3 + i)) };
+            body.Edges.Add(edge);
+            picks.Select(new PathedObject(edge), null);
+        }
+        Assert.Same(dimensionInteractor, document.Interactors.ActiveInteractor);
+        Assert.Empty(document.RootComponent.FreewayDimensions);
         dimensionInteractor.CancelAndEndCommand();
 
         // annotation plane (registered by the plug-in, as its siblings): its interactor takes a face or work plane

@@ -66,7 +66,6 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             SELECT,
             SELECTION,
             SELECTIONSTATE_CANCELLED,
-            SELECTIONSTATE_CHANGED,
             SELECTIONSTATE_COMPLETED,
             SELECTIONSTATE_ERROR,
             SELECTIONSTATE_EXTERNALCHANGE,
@@ -161,6 +160,8 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             scsMinimumForSelCmdAchieved,
             // the spelling of a pick changing the selection in the framework version part 043 was built against
             SELECTION_CHANGED = ChangedSelection,
+            // the spelling of a pick changing the selection in the framework version part 047 was built against
+            SELECTIONSTATE_CHANGED = ChangedSelection,
             // the spelling of a pick changing the selection in the framework version part 085 was built against
             E_SELECT_CLEAR = ChangedSelection,
             // the spellings of a pick changing the selection in the framework versions part 133's commands
