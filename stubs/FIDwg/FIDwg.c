@@ -3,7 +3,8 @@
    kernel's B-rep behind it are engines that are not here. A body's solid written into a block gets
    a fresh handle, which the caller keeps and passes back; a block transform has nothing to move;
    a drawing file is neither loaded nor saved (failed) and no edge geometry is known, so no two
-   edges are found colinear or two arcs on one circle, and no plane fits their projections. The managed objects come as COM interface pointers. */
+   edges are found colinear or two arcs on one circle, and no plane fits their projections. The
+   managed objects come as COM interface pointers. */
 #include <stdint.h>
 
 static uint64_t last_handle;
