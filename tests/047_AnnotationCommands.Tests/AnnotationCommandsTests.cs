@@ -25,7 +25,7 @@ public class AnnotationCommandsTests
     static Application Start()
     {
         // its ribbon (OnCreateUI) looks up the tag commands of 059 and the named-view commands of 061
-        ModellerStart.Run(typeof(Scene).Assembly.Location,
+        ModellerStart.Run(typeof(Scene).Assembly.Location, typeof(Autodesk.Catalyst.Components.Body.Objects.Body).Assembly.Location,
                 typeof(Autodesk.Catalyst.Freeway.UI.MiscCommands.MiscCommandsPlugIn).Assembly.Location,
                 typeof(Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands.ViewLayoutCommandPlugIn).Assembly.Location,
                 typeof(AnnotationCommandPlugIn).Assembly.Location);
@@ -57,9 +57,10 @@ public class AnnotationCommandsTests
         dimension.ReferencedEdges.Add(new Autodesk.Catalyst.Freeway.Components.FITag.TagIdType(1, 2));
         document.SelectionSet.Add(new PathedObject(dimension));
         var click = new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 2, 100, 100, 0);
-        // the edit starts (its interactor, the value field) and asks the drawing library for the style's
-        // precision: a native call of 025, whose native half is lost, so the job stops there
-        Assert.Throws<DllNotFoundException>(() => app.EventManager.MouseEvents.FireDoubleClick(new Autodesk.Catalyst.Components.Framework.Events.MouseEventContext(app, document, click)));
+        // the edit starts (its interactor, the value field at the precision of the drawing's dimension style: 025's native
+        // stand-in, a new drawing's 4 places) and applies the value through the edit request of the dimension's kind,
+        // which 082 keeps for the concrete kinds only (none for this plain dimension)
+        Assert.Throws<ArgumentNullException>(() => app.EventManager.MouseEvents.FireDoubleClick(new Autodesk.Catalyst.Components.Framework.Events.MouseEventContext(app, document, click)));
         var interactor = Assert.IsType<Freeway3DAEditValueInteractor>(document.Interactors.ActiveInteractor);
         Assert.Same(dimension, interactor.Dimension);
         Assert.Single(interactor.CommandStates.OfType<HUDRealValueState>());
@@ -73,11 +74,27 @@ public class AnnotationCommandsTests
         Assert.True(app.ControlManager.ControlContexts.Contains("FreewayAnnotationCommandPlugIn"));
         FreewayDocument document = ModelDocument(app);
 
-        // dimension: a post-selection interactor taking two picks and the cursor's inference
+        // dimension: a post-selection interactor taking two picks and the cursor's inference (the body plug-in holds the
+        // picked edges)
         app.CommandManager.Commands[Names.Commands.DimensionCommand].Execute();
         var dimensionInteractor = Assert.IsType<Freeway3DADimensionCommandInteractor>(document.Interactors.ActiveInteractor);
         Assert.Equal(2, dimensionInteractor.CommandStates.OfType<SelectionCommandState>().Single().MaximumSelectionAllowed);
         Assert.Single(dimensionInteractor.CommandStates.OfType<InferenceCommandState>());
+        // two picked edges of a body: 024's drawing library (native stand-in) finds them neither colinear nor on one
+        // circle, and knows no plane their projections fit (no edge geometry), so no dimension is made
+        var body = new FreewayBody(document.RootComponent.Bodies) { BodyType = FreewayBodyType.Solid, ProviderInformation = new FreewayProviderInformationForBody(new Autodesk.Catalyst.Freeway.Components.FITag.TagIdType(1, 1)) };
+        document.RootComponent.Bodies.Add(body);
+        var payload = new Autodesk.Catalyst.Components.Body.Objects.Payload(body, new float[] { 0, 0, 0, 0, 1, 0, 1, 0, 0, 1, 1, 0 });
+        body.Payloads.Add(payload);
+        var picks = dimensionInteractor.CommandStates.OfType<SelectionCommandState>().Single();
+        foreach (int i in new[] { 0, 1 })
+        {
+            var edge = new Autodesk.Catalyst.Components.Body.Objects.Edge(payload, new[] { 2 * i, 2 * i + 1 }, new LineSeg3d(new Point3d(i, 0, 0), new Point3d(i, 1, 0))) { ProviderInformation = new FreewayProviderInformationForEdge(new Autodesk.Catalyst.Freeway.Components.FITag.TagIdType(3, 3 + i)) };
+            body.Edges.Add(edge);
+            picks.Select(new PathedObject(edge), null);
+        }
+        Assert.Same(dimensionInteractor, document.Interactors.ActiveInteractor);
+        Assert.Empty(document.RootComponent.FreewayDimensions);
         dimensionInteractor.CancelAndEndCommand();
 
         // annotation plane (registered by the plug-in, as its siblings): its interactor takes a face or work plane
@@ -112,16 +129,15 @@ public class AnnotationCommandsTests
         // 052's context menu asks the commands what they offer for the selection (raised as its FireQueryEvent does)
         var ask = (CtxMenuCmdQueryHandler)typeof(CtxMenuManager).GetField("OnCtxMenuCmdQuery", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
 
-        // one dimension: the precision entry reads the style's precision from 025's drawing library (native half lost)
+        // one dimension: the precision entry reads the style's precision from 025's drawing library (its native stand-in)
         document.SelectionSet.Add(new PathedObject(dims[0]));
-        var e = Assert.Throws<DllNotFoundException>(() => ask(new CtxMenuCmdQuery(document.SelectionSet)));
-        Assert.Contains("FIDwgUtility", e.Message);
+        ask(new CtxMenuCmdQuery(document.SelectionSet));
 
         // two unlocked dimensions: the lock entry is offered (as "lock"); its menu item runs the command, whose
         // relationship request (082) goes to 019's kernel modification, whose native half is lost
         document.SelectionSet.Add(new PathedObject(dims[1]));
         ask(new CtxMenuCmdQuery(document.SelectionSet));
-        e = Assert.Throws<DllNotFoundException>(() => app.CommandManager.Commands[Names.Commands.LockDimensionCommand].Execute());
-        Assert.Contains("FIBodyModificationRequests", e.Message);
+        var e = Assert.Throws<DllNotFoundException>(() => app.CommandManager.Commands[Names.Commands.LockDimensionCommand].Execute());
+        Assert.Contains("FITag", e.Message);
     }
 }

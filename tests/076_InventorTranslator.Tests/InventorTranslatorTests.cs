@@ -26,7 +26,7 @@ public class InventorTranslatorTests
     }
 
     [Fact]
-    public void Start_ListsThePlugInAndTranslator_OpenStopsAtTheDrawingLibrary()
+    public void Start_ListsThePlugInAndTranslator_OpenMakesADocument()
     {
         Application application = Start();
         Assert.Contains(application.PlugIns, p => p.UniqueIdentifier.StartsWith("Autodesk.Catalyst.Freeway.Translators.Inventor"));
@@ -35,8 +35,11 @@ public class InventorTranslatorTests
         Translator translator = Application.ApplicationInstance.Translators.GetTranslatorForFilename("a.ipt");
         TranslatorOpenOptions options = translator.CreateOpenOptions();
         options.FileName = SmallFile("part20a.ipt");
-        // Open first switches off the current drawing database: 025's lost native half.
-        Assert.Throws<DllNotFoundException>(() => translator.Open(options));
+        // Open first switches off the current drawing database (025's native stand-in: none is open), then reads the
+        // file into a new document
+        TranslatorOpenResults results = translator.Open(options);
+        Assert.True(results.Succeeded);
+        Assert.Single(results.Documents);
     }
 
     [Fact]

@@ -26,7 +26,7 @@ public class STEPTranslatorTests
     }
 
     [Fact]
-    public void Start_ListsTheTranslator_OpenStopsAtTheDrawingLibrary()
+    public void Start_ListsTheTranslator_OpenMakesADocument()
     {
         Application application = Start();
         Assert.Contains(application.Translators, t => t.UniqueIdentifier == "STEP Translator" && t.FileFilterExtensions == "*.stp;*.step"
@@ -35,8 +35,11 @@ public class STEPTranslatorTests
         Translator translator = Application.ApplicationInstance.Translators.GetTranslatorForFilename("part.STEP");
         TranslatorOpenOptions options = translator.CreateOpenOptions();
         options.FileName = SmallFile("part20a.stp");
-        // Open first switches off the current drawing database: 025's lost native half.
-        Assert.Throws<DllNotFoundException>(() => translator.Open(options));
+        // Open first switches off the current drawing database (025's native stand-in: none is open), then reads the
+        // file into a new document
+        TranslatorOpenResults results = translator.Open(options);
+        Assert.True(results.Succeeded);
+        Assert.Single(results.Documents);
     }
 
     [Fact]

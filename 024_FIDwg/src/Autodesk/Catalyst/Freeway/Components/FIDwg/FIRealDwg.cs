@@ -61,7 +61,10 @@ namespace Autodesk.Catalyst.Freeway.Components.FIDwg
         /// <summary>Sets the transform of the block reference with the handle.</summary>
         public static void SetDWGBlockTransform(ulong blockReferenceHandle, Matrix3d transform)
         {
-            Native.SetBlockTransform(blockReferenceHandle, transform);
+            double[] entries = new double[16];
+            for (int i = 0; i < 16; i++)
+                entries[i] = transform[i];
+            Native.SetBlockTransform(blockReferenceHandle, entries);
         }
 
         /// <summary>Adds an aligned linear dimension to the block and returns its handle.</summary>
@@ -148,14 +151,14 @@ namespace Autodesk.Catalyst.Freeway.Components.FIDwg
 
         private static class Native
         {
-            [DllImport(Module1.NativeModule, CharSet = CharSet.Unicode)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool LoadDocument(FreewayDocument document, string fileName, [MarshalAs(UnmanagedType.U1)] bool skipAppAttributes, FreewayStatus status, [MarshalAs(UnmanagedType.U1)] bool fromAddIn);
-            [DllImport(Module1.NativeModule, CharSet = CharSet.Unicode)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool SaveDocument(FreewayDocument document, string fileName, [MarshalAs(UnmanagedType.U1)] bool isSaveAs, FreewayStatus status);
+            [DllImport(Module1.NativeModule, CharSet = CharSet.Unicode)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool LoadDocument([MarshalAs(UnmanagedType.IUnknown)] FreewayDocument document, string fileName, [MarshalAs(UnmanagedType.U1)] bool skipAppAttributes, [MarshalAs(UnmanagedType.IUnknown)] FreewayStatus status, [MarshalAs(UnmanagedType.U1)] bool fromAddIn);
+            [DllImport(Module1.NativeModule, CharSet = CharSet.Unicode)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool SaveDocument([MarshalAs(UnmanagedType.IUnknown)] FreewayDocument document, string fileName, [MarshalAs(UnmanagedType.U1)] bool isSaveAs, [MarshalAs(UnmanagedType.IUnknown)] FreewayStatus status);
             [DllImport(Module1.NativeModule, CharSet = CharSet.Unicode)] internal static extern void LoadCurves(string fileName, List<Curve3d> curves, Plane plane, FreewayStatus status);
             [DllImport(Module1.NativeModule, CharSet = CharSet.Unicode)] internal static extern void LoadSolids(string fileName, ComponentInstance target, Dictionary<FreewayComponentInstance, FreewayBody> instanceBodies, List<FreewayBody> bodies, FreewayStatus status);
             [DllImport(Module1.NativeModule, CharSet = CharSet.Unicode)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool Has2DGeometry(string fileName);
             [DllImport(Module1.NativeModule, CharSet = CharSet.Unicode)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool Has3DGeometry(string fileName);
             [DllImport(Module1.NativeModule)] internal static extern ulong AppendBodyToBlock(int bodyPrimary, int bodySecondary, ulong blockHandle, [MarshalAs(UnmanagedType.U1)] bool surfaceBody);
-            [DllImport(Module1.NativeModule)] internal static extern void SetBlockTransform(ulong blockReferenceHandle, Matrix3d transform);
+            [DllImport(Module1.NativeModule)] internal static extern void SetBlockTransform(ulong blockReferenceHandle, double[] transform);
             [DllImport(Module1.NativeModule, CharSet = CharSet.Unicode)] internal static extern ulong AddLinearDimension(Point3d point1, Point3d point2, Point3d textPoint, Vector3d alignment, ulong blockId, string annotationPlaneName);
             [DllImport(Module1.NativeModule, CharSet = CharSet.Unicode)] internal static extern void SaveInventorName(string fileName, System.Guid documentGuid);
             [DllImport(Module1.NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool IsEdgeClosed(int edgePrimary, int edgeSecondary);
@@ -166,9 +169,9 @@ namespace Autodesk.Catalyst.Freeway.Components.FIDwg
             [DllImport(Module1.NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool AreEdgeProjectionsParallel(FreewayOccurrencePath path1, int edge1Primary, int edge1Secondary, FreewayOccurrencePath path2, int edge2Primary, int edge2Secondary, BoundedPlane plane);
             [DllImport(Module1.NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool AreCircleProjectionsConcentric(FreewayOccurrencePath path1, int edge1Primary, int edge1Secondary, FreewayOccurrencePath path2, int edge2Primary, int edge2Secondary, BoundedPlane plane);
             [DllImport(Module1.NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool AreCirclesForHeight(FreewayOccurrencePath path1, int edge1Primary, int edge1Secondary, FreewayOccurrencePath path2, int edge2Primary, int edge2Secondary, BoundedPlane plane);
-            [DllImport(Module1.NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool IsProjectionSensible(List<FreewayOccurrencePath> paths, List<TagIdType> edgeIds, BoundedPlane plane);
-            [DllImport(Module1.NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool AreEdgesColinear(int edge1Primary, int edge1Secondary, FreewayOccurrencePath path1, int edge2Primary, int edge2Secondary, FreewayOccurrencePath path2);
-            [DllImport(Module1.NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool AreArcsConcyclic(int edge1Primary, int edge1Secondary, FreewayOccurrencePath path1, int edge2Primary, int edge2Secondary, FreewayOccurrencePath path2);
+            [DllImport(Module1.NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool IsProjectionSensible([MarshalAs(UnmanagedType.IUnknown)] object paths, [MarshalAs(UnmanagedType.IUnknown)] object edgeIds, [MarshalAs(UnmanagedType.IUnknown)] BoundedPlane plane);
+            [DllImport(Module1.NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool AreEdgesColinear(int edge1Primary, int edge1Secondary, [MarshalAs(UnmanagedType.IUnknown)] FreewayOccurrencePath path1, int edge2Primary, int edge2Secondary, [MarshalAs(UnmanagedType.IUnknown)] FreewayOccurrencePath path2);
+            [DllImport(Module1.NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool AreArcsConcyclic(int edge1Primary, int edge1Secondary, [MarshalAs(UnmanagedType.IUnknown)] FreewayOccurrencePath path1, int edge2Primary, int edge2Secondary, [MarshalAs(UnmanagedType.IUnknown)] FreewayOccurrencePath path2);
         }
     }
 }
