@@ -18,6 +18,7 @@
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include "../LayerStore/layerstore.c"
 
 typedef uint16_t wchar;
 
@@ -249,10 +250,45 @@ static Geo *geoOfCode(int code) { Geo *g = new_geoCoorSys(); if (g) { g->code = 
 
 /* ---- layer files ---- */
 
+/* The bridge's own layers; a handle that is none of them is a layer of the other GIS stand-ins' store. */
+static Layer **bridgeLayers;
+static size_t bridgeLayerCount, bridgeLayerCapacity;
+
+static Layer *newLayer(void)
+{
+    Layer *l;
+    if (bridgeLayerCount == bridgeLayerCapacity)
+    {
+        size_t capacity = bridgeLayerCapacity ? 2 * bridgeLayerCapacity : 16;
+        Layer **layers = realloc(bridgeLayers, capacity * sizeof(Layer *));
+        if (!layers)
+            return NULL;
+        bridgeLayers = layers;
+        bridgeLayerCapacity = capacity;
+    }
+    if ((l = calloc(1, sizeof(Layer))) != NULL)
+        bridgeLayers[bridgeLayerCount++] = l;
+    return l;
+}
+
+static int isBridgeLayer(const void *p)
+{
+    for (size_t i = 0; i < bridgeLayerCount; i++)
+        if (bridgeLayers[i] == p)
+            return 1;
+    return 0;
+}
+
 static void freeLayer(Layer *l)
 {
     if (!l)
         return;
+    for (size_t i = 0; i < bridgeLayerCount; i++)
+        if (bridgeLayers[i] == l)
+        {
+            bridgeLayers[i] = bridgeLayers[--bridgeLayerCount];
+            break;
+        }
     free(l->geo);
     free(l->prj);
     free(l->xyz);
@@ -283,7 +319,7 @@ static Layer *readLayer(const char *path)
     if (!f)
         return NULL;
     if (fscanf(f, "%63s %d", word, &version) != 2 || strcmp(word, "SYVOTRO-STANDIN-LAYER") != 0
-        || fscanf(f, " class %d geometry %d", &kind, &geometry) != 2 || kind != SD_FEATURE || !(l = calloc(1, sizeof(Layer))))
+        || fscanf(f, " class %d geometry %d", &kind, &geometry) != 2 || kind != SD_FEATURE || !(l = newLayer()))
     {
         fclose(f);
         return NULL;
@@ -408,7 +444,7 @@ Layer *OpenLayer(wchar *fileName)
     wtoa(path, sizeof path, fileName);
     if ((l = readLayer(path)) != NULL || !(f = fopen(path, "rb")))
         return l;
-    if (fread(magic, 1, 4, f) == 4 && !memcmp(magic, "SLYR", 4) && (l = calloc(1, sizeof(Layer))))
+    if (fread(magic, 1, 4, f) == 4 && !memcmp(magic, "SLYR", 4) && (l = newLayer()))
     {
         snprintf(l->path, sizeof l->path, "%s", path);
         l->levels = 1;
@@ -438,7 +474,7 @@ void GetLayerExtent(Layer *l, double *box)
 }
 
 uint64_t CountObjects(Layer *l) { return l->count; }
-int GetClass(Layer *l) { return l ? (l->grid ? SD_RASTER_ATTRIBUTE : SD_FEATURE) : 0; }
+int GetClass(Layer *l) { return !l ? 0 : isBridgeLayer(l) ? (l->grid ? SD_RASTER_ATTRIBUTE : SD_FEATURE) : ls_class((ls_layer *)l); }
 int GetObjectsType(Layer *l) { (void)l; return 0; /* OT_Feature */ }
 int GetGeometryType(Layer *l, int directory) { (void)l; (void)directory; return OBJ_POINTZATTR; }
 uint32_t GetCountLevels(Layer *l, int directory) { (void)directory; return (uint32_t)l->levels; }
@@ -642,7 +678,7 @@ Layer *reprojectLayer(Layer *l, wchar *newName, Geo *g, Prj *p, int transformTyp
     Layer *out;
     (void)transformType;
     describe(description, "Reprojection");
-    out = l && reprojectable(l, g, p, &from, &to) ? calloc(1, sizeof(Layer)) : NULL;
+    out = l && reprojectable(l, g, p, &from, &to) ? newLayer() : NULL;
     if (!out || !(out->xyz = malloc((l->count ? l->count : 1) * 3 * sizeof(double)))
         || !(out->values = calloc((l->count ? l->count : 1) * (l->fields ? l->fields : 1), sizeof(double))))
     {
@@ -738,7 +774,7 @@ Layer *IsdConverter_CreateLayer(wchar *path, int dataType, Geo *geo, Prj *prj, i
 {
     Layer *l;
     FILE *f;
-    if (dataType != OBJ_POINTZATTR || !(l = calloc(1, sizeof(Layer))))
+    if (dataType != OBJ_POINTZATTR || !(l = newLayer()))
         return NULL;
     wtoa(l->path, sizeof l->path, path);
     if (!(f = fopen(l->path, "w")))
