@@ -12,6 +12,8 @@
    - Reprojection: between geographic WGS 84 and transverse Mercator (UTM) projections on the same ellipsoid, computed
      with the transverse Mercator series; any other pair is refused as the engine refuses it (no layer, false).
    - Pyramids: each level keeps a quarter of the points of the level below, down to one point.
+   - Grids of the layer store open as attribute rasters and give their cells' values. Selections, tags and drawing
+     take GCHandles of managed objects the engine calls back into, which plain C cannot: they give no result.
    Strings are the managed side's UTF-16 text. */
 #include <math.h>
 #include <stdint.h>
@@ -63,13 +65,15 @@ typedef struct
     double *values;
     int created;
     double *tail;   /* a "values N" section after the points (the layer store of the other GIS stand-ins), kept */
-    int grid;       /* a grid of the layer store ("SLYR"): an attribute raster, opened for its kind only */
+    int grid;       /* a grid of the layer store ("SLYR"): an attribute raster */
+    ls_layer *store; /* that grid, read through the layer store */
 } Layer;
 
 #define SD_FEATURE 65536
 #define SD_RASTER 262144
 #define SD_RASTER_ATTRIBUTE 262656
 #define OBJ_POINTZATTR 73728
+#define OBJ_ATTRIBUTE_FLOAT 262659
 
 /* ---- text ---- */
 
@@ -294,6 +298,7 @@ static void freeLayer(Layer *l)
     free(l->xyz);
     free(l->values);
     free(l->tail);
+    ls_free(l->store);
     free(l);
 }
 
@@ -449,6 +454,7 @@ Layer *OpenLayer(wchar *fileName)
         snprintf(l->path, sizeof l->path, "%s", path);
         l->levels = 1;
         l->grid = 1;
+        l->store = ls_open(fileName);
     }
     fclose(f);
     return l;
@@ -461,6 +467,12 @@ void GetLayerExtent(Layer *l, double *box)
     /* left, bottom, right, top, zMin, zMax */
     for (int i = 0; i < 6; i++)
         box[i] = 0;
+    if (l->store)
+    {
+        double e[6];
+        ls_extent(l->store, e);
+        box[0] = e[0]; box[1] = e[1]; box[2] = e[3]; box[3] = e[4];
+    }
     for (uint64_t i = 0; i < l->count; i++)
     {
         double *p = l->xyz + 3 * i;
@@ -476,7 +488,7 @@ void GetLayerExtent(Layer *l, double *box)
 uint64_t CountObjects(Layer *l) { return l->count; }
 int GetClass(Layer *l) { return !l ? 0 : isBridgeLayer(l) ? (l->grid ? SD_RASTER_ATTRIBUTE : SD_FEATURE) : ls_class((ls_layer *)l); }
 int GetObjectsType(Layer *l) { (void)l; return 0; /* OT_Feature */ }
-int GetGeometryType(Layer *l, int directory) { (void)l; (void)directory; return OBJ_POINTZATTR; }
+int GetGeometryType(Layer *l, int directory) { (void)directory; return l->grid ? OBJ_ATTRIBUTE_FLOAT : OBJ_POINTZATTR; }
 uint32_t GetCountLevels(Layer *l, int directory) { (void)directory; return (uint32_t)l->levels; }
 void *GetMapDirectory(Layer *l, int directory) { return directory == 0 ? (void *)l : NULL; }
 int IsValidPyramid(void *directory) { return ((Layer *)directory)->levels > 1; }
@@ -540,6 +552,86 @@ int BuildPyramide(Layer *l, double *progress, int8_t *terminate, void *descripti
     if (progress)
         *progress = 1.0;
     return writeLayer(l, l->path);
+}
+
+/* ---- objects, selections, tags, drawing and raster values (072's layers) ---- */
+
+/* A grid's cell size; on a point layer the mean spacing of the level's points (the extent's area over them). */
+double GetCellSizeOnJagge(Layer *l, uint32_t jagge)
+{
+    double box[6];
+    uint64_t count = jagge < (uint32_t)l->levels ? countOnLevel(l->count, jagge) : 0;
+    if (l->store)
+        return l->store->cell;
+    GetLayerExtent(l, box);
+    return count ? sqrt((box[2] - box[0]) * (box[3] - box[1]) / (double)count) : 0.0;
+}
+
+/* Drawing parameters, selections and result lists come as GCHandles of managed objects, which the engine calls
+   back into and this stand-in cannot: the level drawn is the full one, and nothing is drawn, selected, deleted,
+   written or tagged (false: no result; the managed side gives null, an empty list, false or Guid.Empty). As nothing
+   can be tagged, a layer has no tagged set. */
+typedef struct { uint32_t data1; uint16_t data2, data3; uint8_t data4[8]; } Guid;
+
+uint32_t GetNumberJagge(Layer *l, void *drawParameters) { (void)l; (void)drawParameters; return 0; }
+uint8_t GetObjectsForDraw(Layer *l, void *drawParameters, void *result, double *progress, uint8_t *terminate)
+{
+    (void)l; (void)drawParameters; (void)result; (void)progress; (void)terminate;
+    return 0;
+}
+uint8_t GetObjects(Layer *l, void *selection, uint32_t jagge, uint64_t maxCount, uint8_t checkDeleted, void *result, double *progress, uint8_t *terminate)
+{
+    (void)l; (void)selection; (void)jagge; (void)maxCount; (void)checkDeleted; (void)result; (void)progress; (void)terminate;
+    return 0;
+}
+uint8_t DeleteObjects(Layer *l, void *selection, uint8_t removePyramid, double *progress, uint8_t *terminate)
+{
+    (void)l; (void)selection; (void)removePyramid; (void)progress; (void)terminate;
+    return 0;
+}
+uint8_t MakeNewFile(Layer *l, void *selection, wchar *fileName, double *progress, uint8_t *terminate)
+{
+    (void)l; (void)selection; (void)fileName; (void)progress; (void)terminate;
+    return 0;
+}
+uint8_t TagObjects(Layer *l, void *selection, Guid tag, wchar *description) { (void)l; (void)selection; (void)tag; (void)description; return 0; }
+uint8_t AppendTagObjects(Layer *l, Guid tag, void *selection) { (void)l; (void)tag; (void)selection; return 0; }
+uint8_t GetAllTaggedObjectsIDList(Layer *l, void *result) { (void)l; (void)result; return 0; }
+wchar *GetTaggedObjectsDescription(Layer *l, Guid tag) { (void)l; (void)tag; return NULL; }
+uint8_t ChangeTaggedObjectsDescription(Layer *l, Guid tag, wchar *description) { (void)l; (void)tag; (void)description; return 0; }
+uint8_t ExistTaggedObjects(Layer *l, Guid tag) { (void)l; (void)tag; return 0; }
+uint8_t ResetTaggedObjects(Layer *l, Guid tag) { (void)l; (void)tag; return 0; }
+
+/* A grid's value at a point: its cell's, or with interpolate the bilinear blend of the four cell centres around it
+   (the cell's own where one of them has no data); none outside the grid or on a no-data cell. */
+uint8_t GetRasterAttributeValue(Layer *l, double x, double y, uint8_t interpolate, double *value)
+{
+    ls_layer *g = l->store;
+    float cells[4];
+    double fx, fy;
+    int col, row;
+    if (!g)
+        return 0;
+    fx = (x - g->xll) / g->cell;
+    fy = (g->yll + g->rows * g->cell - y) / g->cell;
+    col = (int)floor(fx);
+    row = (int)floor(fy);
+    if (col < 0 || row < 0 || col >= g->cols || row >= g->rows || !ls_grid_block(g, col, row, 1, 1, cells, 1, 0) || cells[0] == g->nodata)
+        return 0;
+    *value = cells[0];
+    if (interpolate)
+    {
+        int c0 = (int)floor(fx - 0.5), r0 = (int)floor(fy - 0.5);
+        double tx = fx - 0.5 - c0, ty = fy - 0.5 - r0;
+        c0 = c0 < 0 ? 0 : c0 > g->cols - 2 ? g->cols - 2 : c0;
+        r0 = r0 < 0 ? 0 : r0 > g->rows - 2 ? g->rows - 2 : r0;
+        tx = tx < 0 ? 0 : tx > 1 ? 1 : tx;
+        ty = ty < 0 ? 0 : ty > 1 ? 1 : ty;
+        if (g->cols > 1 && g->rows > 1 && ls_grid_block(g, c0, r0, 2, 2, cells, 2, 0)
+            && cells[0] != g->nodata && cells[1] != g->nodata && cells[2] != g->nodata && cells[3] != g->nodata)
+            *value = (cells[0] * (1 - tx) + cells[1] * tx) * (1 - ty) + (cells[2] * (1 - tx) + cells[3] * tx) * ty;
+    }
+    return 1;
 }
 
 /* ---- reprojection ---- */

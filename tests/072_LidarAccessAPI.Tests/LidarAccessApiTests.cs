@@ -271,6 +271,48 @@ public class LidarAccessApiTests
     }
 
     [Fact]
+    public void RasterLayerReadsTheGridValues()
+    {
+        using (RasterLayer layer = new RasterLayer())
+        {
+            Assert.True(layer.Open(GridOfPlane(4)));
+            Assert.Equal(RasterType.AttributeFloat, layer.RasterType);
+            Assert.Equal(1.0, layer.GetCellSizeOnJagge(0));
+            float value = 0;
+            // the cell 1..2 x 2..3 holds its centre's X + Y; interpolated, the plane's own X + Y
+            Assert.True(layer.GetRasterFloatAttributeValue(1.2, 2.7, false, ref value));
+            Assert.Equal(4f, value);
+            Assert.True(layer.GetRasterFloatAttributeValue(1.2, 2.7, true, ref value));
+            Assert.Equal(3.9f, value, 5);
+            Assert.False(layer.GetRasterFloatAttributeValue(5.5, 1, false, ref value));
+        }
+    }
+
+    [Fact]
+    public void VectorLayerSelectionsTagsAndDrawingEndWithNoResult()
+    {
+        string file = TempFile("0 0 1\n4 0 2\n4 2 3\n0 2 4\n");
+        using (ImportASCII import = new ImportASCII())
+        {
+            Assert.True(import.ConvertFile(file, file + ".lyr"));
+        }
+        using (VectorLayer layer = new VectorLayer())
+        {
+            Assert.True(layer.Open(file + ".lyr"));
+            // the mean point spacing: the extent's area over the points
+            Assert.Equal(Math.Sqrt(8.0 / 4), layer.GetCellSizeOnJagge(0), 10);
+            // the engine calls back into the selection and drawing objects: the stand-in selects, tags and draws nothing
+            Assert.Empty(layer.GetObjects(new CircleSelection(1, 0, 0)));
+            Assert.False(layer.MakeNewFile(new CircleSelection(1, 0, 0), file + ".sel"));
+            Assert.Equal(Guid.Empty, layer.TagObjects(new CircleSelection(1, 0, 0), "corner"));
+            Assert.False(layer.ExistTaggedObjects());
+            Assert.Empty(layer.GetAllTaggedObjectsIDList());
+            Assert.Equal(0u, layer.GetNumberJagge(null, 100, 100));
+            Assert.Null(layer.GetObjectsForDraw(new DrawParameters()));
+        }
+    }
+
+    [Fact]
     public void TiffExportWritesAnImageOfTheGrid()
     {
         string grid = GridOfPlane(4), tif = grid + ".tif";
