@@ -7,7 +7,8 @@
      kind, pyramid levels, geographic system, projection, its attribute fields ("field <type> <name>"), and "points N"
      followed by N lines "x y z" and the point's attribute values); a "values N" section after them, which the layer
      store of the other GIS stand-ins writes, is kept as it is.
-   - ISD conversion (129's IsdConverter): point layers are created and filled point by point, reprojected as above;
+   - ISD conversion (129's IsdConverter): point layers are created and filled point by point, and read back point by
+     point for an export, reprojected as above;
      the storage and packing parameters are taken and kept aside, as the plain file stores the values as they are.
    - Reprojection: between geographic WGS 84 and transverse Mercator (UTM) projections on the same ellipsoid, computed
      with the transverse Mercator series; any other pair is refused as the engine refuses it (no layer, false).
@@ -953,5 +954,63 @@ int IsdConverter_AddPointZAttr(Layer *l, Reprojector *r, double x, double y, dou
     for (int i = 0; i < l->fields; i++)
         l->values[l->count * l->fields + i] = slotValue(l->fieldType[i], values + 8 * i);
     l->count++;
+    return 1;
+}
+
+/* ---- ISD export of attributed points ---- */
+
+/* A point as the reprojector gives it (as kept where it is the identity; false where it refuses). */
+static int exportedPoint(Layer *l, Reprojector *r, uint64_t index, double *location)
+{
+    if (index >= l->count || (r && r->refused))
+        return 0;
+    if (r && !r->identity)
+        convertPoint(&r->from, &r->to, l->xyz + 3 * index, location);
+    else
+        memcpy(location, l->xyz + 3 * index, 3 * sizeof(double));
+    return 1;
+}
+
+/* left, bottom, right, top, Z min, Z max, in the target's coordinates */
+void IsdConverter_GetLayerExtent(Layer *l, Reprojector *r, double *box)
+{
+    double p[3];
+    memset(box, 0, 6 * sizeof(double));
+    for (uint64_t i = 0; exportedPoint(l, r, i, p); i++)
+    {
+        if (i == 0 || p[0] < box[0]) box[0] = p[0];
+        if (i == 0 || p[1] < box[1]) box[1] = p[1];
+        if (i == 0 || p[0] > box[2]) box[2] = p[0];
+        if (i == 0 || p[1] > box[3]) box[3] = p[1];
+        if (i == 0 || p[2] < box[4]) box[4] = p[2];
+        if (i == 0 || p[2] > box[5]) box[5] = p[2];
+    }
+}
+
+int IsdConverter_CountFields(Layer *l) { return l->fields; }
+wchar *IsdConverter_GetFieldName(Layer *l, int field) { return field >= 0 && field < l->fields ? l->fieldName[field] : emptyText; }
+int IsdConverter_GetFieldType(Layer *l, int field) { return field >= 0 && field < l->fields ? l->fieldType[field] : 0; }
+
+/* The point and its values, each in its 8-byte slot by the field's type (the reverse of slotValue). */
+uint8_t IsdConverter_GetPointZAttr(Layer *l, Reprojector *r, uint64_t index, double *location, uint8_t *values)
+{
+    if (!exportedPoint(l, r, index, location))
+        return 0;
+    for (int i = 0; i < l->fields; i++)
+    {
+        double v = l->values[index * l->fields + i];
+        uint8_t *slot = values + 8 * i;
+        memset(slot, 0, 8);
+        switch (l->fieldType[i])
+        {
+        case 1: case 8: *slot = (uint8_t)v; break;
+        case 2: *(int32_t *)slot = (int32_t)v; break;
+        case 3: *(int16_t *)slot = (int16_t)v; break;
+        case 4: *(double *)slot = v; break;
+        case 6: *(float *)slot = (float)v; break;
+        case 7: case 9: *(int64_t *)slot = (int64_t)v; break;
+        default: break;
+        }
+    }
     return 1;
 }

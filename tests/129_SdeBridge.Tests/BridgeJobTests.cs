@@ -178,4 +178,39 @@ public unsafe class BridgeJobTests
         Assert.False(GeneralizationNet.AllowPyramideBuilding(ObjectsNetEnum.Line, 1000, extent));
         Assert.False(GeneralizationNet.AllowPyramideBuilding(ObjectsNetEnum.PointZAttr, 1000, new Box2DNet(3, 0, 3, 5)));
     }
+
+    // An exporter that keeps what the converter hands it.
+    class KeptExporter : PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Converters.Vector.IVectorExporter
+    {
+        public PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Converters.Vector.PointZAttr.PointZAttrDataInfo Info;
+        public List<PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Core.PointZAttr> Points = new List<PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Core.PointZAttr>();
+        public bool Open(string path) { return true; }
+        public void Close() { }
+        public void Dispose() { }
+        public bool SetDataInfo(PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Core.DataInfo dataInfo)
+        {
+            Info = (PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Converters.Vector.PointZAttr.PointZAttrDataInfo)dataInfo;
+            return true;
+        }
+        public bool AddObject(object obj) { Points.Add((PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Core.PointZAttr)obj); return true; }
+    }
+
+    [Fact]
+    public void IsdExport_HandsTheLayersPointsAndValuesToTheExporter()
+    {
+        string layer = System.IO.Path.GetTempFileName();
+        System.IO.File.WriteAllText(layer, "SYVOTRO-STANDIN-LAYER 1\nclass 65536\ngeometry 73728\nlevels 1\nfield 2 class\nfield 4 intensity\n"
+            + "points 2\n10 20 5 3 0.25\n12 18 7 4 0.5\n");
+        PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Core.ConverterFactory factory =
+            PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Core.ConverterFactory.CreateConverterFactory(ObjectsNetEnum.PointZAttr);
+        KeptExporter exporter = new KeptExporter();
+        factory.CreateConvertProcessor().ExportData(layer, layer + ".out", exporter, factory.CreateExportParameters());
+        Assert.Equal(2ul, exporter.Info.CountObjects);
+        Assert.Equal(new[] { 10.0, 18.0, 12.0, 20.0 }, new[] { exporter.Info.Extent.left, exporter.Info.Extent.bottom, exporter.Info.Extent.right, exporter.Info.Extent.top });
+        Assert.Equal(7.0, exporter.Info.ZMax);
+        Assert.Equal("intensity", exporter.Info.AttributesInfo[1].Name);
+        Assert.Equal(2, exporter.Points.Count);
+        Assert.Equal(12.0, exporter.Points[1].Location.x);
+        Assert.Equal(new object[] { 4, 0.5 }, exporter.Points[1].Attributes.ToArray());
+    }
 }
