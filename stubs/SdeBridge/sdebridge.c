@@ -13,7 +13,7 @@
    - Reprojection: between geographic WGS 84 and transverse Mercator (UTM) projections on the same ellipsoid, computed
      with the transverse Mercator series; any other pair is refused as the engine refuses it (no layer, false).
    - Pyramids: each level keeps a quarter of the points of the level below, down to one point.
-   - Grids of the layer store open as attribute rasters and give their cells' values. Selections, tags and drawing
+   - Grids of the layer store open as attribute rasters and give their cells' values and, for an export, their lines. Selections, tags and drawing
      take GCHandles of managed objects the engine calls back into, which plain C cannot: they give no result.
    Strings are the managed side's UTF-16 text. */
 #include <math.h>
@@ -971,11 +971,24 @@ static int exportedPoint(Layer *l, Reprojector *r, uint64_t index, double *locat
     return 1;
 }
 
-/* left, bottom, right, top, Z min, Z max, in the target's coordinates */
+/* left, bottom, right, top, Z min, Z max, in the target's coordinates (a grid's: as it lies, Z its values' range) */
 void IsdConverter_GetLayerExtent(Layer *l, Reprojector *r, double *box)
 {
     double p[3];
     memset(box, 0, 6 * sizeof(double));
+    if (l->store)
+    {
+        ls_layer *g = l->store;
+        GetLayerExtent(l, box);
+        for (size_t i = 0, first = 1; i < (size_t)g->cols * g->rows; i++)
+            if (g->values[i] != g->nodata)
+            {
+                if (first || g->values[i] < box[4]) box[4] = g->values[i];
+                if (first || g->values[i] > box[5]) box[5] = g->values[i];
+                first = 0;
+            }
+        return;
+    }
     for (uint64_t i = 0; exportedPoint(l, r, i, p); i++)
     {
         if (i == 0 || p[0] < box[0]) box[0] = p[0];
@@ -1011,6 +1024,36 @@ uint8_t IsdConverter_GetPointZAttr(Layer *l, Reprojector *r, uint64_t index, dou
         case 7: case 9: *(int64_t *)slot = (int64_t)v; break;
         default: break;
         }
+    }
+    return 1;
+}
+
+/* ---- ISD export of a grid of the layer store (as it lies: a grid is not reprojected) ---- */
+
+void IsdConverter_GetRasterSize(Layer *l, uint32_t *width, uint32_t *height, double *noValue)
+{
+    *width = l->store ? (uint32_t)l->store->cols : 0;
+    *height = l->store ? (uint32_t)l->store->rows : 0;
+    *noValue = l->store ? l->store->nodata : 0.0;
+}
+
+/* One line: a row (storage 0) or a column (1); rows run from high to low Y (orientation 0) or low to high (1),
+   columns from high to low X (0) or low to high (1). */
+uint8_t IsdConverter_GetRasterData(Layer *l, Reprojector *r, uint32_t line, double *values, uint32_t count, int storage, int rowOrientation, int columnOrientation)
+{
+    ls_layer *g = l->store;
+    float cell;
+    int byRow = storage == 0;
+    if (!g || (r && !r->identity) || count != (uint32_t)(byRow ? g->cols : g->rows) || line >= (uint32_t)(byRow ? g->rows : g->cols))
+        return 0;
+    for (uint32_t i = 0; i < count; i++)
+    {
+        uint32_t k = byRow ? line : i, c = byRow ? i : line;
+        int row = rowOrientation == 0 ? (int)k : g->rows - 1 - (int)k;
+        int col = columnOrientation == 1 ? (int)c : g->cols - 1 - (int)c;
+        if (!ls_grid_block(g, col, row, 1, 1, &cell, 1, 0))
+            return 0;
+        values[i] = cell;
     }
     return 1;
 }

@@ -213,4 +213,54 @@ public unsafe class BridgeJobTests
         Assert.Equal(12.0, exporter.Points[1].Location.x);
         Assert.Equal(new object[] { 4, 0.5 }, exporter.Points[1].Attributes.ToArray());
     }
+
+    // A raster exporter that asks for rows, bottom row first, left to right, and keeps them.
+    class KeptRasterExporter : PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Converters.Raster.IRasterExporter
+    {
+        public PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Converters.Raster.RasterDataInfo Info;
+        public List<object[]> Lines = new List<object[]>();
+        public bool Open(string path) { return true; }
+        public void Close() { }
+        public void Dispose() { }
+        public PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Converters.Raster.RasterDataOrganization GetDataOrganization()
+        {
+            return new PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Converters.Raster.RasterDataOrganization
+            {
+                DataStorage = PriveRo.IsdCodecAPI.Common.RasterDataStorage.Row,
+                RowOrientation = PriveRo.IsdCodecAPI.Common.RasterDataOrientation.LowToHigh,
+                ColumnOrientation = PriveRo.IsdCodecAPI.Common.RasterDataOrientation.LowToHigh
+            };
+        }
+        public bool SetDataInfo(PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Core.DataInfo dataInfo)
+        {
+            Info = (PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Converters.Raster.RasterDataInfo)dataInfo;
+            return true;
+        }
+        public bool AddData(object[] values) { Lines.Add(values); return true; }
+    }
+
+    [Fact]
+    public void IsdExport_HandsAGridsLinesToTheRasterExporter()
+    {
+        // a grid of the native stand-ins' layer store: 3 x 2 cells of 10 from (100, 200), top row first
+        string grid = System.IO.Path.GetTempFileName();
+        using (System.IO.BinaryWriter writer = new System.IO.BinaryWriter(System.IO.File.Create(grid)))
+        {
+            writer.Write(System.Text.Encoding.ASCII.GetBytes("SLYR"));
+            writer.Write(2); writer.Write(3); writer.Write(2);
+            writer.Write(100.0); writer.Write(200.0); writer.Write(10.0); writer.Write(-9999f);
+            foreach (float value in new[] { 1f, 2f, 3f, 4f, -9999f, 6f })
+                writer.Write(value);
+        }
+        PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Core.ConverterFactory factory =
+            PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Core.ConverterFactory.CreateConverterFactory(ObjectsNetEnum.AttributeFloat);
+        KeptRasterExporter exporter = new KeptRasterExporter();
+        factory.CreateConvertProcessor().ExportData(grid, grid + ".out", exporter, factory.CreateExportParameters());
+        Assert.Equal(3u, exporter.Info.Width);
+        Assert.Equal(2u, exporter.Info.Height);
+        Assert.Equal(-9999f, exporter.Info.NoValue);
+        Assert.Equal(new[] { 100.0, 200.0, 130.0, 220.0 }, new[] { exporter.Info.Extent.left, exporter.Info.Extent.bottom, exporter.Info.Extent.right, exporter.Info.Extent.top });
+        Assert.Equal(new object[] { 4f, -9999f, 6f }, exporter.Lines[0]);
+        Assert.Equal(new object[] { 1f, 2f, 3f }, exporter.Lines[1]);
+    }
 }
