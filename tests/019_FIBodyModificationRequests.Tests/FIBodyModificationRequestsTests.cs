@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.Components.FIRequests;
 using Autodesk.Catalyst.Freeway.Components.FITag;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
@@ -25,22 +26,25 @@ public class FIBodyModificationRequestsTests
     }
 
     [Fact]
-    public void DeleteBody_TakesTheHistoryDelta_ThenNamesTheChangeThroughTheNameManager()
+    public void DeleteBody_TakesTheHistoryDelta_NamesNothing_MarksTheComponentModified()
     {
-        if (Application.ApplicationInstance == null)
-            new Application();
+        // the modeller's application (its host name decides whether lumps are separated after the change)
+        System.GC.SuppressFinalize(new Autodesk.Catalyst.Freeway.Components.Application.Objects.Application());
         var doc = new FreewayDocument();
         var component = new FreewayComponent(doc);
         doc.RootComponent = component;
+        doc.ActiveModelSheet = new ModelSheet3D { Model = new Model { ComponentDefinition = component, ComponentInstance = new FreewayComponentInstance { Child = component } } };
         var body = new FreewayBody(component.Bodies);
         component.Bodies.Add(body);
         var delete = new FIDeleteBodyRequest(doc, component);
         delete.AddBody(new TagIdType(1, 1), body);
         var status = new FreewayStatus();
         // the kernel's history stream (019's native stand-in: no change, an empty delta) is read before the kernel
-        // works; the names of what changed then go to 036's name manager, whose native half is lost
-        var stop = Assert.Throws<System.DllNotFoundException>(() => doc.ProcessChangeRequest(delete, ref status));
-        Assert.Contains("FITag", stop.Message);
+        // works; 036's name manager (native stand-in) finds no changed entity to name; then the assembly's
+        // constraints are solved (none here) and the changed component is marked modified
+        doc.ProcessChangeRequest(delete, ref status);
+        Assert.True(status.IsOK());
+        Assert.True(component.Modified);
     }
 
     [Fact]
