@@ -51,7 +51,7 @@ public class FIUserTagRequestsTests
     }
 
     [Fact]
-    public void Search_LooksTheComponentsBodiesUpInTheNameManager()
+    public void Search_LooksTheComponentsBodiesUpInTheNameManager_NoneCarriesItsTag_NothingFound()
     {
         FreewayDocument doc = Doc();
         var component = new FreewayComponent(doc);
@@ -59,7 +59,10 @@ public class FIUserTagRequestsTests
         var request = new FISearchUserTagRequest(doc, component, false);
         request.SetTagData("Material", false);
         var status = new FreewayStatus();
-        // each body's tag goes to 036's name manager for the kernel's entity; that native half is not here
-        Assert.Throws<DllNotFoundException>(() => request.Execute(ref status));
+        // each body's tag goes to 036's name manager (native stand-in) for the kernel's entity: the kernel holds
+        // none, so no entity carries the tag and nothing is searched
+        request.Execute(ref status);
+        Assert.Empty(request.GetSearchResult());
+        Assert.Equal(FreewayStatusCodes.FWY_INFO_OK, Assert.Single(status.StatusCodes).Message);
     }
 }
