@@ -34,17 +34,19 @@ public class FISurfaceRequestsTests
     }
 
     [Fact]
-    public void SurfacePatchFeature_StopsAtTheNativeNamingManager()
+    public void SurfacePatchFeature_IsAddedWithoutFaces_TheNamingManagerFindsNoneOfTheBody()
     {
-        // The faces a feature made are found by 036's naming manager, whose native half is lost.
+        // The faces a feature made are found by 036's naming manager (native stand-in): the kernel holds no
+        // entity with the body's tag, so the patch feature is added to the component with no faces.
         var doc = NewDocument();
         var component = new FreewayComponent(doc);
         var request = new FISurfacePatchRequest(doc, component, false);
         request.AddBody(new TagIdType(1, 1), new FreewayBody(component.Bodies));
 
-        var e = Assert.Throws<System.DllNotFoundException>(() => request.UpdateFeatures());
+        request.UpdateFeatures();
 
-        Assert.Contains("FITag", e.Message);
+        var feature = Assert.IsType<FreewaySurfacePatchFeature>(component.Features.Cast<object>().Single());
+        Assert.Empty(feature.Faces);
     }
 
     [Fact]
