@@ -112,7 +112,7 @@ public class ClipboardCommandsTests
     }
 
     [Fact]
-    public void CopyThenPaste_ABody_ClonesIt_UpToTheMove()
+    public void CopyThenPaste_ABody_ClonesIt_MovesIt_AndEnds()
     {
         var app = Start();
         var doc = Document(app);
@@ -124,16 +124,18 @@ public class ClipboardCommandsTests
 
         // 137's copy request takes the body (its "model" kind is the body the paste reads); the paste clones it into
         // the active component (its solid into the drawing block), then moves it into place: 019's history stream (native
-        // stand-in), then the names of the moved entities: 036's name manager (native half lost)
+        // stand-in: no change), then the names of the moved entities: 036's name manager (native stand-in: none to name);
+        // the command ends
         app.CommandManager.Commands["CopyObjectsCommand"].Execute();
         doc.SelectionSet.Clear();
         app.CommandManager.Commands["PasteObjectsCommand"].Execute();
         var paste = (FreewayCmdInteractor)doc.Interactors.ActiveInteractor;
         Assert.Equal("PasteBodiesInteractor", paste.GetType().Name);
-        var e = Assert.Throws<DllNotFoundException>(() => paste.ApplyAndEndCommand());
-        Assert.Contains("FITag", e.Message);
+        paste.ApplyAndEndCommand();
         var clone = Assert.IsType<FreewayBody>(doc.RootComponent.Bodies.Cast<object>().Last());
         Assert.NotSame(body, clone);
+        Assert.Equal(2, doc.RootComponent.Bodies.Count);
+        Assert.NotSame(paste, doc.Interactors.ActiveInteractor);
     }
 
     [Fact]
