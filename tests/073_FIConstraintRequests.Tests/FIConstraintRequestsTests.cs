@@ -59,7 +59,7 @@ public class FIConstraintRequestsTests
     }
 
     [Fact]
-    public void Add_PutsTheConstraintInTheCommonParent_WithThePathsBelowIt_ThenSolves()
+    public void Add_PutsTheConstraintInTheCommonParent_WithThePathsBelowIt_ThenSolves_NothingMoves()
     {
         // the model's instance places root, which places two parts, each with a work plane
         FreewayComponentInstance top = (FreewayComponentInstance)doc.Sheet3D.Model.ComponentInstance;
@@ -79,8 +79,12 @@ public class FIConstraintRequestsTests
         var request = new FIAddConstraintRequest(doc, root, plane1, plane2, data, false);
         request.SetFullOccPaths(new FreewayOccurrencePath(new PathedObject(new object[] { top, a1 })), new FreewayOccurrencePath(new PathedObject(new object[] { top, b1 })));
         var status = new FreewayStatus();
-        // the solve with the new constraint stops at 018's lost native solver half
-        Assert.Throws<System.DllNotFoundException>(() => doc.ProcessChangeRequest(request, ref status));
+        var placedA = new Autodesk.Catalyst.Components.Core.Math.Matrix3d(new Autodesk.Catalyst.Components.Core.Math.Point3d(5, 0, 0));
+        a1.ChildToParentTransform = placedA;
+        // the solve with the new constraint goes to 018's native solver stand-in: it converges, no body moves
+        doc.ProcessChangeRequest(request, ref status);
+        Assert.True(status.IsOK());
+        Assert.True(placedA.isEqual(a1.ChildToParentTransform));
 
         FreewayAssyConstraint made = request.GetCreatedConstraint();
         Assert.True(made.GetValidity());
