@@ -17,7 +17,7 @@ public class CoreTranslatorsTests
     }
 
     [Fact]
-    public void Start_ListsBothTranslators_DwgOpenStopsAtTheNameManager_SaveFails()
+    public void Start_ListsBothTranslators_DwgOpenFailsToLoad_SaveFails()
     {
         Application application = Start();
         Assert.Contains(application.Translators, t => t.UniqueIdentifier == "DWG Translator" && t.FileFilterExtensions == "*.dwg");
@@ -29,9 +29,13 @@ public class CoreTranslatorsTests
         TranslatorOpenOptions open = dwg.CreateOpenOptions();
         open.FileName = file;
         // The lock and version checks (025's native stand-in: not locked, no modeller document in the drawing) pass;
-        // the name manager (036's native half, lost) is then suspended for the load: the job stops there.
-        var stop = Assert.Throws<DllNotFoundException>(() => dwg.Open(open));
-        Assert.Contains("FITag", stop.Message);
+        // run as automation (no notice box), a new document of the default type gets the drawing loaded by 024's
+        // native stand-in, which has no drawing database: the load fails, and closing the failed document's window
+        // stops the job (an open that is not visible has no window: NullReferenceException).
+        open.IsRunAutomation = true;
+        application.RegisteredTypeFactories.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.FreewayDocumentFactory.Instance);
+        var stop = Assert.Throws<NullReferenceException>(() => dwg.Open(open));
+        Assert.Contains("LoadFileAsACAD", stop.StackTrace);
 
         // A document with changes is written by FIFileSaveRequest through 024's native stand-in, which has no drawing
         // database to write: the save fails and the document keeps its changes.

@@ -38,9 +38,10 @@ public class AnnotationCommandsTests
         scene.View.Dimensions = new System.Drawing.Size(800, 600);
         var window = new ModelWindow();
         window.Resize(new System.Drawing.Size(800, 600));
-        var document = new FreewayDocument { DefaultWindow = window, ActiveModelSheet = new ModelSheet3D { Scene = scene } };
+        var document = new FreewayDocument { DefaultWindow = window };
         window.ModelDocument = document;
         document.RootComponent = new FreewayComponent(document);
+        document.ActiveModelSheet = new ModelSheet3D { Scene = scene, Model = new Model { ComponentDefinition = document.RootComponent, ComponentInstance = new FreewayComponentInstance { Child = document.RootComponent } } };
         app.Documents.Add(document);
         app.ActiveDocument = document;
         return document;
@@ -115,7 +116,7 @@ public class AnnotationCommandsTests
     }
 
     [Fact]
-    public void ContextMenu_OffersPrecisionAndLock_LockRunsUpToTheKernel()
+    public void ContextMenu_OffersPrecisionAndLock_LockRunsThroughTheKernelStandIns_NothingLocked()
     {
         Application app = Start();
         FreewayDocument document = ModelDocument(app);
@@ -134,10 +135,12 @@ public class AnnotationCommandsTests
         ask(new CtxMenuCmdQuery(document.SelectionSet));
 
         // two unlocked dimensions: the lock entry is offered (as "lock"); its menu item runs the command, whose
-        // relationship request (082) goes to 019's kernel modification, whose native half is lost
+        // relationship request (082) goes to 019's kernel modification (native stand-ins: no change, 036's name manager
+        // names nothing) and the assembly solve: the kernel holds no edges, so no dimension gets locked
         document.SelectionSet.Add(new PathedObject(dims[1]));
         ask(new CtxMenuCmdQuery(document.SelectionSet));
-        var e = Assert.Throws<DllNotFoundException>(() => app.CommandManager.Commands[Names.Commands.LockDimensionCommand].Execute());
-        Assert.Contains("FITag", e.Message);
+        app.CommandManager.Commands[Names.Commands.LockDimensionCommand].Execute();
+        Assert.False(dims[0].Locked);
+        Assert.False(dims[1].Locked);
     }
 }
