@@ -32,11 +32,12 @@ public class FileRequestsModuleTests
     }
 
     [Fact]
-    public void RescalingDimensions_StopsAtTheDrawingLibrary()
+    public void RescalingDimensions_StopsAtTheDrawingLibrarysStandIn_NoDimensionUnitEntry()
     {
         var doc = new FreewayDocument();
         doc.RootComponent = new FreewayComponent(doc);
         var e = Assert.Throws<TargetInvocationException>(() => Call("UpdateDimensionsByLinearScale", 2.0, doc));
-        Assert.IsType<DllNotFoundException>(e.InnerException);
+        // 025's drawing library is a native stand-in now; it has no entry for the dimension unit
+        Assert.IsType<EntryPointNotFoundException>(e.InnerException);
     }
 }
