@@ -85,16 +85,17 @@ public class SurfaceCommandsTests
     }
 
     [Fact]
-    public void Stitch_PickedSurfaceBody_ApplyRunsTheStitchRequest_WhichStopsAtTheKernelsNativeHalf()
+    public void Stitch_PickedSurfaceBody_ApplyRunsTheStitchRequest_ThroughTheKernelStandIns_TheBodyStays()
     {
         var stitch = Assert.IsType<StitchCmdInteractor>(Run("StitchCommand"));
         var bodies = stitch.CommandStates.OfType<SelectionCommandState>().Single(s => s.IsActive);
         bodies.Select(new PathedObject(body), null);
 
         // 035's stitch request goes through 019's multi-body request: its history stream (019's native stand-in: the kernel
-        // made no change) and then the names of the changed entities, 036's name manager (FITag, native half lost).
-        var stop = Assert.Throws<DllNotFoundException>(() => stitch.Apply());
-        Assert.Contains("FITag", stop.Message);
+        // made no change) and then the names of the changed entities, 036's name manager (native stand-in: none to name);
+        // the body stays
+        stitch.Apply();
+        Assert.Same(body, root.Bodies.Cast<Body>().Single());
     }
 
     [Fact]
@@ -185,18 +186,19 @@ public class SurfaceCommandsTests
     }
 
     [Fact]
-    public void ModelSimplification_ShowsItsDialog_ApplyRunsTheTagSearchOnTheComponentsBodies()
+    public void ModelSimplification_ShowsItsDialog_ApplyRunsTheTagSearchOnTheComponentsBodies_NoneFoundNoneDeleted()
     {
         var simplify = Assert.IsType<ModelSimplificationCmdInteractor>(Run("ModelSimplificationCommand"));
         var dialog = simplify.CommandStates.OfType<ModelSimplifyDialogCmdState>().Single();
         Assert.True(dialog.IsDialogShown);
 
         var search = new FreewayTagSearchCriteria { TagName1 = "material", TagValueStr1 = "steel" };
-        // 029's tag search looks the body's tag up in 036's name manager, whose native half is not here
-        Assert.Throws<DllNotFoundException>(() => dialog.Apply(new List<KeyValuePair<IList<FreewayTagSearchCriteria>, FreewayTagSearchCriteria.LogicalOprator>>
+        // 029's tag search looks the body's tag up in 036's name manager (native stand-in): no kernel entity carries
+        // it, nothing is found, so nothing is deleted
+        dialog.Apply(new List<KeyValuePair<IList<FreewayTagSearchCriteria>, FreewayTagSearchCriteria.LogicalOprator>>
         {
             new KeyValuePair<IList<FreewayTagSearchCriteria>, FreewayTagSearchCriteria.LogicalOprator>(new List<FreewayTagSearchCriteria> { search }, FreewayTagSearchCriteria.LogicalOprator.AND)
-        }, Names.UiNames.ModelSimplificationDelete));
+        }, Names.UiNames.ModelSimplificationDelete);
         Assert.Same(body, root.Bodies.Cast<Body>().Single());
     }
 
