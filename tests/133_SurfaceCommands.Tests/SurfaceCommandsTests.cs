@@ -109,7 +109,7 @@ public class SurfaceCommandsTests
     }
 
     [Fact]
-    public void ThickenAndOffset_OfAPickedFaceAndADistance_RunTheirRequests_WhichStopAtTheKernelsNativeHalf()
+    public void ThickenAndOffset_OfAPickedFaceAndADistance_RunTheirRequests_ThroughTheKernelStandIns_TheBodyStays()
     {
         var face = NewFace();
         foreach (string name in new[] { "ThickenCommand", "SurfaceOffsetCommand" })
@@ -119,9 +119,10 @@ public class SurfaceCommandsTests
             interactor.CommandStates.OfType<LinearDistanceValueState>().Single().EnterValue(2);
 
             // both run on the feature commands' tool-body interactor (stand-in): 035's thicken / offset request is a
-            // multi-body request of 019: history stream (native stand-in), then 036's name manager (native half lost)
-            var stop = Assert.Throws<DllNotFoundException>(() => interactor.Apply());
-            Assert.Contains("FITag", stop.Message);
+            // multi-body request of 019: history stream (native stand-in), then 036's name manager (native stand-in:
+            // none to name); the body stays
+            interactor.Apply();
+            Assert.Same(body, root.Bodies.Cast<Body>().Single());
         }
     }
 
@@ -131,10 +132,10 @@ public class SurfaceCommandsTests
         var face = NewFace();
         var unstitch = Assert.IsType<UnstitchCmdInteractor>(Run("UnstitchCommand"));
         unstitch.CommandStates.OfType<SelectionCommandState>().Single().Select(face, null);
-        // the receiver bodies come first: 019's empty-body request takes its history (native stand-in), then stops at
-        // 036's name manager (native half lost)
-        var stop = Assert.Throws<DllNotFoundException>(() => unstitch.Apply());
-        Assert.Contains("FITag", stop.Message);
+        // the receiver bodies come first: 019's empty-body request takes its history (native stand-in), then 036's name
+        // manager (native stand-in: none to name); the picked body stays
+        unstitch.Apply();
+        Assert.Contains(body, root.Bodies.Cast<Body>());
 
         var trim = Assert.IsType<SurfaceTrimCmdInteractor>(Run("SurfaceTrimCommand"));
         trim.CommandStates.OfType<ChainSelectionCommandState>().Single().Select(new PathedObject(new object[] { doc.Sheet3D.Model.ComponentInstance, new FreewayWorkPlane(root, null) }), null);
@@ -203,17 +204,17 @@ public class SurfaceCommandsTests
     }
 
     [Fact]
-    public void Sculpt_PickedBodyBecomesATool_ThePreviewCellsStopAtTheNameManager()
+    public void Sculpt_PickedBodyBecomesATool_ThePreviewCellsFindNoToolInTheNameManager()
     {
         var sculpt = Assert.IsAssignableFrom<IDisplaysTemporaryGraphics>(Run("SculptCommand"));
         var interactor = (FreewayCmdInteractor)sculpt;
         interactor.CommandStates.OfType<SelectionCommandState>().First(s => s.IsActive).Select(new PathedObject(body), null);
 
         // the next graphics pass cuts space into cells by the tools: 035's cell set (native stand-in) takes each tool's
-        // kernel body, which 036's name manager finds by its tag (native half lost)
+        // kernel body, which 036's name manager (native stand-in) finds by its tag: none carries it, so no cells
         var status = new FreewayStatus();
-        var stop = Assert.Throws<DllNotFoundException>(() => sculpt.CreateGraphicalRepresentation(new Group((Autodesk.Catalyst.Components.Interfaces.Storage.IStorageProvider)null), ref status));
-        Assert.Contains("FITag", stop.Message);
+        sculpt.CreateGraphicalRepresentation(new Group((Autodesk.Catalyst.Components.Interfaces.Storage.IStorageProvider)null), ref status);
+        Assert.True(status.IsOK());
     }
 
     [Fact]
