@@ -171,20 +171,26 @@ public class SurfaceCommandsTests
     }
 
     [Fact]
-    public void Validate_PickedBody_OpensTheProgressDialog_AndStopsAtTheValidateRequest()
+    public void Validate_PickedBody_RunsTheValidateRequest_AndShowsTheSummaryDialog()
     {
         var validate = Assert.IsType<ValidateCmdInteractor>(Run("ValidateCommand"));
         validate.CommandStates.OfType<SelectionCommandState>().Single().Select(new PathedObject(body), null);
 
-        // 035's single-body validate request: 019's history stream (native stand-in), then 036's name manager (native
-        // half lost); the progress dialog runs on its own thread
-        var stop = Assert.Throws<DllNotFoundException>(() => validate.Apply());
-        Assert.Contains("FITag", stop.Message);
-        System.Windows.Forms.Form progress = null;
-        for (int i = 0; i < 100 && progress == null; i++, System.Threading.Thread.Sleep(50))
-            progress = System.Windows.Forms.Application.OpenForms.OfType<Autodesk.Catalyst.Freeway.UI.SurfaceCommands.Commands.ValidateProgress>().FirstOrDefault();
-        Assert.NotNull(progress);
-        progress.Invoke((Action)progress.Close);
+        // 035's single-body validate request: 019's history stream and 036's name manager (native stand-ins: nothing
+        // changed or named); the progress dialog (own thread) is closed and the modal summary dialog shows
+        System.Windows.Forms.Form summary = null;
+        var timer = new System.Windows.Forms.Timer { Interval = 500 };
+        timer.Tick += (s, e) =>
+        {
+            summary = System.Windows.Forms.Application.OpenForms.OfType<Autodesk.Catalyst.Freeway.UI.SurfaceCommands.Commands.ValidateProgress>().FirstOrDefault(f => f.Modal);
+            if (summary == null)
+                return;
+            timer.Stop();
+            summary.Close();
+        };
+        timer.Start();
+        validate.Apply();
+        Assert.NotNull(summary);
     }
 
     [Fact]
