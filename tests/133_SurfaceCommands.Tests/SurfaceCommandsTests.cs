@@ -85,16 +85,17 @@ public class SurfaceCommandsTests
     }
 
     [Fact]
-    public void Stitch_PickedSurfaceBody_ApplyRunsTheStitchRequest_WhichStopsAtTheKernelsNativeHalf()
+    public void Stitch_PickedSurfaceBody_ApplyRunsTheStitchRequest_ThroughTheKernelStandIns_TheBodyStays()
     {
         var stitch = Assert.IsType<StitchCmdInteractor>(Run("StitchCommand"));
         var bodies = stitch.CommandStates.OfType<SelectionCommandState>().Single(s => s.IsActive);
         bodies.Select(new PathedObject(body), null);
 
         // 035's stitch request goes through 019's multi-body request: its history stream (019's native stand-in: the kernel
-        // made no change) and then the names of the changed entities, 036's name manager (FITag, native half lost).
-        var stop = Assert.Throws<DllNotFoundException>(() => stitch.Apply());
-        Assert.Contains("FITag", stop.Message);
+        // made no change) and then the names of the changed entities, 036's name manager (native stand-in: none to name);
+        // the body stays
+        stitch.Apply();
+        Assert.Same(body, root.Bodies.Cast<Body>().Single());
     }
 
     [Fact]
@@ -108,7 +109,7 @@ public class SurfaceCommandsTests
     }
 
     [Fact]
-    public void ThickenAndOffset_OfAPickedFaceAndADistance_RunTheirRequests_WhichStopAtTheKernelsNativeHalf()
+    public void ThickenAndOffset_OfAPickedFaceAndADistance_RunTheirRequests_ThroughTheKernelStandIns_TheBodyStays()
     {
         var face = NewFace();
         foreach (string name in new[] { "ThickenCommand", "SurfaceOffsetCommand" })
@@ -118,9 +119,10 @@ public class SurfaceCommandsTests
             interactor.CommandStates.OfType<LinearDistanceValueState>().Single().EnterValue(2);
 
             // both run on the feature commands' tool-body interactor (stand-in): 035's thicken / offset request is a
-            // multi-body request of 019: history stream (native stand-in), then 036's name manager (native half lost)
-            var stop = Assert.Throws<DllNotFoundException>(() => interactor.Apply());
-            Assert.Contains("FITag", stop.Message);
+            // multi-body request of 019: history stream (native stand-in), then 036's name manager (native stand-in:
+            // none to name); the body stays
+            interactor.Apply();
+            Assert.Same(body, root.Bodies.Cast<Body>().Single());
         }
     }
 
@@ -130,10 +132,10 @@ public class SurfaceCommandsTests
         var face = NewFace();
         var unstitch = Assert.IsType<UnstitchCmdInteractor>(Run("UnstitchCommand"));
         unstitch.CommandStates.OfType<SelectionCommandState>().Single().Select(face, null);
-        // the receiver bodies come first: 019's empty-body request takes its history (native stand-in), then stops at
-        // 036's name manager (native half lost)
-        var stop = Assert.Throws<DllNotFoundException>(() => unstitch.Apply());
-        Assert.Contains("FITag", stop.Message);
+        // the receiver bodies come first: 019's empty-body request takes its history (native stand-in), then 036's name
+        // manager (native stand-in: none to name); the picked body stays
+        unstitch.Apply();
+        Assert.Contains(body, root.Bodies.Cast<Body>());
 
         var trim = Assert.IsType<SurfaceTrimCmdInteractor>(Run("SurfaceTrimCommand"));
         trim.CommandStates.OfType<ChainSelectionCommandState>().Single().Select(new PathedObject(new object[] { doc.Sheet3D.Model.ComponentInstance, new FreewayWorkPlane(root, null) }), null);
@@ -148,16 +150,17 @@ public class SurfaceCommandsTests
     }
 
     [Fact]
-    public void FaceCommands_ReverseNormalOfAPickStopsAtTheKernel_DeleteFaceGoesToTheExternalApp_ReplaceFaceStartsOnItsSources()
+    public void FaceCommands_ReverseNormalOfAPickStopsAtTheBodyCheck_DeleteFaceGoesToTheExternalApp_ReplaceFaceStartsOnItsSources()
     {
         var reverse = Assert.IsType<ReverseNormalCmdInteractor>(Run("ReverseNormalCommand"));
         var picks = reverse.CommandStates.OfType<SelectionCommandState>().Single();
         // each pick is committed when the state reports its start context (which the stand-in's Select does not fire):
-        // 035's reverse-normal request: 019's history stream (native stand-in), then 036's name manager (native half lost)
+        // 035's reverse-normal request: 019's history stream and 036's name manager (native stand-ins), then the body's
+        // check in 035's native stand-in, which has no IsBodyValid entry
         picks.GetSelectionSet().Add(new PathedObject(body));
-        var stop = Assert.Throws<DllNotFoundException>(() => reverse.CommandStateEventSink(picks, new SelectionCommandStateEventArgs
+        var stop = Assert.Throws<EntryPointNotFoundException>(() => reverse.CommandStateEventSink(picks, new SelectionCommandStateEventArgs
             { mSelectionStateContext = Ctx.SelectionStateStart, mSelectionSet = picks.GetSelectionSet() }));
-        Assert.Contains("FITag", stop.Message);
+        Assert.Contains("IsBodyValid", stop.Message);
 
         app.CommandManager.Commands["DeleteFaceCommand"].Execute(null);
         Assert.Same(doc, FreewayCmdInteractor.LastDocumentProcessedForExternalApp);
@@ -168,50 +171,57 @@ public class SurfaceCommandsTests
     }
 
     [Fact]
-    public void Validate_PickedBody_OpensTheProgressDialog_AndStopsAtTheValidateRequest()
+    public void Validate_PickedBody_RunsTheValidateRequest_AndShowsTheSummaryDialog()
     {
         var validate = Assert.IsType<ValidateCmdInteractor>(Run("ValidateCommand"));
         validate.CommandStates.OfType<SelectionCommandState>().Single().Select(new PathedObject(body), null);
 
-        // 035's single-body validate request: 019's history stream (native stand-in), then 036's name manager (native
-        // half lost); the progress dialog runs on its own thread
-        var stop = Assert.Throws<DllNotFoundException>(() => validate.Apply());
-        Assert.Contains("FITag", stop.Message);
-        System.Windows.Forms.Form progress = null;
-        for (int i = 0; i < 100 && progress == null; i++, System.Threading.Thread.Sleep(50))
-            progress = System.Windows.Forms.Application.OpenForms.OfType<Autodesk.Catalyst.Freeway.UI.SurfaceCommands.Commands.ValidateProgress>().FirstOrDefault();
-        Assert.NotNull(progress);
-        progress.Invoke((Action)progress.Close);
+        // 035's single-body validate request: 019's history stream and 036's name manager (native stand-ins: nothing
+        // changed or named); the progress dialog (own thread) is closed and the modal summary dialog shows
+        System.Windows.Forms.Form summary = null;
+        var timer = new System.Windows.Forms.Timer { Interval = 500 };
+        timer.Tick += (s, e) =>
+        {
+            summary = System.Windows.Forms.Application.OpenForms.OfType<Autodesk.Catalyst.Freeway.UI.SurfaceCommands.Commands.ValidateProgress>().FirstOrDefault(f => f.Modal);
+            if (summary == null)
+                return;
+            timer.Stop();
+            summary.Close();
+        };
+        timer.Start();
+        validate.Apply();
+        Assert.NotNull(summary);
     }
 
     [Fact]
-    public void ModelSimplification_ShowsItsDialog_ApplyRunsTheTagSearchOnTheComponentsBodies()
+    public void ModelSimplification_ShowsItsDialog_ApplyRunsTheTagSearchOnTheComponentsBodies_NoneFoundNoneDeleted()
     {
         var simplify = Assert.IsType<ModelSimplificationCmdInteractor>(Run("ModelSimplificationCommand"));
         var dialog = simplify.CommandStates.OfType<ModelSimplifyDialogCmdState>().Single();
         Assert.True(dialog.IsDialogShown);
 
         var search = new FreewayTagSearchCriteria { TagName1 = "material", TagValueStr1 = "steel" };
-        // 029's tag search looks the body's tag up in 036's name manager, whose native half is not here
-        Assert.Throws<DllNotFoundException>(() => dialog.Apply(new List<KeyValuePair<IList<FreewayTagSearchCriteria>, FreewayTagSearchCriteria.LogicalOprator>>
+        // 029's tag search looks the body's tag up in 036's name manager (native stand-in): no kernel entity carries
+        // it, nothing is found, so nothing is deleted
+        dialog.Apply(new List<KeyValuePair<IList<FreewayTagSearchCriteria>, FreewayTagSearchCriteria.LogicalOprator>>
         {
             new KeyValuePair<IList<FreewayTagSearchCriteria>, FreewayTagSearchCriteria.LogicalOprator>(new List<FreewayTagSearchCriteria> { search }, FreewayTagSearchCriteria.LogicalOprator.AND)
-        }, Names.UiNames.ModelSimplificationDelete));
+        }, Names.UiNames.ModelSimplificationDelete);
         Assert.Same(body, root.Bodies.Cast<Body>().Single());
     }
 
     [Fact]
-    public void Sculpt_PickedBodyBecomesATool_ThePreviewCellsStopAtTheNameManager()
+    public void Sculpt_PickedBodyBecomesATool_ThePreviewCellsFindNoToolInTheNameManager()
     {
         var sculpt = Assert.IsAssignableFrom<IDisplaysTemporaryGraphics>(Run("SculptCommand"));
         var interactor = (FreewayCmdInteractor)sculpt;
         interactor.CommandStates.OfType<SelectionCommandState>().First(s => s.IsActive).Select(new PathedObject(body), null);
 
         // the next graphics pass cuts space into cells by the tools: 035's cell set (native stand-in) takes each tool's
-        // kernel body, which 036's name manager finds by its tag (native half lost)
+        // kernel body, which 036's name manager (native stand-in) finds by its tag: none carries it, so no cells
         var status = new FreewayStatus();
-        var stop = Assert.Throws<DllNotFoundException>(() => sculpt.CreateGraphicalRepresentation(new Group((Autodesk.Catalyst.Components.Interfaces.Storage.IStorageProvider)null), ref status));
-        Assert.Contains("FITag", stop.Message);
+        sculpt.CreateGraphicalRepresentation(new Group((Autodesk.Catalyst.Components.Interfaces.Storage.IStorageProvider)null), ref status);
+        Assert.True(status.IsOK());
     }
 
     [Fact]
