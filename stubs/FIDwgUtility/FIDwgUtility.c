@@ -49,6 +49,17 @@ int vs(void)
     return 0;
 }
 
+/* GetCurrentVersionNumber (uw): as uv and vs, no drawing library is here to give it */
+int uw(void)
+{
+    return 0;
+}
+
+/* SetDimensionUnitByLinearScale (vy): no drawing is open, so no dimension style to set */
+void vy(double dimlfac)
+{
+}
+
 /* GetFileVersion: the modeller's versions and document id are kept in the drawing's database, which
    is not read here: they are left as the caller set them (no modeller document found) */
 void GetFileVersion(const uint16_t *fileName, int *fileVersion, int *fileMaintenanceVersion, int *formatVersion,

@@ -22,3 +22,10 @@ int GetSculptCellCount(int smiId)
 void ReleaseSMI(int smiId)
 {
 }
+
+/* IsBodyValid: the kernel's check of a body; with no B-rep here a body the kernel hands over has
+   nothing to find fault with, and no body is not valid */
+int IsBodyValid(void *body)
+{
+    return body != 0;
+}

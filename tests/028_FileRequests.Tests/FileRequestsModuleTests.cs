@@ -32,12 +32,10 @@ public class FileRequestsModuleTests
     }
 
     [Fact]
-    public void RescalingDimensions_StopsAtTheDrawingLibrarysStandIn_NoDimensionUnitEntry()
+    public void RescalingDimensions_SetsTheUnitThroughTheDrawingLibrarysStandIn()
     {
         var doc = new FreewayDocument();
         doc.RootComponent = new FreewayComponent(doc);
-        var e = Assert.Throws<TargetInvocationException>(() => Call("UpdateDimensionsByLinearScale", 2.0, doc));
-        // 025's drawing library is a native stand-in now; it has no entry for the dimension unit
-        Assert.IsType<EntryPointNotFoundException>(e.InnerException);
+        Assert.Null(Record.Exception(() => Call("UpdateDimensionsByLinearScale", 2.0, doc)));
     }
 }

@@ -101,7 +101,7 @@ public class ComponentsCommandsTests
     }
 
     [Fact]
-    public void ComponentSaveAs_FromTheBrowser_OpensItsFileDialogOnTheComponentsName_ANamedFileIsCopied_UpToTheDrawingVersion()
+    public void ComponentSaveAs_FromTheBrowser_OpensItsFileDialogOnTheComponentsName_ANamedFileIsCopiedExportedAndClosed()
     {
         part.FreewayDisplayName = "Bracket";
         // the user cancels the file dialog: nothing is saved
@@ -120,15 +120,16 @@ public class ComponentsCommandsTests
         Assert.Empty(app.Documents.Cast<Document>());
 
         // a name from the browser's test tag: the drawing translator takes it; the request copies the component into a
-        // new document of the default type (the document service the modeller registers), then the command asks 025's
-        // drawing library for its version: its native stand-in has no such entry (EntryPointNotFoundException)
+        // new document of the default type (the document service the modeller registers), adds the drawing library's
+        // version (025's native stand-in: none), exports the copy (024's stand-in saves no drawing) and closes it
         var translator = new Autodesk.Catalyst.Freeway.Translators.CoreTranslators.DWGTranslator();
         ((Autodesk.Catalyst.Components.Interfaces.Framework.ITranslator)translator).OnActivate(app);
         app.Translators.Add(new Autodesk.Catalyst.Components.Interfaces.Framework.Translator(translator));
         app.RegisteredTypeFactories.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.FreewayDocumentFactory.Instance);
         app.ServiceManager.RegisterService(new Autodesk.Catalyst.Components.Framework.Services.DocumentService(new Autodesk.Catalyst.Components.Interfaces.Types.RegisteredTypeManager(app.RegisteredTypeFactories).Query(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument)));
         Exception stop = Record.Exception(() => Run("ComponentSaveAsCommand", new object[] { doc, new PathedObject(p1), Path.Combine(Path.GetTempPath(), "Bracket.dwg") }));
-        Assert.Contains("FIDwgUtil.GetCurrentVersionNumber", Assert.IsType<EntryPointNotFoundException>(stop).StackTrace);
+        Assert.Null(stop);
+        Assert.Empty(app.Documents.Cast<Document>());
     }
 
     static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> All(System.Windows.Forms.Control control)

@@ -150,17 +150,16 @@ public class SurfaceCommandsTests
     }
 
     [Fact]
-    public void FaceCommands_ReverseNormalOfAPickStopsAtTheBodyCheck_DeleteFaceGoesToTheExternalApp_ReplaceFaceStartsOnItsSources()
+    public void FaceCommands_ReverseNormalOfAPickRunsThroughTheBodyCheck_DeleteFaceGoesToTheExternalApp_ReplaceFaceStartsOnItsSources()
     {
         var reverse = Assert.IsType<ReverseNormalCmdInteractor>(Run("ReverseNormalCommand"));
         var picks = reverse.CommandStates.OfType<SelectionCommandState>().Single();
         // each pick is committed when the state reports its start context (which the stand-in's Select does not fire):
         // 035's reverse-normal request: 019's history stream and 036's name manager (native stand-ins), then the body's
-        // check in 035's native stand-in, which has no IsBodyValid entry
+        // check in 035's native stand-in
         picks.GetSelectionSet().Add(new PathedObject(body));
-        var stop = Assert.Throws<EntryPointNotFoundException>(() => reverse.CommandStateEventSink(picks, new SelectionCommandStateEventArgs
-            { mSelectionStateContext = Ctx.SelectionStateStart, mSelectionSet = picks.GetSelectionSet() }));
-        Assert.Contains("IsBodyValid", stop.Message);
+        Assert.Null(Record.Exception(() => reverse.CommandStateEventSink(picks, new SelectionCommandStateEventArgs
+            { mSelectionStateContext = Ctx.SelectionStateStart, mSelectionSet = picks.GetSelectionSet() })));
 
         app.CommandManager.Commands["DeleteFaceCommand"].Execute(null);
         Assert.Same(doc, FreewayCmdInteractor.LastDocumentProcessedForExternalApp);
