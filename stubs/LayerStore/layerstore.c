@@ -107,17 +107,23 @@ static int ls_save(ls_layer *layer)
     return fclose(f) == 0 && ok;
 }
 
+/* gives a new grid layer (ls_new) its size and no-data cells, and writes it to its file */
+static int ls_set_grid(ls_layer *layer, int cols, int rows, double xll, double yll, double cell, float nodata)
+{
+    size_t i, cells = (size_t)cols * rows;
+    if (cols <= 0 || rows <= 0 || !layer || layer->kind != LS_GRID || layer->values) return 0;
+    layer->cols = cols; layer->rows = rows;
+    layer->xll = xll; layer->yll = yll; layer->cell = cell; layer->nodata = nodata;
+    if (!(layer->values = malloc(cells * sizeof(float)))) return 0;
+    for (i = 0; i < cells; i++) layer->values[i] = nodata;
+    return ls_save(layer);
+}
+
 /* a new grid of no-data cells, written to its file */
 static ls_layer *ls_new_grid(const uint16_t *path, int cols, int rows, double xll, double yll, double cell, float nodata)
 {
-    ls_layer *layer;
-    size_t i, cells = (size_t)cols * rows;
-    if (cols <= 0 || rows <= 0 || !(layer = ls_new(LS_GRID, path))) return NULL;
-    layer->cols = cols; layer->rows = rows;
-    layer->xll = xll; layer->yll = yll; layer->cell = cell; layer->nodata = nodata;
-    if (!(layer->values = malloc(cells * sizeof(float)))) { ls_free(layer); return NULL; }
-    for (i = 0; i < cells; i++) layer->values[i] = nodata;
-    if (!ls_save(layer)) { ls_free(layer); return NULL; }
+    ls_layer *layer = ls_new(LS_GRID, path);
+    if (!ls_set_grid(layer, cols, rows, xll, yll, cell, nodata)) { ls_free(layer); return NULL; }
     return layer;
 }
 

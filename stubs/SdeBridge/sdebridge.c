@@ -8,7 +8,8 @@
      followed by N lines "x y z" and the point's attribute values); a "values N" section after them, which the layer
      store of the other GIS stand-ins writes, is kept as it is.
    - ISD conversion (129's IsdConverter): point layers are created and filled point by point, and read back point by
-     point for an export, reprojected as above;
+     point for an export, reprojected as above; a float raster is imported into a grid of the layer store placed by
+     the extent it is given (square cells of the extent's width over the columns), its cells as read (not reprojected);
      the storage and packing parameters are taken and kept aside, as the plain file stores the values as they are.
    - Reprojection: between geographic WGS 84 and transverse Mercator (UTM) projections on the same ellipsoid, computed
      with the transverse Mercator series; any other pair is refused as the engine refuses it (no layer, false).
@@ -68,6 +69,7 @@ typedef struct
     double *tail;   /* a "values N" section after the points (the layer store of the other GIS stand-ins), kept */
     int grid;       /* a grid of the layer store ("SLYR"): an attribute raster */
     ls_layer *store; /* that grid, read through the layer store */
+    uint64_t cells;  /* the cells added to a created grid */
 } Layer;
 
 #define SD_FEATURE 65536
@@ -861,18 +863,24 @@ void IsdConverter_ReleaseReprojector(Reprojector *r) { free(r); }
 static Geo *copyGeo(const Geo *g) { Geo *c = g ? malloc(sizeof(Geo)) : NULL; if (c) *c = *g; return c; }
 static Prj *copyPrj(const Prj *p) { Prj *c = p ? malloc(sizeof(Prj)) : NULL; if (c) *c = *p; return c; }
 
-/* A new point layer; the file is written when the layer is closed. Kinds other than attributed points are not kept
-   by this stand-in: no layer. */
+/* A new point layer, or a float raster (a grid of the layer store, sized by IsdConverter_SetRasterSize); the file is
+   written when the layer is closed. Other kinds are not kept by this stand-in: no layer. */
 Layer *IsdConverter_CreateLayer(wchar *path, int dataType, Geo *geo, Prj *prj, int8_t buildPyramid)
 {
     Layer *l;
     FILE *f;
-    if (dataType != OBJ_POINTZATTR || !(l = newLayer()))
+    if ((dataType != OBJ_POINTZATTR && dataType != OBJ_ATTRIBUTE_FLOAT) || !(l = newLayer()))
         return NULL;
+    if (dataType == OBJ_ATTRIBUTE_FLOAT && !(l->store = ls_new(LS_GRID, path)))
+    {
+        freeLayer(l);
+        return NULL;
+    }
+    l->grid = l->store != NULL;
     wtoa(l->path, sizeof l->path, path);
     if (!(f = fopen(l->path, "w")))
     {
-        free(l);
+        freeLayer(l);
         return NULL;
     }
     fclose(f);
@@ -891,7 +899,9 @@ void IsdConverter_CloseLayer(Layer *l)
 {
     if (!l)
         return;
-    if (l->created)
+    if (l->created && l->store)
+        ls_save(l->store);
+    else if (l->created)
     {
         if (l->levels < 1)
             l->levels = pyramidLevels(l->count);
@@ -955,6 +965,40 @@ int IsdConverter_AddPointZAttr(Layer *l, Reprojector *r, double x, double y, dou
         l->values[l->count * l->fields + i] = slotValue(l->fieldType[i], values + 8 * i);
     l->count++;
     return 1;
+}
+
+/* ---- ISD import of a float raster into a grid of the layer store ---- */
+
+/* box: left, bottom, right, top (none: the grid lies at 0, 0 with cells of 1) */
+void IsdConverter_SetRasterSize(Layer *l, uint32_t width, uint32_t height, double noValue, double *box)
+{
+    double cell = box && box[2] > box[0] && width > 0 ? (box[2] - box[0]) / width : 1.0;
+    if (l->grid)
+        ls_set_grid(l->store, (int)width, (int)height, box ? box[0] : 0.0, box ? box[1] : 0.0, cell, (float)noValue);
+}
+
+/* The next count cells, in rows or columns as IsdConverter_GetRasterData gives them: a block goes on where the last
+   one ended. */
+uint8_t IsdConverter_AddRasterData(Layer *l, Reprojector *r, double *values, uint32_t count, int storage, int rowOrientation, int columnOrientation)
+{
+    ls_layer *g = l->store;
+    if (!l->grid || !g->values || (r && !r->identity) || l->cells + count > (uint64_t)g->cols * g->rows)
+        return 0;
+    for (uint32_t i = 0; i < count; i++, l->cells++)
+    {
+        int byRow = storage == 0, length = byRow ? g->cols : g->rows;
+        int k = (int)(l->cells / length), c = (int)(l->cells % length);
+        int row = byRow ? k : c, col = byRow ? c : k;
+        g->values[(size_t)(rowOrientation == 0 ? row : g->rows - 1 - row) * g->cols + (columnOrientation == 1 ? col : g->cols - 1 - col)] = (float)values[i];
+    }
+    return 1;
+}
+
+/* The bytes a raster of width by height cells takes in a grid of the layer store (its cells kept as floats). */
+uint64_t lzi(int type, uint32_t width, uint32_t height)
+{
+    (void)type;
+    return LS_GRID_HEADER + (uint64_t)width * height * sizeof(float);
 }
 
 /* ---- ISD export of attributed points ---- */

@@ -193,6 +193,22 @@ public class LidarAccessApiTests
         Assert.Equal(new double[] { 1, 4, 7 }, x);
     }
 
+    [Fact]
+    public void VectorMergeCheckTakesPointLayersButNotAGrid()
+    {
+        string a = TempFile("1 2 3\n4 5 6\n"), b = TempFile("7 8 9\n");
+        using (ImportASCII import = new ImportASCII())
+        {
+            Assert.True(import.ConvertFile(a, a + ".lyr"));
+            Assert.True(import.ConvertFile(b, b + ".lyr"));
+        }
+        using (VectorMerger merger = new VectorMerger())
+        {
+            Assert.True(merger.CheckMergeFiles(new List<string> { a + ".lyr", b + ".lyr" }, new VectorMergeParameters()));
+            Assert.False(merger.CheckMergeFiles(new List<string> { a + ".lyr", GridOfPlane(1) }, new VectorMergeParameters()));
+        }
+    }
+
     // The cells of a grid file of the layer store, top row first, with its size and no-data value.
     private static float[,] LayerGrid(string path, out float noData)
     {

@@ -263,4 +263,41 @@ public unsafe class BridgeJobTests
         Assert.Equal(new object[] { 4f, -9999f, 6f }, exporter.Lines[0]);
         Assert.Equal(new object[] { 1f, 2f, 3f }, exporter.Lines[1]);
     }
+
+    // A raster reader of a 3 x 2 grid of 10 from (100, 200): rows, top row first, left to right, a row a block.
+    class GridReader : PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Converters.Raster.IRasterImporter
+    {
+        readonly object[][] rows = { new object[] { 1f, 2f, 3f }, new object[] { 4f, -9999f, 6f } };
+        int next;
+        public bool Open(string path) { return true; }
+        public void Close() { }
+        public void Dispose() { }
+        public PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Core.DataInfo GetDataInfo()
+        {
+            return new PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Converters.Raster.RasterDataInfo
+            {
+                DataType = ObjectsNetEnum.AttributeFloat, Extent = new Box2DNet(100, 200, 130, 220), Width = 3, Height = 2, NoValue = -9999f,
+                DataOrganization = new PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Converters.Raster.RasterDataOrganization { ColumnOrientation = PriveRo.IsdCodecAPI.Common.RasterDataOrientation.LowToHigh }
+            };
+        }
+        public object[] GetFirstData() { next = 0; return GetNextData(); }
+        public object[] GetNextData() { return next < rows.Length ? rows[next++] : null; }
+    }
+
+    [Fact]
+    public void IsdImport_MakesAGridOfTheRasterReadersCellsAtItsExtent()
+    {
+        string grid = System.IO.Path.GetTempFileName();
+        PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Core.ConverterFactory factory =
+            PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Core.ConverterFactory.CreateConverterFactory(ObjectsNetEnum.AttributeFloat);
+        factory.CreateConvertProcessor().ImportData("grid", grid, new GridReader(), factory.CreateImportParameters());
+
+        // read back, bottom row first
+        KeptRasterExporter exporter = new KeptRasterExporter();
+        factory.CreateConvertProcessor().ExportData(grid, grid + ".out", exporter, factory.CreateExportParameters());
+        Assert.Equal(new[] { 100.0, 200.0, 130.0, 220.0 }, new[] { exporter.Info.Extent.left, exporter.Info.Extent.bottom, exporter.Info.Extent.right, exporter.Info.Extent.top });
+        Assert.Equal(-9999f, exporter.Info.NoValue);
+        Assert.Equal(new object[] { 4f, -9999f, 6f }, exporter.Lines[0]);
+        Assert.Equal(new object[] { 1f, 2f, 3f }, exporter.Lines[1]);
+    }
 }

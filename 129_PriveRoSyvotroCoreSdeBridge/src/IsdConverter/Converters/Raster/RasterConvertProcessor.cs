@@ -51,13 +51,19 @@ namespace PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Converters.Raster
 		}
 
 		/// <summary>
-		/// Adds the blocks the importer reads, in the data's organization, until it has no more.
+		/// Sizes the layer and places it by the data's extent, then adds the blocks the importer reads,
+		/// in the data's organization, until it has no more.
 		/// </summary>
 		protected override unsafe void DoImportData(ACLayer* layer, IImporter importer, Core.DataInfo dataInfo, ImportParameters parameters, Reprojector* reprojector)
 		{
 			RasterDataInfo info = (RasterDataInfo)dataInfo;
 			RasterDataOrganization organization = info.DataOrganization ?? new RasterDataOrganization();
-			Module1.IsdConverter_SetRasterSize(layer, info.Width, info.Height, info.NoValue == null ? 0.0 : Convert.ToDouble(info.NoValue));
+			double* box = stackalloc double[4];
+			if (info.Extent != null)
+			{
+				box[0] = info.Extent.left; box[1] = info.Extent.bottom; box[2] = info.Extent.right; box[3] = info.Extent.top;
+			}
+			Module1.IsdConverter_SetRasterSize(layer, info.Width, info.Height, info.NoValue == null ? 0.0 : Convert.ToDouble(info.NoValue), info.Extent != null ? box : null);
 
 			IRasterImporter rasterImporter = (IRasterImporter)importer;
 			ulong total = (ulong)info.Width * info.Height;
