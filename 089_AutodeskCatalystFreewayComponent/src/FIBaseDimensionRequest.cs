@@ -416,6 +416,20 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
         }
 
         /// <summary>
+        /// This GetLinearEdge() protected method gets the edge3d if this is a linear edge, as GetCircularArc() does for arcs.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        protected bool GetLinearEdge(TagIdType edgeId, FreewayOccurrencePath edgePath, ref LineSeg3d pLine)
+        {
+            FreewayTrackInstEnt trackInstEnt = null;
+            FIEntityTrackingInterface.TrackInstCurve(edgeId, GetFreewayDocument(), edgePath, ref trackInstEnt);
+            List<Geometry3d> geometries = new List<Geometry3d>();
+            trackInstEnt.GetGeometries(new FIMatchFilter(), EMatchScheme.WithBRepNoInstances, geometries);
+            pLine = geometries.Count == 0 ? null : geometries[0].GeomEntity as LineSeg3d;
+            return pLine != null;
+        }
+
+        /// <summary>
         /// Convert a vector from world space to root space.
         /// </summary>
         /// <param name="normal"> The vector to convert. </param>

@@ -62,13 +62,44 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
             bool bForPreview)
             : base(gcDocument, gcComponent, boundedPlane, cursorPoint, bForPreview)
         {
-            // Edge 1 is the line edge and edge 2 the circle edge. Keep this order, because the ids
-            // and paths are stored in pairs.
+            // Edge 1 is the line edge and edge 2 the circle edge (Execute also takes them the other
+            // way round). The ids and paths are stored in pairs.
             mEdge1Path = gcEdge1Path;
             mEdgeID1 = edgeID1;
             mEdge2Path = gcEdge2Path;
             // Each id is meaningful only together with its own occurrence path.
             mEdgeID2 = edgeID2;
+        }
+
+        /// <summary>
+        /// Creates the distance from the circle's center to the line, the edges taken in either order.
+        /// </summary>
+        /// <param name="status">Track failures.</param>
+        public override void Execute(ref FreewayStatus status)
+        {
+            LineSeg3d line = null;
+            CircArc3d circle = null;
+            // Nothing is created unless a bounded plane is set and one edge resolves to a line, the other to a circle
+            // (the command passes the circle first when it was picked first).
+            if (mBoundedPlane != null && (GetLinearEdge(mEdgeID1, mEdge1Path, ref line) && GetCircularArc(mEdgeID2, mEdge2Path, ref circle)
+                || GetCircularArc(mEdgeID1, mEdge1Path, ref circle) && GetLinearEdge(mEdgeID2, mEdge2Path, ref line)))
+            {
+                mFreewayAnnotationPlane = FIAnnotationPlaneRequest.GetAnnotationPlane(GetFreewayComponent(), mBoundedPlane, !GetPreviewFlag());
+                Vector3d rootAlignment = WorldToRoot(mFreewayAnnotationPlane.WorldPlaneNormal);
+                Point3d foot = new Line3d(line.start, line.direction).closestPointTo(circle.center);
+                Point3d pt1 = WorldToRoot(FIRealDwg.PointProjectToPlane(foot, mFreewayAnnotationPlane));
+                Point3d pt2 = WorldToRoot(FIRealDwg.PointProjectToPlane(circle.center, mFreewayAnnotationPlane));
+                Point3d pt3 = new Point3d(); // Text position of the dimension
+                if (GetRootTextPointFromCursorPoint(LastCursorPoint, mFreewayAnnotationPlane, ref pt3))
+                {
+                    pt3 = CalculateDistanceDimMiddleTextPosition(pt1, pt2, pt3);
+                    ulong dimensionId = FIRealDwg.AddLinearDimension(pt1, pt2, pt3, rootAlignment,
+                        GetRootComponentInstanceReferenceBlockId(GetFreewayDocument()), mFreewayAnnotationPlane.AnnotationPlaneName);
+                    mgc3DADimension = new Freeway3DALineCircleLinearDim(GetFreewayComponent(), mFreewayAnnotationPlane, dimensionId, pt3,
+                        mEdgeID1, mEdge1Path, mEdgeID2, mEdge2Path);
+                    AttachAndUpdateDimension();
+                }
+            }
         }
 
         /// <summary>

@@ -72,6 +72,20 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
             : base(gcDocument, gcComponent, cursorPoint, bForPreview) { }
 
         /// <summary>
+        /// Moves the text of the dimension named to the cursor, on the dimension's annotation plane.
+        /// </summary>
+        /// <param name="status">Track failures.</param>
+        public override void Execute(ref FreewayStatus status)
+        {
+            Point3d textPoint = new Point3d();
+            if (mgc3DADimension != null && GetRootTextPointFromCursorPoint(LastCursorPoint, mgc3DADimension.AnnotationPlane, ref textPoint))
+            {
+                mgc3DADimension.UpdateTextPoint(textPoint);
+                mgc3DADimension.UpdateDimensionDisplayNode();
+            }
+        }
+
+        /// <summary>
         /// Reserved for validation work before executing operation.
         /// </summary>
         private void ValidateSheet3D()

@@ -64,6 +64,33 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
         }
 
         /// <summary>
+        /// Creates the diameter of the circle the edge projects to on the bounded plane.
+        /// </summary>
+        /// <param name="status">Track failures.</param>
+        public override unsafe void Execute(ref FreewayStatus status)
+        {
+            Point3d origin;
+            double dRadius;
+            // Nothing is created unless a bounded plane is set and the edge projects onto it as a circle.
+            if (mBoundedPlane != null && GetProjectedEdgeCicularInfo(mBoundedPlane, mEdgePath, mEdgeID, &origin, &dRadius))
+            {
+                mFreewayAnnotationPlane = FIAnnotationPlaneRequest.GetAnnotationPlane(GetFreewayComponent(), mBoundedPlane, !GetPreviewFlag());
+                Vector3d rootNormal = WorldToRoot(mFreewayAnnotationPlane.WorldPlaneNormal);
+                Point3d center = WorldToRoot(FIRealDwg.PointProjectToPlane(origin, mFreewayAnnotationPlane));
+                Point3d textPoint = new Point3d();
+                if (GetRootTextPointFromCursorPoint(LastCursorPoint, mFreewayAnnotationPlane, ref textPoint))
+                {
+                    // The diameter runs through the center towards the text.
+                    Vector3d toText = (textPoint - center).normal() * dRadius;
+                    ulong dimensionId = FIRealDwg.AddDiametricDimension(center + toText, center - toText, textPoint, rootNormal,
+                        GetRootComponentInstanceReferenceBlockId(GetFreewayDocument()), mFreewayAnnotationPlane.AnnotationPlaneName);
+                    mgc3DADimension = new Freeway3DAOneCircleDiameterDim(GetFreewayComponent(), mFreewayAnnotationPlane, dimensionId, textPoint, mEdgeID, mEdgePath);
+                    AttachAndUpdateDimension();
+                }
+            }
+        }
+
+        /// <summary>
         /// Reserved for validation work before executing operation.
         /// </summary>
         private void ValidateSheet3D()

@@ -43,6 +43,15 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 		{
 		}
 
+		// Moves the text of the dimension named to the cursor, on the dimension's annotation plane.
+		public override void Execute(ref FreewayStatus stat) {
+			Point3d textPoint = new Point3d();
+			if (mgc3DADimension != null && GetRootTextPointFromCursorPoint(LastCursorPoint, mgc3DADimension.AnnotationPlane, ref textPoint)) {
+				mgc3DADimension.UpdateTextPoint(textPoint);
+				mgc3DADimension.UpdateDimensionDisplayNode();
+			}
+		}	// Execute(ref FreewayStatus stat)
+
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 		protected override void Dispose(bool p)
 		{

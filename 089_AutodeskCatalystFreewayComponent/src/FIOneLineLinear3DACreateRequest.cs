@@ -44,6 +44,26 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 			}
 		}
 
+		public override void Execute(ref FreewayStatus stat) {
+			LineSeg3d line = null;
+			// Nothing is created unless a bounded plane is set and the edge resolves to a line.
+			if (mBoundedPlane != null && GetLinearEdge(mEdgeID, mEdgePath, ref line)) {
+				mFreewayAnnotationPlane = FIAnnotationPlaneRequest.GetAnnotationPlane(GetFreewayComponent(), mBoundedPlane, !GetPreviewFlag());
+				Vector3d rootAlignment = WorldToRoot(mFreewayAnnotationPlane.WorldPlaneNormal);
+				// The line's ends, projected onto the annotation plane, are the length's start and end point.
+				Point3d pt1 = WorldToRoot(FIRealDwg.PointProjectToPlane(line.start, mFreewayAnnotationPlane));
+				Point3d pt2 = WorldToRoot(FIRealDwg.PointProjectToPlane(line.end, mFreewayAnnotationPlane));
+				Point3d pt3 = new Point3d(); // Text position of the dimension
+				if (GetRootTextPointFromCursorPoint(LastCursorPoint, mFreewayAnnotationPlane, ref pt3)) {
+					pt3 = CalculateDistanceDimMiddleTextPosition(pt1, pt2, pt3);
+					ulong dimensionId = FIRealDwg.AddLinearDimension(pt1, pt2, pt3, rootAlignment,
+						GetRootComponentInstanceReferenceBlockId(GetFreewayDocument()), mFreewayAnnotationPlane.AnnotationPlaneName);
+					mgc3DADimension = new Freeway3DAOneLineLinearDim(GetFreewayComponent(), mFreewayAnnotationPlane, dimensionId, pt3, mEdgeID, mEdgePath);
+					AttachAndUpdateDimension();
+				}
+			}
+		}	// Execute(ref FreewayStatus stat)
+
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 		protected override void Dispose(bool p)
 		{

@@ -8,8 +8,8 @@ using Autodesk.Catalyst.Freeway.Components.FITag;
 namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 {
 	/// <summary>
-	/// This request carries two line edges and the plane for an angular dimension; it does not
-	/// override Execute.
+	/// This request carries two line edges and the plane for an angular dimension, and creates
+	/// it.
 	/// </summary>
 	public class FITwoLineAngular3DACreateRequest : FIBaseDimensionRequest
 	{
@@ -38,6 +38,28 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 				throw;
 			}
 		}
+
+		public override void Execute(ref FreewayStatus stat) {
+			LineSeg3d line1 = null;
+			LineSeg3d line2 = null;
+			// Nothing is created unless a bounded plane is set and both edges resolve to lines.
+			if (mBoundedPlane != null && GetLinearEdge(mEdgeID1, mEdge1Path, ref line1) && GetLinearEdge(mEdgeID2, mEdge2Path, ref line2)) {
+				mFreewayAnnotationPlane = FIAnnotationPlaneRequest.GetAnnotationPlane(GetFreewayComponent(), mBoundedPlane, !GetPreviewFlag());
+				Vector3d rootNormal = WorldToRoot(mFreewayAnnotationPlane.WorldPlaneNormal);
+				Point3d pt3 = new Point3d(); // Text position of the dimension
+				if (GetRootTextPointFromCursorPoint(LastCursorPoint, mFreewayAnnotationPlane, ref pt3)) {
+					// The angle is between the lines as they project onto the annotation plane.
+					ulong dimensionId = FIRealDwg.AddAngularDimension(WorldToRoot(FIRealDwg.PointProjectToPlane(line1.start, mFreewayAnnotationPlane)),
+						WorldToRoot(FIRealDwg.PointProjectToPlane(line1.end, mFreewayAnnotationPlane)), WorldToRoot(FIRealDwg.PointProjectToPlane(line2.start, mFreewayAnnotationPlane)),
+						WorldToRoot(FIRealDwg.PointProjectToPlane(line2.end, mFreewayAnnotationPlane)), pt3, rootNormal,
+						GetRootComponentInstanceReferenceBlockId(GetFreewayDocument()), mFreewayAnnotationPlane.AnnotationPlaneName);
+					Freeway3DATwoLineAngularDim angularDim = new Freeway3DATwoLineAngularDim(GetFreewayComponent(), mFreewayAnnotationPlane, dimensionId, pt3, mEdgeID1, mEdge1Path, mEdgeID2, mEdge2Path);
+					mgc3DADimension = angularDim;
+					angularDim.CaculateAngleTextUV();
+					AttachAndUpdateDimension();
+				}
+			}
+		}	// Execute(ref FreewayStatus stat)
 
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 		protected override void Dispose(bool p)

@@ -2,6 +2,7 @@ using System.Runtime.ExceptionServices;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Components.Core.Math;
 using System.Drawing;
+using Autodesk.Catalyst.Freeway.Components.FIDwg;
 
 namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 {
@@ -49,6 +50,34 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
                 if (!flag)
                 {
                     Dispose(true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Creates the distance between the two parallel lines, from the first line's start to its foot on the second.
+        /// </summary>
+        public override void Execute(ref FreewayStatus status)
+        {
+            LineSeg3d line1 = null;
+            LineSeg3d line2 = null;
+            // Nothing is created unless a bounded plane is set and both edges resolve to lines.
+            if (mBoundedPlane != null && GetLinearEdge(this.mEdgeID1, this.mEdge1Path, ref line1) && GetLinearEdge(this.mEdgeID2, this.mEdge2Path, ref line2))
+            {
+                mFreewayAnnotationPlane = FIAnnotationPlaneRequest.GetAnnotationPlane(GetFreewayComponent(), mBoundedPlane, !GetPreviewFlag());
+                Vector3d rootAlignment = WorldToRoot(mFreewayAnnotationPlane.WorldPlaneNormal);
+                Point3d foot = new Line3d(line2.start, line2.direction).closestPointTo(line1.start);
+                Point3d pt1 = WorldToRoot(FIRealDwg.PointProjectToPlane(line1.start, mFreewayAnnotationPlane));
+                Point3d pt2 = WorldToRoot(FIRealDwg.PointProjectToPlane(foot, mFreewayAnnotationPlane));
+                Point3d pt3 = new Point3d(); // Text position of the dimension
+                if (GetRootTextPointFromCursorPoint(LastCursorPoint, mFreewayAnnotationPlane, ref pt3))
+                {
+                    pt3 = CalculateDistanceDimMiddleTextPosition(pt1, pt2, pt3);
+                    ulong dimensionId = FIRealDwg.AddLinearDimension(pt1, pt2, pt3, rootAlignment,
+                        GetRootComponentInstanceReferenceBlockId(GetFreewayDocument()), mFreewayAnnotationPlane.AnnotationPlaneName);
+                    mgc3DADimension = new Freeway3DATwoLineLinearDim(GetFreewayComponent(), mFreewayAnnotationPlane, dimensionId, pt3,
+                        this.mEdgeID1, this.mEdge1Path, this.mEdgeID2, this.mEdge2Path);
+                    AttachAndUpdateDimension();
                 }
             }
         }

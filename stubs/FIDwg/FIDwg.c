@@ -47,3 +47,9 @@ int IsProjectionSensible(void *paths, void *edgeIds, void *plane)
 {
     return 0;
 }
+
+/* nor does any edge project to a circle (no circle: null) */
+void *GetProjectedCircle(void *path, int edgePrimary, int edgeSecondary, void *plane)
+{
+    return 0;
+}

@@ -1,6 +1,8 @@
+using System;
 using System.Drawing;
 using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.Components.FIRequests;
 using Autodesk.Catalyst.Freeway.Components.FITag;
 using Autodesk.Catalyst.Freeway.Components.FITransaction;
@@ -17,7 +19,8 @@ public class FI3DADimensionRequestsTests
             new Application();
         var doc = new FreewayDocument();
         doc.RootComponent = new FreewayComponent(doc);
-        doc.Sheet3D = new FreewaySheet3D();
+        doc.Sheet3D = new FreewaySheet3D { Scene = new Autodesk.Catalyst.Components.Display.Scene.Scene((Autodesk.Catalyst.Components.Interfaces.Storage.IStorageProvider)null),
+            Model = new Model { ComponentDefinition = doc.RootComponent, ComponentInstance = new FreewayComponentInstance { Child = doc.RootComponent } } };
         doc.ActiveModelSheet = doc.Sheet3D;
         return doc;
     }
@@ -64,14 +67,49 @@ public class FI3DADimensionRequestsTests
     }
 
     [Fact]
-    public void TwoCircleHeight_StopsAtTheKernel_WhichFindsNoCircularEdge()
+    public void CreateRequests_AsTheDimensionCommandMakesThem_StopAtTheEdgeLookup_WhereTheStandInsFindNoEdge()
     {
         FreewayDocument doc = Doc();
-        var request = new FITwoCircleHeight3DACreateRequest(doc, doc.RootComponent, new BoundedPlane(Point3d.kOrigin, Vector3d.kAxisX, Vector3d.kAxisY),
-            new Point(10, 10), new TagIdType(1, 0), new FreewayOccurrencePath(), new TagIdType(2, 0), new FreewayOccurrencePath(), false);
-        FreewayStatus status;
-        Run(doc, request, out status);
-        Assert.Null(request.Get3DADimension());
-        Assert.Empty(doc.RootComponent.AnnotationPlanes);
+        FreewayComponent c = doc.RootComponent;
+        var plane = new BoundedPlane(Point3d.kOrigin, Vector3d.kAxisX, Vector3d.kAxisY);
+        var e1 = new TagIdType(1, 0); var e2 = new TagIdType(2, 0); var p = new FreewayOccurrencePath(); var at = new Point(10, 10);
+        // the kernel's tracker finds no line or circle, 024's drawing library (native stand-in) projects no circle
+        foreach (FIBaseDimensionRequest request in new FIBaseDimensionRequest[] {
+            new FIOneLineLinear3DACreateRequest(doc, c, plane, at, e1, p, false), new FIOneCircleDiameter3DACreateRequest(doc, c, plane, at, e1, p, false),
+            new FIOneCircleRadial3DACreateRequest(doc, c, plane, at, e1, p, false), new FITwoLineLinear3DACreateRequest(doc, c, plane, at, e1, p, e2, p, false),
+            new FITwoLineAngular3DACreateRequest(doc, c, plane, at, e1, p, e2, p, false), new FILineCircleLinear3DACreateRequest(doc, c, plane, at, e1, p, e2, p, false),
+            new FITwoCircleLinear3DACreateRequest(doc, c, plane, at, e1, p, e2, p, false), new FITwoConcentricCircleLinear3DACreateRequest(doc, c, plane, at, e1, p, e2, p, false),
+            new FITwoCircleHeight3DACreateRequest(doc, c, plane, at, e1, p, e2, p, false) })
+        {
+            FreewayStatus status;
+            Run(doc, request, out status);
+            Assert.True(status.IsOK());
+            Assert.Null(request.Get3DADimension());
+        }
+        Assert.Empty(c.AnnotationPlanes);
+    }
+
+    [Fact]
+    public void UpdateRequests_MoveTheTextOfTheDimensionNamed_UnderTheCursorOnItsPlane()
+    {
+        FreewayDocument doc = Doc();
+        FreewayComponent c = doc.RootComponent;
+        var plane = new FreewayAnnotationPlane { Location = new BoundedPlane(Point3d.kOrigin, Vector3d.kAxisX, Vector3d.kAxisY) };
+        var other = new Freeway3DADimension { AnnotationPlane = plane, PointOnDimension = new Point3d(9, 9, 0) };
+        // the cursor at the middle of the view, which looks down on the plane's origin
+        var at = new Point(160, 120);
+        foreach (Func<Freeway3DADimension, FIBaseDimensionRequest> update in new Func<Freeway3DADimension, FIBaseDimensionRequest>[] {
+            d => new FIOneLineLinear3DAUpdateRequest(doc, c, d, at, false), d => new FIOneCircleDiameter3DAUpdateRequest(doc, c, d, at, false),
+            d => new FIOneCircleRadial3DAUpdateRequest(doc, c, d, at, false), d => new FITwoLineLinear3DAUpdateRequest(doc, c, d, at, false),
+            d => new FITwoLineAngular3DAUpdateRequest(doc, c, d, at, false), d => new FILineCircleLinear3DAUpdateRequest(doc, c, d, at, false),
+            d => new FITwoCircleLinear3DAUpdateRequest(doc, c, d, at, false), d => new FITwoConcentricCircleLinear3DAUpdateRequest(doc, c, d, at, false),
+            d => new FITwoCircleHeight3DAUpdateRequest(doc, c, d, at, false) })
+        {
+            var dimension = new Freeway3DADimension { AnnotationPlane = plane, PointOnDimension = new Point3d(9, 9, 0) };
+            FreewayStatus status;
+            Run(doc, update(dimension), out status);
+            Assert.True(dimension.PointOnDimension.distanceTo(Point3d.kOrigin) < 0.01);
+        }
+        Assert.True(other.PointOnDimension.isEqualTo(new Point3d(9, 9, 0)));
     }
 }

@@ -4,6 +4,20 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
     public class Freeway3DADimension
     {
+        public Freeway3DADimension()
+        {
+        }
+
+        /// <summary>A dimension a request added to the drawing (its handle) on the plane, its text at the point, measuring the tagged edges.</summary>
+        protected Freeway3DADimension(FreewayComponent component, FreewayAnnotationPlane annotationPlane, ulong dimensionHandle, Autodesk.Catalyst.Components.Core.Math.Point3d textPoint, params Autodesk.Catalyst.Freeway.Components.FITag.TagIdType[] edges)
+        {
+            ComponentDefinition = component;
+            AnnotationPlane = annotationPlane;
+            DimensionHandle = dimensionHandle;
+            PointOnDimension = textPoint;
+            mReferencedEdges.AddRange(edges);
+        }
+
         public void UpdateFromReferences()
         {
         }

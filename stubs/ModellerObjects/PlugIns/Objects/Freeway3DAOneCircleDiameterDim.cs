@@ -1,7 +1,19 @@
 // Stand-in for the modeller's object model: a 3-D annotation diameter of a circle.
+using Autodesk.Catalyst.Components.Core.Math;
+using Autodesk.Catalyst.Freeway.Components.FITag;
+
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
     public class Freeway3DAOneCircleDiameterDim : Freeway3DADimension
     {
+        public Freeway3DAOneCircleDiameterDim()
+        {
+        }
+
+        public Freeway3DAOneCircleDiameterDim(FreewayComponent component, FreewayAnnotationPlane annotationPlane, ulong dimensionHandle, Point3d textPoint,
+            TagIdType edgeId, FreewayOccurrencePath edgePath)
+            : base(component, annotationPlane, dimensionHandle, textPoint, edgeId)
+        {
+        }
     }
 }

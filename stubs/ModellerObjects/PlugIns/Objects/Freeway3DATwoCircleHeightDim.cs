@@ -9,11 +9,8 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
     {
         public Freeway3DATwoCircleHeightDim(FreewayComponent component, FreewayAnnotationPlane annotationPlane, ulong dimensionHandle, Point3d textPoint,
             TagIdType edgeId1, FreewayOccurrencePath edgePath1, TagIdType edgeId2, FreewayOccurrencePath edgePath2)
+            : base(component, annotationPlane, dimensionHandle, textPoint, edgeId1, edgeId2)
         {
-            ComponentDefinition = component;
-            AnnotationPlane = annotationPlane;
-            DimensionHandle = dimensionHandle;
-            PointOnDimension = textPoint;
             EdgeId1 = edgeId1;
             EdgePath1 = edgePath1;
             EdgeId2 = edgeId2;

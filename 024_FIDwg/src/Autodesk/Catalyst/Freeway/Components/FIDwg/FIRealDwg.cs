@@ -73,6 +73,24 @@ namespace Autodesk.Catalyst.Freeway.Components.FIDwg
             return Native.AddLinearDimension(point1, point2, textPoint, alignment, blockId, annotationPlaneName);
         }
 
+        /// <summary>Adds an angular dimension between two lines (each by its ends) to the block and returns its handle.</summary>
+        public static ulong AddAngularDimension(Point3d line1Start, Point3d line1End, Point3d line2Start, Point3d line2End, Point3d textPoint, Vector3d normal, ulong blockId, string annotationPlaneName)
+        {
+            return Native.AddAngularDimension(line1Start, line1End, line2Start, line2End, textPoint, normal, blockId, annotationPlaneName);
+        }
+
+        /// <summary>Adds a radial dimension (centre to a point on the circle) to the block and returns its handle.</summary>
+        public static ulong AddRadialDimension(Point3d center, Point3d chordPoint, Point3d textPoint, Vector3d normal, ulong blockId, string annotationPlaneName)
+        {
+            return Native.AddRadialDimension(center, chordPoint, textPoint, normal, blockId, annotationPlaneName);
+        }
+
+        /// <summary>Adds a diametric dimension (a point on the circle to the opposite one) to the block and returns its handle.</summary>
+        public static ulong AddDiametricDimension(Point3d chordPoint, Point3d farChordPoint, Point3d textPoint, Vector3d normal, ulong blockId, string annotationPlaneName)
+        {
+            return Native.AddDiametricDimension(chordPoint, farChordPoint, textPoint, normal, blockId, annotationPlaneName);
+        }
+
         /// <summary>Keeps the name of the host-modeller file the document came from in its drawing.</summary>
         public static void SaveInventorName(string fileName, System.Guid documentGuid)
         {
@@ -160,11 +178,14 @@ namespace Autodesk.Catalyst.Freeway.Components.FIDwg
             [DllImport(Module1.NativeModule)] internal static extern ulong AppendBodyToBlock(int bodyPrimary, int bodySecondary, ulong blockHandle, [MarshalAs(UnmanagedType.U1)] bool surfaceBody);
             [DllImport(Module1.NativeModule)] internal static extern void SetBlockTransform(ulong blockReferenceHandle, double[] transform);
             [DllImport(Module1.NativeModule, CharSet = CharSet.Unicode)] internal static extern ulong AddLinearDimension(Point3d point1, Point3d point2, Point3d textPoint, Vector3d alignment, ulong blockId, string annotationPlaneName);
+            [DllImport(Module1.NativeModule, CharSet = CharSet.Unicode)] internal static extern ulong AddAngularDimension(Point3d line1Start, Point3d line1End, Point3d line2Start, Point3d line2End, Point3d textPoint, Vector3d normal, ulong blockId, string annotationPlaneName);
+            [DllImport(Module1.NativeModule, CharSet = CharSet.Unicode)] internal static extern ulong AddRadialDimension(Point3d center, Point3d chordPoint, Point3d textPoint, Vector3d normal, ulong blockId, string annotationPlaneName);
+            [DllImport(Module1.NativeModule, CharSet = CharSet.Unicode)] internal static extern ulong AddDiametricDimension(Point3d chordPoint, Point3d farChordPoint, Point3d textPoint, Vector3d normal, ulong blockId, string annotationPlaneName);
             [DllImport(Module1.NativeModule, CharSet = CharSet.Unicode)] internal static extern void SaveInventorName(string fileName, System.Guid documentGuid);
             [DllImport(Module1.NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool IsEdgeClosed(int edgePrimary, int edgeSecondary);
             [DllImport(Module1.NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool IsEdgeProjectionLinear(FreewayOccurrencePath path, int edgePrimary, int edgeSecondary, BoundedPlane plane);
             [DllImport(Module1.NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool IsEdgeProjectionCircular(FreewayOccurrencePath path, int edgePrimary, int edgeSecondary, BoundedPlane plane);
-            [DllImport(Module1.NativeModule)] internal static extern CircArc3d GetProjectedCircle(FreewayOccurrencePath path, int edgePrimary, int edgeSecondary, BoundedPlane plane);
+            [DllImport(Module1.NativeModule)] [return: MarshalAs(UnmanagedType.IUnknown)] internal static extern CircArc3d GetProjectedCircle([MarshalAs(UnmanagedType.IUnknown)] FreewayOccurrencePath path, int edgePrimary, int edgeSecondary, [MarshalAs(UnmanagedType.IUnknown)] BoundedPlane plane);
             [DllImport(Module1.NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool AreEdgeProjectionsColinear(FreewayOccurrencePath path1, int edge1Primary, int edge1Secondary, FreewayOccurrencePath path2, int edge2Primary, int edge2Secondary, BoundedPlane plane);
             [DllImport(Module1.NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool AreEdgeProjectionsParallel(FreewayOccurrencePath path1, int edge1Primary, int edge1Secondary, FreewayOccurrencePath path2, int edge2Primary, int edge2Secondary, BoundedPlane plane);
             [DllImport(Module1.NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool AreCircleProjectionsConcentric(FreewayOccurrencePath path1, int edge1Primary, int edge1Secondary, FreewayOccurrencePath path2, int edge2Primary, int edge2Secondary, BoundedPlane plane);
