@@ -4,6 +4,8 @@ using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.Components.FIModeling;
+using Autodesk.Catalyst.Freeway.Components.FIBodyUtil;
+using Autodesk.Catalyst.Components.Body.Objects;
 
 namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 {
@@ -35,6 +37,48 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
                 throw;
             }
         }        
+
+        /// <summary>
+        /// Runs the command: a work point where the first work axis or sketch line meets the
+        /// first planar face or work plane. A line along the plane meets it nowhere and adds
+        /// nothing.
+        /// </summary>
+        /// <param name="status"></param>
+        public override void Execute(ref FreewayStatus status)
+        {
+            FreewayComponent gcComponent = GetFreewayComponent();
+            BoundedPlane gcPlane = null;
+            Line3d gcLine = null;
+
+            // The plane and the line in root assembly coords, faces before work planes.
+            if (mFaces.Count > 0)
+            {
+                FreewayProviderInformationForFace gcFaceProvider = ((Entity)mFaces[0].Object).ProviderInformation as FreewayProviderInformationForFace;
+                BoundedPlane facePlane = null == gcFaceProvider ? null : FIBodyUtility.GetPlaneInfo(gcFaceProvider.mFaceID);
+                if (null != facePlane)
+                    gcPlane = (BoundedPlane)facePlane.transformBy(new FreewayOccurrencePath(mFaces[0]).NetTransformation);
+            }
+            if (null == gcPlane && mPlanes.Count > 0)
+                gcPlane = (BoundedPlane)((WorkPlane)mPlanes[0].Object).Location.transformBy(new FreewayOccurrencePath(mPlanes[0]).NetTransformation);
+            if (mAxes.Count > 0)
+                gcLine = (Line3d)((WorkAxis)mAxes[0].Object).Location.transformBy(new FreewayOccurrencePath(mAxes[0]).NetTransformation);
+            else if (mSketchLines.Count > 0)
+            {
+                SketchLine gcSketchLine = (SketchLine)mSketchLines[0].Object;
+                gcLine = (Line3d)((Line3d)gcSketchLine.Line3d.transformBy(gcSketchLine.Sketch.Transform)).transformBy(new FreewayOccurrencePath(mSketchLines[0]).NetTransformation);
+            }
+
+            Point3d gcIntersectionPoint = Point3d.kOrigin;
+            if (null == gcPlane || null == gcLine || !gcLine.intersectWith((PlanarEnt)gcPlane, ref gcIntersectionPoint, Tol.defaultTol))
+                return;
+
+            // Bring the point into the active component's coords
+            Matrix3d mCompTransform = GetActiveComponentTransform();
+            mCompTransform.invert();
+            FreewayWorkPoint gcFreewayWorkPoint = new FreewayWorkPoint(gcComponent, mCompTransform * gcIntersectionPoint);
+            gcComponent.WorkFeatures.Add(gcFreewayWorkPoint);
+            FIWorkpointTransaction gcTransaction = new FIWorkpointTransaction(GetFreewayDocument(), gcFreewayWorkPoint, GetPreviewFlag());
+        }
 
         #region Dispose()
 
@@ -75,9 +119,6 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
         /// references to the topology objects
         /// </summary>
         private List<PathedObject> mFaces;
-        /// <summary>
-        /// None of these lists is read anywhere in this class.
-        /// </summary>
         private List<PathedObject> mPlanes;
         private List<PathedObject> mAxes;
         private List<PathedObject> mSketchLines;

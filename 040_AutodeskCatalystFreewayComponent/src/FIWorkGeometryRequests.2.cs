@@ -772,6 +772,79 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
         private void FITwoAxisWorkPlaneRequestDestructor()
         {
         }
+
+        /**
+         * 
+         * \proc            Execute
+         *
+         * \description     Execute the work plane through two lines request.
+         *
+         * \return          
+         *
+         * \param           status - status of the request
+         *
+         * \note            
+         *
+         */
+        public override void Execute(ref FreewayStatus status)
+        {
+            FreewayComponent gcComponent = GetFreewayComponent();
+            List<Line3d> lines = new List<Line3d>();
+
+            // The selected lines in world space: work axes, then sketch lines, then linear edges.
+            foreach (T.PathedObject pAxis in mWorkAxes)
+            {
+                lines.Add((Line3d)((GM.WorkAxis)pAxis.Object).Location.transformBy(new FreewayOccurrencePath(pAxis).NetTransformation));
+            }
+            foreach (T.PathedObject pSketchLine in mSketchLines)
+            {
+                SketchLine gcSketchLine = (SketchLine)pSketchLine.Object;
+                Line3d sketchLine = (Line3d)gcSketchLine.Line3d.transformBy(gcSketchLine.Sketch.Transform);
+                lines.Add((Line3d)sketchLine.transformBy(new FreewayOccurrencePath(pSketchLine).NetTransformation));
+            }
+            foreach (T.PathedObject pEdge in mEdges)
+            {
+                Line3d edgeLine = null;
+                if (((B.Edge)pEdge.Object).Curve.isLinear(out edgeLine) && edgeLine != null)
+                {
+                    lines.Add((Line3d)edgeLine.transformBy(new FreewayOccurrencePath(pEdge).NetTransformation));
+                }
+            }
+
+            // Two lines span one plane when they cross or run side by side; colinear or skew
+            // lines span none, and nothing is added.
+            if (lines.Count < 2 || lines[0].isColinearTo(lines[1], Tol.defaultTol))
+            {
+                return;
+            }
+            Point3d ptOnPlane = lines[0].pointOnLine;
+            Vector3d planeNormal;
+            if (lines[0].isParallelTo(lines[1], Tol.defaultTol))
+            {
+                planeNormal = lines[0].direction.crossProduct(lines[1].pointOnLine - ptOnPlane);
+            }
+            else if (lines[0].intersectWith(lines[1], ref ptOnPlane, Tol.defaultTol))
+            {
+                planeNormal = lines[0].direction.crossProduct(lines[1].direction);
+            }
+            else
+            {
+                return;
+            }
+            BoundedPlane wpInfo = new BoundedPlane(ptOnPlane, planeNormal);
+
+            // Set target transform for your creation, as a referential transform:
+            Matrix3d cNewWPMatrix = GetActiveComponentTransform();
+            cNewWPMatrix.invert();
+            BoundedPlane cNewWPInfo = (BoundedPlane)(object)wpInfo.transformBy(cNewWPMatrix);
+
+            // Create new plane object and add to doc.
+            FreewayWorkPlane gcWorkPlane = new FreewayWorkPlane(gcComponent, cNewWPInfo);
+            gcComponent.WorkFeatures.Add(gcWorkPlane);
+
+            //  Create a transaction to record the workplane
+            FIWorkplaneTransaction gcTransaction = new FIWorkplaneTransaction(GetFreewayDocument(), gcWorkPlane, GetPreviewFlag());
+        }
         /**
          * \proc            Dispose
          *

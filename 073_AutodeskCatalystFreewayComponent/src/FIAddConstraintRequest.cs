@@ -401,6 +401,75 @@ public class FIEditConstraintRequest : FIModificationRequest
 
     public override void PreExecute() { }
 
+    /// <summary>
+    /// Edits the live constraint (SetConstraintToEdit) as the add request makes one: the closest
+    /// component both full occurrence paths share becomes its owner, each geometry keeps the
+    /// part of its path below it, the geometries and data are set on it, and the assembly is
+    /// solved with it. An edit the solve cannot meet is taken back and the solver's error is
+    /// reported; then no transaction is recorded.
+    /// </summary>
+    public override void Execute(ref FreewayStatus stat)
+    {
+        bool bForPreview = GetPreviewFlag();
+
+        Autodesk.Catalyst.Components.Core.Utility.PathedObject occurrencePath1 = new Autodesk.Catalyst.Components.Core.Utility.PathedObject();
+        Autodesk.Catalyst.Components.Core.Utility.PathedObject occurrencePath2 = new Autodesk.Catalyst.Components.Core.Utility.PathedObject();
+        mParentComponent = Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil.FIAssemblyUtil.GetClosetCommonParentComponent(
+                                mFullOcccurrencePath1, mFullOcccurrencePath2, ref occurrencePath1, ref occurrencePath2);
+        if (mParentComponent == null)
+        {
+            mStatus = false;
+            return;
+        }
+        mStatus = true;
+
+        // The constraint as it was, to take the edit back. The paths are kept apart from the
+        // geometries, which the edit may hand back with new paths.
+        IConstrainableEntity orgGeometry1 = mAssyConstraintToEdit.FreewayTrackGeometry1;
+        IConstrainableEntity orgGeometry2 = mAssyConstraintToEdit.FreewayTrackGeometry2;
+        FreewayOccurrencePath orgPath1 = orgGeometry1.OccurrencePath;
+        FreewayOccurrencePath orgPath2 = orgGeometry2.OccurrencePath;
+        FreewayAssyData orgAssyData = mAssyConstraintToEdit.FreewayAssyData;
+        FreewayComponent orgParent = mAssyConstraintToEdit.ParentComponent;
+
+        mTrackGeometry1.OccurrencePath = new FreewayOccurrencePath(occurrencePath1);
+        mTrackGeometry2.OccurrencePath = new FreewayOccurrencePath(occurrencePath2);
+        SetConstraint(mTrackGeometry1, mTrackGeometry2, mAssyData, mParentComponent, bForPreview);
+
+        Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil.FIAssySolver cSolver = new Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil.FIAssySolver(
+                                            this.GetFreewayDocument());
+        cSolver.SetConstraintToCreateOrEdit(mAssyConstraintToEdit);
+        cSolver.SetPreview(bForPreview);
+        FreewayErrorCode status = this.GetFreewayDocument().SolveAllConstraints(cSolver);
+        if (status != null && status.IsError())
+        {
+            orgGeometry1.OccurrencePath = orgPath1;
+            orgGeometry2.OccurrencePath = orgPath2;
+            SetConstraint(orgGeometry1, orgGeometry2, orgAssyData, orgParent, bForPreview);
+            mStatus = false;
+            stat.AddStatusCode(status);
+        }
+    }
+
+    /// <summary>
+    /// Sets the geometries, data and owner on the live constraint; a new owner takes it over
+    /// from the one that holds it.
+    /// </summary>
+    private void SetConstraint(IConstrainableEntity trackGeometry1, IConstrainableEntity trackGeometry2,
+                               FreewayAssyData assyData, FreewayComponent parentComponent, bool bForPreview)
+    {
+        if (mAssyConstraintToEdit.ParentComponent != parentComponent)
+        {
+            mAssyConstraintToEdit.ParentComponent.AssyConstraints.RemoveAssyConstraint(mAssyConstraintToEdit, bForPreview);
+            parentComponent.AssyConstraints.AddAssyConstraint(mAssyConstraintToEdit, bForPreview);
+        }
+        mAssyConstraintToEdit.FreewayTrackGeometry1 = trackGeometry1;
+        mAssyConstraintToEdit.FreewayTrackGeometry2 = trackGeometry2;
+        mAssyConstraintToEdit.FreewayAssyData = assyData;
+        mAssyConstraintToEdit.ParentComponent = parentComponent;
+        mAssyConstraintToEdit.SetConstraintType();
+        parentComponent.AssyConstraints.UpdateBrowser(bForPreview);
+    }
 
     public override void PostExecute(ref FreewayStatus stat)
     {

@@ -91,4 +91,45 @@ public class WorkGeometryCommandsTests
         Assert.True(axis.Location.isOn(new Point3d(3, 4, 7)));
         Assert.IsNotType<FreewayCmdInteractor>(document.Interactors.ActiveInteractor);
     }
+
+    [Fact]
+    public void TwoAxisWorkPlane_TwoCrossingWorkAxesPicked_AddsThePlaneThroughBoth_SkewAxesAddNone()
+    {
+        Application app = Start();
+        var document = new FreewayDocument();
+        document.RootComponent = new FreewayComponent(document);
+        document.Interactors.Push(new Interactor(new SelectCommand(app)));
+        app.ActiveDocument = document;
+        foreach (double height in new[] { 5.0, 2.0 })
+        {
+            app.CommandManager.Commands["TwoAxisWorkPlaneCommand"].Execute();
+            var selection = (SelectionCommandState)((FreewayCmdInteractor)document.Interactors.ActiveInteractor).CommandStates.Single(s => s is SelectionCommandState);
+            selection.Select(new PathedObject(new FreewayWorkAxis(document.RootComponent, new Line3d(new Point3d(0, 0, 2), new Vector3d(1, 0, 0)))), null);
+            // the second pick completes the command: at height 5 the axes pass each other (skew)
+            selection.Select(new PathedObject(new FreewayWorkAxis(document.RootComponent, new Line3d(new Point3d(3, 0, height), new Vector3d(0, 1, 0)))), null);
+            Assert.IsNotType<FreewayCmdInteractor>(document.Interactors.ActiveInteractor);
+        }
+
+        var plane = Assert.IsType<FreewayWorkPlane>(document.RootComponent.WorkFeatures.Cast<object>().Single());
+        Assert.Equal(0, plane.Location.normal.crossProduct(new Vector3d(0, 0, 1)).length(), 9);
+        Assert.Equal(2, plane.Location.pointOnPlane.z, 9);
+    }
+
+    [Fact]
+    public void FaceAxisWorkPoint_WorkPlaneAndWorkAxisPicked_AddsThePointWhereTheyMeet()
+    {
+        Application app = Start();
+        var document = new FreewayDocument();
+        document.RootComponent = new FreewayComponent(document);
+        document.Interactors.Push(new Interactor(new SelectCommand(app)));
+        app.ActiveDocument = document;
+        app.CommandManager.Commands["FaceAxisWorkPointCommand"].Execute();
+        var selection = (SelectionCommandState)((FreewayCmdInteractor)document.Interactors.ActiveInteractor).CommandStates.Single(s => s is SelectionCommandState);
+
+        selection.Select(new PathedObject(new FreewayWorkPlane(document.RootComponent, new BoundedPlane(new Point3d(0, 0, 3), new Vector3d(0, 0, 1)))), null);
+        selection.Select(new PathedObject(new FreewayWorkAxis(document.RootComponent, new Line3d(new Point3d(1, 2, 0), new Vector3d(0, 0, 1)))), null);
+
+        var point = Assert.IsType<FreewayWorkPoint>(document.RootComponent.WorkFeatures.Cast<object>().Single());
+        Assert.True(point.Location.isEqualTo(new Point3d(1, 2, 3)));
+    }
 }

@@ -121,7 +121,6 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             UserInputQueryContextPermitChanged,
             UserInputQueryContextTerm,
             UserInputRightClick,
-            UserInputSelectionModified,
             UserInputTransientStateChanged,
             ValidPickMade,
             ValidateSelectionFirstTime,
@@ -175,7 +174,9 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             eSelectionAdded = ChangedSelection,
             // the spelling of a pick changing the selection in the framework version part 139's two-planes
             // axis and plane and face-axis point were built against
-            SELECTION = ChangedSelection
+            SELECTION = ChangedSelection,
+            // the spelling of a pick changing the selection in the framework version part 139's two-axis plane was built against
+            UserInputSelectionModified = ChangedSelection
         }
 
         public Autodesk.Catalyst.Components.Framework.Objects.SelectionSet mSelectionSet;
