@@ -5,6 +5,7 @@ using Autodesk.Catalyst.Freeway.Components.FIRequests;
 using Autodesk.Catalyst.Freeway.Components.FITag;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.PlugIns.Utils;
+using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
 using Xunit;
 
 public class FIBodyModificationRequestsTests
@@ -84,6 +85,6 @@ public class FIBodyModificationRequestsTests
         var status = new FreewayStatus();
         request.Execute(ref status);
         Assert.True(status.IsError());
-        Assert.Equal("FWY_ERROR_SOLVER_FACE_NOT_HANDLED", status.TopStatusString());
+        Assert.Equal(FreewayStatusCodes.FWY_ERROR_SOLVER_FACE_NOT_HANDLED, status.TopStatusString());
     }
 }

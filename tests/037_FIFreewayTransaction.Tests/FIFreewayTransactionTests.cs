@@ -110,11 +110,20 @@ public class FIFreewayTransactionTests
     }
 
     [Fact]
-    public void DrawingRecord_UndoAndRedo_GoToTheDrawingDatabase()
+    public void DrawingRecord_JoinsTheRequestsUndoStep_WhoseUndoAndRedoGoToTheDrawingDatabase()
     {
-        // the drawing database's native stand-in records no change: undo (for a discard too) and redo have nothing to replay
-        var record = new FIRealDWGTransaction(new FreewayDocument(), false);
-        record.UndoForDiscard();
-        record.Redo();
+        // As a move/delete request makes it, inside the step the application has open; the drawing database's native
+        // stand-in records no change, so undo and redo of the step have nothing to replay.
+        if (Autodesk.Catalyst.Components.Framework.Objects.Application.ApplicationInstance == null)
+            new Autodesk.Catalyst.Components.Framework.Objects.Application();
+        var doc = new FreewayDocument();
+        var steps = doc.Application.TransactionManager;
+        steps.StartMultiTransaction(doc, "Move");
+        var record = new FIRealDWGTransaction(doc, false);
+        steps.EndMultiTransaction();
+        var step = Assert.IsType<Autodesk.Catalyst.Components.Framework.Objects.MultiTransaction>(steps.UndoItems.PeekClosest());
+        Assert.Same(record, Assert.Single(step.Transactions));
+        step.Undo();
+        step.Redo();
     }
 }

@@ -4,6 +4,7 @@ using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.Components.FIRequests;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.PlugIns.PlugIn;
+using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
 using Xunit;
 
 public class TranslatorRequestsTests
@@ -25,14 +26,14 @@ public class TranslatorRequestsTests
         FreewayDocument document = Document();
         var status = new FreewayStatus();
         document.ProcessChangeRequest(DWFExport(document), ref status);
-        Assert.Equal("FWY_ERROR_DWF_UNKNOWN_FAILURE", Assert.Single(status.StatusCodes).Message);
+        Assert.Equal(FreewayStatusCodes.FWY_ERROR_DWF_UNKNOWN_FAILURE, Assert.Single(status.StatusCodes).Message);
 
         document = Document();
         document.RootComponent.ReferencedComponentInstances.Add(new ComponentInstance { Child = new FreewayComponent(document) });
         status = new FreewayStatus();
         // a placed model goes to 023's exporter, whose publisher (native stand-in) writes nothing
         document.ProcessChangeRequest(DWFExport(document), ref status);
-        Assert.Equal("FWY_ERROR_DWF_UNKNOWN_FAILURE", Assert.Single(status.StatusCodes).Message);
+        Assert.Equal(FreewayStatusCodes.FWY_ERROR_DWF_UNKNOWN_FAILURE, Assert.Single(status.StatusCodes).Message);
     }
 
     [Fact]

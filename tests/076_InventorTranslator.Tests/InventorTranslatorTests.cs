@@ -5,6 +5,7 @@ using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.PlugIns.PlugIn;
 using Autodesk.Catalyst.Freeway.Translators.Inventor;
+using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
 using Xunit;
 
 // The modeller's start (behind its time-out check, ../ModellerStart.cs) loads the translator; each job
@@ -73,7 +74,7 @@ public class InventorTranslatorTests
         var status = new FreewayStatus();
         // the kernel's translator (a stand-in: no reader) gives no model, so the open parses no features
         document.ProcessChangeRequest(request, ref status);
-        Assert.Equal("FWY_ERROR_TRANSLATOR_UNKNOWN_FAILURE", Assert.Single(status.StatusCodes).Message);
+        Assert.Equal(FreewayStatusCodes.FWY_ERROR_TRANSLATOR_UNKNOWN_FAILURE, Assert.Single(status.StatusCodes).Message);
         Assert.Null(request.GetInsertedComponentInstance());
     }
 }

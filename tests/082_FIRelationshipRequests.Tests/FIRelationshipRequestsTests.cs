@@ -1,8 +1,10 @@
 using System.Linq;
 using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.Components.FIRequests;
 using Autodesk.Catalyst.Freeway.Components.FITag;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
 using Xunit;
 
 public class FIRelationshipRequestsTests
@@ -17,15 +19,21 @@ public class FIRelationshipRequestsTests
     [Fact]
     public void CoplanarRequest_AddsTheRelationshipOnItsFaces()
     {
-        var doc = NewDocument();
+        // Run as the modeller runs it (behind its start: 019's PostExecute reads the modeller's application),
+        // on a model whose root is the component.
+        ModellerStart.Run();
+        var doc = new FreewayDocument();
         var component = new FreewayComponent(doc);
+        doc.RootComponent = component;
+        doc.ActiveModelSheet = doc.Sheet3D = new FreewaySheet3D { Model = new Model { ComponentDefinition = component, ComponentInstance = new FreewayComponentInstance { Child = component } } };
         TagIdType face1 = new TagIdType(1, 1), face2 = new TagIdType(1, 2);
         var request = new FICoplanarRelationshipRequest(doc, component, 2.5, false);
         request.AddFace(face1, 0);
         request.AddFace(face2, 1);
         var status = new FreewayStatus();
-        request.Execute(ref status);
+        doc.ProcessChangeRequest(request, ref status);
 
+        Assert.True(status.IsOK());
         var rel = Assert.IsType<FreewayCoplanarRelationship>(component.Relationships.Cast<object>().Single());
         Assert.Same(rel, request.Relationship);
         Assert.Equal(new[] { face1, face2 }, rel.Entities);
@@ -74,7 +82,7 @@ public class FIRelationshipRequestsTests
 
         BodyMod3DAUtil.GetCreateRelationshipRequest(dim, doc, 1.0, false, status);
 
-        Assert.Equal("FWY_ERROR_DIM_EDIT_FAILED", status.TopStatusString());
+        Assert.Equal(FreewayStatusCodes.FWY_ERROR_DIM_EDIT_FAILED, status.TopStatusString());
     }
 
     [Fact]
@@ -89,9 +97,7 @@ public class FIRelationshipRequestsTests
 
         var request = BodyMod3DAUtil.GetEditRelationshipRequest(dim, doc, false);
         request.Status = new FreewayStatus();
-        // The lock comes first; the base PreExecute then reads the kernel's history delta, which is the
-        // lost native half (DllNotFoundException here).
-        Record.Exception(() => request.PreExecute());
+        request.PreExecute();
 
         var rel = Assert.IsType<FreewayCylRadiusRelationship>(dim.Relationship);
         Assert.Same(dim, rel.Dimension);

@@ -1,17 +1,18 @@
-using System;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Freeway.Components.FIRequests;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Autodesk.Catalyst.Freeway.Components.Application.Objects;
 using Xunit;
+using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
+using ModellerApplication = Autodesk.Catalyst.Freeway.Components.Application.Objects.Application;
 
 public class FISheetRequestsTests
 {
-    // A modeller document on its 3-D sheet, in the running application (whose undo record the
-    // requests' transactions join).
+    // A modeller document on its 3-D sheet, in the modeller's application (started behind its time-out
+    // check, ../ModellerStart.cs), whose undo record the requests' transactions join.
     static FreewayDocument Doc()
     {
-        if (Application.ApplicationInstance == null)
-            new Application();
+        ModellerStart.Run();
         var doc = new FreewayDocument();
         doc.RootComponent = new FreewayComponent(doc);
         doc.Sheet3D = new FreewaySheet3D();
@@ -41,18 +42,21 @@ public class FISheetRequestsTests
     }
 
     [Fact]
-    public void AddSheet2D_AddsTheActiveSheet_UndoTakesItOutThenNeedsTheModellerApplication()
+    public void AddSheet2D_AddsTheActiveSheet_UndoTakesItOutAndSwitchesTo3D_RedoBringsItBack()
     {
         FreewayDocument doc = Doc();
         Transaction record = Run(doc, new AddSheet2DRequest(doc));
         FreewaySheet2D sheet = Assert.Single(doc.Sheet2Ds);
         Assert.Same(sheet, doc.ActiveModelSheet);
 
-        // The environment switch casts the running application to the modeller's (part 100),
-        // which does not start here past its time-out date.
-        Assert.ThrowsAny<Exception>(() => record.Undo());
+        var environments = ((ModellerApplication)Application.ApplicationInstance).EnvironmentManager;
+        record.Undo();
         Assert.Empty(doc.Sheet2Ds);
         Assert.Same(doc.Sheet3D, doc.ActiveModelSheet);
+        Assert.Equal(FreewayEnvironment.ENVIRONMENT_3D, environments.ActiveEnvironment);
+        record.Redo();
+        Assert.Same(sheet, Assert.Single(doc.Sheet2Ds));
+        Assert.Equal(FreewayEnvironment.ENVIRONMENT_2D, environments.ActiveEnvironment);
     }
 
     [Fact]

@@ -11,6 +11,8 @@ using Autodesk.Catalyst.Freeway.CommandFramework;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.UI.CommandFramework.UserTagCmdStates;
 using Autodesk.Catalyst.Freeway.UI.ComponentsCommands;
+using Autodesk.Catalyst.Freeway.UI.ComponentsCommands.Resources;
+using Autodesk.Catalyst.Freeway.Components.ComponentUtility;
 using Xunit;
 
 // The modeller's start stops at its time-out date (100), so the test begins behind it: the framework (../ModellerStart.cs)
@@ -172,5 +174,21 @@ public class ComponentsCommandsTests
             interactor.CancelAndEndCommand();
             Assert.IsNotType(interactor.GetType(), doc.Interactors.ActiveInteractor);
         }
+    }
+
+    [Fact]
+    public void TextsAUserReads_AreWords_TheAssembleConstraintMenuAndTheInterferenceVolume()
+    {
+        // The assemble command's constraint menu, with no instance picked yet, offers only "None".
+        Run("AssembleComponentCommand");
+        var interactor = (FreewayCmdInteractor)doc.Interactors.ActiveInteractor;
+        Assert.Equal(new[] { "None" }, interactor.CommandStates.OfType<GlyphableOptionCommandState>().First().Options);
+        interactor.CancelAndEndCommand();
+
+        // The interference report gives each volume (found in cubic metres) in the display unit cubed.
+        var actor = new InterferenceObjectActor(null, new Autodesk.Catalyst.Components.Core.Math.Matrix3d(), new FreewayOccurrencePath());
+        var result = new InterferenceResult(1, 2e-9, actor, actor, new FreewayPreviewBody(part.Bodies));
+        using (var dialog = new InterferenceResultsDialog(doc, null, new System.Collections.Generic.List<InterferenceResult> { result }, false))
+            Assert.Equal("2 mm\u00b3", All(dialog).OfType<System.Windows.Forms.ListView>().Single().Items[0].SubItems[4].Text);
     }
 }

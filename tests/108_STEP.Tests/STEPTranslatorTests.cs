@@ -5,6 +5,7 @@ using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.PlugIns.PlugIn;
 using Autodesk.Catalyst.Freeway.Translators.STEP;
+using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
 using Xunit;
 
 // The modeller's start (behind its time-out check, ../ModellerStart.cs) loads the translator; each job
@@ -82,6 +83,6 @@ public class STEPTranslatorTests
 
         status = new FreewayStatus();
         document.ProcessChangeRequest(new Autodesk.Catalyst.Freeway.Components.FIDynamicRequests.FISTEPExportRequest(document, component, Path.Combine(Path.GetTempPath(), "request20a-out.stp")), ref status);
-        Assert.Equal("FWY_ERROR_TRANSLATOR_UNKNOWN_FAILURE", Assert.Single(status.StatusCodes).Message);
+        Assert.Equal(FreewayStatusCodes.FWY_ERROR_TRANSLATOR_UNKNOWN_FAILURE, Assert.Single(status.StatusCodes).Message);
     }
 }
