@@ -1,7 +1,8 @@
 /* Stand-in for the lost native half of 025 (FIDwgUtil over the drawing database): the functions the
    modeller's jobs call. The drawing database itself is an engine that is not here: no drawing is open,
-   so closing the current one, undo recording and the shutdown check have nothing to do, and the new
-   blocks and references get fresh handles that the callers keep and pass back. */
+   so closing the current one, undo recording and the shutdown check have nothing to do, the new
+   blocks and references get fresh handles that the callers keep and pass back, and the drawing's
+   dimension style (its precision) is kept here. */
 #include <fcntl.h>
 #include <stdint.h>
 #include <unistd.h>
@@ -30,11 +31,23 @@ void vb(void)
 {
 }
 
-/* GetStylePrecision: no drawing is open, so the dimension style is a new drawing's standard one,
+/* the drawing's dimension style: no drawing is open, so it starts as a new drawing's standard one,
    4 decimal places for lengths (DIMDEC), none for angles (DIMADEC) */
+static int dimdec = 4, dimadec = 0;
+
+/* GetStylePrecision */
 int vn(int angular)
 {
-    return angular ? 0 : 4;
+    return angular ? dimadec : dimdec;
+}
+
+/* the style's precision, as the modeller's dimension settings (CADDimensions) set it */
+void SetStylePrecision(int precision, int angular)
+{
+    if (angular)
+        dimadec = precision;
+    else
+        dimdec = precision;
 }
 
 /* GetCurrentDwgVersion (uv) and GetCurrentMaintenanceVersion (vs): no drawing library is here to

@@ -28,7 +28,7 @@ public class AnnotationCommandsTests
         ModellerStart.Run(typeof(Scene).Assembly.Location, typeof(Autodesk.Catalyst.Components.Body.Objects.Body).Assembly.Location,
                 typeof(Autodesk.Catalyst.Freeway.UI.MiscCommands.MiscCommandsPlugIn).Assembly.Location,
                 typeof(Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands.ViewLayoutCommandPlugIn).Assembly.Location,
-                typeof(AnnotationCommandPlugIn).Assembly.Location);
+                typeof(CtxMenuManager).Assembly.Location, typeof(AnnotationCommandPlugIn).Assembly.Location);
         return Application.ApplicationInstance;
     }
 
@@ -47,24 +47,53 @@ public class AnnotationCommandsTests
         return document;
     }
 
-    [Fact]
-    public void EditValue_DoubleClickOnASelectedDimension_StartsTheEditUpToTheDrawingLibrary()
+    static Freeway3DATwoLineLinearDim SelectedDimension(FreewayDocument document)
     {
-        Application app = Start();
-        FreewayDocument document = ModelDocument(app);
         var plane = new FreewayAnnotationPlane { Location = new BoundedPlane(new Point3d(0, 0, 0), new Vector3d(1, 0, 0), new Vector3d(0, 1, 0)) };
-        var dimension = new Freeway3DADimension { Document = document, DimensionHandle = 7, Value = 5, AnnotationPlane = plane };
+        var dimension = new Freeway3DATwoLineLinearDim { Document = document, DimensionHandle = 7, Value = 5, AnnotationPlane = plane, ComponentDefinition = document.RootComponent };
         dimension.ReferencedEdges.Add(new Autodesk.Catalyst.Freeway.Components.FITag.TagIdType(1, 1));
         dimension.ReferencedEdges.Add(new Autodesk.Catalyst.Freeway.Components.FITag.TagIdType(1, 2));
         document.SelectionSet.Add(new PathedObject(dimension));
+        return dimension;
+    }
+
+    static Freeway3DAEditValueInteractor DoubleClick(Application app, FreewayDocument document)
+    {
         var click = new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 2, 100, 100, 0);
-        // the edit starts (its interactor, the value field at the precision of the drawing's dimension style: 025's native
-        // stand-in, a new drawing's 4 places) and applies the value through the edit request of the dimension's kind,
-        // which 082 keeps for the concrete kinds only (none for this plain dimension)
-        Assert.Throws<ArgumentNullException>(() => app.EventManager.MouseEvents.FireDoubleClick(new Autodesk.Catalyst.Components.Framework.Events.MouseEventContext(app, document, click)));
-        var interactor = Assert.IsType<Freeway3DAEditValueInteractor>(document.Interactors.ActiveInteractor);
+        // the field enters its value at once (command-framework stand-in): the edit request runs, creates the dimension's
+        // relationship (082) and goes to the solve (019), which asks the kernel for the faces at the dimension's edges: its
+        // stand-in holds no bodies, none, and the solve's first face is out of range
+        Assert.Throws<ArgumentOutOfRangeException>(() => app.EventManager.MouseEvents.FireDoubleClick(new Autodesk.Catalyst.Components.Framework.Events.MouseEventContext(app, document, click)));
+        return Assert.IsType<Freeway3DAEditValueInteractor>(document.Interactors.ActiveInteractor);
+    }
+
+    [Fact]
+    public void EditValue_DoubleClickOnASelectedDimension_RelatesItsEdges_UpToTheKernel()
+    {
+        Application app = Start();
+        FreewayDocument document = ModelDocument(app);
+        var dimension = SelectedDimension(document);
+        var interactor = DoubleClick(app, document);
         Assert.Same(dimension, interactor.Dimension);
-        Assert.Single(interactor.CommandStates.OfType<HUDRealValueState>());
+        var relationship = Assert.IsAssignableFrom<FreewayDimensionRelationship>(dimension.Relationship);
+        Assert.Same(dimension, relationship.Dimension);
+    }
+
+    [Fact]
+    public void Precision_ChosenInTheContextMenu_IsTheValueEditsPrecision()
+    {
+        Application app = Start();
+        FreewayDocument document = ModelDocument(app);
+        SelectedDimension(document);
+        // 052's context menu asks the commands what they offer (raised as its FireQueryEvent does); the item chosen is
+        // reported by the marking menu: 089's precision request sets it in the drawing's dimension style
+        var ask = (CtxMenuCmdQueryHandler)typeof(CtxMenuManager).GetField("OnCtxMenuCmdQuery", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+        ask(new CtxMenuCmdQuery(document.SelectionSet));
+        int chosen = 1 + Autodesk.Catalyst.Freeway.Components.FIDwgUtility.FIDwgUtil.GetStylePrecision(false);
+        var item = new Autodesk.Catalyst.Components.OverlayControls.Menus.AirMenuItem { Id = Names.Commands.DimensionPrecisionCommand, Tag = chosen, IsCheckable = true, IsChecked = true };
+        ((Autodesk.Catalyst.Components.OverlayControls.Events.AirMenuEvents)app.EventManager[Autodesk.Catalyst.Components.OverlayControls.Events.AirMenuEvents.EventsUniqueIdentifier]).FireItemSelected(item);
+        // the value edit shows its field at the style's precision
+        Assert.Equal(chosen, DoubleClick(app, document).HUDController.DimLengthEditHUDPrecision);
     }
 
     [Fact]

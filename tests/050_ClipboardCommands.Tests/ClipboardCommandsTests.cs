@@ -4,7 +4,6 @@ using System.Linq;
 using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Framework.Objects;
-using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.CommandFramework;
 using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Clipboard;
@@ -23,17 +22,10 @@ public class ClipboardCommandsTests
         protected override void OnExecute() { }
     }
 
+    // The modeller's start stops at its time-out date (100): the test begins behind it (../ModellerStart.cs), with this plug-in.
     static ModellerApplication Start()
     {
-        var app = new ModellerApplication();
-        GC.SuppressFinalize(app);
-        app.Initialize();
-        IPlugIn plugIn = new ClipboardCommandsPlugIn();
-        app.PlugIns.Add(plugIn);
-        plugIn.OnActivate(app);
-        plugIn.OnCreateCommands();
-        plugIn.OnCreateUI();
-        return app;
+        return ModellerStart.Run(typeof(ClipboardCommandsPlugIn).Assembly.Location);
     }
 
     static FreewayDocument Document(Application app)
@@ -139,26 +131,28 @@ public class ClipboardCommandsTests
     }
 
     [Fact]
-    public void CopyThenPaste_SketchGeometry_PastesIntoTheSketch_DraggedBy021sSolver()
+    public void CutThenPaste_SketchGeometry_MovesItIntoTheSketch_TheClickCommits()
     {
         var app = Start();
         var doc = Document(app);
-        var sketch = new Sketch(new Sketches(), 0);
+        var sketch = new Sketch(new Sketches(), 0) { ModelDocument = doc, ComponentDefinition = doc.RootComponent };
         doc.Sheet3D.Freeway3DCreationContext.ActiveSketch = sketch;
         var point = new SketchPoint(new Point3d(1, 2, 0), sketch);
         sketch.Points.Add(point);
         doc.SelectionSet.Add(new PathedObject(point));
 
-        // copied as sketch geometry ("details" to 137's copy request), pasted by the sketch paste, whose drag of the
-        // pasted geometry goes to 021's solver (its engine is not here: nothing moves)
-        app.CommandManager.Commands["CopyObjectsCommand"].Execute();
-        doc.SelectionSet.Clear();
+        // cut as sketch geometry ("details" to 137's request); the paste clones it into the sketch, deletes the cut point and
+        // places the copy at the cursor (021's solver drags it: its engine is not here, nothing moves); the click commits the
+        // place (033's drag request, then 034's profiles of the sketch) and empties the clipboard
+        app.CommandManager.Commands["CutObjectsCommand"].Execute();
         app.CommandManager.Commands["PasteObjectsCommand"].Execute();
         var paste = (FreewayCmdInteractor)doc.Interactors.ActiveInteractor;
         Assert.Equal("PasteSketchEntitiesInteractor", paste.GetType().Name);
         paste.Apply();
-        var pasted = (System.Collections.IList)paste.GetType().GetField("mPastedSketchGeometries", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(paste);
-        Assert.Single(pasted);
-        Assert.Same(paste, doc.Interactors.ActiveInteractor); // placed at the cursor, waiting for the click
+        Assert.DoesNotContain(point, sketch.Points);
+        app.EventManager.MouseEvents.FireClick(new Autodesk.Catalyst.Components.Framework.Events.MouseEventContext(app, doc,
+            new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 100, 100, 0)));
+        Assert.NotSame(paste, doc.Interactors.ActiveInteractor);
+        Assert.Null(((FreewayClipboard)app.Clipboard).SeedObjects);
     }
 }

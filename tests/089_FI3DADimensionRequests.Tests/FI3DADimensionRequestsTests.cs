@@ -1,6 +1,7 @@
 using System.Drawing;
 using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Freeway.Components.FIDwgUtility;
 using Autodesk.Catalyst.Freeway.Components.FIRequests;
 using Autodesk.Catalyst.Freeway.Components.FITag;
 using Autodesk.Catalyst.Freeway.Components.FITransaction;
@@ -31,21 +32,21 @@ public class FI3DADimensionRequestsTests
     }
 
     [Fact]
-    public void Precision_IsSet_AndItsTransactionPutsTheOldOneBack()
+    public void Precision_IsSetInTheDrawingsStyle_AndItsTransactionPutsTheOldOneBack()
     {
         FreewayDocument doc = Doc();
-        CADDimensions.SetDimensionPrecision(2, false);
+        int old = FIDwgUtil.GetStylePrecision(false);
         FreewayStatus status;
-        MultiTransaction record = Run(doc, new FI3DADimensionPrecisionRequest(doc, doc.RootComponent, 4, 2, false, false), out status);
+        MultiTransaction record = Run(doc, new FI3DADimensionPrecisionRequest(doc, doc.RootComponent, old + 1, old, false, false), out status);
         Assert.True(status.IsOK());
-        Assert.Equal(4, CADDimensions.LinearPrecision);
+        Assert.Equal(old + 1, FIDwgUtil.GetStylePrecision(false));
         // Then the drawing's own undo record (its native half is lost).
         Assert.IsType<FIRealDWGTransaction>(record.Transactions[1]);
 
         record.Transactions[0].Undo();
-        Assert.Equal(2, CADDimensions.LinearPrecision);
+        Assert.Equal(old, FIDwgUtil.GetStylePrecision(false));
         record.Transactions[0].Redo();
-        Assert.Equal(4, CADDimensions.LinearPrecision);
+        Assert.Equal(old + 1, FIDwgUtil.GetStylePrecision(false));
     }
 
     [Fact]

@@ -162,15 +162,15 @@ public class ImmersiveRequestsTests
         var doc = new FreewayDocument();
         var root = new FreewayComponent(doc);
         doc.RootComponent = root;
-        var sketch = new Sketch(new Sketches(), 0);
+        var sketch = new Sketch(new Sketches(), 0) { ModelDocument = doc };
         Line(sketch, 0, 0, 1, 0);
         var old = new FreewayBody(root.Bodies);
         sketch.Bodies.Add(old);
         var status = new FreewayStatus();
 
         // 034's profile builder is made for the sketch plane; the kernel that closes curves into profiles is not here
-        new Autodesk.Catalyst.Freeway.Components.SketchingRequests.BuildProfilesSketchRequest(
-            new Autodesk.Catalyst.Freeway.Components.SketchingRequests.SketchRequestData(sketch, new Plane(), doc)).Execute(ref status);
+        Run(doc, new Autodesk.Catalyst.Freeway.Components.SketchingRequests.BuildProfilesSketchRequest(
+            new Autodesk.Catalyst.Freeway.Components.SketchingRequests.SketchRequestData(sketch, new Plane(), doc)), status);
 
         Assert.Empty(sketch.Bodies);
         Assert.True(status.IsOK());

@@ -136,8 +136,11 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         {
         }
 
+        /// <summary>Ends the interactor; one set to commit on its end (mbCommitOnEnd) applies its request first.</summary>
         public void End()
         {
+            if (mbCommitOnEnd)
+                Apply();
             End(ReasonsForEnding.Applied);
         }
 

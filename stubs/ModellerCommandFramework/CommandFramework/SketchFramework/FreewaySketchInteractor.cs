@@ -9,9 +9,6 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework.SketchFramework
 {
     public abstract class FreewaySketchInteractor : FreewayCmdInteractor, IDisplaysTemporaryGraphics
     {
-        // Ending the interactor commits its last step.
-        protected bool mbCommitOnEnd;
-
         protected FreewaySketchInteractor(Application application, FreewayDocument document, Command command)
             : base(application, document, command)
         {

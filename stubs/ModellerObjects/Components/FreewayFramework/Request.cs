@@ -64,8 +64,8 @@ namespace Autodesk.Catalyst.Freeway.Components.FreewayFramework
         {
         }
     
-        /// <summary>The status the request ended with.</summary>
-        public FreewayStatus Status { get; set; }
+        /// <summary>The status the request ended with; a request starts with an empty one.</summary>
+        public FreewayStatus Status { get; set; } = new FreewayStatus();
 
         /// <summary>False when the request found in PreExecute that it cannot run; the document then skips its Execute.</summary>
         public bool ExecuteEnabled { get; set; } = true;

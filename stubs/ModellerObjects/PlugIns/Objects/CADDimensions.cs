@@ -1,22 +1,19 @@
 // Stand-in for the modeller's object model: the drawing's dimension settings the 3-D dimensions are
-// shown with (the drawing library's style, which is not here, so they are kept here).
+// shown with. The drawing's dimension style is kept by the drawing library's stand-in (025's native
+// stand-in, stubs/FIDwgUtility), which FIDwgUtil reads it from.
+using System.Runtime.InteropServices;
+
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
     public static class CADDimensions
     {
-        /// <summary>Decimal places of linear dimensions.</summary>
-        public static int LinearPrecision { get; private set; }
+        [DllImport("Autodesk.Catalyst.Freeway.Components.FIDwgUtility")]
+        private static extern void SetStylePrecision(int precision, bool angular);
 
-        /// <summary>Decimal places of angular dimensions.</summary>
-        public static int AngularPrecision { get; private set; }
-
-        /// <summary>Sets the decimal places of linear or angular dimensions.</summary>
+        /// <summary>Sets the decimal places of linear or angular dimensions in the drawing's dimension style.</summary>
         public static bool SetDimensionPrecision(int precision, bool angular)
         {
-            if (angular)
-                AngularPrecision = precision;
-            else
-                LinearPrecision = precision;
+            SetStylePrecision(precision, angular);
             return true;
         }
     }

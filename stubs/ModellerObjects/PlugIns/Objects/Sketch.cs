@@ -283,10 +283,20 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 
         public Autodesk.Catalyst.Components.Interfaces.Storage.IStorageObject GraphicsCache { get; set; }
 
-        /// <summary>No scene nodes are built here.</summary>
+        private readonly SketchGraphicsFactory mGraphicsFactory = new SketchGraphicsFactory();
+
+        /// <summary>Builds the sketch's display nodes (no display here: it builds none).</summary>
         public Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNodeGraphicsFactory GraphicsFactory
         {
-            get { return null; }
+            get { return mGraphicsFactory; }
+        }
+
+        private class SketchGraphicsFactory : Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNodeGraphicsFactory
+        {
+            public void Create(Autodesk.Catalyst.Components.Interfaces.Display.DisplayNodeGraphicsFactoryCreateRequest request) { }
+            public void Attach(Autodesk.Catalyst.Components.Interfaces.Display.DisplayNodeGraphicsFactoryAttachRequest request) { }
+            public void Update(Autodesk.Catalyst.Components.Interfaces.Display.DisplayNodeGraphicsFactoryUpdateRequest request) { }
+            public void Detach(Autodesk.Catalyst.Components.Interfaces.Display.DisplayNodeGraphicsFactoryDetachRequest request) { }
         }
     }
 }

@@ -17,8 +17,14 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Clipboard
             set { base.SourceDocument = value; }
         }
 
-        /// <summary>The paths of the objects copied.</summary>
-        public System.Collections.Generic.List<Autodesk.Catalyst.Components.Core.Utility.PathedObject> SeedObjects { get; set; }
+        private System.Collections.Generic.List<Autodesk.Catalyst.Components.Core.Utility.PathedObject> mSeedObjects;
+
+        /// <summary>The paths of the objects copied; they were cut (IsCut) when they are the cut objects.</summary>
+        public System.Collections.Generic.List<Autodesk.Catalyst.Components.Core.Utility.PathedObject> SeedObjects
+        {
+            get { return mSeedObjects; }
+            set { mSeedObjects = value; IsCut = value != null && value == mCutObjects; }
+        }
 
         /// <summary>Whether a feature's node was copied (not objects).</summary>
         public bool IsCopyFeatureNode { get; set; }
