@@ -1,13 +1,16 @@
 using System;
 using System.IO;
 using System.Linq;
+using Autodesk.Catalyst.Components.Core.Utility;
 using ModellerApplication = Autodesk.Catalyst.Freeway.Components.Application.Objects.Application;
 using ModellerInformation = Autodesk.Catalyst.Freeway.Components.Application.Objects.ApplicationInformation;
 
 // The modeller's start stops at its time-out date (100), so tests of the modeller's plug-ins begin behind
 // it, as tests/100 does: the modeller's application is made and initialized as its program does, then the
-// framework runs it with the plug-ins its application menu names commands of (048, 051) and the given
-// assemblies (plug-ins activated, their factories, commands and user interface, translators listed).
+// framework runs it with the start's own plug-ins folder (the test's, which holds the plug-ins the test
+// project references: 048 and 051, whose commands the application menu names, and the part tested) and
+// the given assemblies, as the start's command line names them (plug-ins activated, their factories,
+// commands and user interface, translators listed).
 static class ModellerStart
 {
     public static ModellerApplication Run(params string[] assemblies)
@@ -17,10 +20,7 @@ static class ModellerStart
         GC.SuppressFinalize(application);
         application.CommandLineManager.ReInitializeWithNewCommandLine(new[] { "Fusion.exe" });
         application.Initialize();
-        string none = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "start-" + Guid.NewGuid().ToString("N"))).FullName;
-        application.Run(new DirectoryInfo(none), new[] { typeof(Autodesk.Catalyst.Freeway.UI.ApplicationCommands.ApplicationCommandsPlugIn).Assembly.Location,
-            typeof(Autodesk.Catalyst.Freeway.UI.Controls.Common.Plugin.CommonControlsPlugIn).Assembly.Location }
-            .Concat(assemblies).Distinct().Select(f => new FileInfo(f)));
+        application.Run(Configuration.PlatformSpecificPluginLocation, assemblies.Select(f => new FileInfo(f)));
         // No launcher reaches a test: the launcher port the start opened is closed again (its listener would keep
         // the test process from ending).
         foreach (var channel in System.Runtime.Remoting.Channels.ChannelServices.RegisteredChannels.OfType<System.Runtime.Remoting.Channels.Ipc.IpcServerChannel>().ToArray())

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Components.Model.Objects;
@@ -13,7 +14,7 @@ public class CoreTranslatorsTests
 {
     static Application Start()
     {
-        return ModellerStart.Run(typeof(DWGTranslator).Assembly.Location);
+        return ModellerStart.Run();
     }
 
     [Fact]
@@ -30,12 +31,23 @@ public class CoreTranslatorsTests
         open.FileName = file;
         // The lock and version checks (025's native stand-in: not locked, no modeller document in the drawing) pass;
         // run as automation (no notice box), a new document of the default type gets the drawing loaded by 024's
-        // native stand-in, which has no drawing database: the load fails, and closing the failed document's window
-        // stops the job (an open that is not visible has no window: NullReferenceException).
+        // native stand-in, which has no drawing database: the load fails, the failed document's frame is closed (the
+        // document with it) and the user is warned; Open reports the failure.
         open.IsRunAutomation = true;
-        application.RegisteredTypeFactories.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.FreewayDocumentFactory.Instance);
-        var stop = Assert.Throws<NullReferenceException>(() => dwg.Open(open));
-        Assert.Contains("LoadFileAsACAD", stop.StackTrace);
+        string warning = null;
+        EventHandler idle = null;
+        idle = (s, e) =>
+        {
+            var box = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.Modal);
+            if (box == null) return;
+            System.Windows.Forms.Application.Idle -= idle;
+            warning = box.Text;
+            box.Close();
+        };
+        System.Windows.Forms.Application.Idle += idle;
+        Assert.False(dwg.Open(open).Succeeded);
+        Assert.Equal(application.ApplicationInformation.Name, warning);
+        Assert.Empty(application.Documents);
 
         // A document with changes is written by FIFileSaveRequest through 024's native stand-in, which has no drawing
         // database to write: the save fails and the document keeps its changes.

@@ -13,9 +13,7 @@ public class ParasolidTranslatorTests
 {
     static Application Start()
     {
-        Application application = ModellerStart.Run(typeof(ParasolidTextTranslator).Assembly.Location);
-        application.RegisteredTypeFactories.Add(FreewayDocumentFactory.Instance);
-        return application;
+        return ModellerStart.Run();
     }
 
     static string SmallFile(string name)

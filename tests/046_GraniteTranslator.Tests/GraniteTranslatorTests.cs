@@ -19,9 +19,7 @@ public class GraniteTranslatorTests
         File.WriteAllBytes(Path.Combine(Path.Combine(settings, "Design Data"), "Loader2.ani"), new byte[] { (byte)'R', (byte)'I', (byte)'F', (byte)'F', 4, 0, 0, 0, (byte)'A', (byte)'C', (byte)'O', (byte)'N' });
         Environment.SetEnvironmentVariable("CATALYST_GLOBAL_SETTINGS", settings);
 
-        Application application = ModellerStart.Run(typeof(GraniteTranslator).Assembly.Location);
-        application.RegisteredTypeFactories.Add(FreewayDocumentFactory.Instance);
-        return application;
+        return ModellerStart.Run();
     }
 
     static string SmallFile(string name)

@@ -5,11 +5,8 @@ using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Catalyst.Components.Controls.Objects;
 using Autodesk.Catalyst.Components.Framework.Objects;
-using Autodesk.Catalyst.Components.Framework.Services;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
-using Autodesk.Catalyst.Components.Interfaces.Types;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
-using Autodesk.Catalyst.Freeway.PlugIns.PlugIn;
 using Autodesk.Catalyst.Freeway.UI.ApplicationCommands;
 using Xunit;
 using ModellerApplication = Autodesk.Catalyst.Freeway.Components.Application.Objects.Application;
@@ -55,9 +52,9 @@ public class ApplicationCommandsTests
     [Fact]
     public void SaveAs_ToTheChosenFile_PutsItAtTheTopOfTheRecentDocuments()
     {
-        // the modeller's start behind its check (../ModellerStart.cs), with the granite translator (046), whose
-        // export reports success
-        var app = ModellerStart.Run(typeof(Autodesk.Catalyst.Freeway.Translators.Granite.GraniteTranslator).Assembly.Location);
+        // the modeller's start behind its check (../ModellerStart.cs); its folder holds the granite translator (046),
+        // whose export reports success
+        var app = ModellerStart.Run();
         var document = new FreewayDocument { DocDisplayName = "Part1" };
         document.RootComponent = new FreewayComponent(document);
         app.Documents.Add(document);
@@ -75,9 +72,8 @@ public class ApplicationCommandsTests
     [Fact]
     public void FileNew_RunByName_ClosesTheDrawingDatabaseAndAddsADocumentOfTheDefaultType()
     {
-        var app = Start();
-        app.RegisteredTypeFactories.Add(FreewayDocumentFactory.Instance);
-        app.ServiceManager.RegisterService(new DocumentService(new RegisteredTypeManager(app.RegisteredTypeFactories).Query(Globals.RegisteredTypes.FreewayDocument)));
+        // the modeller's start behind its check: the objects plug-in hands over the document type and its service
+        var app = ModellerStart.Run();
         int before = app.Documents.Count;
         // the command first closes the drawing database of the current document (025's native stand-in: none is open)
         app.CommandManager.Commands["FreewayFileNewCommand"].Execute();

@@ -1,18 +1,15 @@
 using System.Linq;
-using Autodesk.Catalyst.Components.Body.Events;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Display.Scene;
 using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Components.Interfaces.Framework.Events;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
-using Autodesk.Catalyst.Components.Model.Events;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Components.Model.Settings;
 using Autodesk.Catalyst.Freeway.Components.Browser.PlugIn;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
-using Autodesk.Catalyst.Freeway.PlugIns.Events;
 using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Settings;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.UI.BrowserCommands;
@@ -33,16 +30,8 @@ public class BrowserCommandsTests
         app.Initialize();
         // the framework's Run calls PostInitialize (behind the time-out), which loads the view settings
         typeof(ModellerApplication).GetMethod("PostInitialize", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(app, null);
-        app.EventManager.Add(new FreewayObjectEvents(app));
-        app.EventManager.Add(new ComponentInstanceEvents(app));
-        app.EventManager.Add(new BodiesEvents(app));
-        app.EventManager.Add(new SketchEvents(app));
-        app.EventManager.Add(new AssyConstraintEvents(app));
-        app.EventManager.Add(new ImagesEvents(app));
-        app.EventManager.Add(new SectionPlaneEvents(app));
-        app.EventManager.Add(new ModelWindowEvents(app));
-        // the display and controls plug-ins, which every modeller start loads, then the browser and its commands
-        foreach (IPlugIn plugIn in new IPlugIn[] { new Autodesk.Catalyst.Components.Display.PlugIn.PlugIn(), new Autodesk.Catalyst.Components.Controls.PlugIn.PlugIn() })
+        // the objects, body, display and controls plug-ins, which every modeller start loads, then the browser and its commands
+        foreach (IPlugIn plugIn in new IPlugIn[] { new Autodesk.Catalyst.Freeway.PlugIns.PlugIn.FreewayObjectsPlugIn(), new Autodesk.Catalyst.Components.Body.PlugInImplementation.PlugIn(), new Autodesk.Catalyst.Components.Display.PlugIn.PlugIn(), new Autodesk.Catalyst.Components.Controls.PlugIn.PlugIn() })
         {
             app.PlugIns.Add(plugIn);
             plugIn.OnActivate(app);

@@ -1,5 +1,4 @@
 using System.Linq;
-using Autodesk.Catalyst.Components.Body.Events;
 using Autodesk.Catalyst.Components.Controls.Objects;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Display.Scene;
@@ -8,13 +7,11 @@ using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Components.Interfaces.Framework.Events;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
-using Autodesk.Catalyst.Components.Model.Events;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Components.Model.Settings;
 using Autodesk.Catalyst.Freeway.CommandFramework;
 using Autodesk.Catalyst.Freeway.Components.Browser.PlugIn;
 using Autodesk.Catalyst.Freeway.Components.FITag;
-using Autodesk.Catalyst.Freeway.PlugIns.Events;
 using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.UI.CommandFramework;
@@ -25,7 +22,7 @@ using ModellerApplication = Autodesk.Catalyst.Freeway.Components.Application.Obj
 using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 // The modeller's start stops at its time-out date (100), so the test begins behind it: the modeller's
-// application with the display, controls and browser plug-ins and the misc-command plug-in, which registers
+// application with the objects, body, display, controls and browser plug-ins and the misc-command plug-in, which registers
 // its commands; each command then runs by name on a small open document.
 public class MiscCommandsTests
 {
@@ -36,15 +33,7 @@ public class MiscCommandsTests
         System.GC.SuppressFinalize(app);
         app.Initialize();
         typeof(ModellerApplication).GetMethod("PostInitialize", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(app, null);
-        app.EventManager.Add(new FreewayObjectEvents(app));
-        app.EventManager.Add(new ComponentInstanceEvents(app));
-        app.EventManager.Add(new BodiesEvents(app));
-        app.EventManager.Add(new SketchEvents(app));
-        app.EventManager.Add(new AssyConstraintEvents(app));
-        app.EventManager.Add(new ImagesEvents(app));
-        app.EventManager.Add(new SectionPlaneEvents(app));
-        app.EventManager.Add(new ModelWindowEvents(app));
-        foreach (IPlugIn plugIn in new IPlugIn[] { new Autodesk.Catalyst.Components.Display.PlugIn.PlugIn(), new Autodesk.Catalyst.Components.Controls.PlugIn.PlugIn(), new FreewayBrowserPlugIn(), new MiscCommandsPlugIn() })
+        foreach (IPlugIn plugIn in new IPlugIn[] { new Autodesk.Catalyst.Freeway.PlugIns.PlugIn.FreewayObjectsPlugIn(), new Autodesk.Catalyst.Components.Body.PlugInImplementation.PlugIn(), new Autodesk.Catalyst.Components.Display.PlugIn.PlugIn(), new Autodesk.Catalyst.Components.Controls.PlugIn.PlugIn(), new FreewayBrowserPlugIn(), new MiscCommandsPlugIn() })
         {
             app.PlugIns.Add(plugIn);
             plugIn.OnActivate(app);

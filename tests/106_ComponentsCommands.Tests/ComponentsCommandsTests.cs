@@ -32,7 +32,7 @@ public class ComponentsCommandsTests
 
     public ComponentsCommandsTests()
     {
-        ModellerStart.Run(typeof(ComponentsCommandsPlugIn).Assembly.Location);
+        ModellerStart.Run();
         app = Application.ApplicationInstance;
 
         root = new FreewayComponent(doc);
@@ -119,14 +119,10 @@ public class ComponentsCommandsTests
         Assert.Contains("Bracket", texts);
         Assert.Empty(app.Documents.Cast<Document>());
 
-        // a name from the browser's test tag: the drawing translator takes it; the request copies the component into a
-        // new document of the default type (the document service the modeller registers), adds the drawing library's
-        // version (025's native stand-in: none), exports the copy (024's stand-in saves no drawing) and closes it
-        var translator = new Autodesk.Catalyst.Freeway.Translators.CoreTranslators.DWGTranslator();
-        ((Autodesk.Catalyst.Components.Interfaces.Framework.ITranslator)translator).OnActivate(app);
-        app.Translators.Add(new Autodesk.Catalyst.Components.Interfaces.Framework.Translator(translator));
-        app.RegisteredTypeFactories.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.FreewayDocumentFactory.Instance);
-        app.ServiceManager.RegisterService(new Autodesk.Catalyst.Components.Framework.Services.DocumentService(new Autodesk.Catalyst.Components.Interfaces.Types.RegisteredTypeManager(app.RegisteredTypeFactories).Query(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument)));
+        // a name from the browser's test tag: the drawing translator (044, which the start lists) takes it; the request
+        // copies the component into a new document of the default type (the document service the modeller's objects
+        // plug-in registers), adds the drawing library's version (025's native stand-in: none), exports the copy (024's
+        // stand-in saves no drawing) and closes it
         Exception stop = Record.Exception(() => Run("ComponentSaveAsCommand", new object[] { doc, new PathedObject(p1), Path.Combine(Path.GetTempPath(), "Bracket.dwg") }));
         Assert.Null(stop);
         Assert.Empty(app.Documents.Cast<Document>());

@@ -43,9 +43,9 @@ public class FusionLauncherTests
     public void File_IsHandedToTheRunningModeller_WhichOpensIt()
     {
         // The modeller's start stops at its time-out date, so the test begins behind it: the application
-        // made, initialized and run by the framework (with the plug-ins its application menu names commands
-        // of, 048 and 051, and the granite translator, 046); the port it opened for launchers (100's
-        // OpenThisPort) is recorded in the launcher's settings folder.
+        // made, initialized and run by the framework with the start's own plug-ins folder (the test's: the
+        // plug-ins its application menu names commands of, 048 and 051, and the granite translator, 046); the
+        // port it opened for launchers (100's OpenThisPort) is recorded in the launcher's settings folder.
         var information = new ModellerInformation();
         Autodesk.Catalyst.Components.Core.Utility.ApplicationInformation.Instance = information;
         var application = new ModellerApplication();
@@ -53,10 +53,7 @@ public class FusionLauncherTests
         application.CommandLineManager.ReInitializeWithNewCommandLine(new[] { "Fusion.exe" });
         application.Initialize();
         IntPtr frame = application.MDIParent.Window.Handle; // the main window lives on this thread
-        string none = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "app141-" + Guid.NewGuid().ToString("N"))).FullName;
-        application.Run(new DirectoryInfo(none), new[] { typeof(Autodesk.Catalyst.Freeway.UI.ApplicationCommands.ApplicationCommandsPlugIn),
-            typeof(Autodesk.Catalyst.Freeway.UI.Controls.Common.Plugin.CommonControlsPlugIn), typeof(Autodesk.Catalyst.Freeway.Translators.Granite.GraniteTranslator) }
-            .Select(t => new FileInfo(t.Assembly.Location)));
+        application.Run(Autodesk.Catalyst.Components.Core.Utility.Configuration.PlatformSpecificPluginLocation, new FileInfo[0]);
         // the port the start opened (the first of 100's ports no other process holds)
         var channel = System.Runtime.Remoting.Channels.ChannelServices.RegisteredChannels.OfType<System.Runtime.Remoting.Channels.Ipc.IpcServerChannel>().Single();
         int port = int.Parse(channel.GetChannelUri().Substring("ipc://localhost_".Length));
@@ -81,10 +78,10 @@ public class FusionLauncherTests
             application.MDIParent.Window.Dispose();
         }
         Assert.Equal(file, application.CommandLineManager.Parser.Arguments[0]);
-        // the main window handed the file to 100's command-line processing, which opens it with its
-        // translator: the open stops at its first line (025's lost native half), so the processing has not
-        // come to its end
-        Assert.True(application.CommandLineManager.ProcessingCommandLine);
+        // the main window handed the file to 100's command-line processing, which opened it with its
+        // translator into a new document and came to its end
+        Assert.Single(application.Documents);
+        Assert.False(application.CommandLineManager.ProcessingCommandLine);
     }
 
     [Fact]

@@ -280,11 +280,16 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             // The host's own renderer plug-in, which the display plug-in hands renderer creation to (in the
             // model layer's stand-in, which sits above this one, so it is found by name).
             System.Type renderer = System.Type.GetType("Autodesk.Catalyst.Components.Framework.Objects.HostRendererPlugIn, ModelingFrameworkModel");
+            // An assembly is looked at once: the renderer's, which is in the plug-ins folder too, and one also named.
+            List<System.Reflection.Assembly> assemblies = new List<System.Reflection.Assembly>();
             if (renderer != null)
+            {
                 mPlugIns.Add((IPlugIn)System.Activator.CreateInstance(renderer));
+                assemblies.Add(renderer.Assembly);
+            }
             List<IPlugIn> loaded = new List<IPlugIn>();
             foreach (System.IO.FileInfo file in files)
-                loaded.AddRange(LoadPlugIns(file));
+                loaded.AddRange(LoadPlugIns(file, assemblies));
             // Plug-ins flagged AutoCreateCommands have their commands made as they load; the others
             // just before the user interface, which refers to them.
             foreach (IPlugIn plugIn in loaded)
@@ -334,7 +339,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         }
 
         /// <summary>Loads the file's plug-ins and translators; a file that is no assembly has none.</summary>
-        private List<IPlugIn> LoadPlugIns(System.IO.FileInfo file)
+        private List<IPlugIn> LoadPlugIns(System.IO.FileInfo file, List<System.Reflection.Assembly> assemblies)
         {
             List<IPlugIn> plugIns = new List<IPlugIn>();
             System.Reflection.Assembly assembly;
@@ -346,6 +351,9 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             {
                 return plugIns;
             }
+            if (assemblies.Contains(assembly))
+                return plugIns;
+            assemblies.Add(assembly);
             System.Type[] types;
             try
             {
@@ -360,7 +368,17 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             {
                 if (type.IsAbstract || type.IsInterface)
                     continue;
-                if (typeof(IPlugIn).IsAssignableFrom(type))
+                bool isPlugIn;
+                try
+                {
+                    isPlugIn = typeof(IPlugIn).IsAssignableFrom(type);
+                }
+                catch (System.TypeLoadException)
+                {
+                    // so is a type whose fields need one (the check loads the type)
+                    continue;
+                }
+                if (isPlugIn)
                 {
                     IPlugIn plugIn = (IPlugIn)System.Activator.CreateInstance(type);
                     mPlugIns.Add(plugIn);

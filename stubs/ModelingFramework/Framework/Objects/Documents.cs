@@ -19,24 +19,31 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         /// registers the type.</summary>
         public Document Add(Guid registeredType)
         {
-            RegisteredType type = new RegisteredTypeManager(mApplication.RegisteredTypeFactories).Query(registeredType);
-            Document document = type == null ? null : type.Factory.Create(type, null) as Document;
-            if (document != null)
-                Add(document);
-            return document;
+            return Add(new RegisteredTypeManager(mApplication.RegisteredTypeFactories).Query(registeredType), true);
         }
 
         /// <summary>Makes a document of the registered type as Add does; a visible one becomes the active document.</summary>
         public Document Add(Guid registeredType, bool visible)
         {
-            Document document = Add(registeredType);
-            if (document != null)
-                document.Visible = visible;
+            Document document = Add(new RegisteredTypeManager(mApplication.RegisteredTypeFactories).Query(registeredType), visible);
             if (document != null && visible)
                 document.Activate();
             return document;
         }
     
+        /// <summary>Makes a document of the type; the main frame holds its window as the host's does.</summary>
+        private Document Add(RegisteredType type, bool visible)
+        {
+            Document document = type == null ? null : type.Factory.Create(type, null) as Document;
+            if (document == null)
+                return null;
+            document.Visible = visible;
+            Add(document);
+            if (document.DefaultWindow != null)
+                mApplication.MDIParent.Add(document);
+            return document;
+        }
+
         /// <summary>Adds a document made elsewhere; a visible one becomes the active document.</summary>
         public void Add(Document document, bool visible)
         {

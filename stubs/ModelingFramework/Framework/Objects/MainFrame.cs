@@ -29,6 +29,17 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         /// <summary>The host UI layer behind the ribbon, menus and bars; none unless a host sets it.</summary>
         public IControlSupport ControlSupport { get; set; }
 
+        /// <summary>Holds a new document's window as the host's frame does: in a frame of its own in the main
+        /// window (an MDI child, hidden while the document is), whose client control the view is drawn in;
+        /// closing the frame closes the document.</summary>
+        public void Add(Document document)
+        {
+            Form frame = new Form { MdiParent = Window, WindowState = FormWindowState.Maximized };
+            document.DefaultWindow.ClientWindow = new Control { Dock = DockStyle.Fill, BackColor = System.Drawing.Color.White, Parent = frame };
+            frame.FormClosed += (sender, e) => document.Close();
+            frame.Visible = document.Visible;
+        }
+
         public Form Window
         {
             get

@@ -15,6 +15,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         {
             mApplication = application;
             Text = "Application";
+            IsMdiContainer = true;
             ClientSize = new System.Drawing.Size(800, 600);
         }
 

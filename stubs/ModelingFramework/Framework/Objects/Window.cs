@@ -21,7 +21,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         /// <summary>The cursor shown over the window.</summary>
         public System.Windows.Forms.Cursor Cursor { get; set; }
 
-        /// <summary>The control the view is drawn in (none unless the host puts the window in one).</summary>
+        /// <summary>The control the view is drawn in (the main frame gives a new document's window one).</summary>
         public System.Windows.Forms.Control ClientWindow { get; set; }
 
         /// <summary>Gives the client area the size of the host frame it is put in.</summary>
