@@ -73,6 +73,28 @@ public class ApplicationCommandsTests
     }
 
     [Fact]
+    public void OpenFromRecent_AMissingFile_SaysSoInTheHostsTaskDialog()
+    {
+        var app = ModellerStart.Run();
+        string file = Path.Combine(Path.GetTempPath(), "gone048-" + Guid.NewGuid().ToString("N") + ".ipt");
+        string said = null;
+        // the host's task dialog is modal: read and closed with its OK button, as a user would
+        var timer = new Timer { Interval = 100 };
+        timer.Tick += (s, e) =>
+        {
+            Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+            if (dialog == null) return;
+            timer.Stop();
+            said = dialog.Text + ": " + string.Join(" ", All(dialog).OfType<Label>().Select(l => l.Text));
+            All(dialog).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+        };
+        timer.Start();
+        // the application menu's recent entry hands itself to the command
+        app.CommandManager.Commands["FileOpenFromMRUCommand"].Execute(new ApplicationMenuDocuemntItem(file) { FullName = file });
+        Assert.Equal(app.ApplicationInformation.Name + ": The file " + file + " was not found.", said);
+    }
+
+    [Fact]
     public void FileNew_RunByName_ClosesTheDrawingDatabaseAndAddsADocumentOfTheDefaultType()
     {
         var app = Start();

@@ -3,7 +3,7 @@
 // buttons' and the standard buttons' commands); once the application is ready the strip shows the
 // application menu (its items and their sub-items), the quick access toolbar's standard buttons and the
 // help menu, and each item runs its command with the item as what it acts on. The ribbon's support is
-// MainWindowRibbon; the other controls have no host support here.
+// MainWindowRibbon, the task dialogs' MainWindowTaskDialog; the other controls have no host support here.
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -19,6 +19,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
     {
         private readonly Application mApplication;
         private readonly MainWindowRibbon mRibbon = new MainWindowRibbon();
+        private readonly MainWindowTaskDialog mTaskDialog = new MainWindowTaskDialog();
         private readonly Dictionary<QuickAccessStandardCommands, IRibbonControlButtonHandler> mStandardCommands = new Dictionary<QuickAccessStandardCommands, IRibbonControlButtonHandler>();
         private readonly Dictionary<ApplicationMenuButtons, IRibbonControlButtonHandler> mButtons = new Dictionary<ApplicationMenuButtons, IRibbonControlButtonHandler>();
         private readonly Dictionary<ApplicationMenuButtons, string> mButtonTexts = new Dictionary<ApplicationMenuButtons, string> { { ApplicationMenuButtons.Options, "Options" }, { ApplicationMenuButtons.Exit, "Exit" } };
@@ -109,6 +110,8 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
 
         public ISupportForControl GetSupport(IControl control)
         {
+            if (control is ITaskDialog)
+                return mTaskDialog;
             return control is IApplicationMenu || control is IQuickAccessBar ? this : null;
         }
 

@@ -14,13 +14,15 @@ namespace Autodesk.Catalyst.UI.Controls.Support
 
         public ISupportForToolboxPanels SupportForToolboxPanels { get; set; }
 
-        /// <summary>The status bar and progress bar objects go to their host support; other controls have none here.</summary>
+        /// <summary>The status bar and progress bar objects go to their host support, task dialogs to the host's window; other controls have none here.</summary>
         public ISupportForControl GetSupport(IControl control)
         {
             if (control is IStatusBar)
                 return SupportForStatusBar;
             if (control is IProgressBar)
                 return SupportForProgressBar;
+            if (control is ITaskDialog)
+                return new Autodesk.Catalyst.Components.Framework.Objects.MainWindowTaskDialog();
             return null;
         }
 
