@@ -360,7 +360,17 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             {
                 if (type.IsAbstract || type.IsInterface)
                     continue;
-                if (typeof(IPlugIn).IsAssignableFrom(type))
+                bool isPlugIn;
+                try
+                {
+                    isPlugIn = typeof(IPlugIn).IsAssignableFrom(type);
+                }
+                catch (System.TypeLoadException)
+                {
+                    // Mono lists such types, and fails only on their first use: they are left out too.
+                    continue;
+                }
+                if (isPlugIn)
                 {
                     IPlugIn plugIn = (IPlugIn)System.Activator.CreateInstance(type);
                     mPlugIns.Add(plugIn);
