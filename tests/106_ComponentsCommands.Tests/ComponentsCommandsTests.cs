@@ -173,4 +173,39 @@ public class ComponentsCommandsTests
             Assert.IsNotType(interactor.GetType(), doc.Interactors.ActiveInteractor);
         }
     }
+
+    [Fact]
+    public void AssyEditConstraint_RunByName_OnTheConstraintAndItsMates_EditsItWithTheNewOffset_UndoRestoresTheOld()
+    {
+        // a flush constraint between a work plane of P1 and one of P2; the constraint and both mates are selected
+        var planeA = new FreewayWorkPlane(part, null);
+        var planeB = new FreewayWorkPlane((FreewayComponent)p2.Child, null);
+        object top = doc.Sheet3D.Model.ComponentInstance;
+        var mateA = new TypedPathedObject<object, object>(new PathedObject(new object[] { top, p1, planeA }));
+        var mateB = new TypedPathedObject<object, object>(new PathedObject(new object[] { top, p2, planeB }));
+        var a = new FreewayTrackWorkGeometry(planeA, new FreewayOccurrencePath(new PathedObject(p1)));
+        var b = new FreewayTrackWorkGeometry(planeB, new FreewayOccurrencePath(new PathedObject(p2)));
+        var before = new FreewayAssyAlignData(null, FreewayAssyData.AssySenseType.Flush, 0);
+        var live = new FreewayAssyConstraint(a, b, before, root);
+        root.AssyConstraints.AddAssyConstraint(live, false);
+        doc.SelectionSet.Clear();
+        doc.SelectionSet.Add(new TypedPathedObject<object, object>(live));
+        doc.SelectionSet.Add(mateA);
+        doc.SelectionSet.Add(mateB);
+
+        // the command puts the mates in the selection, its selection state takes them up; a new offset is typed in
+        Run("AssyEditConstraintCommand");
+        var interactor = Assert.IsType<AssyEditConstraintCommandInteractor>(doc.Interactors.ActiveInteractor);
+        ((HUDRealValueStateRbC)interactor.CommandStates.Single(s => s is HUDRealValueStateRbC)).Value = 2.5;
+        interactor.ApplyAndEndCommand();
+        Assert.True(interactor.LastStatus.IsOK());
+        Assert.NotSame(a, live.FreewayTrackGeometry1);
+        Assert.Same(planeA, live.FreewayTrackGeometry1.GetConstrainableEntity());
+        Assert.Same(planeB, live.FreewayTrackGeometry2.GetConstrainableEntity());
+        Assert.Equal(2.5, Assert.IsType<FreewayAssyAlignData>(live.FreewayAssyData).OffsetValue);
+
+        app.TransactionManager.UndoItems.PeekClosest().Undo();
+        Assert.Same(a, live.FreewayTrackGeometry1);
+        Assert.Same(before, live.FreewayAssyData);
+    }
 }

@@ -45,12 +45,15 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         /// <summary>The status of the last request executed.</summary>
         public FreewayStatus LastStatus { get; private set; }
 
-        /// <summary>Creates the command states and activates the first (also when the interactor is begun itself).</summary>
+        /// <summary>Creates the command states and activates the first, which takes up a selection made before
+        /// the command (also when the interactor is begun itself).</summary>
         public override void OnBegin()
         {
             CreateCommandStates();
             if (mCommandStates.Count > 0)
                 mCommandStates[0].ActivateCommandState();
+            if (mCommandStates.Count > 0 && mCommandStates[0] is SelectionCommandState)
+                ((SelectionCommandState)mCommandStates[0]).TakeUpPreselection();
             for (int i = 1; i < mCommandStates.Count; i++)
                 if (mCommandStates[i].ActiveWithOthers)
                     mCommandStates[i].ActivateCommandState();

@@ -260,6 +260,20 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
                 Notify(SelectionCommandStateEventArgs.SelectionStateContext.SelectionComplete, selection);
         }
 
+        /// <summary>The command starts: a state that takes the document's selection takes up all its picks
+        /// (with where they were picked), and its selection ends when they satisfy it.</summary>
+        internal void TakeUpPreselection()
+        {
+            Document document = Application == null ? null : Application.ActiveDocument;
+            if (!ValidForAutoSelect || document == null)
+                return;
+            FreewaySelectionSet picks = document.SelectionSet as FreewaySelectionSet;
+            foreach (PathedObject selection in document.SelectionSet)
+                mSelectionSet.Add(selection, picks == null ? null : picks.GetPickItem(selection));
+            if (mSelectionSet.Count > 0 && IsSatisfied)
+                Notify(SelectionCommandStateEventArgs.SelectionStateContext.SelectionComplete, null);
+        }
+
         /// <summary>The user ends a multi-selection.</summary>
         public void CompleteSelection()
         {

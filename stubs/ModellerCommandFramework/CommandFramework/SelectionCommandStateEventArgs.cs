@@ -92,7 +92,6 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             SelectionComplete,
             SelectionEvent_Cancel,
             SelectionEvent_Clear,
-            SelectionEvent_End,
             SelectionEvent_Query,
             SelectionPermissionQuery,
             SelectionPreAddHighlight,
@@ -176,7 +175,9 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             // axis and plane and face-axis point were built against
             SELECTION = ChangedSelection,
             // the spelling of a pick changing the selection in the framework version part 139's two-axis plane was built against
-            UserInputSelectionModified = ChangedSelection
+            UserInputSelectionModified = ChangedSelection,
+            // the spelling of the selection's end in the framework version part 106's edit constraint was built against
+            SelectionEvent_End = SelectionComplete
         }
 
         public Autodesk.Catalyst.Components.Framework.Objects.SelectionSet mSelectionSet;
