@@ -77,7 +77,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
                                                                     ((FreewayProviderInformationForFace) gcFace.ProviderInformation).mFaceID);
 
                             FreewayBody     baseBody        = (FreewayBody)gcFace.Payload.Body;
-                            BoundedPlane    transPlane      = (BoundedPlane)boundedPlane.transformBy(occTransform);
+                            BoundedPlane    transPlane      = null == boundedPlane ? null : (BoundedPlane)boundedPlane.transformBy(occTransform);
 
                             if (transPlane != null)
                                 planes.Add(transPlane);
