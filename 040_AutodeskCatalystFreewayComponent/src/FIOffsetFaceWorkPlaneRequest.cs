@@ -129,9 +129,6 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
                             // cast must hold for non-sheet faces or this throws.
                             BoundedPlane bccPlane =
                                 Freeway.Components.FIBodyUtil.FIBodyUtility.GetPlaneInfo(providerInformation.mFaceID);
-                            // A face whose plane can't be read (null) is left out, as in the two-planes request.
-                            if (bccPlane == null)
-                                continue;
                             // get the Bounding box to know if we need to translate the plane.
                             BoundBlock3d faceBoundBlock =
                                 Freeway.Components.FIBodyUtil.FIBodyUtility.GetBoundingBox(providerInformation.mFaceID);

@@ -68,10 +68,8 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
                         (FreewayProviderInformationForFace)gcFace.ProviderInformation;
                     // The face plane is moved into root coordinates so it matches the work planes,
                     // which use the same occurrence transform.
-                    // A face whose plane can't be read (null) is left out, as in the two-planes request.
-                    BoundedPlane gcPlane = FIBodyUtil.FIBodyUtility.GetPlaneInfo(gcFaceProvider.mFaceID);
-                    if ( gcPlane != null )
-                        gcPlanes.Add( (BoundedPlane)gcPlane.transformBy(gcTransform) );
+                    BoundedPlane gcPlane = (BoundedPlane)FIBodyUtil.FIBodyUtility.GetPlaneInfo(gcFaceProvider.mFaceID).transformBy(gcTransform);
+                    gcPlanes.Add( gcPlane );
                 }
             }
             // Then the work planes

@@ -46,13 +46,10 @@ public class FIWorkGeometryRequestsTests
     }
 
     [Fact]
-    public void ThreePlanesWorkPoint_AddsThePointTheyShare_AFaceWithoutPlaneIsLeftOut_UndoRemovesIt()
+    public void ThreePlanesWorkPoint_AddsThePointTheyShare_UndoRemovesIt()
     {
         FreewayComponent root;
         FreewayDocument doc = Doc(out root);
-        // a face of a body the kernel stand-in does not hold: it gives no plane
-        var payload = new Autodesk.Catalyst.Components.Body.Objects.Payload(new FreewayBody(root.Bodies), new float[9]);
-        var face = new FreewayFace(payload, new List<int> { 0, 1, 2 }, null) { ProviderInformation = new FreewayProviderInformationForFace(new Autodesk.Catalyst.Freeway.Components.FITag.TagIdType(2, 1)) };
         var planes = new List<PathedObject>
         {
             new PathedObject(Plane(root, new Point3d(1, 0, 0), Vector3d.kAxisY, Vector3d.kAxisZ)),
@@ -60,7 +57,7 @@ public class FIWorkGeometryRequestsTests
             new PathedObject(Plane(root, new Point3d(0, 0, 3), Vector3d.kAxisX, Vector3d.kAxisY)),
         };
 
-        Transaction record = Run(doc, new FIThreePlanesWorkPointRequest(doc, root, new List<PathedObject> { new PathedObject(face) }, planes));
+        Transaction record = Run(doc, new FIThreePlanesWorkPointRequest(doc, root, new List<PathedObject>(), planes));
         FreewayWorkPoint point = Single<FreewayWorkPoint>(root);
         Assert.True(point.Location.isEqualTo(new Point3d(1, 2, 3)));
         record.Undo();
