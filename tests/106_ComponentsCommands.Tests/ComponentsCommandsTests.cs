@@ -176,6 +176,7 @@ public class ComponentsCommandsTests
     public void TextsAUserReads_AreWords_TheAssembleConstraintMenuAndTheInterferenceVolume()
     {
         // The assemble command's constraint menu, with no instance picked yet, offers only "None".
+        doc.SelectionSet.Clear();
         Run("AssembleComponentCommand");
         var interactor = (FreewayCmdInteractor)doc.Interactors.ActiveInteractor;
         Assert.Equal(new[] { "None" }, interactor.CommandStates.OfType<GlyphableOptionCommandState>().First().Options);
