@@ -3,7 +3,7 @@
 // hands over, lets it create its commands (at once for plug-ins flagged AutoCreateCommands, the
 // others' once every plug-in is loaded) and its user interface, then runs a command by name and
 // prints the outcome.
-// The host's renderer plug-in (HostRendererPlugIn) is in place before the others.
+// The host's renderer plug-in (HostRendererPlugIn) is in place and active before the others.
 // The modeller's plug-ins (assemblies Autodesk.Catalyst.Freeway.*) are declined: they start through the
 // modeller's start, stubs/ModellerHost, behind its time-out.
 // Translators in the named assemblies are activated and listed with their extensions and capabilities.
@@ -92,7 +92,9 @@ namespace PlugInHost
             };
             Application application = new Application();
             // The host's own renderer plug-in, which the display plug-in hands renderer creation to.
-            application.PlugIns.Add(new HostRendererPlugIn());
+            IPlugIn renderer = new HostRendererPlugIn();
+            application.PlugIns.Add(renderer);
+            renderer.OnActivate(application);
             System.Collections.Generic.List<IPlugIn> loaded = sLoaded = new System.Collections.Generic.List<IPlugIn>();
             foreach (string file in assemblies)
             {

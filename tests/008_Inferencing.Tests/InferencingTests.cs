@@ -13,7 +13,6 @@ using Autodesk.Catalyst.Components.Inferencing.Events;
 using Autodesk.Catalyst.Components.Inferencing.Inferences;
 using Autodesk.Catalyst.Components.Inferencing.Operands;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
-using Autodesk.Catalyst.Components.Model.Events;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Xunit;
 using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
@@ -24,7 +23,7 @@ using View = Autodesk.Catalyst.Components.Display.Common.View;
 // One class, so the tests share the activated plug-ins one after another.
 public class InferencingTests
 {
-    // The host starts the display, body and inferencing plug-ins; the model layer adds its camera events.
+    // The host starts the display, body and inferencing plug-ins (its own renderer plug-in adds the camera events).
     static Application Start()
     {
         if (InferencingPlugIn.gInferenceEvaluatorEvents == null)
@@ -36,7 +35,6 @@ public class InferencingTests
                 Assert.Equal(0, PlugInHost.Program.Main(new[] { typeof(Scene).Assembly.Location, typeof(Body).Assembly.Location, typeof(InferenceEvaluator).Assembly.Location }));
             }
             finally { Console.SetOut(console); }
-            Application.ApplicationInstance.EventManager.Add(new CameraEvents(Application.ApplicationInstance));
         }
         return Application.ApplicationInstance;
     }

@@ -5,6 +5,7 @@ using System.Linq;
 using Autodesk.Catalyst.Components.Body.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Core;
 using Autodesk.Catalyst.Components.Model.Objects;
+using Autodesk.Catalyst.Freeway.Components.Application.Objects;
 using Autodesk.Catalyst.Freeway.Components.FITag;
 using Autodesk.Catalyst.Freeway.Components.FITransaction;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
@@ -60,8 +61,11 @@ public class FIFreewayTransactionTests
     }
 
     [Fact]
-    public void DrawingViewRecord_Undo_RestoresTheLayout_ThenNeedsTheModellerApplication()
+    public void DrawingViewRecord_Undo_RestoresTheLayoutAndSwitchesToTheRecordedSheetAndEnvironment()
     {
+        // The environment switch is the modeller's (part 100): its start, behind the time-out check (../ModellerStart.cs).
+        var environments = ModellerStart.Run().EnvironmentManager;
+        environments.ActiveEnvironment = FreewayEnvironment.ENVIRONMENT_2D;
         var doc = new FreewayDocument();
         var sheet3D = new FreewaySheet3D();
         doc.Sheet3D = sheet3D;
@@ -78,11 +82,10 @@ public class FIFreewayTransactionTests
         record.SetDrawingViewRemoved(added); // added and removed again: nothing to replay
         layout.RemoveView(added);
 
-        // The environment switch casts the running application to the modeller's (part 100), which
-        // does not start here past its time-out date.
-        Assert.ThrowsAny<Exception>(() => record.Undo());
+        record.Undo();
         Assert.Equal(new[] { moved, gone }, layout.Views);
         Assert.Same(sheet3D, doc.ActiveSheet);
+        Assert.Equal(FreewayEnvironment.ENVIRONMENT_3D, environments.ActiveEnvironment);
     }
 
     [Fact]

@@ -15,13 +15,6 @@ using ModellerApplication = Autodesk.Catalyst.Freeway.Components.Application.Obj
 
 public class ClipboardCommandsTests
 {
-    class SelectCommand : Command
-    {
-        public SelectCommand(Application application) : base(application) { }
-        public override string UniqueIdentifier { get { return Autodesk.Catalyst.Components.Interfaces.Names.Commands.CommandSelect; } }
-        protected override void OnExecute() { }
-    }
-
     // The modeller's start stops at its time-out date (100): the test begins behind it (../ModellerStart.cs), with this plug-in.
     static ModellerApplication Start()
     {
@@ -35,7 +28,6 @@ public class ClipboardCommandsTests
         doc.RootComponent = root;
         doc.Sheet3D = new ModelSheet3D { Model = new Model { ComponentDefinition = root, ComponentInstance = new FreewayComponentInstance { Child = root } } };
         doc.ActiveModelSheet = doc.Sheet3D;
-        doc.Interactors.Push(new Interactor(new SelectCommand(app)));
         app.ActiveDocument = doc;
         return doc;
     }

@@ -33,27 +33,18 @@ public class SketchGridGlyphTests
     [Fact]
     public void ActiveSketch_GetsGridGlyph_FlyoutItemRunsItsCommand()
     {
-        var app = new Application();
-        app.EventManager.Add(new SketchEvents(app));
-        app.EventManager.Add(new SketchGridEvents(app));
+        // The modeller's start, behind its time-out check (../ModellerStart.cs), loads the browser (016) and glyph plug-ins.
+        Application app = ModellerStart.Run(typeof(Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.FreewayBrowserPlugIn).Assembly.Location, typeof(FreewayGlyphPlugIn).Assembly.Location);
         var window = new ModelWindow();
         var doc = new FreewayDocument { DefaultWindow = window };
         window.ModelDocument = doc;
         app.Documents.Add(doc);
         app.ActiveDocument = doc;
-        // the modeller's sketch commands the glyph offers
+        // the modeller's sketch commands the glyph offers (their plug-in is lost: the test's own)
         var command = new RecordingCommand(app, Names.Commands.ReorientSketchCommand);
         app.CommandManager.Commands.Add(command);
         app.CommandManager.Commands.Add(new RecordingCommand(app, Names.Commands.StopSketchCommand));
         app.CommandManager.Commands.Add(new RecordingCommand(app, Names.Commands.LookAtSketchGridCommand));
-
-        // the browser plug-in (016) is loaded before the glyphs, which follow its trees
-        IPlugIn browser = new Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.FreewayBrowserPlugIn();
-        browser.OnActivate(app);
-        browser.OnCreateUI();
-        IPlugIn plugIn = new FreewayGlyphPlugIn();
-        plugIn.OnActivate(app);
-        plugIn.OnCreateUI();
 
         var sketch = new Sketch(new Sketches(), 0);
         ((SketchEvents)app.EventManager["Freeway-Sketch-Events-Sketch"]).FireActivated(new SketchEventContext(app) { Document = doc, Sketch = sketch });

@@ -20,13 +20,6 @@ using Xunit;
 // assembly: the model's instance Top places Root, which places P1 and P2; P1 is selected.
 public class ComponentsCommandsTests
 {
-    class SelectCommand : Command
-    {
-        public SelectCommand(Application application) : base(application) { }
-        public override string UniqueIdentifier { get { return Autodesk.Catalyst.Components.Interfaces.Names.Commands.CommandSelect; } }
-        protected override void OnExecute() { }
-    }
-
     readonly Application app;
     readonly FreewayDocument doc = new FreewayDocument();
     readonly FreewayComponent root, part;
@@ -47,7 +40,6 @@ public class ComponentsCommandsTests
         doc.ActiveModelSheet = sheet;
         doc.ActiveSheet = sheet;
         doc.Sheet3D = sheet;
-        doc.Interactors.Push(new Interactor(new SelectCommand(app)));
         app.ActiveDocument = doc;
         doc.SelectionSet.Add(new TypedPathedObject<object, object>(p1));
     }

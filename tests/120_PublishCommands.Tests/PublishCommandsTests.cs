@@ -18,22 +18,18 @@ using Application = System.Windows.Forms.Application;
 using Control = System.Windows.Forms.Control;
 using FrameworkWindow = Autodesk.Catalyst.Components.Framework.Objects.Window;
 
-// The modeller's start stops at its time-out date (100), so the test begins behind it: the framework
-// runs the display plug-in and the publish plug-in (activate, commands, UI) as the start does, with the
-// Publish menu entry the modeller's application menu has; then the command runs by name on a document
-// with a 320 x 240 window, and the test answers its dialogs as a user would.
+// The modeller's start stops at its time-out date (100), so the test begins behind it (../ModellerStart.cs): it
+// runs the display plug-in and the publish plug-in (activate, commands, UI) under the modeller's application
+// menu and its Publish entry; then the command runs by name on a document with a 320 x 240 window, and the
+// test answers its dialogs as a user would.
 public class PublishCommandsTests
 {
     const string CommandName = "Autodesk.Catalyst.Freeway.UI.PublishCommands.PublishImageCommand";
-    static readonly FrameworkApplication App = new FrameworkApplication();
-    static readonly ApplicationMenuItem PublishMenu = new ApplicationMenuItem("ApplicationMenu-Publish");
+    static readonly FrameworkApplication App = ModellerStart.Run(typeof(Autodesk.Catalyst.Components.Display.Scene.Scene).Assembly.Location, typeof(ImageOptionPanel).Assembly.Location);
+    static readonly ApplicationMenuItem PublishMenu = (ApplicationMenuItem)App.ApplicationMenu.GetApplicationMenuItemById("ApplicationMenu-Publish");
 
     static PublishCommandsTests()
     {
-        App.ApplicationMenu.ApplicationMenuItems.Add(PublishMenu);
-        string none = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "pub120-" + Guid.NewGuid().ToString("N"))).FullName;
-        App.Run(new DirectoryInfo(none), new[] { typeof(Autodesk.Catalyst.Components.Display.Scene.Scene).Assembly.Location,
-            typeof(ImageOptionPanel).Assembly.Location }.Select(f => new FileInfo(f)));
         var document = new FreewayDocument { DefaultWindow = new FrameworkWindow { ClientWindowRectangle = new Rectangle(0, 0, 320, 240) } };
         document.RootComponent = new FreewayComponent(document);
         document.RootComponent.Annotations.Add(new TableAnnotation { Visibility = true });

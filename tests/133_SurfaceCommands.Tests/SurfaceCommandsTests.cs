@@ -25,13 +25,6 @@ using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 // which tells the interactor.
 public class SurfaceCommandsTests
 {
-    class SelectCommand : Command
-    {
-        public SelectCommand(Application application) : base(application) { }
-        public override string UniqueIdentifier { get { return Autodesk.Catalyst.Components.Interfaces.Names.Commands.CommandSelect; } }
-        protected override void OnExecute() { }
-    }
-
     readonly Application app;
     readonly FreewayDocument doc = new FreewayDocument();
     readonly FreewayComponent root;
@@ -43,7 +36,6 @@ public class SurfaceCommandsTests
         ModellerStart.Run(typeof(Scene).Assembly.Location, typeof(Body).Assembly.Location,
                 typeof(Autodesk.Catalyst.Freeway.UI.Controls.SelectOther.Plugin.SelectOtherPlugIn).Assembly.Location, typeof(SurfaceCommandsPlugIn).Assembly.Location);
         app = Application.ApplicationInstance;
-        app.EventManager.Add(new Autodesk.Catalyst.Components.Model.Events.CameraEvents(app));
 
         doc.Activate();
         root = new FreewayComponent(doc) { FreewayName = "Part1" };
@@ -59,7 +51,6 @@ public class SurfaceCommandsTests
         doc.Sheet3D = sheet;
         doc.RootComponent = root;
         doc.DefaultWindow = new ModelWindow { ModelDocument = doc };
-        doc.Interactors.Push(new Interactor(new SelectCommand(app)));
         app.ActiveDocument = doc;
     }
 

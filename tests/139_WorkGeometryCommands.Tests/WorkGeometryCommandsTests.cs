@@ -14,13 +14,6 @@ using Xunit;
 // model document whose active interactor is the select command's, as in the modeller.
 public class WorkGeometryCommandsTests
 {
-    class SelectCommand : Command
-    {
-        public SelectCommand(Application application) : base(application) { }
-        public override string UniqueIdentifier { get { return Autodesk.Catalyst.Components.Interfaces.Names.Commands.CommandSelect; } }
-        protected override void OnExecute() { }
-    }
-
     static Application Start()
     {
         ModellerStart.Run(typeof(WorkGeometryCommandPlugIn).Assembly.Location);
@@ -37,7 +30,6 @@ public class WorkGeometryCommandsTests
         foreach (string name in names)
         {
             var document = new FreewayDocument();
-            document.Interactors.Push(new Interactor(new SelectCommand(app)));
             app.ActiveDocument = document;
 
             app.CommandManager.Commands[name].Execute();
@@ -57,7 +49,6 @@ public class WorkGeometryCommandsTests
         Application app = Start();
         var document = new FreewayDocument();
         document.RootComponent = new FreewayComponent(document);
-        document.Interactors.Push(new Interactor(new SelectCommand(app)));
         app.ActiveDocument = document;
         app.CommandManager.Commands["TwoPointsWorkAxisCommand"].Execute();
         var selection = (SelectionCommandState)((FreewayCmdInteractor)document.Interactors.ActiveInteractor).CommandStates.Single(s => s is SelectionCommandState);
@@ -77,7 +68,6 @@ public class WorkGeometryCommandsTests
         Application app = Start();
         var document = new FreewayDocument();
         document.RootComponent = new FreewayComponent(document);
-        document.Interactors.Push(new Interactor(new SelectCommand(app)));
         app.ActiveDocument = document;
         app.CommandManager.Commands["TwoPlanesWorkAxisCommand"].Execute();
         var selection = (SelectionCommandState)((FreewayCmdInteractor)document.Interactors.ActiveInteractor).CommandStates.Single(s => s is SelectionCommandState);
@@ -98,7 +88,6 @@ public class WorkGeometryCommandsTests
         Application app = Start();
         var document = new FreewayDocument();
         document.RootComponent = new FreewayComponent(document);
-        document.Interactors.Push(new Interactor(new SelectCommand(app)));
         app.ActiveDocument = document;
         foreach (double height in new[] { 5.0, 2.0 })
         {
@@ -121,7 +110,6 @@ public class WorkGeometryCommandsTests
         Application app = Start();
         var document = new FreewayDocument();
         document.RootComponent = new FreewayComponent(document);
-        document.Interactors.Push(new Interactor(new SelectCommand(app)));
         app.ActiveDocument = document;
         app.CommandManager.Commands["FaceAxisWorkPointCommand"].Execute();
         var selection = (SelectionCommandState)((FreewayCmdInteractor)document.Interactors.ActiveInteractor).CommandStates.Single(s => s is SelectionCommandState);

@@ -277,14 +277,15 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             List<System.IO.FileInfo> files = new List<System.IO.FileInfo>(GetDllNamesForStartup(pluginsDirectory));
             files.AddRange(morePlugIns);
             CreateCommands();
-            // The host's own renderer plug-in, which the display plug-in hands renderer creation to (in the
-            // model layer's stand-in, which sits above this one, so it is found by name).
+            // The host's own renderer plug-in, which the display plug-in hands renderer creation to and which adds the
+            // camera events (in the model layer's stand-in, which sits above this one, so it is found by name).
             System.Type renderer = System.Type.GetType("Autodesk.Catalyst.Components.Framework.Objects.HostRendererPlugIn, ModelingFrameworkModel");
             // An assembly is looked at once: the renderer's, which is in the plug-ins folder too, and one also named.
             List<System.Reflection.Assembly> assemblies = new List<System.Reflection.Assembly>();
             if (renderer != null)
             {
                 mPlugIns.Add((IPlugIn)System.Activator.CreateInstance(renderer));
+                mPlugIns[mPlugIns.Count - 1].OnActivate(this);
                 assemblies.Add(renderer.Assembly);
             }
             List<IPlugIn> loaded = new List<IPlugIn>();
@@ -323,9 +324,10 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         }
 
         /// <summary>The framework's own commands, which the application menu, quick access toolbar and
-        /// help menu hand to their items.</summary>
+        /// help menu hand to their items, and the select command, active while no other runs.</summary>
         private void CreateCommands()
         {
+            mCommandManager.Commands.Add(new SelectCommand(this));
             mCommandManager.Commands.Add(new UndoRedoCommand(this, false));
             mCommandManager.Commands.Add(new UndoRedoCommand(this, true));
             mCommandManager.Commands.Add(new FileCloseCommand(this));

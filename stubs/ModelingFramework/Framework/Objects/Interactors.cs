@@ -1,5 +1,5 @@
 // Stand-in for the modelling framework: the interactions of a document, the last one pushed being
-// the active one, and the identifier of the command that ran last.
+// the active one (the select command's while none is), and the identifier of the command that ran last.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -9,10 +9,20 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
     {
         private readonly List<Interactor> mInteractors = new List<Interactor>();
 
-        /// <summary>The active interaction, or null.</summary>
+        private Interactor mSelectInteractor;
+
+        /// <summary>The active interaction; while no command runs, the running application's select command's
+        /// (null where the application has none).</summary>
         public Interactor ActiveInteractor
         {
-            get { return mInteractors.Count == 0 ? null : mInteractors[mInteractors.Count - 1]; }
+            get
+            {
+                Command select;
+                if (mInteractors.Count == 0 && mSelectInteractor == null && Application.ApplicationInstance != null
+                    && Application.ApplicationInstance.CommandManager.Commands.TryGetValue(Interfaces.Names.Commands.CommandSelect, out select))
+                    mSelectInteractor = new Interactor(select);
+                return mInteractors.Count == 0 ? mSelectInteractor : mInteractors[mInteractors.Count - 1];
+            }
         }
 
         /// <summary>The command that ran last, or null.</summary>
@@ -32,9 +42,9 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         /// <summary>Ends the active interaction; its command is the last one run.</summary>
         public void Pop()
         {
-            Interactor active = ActiveInteractor;
-            if (active != null)
+            if (mInteractors.Count > 0)
             {
+                Interactor active = ActiveInteractor;
                 mInteractors.RemoveAt(mInteractors.Count - 1);
                 if (active.Command != null)
                     LastCommandIdentifier = active.Command.UniqueIdentifier;

@@ -1,4 +1,5 @@
-// Stand-in for the host's renderer: the host's own plug-in, handing over the renderer factory.
+// Stand-in for the host's renderer: the host's own plug-in, handing over the renderer factory; activated, it adds
+// the model layer's camera events, which the host fires when a camera operation ends.
 using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Components.Interfaces.Types;
 
@@ -28,7 +29,12 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             get { return null; }
         }
 
-        public void OnActivate(IApplication application) { }
+        public void OnActivate(IApplication application)
+        {
+            Application app = (Application)application;
+            app.EventManager.Add(new Autodesk.Catalyst.Components.Model.Events.CameraEvents(app));
+        }
+
         public void OnDeactivate() { }
         public void OnCreateCommands() { }
         public void OnDestroyCommands() { }
