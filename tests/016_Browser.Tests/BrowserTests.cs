@@ -1,53 +1,33 @@
 using System.Linq;
-using Autodesk.Catalyst.Components.Body.Events;
-using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Display.Scene;
-using Autodesk.Catalyst.Components.Framework.Events;
-using Autodesk.Catalyst.Components.Interfaces.Framework;
-using Autodesk.Catalyst.Components.Interfaces.Framework.Events;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
-using Autodesk.Catalyst.Components.Model.Events;
 using Autodesk.Catalyst.Components.Model.Objects;
-using Autodesk.Catalyst.Components.Model.Settings;
 using Autodesk.Catalyst.Freeway.Components.Browser;
 using Autodesk.Catalyst.Freeway.Components.Browser.PlugIn;
-using Autodesk.Catalyst.Freeway.PlugIns.Events;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Xunit;
-using ModellerApplication = Autodesk.Catalyst.Freeway.Components.Application.Objects.Application;
 
-// The modeller runs the browser plug-in (the start begins behind the product's time-out check, which
-// ModellerHost stops at): when a modeller document opens, the browser lists the document's objects
-// under the document's top node.
+// The modeller's start runs the browser plug-in behind the product's time-out check (../ModellerStart.cs; the
+// start's folder holds the display, body, objects and browser plug-ins): when a modeller document opens, the
+// browser lists the document's objects under the document's top node.
 public class BrowserTests
 {
     [Fact]
+    public void FileNew_FromTheStart_TheBrowserShowsTheNewDocumentsTree()
+    {
+        var app = ModellerStart.Run();
+
+        app.CommandManager.Commands["FreewayFileNewCommand"].Execute();
+
+        var doc = (FreewayDocument)app.ActiveDocument;
+        BrowserControl browser = FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc);
+        Assert.Same(doc.Sheet3D.Model.ComponentInstance, browser.AssemblyTree.TopComponent.ModelObject.Object);
+    }
+
+    [Fact]
     public void DocumentOpened_BrowserListsTheDocumentsObjects()
     {
-        // the user's model settings, as an installed modeller keeps them
-        Settings.SerializeUserSettings(Autodesk.Catalyst.Components.Interfaces.Names.Settings.ModelSettings.UniqueIdentifier, new ModelSettings());
-
-        var app = new ModellerApplication();
-        System.GC.SuppressFinalize(app);
-        app.Initialize();
-        // the event sources the framework, the body plug-in and the modeller's objects register
-        app.EventManager.Add(new FreewayObjectEvents(app));
-        app.EventManager.Add(new ComponentInstanceEvents(app));
-        app.EventManager.Add(new BodiesEvents(app));
-        app.EventManager.Add(new SketchEvents(app));
-        app.EventManager.Add(new AssyConstraintEvents(app));
-        app.EventManager.Add(new ImagesEvents(app));
-        app.EventManager.Add(new SectionPlaneEvents(app));
-        // the display plug-in, which every modeller start loads
-        IPlugIn display = new Autodesk.Catalyst.Components.Display.PlugIn.PlugIn();
-        app.PlugIns.Add(display);
-        display.OnActivate(app);
-        // loaded as the application loads its plug-ins (its full Run also needs the modeller's
-        // command plug-ins for the application menu)
-        IPlugIn plugIn = new FreewayBrowserPlugIn();
-        app.PlugIns.Add(plugIn);
-        plugIn.OnActivate(app);
-        plugIn.OnCreateUI();
+        var app = ModellerStart.Run();
 
         var doc = new FreewayDocument { DocDisplayName = "Part1" };
         // the window's renderer is the native one (lost); the browser only measures text with it here
@@ -59,9 +39,7 @@ public class BrowserTests
         root.Bodies.Add(new FreewayBody(root.Bodies) { FreewayName = "Body1" });
         root.Sketches.Add(new Sketch(root.Sketches, 0) { FreewayDisplayName = "Sketch1" });
         doc.Sheet3D = new ModelSheet3D { Model = new Model { ComponentDefinition = root, ComponentInstance = new FreewayComponentInstance { Child = root } } };
-        app.ActiveDocument = doc;
-
-        app.EventManager.DocumentEvents.FireDocumentOpened(new DocumentOpenEventContext(doc, EventContextTiming.After));
+        app.Documents.Add(doc, true);
 
         BrowserControl browser = FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc);
         BrowserNode top = browser.AssemblyTree.TopComponent;

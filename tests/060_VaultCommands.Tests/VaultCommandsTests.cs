@@ -132,9 +132,9 @@ public class VaultCommandsTests : IDisposable
     {
         Directory.CreateDirectory(Path.GetDirectoryName(path));
         File.WriteAllText(path, contents);
-        FreewayDocument doc = new FreewayDocument();
+        // made by the start's document type, as a translator opens it
+        FreewayDocument doc = (FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
         doc.Storage.Filename = path;
-        app.Documents.Add(doc, true);
         return doc;
     }
 

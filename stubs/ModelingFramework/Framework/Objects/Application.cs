@@ -277,7 +277,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             List<System.IO.FileInfo> files = new List<System.IO.FileInfo>(GetDllNamesForStartup(pluginsDirectory));
             files.AddRange(morePlugIns);
             CreateCommands();
-            // The host's own renderer plug-in, which the display plug-in hands renderer creation to (in the
+            // The host's own renderer plug-in, activated first, which the display plug-in hands renderer creation to (in the
             // model layer's stand-in, which sits above this one, so it is found by name).
             System.Type renderer = System.Type.GetType("Autodesk.Catalyst.Components.Framework.Objects.HostRendererPlugIn, ModelingFrameworkModel");
             // An assembly is looked at once: the renderer's, which is in the plug-ins folder too, and one also named.
@@ -285,6 +285,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             if (renderer != null)
             {
                 mPlugIns.Add((IPlugIn)System.Activator.CreateInstance(renderer));
+                mPlugIns[mPlugIns.Count - 1].OnActivate(this);
                 assemblies.Add(renderer.Assembly);
             }
             List<IPlugIn> loaded = new List<IPlugIn>();

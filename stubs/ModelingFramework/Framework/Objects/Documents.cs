@@ -15,19 +15,22 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             mApplication = application;
         }
 
-        /// <summary>Makes a document of the registered type and adds it; null when no plug-in
+        /// <summary>Makes a visible document of the registered type and adds it; null when no plug-in
         /// registers the type.</summary>
         public Document Add(Guid registeredType)
         {
-            return Add(new RegisteredTypeManager(mApplication.RegisteredTypeFactories).Query(registeredType), true);
+            return Add(registeredType, true);
         }
 
-        /// <summary>Makes a document of the registered type as Add does; a visible one becomes the active document.</summary>
+        /// <summary>Makes a document of the registered type as Add does; a visible one becomes the active document,
+        /// then the document-opened event tells the plug-ins it is open.</summary>
         public Document Add(Guid registeredType, bool visible)
         {
             Document document = Add(new RegisteredTypeManager(mApplication.RegisteredTypeFactories).Query(registeredType), visible);
             if (document != null && visible)
                 document.Activate();
+            if (document != null)
+                mApplication.EventManager.DocumentEvents.FireDocumentOpened(new Events.DocumentOpenEventContext(document, Interfaces.Framework.Events.EventContextTiming.After) { Visible = visible });
             return document;
         }
     
@@ -44,13 +47,15 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             return document;
         }
 
-        /// <summary>Adds a document made elsewhere; a visible one becomes the active document.</summary>
+        /// <summary>Adds a document made elsewhere; a visible one becomes the active document, then the
+        /// document-opened event tells the plug-ins it is open.</summary>
         public void Add(Document document, bool visible)
         {
             Add(document);
             document.Visible = visible;
             if (visible)
                 document.Activate();
+            mApplication.EventManager.DocumentEvents.FireDocumentOpened(new Events.DocumentOpenEventContext(document, Interfaces.Framework.Events.EventContextTiming.After) { Visible = visible });
         }
     }
 }

@@ -1,4 +1,5 @@
-// Stand-in for the host's renderer: the host's own plug-in, handing over the renderer factory.
+// Stand-in for the host's renderer: the host's own plug-in, handing over the renderer factory. On activation it
+// keeps the user's model settings (the renderer models are drawn with), written with their defaults on the first start.
 using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Components.Interfaces.Types;
 
@@ -28,7 +29,12 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             get { return null; }
         }
 
-        public void OnActivate(IApplication application) { }
+        public void OnActivate(IApplication application)
+        {
+            string id = Autodesk.Catalyst.Components.Interfaces.Names.Settings.ModelSettings.UniqueIdentifier;
+            if (Core.Utility.Settings.DeserializeUserSettings<Model.Settings.ModelSettings>(id) == null)
+                Core.Utility.Settings.SerializeUserSettings(id, new Model.Settings.ModelSettings());
+        }
         public void OnDeactivate() { }
         public void OnCreateCommands() { }
         public void OnDestroyCommands() { }
