@@ -277,8 +277,8 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             List<System.IO.FileInfo> files = new List<System.IO.FileInfo>(GetDllNamesForStartup(pluginsDirectory));
             files.AddRange(morePlugIns);
             CreateCommands();
-            // The host's own renderer plug-in, which the display plug-in hands renderer creation to and which adds the
-            // camera events (in the model layer's stand-in, which sits above this one, so it is found by name).
+            // The host's own renderer plug-in, activated first, which the display plug-in hands renderer creation to and which
+            // adds the camera events (in the model layer's stand-in, which sits above this one, so it is found by name).
             System.Type renderer = System.Type.GetType("Autodesk.Catalyst.Components.Framework.Objects.HostRendererPlugIn, ModelingFrameworkModel");
             // An assembly is looked at once: the renderer's, which is in the plug-ins folder too, and one also named.
             List<System.Reflection.Assembly> assemblies = new List<System.Reflection.Assembly>();

@@ -1,5 +1,6 @@
 // Stand-in for the host's renderer: the host's own plug-in, handing over the renderer factory; activated, it adds
-// the model layer's camera events, which the host fires when a camera operation ends.
+// the model layer's camera events, which the host fires when a camera operation ends, and keeps the user's model
+// settings (the renderer models are drawn with), written with their defaults on the first start.
 using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Components.Interfaces.Types;
 
@@ -33,6 +34,9 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         {
             Application app = (Application)application;
             app.EventManager.Add(new Autodesk.Catalyst.Components.Model.Events.CameraEvents(app));
+            string id = Autodesk.Catalyst.Components.Interfaces.Names.Settings.ModelSettings.UniqueIdentifier;
+            if (Core.Utility.Settings.DeserializeUserSettings<Model.Settings.ModelSettings>(id) == null)
+                Core.Utility.Settings.SerializeUserSettings(id, new Model.Settings.ModelSettings());
         }
 
         public void OnDeactivate() { }
