@@ -31,10 +31,16 @@ namespace Autodesk.Catalyst.Components.Core.Utility
         {
             string path = GetUserSettingsPath(identifier);
             Directory.CreateDirectory(Path.GetDirectoryName(path));
-            using (FileStream stream = File.Create(path))
+            // Written beside it, then put in its place whole: another instance reading it meanwhile sees the old or the new.
+            string written = path + "." + Guid.NewGuid().ToString("N");
+            using (FileStream stream = File.Create(written))
             {
                 new XmlSerializer(typeof(T)).Serialize(stream, settings);
             }
+            if (File.Exists(path))
+                File.Replace(written, path, null);
+            else
+                File.Move(written, path);
         }
     }
 }
