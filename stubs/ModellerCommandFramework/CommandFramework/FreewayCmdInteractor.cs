@@ -51,9 +51,11 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         {
             CreateCommandStates();
             if (mCommandStates.Count > 0)
+            {
                 mCommandStates[0].ActivateCommandState();
-            if (mCommandStates.Count > 0 && mCommandStates[0] is SelectionCommandState)
-                ((SelectionCommandState)mCommandStates[0]).TakeUpPreselection();
+                if (mCommandStates[0] is SelectionCommandState)
+                    ((SelectionCommandState)mCommandStates[0]).TakeUpPreselection();
+            }
             for (int i = 1; i < mCommandStates.Count; i++)
                 if (mCommandStates[i].ActiveWithOthers)
                     mCommandStates[i].ActivateCommandState();

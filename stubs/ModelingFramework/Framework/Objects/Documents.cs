@@ -26,24 +26,16 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         /// then the document-opened event tells the plug-ins it is open.</summary>
         public Document Add(Guid registeredType, bool visible)
         {
-            Document document = Add(new RegisteredTypeManager(mApplication.RegisteredTypeFactories).Query(registeredType), visible);
-            if (document != null && visible)
-                document.Activate();
-            if (document != null)
-                mApplication.EventManager.DocumentEvents.FireDocumentOpened(new Events.DocumentOpenEventContext(document, Interfaces.Framework.Events.EventContextTiming.After) { Visible = visible });
-            return document;
-        }
-    
-        /// <summary>Makes a document of the type; the main frame holds its window as the host's does.</summary>
-        private Document Add(RegisteredType type, bool visible)
-        {
+            RegisteredType type = new RegisteredTypeManager(mApplication.RegisteredTypeFactories).Query(registeredType);
             Document document = type == null ? null : type.Factory.Create(type, null) as Document;
             if (document == null)
                 return null;
             document.Visible = visible;
             Add(document);
+            // the main frame holds its window as the host's does
             if (document.DefaultWindow != null)
                 mApplication.MDIParent.Add(document);
+            Opened(document, visible);
             return document;
         }
 
@@ -53,6 +45,12 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         {
             Add(document);
             document.Visible = visible;
+            Opened(document, visible);
+        }
+
+        /// <summary>A visible document becomes the active one; then the document-opened event tells the plug-ins it is open.</summary>
+        private void Opened(Document document, bool visible)
+        {
             if (visible)
                 document.Activate();
             mApplication.EventManager.DocumentEvents.FireDocumentOpened(new Events.DocumentOpenEventContext(document, Interfaces.Framework.Events.EventContextTiming.After) { Visible = visible });
