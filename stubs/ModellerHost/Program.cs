@@ -1,7 +1,8 @@
 // Stand-in for the modeller's program, whose exe is absent: it does what the exe and its native host
 // did around the modeller's application (part 100). It makes the product information (the splash
 // screen's), creates the application, lets the framework initialize it, checks the product's time-out
-// date as the host did, then lets the framework run it (plug-ins from the plug-ins folder and those
+// date as the host did, makes the host's main frame support with its status bar (063), then lets the
+// framework run it (plug-ins from the plug-ins folder and those
 // named here, application menu, quick access toolbar, post-initialize, a launcher port, the welcome
 // screen, the command line) and runs a command by name, printing what it reports. Without a command
 // the main window runs until it is closed, as the program does.
@@ -16,6 +17,7 @@ using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Framework.Services;
 using Autodesk.Catalyst.Components.Interfaces.Framework.Events;
+using Autodesk.Catalyst.UI.Hosts.Objects.Standard;
 using ModellerApplication = Autodesk.Catalyst.Freeway.Components.Application.Objects.Application;
 using ModellerInformation = Autodesk.Catalyst.Freeway.Components.Application.Objects.ApplicationInformation;
 
@@ -29,6 +31,15 @@ namespace ModellerHost
         {
             int[] date = service.UsesTimeoutLicensing ? service.TimeoutDate : null;
             return date == null ? (DateTime?)null : new DateTime(date[0], date[1], date[2]);
+        }
+
+        /// <summary>What the native host's main frame and status bar made (063): the main frame's control support,
+        /// holding the status bar's and its progress bar's. The main frame's own proxy is not made: it calls into
+        /// the native host (the frame's title, window and toolbox panels), which is lost.</summary>
+        public static unsafe void CreateMainFrame(Application application)
+        {
+            StandardHostSupportForStatusBarProxy statusBar = new StandardHostSupportForStatusBarProxy(null);
+            application.MDIParent.ControlSupport = new Autodesk.Catalyst.UI.Controls.Support.Support { SupportForStatusBar = statusBar, SupportForProgressBar = statusBar.GetProgressBarProxy() };
         }
 
         [STAThread]
@@ -62,6 +73,8 @@ namespace ModellerHost
             }
             Console.WriteLine("{0}: {1}", ApplicationInformation.Instance.Name,
                 timeout.HasValue ? string.Format("runs until {0:yyyy-MM-dd}", timeout.Value) : "no time-out");
+
+            CreateMainFrame(application);
 
             application.Run(Configuration.PlatformSpecificPluginLocation, plugIns.Select(p => new FileInfo(Path.GetFullPath(p))));
             Console.WriteLine("{0} plug-in(s), {1} command(s): {2}", application.PlugIns.Count,

@@ -17,27 +17,29 @@ using Xunit;
 using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
 using StatusBarPlugIn = Autodesk.Catalyst.Freeway.UI.Controls.StatusBar.Plugin.PlugIn;
 
-// The status bar plug-in: the breadcrumbs show the path of the single selected object, one button per
-// level, and a crumb's button selects its level; the tray's buttons follow their commands' state.
-// (WPF does not run under Mono: the tray's constructor stops at its first WPF image.)
+// The status bar plug-in, from the modeller's start (../ModellerStart.cs), whose main frame holds the host's
+// status bar: the breadcrumbs show the path of the single selected object, one button per level, and a
+// crumb's button selects its level; the tray's buttons follow their commands' state.
+// (WPF does not run under Mono: the start stops at the plug-in's user interface, in the tray's first WPF image.)
 public class StatusBarTests
 {
     class Host
     {
-        public Application App = new Application();
-        public FreewayDocument Doc = new FreewayDocument();
+        public Application App;
+        public FreewayDocument Doc;
         public StandardHostSupportForStatusBarProxy Bar;
-        public StatusBarPlugIn PlugIn = new StatusBarPlugIn();
+        public StatusBarPlugIn PlugIn;
 
-        public unsafe Host()
+        public Host()
         {
-            App.Documents.Add(Doc);
-            App.ActiveDocument = Doc;
-            Doc.SelectionSet = new FreewaySelectionSet();
-            App.EventManager.SelectionEvents.PushSelectionMode(Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Utils.FreewayDefaultSelectionMode.Instance);
-            Bar = new StandardHostSupportForStatusBarProxy(null);
-            App.MDIParent.ControlSupport = new Autodesk.Catalyst.UI.Controls.Support.Support { SupportForStatusBar = Bar };
-            ((IPlugIn)PlugIn).OnActivate(App);
+            Assert.Throws<TypeLoadException>(() => ModellerStart.Run(typeof(StatusBarPlugIn).Assembly.Location));
+            App = StatusBarPlugIn.Application;
+            PlugIn = App.PlugIns.OfType<StatusBarPlugIn>().Single();
+            Bar = (StandardHostSupportForStatusBarProxy)App.MDIParent.ControlSupport.SupportForStatusBar;
+            App.CommandManager.Commands["FreewayFileNewCommand"].Execute();
+            Doc = (FreewayDocument)App.ActiveDocument;
+            // the application service's default selection mode, which the framework stand-in does not apply itself
+            App.EventManager.SelectionEvents.PushSelectionMode(App.ServiceManager.ApplicationService.DefaultSelectionMode);
         }
 
         public ICommand Handler
@@ -61,7 +63,6 @@ public class StatusBarTests
     public void Breadcrumbs_ShowSelectedPath_CrumbSelectsItsLevel()
     {
         var host = new Host();
-        Assert.ThrowsAny<Exception>(() => ((IPlugIn)host.PlugIn).OnCreateUI());   // the tray: WPF images
 
         var component = new FreewayComponent(host.Doc);
         var instance = new FreewayComponentInstance { FreewayDisplayName = "Part1:1" };

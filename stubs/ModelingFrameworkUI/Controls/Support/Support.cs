@@ -1,6 +1,7 @@
 // Stand-in for the modelling framework's user interface layer: the host's support for the control
 // objects, handed to the application's main frame; each kind of control goes to the support object the
-// host registered for it.
+// host registered for it, the menus, quick access toolbar, ribbon and task dialogs to the running
+// application's main window in its plainest form (MainWindowMenu).
 using Autodesk.Catalyst.Components.Interfaces.Controls.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Controls.Support;
 
@@ -8,28 +9,28 @@ namespace Autodesk.Catalyst.UI.Controls.Support
 {
     public class Support : IControlSupport
     {
+        private readonly Autodesk.Catalyst.Components.Framework.Objects.MainWindowMenu mMainWindow =
+            new Autodesk.Catalyst.Components.Framework.Objects.MainWindowMenu(Autodesk.Catalyst.Components.Interfaces.Core.Singletons.Application.ClientApplication);
+
         public ISupportForStatusBar SupportForStatusBar { get; set; }
 
         public ISupportForProgressBar SupportForProgressBar { get; set; }
 
         public ISupportForToolboxPanels SupportForToolboxPanels { get; set; }
 
-        /// <summary>The status bar and progress bar objects go to their host support, task dialogs to the host's window; other controls have none here.</summary>
+        /// <summary>The status bar and progress bar objects go to their host support, the others to the main window.</summary>
         public ISupportForControl GetSupport(IControl control)
         {
             if (control is IStatusBar)
                 return SupportForStatusBar;
             if (control is IProgressBar)
                 return SupportForProgressBar;
-            if (control is ITaskDialog)
-                return new Autodesk.Catalyst.Components.Framework.Objects.MainWindowTaskDialog();
-            return null;
+            return mMainWindow.GetSupport(control);
         }
 
-        /// <summary>The ribbon's support (drawn by WPF) is not part of this stand-in.</summary>
         public ISupportForRibbon SupportForRibbon
         {
-            get { return null; }
+            get { return mMainWindow.SupportForRibbon; }
         }
 
         public ISupportForRibbonPage SupportForRibbonPage
