@@ -17,36 +17,20 @@ using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
 using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 // The glyph plug-in's manager (loaded after the browser plug-in, 016): when a sketch becomes active its grid gets a glyph (stop sketch, with
-// re-orient and look-at in its fly-out); choosing a fly-out item runs the command of that name,
-// marked as invoked from a glyph.
+// re-orient and look-at in its fly-out); choosing a fly-out item runs the command of that name (the start's):
+// stop sketch closes the active sketch.
 public class SketchGridGlyphTests
 {
-    class RecordingCommand : Command
-    {
-        readonly string mId;
-        public RecordingCommand(Application app, string id) : base(app) { mId = id; }
-        public override string UniqueIdentifier { get { return mId; } }
-        public string InvokedFrom;
-        protected override void OnExecute() { InvokedFrom = InvocationMethod; }
-    }
-
     [Fact]
-    public void ActiveSketch_GetsGridGlyph_FlyoutItemRunsItsCommand()
+    public void ActiveSketch_GetsGridGlyph_FlyoutItemStopsTheSketch()
     {
         // The modeller's start, behind its time-out check (../ModellerStart.cs), loads the browser (016) and glyph plug-ins.
         Application app = ModellerStart.Run(typeof(Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.FreewayBrowserPlugIn).Assembly.Location, typeof(FreewayGlyphPlugIn).Assembly.Location);
-        var window = new ModelWindow();
-        var doc = new FreewayDocument { DefaultWindow = window };
-        window.ModelDocument = doc;
-        app.Documents.Add(doc);
-        app.ActiveDocument = doc;
-        // the modeller's sketch commands the glyph offers (their plug-in is lost: the test's own)
-        var command = new RecordingCommand(app, Names.Commands.ReorientSketchCommand);
-        app.CommandManager.Commands.Add(command);
-        app.CommandManager.Commands.Add(new RecordingCommand(app, Names.Commands.StopSketchCommand));
-        app.CommandManager.Commands.Add(new RecordingCommand(app, Names.Commands.LookAtSketchGridCommand));
-
-        var sketch = new Sketch(new Sketches(), 0);
+        var doc = (FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+        doc.Sheet3D.Scene = new Autodesk.Catalyst.Components.Display.Scene.Scene((Autodesk.Catalyst.Components.Interfaces.Storage.IStorageProvider)null);
+        var sketch = new Sketch(new Sketches(), 0) { ModelDocument = doc };
+        doc.Sheet3D.Freeway3DCreationContext.ActiveSketch = sketch;
+        sketch.EditSketch();
         ((SketchEvents)app.EventManager["Freeway-Sketch-Events-Sketch"]).FireActivated(new SketchEventContext(app) { Document = doc, Sketch = sketch });
 
         // the manager's (internal) entity map holds the glyphs it made for the grid
@@ -57,12 +41,13 @@ public class SketchGridGlyphTests
         Assert.True(glyph.Active);
 
         // the glyph's fly-out item is picked: the pick goes to the glyph, not to the model
-        var item = FindFlyoutItem(glyph, Names.Commands.ReorientSketchCommand);
+        var item = FindFlyoutItem(glyph, Names.Commands.StopSketchCommand);
         var query = new SelectionEventQueryContext(app, doc, new Selection(new PathedObject(item)));
         app.EventManager.SelectionEvents.FireSelectPermitted(query);
 
         Assert.False(query.IsPermitted);
-        Assert.Equal("Glyph", command.InvokedFrom);
+        Assert.False(sketch.IsEditing);
+        Assert.Null(doc.Sheet3D.Freeway3DCreationContext.ActiveSketch);
     }
 
     static GlyphFlyoutMenuItem FindFlyoutItem(Glyph glyph, string id)

@@ -324,7 +324,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         }
 
         /// <summary>The framework's own commands, which the application menu, quick access toolbar and
-        /// help menu hand to their items, and the select command, active while no other runs.</summary>
+        /// help menu hand to their items, the select command, active while no other runs, and the view commands.</summary>
         private void CreateCommands()
         {
             mCommandManager.Commands.Add(new SelectCommand(this));
@@ -338,6 +338,27 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             mCommandManager.Commands.Add(new ApplicationOptionsCommand(this));
             mCommandManager.Commands.Add(new CIPCommand(this));
             mCommandManager.Commands.Add(new AboutCommand(this));
+            // the view commands (the model's empty command among them)
+            foreach (string name in new[] {
+                Interfaces.Names.Commands.CommandACNavigationBar, Interfaces.Names.Commands.CommandACShowLastWheel,
+                Interfaces.Names.Commands.CommandACShowMotion, Interfaces.Names.Commands.CommandACViewCube,
+                Interfaces.Names.Commands.CommandConstrainedOrbit, Interfaces.Names.Commands.CommandCopy,
+                Interfaces.Names.Commands.CommandCut, Interfaces.Names.Commands.CommandEmptyForModel,
+                Interfaces.Names.Commands.CommandLookAt, Interfaces.Names.Commands.CommandOrientOrbit,
+                Interfaces.Names.Commands.CommandRenderingHiddenLine,
+                Interfaces.Names.Commands.CommandRenderingRealistic,
+                Interfaces.Names.Commands.CommandRenderingShaded,
+                Interfaces.Names.Commands.CommandRenderingShadedWithEdges,
+                Interfaces.Names.Commands.CommandRenderingWireframe,
+                Interfaces.Names.Commands.CommandRenderingWireframeModelEdges,
+                Interfaces.Names.Commands.CommandViewHome, Interfaces.Names.Commands.CommandViewOrthographic,
+                Interfaces.Names.Commands.CommandViewPerspective,
+                Interfaces.Names.Commands.CommandViewPerspectiveOrthoFaces,
+                Interfaces.Names.Commands.CommandZoom,
+                Interfaces.Names.Commands.CommandZoomFit, Interfaces.Names.Commands.CommandZoomPan,
+                Interfaces.Names.Commands.CommandZoomPanCMB, Interfaces.Names.Commands.CommandZoomSelected,
+                Interfaces.Names.Commands.CommandZoomWindow })
+                mCommandManager.Commands.Add(new ViewCommand(this, name));
         }
 
         /// <summary>Loads the file's plug-ins and translators; a file that is no assembly has none.</summary>
