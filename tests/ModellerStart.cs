@@ -7,11 +7,10 @@ using ModellerInformation = Autodesk.Catalyst.Freeway.Components.Application.Obj
 
 // The modeller's start stops at its time-out date (100), so tests of the modeller's plug-ins begin behind
 // it, as tests/100 does: the modeller's application is made and initialized as its program does, then the
-// framework runs it with the start's own plug-ins folder (the test's, which holds the plug-ins the test
-// project references: 048 and 051, whose commands the application menu names, and the part tested) and
-// the given assemblies, as the start's command line names them (plug-ins activated, their factories,
-// commands and user interface, translators listed). Where the test has the start's program, the host's main
-// frame support with its status bar is made first, as the start makes it.
+// host's main frame support with its status bar is made as the start makes it, and the framework runs it with
+// the start's own plug-ins folder (the test's, which holds the start's program with its plug-ins and the part
+// tested) and the given assemblies, as the start's command line names them (plug-ins activated, their
+// factories, commands and user interface, translators listed).
 static class ModellerStart
 {
     public static ModellerApplication Run(params string[] assemblies)
@@ -21,9 +20,7 @@ static class ModellerStart
         GC.SuppressFinalize(application);
         application.CommandLineManager.ReInitializeWithNewCommandLine(new[] { "Fusion.exe" });
         application.Initialize();
-        Type host = Type.GetType("ModellerHost.Program, ModellerHost");
-        if (host != null)
-            host.GetMethod("CreateMainFrame").Invoke(null, new object[] { application });
+        ModellerHost.Program.CreateMainFrame(application);
         application.Run(Configuration.PlatformSpecificPluginLocation, assemblies.Select(f => new FileInfo(f)));
         // No launcher reaches a test: the launcher port the start opened is closed again (its listener would keep
         // the test process from ending).

@@ -27,7 +27,6 @@ public class SketchGridGlyphTests
         // The modeller's start, behind its time-out check (../ModellerStart.cs), loads the browser (016) and glyph plug-ins.
         Application app = ModellerStart.Run(typeof(Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.FreewayBrowserPlugIn).Assembly.Location, typeof(FreewayGlyphPlugIn).Assembly.Location);
         var doc = (FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
-        doc.Sheet3D.Scene = new Autodesk.Catalyst.Components.Display.Scene.Scene((Autodesk.Catalyst.Components.Interfaces.Storage.IStorageProvider)null);
         var sketch = new Sketch(new Sketches(), 0) { ModelDocument = doc };
         doc.Sheet3D.Freeway3DCreationContext.ActiveSketch = sketch;
         sketch.EditSketch();
