@@ -25,6 +25,23 @@ public class BrowserTests
     }
 
     [Fact]
+    public void DocumentActivated_TheBrowserFollowsTheUsersViewSetting()
+    {
+        var app = ModellerStart.Run();
+        app.CommandManager.Commands["FreewayFileNewCommand"].Execute();
+        var first = (FreewayDocument)app.ActiveDocument;
+        app.CommandManager.Commands["FreewayFileNewCommand"].Execute();
+        BrowserTree tree = FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(first).AssemblyTree;
+        Assert.True(tree.IsShowing());
+
+        // the user hides the browser, then goes back to the first document: its tree follows
+        ((Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Settings.ViewSettings)app.FreewayViewSettings).ShowBrowser = false;
+        app.SetActiveDocument(first);
+
+        Assert.False(tree.IsShowing());
+    }
+
+    [Fact]
     public void DocumentOpened_BrowserListsTheDocumentsObjects()
     {
         var app = ModellerStart.Run();

@@ -1,5 +1,6 @@
 // Stand-in for the modelling framework: the application's document events; whoever opens a
-// document raises OnDocumentEventOpened through FireDocumentOpened.
+// document raises OnDocumentEventOpened through FireDocumentOpened, the application a change of its
+// active document, a translator a file it opens.
 namespace Autodesk.Catalyst.Components.Framework.Events
 {
     public class DocumentEvents
@@ -32,6 +33,24 @@ namespace Autodesk.Catalyst.Components.Framework.Events
         {
             if (OnDocumentEventClosed != null)
                 OnDocumentEventClosed(context);
+        }
+
+        public void FireDocumentDeactivated(DocumentEventContext context)
+        {
+            if (OnDocumentEventDeactivated != null)
+                OnDocumentEventDeactivated(context);
+        }
+
+        public void FireDocumentActivated(DocumentEventContext context)
+        {
+            if (OnDocumentEventActivated != null)
+                OnDocumentEventActivated(context);
+        }
+
+        public void FireFileTranslation(DocumentTranslationContext context)
+        {
+            if (OnDocumentEventFileTranslation != null)
+                OnDocumentEventFileTranslation(context);
         }
 
         /// <summary>Asks the listeners to start the default command in the document.</summary>

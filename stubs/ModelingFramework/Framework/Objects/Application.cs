@@ -107,7 +107,27 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             get { return mEventManager; }
         }
 
-        public Document ActiveDocument { get; set; }
+        private Document mActiveDocument;
+
+        /// <summary>The active document; a change deactivates the old one, then activates the new one
+        /// (each Before, then After).</summary>
+        public Document ActiveDocument
+        {
+            get { return mActiveDocument; }
+            set
+            {
+                if (value == mActiveDocument)
+                    return;
+                EventContextTiming[] timings = { EventContextTiming.Before, EventContextTiming.After };
+                foreach (EventContextTiming timing in timings)
+                    if (mActiveDocument != null)
+                        mEventManager.DocumentEvents.FireDocumentDeactivated(new Events.DocumentEventContext(this, this, mActiveDocument, timing));
+                mActiveDocument = value;
+                foreach (EventContextTiming timing in timings)
+                    if (value != null)
+                        mEventManager.DocumentEvents.FireDocumentActivated(new Events.DocumentEventContext(this, this, value, timing));
+            }
+        }
 
         /// <summary>Makes the open document the active one.</summary>
         public void SetActiveDocument(Document document)

@@ -22,8 +22,8 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             return Add(registeredType, true);
         }
 
-        /// <summary>Makes a document of the registered type as Add does; a visible one becomes the active document,
-        /// then the document-opened event tells the plug-ins it is open.</summary>
+        /// <summary>Makes a document of the registered type as Add does; the document-opened event tells the plug-ins
+        /// it is open, then a visible one becomes the active document.</summary>
         public Document Add(Guid registeredType, bool visible)
         {
             RegisteredType type = new RegisteredTypeManager(mApplication.RegisteredTypeFactories).Query(registeredType);
@@ -39,8 +39,8 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             return document;
         }
 
-        /// <summary>Adds a document made elsewhere; a visible one becomes the active document, then the
-        /// document-opened event tells the plug-ins it is open.</summary>
+        /// <summary>Adds a document made elsewhere; the document-opened event tells the plug-ins it is open, then
+        /// a visible one becomes the active document.</summary>
         public void Add(Document document, bool visible)
         {
             Add(document);
@@ -48,12 +48,12 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             Opened(document, visible);
         }
 
-        /// <summary>A visible document becomes the active one; then the document-opened event tells the plug-ins it is open.</summary>
+        /// <summary>The document-opened event tells the plug-ins it is open (they make its browser); then a visible document becomes the active one.</summary>
         private void Opened(Document document, bool visible)
         {
+            mApplication.EventManager.DocumentEvents.FireDocumentOpened(new Events.DocumentOpenEventContext(document, Interfaces.Framework.Events.EventContextTiming.After) { Visible = visible });
             if (visible)
                 document.Activate();
-            mApplication.EventManager.DocumentEvents.FireDocumentOpened(new Events.DocumentOpenEventContext(document, Interfaces.Framework.Events.EventContextTiming.After) { Visible = visible });
         }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the modelling framework: a translator of the application, as the application's
-// Translators hand it out; it runs the plug-in's translator.
+// Translators hand it out; it runs the plug-in's translator (and raises the file translation of an open).
 namespace Autodesk.Catalyst.Components.Interfaces.Framework
 {
     public class Translator
@@ -30,9 +30,17 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework
             return mTranslator.TranslatorForOpen.CreateOpenOptions();
         }
 
+        /// <summary>Opens the file; the application's listeners hear of the translation before, and after with its documents.</summary>
         public TranslatorOpenResults Open(TranslatorOpenOptions options)
         {
-            return mTranslator.TranslatorForOpen.Open(options);
+            Components.Framework.Objects.Application application = Components.Framework.Objects.Application.ApplicationInstance;
+            TranslatorOptions open = new TranslatorOptions { Operation = TranslatorOperation.Open };
+            if (application != null)
+                application.EventManager.DocumentEvents.FireFileTranslation(new Components.Framework.Events.DocumentTranslationContext(application) { Timing = Events.EventContextTiming.Before, Options = open });
+            TranslatorOpenResults results = mTranslator.TranslatorForOpen.Open(options);
+            if (application != null)
+                application.EventManager.DocumentEvents.FireFileTranslation(new Components.Framework.Events.DocumentTranslationContext(application) { Timing = Events.EventContextTiming.After, Options = open, Documents = new System.Collections.Generic.List<object>(results.Documents) });
+            return results;
         }
 
         public TranslatorExportOptions CreateExportOptions()
