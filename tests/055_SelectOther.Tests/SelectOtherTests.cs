@@ -3,11 +3,8 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Catalyst.Components.Core.Utility;
-using Autodesk.Catalyst.Components.Display.Scene;
-using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Framework.Selections;
-using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.UI.Controls.SelectOther;
@@ -24,27 +21,16 @@ public class SelectOtherTests
 {
     class Model
     {
-        public Application App = new Application();
+        // The modeller's start, behind its time-out check (../ModellerStart.cs), loads the browser (016; the glyphs follow its trees) and select-other plug-ins.
+        public Application App = ModellerStart.Run(typeof(Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.FreewayBrowserPlugIn).Assembly.Location, typeof(SelectOtherPlugIn).Assembly.Location);
         public FreewayDocument Doc;
         public FreewayComponent Component;
-        public SelectOtherManager Manager;
+        public SelectOtherManager Manager = SelectOtherPlugIn.SelectOtherMgr;
 
         public Model()
         {
-            var window = new ModelWindow();
-            Doc = new FreewayDocument { DefaultWindow = window };
-            Doc.ActiveModelSheet = new ModelSheet { Scene = new Scene((IStorageProvider)null) };
-            window.ModelDocument = Doc;
-            App.Documents.Add(Doc);
-            App.ActiveDocument = Doc;
-            Component = new FreewayComponent(Doc);
-            // the browser plug-in (016) is loaded before, the glyphs follow its trees
-            IPlugIn browser = new Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.FreewayBrowserPlugIn();
-            browser.OnActivate(App);
-            browser.OnCreateUI();
-            IPlugIn plugIn = new SelectOtherPlugIn();
-            plugIn.OnActivate(App);
-            Manager = SelectOtherPlugIn.SelectOtherMgr;
+            Doc = (FreewayDocument)App.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+            Component = (FreewayComponent)Doc.Sheet3D.Model.ComponentDefinition;
         }
 
         // a pick of the object with the mouse at the point

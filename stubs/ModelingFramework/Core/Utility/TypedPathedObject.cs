@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace Autodesk.Catalyst.Components.Core.Utility
 {
-    public class TypedPathedObject<TPath, TObject> where TPath : class where TObject : class
+    public class TypedPathedObject<TPath, TObject> : IEnumerable<object> where TPath : class where TObject : class
     {
         private readonly List<object> mPath = new List<object>();
 
@@ -92,6 +92,11 @@ namespace Autodesk.Catalyst.Components.Core.Utility
         public IEnumerator<object> GetEnumerator()
         {
             return mPath.GetEnumerator();
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
         }
 
         /// <summary>The object at the index, 0 being the outermost.</summary>
