@@ -38,8 +38,6 @@ public class StatusBarTests
             Bar = (StandardHostSupportForStatusBarProxy)App.MDIParent.ControlSupport.SupportForStatusBar;
             App.CommandManager.Commands["FreewayFileNewCommand"].Execute();
             Doc = (FreewayDocument)App.ActiveDocument;
-            // the application service's default selection mode, which the framework stand-in does not apply itself
-            App.EventManager.SelectionEvents.PushSelectionMode(App.ServiceManager.ApplicationService.DefaultSelectionMode);
         }
 
         public ICommand Handler

@@ -5,8 +5,6 @@ using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Framework.Selections;
-using Autodesk.Catalyst.Components.Interfaces.Controls.Objects;
-using Autodesk.Catalyst.Components.Interfaces.Controls.Support;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.CommandFramework;
@@ -15,36 +13,9 @@ using Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands;
 using Xunit;
 
 // The modeller's start stops at its time-out date (100), so the test begins behind it: the framework (../ModellerStart.cs)
-// loads the view layout plug-in (activate, commands, UI); commands then run by name on a small document.
+// loads the view layout plug-in (activate, commands, UI); commands then run by name on the start's document.
 public class ViewLayoutCommandsTests
 {
-    // The host's ribbon (WPF in the real host): keeps the transparency the command sets.
-    class RibbonSupport : IControlSupport, ISupportForRibbon
-    {
-        public bool IsTransparent { get; set; }
-        public ISupportForRibbon SupportForRibbon { get { return this; } }
-        public ISupportForControl GetSupport(IControl control) { return null; }
-        public ISupportForRibbonPage SupportForRibbonPage { get { return null; } }
-        public ISupportForToolTip SupportForToolTip { get { return null; } }
-        public ISupportForToolboxPanels SupportForToolboxPanels { get { return null; } }
-        public ISupportForStatusBar SupportForStatusBar { get { return null; } }
-        public IRibbonPage SelectedPage { get { return null; } }
-        public void SelectPage(IRibbonPage page) { }
-        public void AddPage(int index, IRibbonPage page) { }
-        public void RemovePage(IRibbonPage page) { }
-        public void AddPageCategory(int index, IRibbonPageCategory category) { }
-        public void RemovePageCategory(IRibbonPageCategory category) { }
-        public double Width { get { return 0; } }
-        public double Height { get { return 0; } }
-        public double ActiveTabWidth { get { return 0; } }
-        public double ActiveTabHeight { get { return 0; } }
-        public double ActiveTabMaxWidth { get; set; }
-        public bool IsTruncated { get; set; }
-        public byte AutoHideMode { get; set; }
-        public void SaveState() { }
-        public void LoadState() { }
-    }
-
     static Application Start(params string[] before)
     {
         ModellerStart.Run(before.Concat(new[] { typeof(ViewLayoutCommandPlugIn).Assembly.Location }).ToArray());
@@ -53,13 +24,7 @@ public class ViewLayoutCommandsTests
 
     static FreewayDocument Document(Application app)
     {
-        var window = new ModelWindow();
-        var document = new FreewayDocument { DefaultWindow = window };
-        window.ModelDocument = document;
-        document.ActiveModelSheet = document.Sheet3D = new ModelSheet3D { Scene = new Autodesk.Catalyst.Components.Display.Scene.Scene((IStorageProvider)null) };
-        document.Sheet3D.ActiveCamera = new Camera { Window = window };
-        app.ActiveDocument = document;
-        return document;
+        return (FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
     }
 
     [Fact]
@@ -176,10 +141,8 @@ public class ViewLayoutCommandsTests
     {
         Application app = Start(typeof(Autodesk.Catalyst.Components.Display.PlugIn.PlugIn).Assembly.Location);
         Document(app);
-        var ribbon = new RibbonSupport();
-        app.MDIParent.ControlSupport = ribbon;
         app.CommandManager.Commands["ToggleTransparencyCommand"].Execute();
-        Assert.True(ribbon.IsTransparent);
+        Assert.True(app.MDIParent.ControlSupport.SupportForRibbon.IsTransparent);
 
         var settings = (Autodesk.Catalyst.Components.Display.PlugIn.Settings)app.Settings[
             Autodesk.Catalyst.Components.Interfaces.Names.Settings.DisplaySettings.UniqueIdentifier];
@@ -195,16 +158,8 @@ public class ViewLayoutCommandsTests
     [Fact]
     public void AntialiasingAndZoomDirection_FlipTheViewSettingsTheApplicationServiceReads()
     {
-        // behind the time-out, the modeller's application (100), whose post-initialize loads its view settings
-        var app = new Autodesk.Catalyst.Freeway.Components.Application.Objects.Application();
-        GC.SuppressFinalize(app);
-        app.Initialize();
-        typeof(Autodesk.Catalyst.Freeway.Components.Application.Objects.Application).GetMethod("PostInitialize",
-            System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(app, null);
-        Autodesk.Catalyst.Components.Interfaces.Framework.IPlugIn plugIn = new ViewLayoutCommandPlugIn();
-        app.PlugIns.Add(plugIn);
-        plugIn.OnActivate(app);
-        plugIn.OnCreateCommands();
+        // the modeller's application (100), whose post-initialize loads its view settings
+        Application app = Start();
         var service = app.ServiceManager.ApplicationService;
         bool zoom = service.AlternateZoomDirection;
         var effects = service.DesiredIdleRenderEffects;
@@ -265,7 +220,7 @@ public class ViewLayoutCommandsTests
         app.EventManager.SelectionEvents.FireSelect(new SelectionEventContext(app, document, new Selection(new PathedObject(view))));
         Assert.Same(view, ResizeMoveViewManipulator.mCurManipulator.View);
 
-        app.EventManager.MouseEvents.FireDoubleClick(new MouseEventContext(app, document, null));
+        app.EventManager.MouseEvents.FireDoubleClick(new MouseEventContext(app, document, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 2, 600, 400, 0)));
         var interactor = Assert.IsType<FreewayViewPropertiesInteractor>(document.Interactors.ActiveInteractor);
         interactor.CommandStates.OfType<ViewScaleValueState>().Single().EnterValue(2.0);
         interactor.ApplyAndEndCommand();

@@ -23,10 +23,10 @@ namespace Autodesk.Catalyst.Components.Framework.Events
             get { return "Catalyst-Events-Selection"; }
         }
 
-        /// <summary>The selection mode in effect (the last pushed), or null.</summary>
+        /// <summary>The selection mode in effect (the last pushed), or the application service's default.</summary>
         public SelectionMode SelectionMode
         {
-            get { return mSelectionModes.Count == 0 ? null : mSelectionModes.Peek(); }
+            get { return mSelectionModes.Count == 0 ? Application.ServiceManager.ApplicationService.DefaultSelectionMode : mSelectionModes.Peek(); }
         }
 
         /// <summary>Raised when the selection mode or its filters change.</summary>
