@@ -1,8 +1,4 @@
 using Autodesk.Catalyst.Components.Display.Scene;
-using Autodesk.Catalyst.Components.Framework.Events;
-using Autodesk.Catalyst.Components.Interfaces.Framework.Events;
-using Autodesk.Catalyst.Components.Interfaces.Storage;
-using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.Components.Browser.PlugIn;
 using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Settings;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
@@ -11,7 +7,7 @@ using Xunit;
 using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 // The modeller's start behind its check (../ModellerStart.cs) with the display (005), controls (081), body (126),
-// browser (016) and browser-command plug-ins; View Browser runs by name on an open document.
+// browser (016) and browser-command plug-ins; View Browser runs by name on the start's new document.
 public class ViewBrowserTests
 {
     [Fact]
@@ -19,13 +15,7 @@ public class ViewBrowserTests
     {
         var app = ModellerStart.Run(typeof(Scene).Assembly.Location, typeof(Autodesk.Catalyst.Components.Controls.PlugIn.PlugIn).Assembly.Location,
             typeof(Autodesk.Catalyst.Components.Body.Objects.Body).Assembly.Location, typeof(FreewayBrowserPlugIn).Assembly.Location, typeof(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.FreewayObjectsPlugIn).Assembly.Location, typeof(BrowserCommandsPlugIn).Assembly.Location);
-        var doc = new FreewayDocument { DocDisplayName = "Part1" };
-        doc.DefaultWindow = new ModelWindow { ModelDocument = doc, Renderer = new MeasuringRenderer() };
-        doc.ActiveModelSheet = new ModelSheet { Scene = new Scene((IStorageProvider)null) };
-        doc.RootComponent = new FreewayComponent(doc);
-        doc.Sheet3D = new ModelSheet3D { Model = new Model { ComponentDefinition = doc.RootComponent, ComponentInstance = new FreewayComponentInstance { Child = doc.RootComponent } } };
-        app.ActiveDocument = doc;
-        app.EventManager.DocumentEvents.FireDocumentOpened(new DocumentOpenEventContext(doc, EventContextTiming.After));
+        var doc = (FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
         var browser = FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc).BrowserEventHandler;
         var settings = (ViewSettings)app.FreewayViewSettings;
         bool shown = browser.IsVisible();

@@ -1,14 +1,7 @@
 using System.Linq;
 using Autodesk.Catalyst.Components.Controls.Objects;
 using Autodesk.Catalyst.Components.Core.Utility;
-using Autodesk.Catalyst.Components.Display.Scene;
-using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Framework.Objects;
-using Autodesk.Catalyst.Components.Interfaces.Framework;
-using Autodesk.Catalyst.Components.Interfaces.Framework.Events;
-using Autodesk.Catalyst.Components.Interfaces.Storage;
-using Autodesk.Catalyst.Components.Model.Objects;
-using Autodesk.Catalyst.Components.Model.Settings;
 using Autodesk.Catalyst.Freeway.CommandFramework;
 using Autodesk.Catalyst.Freeway.Components.Browser.PlugIn;
 using Autodesk.Catalyst.Freeway.Components.FITag;
@@ -21,36 +14,18 @@ using Xunit;
 using ModellerApplication = Autodesk.Catalyst.Freeway.Components.Application.Objects.Application;
 using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
-// The modeller's start stops at its time-out date (100), so the test begins behind it: the modeller's
-// application with the objects, body, display, controls and browser plug-ins and the misc-command plug-in, which registers
-// its commands; each command then runs by name on a small open document.
+// The modeller's start behind its check (../ModellerStart.cs) with the objects, body, display, controls,
+// browser (016) and misc-command plug-ins; each command then runs by name on the start's new document.
 public class MiscCommandsTests
 {
     static ModellerApplication Start(out FreewayDocument doc, out FreewayBody body)
     {
-        Settings.SerializeUserSettings(Autodesk.Catalyst.Components.Interfaces.Names.Settings.ModelSettings.UniqueIdentifier, new ModelSettings());
-        var app = new ModellerApplication();
-        System.GC.SuppressFinalize(app);
-        app.Initialize();
-        typeof(ModellerApplication).GetMethod("PostInitialize", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(app, null);
-        foreach (IPlugIn plugIn in new IPlugIn[] { new Autodesk.Catalyst.Freeway.PlugIns.PlugIn.FreewayObjectsPlugIn(), new Autodesk.Catalyst.Components.Body.PlugInImplementation.PlugIn(), new Autodesk.Catalyst.Components.Display.PlugIn.PlugIn(), new Autodesk.Catalyst.Components.Controls.PlugIn.PlugIn(), new FreewayBrowserPlugIn(), new MiscCommandsPlugIn() })
-        {
-            app.PlugIns.Add(plugIn);
-            plugIn.OnActivate(app);
-            plugIn.OnCreateCommands();
-            plugIn.OnCreateUI();
-        }
-
-        doc = new FreewayDocument { DocDisplayName = "Part1" };
-        doc.DefaultWindow = new ModelWindow { ModelDocument = doc, Renderer = new MeasuringRenderer() };
-        doc.ActiveModelSheet = new ModelSheet { Scene = new Scene((IStorageProvider)null) };
-        var root = new FreewayComponent(doc);
-        doc.RootComponent = root;
-        doc.Sheet3D = new ModelSheet3D { Model = new Model { ComponentDefinition = root, ComponentInstance = new FreewayComponentInstance { Child = root } } };
+        var app = ModellerStart.Run(typeof(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.FreewayObjectsPlugIn).Assembly.Location, typeof(Autodesk.Catalyst.Components.Body.Objects.Body).Assembly.Location,
+            typeof(Autodesk.Catalyst.Components.Display.Scene.Scene).Assembly.Location, typeof(Autodesk.Catalyst.Components.Controls.PlugIn.PlugIn).Assembly.Location, typeof(FreewayBrowserPlugIn).Assembly.Location, typeof(MiscCommandsPlugIn).Assembly.Location);
+        doc = (FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+        var root = (FreewayComponent)doc.RootComponent;
         body = new FreewayBody(root.Bodies) { ProviderInformation = new FreewayProviderInformationForBody(new TagIdType()) };
         root.Bodies.Add(body);
-        app.ActiveDocument = doc;
-        app.EventManager.DocumentEvents.FireDocumentOpened(new DocumentOpenEventContext(doc, EventContextTiming.After));
         return app;
     }
 
@@ -138,22 +113,4 @@ public class MiscCommandsTests
         Assert.Contains(solid, home.Groups);
         Assert.DoesNotContain(surface, home.Groups);
     }
-}
-
-// Stands for the window's native renderer, which is lost: it measures nothing and draws nothing.
-class MeasuringRenderer : Autodesk.Catalyst.Components.Display.Renderer.Renderer
-{
-    public MeasuringRenderer() : base(null) { }
-    public override bool Interactive { get { return false; } }
-    public override void Render(Autodesk.Catalyst.Components.Display.Renderer.DisplayList list) { }
-    public override void ImmediateRender(Autodesk.Catalyst.Components.Display.Renderer.DisplayList list) { }
-    public override void Render(System.Drawing.Rectangle rect, System.Drawing.Color color) { }
-    public override void Render(Autodesk.Catalyst.Components.Display.Renderer.PassThroughFilter filter, Autodesk.Catalyst.Components.Display.Renderer.RenderImage output) { }
-    public override void Render(Autodesk.Catalyst.Components.Display.Renderer.MonochromeFilter filter, Autodesk.Catalyst.Components.Display.Renderer.RenderImage output) { }
-    public override void Render(Autodesk.Catalyst.Components.Display.Renderer.CompositeMaskFilter filter, Autodesk.Catalyst.Components.Display.Renderer.RenderImage output) { }
-    public override Autodesk.Catalyst.Components.Display.Renderer.RenderImage CreateRenderImage(int w, int h) { return null; }
-    public override Autodesk.Catalyst.Components.Display.Renderer.RenderImage CreateRenderImage(int w, int h, int dpi) { return null; }
-    public override Autodesk.Catalyst.Components.Display.Renderer.RenderImage CreateRenderImage(System.Drawing.Bitmap bitmap) { return null; }
-    public override void AntiAlias(bool antiAlias) { }
-    public override Autodesk.Catalyst.Components.Display.Renderer.Scalable2DGenerator Scalable2DGenerator { get { return null; } }
 }
