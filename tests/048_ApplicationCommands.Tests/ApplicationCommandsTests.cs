@@ -7,28 +7,16 @@ using Autodesk.Catalyst.Components.Controls.Objects;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using RegisteredTypes = Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes;
 using Autodesk.Catalyst.Freeway.UI.ApplicationCommands;
 using Xunit;
-using ModellerApplication = Autodesk.Catalyst.Freeway.Components.Application.Objects.Application;
 using Application = System.Windows.Forms.Application;
 using Control = System.Windows.Forms.Control;
 
-// The modeller's start stops at its time-out date (100), so the tests begin behind it: the modeller's
-// application with this part's plug-in, which registers the commands; each runs by name.
+// The modeller's start stops at its time-out date (100), so the tests begin behind it (../ModellerStart.cs): its
+// folder holds this part's plug-in, which registers the commands; each runs by name on the start's documents.
 public class ApplicationCommandsTests
 {
-    static ModellerApplication Start()
-    {
-        var app = new ModellerApplication();
-        GC.SuppressFinalize(app);
-        app.Initialize();
-        IPlugIn plugIn = new ApplicationCommandsPlugIn();
-        app.PlugIns.Add(plugIn);
-        plugIn.OnActivate(app);
-        plugIn.OnCreateCommands();
-        return app;
-    }
-
     static IEnumerable<Control> All(Control parent)
     {
         return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
@@ -55,10 +43,7 @@ public class ApplicationCommandsTests
         // the modeller's start behind its check (../ModellerStart.cs); its folder holds the granite translator (046),
         // whose export reports success
         var app = ModellerStart.Run();
-        var document = new FreewayDocument { DocDisplayName = "Part1" };
-        document.RootComponent = new FreewayComponent(document);
-        app.Documents.Add(document);
-        app.ActiveDocument = document;
+        app.Documents.Add(RegisteredTypes.FreewayDocument);
         string file = Path.Combine(Path.GetTempPath(), "saveas048-" + Guid.NewGuid().ToString("N") + ".g");
 
         AnswerFileDialog(file);
@@ -106,24 +91,20 @@ public class ApplicationCommandsTests
     [Fact]
     public void DocumentCommands_RunByName_SwitchActiveDocumentAndSetUnits()
     {
-        var app = Start();
-        var first = new FreewayDocument { DocDisplayName = "Part1" };
-        var second = new FreewayDocument { DocDisplayName = "Part2" };
-        first.RootComponent = new FreewayComponent(first);
-        second.Storage.Filename = "/tmp/Part2.dwg";
-        app.Documents.Add(first);
-        app.Documents.Add(second);
-        app.ActiveDocument = first;
+        var app = ModellerStart.Run();
+        var first = (FreewayDocument)app.Documents.Add(RegisteredTypes.FreewayDocument);
+        first.Storage.Filename = "/tmp/Part1.dwg";
+        var second = (FreewayDocument)app.Documents.Add(RegisteredTypes.FreewayDocument);
 
-        // units: the document takes the units handed to the command
-        var units = new Units(first) { LengthDisplayUnit = LengthUnit.Inch };
+        // units: the (active) document takes the units handed to the command
+        var units = new Units(second) { LengthDisplayUnit = LengthUnit.Inch };
         app.CommandManager.Commands["SetDocumentUnitsCommand"].Execute(units);
-        Assert.Equal(LengthUnit.Inch, first.Units.LengthDisplayUnit);
+        Assert.Equal(LengthUnit.Inch, second.Units.LengthDisplayUnit);
 
         // active document: the application menu's document entry names the file to switch to
-        var item = new ApplicationMenuDocuemntItem("doc") { FullName = "/tmp/Part2.dwg" };
+        var item = new ApplicationMenuDocuemntItem("doc") { FullName = "/tmp/Part1.dwg" };
         app.CommandManager.Commands["SetActiveDocumentCommand"].Execute(item);
-        Assert.Same(second, app.ActiveDocument);
+        Assert.Same(first, app.ActiveDocument);
     }
 
     class FilterMode : Autodesk.Catalyst.Components.Framework.Selections.FilterSelectionMode
@@ -136,7 +117,7 @@ public class ApplicationCommandsTests
     [Fact]
     public void SelectionFilterProxies_FollowTheSelectionMode()
     {
-        var app = Start();
+        var app = ModellerStart.Run();
         var command = (CommandEmptyForSelectionFilter)app.CommandManager.Commands["SelectionFilterEmptyCommand"];
         var bodyFilter = command.AddSelectionFilterProxy("Body", new List<Type> { typeof(FreewayBody) });
 

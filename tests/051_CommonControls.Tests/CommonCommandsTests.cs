@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Autodesk.Catalyst.Components.Framework.Objects;
@@ -6,24 +7,17 @@ using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Freeway.UI.Controls.Common.Plugin;
 using Xunit;
 
-// The part's plug-in registers its five commands; the web-link commands hand their page to the help
-// viewer (MONO_HELP_VIEWER points at a local recorder, so no page is opened).
+// The part's plug-in, which the modeller's start loads behind its time-out check (../ModellerStart.cs), registers
+// its five commands; the web-link commands hand their page to the help viewer (MONO_HELP_VIEWER points at a local
+// recorder, so no page is opened).
 public class CommonCommandsTests
 {
-    static Application Activate(Application app)
-    {
-        IPlugIn plugIn = new CommonControlsPlugIn();
-        plugIn.OnActivate(app);
-        plugIn.OnCreateCommands();
-        return app;
-    }
-
     [Fact]
     public void WebLinkCommand_HandsItsPageToTheHelpViewer()
     {
-        Application app = Activate(new Application());
-        Assert.Equal(new[] { "CommandSetLocale", "CommandResetLocale", "CommandWLFusOnLabs", "CommandWLInvFus", "CommandWLFusCommunityHelp" },
-            app.CommandManager.Commands.Keys.ToArray());
+        Application app = ModellerStart.Run();
+        Assert.Subset(new HashSet<string>(app.CommandManager.Commands.Keys),
+            new HashSet<string> { "CommandSetLocale", "CommandResetLocale", "CommandWLFusOnLabs", "CommandWLInvFus", "CommandWLFusCommunityHelp" });
 
         string record = Path.GetTempFileName();
         string viewer = Path.Combine(Path.GetTempPath(), "051-help-viewer.sh");
@@ -38,10 +32,9 @@ public class CommonCommandsTests
 
         // community help: the application's help, which the application names
         File.WriteAllText(record, "");
-        app.HelpNamespace = "/help/contents.htm";
         app.CommandManager.Commands["CommandWLFusCommunityHelp"].Execute();
         for (int i = 0; i < 50 && new FileInfo(record).Length == 0; i++)
             System.Threading.Thread.Sleep(100);
-        Assert.Equal("/help/contents.htm", File.ReadAllText(record));
+        Assert.Equal(app.HelpNamespace, File.ReadAllText(record));
     }
 }

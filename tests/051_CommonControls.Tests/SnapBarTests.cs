@@ -14,14 +14,11 @@ public class SnapBarTests
     [Fact]
     public void SnapBar_TypedValuePastTheScale_IsHeldToItsEnd()
     {
-        var app = new Application();
-        var window = new ModelWindow();
-        var doc = new FreewayDocument { DefaultWindow = window };
-        window.ModelDocument = doc;
-        app.Documents.Add(doc);
-        app.ActiveDocument = doc;
+        // the modeller's start behind its time-out check (../ModellerStart.cs) and its document
+        Application app = ModellerStart.Run();
+        var doc = (FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
 
-        var bar = new SnapBar(app) { Window = window, Document = doc };
+        var bar = new SnapBar(app) { Window = (ModelWindow)doc.DefaultWindow, Document = doc };
         double reported = -1;
         bar.OnSliderValueUpdated += c => reported = c.WorldVal;
         bar.Show();

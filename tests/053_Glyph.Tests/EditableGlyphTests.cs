@@ -21,44 +21,34 @@ public class EditableGlyphTests
     [Fact]
     public void EditableGlyph_ValueTypedInItsField_IsCheckedReportedAndClosedByEnter()
     {
-        var app = new Application();
-        var window = new ModelWindow();
-        window.Resize(new Size(800, 600));
-        using (var host = new Form())
-        {
-            host.Show();
-            window.ClientWindow = host;
-            var doc = new FreewayDocument { DefaultWindow = window };
-            window.ModelDocument = doc;
-            app.Documents.Add(doc);
-            app.ActiveDocument = doc;
+        // the modeller's start behind its time-out check (../ModellerStart.cs, shared in the process) and its document
+        Application app = SketchGridGlyphTests.Start.Value;
+        var doc = (FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+        var handle = new Bitmap(32, 24);
+        var glyph = new FreewayEditableTextGlyph(app, new FreewayGlyphStruct(handle, handle, Point3d.kOrigin, "Distance"), "12.5", true);
+        string changed = null;
+        glyph.OnTextBoxValueChangeValidQuery += c => ((FreewayEditableGlyphEventContext)c).mIsValid = ((FreewayEditableGlyphEventContext)c).mTextBoxValue != "0";
+        glyph.OnTextBoxValueChanged += c => changed = ((FreewayEditableGlyphEventContext)c).mTextBoxValue;
+        glyph.Active = true;
+        glyph.Show();
+        Assert.True(glyph.IsShowing());
 
-            var handle = new Bitmap(32, 24);
-            var glyph = new FreewayEditableTextGlyph(app, new FreewayGlyphStruct(handle, handle, Point3d.kOrigin, "Distance"), "12.5", true);
-            string changed = null;
-            glyph.OnTextBoxValueChangeValidQuery += c => ((FreewayEditableGlyphEventContext)c).mIsValid = ((FreewayEditableGlyphEventContext)c).mTextBoxValue != "0";
-            glyph.OnTextBoxValueChanged += c => changed = ((FreewayEditableGlyphEventContext)c).mTextBoxValue;
-            glyph.Active = true;
-            glyph.Show();
-            Assert.True(glyph.IsShowing());
+        // press on the handle (under the pointer)
+        glyph.GlyphHdlItem.OnHighlightBegin(new PathedObject(glyph.GlyphHdlItem));
+        app.EventManager.MouseEvents.FireDown(new MouseEventContext(app, doc, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
+        TextField field = System.Windows.Forms.Application.OpenForms.OfType<TextField>().Single();
+        Assert.Equal("12.5", field.NameTextBox.Text);
 
-            // press on the handle (under the pointer)
-            glyph.GlyphHdlItem.OnHighlightBegin(new PathedObject(glyph.GlyphHdlItem));
-            app.EventManager.MouseEvents.FireDown(new MouseEventContext(app, doc, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
-            TextField field = System.Windows.Forms.Application.OpenForms.OfType<TextField>().Single();
-            Assert.Equal("12.5", field.NameTextBox.Text);
+        // a rejected value is shown red and not reported
+        Type(field, "0", Keys.D0);
+        Assert.Null(changed);
+        Assert.Equal(Color.Red, field.NameTextBox.ForeColor);
 
-            // a rejected value is shown red and not reported
-            Type(field, "0", Keys.D0);
-            Assert.Null(changed);
-            Assert.Equal(Color.Red, field.NameTextBox.ForeColor);
+        Type(field, "15", Keys.D5);
+        Assert.Equal("15", changed);
 
-            Type(field, "15", Keys.D5);
-            Assert.Equal("15", changed);
-
-            Type(field, "15", Keys.Return);
-            Assert.Empty(System.Windows.Forms.Application.OpenForms.OfType<TextField>());
-        }
+        Type(field, "15", Keys.Return);
+        Assert.Empty(System.Windows.Forms.Application.OpenForms.OfType<TextField>());
     }
 
     static void Type(TextField field, string text, Keys key)

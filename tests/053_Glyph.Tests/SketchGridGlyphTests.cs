@@ -21,11 +21,14 @@ using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 // stop sketch closes the active sketch.
 public class SketchGridGlyphTests
 {
+    // The modeller's start, behind its time-out check (../ModellerStart.cs), loads the browser (016) and glyph plug-ins; once
+    // per process (the glyph manager's entity map is one for the process), each test with its own document.
+    internal static readonly System.Lazy<Application> Start = new System.Lazy<Application>(() => ModellerStart.Run(typeof(Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.FreewayBrowserPlugIn).Assembly.Location, typeof(FreewayGlyphPlugIn).Assembly.Location));
+
     [Fact]
     public void ActiveSketch_GetsGridGlyph_FlyoutItemStopsTheSketch()
     {
-        // The modeller's start, behind its time-out check (../ModellerStart.cs), loads the browser (016) and glyph plug-ins.
-        Application app = ModellerStart.Run(typeof(Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.FreewayBrowserPlugIn).Assembly.Location, typeof(FreewayGlyphPlugIn).Assembly.Location);
+        Application app = Start.Value;
         var doc = (FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
         var sketch = new Sketch(new Sketches(), 0) { ModelDocument = doc };
         doc.Sheet3D.Freeway3DCreationContext.ActiveSketch = sketch;
