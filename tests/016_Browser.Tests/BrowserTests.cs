@@ -1,7 +1,4 @@
 using System.Linq;
-using Autodesk.Catalyst.Components.Display.Scene;
-using Autodesk.Catalyst.Components.Interfaces.Storage;
-using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.Components.Browser;
 using Autodesk.Catalyst.Freeway.Components.Browser.PlugIn;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
@@ -46,16 +43,15 @@ public class BrowserTests
     {
         var app = ModellerStart.Run();
 
-        var doc = new FreewayDocument { DocDisplayName = "Part1" };
-        // the window's renderer is the native one (lost); the browser only measures text with it here
-        var window = new ModelWindow { ModelDocument = doc, Renderer = new MeasuringRenderer() };
-        doc.DefaultWindow = window;
-        doc.ActiveModelSheet = new ModelSheet { Scene = new Scene((IStorageProvider)null) };
-        var root = new FreewayComponent(doc);
+        // a document of the start's type whose root holds what an opened file put there (the objects' stand-ins tell
+        // the browser of no later additions), added as the framework adds a document made elsewhere
+        var type = new Autodesk.Catalyst.Components.Interfaces.Types.RegisteredTypeManager(app.RegisteredTypeFactories).Query(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+        var doc = (FreewayDocument)type.Factory.Create(type, null);
+        doc.DocDisplayName = "Part1";
+        var root = (FreewayComponent)doc.RootComponent;
         root.Features.Add(new FreewayFeature { FreewayDisplayName = "Extrude1", Component = root });
         root.Bodies.Add(new FreewayBody(root.Bodies) { FreewayName = "Body1" });
         root.Sketches.Add(new Sketch(root.Sketches, 0) { FreewayDisplayName = "Sketch1" });
-        doc.Sheet3D = new ModelSheet3D { Model = new Model { ComponentDefinition = root, ComponentInstance = new FreewayComponentInstance { Child = root } } };
         app.Documents.Add(doc, true);
 
         BrowserControl browser = FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc);
@@ -64,22 +60,4 @@ public class BrowserTests
         Assert.Equal(new[] { "Body1", "Sketch1", "Extrude1" }, top.Children.Select(n => n.Name));
         Assert.IsType<BrowserFeatureNode>(top.Children.Last());
     }
-}
-
-// Stands for the window's native renderer, which is lost: it measures nothing and draws nothing.
-class MeasuringRenderer : Autodesk.Catalyst.Components.Display.Renderer.Renderer
-{
-    public MeasuringRenderer() : base(null) { }
-    public override bool Interactive { get { return false; } }
-    public override void Render(Autodesk.Catalyst.Components.Display.Renderer.DisplayList list) { }
-    public override void ImmediateRender(Autodesk.Catalyst.Components.Display.Renderer.DisplayList list) { }
-    public override void Render(System.Drawing.Rectangle rect, System.Drawing.Color color) { }
-    public override void Render(Autodesk.Catalyst.Components.Display.Renderer.PassThroughFilter filter, Autodesk.Catalyst.Components.Display.Renderer.RenderImage output) { }
-    public override void Render(Autodesk.Catalyst.Components.Display.Renderer.MonochromeFilter filter, Autodesk.Catalyst.Components.Display.Renderer.RenderImage output) { }
-    public override void Render(Autodesk.Catalyst.Components.Display.Renderer.CompositeMaskFilter filter, Autodesk.Catalyst.Components.Display.Renderer.RenderImage output) { }
-    public override Autodesk.Catalyst.Components.Display.Renderer.RenderImage CreateRenderImage(int w, int h) { return null; }
-    public override Autodesk.Catalyst.Components.Display.Renderer.RenderImage CreateRenderImage(int w, int h, int dpi) { return null; }
-    public override Autodesk.Catalyst.Components.Display.Renderer.RenderImage CreateRenderImage(System.Drawing.Bitmap bitmap) { return null; }
-    public override void AntiAlias(bool antiAlias) { }
-    public override Autodesk.Catalyst.Components.Display.Renderer.Scalable2DGenerator Scalable2DGenerator { get { return null; } }
 }

@@ -4,7 +4,6 @@ using Autodesk.Catalyst.Components.Body.Objects;
 using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Display.Scene;
-using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.Components.Slicer;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
@@ -16,16 +15,9 @@ public class SceneSlicerTests
     public void SliceScene_ByAPickedWorkPlane_ThenRestoreScene()
     {
         // The modeller's start (behind its time-out check) activates the display and body plug-ins and this plug-in, which keeps
-        // the application the slicer is made with (as part 016 makes it).
-        ModellerStart.Run(typeof(Scene).Assembly.Location, typeof(Body).Assembly.Location, typeof(SceneSlicer).Assembly.Location);
-
-        var doc = new FreewayDocument();
-        var root = new FreewayComponent(doc);
-        var sheet = new FreewaySheet3D { Scene = new Scene((IStorageProvider)null) };
-        sheet.Model = new Model { ComponentDefinition = root, ComponentInstance = new FreewayComponentInstance { Child = root } };
-        doc.Sheet3D = sheet;
-        doc.ActiveModelSheet = sheet;
-        doc.Activate();
+        // the application the slicer is made with (as part 016 makes it); the slicer cuts the scene of the start's new document.
+        var app = ModellerStart.Run(typeof(Scene).Assembly.Location, typeof(Body).Assembly.Location, typeof(SceneSlicer).Assembly.Location);
+        var sheet = ((FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument)).Sheet3D;
 
         var slicer = new SceneSlicer(PlugIn.Application);
         slicer.SetEntityForSlicing(new PathedObject(new object[] { new WorkPlane { Location = new BoundedPlane(new Point3d(0, 0, 1), new Vector3d(1, 0, 0), new Vector3d(0, 1, 0)) } }));

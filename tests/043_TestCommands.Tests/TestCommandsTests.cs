@@ -23,8 +23,8 @@ using Command = Autodesk.Catalyst.Components.Framework.Objects.Command;
 using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 // The modeller's start stops at its time-out date (100), so the test begins behind it: the framework (../ModellerStart.cs)
-// loads the display plug-in (the model window's view) and the test-command plug-in (activate, commands, UI); each command then runs by name on a small
-// model document. Message boxes the commands show are read and closed by a timer, as a user would.
+// loads the display plug-in (the model window's view) and the test-command plug-in (activate, commands, UI); each command then runs by name on the
+// start's new document. Message boxes the commands show are read and closed by a timer, as a user would.
 public class TestCommandsTests
 {
     static Application Start()
@@ -35,19 +35,7 @@ public class TestCommandsTests
 
     static FreewayDocument ModelDocument(Application app)
     {
-        var scene = new Scene((IStorageProvider)null);
-        scene.View.Position = new Point3d(0, 0, 10);
-        scene.View.Up = new Vector3d(0, 1, 0);
-        scene.View.Width = scene.View.Height = 20;
-        scene.View.Dimensions = new System.Drawing.Size(800, 600);
-        var window = new ModelWindow();
-        window.Resize(new System.Drawing.Size(800, 600));
-        var document = new FreewayDocument { DefaultWindow = window, ActiveModelSheet = new ModelSheet3D { Scene = scene } };
-        window.ModelDocument = document;
-        document.RootComponent = new FreewayComponent(document);
-        app.Documents.Add(document);
-        app.ActiveDocument = document;
-        return document;
+        return (FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
     }
 
     // Runs the action while a timer reads and closes each message box it shows; returns their texts.

@@ -4,10 +4,8 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Autodesk.Catalyst.Components.Annotations.Objects;
 using Autodesk.Catalyst.Components.Controls.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Outcomes;
-using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.UI.PublishCommands.Resource;
 using Autodesk.Catalyst.UI.Controls.Dialog;
 using Xunit;
@@ -16,12 +14,11 @@ using FrameworkCommand = Autodesk.Catalyst.Components.Framework.Objects.Command;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Application = System.Windows.Forms.Application;
 using Control = System.Windows.Forms.Control;
-using FrameworkWindow = Autodesk.Catalyst.Components.Framework.Objects.Window;
 
 // The modeller's start stops at its time-out date (100), so the test begins behind it (../ModellerStart.cs): it
 // runs the display plug-in and the publish plug-in (activate, commands, UI) under the modeller's application
-// menu and its Publish entry; then the command runs by name on a document with a 320 x 240 window, and the
-// test answers its dialogs as a user would.
+// menu and its Publish entry; then the command runs by name on the start's new document, and the test answers
+// its dialogs as a user would.
 public class PublishCommandsTests
 {
     const string CommandName = "Autodesk.Catalyst.Freeway.UI.PublishCommands.PublishImageCommand";
@@ -30,10 +27,7 @@ public class PublishCommandsTests
 
     static PublishCommandsTests()
     {
-        var document = new FreewayDocument { DefaultWindow = new FrameworkWindow { ClientWindowRectangle = new Rectangle(0, 0, 320, 240) } };
-        document.RootComponent = new FreewayComponent(document);
-        document.RootComponent.Annotations.Add(new TableAnnotation { Visibility = true });
-        App.ActiveDocument = document;
+        App.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
     }
 
     // Every shown control has a size and lies inside its parent.

@@ -10,14 +10,19 @@ using Autodesk.Catalyst.Freeway.UI.WorkGeometryCommands;
 using Xunit;
 
 // The modeller's start stops at its time-out date (100), so the test begins behind it: the framework (../ModellerStart.cs)
-// loads the work-geometry plug-in (activate, commands, UI); each command then runs by name on a small
-// model document whose active interactor is the select command's, as in the modeller.
+// loads the work-geometry plug-in (activate, commands, UI); each command then runs by name on the start's new
+// document, whose active interactor is the select command's, as in the modeller.
 public class WorkGeometryCommandsTests
 {
     static Application Start()
     {
         ModellerStart.Run(typeof(WorkGeometryCommandPlugIn).Assembly.Location);
         return Application.ApplicationInstance;
+    }
+
+    static FreewayDocument Document(Application app)
+    {
+        return (FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
     }
 
     [Fact]
@@ -29,8 +34,7 @@ public class WorkGeometryCommandsTests
         Assert.Equal(18, names.Length);
         foreach (string name in names)
         {
-            var document = new FreewayDocument();
-            app.ActiveDocument = document;
+            FreewayDocument document = Document(app);
 
             app.CommandManager.Commands[name].Execute();
 
@@ -47,9 +51,7 @@ public class WorkGeometryCommandsTests
     public void TwoPointsWorkAxis_TwoWorkPointsPickedAndEnter_AddsTheAxisThroughThem()
     {
         Application app = Start();
-        var document = new FreewayDocument();
-        document.RootComponent = new FreewayComponent(document);
-        app.ActiveDocument = document;
+        FreewayDocument document = Document(app);
         app.CommandManager.Commands["TwoPointsWorkAxisCommand"].Execute();
         var selection = (SelectionCommandState)((FreewayCmdInteractor)document.Interactors.ActiveInteractor).CommandStates.Single(s => s is SelectionCommandState);
 
@@ -66,9 +68,7 @@ public class WorkGeometryCommandsTests
     public void TwoPlanesWorkAxis_TwoWorkPlanesPicked_AddsTheAxisAlongTheirIntersection()
     {
         Application app = Start();
-        var document = new FreewayDocument();
-        document.RootComponent = new FreewayComponent(document);
-        app.ActiveDocument = document;
+        FreewayDocument document = Document(app);
         app.CommandManager.Commands["TwoPlanesWorkAxisCommand"].Execute();
         var selection = (SelectionCommandState)((FreewayCmdInteractor)document.Interactors.ActiveInteractor).CommandStates.Single(s => s is SelectionCommandState);
 
@@ -86,9 +86,7 @@ public class WorkGeometryCommandsTests
     public void TwoAxisWorkPlane_TwoCrossingWorkAxesPicked_AddsThePlaneThroughBoth_SkewAxesAddNone()
     {
         Application app = Start();
-        var document = new FreewayDocument();
-        document.RootComponent = new FreewayComponent(document);
-        app.ActiveDocument = document;
+        FreewayDocument document = Document(app);
         foreach (double height in new[] { 5.0, 2.0 })
         {
             app.CommandManager.Commands["TwoAxisWorkPlaneCommand"].Execute();
@@ -108,9 +106,7 @@ public class WorkGeometryCommandsTests
     public void FaceAxisWorkPoint_WorkPlaneAndWorkAxisPicked_AddsThePointWhereTheyMeet()
     {
         Application app = Start();
-        var document = new FreewayDocument();
-        document.RootComponent = new FreewayComponent(document);
-        app.ActiveDocument = document;
+        FreewayDocument document = Document(app);
         app.CommandManager.Commands["FaceAxisWorkPointCommand"].Execute();
         var selection = (SelectionCommandState)((FreewayCmdInteractor)document.Interactors.ActiveInteractor).CommandStates.Single(s => s is SelectionCommandState);
 
