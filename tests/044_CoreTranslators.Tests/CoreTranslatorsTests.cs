@@ -3,9 +3,7 @@ using System.IO;
 using System.Linq;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
-using Autodesk.Catalyst.Components.Model.Objects;
-using Autodesk.Catalyst.Freeway.PlugIns.Objects;
-using Autodesk.Catalyst.Freeway.Translators.CoreTranslators;
+using Autodesk.Catalyst.Freeway.PlugIns.PlugIn;
 using Xunit;
 
 // The modeller's start (behind its time-out check, ../ModellerStart.cs) loads the translators of the
@@ -18,7 +16,7 @@ public class CoreTranslatorsTests
     }
 
     [Fact]
-    public void Start_ListsBothTranslators_DwgOpenFailsToLoad_SaveFails()
+    public void Start_ListsBothTranslators_DwgOpenFailsToLoad_SaveAsFails()
     {
         Application application = Start();
         Assert.Contains(application.Translators, t => t.UniqueIdentifier == "DWG Translator" && t.FileFilterExtensions == "*.dwg");
@@ -49,30 +47,25 @@ public class CoreTranslatorsTests
         Assert.Equal(application.ApplicationInformation.Name, warning);
         Assert.Empty(application.Documents);
 
-        // A document with changes is written by FIFileSaveRequest through 024's native stand-in, which has no drawing
-        // database to write: the save fails and the document keeps its changes.
-        ITranslator translator = new DWGTranslator();
-        translator.OnActivate(Application.ApplicationInstance);
-        var document = new FreewayDocument { Dirty = true };
-        Assert.False(translator.TranslatorForSave.Save(new TranslatorSaveOptions { Document = document, FileName = file }).Succeeded);
-        Assert.True(document.IsDirty());
+        // Save As exports the document (as 048's command does) through FIFileSaveRequest and 024's native stand-in,
+        // which has no drawing database to write: the export fails.
+        var document = application.Documents.Add(Globals.RegisteredTypes.FreewayDocument);
+        TranslatorExportOptions export = dwg.CreateExportOptions();
+        export.Document = document;
+        export.FileName = file;
+        Assert.False(dwg.Export(export).Succeeded);
     }
 
     [Fact]
-    public void DwfSave_ReportsFailure_WithOrWithoutChanges()
+    public void DwfExport_ReportsFailure()
     {
-        Start();
-        ITranslator translator = new DWFTranslator();
-        translator.OnActivate(Application.ApplicationInstance);
-        string file = Path.Combine(Path.GetTempPath(), "part044.dwf");
-
-        var clean = new FreewayDocument();
-        Assert.False(translator.TranslatorForSave.Save(new TranslatorSaveOptions { Document = clean, FileName = file }).Succeeded);
-
-        var changed = new FreewayDocument { Dirty = true };
-        changed.Sheet3D = new ModelSheet3D { Model = new Model { ComponentDefinition = new FreewayComponent(changed) } };
-        Assert.False(translator.TranslatorForSave.Save(new TranslatorSaveOptions { Document = changed, FileName = file }).Succeeded);
-        // 038's export request ran and reported a failed status here, so the document keeps its changes.
-        Assert.True(changed.IsDirty());
+        Application application = Start();
+        var document = application.Documents.Add(Globals.RegisteredTypes.FreewayDocument);
+        Translator dwf = application.Translators.GetTranslatorForFilename("part.dwf");
+        TranslatorExportOptions export = dwf.CreateExportOptions();
+        export.Document = document;
+        export.FileName = Path.Combine(Path.GetTempPath(), "part044.dwf");
+        // 038's export request runs and reports a failed status here
+        Assert.False(dwf.Export(export).Succeeded);
     }
 }

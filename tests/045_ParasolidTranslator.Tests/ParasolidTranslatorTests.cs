@@ -4,7 +4,6 @@ using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.PlugIns.PlugIn;
-using Autodesk.Catalyst.Freeway.Translators.Parasolid;
 using Xunit;
 
 // The modeller's start (behind its time-out check, ../ModellerStart.cs) loads the plug-in and its
@@ -30,48 +29,38 @@ public class ParasolidTranslatorTests
         Assert.Contains(application.Translators, t => t.UniqueIdentifier == "ParasolidBinaryTranslator");
         Assert.Contains(application.Translators, t => t.UniqueIdentifier == "ParasolidTextTranslator");
 
-        ITranslator translator = new ParasolidTextTranslator();
-        translator.OnActivate(application);
-        TranslatorOpenOptions options = translator.TranslatorForOpen.CreateOpenOptions();
+        Translator translator = application.Translators.GetTranslatorForFilename("part.x_t");
+        Assert.Equal("ParasolidTextTranslator", translator.UniqueIdentifier);
+        TranslatorOpenOptions options = translator.CreateOpenOptions();
         options.FileName = SmallFile("part045.x_t");
         // Open first switches off the current drawing database (025's native stand-in: none is open), then reads the
         // file into a new document of the application
         int before = application.Documents.Count;
-        Assert.True(translator.TranslatorForOpen.Open(options).Succeeded);
+        Assert.True(translator.Open(options).Succeeded);
         Assert.Equal(before + 1, application.Documents.Count);
-    }
-
-    [Fact]
-    public void TheHostFindsTheTranslatorByTheFileExtension()
-    {
-        Application application = Start();
-        Translator text = application.Translators.GetTranslatorForFilename("part.x_t");
-        Translator binary = application.Translators.GetTranslatorForFilename("part.X_B");
-        Assert.Equal("ParasolidTextTranslator", text.UniqueIdentifier);
-        Assert.Equal("ParasolidBinaryTranslator", binary.UniqueIdentifier);
     }
 
     [Fact]
     public void ExportRenamesTheDocumentAndWritesNothing_ImportGoesIntoTheActiveDocument()
     {
         Application application = Start();
-        ITranslator translator = new ParasolidBinaryTranslator();
-        translator.OnActivate(application);
+        Translator translator = application.Translators.GetTranslatorForFilename("part.X_B");
+        Assert.Equal("ParasolidBinaryTranslator", translator.UniqueIdentifier);
         var document = (FreewayDocument)application.Documents.Add(Globals.RegisteredTypes.FreewayDocument);
         string target = Path.Combine(Path.GetTempPath(), "export045.x_b");
         File.Delete(target);
 
-        var export = translator.TranslatorForExport.CreateExportOptions();
+        var export = translator.CreateExportOptions();
         export.Document = document;
         export.FileName = target;
-        Assert.True(translator.TranslatorForExport.Export(export).Succeeded);
+        Assert.True(translator.Export(export).Succeeded);
         Assert.Equal("export045", document.DisplayName);
         Assert.False(File.Exists(target)); // the kernel's writer is not rebuilt
 
         application.ActiveDocument = document;
-        var import = translator.TranslatorForImport.CreateImportOptions();
+        var import = translator.CreateImportOptions();
         import.FileName = SmallFile("import045.x_b");
-        TranslatorImportResults results = translator.TranslatorForImport.Import(import);
+        TranslatorImportResults results = translator.Import(import);
         Assert.True(results.Succeeded);
         Assert.Null(results.ComponentInstance);
         Assert.False(document.Translating);

@@ -4,7 +4,6 @@ using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.PlugIns.PlugIn;
-using Autodesk.Catalyst.Freeway.Translators.Granite;
 using Xunit;
 
 // The modeller's start (behind its time-out check, ../ModellerStart.cs) loads the translator; each job
@@ -46,27 +45,25 @@ public class GraniteTranslatorTests
     }
 
     [Fact]
-    public void SaveAndExportWriteNothing_ImportGoesIntoTheActiveDocument()
+    public void ExportWritesNothing_ImportGoesIntoTheActiveDocument()
     {
-        Start();
-        Application application = Application.ApplicationInstance;
-        ITranslator translator = new GraniteTranslator();
-        translator.OnActivate(application);
+        Application application = Start();
+        Translator translator = application.Translators.GetTranslatorForFilename("part.g");
         var document = (FreewayDocument)application.Documents.Add(Globals.RegisteredTypes.FreewayDocument);
         string target = Path.Combine(Path.GetTempPath(), "export046.g");
         File.Delete(target);
 
-        var export = translator.TranslatorForExport.CreateExportOptions();
+        var export = translator.CreateExportOptions();
         export.Document = document;
         export.FileName = target;
-        Assert.True(translator.TranslatorForExport.Export(export).Succeeded);
+        Assert.True(translator.Export(export).Succeeded);
         Assert.Equal("export046", document.DisplayName);
         Assert.False(File.Exists(target)); // the kernel's writer is not rebuilt
 
         application.ActiveDocument = document;
-        var import = translator.TranslatorForImport.CreateImportOptions();
+        var import = translator.CreateImportOptions();
         import.FileName = SmallFile("import046.g");
-        TranslatorImportResults results = translator.TranslatorForImport.Import(import);
+        TranslatorImportResults results = translator.Import(import);
         Assert.True(results.Succeeded);
         Assert.Null(results.ComponentInstance);
         Assert.False(document.Translating);

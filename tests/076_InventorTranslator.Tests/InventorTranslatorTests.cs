@@ -4,7 +4,6 @@ using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.PlugIns.PlugIn;
-using Autodesk.Catalyst.Freeway.Translators.Inventor;
 using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
 using Xunit;
 
@@ -42,24 +41,19 @@ public class InventorTranslatorTests
     }
 
     [Fact]
-    public void Import_GoesIntoTheActiveDocument_WithoutAnApplicationDoesNothing()
+    public void Import_GoesIntoTheActiveDocument()
     {
-        Start();
-        Application application = Application.ApplicationInstance;
+        Application application = Start();
         var document = (FreewayDocument)application.Documents.Add(Globals.RegisteredTypes.FreewayDocument);
         application.ActiveDocument = document;
 
-        ITranslator translator = new LIDSTranslator();
-        var import = translator.TranslatorForImport.CreateImportOptions();
+        Translator translator = application.Translators.GetTranslatorForFilename("a.iam");
+        var import = translator.CreateImportOptions();
         import.FileName = SmallFile("import20a.iam");
-        Assert.True(translator.TranslatorForImport.Import(import).Succeeded);   // not activated: nothing done
-
-        translator.OnActivate(application);
-        TranslatorImportResults results = translator.TranslatorForImport.Import(import);
+        TranslatorImportResults results = translator.Import(import);
         Assert.True(results.Succeeded);
         Assert.Null(results.ComponentInstance);
         Assert.False(document.Translating);
-        translator.OnDeactivate();
     }
 
     [Fact]

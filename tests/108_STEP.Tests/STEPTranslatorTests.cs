@@ -4,7 +4,6 @@ using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.PlugIns.PlugIn;
-using Autodesk.Catalyst.Freeway.Translators.STEP;
 using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
 using Xunit;
 
@@ -44,22 +43,20 @@ public class STEPTranslatorTests
     [Fact]
     public void ExportRenamesTheDocument_ImportGoesIntoTheActiveDocument()
     {
-        Start();
-        Application application = Application.ApplicationInstance;
-        ITranslator translator = new STEPTranslator();
-        translator.OnActivate(application);
+        Application application = Start();
+        Translator translator = application.Translators.GetTranslatorForFilename("part.stp");
         var document = (FreewayDocument)application.Documents.Add(Globals.RegisteredTypes.FreewayDocument);
 
-        var export = translator.TranslatorForExport.CreateExportOptions();
+        var export = translator.CreateExportOptions();
         export.Document = document;
         export.FileName = Path.Combine(Path.GetTempPath(), "export20a.stp");
-        Assert.True(translator.TranslatorForExport.Export(export).Succeeded);
+        Assert.True(translator.Export(export).Succeeded);
         Assert.Equal("export20a", document.DisplayName);
 
         application.ActiveDocument = document;
-        var import = translator.TranslatorForImport.CreateImportOptions();
+        var import = translator.CreateImportOptions();
         import.FileName = SmallFile("import20a.step");
-        TranslatorImportResults results = translator.TranslatorForImport.Import(import);
+        TranslatorImportResults results = translator.Import(import);
         Assert.True(results.Succeeded);
         Assert.Null(results.ComponentInstance);
         Assert.False(document.Translating);
