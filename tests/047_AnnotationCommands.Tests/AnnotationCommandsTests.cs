@@ -19,7 +19,7 @@ using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 // The modeller's start stops at its time-out date (100), so the test begins behind it: the framework (../ModellerStart.cs)
 // loads the display, tag, view layout and annotation plug-ins (activate, commands, UI); each command then runs
-// by name on a small model document holding one 3-D dimension.
+// by name on the start's document holding one 3-D dimension.
 public class AnnotationCommandsTests
 {
     static Application Start()
@@ -34,17 +34,7 @@ public class AnnotationCommandsTests
 
     static FreewayDocument ModelDocument(Application app)
     {
-        var scene = new Scene((IStorageProvider)null);
-        scene.View.Dimensions = new System.Drawing.Size(800, 600);
-        var window = new ModelWindow();
-        window.Resize(new System.Drawing.Size(800, 600));
-        var document = new FreewayDocument { DefaultWindow = window };
-        window.ModelDocument = document;
-        document.RootComponent = new FreewayComponent(document);
-        document.ActiveModelSheet = new ModelSheet3D { Scene = scene, Model = new Model { ComponentDefinition = document.RootComponent, ComponentInstance = new FreewayComponentInstance { Child = document.RootComponent } } };
-        app.Documents.Add(document);
-        app.ActiveDocument = document;
-        return document;
+        return (FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
     }
 
     static Freeway3DATwoLineLinearDim SelectedDimension(FreewayDocument document)

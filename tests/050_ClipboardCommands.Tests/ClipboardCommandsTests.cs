@@ -15,7 +15,8 @@ using ModellerApplication = Autodesk.Catalyst.Freeway.Components.Application.Obj
 
 public class ClipboardCommandsTests
 {
-    // The modeller's start stops at its time-out date (100): the test begins behind it (../ModellerStart.cs), with this plug-in.
+    // The modeller's start stops at its time-out date (100): the test begins behind it (../ModellerStart.cs), with this
+    // plug-in; the commands run on the start's documents.
     static ModellerApplication Start()
     {
         return ModellerStart.Run(typeof(ClipboardCommandsPlugIn).Assembly.Location);
@@ -23,13 +24,7 @@ public class ClipboardCommandsTests
 
     static FreewayDocument Document(Application app)
     {
-        var doc = new FreewayDocument();
-        var root = new FreewayComponent(doc);
-        doc.RootComponent = root;
-        doc.Sheet3D = new ModelSheet3D { Model = new Model { ComponentDefinition = root, ComponentInstance = new FreewayComponentInstance { Child = root } } };
-        doc.ActiveModelSheet = doc.Sheet3D;
-        app.ActiveDocument = doc;
-        return doc;
+        return (FreewayDocument)app.Documents.Add(Globals.RegisteredTypes.FreewayDocument);
     }
 
     [Fact]
@@ -61,14 +56,12 @@ public class ClipboardCommandsTests
 
         // make a selected instance independent: it is pasted back deep
         doc = Document(app);
-        doc.ActiveSheet = doc.Sheet3D = new FreewaySheet3D { Model = doc.Sheet3D.Model };
-        doc.ActiveModelSheet = doc.Sheet3D;
         var placed = new FreewayComponentInstance { Child = new FreewayComponent(doc) };
         doc.RootComponent.ReferencedComponentInstances.Add(placed);
         var instance = new PathedObject(placed);
         doc.SelectionSet.Add(instance);
-        // the copy is pasted and the original deleted; the delete then asks 016's browser (not loaded here) about favourites
-        Assert.Throws<NullReferenceException>(() => cmds["MakeComponentIndependentCommand"].Execute());
+        // the copy is pasted and the original deleted (the delete asks the document's browser, 016's, about favourites)
+        cmds["MakeComponentIndependentCommand"].Execute();
         Assert.DoesNotContain(placed, doc.RootComponent.ReferencedComponentInstances);
     }
 
@@ -100,8 +93,6 @@ public class ClipboardCommandsTests
     {
         var app = Start();
         var doc = Document(app);
-        doc.Sheet3D = new FreewaySheet3D { Model = doc.Sheet3D.Model };
-        doc.ActiveModelSheet = doc.Sheet3D;
         var body = new FreewayBody(doc.RootComponent.Bodies) { BodyType = FreewayBodyType.Solid, ProviderInformation = new FreewayProviderInformationForBody(new TagIdType(1, 1)) };
         doc.RootComponent.Bodies.Add(body);
         doc.SelectionSet.Add(new PathedObject(body));

@@ -14,8 +14,8 @@ using FreewayObjectsResources = Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects
 using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 // The modeller's start stops at its time-out date (100), so the test begins behind it: the framework (../ModellerStart.cs)
-// loads the display plug-in and the relationship-command plug-in; the commands run by name on a small
-// part document (one component, two of its faces picked through its instance).
+// loads the display plug-in and the relationship-command plug-in; the commands run by name on the start's
+// document (two faces of its root component picked through an instance).
 public class RelationshipCommandsTests
 {
     static Application Start()
@@ -24,15 +24,17 @@ public class RelationshipCommandsTests
         return Application.ApplicationInstance;
     }
 
+    static FreewayDocument Document(Application app)
+    {
+        return (FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+    }
+
     [Fact]
     public void BodyConstraint_ParallelOnTwoPickedFaces_AppliesAParallelRelationshipRequest()
     {
         Application app = Start();
-        var document = new FreewayDocument();
-        var component = new FreewayComponent(document);
-        document.RootComponent = component;
-        app.Documents.Add(document);
-        app.ActiveDocument = document;
+        var document = Document(app);
+        var component = (FreewayComponent)document.RootComponent;
         var instance = new FreewayComponentInstance { Child = component };
         PathedObject[] faces = new[] { 1, 2 }.Select(i =>
         {
@@ -68,11 +70,8 @@ public class RelationshipCommandsTests
     public void BodyConstraint_PickQuery_AdmitsTwoDifferentFacesOfOneComponent()
     {
         Application app = Start();
-        var document = new FreewayDocument();
-        var component = new FreewayComponent(document);
-        document.RootComponent = component;
-        app.Documents.Add(document);
-        app.ActiveDocument = document;
+        var document = Document(app);
+        var component = (FreewayComponent)document.RootComponent;
         var instance = new FreewayComponentInstance { Child = component };
         var other = new FreewayComponentInstance { Child = new FreewayComponent(document) };
         Func<FreewayComponentInstance, int, PathedObject> face = (owner, i) =>
@@ -108,11 +107,7 @@ public class RelationshipCommandsTests
     public void SimpleMeasure_OnAModelSheet_StartsTheMeasureModeAndEndsWithIt()
     {
         Application app = Start();
-        var document = new FreewayDocument();
-        document.RootComponent = new FreewayComponent(document);
-        app.Documents.Add(document);
-        app.ActiveDocument = document;
-        document.ActiveSheet = new FreewaySheet3D();
+        var document = Document(app);
 
         app.CommandManager.Commands[Names.Commands.SimpleMeasureCommand].Execute();
         var interactor = Assert.IsType<MeasureInteractor>(document.Interactors.ActiveInteractor);

@@ -16,12 +16,12 @@ using Autodesk.Catalyst.Freeway.Components.ComponentUtility;
 using Xunit;
 
 // The modeller's start stops at its time-out date (100), so the test begins behind it: the framework (../ModellerStart.cs)
-// loads the components plug-in (activate, commands, UI); each command then runs by name on a small
-// assembly: the model's instance Top places Root, which places P1 and P2; P1 is selected.
+// loads the components plug-in (activate, commands, UI); each command then runs by name on the start's document,
+// made a small assembly: the model's instance Top places its root component Root, which places P1 and P2; P1 is selected.
 public class ComponentsCommandsTests
 {
     readonly Application app;
-    readonly FreewayDocument doc = new FreewayDocument();
+    readonly FreewayDocument doc;
     readonly FreewayComponent root, part;
     readonly FreewayComponentInstance p1, p2;
 
@@ -30,17 +30,13 @@ public class ComponentsCommandsTests
         ModellerStart.Run();
         app = Application.ApplicationInstance;
 
-        root = new FreewayComponent(doc);
+        doc = (FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+        root = (FreewayComponent)doc.RootComponent;
         part = new FreewayComponent(doc);
         p1 = new FreewayComponentInstance { Child = part, Parent = root, Visible = true };
         p2 = new FreewayComponentInstance { Child = new FreewayComponent(doc), Parent = root, Visible = true };
         root.ReferencedComponentInstances.Add(p1);
         root.ReferencedComponentInstances.Add(p2);
-        var sheet = new FreewaySheet3D { Model = new Model { ComponentDefinition = root, ComponentInstance = new FreewayComponentInstance { Child = root } } };
-        doc.ActiveModelSheet = sheet;
-        doc.ActiveSheet = sheet;
-        doc.Sheet3D = sheet;
-        app.ActiveDocument = doc;
         doc.SelectionSet.Add(new TypedPathedObject<object, object>(p1));
     }
 
@@ -111,7 +107,7 @@ public class ComponentsCommandsTests
         timer.Start();
         Run("ComponentSaveAsCommand", new object[] { doc, new PathedObject(p1), null });
         Assert.Contains("Bracket", texts);
-        Assert.Empty(app.Documents.Cast<Document>());
+        Assert.Same(doc, app.Documents.Cast<Document>().Single());
 
         // a name from the browser's test tag: the drawing translator (044, which the start lists) takes it; the request
         // copies the component into a new document of the default type (the document service the modeller's objects
@@ -119,7 +115,7 @@ public class ComponentsCommandsTests
         // stand-in saves no drawing) and closes it
         Exception stop = Record.Exception(() => Run("ComponentSaveAsCommand", new object[] { doc, new PathedObject(p1), Path.Combine(Path.GetTempPath(), "Bracket.dwg") }));
         Assert.Null(stop);
-        Assert.Empty(app.Documents.Cast<Document>());
+        Assert.Same(doc, app.Documents.Cast<Document>().Single());
     }
 
     static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> All(System.Windows.Forms.Control control)
@@ -142,12 +138,13 @@ public class ComponentsCommandsTests
         Assert.IsNotType<RenameObjectCommandInteractor>(doc.Interactors.ActiveInteractor);
 
         // Enter: the request renames the instance, then asks 016's browser of the document whether that was
-        // its top node; no browser runs here, so it stops there
+        // its top node (it is not: the document keeps its name)
         Run("RenameObjectCommand", new object[] { null, null, new PathedObject(p1) });
         editor = (RenameObjectCmdState)((RenameObjectCommandInteractor)doc.Interactors.ActiveInteractor).CommandStates.Single();
-        Exception stop = Record.Exception(() => editor.EndEdit("Bracket", true));
+        string docName = doc.FreewayEditableName;
+        editor.EndEdit("Bracket", true);
         Assert.Equal("Bracket", p1.FreewayDisplayName);
-        Assert.Contains("RenameObjectRequest.Execute", Assert.IsType<NullReferenceException>(stop).StackTrace);
+        Assert.Equal(docName, doc.FreewayEditableName);
     }
 
     [Fact]
