@@ -29,6 +29,13 @@ static class ModellerStart
             channel.StopListening(null);
             System.Runtime.Remoting.Channels.ChannelServices.UnregisterChannel(channel);
         }
+        // The program starts once a process, a test process more than once: the launcher service the start
+        // published goes with its port (Mono keeps it by its name, and a second start could publish none and
+        // would hold every other port), so the next start here opens its port as the program's start does.
+        var remoting = typeof(System.Runtime.Remoting.RemotingServices);
+        object service = remoting.GetMethod("GetIdentityForUri", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, new object[] { "FusionRemoting" });
+        if (service != null)
+            remoting.GetMethod("DisposeIdentity", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, new[] { service });
         return application;
     }
 }
