@@ -7,7 +7,6 @@ using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Display.Scene;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Framework.Selections;
-using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.CommandFramework;
 using Autodesk.Catalyst.Freeway.Components.FITag;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
@@ -20,13 +19,13 @@ using Ctx = Autodesk.Catalyst.Freeway.CommandFramework.SelectionCommandStateEven
 using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 // The modeller's start (behind its time-out check) loads the display, body and select-other plug-ins and the surface commands
-// (activate, commands, UI); each command then runs by name on a small part: its root component holds one
+// (activate, commands, UI); each command then runs by name on the start's new document: its root component holds one
 // surface body (kernel tag 1,1) with one edge. A pick goes through the interactor's selection state (Select),
 // which tells the interactor.
 public class SurfaceCommandsTests
 {
     readonly Application app;
-    readonly FreewayDocument doc = new FreewayDocument();
+    readonly FreewayDocument doc;
     readonly FreewayComponent root;
     readonly FreewayBody body;
     readonly Edge edge;
@@ -37,21 +36,14 @@ public class SurfaceCommandsTests
                 typeof(Autodesk.Catalyst.Freeway.UI.Controls.SelectOther.Plugin.SelectOtherPlugIn).Assembly.Location, typeof(SurfaceCommandsPlugIn).Assembly.Location);
         app = Application.ApplicationInstance;
 
-        doc.Activate();
-        root = new FreewayComponent(doc) { FreewayName = "Part1" };
+        doc = (FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+        root = doc.RootComponent;
         body = new FreewayBody(root.Bodies) { BodyType = FreewayBodyType.Sheet, ProviderInformation = new FreewayProviderInformationForBody(new TagIdType(1, 1)) };
         root.Bodies.Add(body);
         var payload = new Payload(body, new float[] { 0, 0, 0, 1, 0, 0, 1, 1, 0 });
         body.Payloads.Add(payload);
         edge = new Edge(payload, new[] { 0, 1 }, null) { ProviderInformation = new FreewayProviderInformationForEdge(new TagIdType(3, 3)) };
         body.Edges.Add(edge);
-        var sheet = new FreewaySheet3D { Model = new Model { ComponentDefinition = root, ComponentInstance = new FreewayComponentInstance { Child = root } } };
-        doc.ActiveModelSheet = sheet;
-        doc.ActiveSheet = sheet;
-        doc.Sheet3D = sheet;
-        doc.RootComponent = root;
-        doc.DefaultWindow = new ModelWindow { ModelDocument = doc };
-        app.ActiveDocument = doc;
     }
 
     FreewayCmdInteractor Run(string name)
