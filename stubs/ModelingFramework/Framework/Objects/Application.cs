@@ -378,7 +378,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
                 Interfaces.Names.Commands.CommandZoomFit, Interfaces.Names.Commands.CommandZoomPan,
                 Interfaces.Names.Commands.CommandZoomPanCMB, Interfaces.Names.Commands.CommandZoomSelected,
                 Interfaces.Names.Commands.CommandZoomWindow })
-                mCommandManager.Commands.Add(new ViewCommand(this, name));
+                mCommandManager.Commands.Add(new PlainCommand(this, name));
         }
 
         /// <summary>Loads the file's plug-ins and translators; a file that is no assembly has none.</summary>

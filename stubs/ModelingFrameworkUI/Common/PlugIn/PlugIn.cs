@@ -47,7 +47,7 @@ namespace Autodesk.Catalyst.UI.Common.PlugIn
             commands.Add(new CommandViewTerminate(mApplication));
             foreach (string name in new[] { Globals.CommandRenderingStyleAmbientOcclusion, Globals.CommandRenderingStyleFloorShadow,
                 Globals.CommandRenderingStyleSilhouettes, Globals.CommandRenderingStyleFloorReflection })
-                commands.Add(new ViewCommand(mApplication, name));
+                commands.Add(new PlainCommand(mApplication, name));
         }
 
         public void OnDestroyCommands()

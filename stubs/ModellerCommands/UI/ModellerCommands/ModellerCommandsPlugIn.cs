@@ -1,6 +1,6 @@
 // Stand-in for the modeller's lost command plug-ins: registers one command under each of their names that
 // the ribbon (113) and the glyphs (053) name. Stop sketch does its work (StopSketchCommand); the others are
-// plain (PlainCommand), since no part holds what they did.
+// plain (the framework's PlainCommand), since no part holds what they did.
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Components.Interfaces.Types;
