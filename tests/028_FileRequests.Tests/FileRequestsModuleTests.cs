@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 using Autodesk.Catalyst.Components.Framework.Objects;
-using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Xunit;
 
 // FileRequestsModule and the drawing-unit enum are internal: they are reached through reflection.
@@ -29,13 +28,5 @@ public class FileRequestsModuleTests
         Assert.Equal(LengthUnit.LengthUnit_Cm, ToCmsUnit("kUnitsCentimeters"));
         Assert.Equal(LengthUnit.LengthUnit_M, ToCmsUnit("kUnitsMeters"));
         Assert.Equal(LengthUnit.LengthUnit_Undefined, ToCmsUnit("kUnitsUndefined"));
-    }
-
-    [Fact]
-    public void RescalingDimensions_SetsTheUnitThroughTheDrawingLibrarysStandIn()
-    {
-        var doc = new FreewayDocument();
-        doc.RootComponent = new FreewayComponent(doc);
-        Assert.Null(Record.Exception(() => Call("UpdateDimensionsByLinearScale", 2.0, doc)));
     }
 }

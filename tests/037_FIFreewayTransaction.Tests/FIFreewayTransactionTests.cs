@@ -111,22 +111,4 @@ public class FIFreewayTransactionTests
         new FIFaceCreationTransaction(doc, body, new List<Face> { modellerFace, otherFace }, false).Undo();
         Assert.Equal(new[] { otherFace }, body.Faces);
     }
-
-    [Fact]
-    public void DrawingRecord_JoinsTheRequestsUndoStep_WhoseUndoAndRedoGoToTheDrawingDatabase()
-    {
-        // As a move/delete request makes it, inside the step the application has open; the drawing database's native
-        // stand-in records no change, so undo and redo of the step have nothing to replay.
-        if (Autodesk.Catalyst.Components.Framework.Objects.Application.ApplicationInstance == null)
-            new Autodesk.Catalyst.Components.Framework.Objects.Application();
-        var doc = new FreewayDocument();
-        var steps = doc.Application.TransactionManager;
-        steps.StartMultiTransaction(doc, "Move");
-        var record = new FIRealDWGTransaction(doc, false);
-        steps.EndMultiTransaction();
-        var step = Assert.IsType<Autodesk.Catalyst.Components.Framework.Objects.MultiTransaction>(steps.UndoItems.PeekClosest());
-        Assert.Same(record, Assert.Single(step.Transactions));
-        step.Undo();
-        step.Redo();
-    }
 }

@@ -15,7 +15,8 @@ public class SceneSlicerTests
     public void SliceScene_ByAPickedWorkPlane_ThenRestoreScene()
     {
         // The modeller's start (behind its time-out check) activates the display and body plug-ins and this plug-in, which keeps
-        // the application the slicer is made with (as part 016 makes it); the slicer cuts the scene of the start's new document.
+        // the application the slicer is made with (as 061's view-layout plug-in makes one for each document opened); the slicer
+        // cuts the scene of the start's new document.
         var app = ModellerStart.Run(typeof(Scene).Assembly.Location, typeof(Body).Assembly.Location, typeof(SceneSlicer).Assembly.Location);
         var sheet = ((FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument)).Sheet3D;
 

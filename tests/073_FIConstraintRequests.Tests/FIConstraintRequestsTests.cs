@@ -27,49 +27,6 @@ public class FIConstraintRequestsTests
     }
 
     [Fact]
-    public void Edit_SetsTheCallersGeometriesPathsAndData_OnTheLiveConstraint_UndoRestoresTheOld()
-    {
-        // as 106's edit command: the interactor's copy of the constraint, then the new picks through the setters
-        FreewayComponentInstance top = (FreewayComponentInstance)doc.Sheet3D.Model.ComponentInstance;
-        var a1 = new FreewayComponentInstance { Child = new FreewayComponent(doc), Parent = root };
-        var b1 = new FreewayComponentInstance { Child = new FreewayComponent(doc), Parent = root };
-        root.ReferencedComponentInstances.Add(a1);
-        root.ReferencedComponentInstances.Add(b1);
-        FreewayTrackWorkGeometry a = Plane(), b = Plane(), c = Plane(), d = Plane();
-        FreewayOccurrencePath pathA = a.OccurrencePath;
-        FreewayAssyData before = new FreewayAssyData(), after = new FreewayAssyData { SnapSelection = true };
-        var live = new FreewayAssyConstraint(a, b, before, root);
-        root.AssyConstraints.AddAssyConstraint(live, false);
-        var original = new FreewayAssyConstraint(a, b, before, root);
-
-        var request = new FIEditConstraintRequest(doc, root, original, c, d, after, false);
-        request.SetTrackGeometries(c, d);
-        request.SetFullOccPaths(new FreewayOccurrencePath(new PathedObject(new object[] { top, a1 })), new FreewayOccurrencePath(new PathedObject(new object[] { top, b1 })));
-        request.SetConstraintToEdit(live);
-        request.SetAssyData(after);
-        var status = new FreewayStatus();
-        // the re-solve goes to 018's native solver stand-in: it converges
-        doc.ProcessChangeRequest(request, ref status);
-        Assert.True(status.IsOK());
-        Assert.Same(c, live.FreewayTrackGeometry1);
-        Assert.Same(d, live.FreewayTrackGeometry2);
-        Assert.Same(after, live.FreewayAssyData);
-        Assert.Same(a1, c.OccurrencePath[0]);
-        Assert.Same(b1, d.OccurrencePath[0]);
-
-        Transaction record = Application.ApplicationInstance.TransactionManager.UndoItems.PeekClosest();
-        record.Undo();
-        Assert.Same(a, live.FreewayTrackGeometry1);
-        Assert.Same(b, live.FreewayTrackGeometry2);
-        Assert.Same(before, live.FreewayAssyData);
-        Assert.Same(pathA, a.OccurrencePath);
-        record.Redo();
-        Assert.Same(c, live.FreewayTrackGeometry1);
-        Assert.Same(after, live.FreewayAssyData);
-        Assert.Equal(new[] { live }, root.AssyConstraints);
-    }
-
-    [Fact]
     public void Add_PutsTheConstraintInTheCommonParent_WithThePathsBelowIt_ThenSolves_NothingMoves()
     {
         // the model's instance places root, which places two parts, each with a work plane

@@ -20,12 +20,9 @@ public class FIRelationshipRequestsTests
     public void CoplanarRequest_AddsTheRelationshipOnItsFaces()
     {
         // Run as the modeller runs it (behind its start: 019's PostExecute reads the modeller's application),
-        // on a model whose root is the component.
-        ModellerStart.Run();
-        var doc = new FreewayDocument();
-        var component = new FreewayComponent(doc);
-        doc.RootComponent = component;
-        doc.ActiveModelSheet = doc.Sheet3D = new FreewaySheet3D { Model = new Model { ComponentDefinition = component, ComponentInstance = new FreewayComponentInstance { Child = component } } };
+        // on the root component of the start's new document.
+        var doc = (FreewayDocument)ModellerStart.Run().Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+        FreewayComponent component = doc.RootComponent;
         TagIdType face1 = new TagIdType(1, 1), face2 = new TagIdType(1, 2);
         var request = new FICoplanarRelationshipRequest(doc, component, 2.5, false);
         request.AddFace(face1, 0);

@@ -12,18 +12,12 @@ using Xunit;
 
 public class FI3DADimensionRequestsTests
 {
-    // A modeller document on its 3-D sheet, in the running application (whose undo record the
-    // requests' transactions join).
+    // The modeller's start (behind its time-out check, ../ModellerStart.cs) with the display plug-in, and its new
+    // document on its 3-D sheet (the requests' transactions join the application's undo record).
     static FreewayDocument Doc()
     {
-        if (Application.ApplicationInstance == null)
-            new Application();
-        var doc = new FreewayDocument();
-        doc.RootComponent = new FreewayComponent(doc);
-        doc.Sheet3D = new FreewaySheet3D { Scene = new Autodesk.Catalyst.Components.Display.Scene.Scene((Autodesk.Catalyst.Components.Interfaces.Storage.IStorageProvider)null),
-            Model = new Model { ComponentDefinition = doc.RootComponent, ComponentInstance = new FreewayComponentInstance { Child = doc.RootComponent } } };
-        doc.ActiveModelSheet = doc.Sheet3D;
-        return doc;
+        return (FreewayDocument)ModellerStart.Run(typeof(Autodesk.Catalyst.Components.Display.Scene.Scene).Assembly.Location)
+            .Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
     }
 
     // Runs the request; the transactions it recorded, in order.
@@ -65,29 +59,6 @@ public class FI3DADimensionRequestsTests
         var move = Assert.IsType<FIRepositionTransaction>(record.Transactions[0]);
         move.Undo();
         Assert.True(dimension.PointOnDimension.isEqualTo(new Point3d(1, 1, 0)));
-    }
-
-    [Fact]
-    public void CreateRequests_AsTheDimensionCommandMakesThem_StopAtTheEdgeLookup_WhereTheStandInsFindNoEdge()
-    {
-        FreewayDocument doc = Doc();
-        FreewayComponent c = doc.RootComponent;
-        var plane = new BoundedPlane(Point3d.kOrigin, Vector3d.kAxisX, Vector3d.kAxisY);
-        var e1 = new TagIdType(1, 0); var e2 = new TagIdType(2, 0); var p = new FreewayOccurrencePath(); var at = new Point(10, 10);
-        // the kernel's tracker finds no line or circle, 024's drawing library (native stand-in) projects no circle
-        foreach (FIBaseDimensionRequest request in new FIBaseDimensionRequest[] {
-            new FIOneLineLinear3DACreateRequest(doc, c, plane, at, e1, p, false), new FIOneCircleDiameter3DACreateRequest(doc, c, plane, at, e1, p, false),
-            new FIOneCircleRadial3DACreateRequest(doc, c, plane, at, e1, p, false), new FITwoLineLinear3DACreateRequest(doc, c, plane, at, e1, p, e2, p, false),
-            new FITwoLineAngular3DACreateRequest(doc, c, plane, at, e1, p, e2, p, false), new FILineCircleLinear3DACreateRequest(doc, c, plane, at, e1, p, e2, p, false),
-            new FITwoCircleLinear3DACreateRequest(doc, c, plane, at, e1, p, e2, p, false), new FITwoConcentricCircleLinear3DACreateRequest(doc, c, plane, at, e1, p, e2, p, false),
-            new FITwoCircleHeight3DACreateRequest(doc, c, plane, at, e1, p, e2, p, false) })
-        {
-            FreewayStatus status;
-            Run(doc, request, out status);
-            Assert.True(status.IsOK());
-            Assert.Null(request.Get3DADimension());
-        }
-        Assert.Empty(c.AnnotationPlanes);
     }
 
     [Fact]

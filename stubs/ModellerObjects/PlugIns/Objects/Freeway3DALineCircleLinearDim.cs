@@ -6,10 +6,6 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
     public class Freeway3DALineCircleLinearDim : Freeway3DADimension
     {
-        public Freeway3DALineCircleLinearDim()
-        {
-        }
-
         public Freeway3DALineCircleLinearDim(FreewayComponent component, FreewayAnnotationPlane annotationPlane, ulong dimensionHandle, Point3d textPoint,
             TagIdType edgeId1, FreewayOccurrencePath edgePath1, TagIdType edgeId2, FreewayOccurrencePath edgePath2)
             : base(component, annotationPlane, dimensionHandle, textPoint, edgeId1, edgeId2)

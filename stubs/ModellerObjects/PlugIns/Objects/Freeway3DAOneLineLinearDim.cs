@@ -6,10 +6,6 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
     public class Freeway3DAOneLineLinearDim : Freeway3DADimension
     {
-        public Freeway3DAOneLineLinearDim()
-        {
-        }
-
         public Freeway3DAOneLineLinearDim(FreewayComponent component, FreewayAnnotationPlane annotationPlane, ulong dimensionHandle, Point3d textPoint,
             TagIdType edgeId, FreewayOccurrencePath edgePath)
             : base(component, annotationPlane, dimensionHandle, textPoint, edgeId)
