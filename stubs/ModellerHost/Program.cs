@@ -1,7 +1,8 @@
 // Stand-in for the modeller's program, whose exe is absent: it does what the exe and its native host
 // did around the modeller's application (part 100). It makes the product information (the splash
 // screen's), creates the application, lets the framework initialize it, checks the product's time-out
-// date as the host did, makes the host's main frame support with its status bar (063), then lets the
+// date as the host did, makes the host's main frame support with its status bar (063) and records the start-up
+// time once the application is ready, then lets the
 // framework run it (plug-ins from the plug-ins folder and those
 // named here, application menu, quick access toolbar, post-initialize, a launcher port, the welcome
 // screen, the command line) and runs a command by name, printing what it reports. Without a command
@@ -35,11 +36,14 @@ namespace ModellerHost
 
         /// <summary>What the native host's main frame and status bar made (063): the main frame's control support,
         /// holding the status bar's and its progress bar's. The main frame's own proxy is not made: it calls into
-        /// the native host (the frame's title, window and toolbox panels), which is lost.</summary>
+        /// the native host (the frame's title, window and toolbox panels), which is lost. The host records how long
+        /// the application took to start once it is ready (the application startup time command shows it).</summary>
         public static unsafe void CreateMainFrame(Application application)
         {
             StandardHostSupportForStatusBarProxy statusBar = new StandardHostSupportForStatusBarProxy(null);
             application.MDIParent.ControlSupport = new Autodesk.Catalyst.UI.Controls.Support.Support { SupportForStatusBar = statusBar, SupportForProgressBar = statusBar.GetProgressBarProxy() };
+            application.ApplicationEvents.OnApplicationEventReady += context =>
+                Autodesk.Catalyst.UI.Common.Model.MDIHost.StartupTimeSpan = DateTime.Now - System.Diagnostics.Process.GetCurrentProcess().StartTime;
         }
 
         [STAThread]

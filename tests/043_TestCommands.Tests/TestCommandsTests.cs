@@ -97,9 +97,9 @@ public class TestCommandsTests
         Assert.Equal(new[] { "\n\n Sided:1\n" }, shown);
         checksum.CancelAndEndCommand();
 
-        // garbage collection and start-up time report in a message box
+        // garbage collection and start-up time report in a message box (the start-up time the start recorded: not zero)
         Assert.Equal(new[] { "memory garbage collection forced!" }, Messages(() => app.CommandManager.Commands[Names.Commands.MemoryGarbageCollectionCommand].Execute()));
-        Assert.StartsWith("Total Milliseconds : ", Messages(() => app.CommandManager.Commands[Names.Commands.ApplicationStartupTimeCommand].Execute()).Single());
+        Assert.Matches("^Total Milliseconds : [1-9]", Messages(() => app.CommandManager.Commands[Names.Commands.ApplicationStartupTimeCommand].Execute()).Single());
 
         // memory dump: the first run starts the report, the second stops it and, with no spreadsheet program, names the text report
         app.CommandManager.Commands[Names.Commands.MemoryDumpCommand].Execute();

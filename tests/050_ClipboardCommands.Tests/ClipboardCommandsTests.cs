@@ -120,19 +120,22 @@ public class ClipboardCommandsTests
         var doc = Document(app);
         var sketch = new Sketch(new Sketches(), 0) { ModelDocument = doc, ComponentDefinition = doc.RootComponent };
         doc.Sheet3D.Freeway3DCreationContext.ActiveSketch = sketch;
-        var point = new SketchPoint(new Point3d(1, 2, 0), sketch);
-        sketch.Points.Add(point);
-        doc.SelectionSet.Add(new PathedObject(point));
+        var line = new SketchLine(new SketchPoint(new Point3d(1, 2, 0), sketch), new SketchPoint(new Point3d(3, 2, 0), sketch));
+        doc.SelectionSet.Add(new PathedObject(line));
 
-        // cut as sketch geometry ("details" to 137's request); the paste clones it into the sketch, deletes the cut point and
-        // places the copy at the cursor (021's solver drags it: its engine is not here, nothing moves); the click commits the
-        // place (033's drag request, then 034's profiles of the sketch) and empties the clipboard
+        // cut as sketch geometry ("details" to 137's request); the paste clones the line into the sketch (with points of its
+        // own), deletes the cut line with its points and places the copy at the cursor (021's solver drags it: its engine is
+        // not here, nothing moves); the click commits the place (033's drag request, then 034's profiles of the sketch) and
+        // empties the clipboard
         app.CommandManager.Commands["CutObjectsCommand"].Execute();
         app.CommandManager.Commands["PasteObjectsCommand"].Execute();
         var paste = (FreewayCmdInteractor)doc.Interactors.ActiveInteractor;
         Assert.Equal("PasteSketchEntitiesInteractor", paste.GetType().Name);
         paste.Apply();
-        Assert.DoesNotContain(point, sketch.Points);
+        var copy = Assert.IsType<SketchLine>(sketch.Curves.Single());
+        Assert.NotSame(line, copy);
+        Assert.Equal(new[] { copy.StartPoint, copy.EndPoint }, sketch.Points);
+        Assert.Equal(new Point3d(3, 2, 0), copy.EndPoint.Position);
         app.EventManager.MouseEvents.FireClick(new Autodesk.Catalyst.Components.Framework.Events.MouseEventContext(app, doc,
             new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 100, 100, 0)));
         Assert.NotSame(paste, doc.Interactors.ActiveInteractor);

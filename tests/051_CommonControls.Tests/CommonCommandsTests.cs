@@ -30,11 +30,12 @@ public class CommonCommandsTests
             System.Threading.Thread.Sleep(100);
         Assert.Equal("http://labs.example/technologies/fusion/", File.ReadAllText(record));
 
-        // community help: the application's help, which the application names
+        // community help: the application's help, which the application names from its folder: the page is there
         File.WriteAllText(record, "");
         app.CommandManager.Commands["CommandWLFusCommunityHelp"].Execute();
         for (int i = 0; i < 50 && new FileInfo(record).Length == 0; i++)
             System.Threading.Thread.Sleep(100);
         Assert.Equal(app.HelpNamespace, File.ReadAllText(record));
+        Assert.True(File.Exists(app.HelpNamespace));
     }
 }

@@ -16,6 +16,7 @@ using Autodesk.Windows;
 using Xunit;
 using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
 using StatusBarPlugIn = Autodesk.Catalyst.Freeway.UI.Controls.StatusBar.Plugin.PlugIn;
+using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 // The status bar plug-in, from the modeller's start (../ModellerStart.cs), whose main frame holds the host's
 // status bar: the breadcrumbs show the path of the single selected object, one button per level, and a
@@ -80,6 +81,17 @@ public class StatusBarTests
         host.Doc.SelectionSet.Clear();
         host.App.EventManager.SelectionEvents.FireUnSelect(new SelectionEventContext(host.App, host.Doc, null));
         Assert.Equal(new[] { "No selection" }, host.Crumbs());
+    }
+
+    [Fact]
+    public void TheTraysSevenToggleCommands_AreTheStarts()
+    {
+        var host = new Host();
+        Assert.Subset(new System.Collections.Generic.HashSet<string>(host.App.CommandManager.Commands.Keys), new System.Collections.Generic.HashSet<string>
+        {
+            Names.Commands.ToggleSketchGeomConstraintVisibleCommand, Names.Commands.ToggleCurvatureCombCommand, Names.Commands.ToggleAliasEditEdgeSymmetryCommand,
+            Names.Commands.ToggleAliasEditEdgeLockModeCommand, Names.Commands.ToggleDimensionVisibleCommand, Names.Commands.ToggleSketchGridCommand, Names.Commands.ToggleSnappingCommand,
+        });
     }
 
     class ToggleCommand : Command

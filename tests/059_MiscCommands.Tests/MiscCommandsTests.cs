@@ -51,9 +51,10 @@ public class MiscCommandsTests
         field.EndEdit("color,red");
 
         // OK: the tag request runs for the body's tag; 036's name manager finds no kernel entity carrying it
-        // (the kernel is not here), so the error glyph reports the entity and the selection is cleared
+        // (the kernel is not here), so the error glyph reports the entity (its words in the main frame's status bar) and the
+        // selection is cleared
         ((FrameBannerDialogBar)dialogState.Dialog.Banner).OKButton.OnClick(null);
-        Assert.Equal(FreewayStatusCodes.FWY_ERROR_TAG_NON_SUPP_ENTITY, doc.ErrorGlyphStatus.StatusCodes.Single().Message);
+        Assert.Equal(FreewayStatusCodes.FWY_ERROR_TAG_NON_SUPP_ENTITY, app.MDIParent.ControlSupport.SupportForStatusBar.Text);
         Assert.Empty(doc.SelectionSet);
     }
 

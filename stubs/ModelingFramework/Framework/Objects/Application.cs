@@ -202,8 +202,15 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             get { return mClipboard; }
         }
 
-        /// <summary>The help the application's help commands open.</summary>
-        public string HelpNamespace { get; set; }
+        private string mHelpNamespace;
+
+        /// <summary>The help the application's help commands open; a path the application names from its own
+        /// folder ("/../Resources/...") is resolved there.</summary>
+        public string HelpNamespace
+        {
+            get { return mHelpNamespace; }
+            set { mHelpNamespace = value != null && (value.StartsWith("/..") || value.StartsWith("\\..")) ? System.IO.Path.GetFullPath(Core.Utility.Configuration.ApplicationLocation.FullName + value.Replace('\\', '/')) : value; }
+        }
 
         /// <summary>The text the main window's status bar shows.</summary>
         public string StatusBarText { get; set; }

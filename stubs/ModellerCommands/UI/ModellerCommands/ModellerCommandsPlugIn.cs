@@ -1,5 +1,5 @@
 // Stand-in for the modeller's lost command plug-ins: registers one command under each of their names that
-// the ribbon (113) and the glyphs (053) name. Stop sketch does its work (StopSketchCommand); the others are
+// the ribbon (113), the glyphs (053) and the status bar's tray (057) name. Stop sketch does its work (StopSketchCommand); the others are
 // plain (the framework's PlainCommand), since no part holds what they did.
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
@@ -94,7 +94,13 @@ namespace Autodesk.Catalyst.Freeway.UI.ModellerCommands
             Names.Commands.SimulateUsingMoldflowCommand,
             Names.Commands.SimulateUsingMoldflowWSCommand,
             Names.Commands.SplineSketchingCommand,
+            Names.Commands.ToggleAliasEditEdgeLockModeCommand,
+            Names.Commands.ToggleAliasEditEdgeSymmetryCommand,
+            Names.Commands.ToggleCurvatureCombCommand,
+            Names.Commands.ToggleDimensionVisibleCommand,
+            Names.Commands.ToggleSketchGeomConstraintVisibleCommand,
             Names.Commands.ToggleSketchGridCommand,
+            Names.Commands.ToggleSnappingCommand,
             Names.Commands.TrimExtendSketchCommand,
             Names.Commands.ViewSnapBarCommand,
         };

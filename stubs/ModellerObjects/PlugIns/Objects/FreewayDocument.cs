@@ -54,18 +54,29 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         /// <summary>Whether the document was made from a plain drafting drawing and not saved yet.</summary>
         public bool IsInInitStatusCreatedFromAcadDwg { get; set; }
 
-        /// <summary>The status of the last failed request, shown as the document's error glyph.</summary>
+        /// <summary>The status of the last failed request, shown as the document's error glyph: its words in the
+        /// main frame's status bar (the host's, where it made one).</summary>
         public FreewayStatus ErrorGlyphStatus { get; private set; }
 
         public void ShowErrorGlyph(FreewayStatus status)
         {
             ErrorGlyphStatus = status;
+            ShowInStatusBar(status.StatusString());
         }
 
-        /// <summary>Takes the error glyph of the last failed request away.</summary>
+        /// <summary>Takes the error glyph of the last failed request away (its words from the status bar).</summary>
         public void FlushErrorGlyph()
         {
+            if (ErrorGlyphStatus != null)
+                ShowInStatusBar(string.Empty);
             ErrorGlyphStatus = null;
+        }
+
+        private void ShowInStatusBar(string text)
+        {
+            Autodesk.Catalyst.Components.Interfaces.Controls.Support.IControlSupport support = Application == null ? null : Application.MDIParent.ControlSupport;
+            if (support != null && support.SupportForStatusBar != null)
+                support.SupportForStatusBar.Text = text;
         }
 
         public bool Translating { get; private set; }

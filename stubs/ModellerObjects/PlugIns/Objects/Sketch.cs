@@ -276,9 +276,53 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             return point != null ? mPoints.Contains(point) : mCurves.Contains(geometry as SketchCurve);
         }
     
-        /// <summary>Takes in pasted sketch geometry; the framework's cloning service places it, and it is not here.</summary>
+        /// <summary>Takes in the pasted sketch geometry, the cloning service's latest copies: each point, and each
+        /// curve with the points it is built on; a point of the original that was not copied with it is copied
+        /// here (once), so the copy shares no point with its original.</summary>
         public void Paste(Autodesk.Catalyst.Components.Interfaces.Cloning.PasteContainerContext context)
         {
+            List<IStorageObject> pasted = Autodesk.Catalyst.Components.Framework.Utilities.CloneManager.Instance.ClonedObjects;
+            Dictionary<SketchPoint, SketchPoint> copies = new Dictionary<SketchPoint, SketchPoint>();
+            System.Func<SketchPoint, SketchPoint> own = point =>
+            {
+                SketchPoint copy;
+                if (point == null || pasted.Contains(point))
+                    return point;
+                if (!copies.TryGetValue(point, out copy))
+                    copies[point] = copy = new SketchPoint(point.Point, this, point.IsProjected);
+                return copy;
+            };
+            foreach (IStorageObject pastedObject in pasted)
+            {
+                SketchGeometry geometry = pastedObject as SketchGeometry;
+                if (geometry == null)
+                    continue;
+                geometry.Sketch = this;
+                SketchPoint point = geometry as SketchPoint;
+                if (point != null)
+                {
+                    point.CurveUses.RemoveAll(curve => !pasted.Contains(curve));
+                    mPoints.Add(point);
+                }
+                SketchCurve pastedCurve = geometry as SketchCurve;
+                if (pastedCurve == null)
+                    continue;
+                pastedCurve.StartPoint = own(pastedCurve.StartPoint);
+                pastedCurve.EndPoint = own(pastedCurve.EndPoint);
+                if (pastedCurve is SketchCircArc)
+                    ((SketchCircArc)pastedCurve).CenterPoint = own(((SketchCircArc)pastedCurve).CenterPoint);
+                if (pastedCurve is SketchEllipArc)
+                    ((SketchEllipArc)pastedCurve).CenterPoint = own(((SketchEllipArc)pastedCurve).CenterPoint);
+                List<SketchPoint> fitPoints = pastedCurve is SketchSpline ? ((SketchSpline)pastedCurve).FitPoints : new List<SketchPoint>();
+                for (int i = 0; i < fitPoints.Count; i++)
+                    fitPoints[i] = own(fitPoints[i]);
+                foreach (SketchPoint used in pastedCurve.DeleteNominees)
+                {
+                    if (!used.CurveUses.Contains(pastedCurve))
+                        used.CurveUses.Add(pastedCurve);
+                }
+                mCurves.Add(pastedCurve);
+            }
         }
 
         public Autodesk.Catalyst.Components.Interfaces.Storage.IStorageObject GraphicsCache { get; set; }
