@@ -38,6 +38,8 @@ public class ParasolidTranslatorTests
         int before = application.Documents.Count;
         Assert.True(translator.Open(options).Succeeded);
         Assert.Equal(before + 1, application.Documents.Count);
+        // the framework names the document from its file
+        Assert.Equal("part045", application.Documents[before].DisplayName);
     }
 
     [Fact]

@@ -1,11 +1,14 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.PlugIns.PlugIn;
 using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
 using Xunit;
+using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
 
 // The modeller's start (behind its time-out check, ../ModellerStart.cs) loads the translator; each job
 // then runs on a small file or document.
@@ -68,5 +71,41 @@ public class InventorTranslatorTests
         document.ProcessChangeRequest(request, ref status);
         Assert.Equal(FreewayStatusCodes.FWY_ERROR_TRANSLATOR_UNKNOWN_FAILURE, Assert.Single(status.StatusCodes).Message);
         Assert.Null(request.GetInsertedComponentInstance());
+    }
+
+    static System.Collections.Generic.IEnumerable<Control> All(Control parent)
+    {
+        return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+    }
+
+    // Runs the command, reads the file types its dialog offers and cancels it, as a user would.
+    static string[] FileTypes(Application application, string command, string button)
+    {
+        string[] types = null;
+        EventHandler idle = null;
+        idle = (s, e) =>
+        {
+            Form dialog = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && All(f).OfType<Button>().Any(b => b.Text == button));
+            if (dialog == null) return;
+            System.Windows.Forms.Application.Idle -= idle;
+            types = All(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDownList).Items.Cast<object>().Select(i => i.ToString()).ToArray();
+            All(dialog).OfType<Button>().First(b => b.Text == "Cancel").PerformClick();
+        };
+        System.Windows.Forms.Application.Idle += idle;
+        application.CommandManager.Commands[command].Execute();
+        return types;
+    }
+
+    [Fact]
+    public void OpenAndSaveAs_TheirDialogsOpen_OpenOffersTheTranslatorsWholeEntry_SaveAsOnlyExporters()
+    {
+        // the start's folder holds 048's commands and the drawing translators (044) beside this one
+        Application application = Start();
+        application.Documents.Add(Globals.RegisteredTypes.FreewayDocument);
+        // the description (first-commit resource) already holds its patterns: it is the whole entry
+        Assert.Contains("Inventor Part (*.ipt) or Inventor Assembly (*.iam)", FileTypes(application, "FreewayFileOpenCommand", "Open"));
+        string[] saveAs = FileTypes(application, "FreewayFileSaveAsCommand", "Save");
+        Assert.Contains("DWG Files (*.dwg)", saveAs);
+        Assert.DoesNotContain(saveAs, t => t.StartsWith("Inventor"));
     }
 }

@@ -30,14 +30,21 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework
             return mTranslator.TranslatorForOpen.CreateOpenOptions();
         }
 
-        /// <summary>Opens the file; the application's listeners hear of the translation before, and after with its documents.</summary>
+        /// <summary>Opens the file; the application's listeners hear of the translation before, and after with its
+        /// documents; the documents it made bear the file's name.</summary>
         public TranslatorOpenResults Open(TranslatorOpenOptions options)
         {
             Components.Framework.Objects.Application application = Components.Framework.Objects.Application.ApplicationInstance;
             TranslatorOptions open = new TranslatorOptions { Operation = TranslatorOperation.Open };
             if (application != null)
                 application.EventManager.DocumentEvents.FireFileTranslation(new Components.Framework.Events.DocumentTranslationContext(application) { Timing = Events.EventContextTiming.Before, Options = open });
+            int before = application == null ? 0 : application.Documents.Count;
             TranslatorOpenResults results = mTranslator.TranslatorForOpen.Open(options);
+            // the documents the open made are named from the file (those the translator names itself keep their names)
+            if (application != null)
+                for (int i = before; i < application.Documents.Count; i++)
+                    if (string.IsNullOrEmpty(application.Documents[i].DisplayName))
+                        application.Documents[i].SetDisplayNameFromFileName(options.FileName);
             if (application != null)
                 application.EventManager.DocumentEvents.FireFileTranslation(new Components.Framework.Events.DocumentTranslationContext(application) { Timing = Events.EventContextTiming.After, Options = open, Documents = new System.Collections.Generic.List<object>(results.Documents) });
             return results;

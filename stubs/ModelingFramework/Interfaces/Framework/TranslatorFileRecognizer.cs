@@ -1,6 +1,9 @@
-// Stand-in for the modelling framework: finds the translator for a file whose extension several
-// formats share (.prt). The stand-in tells them apart by nothing but the extension: the first
-// translator of the application that handles it.
+// Stand-in for the modelling framework: finds the translator for a file, also for one whose extension
+// several formats share (.prt), among the application's translators that have every capability asked.
+// It checks the operations a translator declares (open, save, import, export, update); the kinds of data
+// (ImportModelData/ImportSceneData and further bits of the numbers 048 asks by, 273 and 1092) are declared
+// by no translator here and are not checked. The stand-in tells files apart by nothing but the
+// extension: the first such translator that handles it.
 namespace Autodesk.Catalyst.Components.Interfaces.Framework
 {
     public class TranslatorFileRecognizer
@@ -25,8 +28,7 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework
 
         public void Recognize()
         {
-            Components.Framework.Objects.Application application = Components.Framework.Objects.Application.ApplicationInstance;
-            mTranslatorForPrt = application == null ? null : application.Translators.GetTranslatorForFilename(mFileName);
+            mTranslatorForPrt = GetTranslator(mFileName);
         }
 
         public Translator GetTranslatorForPrt()
@@ -34,11 +36,13 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework
             return mTranslatorForPrt;
         }
 
-        /// <summary>The application's translator for the file's extension (null when none handles it).</summary>
+        /// <summary>The application's translator with the asked capabilities for the file's extension (null when none handles it).</summary>
         public Translator GetTranslator(string fileName)
         {
             Components.Framework.Objects.Application application = Components.Framework.Objects.Application.ApplicationInstance;
-            return application == null ? null : application.Translators.GetTranslatorForFilename(fileName);
+            string extension = System.IO.Path.GetExtension(fileName);
+            TranslatorCapabilities asked = mCapabilities & (TranslatorCapabilities.OpenSaveImportExport | TranslatorCapabilities.CanUpdate);
+            return application == null ? null : application.Translators.Find(t => (t.Capabilities & asked) == asked && t.HandlesExtension(extension));
         }
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for the modelling framework's user interface layer: the export (save as) file dialog. It
-// offers the application's translators' file types; on OK the chosen name goes into the export
-// options. A derived dialog may adjust the file dialog before showing it and the name on OK.
+// offers the file types of the application's translators that can export, the default translator's
+// first; on OK the chosen name, the active document and the application go into the export options.
+// A derived dialog may adjust the file dialog before showing it and the name on OK.
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
@@ -59,10 +60,13 @@ namespace Autodesk.Catalyst.UI.Controls.Dialog
             mFiltersToSkip.Add(pattern);
         }
 
-        /// <summary>Offers the file types of the application's translators.</summary>
+        /// <summary>Offers the file types of the application's translators that can export, each a whole
+        /// "description|patterns" entry (a description holding its patterns is one), the default translator's
+        /// first: the drawing type is followed by the others, as 048's save dialog expects ("|*.dwg|").</summary>
         protected void InitializeTranslators()
         {
-            mDialog.Filter = string.Join("|", Application.Translators.Where(t => !mFiltersToSkip.Contains(t.FileFilterExtensions)).Select(t => t.FileFilterDescription + "|" + t.FileFilterExtensions));
+            mDialog.Filter = string.Join("|", Application.Translators.Where(t => (t.Capabilities & TranslatorCapabilities.Export) != 0 && !mFiltersToSkip.Contains(t.FileFilterExtensions))
+                .OrderBy(t => t.UniqueIdentifier != DefaultTranslator).Select(t => t.FileFilterDescription.Contains("|") ? t.FileFilterDescription : t.FileFilterDescription + "|" + t.FileFilterExtensions));
         }
 
         public DialogResult ShowDialog()
@@ -71,10 +75,12 @@ namespace Autodesk.Catalyst.UI.Controls.Dialog
             return mDialog.ShowDialog();
         }
 
-        /// <summary>OK: the chosen name goes into the export options.</summary>
+        /// <summary>OK: the chosen name, the document to export (the active one) and the application go into the export options.</summary>
         protected virtual void mDialog_FileOk(object sender, CancelEventArgs e)
         {
             TranslatorOptions.FileName = mDialog.FileName;
+            TranslatorOptions.Document = Application.ActiveDocument;
+            TranslatorOptions.Application = Application;
         }
     }
 }

@@ -74,12 +74,13 @@ namespace Autodesk.Catalyst.UI.Controls.Dialog
             mFiltersToSkip.Add(pattern);
         }
 
-        /// <summary>Offers the file types of the application's translators that can do what the dialog is for.</summary>
+        /// <summary>Offers the file types of the application's translators that can do what the dialog is for, each a whole
+        /// "description|patterns" entry (a description that holds its patterns, as 076's, is one).</summary>
         public void InitializeTranslators()
         {
             mTranslatorFileRecognizer = new TranslatorFileRecognizer(TranslatorCapabilityFilter);
             IEnumerable<Translator> translators = Application.Translators.Where(t => (t.Capabilities & TranslatorCapabilityFilter) != 0 && !mFiltersToSkip.Contains(t.FileFilterExtensions));
-            mTranslatorFileRecognizer.FileFilter = string.Join("|", translators.Select(t => t.FileFilterDescription + "|" + t.FileFilterExtensions));
+            mTranslatorFileRecognizer.FileFilter = string.Join("|", translators.Select(t => t.FileFilterDescription.Contains("|") ? t.FileFilterDescription : t.FileFilterDescription + "|" + t.FileFilterExtensions));
             mDialog.Filter = mTranslatorFileRecognizer.FileFilter;
         }
 
