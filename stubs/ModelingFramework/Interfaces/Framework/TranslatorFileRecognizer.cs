@@ -1,8 +1,8 @@
 // Stand-in for the modelling framework: finds the translator for a file, also for one whose extension
 // several formats share (.prt), among the application's translators that have every capability asked.
-// It checks the operations a translator declares (open, save, import, export, update); the kinds of data
-// (ImportModelData/ImportSceneData and further bits of the numbers 048 asks by, 273 and 1092) are declared
-// by no translator here and are not checked. The stand-in tells files apart by nothing but the
+// It checks the operations a translator declares (open, save, import, export, update); the other bits
+// (ImportModelData/ImportSceneData, and 256/1024 of the numbers 048 asks by: 273, 1092) no translator here
+// declares, so they are not checked. The stand-in tells files apart by nothing but the
 // extension: the first such translator that handles it.
 namespace Autodesk.Catalyst.Components.Interfaces.Framework
 {
