@@ -85,7 +85,7 @@ public class InventorTranslatorTests
         EventHandler idle = null;
         idle = (s, e) =>
         {
-            Form dialog = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && All(f).OfType<Button>().Any(b => b.Text == button));
+            Form dialog = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && All(f).OfType<Button>().Any(b => b.Text == button));
             if (dialog == null) return;
             System.Windows.Forms.Application.Idle -= idle;
             types = All(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDownList).Items.Cast<object>().Select(i => i.ToString()).ToArray();
