@@ -28,10 +28,13 @@ public class CoreTranslatorsTests
         TranslatorOpenOptions open = dwg.CreateOpenOptions();
         open.FileName = file;
         // The lock and version checks (025's native stand-in: not locked, no modeller document in the drawing) pass;
-        // run as automation (no notice box), a new document of the default type gets the drawing loaded by 024's
-        // native stand-in, which has no drawing database: the load fails, the failed document's frame is closed (the
-        // document with it) and the user is warned; Open reports the failure.
+        // run as automation (no notice box), a new shown document of the default type (048's Open, in the start's shown
+        // main frame) gets the drawing loaded by 024's native stand-in, which has no drawing database: the load fails,
+        // the user is warned and the failed document's frame, closed while the warning is up, closes once it is gone
+        // (the document with it); Open reports the failure.
         open.IsRunAutomation = true;
+        open.OpenVisibly = true;
+        application.MDIParent.Window.Show();
         string warning = null;
         EventHandler idle = null;
         idle = (s, e) =>

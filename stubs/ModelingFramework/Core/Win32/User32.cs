@@ -1,5 +1,6 @@
 // Stand-in for the modelling framework's Win32 wrappers: PostMessage over Windows Forms. The
-// message is queued to the window's own thread and handed to its WndProc there.
+// message is queued to the window's own thread and handed to its WndProc there (a close to a
+// disabled form once it is enabled again).
 using System;
 using System.Reflection;
 using System.Windows.Forms;
@@ -48,7 +49,24 @@ namespace Autodesk.Catalyst.Components.Core.Win32
             if (control == null)
                 return false;
             Message message = Message.Create(hWnd, (int)msg, new IntPtr(wParam), new IntPtr(lParam));
-            control.BeginInvoke(new Action(() => sWndProc.Invoke(control, new object[] { message })));
+            Action deliver = () => sWndProc.Invoke(control, new object[] { message });
+            // Mono's Form ignores WM_CLOSE while it is disabled, as a modal box leaves it, where Windows closes it:
+            // the close then waits until the form is enabled again (the box gone).
+            EventHandler enabled = null;
+            enabled = (sender, e) =>
+            {
+                if (!control.Enabled)
+                    return;
+                control.EnabledChanged -= enabled;
+                control.BeginInvoke(deliver);
+            };
+            control.BeginInvoke(new Action(() =>
+            {
+                if (msg == 0x0010 && control is Form && !control.Enabled)
+                    control.EnabledChanged += enabled;
+                else
+                    deliver();
+            }));
             return true;
         }
     }
