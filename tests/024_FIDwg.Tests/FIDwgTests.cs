@@ -66,10 +66,11 @@ public class FIDwgTests
         Point3d p = FIRealDwg.PointProjectToPlane(new Point3d(3, 4, 9), plane);
         Assert.Equal(0.0, p.distanceTo(new Point3d(3, 4, 2)), 9);
 
-        // the drawing database is the native half's: its stand-in loads no drawing (failed), the other calls stop there
+        // the drawing database is the native half's: its stand-in loads no drawing (failed) and finds no geometry in it;
+        // the unit lookup stops there
         FreewayStatus status;
         Assert.False(FIRealDwg.LoadDWG(new FreewayDocument(), "a.dwg", false, out status, false));
-        Assert.Throws<EntryPointNotFoundException>(() => FIRealDwg.Has2DGeometry("a.dwg"));
+        Assert.False(FIRealDwg.Has2DGeometry("a.dwg"));
         var e = Assert.Throws<TargetInvocationException>(() => Call("Module1", "GetUnitScaleFactor"));
         Assert.IsType<EntryPointNotFoundException>(e.InnerException);
     }

@@ -115,6 +115,14 @@ public class AnnotationCommandsTests
         }
         Assert.Same(dimensionInteractor, document.Interactors.ActiveInteractor);
         Assert.Empty(document.RootComponent.FreewayDimensions);
+        // the cursor over a circular edge: 024 finds it projecting to no circle on its own plane (no edge geometry), so
+        // it is no dimension's edge and is not highlighted for a pick
+        var arc = new Autodesk.Catalyst.Components.Body.Objects.Edge(payload, new[] { 0, 1 }, new CircArc3d(new Point3d(0, 0, 0), new Vector3d(0, 0, 1), 1)) { ProviderInformation = new FreewayProviderInformationForEdge(new Autodesk.Catalyst.Freeway.Components.FITag.TagIdType(3, 5)) };
+        body.Edges.Add(arc);
+        var hovered = new PathedObject(arc);
+        document.HighlightSet.Add(hovered);
+        dimensionInteractor.CommandStates.OfType<InferenceCommandState>().Single().Hover(new Autodesk.Catalyst.Components.Framework.Events.MouseEventContext(app, document, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.None, 0, 10, 10, 0)), new Autodesk.Catalyst.Components.Framework.Selections.Selection(hovered));
+        Assert.DoesNotContain(hovered, document.HighlightSet);
         dimensionInteractor.CancelAndEndCommand();
 
         // annotation plane (registered by the plug-in, as its siblings): its interactor takes a face or work plane
