@@ -838,9 +838,21 @@ Storage *NewAttributeBitsetStorageParameters(int8_t pack) { return storage(pack,
 Storage *NewAttributeDictionaryStorageParameters(int8_t pack) { return storage(pack, 0, 0); }
 void AddAttributeDictionaryString(Storage *s, wchar *word) { (void)s; (void)word; }
 
-/* No target system, or no source system to start from: the points are kept as read. A pair of systems this
-   stand-in cannot compute gives a reprojector that refuses every point. */
+/* No target system, no source system to start from, or the same system on both sides (names aside): the points are
+   kept as read. A pair of systems this stand-in cannot compute gives a reprojector that refuses every point. */
 typedef struct { int identity, refused; Side from, to; } Reprojector;
+
+static int sameGeo(const Geo *a, const Geo *b)
+{
+    return a == b || (a && b && a->type == b->type && a->a == b->a && a->rf == b->rf && a->primeMeridian == b->primeMeridian
+        && a->unitAngle == b->unitAngle && !memcmp(a->shift, b->shift, sizeof a->shift));
+}
+
+static int samePrj(const Prj *a, const Prj *b)
+{
+    return a == b || (a && b && a->type == b->type && a->geoIndex == b->geoIndex && a->unit == b->unit && a->count == b->count
+        && !memcmp(a->params, b->params, a->count * sizeof(double)));
+}
 
 Reprojector *IsdConverter_CreateReprojector(Geo *sourceGeo, Prj *sourcePrj, Geo *geo, Prj *prj)
 {
@@ -851,7 +863,7 @@ Reprojector *IsdConverter_CreateReprojector(Geo *sourceGeo, Prj *sourcePrj, Geo 
     resolvePrj(sourcePrj);
     resolveGeo(geo);
     resolvePrj(prj);
-    if ((!geo && !prj) || (!sourceGeo && !sourcePrj))
+    if ((!geo && !prj) || (!sourceGeo && !sourcePrj) || (sameGeo(sourceGeo, geo) && samePrj(sourcePrj, prj)))
         r->identity = 1;
     else
         r->refused = !sideOf(sourceGeo, sourcePrj, &r->from) || !sideOf(geo, prj, &r->to) || !sidesMatch(&r->from, &r->to);

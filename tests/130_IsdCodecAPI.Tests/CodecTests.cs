@@ -1,11 +1,12 @@
 using System;
 using System.IO;
 using PriveRo.IsdCodecAPI;
+using PriveRo.IsdCodecAPI.Common;
 using PriveRo.IsdCodecAPI.Core;
 using PriveRo.Syvotro.Core.SdeBridge;
 using Xunit;
 
-// 130's codec dictionary and codec loading, with 104's CustomVectorCodec as the registered codec.
+// 130's codec dictionary and codec loading, with 104's CustomVectorCodec (and a raster codec of the test's) as the registered codec.
 public class CodecTests : IDisposable
 {
     readonly string folder = Path.Combine(Path.GetTempPath(), "codecs-" + Guid.NewGuid().ToString("N"));
@@ -63,6 +64,44 @@ public class CodecTests : IDisposable
             Assert.Equal(500000.0, layer.Extent.left, 3);
             Assert.Equal(4982950.4, layer.Extent.top, 0);
             Assert.Equal(50.0, layer.Extent.zMin);
+        }
+    }
+
+    // A float raster codec (registered by path, as 104 is): a 2 x 1 grid of 10 m cells in UTM zone 31N (EPSG 32631).
+    public class GridCodec : IRasterCodec<float>, IRasterImporter<float>
+    {
+        bool read;
+        public string Name { get { return "GridCodec"; } }
+        public string FormatType { get { return "GridData"; } }
+        public IRasterImporter<float> Importer { get { return this; } }
+        public IRasterExporter<float> Exporter { get { return null; } }
+        public bool Open(string path) { return true; }
+        public void Close() { }
+        public void Dispose() { }
+        public PriveRo.IsdCodecAPI.Common.DataInfo GetDataInfo()
+        {
+            return new RasterDataInfo<float>(new Extent(500000, 0, 500020, 10), 2, 1, -9999f, new RasterDataOrganization(RasterDataStorage.Row, RasterDataOrientation.LowToHigh, RasterDataOrientation.LowToHigh), 32631);
+        }
+        public float[] GetFirstData() { read = false; return GetNextdata(); }
+        public float[] GetNextdata() { if (read) return null; read = true; return new[] { 1f, 2f }; }
+    }
+
+    [Fact]
+    public void RasterCodec_ImportsIntoItsOwnSystem()
+    {
+        // 129's raster converter on the bridge's stand-in: the same system on both sides is no reprojection
+        CodecInfo info = new CodecInfo("GridCodec", "GridData", typeof(GridCodec).Assembly.Location, DataType.Raster, true, false);
+        new CodecManager(Dictionary).RegisterCodec(info);
+        string dest = Path.Combine(folder, "grid.lyr");
+        using (ConvertProcessor processor = new ConvertProcessor())
+        {
+            processor.Init(info);
+            processor.ImportData("grid.dat", dest, new ImportParameters { EPSGCode = 32631, BuildPyramid = false });
+        }
+        using (LayerNet layer = new LayerNet())
+        {
+            Assert.True(layer.Open(dest));
+            Assert.Equal(2f, layer.GetRasterAttributeValue(new LocatorNet(500015, 5), false));
         }
     }
 
