@@ -89,10 +89,9 @@ namespace Autodesk.Catalyst.Freeway.UI.BrowserCommands
         protected override void ExecuteCommand(ref FreewayStatus status)
         {
             FreewayDocument document = this.Application.ActiveDocument as FreewayDocument;
-            // The new state is the inverse of the panel's actual visibility (Pressed may still hold the
-            // state read before the view settings were loaded), and it is written back to the view
-            // settings so the choice persists beyond this document.
-            Pressed = !FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(document).BrowserEventHandler.IsVisible();
+            // The new state is the inverse of the current pressed state, and it is written back to
+            // the view settings so the choice persists beyond this document.
+            Pressed = !Pressed;
 
             ViewSettings ViewSetting = ((IFreewayApplication)Application).FreewayViewSettings as ViewSettings;
             ViewSetting.ShowBrowser = Pressed;

@@ -20,10 +20,14 @@ public class ViewBrowserTests
         var settings = (ViewSettings)app.FreewayViewSettings;
         bool shown = browser.IsVisible();
 
-        app.CommandManager.Commands[Names.Commands.ViewBrowserCommand].Execute();
+        // the document's activation brought the button's state up to date (the browser's visibility); each run flips it
+        var command = app.CommandManager.Commands[Names.Commands.ViewBrowserCommand];
+        Assert.Equal(shown, command.Pressed);
+        command.Execute();
         Assert.Equal(!shown, browser.IsVisible());
         Assert.Equal(!shown, settings.ShowBrowser);
-        app.CommandManager.Commands[Names.Commands.ViewBrowserCommand].Execute();
+        Assert.Equal(!shown, command.Pressed);
+        command.Execute();
         Assert.Equal(shown, browser.IsVisible());
         Assert.Equal(shown, settings.ShowBrowser);
     }

@@ -66,6 +66,25 @@ public class ClipboardCommandsTests
     }
 
     [Fact]
+    public void RibbonCopyAndCut_TheFrameworkAsksThePlugIn_ItCopiesThenCutsTheSelectedBody()
+    {
+        var app = Start();
+        var doc = Document(app);
+        var clipboard = (FreewayClipboard)app.Clipboard;
+        var body = new FreewayBody(doc.RootComponent.Bodies) { BodyType = FreewayBodyType.Solid };
+        doc.RootComponent.Bodies.Add(body);
+        doc.SelectionSet.Add(new PathedObject(body));
+
+        // the ribbon's Copy and Cut are the framework's commands: each asks whether the selection may go to the
+        // clipboard (050 permits one body), then raises the clipboard event, which runs 050's command
+        app.CommandManager.Commands[Autodesk.Catalyst.Components.Interfaces.Names.Commands.CommandCopy].Execute();
+        Assert.Same(body, clipboard.SeedObjects.Single().Object);
+        app.CommandManager.Commands[Autodesk.Catalyst.Components.Interfaces.Names.Commands.CommandCut].Execute();
+        Assert.Same(body, clipboard.CutObjects.Single().Object);
+        Assert.Empty(doc.SelectionSet);
+    }
+
+    [Fact]
     public void PasteOntoAnInstance_IsRefused_WhenItsComponentHasASolidAlready()
     {
         var app = Start();

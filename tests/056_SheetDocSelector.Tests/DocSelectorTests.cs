@@ -44,7 +44,7 @@ public class DocSelectorTests
         Assert.Same(second, app.ActiveDocument);
 
         // a closed document leaves the list
-        app.EventManager.DocumentEvents.FireDocumentClosed(new DocumentEventContext(app, null, part, EventContextTiming.After));
+        part.Close();
         Assert.Equal(1, selector.Items.Count);
         Assert.Same(second, ((DocSelectorItem)selector.Items.GetItem(0)).Document);
     }

@@ -31,6 +31,43 @@ namespace Autodesk.Catalyst.Components.Framework.Events
                 OnApplicationEventPastePermitted(context);
         }
 
+        /// <summary>Asks the listeners, one by one until one permits it, whether the document's selection may be cut
+        /// (copied); a listener sets IsPermitted.</summary>
+        public void FireCutPermitted(ApplicationEventClipboardQueryContext context)
+        {
+            FirePermitted(OnApplicationEventCutPermitted, context);
+        }
+
+        public void FireCopyPermitted(ApplicationEventClipboardQueryContext context)
+        {
+            FirePermitted(OnApplicationEventCopyPermitted, context);
+        }
+
+        private static void FirePermitted(ApplicationEventClipboardQueryContextHandler handlers, ApplicationEventClipboardQueryContext context)
+        {
+            if (handlers == null)
+                return;
+            foreach (ApplicationEventClipboardQueryContextHandler handler in handlers.GetInvocationList())
+            {
+                handler(context);
+                if (context.IsPermitted)
+                    return;
+            }
+        }
+
+        /// <summary>The document's selection is cut (copied) to the clipboard: the listener that permitted it does it.</summary>
+        public void FireClipboardCut(ApplicationEventClipboardCutContext context)
+        {
+            if (OnApplicationEventClipboardCut != null)
+                OnApplicationEventClipboardCut(context);
+        }
+
+        public void FireClipboardCopy(ApplicationEventClipboardCopyContext context)
+        {
+            if (OnApplicationEventClipboardCopy != null)
+                OnApplicationEventClipboardCopy(context);
+        }
+
         /// <summary>The application has started: its plug-ins, menus and command line are in place.</summary>
         public void FireReady(ApplicationEventContext context)
         {

@@ -1,6 +1,6 @@
 // Stand-in for the modelling framework: the application's document events; whoever opens a
-// document raises OnDocumentEventOpened through FireDocumentOpened, the application a change of its
-// active document, a translator a file it opens.
+// document raises OnDocumentEventOpened through FireDocumentOpened, the documents a closing one, the application
+// a change of its active document, a translator a file it opens.
 namespace Autodesk.Catalyst.Components.Framework.Events
 {
     public class DocumentEvents

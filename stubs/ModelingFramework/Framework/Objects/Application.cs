@@ -110,7 +110,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         private Document mActiveDocument;
 
         /// <summary>The active document; a change deactivates the old one, then activates the new one
-        /// (each Before, then After).</summary>
+        /// (each Before, then After), then the commands' state is brought up to date.</summary>
         public Document ActiveDocument
         {
             get { return mActiveDocument; }
@@ -126,6 +126,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
                 foreach (EventContextTiming timing in timings)
                     if (value != null)
                         mEventManager.DocumentEvents.FireDocumentActivated(new Events.DocumentEventContext(this, this, value, timing));
+                mCommandManager.UpdateUI();
             }
         }
 
@@ -344,7 +345,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         }
 
         /// <summary>The framework's own commands, which the application menu, quick access toolbar and
-        /// help menu hand to their items, the select command, active while no other runs, and the view commands.</summary>
+        /// help menu hand to their items, the select command, active while no other runs, Cut and Copy, and the view commands.</summary>
         private void CreateCommands()
         {
             mCommandManager.Commands.Add(new SelectCommand(this));
@@ -358,12 +359,13 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             mCommandManager.Commands.Add(new ApplicationOptionsCommand(this));
             mCommandManager.Commands.Add(new CIPCommand(this));
             mCommandManager.Commands.Add(new AboutCommand(this));
+            mCommandManager.Commands.Add(new ClipboardEditCommand(this, true));
+            mCommandManager.Commands.Add(new ClipboardEditCommand(this, false));
             // the view commands (the model's empty command among them)
             foreach (string name in new[] {
                 Interfaces.Names.Commands.CommandACNavigationBar, Interfaces.Names.Commands.CommandACShowLastWheel,
                 Interfaces.Names.Commands.CommandACShowMotion, Interfaces.Names.Commands.CommandACViewCube,
-                Interfaces.Names.Commands.CommandConstrainedOrbit, Interfaces.Names.Commands.CommandCopy,
-                Interfaces.Names.Commands.CommandCut, Interfaces.Names.Commands.CommandEmptyForModel,
+                Interfaces.Names.Commands.CommandConstrainedOrbit, Interfaces.Names.Commands.CommandEmptyForModel,
                 Interfaces.Names.Commands.CommandLookAt, Interfaces.Names.Commands.CommandOrientOrbit,
                 Interfaces.Names.Commands.CommandRenderingHiddenLine,
                 Interfaces.Names.Commands.CommandRenderingRealistic,

@@ -1,5 +1,5 @@
 // Stand-in for the modelling framework: base of a plug-in command; Execute runs OnExecute with
-// the given context.
+// the given context (run in a document, with the context set before).
 namespace Autodesk.Catalyst.Components.Framework.Objects
 {
     public abstract class Command : Autodesk.Catalyst.Components.Interfaces.Controls.Handlers.IRibbonControlMenuItemHandler, Autodesk.Catalyst.Components.Interfaces.Controls.Handlers.IRibbonControlButtonHandler
@@ -62,6 +62,12 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         public void Execute(object context)
         {
             ExecuteContext = context;
+            OnExecute();
+        }
+
+        /// <summary>Runs the command in the document (the active one) on the ExecuteContext its caller set.</summary>
+        public void Execute(Document document)
+        {
             OnExecute();
         }
 

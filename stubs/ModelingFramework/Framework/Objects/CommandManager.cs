@@ -13,10 +13,12 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         /// <summary>Raised when the ribbon's menu items go back to their default choice.</summary>
         public event System.EventHandler OnResetRibbonMenuItemSelection;
 
-        /// <summary>Asks the user interface to show the commands' current state; the stand-in
-        /// shows no commands, so there is nothing to refresh.</summary>
+        /// <summary>Asks the user interface to show the commands' current state: each command brings its
+        /// state (Pressed) up to date.</summary>
         public void UpdateUI()
         {
+            foreach (Command command in new System.Collections.Generic.List<Command>(mCommands.Values))
+                command.OnUpdateUI();
         }
     }
 }

@@ -207,12 +207,10 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         /// from it, does not).</summary>
         public bool Visible { get; set; } = true;
 
-        /// <summary>Closes the document: it leaves the application's documents.</summary>
+        /// <summary>Closes the document: it leaves the application's documents (Documents.Remove tells the plug-ins).</summary>
         public void Close()
         {
             Application.Documents.Remove(this);
-            if (Application.ActiveDocument == this)
-                Application.ActiveDocument = null;
         }
     }
 }

@@ -48,6 +48,22 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             Opened(document, visible);
         }
 
+        /// <summary>Closes the open document (it is closing from then on): document-closed (Before) while it is still open, then it leaves the
+        /// documents, the active one giving way to the last visible document left (or none), then document-closed
+        /// (After); false for a document not open.</summary>
+        public new bool Remove(Document document)
+        {
+            if (!Contains(document))
+                return false;
+            document.IsClosing = true;
+            mApplication.EventManager.DocumentEvents.FireDocumentClosed(new Events.DocumentEventContext(mApplication, mApplication, document, Interfaces.Framework.Events.EventContextTiming.Before));
+            base.Remove(document);
+            if (mApplication.ActiveDocument == document)
+                mApplication.ActiveDocument = FindLast(d => d.Visible);
+            mApplication.EventManager.DocumentEvents.FireDocumentClosed(new Events.DocumentEventContext(mApplication, mApplication, document, Interfaces.Framework.Events.EventContextTiming.After));
+            return true;
+        }
+
         /// <summary>The document-opened event tells the plug-ins it is open (they make its browser); then a visible document becomes the active one.</summary>
         private void Opened(Document document, bool visible)
         {

@@ -4,7 +4,7 @@ using Autodesk.Catalyst.Freeway.PlugIns.Interfaces;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
-    public class FreewayAssyConstraint
+    public class FreewayAssyConstraint : Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserContextForConstraint
     {
         public enum ConstraintType
         {
@@ -67,16 +67,36 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         /// <summary>The path from the root to the constraint's parent component.</summary>
         public FreewayOccurrencePath SetPathFromRootToParent { get; set; }
 
-        /// <summary>The path of the first geometry's occurrence, as picked.</summary>
-        public Autodesk.Catalyst.Components.Core.Utility.PathedObject PathedObjectForSelection1()
+        Autodesk.Catalyst.Components.Core.Utility.PathedObject Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserContextForConstraint.SetPathFromRootToParent
         {
-            return SetPathFromRootToParent;
+            set { SetPathFromRootToParent = value == null ? null : new FreewayOccurrencePath(value); }
         }
 
-        /// <summary>The path of the second geometry's occurrence, as picked.</summary>
+        /// <summary>The path of the first geometry, as picked: the path to the parent, the geometry's occurrence
+        /// under it (unless that already runs from the root) and the geometry.</summary>
+        public Autodesk.Catalyst.Components.Core.Utility.PathedObject PathedObjectForSelection1()
+        {
+            return PathedObjectForSelection(FreewayTrackGeometry1);
+        }
+
+        /// <summary>The path of the second geometry, as picked (as the first's).</summary>
         public Autodesk.Catalyst.Components.Core.Utility.PathedObject PathedObjectForSelection2()
         {
-            return SetPathFromRootToParent;
+            return PathedObjectForSelection(FreewayTrackGeometry2);
+        }
+
+        private Autodesk.Catalyst.Components.Core.Utility.PathedObject PathedObjectForSelection(IConstrainableEntity geometry)
+        {
+            Autodesk.Catalyst.Components.Core.Utility.PathedObject path = new Autodesk.Catalyst.Components.Core.Utility.PathedObject();
+            if (geometry.OccurrencePath == null || !geometry.OccurrencePath.BeginsWith(SetPathFromRootToParent))
+                path.Copy(SetPathFromRootToParent);
+            if (geometry.OccurrencePath != null)
+                foreach (object item in geometry.OccurrencePath)
+                    path.Push(item);
+            object entity = geometry.GetConstrainableEntity();
+            if (entity != null && path.Target != entity)
+                path.Push(entity);
+            return path;
         }
 
         /// <summary>Suppresses the constraint or lifts the suppression.</summary>
