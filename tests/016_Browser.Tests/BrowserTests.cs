@@ -1,7 +1,4 @@
-using System.Drawing;
 using System.Linq;
-using Autodesk.Catalyst.Components.Core.Utility;
-using Autodesk.Catalyst.Components.OverlayControls.Controls;
 using Autodesk.Catalyst.Freeway.Components.Browser;
 using Autodesk.Catalyst.Freeway.Components.Browser.PlugIn;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
@@ -62,43 +59,6 @@ public class BrowserTests
         Assert.Equal("Part1", top.Name);
         Assert.Equal(new[] { "Body1", "Sketch1", "Extrude1" }, top.Children.Select(n => n.Name));
         Assert.IsType<BrowserFeatureNode>(top.Children.Last());
-    }
-
-    [Fact]
-    public void ConstraintsContextMenu_EditOpensItsEditorOnItsMates_SuppressSuppressesIt()
-    {
-        var app = ModellerStart.Run();
-        var doc = (FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
-        // a flush constraint of the root between work planes of its two parts, shown in the browser
-        var root = (FreewayComponent)doc.RootComponent;
-        var p1 = new FreewayComponentInstance { Child = new FreewayComponent(doc), Parent = root, Visible = true };
-        var p2 = new FreewayComponentInstance { Child = new FreewayComponent(doc), Parent = root, Visible = true };
-        root.ReferencedComponentInstances.Add(p1);
-        root.ReferencedComponentInstances.Add(p2);
-        var planeA = new FreewayWorkPlane((FreewayComponent)p1.Child, null);
-        var planeB = new FreewayWorkPlane((FreewayComponent)p2.Child, null);
-        var constraint = new FreewayAssyConstraint(new FreewayTrackWorkGeometry(planeA, new FreewayOccurrencePath(new PathedObject(p1))),
-            new FreewayTrackWorkGeometry(planeB, new FreewayOccurrencePath(new PathedObject(p2))), new FreewayAssyAlignData(null, FreewayAssyData.AssySenseType.Flush, 0), root);
-        root.AssyConstraints.AddAssyConstraint(constraint, false);
-        BrowserControl browser = FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc);
-        BrowserNode node = BrowserNodesFactory.Create(Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.BrowserNodeType.AssyConstraint, browser.AssemblyTree, "Flush1", new PathedObject(constraint));
-        browser.AssemblyTree.TopComponent.AddChild(node);
-        System.Action<string> choose = command =>
-        {
-            browser.BrowserContextMenu.ShowContextMenu(node, new Point(10, 10), false, null);
-            var item = browser.AssemblyTree.Window.HeadsUpDisplays.OfType<BrowserCtxMenuWindow>().Single().ControlView.OfType<ContextMenuItemButton>().Single(b => b.UniqueIdentifier == command);
-            item.OnClick(new PathedObject(item));
-        };
-
-        // Edit Constraint: 106's editor starts on the constraint, its mates selected, each plane through its own part
-        choose("AssyEditConstraintCommand");
-        Assert.IsType<Autodesk.Catalyst.Freeway.UI.ComponentsCommands.AssyEditConstraintCommandInteractor>(doc.Interactors.ActiveInteractor);
-        object top = doc.Sheet3D.Model.ComponentInstance;
-        Assert.Equal(new[] { new object[] { top, p1, planeA }, new object[] { top, p2, planeB } }, doc.SelectionSet.Select(s => s.ToArray()));
-
-        // Suppress: the constraint is suppressed
-        choose("AssySuppressConstraintCommand");
-        Assert.True(constraint.IsSuppressed());
     }
 
     [Fact]

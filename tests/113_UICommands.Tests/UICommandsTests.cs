@@ -6,6 +6,7 @@ using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Interfaces.Framework.Events;
 using Xunit;
+using Objects = Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using ModellerApplication = Autodesk.Catalyst.Freeway.Components.Application.Objects.Application;
 
 // The modeller's start stops at its time-out date (100), so the test begins behind it (../ModellerStart.cs): the
@@ -56,5 +57,44 @@ public class UICommandsTests
         application.EventManager.SelectionEvents.FireQueryRibbonCategories(query);
 
         Assert.Equal("Catalyst-Selection-Component", Assert.IsType<RibbonPageCategory>(query.PageCategories.Single()).UniqueIdentifier);
+    }
+
+    [Fact]
+    public void ConstraintsContextMenu_EditOpensItsEditorOnItsMates_SuppressSuppressesIt()
+    {
+        ModellerApplication app = sApplication.Value;
+        var doc = (Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+        // a flush constraint of the root between work planes of its two parts, its node in the browser (made by the
+        // browser's factory: the objects' stand-in lists no constraints folder under a component)
+        var root = (Objects.FreewayComponent)doc.RootComponent;
+        var p1 = new Objects.FreewayComponentInstance { Child = new Objects.FreewayComponent(doc), Parent = root, Visible = true };
+        var p2 = new Objects.FreewayComponentInstance { Child = new Objects.FreewayComponent(doc), Parent = root, Visible = true };
+        root.ReferencedComponentInstances.Add(p1);
+        root.ReferencedComponentInstances.Add(p2);
+        var planeA = new Objects.FreewayWorkPlane((Objects.FreewayComponent)p1.Child, null);
+        var planeB = new Objects.FreewayWorkPlane((Objects.FreewayComponent)p2.Child, null);
+        var constraint = new Objects.FreewayAssyConstraint(new Objects.FreewayTrackWorkGeometry(planeA, new Objects.FreewayOccurrencePath(new PathedObject(p1))),
+            new Objects.FreewayTrackWorkGeometry(planeB, new Objects.FreewayOccurrencePath(new PathedObject(p2))), new Objects.FreewayAssyAlignData(null, Objects.FreewayAssyData.AssySenseType.Flush, 0), root);
+        root.AssyConstraints.AddAssyConstraint(constraint, false);
+        var browser = Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc);
+        var node = Autodesk.Catalyst.Freeway.Components.Browser.BrowserNodesFactory.Create(Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.BrowserNodeType.AssyConstraint, browser.AssemblyTree, "Flush1", new PathedObject(constraint));
+        browser.AssemblyTree.TopComponent.AddChild(node);
+        System.Action<string> choose = command =>
+        {
+            browser.BrowserContextMenu.ShowContextMenu(node, new System.Drawing.Point(10, 10), false, null);
+            var item = browser.AssemblyTree.Window.HeadsUpDisplays.OfType<Autodesk.Catalyst.Freeway.Components.Browser.BrowserCtxMenuWindow>().Single().ControlView.OfType<Autodesk.Catalyst.Components.OverlayControls.Controls.ContextMenuItemButton>().Single(b => b.UniqueIdentifier == command);
+            item.OnClick(new PathedObject(item));
+        };
+
+        // the constraint's context menu (016) offers 106's commands through the ribbon controls 113 made for them;
+        // Edit Constraint: 106's editor starts on the constraint, its mates selected, each plane through its own part
+        choose("AssyEditConstraintCommand");
+        Assert.IsType<Autodesk.Catalyst.Freeway.UI.ComponentsCommands.AssyEditConstraintCommandInteractor>(doc.Interactors.ActiveInteractor);
+        object top = doc.Sheet3D.Model.ComponentInstance;
+        Assert.Equal(new[] { new object[] { top, p1, planeA }, new object[] { top, p2, planeB } }, doc.SelectionSet.Select(s => s.ToArray()));
+
+        // Suppress: the constraint is suppressed
+        choose("AssySuppressConstraintCommand");
+        Assert.True(constraint.IsSuppressed());
     }
 }

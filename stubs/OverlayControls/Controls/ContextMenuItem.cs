@@ -1,5 +1,5 @@
 // Stand-in for the framework's overlay controls: an entry of a menu window (icon and caption), which
-// may open a submenu. It draws its icon and caption side by side in its extents.
+// may open a submenu; one made from a ribbon control goes by its id. It draws its icon and caption side by side in its extents.
 using System.Drawing;
 using Autodesk.Catalyst.Components.Controls.Objects;
 using Autodesk.Catalyst.Components.Core.Utility;
@@ -33,6 +33,7 @@ namespace Autodesk.Catalyst.Components.OverlayControls.Controls
             : base(headsUpDisplay)
         {
             RibbonControl = ribbonControl;
+            UniqueIdentifier = ribbonControl.UniqueIdentifier;
         }
 
         public RibbonControl RibbonControl { get; private set; }

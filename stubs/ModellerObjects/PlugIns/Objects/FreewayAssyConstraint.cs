@@ -4,7 +4,7 @@ using Autodesk.Catalyst.Freeway.PlugIns.Interfaces;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
-    public class FreewayAssyConstraint : Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserContextForConstraint
+    public class FreewayAssyConstraint : Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserContextForConstraint, Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject
     {
         public enum ConstraintType
         {
@@ -108,6 +108,47 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             return ParentComponent == null ? null : ParentComponent.AssyConstraints;
         }
+
+        #region browser: the constraint's node (no children, no info lines here)
+        public string FreewayEditableName
+        {
+            get { return FreewayDisplayName; }
+            set { FreewayDisplayName = value; }
+        }
+
+        public void ToggleVisibility()
+        {
+            FreewayObjectVisible = !FreewayObjectVisible;
+        }
+
+        public System.Collections.Generic.List<Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject> BrowseableObjects()
+        {
+            return new System.Collections.Generic.List<Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject>();
+        }
+
+        /// <summary>The path of the constraint: the occurrence path of its node, then the constraint.</summary>
+        public Autodesk.Catalyst.Components.Core.Utility.PathedObject GetPathForBrowserNode(Autodesk.Catalyst.Components.Core.Utility.PathedObject browserOccurencePath)
+        {
+            Autodesk.Catalyst.Components.Core.Utility.PathedObject path = new Autodesk.Catalyst.Components.Core.Utility.PathedObject(browserOccurencePath);
+            path.Push(this);
+            return path;
+        }
+
+        public System.Collections.Generic.Dictionary<string, string> Info()
+        {
+            return new System.Collections.Generic.Dictionary<string, string>();
+        }
+
+        public Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.BrowserNodeType BrowserNodeType()
+        {
+            return Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.BrowserNodeType.AssyConstraint;
+        }
+
+        public bool IsGroupNodeEmpty()
+        {
+            return false;
+        }
+        #endregion
 
         /// <summary>The constraint's identity; a copy that keeps it stands for the same constraint.</summary>
         public int ID { get; set; }
