@@ -60,4 +60,24 @@ public class BrowserTests
         Assert.Equal(new[] { "Body1", "Sketch1", "Extrude1" }, top.Children.Select(n => n.Name));
         Assert.IsType<BrowserFeatureNode>(top.Children.Last());
     }
+
+    [Fact]
+    public void FileClose_FromTheStart_TheBrowserAndTheThumbnailGoWithTheDocument()
+    {
+        FreewaySheet2D.Disabled = true;
+        var app = ModellerStart.Run();
+        var first = app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+        var second = (FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+        // the document selector (056) as the status bar (057) makes it
+        var selector = new Autodesk.Catalyst.Freeway.UI.Controls.SheetDocSelector.Controls.DocSelector(app);
+        selector.Show();
+        Assert.Equal(2, selector.Items.Count);
+
+        app.CommandManager.Commands[Autodesk.Catalyst.Components.Interfaces.Names.Commands.CommandFileClose].Execute();
+
+        Assert.Null(FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(second));
+        Assert.Same(first, app.ActiveDocument);
+        Assert.Same(first, ((Autodesk.Catalyst.Freeway.UI.Controls.SheetDocSelector.Controls.DocSelectorItem)selector.Items.GetItem(0)).Document);
+        Assert.Equal(1, selector.Items.Count);
+    }
 }
