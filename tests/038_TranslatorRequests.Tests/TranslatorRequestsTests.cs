@@ -37,23 +37,26 @@ public class TranslatorRequestsTests
     }
 
     [Fact]
-    public void SATOpenAndExport_StopAtTheKernel_NothingReadOrWritten()
+    public void SATExportAndOpen_TheKernelStandInsFileIsWrittenAndReadBack_AnotherSATIsNotRead()
     {
         FreewayDocument document = Document();
-        string file = Path.Combine(Path.GetTempPath(), "part038.sat");
-        File.WriteAllText(file, "700 0 1 0\n@7 unknown 12 ACIS 7.0 NT 24 Sun Dec 13 00:00:00 2026\n1 9.9999999999999995e-07 1e-10\nEnd-of-ACIS-data\n");
-
-        var status = new FreewayStatus();
-        var open = new FISATOpenRequest(document, document.RootComponent, file, false);
-        document.ProcessChangeRequest(open, ref status);
-        Assert.Null(open.GetInsertedComponentInstance());
-        Assert.True(status.IsOK());
-
+        document.RootComponent.AddBody(new FreewayBody(document.RootComponent.Bodies) { FreewayName = "Body1" });
         string target = Path.Combine(Path.GetTempPath(), "export038.sat");
         File.Delete(target);
-        var export = new FISATExportRequest(document, document.RootComponent, target, 7);
-        document.ProcessChangeRequest(export, ref status);
-        Assert.False(File.Exists(target));
+        var status = new FreewayStatus();
+        document.ProcessChangeRequest(new FISATExportRequest(document, document.RootComponent, target, 7), ref status);
+        Assert.True(File.Exists(target));
+        FreewayDocument opened = Document();
+        var open = new FISATOpenRequest(opened, opened.RootComponent, target, false);
+        opened.ProcessChangeRequest(open, ref status);
+        Assert.Null(open.GetInsertedComponentInstance());
+        Assert.Equal("Body1", ((FreewayBody)Assert.Single(opened.RootComponent.Bodies)).FreewayName);
+        // a SAT file the stand-in did not write is not read (the kernel's reader is not rebuilt)
+        string file = Path.Combine(Path.GetTempPath(), "part038.sat");
+        File.WriteAllText(file, "700 0 1 0\n@7 unknown 12 ACIS 7.0 NT 24 Sun Dec 13 00:00:00 2026\n1 9.9999999999999995e-07 1e-10\nEnd-of-ACIS-data\n");
+        opened = Document();
+        opened.ProcessChangeRequest(new FISATOpenRequest(opened, opened.RootComponent, file, false), ref status);
+        Assert.Empty(opened.RootComponent.Bodies);
         Assert.True(status.IsOK());
     }
 }

@@ -40,31 +40,48 @@ public class ParasolidTranslatorTests
         Assert.Equal(before + 1, application.Documents.Count);
         // the framework names the document from its file
         Assert.Equal("part045", application.Documents[before].DisplayName);
+        // a file the kernel's translator did not write is not read (its stand-in has no Parasolid reader)
+        Assert.Empty(((FreewayDocument)application.Documents[before]).RootComponent.Bodies);
     }
 
     [Fact]
-    public void ExportRenamesTheDocumentAndWritesNothing_ImportGoesIntoTheActiveDocument()
+    public void ExportWritesTheBodies_OpenAndImportOfTheFileGiveThemBack()
     {
         Application application = Start();
         Translator translator = application.Translators.GetTranslatorForFilename("part.X_B");
         Assert.Equal("ParasolidBinaryTranslator", translator.UniqueIdentifier);
         var document = (FreewayDocument)application.Documents.Add(Globals.RegisteredTypes.FreewayDocument);
+        // a body in the model and one in a component placed in it
+        document.RootComponent.AddBody(new FreewayBody(document.RootComponent.Bodies) { FreewayName = "Body1" });
+        var placed = (FreewayComponent)document.CreateNewComponent(null).Child;
+        placed.AddBody(new FreewayBody(placed.Bodies) { FreewayName = "Body2" });
         string target = Path.Combine(Path.GetTempPath(), "export045.x_b");
         File.Delete(target);
-
         var export = translator.CreateExportOptions();
         export.Document = document;
         export.FileName = target;
         Assert.True(translator.Export(export).Succeeded);
         Assert.Equal("export045", document.DisplayName);
-        Assert.False(File.Exists(target)); // the kernel's writer is not rebuilt
-
+        Assert.True(File.Exists(target)); // the kernel stand-in's own file format
+        // opening the file gives a document with the saved bodies and placed component
+        TranslatorOpenOptions open = translator.CreateOpenOptions();
+        open.FileName = target;
+        Assert.True(translator.Open(open).Succeeded);
+        FreewayComponent root = ((FreewayDocument)application.Documents[application.Documents.Count - 1]).RootComponent;
+        Assert.Equal("Body1", ((FreewayBody)Assert.Single(root.Bodies)).FreewayName);
+        var opened = (FreewayComponent)Assert.Single(root.ReferencedComponentInstances).Child;
+        Assert.Equal("Component1", opened.FreewayName);
+        Assert.Equal("Body2", ((FreewayBody)Assert.Single(opened.Bodies)).FreewayName);
+        // importing it places it as a new component in the active document
         application.ActiveDocument = document;
         var import = translator.CreateImportOptions();
-        import.FileName = SmallFile("import045.x_b");
+        import.FileName = target;
         TranslatorImportResults results = translator.Import(import);
         Assert.True(results.Succeeded);
-        Assert.Null(results.ComponentInstance);
+        var inserted = (FreewayComponentInstance)results.ComponentInstance;
+        Assert.Equal(2, document.RootComponent.ReferencedComponentInstances.Count);
+        Assert.Equal("export045", ((FreewayComponent)inserted.Child).FreewayName);
+        Assert.Equal("Body1", ((FreewayBody)Assert.Single(inserted.Child.Bodies)).FreewayName);
         Assert.False(document.Translating);
     }
 }

@@ -45,27 +45,30 @@ public class GraniteTranslatorTests
     }
 
     [Fact]
-    public void ExportWritesNothing_ImportGoesIntoTheActiveDocument()
+    public void ExportWritesTheBodies_OpenAndImportOfTheFileGiveThemBack()
     {
         Application application = Start();
         Translator translator = application.Translators.GetTranslatorForFilename("part.g");
         var document = (FreewayDocument)application.Documents.Add(Globals.RegisteredTypes.FreewayDocument);
+        document.RootComponent.AddBody(new FreewayBody(document.RootComponent.Bodies) { FreewayName = "Body1" });
         string target = Path.Combine(Path.GetTempPath(), "export046.g");
         File.Delete(target);
-
         var export = translator.CreateExportOptions();
         export.Document = document;
         export.FileName = target;
         Assert.True(translator.Export(export).Succeeded);
         Assert.Equal("export046", document.DisplayName);
-        Assert.False(File.Exists(target)); // the kernel's writer is not rebuilt
-
+        // the kernel stand-in writes its own file format, and reads it back into a new document
+        TranslatorOpenOptions open = translator.CreateOpenOptions();
+        open.FileName = target;
+        var opened = (FreewayDocument)Assert.Single(translator.Open(open).Documents);
+        Assert.Equal("Body1", ((FreewayBody)Assert.Single(opened.RootComponent.Bodies)).FreewayName);
         application.ActiveDocument = document;
         var import = translator.CreateImportOptions();
-        import.FileName = SmallFile("import046.g");
+        import.FileName = target;
         TranslatorImportResults results = translator.Import(import);
         Assert.True(results.Succeeded);
-        Assert.Null(results.ComponentInstance);
+        Assert.Equal("Body1", ((FreewayBody)Assert.Single(((FreewayComponentInstance)results.ComponentInstance).Child.Bodies)).FreewayName);
         Assert.False(document.Translating);
     }
 }

@@ -38,10 +38,10 @@ public class ApplicationCommandsTests
     }
 
     [Fact]
-    public void SaveAs_ToTheChosenFile_PutsItAtTheTopOfTheRecentDocuments()
+    public void SaveAs_WritesTheChosenFile_PutsItAtTheTopOfTheRecentDocuments()
     {
         // the modeller's start behind its check (../ModellerStart.cs); its folder holds the granite translator (046),
-        // whose export reports success
+        // whose export writes the file (the kernel stand-in's format) and reports success
         var app = ModellerStart.Run();
         app.Documents.Add(RegisteredTypes.FreewayDocument);
         string file = Path.Combine(Path.GetTempPath(), "saveas048-" + Guid.NewGuid().ToString("N") + ".g");
@@ -49,6 +49,7 @@ public class ApplicationCommandsTests
         AnswerFileDialog(file);
         app.CommandManager.Commands["FreewayFileSaveAsCommand"].Execute();
 
+        Assert.True(File.Exists(file));
         IMRUEntry recent = app.ApplicationMenu.MostRecentlyUsed.ReadMRUList().First();
         Assert.Equal(file, recent.FullFilePath);
         Assert.Equal(Environment.UserName, recent.LastSavedBy);

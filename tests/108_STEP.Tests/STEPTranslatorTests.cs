@@ -41,27 +41,31 @@ public class STEPTranslatorTests
     }
 
     [Fact]
-    public void ExportRenamesTheDocument_ImportGoesIntoTheActiveDocument()
+    public void ExportWritesTheBodies_OpenAndImportOfTheFileGiveThemBack()
     {
         Application application = Start();
         Translator translator = application.Translators.GetTranslatorForFilename("part.stp");
         var document = (FreewayDocument)application.Documents.Add(Globals.RegisteredTypes.FreewayDocument);
-
+        document.RootComponent.AddBody(new FreewayBody(document.RootComponent.Bodies) { FreewayName = "Body1" });
         var export = translator.CreateExportOptions();
         export.Document = document;
         export.FileName = Path.Combine(Path.GetTempPath(), "export20a.stp");
+        File.Delete(export.FileName);
         Assert.True(translator.Export(export).Succeeded);
         Assert.Equal("export20a", document.DisplayName);
-
+        // the kernel stand-in writes its own file format, and reads it back into a new document
+        TranslatorOpenOptions open = translator.CreateOpenOptions();
+        open.FileName = export.FileName;
+        var opened = (FreewayDocument)Assert.Single(translator.Open(open).Documents);
+        Assert.Equal("Body1", ((FreewayBody)Assert.Single(opened.RootComponent.Bodies)).FreewayName);
         application.ActiveDocument = document;
         var import = translator.CreateImportOptions();
-        import.FileName = SmallFile("import20a.step");
+        import.FileName = export.FileName;
         TranslatorImportResults results = translator.Import(import);
         Assert.True(results.Succeeded);
-        Assert.Null(results.ComponentInstance);
+        Assert.Equal("Body1", ((FreewayBody)Assert.Single(((FreewayComponentInstance)results.ComponentInstance).Child.Bodies)).FreewayName);
         Assert.False(document.Translating);
     }
-
     [Fact]
     public void Requests_GoThroughTheKernelsTranslator_AFileItDoesNotReadOrWriteFailsTheStatus()
     {
@@ -69,7 +73,7 @@ public class STEPTranslatorTests
         var document = (FreewayDocument)Application.ApplicationInstance.Documents.Add(Globals.RegisteredTypes.FreewayDocument);
         var component = (FreewayComponent)document.Sheet3D.Model.ComponentDefinition;
 
-        // the kernel's translator (a stand-in: no reader or writer) gives no model for the file
+        // the kernel's translator (a stand-in: no STEP reader) gives no model for a file it did not write
         var status = new FreewayStatus();
         var import = new Autodesk.Catalyst.Freeway.Components.FIDynamicRequests.FISTEPImportRequest(document, component, SmallFile("request20a.stp"), true);
         document.ProcessChangeRequest(import, ref status);
@@ -77,7 +81,8 @@ public class STEPTranslatorTests
         Assert.Null(import.GetInsertedComponentInstance());
 
         status = new FreewayStatus();
-        document.ProcessChangeRequest(new Autodesk.Catalyst.Freeway.Components.FIDynamicRequests.FISTEPExportRequest(document, component, Path.Combine(Path.GetTempPath(), "request20a-out.stp")), ref status);
+        // nor is a file written to a folder that is not there
+        document.ProcessChangeRequest(new Autodesk.Catalyst.Freeway.Components.FIDynamicRequests.FISTEPExportRequest(document, component, Path.Combine(Path.GetTempPath(), "no-folder-20a", "request20a-out.stp")), ref status);
         Assert.Equal(FreewayStatusCodes.FWY_ERROR_TRANSLATOR_UNKNOWN_FAILURE, Assert.Single(status.StatusCodes).Message);
     }
 }
