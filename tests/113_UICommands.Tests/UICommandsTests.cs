@@ -64,8 +64,8 @@ public class UICommandsTests
     {
         ModellerApplication app = sApplication.Value;
         var doc = (Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
-        // a flush constraint of the root between work planes of its two parts, its node in the browser (made by the
-        // browser's factory: the objects' stand-in lists no constraints folder under a component)
+        // a flush constraint of the root between work planes of its two parts; the browser (016) lists it in the root's
+        // constraints folder when it is added
         var root = (Objects.FreewayComponent)doc.RootComponent;
         var p1 = new Objects.FreewayComponentInstance { Child = new Objects.FreewayComponent(doc), Parent = root, Visible = true };
         var p2 = new Objects.FreewayComponentInstance { Child = new Objects.FreewayComponent(doc), Parent = root, Visible = true };
@@ -77,8 +77,8 @@ public class UICommandsTests
             new Objects.FreewayTrackWorkGeometry(planeB, new Objects.FreewayOccurrencePath(new PathedObject(p2))), new Objects.FreewayAssyAlignData(null, Objects.FreewayAssyData.AssySenseType.Flush, 0), root);
         root.AssyConstraints.AddAssyConstraint(constraint, false);
         var browser = Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc);
-        var node = Autodesk.Catalyst.Freeway.Components.Browser.BrowserNodesFactory.Create(Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.BrowserNodeType.AssyConstraint, browser.AssemblyTree, "Flush1", new PathedObject(constraint));
-        browser.AssemblyTree.TopComponent.AddChild(node);
+        var node = browser.AssemblyTree.TopComponent.Children.OfType<Autodesk.Catalyst.Freeway.Components.Browser.BrowserAssyConstraintsFolderNode>().Single().Children.Single();
+        Assert.Same(constraint, node.ModelObject.Object);
         System.Action<string> choose = command =>
         {
             browser.BrowserContextMenu.ShowContextMenu(node, new System.Drawing.Point(10, 10), false, null);

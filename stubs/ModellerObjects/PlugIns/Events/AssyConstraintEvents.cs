@@ -18,6 +18,14 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Events
         public event AssyConstraintEventsContextHandler OnConstraintEventAdded;
         public event AssyConstraintEventsContextHandler OnConstraintEventRemoved;
 
+        /// <summary>Tells the listeners the constraint was added (or removed).</summary>
+        public void Fire(AssyConstraintEventsContext context, bool added)
+        {
+            AssyConstraintEventsContextHandler handler = added ? OnConstraintEventAdded : OnConstraintEventRemoved;
+            if (handler != null && Enabled)
+                handler(context);
+        }
+
         protected override void OnEnabled()
         {
         }

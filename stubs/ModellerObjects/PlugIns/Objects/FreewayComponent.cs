@@ -15,12 +15,13 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         private readonly FreewayFeatures mFeatures = new FreewayFeatures();
         private readonly FreewayWorkFeatures mWorkFeatures = new FreewayWorkFeatures();
         private readonly FreewayWorkFeatures mOrigin = new FreewayWorkFeatures();
-        private readonly FreewayAssyConstraints mAssyConstraints = new FreewayAssyConstraints();
+        private readonly FreewayAssyConstraints mAssyConstraints;
 
         public FreewayComponent(FreewayDocument document)
             : base(document)
         {
             mMeshBodies = new FreewayMeshBodies(this);
+            mAssyConstraints = new FreewayAssyConstraints(this);
             mSketches.Owner = this;
             mFreewaySectionGroup.Owner = this;
         }
@@ -273,7 +274,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         }
 
         /// <summary>What the browser shows under the component, in order: its work geometry, bodies, sketches,
-        /// features and the instances placed in it.</summary>
+        /// features, the instances placed in it and its constraints folder.</summary>
         public List<Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject> BrowseableObjects()
         {
             List<Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject> objects = new List<Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject>();
@@ -286,6 +287,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
                         objects.Add(browsable);
                 }
             }
+            objects.Add(mAssyConstraints);
             return objects;
         }
 
