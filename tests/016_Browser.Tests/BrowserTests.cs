@@ -62,7 +62,7 @@ public class BrowserTests
     }
 
     [Fact]
-    public void FileClose_FromTheStart_TheBrowserAndTheThumbnailGoWithTheDocument()
+    public void FileClose_FromTheStart_TheFrameTheBrowserAndTheThumbnailGoWithTheDocument()
     {
         FreewaySheet2D.Disabled = true;
         var app = ModellerStart.Run();
@@ -72,10 +72,12 @@ public class BrowserTests
         var selector = new Autodesk.Catalyst.Freeway.UI.Controls.SheetDocSelector.Controls.DocSelector(app);
         selector.Show();
         Assert.Equal(2, selector.Items.Count);
+        var frame = (System.Windows.Forms.Form)second.DefaultWindow.ClientWindow.Parent;
 
         app.CommandManager.Commands[Autodesk.Catalyst.Components.Interfaces.Names.Commands.CommandFileClose].Execute();
 
         Assert.Null(FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(second));
+        Assert.True(frame.IsDisposed);
         Assert.Same(first, app.ActiveDocument);
         Assert.Same(first, ((Autodesk.Catalyst.Freeway.UI.Controls.SheetDocSelector.Controls.DocSelectorItem)selector.Items.GetItem(0)).Document);
         Assert.Equal(1, selector.Items.Count);

@@ -38,8 +38,9 @@ public class ParasolidTranslatorTests
         int before = application.Documents.Count;
         Assert.True(translator.Open(options).Succeeded);
         Assert.Equal(before + 1, application.Documents.Count);
-        // the framework names the document from its file
+        // the framework names the document from its file, and its frame bears the name
         Assert.Equal("part045", application.Documents[before].DisplayName);
+        Assert.Equal("part045", application.Documents[before].DefaultWindow.ClientWindow.Parent.Text);
         // a file the kernel's translator did not write is not read (its stand-in has no Parasolid reader)
         Assert.Empty(((FreewayDocument)application.Documents[before]).RootComponent.Bodies);
     }

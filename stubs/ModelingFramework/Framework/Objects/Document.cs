@@ -125,8 +125,22 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             get { return mStorage; }
         }
 
-        /// <summary>The name shown for the document (its title).</summary>
-        public string DisplayName { get; set; }
+        private string mDisplayName;
+
+        /// <summary>The name shown for the document (its title, which its frame bears).</summary>
+        public string DisplayName
+        {
+            get { return mDisplayName; }
+            set
+            {
+                mDisplayName = value;
+                if (Frame != null)
+                    Frame.Text = value;
+            }
+        }
+
+        /// <summary>The frame of the main window the document's window is in (the main frame gives it one).</summary>
+        internal System.Windows.Forms.Form Frame { get; set; }
 
         public bool IsReadOnly { get; set; }
 

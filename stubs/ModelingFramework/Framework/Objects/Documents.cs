@@ -49,7 +49,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         }
 
         /// <summary>Closes the open document (it is closing from then on): document-closed (Before) while it is still open, then it leaves the
-        /// documents, the active one giving way to the last visible document left (or none), then document-closed
+        /// documents, the active one giving way to the last visible document left (or none), and its frame closes, then document-closed
         /// (After); false for a document not open.</summary>
         public new bool Remove(Document document)
         {
@@ -60,6 +60,10 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             base.Remove(document);
             if (mApplication.ActiveDocument == document)
                 mApplication.ActiveDocument = FindLast(d => d.Visible);
+            System.Windows.Forms.Form frame = document.Frame;
+            document.Frame = null;
+            if (frame != null)
+                frame.Close();
             mApplication.EventManager.DocumentEvents.FireDocumentClosed(new Events.DocumentEventContext(mApplication, mApplication, document, Interfaces.Framework.Events.EventContextTiming.After));
             return true;
         }

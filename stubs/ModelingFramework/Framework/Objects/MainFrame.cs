@@ -31,12 +31,13 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
 
         /// <summary>Holds a new document's window as the host's frame does: in a frame of its own in the main
         /// window (an MDI child, hidden while the document is), whose client control the view is drawn in;
-        /// closing the frame closes the document.</summary>
+        /// the frame bears the document's name; closing the frame closes the document, and closing the document its frame.</summary>
         public void Add(Document document)
         {
-            Form frame = new Form { MdiParent = Window, WindowState = FormWindowState.Maximized };
+            Form frame = new Form { MdiParent = Window, WindowState = FormWindowState.Maximized, Text = document.DisplayName };
             document.DefaultWindow.ClientWindow = new Control { Dock = DockStyle.Fill, BackColor = System.Drawing.Color.White, Parent = frame };
-            frame.FormClosed += (sender, e) => document.Close();
+            document.Frame = frame;
+            frame.FormClosed += (sender, e) => { document.Frame = null; document.Close(); };
             frame.Visible = document.Visible;
         }
 
