@@ -73,6 +73,8 @@ public class TestCommandsTests
             Assert.Same(FaceSelectionMode.Instance, selection.SelectionMode);
             selection.PopSelectionMode();
         }
+        // the faceting test's prompt is in the host's status bar
+        Assert.Equal("Select Face of body for which affected faces will be highlighted", app.MDIParent.ControlSupport.SupportForStatusBar.Text);
         app.CommandManager.Commands[Names.Commands.EdgeTagDebugCommand].Execute();
         Assert.Same(EdgeSelectionMode.Instance, selection.SelectionMode);
         selection.PopSelectionMode();

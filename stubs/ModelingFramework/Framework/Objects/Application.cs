@@ -213,8 +213,19 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             set { mHelpNamespace = value != null && (value.StartsWith("/..") || value.StartsWith("\\..")) ? System.IO.Path.GetFullPath(Core.Utility.Configuration.ApplicationLocation.FullName + value.Replace('\\', '/')) : value; }
         }
 
-        /// <summary>The text the main window's status bar shows.</summary>
-        public string StatusBarText { get; set; }
+        private string mStatusBarText;
+
+        /// <summary>The text the main window's status bar shows (the host's status bar, where it made one).</summary>
+        public string StatusBarText
+        {
+            get { return mStatusBarText; }
+            set
+            {
+                mStatusBarText = value;
+                if (MDIParent.ControlSupport != null && MDIParent.ControlSupport.SupportForStatusBar != null)
+                    MDIParent.ControlSupport.SupportForStatusBar.Text = value;
+            }
+        }
 
         public virtual Core.Localization.EulaValidationType EulaValidationMethod
         {
