@@ -46,8 +46,12 @@ namespace Autodesk.Catalyst.Components.Framework.Utilities
                                 own.Add(CopyOf(item, clones));
                             field.SetValue(clones[i], own);
                         }
-                        else if (value != null && !field.FieldType.IsValueType && CopyOf(value, clones) != value)
-                            field.SetValue(clones[i], CopyOf(value, clones));
+                        else if (value != null && !field.FieldType.IsValueType)
+                        {
+                            object copyOfValue = CopyOf(value, clones);
+                            if (copyOfValue != value)
+                                field.SetValue(clones[i], copyOfValue);
+                        }
                     }
                 }
             }

@@ -106,6 +106,13 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework
             get { return mTranslator.FileFilterExtensions; }
         }
 
+        /// <summary>The file type's whole "description|patterns" entry of a file dialog's filter (a description that
+        /// holds its patterns, as 076's, is one).</summary>
+        public string FileFilterEntry
+        {
+            get { return FileFilterDescription.Contains("|") ? FileFilterDescription : FileFilterDescription + "|" + FileFilterExtensions; }
+        }
+
         public TranslatorImportResults Import(TranslatorImportOptions options)
         {
             return mTranslator.TranslatorForImport.Import(options);

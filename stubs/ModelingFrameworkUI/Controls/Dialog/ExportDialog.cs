@@ -66,7 +66,7 @@ namespace Autodesk.Catalyst.UI.Controls.Dialog
         protected void InitializeTranslators()
         {
             mDialog.Filter = string.Join("|", Application.Translators.Where(t => (t.Capabilities & TranslatorCapabilities.Export) != 0 && !mFiltersToSkip.Contains(t.FileFilterExtensions))
-                .OrderBy(t => t.UniqueIdentifier != DefaultTranslator).Select(t => t.FileFilterDescription.Contains("|") ? t.FileFilterDescription : t.FileFilterDescription + "|" + t.FileFilterExtensions));
+                .OrderBy(t => t.UniqueIdentifier != DefaultTranslator).Select(t => t.FileFilterEntry));
         }
 
         public DialogResult ShowDialog()

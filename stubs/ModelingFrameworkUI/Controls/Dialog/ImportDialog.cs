@@ -80,7 +80,7 @@ namespace Autodesk.Catalyst.UI.Controls.Dialog
         {
             mTranslatorFileRecognizer = new TranslatorFileRecognizer(TranslatorCapabilityFilter);
             IEnumerable<Translator> translators = Application.Translators.Where(t => (t.Capabilities & TranslatorCapabilityFilter) != 0 && !mFiltersToSkip.Contains(t.FileFilterExtensions));
-            mTranslatorFileRecognizer.FileFilter = string.Join("|", translators.Select(t => t.FileFilterDescription.Contains("|") ? t.FileFilterDescription : t.FileFilterDescription + "|" + t.FileFilterExtensions));
+            mTranslatorFileRecognizer.FileFilter = string.Join("|", translators.Select(t => t.FileFilterEntry));
             mDialog.Filter = mTranslatorFileRecognizer.FileFilter;
         }
 

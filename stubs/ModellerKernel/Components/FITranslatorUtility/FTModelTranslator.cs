@@ -10,6 +10,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using Autodesk.Catalyst.Components.Body.Objects;
 using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Core.Utility;
@@ -103,8 +104,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FITranslatorUtility
                 return false;
             try
             {
-                File.WriteAllLines(fileName, new[] { Header(format) });
-                File.AppendAllLines(fileName, record.Lines);
+                File.WriteAllLines(fileName, new[] { Header(format) }.Concat(record.Lines));
                 return true;
             }
             catch (IOException)
@@ -141,7 +141,8 @@ namespace Autodesk.Catalyst.Freeway.Components.FITranslatorUtility
         {
             while (line < lines.Count && lines[line] != "end")
             {
-                string[] words = lines[line++].Split(new[] { ' ' }, lines[line - 1].StartsWith("body ") ? 4 : 19);
+                string text = lines[line++];
+                string[] words = text.Split(new[] { ' ' }, text.StartsWith("body ") ? 4 : 19);
                 if (words[0] == "body" && words.Length == 4)
                 {
                     FreewayBody body = new FreewayBody(component.Bodies);

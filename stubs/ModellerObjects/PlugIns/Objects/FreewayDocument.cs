@@ -74,9 +74,8 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 
         private void ShowInStatusBar(string text)
         {
-            Autodesk.Catalyst.Components.Interfaces.Controls.Support.IControlSupport support = Application == null ? null : Application.MDIParent.ControlSupport;
-            if (support != null && support.SupportForStatusBar != null)
-                support.SupportForStatusBar.Text = text;
+            if (Application != null)
+                Application.StatusBarText = text;
         }
 
         public bool Translating { get; private set; }
