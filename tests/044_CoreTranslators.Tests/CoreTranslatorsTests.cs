@@ -120,7 +120,8 @@ public class CoreTranslatorsTests
         application.Documents.Add(Globals.RegisteredTypes.FreewayDocument);
         string file = Path.Combine(Path.GetTempPath(), "insert044.dwg");
         File.WriteAllText(file, "AC1027");
-        // the recognizer of 048's insert (capabilities 1092: open and update) finds no translator: nothing imported
+        // the recognizer of 048's insert (capabilities 1092: import or update) does not take the drawing's translator, which
+        // imports only a document 106's insert opened: nothing imported
         application.CommandManager.Commands["FileInsertFromMRUCommand"].Execute(new ApplicationMenuDocuemntItem(file) { FullName = file });
         Assert.DoesNotContain(application.ApplicationMenu.MostRecentlyUsed.ReadMRUList(), e => e.FullFilePath == file);
     }

@@ -78,6 +78,28 @@ public class ApplicationCommandsTests
     }
 
     [Fact]
+    public void InsertFromRecent_AWrittenFile_PlacesItsBodiesInTheActiveDocument()
+    {
+        // a granite file (046, in the start's folder) written by its translator with one body
+        var app = ModellerStart.Run();
+        var source = (FreewayDocument)app.Documents.Add(RegisteredTypes.FreewayDocument);
+        source.RootComponent.AddBody(new FreewayBody(source.RootComponent.Bodies) { FreewayName = "Body1" });
+        string file = Path.Combine(Path.GetTempPath(), "insert048-" + Guid.NewGuid().ToString("N") + ".g");
+        var export = app.Translators.GetTranslatorForFilename(file).CreateExportOptions();
+        export.Document = source;
+        export.FileName = file;
+        app.Translators.GetTranslatorForFilename(file).Export(export);
+
+        // the recent entry inserts it into the active document: a new component holding the body
+        var target = (FreewayDocument)app.Documents.Add(RegisteredTypes.FreewayDocument);
+        app.ActiveDocument = target;
+        app.CommandManager.Commands["FileInsertFromMRUCommand"].Execute(new ApplicationMenuDocuemntItem(file) { FullName = file });
+        var inserted = (FreewayComponentInstance)Assert.Single(target.RootComponent.ReferencedComponentInstances);
+        Assert.Equal("Body1", ((FreewayBody)Assert.Single(inserted.Child.Bodies)).FreewayName);
+        Assert.Equal(file, app.ApplicationMenu.MostRecentlyUsed.ReadMRUList().First().FullFilePath);
+    }
+
+    [Fact]
     public void FileNew_RunByName_ClosesTheDrawingDatabaseAndAddsADocumentOfTheDefaultType()
     {
         // the modeller's start behind its check: the objects plug-in hands over the document type and its service

@@ -1,9 +1,7 @@
 // Stand-in for the modelling framework: finds the translator for a file, also for one whose extension
-// several formats share (.prt), among the application's translators that have every capability asked.
-// It checks the operations a translator declares (open, save, import, export, update); the other bits
-// (ImportModelData/ImportSceneData, and 256/1024 of the numbers 048 asks by: 273, 1092) no translator here
-// declares, so they are not checked. The stand-in tells files apart by nothing but the
-// extension: the first such translator that handles it.
+// several formats share (.prt), among the application's translators that declare any of the operations asked
+// (048's 273 asks to open, its 1092 to import or update; see TranslatorCapabilities). The stand-in tells files
+// apart by nothing but the extension: the first such translator that handles it.
 namespace Autodesk.Catalyst.Components.Interfaces.Framework
 {
     public class TranslatorFileRecognizer
@@ -36,13 +34,12 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework
             return mTranslatorForPrt;
         }
 
-        /// <summary>The application's translator with the asked capabilities for the file's extension (null when none handles it).</summary>
+        /// <summary>The application's translator with any of the asked capabilities for the file's extension (null when none handles it).</summary>
         public Translator GetTranslator(string fileName)
         {
             Components.Framework.Objects.Application application = Components.Framework.Objects.Application.ApplicationInstance;
             string extension = System.IO.Path.GetExtension(fileName);
-            TranslatorCapabilities asked = mCapabilities & (TranslatorCapabilities.OpenSaveImportExport | TranslatorCapabilities.CanUpdate);
-            return application == null ? null : application.Translators.Find(t => (t.Capabilities & asked) == asked && t.HandlesExtension(extension));
+            return application == null ? null : application.Translators.Find(t => (t.Capabilities & mCapabilities) != 0 && t.HandlesExtension(extension));
         }
     }
 }
