@@ -160,4 +160,32 @@ public class ClipboardCommandsTests
         Assert.NotSame(paste, doc.Interactors.ActiveInteractor);
         Assert.Null(((FreewayClipboard)app.Clipboard).SeedObjects);
     }
+
+    [Fact]
+    public void PasteSketchGeometry_Undo_RemovesTheCopy_Redo_PutsItBack()
+    {
+        var app = Start();
+        var doc = Document(app);
+        var sketch = new Sketch(new Sketches(), 0) { ModelDocument = doc, ComponentDefinition = doc.RootComponent };
+        doc.Sheet3D.Freeway3DCreationContext.ActiveSketch = sketch;
+        var line = new SketchLine(new SketchPoint(new Point3d(1, 2, 0), sketch), new SketchPoint(new Point3d(3, 2, 0), sketch));
+        sketch.Curves.Add(line);
+        doc.SelectionSet.Add(new PathedObject(line));
+
+        // the paste and its click are one undo step: its sketch transactions (137) and the profiles' kernel history (019)
+        app.CommandManager.Commands["CopyObjectsCommand"].Execute();
+        app.CommandManager.Commands["PasteObjectsCommand"].Execute();
+        ((FreewayCmdInteractor)doc.Interactors.ActiveInteractor).Apply();
+        app.EventManager.MouseEvents.FireClick(new Autodesk.Catalyst.Components.Framework.Events.MouseEventContext(app, doc,
+            new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 100, 100, 0)));
+        var copy = Assert.IsType<SketchLine>(sketch.Curves.Cast<object>().Last());
+        Assert.NotSame(line, copy);
+
+        app.CommandManager.Commands["Undo"].Execute();
+        Assert.Same(line, sketch.Curves.Cast<object>().Single());
+        Assert.Equal(new[] { line.StartPoint, line.EndPoint }, sketch.Points);
+        app.CommandManager.Commands["Redo"].Execute();
+        Assert.Equal(new object[] { line, copy }, sketch.Curves.Cast<object>());
+        Assert.Equal(new[] { line.StartPoint, line.EndPoint, copy.StartPoint, copy.EndPoint }, sketch.Points);
+    }
 }

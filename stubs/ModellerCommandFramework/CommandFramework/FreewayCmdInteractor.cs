@@ -1,6 +1,7 @@
 // Stand-in for the modeller's command layer: the interactor that runs a FreewayCommand in a
 // document. It holds the command's states (selections, values), hands their events to
-// CommandStateEventSink, and on apply validates the inputs and executes the command's request.
+// CommandStateEventSink, and on apply validates the inputs and executes the command's request. The
+// changes applied in one step (up to a committed step or the end) are one undo item (the command's).
 using System.Collections.Generic;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
@@ -15,6 +16,7 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         private readonly Application mApplication;
         private readonly FreewayDocument mDocument;
         private bool mEnded;
+        private bool mTransacting;
 
         protected FreewayCmdInteractor(Application application, FreewayDocument document, Command command)
             : base(command)
@@ -109,6 +111,11 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         {
             if (!ValidateInputsForRequest(false))
                 return false;
+            if (!mTransacting && mApplication != null)
+            {
+                mTransacting = true;
+                mApplication.TransactionManager.StartMultiTransaction(mDocument, Command != null ? Command.UserName ?? Command.UniqueIdentifier : null);
+            }
             FreewayStatus status = new FreewayStatus();
             ExecuteRequest(false, ref status);
             LastStatus = status;
@@ -157,6 +164,7 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             foreach (FreewayCommandState state in mCommandStates)
                 state.DeactivateCommandState(false);
             OnEnd(reason);
+            EndUndoStep();
             Document document = mApplication != null ? mApplication.ActiveDocument : null;
             if (document != null && document.Interactors.ActiveInteractor == this)
                 document.Interactors.Pop();
@@ -288,6 +296,15 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         protected void CommitStep()
         {
             Apply();
+            EndUndoStep();
+        }
+
+        /// <summary>Makes the changes applied since the last step one undo item.</summary>
+        private void EndUndoStep()
+        {
+            if (mTransacting)
+                mApplication.TransactionManager.EndMultiTransaction();
+            mTransacting = false;
         }
 
         /// <summary>An interactor that ends by itself when another starts (not pushed under it).</summary>
