@@ -22,7 +22,10 @@ public class ApplicationCommandsTests
         return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
     }
 
-    // Answers the file dialog as a user would: types the name and presses its Save button.
+    // The file types the last answered dialog offered.
+    static string[] s_Types;
+
+    // Answers the file dialog as a user would: reads the file types, types the name and presses its Save button.
     static void AnswerFileDialog(string fileName)
     {
         EventHandler idle = null;
@@ -31,6 +34,7 @@ public class ApplicationCommandsTests
             Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && All(f).OfType<Button>().Any(b => b.Text == "Save"));
             if (dialog == null) return;
             Application.Idle -= idle;
+            s_Types = All(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDownList).Items.Cast<object>().Select(i => i.ToString()).ToArray();
             All(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
             All(dialog).OfType<Button>().First(b => b.Text == "Save").PerformClick();
         };
@@ -53,6 +57,26 @@ public class ApplicationCommandsTests
         IMRUEntry recent = app.ApplicationMenu.MostRecentlyUsed.ReadMRUList().First();
         Assert.Equal(file, recent.FullFilePath);
         Assert.Equal(Environment.UserName, recent.LastSavedBy);
+    }
+
+    [Fact]
+    public void SaveAsDwf_FromTheStartsOwnTranslators_EndsInThePublishersAnswer()
+    {
+        // no translator named: the start's own folder holds the drawing translators (044), so the type list is whole
+        var app = ModellerStart.Run();
+        var document = (FreewayDocument)app.Documents.Add(RegisteredTypes.FreewayDocument);
+        document.RootComponent.ReferencedComponentInstances.Add(new Autodesk.Catalyst.Components.Model.Objects.ComponentInstance { Child = new FreewayComponent(document) });
+        string file = Path.Combine(Path.GetTempPath(), "saveas048-" + Guid.NewGuid().ToString("N") + ".dwf");
+
+        AnswerFileDialog(file);
+        app.CommandManager.Commands["FreewayFileSaveAsCommand"].Execute();
+
+        Assert.Equal(new[] { "DWG Files (*.dwg)", "AutoCAD 2010 Files (*.dwg)" }, s_Types.Take(2));
+        Assert.Contains("DWF Files (*.dwf)", s_Types);
+        // the DWF translator's own options reach 023's exporter; its publisher (native stand-in) writes nothing, which
+        // the document reports in the status bar; the file stays off the recent list
+        Assert.Equal(Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties.FreewayStatusCodes.FWY_ERROR_DWF_UNKNOWN_FAILURE, app.StatusBarText);
+        Assert.DoesNotContain(app.ApplicationMenu.MostRecentlyUsed.ReadMRUList(), e => e.FullFilePath.StartsWith(file));
     }
 
     [Fact]

@@ -53,8 +53,10 @@ public class StatusBarTests
 
         public void Select(params object[] path)
         {
-            Doc.SelectionSet.Add(new PathedObject(path));
-            App.EventManager.SelectionEvents.FireSelect(new SelectionEventContext(App, Doc, null));
+            // the select event carries the selection, as the framework's select fires it
+            var selected = new PathedObject(path);
+            Doc.SelectionSet.Add(selected);
+            App.EventManager.SelectionEvents.FireSelect(new SelectionEventContext(App, Doc, new Autodesk.Catalyst.Components.Framework.Selections.Selection(selected)));
         }
     }
 
@@ -75,11 +77,12 @@ public class StatusBarTests
         Assert.True(host.Handler.CanExecute(bodyCrumb));
         host.Handler.Execute(bodyCrumb);
         Assert.Contains(host.Doc.SelectionSet, p => p.Object == body && p.Length == 3);
-        host.App.EventManager.SelectionEvents.FireSelect(new SelectionEventContext(host.App, host.Doc, null));
+        host.App.EventManager.SelectionEvents.FireSelect(new SelectionEventContext(host.App, host.Doc, new Autodesk.Catalyst.Components.Framework.Selections.Selection(host.Doc.SelectionSet.Last())));
         Assert.Empty(host.Crumbs());
 
+        var unselected = host.Doc.SelectionSet.Last();
         host.Doc.SelectionSet.Clear();
-        host.App.EventManager.SelectionEvents.FireUnSelect(new SelectionEventContext(host.App, host.Doc, null));
+        host.App.EventManager.SelectionEvents.FireUnSelect(new SelectionEventContext(host.App, host.Doc, new Autodesk.Catalyst.Components.Framework.Selections.Selection(unselected)));
         Assert.Equal(new[] { "No selection" }, host.Crumbs());
     }
 

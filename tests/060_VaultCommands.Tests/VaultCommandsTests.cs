@@ -96,6 +96,20 @@ public class VaultCommandsTests : IDisposable
         return box != null;
     }
 
+    /// <summary>Reading a hand-made drawing again goes through the start's drawing translator (044): the user is told it
+    /// opens as a new document, then warned that it could not be loaded (its native stand-in loads no drawing); both are closed.</summary>
+    private static Func<bool> CloseDrawingMessages()
+    {
+        HashSet<Form> closed = new HashSet<Form>();
+        return () =>
+        {
+            Form box = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm" && !closed.Contains(f));
+            if (box != null && closed.Add(box))
+                box.Close();
+            return closed.Count == 2;
+        };
+    }
+
     private static T Get<T>(Form form, string name) where T : Control
     {
         return (T)form.Controls.Find(name, true).Single();
@@ -229,7 +243,7 @@ public class VaultCommandsTests : IDisposable
             Get<ListBox>(browser, "m_vaultFileListBox").SelectedIndex = 0;
             Get<Button>(browser, "OKButton").PerformClick();
             return true;
-        });
+        }, CloseDrawingMessages());
         app.CommandManager.Commands["CommandVaultOpen"].Execute();
 
         string path = Path.Combine(Path.Combine(mRoot, "alice"), "Designs", "b.dwg");
@@ -256,6 +270,7 @@ public class VaultCommandsTests : IDisposable
         Assert.Throws<System.Web.Services.Protocols.SoapException>(() => bob.CheckoutFile(bob.FindLatestFilesByPaths(new[] { "$/c.dwg" })[0].Id, null));
 
         File.WriteAllText(path, "edited");
+        Drive(CloseDrawingMessages());
         app.CommandManager.Commands["CommandVaultUndoCheckOut"].Execute();
 
         Assert.False(bob.FindLatestFilesByPaths(new[] { "$/c.dwg" })[0].CheckedOut);
@@ -292,6 +307,7 @@ public class VaultCommandsTests : IDisposable
 
         // refresh: the workspace copy is out of date and comes again from the vault
         Assert.Equal(VaultDocumentStatus.OutOfDate_RedCircle, VaultUtility.GetVaultFileStatus(app, path));
+        Drive(CloseDrawingMessages());
         app.CommandManager.Commands["CommandVaultRefresh"].Execute();
         Assert.Equal("d2", File.ReadAllText(path));
 

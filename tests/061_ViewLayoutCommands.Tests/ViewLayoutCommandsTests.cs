@@ -214,9 +214,11 @@ public class ViewLayoutCommandsTests
         var view = new FreewayDrawingView { RefViewName = "Front", Hightlight = true };
         ((FreewaySheet2D)document.ActiveModelSheet).FreewayModel2D.Layout.AddView(view);
 
-        // At rest a document holds two interactors; only then does the resize/move command follow the selection.
-        document.Interactors.Push(new Interactor((Command)null));
-        document.Interactors.Push(new Interactor((Command)null));
+        // At rest a document holds two interactors, the active one the select command's; only then does the resize/move
+        // command follow the selection.
+        Command select = app.CommandManager.Commands[Autodesk.Catalyst.Components.Interfaces.Names.Commands.CommandSelect];
+        document.Interactors.Push(new Interactor(select));
+        document.Interactors.Push(new Interactor(select));
         app.EventManager.SelectionEvents.FireSelect(new SelectionEventContext(app, document, new Selection(new PathedObject(view))));
         Assert.Same(view, ResizeMoveViewManipulator.mCurManipulator.View);
 

@@ -60,6 +60,12 @@ namespace Autodesk.Catalyst.Components.Interfaces.Framework
             return mTranslator.TranslatorForExport.Export(options);
         }
 
+        /// <summary>Fills the options with the settings the translator keeps.</summary>
+        public void ReadExportOptions(TranslatorExportOptions options)
+        {
+            mTranslator.TranslatorForExport.ReadExportOptions(options);
+        }
+
         public TranslatorImportOptions CreateImportOptions()
         {
             return mTranslator.TranslatorForImport.CreateImportOptions();

@@ -1,6 +1,7 @@
 // Stand-in for the modelling framework's user interface layer: the export (save as) file dialog. It
 // offers the file types of the application's translators that can export, the default translator's
-// first; on OK the chosen name, the active document and the application go into the export options.
+// first; on OK the chosen translator's own export options are made and filled from its stored settings,
+// then the chosen name, the active document and the application go into them.
 // A derived dialog may adjust the file dialog before showing it and the name on OK.
 using System.ComponentModel;
 using System.Linq;
@@ -75,9 +76,16 @@ namespace Autodesk.Catalyst.UI.Controls.Dialog
             return mDialog.ShowDialog();
         }
 
-        /// <summary>OK: the chosen name, the document to export (the active one) and the application go into the export options.</summary>
+        /// <summary>OK: the chosen translator makes its own export options and fills them from its stored settings (as
+        /// the open options are made); the chosen name, the document to export (the active one) and the application go into them.</summary>
         protected virtual void mDialog_FileOk(object sender, CancelEventArgs e)
         {
+            Translator translator = Translator;
+            if (translator != null)
+            {
+                TranslatorOptions = translator.CreateExportOptions();
+                translator.ReadExportOptions(TranslatorOptions);
+            }
             TranslatorOptions.FileName = mDialog.FileName;
             TranslatorOptions.Document = Application.ActiveDocument;
             TranslatorOptions.Application = Application;
