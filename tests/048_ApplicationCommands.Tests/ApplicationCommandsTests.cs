@@ -128,4 +128,22 @@ public class ApplicationCommandsTests
         app.EventManager.SelectionEvents.PushSelectionMode(new FilterMode { Admits = typeof(FreewayFace) });
         Assert.False(bodyFilter.Checked);
     }
+
+    [Fact]
+    public void CloseAll_WithTheDocumentSelectorShown_ClosesEveryDocument()
+    {
+        FreewaySheet2D.Disabled = true;
+        var app = ModellerStart.Run();
+        app.Documents.Add(RegisteredTypes.FreewayDocument);
+        app.Documents.Add(RegisteredTypes.FreewayDocument);
+        // the document selector (056) as the status bar (057) makes it, shown; each close shows it again without the
+        // closed document, the last close leaves it hidden
+        var selector = new Autodesk.Catalyst.Freeway.UI.Controls.SheetDocSelector.Controls.DocSelector(app);
+        selector.Show();
+
+        app.CommandManager.Commands["FreewayFileCloseAllCommand"].Execute();
+
+        Assert.Equal(0, app.Documents.Count);
+        Assert.False(selector.IsShowing());
+    }
 }

@@ -158,6 +158,6 @@ public class ClipboardCommandsTests
         app.EventManager.MouseEvents.FireClick(new Autodesk.Catalyst.Components.Framework.Events.MouseEventContext(app, doc,
             new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 100, 100, 0)));
         Assert.NotSame(paste, doc.Interactors.ActiveInteractor);
-        Assert.Null(((FreewayClipboard)app.Clipboard).SeedObjects);
+        Assert.Empty(((FreewayClipboard)app.Clipboard).SeedObjects);
     }
 }

@@ -97,4 +97,35 @@ public class UICommandsTests
         choose("AssySuppressConstraintCommand");
         Assert.True(constraint.IsSuppressed());
     }
+
+    [Fact]
+    public void ComponentContextMenu_PasteAnswersWithAndWithoutACopy_GroundGroundsTheComponent()
+    {
+        ModellerApplication app = sApplication.Value;
+        // a document whose root places a part, added as the framework adds a document made elsewhere (016's test)
+        var type = new Autodesk.Catalyst.Components.Interfaces.Types.RegisteredTypeManager(app.RegisteredTypeFactories).Query(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+        var doc = (Objects.FreewayDocument)type.Factory.Create(type, null);
+        var root = (Objects.FreewayComponent)doc.RootComponent;
+        var part = new Objects.FreewayComponentInstance { Child = new Objects.FreewayComponent(doc), Parent = root, Visible = true };
+        root.ReferencedComponentInstances.Add(part);
+        app.Documents.Add(doc, true);
+        var browser = Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc);
+        var node = browser.AssemblyTree.TopComponent.Children.Single(n => n.ModelObject.Object == part);
+
+        // the ribbon's Paste (113's button on 050's command): nothing copied, nothing to paste; a copied body can be pasted
+        var paste = (Command)((RibbonControlButton)app.ControlManager.LookUpRibbonControlByCommand(app.CommandManager.Commands["PasteObjectsCommand"])).Handler;
+        Assert.False(paste.Enabled);
+        var body = new Objects.FreewayBody(root.Bodies) { BodyType = Objects.FreewayBodyType.Solid };
+        root.Bodies.Add(body);
+        doc.SelectionSet.Add(new PathedObject(body));
+        app.CommandManager.Commands["CopyObjectsCommand"].Execute();
+        doc.SelectionSet.Clear();
+        Assert.True(paste.Enabled);
+
+        // the component's browser menu (016, with 050's Paste) offers Ground: 106's command grounds it
+        browser.BrowserContextMenu.ShowContextMenu(node, new System.Drawing.Point(10, 10), false, null);
+        var item = browser.AssemblyTree.Window.HeadsUpDisplays.OfType<Autodesk.Catalyst.Freeway.Components.Browser.BrowserCtxMenuWindow>().Single().ControlView.OfType<Autodesk.Catalyst.Components.OverlayControls.Controls.ContextMenuItemButton>().Single(b => b.UniqueIdentifier == "GroundComponentCommand");
+        item.OnClick(new PathedObject(item));
+        Assert.True(part.Grounded);
+    }
 }

@@ -100,6 +100,9 @@ namespace Autodesk.Catalyst.UI.Common.HUDs.DocSelector
             if (mWindow == null)
             {
                 mDocument = Application.ActiveDocument;
+                // With no document left (the last one closed) there is no window to show over: it stays hidden.
+                if (mDocument == null)
+                    return;
                 mWindow = mDocument.DefaultWindow;
             }
             Window = mWindow;

@@ -17,13 +17,20 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Clipboard
             set { base.SourceDocument = value; }
         }
 
-        private System.Collections.Generic.List<Autodesk.Catalyst.Components.Core.Utility.PathedObject> mSeedObjects;
+        private System.Collections.Generic.List<Autodesk.Catalyst.Components.Core.Utility.PathedObject> mSeedObjects = new System.Collections.Generic.List<Autodesk.Catalyst.Components.Core.Utility.PathedObject>();
 
-        /// <summary>The paths of the objects copied; they were cut (IsCut) when they are the cut objects.</summary>
+        /// <summary>The paths of the objects copied (an empty list when none); they were cut (IsCut) when they are the
+        /// cut objects, else the clipboard holds no cut objects.</summary>
         public System.Collections.Generic.List<Autodesk.Catalyst.Components.Core.Utility.PathedObject> SeedObjects
         {
             get { return mSeedObjects; }
-            set { mSeedObjects = value; IsCut = value != null && value == mCutObjects; }
+            set
+            {
+                mSeedObjects = value ?? new System.Collections.Generic.List<Autodesk.Catalyst.Components.Core.Utility.PathedObject>();
+                IsCut = value != null && value == mCutObjects;
+                if (!IsCut)
+                    mCutObjects = new System.Collections.Generic.List<Autodesk.Catalyst.Components.Core.Utility.PathedObject>();
+            }
         }
 
         /// <summary>Whether a feature's node was copied (not objects).</summary>
@@ -93,9 +100,10 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Clipboard
         /// <summary>The copies made of the seed objects by the last paste.</summary>
         public System.Collections.Generic.List<Autodesk.Catalyst.Components.Interfaces.Storage.IStorageObject> ClonedObjects { get; set; } = new System.Collections.Generic.List<Autodesk.Catalyst.Components.Interfaces.Storage.IStorageObject>();
 
-        private System.Collections.Generic.List<Autodesk.Catalyst.Components.Core.Utility.PathedObject> mCutObjects;
+        private System.Collections.Generic.List<Autodesk.Catalyst.Components.Core.Utility.PathedObject> mCutObjects = new System.Collections.Generic.List<Autodesk.Catalyst.Components.Core.Utility.PathedObject>();
 
-        /// <summary>The paths of the objects cut (removed when pasted): they are the seed objects too.</summary>
+        /// <summary>The paths of the objects cut (removed when pasted; an empty list when none): they are the seed
+        /// objects too.</summary>
         public System.Collections.Generic.List<Autodesk.Catalyst.Components.Core.Utility.PathedObject> CutObjects
         {
             get { return mCutObjects; }
