@@ -2,29 +2,12 @@
    modeller's jobs call. The drawing database itself is an engine that is not here: no drawing is open,
    so closing the current one, undo recording and the shutdown check have nothing to do, the new
    blocks and references get fresh handles that the callers keep and pass back, the dimensions erased
-   are recorded, and the drawing's dimension style (its precision) is kept here. A drawing file's
-   preview image is read from the file itself. */
-#include <dlfcn.h>
+   are recorded, the drawing's dimension style (its precision) is kept here, and a drawing file's
+   preview image, which the database reads, is not found. */
 #include <fcntl.h>
 #include <stdint.h>
-#include <stdio.h>
 #include <stdlib.h>
-#include <string.h>
 #include <unistd.h>
-
-/* a UTF-16 file name as a path (backslashes as slashes) */
-static void to_path(const uint16_t *fileName, char *path, size_t size)
-{
-    size_t n = 0;
-
-    for (; *fileName && n + 4 < size; fileName++) {
-        unsigned c = *fileName == '\\' ? '/' : *fileName;
-        if (c < 0x80) path[n++] = (char)c;
-        else if (c < 0x800) { path[n++] = (char)(0xC0 | c >> 6); path[n++] = (char)(0x80 | (c & 0x3F)); }
-        else { path[n++] = (char)(0xE0 | c >> 12); path[n++] = (char)(0x80 | (c >> 6 & 0x3F)); path[n++] = (char)(0x80 | (c & 0x3F)); }
-    }
-    path[n] = '\0';
-}
 
 static uint64_t last_handle;
 
@@ -108,10 +91,17 @@ void GetCurrentDocumentVersion(int *docVersion, int *docMaintenanceVersion, cons
 int un(const uint16_t *fileName)
 {
     char path[4096];
+    size_t n = 0;
     struct flock lock = { 0 };
     int fd, locked;
 
-    to_path(fileName, path, sizeof path);
+    for (; *fileName && n + 4 < sizeof path; fileName++) {
+        unsigned c = *fileName == '\\' ? '/' : *fileName;
+        if (c < 0x80) path[n++] = (char)c;
+        else if (c < 0x800) { path[n++] = (char)(0xC0 | c >> 6); path[n++] = (char)(0x80 | (c & 0x3F)); }
+        else { path[n++] = (char)(0xE0 | c >> 12); path[n++] = (char)(0x80 | (c >> 6 & 0x3F)); path[n++] = (char)(0x80 | (c & 0x3F)); }
+    }
+    path[n] = '\0';
     fd = open(path, O_RDONLY);
     if (fd < 0)
         return 0;
@@ -169,85 +159,8 @@ unsigned char RemoveDimension(uint64_t dimensionHandle)
     return 1;
 }
 
-static uint32_t le32(const unsigned char *p)
-{
-    return p[0] | p[1] << 8 | p[2] << 16 | (uint32_t)p[3] << 24;
-}
-
-/* GetThumbnail: the preview image a drawing file (R13 and later) keeps: the image seeker at 0x0D
-   points to the preview's sentinel, its size, the count of images, then each image's code (2 a
-   device-independent bitmap, 6 a PNG), start and size. The bitmap is handed back as a bitmap of the
-   system's image library, which under Mono is libgdiplus (its bitmap is what Image.FromHbitmap
-   reads); NULL when the file has no preview or is no drawing. */
+/* GetThumbnail: the drawing database that reads a file's preview image is not here: none */
 void *GetThumbnail(const uint16_t *fileName)
 {
-    static const unsigned char sentinel[16] = { 0x1F, 0x25, 0x6D, 0x07, 0xD4, 0x36, 0x28, 0x28,
-                                                0x9D, 0x57, 0xCA, 0x3F, 0x9D, 0x44, 0x10, 0x2B };
-    typedef int (*Startup)(uintptr_t *, const void *, void *);
-    typedef int (*FromFile)(const uint16_t *, void **);
-    char path[4096], temp[] = "/tmp/dwgpreviewXXXXXX";
-    unsigned char head[0x11], block[21], entry[9], file[14] = { 'B', 'M' };
-    unsigned char *image = NULL;
-    uint32_t start = 0, size = 0, offset;
-    uint16_t wide[sizeof temp];
-    struct { uint32_t version; void *callback; int suppressThread, suppressCodecs; } input = { 1 };
-    uintptr_t token;
-    void *gdiplus, *bitmap = NULL;
-    int code = 0, count, i, fd;
-    FILE *f;
-
-    to_path(fileName, path, sizeof path);
-    f = fopen(path, "rb");
-    if (f == NULL)
-        return NULL;
-    if (fread(head, 1, sizeof head, f) == sizeof head && memcmp(head, "AC10", 4) == 0
-        && fseek(f, le32(head + 0x0D), SEEK_SET) == 0 && fread(block, 1, sizeof block, f) == sizeof block
-        && memcmp(block, sentinel, 16) == 0) {
-        for (count = block[20], i = 0; i < count && fread(entry, 1, sizeof entry, f) == sizeof entry; i++)
-            if (entry[0] == 2 || entry[0] == 6) {
-                code = entry[0];
-                start = le32(entry + 1);
-                size = le32(entry + 5);
-            }
-        if (code && size > 40 && size < 64 << 20 && (image = malloc(size)) != NULL
-            && (fseek(f, start, SEEK_SET) != 0 || fread(image, 1, size, f) != size)) {
-            free(image);
-            image = NULL;
-        }
-    }
-    fclose(f);
-    if (image == NULL)
-        return NULL;
-
-    /* the image as a file the library reads: a bitmap gets its file header (the pixels follow the
-       bitmap header and its colour table) */
-    fd = mkstemp(temp);
-    if (fd >= 0) {
-        if (code == 2) {
-            uint32_t colours = le32(image + 32), bits = image[14] | image[15] << 8;
-            if (colours == 0 && bits <= 8)
-                colours = 1u << bits;
-            offset = 14 + le32(image) + 4 * colours;
-            for (i = 0; i < 4; i++) {
-                file[2 + i] = (unsigned char)((14 + size) >> 8 * i);
-                file[10 + i] = (unsigned char)(offset >> 8 * i);
-            }
-            write(fd, file, sizeof file);
-        }
-        write(fd, image, size);
-        close(fd);
-        gdiplus = dlopen("libgdiplus.so.0", RTLD_LAZY);
-        if (gdiplus != NULL) {
-            Startup startup = (Startup)dlsym(gdiplus, "GdiplusStartup");
-            FromFile fromFile = (FromFile)dlsym(gdiplus, "GdipCreateBitmapFromFile");
-            for (i = 0; temp[i]; i++)
-                wide[i] = (uint16_t)temp[i];
-            wide[i] = 0;
-            if (startup == NULL || fromFile == NULL || startup(&token, &input, NULL) != 0 || fromFile(wide, &bitmap) != 0)
-                bitmap = NULL;
-        }
-        unlink(temp);
-    }
-    free(image);
-    return bitmap;
+    return NULL;
 }
