@@ -143,6 +143,32 @@ public class AnnotationCommandsTests
     }
 
     [Fact]
+    public void Esc_InTheDocumentsView_WhilePlacingADimension_RemovesItAndItsPlane_AndEndsTheCommand()
+    {
+        Application app = Start();
+        FreewayDocument document = ModelDocument(app);
+        app.CommandManager.Commands[Names.Commands.DimensionCommand].Execute();
+        var interactor = Assert.IsType<Freeway3DADimensionCommandInteractor>(document.Interactors.ActiveInteractor);
+        // the dimension being placed on a plane made for it, as 089's create request adds them (here its edge lookup stops
+        // at the kernel stand-in, so the interactor is handed the dimension the request would give it)
+        var plane = new FreewayAnnotationPlane { Location = new BoundedPlane(new Point3d(0, 0, 0), new Vector3d(1, 0, 0), new Vector3d(0, 1, 0)) };
+        var dimension = new Freeway3DATwoLineLinearDim { Document = document, DimensionHandle = 47, AnnotationPlane = plane, ComponentDefinition = document.RootComponent };
+        document.RootComponent.AnnotationPlanes.Add(plane);
+        plane.AddFreeway3DADimension(dimension);
+        document.RootComponent.AddDimension(dimension);
+        typeof(Freeway3DADimensionCommandInteractor).GetField("mDimension", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(interactor, dimension);
+
+        // the user presses Esc in the document's view
+        foreach (string handler in new[] { "OnKeyDown", "OnKeyUp" })
+            typeof(System.Windows.Forms.Control).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(document.DefaultWindow.ClientWindow, new object[] { new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Escape) });
+        Assert.Empty(document.RootComponent.Dimensions);
+        Assert.Empty(plane.Freeway3DADimensions);
+        Assert.Empty(document.RootComponent.AnnotationPlanes);
+        Assert.NotSame(interactor, document.Interactors.ActiveInteractor);
+    }
+
+    [Fact]
     public void ContextMenu_OffersPrecisionAndLock_LockRunsThroughTheKernelStandIns_NothingLocked()
     {
         Application app = Start();

@@ -117,6 +117,18 @@ public class ViewLayoutCommandsTests
     }
 
     [Fact]
+    public void Keys_InTheDocumentsView_EscWithNoCommandIsHarmless_F7StartsSlicing()
+    {
+        Application app = Start();
+        FreewayDocument document = Document(app);
+        foreach (var key in new[] { System.Windows.Forms.Keys.Escape, System.Windows.Forms.Keys.F7 })
+            foreach (string handler in new[] { "OnKeyDown", "OnKeyUp" })
+                typeof(System.Windows.Forms.Control).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(document.DefaultWindow.ClientWindow, new object[] { new System.Windows.Forms.KeyEventArgs(key) });
+        Assert.IsType<SliceGraphicsInteractor>(document.Interactors.ActiveInteractor);
+    }
+
+    [Fact]
     public void InsertViewCommand_PlacesAViewAndApplyKeepsIt()
     {
         Application app = Start();

@@ -4,7 +4,6 @@ using System.Linq;
 using Keys = System.Windows.Forms.Keys;
 using KeyEventArgs = System.Windows.Forms.KeyEventArgs;
 using Autodesk.Catalyst.Components.Core.Utility;
-using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.CommandFramework;
@@ -45,22 +44,32 @@ public class ComponentsCommandsTests
         app.CommandManager.Commands[name].Execute(context);
     }
 
+    // The user presses the key in the document's view.
+    void Press(Keys key)
+    {
+        foreach (string handler in new[] { "OnKeyDown", "OnKeyUp" })
+            typeof(System.Windows.Forms.Control).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(doc.DefaultWindow.ClientWindow, new object[] { new KeyEventArgs(key) });
+    }
+
     [Fact]
     public void PlugIn_MakesItsCommands_AndTheHKeyTogglesTheSelectionOnly()
     {
         Assert.Equal(17, app.CommandManager.Commands.Values.Count(c => c.GetType().Assembly == typeof(ComponentsCommandsPlugIn).Assembly));
-        var h = new KeyboardEventContext(app, this, new KeyEventArgs(Keys.H));
 
         // H on the selected instance runs ToggleVisibility (137's request: the drawing objects, then the browser's).
-        app.EventManager.KeyboardEvents.FireKeyDown(h);
+        Press(Keys.H);
         Assert.False(p1.Visible);
         Assert.True(p2.Visible);
         // Without a selection, and for another key, nothing runs.
         doc.SelectionSet.Clear();
-        app.EventManager.KeyboardEvents.FireKeyDown(h);
+        Press(Keys.H);
         doc.SelectionSet.Add(new TypedPathedObject<object, object>(p1));
-        app.EventManager.KeyboardEvents.FireKeyDown(new KeyboardEventContext(app, this, new KeyEventArgs(Keys.G)));
+        Press(Keys.G);
         Assert.False(p1.Visible);
+        // H again shows it.
+        Press(Keys.H);
+        Assert.True(p1.Visible);
     }
 
     [Fact]

@@ -161,6 +161,8 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             if (mEnded)
                 return;
             mEnded = true;
+            if (mApplication != null)
+                TakeKeys(false);
             foreach (FreewayCommandState state in mCommandStates)
                 state.DeactivateCommandState(false);
             OnEnd(reason);
@@ -191,9 +193,37 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             return true;
         }
 
-        /// <summary>Key handling of the running command (this stand-in routes no keys to it).</summary>
+        /// <summary>Key handling of the running command: it takes the keys of the documents' windows from its start
+        /// to its end.</summary>
+        internal void TakeKeys(bool take)
+        {
+            Autodesk.Catalyst.Components.Framework.Events.KeyboardEvents keyboardEvents = mApplication.EventManager.KeyboardEvents;
+            if (take)
+            {
+                keyboardEvents.OnKeyboardEventKeyDown += keyboardEvents_OnKeyboardEventKeyDown;
+                keyboardEvents.OnKeyboardEventKeyUp += KeyboardEvents_OnKeyboardEventKeyUp;
+            }
+            else
+            {
+                keyboardEvents.OnKeyboardEventKeyDown -= keyboardEvents_OnKeyboardEventKeyDown;
+                keyboardEvents.OnKeyboardEventKeyUp -= KeyboardEvents_OnKeyboardEventKeyUp;
+            }
+        }
+
+        /// <summary>A key not yet taken: Esc goes to OnEscKeyDown, Shift and Ctrl to theirs.</summary>
         protected virtual void keyboardEvents_OnKeyboardEventKeyDown(Autodesk.Catalyst.Components.Framework.Events.KeyboardEventContext context)
         {
+            if (context.Handled)
+                return;
+            if (context.KeyEventArgs.KeyCode == System.Windows.Forms.Keys.Escape)
+            {
+                context.Handled = true;
+                OnEscKeyDown();
+            }
+            else if (context.KeyEventArgs.KeyCode == System.Windows.Forms.Keys.ShiftKey)
+                context.Handled = OnShiftKeyDown();
+            else if (context.KeyEventArgs.KeyCode == System.Windows.Forms.Keys.ControlKey)
+                context.Handled = OnCtrlKeyDown();
         }
 
         protected virtual void KeyboardEvents_OnKeyboardEventKeyUp(Autodesk.Catalyst.Components.Framework.Events.KeyboardEventContext context)

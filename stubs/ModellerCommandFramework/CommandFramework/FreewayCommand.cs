@@ -81,6 +81,7 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             if (interactor != null)
             {
                 document.Interactors.Push(interactor);
+                interactor.TakeKeys(true);
                 interactor.OnBegin();
                 return;
             }

@@ -25,6 +25,15 @@ namespace Autodesk.Catalyst.Components.Framework.Events
                 OnKeyboardEventKeyDown(context);
         }
 
+        /// <summary>A key went up in a document's window.</summary>
+        public event KeyboardEventContextHandler OnKeyboardEventKeyUp;
+
+        public void FireKeyUp(KeyboardEventContext context)
+        {
+            if (Enabled && OnKeyboardEventKeyUp != null)
+                OnKeyboardEventKeyUp(context);
+        }
+
         protected override void OnEnabled()
         {
         }

@@ -31,14 +31,23 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
 
         /// <summary>Holds a new document's window as the host's frame does: in a frame of its own in the main
         /// window (an MDI child, hidden while the document is), whose client control the view is drawn in;
-        /// the frame bears the document's name; closing the frame closes the document, and closing the document its frame.</summary>
+        /// the frame bears the document's name; closing the frame closes the document, and closing the document its frame.
+        /// The keys pressed in the frame or its view go to the application's keyboard events.</summary>
         public void Add(Document document)
         {
             Form frame = new Form { MdiParent = Window, WindowState = FormWindowState.Maximized, Text = document.DisplayName };
             document.DefaultWindow.ClientWindow = new Control { Dock = DockStyle.Fill, BackColor = System.Drawing.Color.White, Parent = frame };
+            HandKeys(frame);
+            HandKeys(document.DefaultWindow.ClientWindow);
             document.Frame = frame;
             frame.FormClosed += (sender, e) => { document.Frame = null; document.Close(); };
             frame.Visible = document.Visible;
+        }
+
+        private void HandKeys(Control control)
+        {
+            control.KeyDown += (sender, e) => mApplication.EventManager.KeyboardEvents.FireKeyDown(new Events.KeyboardEventContext(mApplication, sender, e));
+            control.KeyUp += (sender, e) => mApplication.EventManager.KeyboardEvents.FireKeyUp(new Events.KeyboardEventContext(mApplication, sender, e));
         }
 
         public Form Window
