@@ -99,7 +99,7 @@ public class UICommandsTests
     }
 
     [Fact]
-    public void ComponentContextMenu_PasteAnswersWithAndWithoutACopy_GroundGroundsTheComponent()
+    public void ComponentContextMenu_PasteAnswersWithAndWithoutACopy_GroundGroundsEachComponentAndReleasesAGroundedOne()
     {
         ModellerApplication app = sApplication.Value;
         // a document whose root places a part, added as the framework adds a document made elsewhere (016's test)
@@ -107,10 +107,11 @@ public class UICommandsTests
         var doc = (Objects.FreewayDocument)type.Factory.Create(type, null);
         var root = (Objects.FreewayComponent)doc.RootComponent;
         var part = new Objects.FreewayComponentInstance { Child = new Objects.FreewayComponent(doc), Parent = root, Visible = true };
+        var other = new Objects.FreewayComponentInstance { Child = new Objects.FreewayComponent(doc), Parent = root, Visible = true };
         root.ReferencedComponentInstances.Add(part);
+        root.ReferencedComponentInstances.Add(other);
         app.Documents.Add(doc, true);
         var browser = Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc);
-        var node = browser.AssemblyTree.TopComponent.Children.Single(n => n.ModelObject.Object == part);
 
         // the ribbon's Paste (113's button on 050's command): nothing copied, nothing to paste; a copied body can be pasted
         var paste = (Command)((RibbonControlButton)app.ControlManager.LookUpRibbonControlByCommand(app.CommandManager.Commands["PasteObjectsCommand"])).Handler;
@@ -122,10 +123,21 @@ public class UICommandsTests
         doc.SelectionSet.Clear();
         Assert.True(paste.Enabled);
 
-        // the component's browser menu (016, with 050's Paste) offers Ground: 106's command grounds it
-        browser.BrowserContextMenu.ShowContextMenu(node, new System.Drawing.Point(10, 10), false, null);
-        var item = browser.AssemblyTree.Window.HeadsUpDisplays.OfType<Autodesk.Catalyst.Freeway.Components.Browser.BrowserCtxMenuWindow>().Single().ControlView.OfType<Autodesk.Catalyst.Components.OverlayControls.Controls.ContextMenuItemButton>().Single(b => b.UniqueIdentifier == "GroundComponentCommand");
-        item.OnClick(new PathedObject(item));
-        Assert.True(part.Grounded);
+        // a component's browser menu (016, with 050's Paste) offers Ground, as a right-click opens it (its release lets it
+        // stay) and the release of the item's click closes it: 106's command grounds each component, menu after menu, and
+        // releases a grounded one
+        System.Action<Objects.FreewayComponentInstance> ground = instance =>
+        {
+            browser.BrowserContextMenu.ShowContextMenu(browser.AssemblyTree.TopComponent.Children.Single(n => n.ModelObject.Object == instance), new System.Drawing.Point(10, 10), true, null);
+            app.EventManager.MouseEvents.FireUp(new MouseEventContext(app, doc, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Right, 1, 10, 10, 0)));
+            var item = browser.AssemblyTree.Window.HeadsUpDisplays.OfType<Autodesk.Catalyst.Freeway.Components.Browser.BrowserCtxMenuWindow>().Single().ControlView.OfType<Autodesk.Catalyst.Components.OverlayControls.Controls.ContextMenuItemButton>().Single(b => b.UniqueIdentifier == "GroundComponentCommand");
+            item.OnClick(new PathedObject(item));
+            app.EventManager.MouseEvents.FireUp(new MouseEventContext(app, doc, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 10, 10, 0)));
+        };
+        ground(part);
+        ground(other);
+        Assert.True(part.Grounded && other.Grounded);
+        ground(part);
+        Assert.False(part.Grounded);
     }
 }

@@ -14,7 +14,14 @@ namespace Autodesk.Catalyst.Components.Framework.Events
             get { return "Catalyst-Events-HeadsUpDisplay"; }
         }
 
+        /// <summary>A heads-up display was taken off its window (hidden).</summary>
         public event HeadsUpDisplayEventContextHandler OnHeadsUpDisplayRemoved;
+
+        public void FireHeadsUpDisplayRemoved(HeadsUpDisplayEventContext context)
+        {
+            if (Enabled && OnHeadsUpDisplayRemoved != null)
+                OnHeadsUpDisplayRemoved(context);
+        }
 
         protected override void OnEnabled()
         {

@@ -2,6 +2,7 @@
 // over it and draws them when it is drawn; its messages wait in its queue until it processes them.
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using Autodesk.Catalyst.Components.Framework.Messages;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
 
@@ -9,7 +10,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
 {
     public class Window : IWindow
     {
-        private readonly List<HeadsUpDisplay> mHeadsUpDisplays = new List<HeadsUpDisplay>();
+        private readonly HeadsUpDisplays mHeadsUpDisplays = new HeadsUpDisplays();
         private readonly List<Message> mMessageQueue = new List<Message>();
 
         /// <summary>The client area of the window, in screen coordinates.</summary>
@@ -59,7 +60,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         /// <summary>The times the window has been drawn.</summary>
         public int DrawCount { get; private set; }
 
-        public List<HeadsUpDisplay> HeadsUpDisplays
+        public HeadsUpDisplays HeadsUpDisplays
         {
             get { return mHeadsUpDisplays; }
         }
