@@ -143,6 +143,26 @@ public class AnnotationCommandsTests
     }
 
     [Fact]
+    public void Dimension_CancelChosenOnTheCommandsMarkingMenu_EndsTheCommand()
+    {
+        Application app = Start();
+        FreewayDocument document = ModelDocument(app);
+        app.CommandManager.Commands[Names.Commands.DimensionCommand].Execute();
+        var interactor = Assert.IsType<Freeway3DADimensionCommandInteractor>(document.Interactors.ActiveInteractor);
+        // the menu gesture in the view (raised as its window does): 054's manager shows the command menu, on which the
+        // user picks Cancel; the command's override removes the dimension being placed (none: the kernel stand-in holds
+        // no edge to place one on) and the command layer cancels and ends the command
+        var events = (Autodesk.Catalyst.Components.OverlayControls.Events.AirMenuEvents)app.EventManager[Autodesk.Catalyst.Components.OverlayControls.Events.AirMenuEvents.EventsUniqueIdentifier];
+        Assert.True(events.FireQueryMarkingMenuPermitted(new Autodesk.Catalyst.Components.OverlayControls.MarkingMenuQueryContext(document, new System.Drawing.Point(10, 10))));
+        events.FireInvokeMarkingMenu(document, new System.Drawing.Point(10, 10), document.DefaultWindow);
+        var plugIn = app.PlugIns.OfType<Autodesk.Catalyst.Freeway.UI.Controls.MarkingMenu.PlugIn.MarkingMenuPlugIn>().Single();
+        var manager = (Autodesk.Catalyst.Freeway.UI.Controls.MarkingMenu.Manager.FwMarkingMenuControlManager)plugIn.GetType().GetField("mMgr", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(plugIn);
+        var menu = Assert.IsType<Autodesk.Catalyst.Freeway.UI.Controls.MarkingMenu.FwCmdMarkingMenu>(manager.Menus.Values.Single(m => m.IsShown));
+        menu.ChooseSlot(menu.Slots.Single(s => s.Value == Names.MarkingMenuNames.CancelItem).Position);
+        Assert.NotSame(interactor, document.Interactors.ActiveInteractor);
+    }
+
+    [Fact]
     public void ContextMenu_OffersPrecisionAndLock_LockRunsThroughTheKernelStandIns_NothingLocked()
     {
         Application app = Start();

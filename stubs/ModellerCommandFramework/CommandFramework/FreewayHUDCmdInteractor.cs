@@ -1,15 +1,19 @@
 // Stand-in for the modeller's command layer: a command interactor whose states show in the
-// heads-up display; the HUD controller holds the menus it shows.
+// heads-up display; the HUD controller holds the menus it shows. While it runs it shows the command
+// marking menu, whose chosen items it takes (OK applies, Cancel cancels, each ending the command).
 using System.Collections.Generic;
 using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Display.Common;
 using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.OverlayControls.Events;
+using Autodesk.Catalyst.Components.OverlayControls.Menus;
 using Autodesk.Catalyst.Freeway.CommandFramework.HUDControls;
+using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 
 namespace Autodesk.Catalyst.Freeway.CommandFramework
 {
-    public abstract class FreewayHUDCmdInteractor : FreewayCmdInteractor
+    public abstract class FreewayHUDCmdInteractor : FreewayCmdInteractor, ISupportMarkingMenu
     {
         private readonly HUDController mHUDController;
 
@@ -39,9 +43,34 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             return new List<PickItem>();
         }
 
-        /// <summary>An item of the command's marking (or context) menu was chosen; sender is the menu item.</summary>
+        /// <summary>Takes the marking-menu items chosen while the command runs.</summary>
+        public override void OnBegin()
+        {
+            base.OnBegin();
+            AirMenuEvents events = Application == null ? null : Application.EventManager[AirMenuEvents.EventsUniqueIdentifier] as AirMenuEvents;
+            if (events != null)
+                events.OnItemSelected += OnMarkingMenuEvent;
+        }
+
+        public override void OnEnd(ReasonsForEnding reason)
+        {
+            AirMenuEvents events = Application == null ? null : Application.EventManager[AirMenuEvents.EventsUniqueIdentifier] as AirMenuEvents;
+            if (events != null)
+                events.OnItemSelected -= OnMarkingMenuEvent;
+            base.OnEnd(reason);
+        }
+
+        /// <summary>An item of the command's marking (or context) menu was chosen; sender is the menu item.
+        /// The menu's OK applies and ends the command, its Cancel cancels and ends it.</summary>
         protected virtual void OnMarkingMenuEvent(object sender)
         {
+            AirMenuItem item = sender as AirMenuItem;
+            if (item == null)
+                return;
+            if (item.Id == Autodesk.Catalyst.Components.Interfaces.Names.Commands.CommandSelect)
+                ApplyAndEndCommand();
+            else if (item.Id == Components.FreewayInterfaces.Names.MarkingMenuNames.CancelItem)
+                CancelAndEndCommand();
         }
 
         private readonly SelectionPill mSelectionPill = new SelectionPill();

@@ -1,7 +1,8 @@
 // Stand-in for the framework's overlay controls: a radial marking menu built from one menu of the
 // structure configuration. The slots it lays out are kept here; the native marking-menu engine
 // (010's MarkingMenuMgd, whose items are MarkingMenuItemMgd) is lost, so no native item is made and
-// GetItem finds none. Showing the menu asks the marking-menu events for its overflow items.
+// GetItem finds none. Showing the menu asks the marking-menu events for its overflow items; the item
+// chosen (a slot the user picks on the shown menu) is reported to the marking-menu events.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -9,6 +10,7 @@ using Autodesk.Catalyst.Components.Controls.Objects;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.MarkingMenuLink;
 using Autodesk.Catalyst.Components.OverlayControls.Events;
+using Autodesk.Catalyst.Components.OverlayControls.Menus;
 
 namespace Autodesk.Catalyst.Components.OverlayControls.MarkingMenu
 {
@@ -157,9 +159,31 @@ namespace Autodesk.Catalyst.Components.OverlayControls.MarkingMenu
             ChooseItem(item);
         }
 
+        /// <summary>Records the item and reports it to the marking-menu events (sender: the item by its value).</summary>
         protected void ChooseItem(MarkingMenuItemMgd item)
         {
             ChosenItem = item;
+            if (item != null)
+                ReportChosen(new AirMenuItem { Id = item.Value(), Tag = item.Tag(), IsCheckable = item.IsCheckable(), IsChecked = item.IsChecked() });
+        }
+
+        /// <summary>The user picks the slot at this position on the shown menu, which closes. The lost engine
+        /// hands no native item to itemChosen, so the slot's item (its value, its position as tag) is
+        /// reported as ChooseItem reports one.</summary>
+        public void ChooseSlot(Position position)
+        {
+            MarkingMenuSlot slot = mSlots.Find(s => s.Position == position);
+            if (!IsShown || slot == null)
+                return;
+            IsShown = false;
+            ReportChosen(new AirMenuItem { Id = slot.Value, Tag = (int)position });
+        }
+
+        private void ReportChosen(AirMenuItem item)
+        {
+            AirMenuEvents events = mApplication == null ? null : mApplication.EventManager[AirMenuEvents.EventsUniqueIdentifier] as AirMenuEvents;
+            if (events != null)
+                events.FireItemSelected(item);
         }
 
         /// <summary>Selects the highlighted objects when nothing is selected.</summary>
