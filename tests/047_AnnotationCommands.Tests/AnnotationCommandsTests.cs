@@ -142,21 +142,28 @@ public class AnnotationCommandsTests
         Assert.Equal(1, dimension.GraphicsUpdates);
     }
 
-    [Fact]
-    public void Esc_InTheDocumentsView_WhilePlacingADimension_RemovesItAndItsPlane_AndEndsTheCommand()
+    // the dimension command placing a dimension on a plane made for it, as 089's create request adds them (here its edge
+    // lookup stops at the kernel stand-in, so the interactor is handed the dimension the request would give it; the
+    // drawing erases a handle once)
+    private static Freeway3DADimensionCommandInteractor PlacingADimension(Application app, ulong handle, out FreewayDocument document, out FreewayAnnotationPlane plane)
     {
-        Application app = Start();
-        FreewayDocument document = ModelDocument(app);
+        document = ModelDocument(app);
         app.CommandManager.Commands[Names.Commands.DimensionCommand].Execute();
         var interactor = Assert.IsType<Freeway3DADimensionCommandInteractor>(document.Interactors.ActiveInteractor);
-        // the dimension being placed on a plane made for it, as 089's create request adds them (here its edge lookup stops
-        // at the kernel stand-in, so the interactor is handed the dimension the request would give it)
-        var plane = new FreewayAnnotationPlane { Location = new BoundedPlane(new Point3d(0, 0, 0), new Vector3d(1, 0, 0), new Vector3d(0, 1, 0)) };
-        var dimension = new Freeway3DATwoLineLinearDim { Document = document, DimensionHandle = 47, AnnotationPlane = plane, ComponentDefinition = document.RootComponent };
+        plane = new FreewayAnnotationPlane { Location = new BoundedPlane(new Point3d(0, 0, 0), new Vector3d(1, 0, 0), new Vector3d(0, 1, 0)) };
+        var dimension = new Freeway3DATwoLineLinearDim { Document = document, DimensionHandle = handle, AnnotationPlane = plane, ComponentDefinition = document.RootComponent };
         document.RootComponent.AnnotationPlanes.Add(plane);
         plane.AddFreeway3DADimension(dimension);
         document.RootComponent.AddDimension(dimension);
         typeof(Freeway3DADimensionCommandInteractor).GetField("mDimension", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(interactor, dimension);
+        return interactor;
+    }
+
+    [Fact]
+    public void Esc_InTheDocumentsView_WhilePlacingADimension_RemovesItAndItsPlane_AndEndsTheCommand()
+    {
+        Application app = Start();
+        var interactor = PlacingADimension(app, 47, out FreewayDocument document, out FreewayAnnotationPlane plane);
 
         // the user presses Esc in the document's view
         foreach (string handler in new[] { "OnKeyDown", "OnKeyUp" })
@@ -165,6 +172,27 @@ public class AnnotationCommandsTests
         Assert.Empty(document.RootComponent.Dimensions);
         Assert.Empty(plane.Freeway3DADimensions);
         Assert.Empty(document.RootComponent.AnnotationPlanes);
+        Assert.NotSame(interactor, document.Interactors.ActiveInteractor);
+    }
+
+    [Fact]
+    public void Dimension_CancelChosenOnTheCommandsMarkingMenu_RemovesItAndEndsTheCommand()
+    {
+        Application app = Start();
+        var interactor = PlacingADimension(app, 48, out FreewayDocument document, out FreewayAnnotationPlane plane);
+
+        // the menu gesture in the view (raised as its window does): 054's manager shows the command menu, on which the
+        // user picks Cancel; the command's override removes the dimension being placed and the command layer cancels
+        // and ends the command
+        var events = (Autodesk.Catalyst.Components.OverlayControls.Events.AirMenuEvents)app.EventManager[Autodesk.Catalyst.Components.OverlayControls.Events.AirMenuEvents.EventsUniqueIdentifier];
+        Assert.True(events.FireQueryMarkingMenuPermitted(new Autodesk.Catalyst.Components.OverlayControls.MarkingMenuQueryContext(document, new System.Drawing.Point(10, 10))));
+        events.FireInvokeMarkingMenu(document, new System.Drawing.Point(10, 10), document.DefaultWindow);
+        var plugIn = app.PlugIns.OfType<Autodesk.Catalyst.Freeway.UI.Controls.MarkingMenu.PlugIn.MarkingMenuPlugIn>().Single();
+        var manager = (Autodesk.Catalyst.Freeway.UI.Controls.MarkingMenu.Manager.FwMarkingMenuControlManager)plugIn.GetType().GetField("mMgr", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(plugIn);
+        var menu = Assert.IsType<Autodesk.Catalyst.Freeway.UI.Controls.MarkingMenu.FwCmdMarkingMenu>(manager.Menus.Values.Single(m => m.IsShown));
+        menu.ChooseSlot(menu.Slots.Single(s => s.Value == Names.MarkingMenuNames.CancelItem).Position);
+        Assert.Empty(document.RootComponent.Dimensions);
+        Assert.Empty(plane.Freeway3DADimensions);
         Assert.NotSame(interactor, document.Interactors.ActiveInteractor);
     }
 
