@@ -133,6 +133,27 @@ public class ClipboardCommandsTests
     }
 
     [Fact]
+    public void CopyThenPaste_ASolidAndASheet_PastesBothBodies()
+    {
+        var app = Start();
+        var doc = Document(app);
+        var bodies = doc.RootComponent.Bodies;
+        bodies.Add(new FreewayBody(bodies) { BodyType = FreewayBodyType.Sheet, ProviderInformation = new FreewayProviderInformationForBody(new TagIdType(2, 2)) });
+        bodies.Add(new FreewayBody(bodies) { BodyType = FreewayBodyType.Solid, ProviderInformation = new FreewayProviderInformationForBody(new TagIdType(1, 1)) });
+        foreach (FreewayBody body in bodies)
+            doc.SelectionSet.Add(new PathedObject(body));
+
+        // the ribbon's Copy asks 050 (one solid at most: the sheet is none); the ribbon's Paste (onto the active
+        // component, not a reorder of the first seed, the sheet, within it) clones both into it
+        app.CommandManager.Commands[Autodesk.Catalyst.Components.Interfaces.Names.Commands.CommandCopy].Execute();
+        Assert.Equal(2, ((FreewayClipboard)app.Clipboard).SeedObjects.Count);
+        doc.SelectionSet.Clear();
+        app.CommandManager.Commands["PasteObjectsCommand"].Execute();
+        ((FreewayCmdInteractor)doc.Interactors.ActiveInteractor).ApplyAndEndCommand();
+        Assert.Equal(4, bodies.Count);
+    }
+
+    [Fact]
     public void CutThenPaste_SketchGeometry_MovesItIntoTheSketch_TheClickCommits()
     {
         var app = Start();

@@ -84,6 +84,12 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             return IsQuilt();
         }
 
+        /// <summary>Whether it is a solid (encloses a volume): a sheet body is not.</summary>
+        public override bool IsSolid()
+        {
+            return !IsQuilt();
+        }
+
         /// <summary>Whether the kernel holds a body for it (a body being made has none yet).</summary>
         public bool HasASMBody()
         {

@@ -229,6 +229,21 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             MeshBodies.Add(body);
         }
 
+        /// <summary>Takes in the pasted bodies, relationships and features, the cloning service's latest copies (as
+        /// the paste's redo puts them back).</summary>
+        public override void Paste(Autodesk.Catalyst.Components.Interfaces.Cloning.PasteContainerContext context)
+        {
+            foreach (object pasted in Autodesk.Catalyst.Components.Framework.Utilities.CloneManager.Instance.ClonedObjects)
+            {
+                if (pasted is FreewayBody)
+                    Bodies.Add((FreewayBody)pasted);
+                else if (pasted is FreewayRelationship)
+                    Relationships.Add((FreewayRelationship)pasted);
+                else if (pasted is FreewayFeature)
+                    Features.Add((FreewayFeature)pasted);
+            }
+        }
+
         /// <summary>Notes the body as changed.</summary>
         public void CacheModifiedBody(FreewayBody body)
         {
