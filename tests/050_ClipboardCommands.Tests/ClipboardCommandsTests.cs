@@ -154,6 +154,34 @@ public class ClipboardCommandsTests
     }
 
     [Fact]
+    public void CopyThenPaste_TwoComponents_FromTheRibbon_AddsTheirInstances_ToTheTopOrTheSelectedComponent()
+    {
+        var app = Start();
+        var doc = Document(app);
+        var root = doc.RootComponent;
+        var parts = Enumerable.Range(0, 3).Select(i => new FreewayComponentInstance { Child = new FreewayComponent(doc), Parent = root }).ToArray();
+        foreach (var part in parts)
+            root.ReferencedComponentInstances.Add(part);
+        doc.SelectionSet.Add(new PathedObject(parts[0]));
+        doc.SelectionSet.Add(new PathedObject(parts[1]));
+        app.CommandManager.Commands["CopyObjectsCommand"].Execute();
+        Action<PathedObject> paste = selected =>
+        {
+            doc.SelectionSet.Clear();
+            if (selected != null)
+                doc.SelectionSet.Add(selected);
+            app.CommandManager.Commands["PasteObjectsCommand"].Execute();
+            ((FreewayCmdInteractor)doc.Interactors.ActiveInteractor).ApplyAndEndCommand();
+        };
+
+        // nothing selected: into the top component; the third component selected: into it
+        paste(null);
+        Assert.Equal(5, root.ReferencedComponentInstances.Count);
+        paste(new PathedObject(new object[] { doc.Sheet3D.Model.ComponentInstance, parts[2] }));
+        Assert.Equal(new[] { parts[0].Child, parts[1].Child }, parts[2].Child.ReferencedComponentInstances.Cast<ComponentInstance>().Select(i => i.Child));
+    }
+
+    [Fact]
     public void CutThenPaste_SketchGeometry_MovesItIntoTheSketch_TheClickCommits()
     {
         var app = Start();

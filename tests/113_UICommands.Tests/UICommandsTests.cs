@@ -99,7 +99,7 @@ public class UICommandsTests
     }
 
     [Fact]
-    public void ComponentContextMenu_PasteAnswersWithAndWithoutACopy_GroundGroundsEachComponentAndReleasesAGroundedOne()
+    public void ComponentContextMenu_PasteAnswersWithAndWithoutACopy_GroundGroundsEachComponentAndReleasesAGroundedOne_PasteAddsCopiedComponents()
     {
         ModellerApplication app = sApplication.Value;
         // a document whose root places a part, added as the framework adds a document made elsewhere (016's test)
@@ -109,7 +109,9 @@ public class UICommandsTests
         var part = new Objects.FreewayComponentInstance { Child = new Objects.FreewayComponent(doc), Parent = root, Visible = true };
         var other = new Objects.FreewayComponentInstance { Child = new Objects.FreewayComponent(doc), Parent = root, Visible = true };
         root.ReferencedComponentInstances.Add(part);
+        var third = new Objects.FreewayComponentInstance { Child = new Objects.FreewayComponent(doc), Parent = root, Visible = true };
         root.ReferencedComponentInstances.Add(other);
+        root.ReferencedComponentInstances.Add(third);
         app.Documents.Add(doc, true);
         var browser = Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc);
 
@@ -126,18 +128,28 @@ public class UICommandsTests
         // a component's browser menu (016, with 050's Paste) offers Ground, as a right-click opens it (its release lets it
         // stay) and the release of the item's click closes it: 106's command grounds each component, menu after menu, and
         // releases a grounded one
-        System.Action<Objects.FreewayComponentInstance> ground = instance =>
+        System.Action<Objects.FreewayComponentInstance, string> choose = (instance, command) =>
         {
             browser.BrowserContextMenu.ShowContextMenu(browser.AssemblyTree.TopComponent.Children.Single(n => n.ModelObject.Object == instance), new System.Drawing.Point(10, 10), true, null);
             app.EventManager.MouseEvents.FireUp(new MouseEventContext(app, doc, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Right, 1, 10, 10, 0)));
-            var item = browser.AssemblyTree.Window.HeadsUpDisplays.OfType<Autodesk.Catalyst.Freeway.Components.Browser.BrowserCtxMenuWindow>().Single().ControlView.OfType<Autodesk.Catalyst.Components.OverlayControls.Controls.ContextMenuItemButton>().Single(b => b.UniqueIdentifier == "GroundComponentCommand");
+            var item = browser.AssemblyTree.Window.HeadsUpDisplays.OfType<Autodesk.Catalyst.Freeway.Components.Browser.BrowserCtxMenuWindow>().Single().ControlView.OfType<Autodesk.Catalyst.Components.OverlayControls.Controls.ContextMenuItemButton>().Single(b => b.UniqueIdentifier == command);
             item.OnClick(new PathedObject(item));
             app.EventManager.MouseEvents.FireUp(new MouseEventContext(app, doc, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 10, 10, 0)));
         };
+        System.Action<Objects.FreewayComponentInstance> ground = instance => choose(instance, "GroundComponentCommand");
         ground(part);
         ground(other);
         Assert.True(part.Grounded && other.Grounded);
         ground(part);
         Assert.False(part.Grounded);
+
+        // two copied components pasted from the third's browser menu (no drop point) go into it
+        doc.SelectionSet.Add(new PathedObject(part));
+        doc.SelectionSet.Add(new PathedObject(other));
+        app.CommandManager.Commands["CopyObjectsCommand"].Execute();
+        doc.SelectionSet.Clear();
+        choose(third, "PasteObjectsCommand");
+        ((Autodesk.Catalyst.Freeway.CommandFramework.FreewayCmdInteractor)doc.Interactors.ActiveInteractor).ApplyAndEndCommand();
+        Assert.Equal(new[] { part.Child, other.Child }, third.Child.ReferencedComponentInstances.Cast<Autodesk.Catalyst.Components.Model.Objects.ComponentInstance>().Select(i => i.Child));
     }
 }

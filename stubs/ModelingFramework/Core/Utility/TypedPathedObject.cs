@@ -23,10 +23,12 @@ namespace Autodesk.Catalyst.Components.Core.Utility
         {
         }
 
-        /// <summary>A copy of the other path, read with these types.</summary>
+        /// <summary>A copy of the other path, read with these types; no path (a model path with no scene nodes
+        /// here, which are not built without a renderer) gives an empty one.</summary>
         public TypedPathedObject(TypedPathedObject<object, object> other)
         {
-            mPath.AddRange(other.ToArray());
+            if (other != null)
+                mPath.AddRange(other.ToArray());
         }
 
         /// <summary>The object-typed path read with these types.</summary>
