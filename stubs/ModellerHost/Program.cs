@@ -111,7 +111,9 @@ namespace ModellerHost
                     }
                 }
             }
-            application.ApplicationEvents.FireClose(new ApplicationEventContext(application, application, EventContextTiming.After));
+            // Closing the main window closed the application (its close event, its plug-ins deactivated); without it, it closes here.
+            if (command.Length > 0)
+                application.Close();
             return result;
         }
     }

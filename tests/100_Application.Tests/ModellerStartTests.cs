@@ -30,6 +30,30 @@ public class ModellerStartTests
     }
 
     [Fact]
+    public void ClosingTheMainWindow_DeactivatesThePlugIns_SoTheDisplaySettingsAreSavedForTheNextStart()
+    {
+        string home = Path.Combine(Path.GetTempPath(), "modeller-close-" + Guid.NewGuid().ToString("N"));
+        string previous = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
+        try
+        {
+            var application = ModellerStart.Run();
+            string display = Autodesk.Catalyst.Components.Interfaces.Names.Settings.DisplaySettings.UniqueIdentifier;
+            application.Settings[display]["RenderingQuality"] = 0.5f;
+            application.MDIParent.Window.Show();
+            application.MDIParent.Window.Close();
+
+            // 005 was deactivated (its resolve threads stopped) and wrote its settings, which the next start reads
+            Assert.Null(Autodesk.Catalyst.Components.Display.PlugIn.PlugIn.Instance);
+            Assert.Equal(0.5f, Autodesk.Catalyst.Components.Core.Utility.Settings.DeserializeUserSettings<Autodesk.Catalyst.Components.Display.PlugIn.Settings>(display).RenderingQuality);
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", previous);
+        }
+    }
+
+    [Fact]
     public void PlugInHost_DeclinesTheModellersPlugIns_NamingTheModellersStart()
     {
         // the framework's plain host has no time-out check: the modeller's plug-ins do not start there

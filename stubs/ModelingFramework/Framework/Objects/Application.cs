@@ -362,6 +362,15 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             ApplicationEvents.FireReady(new Events.ApplicationEventContext(this, this, EventContextTiming.After));
         }
 
+        /// <summary>The end of the application, when its main window has closed (or the host ends without it): the close
+        /// event, then its plug-ins are deactivated, the last activated first.</summary>
+        public void Close()
+        {
+            ApplicationEvents.FireClose(new Events.ApplicationEventContext(this, this, EventContextTiming.After));
+            for (int i = mPlugIns.Count - 1; i >= 0; --i)
+                mPlugIns[i].OnDeactivate();
+        }
+
         /// <summary>The framework's own commands, which the application menu, quick access toolbar and
         /// help menu hand to their items, the select command, active while no other runs, Cut and Copy, and the view commands.</summary>
         private void CreateCommands()

@@ -1,6 +1,6 @@
 // Stand-in for the modelling framework: the main frame's window. On the "startup files" message
 // (posted with a launch cookie) it hands what was recorded under that cookie to the application's
-// command-line processing (the ProcessCommandLine event), which opens it.
+// command-line processing (the ProcessCommandLine event), which opens it. Its closing closes the application.
 using System.Windows.Forms;
 
 namespace Autodesk.Catalyst.Components.Framework.Objects
@@ -17,6 +17,13 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             Text = "Application";
             IsMdiContainer = true;
             ClientSize = new System.Drawing.Size(800, 600);
+        }
+
+        /// <summary>Closing the main window closes the application.</summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            mApplication.Close();
         }
 
         protected override void WndProc(ref Message m)
