@@ -1,6 +1,6 @@
 // Stand-in for the modelling framework: the application's document events; whoever opens a
 // document raises OnDocumentEventOpened through FireDocumentOpened, the documents a closing one, the application
-// a change of its active document, a translator a file it opens.
+// a change of its active document, a translator a file it opens, the main frame a file dropped on its windows.
 namespace Autodesk.Catalyst.Components.Framework.Events
 {
     public class DocumentEvents
@@ -21,6 +21,12 @@ namespace Autodesk.Catalyst.Components.Framework.Events
             DocumentOpenEventContextHandler handler = OnDocumentEventOpened;
             if (handler != null)
                 handler(context);
+        }
+
+        public void FireDocumentDropped(DocumentEventContext context)
+        {
+            if (OnDocumentEventDropped != null)
+                OnDocumentEventDropped(context);
         }
 
         public void FireDocumentModified(DocumentEventContext context)

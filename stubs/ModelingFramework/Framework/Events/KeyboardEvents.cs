@@ -14,7 +14,14 @@ namespace Autodesk.Catalyst.Components.Framework.Events
             get { return "Catalyst-Events-Keyboard"; }
         }
 
+        /// <summary>A character key was pressed in a document's window.</summary>
         public event KeyboardPressEventContextHandler OnKeyboardEventKeyPress;
+
+        public void FireKeyPress(KeyboardPressEventContext context)
+        {
+            if (Enabled && OnKeyboardEventKeyPress != null)
+                OnKeyboardEventKeyPress(context);
+        }
 
         /// <summary>A key went down in a document's window.</summary>
         public event KeyboardEventContextHandler OnKeyboardEventKeyDown;
