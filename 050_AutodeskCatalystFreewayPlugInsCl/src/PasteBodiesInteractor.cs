@@ -168,6 +168,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.ClipboardCommands
                     stat.AddStatusCode(new FreewayErrorCode(Properties.ClipboardCommandsRes.IDS_VALID_BODY_PASTE_ERROR));
                     ((FreewayDocument)this.Document).ShowErrorGlyph(stat);
                     CancelAndEndCommand();
+                    return;
                 }
                 ExtractPasteTarget();
 
@@ -213,6 +214,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.ClipboardCommands
                         {
                             ((FreewayDocument)this.Document).ShowErrorGlyph(stat);
                             CancelAndEndCommand();
+                            return;
                         }
 
                         // Preview is false, so the body's repositioning is part of the committed
@@ -251,6 +253,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.ClipboardCommands
                             {
                                 ((FreewayDocument)this.Document).ShowErrorGlyph(stat);
                                 CancelAndEndCommand();
+                                return;
                             }
 
                             HideDraggedQuiltIfNeeded(ref stat);
@@ -259,6 +262,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.ClipboardCommands
                             FreewayClipboard.Clear();
                             mBodyPasted = true;
                             ApplyAndEndCommand();
+                            return;
                         }
                         else if (mPasteTargetPo.Object is FreewaySurfaceGroup)
                         {
@@ -278,6 +282,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.ClipboardCommands
                                     {
                                         ((FreewayDocument)this.Document).ShowErrorGlyph(stat);
                                         CancelAndEndCommand();
+                                        return;
                                     }
 
                                     HideDraggedQuiltIfNeeded(ref stat);
@@ -286,6 +291,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.ClipboardCommands
                                     FreewayClipboard.Clear();
                                     mBodyPasted = true;
                                     ApplyAndEndCommand();
+                                    return;
                                 }
                             }
                         }
@@ -327,6 +333,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.ClipboardCommands
                     {
                         ((FreewayDocument)this.Document).ShowErrorGlyph(stat);
                         CancelAndEndCommand();
+                        return;
                     }
 
                     // For a cut, each clone is first put back at its seed's world position, and

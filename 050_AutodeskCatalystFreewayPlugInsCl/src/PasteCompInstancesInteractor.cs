@@ -115,6 +115,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.ClipboardCommands {
                     stat.AddStatusCode(new FreewayErrorCode(ClipboardCommandsRes.IDS_VALID_COMPONENT_PASTE_ERROR));
                     (Document as FreewayDocument).ShowErrorGlyph(stat);
                     CancelAndEndCommand();
+                    return;
                 }
 
                 if (mPasteTargetPo == null || mPasteTargetPo.Object == null) {
@@ -131,6 +132,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.ClipboardCommands {
                     if (stat.IsError()) {
                         (Document as FreewayDocument).ShowErrorGlyph(stat);
                         CancelAndEndCommand();
+                        return;
                     }
 
                     List<IStorageObject> pastedClones = mDeepPasteRequest.PastedClonedObjects;
@@ -156,10 +158,12 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.ClipboardCommands {
                             if (!stat.IsOK()) {
                                 (Document as FreewayDocument).ShowErrorGlyph(stat);
                                 CancelAndEndCommand();
+                                return;
                             }
                             FreewayClipboard.Clear();
                             mCompInstancesPasted = true;
                             ApplyAndEndCommand();
+                            return;
                         }
                     }
 
@@ -168,6 +172,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.ClipboardCommands {
                     if (stat.IsError()) {
                         (Document as FreewayDocument).ShowErrorGlyph(stat);
                         CancelAndEndCommand();
+                        return;
                     }
                     // The list is replaced by the request's own list rather than appended to,
                     // unlike the deep branch above.

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Core.Utility;
+using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.CommandFramework;
@@ -10,6 +11,8 @@ using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Clipboard;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.Components.FITag;
 using Autodesk.Catalyst.Freeway.PlugIns.PlugIn;
+using MouseButtons = System.Windows.Forms.MouseButtons;
+using MouseEventArgs = System.Windows.Forms.MouseEventArgs;
 using Xunit;
 using ModellerApplication = Autodesk.Catalyst.Freeway.Components.Application.Objects.Application;
 
@@ -179,6 +182,97 @@ public class ClipboardCommandsTests
         Assert.Equal(5, root.ReferencedComponentInstances.Count);
         paste(new PathedObject(new object[] { doc.Sheet3D.Model.ComponentInstance, parts[2] }));
         Assert.Equal(new[] { parts[0].Child, parts[1].Child }, parts[2].Child.ReferencedComponentInstances.Cast<ComponentInstance>().Select(i => i.Child));
+    }
+
+    [Fact]
+    public void CopyThenPaste_AComponent_WithItSelected_IsRefused_WithNothingSelected_AddsItAtTheTop()
+    {
+        var app = Start();
+        var doc = Document(app);
+        var root = doc.RootComponent;
+        var a = new FreewayComponentInstance { Child = new FreewayComponent(doc), Parent = root };
+        root.ReferencedComponentInstances.Add(a);
+        doc.SelectionSet.Add(new PathedObject(a));
+        app.CommandManager.Commands["CopyObjectsCommand"].Execute();
+
+        // A selected: the paste would place A inside itself; the document refuses it, the error glyph shows its words
+        // and the command ends
+        doc.SelectionSet.Clear();
+        doc.SelectionSet.Add(new PathedObject(new object[] { doc.Sheet3D.Model.ComponentInstance, a }));
+        app.CommandManager.Commands["PasteObjectsCommand"].Execute();
+        var paste = (FreewayCmdInteractor)doc.Interactors.ActiveInteractor;
+        paste.ApplyAndEndCommand();
+        Assert.Equal(Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties.FreewayStatusCodes.FWY_ERROR_WRONG_PASTE, doc.ErrorGlyphStatus.StatusString());
+        Assert.Empty(a.Child.ReferencedComponentInstances);
+        Assert.NotSame(paste, doc.Interactors.ActiveInteractor);
+
+        // nothing selected: A is placed again at the top
+        doc.SelectionSet.Clear();
+        app.CommandManager.Commands["PasteObjectsCommand"].Execute();
+        ((FreewayCmdInteractor)doc.Interactors.ActiveInteractor).ApplyAndEndCommand();
+        Assert.Equal(new[] { a.Child, a.Child }, root.ReferencedComponentInstances.Cast<ComponentInstance>().Select(i => i.Child));
+    }
+
+    [Fact]
+    public void BrowserDrag_AComponentBeforeItsSibling_ReordersThem_TheCommandEnds_UndoPutsItBack()
+    {
+        var app = Start();
+        var type = new Autodesk.Catalyst.Components.Interfaces.Types.RegisteredTypeManager(app.RegisteredTypeFactories).Query(Globals.RegisteredTypes.FreewayDocument);
+        var doc = (FreewayDocument)type.Factory.Create(type, null);
+        var group = new FreewayComponentInstance { Child = new FreewayComponent(doc), Parent = doc.RootComponent, Visible = true };
+        doc.RootComponent.ReferencedComponentInstances.Add(group);
+        var a = new FreewayComponentInstance { Child = new FreewayComponent(doc), Parent = group.Child, Visible = true };
+        var b = new FreewayComponentInstance { Child = new FreewayComponent(doc), Parent = group.Child, Visible = true };
+        group.Child.ReferencedComponentInstances.Add(a);
+        group.Child.ReferencedComponentInstances.Add(b);
+        // the window has the size a shown frame gives it (the browser lays its rows out in it); the document is added as
+        // one made elsewhere (016's test)
+        doc.DefaultWindow.ClientWindowRectangle = new System.Drawing.Rectangle(0, 0, 800, 600);
+        app.Documents.Add(doc, true);
+        var top = Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc).AssemblyTree.TopComponent;
+        Func<System.Drawing.Rectangle, MouseButtons, MouseEventContext> at = (r, button) => new MouseEventContext(app, doc, new MouseEventArgs(button, 1, r.X + 2, r.Y, 0));
+        var groupNode = top.Children.Single(n => n.ModelObject.Object == group);
+        app.EventManager.MouseEvents.FireMove(at(groupNode.Gadgets.First.Value.Extents, MouseButtons.None));
+        app.EventManager.MouseEvents.FireClick(at(groupNode.Gadgets.First.Value.Extents, MouseButtons.Left));
+
+        // B's icon is dragged (016 cuts it) and dropped on A's top edge (016 pastes it before A): 050 reorders them
+        // (137), the command ends; Undo puts B back
+        var icon = groupNode.Children.Single(n => n.ModelObject.Object == b).TypeGadget.Extents;
+        app.EventManager.MouseEvents.FireMove(at(icon, MouseButtons.None));
+        app.EventManager.SelectionEvents.FireDragBegin(new DragEventContext(app, doc, null, at(icon, MouseButtons.Left)));
+        app.EventManager.SelectionEvents.FireDragEnd(new DragEventEndContext(app, doc, null, at(groupNode.Children.Single(n => n.ModelObject.Object == a).BoundingBox, MouseButtons.Left)));
+        var paste = (FreewayCmdInteractor)doc.Interactors.ActiveInteractor;
+        paste.ApplyAndEndCommand();
+        Assert.Equal(new[] { b, a }, group.Child.ReferencedComponentInstances.Cast<ComponentInstance>());
+        Assert.NotSame(paste, doc.Interactors.ActiveInteractor);
+        app.CommandManager.Commands["Undo"].Execute();
+        Assert.Equal(new[] { a, b }, group.Child.ReferencedComponentInstances.Cast<ComponentInstance>());
+    }
+
+    [Fact]
+    public void BrowserDrop_ASheetBodyBeforeAnother_ReordersThem_TheCommandEnds_UndoPutsItBack()
+    {
+        var app = Start();
+        var doc = Document(app);
+        var bodies = doc.RootComponent.Bodies;
+        var a = new FreewayBody(bodies) { BodyType = FreewayBodyType.Sheet };
+        var b = new FreewayBody(bodies) { BodyType = FreewayBodyType.Sheet };
+        bodies.Add(a);
+        bodies.Add(b);
+        object top = doc.Sheet3D.Model.ComponentInstance;
+        doc.SelectionSet.Add(new PathedObject(new[] { top, b }));
+
+        // a drag cuts the body; its drop before the other pastes with the drop's context (016's PasteBrowserNode, with the
+        // full paths a body's scene node gives: none without the renderer): 050 reorders them (137) and the command ends
+        app.CommandManager.Commands["CutObjectsCommand"].Execute();
+        app.CommandManager.Commands["PasteObjectsCommand"].Execute(new PasteCommandContext(doc, "PasteObjectsCommand",
+            Autodesk.Catalyst.Freeway.PlugIns.Utils.BrowserUtil.DropPointPosition.DropPositionBefore, new PathedObject(new[] { top, a }), new PathedObject(top), new PathedObject(top), new PathedObject(new[] { top, b })));
+        var paste = (FreewayCmdInteractor)doc.Interactors.ActiveInteractor;
+        paste.ApplyAndEndCommand();
+        Assert.Equal(new[] { b, a }, bodies.Cast<FreewayBody>());
+        Assert.NotSame(paste, doc.Interactors.ActiveInteractor);
+        app.CommandManager.Commands["Undo"].Execute();
+        Assert.Equal(new[] { a, b }, bodies.Cast<FreewayBody>());
     }
 
     [Fact]

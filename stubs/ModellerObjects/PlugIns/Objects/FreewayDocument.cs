@@ -462,6 +462,12 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
                 return null;
             ComponentInstance parentInstance = parent == null ? null : parent.Object as ComponentInstance;
             ComponentDefinition parentComponent = parentInstance != null && parentInstance.Child != null ? parentInstance.Child : RootComponent;
+            // A component is never placed inside itself, nor inside a component it places.
+            if (Places(sourceInstance.Child, parentComponent))
+            {
+                status.AddStatusCode(new FreewayErrorCode(Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties.FreewayStatusCodes.FWY_ERROR_WRONG_PASTE));
+                return null;
+            }
             FreewayComponentInstance instance = new FreewayComponentInstance();
             instance.Child = sourceInstance.Child;
             instance.ChildToParentTransform = sourceInstance.ChildToParentTransform;
@@ -475,6 +481,17 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             else
                 parentComponent.ReferencedComponentInstances.AddAfter(instance, reference);
             return instance;
+        }
+
+        /// <summary>Whether the component is the other one or places it, at any depth.</summary>
+        private static bool Places(ComponentDefinition component, ComponentDefinition other)
+        {
+            if (component == other)
+                return true;
+            foreach (ComponentInstance placed in component.ReferencedComponentInstances)
+                if (placed.Child != null && Places(placed.Child, other))
+                    return true;
+            return false;
         }
 
         /// <summary>Moves the body into the component (its features go with it; the kernel renumbers none here).</summary>
