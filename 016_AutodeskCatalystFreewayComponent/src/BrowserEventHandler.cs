@@ -468,6 +468,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
                 return;
             TopBrowserComponentNode topComponentNode = mBrowserControl.AssemblyTree.TopComponent as TopBrowserComponentNode;
             BrowserCanvasesNode canvasesNode = null;
+            if (topComponentNode.HasChildren())   // a new document's top node has none yet
             foreach (var child in topComponentNode.Children)
             {
                 if (child is BrowserCanvasesNode)

@@ -10,7 +10,8 @@ using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
 // The modeller's start, behind its time-out check (../ModellerStart.cs), runs the plug-in, which registers its
 // eight image commands; on the start's new document "new canvas" places an empty (white) image, hidden until it is placed, in the active
 // component, then opens the Image option page, whose OK button is switched off through 081's Enabled setter:
-// WPF's CommandManager, which Mono lacks.
+// WPF's CommandManager, which Mono lacks. The image is a canvas of the component, and Edit Canvas with it selected
+// opens the same page.
 public class ImageCommandsTests
 {
     [Fact]
@@ -23,8 +24,23 @@ public class ImageCommandsTests
         var stop = Assert.Throws<FileNotFoundException>(() => app.CommandManager.Commands["CommandNewCanvas"].Execute());
         Assert.Contains("PresentationCore", stop.Message);
 
-        var image = doc.Sheet3D.Model.ComponentDefinition.Images.Single();
+        var image = Assert.IsType<FreewayCanvas>(doc.Sheet3D.Model.ComponentDefinition.Images.Single());
         Assert.False(image.Visible);
         Assert.Equal(System.Drawing.Color.White.ToArgb(), image.Resource.Image.GetPixel(0, 0).ToArgb());
+        // a canvas of the component
+        Assert.Same(image, ((FreewayComponent)doc.RootComponent).Images.ImageList.Single());
+    }
+
+    [Fact]
+    public void EditCanvas_TheSelectedCanvas_StopsAtOptionPageWpf()
+    {
+        Application app = ModellerStart.Run(typeof(ImageCommandsPlugIn).Assembly.Location);
+        var doc = (FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+        Assert.Throws<FileNotFoundException>(() => app.CommandManager.Commands["CommandNewCanvas"].Execute());
+        var canvas = ((FreewayComponent)doc.RootComponent).Images.ImageList.Single();
+        doc.SelectionSet.Add(new Autodesk.Catalyst.Components.Core.Utility.PathedObject(canvas));
+
+        var stop = Assert.Throws<FileNotFoundException>(() => app.CommandManager.Commands["CommandEditCanvas"].Execute());
+        Assert.Contains("PresentationCore", stop.Message);
     }
 }

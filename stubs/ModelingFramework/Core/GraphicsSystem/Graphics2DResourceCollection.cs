@@ -12,10 +12,22 @@ namespace Autodesk.Catalyst.Components.Core.GraphicsSystem
         /// <summary>Places an image of the resources in the model; the resource counts the use.</summary>
         public Graphics2DResource Add(ResourceImage resource)
         {
-            Graphics2DResource image = new Graphics2DResource(resource);
+            Graphics2DResource image = NewImage(resource);
             resource.AddRef();
             mImages.Add(image);
+            OnAdded(image);
             return image;
+        }
+
+        /// <summary>The image a collection of this kind places (a model's own kind of image).</summary>
+        protected virtual Graphics2DResource NewImage(ResourceImage resource)
+        {
+            return new Graphics2DResource(resource);
+        }
+
+        /// <summary>The image is placed.</summary>
+        protected virtual void OnAdded(Graphics2DResource image)
+        {
         }
 
         public IEnumerator<Graphics2DResource> GetEnumerator()

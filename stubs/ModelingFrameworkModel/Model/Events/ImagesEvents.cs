@@ -18,6 +18,12 @@ namespace Autodesk.Catalyst.Components.Model.Events
         public event ImagesEventContextHandler OnImageEventAdded;
         public event ImagesEventContextHandler OnImageEventRemoved;
 
+        public void FireImageAdded(ImagesEventContext context)
+        {
+            if (OnImageEventAdded != null && Enabled)
+                OnImageEventAdded(context);
+        }
+
         protected override void OnEnabled()
         {
         }

@@ -13,6 +13,7 @@ namespace Autodesk.Catalyst.Components.Model.Objects
             Document = document;
             mReferencedComponentInstances = new ComponentInstances(this);
             mBodies = CreateBodies();
+            mImages = CreateImages();
         }
 
         public ModelDocument Document { get; private set; }
@@ -20,7 +21,13 @@ namespace Autodesk.Catalyst.Components.Model.Objects
         /// <summary>The section planes that cut the component.</summary>
         public SectionPlanes SectionPlanes { get; } = new SectionPlanes();
 
-        private readonly Autodesk.Catalyst.Components.Core.GraphicsSystem.Graphics2DResourceCollection mImages = new Autodesk.Catalyst.Components.Core.GraphicsSystem.Graphics2DResourceCollection();
+        private readonly Autodesk.Catalyst.Components.Core.GraphicsSystem.Graphics2DResourceCollection mImages;
+
+        /// <summary>The images collection a definition of this kind keeps.</summary>
+        protected virtual Autodesk.Catalyst.Components.Core.GraphicsSystem.Graphics2DResourceCollection CreateImages()
+        {
+            return new Autodesk.Catalyst.Components.Core.GraphicsSystem.Graphics2DResourceCollection();
+        }
 
         /// <summary>The images (canvases) placed in the component's model.</summary>
         public Autodesk.Catalyst.Components.Core.GraphicsSystem.Graphics2DResourceCollection Images

@@ -7,7 +7,8 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
     public class FreewayCanvas : Autodesk.Catalyst.Components.Core.GraphicsSystem.Graphics2DResource, IFreewayBrowserObject
     {
-        public FreewayCanvas(FreewayComponent componentDefinition)
+        public FreewayCanvas(FreewayComponent componentDefinition, Autodesk.Catalyst.Components.Interfaces.Core.ResourceImage resource)
+            : base(resource)
         {
             ComponentDefinition = componentDefinition;
         }

@@ -262,12 +262,15 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             return null;
         }
-        private FreewayCanvases mImages;
+        protected override Autodesk.Catalyst.Components.Core.GraphicsSystem.Graphics2DResourceCollection CreateImages()
+        {
+            return new FreewayCanvases(this);
+        }
 
         /// <summary>The canvases (images placed in the model) of the component.</summary>
-        public FreewayCanvases Images
+        public new FreewayCanvases Images
         {
-            get { return mImages ?? (mImages = new FreewayCanvases(this)); }
+            get { return (FreewayCanvases)base.Images; }
         }
         /// <summary>The application of the component's document.</summary>
         public Autodesk.Catalyst.Components.Framework.Objects.Application Application
@@ -289,7 +292,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         }
 
         /// <summary>What the browser shows under the component, in order: its work geometry, bodies, sketches,
-        /// features, the instances placed in it and its constraints folder.</summary>
+        /// features, the instances placed in it, its canvases and its constraints folder.</summary>
         public List<Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject> BrowseableObjects()
         {
             List<Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject> objects = new List<Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject>();
@@ -302,6 +305,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
                         objects.Add(browsable);
                 }
             }
+            objects.Add(Images);
             objects.Add(mAssyConstraints);
             return objects;
         }
