@@ -43,8 +43,8 @@ public class BrowserTests
     {
         var app = ModellerStart.Run();
 
-        // a document of the start's type whose root holds what an opened file put there (the objects' stand-ins tell
-        // the browser of no later additions), added as the framework adds a document made elsewhere
+        // a document of the start's type whose root holds what an opened file put there, added as the framework adds
+        // a document made elsewhere
         var type = new Autodesk.Catalyst.Components.Interfaces.Types.RegisteredTypeManager(app.RegisteredTypeFactories).Query(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
         var doc = (FreewayDocument)type.Factory.Create(type, null);
         doc.DocDisplayName = "Part1";
@@ -57,7 +57,8 @@ public class BrowserTests
         BrowserControl browser = FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc);
         BrowserNode top = browser.AssemblyTree.TopComponent;
         Assert.Equal("Part1", top.Name);
-        Assert.Equal(new[] { "Body1", "Sketch1", "Extrude1" }, top.Children.Select(n => n.Name));
+        Assert.Equal(new[] { "Origin", "Body1", "Sketches", "Extrude1" }, top.Children.Select(n => n.Name));
+        Assert.Equal("Sketch1", Assert.IsType<BrowserSketchGroupNode>(top.Children.ElementAt(2)).Children.Single().Name);
         Assert.IsType<BrowserFeatureNode>(top.Children.Last());
     }
 
@@ -81,5 +82,27 @@ public class BrowserTests
         Assert.Same(first, app.ActiveDocument);
         Assert.Same(first, ((Autodesk.Catalyst.Freeway.UI.Controls.SheetDocSelector.Controls.DocSelectorItem)selector.Items.GetItem(0)).Document);
         Assert.Equal(1, selector.Items.Count);
+    }
+
+    [Fact]
+    public void RenameTheTopNode_TheBrowserAndTheDocumentSelectorShowTheNewName()
+    {
+        FreewaySheet2D.Disabled = true;
+        var app = ModellerStart.Run();
+        var doc = (FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+        BrowserNode top = FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc).AssemblyTree.TopComponent;
+        // the document selector (056) as the status bar (057) makes it
+        var selector = new Autodesk.Catalyst.Freeway.UI.Controls.SheetDocSelector.Controls.DocSelector(app);
+        selector.Show();
+        var thumbnail = ((Autodesk.Catalyst.UI.Common.HUDs.DocSelector.SelectorItemHud)selector.Items.GetItem(0).ItemHUD).GetHUDBaseItem();
+        var image = thumbnail.ImageForHighlight;
+
+        // 106's Rename on the top node, as the browser's name editor ends with Enter
+        app.CommandManager.Commands["RenameObjectCommand"].Execute(new object[] { null, null, top.ModelObject });
+        ((Autodesk.Catalyst.Freeway.UI.CommandFramework.UserTagCmdStates.RenameObjectCmdState)((Autodesk.Catalyst.Freeway.CommandFramework.FreewayCmdInteractor)doc.Interactors.ActiveInteractor).CommandStates.Single()).EndEdit("Assembly", true);
+
+        Assert.Equal("Assembly", top.Name);
+        // the selector heard of it (the browser-object events): the thumbnail is drawn again with the new name
+        Assert.NotSame(image, thumbnail.ImageForHighlight);
     }
 }

@@ -128,14 +128,7 @@ public class UICommandsTests
         // a component's browser menu (016, with 050's Paste) offers Ground, as a right-click opens it (its release lets it
         // stay) and the release of the item's click closes it: 106's command grounds each component, menu after menu, and
         // releases a grounded one
-        System.Action<Objects.FreewayComponentInstance, string> choose = (instance, command) =>
-        {
-            browser.BrowserContextMenu.ShowContextMenu(browser.AssemblyTree.TopComponent.Children.Single(n => n.ModelObject.Object == instance), new System.Drawing.Point(10, 10), true, null);
-            app.EventManager.MouseEvents.FireUp(new MouseEventContext(app, doc, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Right, 1, 10, 10, 0)));
-            var item = browser.AssemblyTree.Window.HeadsUpDisplays.OfType<Autodesk.Catalyst.Freeway.Components.Browser.BrowserCtxMenuWindow>().Single().ControlView.OfType<Autodesk.Catalyst.Components.OverlayControls.Controls.ContextMenuItemButton>().Single(b => b.UniqueIdentifier == command);
-            item.OnClick(new PathedObject(item));
-            app.EventManager.MouseEvents.FireUp(new MouseEventContext(app, doc, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 10, 10, 0)));
-        };
+        System.Action<Objects.FreewayComponentInstance, string> choose = (instance, command) => Choose(app, doc, NodeOf(browser, instance), command);
         System.Action<Objects.FreewayComponentInstance> ground = instance => choose(instance, "GroundComponentCommand");
         ground(part);
         ground(other);
@@ -151,5 +144,87 @@ public class UICommandsTests
         choose(third, "PasteObjectsCommand");
         ((Autodesk.Catalyst.Freeway.CommandFramework.FreewayCmdInteractor)doc.Interactors.ActiveInteractor).ApplyAndEndCommand();
         Assert.Equal(new[] { part.Child, other.Child }, third.Child.ReferencedComponentInstances.Cast<Autodesk.Catalyst.Components.Model.Objects.ComponentInstance>().Select(i => i.Child));
+    }
+
+    static Autodesk.Catalyst.Freeway.Components.Browser.BrowserNode NodeOf(Autodesk.Catalyst.Freeway.Components.Browser.BrowserControl browser, object instance)
+    {
+        return browser.AssemblyTree.TopComponent.Children.SingleOrDefault(n => n.ModelObject.Object == instance);
+    }
+
+    // the node's browser menu (016), as a right-click opens it (its release lets it stay) and the release of the
+    // item's click closes it
+    static void Choose(ModellerApplication app, Objects.FreewayDocument doc, Autodesk.Catalyst.Freeway.Components.Browser.BrowserNode node, string command)
+    {
+        var browser = node.Browser.BrowserControl;
+        browser.BrowserContextMenu.ShowContextMenu(node, new System.Drawing.Point(10, 10), true, null);
+        app.EventManager.MouseEvents.FireUp(new MouseEventContext(app, doc, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Right, 1, 10, 10, 0)));
+        var item = browser.AssemblyTree.Window.HeadsUpDisplays.OfType<Autodesk.Catalyst.Freeway.Components.Browser.BrowserCtxMenuWindow>().Single().ControlView.OfType<Autodesk.Catalyst.Components.OverlayControls.Controls.ContextMenuItemButton>().Single(b => b.UniqueIdentifier == command);
+        item.OnClick(new PathedObject(item));
+        app.EventManager.MouseEvents.FireUp(new MouseEventContext(app, doc, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 10, 10, 0)));
+    }
+
+    static Objects.FreewayDocument NewDocument(ModellerApplication app)
+    {
+        return (Objects.FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+    }
+
+    [Fact]
+    public void NewComponentTwice_FromTheTopNodesMenu_EachGetsANodeWhoseMenuGroundsIt()
+    {
+        ModellerApplication app = sApplication.Value;
+        var doc = NewDocument(app);
+        var browser = Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc);
+
+        // 106's New Component from the top node's menu, twice: the browser lists each new component
+        Choose(app, doc, browser.AssemblyTree.TopComponent, "NewComponentCommand");
+        Choose(app, doc, browser.AssemblyTree.TopComponent, "NewComponentCommand");
+        var made = doc.RootComponent.ReferencedComponentInstances.Cast<Objects.FreewayComponentInstance>().ToArray();
+        Assert.Equal(2, made.Length);
+
+        foreach (var instance in made)
+            Choose(app, doc, NodeOf(browser, instance), "GroundComponentCommand");
+        Assert.True(made.All(i => i.Grounded));
+    }
+
+    [Fact]
+    public void DeletedComponent_LeavesTheBrowser()
+    {
+        ModellerApplication app = sApplication.Value;
+        var doc = NewDocument(app);
+        var root = (Objects.FreewayComponent)doc.RootComponent;
+        var part = new Objects.FreewayComponentInstance { Child = new Objects.FreewayComponent(doc), Visible = true };
+        root.ReferencedComponentInstances.Add(part);
+        var browser = Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc);
+        Assert.NotNull(NodeOf(browser, part));
+
+        // the delete request (032) as the modeller processes it
+        var status = new Objects.FreewayStatus();
+        doc.ProcessChangeRequest(new Autodesk.Catalyst.Freeway.Components.FIRequests.FIDeleteComponentInstanceRequest(doc, root, new PathedObject(part)), ref status);
+
+        Assert.Empty(root.ReferencedComponentInstances);
+        Assert.Null(NodeOf(browser, part));
+    }
+
+    [Fact]
+    public void NewWorkPlane_AndASketchOnIt_GetTheirNodes()
+    {
+        ModellerApplication app = sApplication.Value;
+        var doc = NewDocument(app);
+        var root = (Objects.FreewayComponent)doc.RootComponent;
+        var top = Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc).AssemblyTree.TopComponent;
+
+        // 139's work plane through two crossing work axes
+        app.CommandManager.Commands["TwoAxisWorkPlaneCommand"].Execute();
+        var selection = (Autodesk.Catalyst.Freeway.CommandFramework.SelectionCommandState)((Autodesk.Catalyst.Freeway.CommandFramework.FreewayCmdInteractor)doc.Interactors.ActiveInteractor).CommandStates.Single(s => s is Autodesk.Catalyst.Freeway.CommandFramework.SelectionCommandState);
+        selection.Select(new PathedObject(new Objects.FreewayWorkAxis(root, new Autodesk.Catalyst.Components.Core.Math.Line3d(new Autodesk.Catalyst.Components.Core.Math.Point3d(0, 0, 2), new Autodesk.Catalyst.Components.Core.Math.Vector3d(1, 0, 0)))), null);
+        selection.Select(new PathedObject(new Objects.FreewayWorkAxis(root, new Autodesk.Catalyst.Components.Core.Math.Line3d(new Autodesk.Catalyst.Components.Core.Math.Point3d(3, 0, 2), new Autodesk.Catalyst.Components.Core.Math.Vector3d(0, 1, 0)))), null);
+        var plane = root.WorkFeatures.Cast<object>().OfType<Objects.FreewayWorkPlane>().Single();
+        Assert.IsType<Autodesk.Catalyst.Freeway.Components.Browser.BrowserWorkPlaneNode>(NodeOf(top.Browser.BrowserControl, plane));
+
+        // a sketch started on the plane (137's request): the first sketch of the component brings its sketches group
+        var status = new Objects.FreewayStatus();
+        doc.ProcessChangeRequest(new Autodesk.Catalyst.Freeway.Components.SketchingRequests.StartSketchRequest(new PathedObject(plane), doc, new Autodesk.Catalyst.Components.Core.Math.Point3d(0, 0, 2)), ref status);
+        var sketch = root.Sketches.Cast<Objects.Sketch>().Single();
+        Assert.Same(sketch, Assert.IsType<Autodesk.Catalyst.Freeway.Components.Browser.BrowserSketchGroupNode>(NodeOf(top.Browser.BrowserControl, root.Sketches)).Children.Single().ModelObject.Object);
     }
 }

@@ -18,6 +18,14 @@ namespace Autodesk.Catalyst.Components.Model.Events
         public event ComponentInstanceEventContextHandler OnComponentInstanceEventAdded;
         public event ComponentInstanceEventContextHandler OnComponentInstanceEventRemoved;
 
+        /// <summary>Tells the listeners the instance was added (or removed).</summary>
+        public void Fire(ComponentInstanceEventContext context, bool added)
+        {
+            ComponentInstanceEventContextHandler handler = added ? OnComponentInstanceEventAdded : OnComponentInstanceEventRemoved;
+            if (handler != null && Enabled)
+                handler(context);
+        }
+
         protected override void OnEnabled()
         {
         }

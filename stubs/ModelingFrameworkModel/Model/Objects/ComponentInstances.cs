@@ -31,6 +31,7 @@ namespace Autodesk.Catalyst.Components.Model.Objects
             {
                 instance.Parent = mOwner;
             }
+            Fire(instance, true);
         }
 
         /// <summary>The index of the instance, or -1.</summary>
@@ -52,7 +53,10 @@ namespace Autodesk.Catalyst.Components.Model.Objects
         /// <summary>Takes the instance out; it keeps its parent.</summary>
         public bool Remove(ComponentInstance instance)
         {
-            return mInstances.Remove(instance);
+            if (!mInstances.Remove(instance))
+                return false;
+            Fire(instance, false);
+            return true;
         }
 
         /// <summary>Puts the instance at the index (at the end when the index is past it).</summary>
@@ -65,6 +69,18 @@ namespace Autodesk.Catalyst.Components.Model.Objects
             {
                 instance.Parent = mOwner;
             }
+            Fire(instance, true);
+        }
+
+        /// <summary>The component-instance events of the owner's document's application say the instance was added
+        /// (or removed), as a definition's bodies tell theirs.</summary>
+        private void Fire(ComponentInstance instance, bool added)
+        {
+            ModelDocument document = mOwner == null ? null : mOwner.Document;
+            Autodesk.Catalyst.Components.Framework.Objects.Application application = document == null ? null : document.Application;
+            Events.ComponentInstanceEvents events = application == null ? null : application.EventManager["Catalyst-Events-ComponentInstance"] as Events.ComponentInstanceEvents;
+            if (events != null)
+                events.Fire(new Events.ComponentInstanceEventContext(application) { Sender = mOwner, Document = document, Instance = instance }, added);
         }
     
         /// <summary>Puts the instance just after the reference one (at the end when that is not here).</summary>

@@ -20,6 +20,14 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Events
         public event SketchEventContextHandler OnSketchEventActivated;
         public event SketchEventContextHandler OnSketchEventDeactivating;
 
+        /// <summary>Tells the listeners the sketch was added (or removed).</summary>
+        public void Fire(SketchEventContext context, bool added)
+        {
+            SketchEventContextHandler handler = added ? OnSketchEventAdded : OnSketchEventRemoved;
+            if (handler != null && Enabled)
+                handler(context);
+        }
+
         public void FireActivated(SketchEventContext context)
         {
             if (OnSketchEventActivated != null)

@@ -23,6 +23,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             mMeshBodies = new FreewayMeshBodies(this);
             mAssyConstraints = new FreewayAssyConstraints(this);
             mSketches.Owner = this;
+            mWorkFeatures.Owner = this;
             mFreewaySectionGroup.Owner = this;
         }
 
@@ -288,12 +289,12 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             FreewayObjectVisible = !FreewayObjectVisible;
         }
 
-        /// <summary>What the browser shows under the component, in order: its work geometry, bodies, sketches,
-        /// features, the instances placed in it and its constraints folder.</summary>
+        /// <summary>What the browser shows under the component, in order: its origin folder, work geometry, bodies,
+        /// sketches group, features, the instances placed in it and its constraints folder.</summary>
         public List<Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject> BrowseableObjects()
         {
             List<Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject> objects = new List<Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject>();
-            foreach (System.Collections.IEnumerable group in new System.Collections.IEnumerable[] { mWorkFeatures, Bodies, mSketches, mFeatures, ReferencedComponentInstances })
+            foreach (System.Collections.IEnumerable group in new System.Collections.IEnumerable[] { new[] { mOrigin }, mWorkFeatures, Bodies, new[] { mSketches }, mFeatures, ReferencedComponentInstances })
             {
                 foreach (object item in group)
                 {

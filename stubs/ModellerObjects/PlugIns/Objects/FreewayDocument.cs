@@ -382,7 +382,8 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         /// <summary>The objects the browser shows at the document's top, before the root component's.</summary>
         public List<Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject> BrowseableObjects()
         {
-            return mBrowseableObjects;
+            // a copy: the browser appends the root component's objects to the list it is given
+            return new List<Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject>(mBrowseableObjects);
         }
 
         /// <summary>The document's section tool (set by the view-layout plug-in when the document opens).</summary>
@@ -546,7 +547,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         public string FreewayEditableName
         {
             get { return DocDisplayName; }
-            set { DocDisplayName = value; }
+            set { DocDisplayName = value; DisplayName = value; }
         }
 
         public bool FreewayObjectVisible { get; set; } = true;

@@ -36,9 +36,10 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         /// <summary>The work-geometry group the plane is listed under, or null.</summary>
         public FreewayWorkGeometries WorkGeometries { get; set; }
 
+        /// <summary>The work-geometry group, or (in none) the component the browser lists the plane under.</summary>
         public object BrowserParent()
         {
-            return WorkGeometries;
+            return (object)WorkGeometries ?? Component;
         }
 
         #region browser
