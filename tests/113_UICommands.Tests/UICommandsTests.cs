@@ -187,22 +187,36 @@ public class UICommandsTests
     }
 
     [Fact]
-    public void DeletedComponent_LeavesTheBrowser()
+    public void NewComponent_Undone_LeavesTheBrowser()
     {
         ModellerApplication app = sApplication.Value;
         var doc = NewDocument(app);
-        var root = (Objects.FreewayComponent)doc.RootComponent;
-        var part = new Objects.FreewayComponentInstance { Child = new Objects.FreewayComponent(doc), Visible = true };
-        root.ReferencedComponentInstances.Add(part);
         var browser = Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc);
+        Choose(app, doc, browser.AssemblyTree.TopComponent, "NewComponentCommand");
+        var part = doc.RootComponent.ReferencedComponentInstances.Cast<Objects.FreewayComponentInstance>().Single();
         Assert.NotNull(NodeOf(browser, part));
 
-        // the delete request (032) as the modeller processes it
-        var status = new Objects.FreewayStatus();
-        doc.ProcessChangeRequest(new Autodesk.Catalyst.Freeway.Components.FIRequests.FIDeleteComponentInstanceRequest(doc, root, new PathedObject(part)), ref status);
+        // Undo removes the new component (the delete the request's undo makes), and its node with it
+        app.CommandManager.Commands["Undo"].Execute();
 
-        Assert.Empty(root.ReferencedComponentInstances);
+        Assert.Empty(doc.RootComponent.ReferencedComponentInstances);
         Assert.Null(NodeOf(browser, part));
+    }
+
+    [Fact]
+    public void NewCanvas_GetsItsNodeInTheCanvasesFolder()
+    {
+        ModellerApplication app = sApplication.Value;
+        var doc = NewDocument(app);
+        var browser = Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc);
+
+        // 058's New Canvas places the canvas, then stops at its option page (WPF)
+        Assert.Throws<System.IO.FileNotFoundException>(() => app.CommandManager.Commands["CommandNewCanvas"].Execute());
+
+        var canvas = ((Objects.FreewayComponent)doc.RootComponent).Images.ImageList.Single();
+        var nodes = new Set<Autodesk.Catalyst.Freeway.Components.Browser.BrowserNode>();
+        browser.AssemblyTree.TopComponent.FindAllTheObjectOccurrences(canvas, nodes);
+        Assert.IsType<Autodesk.Catalyst.Freeway.Components.Browser.BrowserCanvasesNode>(Assert.IsType<Autodesk.Catalyst.Freeway.Components.Browser.BrowserCanvasNode>(nodes.Single()).Parent);
     }
 
     [Fact]
