@@ -213,61 +213,59 @@ public class ClipboardCommandsTests
         Assert.Equal(new[] { a.Child, a.Child }, root.ReferencedComponentInstances.Cast<ComponentInstance>().Select(i => i.Child));
     }
 
+    // A document made elsewhere, its objects put in before it is added (the browser lists what a document holds when it is
+    // added, 016's test)
+    static FreewayDocument MadeElsewhere(Application app)
+    {
+        var type = new Autodesk.Catalyst.Components.Interfaces.Types.RegisteredTypeManager(app.RegisteredTypeFactories).Query(Globals.RegisteredTypes.FreewayDocument);
+        return (FreewayDocument)type.Factory.Create(type, null);
+    }
+
+    // The document is added (its window shown) and, in its browser, the dragged object's icon is dropped on the top edge of
+    // the other's node: 016 cuts the one and pastes it before the other, 050 reorders them (137); its paste command
+    static FreewayCmdInteractor DragInTheBrowser(Application app, FreewayDocument doc, object dragged, object onto)
+    {
+        app.Documents.Add(doc, true);
+        var top = Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc).AssemblyTree.TopComponent;
+        Func<System.Drawing.Rectangle, MouseButtons, MouseEventContext> at = (r, button) => new MouseEventContext(app, doc, new MouseEventArgs(button, 1, r.X + 2, r.Y, 0));
+        var icon = top.Children.Single(n => n.ModelObject.Object == dragged).TypeGadget.Extents;
+        app.EventManager.MouseEvents.FireMove(at(icon, MouseButtons.None));
+        app.EventManager.SelectionEvents.FireDragBegin(new DragEventContext(app, doc, null, at(icon, MouseButtons.Left)));
+        app.EventManager.SelectionEvents.FireDragEnd(new DragEventEndContext(app, doc, null, at(top.Children.Single(n => n.ModelObject.Object == onto).BoundingBox, MouseButtons.Left)));
+        return (FreewayCmdInteractor)doc.Interactors.ActiveInteractor;
+    }
+
     [Fact]
     public void BrowserDrag_AComponentBeforeItsSibling_ReordersThem_TheCommandEnds_UndoPutsItBack()
     {
         var app = Start();
-        var type = new Autodesk.Catalyst.Components.Interfaces.Types.RegisteredTypeManager(app.RegisteredTypeFactories).Query(Globals.RegisteredTypes.FreewayDocument);
-        var doc = (FreewayDocument)type.Factory.Create(type, null);
-        var group = new FreewayComponentInstance { Child = new FreewayComponent(doc), Parent = doc.RootComponent, Visible = true };
-        doc.RootComponent.ReferencedComponentInstances.Add(group);
-        var a = new FreewayComponentInstance { Child = new FreewayComponent(doc), Parent = group.Child, Visible = true };
-        var b = new FreewayComponentInstance { Child = new FreewayComponent(doc), Parent = group.Child, Visible = true };
-        group.Child.ReferencedComponentInstances.Add(a);
-        group.Child.ReferencedComponentInstances.Add(b);
-        // the window has the size a shown frame gives it (the browser lays its rows out in it); the document is added as
-        // one made elsewhere (016's test)
-        doc.DefaultWindow.ClientWindowRectangle = new System.Drawing.Rectangle(0, 0, 800, 600);
-        app.Documents.Add(doc, true);
-        var top = Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc).AssemblyTree.TopComponent;
-        Func<System.Drawing.Rectangle, MouseButtons, MouseEventContext> at = (r, button) => new MouseEventContext(app, doc, new MouseEventArgs(button, 1, r.X + 2, r.Y, 0));
-        var groupNode = top.Children.Single(n => n.ModelObject.Object == group);
-        app.EventManager.MouseEvents.FireMove(at(groupNode.Gadgets.First.Value.Extents, MouseButtons.None));
-        app.EventManager.MouseEvents.FireClick(at(groupNode.Gadgets.First.Value.Extents, MouseButtons.Left));
+        var doc = MadeElsewhere(app);
+        var top = doc.RootComponent.ReferencedComponentInstances;
+        var a = new FreewayComponentInstance { Child = new FreewayComponent(doc), Visible = true };
+        var b = new FreewayComponentInstance { Child = new FreewayComponent(doc), Visible = true };
+        top.Add(a);
+        top.Add(b);
 
-        // B's icon is dragged (016 cuts it) and dropped on A's top edge (016 pastes it before A): 050 reorders them
-        // (137), the command ends; Undo puts B back
-        var icon = groupNode.Children.Single(n => n.ModelObject.Object == b).TypeGadget.Extents;
-        app.EventManager.MouseEvents.FireMove(at(icon, MouseButtons.None));
-        app.EventManager.SelectionEvents.FireDragBegin(new DragEventContext(app, doc, null, at(icon, MouseButtons.Left)));
-        app.EventManager.SelectionEvents.FireDragEnd(new DragEventEndContext(app, doc, null, at(groupNode.Children.Single(n => n.ModelObject.Object == a).BoundingBox, MouseButtons.Left)));
-        var paste = (FreewayCmdInteractor)doc.Interactors.ActiveInteractor;
+        var paste = DragInTheBrowser(app, doc, b, a);
         paste.ApplyAndEndCommand();
-        Assert.Equal(new[] { b, a }, group.Child.ReferencedComponentInstances.Cast<ComponentInstance>());
+        Assert.Equal(new[] { b, a }, top.Cast<ComponentInstance>());
         Assert.NotSame(paste, doc.Interactors.ActiveInteractor);
         app.CommandManager.Commands["Undo"].Execute();
-        Assert.Equal(new[] { a, b }, group.Child.ReferencedComponentInstances.Cast<ComponentInstance>());
+        Assert.Equal(new[] { a, b }, top.Cast<ComponentInstance>());
     }
 
     [Fact]
-    public void BrowserDrop_ASheetBodyBeforeAnother_ReordersThem_TheCommandEnds_UndoPutsItBack()
+    public void BrowserDrag_ASheetBodyBeforeAnother_ReordersThem_TheCommandEnds_UndoPutsItBack()
     {
         var app = Start();
-        var doc = Document(app);
+        var doc = MadeElsewhere(app);
         var bodies = doc.RootComponent.Bodies;
         var a = new FreewayBody(bodies) { BodyType = FreewayBodyType.Sheet };
         var b = new FreewayBody(bodies) { BodyType = FreewayBodyType.Sheet };
         bodies.Add(a);
         bodies.Add(b);
-        object top = doc.Sheet3D.Model.ComponentInstance;
-        doc.SelectionSet.Add(new PathedObject(new[] { top, b }));
 
-        // a drag cuts the body; its drop before the other pastes with the drop's context (016's PasteBrowserNode, with the
-        // full paths a body's scene node gives: none without the renderer): 050 reorders them (137) and the command ends
-        app.CommandManager.Commands["CutObjectsCommand"].Execute();
-        app.CommandManager.Commands["PasteObjectsCommand"].Execute(new PasteCommandContext(doc, "PasteObjectsCommand",
-            Autodesk.Catalyst.Freeway.PlugIns.Utils.BrowserUtil.DropPointPosition.DropPositionBefore, new PathedObject(new[] { top, a }), new PathedObject(top), new PathedObject(top), new PathedObject(new[] { top, b })));
-        var paste = (FreewayCmdInteractor)doc.Interactors.ActiveInteractor;
+        var paste = DragInTheBrowser(app, doc, b, a);
         paste.ApplyAndEndCommand();
         Assert.Equal(new[] { b, a }, bodies.Cast<FreewayBody>());
         Assert.NotSame(paste, doc.Interactors.ActiveInteractor);

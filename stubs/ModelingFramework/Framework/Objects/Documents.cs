@@ -39,12 +39,14 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             return document;
         }
 
-        /// <summary>Adds a document made elsewhere; the document-opened event tells the plug-ins it is open, then
-        /// a visible one becomes the active document.</summary>
+        /// <summary>Adds a document made elsewhere, its window held in the main frame as Add does; the document-opened
+        /// event tells the plug-ins it is open, then a visible one becomes the active document.</summary>
         public void Add(Document document, bool visible)
         {
             Add(document);
             document.Visible = visible;
+            if (document.DefaultWindow != null)
+                mApplication.MDIParent.Add(document);
             Opened(document, visible);
         }
 

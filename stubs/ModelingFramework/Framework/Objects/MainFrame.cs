@@ -30,14 +30,17 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         public IControlSupport ControlSupport { get; set; }
 
         /// <summary>Holds a new document's window as the host's frame does: in a frame of its own in the main
-        /// window (an MDI child, hidden while the document is), whose client control the view is drawn in;
+        /// window (an MDI child, hidden while the document is), whose client control the view is drawn in (the window takes
+        /// its size as it is laid out);
         /// the frame bears the document's name; closing the frame closes the document, and closing the document its frame.
         /// The keys pressed in the frame or its view go to the application's keyboard events, the files dropped on them
         /// to its document events.</summary>
         public void Add(Document document)
         {
             Form frame = new Form { MdiParent = Window, WindowState = FormWindowState.Maximized, Text = document.DisplayName };
-            document.DefaultWindow.ClientWindow = new Control { Dock = DockStyle.Fill, BackColor = System.Drawing.Color.White, Parent = frame };
+            Control view = document.DefaultWindow.ClientWindow = new Control { Dock = DockStyle.Fill, BackColor = System.Drawing.Color.White };
+            view.SizeChanged += (sender, e) => document.DefaultWindow.Resize(view.ClientSize);
+            view.Parent = frame;
             HandKeys(frame, document);
             HandKeys(document.DefaultWindow.ClientWindow, document);
             document.Frame = frame;

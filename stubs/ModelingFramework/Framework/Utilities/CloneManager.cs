@@ -24,13 +24,17 @@ namespace Autodesk.Catalyst.Components.Framework.Utilities
         /// <summary>Copies of the objects to clone, in order; the objects queued are taken off (the next
         /// paste queues its own: the callers read an empty queue as "nothing queued"). A deep copy keeps the
         /// references inside the set: a copy refers to the copy of an object of the set (itself or in a list),
-        /// and each list a copy holds is its own.</summary>
+        /// and each list a copy holds is its own; a copy has no scene node.</summary>
         public List<IStorageObject> CloneObjects(bool deep)
         {
             MethodInfo copy = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
             List<IStorageObject> clones = new List<IStorageObject>(ObjectToClone.Count);
             foreach (IStorageObject obj in ObjectToClone)
                 clones.Add(obj == null ? null : (IStorageObject)copy.Invoke(obj, null));
+            // a copy is not shown by its original's scene node (storage's clone cuts the node off): it gets its own when shown
+            foreach (IStorageObject clone in clones)
+                if (clone is Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNode)
+                    ((Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNode)clone).GraphicsCache = null;
             for (int i = 0; deep && i < clones.Count; i++)
             {
                 for (System.Type type = clones[i] == null ? null : clones[i].GetType(); type != null; type = type.BaseType)

@@ -5,7 +5,7 @@ using Autodesk.Catalyst.Components.Interfaces.Storage;
 
 namespace Autodesk.Catalyst.Components.Model.Objects
 {
-    public class ComponentDefinition : StorageObject, Autodesk.Catalyst.Components.Interfaces.Cloning.IPasteContainer
+    public class ComponentDefinition : StorageObject, Autodesk.Catalyst.Components.Interfaces.Cloning.IPasteContainer, Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNode
     {
         public ComponentDefinition(ModelDocument document)
             : base(document._StorageProvider)
@@ -16,6 +16,14 @@ namespace Autodesk.Catalyst.Components.Model.Objects
         }
 
         public ModelDocument Document { get; private set; }
+
+        /// <summary>The definition's scene node (its bodies' and placed instances' under it).</summary>
+        public IStorageObject GraphicsCache { get; set; }
+
+        public Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNodeGraphicsFactory GraphicsFactory
+        {
+            get { return Graphics.ComponentGraphicsFactory.Instance; }
+        }
 
         /// <summary>The section planes that cut the component.</summary>
         public SectionPlanes SectionPlanes { get; } = new SectionPlanes();

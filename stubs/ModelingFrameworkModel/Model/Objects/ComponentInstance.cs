@@ -60,10 +60,10 @@ namespace Autodesk.Catalyst.Components.Model.Objects
     
         public Autodesk.Catalyst.Components.Interfaces.Storage.IStorageObject GraphicsCache { get; set; }
 
-        /// <summary>No scene nodes are built here.</summary>
+        /// <summary>The model's components' factory: the instance's node holds its definition's.</summary>
         public Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNodeGraphicsFactory GraphicsFactory
         {
-            get { return null; }
+            get { return Graphics.ComponentGraphicsFactory.Instance; }
         }
     
         public Autodesk.Catalyst.Components.Interfaces.Storage.IStorageProvider StorageProvider { get; set; }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace Autodesk.Catalyst.Components.Model.Objects
 {
-    public class ComponentInstances : IEnumerable<ComponentInstance>
+    public class ComponentInstances : IEnumerable<ComponentInstance>, Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNode
     {
         private readonly List<ComponentInstance> mInstances = new List<ComponentInstance>();
         private readonly ComponentDefinition mOwner;
@@ -24,9 +24,18 @@ namespace Autodesk.Catalyst.Components.Model.Objects
             get { return mInstances.Count; }
         }
 
+        /// <summary>The container's scene node: an instance added or put in is shown under it, one taken out leaves it.</summary>
+        public Autodesk.Catalyst.Components.Interfaces.Storage.IStorageObject GraphicsCache { get; set; }
+
+        public Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNodeGraphicsFactory GraphicsFactory
+        {
+            get { return Graphics.ComponentGraphicsFactory.Instance; }
+        }
+
         public void Add(ComponentInstance instance)
         {
             mInstances.Add(instance);
+            Graphics.ComponentGraphicsFactory.Instance.AttachChild(GraphicsCache as Autodesk.Catalyst.Components.Display.Scene.Node, instance);
             if (mOwner != null)
             {
                 instance.Parent = mOwner;
@@ -52,7 +61,10 @@ namespace Autodesk.Catalyst.Components.Model.Objects
         /// <summary>Takes the instance out; it keeps its parent.</summary>
         public bool Remove(ComponentInstance instance)
         {
-            return mInstances.Remove(instance);
+            if (!mInstances.Remove(instance))
+                return false;
+            Graphics.ComponentGraphicsFactory.Instance.DetachChild(GraphicsCache as Autodesk.Catalyst.Components.Display.Scene.Node, instance);
+            return true;
         }
 
         /// <summary>Puts the instance at the index (at the end when the index is past it).</summary>
@@ -61,6 +73,7 @@ namespace Autodesk.Catalyst.Components.Model.Objects
             if (index < 0 || index > mInstances.Count)
                 index = mInstances.Count;
             mInstances.Insert(index, instance);
+            Graphics.ComponentGraphicsFactory.Instance.AttachChild(GraphicsCache as Autodesk.Catalyst.Components.Display.Scene.Node, instance);
             if (mOwner != null)
             {
                 instance.Parent = mOwner;

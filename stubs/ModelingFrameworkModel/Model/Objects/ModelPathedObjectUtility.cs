@@ -45,14 +45,22 @@ namespace Autodesk.Catalyst.Components.Model.Objects
             return transform;
         }
 
-        /// <summary>The model path of the display objects; null for an empty path.</summary>
+        /// <summary>The model path of the display objects (a scene node gives the object it shows, its graphics
+        /// factory's user data; one that shows none, as the scene's top, is left out); null for an empty path.</summary>
         public PathedObject CreatePathForModel(object[] path)
         {
             if (path == null || path.Length == 0)
             {
                 return null;
             }
-            return EnsurePathForModel(new PathedObject(path));
+            List<object> model = new List<object>();
+            foreach (object element in path)
+            {
+                Autodesk.Catalyst.Components.Display.Scene.Node node = element as Autodesk.Catalyst.Components.Display.Scene.Node;
+                if (node == null || node.UserData != null)
+                    model.Add(node == null ? element : node.UserData);
+            }
+            return EnsurePathForModel(new PathedObject(model));
         }
     }
 }

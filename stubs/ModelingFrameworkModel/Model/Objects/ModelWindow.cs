@@ -72,6 +72,20 @@ namespace Autodesk.Catalyst.Components.Model.Objects
             return deviceSize * View.GetPixelSize(distance);
         }
 
+        /// <summary>Draws the window as the host does: the scene of the 3-D sheet it shows (the sheet's model placed in
+        /// it when first drawn) is resolved into the display list its renderer draws, then the heads-up displays.</summary>
+        public override void Draw()
+        {
+            ModelSheet3D sheet = (ModelDocument ?? Document as ModelDocument).ActiveModelSheet as ModelSheet3D;
+            if (sheet != null && sheet.Scene != null && sheet.Model != null)
+            {
+                if (sheet.Model.ComponentInstance.GraphicsCache == null)
+                    Graphics.ComponentGraphicsFactory.Instance.AttachChild(sheet.Scene.TopNode, sheet.Model.ComponentInstance);
+                Renderer.Render(sheet.Scene.CompileDisplay());
+            }
+            base.Draw();
+        }
+
         /// <summary>Heads-up displays draw their display lists into the model window's scene.</summary>
         protected override Autodesk.Catalyst.Components.Framework.Objects.HeadsUpDisplayDrawContext CreateHeadsUpDisplayDrawContext()
         {

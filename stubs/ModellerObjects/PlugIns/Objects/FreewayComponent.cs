@@ -350,8 +350,6 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             }
         }
 
-        public Autodesk.Catalyst.Components.Interfaces.Storage.IStorageObject GraphicsCache { get; set; }
-
         public bool Modified { get; set; }
 
         private readonly List<Freeway3DADimension> mFreewayDimensions = new List<Freeway3DADimension>();
