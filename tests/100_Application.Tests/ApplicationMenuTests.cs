@@ -91,6 +91,7 @@ public class ApplicationMenuTests
         Assert.Null(Answer(System.Windows.Forms.DialogResult.Yes, () => Drop(opened.DefaultWindow.ClientWindow, Path.ChangeExtension(file, ".txt"))));
         Assert.Equal(2, application.Documents.Count);
         Assert.Single(opened.RootComponent.ReferencedComponentInstances);
+        File.Delete(file);
     }
 
     // A file dropped on the control (the framework's drop, as Mono's drag and drop hands it on).
