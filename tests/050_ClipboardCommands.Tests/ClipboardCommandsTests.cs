@@ -250,6 +250,8 @@ public class ClipboardCommandsTests
         paste.ApplyAndEndCommand();
         Assert.Equal(new[] { b, a }, top.Cast<ComponentInstance>());
         Assert.NotSame(paste, doc.Interactors.ActiveInteractor);
+        var tnodes = Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc).AssemblyTree.TopComponent.Children.Select(n => n.ModelObject.Object).Where(o => o == a || o == b).ToArray();
+        Assert.Equal(new object[] { b, a }, tnodes);
         app.CommandManager.Commands["Undo"].Execute();
         Assert.Equal(new[] { a, b }, top.Cast<ComponentInstance>());
     }
