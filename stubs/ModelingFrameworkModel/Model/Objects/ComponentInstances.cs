@@ -34,13 +34,7 @@ namespace Autodesk.Catalyst.Components.Model.Objects
 
         public void Add(ComponentInstance instance)
         {
-            mInstances.Add(instance);
-            Graphics.ComponentGraphicsFactory.Instance.AttachChild(GraphicsCache as Autodesk.Catalyst.Components.Display.Scene.Node, instance);
-            if (mOwner != null)
-            {
-                instance.Parent = mOwner;
-            }
-            Fire(instance, true);
+            Insert(mInstances.Count, instance);
         }
 
         /// <summary>The index of the instance, or -1.</summary>
