@@ -169,7 +169,7 @@ public class UICommandsTests
     }
 
     [Fact]
-    public void NewComponentTwice_FromTheTopNodesMenu_EachGetsANodeWhoseMenuGroundsIt()
+    public void NewComponentTwice_FromTheTopNodesMenu_EachGetsANodeWhoseMenuGroundsIt_FromTheRibbonUnderTheSelection()
     {
         ModellerApplication app = sApplication.Value;
         var doc = NewDocument(app);
@@ -184,6 +184,19 @@ public class UICommandsTests
         foreach (var instance in made)
             Choose(app, doc, NodeOf(browser, instance), "GroundComponentCommand");
         Assert.True(made.All(i => i.Grounded));
+
+        // the ribbon's New Component (113's button) in a second document, its top node selected in its browser, goes
+        // there, not into the document of the last menu; with a component selected, into that component
+        var ribbon = (Command)((RibbonControlButton)app.ControlManager.LookUpRibbonControlByCommand(app.CommandManager.Commands["NewComponentCommand"])).Handler;
+        var doc2 = NewDocument(app);
+        var browser2 = Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc2);
+        browser2.AssemblyTree.TopComponent.SelectObject();
+        ribbon.Execute();
+        Assert.Equal(2, doc.RootComponent.ReferencedComponentInstances.Count);
+        var placed = doc2.RootComponent.ReferencedComponentInstances.Cast<Objects.FreewayComponentInstance>().Single();
+        NodeOf(browser2, placed).SelectObject();
+        ribbon.Execute();
+        Assert.Single(placed.Child.ReferencedComponentInstances);
     }
 
     [Fact]

@@ -59,10 +59,13 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             OnExecute();
         }
 
+        /// <summary>Runs the command on the given context, that run's alone: the context set before is back after it.</summary>
         public void Execute(object context)
         {
+            object previous = ExecuteContext;
             ExecuteContext = context;
             OnExecute();
+            ExecuteContext = previous;
         }
 
         /// <summary>Runs the command in the document (the active one) on the ExecuteContext its caller set.</summary>
