@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Catalyst.Components.Body.Objects;
 using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Core.Utility;
+using Autodesk.Catalyst.Components.Display.Common;
 using Autodesk.Catalyst.Components.Display.Scene;
 using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Framework.Selections;
@@ -192,5 +194,98 @@ public class InferencingTests
             InferencingPlugIn.gInferenceEvaluatorEvents.OnInferenceEvaluatorEventTargetOperandPermitted -= refuse;
             evaluator.End();
         }
+    }
+
+    // A 2 x 2 face at the part's origin, in a body of the part; its far edge (y = 2) risen to z = rise.
+    static Face Square(ComponentDefinition part, float rise = 0)
+    {
+        var body = new Body(part.Bodies);
+        part.Bodies.Add(body);
+        var payload = new Payload(body, new float[] { 0, 0, 0, 2, 0, 0, 2, 2, rise, 0, 2, rise });
+        body.Payloads.Add(payload);
+        var face = new Face(payload, new List<int> { 0, 1, 2, 0, 2, 3 }, new Plane(new Point3d(0, 0, 0), new Vector3d(0, 0, 1)));
+        body.Faces.Add(face);
+        return face;
+    }
+
+    // The window draws the document's model, the definition placed by its top instance: the model is put in the scene.
+    static ComponentInstance Draw(InferenceEvaluator evaluator, ComponentDefinition definition)
+    {
+        var top = new ComponentInstance { Child = definition };
+        ((ModelSheet3D)evaluator.Document.ActiveModelSheet).Model = new Model { ComponentDefinition = definition, ComponentInstance = top };
+        evaluator.Document.DefaultModelWindow.Draw();
+        return top;
+    }
+
+    // The nearest of what the scene shows along the pointer's ray through the point, or null.
+    static PickItem PickAt(InferenceEvaluator evaluator, double x, double y)
+    {
+        var picks = evaluator.Document.ActiveModelSheet.Scene.Pick(evaluator.Document.DefaultModelWindow.GetRayFromWorld(new Point3d(x, y, 0), 1));
+        return picks == null ? null : picks.First.Value;
+    }
+
+    [Fact]
+    public void PickedFace_AsTheActiveSelection_GivesItsTangentPlane_ASelectionWithNoPickTheDefaultPlane()
+    {
+        ComponentDefinition definition;
+        InferenceEvaluator evaluator = Begin(out definition);
+        Face face = Square(definition);
+        Draw(evaluator, definition);
+        // Seen from low in front: the default plane is then the one facing the camera, y = 0.
+        View view = evaluator.Document.ActiveModelSheet.Scene.View;
+        view.Position = new Point3d(1, -8.5, 3.1);
+        view.Target = new Point3d(1, 1, 0);
+        view.Up = new Vector3d(0, 0, 1);
+        Application app = Application.ApplicationInstance;
+        PickItem pick = PickAt(evaluator, 1, 1);
+        app.EventManager.SelectionEvents.FireSelect(new SelectionEventContext(app, evaluator.Document, new ModelSelection(pick.PathedObjectFull, pick)));
+        try
+        {
+            Assert.True(evaluator.EvaluateInferences(new Point3d(1, 1, 0)));
+            Assert.Same(face, Assert.IsType<InferenceSurface>(Assert.Single(evaluator.LastResults.Inferences)).Target.Source.Object);
+            Assert.True(evaluator.LastResults.WorldPosition.isEqualTo(new Point3d(1, 1, 0)));
+            Assert.True(evaluator.LastResults.WorldPlane.normal.isEqualTo(new Vector3d(0, 0, 1)));
+
+            // Beside the face nothing is picked, and the position stays where it is.
+            Assert.Null(PickAt(evaluator, 5, 5));
+            Assert.True(evaluator.EvaluateInferences(new Point3d(5, 5, 0)));
+            Assert.Empty(evaluator.LastResults.Inferences);
+            Assert.True(evaluator.LastResults.WorldPosition.isEqualTo(new Point3d(5, 5, 0)));
+
+            // The face selected with no pick (as a hover or the browser selects it): the default plane.
+            app.EventManager.SelectionEvents.FireSelect(new SelectionEventContext(app, evaluator.Document, new Selection(pick.PathedObjectFull)));
+            Assert.True(evaluator.EvaluateInferences(new Point3d(5, 5, 0)));
+            Assert.True(evaluator.LastResults.WorldPlane.normal.isEqualTo(new Vector3d(0, 1, 0)));
+        }
+        finally
+        {
+            app.EventManager.SelectionEvents.Clear();
+            evaluator.End();
+        }
+    }
+
+    [Fact]
+    public void PlacedInstances_BoundTheDrawnScene_APickAtEachGivesItsModelPath()
+    {
+        ComponentDefinition root;
+        InferenceEvaluator evaluator = Begin(out root);
+        var part = new ComponentDefinition(evaluator.Document);
+        // The face rises (a flat scene's bounds are left empty, 005).
+        Face face = Square(part, 1);
+        var a = new ComponentInstance { Child = part, ChildToParentTransform = new Matrix3d(new Point3d(10, 0, 0)) };
+        var b = new ComponentInstance { Child = part, ChildToParentTransform = new Matrix3d(new Point3d(0, 20, 0)) };
+        root.ReferencedComponentInstances.Add(a);
+        root.ReferencedComponentInstances.Add(b);
+        ComponentInstance top = Draw(evaluator, root);
+
+        Point3d min, max;
+        evaluator.Document.ActiveModelSheet.Scene.ComputeBounds(false).GetAxisAlignedBounds(out min, out max);
+        Assert.Equal(new[] { 0.0, 0, 0, 12, 22, 1 }, new[] { min.x, min.y, min.z, max.x, max.y, max.z }.Select(v => Math.Round(v, 3)));
+        // The model path of a pick, its containers (placed instances, bodies, faces) left out.
+        Func<double, double, object[]> path = (x, y) => PickAt(evaluator, x, y).PathedObjectFull.Where(o => !(o is System.Collections.IEnumerable)).ToArray();
+        Assert.Equal(new object[] { top, root, a, part, face.Body, face }, path(11, 1));
+        Assert.Equal(new object[] { top, root, b, part, face.Body, face }, path(1, 21));
+        Assert.Null(PickAt(evaluator, 1, 1));
+        evaluator.End();
     }
 }

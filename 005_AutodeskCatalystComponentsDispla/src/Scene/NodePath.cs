@@ -354,13 +354,13 @@ namespace Autodesk.Catalyst.Components.Display.Scene
         /// <summary>
         /// Reverse the stack and copy it to an array equal in size to the number of active stack elements
         /// </summary>
-        /// <returns>Array of the stack items from first (root) to last (leaf)</returns>
+        /// <returns>Array of the stack items from last (leaf) to first (root)</returns>
         public Node[] ToArray()
         {
             if( 0 < Count )
             {
                 Node[] array = mPath.ToArray();
-                // The stored order is reversed to give root first and leaf last.
+                // The stored order is reversed to give leaf first and root last.
                 Array.Reverse( array );
                 return array;
             }
@@ -373,7 +373,7 @@ namespace Autodesk.Catalyst.Components.Display.Scene
         /// <summary>
         /// Reverse copy to an array equal in size to the number of active stack elements
         /// </summary>
-        /// <returns>Array of the stack items from first (root) to last (leaf)</returns>
+        /// <returns>Array of the stack items from last (leaf) to first (root)</returns>
         public Node[] CreateArray()
         {
             // Unlike ToArray, an empty path gives null here rather than an empty array.

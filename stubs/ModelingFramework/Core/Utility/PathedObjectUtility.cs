@@ -56,11 +56,16 @@ namespace Autodesk.Catalyst.Components.Core.Utility
         }
 
         /// <summary>
-        /// The model path of a scene path: each display node that shows a model object gives that object;
-        /// null when none does.
+        /// The model path of a scene path: the model layer's (Singletons.PathedObjectUtility) where one is
+        /// set, which maps each scene node to the object it shows; else each display node that shows a model
+        /// object gives that object; null when none does.
         /// </summary>
         public static PathedObject CreatePathForModel(object[] scenePath)
         {
+            if (Autodesk.Catalyst.Components.Interfaces.Core.Singletons.PathedObjectUtility != null)
+            {
+                return Autodesk.Catalyst.Components.Interfaces.Core.Singletons.PathedObjectUtility.CreatePathForModel(scenePath);
+            }
             List<object> path = new List<object>();
             foreach (object element in scenePath)
             {

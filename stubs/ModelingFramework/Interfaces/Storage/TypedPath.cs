@@ -1,5 +1,5 @@
 // Stand-in for the modelling framework: a path of objects from the first (root) to the last; it is
-// also used as a stack whose top is the last object. Enumeration and the indexer go from the first.
+// also used as a stack whose top is the last object. Enumeration, the indexer and ToArray go from the first.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -86,12 +86,10 @@ namespace Autodesk.Catalyst.Components.Interfaces.Storage
             mItems.Clear();
         }
 
-        /// <summary>The objects as a stack gives them: the last first.</summary>
+        /// <summary>The objects from the first to the last.</summary>
         public V[] ToArray()
         {
-            V[] array = mItems.ToArray();
-            System.Array.Reverse(array);
-            return array;
+            return mItems.ToArray();
         }
 
         public IEnumerator<V> GetEnumerator()

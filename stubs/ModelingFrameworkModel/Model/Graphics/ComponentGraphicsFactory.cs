@@ -1,7 +1,9 @@
 // Stand-in for the modelling framework's model layer: the graphics factory of a model's components. Each node is a
-// group that shows its object (its user data): an instance's holds its definition's, a definition's its bodies' (126's
-// factories) and its placed instances', so a scene path runs as the model path does (instance, definition, container,
-// object); a definition placed twice has one node under both instances.
+// group that shows its object (its user data): an instance's, placed by its ChildToParentTransform, holds its
+// definition's, a definition's its bodies' (126's factories) and its placed instances', so a scene path runs as the
+// model path does (instance, definition, container, object); a definition placed twice has one node under both
+// instances.
+using Autodesk.Catalyst.Components.Display.Attributes;
 using Autodesk.Catalyst.Components.Display.Graph;
 using Autodesk.Catalyst.Components.Display.Scene;
 using Autodesk.Catalyst.Components.Interfaces.Display;
@@ -21,6 +23,7 @@ namespace Autodesk.Catalyst.Components.Model.Graphics
             ComponentDefinition definition = shown as ComponentDefinition;
             if (instance != null)
             {
+                node.Attributes.Add(new TransformAttribute(instance.ChildToParentTransform));
                 AttachChild(node, instance.Child);
             }
             else if (definition != null)
