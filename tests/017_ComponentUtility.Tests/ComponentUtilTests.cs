@@ -27,6 +27,9 @@ public class ComponentUtilTests
     [Fact]
     public void Bodies_CollectedDepthFirst_SharedDefinitionsOnce()
     {
+        // a body added to a component is told of by the modeller's body plug-in (126): the modeller's start, behind its
+        // time-out check (../ModellerStart.cs)
+        ModellerStart.Run();
         FreewayComponent root = new FreewayComponent(Doc), part = new FreewayComponent(Doc);
         FreewayBody rootBody = AddBody(root, 1), partBody = AddBody(part, 2);
         Place(root, part);

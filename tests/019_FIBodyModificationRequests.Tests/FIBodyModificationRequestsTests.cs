@@ -29,8 +29,9 @@ public class FIBodyModificationRequestsTests
     [Fact]
     public void DeleteBody_TakesTheHistoryDelta_NamesNothing_MarksTheComponentModified()
     {
-        // the modeller's application (its host name decides whether lumps are separated after the change)
-        System.GC.SuppressFinalize(new Autodesk.Catalyst.Freeway.Components.Application.Objects.Application());
+        // the modeller's application (its host name decides whether lumps are separated after the change; its body plug-in,
+        // 126, tells of the body added and deleted): its start, behind its time-out check (../ModellerStart.cs)
+        ModellerStart.Run();
         var doc = new FreewayDocument();
         var component = new FreewayComponent(doc);
         doc.RootComponent = component;

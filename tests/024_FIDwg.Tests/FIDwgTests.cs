@@ -23,6 +23,9 @@ public class FIDwgTests
     [Fact]
     public void MaterialDump_ListsHierarchyBodiesAndMaterials()
     {
+        // a body added to a component is told of by the modeller's body plug-in (126): the modeller's start, behind its
+        // time-out check (../ModellerStart.cs)
+        ModellerStart.Run();
         var doc = new FreewayDocument { DisplayName = "Doc1" };
         var root = new FreewayComponent(doc) { FreewayDisplayName = "Root" };
         var part = new FreewayComponent(doc) { FreewayDisplayName = "Part" };

@@ -53,6 +53,9 @@ public class FIUserTagRequestsTests
     [Fact]
     public void Search_LooksTheComponentsBodiesUpInTheNameManager_NoneCarriesItsTag_NothingFound()
     {
+        // a body added to a component is told of by the modeller's body plug-in (126): the modeller's start, behind its
+        // time-out check (../ModellerStart.cs)
+        ModellerStart.Run();
         FreewayDocument doc = Doc();
         var component = new FreewayComponent(doc);
         component.Bodies.Add(new FreewayBody(component.Bodies) { ProviderInformation = new FreewayProviderInformationForBody(new TagIdType(1, 0)) });

@@ -39,6 +39,9 @@ public class TranslatorRequestsTests
     [Fact]
     public void SATExportAndOpen_TheKernelStandInsFileIsWrittenAndReadBack_AnotherSATIsNotRead()
     {
+        // a body added to a component is told of by the modeller's body plug-in (126): the modeller's start, behind its
+        // time-out check (../ModellerStart.cs)
+        ModellerStart.Run();
         FreewayDocument document = Document();
         document.RootComponent.AddBody(new FreewayBody(document.RootComponent.Bodies) { FreewayName = "Body1" });
         string target = Path.Combine(Path.GetTempPath(), "export038.sat");

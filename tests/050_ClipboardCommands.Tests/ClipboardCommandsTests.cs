@@ -74,7 +74,7 @@ public class ClipboardCommandsTests
         var app = Start();
         var doc = Document(app);
         var clipboard = (FreewayClipboard)app.Clipboard;
-        var body = new FreewayBody(doc.RootComponent.Bodies) { BodyType = FreewayBodyType.Solid };
+        var body = new FreewayBody(doc.RootComponent.Bodies) { BodyType = FreewayBodyType.Solid, ProviderInformation = new FreewayProviderInformationForBody(new TagIdType(1, 1)) };
         doc.RootComponent.Bodies.Add(body);
         doc.SelectionSet.Add(new PathedObject(body));
 
@@ -85,6 +85,16 @@ public class ClipboardCommandsTests
         app.CommandManager.Commands[Autodesk.Catalyst.Components.Interfaces.Names.Commands.CommandCut].Execute();
         Assert.Same(body, clipboard.CutObjects.Single().Object);
         Assert.Empty(doc.SelectionSet);
+
+        // pasted onto a placed component, the cut solid moves into it (137), its browser node under the component's node
+        var placed = new FreewayComponentInstance { Child = new FreewayComponent(doc), Visible = true };
+        doc.RootComponent.ReferencedComponentInstances.Add(placed);
+        doc.SelectionSet.Add(new PathedObject(new object[] { doc.Sheet3D.Model.ComponentInstance, placed }));
+        app.CommandManager.Commands["PasteObjectsCommand"].Execute();
+        ((FreewayCmdInteractor)doc.Interactors.ActiveInteractor).ApplyAndEndCommand();
+        Assert.Same(placed.Child, body.Owner);
+        Assert.DoesNotContain(body, doc.RootComponent.Bodies);
+        Assert.Same(placed, NodesOf(doc, body).Single().Parent.ModelObject.Object);
     }
 
     [Fact]
@@ -131,6 +141,7 @@ public class ClipboardCommandsTests
         paste.ApplyAndEndCommand();
         var clone = Assert.IsType<FreewayBody>(doc.RootComponent.Bodies.Cast<object>().Last());
         Assert.NotSame(body, clone);
+        Assert.Single(NodesOf(doc, clone));
         Assert.Equal(2, doc.RootComponent.Bodies.Count);
         Assert.NotSame(paste, doc.Interactors.ActiveInteractor);
     }
@@ -221,17 +232,28 @@ public class ClipboardCommandsTests
         return (FreewayDocument)type.Factory.Create(type, null);
     }
 
+    // The nodes of an object in the document's browser
+    static Set<Autodesk.Catalyst.Freeway.Components.Browser.BrowserNode> NodesOf(FreewayDocument doc, object o)
+    {
+        var nodes = new Set<Autodesk.Catalyst.Freeway.Components.Browser.BrowserNode>();
+        Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc).AssemblyTree.TopComponent.FindAllTheObjectOccurrences(o, nodes);
+        return nodes;
+    }
+
     // The document is added (its window shown) and, in its browser, the dragged object's icon is dropped on the top edge of
-    // the other's node: 016 cuts the one and pastes it before the other, 050 reorders them (137); its paste command
+    // the other's node (their parent's node opened first, its expander clicked): 016 cuts the one and pastes it before the
+    // other, 050 reorders them (137); its paste command
     static FreewayCmdInteractor DragInTheBrowser(Application app, FreewayDocument doc, object dragged, object onto)
     {
         app.Documents.Add(doc, true);
-        var top = Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc).AssemblyTree.TopComponent;
         Func<System.Drawing.Rectangle, MouseButtons, MouseEventContext> at = (r, button) => new MouseEventContext(app, doc, new MouseEventArgs(button, 1, r.X + 2, r.Y, 0));
-        var icon = top.Children.Single(n => n.ModelObject.Object == dragged).TypeGadget.Extents;
+        var parent = NodesOf(doc, dragged).Single().Parent;
+        if (!parent.Expanded)
+            app.EventManager.MouseEvents.FireClick(at(parent.Gadgets.First.Value.Extents, MouseButtons.Left));
+        var icon = NodesOf(doc, dragged).Single().TypeGadget.Extents;
         app.EventManager.MouseEvents.FireMove(at(icon, MouseButtons.None));
         app.EventManager.SelectionEvents.FireDragBegin(new DragEventContext(app, doc, null, at(icon, MouseButtons.Left)));
-        app.EventManager.SelectionEvents.FireDragEnd(new DragEventEndContext(app, doc, null, at(top.Children.Single(n => n.ModelObject.Object == onto).BoundingBox, MouseButtons.Left)));
+        app.EventManager.SelectionEvents.FireDragEnd(new DragEventEndContext(app, doc, null, at(NodesOf(doc, onto).Single().BoundingBox, MouseButtons.Left)));
         return (FreewayCmdInteractor)doc.Interactors.ActiveInteractor;
     }
 
@@ -260,19 +282,33 @@ public class ClipboardCommandsTests
     public void BrowserDrag_ASheetBodyBeforeAnother_ReordersThem_TheCommandEnds_UndoPutsItBack()
     {
         var app = Start();
-        var doc = MadeElsewhere(app);
-        var bodies = doc.RootComponent.Bodies;
-        var a = new FreewayBody(bodies) { BodyType = FreewayBodyType.Sheet };
-        var b = new FreewayBody(bodies) { BodyType = FreewayBodyType.Sheet };
-        bodies.Add(a);
-        bodies.Add(b);
+        // at the top, then inside a placed component: the model and its node's children (016 hears 126's body events)
+        Action<Func<FreewayDocument, FreewayComponent>> drag = owner =>
+        {
+            var doc = MadeElsewhere(app);
+            var bodies = owner(doc).Bodies;
+            var a = new FreewayBody(bodies) { BodyType = FreewayBodyType.Sheet };
+            var b = new FreewayBody(bodies) { BodyType = FreewayBodyType.Sheet };
+            bodies.Add(a);
+            bodies.Add(b);
+            Func<object[]> tnodes = () => NodesOf(doc, a).Single().Parent.Children.Select(n => n.ModelObject.Object).Where(o => o == a || o == b).ToArray();
 
-        var paste = DragInTheBrowser(app, doc, b, a);
-        paste.ApplyAndEndCommand();
-        Assert.Equal(new[] { b, a }, bodies.Cast<FreewayBody>());
-        Assert.NotSame(paste, doc.Interactors.ActiveInteractor);
-        app.CommandManager.Commands["Undo"].Execute();
-        Assert.Equal(new[] { a, b }, bodies.Cast<FreewayBody>());
+            var paste = DragInTheBrowser(app, doc, b, a);
+            paste.ApplyAndEndCommand();
+            Assert.Equal(new[] { b, a }, bodies.Cast<FreewayBody>());
+            Assert.Equal(new object[] { b, a }, tnodes());
+            Assert.NotSame(paste, doc.Interactors.ActiveInteractor);
+            app.CommandManager.Commands["Undo"].Execute();
+            Assert.Equal(new[] { a, b }, bodies.Cast<FreewayBody>());
+            Assert.Equal(new object[] { a, b }, tnodes());
+        };
+        drag(doc => doc.RootComponent);
+        drag(doc =>
+        {
+            var placed = new FreewayComponentInstance { Child = new FreewayComponent(doc), Visible = true };
+            doc.RootComponent.ReferencedComponentInstances.Add(placed);
+            return (FreewayComponent)placed.Child;
+        });
     }
 
     [Fact]

@@ -5,7 +5,7 @@ using Autodesk.Catalyst.Components.Interfaces.Storage;
 
 namespace Autodesk.Catalyst.Components.Model.Objects
 {
-    public class ComponentDefinition : StorageObject, Autodesk.Catalyst.Components.Interfaces.Cloning.IPasteContainer, Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNode
+    public class ComponentDefinition : StorageObject, Autodesk.Catalyst.Components.Interfaces.Cloning.IPasteContainer, Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNode, Autodesk.Catalyst.Components.Interfaces.Framework.IComponentDefinition
     {
         public ComponentDefinition(ModelDocument document)
             : base(document._StorageProvider)
@@ -17,6 +17,8 @@ namespace Autodesk.Catalyst.Components.Model.Objects
         }
 
         public ModelDocument Document { get; private set; }
+
+        Autodesk.Catalyst.Components.Interfaces.Framework.IDocument Autodesk.Catalyst.Components.Interfaces.Framework.IComponentDefinition.Document { get { return Document; } }
 
         /// <summary>The definition's scene node (its bodies' and placed instances' under it).</summary>
         public IStorageObject GraphicsCache { get; set; }

@@ -500,7 +500,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             List<FreewayFeature> features, out bool isChildConstraint, Dictionary<int, int> oldVsNewFeatureIds, List<FreewayFeature> addedFeatures)
         {
             isChildConstraint = false;
-            Autodesk.Catalyst.Components.Body.Objects.Bodies from = body.Owner as Autodesk.Catalyst.Components.Body.Objects.Bodies;
+            Autodesk.Catalyst.Components.Body.Objects.Bodies from = (body.Owner as ComponentDefinition)?.Bodies;
             if (from != null && from != target.Bodies)
                 from.Remove(body);
             if (from != target.Bodies)
