@@ -520,7 +520,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         /// <summary>Moves the mesh body into the component.</summary>
         public void MoveMeshBody(FreewayComponent target, FreewayMeshBody body, Autodesk.Catalyst.Freeway.PlugIns.Utils.BrowserUtil.DropPointPosition position, object reference)
         {
-            Autodesk.Catalyst.Components.Body.Objects.Bodies from = body.Owner as Autodesk.Catalyst.Components.Body.Objects.Bodies;
+            Autodesk.Catalyst.Components.Body.Objects.Bodies from = (body.Owner as FreewayComponent)?.MeshBodies;
             if (from != null && from != target.MeshBodies)
                 from.Remove(body);
             if (from != target.MeshBodies)
