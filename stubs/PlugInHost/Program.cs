@@ -91,10 +91,12 @@ namespace PlugInHost
                 return found == null ? null : Assembly.LoadFrom(found);
             };
             Application application = new Application();
-            // The host's own renderer plug-in, which the display plug-in hands renderer creation to.
+            // The host's own renderer plug-in, which the display plug-in hands renderer creation to (its factories
+            // registered: the model layer's types with them).
             IPlugIn renderer = new HostRendererPlugIn();
             application.PlugIns.Add(renderer);
             renderer.OnActivate(application);
+            application.RegisteredTypeFactories.AddRange(renderer.RegisteredTypeFactories);
             System.Collections.Generic.List<IPlugIn> loaded = sLoaded = new System.Collections.Generic.List<IPlugIn>();
             foreach (string file in assemblies)
             {

@@ -18,7 +18,7 @@ using Autodesk.Catalyst.Components.Framework.Selections;
 using Autodesk.Catalyst.Components.Interfaces.Cloning;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
-using Autodesk.Catalyst.Components.Interfaces.Types;
+using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Components.Storage.Binary;
 using Autodesk.Catalyst.Components.Storage.Cloning;
 using Xunit;
@@ -26,25 +26,6 @@ using Xunit;
 // One class, so the tests share the activated plug-ins one after another.
 public class BodyTests
 {
-    // The model's component definition (the owner of a document's bodies) is not in this checkout:
-    // a stored owner, registered with the application like a plug-in's type.
-    public class Part : StorageObject, IComponentDefinition
-    {
-        public Part(Document document) : base(document.StorageProvider) { Document = document; }
-        public Part(IRegisteredTypeActivationContext context) : base(context) { }
-        public IDocument Document { get; private set; }
-    }
-
-    class PartFactory : RegisteredTypeFactory
-    {
-        public static readonly PartFactory Instance = new PartFactory();
-        readonly RegisteredTypes mTypes = new RegisteredTypes();
-        PartFactory() { mTypes.Register(this, typeof(Part), 0, new Guid("0b6a1c58-7a43-4f5e-9d54-2a8c1b9e6f01"), 1); }
-        public override Guid UniqueIdentifier { get { return new Guid("0b6a1c58-7a43-4f5e-9d54-2a8c1b9e6f00"); } }
-        public override RegisteredTypes RegisteredTypes { get { return mTypes; } }
-        public override object Create(RegisteredType registeredType, IRegisteredTypeActivationContext context) { return new Part(context); }
-    }
-
     static string Activate()
     {
         var output = new StringWriter();
@@ -55,12 +36,11 @@ public class BodyTests
             Assert.Equal(0, PlugInHost.Program.Main(new[] { typeof(Scene).Assembly.Location, typeof(Body).Assembly.Location }));
         }
         finally { Console.SetOut(console); }
-        Application.ApplicationInstance.RegisteredTypeFactories.Add(PartFactory.Instance);
         return output.ToString();
     }
 
-    // A body in a new document kept in a storage that writes to the stream: a unit square face
-    // (two triangles) on one payload, with the edge along x.
+    // A body of a component definition of a new model document kept in a storage that writes to the stream:
+    // a unit square face (two triangles) on one payload, with the edge along x.
     static Body UnitSquare(MemoryStream stream, out Face face, out Edge edge)
     {
         Bodies bodies;
@@ -72,9 +52,9 @@ public class BodyTests
         if (Application.ApplicationInstance == null || Application.ApplicationInstance.EventManager["Catalyst-Events-Body"] == null)
             Activate();
         var provider = new StorageProvider(new StorageContext(new StorageProviderDescriptorMemory()), new BinaryWriter(stream));
-        var document = new Document(provider);
+        var document = new ModelDocument { StorageProvider = provider };
         Application.ApplicationInstance.ActiveDocument = document;
-        bodies = new Bodies(new Part(document));
+        bodies = new ComponentDefinition(document).Bodies;
         var body = new Body(bodies);
         bodies.Add(body);
         var payload = new Payload(body, new float[] { 0, 0, 0, 1, 0, 0, 1, 1, 0, 0, 1, 0 });
@@ -193,7 +173,7 @@ public class BodyTests
         Assert.True(loadedFace.Has(loaded.Edges.Single()));
         Assert.False(loaded.Visible);
         Assert.Equal(0.5f, loadedFace.Opacity);
-        Assert.IsType<Part>(loaded.Owner);
+        Assert.IsType<ComponentDefinition>(loaded.Owner);
     }
 
     [Fact]

@@ -317,7 +317,8 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             files.AddRange(morePlugIns);
             CreateCommands();
             // The host's own renderer plug-in, activated first, which the display plug-in hands renderer creation to and which
-            // adds the camera events (in the model layer's stand-in, which sits above this one, so it is found by name).
+            // adds the camera events and hands over the model layer's types (in the model layer's stand-in, which sits above
+            // this one, so it is found by name).
             System.Type renderer = System.Type.GetType("Autodesk.Catalyst.Components.Framework.Objects.HostRendererPlugIn, ModelingFrameworkModel");
             // An assembly is looked at once: the renderer's, which is in the plug-ins folder too, and one also named.
             List<System.Reflection.Assembly> assemblies = new List<System.Reflection.Assembly>();
@@ -325,6 +326,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             {
                 mPlugIns.Add((IPlugIn)System.Activator.CreateInstance(renderer));
                 mPlugIns[mPlugIns.Count - 1].OnActivate(this);
+                mRegisteredTypeFactories.AddRange(mPlugIns[mPlugIns.Count - 1].RegisteredTypeFactories);
                 assemblies.Add(renderer.Assembly);
             }
             List<IPlugIn> loaded = new List<IPlugIn>();

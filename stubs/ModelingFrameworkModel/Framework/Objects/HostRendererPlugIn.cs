@@ -1,6 +1,7 @@
-// Stand-in for the host's renderer: the host's own plug-in, handing over the renderer factory; activated, it adds
-// the model layer's camera events, which the host fires when a camera operation ends, and keeps the user's model
-// settings (the renderer models are drawn with), written with their defaults on the first start.
+// Stand-in for the host's renderer: the host's own plug-in, handing over the renderer factory and the model layer's
+// (its stored types); activated, it adds the model layer's camera events, which the host fires when a camera operation
+// ends, and keeps the user's model settings (the renderer models are drawn with), written with their defaults on the
+// first start.
 using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Components.Interfaces.Types;
 
@@ -8,7 +9,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
 {
     public class HostRendererPlugIn : IPlugIn
     {
-        private readonly RegisteredTypeFactories mFactories = new RegisteredTypeFactories { new HostRendererFactory() };
+        private readonly RegisteredTypeFactories mFactories = new RegisteredTypeFactories { new HostRendererFactory(), Model.PlugInImplementation.Factory.Instance };
 
         public string UniqueIdentifier
         {

@@ -16,6 +16,12 @@ namespace Autodesk.Catalyst.Components.Model.Objects
             mImages = CreateImages();
         }
 
+        /// <summary>Used when the storage re-creates the definition (the stand-in stores nothing of it).</summary>
+        public ComponentDefinition(Autodesk.Catalyst.Components.Interfaces.Types.IRegisteredTypeActivationContext context)
+            : base(context)
+        {
+        }
+
         public ModelDocument Document { get; private set; }
 
         Autodesk.Catalyst.Components.Interfaces.Framework.IDocument Autodesk.Catalyst.Components.Interfaces.Framework.IComponentDefinition.Document { get { return Document; } }
