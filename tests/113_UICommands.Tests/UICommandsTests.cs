@@ -169,7 +169,7 @@ public class UICommandsTests
     }
 
     [Fact]
-    public void NewComponentTwice_FromTheTopNodesMenu_EachGetsANodeWhoseMenuGroundsIt_FromTheRibbonUnderTheSelection()
+    public void NewComponentTwice_FromTheTopNodesMenu_EachGetsAShownNodeWhoseMenuGroundsIt_FromTheRibbonUnderTheSelection_HHidesAndShows()
     {
         ModellerApplication app = sApplication.Value;
         var doc = NewDocument(app);
@@ -180,6 +180,7 @@ public class UICommandsTests
         Choose(app, doc, browser.AssemblyTree.TopComponent, "NewComponentCommand");
         var made = doc.RootComponent.ReferencedComponentInstances.Cast<Objects.FreewayComponentInstance>().ToArray();
         Assert.Equal(2, made.Length);
+        Assert.True(made.All(i => i.Visible && NodeOf(browser, i).Visible));
 
         foreach (var instance in made)
             Choose(app, doc, NodeOf(browser, instance), "GroundComponentCommand");
@@ -194,9 +195,20 @@ public class UICommandsTests
         ribbon.Execute();
         Assert.Equal(2, doc.RootComponent.ReferencedComponentInstances.Count);
         var placed = doc2.RootComponent.ReferencedComponentInstances.Cast<Objects.FreewayComponentInstance>().Single();
-        NodeOf(browser2, placed).SelectObject();
+        var node = NodeOf(browser2, placed);
+        Assert.True(placed.Visible && node.Visible);
+        node.SelectObject();
         ribbon.Execute();
-        Assert.Single(placed.Child.ReferencedComponentInstances);
+        Assert.True(((Objects.FreewayComponentInstance)placed.Child.ReferencedComponentInstances.Single()).Visible);
+
+        // 106's H in the document's view on the selected component hides it, and H again shows it
+        System.Action pressH = () => typeof(System.Windows.Forms.Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            .Invoke(doc2.DefaultWindow.ClientWindow, new object[] { new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.H) });
+        node.SelectObject();
+        pressH();
+        Assert.False(node.Visible);
+        pressH();
+        Assert.True(node.Visible);
     }
 
     [Fact]

@@ -10,7 +10,7 @@ namespace Autodesk.Catalyst.Components.Model.Objects
         public bool Grounded { get; set; }
 
         /// <summary>Whether the instance is shown.</summary>
-        public bool Visible { get; set; }
+        public bool Visible { get; set; } = true;
 
         /// <summary>The definition the instance is placed in (set when it is added there), or null.</summary>
         public ComponentDefinition Parent { get; set; }
