@@ -95,12 +95,61 @@ public class DisplayTests
         var hits = scene.Pick(new Ray3d(new Point3d(0.2, 0.3, 10), new Vector3d(0, 0, -1), 0.01, false));
         Assert.Equal(2, hits.Count);
         Assert.All(hits, h => Assert.Same(box.Geometry, h.Geometry));
+        Assert.Equal(new Node[] { box, scene.TopNode }, hits.First.Value.NodePathBottomToTopFull);
         Assert.Equal(9.0, hits.Min(h => h.Distance), 6);
 
         // Screen picks: the centre of the view hits the box, a corner hits nothing.
         Size size = scene.View.Dimensions;
         Assert.NotNull(scene.Pick(size.Width / 2, size.Height / 2, 1));
         Assert.Null(scene.Pick(0, 0, 1));
+    }
+
+    static T Placed<T>(T node, double x, double y, double z) where T : Node
+    {
+        node.Attributes.Add(new TransformAttribute(new Matrix3d(new Point3d(x, y, z))));
+        return node;
+    }
+
+    [Fact]
+    public void Scene_OfFlatFaces_IsBoundedFlat()
+    {
+        EnsureActivated();
+        // A 1 x 1 face in z = 0 placed at (10, 0, 0) and (5, 5, 0).
+        var scene = new Scene(NoStorage);
+        var face = Geometry.CreatePlane(NoStorage, new Point3d(0, 0, 0), new Point3d(1, 0, 0), new Point3d(1, 1, 0), new Point3d(0, 1, 0));
+        scene.TopNode.AddNode(Placed(new Instance(face), 10, 0, 0));
+        scene.TopNode.AddNode(Placed(new Instance(face), 5, 5, 0));
+        var bounds = scene.ComputeBounds(false);
+        Assert.Equal(0, bounds.Center.distanceTo(new Point3d(8, 3, 0)), 3);
+        Assert.Equal(Math.Sqrt(6 * 6 + 6 * 6) / 2, bounds.Radius, 3);
+
+        // A single 20 x 20 square: its bounds are the square.
+        scene = new Scene(NoStorage);
+        scene.TopNode.AddNode(new Instance(Geometry.CreatePlane(NoStorage)));
+        Point3d min, max;
+        scene.ComputeBounds(false).GetAxisAlignedBounds(out min, out max);
+        Assert.Equal(new[] { -10.0, -10, 0, 10, 10, 0 }, new[] { min.x, min.y, min.z, max.x, max.y, max.z }.Select(x => Math.Round(x, 2)));
+    }
+
+    [Fact]
+    public void Viewport_ContentTwoLevelsDown_KeepsItsOwnPlacement()
+    {
+        Instance box;
+        Scene scene = SmallScene(out box);
+        // Viewport V > group A at (0, 0, 5) > box B at (3, 0, 0); box C at (0, 4, 0) directly under V.
+        var v = new Viewport(Geometry.CreatePlane(NoStorage), scene.View);
+        var a = Placed(new Group(NoStorage), 0, 0, 5);
+        var b = Placed(new Instance(Geometry.CreateBox(NoStorage, new Point3d(0, 0, 0), 1)), 3, 0, 0);
+        var c = Placed(new Instance(Geometry.CreateBox(NoStorage, new Point3d(0, 0, 0), 1)), 0, 4, 0);
+        scene.TopNode.AddNode(v);
+        v.AddNode(a);
+        a.AddNode(b);
+        v.AddNode(c);
+        scene.CompileDisplay();
+
+        Func<Node, Point3d> placed = n => n.TreeNodes.Single().Attributes.TransformAttribute.Transform.getTranslation();
+        Assert.True(placed(b).isEqualTo(new Point3d(3, 0, 5)));
+        Assert.True(placed(c).isEqualTo(new Point3d(0, 4, 0)));
     }
 
     [Fact]

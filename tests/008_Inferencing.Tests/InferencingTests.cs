@@ -196,12 +196,12 @@ public class InferencingTests
         }
     }
 
-    // A 2 x 2 face at the part's origin, in a body of the part; its far edge (y = 2) risen to z = rise.
-    static Face Square(ComponentDefinition part, float rise = 0)
+    // A 2 x 2 face at the part's origin, in a body of the part.
+    static Face Square(ComponentDefinition part)
     {
         var body = new Body(part.Bodies);
         part.Bodies.Add(body);
-        var payload = new Payload(body, new float[] { 0, 0, 0, 2, 0, 0, 2, 2, rise, 0, 2, rise });
+        var payload = new Payload(body, new float[] { 0, 0, 0, 2, 0, 0, 2, 2, 0, 0, 2, 0 });
         body.Payloads.Add(payload);
         var face = new Face(payload, new List<int> { 0, 1, 2, 0, 2, 3 }, new Plane(new Point3d(0, 0, 0), new Vector3d(0, 0, 1)));
         body.Faces.Add(face);
@@ -270,8 +270,7 @@ public class InferencingTests
         ComponentDefinition root;
         InferenceEvaluator evaluator = Begin(out root);
         var part = new ComponentDefinition(evaluator.Document);
-        // The face rises (a flat scene's bounds are left empty, 005).
-        Face face = Square(part, 1);
+        Face face = Square(part);
         var a = new ComponentInstance { Child = part, ChildToParentTransform = new Matrix3d(new Point3d(10, 0, 0)) };
         var b = new ComponentInstance { Child = part, ChildToParentTransform = new Matrix3d(new Point3d(0, 20, 0)) };
         root.ReferencedComponentInstances.Add(a);
@@ -280,7 +279,7 @@ public class InferencingTests
 
         Point3d min, max;
         evaluator.Document.ActiveModelSheet.Scene.ComputeBounds(false).GetAxisAlignedBounds(out min, out max);
-        Assert.Equal(new[] { 0.0, 0, 0, 12, 22, 1 }, new[] { min.x, min.y, min.z, max.x, max.y, max.z }.Select(v => Math.Round(v, 3)));
+        Assert.Equal(new[] { 0.0, 0, 0, 12, 22, 0 }, new[] { min.x, min.y, min.z, max.x, max.y, max.z }.Select(v => Math.Round(v, 3)));
         // The model path of a pick, its containers (placed instances, bodies, faces) left out.
         Func<double, double, object[]> path = (x, y) => PickAt(evaluator, x, y).PathedObjectFull.Where(o => !(o is System.Collections.IEnumerable)).ToArray();
         Assert.Equal(new object[] { top, root, a, part, face.Body, face }, path(11, 1));

@@ -246,11 +246,12 @@ namespace Autodesk.Catalyst.Components.Display.Attributes
             // The viewport is the last path entry before the view's encapsulating node
             int viewPortIndex = resolveContext.TargetPath.Count;
 
-            // When the node two entries from the end of the path is a Viewport, accumulation
-            // starts again from identity rather than from the outer transform.
+            // When the leaf's parent (the second entry of the path's array, which runs leaf first)
+            // is a Viewport, accumulation starts again from identity rather than from the outer
+            // transform.
             if ((null == existingTransformAttr) ||
                 (viewPortIndex > 1 &&
-                resolveContext.TargetPath.ToArray()[viewPortIndex - 2] is Viewport))
+                resolveContext.TargetPath.ToArray()[1] is Viewport))
             {
                 if (onlyTransform)
                 {

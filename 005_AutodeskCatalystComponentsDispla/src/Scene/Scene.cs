@@ -1739,11 +1739,10 @@ namespace Autodesk.Catalyst.Components.Display.Scene
             double ext1 = max[0] - min[0];
             double ext2 = max[1] - min[1];
             double ext3 = max[2] - min[2];
-            // The z extent must be strictly positive, while x and y may be zero. A scene that is
-            // flat in z, or one with no contributions, keeps the Bounds produced by the traversal
-            // as it is. For example, min = (0,0,0) and max = (4,2,6) give directions 4X, 2Y, 6Z
-            // and a center of (2,1,3).
-            if (ext1 >= 0.0 && ext2 >= 0.0 && ext3 > 0.0)
+            // No extent may be negative, while any may be zero (a flat scene). A scene with no
+            // contributions keeps the Bounds produced by the traversal as it is. For example,
+            // min = (0,0,0) and max = (4,2,6) give directions 4X, 2Y, 6Z and a center of (2,1,3).
+            if (ext1 >= 0.0 && ext2 >= 0.0 && ext3 >= 0.0)
             {
                 newViewBounds.SetDirections(dir[0] * ext1, dir[1] * ext2, dir[2] * ext3);
                 double coordCtr1 = 0.5 * (max[0] + min[0]);
@@ -1874,9 +1873,9 @@ namespace Autodesk.Catalyst.Components.Display.Scene
                     {
                         double ext3 = max[2] - min[2];
                         {
-                            // The same extent rule applies as in ComputeBounds. A box with zero z
-                            // extent, or an empty box, leaves the traversal result unchanged.
-                            if (ext1 >= 0.0 && ext2 >= 0.0 && ext3 > 0.0)
+                            // The same extent rule applies as in ComputeBounds. An empty box
+                            // leaves the traversal result unchanged.
+                            if (ext1 >= 0.0 && ext2 >= 0.0 && ext3 >= 0.0)
                             {
                                 newViewBounds.SetDirections(dir[0] * ext1, dir[1] * ext2, dir[2] * ext3);
                                 double coordCtr1 = 0.5 * (max[0] + min[0]);
