@@ -768,7 +768,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 		/// For pure translations, a previous move of 5 along x and a new total of 8 along x give an
 		/// increment of 3 along x. mPreviousTweakTransform is not changed here.
 		/// </summary>
-		public void SetPrimaryTweakTransform(Matrix3d xform)
+		public void SetPrimaryTweakTransform(ValueType xform)
 		{
 			// Delta transform
 			Matrix3d inversePrevious = mPreviousTweakTransform;

@@ -287,4 +287,28 @@ public class InferencingTests
         Assert.Null(PickAt(evaluator, 1, 1));
         evaluator.End();
     }
+
+    [Fact]
+    public void PlacedInstance_PickedAgainAndAgain_HitsWhereItIsPlaced_AndStaysThere()
+    {
+        ComponentDefinition root;
+        InferenceEvaluator evaluator = Begin(out root);
+        var part = new ComponentDefinition(evaluator.Document);
+        Face face = Square(part);
+        root.ReferencedComponentInstances.Add(new ComponentInstance { Child = part, ChildToParentTransform = new Matrix3d(new Point3d(10, 0, 0)) });
+        Draw(evaluator, root);
+
+        // Each pick works in the instance's space through the inverse of its placement, the placement left as it is.
+        for (int i = 0; i < 3; i++)
+        {
+            PickItem pick = PickAt(evaluator, 10.5, 0.5);
+            Assert.Same(face, pick.PathedObjectFull.Last());
+            Assert.True(pick.PointWorld.isEqualTo(new Point3d(10.5, 0.5, 0)));
+        }
+        Point3d min, max;
+        evaluator.Document.ActiveModelSheet.Scene.ComputeBounds(false).GetAxisAlignedBounds(out min, out max);
+        Assert.True(min.isEqualTo(new Point3d(10, 0, 0)));
+        Assert.Null(PickAt(evaluator, -10, 0));
+        evaluator.End();
+    }
 }

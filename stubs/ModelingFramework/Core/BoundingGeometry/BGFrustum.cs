@@ -30,12 +30,7 @@ namespace Autodesk.Catalyst.Components.Core.BoundingGeometry
         /// <summary>Moves the frustum by the matrix (normals by its inverse transpose).</summary>
         public void transform(Matrix3d matrix)
         {
-            Matrix3d inverse = new Matrix3d();
-            for (int i = 0; i < 16; i++)
-            {
-                inverse[i] = matrix[i];
-            }
-            inverse.invert();
+            Matrix3d inverse = matrix.GetInverse();
             for (int i = 0; i < 6; i++)
             {
                 Plane p = mPlanes[i];

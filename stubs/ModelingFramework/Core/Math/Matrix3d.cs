@@ -1,26 +1,55 @@
 // Stand-in for the modelling framework's math library: a 4 x 4 homogeneous 3-D transform, its elements by index (row by row).
 // Points and vectors are columns: M * p, with the axes in the first three columns and the translation in the fourth.
+// A value type, as its callers take it: a copy (assignment, argument, returned value) is a matrix of its own.
+// new Matrix3d() is the identity; default(Matrix3d) is all zeros.
 namespace Autodesk.Catalyst.Components.Core.Math
 {
-    public class Matrix3d
+    public struct Matrix3d
     {
-        private readonly double[] mElements = { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 };
+        private double e0, e1, e2, e3, e4, e5, e6, e7, e8, e9, e10, e11, e12, e13, e14, e15;
+
+        /// <summary>The element at the index (row by row).</summary>
+        private static ref double Element(ref Matrix3d m, int index)
+        {
+            switch (index)
+            {
+                case 0: return ref m.e0;
+                case 1: return ref m.e1;
+                case 2: return ref m.e2;
+                case 3: return ref m.e3;
+                case 4: return ref m.e4;
+                case 5: return ref m.e5;
+                case 6: return ref m.e6;
+                case 7: return ref m.e7;
+                case 8: return ref m.e8;
+                case 9: return ref m.e9;
+                case 10: return ref m.e10;
+                case 11: return ref m.e11;
+                case 12: return ref m.e12;
+                case 13: return ref m.e13;
+                case 14: return ref m.e14;
+                case 15: return ref m.e15;
+                default: throw new System.IndexOutOfRangeException();
+            }
+        }
 
         public Matrix3d()
         {
+            makeIdentity();
         }
 
         /// <summary>An identity matrix, or all zeros when identity is false.</summary>
         public Matrix3d(bool identity)
         {
-            if (!identity)
+            if (identity)
             {
-                System.Array.Clear(mElements, 0, 16);
+                makeIdentity();
             }
         }
 
         /// <summary>The translation to the point.</summary>
         public Matrix3d(Point3d translation)
+            : this()
         {
             setTranslation(translation);
         }
@@ -33,39 +62,39 @@ namespace Autodesk.Catalyst.Components.Core.Math
 
         public double this[int index]
         {
-            get { return mElements[index]; }
-            set { mElements[index] = value; }
+            get { return Element(ref this, index); }
+            set { Element(ref this, index) = value; }
         }
 
         public double this[int row, int column]
         {
-            get { return mElements[row * 4 + column]; }
-            set { mElements[row * 4 + column] = value; }
+            get { return Element(ref this, row * 4 + column); }
+            set { Element(ref this, row * 4 + column) = value; }
         }
 
         public double m00
         {
-            get { return mElements[0]; }
-            set { mElements[0] = value; }
+            get { return this[0]; }
+            set { this[0] = value; }
         }
 
         public double m01
         {
-            get { return mElements[1]; }
-            set { mElements[1] = value; }
+            get { return this[1]; }
+            set { this[1] = value; }
         }
 
         public double m11
         {
-            get { return mElements[5]; }
-            set { mElements[5] = value; }
+            get { return this[5]; }
+            set { this[5] = value; }
         }
 
         public void makeIdentity()
         {
             for (int i = 0; i < 16; i++)
             {
-                mElements[i] = i % 5 == 0 ? 1 : 0;
+                this[i] = i % 5 == 0 ? 1 : 0;
             }
         }
 
@@ -73,7 +102,7 @@ namespace Autodesk.Catalyst.Components.Core.Math
         {
             for (int i = 0; i < 16; i++)
             {
-                if (System.Math.Abs(mElements[i] - (i % 5 == 0 ? 1 : 0)) > Tol.defaultTol.equalVector)
+                if (System.Math.Abs(this[i] - (i % 5 == 0 ? 1 : 0)) > Tol.defaultTol.equalVector)
                 {
                     return false;
                 }
@@ -83,26 +112,26 @@ namespace Autodesk.Catalyst.Components.Core.Math
 
         public Vector3d getAxis(int axis)
         {
-            return new Vector3d(mElements[axis], mElements[4 + axis], mElements[8 + axis]);
+            return new Vector3d(this[axis], this[4 + axis], this[8 + axis]);
         }
 
         public void setAxis(int axis, Vector3d v)
         {
-            mElements[axis] = v.x;
-            mElements[4 + axis] = v.y;
-            mElements[8 + axis] = v.z;
+            this[axis] = v.x;
+            this[4 + axis] = v.y;
+            this[8 + axis] = v.z;
         }
 
         public Point3d getTranslation()
         {
-            return new Point3d(mElements[3], mElements[7], mElements[11]);
+            return new Point3d(this[3], this[7], this[11]);
         }
 
         public void setTranslation(Vector3d v)
         {
-            mElements[3] = v.x;
-            mElements[7] = v.y;
-            mElements[11] = v.z;
+            this[3] = v.x;
+            this[7] = v.y;
+            this[11] = v.z;
         }
 
         public void setTranslation(Point3d p)
@@ -115,9 +144,9 @@ namespace Autodesk.Catalyst.Components.Core.Math
         {
             for (int row = 0; row < 4; row++)
             {
-                mElements[row * 4] *= sx;
-                mElements[row * 4 + 1] *= sy;
-                mElements[row * 4 + 2] *= sz;
+                this[row * 4] *= sx;
+                this[row * 4 + 1] *= sy;
+                this[row * 4 + 2] *= sz;
             }
         }
 
@@ -137,10 +166,10 @@ namespace Autodesk.Catalyst.Components.Core.Math
             {
                 for (int column = 0; column < 3; column++)
                 {
-                    mElements[row * 4 + column] = r[row * 3 + column];
+                    this[row * 4 + column] = r[row * 3 + column];
                 }
                 // the centre stays in place: t = c - R * c
-                mElements[row * 4 + 3] = (row == 0 ? center.x : row == 1 ? center.y : center.z)
+                this[row * 4 + 3] = (row == 0 ? center.x : row == 1 ? center.y : center.z)
                     - (r[row * 3] * center.x + r[row * 3 + 1] * center.y + r[row * 3 + 2] * center.z);
             }
         }
@@ -155,11 +184,10 @@ namespace Autodesk.Catalyst.Components.Core.Math
             setTranslation(origin);
         }
 
-        /// <summary>Inverts the matrix in place (Gauss-Jordan); a singular matrix is left unchanged.</summary>
+        /// <summary>Inverts the matrix in place (Gauss-Jordan) and returns it; a singular matrix is left unchanged.</summary>
         public Matrix3d invert()
         {
-            double[] a = (double[])mElements.Clone();
-            double[] inv = new Matrix3d().mElements;
+            Matrix3d a = this, inv = new Matrix3d();
             for (int col = 0; col < 4; col++)
             {
                 int pivot = col;
@@ -198,7 +226,7 @@ namespace Autodesk.Catalyst.Components.Core.Math
                     }
                 }
             }
-            System.Array.Copy(inv, mElements, 16);
+            this = inv;
             return this;
         }
 
@@ -212,9 +240,9 @@ namespace Autodesk.Catalyst.Components.Core.Math
                     double s = 0;
                     for (int k = 0; k < 4; k++)
                     {
-                        s += a.mElements[row * 4 + k] * b.mElements[k * 4 + col];
+                        s += a[row * 4 + k] * b[k * 4 + col];
                     }
-                    r.mElements[row * 4 + col] = s;
+                    r[row * 4 + col] = s;
                 }
             }
             return r;
@@ -223,26 +251,26 @@ namespace Autodesk.Catalyst.Components.Core.Math
         /// <summary>The transformed point (divided by w for a projection).</summary>
         public static Point3d operator *(Matrix3d m, Point3d p)
         {
-            double[] e = m.mElements;
-            double x = e[0] * p.x + e[1] * p.y + e[2] * p.z + e[3];
-            double y = e[4] * p.x + e[5] * p.y + e[6] * p.z + e[7];
-            double z = e[8] * p.x + e[9] * p.y + e[10] * p.z + e[11];
-            double w = e[12] * p.x + e[13] * p.y + e[14] * p.z + e[15];
+            double x = m[0] * p.x + m[1] * p.y + m[2] * p.z + m[3];
+            double y = m[4] * p.x + m[5] * p.y + m[6] * p.z + m[7];
+            double z = m[8] * p.x + m[9] * p.y + m[10] * p.z + m[11];
+            double w = m[12] * p.x + m[13] * p.y + m[14] * p.z + m[15];
             return w != 0 && w != 1 ? new Point3d(x / w, y / w, z / w) : new Point3d(x, y, z);
         }
 
         /// <summary>The transformed vector (no translation).</summary>
         public static Vector3d operator *(Matrix3d m, Vector3d v)
         {
-            double[] e = m.mElements;
-            return new Vector3d(e[0] * v.x + e[1] * v.y + e[2] * v.z,
-                                e[4] * v.x + e[5] * v.y + e[6] * v.z,
-                                e[8] * v.x + e[9] * v.y + e[10] * v.z);
+            return new Vector3d(m[0] * v.x + m[1] * v.y + m[2] * v.z,
+                                m[4] * v.x + m[5] * v.y + m[6] * v.z,
+                                m[8] * v.x + m[9] * v.y + m[10] * v.z);
         }
     
+        /// <summary>The inverse (this matrix is left as it is).</summary>
         public Matrix3d GetInverse()
         {
-            return invert();
+            Matrix3d inverse = this;
+            return inverse.invert();
         }
     
         public static Point3f operator *(Matrix3d m, Point3f p)
@@ -277,7 +305,7 @@ namespace Autodesk.Catalyst.Components.Core.Math
         public bool isEqual(Matrix3d matrix)
         {
             for (int i = 0; i < 16; i++)
-                if (System.Math.Abs(mElements[i] - matrix.mElements[i]) > Tol.defaultTol.equalPoint)
+                if (System.Math.Abs(this[i] - matrix[i]) > Tol.defaultTol.equalPoint)
                     return false;
             return true;
         }

@@ -6,8 +6,7 @@ namespace Autodesk.Catalyst.Components.Core.Math
         /// <summary>The inverse of the matrix (the matrix itself is left as it is).</summary>
         public static Matrix3d getInverseOf(Matrix3d matrix)
         {
-            Matrix3d copy = matrix * Matrix3d.Identity;
-            return copy.invert();
+            return matrix.invert();
         }
     }
 }

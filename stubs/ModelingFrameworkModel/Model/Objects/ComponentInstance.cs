@@ -20,8 +20,8 @@ namespace Autodesk.Catalyst.Components.Model.Objects
         /// <summary>The placement in the parent; a copy, so changing it changes nothing until it is set.</summary>
         public Autodesk.Catalyst.Components.Core.Math.Matrix3d ChildToParentTransform
         {
-            get { return Autodesk.Catalyst.Components.Core.Math.Matrix3d.Identity * mChildToParentTransform; }
-            set { mChildToParentTransform = Autodesk.Catalyst.Components.Core.Math.Matrix3d.Identity * value; }
+            get { return mChildToParentTransform; }
+            set { mChildToParentTransform = value; }
         }
     
         /// <summary>The document the instance is in (its parent's, else its child's).</summary>

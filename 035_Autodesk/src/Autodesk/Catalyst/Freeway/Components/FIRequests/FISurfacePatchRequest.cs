@@ -266,7 +266,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
             }
         }
 
-        public void SetToolBodyTransformation(Matrix3d toolTransformation)
+        public void SetToolBodyTransformation(ValueType toolTransformation)
         {
             this.mToolBodyTransformation = toolTransformation;
         }
@@ -392,7 +392,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
         }
 
         private List<TagIdType> mBodiesToBeDeleted;
-        private Matrix3d mToolBodyTransformation;
+        private System.ValueType mToolBodyTransformation;
         private List<FIRegion> mClosedRegions;
         private List<FIBoundary> mClosedBoundaries;
         private List<TagIdType> mMergeFaceList;
