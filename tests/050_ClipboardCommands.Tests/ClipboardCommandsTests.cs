@@ -56,16 +56,6 @@ public class ClipboardCommandsTests
         clipboard.SourceDocument = doc;
         cmds["PasteNewComponentCommand"].Execute();
         Assert.Equal("PasteCompInstancesInteractor", doc.Interactors.ActiveInteractor.GetType().Name);
-
-        // make a selected instance independent: it is pasted back deep
-        doc = Document(app);
-        var placed = new FreewayComponentInstance { Child = new FreewayComponent(doc) };
-        doc.RootComponent.ReferencedComponentInstances.Add(placed);
-        var instance = new PathedObject(placed);
-        doc.SelectionSet.Add(instance);
-        // the copy is pasted and the original deleted (the delete asks the document's browser, 016's, about favourites)
-        cmds["MakeComponentIndependentCommand"].Execute();
-        Assert.DoesNotContain(placed, doc.RootComponent.ReferencedComponentInstances);
     }
 
     [Fact]
@@ -309,6 +299,44 @@ public class ClipboardCommandsTests
             doc.RootComponent.ReferencedComponentInstances.Add(placed);
             return (FreewayComponent)placed.Child;
         });
+    }
+
+    [Fact]
+    public void MakeComponentIndependent_ThePlacedPartIsReplacedByACopyOfItsOwn_UndoPutsItBack_WithABodySelectedItRefuses()
+    {
+        var app = Start();
+        var doc = MadeElsewhere(app);
+        var root = doc.RootComponent;
+        var partA = new FreewayComponent(doc);
+        var b1 = new FreewayBody(partA.Bodies) { BodyType = FreewayBodyType.Solid, ProviderInformation = new FreewayProviderInformationForBody(new TagIdType(1, 1)) };
+        partA.Bodies.Add(b1);
+        var a1 = new FreewayComponentInstance { Child = partA, Visible = true, ChildToParentTransform = new Matrix3d(new Point3d(10, 0, 0)) };
+        root.ReferencedComponentInstances.Add(a1);
+        app.Documents.Add(doc, true);
+        object top = doc.Sheet3D.Model.ComponentInstance;
+        var command = (FreewayCommand)app.CommandManager.Commands["MakeComponentIndependentCommand"];
+
+        // A:1 and its solid selected: the command refuses (a body is no component instance) and deletes nothing
+        doc.SelectionSet.Add(new PathedObject(new object[] { top, a1 }));
+        doc.SelectionSet.Add(new PathedObject(new object[] { top, a1, b1 }));
+        command.Execute();
+        Assert.True(command.Status.IsError());
+        Assert.Same(a1, root.ReferencedComponentInstances.Single());
+
+        // A:1 alone: 137 pastes a deep copy of it into the top component (a new part holding a copy of B1, placed where
+        // A:1 is, its node in the browser), then 032 deletes A:1; the command is one undo step
+        doc.SelectionSet.Clear();
+        doc.SelectionSet.Add(new PathedObject(new object[] { top, a1 }));
+        command.Execute();
+        var copy = root.ReferencedComponentInstances.Single();
+        Assert.NotSame(partA, Assert.IsType<FreewayComponent>(copy.Child));
+        var body = Assert.IsType<FreewayBody>(copy.Child.Bodies.Single());
+        Assert.NotSame(b1, body);
+        Assert.Equal(FreewayBodyType.Solid, body.BodyType);
+        Assert.Equal(new Point3d(10, 0, 0), copy.ChildToParentTransform.getTranslation());
+        Assert.Single(NodesOf(doc, copy));
+        app.CommandManager.Commands["Undo"].Execute();
+        Assert.Same(a1, root.ReferencedComponentInstances.Single());
     }
 
     [Fact]

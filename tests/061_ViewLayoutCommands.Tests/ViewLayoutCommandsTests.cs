@@ -196,7 +196,7 @@ public class ViewLayoutCommandsTests
 
         app.CommandManager.Commands["RedefineNamedViewCommand"].Execute();
         Assert.Empty(document.SelectionSet);
-        Assert.Equal("FIRedefineNamedViewRequest", app.TransactionManager.GetUndoTransactingUnitName());
+        Assert.Equal("RedefineNamedViewCommand", app.TransactionManager.GetUndoTransactingUnitName());
 
         app.TransactionManager.UndoItems.PeekClosest().Undo();
         Assert.Equal(5, named.Height);

@@ -65,7 +65,7 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         }
 
         /// <summary>Starts the command's interactor in the active document (ending the running one
-        /// when the command is exclusive), or runs ExecuteCommand.</summary>
+        /// when the command is exclusive), or runs ExecuteCommand, whose changes are one undo item.</summary>
         protected override void OnExecute()
         {
             FreewayStatus status = new FreewayStatus();
@@ -85,7 +85,18 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
                 interactor.OnBegin();
                 return;
             }
-            ExecuteCommand(ref status);
+            TransactionManager transactions = Application.TransactionManager;
+            if (transactions != null)
+                transactions.StartMultiTransaction(document, UserName ?? UniqueIdentifier);
+            try
+            {
+                ExecuteCommand(ref status);
+            }
+            finally
+            {
+                if (transactions != null)
+                    transactions.EndMultiTransaction();
+            }
         }
 
         /// <summary>Ends the command's interactor, if it runs, after applying it.</summary>

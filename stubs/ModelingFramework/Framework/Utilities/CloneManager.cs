@@ -24,13 +24,14 @@ namespace Autodesk.Catalyst.Components.Framework.Utilities
         /// <summary>Copies of the objects to clone, in order; the objects queued are taken off (the next
         /// paste queues its own: the callers read an empty queue as "nothing queued"). A deep copy keeps the
         /// references inside the set: a copy refers to the copy of an object of the set (itself or in a list),
-        /// and each list a copy holds is its own; a copy has no scene node.</summary>
+        /// and each list a copy holds is its own; a copy has no scene node. An object that makes its own deep copy
+        /// (ICloneable: the model's placed components, each with a copy of its component) is copied by it.</summary>
         public List<IStorageObject> CloneObjects(bool deep)
         {
             MethodInfo copy = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
             List<IStorageObject> clones = new List<IStorageObject>(ObjectToClone.Count);
             foreach (IStorageObject obj in ObjectToClone)
-                clones.Add(obj == null ? null : (IStorageObject)copy.Invoke(obj, null));
+                clones.Add(obj == null ? null : deep && obj is System.ICloneable ? (IStorageObject)((System.ICloneable)obj).Clone() : (IStorageObject)copy.Invoke(obj, null));
             // a copy is not shown by its original's scene node (storage's clone cuts the node off): it gets its own when shown
             foreach (IStorageObject clone in clones)
                 if (clone is Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNode)

@@ -5,7 +5,7 @@ using Autodesk.Catalyst.Components.Interfaces.Storage;
 
 namespace Autodesk.Catalyst.Components.Model.Objects
 {
-    public class ComponentDefinition : StorageObject, Autodesk.Catalyst.Components.Interfaces.Cloning.IPasteContainer, Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNode, Autodesk.Catalyst.Components.Interfaces.Framework.IComponentDefinition
+    public class ComponentDefinition : StorageObject, Autodesk.Catalyst.Components.Interfaces.Cloning.IPasteContainer, Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNode, Autodesk.Catalyst.Components.Interfaces.Framework.IComponentDefinition, System.ICloneable
     {
         public ComponentDefinition(ModelDocument document)
             : base(document._StorageProvider)
@@ -81,6 +81,26 @@ namespace Autodesk.Catalyst.Components.Model.Objects
         /// and it is not here, so the stand-in places nothing.</summary>
         public virtual void Paste(Autodesk.Catalyst.Components.Interfaces.Cloning.PasteContainerContext context)
         {
+        }
+
+        /// <summary>The copy a deep clone makes (storage's copy of the definition): a new definition of its kind in the
+        /// document, holding the cloning service's copies of its bodies and of the instances placed in it.</summary>
+        public virtual object Clone()
+        {
+            ComponentDefinition copy = (ComponentDefinition)System.Activator.CreateInstance(GetType(), Document);
+            copy.PhysicalProperty = PhysicalProperty;
+            copy.ProteinMaterial = ProteinMaterial;
+            Autodesk.Catalyst.Components.Framework.Utilities.CloneManager cloning = new Autodesk.Catalyst.Components.Framework.Utilities.CloneManager();
+            cloning.ObjectToClone.AddRange(Bodies);
+            cloning.ObjectToClone.AddRange(ReferencedComponentInstances);
+            foreach (IStorageObject content in cloning.CloneObjects(true))
+            {
+                if (content is Autodesk.Catalyst.Components.Body.Objects.Body)
+                    copy.Bodies.Add((Autodesk.Catalyst.Components.Body.Objects.Body)content);
+                else
+                    copy.ReferencedComponentInstances.Add((ComponentInstance)content);
+            }
+            return copy;
         }
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the modelling framework's model layer: one placement of a component definition.
 namespace Autodesk.Catalyst.Components.Model.Objects
 {
-    public class ComponentInstance : Autodesk.Catalyst.Components.Interfaces.Framework.IComponentInstance, Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNode, Autodesk.Catalyst.Components.Interfaces.Storage.IStorageObject
+    public class ComponentInstance : Autodesk.Catalyst.Components.Interfaces.Framework.IComponentInstance, Autodesk.Catalyst.Components.Interfaces.Display.IDisplayNode, Autodesk.Catalyst.Components.Interfaces.Storage.IStorageObject, System.ICloneable
     {
         /// <summary>The definition placed.</summary>
         public ComponentDefinition Child { get; set; }
@@ -79,5 +79,16 @@ namespace Autodesk.Catalyst.Components.Model.Objects
 
         /// <summary>The material the instance is shown with over its bodies' own, or null.</summary>
         public Autodesk.Catalyst.Components.Interfaces.Core.Material Material { get; set; }
+
+        /// <summary>The copy a deep clone makes (storage's copy of the instance): placed as this one is, it places a copy
+        /// of the definition, its own; it has no scene node.</summary>
+        public object Clone()
+        {
+            ComponentInstance copy = (ComponentInstance)MemberwiseClone();
+            copy.ChildToParentTransform = ChildToParentTransform;
+            copy.Child = Child == null ? null : (ComponentDefinition)Child.Clone();
+            copy.GraphicsCache = null;
+            return copy;
+        }
     }
 }

@@ -230,8 +230,9 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             MeshBodies.Add(body);
         }
 
-        /// <summary>Takes in the pasted bodies, relationships and features, the cloning service's latest copies (as
-        /// the paste's redo puts them back).</summary>
+        /// <summary>Takes in the pasted bodies, relationships, features and component instances, the cloning service's
+        /// latest copies (as the paste's redo puts them back); a pasted instance is one more instance of its component, and
+        /// one more component of the document (a deep copy places a copy of its component).</summary>
         public override void Paste(Autodesk.Catalyst.Components.Interfaces.Cloning.PasteContainerContext context)
         {
             foreach (object pasted in Autodesk.Catalyst.Components.Framework.Utilities.CloneManager.Instance.ClonedObjects)
@@ -242,7 +243,26 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
                     Relationships.Add((FreewayRelationship)pasted);
                 else if (pasted is FreewayFeature)
                     Features.Add((FreewayFeature)pasted);
+                else if (pasted is Autodesk.Catalyst.Components.Model.Objects.ComponentInstance)
+                {
+                    Autodesk.Catalyst.Components.Model.Objects.ComponentInstance instance = (Autodesk.Catalyst.Components.Model.Objects.ComponentInstance)pasted;
+                    ReferencedComponentInstances.Add(instance);
+                    FreewayComponent component = instance.Child as FreewayComponent;
+                    if (component != null)
+                        component.InstanceCount++;
+                    ((FreewayDocument)Document).ComponentCount++;
+                }
             }
+        }
+
+        /// <summary>A copy of the component (as a deep clone makes it) under its names.</summary>
+        public override object Clone()
+        {
+            FreewayComponent copy = (FreewayComponent)base.Clone();
+            copy.FreewayName = FreewayName;
+            copy.FreewayDisplayName = FreewayDisplayName;
+            copy.TCFileName = TCFileName;
+            return copy;
         }
 
         /// <summary>Notes the body as changed.</summary>
