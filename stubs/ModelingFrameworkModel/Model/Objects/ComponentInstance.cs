@@ -85,7 +85,6 @@ namespace Autodesk.Catalyst.Components.Model.Objects
         public object Clone()
         {
             ComponentInstance copy = (ComponentInstance)MemberwiseClone();
-            copy.ChildToParentTransform = ChildToParentTransform;
             copy.Child = Child == null ? null : (ComponentDefinition)Child.Clone();
             copy.GraphicsCache = null;
             return copy;
