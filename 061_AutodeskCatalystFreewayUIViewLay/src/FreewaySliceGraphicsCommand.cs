@@ -57,6 +57,8 @@ namespace Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands
             // ExecuteContext is optional. When it is absent, the user picks a selection
             // interactively.
             object[] input = ExecuteContext as object[];
+            // Cleared so the next run from the ribbon or F7 does not take up this target again.
+            ExecuteContext = null;
             if(input != null)
             {
                 // Get Pathed Object Entity

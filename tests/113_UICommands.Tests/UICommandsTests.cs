@@ -3,6 +3,7 @@ using System.Linq;
 using Autodesk.Catalyst.Components.Controls.Objects;
 using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Interfaces.Framework.Events;
 using Xunit;
@@ -161,6 +162,42 @@ public class UICommandsTests
         var item = browser.AssemblyTree.Window.HeadsUpDisplays.OfType<Autodesk.Catalyst.Freeway.Components.Browser.BrowserCtxMenuWindow>().Single().ControlView.OfType<Autodesk.Catalyst.Components.OverlayControls.Controls.ContextMenuItemButton>().Single(b => b.UniqueIdentifier == command);
         item.OnClick(new PathedObject(item));
         app.EventManager.MouseEvents.FireUp(new MouseEventContext(app, doc, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 10, 10, 0)));
+    }
+
+    [Fact]
+    public void SliceGraphics_FromWorkPlanesBrowserMenus_PreviewsAndOnOkSectionsAtThePlane_ThenFromTheRibbonInANewDocumentNone()
+    {
+        ModellerApplication app = sApplication.Value;
+        var doc = NewDocument(app);
+        var root = (Objects.FreewayComponent)doc.RootComponent;
+        var browser = Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc);
+
+        // Slice from a work plane's browser menu (016, 061's command): the plane is taken up and previewed, and OK
+        // sections the model there
+        foreach (var at in new[] { new BoundedPlane(new Point3d(0, 0, 2), new Vector3d(0, 0, 1)), new BoundedPlane(Point3d.kOrigin, new Vector3d(0, 1, 0)) })
+        {
+            var plane = new Objects.FreewayWorkPlane(root, at);
+            root.WorkFeatures.Add(plane);
+            Choose(app, doc, NodeOf(browser, plane), "SliceGraphicsCommand");
+            var slice = Assert.IsType<Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands.SliceGraphicsInteractor>(doc.Interactors.ActiveInteractor);
+            var preview = new Autodesk.Catalyst.Components.Display.Scene.Group((Autodesk.Catalyst.Components.Interfaces.Storage.IStorageProvider)null);
+            var status = new Objects.FreewayStatus();
+            slice.CreateGraphicalRepresentation(preview, ref status);
+            Assert.NotEmpty(preview.Attributes);
+
+            slice.ApplyAndEndCommand();
+            Objects.FreewaySectionPlane section = root.FreewaySectionGroup.Last();
+            Assert.Equal(0, new Vector3d(at.pointOnPlane, section.Position).dotProduct(at.normal), 9);
+            Assert.Equal(0, section.Normal.crossProduct(at.normal).length(), 9);
+        }
+
+        Assert.Equal(2, root.FreewaySectionGroup.Count);
+
+        // then the ribbon's Slice (113's button) in a new document, nothing picked: OK makes no section plane
+        var doc2 = NewDocument(app);
+        ((Command)((RibbonControlButton)app.ControlManager.LookUpRibbonControlByCommand(app.CommandManager.Commands["SliceGraphicsCommand"])).Handler).Execute();
+        Assert.IsType<Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands.SliceGraphicsInteractor>(doc2.Interactors.ActiveInteractor).ApplyAndEndCommand();
+        Assert.Empty(((Objects.FreewayComponent)doc2.RootComponent).FreewaySectionGroup);
     }
 
     static Objects.FreewayDocument NewDocument(ModellerApplication app)

@@ -116,4 +116,27 @@ public class WorkGeometryCommandsTests
         var point = Assert.IsType<FreewayWorkPoint>(document.RootComponent.WorkFeatures.Cast<object>().Single());
         Assert.True(point.Location.isEqualTo(new Point3d(1, 2, 3)));
     }
+
+    [Fact]
+    public void PointAxisWorkPlane_AndNormalToFaceWorkAxis_TakeTheirPicks()
+    {
+        Application app = Start();
+        FreewayDocument document = Document(app);
+
+        // point-axis plane: a work point and a work axis picked, the second pick applies the command (040's request)
+        app.CommandManager.Commands["PointAxisWorkPlaneCommand"].Execute();
+        var selection = (SelectionCommandState)((FreewayCmdInteractor)document.Interactors.ActiveInteractor).CommandStates.Single(s => s is SelectionCommandState);
+        selection.Select(new PathedObject(new FreewayWorkPoint(document.RootComponent, new Point3d(1, 2, 3))), null);
+        selection.Select(new PathedObject(new FreewayWorkAxis(document.RootComponent, new Line3d(Point3d.kOrigin, new Vector3d(0, 0, 1)))), null);
+        var plane = Assert.IsType<FreewayWorkPlane>(document.RootComponent.WorkFeatures.Cast<object>().Single());
+        Assert.Equal(0, new Vector3d(plane.Location.pointOnPlane, new Point3d(1, 2, 3)).dotProduct(plane.Location.normal), 9);
+        Assert.IsNotType<FreewayCmdInteractor>(document.Interactors.ActiveInteractor);
+
+        // normal-to-face axis: a face picked applies the command (the kernel stand-in holds no face to give its normal)
+        app.CommandManager.Commands["NormalToFaceWorkAxisCommand"].Execute();
+        var interactor = (FreewayCmdInteractor)document.Interactors.ActiveInteractor;
+        var face = new FreewayFace(null) { ProviderInformation = new FreewayProviderInformationForFace(new Autodesk.Catalyst.Freeway.Components.FITag.TagIdType(1, 1)) };
+        interactor.CommandStates.OfType<SelectionCommandState>().Single().Select(new PathedObject(face), null);
+        Assert.NotSame(interactor, document.Interactors.ActiveInteractor);
+    }
 }

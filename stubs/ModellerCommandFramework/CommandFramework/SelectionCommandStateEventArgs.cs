@@ -109,7 +109,6 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             SelectionUncommitted,
             SelectiondAdded,
             SingleSelectionDone,
-            TerminatedWithSelection,
             TerminatedWithoutSelection,
             UncertainSelectionRejected,
             UndoStepExecuted,
@@ -121,7 +120,6 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             UserInputQueryContextTerm,
             UserInputRightClick,
             UserInputTransientStateChanged,
-            ValidPickMade,
             ValidateSelectionFirstTime,
             ValidateSelectionNoPrompting,
             WINDOWSELECT_CLEAR,
@@ -176,8 +174,13 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             SELECTION = ChangedSelection,
             // the spelling of a pick changing the selection in the framework version part 139's two-axis plane was built against
             UserInputSelectionModified = ChangedSelection,
+            // the spelling of a pick changing the selection in the framework version part 139's point-axis plane and
+            // normal-to-face axis were built against (their SelectionChanged is a change they let pass)
+            ValidPickMade = ChangedSelection,
             // the spelling of the selection's end in the framework version part 106's edit constraint was built against
-            SelectionEvent_End = SelectionComplete
+            SelectionEvent_End = SelectionComplete,
+            // the spelling of the selection's end in the framework version part 061's slice graphics was built against
+            TerminatedWithSelection = SelectionComplete
         }
 
         public Autodesk.Catalyst.Components.Framework.Objects.SelectionSet mSelectionSet;
