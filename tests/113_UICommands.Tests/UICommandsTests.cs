@@ -165,15 +165,17 @@ public class UICommandsTests
     }
 
     [Fact]
-    public void SliceGraphics_FromWorkPlanesBrowserMenus_PreviewsAndOnOkSectionsAtThePlane_ThenFromTheRibbonInANewDocumentNone()
+    public void SliceGraphics_FromWorkPlanesBrowserMenus_PreviewsAndOnOkSectionsAtThePlane_ThenFromTheRibbonNone()
     {
         ModellerApplication app = sApplication.Value;
         var doc = NewDocument(app);
         var root = (Objects.FreewayComponent)doc.RootComponent;
         var browser = Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc);
+        var ribbonSlice = (Command)((RibbonControlButton)app.ControlManager.LookUpRibbonControlByCommand(app.CommandManager.Commands["SliceGraphicsCommand"])).Handler;
+        ribbonSlice.Execute();
 
-        // Slice from a work plane's browser menu (016, 061's command): the plane is taken up and previewed, and OK
-        // sections the model there
+        // Slice from a work plane's browser menu (016, 061's command; the first ends the ribbon's waiting for a pick):
+        // the plane is taken up and previewed, and OK sections the model there
         foreach (var at in new[] { new BoundedPlane(new Point3d(0, 0, 2), new Vector3d(0, 0, 1)), new BoundedPlane(Point3d.kOrigin, new Vector3d(0, 1, 0)) })
         {
             var plane = new Objects.FreewayWorkPlane(root, at);
@@ -191,13 +193,11 @@ public class UICommandsTests
             Assert.Equal(0, section.Normal.crossProduct(at.normal).length(), 9);
         }
 
+        // then the ribbon's Slice (113's button), nothing picked (the sliced plane is no longer selected): OK makes no
+        // section plane
+        ribbonSlice.Execute();
+        Assert.IsType<Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands.SliceGraphicsInteractor>(doc.Interactors.ActiveInteractor).ApplyAndEndCommand();
         Assert.Equal(2, root.FreewaySectionGroup.Count);
-
-        // then the ribbon's Slice (113's button) in a new document, nothing picked: OK makes no section plane
-        var doc2 = NewDocument(app);
-        ((Command)((RibbonControlButton)app.ControlManager.LookUpRibbonControlByCommand(app.CommandManager.Commands["SliceGraphicsCommand"])).Handler).Execute();
-        Assert.IsType<Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands.SliceGraphicsInteractor>(doc2.Interactors.ActiveInteractor).ApplyAndEndCommand();
-        Assert.Empty(((Objects.FreewayComponent)doc2.RootComponent).FreewaySectionGroup);
     }
 
     static Objects.FreewayDocument NewDocument(ModellerApplication app)

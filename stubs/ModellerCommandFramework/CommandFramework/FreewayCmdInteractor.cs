@@ -17,6 +17,8 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         private readonly FreewayDocument mDocument;
         private bool mEnded;
         private bool mTransacting;
+        /// <summary>Set when a starting command ends this one: the document's selection is then that command's.</summary>
+        internal bool mbKeepSelectionOnEnd;
 
         protected FreewayCmdInteractor(Application application, FreewayDocument document, Command command)
             : base(command)
@@ -167,6 +169,8 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
                 state.DeactivateCommandState(false);
             OnEnd(reason);
             EndUndoStep();
+            if (mDocument != null && !mbKeepSelectionOnEnd && ClearSelectionOnEnd())
+                mDocument.SelectionSet.Clear();
             Document document = mApplication != null ? mApplication.ActiveDocument : null;
             if (document != null && document.Interactors.ActiveInteractor == this)
                 document.Interactors.Pop();

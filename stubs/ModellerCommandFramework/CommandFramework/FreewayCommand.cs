@@ -75,7 +75,10 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             {
                 FreewayCmdInteractor running = document.Interactors.ActiveInteractor as FreewayCmdInteractor;
                 if (running != null)
+                {
+                    running.mbKeepSelectionOnEnd = true;
                     running.CancelAndEndCommand();
+                }
             }
             FreewayCmdInteractor interactor = CreateCommandInteractor();
             if (interactor != null)
