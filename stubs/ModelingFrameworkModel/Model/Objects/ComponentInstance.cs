@@ -81,12 +81,11 @@ namespace Autodesk.Catalyst.Components.Model.Objects
         public Autodesk.Catalyst.Components.Interfaces.Core.Material Material { get; set; }
 
         /// <summary>The copy a deep clone makes (storage's copy of the instance): placed as this one is, it places a copy
-        /// of the definition, its own; it has no scene node.</summary>
+        /// of the definition, its own (the cloning service cuts the copy off this one's scene node).</summary>
         public object Clone()
         {
             ComponentInstance copy = (ComponentInstance)MemberwiseClone();
             copy.Child = Child == null ? null : (ComponentDefinition)Child.Clone();
-            copy.GraphicsCache = null;
             return copy;
         }
     }
