@@ -100,6 +100,26 @@ public class ComponentsCommandsTests
     }
 
     [Fact]
+    public void Ground_Undo_Redo_AndANewChangeEmptiesTheRedoList()
+    {
+        Run("GroundComponentCommand");
+        Run("Undo");
+        Assert.False(p1.Grounded);
+        Assert.True(app.CommandManager.Commands["Redo"].Enabled);
+        Run("Redo");
+        Assert.True(p1.Grounded);
+        Run("Undo");
+
+        // H on P2, a new change: P1's ground can't be redone on top of it
+        doc.SelectionSet.Clear();
+        doc.SelectionSet.Add(new TypedPathedObject<object, object>(p2));
+        Press(Keys.H);
+        Assert.False(p2.Visible);
+        Assert.False(app.CommandManager.Commands["Redo"].Enabled);
+        Assert.False(p1.Grounded);
+    }
+
+    [Fact]
     public void ComponentSaveAs_FromTheBrowser_OpensItsFileDialogOnTheComponentsName_ANamedFileIsCopiedExportedAndClosed()
     {
         part.FreewayDisplayName = "Bracket";

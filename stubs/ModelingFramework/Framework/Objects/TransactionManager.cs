@@ -1,6 +1,6 @@
 // Stand-in for the modelling framework: the application's undo record. A command's changes are
 // gathered in a multi-transaction, which becomes one undo item when it ends; a change made with no
-// multi-transaction open is an undo item of its own.
+// multi-transaction open is an undo item of its own. A new undo item empties the redo list.
 namespace Autodesk.Catalyst.Components.Framework.Objects
 {
     public class TransactionManager
@@ -42,6 +42,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             if (mOpen == null)
             {
                 mUndoItems.Push(transaction);
+                mRedoItems.Clear();
                 return;
             }
             if (!mOpen.Transactions.Contains(transaction))
@@ -55,7 +56,10 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             if (mDepth == 0 || --mDepth > 0)
                 return;
             if (mOpen.Transactions.Count > 0)
+            {
                 mUndoItems.Push(mOpen);
+                mRedoItems.Clear();
+            }
             mOpen = null;
         }
 
