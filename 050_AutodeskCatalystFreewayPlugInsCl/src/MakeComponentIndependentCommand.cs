@@ -144,8 +144,10 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.ClipboardCommands
                     {
                         //Paste in the component instance's component definition
                         ComponentDefinition parentCD = ci.Parent;
+                        PathedObject parentPo = new PathedObject(po);
+                        parentPo.Pop();
 
-                        DeepPasteComponentInstancesRequest request = new DeepPasteComponentInstancesRequest(fwdoc, new PathedObject(parentCD),false);
+                        DeepPasteComponentInstancesRequest request = new DeepPasteComponentInstancesRequest(fwdoc, parentPo,false);
                         request.Execute(ref status);
 
                         // A failed paste returns straight away, before the delete loop, so

@@ -340,6 +340,36 @@ public class ClipboardCommandsTests
     }
 
     [Fact]
+    public void MakeComponentIndependent_APartInsideAPlacedComponent_TheCopyStaysInItAtItsOwnPlace()
+    {
+        var app = Start();
+        var doc = MadeElsewhere(app);
+        var partC = new FreewayComponent(doc);
+        var c1 = new FreewayComponentInstance { Child = partC, Visible = true, ChildToParentTransform = new Matrix3d(new Point3d(0, 0, 5)) };
+        doc.RootComponent.ReferencedComponentInstances.Add(c1);
+        var partA = new FreewayComponent(doc);
+        var b1 = new FreewayBody(partA.Bodies) { BodyType = FreewayBodyType.Solid, ProviderInformation = new FreewayProviderInformationForBody(new TagIdType(1, 1)) };
+        partA.Bodies.Add(b1);
+        var a2 = new FreewayComponentInstance { Child = partA, Visible = true, ChildToParentTransform = new Matrix3d(new Point3d(10, 0, 0)) };
+        partC.ReferencedComponentInstances.Add(a2);
+        app.Documents.Add(doc, true);
+        object top = doc.Sheet3D.Model.ComponentInstance;
+
+        // A:2 selected: 137 takes C:1's placement back out of A:2's world placement, so the copy sits in PartC where
+        // A:2 was, (10,0,0) there, (10,0,5) in the world, holding a copy of B1, its node in the browser
+        doc.SelectionSet.Add(new PathedObject(new object[] { top, c1, a2 }));
+        app.CommandManager.Commands["MakeComponentIndependentCommand"].Execute();
+        var copy = partC.ReferencedComponentInstances.Single();
+        Assert.NotSame(partA, copy.Child);
+        Assert.NotSame(b1, Assert.IsType<FreewayBody>(copy.Child.Bodies.Single()));
+        Assert.Equal(new Point3d(10, 0, 0), copy.ChildToParentTransform.getTranslation());
+        Assert.Equal(new Point3d(10, 0, 5), new FreewayOccurrencePath(new PathedObject(new object[] { top, c1, copy })).NetTransformation.getTranslation());
+        Assert.Single(NodesOf(doc, copy));
+        app.CommandManager.Commands["Undo"].Execute();
+        Assert.Same(a2, partC.ReferencedComponentInstances.Single());
+    }
+
+    [Fact]
     public void CutThenPaste_SketchGeometry_MovesItIntoTheSketch_TheClickCommits()
     {
         var app = Start();
