@@ -116,4 +116,38 @@ public class FIWorkGeometryRequestsTests
         Assert.True(plane.Location.pointOnPlane.isEqualTo(new Point3d(2, 2, 0)));
         Assert.Equal(2.0, plane.Location.directionU.length(), 9);
     }
+
+    [Fact]
+    public void TwoAxisPlaneAndFaceAxisPoint_OnAPartInATurnedComponent_ComeOutWhereThePartIsInTheWorld()
+    {
+        // the modeller's start (../ModellerStart.cs) and its new document: C:1 turned 90 degrees about z at (0,0,5)
+        // holds A:2 at (10,0,0); picked on A:2 are work axes along A's x and z and a work plane at A's z = 2
+        var app = ModellerStart.Run();
+        var doc = (FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+        var root = (FreewayComponent)doc.RootComponent;
+        var a = new FreewayComponent(doc);
+        var c = new FreewayComponent(doc);
+        var a2 = new FreewayComponentInstance { Child = a, Parent = c, ChildToParentTransform = new Matrix3d(new Point3d(10, 0, 0)) };
+        c.ReferencedComponentInstances.Add(a2);
+        var turn = new Matrix3d();
+        turn.setRotation(Point3d.kOrigin, Vector3d.kAxisZ, System.Math.PI / 2);
+        turn.setTranslation(new Point3d(0, 0, 5));
+        var c1 = new FreewayComponentInstance { Child = c, Parent = root, ChildToParentTransform = turn };
+        root.ReferencedComponentInstances.Add(c1);
+        System.Func<object, PathedObject> onA2 = o => new PathedObject(new object[] { doc.Sheet3D.Model.ComponentInstance, c1, a2, o });
+        PathedObject alongX = onA2(new FreewayWorkAxis(a, new Line3d(Point3d.kOrigin, Vector3d.kAxisX)));
+        PathedObject alongZ = onA2(new FreewayWorkAxis(a, new Line3d(Point3d.kOrigin, Vector3d.kAxisZ)));
+        var none = new List<PathedObject>();
+
+        // the plane through the two axes: x = 0 through (0,10,5)
+        Run(doc, new FITwoAxisWorkPlaneRequest(doc, root, new List<PathedObject> { alongX, alongZ }, none, none));
+        BoundedPlane plane = Single<FreewayWorkPlane>(root).Location;
+        Assert.Equal(0, plane.normal.crossProduct(Vector3d.kAxisX).length(), 9);
+        Assert.Equal(0, new Vector3d(plane.pointOnPlane, new Point3d(0, 10, 5)).dotProduct(plane.normal), 9);
+
+        // the point where the z axis meets the plane at A's z = 2: (0,10,7)
+        PathedObject atTwo = onA2(Plane(a, new Point3d(0, 0, 2), Vector3d.kAxisX, Vector3d.kAxisY));
+        Run(doc, new FIFaceAxisWorkPointRequest(doc, root, none, new List<PathedObject> { atTwo }, new List<PathedObject> { alongZ }, none));
+        Assert.True(Single<FreewayWorkPoint>(root).Location.isEqualTo(new Point3d(0, 10, 7)));
+    }
 }

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using Keys = System.Windows.Forms.Keys;
 using KeyEventArgs = System.Windows.Forms.KeyEventArgs;
+using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Model.Objects;
@@ -150,6 +151,49 @@ public class ComponentsCommandsTests
     static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> All(System.Windows.Forms.Control control)
     {
         return control.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+    }
+
+    [Fact]
+    public void InsertInComponent_FromTheBrowserMenu_IntoAPartOfATurnedComponent_LandsWhereTheMoveIsAccepted()
+    {
+        // a granite file (046, in the start's folder) holding one body, written by its translator
+        var source = (FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+        source.RootComponent.AddBody(new FreewayBody(source.RootComponent.Bodies));
+        string file = Path.Combine(Path.GetTempPath(), "insert106-" + Guid.NewGuid().ToString("N") + ".g");
+        var translator = app.Translators.GetTranslatorForFilename(file);
+        var export = translator.CreateExportOptions();
+        export.Document = source;
+        export.FileName = file;
+        translator.Export(export);
+        app.ActiveDocument = doc;
+
+        // C:1 turned 90 degrees about z at (0,0,5) holds A:1 at (10,0,0)
+        var a = new FreewayComponent(doc);
+        var c = new FreewayComponent(doc);
+        var a1 = new FreewayComponentInstance { Child = a, Parent = c, Visible = true, ChildToParentTransform = new Matrix3d(new Point3d(10, 0, 0)) };
+        c.ReferencedComponentInstances.Add(a1);
+        var turn = new Matrix3d();
+        turn.setRotation(Point3d.kOrigin, Vector3d.kAxisZ, Math.PI / 2);
+        turn.setTranslation(new Point3d(0, 0, 5));
+        var c1 = new FreewayComponentInstance { Child = c, Parent = root, Visible = true, ChildToParentTransform = turn };
+        root.ReferencedComponentInstances.Add(c1);
+
+        // A:1's browser menu Insert (016 hands the command A:1's path and the node's test tag as the file); the move's
+        // point is accepted at (3,4,0)
+        var node = Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc)
+            .AssemblyTree.TopComponent.Children.Single(n => n.ModelObject.Object == c1).Children.Single(n => n.ModelObject.Object == a1);
+        Command insert = app.CommandManager.Commands["InsertComponentMoveCommand"];
+        insert.ExecuteContext = new object[] { node.MakePathedObject(), file };
+        insert.Execute(doc);
+        var move = (PositioningCommandState)((FreewayCmdInteractor)doc.Interactors.ActiveInteractor).CommandStates.Single(s => s is PositioningCommandState);
+        move.mCurrentPt = new Point3d(3, 4, 0);
+        move.Accept();
+
+        // the part lands at (3,4,0) in the world, unturned (placed as 005 draws: C:1 x A:1 x part); in A:1 it sits at
+        // the accepted point in A:1's own coordinates
+        var placed = Assert.Single(a.ReferencedComponentInstances);
+        Assert.True((c1.ChildToParentTransform * a1.ChildToParentTransform * placed.ChildToParentTransform).isEqual(new Matrix3d(new Point3d(3, 4, 0))));
+        Assert.True((placed.ChildToParentTransform * Point3d.kOrigin).isEqualTo(new Point3d(-6, -3, -5)));
     }
 
     [Fact]

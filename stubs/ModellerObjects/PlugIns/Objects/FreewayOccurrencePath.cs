@@ -117,14 +117,14 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             get { return LeafComponentInstance != null ? LeafComponentInstance.Child as FreewayComponent : null; }
         }
 
-        /// <summary>The placement of the occurrence in the root: the instances' transforms composed from the leaf up.</summary>
+        /// <summary>The placement of the occurrence in the root: the instances' transforms composed root first (root x ... x leaf).</summary>
         public Matrix3d NetTransformation
         {
             get
             {
                 Matrix3d net = Matrix3d.Identity;
                 foreach (ComponentInstance instance in AllInstances())
-                    net = instance.ChildToParentTransform * net;
+                    net = net * instance.ChildToParentTransform;
                 return net;
             }
         }
