@@ -65,6 +65,39 @@ public class WorkGeometryCommandsTests
         Assert.IsNotType<FreewayCmdInteractor>(document.Interactors.ActiveInteractor);
     }
     [Fact]
+    public void TwoPointsWorkAxis_OnePointPicked_APlanesBrowserMenuNewSketch_EndsTheCommand_TheNextPickMakesNoAxis()
+    {
+        Application app = Start();
+        FreewayDocument document = Document(app);
+        var plane = new FreewayWorkPlane(document.RootComponent, new BoundedPlane(Point3d.kOrigin, new Vector3d(0, 0, 1)));
+        document.RootComponent.WorkFeatures.Add(plane);
+        app.CommandManager.Commands["TwoPointsWorkAxisCommand"].Execute();
+        var interactor = (FreewayCmdInteractor)document.Interactors.ActiveInteractor;
+        var selection = (SelectionCommandState)interactor.CommandStates.Single(s => s is SelectionCommandState);
+        selection.Select(new PathedObject(new FreewayWorkPoint(document.RootComponent, new Point3d(1, 2, 0))), null);
+
+        // the plane's browser menu (016) offers New Sketch through the ribbon's control (113); choosing it commits the
+        // running command first
+        var browser = Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(document);
+        browser.BrowserContextMenu.ShowContextMenu(browser.AssemblyTree.TopComponent.Children.Single(n => n.ModelObject.Object == plane), new System.Drawing.Point(10, 10), false, null);
+        var item = browser.AssemblyTree.Window.HeadsUpDisplays.OfType<Autodesk.Catalyst.Freeway.Components.Browser.BrowserCtxMenuWindow>().Single().ControlView.OfType<Autodesk.Catalyst.Components.OverlayControls.Controls.ContextMenuItemButton>().Single(b => b.UniqueIdentifier == "NewSketchCommand");
+        item.OnClick(new PathedObject(item));
+
+        // the next pick, a second work point, and Enter go to the command that runs, if one still does
+        var running = document.Interactors.ActiveInteractor as FreewayCmdInteractor;
+        if (running != null)
+        {
+            var next = running.CommandStates.OfType<SelectionCommandState>().Single();
+            next.Select(new PathedObject(new FreewayWorkPoint(document.RootComponent, new Point3d(1, 2, 5))), null);
+            next.PressEnter();
+        }
+
+        Assert.Equal(new object[] { plane }, document.RootComponent.WorkFeatures.Cast<object>());
+        Assert.Equal(0, document.Interactors.Count);
+        Assert.DoesNotContain(interactor.CommandStates, s => s.IsActive);
+    }
+
+    [Fact]
     public void TwoPlanesWorkAxis_TwoWorkPlanesPicked_AddsTheAxisAlongTheirIntersection()
     {
         Application app = Start();

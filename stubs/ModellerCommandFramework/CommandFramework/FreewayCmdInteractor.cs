@@ -158,7 +158,7 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             End(ReasonsForEnding.Applied);
         }
 
-        private void End(ReasonsForEnding reason)
+        public override void End(ReasonsForEnding reason)
         {
             if (mEnded)
                 return;

@@ -47,7 +47,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             End(ReasonsForEnding.Commited);
         }
 
-        public void End(ReasonsForEnding reason)
+        public virtual void End(ReasonsForEnding reason)
         {
             OnEnd(reason);
         }
