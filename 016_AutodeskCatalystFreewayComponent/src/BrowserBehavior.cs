@@ -515,6 +515,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
 	    public void ModelWindowEvents_OnDrawOverlay(ModelWindowEventContext context)
 	    {
             this.BrowserControl.AssemblyTree.OnDrawOverlay();
+            this.BrowserControl.FavoriteFolders.OnDrawOverlay();
 	    }
 
         #endregion

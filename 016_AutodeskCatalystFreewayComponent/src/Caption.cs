@@ -27,6 +27,16 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
             mText.VerticalAlignment = Text.VerticalTextAlignment.Top;
         }
 
+        /// <summary>
+        /// The caption's image is a blank of its text's size (the text is drawn over it); it gives the gadget its
+        /// extents.
+        /// </summary>
+        public override void AttachImages()
+        {
+            Size size = System.Windows.Forms.TextRenderer.MeasureText(string.IsNullOrEmpty(BrowserNode.Name) ? mText.Message : BrowserNode.Name, new Font(mText.Typeface, mText.FontSize, GraphicsUnit.Pixel));
+            SetImages(null, new Bitmap(System.Math.Max(size.Width, 1), System.Math.Max(size.Height, 1)));
+        }
+
         public Text CaptionText
         {
             get { return mText; }

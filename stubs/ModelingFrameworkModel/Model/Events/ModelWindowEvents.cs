@@ -17,6 +17,12 @@ namespace Autodesk.Catalyst.Components.Model.Events
 
         public event ModelWindowEventContextHandler OnDrawOverlay;
 
+        public void FireDrawOverlay(ModelWindowEventContext context)
+        {
+            if (OnDrawOverlay != null && Enabled)
+                OnDrawOverlay(context);
+        }
+
         protected override void OnEnabled()
         {
         }

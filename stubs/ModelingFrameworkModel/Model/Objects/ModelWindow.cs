@@ -73,7 +73,8 @@ namespace Autodesk.Catalyst.Components.Model.Objects
         }
 
         /// <summary>Draws the window as the host does: the scene of the 3-D sheet it shows (the sheet's model placed in
-        /// it when first drawn) is resolved into the display list its renderer draws, then the heads-up displays.</summary>
+        /// it when first drawn) is resolved into the display list its renderer draws, the model window's overlay event is
+        /// raised for what draws over the scene, then the heads-up displays.</summary>
         public override void Draw()
         {
             ModelSheet3D sheet = (ModelDocument ?? Document as ModelDocument).ActiveModelSheet as ModelSheet3D;
@@ -82,6 +83,9 @@ namespace Autodesk.Catalyst.Components.Model.Objects
                 if (sheet.Model.ComponentInstance.GraphicsCache == null)
                     Graphics.ComponentGraphicsFactory.Instance.AttachChild(sheet.Scene.TopNode, sheet.Model.ComponentInstance);
                 Renderer.Render(sheet.Scene.CompileDisplay());
+                Autodesk.Catalyst.Components.Model.Events.ModelWindowEvents events = Application.EventManager["Catalyst-Events-ModelWindow"] as Autodesk.Catalyst.Components.Model.Events.ModelWindowEvents;
+                if (events != null)
+                    events.FireDrawOverlay(new Autodesk.Catalyst.Components.Model.Events.ModelWindowEventContext(Application) { Document = ModelDocument ?? Document });
             }
             base.Draw();
         }

@@ -7,7 +7,8 @@ using Autodesk.Catalyst.Components.Model.Objects;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
-    public class FreewayDocument : ModelDocument, Autodesk.Catalyst.Components.Interfaces.Framework.ITranslationSupport, Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject
+    public class FreewayDocument : ModelDocument, Autodesk.Catalyst.Components.Interfaces.Framework.ITranslationSupport, Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject,
+        Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreeway3DCreationContext
     {
         /// <summary>The document guids a drawing the modeller wrote carries (of its two releases).</summary>
         public static readonly System.Guid FusionDocumentGuid = new System.Guid("6f0f3c1e-2a44-4e0b-9b51-3d1f2c7a9e01");
@@ -109,10 +110,15 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             get { return RootComponent; }
         }
 
-        /// <summary>The occurrence path of the component being edited (the root's: empty).</summary>
+        /// <summary>The occurrence path of the component being edited, from the 3-D sheet (the root's: the sheet alone).</summary>
         public FreewayOccurrencePath FreewayActiveOccurrencePath()
         {
-            return new FreewayOccurrencePath();
+            return new FreewayOccurrencePath(new PathedObject(Sheet3D));
+        }
+
+        PathedObject Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreeway3DCreationContext.FreewayActiveOccurrencePath()
+        {
+            return FreewayActiveOccurrencePath();
         }
 
         /// <summary>Whether the document was handed over by the application that invoked the modeller.</summary>
