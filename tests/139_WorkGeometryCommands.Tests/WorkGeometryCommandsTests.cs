@@ -64,6 +64,7 @@ public class WorkGeometryCommandsTests
         Assert.True(axis.Location.isOn(new Point3d(1, 2, 3)));
         Assert.IsNotType<FreewayCmdInteractor>(document.Interactors.ActiveInteractor);
     }
+
     [Fact]
     public void TwoPointsWorkAxis_OnePointPicked_APlanesBrowserMenuNewSketch_EndsTheCommand_TheNextPickMakesNoAxis()
     {
