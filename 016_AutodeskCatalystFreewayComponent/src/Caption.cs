@@ -29,12 +29,15 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
 
         /// <summary>
         /// The caption's image is a blank of its text's size (the text is drawn over it); it gives the gadget its
-        /// extents.
+        /// extents. The blank is made again only when the size changes (a node is laid out again on every scroll).
         /// </summary>
         public override void AttachImages()
         {
-            Size size = System.Windows.Forms.TextRenderer.MeasureText(string.IsNullOrEmpty(BrowserNode.Name) ? mText.Message : BrowserNode.Name, new Font(mText.Typeface, mText.FontSize, GraphicsUnit.Pixel));
-            SetImages(null, new Bitmap(System.Math.Max(size.Width, 1), System.Math.Max(size.Height, 1)));
+            Size size;
+            using (Font font = new Font(mText.Typeface, mText.FontSize, GraphicsUnit.Pixel))
+                size = System.Windows.Forms.TextRenderer.MeasureText(string.IsNullOrEmpty(BrowserNode.Name) ? mText.Message : BrowserNode.Name, font);
+            size = new Size(System.Math.Max(size.Width, 1), System.Math.Max(size.Height, 1));
+            SetImages(null, mImageForDefaultState != null && mImageForDefaultState.Size == size ? mImageForDefaultState : new Bitmap(size.Width, size.Height));
         }
 
         public Text CaptionText
