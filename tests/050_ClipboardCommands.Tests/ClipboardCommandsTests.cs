@@ -340,33 +340,59 @@ public class ClipboardCommandsTests
     }
 
     [Fact]
-    public void MakeComponentIndependent_APartInsideAPlacedComponent_TheCopyStaysInItAtItsOwnPlace()
+    public void MakeComponentIndependent_AndPasteNewComponent_TwoTurnedLevelsDown_TheCopiesKeepTheirPlace()
     {
         var app = Start();
         var doc = MadeElsewhere(app);
-        var partC = new FreewayComponent(doc);
-        var c1 = new FreewayComponentInstance { Child = partC, Visible = true, ChildToParentTransform = new Matrix3d(new Point3d(0, 0, 5)) };
-        doc.RootComponent.ReferencedComponentInstances.Add(c1);
-        var partA = new FreewayComponent(doc);
-        var b1 = new FreewayBody(partA.Bodies) { BodyType = FreewayBodyType.Solid, ProviderInformation = new FreewayProviderInformationForBody(new TagIdType(1, 1)) };
-        partA.Bodies.Add(b1);
-        var a2 = new FreewayComponentInstance { Child = partA, Visible = true, ChildToParentTransform = new Matrix3d(new Point3d(10, 0, 0)) };
-        partC.ReferencedComponentInstances.Add(a2);
+        // C:1 turned 90 degrees about z at (0,0,5) / B:1 turned 90 degrees about x at (10,0,0) / A:1 at (0,3,0) (PartA)
+        // holds D:1 at (1,0,0), its part a solid; S:1 at the top at (1,2,3)
+        Func<ComponentDefinition, Matrix3d, FreewayComponentInstance> place = (parent, at) =>
+        {
+            var instance = new FreewayComponentInstance { Child = new FreewayComponent(doc), Visible = true, ChildToParentTransform = at };
+            parent.ReferencedComponentInstances.Add(instance);
+            return instance;
+        };
+        Func<Vector3d, Point3d, Matrix3d> turned = (axis, at) =>
+        {
+            var turn = new Matrix3d();
+            turn.setRotation(Point3d.kOrigin, axis, Math.PI / 2);
+            turn.setTranslation(at);
+            return turn;
+        };
+        var c1 = place(doc.RootComponent, turned(Vector3d.kAxisZ, new Point3d(0, 0, 5)));
+        var b1 = place(c1.Child, turned(Vector3d.kAxisX, new Point3d(10, 0, 0)));
+        var a1 = place(b1.Child, new Matrix3d(new Point3d(0, 3, 0)));
+        var d1 = place(a1.Child, new Matrix3d(new Point3d(1, 0, 0)));
+        var s1 = place(doc.RootComponent, new Matrix3d(new Point3d(1, 2, 3)));
+        var solid = new FreewayBody(d1.Child.Bodies) { BodyType = FreewayBodyType.Solid, ProviderInformation = new FreewayProviderInformationForBody(new TagIdType(1, 1)) };
+        d1.Child.Bodies.Add(solid);
         app.Documents.Add(doc, true);
         object top = doc.Sheet3D.Model.ComponentInstance;
+        Func<ComponentInstance, Matrix3d> world = copy => new FreewayOccurrencePath(new PathedObject(new object[] { top, c1, b1, a1, copy })).NetTransformation;
 
-        // A:2 selected: 137 takes C:1's placement back out of A:2's world placement, so the copy sits in PartC where
-        // A:2 was, (10,0,0) there, (10,0,5) in the world, holding a copy of B1, its node in the browser
-        doc.SelectionSet.Add(new PathedObject(new object[] { top, c1, a2 }));
+        // D:1 selected: 137 takes C:1's, B:1's and A:1's placements back out of D:1's world placement, so the copy sits
+        // in PartA where D:1 was, (1,0,0) there, (0,11,8) in the world, holding a copy of the solid, its node in the browser
+        doc.SelectionSet.Add(new PathedObject(new object[] { top, c1, b1, a1, d1 }));
         app.CommandManager.Commands["MakeComponentIndependentCommand"].Execute();
-        var copy = partC.ReferencedComponentInstances.Single();
-        Assert.NotSame(partA, copy.Child);
-        Assert.NotSame(b1, Assert.IsType<FreewayBody>(copy.Child.Bodies.Single()));
-        Assert.Equal(new Point3d(10, 0, 0), copy.ChildToParentTransform.getTranslation());
-        Assert.Equal(new Point3d(10, 0, 5), new FreewayOccurrencePath(new PathedObject(new object[] { top, c1, copy })).NetTransformation.getTranslation());
+        var copy = a1.Child.ReferencedComponentInstances.Single();
+        Assert.NotSame(d1.Child, copy.Child);
+        Assert.NotSame(solid, Assert.IsType<FreewayBody>(copy.Child.Bodies.Single()));
+        Assert.True(copy.ChildToParentTransform.isEqual(d1.ChildToParentTransform));
+        Assert.True(world(copy).getTranslation().isEqualTo(new Point3d(0, 11, 8)));
         Assert.Single(NodesOf(doc, copy));
         app.CommandManager.Commands["Undo"].Execute();
-        Assert.Same(a2, partC.ReferencedComponentInstances.Single());
+        Assert.Same(d1, a1.Child.ReferencedComponentInstances.Single());
+
+        // S:1 copied, A:1 selected, Paste New Component (050's paste interactor, 137's deep paste): the copy is in PartA,
+        // at (1,2,3) in the world, unturned, as S:1
+        doc.SelectionSet.Clear();
+        doc.SelectionSet.Add(new PathedObject(s1));
+        app.CommandManager.Commands["CopyObjectsCommand"].Execute();
+        doc.SelectionSet.Clear();
+        doc.SelectionSet.Add(new PathedObject(new object[] { top, c1, b1, a1 }));
+        app.CommandManager.Commands["PasteNewComponentCommand"].Execute();
+        ((FreewayCmdInteractor)doc.Interactors.ActiveInteractor).ApplyAndEndCommand();
+        Assert.True(world(a1.Child.ReferencedComponentInstances.Last()).isEqual(s1.ChildToParentTransform));
     }
 
     [Fact]

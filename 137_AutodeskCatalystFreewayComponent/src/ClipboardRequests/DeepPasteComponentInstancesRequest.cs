@@ -115,7 +115,7 @@ namespace Autodesk.Catalyst.Freeway.Components.ClipboardRequests
                 if (o is ComponentInstance)
                 {
                     Matrix3d thisToParent = (o as ComponentInstance).ParentToChildTransform;
-                    targetToParentConcatenatedMatrix *= thisToParent;
+                    targetToParentConcatenatedMatrix = thisToParent * targetToParentConcatenatedMatrix;
                 }
             }
             
