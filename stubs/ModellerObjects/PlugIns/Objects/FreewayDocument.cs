@@ -375,7 +375,13 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             get { return mOccurrenceHandles; }
         }
-        private readonly Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayFavorites mFavorites = new FreewayFavorites();
+        private readonly Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayFavorites mFavorites;
+
+        /// <summary>A document whose favourites' root folder belongs to it.</summary>
+        public FreewayDocument()
+        {
+            mFavorites = new FreewayFavorites(this);
+        }
 
         /// <summary>The document's favourites: the root folder of the browser's favourites pane.</summary>
         public FreewayFavorites Favorites

@@ -1,4 +1,5 @@
-// Stand-in for the modeller's object model: FreewayFavorites.
+// Stand-in for the modeller's object model: FreewayFavorites. An object put in or taken out of a folder is
+// told to the browser (the object events, the folder as parent).
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 using Autodesk.Catalyst.Freeway.PlugIns.Utils;
@@ -16,11 +17,16 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         /// <summary>A folder of the document's favourites.</summary>
         public FreewayFavorites(FreewayDocument document)
         {
-            Document = document;
+            mDocument = document;
         }
 
-        /// <summary>The document the folder belongs to, or null.</summary>
-        public FreewayDocument Document { get; private set; }
+        private readonly FreewayDocument mDocument;
+
+        /// <summary>The document the folder belongs to (made without one: that of the folder it sits in), or null.</summary>
+        public FreewayDocument Document
+        {
+            get { return mDocument ?? (Parent == null ? null : Parent.Document); }
+        }
 
         /// <summary>Adds this folder and the folders under it that hold the object (as a browser object).</summary>
         public void GetContainingFavourites(Autodesk.Catalyst.Components.Interfaces.Storage.IStorageObject obj, ref System.Collections.Generic.List<FreewayFavorites> favorites)
@@ -43,6 +49,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             mFolders.Add(folder);
             folder.Parent = this;
+            Autodesk.Catalyst.Freeway.PlugIns.Events.ObjectEvents.FireObjectAddEvent(Document, folder, this);
         }
 
         private readonly System.Collections.Generic.List<IFreewayBrowserObject> mItems = new System.Collections.Generic.List<IFreewayBrowserObject>();
@@ -137,11 +144,15 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             FreewayFavorites folder = obj as FreewayFavorites;
             if (folder != null)
                 folder.Parent = this;
+            Autodesk.Catalyst.Freeway.PlugIns.Events.ObjectEvents.FireObjectAddEvent(Document, obj, this);
         }
 
         public bool Remove(IFreewayBrowserObject obj)
         {
-            return mItems.Remove(obj) || (obj is FreewayFavorites && mFolders.Remove((FreewayFavorites)obj));
+            if (!mItems.Remove(obj) && !(obj is FreewayFavorites && mFolders.Remove((FreewayFavorites)obj)))
+                return false;
+            Autodesk.Catalyst.Freeway.PlugIns.Events.ObjectEvents.FireObjectRemoveEvent(Document, obj, this);
+            return true;
         }
 
         /// <summary>Puts an object before or after the relative one (at the end when that is not in the folder).</summary>
@@ -158,6 +169,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             FreewayFavorites folder = obj as FreewayFavorites;
             if (folder != null)
                 folder.Parent = this;
+            Autodesk.Catalyst.Freeway.PlugIns.Events.ObjectEvents.FireObjectAddEvent(Document, obj, this);
         }
 
         /// <summary>Takes an object out of its folder and puts it in this one by the relative object.</summary>
@@ -178,7 +190,10 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         /// <summary>Takes the folder out; it keeps its Parent, so it can be put back.</summary>
         public bool Remove(FreewayFavorites folder)
         {
-            return mFolders.Remove(folder);
+            if (!mFolders.Remove(folder))
+                return false;
+            Autodesk.Catalyst.Freeway.PlugIns.Events.ObjectEvents.FireObjectRemoveEvent(Document, folder, this);
+            return true;
         }
     }
 }
