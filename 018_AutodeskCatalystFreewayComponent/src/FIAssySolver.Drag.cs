@@ -8,6 +8,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil
 	{
 		private ComponentInstance mDragInstance;
 		private Point3d mDragPoint;
+		private Matrix3d mWorldToParent;
 
 		/// <summary>
 		/// Starts dragging the occurrence from the picked point. A grounded instance, or a path
@@ -22,6 +23,8 @@ namespace Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil
 				return false;
 			}
 			mDragPoint = dragPoint;
+			// the inverse of the parent's placement (root x ... x parent): the instance's own x the inverse of its path's
+			mWorldToParent = mDragInstance.ChildToParentTransform * occPath.NetTransformation.GetInverse();
 			return true;
 		}
 
@@ -42,7 +45,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil
 				move = move - view * move.dotProduct(view);
 			}
 			Matrix3d transform = mDragInstance.ChildToParentTransform;
-			transform.setTranslation(transform.getTranslation() + move);
+			transform.setTranslation(transform.getTranslation() + mWorldToParent * move);
 			mDragInstance.ChildToParentTransform = transform;
 			mDragPoint = target;
 			return true;

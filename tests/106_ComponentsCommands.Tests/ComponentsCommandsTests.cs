@@ -5,6 +5,7 @@ using Keys = System.Windows.Forms.Keys;
 using KeyEventArgs = System.Windows.Forms.KeyEventArgs;
 using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Core.Utility;
+using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.CommandFramework;
@@ -284,5 +285,40 @@ public class ComponentsCommandsTests
         app.TransactionManager.UndoItems.PeekClosest().Undo();
         Assert.Same(a, live.FreewayTrackGeometry1);
         Assert.Same(before, live.FreewayAssyData);
+    }
+
+    [Fact]
+    public void DragComponents_AnOccurrenceInATurnedComponent_MovesAsThePointerOnScreen()
+    {
+        // C:1 turned 90 degrees about z at (0,0,5) holds A:1 at (10,0,0); A:1 is box-selected in the view (the select
+        // command's area selection ends with it in the selection: 106 gives it its drag manipulator)
+        var c = new FreewayComponent(doc);
+        var a1 = new FreewayComponentInstance { Child = new FreewayComponent(doc), Parent = c, Visible = true, ChildToParentTransform = new Matrix3d(new Point3d(10, 0, 0)) };
+        c.ReferencedComponentInstances.Add(a1);
+        var turn = new Matrix3d();
+        turn.setRotation(Point3d.kOrigin, Vector3d.kAxisZ, Math.PI / 2);
+        turn.setTranslation(new Point3d(0, 0, 5));
+        var c1 = new FreewayComponentInstance { Child = c, Parent = root, Visible = true, ChildToParentTransform = turn };
+        root.ReferencedComponentInstances.Add(c1);
+        var path = new PathedObject(new object[] { doc.Sheet3D.Model.ComponentInstance, c1, a1 });
+        doc.SelectionSet.Clear();
+        doc.SelectionSet.Add(new TypedPathedObject<object, object>(path));
+        var events = app.EventManager.SelectionEvents;
+        events.FireSelectAreaEnd(new SelectAreaEventContext(app, doc));
+
+        // the view shows 32 by 24 units (10 pixels a unit), looking down z; A:1 is dragged from (160,120) on screen: a first
+        // step there, then 20 pixels right moves it 2 units right in the world
+        var view = doc.ActiveModelSheet.Scene.View;
+        view.Width = 32;
+        view.Height = 24;
+        Func<int, DragEventContext> at = x => new DragEventContext(app, doc, new Autodesk.Catalyst.Components.Framework.Selections.Selection(path),
+            new MouseEventContext(app, doc, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, x, 120, 0)));
+        Func<Point3d> world = () => c1.ChildToParentTransform * a1.ChildToParentTransform * Point3d.kOrigin;
+        events.FireDragBegin(at(160));
+        events.FireDragMove(at(160));
+        Point3d before = world();
+        events.FireDragMove(at(180));
+        events.FireDragEnd(new DragEventEndContext(app, doc, null, at(180).MouseEventContext));
+        Assert.True((world() - before).isEqualTo(new Vector3d(2, 0, 0)));
     }
 }

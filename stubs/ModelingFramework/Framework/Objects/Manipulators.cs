@@ -13,10 +13,11 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             mManipulators.Clear();
         }
 
-        /// <summary>Shows the manipulator in the document.</summary>
+        /// <summary>Shows the manipulator in the document and begins it.</summary>
         public void AddManipulator(object manipulator)
         {
             mManipulators.Add(manipulator);
+            (manipulator as Manipulator)?.OnBegin();
         }
 
         /// <summary>Takes the manipulator away.</summary>
