@@ -409,7 +409,7 @@ namespace Autodesk.Catalyst.Freeway.Components.ComponentUtility
                     // Child transforms compose onto the parent's, so xformOut maps child space to
                     // root space. This line runs before the null check, so a non-Freeway instance
                     // throws here.
-                    Matrix3d xformOut = component.ChildToParentTransform * xformIn;
+                    Matrix3d xformOut = xformIn * component.ChildToParentTransform;
                     // recurse down
                     ComponentDefinition subgroupcomp = compInst.Child;
                     if (subgroupcomp != null && component != null)

@@ -49,6 +49,23 @@ public class ComponentUtilTests
     }
 
     [Fact]
+    public void Extent_HoldsAPartTwoTurnedLevelsDown_WhereItSits()
+    {
+        // as 042's slicer sizes its capping box: the root's definition, the identity, the extent seeded at the origin
+        ModellerStart.Run();
+        FreewayComponent root = new FreewayComponent(Doc), c = new FreewayComponent(Doc), a = new FreewayComponent(Doc), p = new FreewayComponent(Doc);
+        AddBody(p, 3);
+        Matrix3d Turned(Vector3d axis, Point3d at) { var m = new Matrix3d(); m.setRotation(Point3d.kOrigin, axis, System.Math.PI / 2); m.setTranslation(at); return m; }
+        Place(root, c).ChildToParentTransform = Turned(Vector3d.kAxisZ, new Point3d(0, 0, 5));
+        Place(c, a).ChildToParentTransform = Turned(Vector3d.kAxisX, new Point3d(10, 0, 0));
+        Place(a, p).ChildToParentTransform = new Matrix3d(new Point3d(0, 2, 0)); // P:1 sits at (0,10,7)
+
+        Point3d min = Point3d.kOrigin, max = Point3d.kOrigin;
+        ComponentUtil.RecursivelyGetComponentExtent(root, Matrix3d.Identity, ref min, ref max);
+        Assert.True(min.isEqualTo(Point3d.kOrigin) && max.isEqualTo(new Point3d(0, 10, 7)), $"({min.x}, {min.y}, {min.z}) ({max.x}, {max.y}, {max.z})");
+    }
+
+    [Fact]
     public void SolveNeeded_OnlyForRelationshipsOrUpdateFeatures_AnywhereBelowTheRoot()
     {
         FreewayComponent root = new FreewayComponent(Doc), part = new FreewayComponent(Doc);

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Framework.Objects;
@@ -114,6 +115,24 @@ public class ViewLayoutCommandsTests
         app.CommandManager.Commands["SliceGraphicsCommand"].Execute();
         var slice = Assert.IsType<SliceGraphicsInteractor>(document.Interactors.ActiveInteractor);
         Assert.Contains(slice.CommandStates, s => s is SelectionCommandState && s.IsActive);
+    }
+
+    [Fact]
+    public void SliceGraphics_OnAWorkPlane_UndoListsNoSectionPlane_RedoListsOne()
+    {
+        Application app = Start();
+        FreewayDocument document = Document(app);
+        FreewayComponent root = (FreewayComponent)document.Sheet3D.Model.ComponentInstance.Child;
+        // a work plane picked, then Slice applied: its section plane joins the root's section group, one undo step
+        document.SelectionSet.Add(new PathedObject(new FreewayWorkPlane(root, new BoundedPlane(new Point3d(0, 0, 1), Vector3d.kAxisX, Vector3d.kAxisY))));
+        app.CommandManager.Commands["SliceGraphicsCommand"].Execute();
+        ((SliceGraphicsInteractor)document.Interactors.ActiveInteractor).ApplyAndEndCommand();
+        FreewaySectionPlane plane = Assert.Single(root.FreewaySectionGroup);
+
+        app.CommandManager.Commands["Undo"].Execute();
+        Assert.Empty(root.FreewaySectionGroup);
+        app.CommandManager.Commands["Redo"].Execute();
+        Assert.Same(plane, Assert.Single(root.FreewaySectionGroup));
     }
 
     [Fact]

@@ -1,6 +1,9 @@
-// Stand-in for the modeller's object model: the section planes of a component.
+// Stand-in for the modeller's object model: the section planes of a component. A plane held but
+// deleted (its storage state, as an undo leaves it) is not listed; a plane is held once.
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Catalyst.Components.Interfaces.Storage;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
@@ -15,7 +18,8 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 
         public void Add(FreewaySectionPlane plane)
         {
-            mPlanes.Add(plane);
+            if (!mPlanes.Contains(plane))
+                mPlanes.Add(plane);
             plane.Group = this;
         }
 
@@ -26,7 +30,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 
         public IEnumerator<FreewaySectionPlane> GetEnumerator()
         {
-            return mPlanes.GetEnumerator();
+            return mPlanes.Where(p => p._StorageState != StorageObjectStates.Deleted).GetEnumerator();
         }
 
         IEnumerator IEnumerable.GetEnumerator()
@@ -38,7 +42,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 
         public int Count
         {
-            get { return mPlanes.Count; }
+            get { return mPlanes.Count(p => p._StorageState != StorageObjectStates.Deleted); }
         }
     }
 }
