@@ -35,6 +35,26 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
                 mModifiedBodies.Add(body);
         }
 
+        /// <summary>Takes the body out of the component and out of its surface group, which it then names no longer
+        /// (who puts it back names the group again first).</summary>
+        public override void Remove(Body body)
+        {
+            base.Remove(body);
+            FreewayBody freewayBody = body as FreewayBody;
+            if (freewayBody != null && freewayBody.Group != null)
+                freewayBody.Group.Remove(freewayBody);
+        }
+
+        /// <summary>Puts the body in the component, and at the end of the component's surface group it names when
+        /// that group does not hold it yet.</summary>
+        public override void Add(Body body)
+        {
+            base.Add(body);
+            FreewayBody freewayBody = body as FreewayBody;
+            if (freewayBody != null && freewayBody.Group != null && freewayBody.Group.FreewayComponent == Owner && !System.Linq.Enumerable.Contains(freewayBody.Group.Bodies, freewayBody))
+                freewayBody.Group.Add(freewayBody, null, Autodesk.Catalyst.Freeway.PlugIns.Utils.BrowserUtil.DropPointPosition.None);
+        }
+
         /// <summary>Refreshes the bodies' nodes in the browser (the host's tree; none here).</summary>
         public void UpdateBrowser()
         {

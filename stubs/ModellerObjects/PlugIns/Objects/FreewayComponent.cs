@@ -223,6 +223,9 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
                 Bodies.AddBefore(body, reference);
             else
                 Bodies.AddAfter(body, reference);
+            // placed beside the reference, it is beside it in the group it names too
+            if (reference != null && body.Group != null && body.Group.FreewayComponent == this)
+                body.Group.Add(body, reference, position);
         }
 
         public void AddMeshBody(FreewayMeshBody body)

@@ -109,9 +109,14 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             return removed;
         }
 
-        /// <summary>Takes in pasted bodies; the framework's cloning service places them, and it is not here.</summary>
+        /// <summary>Takes in the pasted bodies, the cloning service's latest copies: its component takes them (with
+        /// what was pasted with them), and each goes into the group.</summary>
         public void Paste(Autodesk.Catalyst.Components.Interfaces.Cloning.PasteContainerContext context)
         {
+            FreewayComponent.Paste(context);
+            foreach (object pasted in Autodesk.Catalyst.Components.Framework.Utilities.CloneManager.Instance.ClonedObjects)
+                if (pasted is FreewayBody)
+                    Add((FreewayBody)pasted, null, Autodesk.Catalyst.Freeway.PlugIns.Utils.BrowserUtil.DropPointPosition.None);
         }
         /// <summary>The bodies in the group itself.</summary>
         public IEnumerable<FreewayBody> Bodies
