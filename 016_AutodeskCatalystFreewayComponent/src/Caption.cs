@@ -25,11 +25,14 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
             mText.Color = Shapes.TextColor;
             mText.Alignment = Text.TextAlignment.Left;
             mText.VerticalAlignment = Text.VerticalTextAlignment.Top;
+            AttachImages();
         }
 
         /// <summary>
         /// The caption's image is a blank of its text's size (the text is drawn over it); it gives the gadget its
-        /// extents. The blank is made again only when the size changes (a node is laid out again on every scroll).
+        /// extents. The blank is made again only when the size changes (a node is laid out again on every scroll). It is
+        /// attached when the caption is made too, as the other gadgets take theirs: a caption drawn before any layout (the
+        /// drag text) has one, and a row's height counts its caption from the start.
         /// </summary>
         public override void AttachImages()
         {

@@ -15,13 +15,7 @@ public class BrowserMenuTests
     [Fact]
     public void BrowserMenu_DeleteOnAComponentAndInTheFavourites_ReachesDeleteWithTheNodesPath_RemoveTakesAnItemOutOfItsFolder()
     {
-        var app = ModellerStart.Run(new[] {
-            typeof(Autodesk.Catalyst.Freeway.UI.AnnotationCommands.AnnotationCommandPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.BrowserCommands.BrowserCommandsPlugIn),
-            typeof(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.ClipboardCommandsPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.ImageCommands.ImageCommandsPlugIn),
-            typeof(Autodesk.Catalyst.Freeway.UI.MiscCommands.MiscCommandsPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands.ViewLayoutCommandPlugIn),
-            typeof(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.RelationshipCommandsPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.ComponentsCommands.ComponentsCommandsPlugIn),
-            typeof(Autodesk.Catalyst.Freeway.UI.SurfaceCommands.SurfaceCommandsPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.WorkGeometryCommands.WorkGeometryCommandPlugIn),
-            typeof(Autodesk.Catalyst.Freeway.UI.Commands.PlugIn.Globals) }.Select(t => t.Assembly.Location).ToArray());
+        var app = Start();
         // a document whose root holds a body and a part with a body of its own, both in a favourites folder, added as the
         // framework adds a document made elsewhere
         var type = new Autodesk.Catalyst.Components.Interfaces.Types.RegisteredTypeManager(app.RegisteredTypeFactories).Query(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
@@ -53,6 +47,76 @@ public class BrowserMenuTests
             Choose(app, doc, node, "DeleteCommand");
             Assert.Contains(node.MakePathedObject().ToArray(), doc.SelectionSet.Select(p => p.ToArray()));
         }
+    }
+
+    [Fact]
+    public void BrowserMenu_DeleteOnAPartSelectedElsewhere_TheTopRowClicked_BothRowsSelected_DeleteGetsThePartsPathOnly()
+    {
+        var app = Start();
+        var type = new Autodesk.Catalyst.Components.Interfaces.Types.RegisteredTypeManager(app.RegisteredTypeFactories).Query(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+        var doc = (FreewayDocument)type.Factory.Create(type, null);
+        doc.DocDisplayName = "Assembly";
+        var root = (FreewayComponent)doc.RootComponent;
+        var part = new FreewayComponentInstance { Child = new FreewayComponent(doc), Parent = root, Visible = true };
+        root.ReferencedComponentInstances.Add(part);
+        app.Documents.Add(doc, true);
+        BrowserTree tree = FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc).AssemblyTree;
+        BrowserNode partNode = tree.TopComponent.Children.Single(n => n.ModelObject.Object == part);
+
+        // the top row clicked in the browser, then the part selected by a path of its objects made before the menu makes its
+        // own; the window draws
+        var row = tree.TopComponent.CaptionGadget.Extents;
+        app.EventManager.MouseEvents.FireMove(new MouseEventContext(app, doc, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.None, 0, row.X + 2, row.Y + 2, 0)));
+        app.EventManager.MouseEvents.FireClick(new MouseEventContext(app, doc, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, row.X + 2, row.Y + 2, 0)));
+        doc.SelectionSet.Add(partNode.MakePathedObject());
+        doc.Draw();
+        Assert.True(tree.TopComponent.HasObjectSelected && partNode.HasObjectSelected);
+
+        // Delete from the part's menu: the selection Delete works on holds the part's path once, not the top's
+        Choose(app, doc, partNode, "DeleteCommand");
+        Assert.Equal(new[] { partNode.MakePathedObject().ToArray() }, doc.SelectionSet.Select(p => p.ToArray()));
+    }
+
+    [Fact]
+    public void BrowserDrag_EachMoveDrawsTheGhost_OverARowBetweenRowsAndOutside()
+    {
+        var app = Start();
+        var type = new Autodesk.Catalyst.Components.Interfaces.Types.RegisteredTypeManager(app.RegisteredTypeFactories).Query(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+        var doc = (FreewayDocument)type.Factory.Create(type, null);
+        var a = new FreewayComponentInstance { Child = new FreewayComponent(doc), Visible = true };
+        var b = new FreewayComponentInstance { Child = new FreewayComponent(doc), Visible = true };
+        doc.RootComponent.ReferencedComponentInstances.Add(a);
+        doc.RootComponent.ReferencedComponentInstances.Add(b);
+        app.Documents.Add(doc, true);
+        BrowserTree tree = FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc).AssemblyTree;
+        var icon = tree.TopComponent.Children.Single(n => n.ModelObject.Object == a).TypeGadget.Extents;
+        System.Drawing.Rectangle row = tree.TopComponent.Children.Single(n => n.ModelObject.Object == b).BoundingBox;
+        System.Func<int, int, System.Windows.Forms.MouseButtons, MouseEventContext> at = (x, y, button) =>
+            new MouseEventContext(app, doc, new System.Windows.Forms.MouseEventArgs(button, 1, x, y, 0));
+
+        // A's icon taken (as 050's drag takes it), then moved over B's row, onto its lower edge, outside the browser
+        app.EventManager.MouseEvents.FireMove(at(icon.X + 2, icon.Y, System.Windows.Forms.MouseButtons.None));
+        app.EventManager.SelectionEvents.FireDragBegin(new DragEventContext(app, doc, null, at(icon.X + 2, icon.Y, System.Windows.Forms.MouseButtons.Left)));
+        var drawn = new[] { new System.Drawing.Point(row.X + 2, row.Y + row.Height / 2), new System.Drawing.Point(row.X + 2, row.Bottom), new System.Drawing.Point(900, 900) }.Select(p =>
+        {
+            app.EventManager.SelectionEvents.FireDragMove(new DragEventContext(app, doc, null, at(p.X, p.Y, System.Windows.Forms.MouseButtons.Left)));
+            return tree.DragDisplayList.Count;
+        }).ToArray();
+
+        // each draws A's highlight, the ghost's box, icon and caption (its blank and its text), and over B a drop marker
+        Assert.Equal(new[] { 6, 6, 5 }, drawn);
+    }
+
+    // The modeller's start with the plug-ins named above
+    static ModellerApplication Start()
+    {
+        return ModellerStart.Run(new[] {
+            typeof(Autodesk.Catalyst.Freeway.UI.AnnotationCommands.AnnotationCommandPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.BrowserCommands.BrowserCommandsPlugIn),
+            typeof(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.ClipboardCommandsPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.ImageCommands.ImageCommandsPlugIn),
+            typeof(Autodesk.Catalyst.Freeway.UI.MiscCommands.MiscCommandsPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands.ViewLayoutCommandPlugIn),
+            typeof(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.RelationshipCommandsPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.ComponentsCommands.ComponentsCommandsPlugIn),
+            typeof(Autodesk.Catalyst.Freeway.UI.SurfaceCommands.SurfaceCommandsPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.WorkGeometryCommands.WorkGeometryCommandPlugIn),
+            typeof(Autodesk.Catalyst.Freeway.UI.Commands.PlugIn.Globals) }.Select(t => t.Assembly.Location).ToArray());
     }
 
     // the node's browser menu (016), as a right-click opens it (its release lets it stay) and the release of the

@@ -136,6 +136,30 @@ namespace Autodesk.Catalyst.Components.Core.Utility
             return true;
         }
 
+        /// <summary>Whether the other is a path of the same objects, in the same order.</summary>
+        public override bool Equals(object obj)
+        {
+            TypedPathedObject<TPath, TObject> other = obj as TypedPathedObject<TPath, TObject>;
+            return !ReferenceEquals(other, null) && System.Linq.Enumerable.SequenceEqual(mPath, other.mPath);
+        }
+
+        /// <summary>The same for every path: a path is pushed or popped while sets and maps hold it, so its
+        /// hash may not follow its objects.</summary>
+        public override int GetHashCode()
+        {
+            return 0;
+        }
+
+        public static bool operator ==(TypedPathedObject<TPath, TObject> a, TypedPathedObject<TPath, TObject> b)
+        {
+            return ReferenceEquals(a, null) ? ReferenceEquals(b, null) : a.Equals(b);
+        }
+
+        public static bool operator !=(TypedPathedObject<TPath, TObject> a, TypedPathedObject<TPath, TObject> b)
+        {
+            return !(a == b);
+        }
+
         /// <summary>Makes this path a copy of the other.</summary>
         public void Copy(PathedObject other)
         {
