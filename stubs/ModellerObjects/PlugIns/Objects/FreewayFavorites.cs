@@ -149,8 +149,8 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 
         public bool Remove(IFreewayBrowserObject obj)
         {
-            if (!mItems.Remove(obj) && !(obj is FreewayFavorites && mFolders.Remove((FreewayFavorites)obj)))
-                return false;
+            if (!mItems.Remove(obj))
+                return obj is FreewayFavorites && Remove((FreewayFavorites)obj);
             Autodesk.Catalyst.Freeway.PlugIns.Events.ObjectEvents.FireObjectRemoveEvent(Document, obj, this);
             return true;
         }
