@@ -136,12 +136,14 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.ClipboardCommands
                 FreewayClipboard.SourceDocument = fwdoc;
 
                 // Each instance is pasted back into its own parent definition as a deep copy,
-                // which gives it a definition of its own instead of the shared one.
-                foreach(PathedObject po in FreewayClipboard.CutObjects)
+                // which gives it a definition of its own instead of the shared one; the paste
+                // copies every object on the clipboard, so it holds this instance alone.
+                foreach(PathedObject po in cInstancesToMakeIndependent)
                 {
                     ComponentInstance ci = po.Object as ComponentInstance;
                     if(ci != null)
                     {
+                        FreewayClipboard.CutObjects = new List<PathedObject> { po };
                         //Paste in the component instance's component definition
                         ComponentDefinition parentCD = ci.Parent;
                         PathedObject parentPo = new PathedObject(po);
@@ -170,7 +172,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.ClipboardCommands
                 }
 
                 //Delete the original cut objects
-                foreach (PathedObject po in FreewayClipboard.CutObjects)
+                foreach (PathedObject po in cInstancesToMakeIndependent)
                 {
                     // Originals are deleted only after all pastes succeed; deleting inside the
                     // first loop would remove the source while later items still read from the

@@ -158,6 +158,32 @@ public class ClipboardCommandsTests
     }
 
     [Fact]
+    public void CopyThenPaste_ASheetAndASolid_OntoAPlacedPart_TheSheetGoesIntoItsDefaultGroup_TheSolidIntoNone()
+    {
+        var app = Start();
+        var doc = Document(app);
+        var bodies = doc.RootComponent.Bodies;
+        bodies.Add(new FreewayBody(bodies) { BodyType = FreewayBodyType.Sheet, ProviderInformation = new FreewayProviderInformationForBody(new TagIdType(2, 2)) });
+        bodies.Add(new FreewayBody(bodies) { BodyType = FreewayBodyType.Solid, ProviderInformation = new FreewayProviderInformationForBody(new TagIdType(1, 1)) });
+        foreach (FreewayBody body in bodies)
+            doc.SelectionSet.Add(new PathedObject(body));
+        var placed = new FreewayComponentInstance { Child = new FreewayComponent(doc), Visible = true };
+        doc.RootComponent.ReferencedComponentInstances.Add(placed);
+
+        // pasted onto A:1, 050 makes PartA's default surface group (137) and 137 pastes into PartA: the sheet's copy is
+        // in that group, the solid's in none
+        app.CommandManager.Commands[Autodesk.Catalyst.Components.Interfaces.Names.Commands.CommandCopy].Execute();
+        doc.SelectionSet.Clear();
+        doc.SelectionSet.Add(new PathedObject(new object[] { doc.Sheet3D.Model.ComponentInstance, placed }));
+        app.CommandManager.Commands["PasteObjectsCommand"].Execute();
+        ((FreewayCmdInteractor)doc.Interactors.ActiveInteractor).ApplyAndEndCommand();
+        var partA = (FreewayComponent)placed.Child;
+        var group = partA.FreewaySurfaceGroups.Single();
+        Assert.Same(partA.Bodies.Cast<FreewayBody>().Single(b => b.IsSurface()), group.Bodies.Single());
+        Assert.Null(partA.SolidBody.Group);
+    }
+
+    [Fact]
     public void CopyThenPaste_TwoComponents_FromTheRibbon_AddsTheirInstances_ToTheTopOrTheSelectedComponent()
     {
         var app = Start();
@@ -393,6 +419,33 @@ public class ClipboardCommandsTests
         app.CommandManager.Commands["PasteNewComponentCommand"].Execute();
         ((FreewayCmdInteractor)doc.Interactors.ActiveInteractor).ApplyAndEndCommand();
         Assert.True(world(a1.Child.ReferencedComponentInstances.Last()).isEqual(s1.ChildToParentTransform));
+    }
+
+    [Fact]
+    public void MakeComponentIndependent_TwoPartsSelected_EachGetsOneCopyAtItsPlace_RedoTheSame()
+    {
+        var app = Start();
+        var doc = MadeElsewhere(app);
+        // A:1 (PartA) at the top holds D:1 at (1,0,0) and E:1 at (0,2,0)
+        var a1 = new FreewayComponentInstance { Child = new FreewayComponent(doc), Visible = true };
+        doc.RootComponent.ReferencedComponentInstances.Add(a1);
+        var places = new[] { new Point3d(1, 0, 0), new Point3d(0, 2, 0) };
+        var de = places.Select(at => new FreewayComponentInstance { Child = new FreewayComponent(doc), Visible = true, ChildToParentTransform = new Matrix3d(at) }).ToArray();
+        foreach (var instance in de)
+            a1.Child.ReferencedComponentInstances.Add(instance);
+        app.Documents.Add(doc, true);
+        object top = doc.Sheet3D.Model.ComponentInstance;
+        foreach (var instance in de)
+            doc.SelectionSet.Add(new PathedObject(new object[] { top, a1, instance }));
+        Func<IEnumerable<ComponentInstance>> inPartA = () => a1.Child.ReferencedComponentInstances.Cast<ComponentInstance>();
+
+        // D:1 and E:1 selected: each is replaced by one copy of its own at its place; Redo does the same again
+        app.CommandManager.Commands["MakeComponentIndependentCommand"].Execute();
+        Assert.Equal(places, inPartA().Select(i => i.ChildToParentTransform.getTranslation()));
+        Assert.Empty(inPartA().Intersect(de));
+        app.CommandManager.Commands["Undo"].Execute();
+        app.CommandManager.Commands["Redo"].Execute();
+        Assert.Equal(places, inPartA().Select(i => i.ChildToParentTransform.getTranslation()));
     }
 
     [Fact]

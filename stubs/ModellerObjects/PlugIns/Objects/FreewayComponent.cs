@@ -234,14 +234,19 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         }
 
         /// <summary>Takes in the pasted bodies, relationships, features and component instances, the cloning service's
-        /// latest copies (as the paste's redo puts them back); a pasted instance is one more instance of its component, and
+        /// latest copies (as the paste's redo puts them back); a pasted sheet goes into the component's default surface
+        /// group (where it has one); a pasted instance is one more instance of its component, and
         /// one more component of the document (a deep copy places a copy of its component).</summary>
         public override void Paste(Autodesk.Catalyst.Components.Interfaces.Cloning.PasteContainerContext context)
         {
             foreach (object pasted in Autodesk.Catalyst.Components.Framework.Utilities.CloneManager.Instance.ClonedObjects)
             {
                 if (pasted is FreewayBody)
+                {
+                    if (((FreewayBody)pasted).IsSurface() && FreewaySurfaceGroups.GetDefaultGroup() != null)
+                        ((FreewayBody)pasted).Group = FreewaySurfaceGroups.GetDefaultGroup();
                     Bodies.Add((FreewayBody)pasted);
+                }
                 else if (pasted is FreewayRelationship)
                     Relationships.Add((FreewayRelationship)pasted);
                 else if (pasted is FreewayFeature)
