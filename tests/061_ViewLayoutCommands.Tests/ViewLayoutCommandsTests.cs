@@ -136,6 +136,40 @@ public class ViewLayoutCommandsTests
     }
 
     [Fact]
+    public void SliceGraphics_Twice_TheBrowserShowsTheGroupAndBothPlanes_UndoRedoAndAReopenedBrowserFollow()
+    {
+        Application app = Start();
+        FreewayDocument document = Document(app);
+        FreewayComponent root = (FreewayComponent)document.Sheet3D.Model.ComponentInstance.Child;
+        var browsers = Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.FreewayBrowserPlugIn.BrowserManager;
+        // the browser's (016) section group node under the component's, a node for each plane under it
+        Func<Autodesk.Catalyst.Freeway.Components.Browser.BrowserNode[]> planes = () => browsers.GetBrowserControlFor(document).AssemblyTree.TopComponent.Children
+            .Where(n => n.ModelObject.Object == root.FreewaySectionGroup).SelectMany(n => n.Children).ToArray();
+        for (int i = 0; i < 2; i++)
+        {
+            document.SelectionSet.Add(new PathedObject(new FreewayWorkPlane(root, new BoundedPlane(new Point3d(0, 0, i), Vector3d.kAxisX, Vector3d.kAxisY))));
+            app.CommandManager.Commands["SliceGraphicsCommand"].Execute();
+            ((SliceGraphicsInteractor)document.Interactors.ActiveInteractor).ApplyAndEndCommand();
+        }
+        object[] both = root.FreewaySectionGroup.ToArray();
+        Assert.Equal(2, both.Length);
+        Assert.Equal(both, planes().Select(n => n.ModelObject.Object));
+
+        app.CommandManager.Commands["Undo"].Execute();
+        Assert.Equal(both.Take(1), planes().Select(n => n.ModelObject.Object));
+        app.CommandManager.Commands["Redo"].Execute();
+        Assert.Equal(both, planes().Select(n => n.ModelObject.Object));
+
+        // the browser opened again on the document builds the same tree; a plane's node is the kind whose menu offers
+        // Delete (the menu's item is the commands plug-in's (113) ribbon control, which this start doesn't load)
+        browsers.DisposeControls();
+        browsers.CreateControls();
+        app.EventManager.DocumentEvents.FireDocumentOpened(new DocumentOpenEventContext(document, Autodesk.Catalyst.Components.Interfaces.Framework.Events.EventContextTiming.Post));
+        Assert.Equal(both, planes().Select(n => n.ModelObject.Object));
+        Assert.All(planes(), n => Assert.IsType<Autodesk.Catalyst.Freeway.Components.Browser.BrowserSectionPlaneNode>(n));
+    }
+
+    [Fact]
     public void Keys_InTheDocumentsView_EscWithNoCommandIsHarmless_F7StartsSlicing()
     {
         Application app = Start();

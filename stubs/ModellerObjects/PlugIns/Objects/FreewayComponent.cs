@@ -336,6 +336,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             }
             objects.Add(Images);
             objects.Add(mAssyConstraints);
+            objects.Add(mFreewaySectionGroup);
             return objects;
         }
 

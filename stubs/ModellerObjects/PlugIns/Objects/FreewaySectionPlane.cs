@@ -1,7 +1,12 @@
-// Stand-in for the modeller's object model: FreewaySectionPlane.
+// Stand-in for the modeller's object model: FreewaySectionPlane, shown in the browser under its section
+// group (a browser object); deleted (its storage state, as an undo leaves it) it leaves the group, restored
+// it comes back.
+using System.Collections.Generic;
+using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
+
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
-    public class FreewaySectionPlane : Autodesk.Catalyst.Components.Model.Objects.SectionPlane
+    public class FreewaySectionPlane : Autodesk.Catalyst.Components.Model.Objects.SectionPlane, IFreewayBrowserObject
     {
         public FreewaySectionPlane()
         {
@@ -35,5 +40,28 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             return Group;
         }
+
+        protected override void _StorageStateChangedToDeleted()
+        {
+            if (Group != null)
+                Group.Remove(this);
+        }
+
+        protected override void _StorageStateChangedFromDeleted()
+        {
+            if (Group != null)
+                Group.Add(this);
+        }
+
+        #region browser: a section plane, holding nothing
+        bool IFreewayBrowserObject.FreewayObjectVisible { get { return Visible; } set { Visible = value; } }
+        string IFreewayBrowserObject.FreewayEditableName { get { return FreewayDisplayName; } set { FreewayDisplayName = value; } }
+        void IFreewayBrowserObject.ToggleVisibility() { Visible = !Visible; }
+        List<IFreewayBrowserObject> IFreewayBrowserObject.BrowseableObjects() { return new List<IFreewayBrowserObject>(); }
+        Autodesk.Catalyst.Components.Core.Utility.PathedObject IFreewayBrowserObject.GetPathForBrowserNode(Autodesk.Catalyst.Components.Core.Utility.PathedObject browserOccurencePath) { return browserOccurencePath; }
+        Dictionary<string, string> IFreewayBrowserObject.Info() { return new Dictionary<string, string>(); }
+        BrowserNodeType IFreewayBrowserObject.BrowserNodeType() { return BrowserNodeType.SectionPlane; }
+        bool IFreewayBrowserObject.IsGroupNodeEmpty() { return false; }
+        #endregion
     }
 }
