@@ -138,7 +138,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.ClipboardCommands
                 // Each instance is pasted back into its own parent definition as a deep copy,
                 // which gives it a definition of its own instead of the shared one; the paste
                 // copies every object on the clipboard, so it holds this instance alone.
-                foreach(PathedObject po in cInstancesToMakeIndependent)
+                foreach(PathedObject po in FreewayClipboard.CutObjects)
                 {
                     ComponentInstance ci = po.Object as ComponentInstance;
                     if(ci != null)
