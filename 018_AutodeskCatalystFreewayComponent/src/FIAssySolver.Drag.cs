@@ -6,18 +6,19 @@ namespace Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil
 {
 	public partial class FIAssySolver
 	{
-		private ComponentInstance mDragInstance;
+		private FreewayComponentInstance mDragInstance;
 		private Point3d mDragPoint;
 		private Matrix3d mWorldToParent;
 
 		/// <summary>
-		/// Starts dragging the occurrence from the picked point. A grounded instance, or a path
-		/// that ends in no instance, cannot be dragged.
+		/// Starts dragging the last instance on the path (the one a picked face, edge or work feature
+		/// lies in) from the picked point. A grounded instance, the model's top one (placed in no
+		/// component), or a path with no instance, cannot be dragged.
 		/// </summary>
 		public bool DragBegin(FreewayOccurrencePath occPath, Point3d dragPoint, FreewayStatus status)
 		{
-			mDragInstance = occPath == null || occPath.Length == 0 ? null : occPath.Object as ComponentInstance;
-			if (mDragInstance == null || mDragInstance.Grounded)
+			mDragInstance = occPath == null ? null : occPath.LeafComponentInstance as FreewayComponentInstance;
+			if (mDragInstance == null || mDragInstance.Grounded || mDragInstance.Parent == null)
 			{
 				mDragInstance = null;
 				return false;
@@ -46,7 +47,8 @@ namespace Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil
 			}
 			Matrix3d transform = mDragInstance.ChildToParentTransform;
 			transform.setTranslation(transform.getTranslation() + mWorldToParent * move);
-			mDragInstance.ChildToParentTransform = transform;
+			// through the instance's undoable placement, so the drag's multi-transaction can undo it
+			mDragInstance.SetChildToParentTransform(transform, false);
 			mDragPoint = target;
 			return true;
 		}

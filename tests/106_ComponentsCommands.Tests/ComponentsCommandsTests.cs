@@ -290,8 +290,8 @@ public class ComponentsCommandsTests
     [Fact]
     public void DragComponents_AnOccurrenceInATurnedComponent_MovesAsThePointerOnScreen()
     {
-        // C:1 turned 90 degrees about z at (0,0,5) holds A:1 at (10,0,0); A:1 is box-selected in the view (the select
-        // command's area selection ends with it in the selection: 106 gives it its drag manipulator)
+        // C:1 turned 90 degrees about z at (0,0,5) holds A:1 at (10,0,0); A:1 is dragged from (160,120) on screen 20 pixels
+        // right: its origin (its pick) ends under the pointer, at (2.05,-0.05) in the plane it lies in
         var c = new FreewayComponent(doc);
         var a1 = new FreewayComponentInstance { Child = new FreewayComponent(doc), Parent = c, Visible = true, ChildToParentTransform = new Matrix3d(new Point3d(10, 0, 0)) };
         c.ReferencedComponentInstances.Add(a1);
@@ -300,25 +300,61 @@ public class ComponentsCommandsTests
         turn.setTranslation(new Point3d(0, 0, 5));
         var c1 = new FreewayComponentInstance { Child = c, Parent = root, Visible = true, ChildToParentTransform = turn };
         root.ReferencedComponentInstances.Add(c1);
-        var path = new PathedObject(new object[] { doc.Sheet3D.Model.ComponentInstance, c1, a1 });
+        Drag(new PathedObject(new object[] { doc.Sheet3D.Model.ComponentInstance, c1, a1 }), 160, 180);
+        Assert.True((c1.ChildToParentTransform * a1.ChildToParentTransform * Point3d.kOrigin).isEqualTo(new Point3d(2.05, -0.05, 5)));
+    }
+
+    // The path is box-selected in the view (106 gives it its drag manipulator), then dragged along y = 120 from one x to
+    // another (the view shows 32 by 24 units, 10 pixels a unit, looking down z: pixel (160,120) shows (0.05,-0.05,0)); a
+    // key may be pressed before the drag ends.
+    void Drag(PathedObject path, int from, int to, Keys key = Keys.None)
+    {
         doc.SelectionSet.Clear();
         doc.SelectionSet.Add(new TypedPathedObject<object, object>(path));
         var events = app.EventManager.SelectionEvents;
         events.FireSelectAreaEnd(new SelectAreaEventContext(app, doc));
-
-        // the view shows 32 by 24 units (10 pixels a unit), looking down z; A:1 is dragged from (160,120) on screen: a first
-        // step there, then 20 pixels right moves it 2 units right in the world
-        var view = doc.ActiveModelSheet.Scene.View;
-        view.Width = 32;
-        view.Height = 24;
+        doc.ActiveModelSheet.Scene.View.Width = 32;
+        doc.ActiveModelSheet.Scene.View.Height = 24;
         Func<int, DragEventContext> at = x => new DragEventContext(app, doc, new Autodesk.Catalyst.Components.Framework.Selections.Selection(path),
             new MouseEventContext(app, doc, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, x, 120, 0)));
-        Func<Point3d> world = () => c1.ChildToParentTransform * a1.ChildToParentTransform * Point3d.kOrigin;
-        events.FireDragBegin(at(160));
-        events.FireDragMove(at(160));
-        Point3d before = world();
-        events.FireDragMove(at(180));
-        events.FireDragEnd(new DragEventEndContext(app, doc, null, at(180).MouseEventContext));
-        Assert.True((world() - before).isEqualTo(new Vector3d(2, 0, 0)));
+        events.FireDragBegin(at(from));
+        events.FireDragMove(at(from));
+        events.FireDragMove(at(to));
+        if (key != Keys.None)
+            Press(key);
+        events.FireDragEnd(new DragEventEndContext(app, doc, null, at(to).MouseEventContext));
+    }
+
+    [Fact]
+    public void DragComponents_MovesByThePointersMoveOnly_IsOneUndoItem_EscapePutsThePartBack()
+    {
+        // P2 at (5.05,-0.05,0) is dragged from where it shows (210) 20 pixels right: it moves 2 units, not from the origin
+        p2.ChildToParentTransform = new Matrix3d(new Point3d(5.05, -0.05, 0));
+        var path = new PathedObject(new object[] { doc.Sheet3D.Model.ComponentInstance, p2 });
+        Func<double> x = () => (p2.ChildToParentTransform * Point3d.kOrigin).x;
+        Drag(path, 210, 230);
+        Assert.Equal(7.05, x(), 9);
+        Run("Undo");
+        Assert.Equal(5.05, x(), 9);
+        Run("Redo");
+        Assert.Equal(7.05, x(), 9);
+        // Esc during the next drag puts it back
+        Drag(path, 230, 250, Keys.Escape);
+        Assert.Equal(7.05, x(), 9);
+    }
+
+    [Fact]
+    public void DragComponents_APlaneOfAPartDragsItsInstance_AGroundedTopLevelPartIsRefused()
+    {
+        // a work plane of P1's part picked under P1: P1's origin (the plane's pick) ends under the pointer
+        var top = doc.Sheet3D.Model.ComponentInstance;
+        Drag(new PathedObject(new object[] { top, p1, new FreewayWorkPlane(part, null) }), 160, 180);
+        Assert.True((p1.ChildToParentTransform * Point3d.kOrigin).isEqualTo(new Point3d(2.05, -0.05, 0)));
+
+        // grounded P2 at the top level: nothing moves (not the whole model)
+        p2.Grounded = true;
+        Drag(new PathedObject(new object[] { top, p2 }), 160, 180);
+        Assert.True(top.ChildToParentTransform.isEqual(new Matrix3d()));
+        Assert.True(p2.ChildToParentTransform.isEqual(new Matrix3d()));
     }
 }

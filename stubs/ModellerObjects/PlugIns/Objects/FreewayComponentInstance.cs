@@ -63,10 +63,41 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         }
         #endregion
 
-        /// <summary>Places the instance in its parent (for a preview as well: the preview shows the placement).</summary>
+        /// <summary>Places the instance in its parent (for a preview as well: the preview shows the placement); in a
+        /// document the change joins its undo record.</summary>
         public void SetChildToParentTransform(Matrix3d transform, bool preview)
         {
+            Matrix3d before = ChildToParentTransform;
             ChildToParentTransform = transform;
+            FreewayDocument document = Document as FreewayDocument;
+            if (document != null)
+                new PlacementTransaction(document, this, before, transform, preview);
+        }
+
+        /// <summary>The undo item of a placement: undo gives the instance its placement before.</summary>
+        private class PlacementTransaction : Autodesk.Catalyst.Freeway.Components.FreewayFramework.FreewayTransaction
+        {
+            private readonly FreewayComponentInstance mInstance;
+            private readonly Matrix3d mBefore;
+            private readonly Matrix3d mAfter;
+
+            public PlacementTransaction(FreewayDocument document, FreewayComponentInstance instance, Matrix3d before, Matrix3d after, bool preview)
+                : base(document, preview)
+            {
+                mInstance = instance;
+                mBefore = before;
+                mAfter = after;
+            }
+
+            public override void Undo()
+            {
+                mInstance.ChildToParentTransform = mBefore;
+            }
+
+            public override void Redo()
+            {
+                mInstance.ChildToParentTransform = mAfter;
+            }
         }
 
         /// <summary>The material the instance overrides its component's with, or null.</summary>

@@ -3,6 +3,7 @@
 using System.Collections.Generic;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Display.Common;
+using Autodesk.Catalyst.Components.Model.Objects;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
@@ -33,12 +34,18 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             return selection != null && mPickItems.TryGetValue(selection, out pickItem) ? pickItem : null;
         }
 
-        /// <summary>A pick on the selected entity for a selection without one: the entity's
-        /// origin, facing +Z (the stand-in has no geometry to sample).</summary>
+        /// <summary>A pick on the selected entity for a selection without one: a point of the entity as
+        /// placed (a work point's, plane's or axis's own point, else its occurrence's origin, through the
+        /// path's instances), facing +Z (the stand-in has no geometry to sample).</summary>
         public static PickItem GenerateRandomPickItemOnEntity(PathedObject selection)
         {
+            object entity = selection.Object;
+            Autodesk.Catalyst.Components.Core.Math.Point3d point = entity is WorkPoint workPoint ? workPoint.Location
+                : entity is WorkPlane workPlane && workPlane.Location != null ? workPlane.Location.pointOnPlane
+                : entity is WorkAxis workAxis && workAxis.Location != null ? workAxis.Location.pointOnLine
+                : Autodesk.Catalyst.Components.Core.Math.Point3d.kOrigin;
             PickItem pickItem = new PickItem();
-            pickItem.PointWorld = Autodesk.Catalyst.Components.Core.Math.Point3d.kOrigin;
+            pickItem.PointWorld = new FreewayOccurrencePath(selection).NetTransformation * point;
             pickItem.NormalWorld = Autodesk.Catalyst.Components.Core.Math.Vector3d.kAxisZ;
             return pickItem;
         }
