@@ -5,6 +5,7 @@ using Autodesk.Catalyst.Components.Controls.Objects;
 using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Display.Scene;
+using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Components.Model.Objects;
@@ -86,6 +87,23 @@ public class AnnotationCommandsTests
         Assert.Equal(chosen, DoubleClick(app, document).HUDController.DimLengthEditHUDPrecision);
     }
 
+    // two edges of a body (the body plug-in holds them)
+    static PathedObject[] TwoEdges(FreewayDocument document, out FreewayBody body, out Autodesk.Catalyst.Components.Body.Objects.Payload payload)
+    {
+        body = new FreewayBody(document.RootComponent.Bodies) { BodyType = FreewayBodyType.Solid, ProviderInformation = new FreewayProviderInformationForBody(new Autodesk.Catalyst.Freeway.Components.FITag.TagIdType(1, 1)) };
+        document.RootComponent.Bodies.Add(body);
+        payload = new Autodesk.Catalyst.Components.Body.Objects.Payload(body, new float[] { 0, 0, 0, 0, 1, 0, 1, 0, 0, 1, 1, 0 });
+        body.Payloads.Add(payload);
+        var edges = new PathedObject[2];
+        foreach (int i in new[] { 0, 1 })
+        {
+            var edge = new Autodesk.Catalyst.Components.Body.Objects.Edge(payload, new[] { 2 * i, 2 * i + 1 }, new LineSeg3d(new Point3d(i, 0, 0), new Point3d(i, 1, 0))) { ProviderInformation = new FreewayProviderInformationForEdge(new Autodesk.Catalyst.Freeway.Components.FITag.TagIdType(3, 3 + i)) };
+            body.Edges.Add(edge);
+            edges[i] = new PathedObject(edge);
+        }
+        return edges;
+    }
+
     [Fact]
     public void AnnotationCommands_RunByName_OnAModelDocument()
     {
@@ -102,17 +120,10 @@ public class AnnotationCommandsTests
         Assert.Single(dimensionInteractor.CommandStates.OfType<InferenceCommandState>());
         // two picked edges of a body: 024's drawing library (native stand-in) finds them neither colinear nor on one
         // circle, and knows no plane their projections fit (no edge geometry), so no dimension is made
-        var body = new FreewayBody(document.RootComponent.Bodies) { BodyType = FreewayBodyType.Solid, ProviderInformation = new FreewayProviderInformationForBody(new Autodesk.Catalyst.Freeway.Components.FITag.TagIdType(1, 1)) };
-        document.RootComponent.Bodies.Add(body);
-        var payload = new Autodesk.Catalyst.Components.Body.Objects.Payload(body, new float[] { 0, 0, 0, 0, 1, 0, 1, 0, 0, 1, 1, 0 });
-        body.Payloads.Add(payload);
         var picks = dimensionInteractor.CommandStates.OfType<SelectionCommandState>().Single();
-        foreach (int i in new[] { 0, 1 })
-        {
-            var edge = new Autodesk.Catalyst.Components.Body.Objects.Edge(payload, new[] { 2 * i, 2 * i + 1 }, new LineSeg3d(new Point3d(i, 0, 0), new Point3d(i, 1, 0))) { ProviderInformation = new FreewayProviderInformationForEdge(new Autodesk.Catalyst.Freeway.Components.FITag.TagIdType(3, 3 + i)) };
-            body.Edges.Add(edge);
-            picks.Select(new PathedObject(edge), null);
-        }
+        PathedObject[] edges = TwoEdges(document, out FreewayBody body, out var payload);
+        foreach (PathedObject edge in edges)
+            picks.Select(edge, null);
         Assert.Same(dimensionInteractor, document.Interactors.ActiveInteractor);
         Assert.Empty(document.RootComponent.FreewayDimensions);
         // the cursor over a circular edge: 024 finds it projecting to no circle on its own plane (no edge geometry), so
@@ -223,5 +234,58 @@ public class AnnotationCommandsTests
         app.CommandManager.Commands[Names.Commands.LockDimensionCommand].Execute();
         Assert.False(dims[0].Locked);
         Assert.False(dims[1].Locked);
+    }
+
+    [Fact]
+    public void Reposition_AfterTwoSelectUnselectRounds_ADragMovesTheDimensionOnce()
+    {
+        Application app = Start();
+        FreewayDocument document = ModelDocument(app);
+        var dimension = SelectedDimension(document);
+        // its display: a node whose last child shows its text
+        var graphics = new Group((IStorageProvider)null);
+        graphics.AddNode(new Instance(new Autodesk.Catalyst.Components.Display.Geometry.Text((IStorageProvider)null, "5")));
+        dimension.GraphicsCache = graphics;
+        // the select command picks the dimension and lets it go twice, then picks it again: each pick adds a reposition
+        // manipulator, each unselect clears them
+        var events = app.EventManager.SelectionEvents;
+        var picked = new Autodesk.Catalyst.Components.Framework.Selections.Selection(new PathedObject(dimension));
+        foreach (int round in new[] { 0, 1 })
+        {
+            events.FireSelect(new SelectionEventContext(app, document, picked));
+            events.FireUnSelect(new SelectionEventContext(app, document, picked));
+        }
+        events.FireSelect(new SelectionEventContext(app, document, picked));
+
+        // the view shows 32 by 24 units, looking down z onto the dimension's plane; the select command drags the
+        // dimension, held away from its text: one manipulator moves it once, its text to the point under the pointer
+        var view = document.ActiveModelSheet.Scene.View;
+        view.Width = 32;
+        view.Height = 24;
+        Func<int, DragEventContext> at = x => new DragEventContext(app, document, picked,
+            new MouseEventContext(app, document, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, x, 120, 0)));
+        events.DragTargets.Add(picked);
+        events.FireDragBegin(at(260));
+        events.FireDragMove(at(280));
+        Point3d under = Point3d.kOrigin;
+        view.GetPickRay(280, 120, 1.0).intersectWith(new Plane(Point3d.kOrigin, Vector3d.kAxisZ), ref under);
+        Assert.True(dimension.PointOnDimension.isEqualTo(under));
+    }
+
+    [Fact]
+    public void Dimension_TwoEdgesSelected_Apply_KeepsTheTwoPicks()
+    {
+        Application app = Start();
+        FreewayDocument document = ModelDocument(app);
+        // two edges selected before the command: its pick state takes them up
+        foreach (PathedObject edge in TwoEdges(document, out _, out _))
+            document.SelectionSet.Add(edge);
+        app.CommandManager.Commands[Names.Commands.DimensionCommand].Execute();
+        var interactor = Assert.IsType<Freeway3DADimensionCommandInteractor>(document.Interactors.ActiveInteractor);
+        var picks = interactor.CommandStates.OfType<SelectionCommandState>().Single().GetSelectionSet();
+        var picked = picks.ToList();
+        // applying narrows the pick filter to faces: the command keeps each pick with its pick item and puts it back
+        interactor.Apply();
+        Assert.Equal(picked, picks.ToList());
     }
 }

@@ -12,7 +12,7 @@ namespace Autodesk.Catalyst.Components.Core.Utility
         {
         }
 
-        /// <summary>A path of the one object.</summary>
+        /// <summary>A path of the one object; a path handed in as an object is copied.</summary>
         public PathedObject(object obj)
             : base(obj)
         {

@@ -8,9 +8,14 @@ namespace Autodesk.Catalyst.Components.Core.Utility
     {
         private readonly List<object> mPath = new List<object>();
 
+        /// <summary>A path of the one object; a path handed in as the object is copied.</summary>
         public TypedPathedObject(TObject obj)
         {
-            mPath.Add(obj);
+            TypedPathedObject<object, object> path = obj as TypedPathedObject<object, object>;
+            if (path != null)
+                mPath.AddRange(path.ToArray());
+            else
+                mPath.Add(obj);
         }
 
         /// <summary>The object at the end of the path.</summary>

@@ -7,10 +7,13 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
     {
         private readonly List<object> mManipulators = new List<object>();
 
-        /// <summary>Removes every manipulator from the document.</summary>
+        /// <summary>Removes every manipulator from the document and ends it.</summary>
         public void ClearManipulators()
         {
+            object[] manipulators = mManipulators.ToArray();
             mManipulators.Clear();
+            foreach (object manipulator in manipulators)
+                (manipulator as Manipulator)?.OnEnd();
         }
 
         /// <summary>Shows the manipulator in the document and begins it.</summary>
@@ -20,10 +23,11 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             (manipulator as Manipulator)?.OnBegin();
         }
 
-        /// <summary>Takes the manipulator away.</summary>
+        /// <summary>Takes the manipulator away and ends it.</summary>
         public void RemoveManipulator(object manipulator)
         {
-            mManipulators.Remove(manipulator);
+            if (mManipulators.Remove(manipulator))
+                (manipulator as Manipulator)?.OnEnd();
         }
     }
 }
