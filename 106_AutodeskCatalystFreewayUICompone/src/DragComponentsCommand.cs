@@ -91,7 +91,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
             if (!Active(context.Document)) return;
             #endregion
 
-            // Only the manipulator is removed here; unlike the other paths, OnEnd is not called.
+            // Only the manipulator is removed here; removing it ends it.
             if ((context.Selection.PathedObject.Object is Entity)
                 || (context.Selection.PathedObject.Object is Autodesk.Catalyst.Components.Model.Objects.WorkGeometry)
                 || (context.Selection.PathedObject.Object is Autodesk.Catalyst.Freeway.PlugIns.Objects.SketchGeometry))
