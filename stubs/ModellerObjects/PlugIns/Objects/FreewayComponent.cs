@@ -243,8 +243,9 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             {
                 if (pasted is FreewayBody)
                 {
-                    if (((FreewayBody)pasted).IsSurface() && FreewaySurfaceGroups.GetDefaultGroup() != null)
-                        ((FreewayBody)pasted).Group = FreewaySurfaceGroups.GetDefaultGroup();
+                    FreewaySurfaceGroup defaultGroup = ((FreewayBody)pasted).IsSurface() ? FreewaySurfaceGroups.GetDefaultGroup() : null;
+                    if (defaultGroup != null)
+                        ((FreewayBody)pasted).Group = defaultGroup;
                     Bodies.Add((FreewayBody)pasted);
                 }
                 else if (pasted is FreewayRelationship)
