@@ -51,7 +51,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         }
 
         /// <summary>Closes the open document (it is closing from then on): document-closed (Before) while it is still open, then it leaves the
-        /// documents, the active one giving way to the last visible document left (or none), and its frame closes, then document-closed
+        /// documents, its undo and redo items dropped, the active one giving way to the last visible document left (or none), and its frame closes, then document-closed
         /// (After); false for a document not open.</summary>
         public new bool Remove(Document document)
         {
@@ -60,6 +60,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             document.IsClosing = true;
             mApplication.EventManager.DocumentEvents.FireDocumentClosed(new Events.DocumentEventContext(mApplication, mApplication, document, Interfaces.Framework.Events.EventContextTiming.Before));
             base.Remove(document);
+            mApplication.TransactionManager.RemoveTransactions(document);
             if (mApplication.ActiveDocument == document)
                 mApplication.ActiveDocument = FindLast(d => d.Visible);
             System.Windows.Forms.Form frame = document.Frame;

@@ -28,6 +28,18 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             mUndoItems.Clear();
         }
 
+        /// <summary>Forgets a closed document's changes: its undo and redo items, and its open multi-transaction.</summary>
+        internal void RemoveTransactions(Document document)
+        {
+            mUndoItems.RemoveTransactions(document);
+            mRedoItems.RemoveTransactions(document);
+            if (mOpen != null && mOpen.Document == document)
+            {
+                mOpen = null;
+                mDepth = 0;
+            }
+        }
+
         /// <summary>Opens a multi-transaction; a nested one joins the one already open.</summary>
         public void StartMultiTransaction(Document document, string name)
         {
