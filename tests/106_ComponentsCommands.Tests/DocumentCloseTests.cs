@@ -7,9 +7,6 @@ using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Xunit;
 
-// The test classes share the one running modeller of each start, so they run one after another.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 // Closing a document (the framework's Close command) after dragging in it: the modeller's start behind its time-out
 // (../ModellerStart.cs) with the components plug-in; asm holds P at (5.05,-0.05,0) under its root, dragged by 106's
 // drag manipulator as in ComponentsCommandsTests.
