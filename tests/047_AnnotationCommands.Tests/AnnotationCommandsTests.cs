@@ -87,11 +87,12 @@ public class AnnotationCommandsTests
         Assert.Equal(chosen, DoubleClick(app, document).HUDController.DimLengthEditHUDPrecision);
     }
 
-    // two edges of a body (the body plug-in holds them)
-    static PathedObject[] TwoEdges(FreewayDocument document, out FreewayBody body, out Autodesk.Catalyst.Components.Body.Objects.Payload payload)
+    // two edges of a body of the component (the root's by default; the body plug-in holds them)
+    static PathedObject[] TwoEdges(FreewayDocument document, out FreewayBody body, out Autodesk.Catalyst.Components.Body.Objects.Payload payload, FreewayComponent component = null)
     {
-        body = new FreewayBody(document.RootComponent.Bodies) { BodyType = FreewayBodyType.Solid, ProviderInformation = new FreewayProviderInformationForBody(new Autodesk.Catalyst.Freeway.Components.FITag.TagIdType(1, 1)) };
-        document.RootComponent.Bodies.Add(body);
+        component = component ?? document.RootComponent;
+        body = new FreewayBody(component.Bodies) { BodyType = FreewayBodyType.Solid, ProviderInformation = new FreewayProviderInformationForBody(new Autodesk.Catalyst.Freeway.Components.FITag.TagIdType(1, 1)) };
+        component.Bodies.Add(body);
         payload = new Autodesk.Catalyst.Components.Body.Objects.Payload(body, new float[] { 0, 0, 0, 0, 1, 0, 1, 0, 0, 1, 1, 0 });
         body.Payloads.Add(payload);
         var edges = new PathedObject[2];
@@ -287,5 +288,31 @@ public class AnnotationCommandsTests
         // applying narrows the pick filter to faces: the command keeps each pick with its pick item and puts it back
         interactor.Apply();
         Assert.Equal(picked, picks.ToList());
+    }
+
+    [Fact]
+    public void Dimension_TwoEdgesPickedOneAtATime_Apply_KeepsBoth_ThePickPutBackIsOnTheEdge()
+    {
+        Application app = Start();
+        FreewayDocument document = ModelDocument(app);
+        // A's two edges (x=0 and x=1 in A) in A:1, placed at (10,0,0), picked one after the other in the command
+        var a = new FreewayComponent(document);
+        var a1 = new FreewayComponentInstance { Child = a, Parent = document.RootComponent, Visible = true, ChildToParentTransform = new Matrix3d(new Point3d(10, 0, 0)) };
+        document.RootComponent.ReferencedComponentInstances.Add(a1);
+        var edges = TwoEdges(document, out _, out _, a);
+        app.CommandManager.Commands[Names.Commands.DimensionCommand].Execute();
+        var interactor = Assert.IsType<Freeway3DADimensionCommandInteractor>(document.Interactors.ActiveInteractor);
+        var state = interactor.CommandStates.OfType<SelectionCommandState>().Single();
+        var picked = edges.Select(e => new PathedObject(new object[] { document.Sheet3D.Model.ComponentInstance, a1, e.Object })).ToList();
+        foreach (PathedObject edge in picked)
+            state.Select(edge, null);
+
+        // applying puts each pick back with a pick made on it: the second edge's lies on it, at x=11 as placed
+        interactor.Apply();
+        var picks = (FreewaySelectionSet)state.GetSelectionSet();
+        Assert.Equal(picked, picks.ToList());
+        var pick = picks.GetPickItem(picked[1]);
+        Assert.True(((Autodesk.Catalyst.Components.Body.Objects.Edge)picked[1].Object).Curve.isOn(pick.Point));
+        Assert.Equal(11, pick.PointWorld.x, 9);
     }
 }

@@ -287,6 +287,77 @@ public class ComponentsCommandsTests
         Assert.Same(before, live.FreewayAssyData);
     }
 
+    // A:1 places A (its work plane z=0) at the origin; B:1 places B turned 90 degrees about z at (0,5,0), B's work plane
+    // through (2,0,3) facing x: it lies on (0,7,3) as placed. Both planes' paths under the model's instance.
+    PathedObject[] TwoPlanes(out FreewayComponent b)
+    {
+        var a = new FreewayComponent(doc);
+        b = new FreewayComponent(doc);
+        var a1 = new FreewayComponentInstance { Child = a, Parent = root, Visible = true };
+        var turn = new Matrix3d();
+        turn.setRotation(Point3d.kOrigin, Vector3d.kAxisZ, Math.PI / 2);
+        turn.setTranslation(new Point3d(0, 5, 0));
+        var b1 = new FreewayComponentInstance { Child = b, Parent = root, Visible = true, ChildToParentTransform = turn };
+        root.ReferencedComponentInstances.Add(a1);
+        root.ReferencedComponentInstances.Add(b1);
+        object top = doc.Sheet3D.Model.ComponentInstance;
+        return new[] {
+            new PathedObject(new object[] { top, a1, new FreewayWorkPlane(a, new BoundedPlane(Point3d.kOrigin, Vector3d.kAxisX, Vector3d.kAxisY)) }),
+            new PathedObject(new object[] { top, b1, new FreewayWorkPlane(b, new BoundedPlane(new Point3d(2, 0, 3), Vector3d.kAxisY, Vector3d.kAxisZ)) }) };
+    }
+
+    [Fact]
+    public void AssyAddConstraint_TwoWorkPlanesSelected_Apply_MakesTheConstraint_OneUndoItem()
+    {
+        // A:1's and B:1's planes selected before the command: its selection state takes them up
+        PathedObject[] planes = TwoPlanes(out _);
+        doc.SelectionSet.Clear();
+        foreach (PathedObject plane in planes)
+            doc.SelectionSet.Add(plane);
+        int undoItems = app.TransactionManager.UndoItems.Count;
+        Run("AssyAddConstraintCommand");
+        ((AssyAddConstraintCommandInteractor)doc.Interactors.ActiveInteractor).ApplyAndEndCommand();
+
+        // 073's request adds the constraint between them to Root, their common component; Undo takes it out
+        var made = Assert.Single(root.AssyConstraints);
+        Assert.Same(planes[0].Object, made.FreewayTrackGeometry1.GetConstrainableEntity());
+        Assert.Same(planes[1].Object, made.FreewayTrackGeometry2.GetConstrainableEntity());
+        Assert.Equal(undoItems + 1, app.TransactionManager.UndoItems.Count);
+        Run("Undo");
+        Assert.Empty(root.AssyConstraints);
+    }
+
+    [Fact]
+    public void AssyAddConstraint_PicksWithoutADisplayPick_GlyphOnThePlaneOrFaceAsPlaced_PickPointsInTheComponent()
+    {
+        // B:1's plane picked in the command with no display pick (the view draws nothing): the glyph shows on the plane
+        // as placed, where its point in B, (2,0,3), lies
+        PathedObject[] planes = TwoPlanes(out FreewayComponent b);
+        doc.SelectionSet.Clear();
+        Run("AssyAddConstraintCommand");
+        var interactor = (AssyAddConstraintCommandInteractor)doc.Interactors.ActiveInteractor;
+        var picks = interactor.CommandStates.OfType<SelectionCommandState>().Single();
+        picks.Select(planes[1], null);
+        Assert.True(interactor.GetGlyphPosition.isEqualTo(new Point3d(0, 7, 3)));
+        // then a face of B's body, one triangle around (1,1,3) in B: the glyph shows there as placed
+        var body = new FreewayBody(b.Bodies);
+        b.AddBody(body);
+        var payload = new Autodesk.Catalyst.Components.Body.Objects.Payload(body, new float[] { 0, 0, 3, 3, 0, 3, 0, 3, 3 });
+        var face = new FreewayFace(payload, new System.Collections.Generic.List<int> { 0, 1, 2 }, null) { ProviderInformation = new FreewayProviderInformationForFace(new Autodesk.Catalyst.Freeway.Components.FITag.TagIdType(2, 2)) };
+        picks.Select(new PathedObject(new object[] { planes[1][0], planes[1][1], body, face }), null);
+        Assert.True(interactor.GetGlyphPosition.isEqualTo(new Point3d(-1, 6, 3)));
+        interactor.CancelAndEndCommand();
+
+        // both planes selected before it: the pick points (both made on the last pick, B's plane) are kept in B's space
+        foreach (PathedObject plane in planes)
+            doc.SelectionSet.Add(plane);
+        Run("AssyAddConstraintCommand");
+        ((AssyAddConstraintCommandInteractor)doc.Interactors.ActiveInteractor).ApplyAndEndCommand();
+        var data = Assert.Single(root.AssyConstraints).FreewayAssyData;
+        Assert.True(data.GetPickPoint1().isEqualTo(new Point3d(2, 0, 3)));
+        Assert.True(data.GetPickPoint2().isEqualTo(new Point3d(2, 0, 3)));
+    }
+
     [Fact]
     public void DragComponents_AnOccurrenceInATurnedComponent_MovesAsThePointerOnScreen()
     {

@@ -249,11 +249,17 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         }
 
         /// <summary>A pick (with where it was picked, or null): a single-selection state replaces its
-        /// pick, a multi-selection state or one that needs more than one pick adds it.</summary>
+        /// pick (its oldest once it holds its MaximumSelectionAllowed), a multi-selection state or one that
+        /// needs more than one pick adds it.</summary>
         public void Select(PathedObject selection, Autodesk.Catalyst.Components.Display.Common.PickItem pickItem)
         {
             if (!MultiSelection && MinSelectionNumForCommand < 2)
+            {
+                PathedObject[] kept = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Skip(mSelectionSet, mSelectionSet.Count + 1 - System.Math.Max(MaximumSelectionAllowed, 1)));
                 mSelectionSet.Clear();
+                foreach (PathedObject pick in kept)
+                    mSelectionSet.Add(pick, mSelectionSet.GetPickItem(pick));
+            }
             mSelectionSet.Add(selection, pickItem);
             Notify(SelectionCommandStateEventArgs.SelectionStateContext.ChangedSelection, selection);
             if (IsSatisfied && !MultiSelection)
@@ -344,7 +350,7 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             }
         }
 
-        /// <summary>The most objects the state takes (0: no limit).</summary>
+        /// <summary>The most picks a single-selection state keeps (0: one).</summary>
         public int MaximumSelectionAllowed { get; set; }
 
         /// <summary>What a window (area) selection may pick while the state is active.</summary>

@@ -138,7 +138,6 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             kAccepted,
             kDeactivated,
             kQueryIntersection,
-            kSelectionExists,
             kSelectionModificationAboutToCommit,
             kSelectionModificationAccepting,
             kSelectionModificationCommitted,
@@ -179,6 +178,9 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             ValidPickMade = ChangedSelection,
             // the spelling of the selection's end in the framework version part 106's edit constraint was built against
             SelectionEvent_End = SelectionComplete,
+            // the spelling of the selection's end (a pick made, or a selection taken up) in the framework version part 106's add
+            // constraint was built against
+            kSelectionExists = SelectionComplete,
             // the spelling of the selection's end in the framework version part 061's slice graphics was built against
             TerminatedWithSelection = SelectionComplete
         }

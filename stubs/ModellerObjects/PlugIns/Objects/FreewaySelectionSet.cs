@@ -34,9 +34,10 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             return selection != null && mPickItems.TryGetValue(selection, out pickItem) ? pickItem : null;
         }
 
-        /// <summary>A pick on the selected entity for a selection without one: a point of the entity as
-        /// placed (a work point's, plane's or axis's own point, else its occurrence's origin, through the
-        /// path's instances), facing +Z (the stand-in has no geometry to sample).</summary>
+        /// <summary>A pick on the selected entity for a selection without one: a point of the entity in its
+        /// component (a work point's, plane's or axis's own point, the start of an edge's curve, the middle of a
+        /// face's first triangle, facing as its corners turn; else the origin, facing +Z), and as placed
+        /// through the path's instances.</summary>
         public static PickItem GenerateRandomPickItemOnEntity(PathedObject selection)
         {
             object entity = selection.Object;
@@ -44,9 +45,26 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
                 : entity is WorkPlane workPlane && workPlane.Location != null ? workPlane.Location.pointOnPlane
                 : entity is WorkAxis workAxis && workAxis.Location != null ? workAxis.Location.pointOnLine
                 : Autodesk.Catalyst.Components.Core.Math.Point3d.kOrigin;
+            Autodesk.Catalyst.Components.Core.Math.Vector3d normal = Autodesk.Catalyst.Components.Core.Math.Vector3d.kAxisZ;
+            if (entity is Autodesk.Catalyst.Components.Body.Objects.Line edge && edge.Curve != null)
+                edge.Curve.hasStartPoint(ref point);
+            Autodesk.Catalyst.Components.Body.Objects.Mesh face = entity as Autodesk.Catalyst.Components.Body.Objects.Mesh;
+            int[] triangle = face == null || face.Payload == null || !face.Payload.HasCoordinates ? null : face.PayloadIndicesArray;
+            if (triangle != null && triangle.Length >= 3)
+            {
+                List<Autodesk.Catalyst.Components.Core.Math.Point3f> corners = face.Payload.Coordinates;
+                Autodesk.Catalyst.Components.Core.Math.Point3d a = (Autodesk.Catalyst.Components.Core.Math.Point3d)corners[triangle[0]];
+                Autodesk.Catalyst.Components.Core.Math.Vector3d ab = (Autodesk.Catalyst.Components.Core.Math.Point3d)corners[triangle[1]] - a;
+                Autodesk.Catalyst.Components.Core.Math.Vector3d ac = (Autodesk.Catalyst.Components.Core.Math.Point3d)corners[triangle[2]] - a;
+                point = a + (ab + ac) / 3;
+                normal = ab.crossProduct(ac).normal();
+            }
+            Autodesk.Catalyst.Components.Core.Math.Matrix3d placed = new FreewayOccurrencePath(selection).NetTransformation;
             PickItem pickItem = new PickItem();
-            pickItem.PointWorld = new FreewayOccurrencePath(selection).NetTransformation * point;
-            pickItem.NormalWorld = Autodesk.Catalyst.Components.Core.Math.Vector3d.kAxisZ;
+            pickItem.Point = point;
+            pickItem.PointWorld = placed * point;
+            pickItem.Normal = normal;
+            pickItem.NormalWorld = placed * normal;
             return pickItem;
         }
 
