@@ -113,7 +113,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 
         public Autodesk.Catalyst.Components.Core.Utility.PathedObject GetPathForBrowserNode(Autodesk.Catalyst.Components.Core.Utility.PathedObject browserOccurencePath)
         {
-            return browserOccurencePath;
+            return new Autodesk.Catalyst.Components.Core.Utility.PathedObject(new List<object>(browserOccurencePath) { this });
         }
 
         public Dictionary<string, string> Info()

@@ -42,7 +42,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 
         public PathedObject GetPathForBrowserNode(PathedObject browserOccurencePath)
         {
-            return browserOccurencePath;
+            return new PathedObject(new List<object>(browserOccurencePath) { this });
         }
 
         public Dictionary<string, string> Info()

@@ -89,7 +89,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 
         public Autodesk.Catalyst.Components.Core.Utility.PathedObject GetPathForBrowserNode(Autodesk.Catalyst.Components.Core.Utility.PathedObject browserOccurencePath)
         {
-            return browserOccurencePath;
+            return new Autodesk.Catalyst.Components.Core.Utility.PathedObject(new System.Collections.Generic.List<object>(browserOccurencePath) { this });
         }
 
         public System.Collections.Generic.Dictionary<string, string> Info()

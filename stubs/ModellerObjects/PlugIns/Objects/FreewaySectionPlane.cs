@@ -58,7 +58,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         string IFreewayBrowserObject.FreewayEditableName { get { return FreewayDisplayName; } set { FreewayDisplayName = value; } }
         void IFreewayBrowserObject.ToggleVisibility() { Visible = !Visible; }
         List<IFreewayBrowserObject> IFreewayBrowserObject.BrowseableObjects() { return new List<IFreewayBrowserObject>(); }
-        Autodesk.Catalyst.Components.Core.Utility.PathedObject IFreewayBrowserObject.GetPathForBrowserNode(Autodesk.Catalyst.Components.Core.Utility.PathedObject browserOccurencePath) { return browserOccurencePath; }
+        Autodesk.Catalyst.Components.Core.Utility.PathedObject IFreewayBrowserObject.GetPathForBrowserNode(Autodesk.Catalyst.Components.Core.Utility.PathedObject browserOccurencePath) { return new Autodesk.Catalyst.Components.Core.Utility.PathedObject(new List<object>(browserOccurencePath) { this }); }
         Dictionary<string, string> IFreewayBrowserObject.Info() { return new Dictionary<string, string>(); }
         BrowserNodeType IFreewayBrowserObject.BrowserNodeType() { return BrowserNodeType.SectionPlane; }
         bool IFreewayBrowserObject.IsGroupNodeEmpty() { return false; }

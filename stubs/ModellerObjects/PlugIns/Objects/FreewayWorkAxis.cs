@@ -36,7 +36,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         bool IFreewayBrowserObject.FreewayObjectVisible { get { return Visible; } set { Visible = value; } }
         void IFreewayBrowserObject.ToggleVisibility() { Visible = !Visible; }
         List<IFreewayBrowserObject> IFreewayBrowserObject.BrowseableObjects() { return new List<IFreewayBrowserObject>(); }
-        PathedObject IFreewayBrowserObject.GetPathForBrowserNode(PathedObject browserOccurencePath) { return browserOccurencePath; }
+        PathedObject IFreewayBrowserObject.GetPathForBrowserNode(PathedObject browserOccurencePath) { return new PathedObject(new List<object>(browserOccurencePath) { this }); }
         Dictionary<string, string> IFreewayBrowserObject.Info() { return new Dictionary<string, string>(); }
         BrowserNodeType IFreewayBrowserObject.BrowserNodeType() { return BrowserNodeType.WorkAxis; }
         object IFreewayBrowserObject.BrowserParent() { return Component; }

@@ -56,7 +56,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         bool IFreewayBrowserObject.FreewayObjectVisible { get { return Visible; } set { Visible = value; } }
         void IFreewayBrowserObject.ToggleVisibility() { Visible = !Visible; }
         List<IFreewayBrowserObject> IFreewayBrowserObject.BrowseableObjects() { return mFeatures.OfType<IFreewayBrowserObject>().ToList(); }
-        Autodesk.Catalyst.Components.Core.Utility.PathedObject IFreewayBrowserObject.GetPathForBrowserNode(Autodesk.Catalyst.Components.Core.Utility.PathedObject browserOccurencePath) { return browserOccurencePath; }
+        Autodesk.Catalyst.Components.Core.Utility.PathedObject IFreewayBrowserObject.GetPathForBrowserNode(Autodesk.Catalyst.Components.Core.Utility.PathedObject browserOccurencePath) { return new Autodesk.Catalyst.Components.Core.Utility.PathedObject(new List<object>(browserOccurencePath) { this }); }
         Dictionary<string, string> IFreewayBrowserObject.Info() { return new Dictionary<string, string>(); }
         BrowserNodeType IFreewayBrowserObject.BrowserNodeType() { return BrowserNodeType.OriginFolder; }
         object IFreewayBrowserObject.BrowserParent() { return Owner; }

@@ -218,7 +218,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         public string FreewayDisplayName { get; set; }
         string IFreewayBrowserObject.FreewayEditableName { get { return FreewayDisplayName; } set { FreewayDisplayName = value; } }
         List<IFreewayBrowserObject> IFreewayBrowserObject.BrowseableObjects() { return new List<IFreewayBrowserObject>(); }
-        PathedObject IFreewayBrowserObject.GetPathForBrowserNode(PathedObject browserOccurencePath) { return browserOccurencePath; }
+        PathedObject IFreewayBrowserObject.GetPathForBrowserNode(PathedObject browserOccurencePath) { return new PathedObject(new List<object>(browserOccurencePath) { this }); }
         Dictionary<string, string> IFreewayBrowserObject.Info() { return new Dictionary<string, string>(); }
         BrowserNodeType IFreewayBrowserObject.BrowserNodeType() { return BrowserNodeType.Sketch; }
         bool IFreewayBrowserObject.IsGroupNodeEmpty() { return false; }

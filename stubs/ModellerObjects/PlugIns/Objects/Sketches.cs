@@ -52,7 +52,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         string IFreewayBrowserObject.FreewayEditableName { get { return FreewayDisplayName; } set { FreewayDisplayName = value; } }
         void IFreewayBrowserObject.ToggleVisibility() { FreewayObjectVisible = !FreewayObjectVisible; }
         List<IFreewayBrowserObject> IFreewayBrowserObject.BrowseableObjects() { return mSketches.ConvertAll<IFreewayBrowserObject>(s => s); }
-        Autodesk.Catalyst.Components.Core.Utility.PathedObject IFreewayBrowserObject.GetPathForBrowserNode(Autodesk.Catalyst.Components.Core.Utility.PathedObject browserOccurencePath) { return browserOccurencePath; }
+        Autodesk.Catalyst.Components.Core.Utility.PathedObject IFreewayBrowserObject.GetPathForBrowserNode(Autodesk.Catalyst.Components.Core.Utility.PathedObject browserOccurencePath) { return new Autodesk.Catalyst.Components.Core.Utility.PathedObject(new List<object>(browserOccurencePath) { this }); }
         Dictionary<string, string> IFreewayBrowserObject.Info() { return new Dictionary<string, string>(); }
         BrowserNodeType IFreewayBrowserObject.BrowserNodeType() { return BrowserNodeType.SketchGroup; }
         object IFreewayBrowserObject.BrowserParent() { return Owner; }

@@ -1,0 +1,96 @@
+using System.Linq;
+using Autodesk.Catalyst.Components.Core.Math;
+using Autodesk.Catalyst.Components.Core.Utility;
+using Autodesk.Catalyst.Components.Framework.Events;
+using Autodesk.Catalyst.Freeway.Components.Browser;
+using Autodesk.Catalyst.Freeway.Components.Browser.PlugIn;
+using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Xunit;
+using ModellerApplication = Autodesk.Catalyst.Freeway.Components.Application.Objects.Application;
+
+// The modeller's start behind its check (../ModellerStart.cs; its folder holds the commands plug-in, 113, whose ribbon
+// controls the browser's menu offers, and the plug-ins whose commands its ribbon binds). A document of the start's type
+// holds C:1, a part placed turned 90 degrees about z at (0,0,5), with a work plane at C's own z = 0 (the world's z = 5):
+// the plane's row under C:1 stands for top/C:1/plane, the path a pick in the view gives.
+public class BrowserPathTests
+{
+    readonly ModellerApplication app = ModellerStart.Run();
+    readonly FreewayDocument doc;
+    readonly FreewayComponentInstance c1;
+    readonly FreewayWorkPlane plane;
+    readonly BrowserTree tree;
+    readonly BrowserNode planeNode;
+
+    public BrowserPathTests()
+    {
+        var type = new Autodesk.Catalyst.Components.Interfaces.Types.RegisteredTypeManager(app.RegisteredTypeFactories).Query(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+        doc = (FreewayDocument)type.Factory.Create(type, null);
+        var c = new FreewayComponent(doc);
+        plane = new FreewayWorkPlane(c, new BoundedPlane(Point3d.kOrigin, Vector3d.kAxisZ));
+        c.WorkFeatures.Add(plane);
+        var turn = new Matrix3d();
+        turn.setRotation(Point3d.kOrigin, Vector3d.kAxisZ, System.Math.PI / 2);
+        turn.setTranslation(new Point3d(0, 0, 5));
+        c1 = new FreewayComponentInstance { Child = c, Parent = doc.RootComponent, Visible = true, ChildToParentTransform = turn };
+        doc.RootComponent.ReferencedComponentInstances.Add(c1);
+        app.Documents.Add(doc, true);
+        tree = FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc).AssemblyTree;
+        BrowserNode c1Node = tree.TopComponent.Children.Single(n => n.ModelObject.Object == c1);
+        planeNode = c1Node.Children.Single(n => n.ModelObject.Object == plane);
+        // C:1's row opened (its expander clicked), so the plane's row shows
+        Click(c1Node.Gadgets.OfType<Expander>().Single().Extents);
+    }
+
+    PathedObject PlaneInC1()
+    {
+        return new PathedObject(new object[] { doc.Sheet3D.Model.ComponentInstance, c1, plane });
+    }
+
+    [Fact]
+    public void SliceFromThePlanesBrowserMenu_InsideAPlacedPart_CutsWhereThePlaneIsPlaced()
+    {
+        // Slice from the plane's browser menu (016, 061's command), OK: the section plane lies at the plane as placed
+        Choose(planeNode, "SliceGraphicsCommand");
+        Assert.IsType<Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands.SliceGraphicsInteractor>(doc.Interactors.ActiveInteractor).ApplyAndEndCommand();
+
+        FreewaySectionPlane section = ((FreewayComponent)doc.RootComponent).FreewaySectionGroup.Single();
+        Assert.Equal(5, section.Position.z, 9);
+        Assert.Equal(0, section.Normal.crossProduct(Vector3d.kAxisZ).length(), 9);
+    }
+
+    [Fact]
+    public void ClickingThePlanesRow_InsideAPlacedPart_SelectsItThroughThePart()
+    {
+        Click(planeNode.CaptionGadget.Extents);
+
+        Assert.Equal(new[] { PlaneInC1().ToArray() }, doc.SelectionSet.Select(p => p.ToArray()));
+    }
+
+    [Fact]
+    public void APlaneInsideAPlacedPartSelectedElsewhere_ItsRowShowsSelected()
+    {
+        doc.SelectionSet.Add(PlaneInC1());
+        doc.Draw();
+
+        Assert.True(planeNode.HasObjectSelected);
+    }
+
+    // a left click in the browser, the pointer moved there first
+    void Click(System.Drawing.Rectangle at)
+    {
+        app.EventManager.MouseEvents.FireMove(new MouseEventContext(app, doc, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.None, 0, at.X + 2, at.Y + 2, 0)));
+        app.EventManager.MouseEvents.FireClick(new MouseEventContext(app, doc, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, at.X + 2, at.Y + 2, 0)));
+    }
+
+    // the node's browser menu (016), as a right-click opens it (its release lets it stay) and the release of the
+    // item's click closes it (as tests/113 chooses)
+    void Choose(BrowserNode node, string command)
+    {
+        var browser = node.Browser.BrowserControl;
+        browser.BrowserContextMenu.ShowContextMenu(node, new System.Drawing.Point(10, 10), true, null);
+        app.EventManager.MouseEvents.FireUp(new MouseEventContext(app, doc, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Right, 1, 10, 10, 0)));
+        var item = browser.AssemblyTree.Window.HeadsUpDisplays.OfType<BrowserCtxMenuWindow>().Single().ControlView.OfType<Autodesk.Catalyst.Components.OverlayControls.Controls.ContextMenuItemButton>().Single(b => b.UniqueIdentifier == command);
+        item.OnClick(new PathedObject(item));
+        app.EventManager.MouseEvents.FireUp(new MouseEventContext(app, doc, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 10, 10, 0)));
+    }
+}
