@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Linq;
+using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Freeway.Components.Browser;
 using Autodesk.Catalyst.Freeway.Components.Browser.PlugIn;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
@@ -104,5 +106,147 @@ public class BrowserTests
         Assert.Equal("Assembly", top.Name);
         // the selector heard of it (the browser-object events): the thumbnail is drawn again with the new name
         Assert.NotSame(image, thumbnail.ImageForHighlight);
+    }
+
+    [Fact]
+    public void SurfaceGroups_ThePartsNodeHoldsItsSurfacesWithTheGroupAndItsSheet_FollowingNewGroupMoveToGroupUndoRedoAndARebuild()
+    {
+        var app = StartWithCommands();
+        FreewayDocument doc = PartWithAGroupedSheet(app, out FreewayComponent s, out FreewayComponentInstance s1, out FreewaySurfaceGroup gs, out FreewayBody sh, out FreewayBody x);
+        var browsers = FreewayBrowserPlugIn.BrowserManager;
+        System.Func<BrowserControl> browser = () => browsers.GetBrowserControlFor(doc);
+        var groups = s.FreewaySurfaceGroups;
+
+        // S:1's node holds X (solid, in no group) and the surfaces node, GS's node under it and SH's under GS
+        Assert.Equal(new object[] { s.Origin, x, groups }, Under(browser(), s1));
+        Assert.IsType<BrowserSurfacesNode>(Row(browser(), groups));
+        Assert.IsType<BrowserSurfaceGroupNode>(Row(browser(), gs));
+        Assert.Equal(new object[] { sh }, Under(browser(), gs));
+
+        // New Group from the surfaces node's menu (133): its node comes under the surfaces node
+        Menu(app, doc, Row(browser(), groups), "NewGroupCommand");
+        FreewaySurfaceGroup g2 = groups.Last();
+        Assert.Equal(new object[] { gs, g2 }, Under(browser(), groups));
+
+        // SH's row clicked, Move To Group from G2's menu (049): SH's node moves under G2, GS (emptied) leaves
+        Row(browser(), sh).SelectObject();
+        Menu(app, doc, Row(browser(), g2), "MoveToGroupCommand");
+        Assert.Same(g2, sh.Group);
+        Assert.Equal(new object[] { g2 }, Under(browser(), groups));
+        Assert.Equal(new object[] { sh }, Under(browser(), g2));
+
+        // Undo puts SH back under GS, Redo under G2 again; a browser opened again shows the same
+        app.CommandManager.Commands["Undo"].Execute();
+        Assert.Equal(2, groups.Count);
+        Assert.Equal(groups.Cast<object>(), Under(browser(), groups));
+        Assert.Equal(new object[] { sh }, Under(browser(), gs));
+        Assert.Empty(Under(browser(), g2));
+        app.CommandManager.Commands["Redo"].Execute();
+        Assert.Equal(new object[] { g2 }, Under(browser(), groups));
+        browsers.DisposeControls();
+        browsers.CreateControls();
+        app.EventManager.DocumentEvents.FireDocumentOpened(new Autodesk.Catalyst.Components.Framework.Events.DocumentOpenEventContext(doc, Autodesk.Catalyst.Components.Interfaces.Framework.Events.EventContextTiming.Post));
+        Assert.Equal(new object[] { s.Origin, x, groups }, Under(browser(), s1));
+        Assert.Equal(new object[] { sh }, Under(browser(), g2));
+    }
+
+    [Fact]
+    public void SurfaceGroupMenu_PasteOnlyForACopiedSheet_APastedSheetBringsAPartsDefaultGroup()
+    {
+        var app = StartWithCommands();
+        FreewayDocument doc = PartWithAGroupedSheet(app, out FreewayComponent s, out FreewayComponentInstance s1, out FreewaySurfaceGroup gs, out FreewayBody sh, out FreewayBody x);
+        var p = new FreewayComponent(doc);
+        var p1 = new FreewayComponentInstance { Child = p, Parent = doc.RootComponent, Visible = true };
+        doc.RootComponent.ReferencedComponentInstances.Add(p1);
+        BrowserControl browser = FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc);
+
+        // GS's menu offers Paste (050's rule) for a copied sheet, not for a copied solid
+        foreach (FreewayBody body in new[] { x, sh })
+        {
+            doc.SelectionSet.Clear();
+            Row(browser, body).SelectObject();
+            app.CommandManager.Commands["CopyObjectsCommand"].Execute();
+            Assert.Equal(body == sh, Menu(app, doc, Row(browser, gs)).Contains("PasteObjectsCommand"));
+        }
+
+        // the sheet pasted from P:1's menu: 050 makes P's default group, whose node comes with the copy's under it; pasted
+        // again from that group's menu, the second copy's node comes under it too
+        Menu(app, doc, Row(browser, p1), "PasteObjectsCommand");
+        ((Autodesk.Catalyst.Freeway.CommandFramework.FreewayCmdInteractor)doc.Interactors.ActiveInteractor).ApplyAndEndCommand();
+        FreewaySurfaceGroup pDefault = p.FreewaySurfaceGroups.GetDefaultGroup();
+        Assert.Contains(p.FreewaySurfaceGroups, Under(browser, p1));
+        Assert.Equal(new object[] { pDefault }, Under(browser, p.FreewaySurfaceGroups));
+        Assert.Equal(pDefault.Bodies.Cast<object>(), Under(browser, pDefault));
+        Menu(app, doc, Row(browser, pDefault), "PasteObjectsCommand");
+        ((Autodesk.Catalyst.Freeway.CommandFramework.FreewayCmdInteractor)doc.Interactors.ActiveInteractor).ApplyAndEndCommand();
+        Assert.Equal(2, pDefault.BodyCount);
+        Assert.Equal(pDefault.Bodies.Cast<object>(), Under(browser, pDefault));
+    }
+
+    // The modeller's start with the commands plug-in (113), whose ribbon controls the browser's menus offer, and the
+    // plug-ins whose commands its ribbon binds (as tests/049 starts)
+    static Autodesk.Catalyst.Freeway.Components.Application.Objects.Application StartWithCommands()
+    {
+        return ModellerStart.Run(new[] {
+            typeof(Autodesk.Catalyst.Freeway.UI.AnnotationCommands.AnnotationCommandPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.BrowserCommands.BrowserCommandsPlugIn),
+            typeof(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.ClipboardCommandsPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.ImageCommands.ImageCommandsPlugIn),
+            typeof(Autodesk.Catalyst.Freeway.UI.MiscCommands.MiscCommandsPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands.ViewLayoutCommandPlugIn),
+            typeof(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.RelationshipCommandsPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.ComponentsCommands.ComponentsCommandsPlugIn),
+            typeof(Autodesk.Catalyst.Freeway.UI.SurfaceCommands.SurfaceCommandsPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.WorkGeometryCommands.WorkGeometryCommandPlugIn),
+            typeof(Autodesk.Catalyst.Freeway.UI.Commands.PlugIn.Globals) }.Select(t => t.Assembly.Location).ToArray());
+    }
+
+    // a document whose root places part S as S:1, S holding the sheet SH in its group GS and the solid X in none, added
+    // as the framework adds a document made elsewhere
+    static FreewayDocument PartWithAGroupedSheet(Autodesk.Catalyst.Components.Framework.Objects.Application app, out FreewayComponent s, out FreewayComponentInstance s1, out FreewaySurfaceGroup gs, out FreewayBody sh, out FreewayBody x)
+    {
+        var type = new Autodesk.Catalyst.Components.Interfaces.Types.RegisteredTypeManager(app.RegisteredTypeFactories).Query(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+        var doc = (FreewayDocument)type.Factory.Create(type, null);
+        s = new FreewayComponent(doc);
+        s1 = new FreewayComponentInstance { Child = s, Parent = doc.RootComponent, Visible = true };
+        doc.RootComponent.ReferencedComponentInstances.Add(s1);
+        gs = new FreewaySurfaceGroup { FreewayName = "GS" };
+        s.FreewaySurfaceGroups.Add(gs, true);
+        x = new FreewayBody(s.Bodies) { FreewayName = "X", BodyType = FreewayBodyType.Solid, ProviderInformation = new FreewayProviderInformationForBody(new Autodesk.Catalyst.Freeway.Components.FITag.TagIdType(1, 0)) { SolidHandle = 1 } };
+        sh = new FreewayBody(s.Bodies) { FreewayName = "SH", BodyType = FreewayBodyType.Sheet, ASMBodyType = FreewayASMBodyType.kAcisSheetBody, ProviderInformation = new FreewayProviderInformationForBody(new Autodesk.Catalyst.Freeway.Components.FITag.TagIdType(2, 0)) { SolidHandle = 2 } };
+        s.Bodies.Add(x);
+        s.Bodies.Add(sh);
+        gs.Add(sh, null, Autodesk.Catalyst.Freeway.PlugIns.Utils.BrowserUtil.DropPointPosition.None);
+        app.Documents.Add(doc, true);
+        return doc;
+    }
+
+    // the one row of the object in the document's assembly tree, and the objects of the rows under it
+    static BrowserNode Row(BrowserControl browser, object o)
+    {
+        return Rows(browser.AssemblyTree.TopComponent).Single(n => n.ModelObject.Object == o);
+    }
+
+    static object[] Under(BrowserControl browser, object o)
+    {
+        BrowserNode row = Row(browser, o);
+        return row.HasChildren() ? row.Children.Select(n => n.ModelObject.Object).ToArray() : new object[0];
+    }
+
+    static IEnumerable<BrowserNode> Rows(BrowserNode node)
+    {
+        return new[] { node }.Concat(node.HasChildren() ? node.Children.SelectMany(Rows) : Enumerable.Empty<BrowserNode>());
+    }
+
+    // the node's browser menu (016), as a right-click opens it (its release lets it stay); the item chosen, if any, and
+    // a release closes it (as tests/049 chooses); the commands its items offer
+    static string[] Menu(Autodesk.Catalyst.Components.Framework.Objects.Application app, FreewayDocument doc, BrowserNode node, string choose = null)
+    {
+        BrowserControl browser = node.Browser.BrowserControl;
+        browser.BrowserContextMenu.ShowContextMenu(node, new System.Drawing.Point(10, 10), true, null);
+        app.EventManager.MouseEvents.FireUp(new Autodesk.Catalyst.Components.Framework.Events.MouseEventContext(app, doc, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Right, 1, 10, 10, 0)));
+        var items = browser.AssemblyTree.Window.HeadsUpDisplays.OfType<BrowserCtxMenuWindow>().Single().ControlView.OfType<Autodesk.Catalyst.Components.OverlayControls.Controls.ContextMenuItemButton>().ToArray();
+        if (choose != null)
+        {
+            var item = items.Single(b => b.UniqueIdentifier == choose);
+            item.OnClick(new PathedObject(item));
+        }
+        app.EventManager.MouseEvents.FireUp(new Autodesk.Catalyst.Components.Framework.Events.MouseEventContext(app, doc, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 10, 10, 0)));
+        return items.Select(b => b.UniqueIdentifier).ToArray();
     }
 }

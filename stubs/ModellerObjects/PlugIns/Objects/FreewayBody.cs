@@ -1,5 +1,6 @@
 // Stand-in for the modeller's object model: a body of the design; its tag comes from the provider
-// information the modeller keeps on it; the browser shows it (a browser object).
+// information the modeller keeps on it; the browser shows it (a browser object), under its surface group
+// while the group holds it.
 using System.Collections.Generic;
 using Autodesk.Catalyst.Components.Body.Objects;
 using Autodesk.Catalyst.Components.Core.Utility;
@@ -105,7 +106,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         }
 
         #region browser
-        // a body node: its name, its own visibility, nothing under it
+        // a body node: its name, its own visibility, nothing under it; under the surface group holding it, else its component
         string IFreewayBrowserObject.FreewayDisplayName { get { return FreewayName; } set { FreewayName = value; } }
         string IFreewayBrowserObject.FreewayEditableName { get { return FreewayName; } set { FreewayName = value; } }
         bool IFreewayBrowserObject.FreewayObjectVisible { get { return Visible; } set { Visible = value; } }
@@ -114,7 +115,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         PathedObject IFreewayBrowserObject.GetPathForBrowserNode(PathedObject browserOccurencePath) { return new PathedObject(new List<object>(browserOccurencePath) { this }); }
         Dictionary<string, string> IFreewayBrowserObject.Info() { return new Dictionary<string, string>(); }
         BrowserNodeType IFreewayBrowserObject.BrowserNodeType() { return BrowserNodeType.Body; }
-        object IFreewayBrowserObject.BrowserParent() { return Owner; }
+        object IFreewayBrowserObject.BrowserParent() { return Group != null && System.Linq.Enumerable.Contains(Group.Bodies, this) ? (object)Group : Owner; }
         bool IFreewayBrowserObject.IsGroupNodeEmpty() { return false; }
         #endregion
     }

@@ -282,7 +282,8 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
                 bodies.CacheModifiedBody(body);
         }
 
-        /// <summary>Refreshes the component's node in the browser (the host's tree; none here).</summary>
+        /// <summary>Refreshes the component's node in the browser (nothing to do here: its surface groups tell the browser
+        /// of the groups and bodies they take in or give up).</summary>
         public void UpdateBrowser()
         {
         }
@@ -321,17 +322,18 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             FreewayObjectVisible = !FreewayObjectVisible;
         }
 
-        /// <summary>What the browser shows under the component, in order: its origin folder, work geometry, bodies,
-        /// sketches group, features, the instances placed in it, its canvases and its constraints folder.</summary>
+        /// <summary>What the browser shows under the component, in order: its origin folder, work geometry, bodies
+        /// (those in no surface group), surfaces node, sketches group, features, the instances placed in it, its
+        /// canvases and its constraints folder.</summary>
         public List<Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject> BrowseableObjects()
         {
             List<Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject> objects = new List<Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject>();
-            foreach (System.Collections.IEnumerable group in new System.Collections.IEnumerable[] { new[] { mOrigin }, mWorkFeatures, Bodies, new[] { mSketches }, mFeatures, ReferencedComponentInstances })
+            foreach (System.Collections.IEnumerable group in new System.Collections.IEnumerable[] { new[] { mOrigin }, mWorkFeatures, Bodies, new[] { FreewaySurfaceGroups }, new[] { mSketches }, mFeatures, ReferencedComponentInstances })
             {
                 foreach (object item in group)
                 {
                     Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject browsable = item as Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.IFreewayBrowserObject;
-                    if (browsable != null)
+                    if (browsable != null && (!(item is FreewayBody) || browsable.BrowserParent() == this))
                         objects.Add(browsable);
                 }
             }

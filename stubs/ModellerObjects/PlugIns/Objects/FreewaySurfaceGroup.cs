@@ -1,10 +1,14 @@
 // Stand-in for the modeller's object model: FreewaySurfaceGroup, a group of a component's
-// surfaces, at the top level of the component or nested in another group.
+// surfaces, at the top level of the component or nested in another group; shown in the browser (a
+// browser object) under its parent group or the component's surfaces node, holding its groups and its
+// bodies. A group nested or taken out, and a body put in or taken out, are told through the
+// browser-object events (a body taken out but kept by its component goes back under the component).
 using System.Collections.Generic;
+using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
-    public class FreewaySurfaceGroup : Autodesk.Catalyst.Components.Interfaces.Cloning.IPasteContainer
+    public class FreewaySurfaceGroup : Autodesk.Catalyst.Components.Interfaces.Cloning.IPasteContainer, IFreewayBrowserObject
     {
         /// <summary>The name the modeller shows for it.</summary>
         public string FreewayName { get; set; }
@@ -33,11 +37,17 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             mGroups.Add(group);
             group.Parent = this;
             group.FreewayComponent = FreewayComponent;
+            if (FreewayComponent != null)
+                Autodesk.Catalyst.Freeway.PlugIns.Events.ObjectEvents.FireObjectAddEvent(FreewayComponent.Document, group, this);
         }
 
         public bool Remove(FreewaySurfaceGroup group)
         {
-            return mGroups.Remove(group);
+            if (!mGroups.Remove(group))
+                return false;
+            if (FreewayComponent != null)
+                Autodesk.Catalyst.Freeway.PlugIns.Events.ObjectEvents.FireObjectRemoveEvent(FreewayComponent.Document, group, this);
+            return true;
         }
 
         /// <summary>Whether the group may be dropped: it holds no bodies and no groups and is not the default group.</summary>
@@ -98,6 +108,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             else
                 mBodies.Insert(before ? index : index + 1, body);
             body.Group = this;
+            Moved(body);
         }
     
         /// <summary>Takes the body out of the group.</summary>
@@ -106,7 +117,21 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             bool removed = mBodies.Remove(body);
             if (removed && body.Group == this)
                 body.Group = null;
+            if (removed)
+                Moved(body);
             return removed;
+        }
+
+        /// <summary>Tells the browser the body moved: its node leaves where it was and, while its component keeps
+        /// it, comes back under the group holding it (or the component).</summary>
+        private void Moved(FreewayBody body)
+        {
+            if (FreewayComponent == null)
+                return;
+            Autodesk.Catalyst.Freeway.PlugIns.Events.ObjectEvents.FireObjectRemoveEvent(FreewayComponent.Document, body, this);
+            Autodesk.Catalyst.Components.Model.Objects.ComponentDefinition owner = body.Owner as Autodesk.Catalyst.Components.Model.Objects.ComponentDefinition;
+            if (owner != null && System.Linq.Enumerable.Contains(owner.Bodies, body))
+                Autodesk.Catalyst.Freeway.PlugIns.Events.ObjectEvents.FireObjectAddEvent(FreewayComponent.Document, body, ((IFreewayBrowserObject)body).BrowserParent());
         }
 
         /// <summary>Takes in the pasted bodies, the cloning service's latest copies: its component takes them (with
@@ -123,5 +148,28 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             get { return mBodies; }
         }
+
+        #region browser: a surface group, holding its groups and its bodies
+        string IFreewayBrowserObject.FreewayDisplayName { get { return FreewayName; } set { FreewayName = value; } }
+        bool IFreewayBrowserObject.FreewayObjectVisible { get { return Visible; } set { Visible = value; } }
+        string IFreewayBrowserObject.FreewayEditableName { get { return FreewayName; } set { FreewayName = value; } }
+        void IFreewayBrowserObject.ToggleVisibility() { Visible = !Visible; }
+        List<IFreewayBrowserObject> IFreewayBrowserObject.BrowseableObjects()
+        {
+            List<IFreewayBrowserObject> objects = mGroups.ConvertAll<IFreewayBrowserObject>(g => g);
+            objects.AddRange(mBodies.ConvertAll<IFreewayBrowserObject>(b => b));
+            return objects;
+        }
+        Autodesk.Catalyst.Components.Core.Utility.PathedObject IFreewayBrowserObject.GetPathForBrowserNode(Autodesk.Catalyst.Components.Core.Utility.PathedObject browserOccurencePath)
+        {
+            Autodesk.Catalyst.Components.Core.Utility.PathedObject path = new Autodesk.Catalyst.Components.Core.Utility.PathedObject(browserOccurencePath);
+            path.Push(this);
+            return path;
+        }
+        Dictionary<string, string> IFreewayBrowserObject.Info() { return new Dictionary<string, string>(); }
+        BrowserNodeType IFreewayBrowserObject.BrowserNodeType() { return BrowserNodeType.SurfaceGroup; }
+        object IFreewayBrowserObject.BrowserParent() { return Parent != null ? (object)Parent : FreewayComponent.FreewaySurfaceGroups; }
+        bool IFreewayBrowserObject.IsGroupNodeEmpty() { return false; }
+        #endregion
     }
 }

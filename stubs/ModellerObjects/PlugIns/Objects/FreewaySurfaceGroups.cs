@@ -1,13 +1,17 @@
-// Stand-in for the modeller's object model: the top-level surface groups of a component.
+// Stand-in for the modeller's object model: the top-level surface groups of a component, shown in the
+// browser as the surfaces node under the component (a browser object) while it holds a group; a group
+// added or removed is told through the browser-object events (the first brings the surfaces node, the
+// last takes it away).
 using System.Collections;
 using System.Collections.Generic;
+using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 
 namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 {
-    public class FreewaySurfaceGroups : IEnumerable<FreewaySurfaceGroup>
+    public class FreewaySurfaceGroups : IEnumerable<FreewaySurfaceGroup>, IFreewayBrowserObject
     {
         /// <summary>The name the browser shows for the component's surface groups.</summary>
-        public string FreewayDisplayName { get; set; }
+        public string FreewayDisplayName { get; set; } = "Surfaces";
 
         private readonly List<FreewaySurfaceGroup> mGroups = new List<FreewaySurfaceGroup>();
         private readonly FreewayComponent mComponent;
@@ -36,11 +40,20 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             group.FreewayComponent = mComponent;
             group.Parent = null;
             group.mIsDefault = !isNonDefault;
+            if (mGroups.Count == 1)
+                Autodesk.Catalyst.Freeway.PlugIns.Events.ObjectEvents.FireObjectAddEvent(mComponent.Document, this, mComponent);
+            else
+                Autodesk.Catalyst.Freeway.PlugIns.Events.ObjectEvents.FireObjectAddEvent(mComponent.Document, group, this);
         }
 
         public bool Remove(FreewaySurfaceGroup group)
         {
-            return mGroups.Remove(group);
+            if (!mGroups.Remove(group))
+                return false;
+            Autodesk.Catalyst.Freeway.PlugIns.Events.ObjectEvents.FireObjectRemoveEvent(mComponent.Document, group, this);
+            if (mGroups.Count == 0)
+                Autodesk.Catalyst.Freeway.PlugIns.Events.ObjectEvents.FireObjectRemoveEvent(mComponent.Document, this, mComponent);
+            return true;
         }
 
         public IEnumerator<FreewaySurfaceGroup> GetEnumerator()
@@ -94,5 +107,22 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             }
             return null;
         }
+    
+        #region browser: the surfaces node, holding the top-level groups
+        public bool FreewayObjectVisible { get; set; } = true;
+        string IFreewayBrowserObject.FreewayEditableName { get { return FreewayDisplayName; } set { FreewayDisplayName = value; } }
+        void IFreewayBrowserObject.ToggleVisibility() { FreewayObjectVisible = !FreewayObjectVisible; }
+        List<IFreewayBrowserObject> IFreewayBrowserObject.BrowseableObjects() { return mGroups.ConvertAll<IFreewayBrowserObject>(g => g); }
+        Autodesk.Catalyst.Components.Core.Utility.PathedObject IFreewayBrowserObject.GetPathForBrowserNode(Autodesk.Catalyst.Components.Core.Utility.PathedObject browserOccurencePath)
+        {
+            Autodesk.Catalyst.Components.Core.Utility.PathedObject path = new Autodesk.Catalyst.Components.Core.Utility.PathedObject(browserOccurencePath);
+            path.Push(this);
+            return path;
+        }
+        Dictionary<string, string> IFreewayBrowserObject.Info() { return new Dictionary<string, string>(); }
+        BrowserNodeType IFreewayBrowserObject.BrowserNodeType() { return BrowserNodeType.Surfaces; }
+        object IFreewayBrowserObject.BrowserParent() { return mComponent; }
+        bool IFreewayBrowserObject.IsGroupNodeEmpty() { return mGroups.Count == 0; }
+        #endregion
     }
 }
