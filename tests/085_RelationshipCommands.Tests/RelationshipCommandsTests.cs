@@ -53,7 +53,6 @@ public class RelationshipCommandsTests
         Assert.Equal(BodyConstraintType.E_PARALLEL, ((FreewayBodyConstraintCommand)interactor.Command).ConstraintType);
         Assert.True(selection.Filter.HasFlag(SelectionCommandState.SelectionCmdStateFilter.E_FACE_PLANAR));
 
-        selection.MultiSelection = true;
         foreach (PathedObject face in faces)
             selection.Select(face, null);
 
@@ -84,7 +83,6 @@ public class RelationshipCommandsTests
         app.CommandManager.Commands[Names.Commands.BodyConstraintCommand].Execute();
         var interactor = Assert.IsType<BodyConstraintCommandInteractor>(document.Interactors.ActiveInteractor);
         var selection = interactor.CommandStates.OfType<SelectionCommandState>().Single();
-        selection.MultiSelection = true;
         Func<PathedObject, bool> permitted = path =>
         {
             var query = new Autodesk.Catalyst.Components.Framework.Events.SelectionEventQueryContext(app, document, new Autodesk.Catalyst.Components.Framework.Selections.Selection(path));

@@ -328,6 +328,26 @@ public class ComponentsCommandsTests
     }
 
     [Fact]
+    public void AssyAddConstraint_TwoWorkPlanesPickedOneAtATime_Apply_MakesTheConstraint_OneUndoItem()
+    {
+        // nothing selected before the command: A:1's plane is picked in it, then B:1's; both stay in its selection
+        PathedObject[] planes = TwoPlanes(out _);
+        doc.SelectionSet.Clear();
+        int undoItems = app.TransactionManager.UndoItems.Count;
+        Run("AssyAddConstraintCommand");
+        var interactor = (AssyAddConstraintCommandInteractor)doc.Interactors.ActiveInteractor;
+        var picks = interactor.CommandStates.OfType<SelectionCommandState>().Single();
+        foreach (PathedObject plane in planes)
+            picks.Select(plane, null);
+        interactor.ApplyAndEndCommand();
+
+        var made = Assert.Single(root.AssyConstraints);
+        Assert.Same(planes[0].Object, made.FreewayTrackGeometry1.GetConstrainableEntity());
+        Assert.Same(planes[1].Object, made.FreewayTrackGeometry2.GetConstrainableEntity());
+        Assert.Equal(undoItems + 1, app.TransactionManager.UndoItems.Count);
+    }
+
+    [Fact]
     public void AssyAddConstraint_PicksWithoutADisplayPick_GlyphOnThePlaneOrFaceAsPlaced_PickPointsInTheComponent()
     {
         // B:1's plane picked in the command with no display pick (the view draws nothing): the glyph shows on the plane

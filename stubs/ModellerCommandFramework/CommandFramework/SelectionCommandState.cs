@@ -202,7 +202,9 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             UniqueIdentifier = name;
         }
 
-        public bool MultiSelection { get; set; }
+        /// <summary>true: picks gather until the user ends the selection; false: a pick replaces the last; left unset
+        /// (as 085's, 106's add constraint and most of 133's and 139's states are): picks gather, each ending the selection.</summary>
+        public bool? MultiSelection { get; set; }
 
         /// <summary>How many picks the command needs before the state is satisfied.</summary>
         public int MinSelectionNumForCommand { get; set; } = 1;
@@ -248,12 +250,12 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             get { return mSelectionSet.Count >= MinSelectionNumForCommand; }
         }
 
-        /// <summary>A pick (with where it was picked, or null): a single-selection state replaces its
-        /// pick (its oldest once it holds its MaximumSelectionAllowed), a multi-selection state or one that
-        /// needs more than one pick adds it.</summary>
+        /// <summary>A pick (with where it was picked, or null): a state set to single selection replaces its
+        /// pick, one that states a MaximumSelectionAllowed its oldest once it holds that many; a multi-selection
+        /// state, one that needs more than one pick or one left unset adds it.</summary>
         public void Select(PathedObject selection, Autodesk.Catalyst.Components.Display.Common.PickItem pickItem)
         {
-            if (!MultiSelection && MinSelectionNumForCommand < 2)
+            if (MultiSelection != true && MinSelectionNumForCommand < 2 && (MultiSelection == false || MaximumSelectionAllowed > 0))
             {
                 PathedObject[] kept = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Skip(mSelectionSet, mSelectionSet.Count + 1 - System.Math.Max(MaximumSelectionAllowed, 1)));
                 mSelectionSet.Clear();
@@ -262,7 +264,7 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             }
             mSelectionSet.Add(selection, pickItem);
             Notify(SelectionCommandStateEventArgs.SelectionStateContext.ChangedSelection, selection);
-            if (IsSatisfied && !MultiSelection)
+            if (IsSatisfied && MultiSelection != true)
                 Notify(SelectionCommandStateEventArgs.SelectionStateContext.SelectionComplete, selection);
         }
 
@@ -350,7 +352,7 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             }
         }
 
-        /// <summary>The most picks a single-selection state keeps (0: one).</summary>
+        /// <summary>The most objects the state takes, the oldest giving way (0: no limit; one when set to single selection).</summary>
         public int MaximumSelectionAllowed { get; set; }
 
         /// <summary>What a window (area) selection may pick while the state is active.</summary>
