@@ -137,6 +137,38 @@ public class ClipboardCommandsTests
     }
 
     [Fact]
+    public void PasteFaceSet_ThePickedTargetFace_TakesTheTriadWhereItWasPicked_ApplyPastesTheFacesOntoIt()
+    {
+        var app = Start();
+        var doc = Document(app);
+        var clipboard = (FreewayClipboard)app.Clipboard;
+        var body = new FreewayBody(doc.RootComponent.Bodies) { BodyType = FreewayBodyType.Solid, ProviderInformation = new FreewayProviderInformationForBody(new TagIdType(1, 1)) };
+        doc.RootComponent.Bodies.Add(body);
+        var payload = new Autodesk.Catalyst.Components.Body.Objects.Payload(body, new float[] { 0, 0, 2, 3, 0, 2, 0, 3, 2 });
+        body.Payloads.Add(payload);
+        var face = new FreewayFace(payload, new List<int> { 0, 1, 2 }, null) { ProviderInformation = new FreewayProviderInformationForFace(new TagIdType(2, 2)) };
+        body.Faces.Add(face);
+        var target = new PathedObject(new object[] { doc.Sheet3D.Model.ComponentInstance, body, face });
+        var faces = Autodesk.Catalyst.Freeway.Components.FIUtility.FIFaceSetCache.MakeCachedFaceSet(doc, new List<TagIdType> { new TagIdType(5, 5) }, new TagIdType(4, 4), true);
+        faces.SetSrcPlane(new Plane(Point3d.kOrigin, Vector3d.kAxisZ));
+        clipboard.Clear();
+        clipboard.ContentType = FreewayClipboard.ClipboardContentType.FaceSetCache;
+        clipboard.SeedObjects = new List<PathedObject> { new PathedObject(faces) };
+
+        // Paste with the target face selected; the face picked in the command is the target: the triad goes on it where it
+        // was picked (a point generated on the face); Apply runs 019's paste of the faces onto its body
+        doc.SelectionSet.Add(target);
+        app.CommandManager.Commands["PasteObjectsCommand"].Execute();
+        var paste = (FreewayCmdInteractor)doc.Interactors.ActiveInteractor;
+        Assert.Equal("PasteFaceSetCommandInteractor", paste.GetType().Name);
+        paste.CommandStates.OfType<SelectionCommandState>().Single().Select(target, null);
+        var triad = Assert.IsType<Autodesk.Catalyst.Freeway.CommandFramework.Modifiers.DataForTriadModifier>(paste.CommandStates.OfType<TransformationCommandState>().Single().GetDataForModifier());
+        Assert.True(triad.m_Origin.isEqualTo(new Point3d(1, 1, 2)));
+        Assert.True(paste.Apply());
+        Assert.True(paste.LastStatus.IsOK());
+    }
+
+    [Fact]
     public void CopyThenPaste_ASolidAndASheet_PastesBothBodies()
     {
         var app = Start();

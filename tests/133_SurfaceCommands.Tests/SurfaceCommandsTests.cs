@@ -15,7 +15,6 @@ using Autodesk.Catalyst.Freeway.UI.CommandFramework;
 using Autodesk.Catalyst.Freeway.UI.FeatureCommands;
 using Autodesk.Catalyst.Freeway.UI.SurfaceCommands;
 using Xunit;
-using Ctx = Autodesk.Catalyst.Freeway.CommandFramework.SelectionCommandStateEventArgs.SelectionStateContext;
 using Names = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 
 // The modeller's start (behind its time-out check) loads the display, body and select-other plug-ins and the surface commands
@@ -137,12 +136,14 @@ public class SurfaceCommandsTests
     {
         var reverse = Assert.IsType<ReverseNormalCmdInteractor>(Run("ReverseNormalCommand"));
         var picks = reverse.CommandStates.OfType<SelectionCommandState>().Single();
-        // each pick is committed when the state reports its start context (which the stand-in's Select does not fire):
-        // 035's reverse-normal request: 019's history stream and 036's name manager (native stand-ins), then the body's
-        // check in 035's native stand-in
-        picks.GetSelectionSet().Add(new PathedObject(body));
-        Assert.Null(Record.Exception(() => reverse.CommandStateEventSink(picks, new SelectionCommandStateEventArgs
-            { mSelectionStateContext = Ctx.SelectionStateStart, mSelectionSet = picks.GetSelectionSet() })));
+        // each pick of a sheet's face is committed at once (one undo item), the command staying for the next: 035's
+        // reverse-normal request: 019's history stream and 036's name manager (native stand-ins), then the body's check in
+        // 035's native stand-in
+        int undoItems = app.TransactionManager.UndoItems.Count;
+        picks.Select(NewFace(), null);
+        Assert.Equal(undoItems + 1, app.TransactionManager.UndoItems.Count);
+        Assert.Empty(picks.GetSelectionSet());
+        Assert.Same(reverse, doc.Interactors.ActiveInteractor);
 
         app.CommandManager.Commands["DeleteFaceCommand"].Execute(null);
         Assert.Same(doc, FreewayCmdInteractor.LastDocumentProcessedForExternalApp);
@@ -150,6 +151,21 @@ public class SurfaceCommandsTests
         var replace = Run("ReplaceFaceCommand");
         Assert.Equal("ReplaceFaceCmdInteractor", replace.GetType().Name);
         Assert.IsType<SelectionCommandStateRbC>(replace.CommandStates.First(s => s.IsActive));
+    }
+
+    [Fact]
+    public void ReplaceFace_ASourceFaceAndATargetWorkPlanePicked_ApplyRunsTheReplaceFaceRequest()
+    {
+        var replace = Run("ReplaceFaceCommand");
+        var states = replace.CommandStates.OfType<SelectionCommandState>().ToArray();
+        var face = NewFace();
+
+        // each pick reaches the interactor: the source face's chain (and the glyph at its pick point), then the target
+        // plane; 035's replace-face request runs on them (019's history stream, 036's name manager: native stand-ins)
+        states[0].Select(face, FreewaySelectionSet.GenerateRandomPickItemOnEntity(face));
+        states[1].Select(new PathedObject(new object[] { doc.Sheet3D.Model.ComponentInstance, new FreewayWorkPlane(root, new Autodesk.Catalyst.Components.Core.Math.BoundedPlane(Autodesk.Catalyst.Components.Core.Math.Point3d.kOrigin, Autodesk.Catalyst.Components.Core.Math.Vector3d.kAxisZ)) }), null);
+        Assert.True(replace.Apply());
+        Assert.True(replace.LastStatus.IsOK());
     }
 
     [Fact]

@@ -43,7 +43,7 @@ public class WorkGeometryCommandsTests
             Assert.Contains(interactor.CommandStates, s => s.IsActive);
             Assert.Contains(interactor.CommandStates, s => s is SelectionCommandState);
             interactor.CancelAndEndCommand();
-            Assert.IsNotType<FreewayCmdInteractor>(document.Interactors.ActiveInteractor);
+            Assert.False(document.Interactors.ActiveInteractor is FreewayCmdInteractor);
         }
     }
 
@@ -62,7 +62,7 @@ public class WorkGeometryCommandsTests
         var axis = Assert.IsType<FreewayWorkAxis>(document.RootComponent.WorkFeatures.Cast<object>().Single());
         Assert.Equal(0, axis.Location.direction.normal().crossProduct(new Vector3d(0, 0, 1)).length(), 9);
         Assert.True(axis.Location.isOn(new Point3d(1, 2, 3)));
-        Assert.IsNotType<FreewayCmdInteractor>(document.Interactors.ActiveInteractor);
+        Assert.False(document.Interactors.ActiveInteractor is FreewayCmdInteractor);
     }
 
     [Fact]
@@ -113,7 +113,7 @@ public class WorkGeometryCommandsTests
         var axis = Assert.IsType<FreewayWorkAxis>(document.RootComponent.WorkFeatures.Cast<object>().Single());
         Assert.Equal(0, axis.Location.direction.normal().crossProduct(new Vector3d(0, 0, 1)).length(), 9);
         Assert.True(axis.Location.isOn(new Point3d(3, 4, 7)));
-        Assert.IsNotType<FreewayCmdInteractor>(document.Interactors.ActiveInteractor);
+        Assert.False(document.Interactors.ActiveInteractor is FreewayCmdInteractor);
     }
 
     [Fact]
@@ -128,7 +128,7 @@ public class WorkGeometryCommandsTests
             selection.Select(new PathedObject(new FreewayWorkAxis(document.RootComponent, new Line3d(new Point3d(0, 0, 2), new Vector3d(1, 0, 0)))), null);
             // the second pick completes the command: at height 5 the axes pass each other (skew)
             selection.Select(new PathedObject(new FreewayWorkAxis(document.RootComponent, new Line3d(new Point3d(3, 0, height), new Vector3d(0, 1, 0)))), null);
-            Assert.IsNotType<FreewayCmdInteractor>(document.Interactors.ActiveInteractor);
+            Assert.False(document.Interactors.ActiveInteractor is FreewayCmdInteractor);
         }
 
         var plane = Assert.IsType<FreewayWorkPlane>(document.RootComponent.WorkFeatures.Cast<object>().Single());
@@ -164,7 +164,7 @@ public class WorkGeometryCommandsTests
         selection.Select(new PathedObject(new FreewayWorkAxis(document.RootComponent, new Line3d(Point3d.kOrigin, new Vector3d(0, 0, 1)))), null);
         var plane = Assert.IsType<FreewayWorkPlane>(document.RootComponent.WorkFeatures.Cast<object>().Single());
         Assert.Equal(0, new Vector3d(plane.Location.pointOnPlane, new Point3d(1, 2, 3)).dotProduct(plane.Location.normal), 9);
-        Assert.IsNotType<FreewayCmdInteractor>(document.Interactors.ActiveInteractor);
+        Assert.False(document.Interactors.ActiveInteractor is FreewayCmdInteractor);
 
         // normal-to-face axis: a face picked applies the command (the kernel stand-in holds no face to give its normal)
         app.CommandManager.Commands["NormalToFaceWorkAxisCommand"].Execute();
@@ -172,5 +172,143 @@ public class WorkGeometryCommandsTests
         var face = new FreewayFace(null) { ProviderInformation = new FreewayProviderInformationForFace(new Autodesk.Catalyst.Freeway.Components.FITag.TagIdType(1, 1)) };
         interactor.CommandStates.OfType<SelectionCommandState>().Single().Select(new PathedObject(face), null);
         Assert.NotSame(interactor, document.Interactors.ActiveInteractor);
+    }
+
+    static SelectionCommandState Run(Application app, FreewayDocument document, string name)
+    {
+        app.CommandManager.Commands[name].Execute();
+        return ((FreewayCmdInteractor)document.Interactors.ActiveInteractor).CommandStates.OfType<SelectionCommandState>().Single();
+    }
+
+    // a face (one triangle) of a solid in the document's root component, as its pick path
+    static PathedObject Face(FreewayDocument document)
+    {
+        var body = new FreewayBody(document.RootComponent.Bodies) { BodyType = FreewayBodyType.Solid };
+        document.RootComponent.Bodies.Add(body);
+        var payload = new Autodesk.Catalyst.Components.Body.Objects.Payload(body, new float[] { 0, 0, 0, 4, 0, 0, 0, 4, 0 });
+        var face = new FreewayFace(payload, new System.Collections.Generic.List<int> { 0, 1, 2 }, null) { ProviderInformation = new FreewayProviderInformationForFace(new Autodesk.Catalyst.Freeway.Components.FITag.TagIdType(2, 2)) };
+        body.Faces.Add(face);
+        return new PathedObject(new object[] { document.Sheet3D.Model.ComponentInstance, body, face });
+    }
+
+    [Fact]
+    public void CenterPointWorkPoint_APickedEdge_AppliesAndEndsTheCommand()
+    {
+        Application app = Start();
+        FreewayDocument document = Document(app);
+        var body = new FreewayBody(document.RootComponent.Bodies) { BodyType = FreewayBodyType.Solid };
+        var edge = new Autodesk.Catalyst.Components.Body.Objects.Edge(new Autodesk.Catalyst.Components.Body.Objects.Payload(body, new float[] { 1, 0, 0, 0, 1, 0 }), new[] { 0, 1 }, null) { ProviderInformation = new FreewayProviderInformationForEdge(new Autodesk.Catalyst.Freeway.Components.FITag.TagIdType(3, 3)) };
+
+        // the single selection's end applies 040's centre-point request (the kernel stand-in knows no circular edge: no
+        // point) and ends the command
+        Run(app, document, "CenterPointWorkPointCommand").Select(new PathedObject(new object[] { document.Sheet3D.Model.ComponentInstance, body, edge }), null);
+        Assert.False(document.Interactors.ActiveInteractor is FreewayCmdInteractor);
+    }
+
+    [Fact]
+    public void TangentFaceWorkPlane_AFaceSelectedBeforeOrPicked_ApplyAddsThePlaneAtItsPoint()
+    {
+        Application app = Start();
+        FreewayDocument document = Document(app);
+        PathedObject face = Face(document);
+
+        // taken up at the start (the selection's end) or picked (a changed selection): the plane goes where the face was
+        // picked (its tangent normal is the kernel's, whose stand-in holds no faces)
+        document.SelectionSet.Add(face);
+        app.CommandManager.Commands["TangentFaceWorkPlaneCommand"].Execute();
+        ((FreewayCmdInteractor)document.Interactors.ActiveInteractor).ApplyAndEndCommand();
+        Run(app, document, "TangentFaceWorkPlaneCommand").Select(face, new Autodesk.Catalyst.Components.Display.Common.PickItem { Point = new Point3d(1, 2, 0), PointWorld = new Point3d(1, 2, 0) });
+        ((FreewayCmdInteractor)document.Interactors.ActiveInteractor).ApplyAndEndCommand();
+
+        Assert.Equal(new[] { new Point3d(4 / 3.0, 4 / 3.0, 0), new Point3d(1, 2, 0) }, document.RootComponent.WorkFeatures.Cast<FreewayWorkPlane>().Select(p => p.Location.pointOnPlane));
+    }
+
+    [Fact]
+    public void AngularWorkPlane_APickedWorkAxis_ApplyAddsThePlaneThroughIt()
+    {
+        Application app = Start();
+        FreewayDocument document = Document(app);
+
+        Run(app, document, "AngularWorkPlaneCommand").Select(new PathedObject(new FreewayWorkAxis(document.RootComponent, new Line3d(new Point3d(1, 2, 0), new Vector3d(0, 0, 1)))), null);
+        ((FreewayCmdInteractor)document.Interactors.ActiveInteractor).ApplyAndEndCommand();
+
+        var plane = Assert.IsType<FreewayWorkPlane>(document.RootComponent.WorkFeatures.Cast<object>().Single());
+        Assert.Equal(0, plane.Location.normal.dotProduct(new Vector3d(0, 0, 1)), 9);
+        Assert.Equal(0, new Vector3d(plane.Location.pointOnPlane, new Point3d(1, 2, 7)).dotProduct(plane.Location.normal), 9);
+    }
+
+    [Fact]
+    public void NormalAxisPointWorkAxis_AWorkPlaneAndAWorkPointPicked_TheSelectionEnded_AddsTheAxisThroughThePointNormalToThePlane()
+    {
+        Application app = Start();
+        FreewayDocument document = Document(app);
+        var plane = new BoundedPlane();
+        plane.Fit(Point3d.kOrigin, new Point3d(4, 0, 0), new Point3d(0, 4, 0));
+        var selection = Run(app, document, "NormalAxisPointWorkAxisCommand");
+
+        selection.Select(new PathedObject(new FreewayWorkPlane(document.RootComponent, plane)), null);
+        selection.Select(new PathedObject(new FreewayWorkPoint(document.RootComponent, new Point3d(1, 2, 3))), null);
+        selection.CompleteSelection();
+
+        var axis = Assert.IsType<FreewayWorkAxis>(document.RootComponent.WorkFeatures.Cast<object>().Single());
+        Assert.Equal(0, axis.Location.direction.normal().crossProduct(new Vector3d(0, 0, 1)).length(), 9);
+        Assert.True(axis.Location.isOn(new Point3d(1, 2, 7)));
+        Assert.False(document.Interactors.ActiveInteractor is FreewayCmdInteractor);
+    }
+
+    [Fact]
+    public void ThreePlanesWorkPoint_ThreeWorkPlanesPicked_AddsThePointWhereTheyMeet_ThreePointsWorkPlane_ThreeWorkPointsPickedAndEnded_AddsThePlane()
+    {
+        Application app = Start();
+        FreewayDocument document = Document(app);
+        var selection = Run(app, document, "ThreePlanesWorkPointCommand");
+        foreach (var at in new[] { new Vector3d(1, 0, 0), new Vector3d(0, 2, 0), new Vector3d(0, 0, 3) })
+            selection.Select(new PathedObject(new FreewayWorkPlane(document.RootComponent, new BoundedPlane(Point3d.kOrigin + at, at))), null);
+        Assert.True(Assert.IsType<FreewayWorkPoint>(document.RootComponent.WorkFeatures.Cast<object>().Single()).Location.isEqualTo(new Point3d(1, 2, 3)));
+
+        selection = Run(app, document, "ThreePointsWorkPlaneCommand");
+        foreach (var at in new[] { new Point3d(0, 0, 4), new Point3d(1, 0, 4), new Point3d(0, 1, 4) })
+            selection.Select(new PathedObject(new FreewayWorkPoint(document.RootComponent, at)), null);
+        selection.CompleteSelection();
+        var plane = Assert.IsType<FreewayWorkPlane>(document.RootComponent.WorkFeatures.Cast<object>().Last());
+        Assert.Equal(4, plane.Location.pointOnPlane.z, 9);
+        Assert.Equal(0, plane.Location.normal.crossProduct(new Vector3d(0, 0, 1)).length(), 9);
+    }
+
+    [Fact]
+    public void TwoEdgesWorkPoint_TwoSketchLinesPicked_AddsThePointWhereTheyMeet()
+    {
+        Application app = Start();
+        FreewayDocument document = Document(app);
+        var sketch = new Sketch(new Sketches(), 0) { ModelDocument = document, ComponentDefinition = document.RootComponent };
+        var selection = Run(app, document, "TwoEdgesWorkPointCommand");
+
+        // the second pick applies the command
+        selection.Select(new PathedObject(new SketchLine(new SketchPoint(new Point3d(0, 2, 0), sketch), new SketchPoint(new Point3d(4, 2, 0), sketch))), null);
+        selection.Select(new PathedObject(new SketchLine(new SketchPoint(new Point3d(1, 0, 0), sketch), new SketchPoint(new Point3d(1, 5, 0), sketch))), null);
+
+        Assert.True(Assert.IsType<FreewayWorkPoint>(document.RootComponent.WorkFeatures.Cast<object>().Single()).Location.isEqualTo(new Point3d(1, 2, 0)));
+        Assert.False(document.Interactors.ActiveInteractor is FreewayCmdInteractor);
+    }
+
+    [Fact]
+    public void OnPathWorkPlane_AWorkAxisPickedOrSelectedBefore_AddsThePlaneNormalToItAtThePoint()
+    {
+        Application app = Start();
+        FreewayDocument document = Document(app);
+        var axis = new PathedObject(new FreewayWorkAxis(document.RootComponent, new Line3d(Point3d.kOrigin, new Vector3d(0, 0, 1))));
+
+        // the pick applies the command (040's request: the plane where the axis was picked, normal to it)
+        Run(app, document, "OnPathWorkPlaneCommand").Select(axis, new Autodesk.Catalyst.Components.Display.Common.PickItem { Point = new Point3d(0, 0, 0.5), PointWorld = new Point3d(0, 0, 0.5) });
+        Assert.False(document.Interactors.ActiveInteractor is FreewayCmdInteractor);
+        // selected before the command, the axis is taken up at its start (a point generated on it)
+        document.SelectionSet.Add(axis);
+        app.CommandManager.Commands["OnPathWorkPlaneCommand"].Execute();
+
+        var planes = document.RootComponent.WorkFeatures.Cast<FreewayWorkPlane>().ToArray();
+        Assert.Equal(2, planes.Length);
+        Assert.True(planes[0].Location.pointOnPlane.isEqualTo(new Point3d(0, 0, 0.5)));
+        Assert.Equal(0, planes[0].Location.normal.crossProduct(new Vector3d(0, 0, 1)).length(), 9);
+        Assert.True(planes[1].Location.pointOnPlane.isEqualTo(Point3d.kOrigin));
     }
 }

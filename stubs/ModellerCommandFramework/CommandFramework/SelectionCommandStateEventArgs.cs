@@ -9,7 +9,6 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             Aborted,
             Accept,
             AddMultiples,
-            Addition,
             Back,
             CLEAR,
             COMMAND_ABORTED,
@@ -39,12 +38,10 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             Exit,
             ExitUIKeepPreviewState,
             Highlight,
-            Interactive,
             KEY,
             LastSelectionCleared,
             LastSelectionRemoved,
             ModelEvent,
-            Next,
             NoSelection,
             None,
             PAIR_PICK,
@@ -59,7 +56,6 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             PreSelectionCommandTerminationValidateSelection,
             PreSelectionSetChangeValidateSelection,
             Preselect,
-            QueryComplete,
             Reject,
             Removing,
             RequestInvocation,
@@ -77,16 +73,13 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             SELECT_PREVIEWFINISH,
             SELECT_TIMEOUT,
             SEL_STATE_CONTEXT_ENTITY_SELECTED_AMONG_OTHER_SELECTIONS,
-            SEL_STATE_CONTEXT_ENTITY_SELECTED_REPLACING_PREV_SELECTION,
             SEL_STATE_CONTEXT_ENTITY_UNSELECTED,
             SEL_STATE_CONTEXT_SELECTION_FILTER_QUERY,
             SEL_STATE_CONTEXT_SELSTATE_BEGIN,
             SEL_STATE_CONTEXT_SELSTATE_END,
             START,
-            SelChanged,
             SelectLocateTimedOut,
             SelectionChanged,
-            SelectionChanging,
             SelectionCleared,
             SelectionCommitted,
             SelectionComplete,
@@ -102,13 +95,10 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             SelectionSetClear,
             SelectionSetRemove,
             SelectionStateChanged,
-            SelectionStateContextInvocation,
             SelectionStatePrimaryExit,
-            SelectionStateStart,
             SelectionStateUnDo,
             SelectionUncommitted,
             SelectiondAdded,
-            SingleSelectionDone,
             TerminatedWithoutSelection,
             UncertainSelectionRejected,
             UndoStepExecuted,
@@ -150,7 +140,6 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             kSelectionStatePostSelection,
             kSelectionStateRemoveSelection,
             scsCMActivation,
-            scsDone,
             scsMinimumForSelCmdAchieved,
             // the spelling of a pick changing the selection in the framework version part 043 was built against
             SELECTION_CHANGED = ChangedSelection,
@@ -182,7 +171,31 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             // constraint was built against
             kSelectionExists = SelectionComplete,
             // the spelling of the selection's end in the framework version part 061's slice graphics was built against
-            TerminatedWithSelection = SelectionComplete
+            TerminatedWithSelection = SelectionComplete,
+            // the spelling of a selection made (a pick satisfying the state, or a selection taken up), which is committed at
+            // once, in the framework version part 133's reverse normal was built against
+            SelectionStateStart = SelectionComplete,
+            // the spelling of a pick made in the framework version part 133's replace face was built against
+            SEL_STATE_CONTEXT_ENTITY_SELECTED_REPLACING_PREV_SELECTION = ChangedSelection,
+            // the spelling of a pick made in the framework version part 050's paste of a face set was built against
+            Addition = ChangedSelection,
+            // the spellings of the selection's end in the framework versions part 139's center point, three points plane,
+            // three planes point and normal axis point were built against
+            SingleSelectionDone = SelectionComplete,
+            scsDone = SelectionComplete,
+            // the spellings of a pick changing the selection and of the selection's end in the framework version part 139's
+            // tangent (cylindrical face) plane was built against
+            SelChanged = ChangedSelection,
+            QueryComplete = SelectionComplete,
+            // the spelling of a pick changing the selection in the framework version part 139's angular plane was built against
+            SelectionChanging = ChangedSelection,
+            // the spelling of a pick made in the framework version part 139's two-edges point was built against (it waits
+            // for the second)
+            Next = ChangedSelection,
+            // the spellings of a pick made and of a selection taken up in the framework version part 139's on-path plane was
+            // built against
+            Interactive = ChangedSelection,
+            SelectionStateContextInvocation = SelectionComplete
         }
 
         public Autodesk.Catalyst.Components.Framework.Objects.SelectionSet mSelectionSet;
