@@ -397,8 +397,8 @@ public class ComponentsCommandsTests
 
     // The path is box-selected in the view (106 gives it its drag manipulator), then dragged along y = 120 from one x to
     // another (the view shows 32 by 24 units, 10 pixels a unit, looking down z: pixel (160,120) shows (0.05,-0.05,0)); a
-    // key may be pressed before the drag ends.
-    void Drag(PathedObject path, int from, int to, Keys key = Keys.None)
+    // key may be pressed before the drag ends, or the mouse button stay down.
+    void Drag(PathedObject path, int from, int to, Keys key = Keys.None, bool release = true)
     {
         doc.SelectionSet.Clear();
         doc.SelectionSet.Add(new TypedPathedObject<object, object>(path));
@@ -413,7 +413,49 @@ public class ComponentsCommandsTests
         events.FireDragMove(at(to));
         if (key != Keys.None)
             Press(key);
-        events.FireDragEnd(new DragEventEndContext(app, doc, null, at(to).MouseEventContext));
+        if (release)
+            events.FireDragEnd(new DragEventEndContext(app, doc, null, at(to).MouseEventContext));
+    }
+
+    // Closing the document (the framework's Close command) after two drags of P2, one undone, drops their undo and redo:
+    // Undo in a new document leaves P2 alone.
+    [Fact]
+    public void Close_AfterTwoDragsOneUndone_DropsTheirUndoAndRedo_UndoInANewDocumentLeavesThemAlone()
+    {
+        p2.ChildToParentTransform = new Matrix3d(new Point3d(5.05, -0.05, 0));
+        var path = new PathedObject(new object[] { doc.Sheet3D.Model.ComponentInstance, p2 });
+        Func<double> x = () => (p2.ChildToParentTransform * Point3d.kOrigin).x;
+        Drag(path, 210, 230);
+        Drag(path, 230, 250);
+        Run("Undo");
+        Assert.Equal(7.05, x(), 9);
+
+        Run("FileClose");
+        Assert.False(app.CommandManager.Commands["Undo"].Enabled);
+        Assert.False(app.CommandManager.Commands["Redo"].Enabled);
+        app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+        Run("Undo");
+        Assert.Equal(7.05, x(), 9);
+    }
+
+    [Fact]
+    public void Close_MidDrag_TheNextDocumentsNewComponentIsOneUndoItemOfItsOwn()
+    {
+        p2.ChildToParentTransform = new Matrix3d(new Point3d(5.05, -0.05, 0));
+        Drag(new PathedObject(new object[] { doc.Sheet3D.Model.ComponentInstance, p2 }), 210, 230, release: false);
+        Run("FileClose");
+
+        // B's new component (in its selected instance Q's component) is undone alone: P2's move stays
+        var b = (FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+        var q = new FreewayComponentInstance { Child = new FreewayComponent(b), Parent = (FreewayComponent)b.RootComponent, Visible = true };
+        ((FreewayComponent)b.RootComponent).ReferencedComponentInstances.Add(q);
+        b.SelectionSet.Add(new TypedPathedObject<object, object>(q));
+        Run("NewComponentCommand");
+        Assert.Single(((FreewayComponent)q.Child).ReferencedComponentInstances);
+        Assert.Equal(1, app.TransactionManager.UndoItems.Count);
+        Run("Undo");
+        Assert.Empty(((FreewayComponent)q.Child).ReferencedComponentInstances);
+        Assert.Equal(7.05, (p2.ChildToParentTransform * Point3d.kOrigin).x, 9);
     }
 
     [Fact]

@@ -243,10 +243,11 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             {
                 if (pasted is FreewayBody)
                 {
-                    FreewaySurfaceGroup defaultGroup = ((FreewayBody)pasted).IsSurface() ? FreewaySurfaceGroups.GetDefaultGroup() : null;
+                    FreewayBody body = (FreewayBody)pasted;
+                    FreewaySurfaceGroup defaultGroup = body.IsSurface() ? FreewaySurfaceGroups.GetDefaultGroup() : null;
                     if (defaultGroup != null)
-                        ((FreewayBody)pasted).Group = defaultGroup;
-                    Bodies.Add((FreewayBody)pasted);
+                        body.Group = defaultGroup;
+                    Bodies.Add(body);
                 }
                 else if (pasted is FreewayRelationship)
                     Relationships.Add((FreewayRelationship)pasted);

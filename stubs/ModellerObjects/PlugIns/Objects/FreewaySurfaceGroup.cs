@@ -160,12 +160,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             objects.AddRange(mBodies.ConvertAll<IFreewayBrowserObject>(b => b));
             return objects;
         }
-        Autodesk.Catalyst.Components.Core.Utility.PathedObject IFreewayBrowserObject.GetPathForBrowserNode(Autodesk.Catalyst.Components.Core.Utility.PathedObject browserOccurencePath)
-        {
-            Autodesk.Catalyst.Components.Core.Utility.PathedObject path = new Autodesk.Catalyst.Components.Core.Utility.PathedObject(browserOccurencePath);
-            path.Push(this);
-            return path;
-        }
+        Autodesk.Catalyst.Components.Core.Utility.PathedObject IFreewayBrowserObject.GetPathForBrowserNode(Autodesk.Catalyst.Components.Core.Utility.PathedObject browserOccurencePath) { return new Autodesk.Catalyst.Components.Core.Utility.PathedObject(new List<object>(browserOccurencePath) { this }); }
         Dictionary<string, string> IFreewayBrowserObject.Info() { return new Dictionary<string, string>(); }
         BrowserNodeType IFreewayBrowserObject.BrowserNodeType() { return BrowserNodeType.SurfaceGroup; }
         object IFreewayBrowserObject.BrowserParent() { return Parent != null ? (object)Parent : FreewayComponent.FreewaySurfaceGroups; }

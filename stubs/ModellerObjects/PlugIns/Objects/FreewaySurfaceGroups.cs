@@ -113,12 +113,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         string IFreewayBrowserObject.FreewayEditableName { get { return FreewayDisplayName; } set { FreewayDisplayName = value; } }
         void IFreewayBrowserObject.ToggleVisibility() { FreewayObjectVisible = !FreewayObjectVisible; }
         List<IFreewayBrowserObject> IFreewayBrowserObject.BrowseableObjects() { return mGroups.ConvertAll<IFreewayBrowserObject>(g => g); }
-        Autodesk.Catalyst.Components.Core.Utility.PathedObject IFreewayBrowserObject.GetPathForBrowserNode(Autodesk.Catalyst.Components.Core.Utility.PathedObject browserOccurencePath)
-        {
-            Autodesk.Catalyst.Components.Core.Utility.PathedObject path = new Autodesk.Catalyst.Components.Core.Utility.PathedObject(browserOccurencePath);
-            path.Push(this);
-            return path;
-        }
+        Autodesk.Catalyst.Components.Core.Utility.PathedObject IFreewayBrowserObject.GetPathForBrowserNode(Autodesk.Catalyst.Components.Core.Utility.PathedObject browserOccurencePath) { return new Autodesk.Catalyst.Components.Core.Utility.PathedObject(new List<object>(browserOccurencePath) { this }); }
         Dictionary<string, string> IFreewayBrowserObject.Info() { return new Dictionary<string, string>(); }
         BrowserNodeType IFreewayBrowserObject.BrowserNodeType() { return BrowserNodeType.Surfaces; }
         object IFreewayBrowserObject.BrowserParent() { return mComponent; }
