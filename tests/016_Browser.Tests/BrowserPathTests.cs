@@ -50,7 +50,7 @@ public class BrowserPathTests
     public void SliceFromThePlanesBrowserMenu_InsideAPlacedPart_CutsWhereThePlaneIsPlaced()
     {
         // Slice from the plane's browser menu (016, 061's command), OK: the section plane lies at the plane as placed
-        Choose(planeNode, "SliceGraphicsCommand");
+        BrowserTests.Menu(app, doc, planeNode, "SliceGraphicsCommand");
         Assert.IsType<Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands.SliceGraphicsInteractor>(doc.Interactors.ActiveInteractor).ApplyAndEndCommand();
 
         FreewaySectionPlane section = ((FreewayComponent)doc.RootComponent).FreewaySectionGroup.Single();
@@ -80,17 +80,5 @@ public class BrowserPathTests
     {
         app.EventManager.MouseEvents.FireMove(new MouseEventContext(app, doc, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.None, 0, at.X + 2, at.Y + 2, 0)));
         app.EventManager.MouseEvents.FireClick(new MouseEventContext(app, doc, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, at.X + 2, at.Y + 2, 0)));
-    }
-
-    // the node's browser menu (016), as a right-click opens it (its release lets it stay) and the release of the
-    // item's click closes it (as tests/113 chooses)
-    void Choose(BrowserNode node, string command)
-    {
-        var browser = node.Browser.BrowserControl;
-        browser.BrowserContextMenu.ShowContextMenu(node, new System.Drawing.Point(10, 10), true, null);
-        app.EventManager.MouseEvents.FireUp(new MouseEventContext(app, doc, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Right, 1, 10, 10, 0)));
-        var item = browser.AssemblyTree.Window.HeadsUpDisplays.OfType<BrowserCtxMenuWindow>().Single().ControlView.OfType<Autodesk.Catalyst.Components.OverlayControls.Controls.ContextMenuItemButton>().Single(b => b.UniqueIdentifier == command);
-        item.OnClick(new PathedObject(item));
-        app.EventManager.MouseEvents.FireUp(new MouseEventContext(app, doc, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 10, 10, 0)));
     }
 }

@@ -111,7 +111,7 @@ public class BrowserTests
     [Fact]
     public void SurfaceGroups_ThePartsNodeHoldsItsSurfacesWithTheGroupAndItsSheet_FollowingNewGroupMoveToGroupUndoRedoAndARebuild()
     {
-        var app = StartWithCommands();
+        var app = ModellerStart.Run();
         FreewayDocument doc = PartWithAGroupedSheet(app, out FreewayComponent s, out FreewayComponentInstance s1, out FreewaySurfaceGroup gs, out FreewayBody sh, out FreewayBody x);
         var browsers = FreewayBrowserPlugIn.BrowserManager;
         System.Func<BrowserControl> browser = () => browsers.GetBrowserControlFor(doc);
@@ -153,7 +153,7 @@ public class BrowserTests
     [Fact]
     public void SurfaceGroupMenu_PasteOnlyForACopiedSheet_APastedSheetBringsAPartsDefaultGroup()
     {
-        var app = StartWithCommands();
+        var app = ModellerStart.Run();
         FreewayDocument doc = PartWithAGroupedSheet(app, out FreewayComponent s, out FreewayComponentInstance s1, out FreewaySurfaceGroup gs, out FreewayBody sh, out FreewayBody x);
         var p = new FreewayComponent(doc);
         var p1 = new FreewayComponentInstance { Child = p, Parent = doc.RootComponent, Visible = true };
@@ -181,19 +181,6 @@ public class BrowserTests
         ((Autodesk.Catalyst.Freeway.CommandFramework.FreewayCmdInteractor)doc.Interactors.ActiveInteractor).ApplyAndEndCommand();
         Assert.Equal(2, pDefault.BodyCount);
         Assert.Equal(pDefault.Bodies.Cast<object>(), Under(browser, pDefault));
-    }
-
-    // The modeller's start with the commands plug-in (113), whose ribbon controls the browser's menus offer, and the
-    // plug-ins whose commands its ribbon binds (as tests/049 starts)
-    static Autodesk.Catalyst.Freeway.Components.Application.Objects.Application StartWithCommands()
-    {
-        return ModellerStart.Run(new[] {
-            typeof(Autodesk.Catalyst.Freeway.UI.AnnotationCommands.AnnotationCommandPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.BrowserCommands.BrowserCommandsPlugIn),
-            typeof(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.ClipboardCommandsPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.ImageCommands.ImageCommandsPlugIn),
-            typeof(Autodesk.Catalyst.Freeway.UI.MiscCommands.MiscCommandsPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands.ViewLayoutCommandPlugIn),
-            typeof(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.RelationshipCommandsPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.ComponentsCommands.ComponentsCommandsPlugIn),
-            typeof(Autodesk.Catalyst.Freeway.UI.SurfaceCommands.SurfaceCommandsPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.WorkGeometryCommands.WorkGeometryCommandPlugIn),
-            typeof(Autodesk.Catalyst.Freeway.UI.Commands.PlugIn.Globals) }.Select(t => t.Assembly.Location).ToArray());
     }
 
     // a document whose root places part S as S:1, S holding the sheet SH in its group GS and the solid X in none, added
@@ -235,7 +222,7 @@ public class BrowserTests
 
     // the node's browser menu (016), as a right-click opens it (its release lets it stay); the item chosen, if any, and
     // a release closes it (as tests/049 chooses); the commands its items offer
-    static string[] Menu(Autodesk.Catalyst.Components.Framework.Objects.Application app, FreewayDocument doc, BrowserNode node, string choose = null)
+    internal static string[] Menu(Autodesk.Catalyst.Components.Framework.Objects.Application app, FreewayDocument doc, BrowserNode node, string choose = null)
     {
         BrowserControl browser = node.Browser.BrowserControl;
         browser.BrowserContextMenu.ShowContextMenu(node, new System.Drawing.Point(10, 10), true, null);
