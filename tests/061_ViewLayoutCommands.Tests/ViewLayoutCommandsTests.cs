@@ -182,6 +182,21 @@ public class ViewLayoutCommandsTests
     }
 
     [Fact]
+    public void SliceGraphics_StartedInADocumentThatIsClosed_EscInTheNextEndsItsOwnSlice()
+    {
+        Application app = Start();
+        FreewayDocument d1 = Document(app);
+        Document(app);
+        app.CommandManager.Commands["SliceGraphicsCommand"].Execute();
+        app.CommandManager.Commands["FileClose"].Execute();
+        Assert.Same(d1, app.ActiveDocument);
+
+        app.CommandManager.Commands["SliceGraphicsCommand"].Execute();
+        app.EventManager.KeyboardEvents.FireKeyDown(new KeyboardEventContext(app, d1.DefaultWindow.ClientWindow, new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Escape)));
+        Assert.IsNotType<SliceGraphicsInteractor>(d1.Interactors.ActiveInteractor);
+    }
+
+    [Fact]
     public void InsertViewCommand_PlacesAViewAndApplyKeepsIt()
     {
         Application app = Start();

@@ -458,6 +458,26 @@ public class ComponentsCommandsTests
         Assert.Equal(7.05, (p2.ChildToParentTransform * Point3d.kOrigin).x, 9);
     }
 
+    // This document written as a granite file (046) is inserted in C, whose move waits for its click; C closed: the
+    // command ends with it, so pre-select in this document (active again) is permitted
+    [Fact]
+    public void Close_MidInsertComponent_PreSelectInTheNextDocumentIsPermitted()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "close106-" + Guid.NewGuid().ToString("N") + ".g");
+        var translator = app.Translators.GetTranslatorForFilename(file);
+        var export = translator.CreateExportOptions();
+        export.Document = doc;
+        export.FileName = file;
+        translator.Export(export);
+        var c = (FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+        Run("InsertComponentMoveCommand", new object[] { new PathedObject(c.Sheet3D.Model.ComponentInstance), file });
+        Run("FileClose");
+
+        var query = new SelectionEventQueryContext(app, doc, new Autodesk.Catalyst.Components.Framework.Selections.Selection(new PathedObject(p1)));
+        app.EventManager.SelectionEvents.FirePreSelectPermitted(query);
+        Assert.True(query.IsPermitted);
+    }
+
     [Fact]
     public void DragComponents_MovesByThePointersMoveOnly_IsOneUndoItem_EscapePutsThePartBack()
     {

@@ -136,7 +136,6 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
 
         public void CancelAndEndCommand()
         {
-            OnCancel();
             End(ReasonsForEnding.Cancelled);
         }
 
@@ -163,6 +162,8 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             if (mEnded)
                 return;
             mEnded = true;
+            if (reason == ReasonsForEnding.Cancelled)
+                OnCancel();
             if (mApplication != null)
                 TakeKeys(false);
             foreach (FreewayCommandState state in mCommandStates)

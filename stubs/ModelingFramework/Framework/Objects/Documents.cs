@@ -50,7 +50,8 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             Opened(document, visible);
         }
 
-        /// <summary>Closes the open document (it is closing from then on): document-closed (Before) while it is still open, then it leaves the
+        /// <summary>Closes the open document (it is closing from then on): the commands running in it are cancelled and end (the active one first),
+        /// document-closed (Before) while it is still open, then it leaves the
         /// documents, its undo and redo items dropped, the active one giving way to the last visible document left (or none), and its frame closes, then document-closed
         /// (After); false for a document not open.</summary>
         public new bool Remove(Document document)
@@ -58,6 +59,8 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             if (!Contains(document))
                 return false;
             document.IsClosing = true;
+            foreach (Interactor interactor in System.Linq.Enumerable.Reverse(document.Interactors))
+                interactor.End(Interactor.ReasonsForEnding.Cancelled);
             mApplication.EventManager.DocumentEvents.FireDocumentClosed(new Events.DocumentEventContext(mApplication, mApplication, document, Interfaces.Framework.Events.EventContextTiming.Before));
             base.Remove(document);
             mApplication.TransactionManager.RemoveTransactions(document);
