@@ -75,6 +75,31 @@ public class BrowserPathTests
         Assert.True(planeNode.HasObjectSelected);
     }
 
+    [Fact]
+    public void ConstraintRows_TheirFolderOpened_AreDrawnWithTheirIcons_TheSuppressedOnesOwn()
+    {
+        // two flush constraints of the top between C:1's plane and C:2's, the second suppressed; C:1's row closed and the
+        // constraints folder opened (their expanders clicked), the browser drawn: each row is drawn with its icon, the
+        // suppressed one with its own
+        var c2 = new FreewayComponentInstance { Child = c1.Child, Parent = doc.RootComponent, Visible = true };
+        doc.RootComponent.ReferencedComponentInstances.Add(c2);
+        var top = (FreewayComponent)doc.RootComponent;
+        var constraints = Enumerable.Range(0, 2).Select(_ => new FreewayAssyConstraint(new FreewayTrackWorkGeometry(plane, new FreewayOccurrencePath(new PathedObject(c1))),
+            new FreewayTrackWorkGeometry(plane, new FreewayOccurrencePath(new PathedObject(c2))), new FreewayAssyAlignData(null, FreewayAssyData.AssySenseType.Flush, 0), top)).ToArray();
+        constraints[1].SetSuppressed(true, false, false);
+        foreach (var constraint in constraints)
+            top.AssyConstraints.AddAssyConstraint(constraint, false);
+        Click(tree.TopComponent.Children.Single(n => n.ModelObject.Object == c1).Gadgets.OfType<Expander>().Single().Extents);
+        BrowserNode folder = tree.TopComponent.Children.OfType<BrowserAssyConstraintsFolderNode>().Single();
+        Click(folder.Gadgets.OfType<Expander>().Single().Extents);
+        doc.Draw();
+
+        var icons = folder.Children.Select(row => ((BrowserAssyConstraintNode)row).AssyConstraintGadget).ToArray();
+        Assert.Equal(icons, tree.NodeGadgets.OfType<AssyConstraintGadget>());
+        Assert.All(icons, icon => Assert.NotNull(icon.ActiveImage));
+        Assert.NotSame(icons[0].ActiveImage, icons[1].ActiveImage);
+    }
+
     // a left click in the browser, the pointer moved there first
     void Click(System.Drawing.Rectangle at)
     {

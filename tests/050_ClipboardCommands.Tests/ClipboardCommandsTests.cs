@@ -137,6 +137,27 @@ public class ClipboardCommandsTests
     }
 
     [Fact]
+    public void RibbonCopy_TwoFacesOfABody_ReachTheFaceSetCopy()
+    {
+        var app = Start();
+        var doc = Document(app);
+        var body = new FreewayBody(doc.RootComponent.Bodies) { BodyType = FreewayBodyType.Regular, ProviderInformation = new FreewayProviderInformationForBody(new TagIdType(1, 1)) };
+        doc.RootComponent.Bodies.Add(body);
+        var payload = new Autodesk.Catalyst.Components.Body.Objects.Payload(body, new float[] { 0, 0, 0, 1, 0, 0, 0, 1, 0 });
+        foreach (var id in new[] { 2, 3 })
+        {
+            var face = new FreewayFace(payload, new List<int> { 0, 1, 2 }, null) { ProviderInformation = new FreewayProviderInformationForFace(new TagIdType(id, id)) };
+            doc.SelectionSet.Add(new PathedObject(new object[] { doc.Sheet3D.Model.ComponentInstance, body, face }));
+        }
+
+        // the faces go to 137's face-set copy (not refused as an unknown kind); the kernel stand-in cannot take the faces
+        // out of their body, so the copy ends there with its own error and an empty clipboard
+        app.CommandManager.Commands[Autodesk.Catalyst.Components.Interfaces.Names.Commands.CommandCopy].Execute();
+        Assert.Equal(Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties.FreewayStatusCodes.FWY_ERROR_SEL_OBJ_COPY, ((FreewayCommand)app.CommandManager.Commands["CopyObjectsCommand"]).Status.StatusString());
+        Assert.Empty(((FreewayClipboard)app.Clipboard).SeedObjects);
+    }
+
+    [Fact]
     public void PasteFaceSet_ThePickedTargetFace_TakesTheTriadWhereItWasPicked_ApplyPastesTheFacesOntoIt()
     {
         var app = Start();

@@ -109,7 +109,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             return ParentComponent == null ? null : ParentComponent.AssyConstraints;
         }
 
-        #region browser: the constraint's node (no children, no info lines here)
+        #region browser: the constraint's node (no children; its type as its info line)
         public string FreewayEditableName
         {
             get { return FreewayDisplayName; }
@@ -134,9 +134,19 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             return path;
         }
 
+        /// <summary>The constraint's type, as its settings' kind gives it (an align's sense tells mate from flush).</summary>
         public System.Collections.Generic.Dictionary<string, string> Info()
         {
-            return new System.Collections.Generic.Dictionary<string, string>();
+            System.Collections.Generic.Dictionary<string, string> info = new System.Collections.Generic.Dictionary<string, string>();
+            if (FreewayAssyData is FreewayAssyAlignData)
+                info["Type"] = FreewayAssyData.AssySense == FreewayAssyData.AssySenseType.Mate ? Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties.Resources.IDS_CONSTRAINT_TYPE_ALIGN_MATE : Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties.Resources.IDS_CONSTRAINT_TYPE_ALIGN_FLUSH;
+            else if (FreewayAssyData is FreewayAssyAngleData)
+                info["Type"] = Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties.Resources.IDS_CONSTRAINT_TYPE_ANGLE;
+            else if (FreewayAssyData is FreewayAssyCenterData)
+                info["Type"] = Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties.Resources.IDS_CONSTRAINT_TYPE_CENTER;
+            else if (FreewayAssyData is FreewayAssyTangentData)
+                info["Type"] = Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties.Resources.IDS_CONSTRAINT_TYPE_TANGENT;
+            return info;
         }
 
         public Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.BrowserNodeType BrowserNodeType()

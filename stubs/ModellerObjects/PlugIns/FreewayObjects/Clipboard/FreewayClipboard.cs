@@ -74,7 +74,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Clipboard
         private ClipboardContentType? mContentType;
 
         /// <summary>The kind set, else the kind of the first seed object (a mesh, a body, a component
-        /// instance or sketch geometry).</summary>
+        /// instance, sketch geometry or a face, whose copy is a face set).</summary>
         public ClipboardContentType ContentType
         {
             get
@@ -90,6 +90,8 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Clipboard
                     return ClipboardContentType.ComponentInstance;
                 if (seed is Autodesk.Catalyst.Freeway.PlugIns.Objects.SketchGeometry)
                     return ClipboardContentType.Sketch;
+                if (seed is Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayFace)
+                    return ClipboardContentType.FaceSetCache;
                 return mContentType.GetValueOrDefault();
             }
             set { mContentType = value; }
