@@ -135,9 +135,11 @@ public class BrowserTests
         Assert.Equal(new object[] { g2 }, Under(browser(), groups));
         Assert.Equal(new object[] { sh }, Under(browser(), g2));
 
-        // Undo puts SH back under GS, Redo under G2 again; a browser opened again shows the same
+        // Undo puts SH back under GS (not made the part's default group), Redo under G2 again; a browser opened again
+        // shows the same
         app.CommandManager.Commands["Undo"].Execute();
         Assert.Equal(2, groups.Count);
+        Assert.False(gs.IsDefaultGroup());
         Assert.Equal(groups.Cast<object>(), Under(browser(), groups));
         Assert.Equal(new object[] { sh }, Under(browser(), gs));
         Assert.Empty(Under(browser(), g2));

@@ -81,6 +81,23 @@ public class SurfaceCommandsTests
     }
 
     [Fact]
+    public void Stitch_PickingAGroupsBrowserRow_TakesTheGroupsSheets_ASecondPickDropsThem()
+    {
+        var group = new FreewaySurfaceGroup { FreewayName = "GP" };
+        root.FreewaySurfaceGroups.Add(group, true);
+        group.Add(body, null, BrowserUtil.DropPointPosition.None);
+        var sheets = Run("StitchCommand").CommandStates.OfType<SelectionCommandState>().Single(s => s.IsActive);
+        var top = Autodesk.Catalyst.Freeway.Components.Browser.PlugIn.FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc).AssemblyTree.TopComponent;
+        PathedObject row = top.Children.Single(n => n.ModelObject.Object == root.FreewaySurfaceGroups).Children.Single().MakePathedObject();
+
+        // GP's browser row picked: the stitch takes the group's sheet into the selection in its place; picked again, the sheet goes
+        sheets.Select(row, null);
+        Assert.Equal(new object[] { body }, doc.SelectionSet.Cast<PathedObject>().Select(p => p.Object));
+        sheets.Select(row, null);
+        Assert.Empty(doc.SelectionSet);
+    }
+
+    [Fact]
     public void Extend_OfAPickedEdge_StopsAtTheKernelStandIn()
     {
         var extend = Assert.IsType<ExtendCmdInteractor>(Run("ExtendCommand"));

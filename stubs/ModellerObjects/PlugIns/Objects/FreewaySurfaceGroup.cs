@@ -1,8 +1,9 @@
 // Stand-in for the modeller's object model: FreewaySurfaceGroup, a group of a component's
 // surfaces, at the top level of the component or nested in another group; shown in the browser (a
-// browser object) under its parent group or the component's surfaces node, holding its groups and its
-// bodies. A group nested or taken out, and a body put in or taken out, are told through the
-// browser-object events (a body taken out but kept by its component goes back under the component).
+// browser object, its path its parent's and itself) under its parent group or the component's surfaces
+// node, holding its groups and its bodies. A group nested or taken out, and a body put in or taken out,
+// are told through the browser-object events (a body taken out but kept by its component goes back under
+// the component).
 using System.Collections.Generic;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 
@@ -14,7 +15,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         public string FreewayName { get; set; }
 
         private readonly List<FreewaySurfaceGroup> mGroups = new List<FreewaySurfaceGroup>();
-        internal bool mIsDefault;
+        internal bool? mIsDefault; // its kind, from its first placing at the top level of its component
 
         public FreewaySurfaceGroup()
         {
@@ -59,7 +60,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         /// <summary>Whether it is the component's default group.</summary>
         public bool IsDefaultGroup()
         {
-            return mIsDefault;
+            return mIsDefault == true;
         }
     
         private readonly List<FreewayBody> mBodies = new List<FreewayBody>();
@@ -160,7 +161,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             objects.AddRange(mBodies.ConvertAll<IFreewayBrowserObject>(b => b));
             return objects;
         }
-        Autodesk.Catalyst.Components.Core.Utility.PathedObject IFreewayBrowserObject.GetPathForBrowserNode(Autodesk.Catalyst.Components.Core.Utility.PathedObject browserOccurencePath) { return new Autodesk.Catalyst.Components.Core.Utility.PathedObject(new List<object>(browserOccurencePath) { this }); }
+        Autodesk.Catalyst.Components.Core.Utility.PathedObject IFreewayBrowserObject.GetPathForBrowserNode(Autodesk.Catalyst.Components.Core.Utility.PathedObject browserOccurencePath) { return new Autodesk.Catalyst.Components.Core.Utility.PathedObject(new List<object>(((IFreewayBrowserObject)((IFreewayBrowserObject)this).BrowserParent()).GetPathForBrowserNode(browserOccurencePath)) { this }); }
         Dictionary<string, string> IFreewayBrowserObject.Info() { return new Dictionary<string, string>(); }
         BrowserNodeType IFreewayBrowserObject.BrowserNodeType() { return BrowserNodeType.SurfaceGroup; }
         object IFreewayBrowserObject.BrowserParent() { return Parent != null ? (object)Parent : FreewayComponent.FreewaySurfaceGroups; }

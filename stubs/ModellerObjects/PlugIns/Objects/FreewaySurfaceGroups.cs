@@ -1,7 +1,7 @@
 // Stand-in for the modeller's object model: the top-level surface groups of a component, shown in the
-// browser as the surfaces node under the component (a browser object) while it holds a group; a group
-// added or removed is told through the browser-object events (the first brings the surfaces node, the
-// last takes it away).
+// browser as the surfaces node under the component (a browser object, its path the occurrence's, the
+// component and itself) while it holds a group; a group added or removed is told through the
+// browser-object events (the first brings the surfaces node, the last takes it away).
 using System.Collections;
 using System.Collections.Generic;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
@@ -26,10 +26,11 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             get { return mGroups.Count; }
         }
 
-        /// <summary>Adds the component's default group.</summary>
+        /// <summary>Adds a group at the top level: a group put back keeps its kind, one never placed is the
+        /// component's default group.</summary>
         public void Add(FreewaySurfaceGroup group)
         {
-            Add(group, false);
+            Add(group, group.mIsDefault == false);
         }
 
         /// <summary>Adds a group at the top level of the component (it has no parent group);
@@ -113,7 +114,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         string IFreewayBrowserObject.FreewayEditableName { get { return FreewayDisplayName; } set { FreewayDisplayName = value; } }
         void IFreewayBrowserObject.ToggleVisibility() { FreewayObjectVisible = !FreewayObjectVisible; }
         List<IFreewayBrowserObject> IFreewayBrowserObject.BrowseableObjects() { return mGroups.ConvertAll<IFreewayBrowserObject>(g => g); }
-        Autodesk.Catalyst.Components.Core.Utility.PathedObject IFreewayBrowserObject.GetPathForBrowserNode(Autodesk.Catalyst.Components.Core.Utility.PathedObject browserOccurencePath) { return new Autodesk.Catalyst.Components.Core.Utility.PathedObject(new List<object>(browserOccurencePath) { this }); }
+        Autodesk.Catalyst.Components.Core.Utility.PathedObject IFreewayBrowserObject.GetPathForBrowserNode(Autodesk.Catalyst.Components.Core.Utility.PathedObject browserOccurencePath) { return new Autodesk.Catalyst.Components.Core.Utility.PathedObject(new List<object>(browserOccurencePath) { mComponent, this }); }
         Dictionary<string, string> IFreewayBrowserObject.Info() { return new Dictionary<string, string>(); }
         BrowserNodeType IFreewayBrowserObject.BrowserNodeType() { return BrowserNodeType.Surfaces; }
         object IFreewayBrowserObject.BrowserParent() { return mComponent; }
