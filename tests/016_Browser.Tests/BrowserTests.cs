@@ -185,6 +185,18 @@ public class BrowserTests
         Assert.Equal(pDefault.Bodies.Cast<object>(), Under(browser, pDefault));
     }
 
+    [Fact]
+    public void SurfaceGroupMenu_Validate_TheCommandTakesTheGroupsSheets()
+    {
+        var app = ModellerStart.Run();
+        FreewayDocument doc = PartWithAGroupedSheet(app, out FreewayComponent s, out FreewayComponentInstance s1, out FreewaySurfaceGroup gs, out FreewayBody sh, out FreewayBody x);
+
+        // Validate from GS's menu selects GS's sheets and starts 133's command, whose state takes them up
+        Menu(app, doc, Row(FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc), gs), "ValidateCommand");
+        var validate = Assert.IsType<Autodesk.Catalyst.Freeway.UI.SurfaceCommands.ValidateCmdInteractor>(doc.Interactors.ActiveInteractor);
+        Assert.Equal(new[] { sh }, (System.Collections.Generic.List<FreewayBody>)validate.GetType().GetField("mSelectedBodies", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(validate));
+    }
+
     // a document whose root places part S as S:1, S holding the sheet SH in its group GS and the solid X in none, added
     // as the framework adds a document made elsewhere
     static FreewayDocument PartWithAGroupedSheet(Autodesk.Catalyst.Components.Framework.Objects.Application app, out FreewayComponent s, out FreewayComponentInstance s1, out FreewaySurfaceGroup gs, out FreewayBody sh, out FreewayBody x)

@@ -291,6 +291,23 @@ public class AnnotationCommandsTests
     }
 
     [Fact]
+    public void Dimension_TwoEdgesSelectedBeforeIt_ItsStateStartsWithThem_TheCommandHoldsBothEdges()
+    {
+        Application app = Start();
+        FreewayDocument document = ModelDocument(app);
+        PathedObject[] edges = TwoEdges(document, out _, out _);
+        foreach (PathedObject edge in edges)
+            document.SelectionSet.Add(edge);
+
+        // the pick state starts with the two edges taken up: the command takes them as its dimension's edges (024's native
+        // stand-in knows no plane their projections fit, so no dimension request is made of them)
+        app.CommandManager.Commands[Names.Commands.DimensionCommand].Execute();
+        var interactor = Assert.IsType<Freeway3DADimensionCommandInteractor>(document.Interactors.ActiveInteractor);
+        var held = typeof(Freeway3DADimensionCommandInteractor).GetField("mEdges", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(interactor);
+        Assert.Equal(edges.Select(e => e.Object), ((System.Collections.IEnumerable)held).Cast<object>());
+    }
+
+    [Fact]
     public void Dimension_TwoEdgesPickedOneAtATime_Apply_KeepsBoth_ThePickPutBackIsOnTheEdge()
     {
         Application app = Start();

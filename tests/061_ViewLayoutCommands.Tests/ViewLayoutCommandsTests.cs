@@ -136,6 +136,20 @@ public class ViewLayoutCommandsTests
     }
 
     [Fact]
+    public void SliceGraphics_TwoWorkPlanesSelectedBeforeIt_SlicesOnTheNewer()
+    {
+        Application app = Start();
+        FreewayDocument document = Document(app);
+        FreewayComponent root = (FreewayComponent)document.Sheet3D.Model.ComponentInstance.Child;
+        // planes at z=0 and z=1 selected in turn, then Slice (a single-selection state) applied: it slices at z=1
+        foreach (int z in new[] { 0, 1 })
+            document.SelectionSet.Add(new PathedObject(new FreewayWorkPlane(root, new BoundedPlane(new Point3d(0, 0, z), Vector3d.kAxisX, Vector3d.kAxisY))));
+        app.CommandManager.Commands["SliceGraphicsCommand"].Execute();
+        ((SliceGraphicsInteractor)document.Interactors.ActiveInteractor).ApplyAndEndCommand();
+        Assert.Equal(1, Assert.Single(root.FreewaySectionGroup).Position.z, 9);
+    }
+
+    [Fact]
     public void SliceGraphics_Twice_TheBrowserShowsTheGroupAndBothPlanes_UndoRedoAndAReopenedBrowserFollow()
     {
         Application app = Start();

@@ -255,6 +255,15 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         /// state, one that needs more than one pick or one left unset adds it.</summary>
         public void Select(PathedObject selection, Autodesk.Catalyst.Components.Display.Common.PickItem pickItem)
         {
+            Add(selection, pickItem);
+            Notify(SelectionCommandStateEventArgs.SelectionStateContext.ChangedSelection, selection);
+            if (IsSatisfied && MultiSelection != true)
+                Notify(SelectionCommandStateEventArgs.SelectionStateContext.SelectionComplete, selection);
+        }
+
+        /// <summary>Adds a pick as Select keeps it (see Select).</summary>
+        private void Add(PathedObject selection, Autodesk.Catalyst.Components.Display.Common.PickItem pickItem)
+        {
             if (MultiSelection != true && MinSelectionNumForCommand < 2 && (MultiSelection == false || MaximumSelectionAllowed > 0))
             {
                 PathedObject[] kept = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Skip(mSelectionSet, mSelectionSet.Count + 1 - System.Math.Max(MaximumSelectionAllowed, 1)));
@@ -263,13 +272,12 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
                     mSelectionSet.Add(pick, mSelectionSet.GetPickItem(pick));
             }
             mSelectionSet.Add(selection, pickItem);
-            Notify(SelectionCommandStateEventArgs.SelectionStateContext.ChangedSelection, selection);
-            if (IsSatisfied && MultiSelection != true)
-                Notify(SelectionCommandStateEventArgs.SelectionStateContext.SelectionComplete, selection);
         }
 
-        /// <summary>The command starts: a state that takes the document's selection takes up all its picks
-        /// (with where they were picked), and its selection ends when they satisfy it.</summary>
+        /// <summary>The command starts: a state that takes the document's selection takes up its picks in order
+        /// (with where they were picked), keeping them as Select does (the newest when set to single selection);
+        /// it reports that it started with them and that they were added, and its selection ends when they
+        /// satisfy it.</summary>
         internal void TakeUpPreselection()
         {
             Document document = Application == null ? null : Application.ActiveDocument;
@@ -277,8 +285,12 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
                 return;
             FreewaySelectionSet picks = document.SelectionSet as FreewaySelectionSet;
             foreach (PathedObject selection in document.SelectionSet)
-                mSelectionSet.Add(selection, picks == null ? null : picks.GetPickItem(selection));
-            if (mSelectionSet.Count > 0 && IsSatisfied)
+                Add(selection, picks == null ? null : picks.GetPickItem(selection));
+            if (mSelectionSet.Count == 0)
+                return;
+            Notify(SelectionCommandStateEventArgs.SelectionStateContext.SELECTIONSTATE_STARTED, null);
+            Notify(SelectionCommandStateEventArgs.SelectionStateContext.SelectiondAdded, null);
+            if (IsSatisfied)
                 Notify(SelectionCommandStateEventArgs.SelectionStateContext.SelectionComplete, null);
         }
 

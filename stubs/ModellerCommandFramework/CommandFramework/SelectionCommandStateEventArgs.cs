@@ -147,9 +147,11 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             SELECTIONSTATE_CHANGED = ChangedSelection,
             // the spelling of a pick changing the selection in the framework version part 085 was built against
             E_SELECT_CLEAR = ChangedSelection,
+            // the spelling of the selection's end (a pick made, or a selection taken up) in the framework version part
+            // 133's stitch was built against
+            SELECT_FINISH = SelectionComplete,
             // the spellings of a pick changing the selection in the framework versions part 133's commands
-            // were built against (stitch, extend, validate, sculpt, unstitch, offset, thicken, trim)
-            SELECT_FINISH = ChangedSelection,
+            // were built against (extend, validate, sculpt, unstitch, offset, thicken, trim)
             kSelectionStateAddSelection = ChangedSelection,
             LastSelectionAdded = ChangedSelection,
             eSelectionStateChanged = ChangedSelection,
