@@ -24,6 +24,23 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
         private int mGlyphInitOffsetV;
 
         /// <summary>
+        /// A selection state's event goes to the command's pick handling; the constraint type
+        /// chosen on the sense glyph is kept as the one to make.
+        /// </summary>
+        public override void CommandStateEventSink(object sender, CommandStateEventArgs cmdEventArgs)
+        {
+            SelectionCommandStateEventArgs selectionStateArgs = cmdEventArgs as SelectionCommandStateEventArgs;
+            if (selectionStateArgs != null)
+            {
+                HandleSelectionChangeEvent(selectionStateArgs, sender as FreewayCommandState);
+            }
+            if (cmdEventArgs is OptionCommandStateEventArgs && sender == GetCommandState(SENSE_CMDSTATE_ID))
+            {
+                mSelConstraintType = (sender as OptionsCommandState).SelectedOption;
+            }
+        }
+
+        /// <summary>
         /// Starts the triad again on the instance picked first, after the system was solved and
         /// the instance may have moved.
         /// </summary>

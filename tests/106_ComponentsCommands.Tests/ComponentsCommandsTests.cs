@@ -348,6 +348,33 @@ public class ComponentsCommandsTests
     }
 
     [Fact]
+    public void Assemble_A1sPlaneThenB1sPicked_Apply_MatesThem_OneUndoItem_UndoTakesItOut()
+    {
+        // the ribbon's Assemble: A:1's plane picked, then B:1's, each in the selection state active then; the second,
+        // on another instance, goes on to the target state
+        PathedObject[] planes = TwoPlanes(out _);
+        doc.SelectionSet.Clear();
+        int undoItems = app.TransactionManager.UndoItems.Count;
+        Run("AssembleComponentCommand");
+        var interactor = (FreewayAssembleComponentCommandInteractor)doc.Interactors.ActiveInteractor;
+        var states = interactor.CommandStates.OfType<SelectionCommandState>().ToArray();
+        foreach (PathedObject plane in planes)
+            states.First(s => s.IsActive).Select(plane, null);
+        Assert.True(states[1].IsActive);
+        Assert.Same(planes[1], Assert.Single(states[1].GetSelectionSet()));
+        interactor.ApplyAndEndCommand();
+
+        // the planes face at right angles, so A:1's is mated to B:1's (the solver stand-in moves no body); Undo takes it out
+        var made = Assert.Single(root.AssyConstraints);
+        Assert.Same(planes[0].Object, made.FreewayTrackGeometry1.GetConstrainableEntity());
+        Assert.Same(planes[1].Object, made.FreewayTrackGeometry2.GetConstrainableEntity());
+        Assert.Equal(FreewayAssyData.AssySenseType.SENSE_OPPOSITE, made.FreewayAssyData.AssySense);
+        Assert.Equal(undoItems + 1, app.TransactionManager.UndoItems.Count);
+        Run("Undo");
+        Assert.Empty(root.AssyConstraints);
+    }
+
+    [Fact]
     public void AssyAddConstraint_PicksWithoutADisplayPick_GlyphOnThePlaneOrFaceAsPlaced_PickPointsInTheComponent()
     {
         // B:1's plane picked in the command with no display pick (the view draws nothing): the glyph shows on the plane

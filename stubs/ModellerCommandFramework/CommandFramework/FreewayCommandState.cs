@@ -57,8 +57,20 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         /// <summary>Hands the event to the interactor.</summary>
         protected void Fire(CommandStateEventArgs args)
         {
-            mInteractor.CommandStateEventSink(this, args);
+            bool handling = Handling;
+            Handling = true;
+            try
+            {
+                mInteractor.CommandStateEventSink(this, args);
+            }
+            finally
+            {
+                Handling = handling;
+            }
         }
+
+        /// <summary>Whether an interactor is handling a state's event (a pick it then moves into a state is that state's pick).</summary>
+        protected static bool Handling { get; private set; }
 
         /// <summary>Whether the state is the active one.</summary>
         public bool Active

@@ -200,6 +200,8 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         {
             mName = name;
             UniqueIdentifier = name;
+            // a pick the command moves into the state (from another) while it handles an event is a pick in this state
+            mSelectionSet.PickAdded += delegate (PathedObject pick) { if (Handling) Notify(SelectionCommandStateEventArgs.SelectionStateContext.ChangedSelection, pick); };
         }
 
         /// <summary>true: picks gather until the user ends the selection; false: a pick replaces the last; left unset

@@ -32,7 +32,6 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             E_UNSELECT_APARAMETER,
             E_UN_SELECT,
             Entering,
-            EscapeKeyPressed,
             EscapeKeyPressedQuery,
             ExecutableSelectionSet,
             Exit,
@@ -197,7 +196,9 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             // the spellings of a pick made and of a selection taken up in the framework version part 139's on-path plane was
             // built against
             Interactive = ChangedSelection,
-            SelectionStateContextInvocation = SelectionComplete
+            SelectionStateContextInvocation = SelectionComplete,
+            // the spelling of a pick made (which the command confirms) in the framework version part 106's assemble was built against
+            EscapeKeyPressed = ChangedSelection
         }
 
         public Autodesk.Catalyst.Components.Framework.Objects.SelectionSet mSelectionSet;

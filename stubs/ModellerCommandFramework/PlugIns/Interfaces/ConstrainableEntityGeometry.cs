@@ -14,7 +14,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Interfaces
             object geometry = entity == null ? null : entity.GetConstrainableEntity();
             FreewayWorkPlane plane = geometry as FreewayWorkPlane;
             if (plane != null)
-                return new Geometry3d(plane.Location);
+                return new Geometry3d((Autodesk.Catalyst.Components.Core.Math.PlanarEnt)plane.Location);
             FreewayWorkAxis axis = geometry as FreewayWorkAxis;
             if (axis != null)
                 return new Geometry3d(axis.Location);

@@ -20,11 +20,16 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             get { return System.Linq.Enumerable.ElementAt(this, index); }
         }
 
+        /// <summary>Raised when a pick is put into the set with where it was picked (a selection state reports it).</summary>
+        public event System.Action<PathedObject> PickAdded;
+
         public void Add(PathedObject selection, PickItem pickItem)
         {
             Add(selection);
             if (pickItem != null)
                 mPickItems[selection] = pickItem;
+            if (PickAdded != null)
+                PickAdded(selection);
         }
 
         /// <summary>The pick the selection was made from, or null.</summary>
