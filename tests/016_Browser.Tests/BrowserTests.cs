@@ -186,7 +186,7 @@ public class BrowserTests
     }
 
     [Fact]
-    public void SurfaceGroupMenu_Validate_TheCommandTakesTheGroupsSheets()
+    public void SurfaceGroupMenu_ValidateAndStitch_TakeTheGroupsSheets()
     {
         var app = ModellerStart.Run();
         FreewayDocument doc = PartWithAGroupedSheet(app, out FreewayComponent s, out FreewayComponentInstance s1, out FreewaySurfaceGroup gs, out FreewayBody sh, out FreewayBody x);
@@ -195,6 +195,11 @@ public class BrowserTests
         Menu(app, doc, Row(FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc), gs), "ValidateCommand");
         var validate = Assert.IsType<Autodesk.Catalyst.Freeway.UI.SurfaceCommands.ValidateCmdInteractor>(doc.Interactors.ActiveInteractor);
         Assert.Equal(new[] { sh }, (System.Collections.Generic.List<FreewayBody>)validate.GetType().GetField("mSelectedBodies", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(validate));
+
+        // Stitch from GS's menu selects the group: the command takes GS's sheets through the group's path
+        Menu(app, doc, Row(FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc), gs), "StitchCommand");
+        var stitch = Assert.IsType<Autodesk.Catalyst.Freeway.UI.SurfaceCommands.StitchCmdInteractor>(doc.Interactors.ActiveInteractor);
+        Assert.Equal(new object[] { sh }, ((System.Collections.Generic.List<PathedObject>)stitch.GetType().GetField("mBodyPObjList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(stitch)).Select(p => p.Object));
     }
 
     // a document whose root places part S as S:1, S holding the sheet SH in its group GS and the solid X in none, added
