@@ -76,7 +76,7 @@ public class BrowserPathTests
     }
 
     [Fact]
-    public void ConstraintRows_TheirFolderOpened_AreDrawnWithTheirIcons_TheSuppressedOnesOwn()
+    public void ConstraintRows_TheirFolderOpened_AreDrawnWithTheirIcons_TheSuppressedOnesOwn_AsOneSuppressedFromItsMenu()
     {
         // two flush constraints of the top between C:1's plane and C:2's, the second suppressed; C:1's row closed and the
         // constraints folder opened (their expanders clicked), the browser drawn: each row is drawn with its icon, the
@@ -98,6 +98,11 @@ public class BrowserPathTests
         Assert.Equal(icons, tree.NodeGadgets.OfType<AssyConstraintGadget>());
         Assert.All(icons, icon => Assert.NotNull(icon.ActiveImage));
         Assert.NotSame(icons[0].ActiveImage, icons[1].ActiveImage);
+
+        // Suppress from the first row's menu: its row gets the suppressed icon
+        BrowserTests.Menu(app, doc, folder.Children.First(), "AssySuppressConstraintCommand");
+        Assert.True(constraints[0].IsSuppressed());
+        Assert.Same(icons[1].ActiveImage, icons[0].ActiveImage);
     }
 
     // a left click in the browser, the pointer moved there first

@@ -99,10 +99,13 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             return path;
         }
 
-        /// <summary>Suppresses the constraint or lifts the suppression.</summary>
-        public void SetSuppressed(bool suppressed, bool preview, bool notify)
+        /// <summary>Suppresses the constraint or lifts the suppression; when notified, the change is told as the constraint modified
+        /// (the browser draws its icon again).</summary>
+        public void SetSuppressed(bool suppressed, bool notify, bool preview)
         {
             mSuppressed = suppressed;
+            if (notify && ParentComponent != null)
+                Autodesk.Catalyst.Freeway.PlugIns.Events.ObjectEvents.FireObjectModifiedEvent(ParentComponent.Document, this, null);
         }
         public object BrowserParent()
         {
