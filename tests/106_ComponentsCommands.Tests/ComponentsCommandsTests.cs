@@ -306,6 +306,16 @@ public class ComponentsCommandsTests
             new PathedObject(new object[] { top, b1, new FreewayWorkPlane(b, new BoundedPlane(new Point3d(2, 0, 3), Vector3d.kAxisY, Vector3d.kAxisZ)) }) };
     }
 
+    // the one constraint in Root, from the first plane to the second, made as one more undo item
+    FreewayAssyConstraint MadeBetween(PathedObject[] planes, int undoItems)
+    {
+        var made = Assert.Single(root.AssyConstraints);
+        Assert.Same(planes[0].Object, made.FreewayTrackGeometry1.GetConstrainableEntity());
+        Assert.Same(planes[1].Object, made.FreewayTrackGeometry2.GetConstrainableEntity());
+        Assert.Equal(undoItems + 1, app.TransactionManager.UndoItems.Count);
+        return made;
+    }
+
     [Fact]
     public void AssyAddConstraint_TwoWorkPlanesSelected_Apply_MakesTheConstraint_OneUndoItem()
     {
@@ -319,10 +329,7 @@ public class ComponentsCommandsTests
         ((AssyAddConstraintCommandInteractor)doc.Interactors.ActiveInteractor).ApplyAndEndCommand();
 
         // 073's request adds the constraint between them to Root, their common component; Undo takes it out
-        var made = Assert.Single(root.AssyConstraints);
-        Assert.Same(planes[0].Object, made.FreewayTrackGeometry1.GetConstrainableEntity());
-        Assert.Same(planes[1].Object, made.FreewayTrackGeometry2.GetConstrainableEntity());
-        Assert.Equal(undoItems + 1, app.TransactionManager.UndoItems.Count);
+        MadeBetween(planes, undoItems);
         Run("Undo");
         Assert.Empty(root.AssyConstraints);
     }
@@ -341,10 +348,7 @@ public class ComponentsCommandsTests
             picks.Select(plane, null);
         interactor.ApplyAndEndCommand();
 
-        var made = Assert.Single(root.AssyConstraints);
-        Assert.Same(planes[0].Object, made.FreewayTrackGeometry1.GetConstrainableEntity());
-        Assert.Same(planes[1].Object, made.FreewayTrackGeometry2.GetConstrainableEntity());
-        Assert.Equal(undoItems + 1, app.TransactionManager.UndoItems.Count);
+        MadeBetween(planes, undoItems);
     }
 
     [Fact]
@@ -365,11 +369,7 @@ public class ComponentsCommandsTests
         interactor.ApplyAndEndCommand();
 
         // the planes face at right angles, so A:1's is mated to B:1's (the solver stand-in moves no body); Undo takes it out
-        var made = Assert.Single(root.AssyConstraints);
-        Assert.Same(planes[0].Object, made.FreewayTrackGeometry1.GetConstrainableEntity());
-        Assert.Same(planes[1].Object, made.FreewayTrackGeometry2.GetConstrainableEntity());
-        Assert.Equal(FreewayAssyData.AssySenseType.SENSE_OPPOSITE, made.FreewayAssyData.AssySense);
-        Assert.Equal(undoItems + 1, app.TransactionManager.UndoItems.Count);
+        Assert.Equal(FreewayAssyData.AssySenseType.SENSE_OPPOSITE, MadeBetween(planes, undoItems).FreewayAssyData.AssySense);
         Run("Undo");
         Assert.Empty(root.AssyConstraints);
     }
