@@ -115,4 +115,20 @@ public class RelationshipCommandsTests
         Autodesk.Catalyst.Freeway.CommandFramework.Measure.FreewaySimpleMeasureMode.DeActivateMeasureMode();
         Assert.IsNotType<MeasureInteractor>(document.Interactors.ActiveInteractor);
     }
+
+    [Fact]
+    public void SimpleMeasure_OnADrawingSheet_EndsAtOnce_ThenRunsOnTheModelSheet()
+    {
+        Application app = Start();
+        var document = Document(app);
+        document.AddSheet2D();
+
+        app.CommandManager.Commands[Names.Commands.SimpleMeasureCommand].Execute();
+        Assert.IsNotType<MeasureInteractor>(document.Interactors.ActiveInteractor);
+
+        document.ActiveModelSheet = document.Sheet3D;
+        app.CommandManager.Commands[Names.Commands.SimpleMeasureCommand].Execute();
+        Assert.IsType<MeasureInteractor>(document.Interactors.ActiveInteractor);
+        Autodesk.Catalyst.Freeway.CommandFramework.Measure.FreewaySimpleMeasureMode.DeActivateMeasureMode();
+    }
 }

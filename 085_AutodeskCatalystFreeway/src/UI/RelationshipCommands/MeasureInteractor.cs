@@ -74,13 +74,13 @@ namespace Autodesk.Catalyst.Freeway.UI.RelationshipCommands
         }
 
         /// <summary>
-        /// m_measure is set only on the 3D path of OnBegin, so it is null here if the command ended
-        /// on another kind of sheet.
+        /// m_measure is set only on the 3D path of OnBegin, so the handler is removed only where it was added.
         /// </summary>
         public override void OnEnd(ReasonsForEnding reason)
         {
             // Uninitialize the measure
-            m_measure.OnMeasureTerminated -= OnMeasureTerminated;
+            if (m_measure != null)
+                m_measure.OnMeasureTerminated -= OnMeasureTerminated;
             base.OnEnd(reason);
         }
 
