@@ -105,6 +105,38 @@ public class BrowserPathTests
         Assert.Same(icons[1].ActiveImage, icons[0].ActiveImage);
     }
 
+    [Fact]
+    public void AConstraintMadeBefore_SuppressedFromItsRowsMenu_Undo_LiftsTheSuppression_TheConstraintStays_RedoSuppressesAgain()
+    {
+        // a constraint made by Add Constraint between C:1's plane and C:2's, selected before it (one undo item); C:1's row
+        // closed and the constraints folder opened, Suppress from the constraint's row's menu
+        var c2 = new FreewayComponentInstance { Child = c1.Child, Parent = doc.RootComponent, Visible = true };
+        doc.RootComponent.ReferencedComponentInstances.Add(c2);
+        doc.SelectionSet.Add(PlaneInC1());
+        doc.SelectionSet.Add(new PathedObject(new object[] { doc.Sheet3D.Model.ComponentInstance, c2, plane }));
+        app.CommandManager.Commands["AssyAddConstraintCommand"].Execute();
+        ((Autodesk.Catalyst.Freeway.UI.ComponentsCommands.AssyAddConstraintCommandInteractor)doc.Interactors.ActiveInteractor).ApplyAndEndCommand();
+        FreewayAssyConstraint made = Assert.Single(((FreewayComponent)doc.RootComponent).AssyConstraints);
+        Click(tree.TopComponent.Children.Single(n => n.ModelObject.Object == c1).Gadgets.OfType<Expander>().Single().Extents);
+        BrowserNode folder = tree.TopComponent.Children.OfType<BrowserAssyConstraintsFolderNode>().Single();
+        Click(folder.Gadgets.OfType<Expander>().Single().Extents);
+        doc.Draw();
+        AssyConstraintGadget icon = ((BrowserAssyConstraintNode)folder.Children.Single()).AssyConstraintGadget;
+        var unsuppressed = icon.ActiveImage;
+        BrowserTests.Menu(app, doc, folder.Children.Single(), "AssySuppressConstraintCommand");
+        var suppressed = icon.ActiveImage;
+        Assert.NotSame(unsuppressed, suppressed);
+
+        // Undo lifts the suppression (the row's icon drawn again) and leaves the constraint; Redo suppresses it again
+        app.CommandManager.Commands["Undo"].Execute();
+        Assert.False(made.IsSuppressed());
+        Assert.Same(made, Assert.Single(((FreewayComponent)doc.RootComponent).AssyConstraints));
+        Assert.Same(unsuppressed, icon.ActiveImage);
+        app.CommandManager.Commands["Redo"].Execute();
+        Assert.True(made.IsSuppressed());
+        Assert.Same(suppressed, icon.ActiveImage);
+    }
+
     // a left click in the browser, the pointer moved there first
     void Click(System.Drawing.Rectangle at)
     {

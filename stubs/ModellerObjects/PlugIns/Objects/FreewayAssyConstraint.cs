@@ -99,14 +99,45 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             return path;
         }
 
-        /// <summary>Suppresses the constraint or lifts the suppression; when notified, the change is told as the constraint modified
-        /// (the browser draws its icon again).</summary>
+        /// <summary>Suppresses the constraint or lifts the suppression; when notified, the change joins the document's undo record
+        /// and is told as the constraint modified (the browser draws its icon again).</summary>
         public void SetSuppressed(bool suppressed, bool notify, bool preview)
         {
+            bool before = mSuppressed;
             mSuppressed = suppressed;
+            FreewayDocument document = ParentComponent == null ? null : ParentComponent.Document as FreewayDocument;
+            if (notify && before != suppressed && document != null)
+                new SuppressTransaction(document, this, suppressed, preview);
             if (notify && ParentComponent != null)
                 Autodesk.Catalyst.Freeway.PlugIns.Events.ObjectEvents.FireObjectModifiedEvent(ParentComponent.Document, this, null);
         }
+
+        /// <summary>The undo item of a suppression: undo gives the constraint its state before; each is told as the constraint modified.</summary>
+        private class SuppressTransaction : Autodesk.Catalyst.Freeway.Components.FreewayFramework.FreewayTransaction
+        {
+            private readonly FreewayAssyConstraint mConstraint;
+            private readonly bool mSuppressed;
+
+            public SuppressTransaction(FreewayDocument document, FreewayAssyConstraint constraint, bool suppressed, bool preview)
+                : base(document, preview)
+            {
+                mConstraint = constraint;
+                mSuppressed = suppressed;
+            }
+
+            public override void Undo()
+            {
+                mConstraint.mSuppressed = !mSuppressed;
+                Autodesk.Catalyst.Freeway.PlugIns.Events.ObjectEvents.FireObjectModifiedEvent(FreewayDoc, mConstraint, null);
+            }
+
+            public override void Redo()
+            {
+                mConstraint.mSuppressed = mSuppressed;
+                Autodesk.Catalyst.Freeway.PlugIns.Events.ObjectEvents.FireObjectModifiedEvent(FreewayDoc, mConstraint, null);
+            }
+        }
+
         public object BrowserParent()
         {
             return ParentComponent == null ? null : ParentComponent.AssyConstraints;
