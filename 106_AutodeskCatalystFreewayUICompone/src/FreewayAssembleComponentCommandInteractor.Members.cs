@@ -25,7 +25,9 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
 
         /// <summary>
         /// A selection state's event goes to the command's pick handling; the constraint type
-        /// chosen on the sense glyph is kept as the one to make.
+        /// chosen on the sense glyph is kept as the one to make, and counts as the user's (the
+        /// command's own code clears the flag after the defaults it sets for a first pick and for
+        /// two planes, where the flag is read).
         /// </summary>
         public override void CommandStateEventSink(object sender, CommandStateEventArgs cmdEventArgs)
         {
@@ -37,6 +39,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
             if (cmdEventArgs is OptionCommandStateEventArgs && sender == GetCommandState(SENSE_CMDSTATE_ID))
             {
                 mSelConstraintType = (sender as OptionsCommandState).SelectedOption;
+                mUserChanged = true;
             }
         }
 

@@ -375,6 +375,26 @@ public class ComponentsCommandsTests
     }
 
     [Fact]
+    public void Assemble_A1sPlanePicked_MateChosenOnTheGlyph_ThenAPlaneOfB1FacingTheSameWay_MatesThem_OneUndoItem()
+    {
+        // A:1's plane picked, Mate chosen on the sense glyph, then a plane of B:1 through (2,0,3) facing z as A's does
+        // (orientation alone would make it flush): the user's Mate is made
+        PathedObject[] planes = TwoPlanes(out FreewayComponent b);
+        planes[1] = new PathedObject(new object[] { planes[1][0], planes[1][1], new FreewayWorkPlane(b, new BoundedPlane(new Point3d(2, 0, 3), Vector3d.kAxisX, Vector3d.kAxisY)) });
+        doc.SelectionSet.Clear();
+        int undoItems = app.TransactionManager.UndoItems.Count;
+        Run("AssembleComponentCommand");
+        var interactor = (FreewayAssembleComponentCommandInteractor)doc.Interactors.ActiveInteractor;
+        var states = interactor.CommandStates.OfType<SelectionCommandState>().ToArray();
+        states.First(s => s.IsActive).Select(planes[0], null);
+        interactor.CommandStates.OfType<GlyphableOptionCommandState>().First().SelectedOption = "Mate";
+        states.First(s => s.IsActive).Select(planes[1], null);
+        interactor.ApplyAndEndCommand();
+
+        Assert.Equal(FreewayAssyData.AssySenseType.SENSE_OPPOSITE, MadeBetween(planes, undoItems).FreewayAssyData.AssySense);
+    }
+
+    [Fact]
     public void AssyAddConstraint_PicksWithoutADisplayPick_GlyphOnThePlaneOrFaceAsPlaced_PickPointsInTheComponent()
     {
         // B:1's plane picked in the command with no display pick (the view draws nothing): the glyph shows on the plane
