@@ -55,6 +55,29 @@ public class ViewLayoutCommandsTests
     }
 
     [Fact]
+    public void AddTags_OnANewDrawingSheet_StartsAndEscEndsIt_ThenStartsOnThe3DSheet()
+    {
+        Application app = Start(typeof(Autodesk.Catalyst.Freeway.UI.MiscCommands.MiscCommandsPlugIn).Assembly.Location);
+        FreewayDocument document = Document(app);
+        // Add Tags started: its banner draws, it waits for its picks, Esc in the view ends it
+        void StartAndEsc()
+        {
+            app.CommandManager.Commands[Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names.Commands.AddTagsCommand].Execute();
+            var interactor = Assert.IsType<Autodesk.Catalyst.Freeway.UI.MiscCommands.AddUserTagCommandInteractor>(document.Interactors.ActiveInteractor);
+            Assert.Contains(interactor.CommandStates, s => s is SelectionCommandState && s.IsActive);
+            app.EventManager.KeyboardEvents.FireKeyDown(new KeyboardEventContext(app, document.DefaultWindow.ClientWindow, new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Escape)));
+            Assert.NotSame(interactor, document.Interactors.ActiveInteractor);
+        }
+
+        app.CommandManager.Commands["AddSheet2DCommand"].Execute();
+        StartAndEsc();
+        Command switchSheet = app.CommandManager.Commands["SwitchSheetCommand"];
+        switchSheet.ExecuteContext = 0;
+        switchSheet.Execute();
+        StartAndEsc();
+    }
+
+    [Fact]
     public void SheetPropsCommand_DialogOk_RenamesTheSheetThroughItsRequest()
     {
         Application app = Start();

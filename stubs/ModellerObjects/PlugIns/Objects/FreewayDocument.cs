@@ -271,7 +271,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             mSheet2Ds.Add(sheet);
         }
 
-        /// <summary>Adds a new, empty drawing sheet, numbered after the others, and makes it the active sheet.
+        /// <summary>Adds a new, empty drawing sheet with its scene, numbered after the others, and makes it the active sheet.
         /// Its layout is named after its number ("Sheet1" for the first) and starts on an A3 landscape page.</summary>
         public FreewaySheet2D AddSheet2D()
         {
@@ -281,6 +281,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
                     id = existing.FreewayModel2D.IncrementID;
             FreewaySheet2D sheet = new FreewaySheet2D();
             sheet.Model2D = new FreewayModel2D { IncrementID = id + 1 };
+            sheet.Scene = new Autodesk.Catalyst.Components.Display.Scene.Scene((Autodesk.Catalyst.Components.Interfaces.Storage.IStorageProvider)null);
             sheet.FreewayModel2D.Layout.DisplayName = "Sheet" + (id + 1);
             sheet.FreewayModel2D.Layout.PageSize = FreewayPageSizeType.FromName("A3");
             sheet.FreewayModel2D.Layout.IsPageLandscape = true;
