@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Catalyst.Components.Controls.Objects;
+using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
@@ -121,6 +122,36 @@ public class ApplicationCommandsTests
         var inserted = (FreewayComponentInstance)Assert.Single(target.RootComponent.ReferencedComponentInstances);
         Assert.Equal("Body1", ((FreewayBody)Assert.Single(inserted.Child.Bodies)).FreewayName);
         Assert.Equal(file, app.ApplicationMenu.MostRecentlyUsed.ReadMRUList().First().FullFilePath);
+    }
+
+    [Fact]
+    public void Undo_TakesBackTheActiveDocumentsChangesOnly()
+    {
+        // a new component (106) made in B, then in D, each in its document's root with the model's instance selected
+        var app = ModellerStart.Run();
+        var b = (FreewayDocument)app.Documents.Add(RegisteredTypes.FreewayDocument);
+        var d = (FreewayDocument)app.Documents.Add(RegisteredTypes.FreewayDocument);
+        foreach (var document in new[] { b, d })
+        {
+            app.ActiveDocument = document;
+            document.SelectionSet.Add(new TypedPathedObject<object, object>(document.Sheet3D.Model.ComponentInstance));
+            app.CommandManager.Commands["NewComponentCommand"].Execute();
+            Assert.Single(document.RootComponent.ReferencedComponentInstances);
+        }
+
+        // D's change undone, D has nothing more to undo: one more Undo in D leaves B's change
+        Command undo = app.CommandManager.Commands["Undo"];
+        undo.Execute();
+        Assert.Empty(d.RootComponent.ReferencedComponentInstances);
+        Assert.False(undo.Enabled);
+        undo.Execute();
+        Assert.Single(b.RootComponent.ReferencedComponentInstances);
+
+        // in B, Undo takes B's
+        app.ActiveDocument = b;
+        Assert.True(undo.Enabled);
+        undo.Execute();
+        Assert.Empty(b.RootComponent.ReferencedComponentInstances);
     }
 
     [Fact]

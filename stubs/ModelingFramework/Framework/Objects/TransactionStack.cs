@@ -1,5 +1,5 @@
 // Stand-in for the modelling framework: the undo (or redo) items of the transaction manager, the
-// latest on top.
+// latest on top; undo and redo take the active document's.
 using System.Collections.Generic;
 
 namespace Autodesk.Catalyst.Components.Framework.Objects
@@ -13,10 +13,11 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             get { return mItems.Count; }
         }
 
-        /// <summary>The latest item, or null.</summary>
+        /// <summary>The latest item of the active document (with none active, of any), or null.</summary>
         public Transaction PeekClosest()
         {
-            return mItems.Count > 0 ? mItems[mItems.Count - 1] : null;
+            Document active = Application.ApplicationInstance.ActiveDocument;
+            return mItems.FindLast(transaction => active == null || transaction.Document == active);
         }
 
         internal void Push(Transaction transaction)

@@ -1,5 +1,5 @@
-// Stand-in for the modelling framework: its own Undo and Redo commands. Undo takes back the latest
-// undo item and keeps it for Redo; Redo does it again and makes it an undo item once more.
+// Stand-in for the modelling framework: its own Undo and Redo commands. Undo takes back the active
+// document's latest undo item and keeps it for Redo; Redo does it again and makes it an undo item once more.
 namespace Autodesk.Catalyst.Components.Framework.Objects
 {
     public class UndoRedoCommand : Command
@@ -19,7 +19,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
 
         public override bool Enabled
         {
-            get { return From.Count > 0; }
+            get { return From.PeekClosest() != null; }
         }
 
         private TransactionStack From
