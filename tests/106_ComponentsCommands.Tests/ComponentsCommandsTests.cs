@@ -46,12 +46,12 @@ public class ComponentsCommandsTests
         app.CommandManager.Commands[name].Execute(context);
     }
 
-    // The user presses the key in the document's view.
-    void Press(Keys key)
+    // The user presses the key in the document's view (this document's unless another is named).
+    void Press(Keys key, Document document = null)
     {
         foreach (string handler in new[] { "OnKeyDown", "OnKeyUp" })
             typeof(System.Windows.Forms.Control).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(doc.DefaultWindow.ClientWindow, new object[] { new KeyEventArgs(key) });
+                .Invoke((document ?? doc).DefaultWindow.ClientWindow, new object[] { new KeyEventArgs(key) });
     }
 
     [Fact]
@@ -523,6 +523,50 @@ public class ComponentsCommandsTests
         var query = new SelectionEventQueryContext(app, doc, new Autodesk.Catalyst.Components.Framework.Selections.Selection(new PathedObject(p1)));
         app.EventManager.SelectionEvents.FirePreSelectPermitted(query);
         Assert.True(query.IsPermitted);
+    }
+
+    // A new document in which Insert Component places this document (written as a granite file, 046) and waits for its move.
+    FreewayDocument InsertingInANewDocument()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "insert106-" + Guid.NewGuid().ToString("N") + ".g");
+        var translator = app.Translators.GetTranslatorForFilename(file);
+        var export = translator.CreateExportOptions();
+        export.Document = doc;
+        export.FileName = file;
+        translator.Export(export);
+        var d = (FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+        Run("InsertComponentMoveCommand", new object[] { new PathedObject(d.Sheet3D.Model.ComponentInstance), file });
+        return d;
+    }
+
+    // Insert Component waits in A; this document made active again, P1 selected and highlighted; A closed (as its frame's close does): A's
+    // command ends in A, this document keeps its selection and highlight and stays active (issue 77 item 1)
+    [Fact]
+    public void CloseABackgroundDocument_MidInsertComponent_TheActiveDocumentKeepsItsSelectionAndHighlight()
+    {
+        var a = InsertingInANewDocument();
+        doc.Activate();
+        doc.HighlightSet.Add(new TypedPathedObject<object, object>(p1));
+        a.Close();
+
+        Assert.DoesNotContain(a, app.Documents);
+        Assert.Same(doc, app.ActiveDocument);
+        Assert.Equal(1, doc.SelectionSet.Count);
+        Assert.Equal(1, doc.HighlightSet.Count);
+    }
+
+    // Insert Component started in C, then in D (active): one Esc in D's view ends D's, C's runs on (issue 77 item 2)
+    [Fact]
+    public void Escape_EndsTheActiveDocumentsInsertComponentOnly()
+    {
+        var c = InsertingInANewDocument();
+        var running = c.Interactors.ActiveInteractor;
+        var d = InsertingInANewDocument();
+        Press(Keys.Escape, d);
+
+        Assert.Equal(0, d.Interactors.Count);
+        Assert.Equal(1, c.Interactors.Count);
+        Assert.Same(running, c.Interactors.ActiveInteractor);
     }
 
     [Fact]

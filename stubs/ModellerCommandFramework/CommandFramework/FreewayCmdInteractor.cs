@@ -215,10 +215,10 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             }
         }
 
-        /// <summary>A key not yet taken: Esc goes to OnEscKeyDown, Shift and Ctrl to theirs.</summary>
+        /// <summary>A key not yet taken, pressed while the command's document is the active one: Esc goes to OnEscKeyDown, Shift and Ctrl to theirs.</summary>
         protected virtual void keyboardEvents_OnKeyboardEventKeyDown(Autodesk.Catalyst.Components.Framework.Events.KeyboardEventContext context)
         {
-            if (context.Handled)
+            if (context.Handled || mApplication.ActiveDocument != mDocument)
                 return;
             if (context.KeyEventArgs.KeyCode == System.Windows.Forms.Keys.Escape)
             {

@@ -51,6 +51,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         }
 
         /// <summary>Closes the open document (it is closing from then on): the commands running in it are cancelled and end (the active one first),
+        /// as they would in it: it is the active document while they end, then the active one is again what it was;
         /// document-closed (Before) while it is still open, then it leaves the
         /// documents, its undo and redo items dropped, the active one giving way to the last visible document left (or none), and its frame closes, then document-closed
         /// (After); false for a document not open.</summary>
@@ -59,8 +60,12 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             if (!Contains(document))
                 return false;
             document.IsClosing = true;
+            Document active = mApplication.ActiveDocument;
+            if (document.Interactors.Count > 0)
+                mApplication.ActiveDocument = document;
             foreach (Interactor interactor in System.Linq.Enumerable.Reverse(document.Interactors))
                 interactor.End(Interactor.ReasonsForEnding.Cancelled);
+            mApplication.ActiveDocument = active;
             mApplication.EventManager.DocumentEvents.FireDocumentClosed(new Events.DocumentEventContext(mApplication, mApplication, document, Interfaces.Framework.Events.EventContextTiming.Before));
             base.Remove(document);
             mApplication.TransactionManager.RemoveTransactions(document);
