@@ -510,14 +510,7 @@ public class ComponentsCommandsTests
     [Fact]
     public void Close_MidInsertComponent_PreSelectInTheNextDocumentIsPermitted()
     {
-        string file = Path.Combine(Path.GetTempPath(), "close106-" + Guid.NewGuid().ToString("N") + ".g");
-        var translator = app.Translators.GetTranslatorForFilename(file);
-        var export = translator.CreateExportOptions();
-        export.Document = doc;
-        export.FileName = file;
-        translator.Export(export);
-        var c = (FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
-        Run("InsertComponentMoveCommand", new object[] { new PathedObject(c.Sheet3D.Model.ComponentInstance), file });
+        InsertingInANewDocument();
         Run("FileClose");
 
         var query = new SelectionEventQueryContext(app, doc, new Autodesk.Catalyst.Components.Framework.Selections.Selection(new PathedObject(p1)));
