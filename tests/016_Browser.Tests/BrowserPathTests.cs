@@ -89,10 +89,7 @@ public class BrowserPathTests
         constraints[1].SetSuppressed(true, false, false);
         foreach (var constraint in constraints)
             top.AssyConstraints.AddAssyConstraint(constraint, false);
-        Click(tree.TopComponent.Children.Single(n => n.ModelObject.Object == c1).Gadgets.OfType<Expander>().Single().Extents);
-        BrowserNode folder = tree.TopComponent.Children.OfType<BrowserAssyConstraintsFolderNode>().Single();
-        Click(folder.Gadgets.OfType<Expander>().Single().Extents);
-        doc.Draw();
+        BrowserNode folder = OpenTheConstraintsFolder();
 
         var icons = folder.Children.Select(row => ((BrowserAssyConstraintNode)row).AssyConstraintGadget).ToArray();
         Assert.Equal(icons, tree.NodeGadgets.OfType<AssyConstraintGadget>());
@@ -117,10 +114,7 @@ public class BrowserPathTests
         app.CommandManager.Commands["AssyAddConstraintCommand"].Execute();
         ((Autodesk.Catalyst.Freeway.UI.ComponentsCommands.AssyAddConstraintCommandInteractor)doc.Interactors.ActiveInteractor).ApplyAndEndCommand();
         FreewayAssyConstraint made = Assert.Single(((FreewayComponent)doc.RootComponent).AssyConstraints);
-        Click(tree.TopComponent.Children.Single(n => n.ModelObject.Object == c1).Gadgets.OfType<Expander>().Single().Extents);
-        BrowserNode folder = tree.TopComponent.Children.OfType<BrowserAssyConstraintsFolderNode>().Single();
-        Click(folder.Gadgets.OfType<Expander>().Single().Extents);
-        doc.Draw();
+        BrowserNode folder = OpenTheConstraintsFolder();
         AssyConstraintGadget icon = ((BrowserAssyConstraintNode)folder.Children.Single()).AssyConstraintGadget;
         var unsuppressed = icon.ActiveImage;
         BrowserTests.Menu(app, doc, folder.Children.Single(), "AssySuppressConstraintCommand");
@@ -135,6 +129,16 @@ public class BrowserPathTests
         app.CommandManager.Commands["Redo"].Execute();
         Assert.True(made.IsSuppressed());
         Assert.Same(suppressed, icon.ActiveImage);
+    }
+
+    // C:1's row closed and the constraints folder opened (their expanders clicked), the browser drawn
+    BrowserNode OpenTheConstraintsFolder()
+    {
+        Click(tree.TopComponent.Children.Single(n => n.ModelObject.Object == c1).Gadgets.OfType<Expander>().Single().Extents);
+        BrowserNode folder = tree.TopComponent.Children.OfType<BrowserAssyConstraintsFolderNode>().Single();
+        Click(folder.Gadgets.OfType<Expander>().Single().Extents);
+        doc.Draw();
+        return folder;
     }
 
     // a left click in the browser, the pointer moved there first
