@@ -63,6 +63,36 @@ public class RelationshipCommandsTests
         Assert.Contains("BodyConstraintCommandInteractor.ExecuteRequest", solve.StackTrace);
     }
 
+    // Body Constraint in C with two faces picked, D made active: a Tab released in D's view leaves C's fixed face (issue 80 item 2)
+    [Fact]
+    public void BodyConstraint_TabInAnotherDocumentsView_LeavesTheFixedFace()
+    {
+        Application app = Start();
+        var c = Document(app);
+        var instance = new FreewayComponentInstance { Child = (FreewayComponent)c.RootComponent };
+        app.CommandManager.Commands[Names.Commands.BodyConstraintCommand].Execute();
+        var interactor = Assert.IsType<BodyConstraintCommandInteractor>(c.Interactors.ActiveInteractor);
+        var selection = interactor.CommandStates.OfType<SelectionCommandState>().Single();
+        foreach (int i in new[] { 1, 2 })
+        {
+            var path = new PathedObject(instance);
+            path.Push(new FreewayFace(null) { ProviderInformation = new FreewayProviderInformationForFace(new TagIdType(1, i)) });
+            selection.Select(path, null);
+        }
+        var grounded = typeof(BodyConstraintCommandInteractor).GetField("mGroundedIndex", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        Action<FreewayDocument> tab = document => typeof(System.Windows.Forms.Control).GetMethod("OnKeyUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            .Invoke(document.DefaultWindow.ClientWindow, new object[] { new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Tab) });
+
+        var d = Document(app);
+        Assert.Same(d, app.ActiveDocument);
+        tab(d);
+        Assert.Equal(0, grounded.GetValue(interactor));
+
+        c.Activate();
+        tab(c);
+        Assert.Equal(1, grounded.GetValue(interactor));
+    }
+
     // the framework asks the interactor before it takes a pick (E_SELECT_QUERY): only a face, not the first face again,
     // only on the first face's component, and no third face
     [Fact]

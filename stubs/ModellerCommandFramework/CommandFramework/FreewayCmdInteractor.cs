@@ -199,26 +199,38 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         }
 
         /// <summary>Key handling of the running command: it takes the keys of the documents' windows from its start
-        /// to its end.</summary>
+        /// to its end, each key (down and up) only while its document is the active one.</summary>
         internal void TakeKeys(bool take)
         {
             Autodesk.Catalyst.Components.Framework.Events.KeyboardEvents keyboardEvents = mApplication.EventManager.KeyboardEvents;
             if (take)
             {
-                keyboardEvents.OnKeyboardEventKeyDown += keyboardEvents_OnKeyboardEventKeyDown;
-                keyboardEvents.OnKeyboardEventKeyUp += KeyboardEvents_OnKeyboardEventKeyUp;
+                keyboardEvents.OnKeyboardEventKeyDown += KeyDownInActiveDocument;
+                keyboardEvents.OnKeyboardEventKeyUp += KeyUpInActiveDocument;
             }
             else
             {
-                keyboardEvents.OnKeyboardEventKeyDown -= keyboardEvents_OnKeyboardEventKeyDown;
-                keyboardEvents.OnKeyboardEventKeyUp -= KeyboardEvents_OnKeyboardEventKeyUp;
+                keyboardEvents.OnKeyboardEventKeyDown -= KeyDownInActiveDocument;
+                keyboardEvents.OnKeyboardEventKeyUp -= KeyUpInActiveDocument;
             }
         }
 
-        /// <summary>A key not yet taken, pressed while the command's document is the active one: Esc goes to OnEscKeyDown, Shift and Ctrl to theirs.</summary>
+        private void KeyDownInActiveDocument(Autodesk.Catalyst.Components.Framework.Events.KeyboardEventContext context)
+        {
+            if (mApplication.ActiveDocument == mDocument)
+                keyboardEvents_OnKeyboardEventKeyDown(context);
+        }
+
+        private void KeyUpInActiveDocument(Autodesk.Catalyst.Components.Framework.Events.KeyboardEventContext context)
+        {
+            if (mApplication.ActiveDocument == mDocument)
+                KeyboardEvents_OnKeyboardEventKeyUp(context);
+        }
+
+        /// <summary>A key not yet taken, pressed while the command's document is the active one (TakeKeys hands on no other): Esc goes to OnEscKeyDown, Shift and Ctrl to theirs.</summary>
         protected virtual void keyboardEvents_OnKeyboardEventKeyDown(Autodesk.Catalyst.Components.Framework.Events.KeyboardEventContext context)
         {
-            if (context.Handled || mApplication.ActiveDocument != mDocument)
+            if (context.Handled)
                 return;
             if (context.KeyEventArgs.KeyCode == System.Windows.Forms.Keys.Escape)
             {
