@@ -43,4 +43,27 @@ public class ImageCommandsTests
         var stop = Assert.Throws<FileNotFoundException>(() => app.CommandManager.Commands["CommandEditCanvas"].Execute());
         Assert.Contains("PresentationCore", stop.Message);
     }
+
+    // New Canvas placing in D; C made active, 106's Add Constraint running there: one Esc in C's view ends C's command,
+    // D's canvas is still being placed (issue 80 item 3)
+    [Fact]
+    public void Escape_InAnotherDocument_LeavesTheCanvasBeingPlaced()
+    {
+        Application app = ModellerStart.Run(typeof(ImageCommandsPlugIn).Assembly.Location);
+        var c = app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+        app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+        var newCanvas = app.CommandManager.Commands["CommandNewCanvas"];
+        Assert.Throws<FileNotFoundException>(() => newCanvas.Execute());
+        var placing = (FreewayNewCanvasCommandInteractor)typeof(Autodesk.Catalyst.UI.Common.Commands.Image.CommandNewCanvas)
+            .GetField("mInteractor", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(newCanvas);
+        c.Activate();
+        app.CommandManager.Commands["AssyAddConstraintCommand"].Execute();
+        Assert.Equal(1, c.Interactors.Count);
+
+        foreach (string handler in new[] { "OnKeyDown", "OnKeyUp" })
+            typeof(System.Windows.Forms.Control).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(c.DefaultWindow.ClientWindow, new object[] { new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Escape) });
+        Assert.Equal(0, c.Interactors.Count);
+        Assert.Equal(Autodesk.Catalyst.UI.Common.Commands.Image.CommandPlaceCanvasInteractor.CommandState.Place, placing.State);
+    }
 }

@@ -1,6 +1,6 @@
 // Stand-in for the modelling framework's user interface layer: the interaction that places an image
-// (canvas) in the model and then lets it be edited; Escape cancels it. The placing itself (dragging
-// the image in the window) is the host's.
+// (canvas) in the model and then lets it be edited; Escape cancels it. It takes keys only while its
+// document is the active one. The placing itself (dragging the image in the window) is the host's.
 using Keys = System.Windows.Forms.Keys;
 using Autodesk.Catalyst.Components.Core.GraphicsSystem;
 using Autodesk.Catalyst.Components.Framework.Events;
@@ -45,13 +45,20 @@ namespace Autodesk.Catalyst.UI.Common.Commands.Image
         public override void OnBegin()
         {
             base.OnBegin();
-            Application.EventManager.KeyboardEvents.OnKeyboardEventKeyDown += keyboardEvents_OnKeyboardEventKeyDown;
+            Application.EventManager.KeyboardEvents.OnKeyboardEventKeyDown += keyboardEvents_OnKeyDownInDocument;
         }
 
         public override void OnEnd(ReasonsForEnding reason)
         {
-            Application.EventManager.KeyboardEvents.OnKeyboardEventKeyDown -= keyboardEvents_OnKeyboardEventKeyDown;
+            Application.EventManager.KeyboardEvents.OnKeyboardEventKeyDown -= keyboardEvents_OnKeyDownInDocument;
             base.OnEnd(reason);
+        }
+
+        /// <summary>A key pressed in a document's window goes to the key handler only while this interactor's document is the active one.</summary>
+        void keyboardEvents_OnKeyDownInDocument(KeyboardEventContext context)
+        {
+            if (Application.ActiveDocument == Document)
+                keyboardEvents_OnKeyboardEventKeyDown(context);
         }
 
         protected virtual void keyboardEvents_OnKeyboardEventKeyDown(KeyboardEventContext context)
