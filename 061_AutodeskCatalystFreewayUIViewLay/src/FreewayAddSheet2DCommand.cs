@@ -38,7 +38,8 @@ namespace Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands
 
         /// <summary>
         /// Sends the add-sheet request to the active document: a new drawing sheet, made active,
-        /// with its undo step.
+        /// with its undo step; then switches to the sheet made active (SwitchSheet), which sets
+        /// its environment and fires the change.
         /// </summary>
         protected override void ExecuteCommand(ref Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayStatus status)
         {
@@ -46,6 +47,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands
             if (null != document)
             {
                 document.ProcessChangeRequest(new Autodesk.Catalyst.Freeway.Components.FIRequests.AddSheet2DRequest(document), ref status);
+                Application.CommandManager.Commands[Names.Commands.SwitchSheetCommand].Execute(document.ActiveSheetIndex);
             }
         }
 

@@ -1,5 +1,7 @@
 using Commands = Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names.Commands;
+using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.Interfaces.Framework.Events;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
@@ -37,7 +39,8 @@ namespace Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands
 
         /// <summary>
         /// Makes the sheet given as the command's context active (its id, as the sheet selector
-        /// lists it: 0 the 3-D sheet).
+        /// lists it: 0 the 3-D sheet) and, as the sheet selector does, sets the environment of that
+        /// sheet (0 the 3D environment, any other id 2D) and fires the environment change.
         /// </summary>
         protected override void OnExecute()
         {
@@ -45,6 +48,8 @@ namespace Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands
             if (null != document && ExecuteContext is int)
             {
                 document.SwitchSheet((int)ExecuteContext);
+                ((Autodesk.Catalyst.Freeway.Components.Application.Objects.Application)Application).EnvironmentManager.ActiveEnvironment = ((int)ExecuteContext == 0) ? Autodesk.Catalyst.Freeway.Components.Application.Objects.FreewayEnvironment.ENVIRONMENT_3D : Autodesk.Catalyst.Freeway.Components.Application.Objects.FreewayEnvironment.ENVIRONMENT_2D;
+                Application.ApplicationEvents.FireEnvironmentChange(new ApplicationEventContext(Application, this, EventContextTiming.After));
             }
         }
     }

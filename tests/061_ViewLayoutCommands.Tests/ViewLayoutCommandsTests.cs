@@ -12,6 +12,7 @@ using Autodesk.Catalyst.Freeway.CommandFramework;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands;
 using Xunit;
+using FreewayEnvironment = Autodesk.Catalyst.Freeway.Components.Application.Objects.FreewayEnvironment;
 
 // The modeller's start stops at its time-out date (100), so the test begins behind it: the framework (../ModellerStart.cs)
 // loads the view layout plug-in (activate, commands, UI); commands then run by name on the start's document.
@@ -52,6 +53,26 @@ public class ViewLayoutCommandsTests
         switchSheet.ExecuteContext = 0;
         switchSheet.Execute();
         Assert.Same(document.Sheet3D, document.ActiveModelSheet);
+    }
+
+    [Fact]
+    public void SheetCommands_LeaveTheEnvironmentOfTheSheetTheyMakeActive_AndRaiseItsChange()
+    {
+        Application app = Start();
+        Document(app);
+        var environments = ((Autodesk.Catalyst.Freeway.Components.Application.Objects.Application)app).EnvironmentManager;
+        int changes = 0;
+        app.ApplicationEvents.OnEnvironmentChanged += context => changes++;
+        Command switchSheet = app.CommandManager.Commands["SwitchSheetCommand"];
+        // New 2D Sheet, then SwitchSheet to 0, to 1 and with no sheet id: each environment, each change raised but the last's
+        app.CommandManager.Commands["AddSheet2DCommand"].Execute();
+        Assert.Equal((FreewayEnvironment.ENVIRONMENT_2D, 1), (environments.ActiveEnvironment, changes));
+        switchSheet.Execute(0);
+        Assert.Equal((FreewayEnvironment.ENVIRONMENT_3D, 2), (environments.ActiveEnvironment, changes));
+        switchSheet.Execute(1);
+        Assert.Equal((FreewayEnvironment.ENVIRONMENT_2D, 3), (environments.ActiveEnvironment, changes));
+        switchSheet.Execute(null);
+        Assert.Equal((FreewayEnvironment.ENVIRONMENT_2D, 3), (environments.ActiveEnvironment, changes));
     }
 
     [Fact]
