@@ -110,7 +110,8 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         private Document mActiveDocument;
 
         /// <summary>The active document; a change deactivates the old one, then activates the new one
-        /// (each Before, then After), then the commands' state is brought up to date.</summary>
+        /// (each Before, then After), then the commands' state is brought up to date and a visible new one's frame is
+        /// brought to the front of the main window (its active MDI child).</summary>
         public Document ActiveDocument
         {
             get { return mActiveDocument; }
@@ -127,6 +128,8 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
                     if (value != null)
                         mEventManager.DocumentEvents.FireDocumentActivated(new Events.DocumentEventContext(this, this, value, timing));
                 mCommandManager.UpdateUI();
+                if (value != null && value.Visible && value.Frame != null)
+                    value.Frame.Activate();
             }
         }
 

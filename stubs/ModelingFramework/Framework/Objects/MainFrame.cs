@@ -32,7 +32,8 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         /// <summary>Holds a new document's window as the host's frame does: in a frame of its own in the main
         /// window (an MDI child, hidden while the document is), whose client control the view is drawn in (the window takes
         /// its size as it is laid out);
-        /// the frame bears the document's name; closing the frame closes the document, and closing the document its frame.
+        /// the frame bears the document's name; closing the frame closes the document, and closing the document its frame;
+        /// the frame brought to the front (the main window's active MDI child, as a click on it makes it) makes the document the active one.
         /// The keys pressed in the frame or its view go to the application's keyboard events, the files dropped on them
         /// to its document events.</summary>
         public void Add(Document document)
@@ -46,6 +47,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             document.Frame = frame;
             frame.FormClosed += (sender, e) => { document.Frame = null; document.Close(); };
             frame.Visible = document.Visible;
+            Window.MdiChildActivate += (sender, e) => { if (Window.ActiveMdiChild == frame && document.Frame == frame) document.Activate(); };
         }
 
         private void HandKeys(Control control, Document document)
