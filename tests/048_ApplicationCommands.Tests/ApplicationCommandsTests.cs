@@ -4,14 +4,17 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Catalyst.Components.Controls.Objects;
+using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
+using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 using RegisteredTypes = Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes;
 using Autodesk.Catalyst.Freeway.UI.ApplicationCommands;
 using Xunit;
 using Application = System.Windows.Forms.Application;
+using ModellerApplication = Autodesk.Catalyst.Freeway.Components.Application.Objects.Application;
 using Control = System.Windows.Forms.Control;
 
 // The modeller's start stops at its time-out date (100), so the tests begin behind it (../ModellerStart.cs): its
@@ -124,6 +127,14 @@ public class ApplicationCommandsTests
         Assert.Equal(file, app.ApplicationMenu.MostRecentlyUsed.ReadMRUList().First().FullFilePath);
     }
 
+    // A new component (106) made in the document, made active, in its root with the model's instance selected.
+    static void NewComponentIn(ModellerApplication app, FreewayDocument document)
+    {
+        app.ActiveDocument = document;
+        document.SelectionSet.Add(new TypedPathedObject<object, object>(document.Sheet3D.Model.ComponentInstance));
+        app.CommandManager.Commands["NewComponentCommand"].Execute();
+    }
+
     [Fact]
     public void Undo_TakesBackTheActiveDocumentsChangesOnly()
     {
@@ -133,9 +144,7 @@ public class ApplicationCommandsTests
         var d = (FreewayDocument)app.Documents.Add(RegisteredTypes.FreewayDocument);
         foreach (var document in new[] { b, d })
         {
-            app.ActiveDocument = document;
-            document.SelectionSet.Add(new TypedPathedObject<object, object>(document.Sheet3D.Model.ComponentInstance));
-            app.CommandManager.Commands["NewComponentCommand"].Execute();
+            NewComponentIn(app, document);
             Assert.Single(document.RootComponent.ReferencedComponentInstances);
         }
 
@@ -150,6 +159,62 @@ public class ApplicationCommandsTests
         // in B, Undo takes B's
         app.ActiveDocument = b;
         Assert.True(undo.Enabled);
+        undo.Execute();
+        Assert.Empty(b.RootComponent.ReferencedComponentInstances);
+    }
+
+    [Fact]
+    public void Redo_BringsBackTheActiveDocumentsChange_AfterAChangeInAnother()
+    {
+        // B's new component undone, then a new component in D: B's Redo is on and brings B's back
+        var app = ModellerStart.Run();
+        var b = (FreewayDocument)app.Documents.Add(RegisteredTypes.FreewayDocument);
+        var d = (FreewayDocument)app.Documents.Add(RegisteredTypes.FreewayDocument);
+        NewComponentIn(app, b);
+        app.CommandManager.Commands["Undo"].Execute();
+        NewComponentIn(app, d);
+        app.ActiveDocument = b;
+        Command redo = app.CommandManager.Commands["Redo"];
+        Assert.True(redo.Enabled);
+        redo.Execute();
+        Assert.Single(b.RootComponent.ReferencedComponentInstances);
+
+        // a new change in B still empties B's Redo
+        app.CommandManager.Commands["Undo"].Execute();
+        NewComponentIn(app, b);
+        Assert.False(redo.Enabled);
+    }
+
+    [Fact]
+    public void AChangeInB_WhileCsPasteWaits_IsAnUndoItemOfBs_CsEndAndUndoLeaveIt()
+    {
+        // C's sketch line copied and pasted (050): after its first apply the copy follows the cursor, its step open
+        var app = ModellerStart.Run();
+        var c = (FreewayDocument)app.Documents.Add(RegisteredTypes.FreewayDocument);
+        var b = (FreewayDocument)app.Documents.Add(RegisteredTypes.FreewayDocument);
+        app.ActiveDocument = c;
+        var sketch = new Sketch(new Sketches(), 0) { ModelDocument = c, ComponentDefinition = c.RootComponent };
+        c.Sheet3D.Freeway3DCreationContext.ActiveSketch = sketch;
+        var line = new SketchLine(new SketchPoint(new Point3d(1, 2, 0), sketch), new SketchPoint(new Point3d(3, 2, 0), sketch));
+        sketch.Curves.Add(line);
+        c.SelectionSet.Add(new PathedObject(line));
+        app.CommandManager.Commands["CopyObjectsCommand"].Execute();
+        app.CommandManager.Commands["PasteObjectsCommand"].Execute();
+        ((Autodesk.Catalyst.Freeway.CommandFramework.FreewayCmdInteractor)c.Interactors.ActiveInteractor).Apply();
+
+        // a new component in B is B's own undo item
+        NewComponentIn(app, b);
+        Command undo = app.CommandManager.Commands["Undo"];
+        Assert.True(undo.Enabled);
+
+        // C's click ends its paste, C's Undo takes the copy back; B's component stays, B's Undo takes it
+        app.ActiveDocument = c;
+        app.EventManager.MouseEvents.FireClick(new Autodesk.Catalyst.Components.Framework.Events.MouseEventContext(app, c,
+            new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0)));
+        undo.Execute();
+        Assert.Same(line, sketch.Curves.Cast<object>().Single());
+        Assert.Single(b.RootComponent.ReferencedComponentInstances);
+        app.ActiveDocument = b;
         undo.Execute();
         Assert.Empty(b.RootComponent.ReferencedComponentInstances);
     }

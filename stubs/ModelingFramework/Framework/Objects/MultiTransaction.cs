@@ -15,6 +15,10 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
 
         public string Name { get; private set; }
 
+        /// <summary>Whether it was opened in a document that was not the active one (a request run on a
+        /// background document).</summary>
+        internal bool Background { get; set; }
+
         public List<Transaction> Transactions
         {
             get { return mTransactions; }

@@ -1,13 +1,17 @@
 // Stand-in for the modelling framework: the application's undo record. A command's changes are
-// gathered in a multi-transaction, which becomes one undo item when it ends; a change made with no
-// multi-transaction open is an undo item of its own. A new undo item empties the redo list.
+// gathered in its document's multi-transaction, which becomes one undo item when it ends; a change made
+// with no multi-transaction open in its document is an undo item of its own. A new undo item empties its
+// document's redo items.
+using System.Collections.Generic;
+using System.Linq;
+
 namespace Autodesk.Catalyst.Components.Framework.Objects
 {
     public class TransactionManager
     {
         private readonly TransactionStack mUndoItems = new TransactionStack();
-        private MultiTransaction mOpen;
-        private int mDepth;
+        // each start not yet ended, the latest last: its document's open multi-transaction (a nested start repeats it)
+        private readonly List<MultiTransaction> mOpen = new List<MultiTransaction>();
 
         public TransactionStack UndoItems
         {
@@ -33,46 +37,58 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         {
             mUndoItems.RemoveTransactions(document);
             mRedoItems.RemoveTransactions(document);
-            if (mOpen != null && mOpen.Document == document)
-            {
-                mOpen = null;
-                mDepth = 0;
-            }
+            mOpen.RemoveAll(open => open.Document == document);
         }
 
-        /// <summary>Opens a multi-transaction; a nested one joins the one already open.</summary>
+        /// <summary>The document's open multi-transaction, or null.</summary>
+        private MultiTransaction Open(Document document)
+        {
+            return mOpen.Find(open => open.Document == document);
+        }
+
+        /// <summary>The open multi-transaction a call naming no document acts on: the latest started, when it was
+        /// opened in a document then not the active one (a request run on a background document, ended within its
+        /// call); else the active document's, or null.</summary>
+        private MultiTransaction Current()
+        {
+            MultiTransaction latest = mOpen.LastOrDefault();
+            return latest != null && latest.Background ? latest : Open(Application.ApplicationInstance.ActiveDocument);
+        }
+
+        /// <summary>Opens the document's multi-transaction; a nested one joins the one already open in the document.</summary>
         public void StartMultiTransaction(Document document, string name)
         {
-            if (mDepth++ == 0)
-                mOpen = new MultiTransaction(document, name);
+            mOpen.Add(Open(document) ?? new MultiTransaction(document, name) { Background = document != Application.ApplicationInstance.ActiveDocument });
         }
 
-        /// <summary>Adds a change to the open multi-transaction (once). The flag is passed false by
+        /// <summary>Adds a change to its document's open multi-transaction (once). The flag is passed false by
         /// every caller.</summary>
         public void AddToMultiTransaction(Transaction transaction, bool flag)
         {
-            if (mOpen == null)
+            MultiTransaction open = Open(transaction.Document);
+            if (open == null)
             {
                 mUndoItems.Push(transaction);
-                mRedoItems.Clear();
+                mRedoItems.RemoveTransactions(transaction.Document);
                 return;
             }
-            if (!mOpen.Transactions.Contains(transaction))
-                mOpen.Transactions.Add(transaction);
+            if (!open.Transactions.Contains(transaction))
+                open.Transactions.Add(transaction);
         }
 
-        /// <summary>Closes the multi-transaction; the outermost end makes it an undo item when it
-        /// holds a change.</summary>
+        /// <summary>Closes the current multi-transaction (see Current); the outermost end makes it an undo item
+        /// when it holds a change.</summary>
         public void EndMultiTransaction()
         {
-            if (mDepth == 0 || --mDepth > 0)
+            MultiTransaction open = Current();
+            if (open == null)
                 return;
-            if (mOpen.Transactions.Count > 0)
+            mOpen.RemoveAt(mOpen.LastIndexOf(open));
+            if (!mOpen.Contains(open) && open.Transactions.Count > 0)
             {
-                mUndoItems.Push(mOpen);
-                mRedoItems.Clear();
+                mUndoItems.Push(open);
+                mRedoItems.RemoveTransactions(open.Document);
             }
-            mOpen = null;
         }
 
         /// <summary>The name of the unit of work undo would take back (the closest multi-transaction's), or null.</summary>
@@ -87,7 +103,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         {
         }
 
-        /// <summary>Records a started change: in the open multi-transaction, else as an undo item of its own.</summary>
+        /// <summary>Records a started change: in its document's open multi-transaction, else as an undo item of its own.</summary>
         public void CommitTransaction(Transaction transaction)
         {
             AddToMultiTransaction(transaction, false);
@@ -96,26 +112,27 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         /// <summary>Drops a change from the record without undoing it.</summary>
         public void AbortTransaction(Transaction transaction)
         {
-            if (mOpen != null)
-                mOpen.Transactions.Remove(transaction);
+            foreach (MultiTransaction open in mOpen)
+                open.Transactions.Remove(transaction);
             mUndoItems.Remove(transaction);
         }
 
-        /// <summary>Closes the multi-transaction (the context names nothing here).</summary>
+        /// <summary>Closes the current multi-transaction (the context names nothing here).</summary>
         public void EndMultiTransaction(object context)
         {
             EndMultiTransaction();
         }
 
-        /// <summary>Undoes the open multi-transaction's changes and throws them away (an aborted
-        /// drag); with none open, the last undo item.</summary>
+        /// <summary>Undoes the current multi-transaction's changes and throws them away (an aborted
+        /// drag); with none open, the active document's last undo item.</summary>
         public void UndoAndDiscard(object context)
         {
-            if (mOpen != null)
+            MultiTransaction open = Current();
+            if (open != null)
             {
-                for (int i = mOpen.Transactions.Count - 1; i >= 0; i--)
-                    mOpen.Transactions[i].UndoForDiscard();
-                mOpen.Transactions.Clear();
+                for (int i = open.Transactions.Count - 1; i >= 0; i--)
+                    open.Transactions[i].UndoForDiscard();
+                open.Transactions.Clear();
                 return;
             }
             Transaction last = mUndoItems.PeekClosest();
@@ -126,11 +143,11 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             }
         }
 
-        /// <summary>Undoes the open multi-transaction's changes (a command's previews) and throws them
+        /// <summary>Undoes the current multi-transaction's changes (a command's previews) and throws them
         /// away; with none open there is nothing to discard.</summary>
         public void UndoForDiscardCurrentTransactions(bool notify)
         {
-            if (mOpen != null)
+            if (Current() != null)
                 UndoAndDiscard(null);
         }
 

@@ -1,5 +1,5 @@
 // Stand-in for the modeller's request framework: a change to a modeller document that can be
-// undone. Made, it joins the application's undo record (the open multi-transaction).
+// undone. Made, it joins the application's undo record (its document's open multi-transaction).
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 
