@@ -557,4 +557,76 @@ public class ClipboardCommandsTests
         Assert.Equal(new object[] { line, copy }, sketch.Curves.Cast<object>());
         Assert.Equal(new[] { line.StartPoint, line.EndPoint, copy.StartPoint, copy.EndPoint }, sketch.Points);
     }
+
+    // The document's active sketch, holding a line if asked (the paste and its cut work in it).
+    static Sketch ActiveSketch(FreewayDocument doc, bool line)
+    {
+        var sketch = new Sketch(new Sketches(), 0) { ModelDocument = doc, ComponentDefinition = doc.RootComponent };
+        doc.Sheet3D.Freeway3DCreationContext.ActiveSketch = sketch;
+        if (line)
+            sketch.Curves.Add(new SketchLine(new SketchPoint(new Point3d(1, 2, 0), sketch), new SketchPoint(new Point3d(3, 2, 0), sketch)));
+        return sketch;
+    }
+
+    static void Click(Application app, Document doc)
+    {
+        app.EventManager.MouseEvents.FireClick(new MouseEventContext(app, doc, new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0)));
+    }
+
+    [Fact]
+    public void PasteSketchGeometry_InC_EndedByAClickInB_IsOneUndoItemOfCs_AndLeavesCsStack()
+    {
+        // C's line copied and pasted: after its first apply the copy follows the cursor; B is made active
+        var app = Start();
+        var c = Document(app);
+        var b = Document(app);
+        app.ActiveDocument = c;
+        var sketch = ActiveSketch(c, true);
+        var line = sketch.Curves.Cast<object>().Single();
+        c.SelectionSet.Add(new PathedObject(line));
+        app.CommandManager.Commands["CopyObjectsCommand"].Execute();
+        app.CommandManager.Commands["PasteObjectsCommand"].Execute();
+        var paste = (FreewayCmdInteractor)c.Interactors.ActiveInteractor;
+        paste.Apply();
+        app.ActiveDocument = b;
+
+        // a click in B's view ends C's paste: it leaves C's stack, and its step (its requests run on C) is one undo item
+        // of C's, which C's Undo takes back
+        Click(app, b);
+        Assert.NotSame(paste, c.Interactors.ActiveInteractor);
+        app.ActiveDocument = c;
+        app.CommandManager.Commands["Undo"].Execute();
+        Assert.Same(line, sketch.Curves.Cast<object>().Single());
+    }
+
+    [Fact]
+    public void CutInB_PastedInC_IsOneUndoItemOfCs_ItsUndoPutsBsLineBack()
+    {
+        // B's line cut, pasted in C's sketch, the click in C commits it: the paste deletes B's line (137's requests on B,
+        // run in C's request)
+        var app = Start();
+        var b = Document(app);
+        var c = Document(app);
+        app.ActiveDocument = b;
+        var cut = ActiveSketch(b, true);
+        var line = cut.Curves.Cast<object>().Single();
+        b.SelectionSet.Add(new PathedObject(line));
+        app.CommandManager.Commands["CutObjectsCommand"].Execute();
+        app.ActiveDocument = c;
+        var sketch = ActiveSketch(c, false);
+        app.CommandManager.Commands["PasteObjectsCommand"].Execute();
+        ((FreewayCmdInteractor)c.Interactors.ActiveInteractor).Apply();
+        Click(app, c);
+        Assert.Empty(cut.Curves);
+        Assert.Single(sketch.Curves);
+
+        // B's record has no item of it; C's Undo takes the pasted line away and puts B's back
+        var undo = app.CommandManager.Commands["Undo"];
+        app.ActiveDocument = b;
+        Assert.False(undo.Enabled);
+        app.ActiveDocument = c;
+        undo.Execute();
+        Assert.Empty(sketch.Curves);
+        Assert.Same(line, cut.Curves.Cast<object>().Single());
+    }
 }

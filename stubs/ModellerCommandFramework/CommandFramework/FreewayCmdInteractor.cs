@@ -172,7 +172,7 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             EndUndoStep();
             if (mDocument != null && !mbKeepSelectionOnEnd && ClearSelectionOnEnd())
                 mDocument.SelectionSet.Clear();
-            Document document = mApplication != null ? mApplication.ActiveDocument : null;
+            Document document = mDocument ?? (mApplication != null ? mApplication.ActiveDocument : null);
             if (document != null && document.Interactors.ActiveInteractor == this)
                 document.Interactors.Pop();
         }
@@ -350,7 +350,7 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
         private void EndUndoStep()
         {
             if (mTransacting)
-                mApplication.TransactionManager.EndMultiTransaction();
+                mApplication.TransactionManager.EndMultiTransactionOf(mDocument);
             mTransacting = false;
         }
 

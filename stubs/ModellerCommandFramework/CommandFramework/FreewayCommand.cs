@@ -98,7 +98,7 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
             finally
             {
                 if (transactions != null)
-                    transactions.EndMultiTransaction();
+                    transactions.EndMultiTransactionOf(document);
             }
         }
 

@@ -1,7 +1,7 @@
 // Stand-in for the modelling framework: the application's undo record. A command's changes are
 // gathered in its document's multi-transaction, which becomes one undo item when it ends; a change made
-// with no multi-transaction open in its document is an undo item of its own. A new undo item empties its
-// document's redo items.
+// with no multi-transaction open in its document joins the running change request's, else is an undo item
+// of its own. A new undo item empties its document's redo items.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -12,6 +12,8 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         private readonly TransactionStack mUndoItems = new TransactionStack();
         // each start not yet ended, the latest last: its document's open multi-transaction (a nested start repeats it)
         private readonly List<MultiTransaction> mOpen = new List<MultiTransaction>();
+        // the documents whose change request is running, the latest last
+        private readonly List<Document> mRequests = new List<Document>();
 
         public TransactionStack UndoItems
         {
@@ -61,11 +63,26 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             mOpen.Add(Open(document) ?? new MultiTransaction(document, name) { Background = document != Application.ApplicationInstance.ActiveDocument });
         }
 
-        /// <summary>Adds a change to its document's open multi-transaction (once). The flag is passed false by
-        /// every caller.</summary>
+        /// <summary>Opens the multi-transaction of a change request run on the document (see StartMultiTransaction);
+        /// while it runs, a change to a document with none open joins it.</summary>
+        public void StartRequestMultiTransaction(Document document, string name)
+        {
+            StartMultiTransaction(document, name);
+            mRequests.Add(document);
+        }
+
+        /// <summary>Closes the multi-transaction of the document's change request that ends.</summary>
+        public void EndRequestMultiTransaction(Document document)
+        {
+            mRequests.RemoveAt(mRequests.Count - 1);
+            EndMultiTransactionOf(document);
+        }
+
+        /// <summary>Adds a change to its document's open multi-transaction (once), else to the running change
+        /// request's. The flag is passed false by every caller.</summary>
         public void AddToMultiTransaction(Transaction transaction, bool flag)
         {
-            MultiTransaction open = Open(transaction.Document);
+            MultiTransaction open = Open(transaction.Document) ?? (mRequests.Count > 0 ? Open(mRequests[mRequests.Count - 1]) : null);
             if (open == null)
             {
                 mUndoItems.Push(transaction);
@@ -80,7 +97,18 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         /// when it holds a change.</summary>
         public void EndMultiTransaction()
         {
-            MultiTransaction open = Current();
+            End(Current());
+        }
+
+        /// <summary>Closes the document's multi-transaction (the one a command or request opened there), whichever
+        /// document is active.</summary>
+        public void EndMultiTransactionOf(Document document)
+        {
+            End(Open(document));
+        }
+
+        private void End(MultiTransaction open)
+        {
             if (open == null)
                 return;
             mOpen.RemoveAt(mOpen.LastIndexOf(open));

@@ -185,13 +185,14 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
 
         /// <summary>
         /// Runs a request: PreExecute, Execute, PostExecute, then the requests it queued (each run
-        /// the same way), then UpdateUI. The transactions made on the way form one undo item.
+        /// the same way), then UpdateUI. The transactions made on the way, also in another document with no
+        /// step open, form one undo item (or join the document's open step), whichever document is active.
         /// </summary>
         public void ProcessChangeRequest(Autodesk.Catalyst.Freeway.Components.FreewayFramework.Request request, ref FreewayStatus status)
         {
             Autodesk.Catalyst.Components.Framework.Objects.TransactionManager manager = Application != null ? Application.TransactionManager : null;
             if (manager != null)
-                manager.StartMultiTransaction(this, request.GetType().Name);
+                manager.StartRequestMultiTransaction(this, request.GetType().Name);
             try
             {
                 RunRequest(request, ref status);
@@ -199,7 +200,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             finally
             {
                 if (manager != null)
-                    manager.EndMultiTransaction();
+                    manager.EndRequestMultiTransaction(this);
             }
             request.UpdateUI(status);
         }
