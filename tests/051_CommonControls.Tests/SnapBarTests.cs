@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Components.OverlayControls.ScaleBar;
@@ -9,6 +10,7 @@ using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
 
 // The snap bar's slider shows its value in a box under it. A value typed there past the bar's scale
 // (0 to 10 display units) is held to the scale's end, becomes the snap distance and is reported.
+// The snap bar manager shows the active document's bar; a drawing sheet hides it, the 3-D sheet shows it again.
 public class SnapBarTests
 {
     [Fact]
@@ -30,5 +32,21 @@ public class SnapBarTests
         Assert.Equal("10", box.Text);
         Assert.Equal(10, bar.GetCurrentWorldSnapDist(), 6);
         Assert.Equal(10, reported, 6);
+    }
+
+    [Fact]
+    public void SnapBar_HiddenOnADrawingSheet_ShownAgainOnThe3DSheet()
+    {
+        Application app = ModellerStart.Run();
+        // made as the modeller's lost command plug-ins made it (no part holds its maker)
+        new SnapBarManager(app);
+        var doc = (FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+        SnapBar bar = doc.DefaultWindow.HeadsUpDisplays.OfType<SnapBar>().Single();
+        Assert.True(bar.IsShowing());
+
+        app.CommandManager.Commands["AddSheet2DCommand"].Execute();
+        Assert.False(bar.IsShowing());
+        app.CommandManager.Commands["SwitchSheetCommand"].Execute(0);
+        Assert.True(bar.IsShowing());
     }
 }

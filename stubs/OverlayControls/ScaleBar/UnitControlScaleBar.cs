@@ -103,8 +103,11 @@ namespace Autodesk.Catalyst.Components.OverlayControls.ScaleBar
             Invalidate();
         }
 
+        /// <summary>Shows the bar over its window: the active document's when it was given none.</summary>
         public override void Show()
         {
+            if (Window == null)
+                Window = Application.ActiveDocument.DefaultWindow;
             CreateSlider();
             base.Show();
             UpdateScale();

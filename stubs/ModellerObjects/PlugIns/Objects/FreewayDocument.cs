@@ -124,8 +124,41 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         /// <summary>Whether the document was handed over by the application that invoked the modeller.</summary>
         public bool IsExternalAppDocument { get; set; }
 
-        /// <summary>The document's 3-D sheet, whose model holds the root component.</summary>
-        public ModelSheet3D Sheet3D { get; set; }
+        private ModelSheet3D mSheet3D;
+
+        /// <summary>The document's 3-D sheet, whose model holds the root component (the first of the document's sheets).</summary>
+        public ModelSheet3D Sheet3D
+        {
+            get { return mSheet3D; }
+            set { mSheet3D = value; ListSheets(); }
+        }
+
+        /// <summary>Lists the document's sheets in its Sheets, each the document's: the 3-D sheet, then each drawing sheet in order.</summary>
+        private void ListSheets()
+        {
+            Sheets.Clear();
+            if (mSheet3D != null)
+                Sheets.Add(mSheet3D);
+            Sheets.AddRange(mSheet2Ds);
+            foreach (Autodesk.Catalyst.Components.Framework.Objects.Sheet sheet in Sheets)
+                sheet.Document = this;
+        }
+
+        /// <summary>Tells the sheet event's listeners what happened to a sheet of the document.</summary>
+        private void FireSheetEvent(ModelSheet sheet, SheetOperationType operationType)
+        {
+            if (SheetEvent != null)
+                SheetEvent(this, sheet, operationType);
+        }
+
+        /// <summary>Makes the sheet the active one; a change of the active sheet is a switch to it.</summary>
+        private void ActivateSheet(ModelSheet sheet)
+        {
+            if (ActiveModelSheet == sheet)
+                return;
+            ActiveModelSheet = sheet;
+            FireSheetEvent(sheet, SheetOperationType.Switch);
+        }
 
         private readonly List<ProteinMaterial> mProteinMaterials = new List<ProteinMaterial>();
         private readonly Dictionary<string, ulong> mProteinMaterialHandles = new Dictionary<string, ulong>();
@@ -267,13 +300,17 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             get { return mSheet2Ds; }
         }
 
+        /// <summary>Adds a drawing sheet made before (one put back, or read from a file) after the others.</summary>
         public void AddSheet2D(FreewaySheet2D sheet)
         {
             mSheet2Ds.Add(sheet);
+            ListSheets();
+            FireSheetEvent(sheet, SheetOperationType.New);
         }
 
-        /// <summary>Adds a new, empty drawing sheet with its scene, numbered after the others, and makes it the active sheet.
-        /// Its layout is named after its number ("Sheet1" for the first) and starts on an A3 landscape page.</summary>
+        /// <summary>Adds a new, empty drawing sheet with its scene and its camera (looking through the document's window), numbered
+        /// after the others, and makes it the active sheet. It and its layout are named after its number ("Sheet1" for the first);
+        /// the layout starts on an A3 landscape page.</summary>
         public FreewaySheet2D AddSheet2D()
         {
             int id = 0;
@@ -286,8 +323,10 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             sheet.FreewayModel2D.Layout.DisplayName = "Sheet" + (id + 1);
             sheet.FreewayModel2D.Layout.PageSize = FreewayPageSizeType.FromName("A3");
             sheet.FreewayModel2D.Layout.IsPageLandscape = true;
-            mSheet2Ds.Add(sheet);
-            ActiveModelSheet = sheet;
+            sheet.Name = sheet.FreewayModel2D.Layout.DisplayName;
+            sheet.ActiveCamera = new Camera { Window = DefaultWindow as ModelWindow };
+            AddSheet2D(sheet);
+            ActivateSheet(sheet);
             return sheet;
         }
 
@@ -315,11 +354,14 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
             }
         }
 
+        /// <summary>Takes the drawing sheet out of the document; when it was the active sheet, the 3-D sheet becomes active.</summary>
         public void RemoveSheet2D(FreewaySheet2D sheet)
         {
             mSheet2Ds.Remove(sheet);
+            ListSheets();
+            FireSheetEvent(sheet, SheetOperationType.Delete);
             if (ActiveModelSheet == sheet)
-                ActiveModelSheet = Sheet3D;
+                ActivateSheet(Sheet3D);
         }
 
         /// <summary>
@@ -330,12 +372,12 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
         {
             if (sheetId == 0)
             {
-                ActiveModelSheet = Sheet3D;
+                ActivateSheet(Sheet3D);
                 return;
             }
             FreewaySheet2D sheet = mSheet2Ds.Find(s => s.FreewayModel2D != null && s.FreewayModel2D.IncrementID == sheetId);
             if (sheet != null)
-                ActiveModelSheet = sheet;
+                ActivateSheet(sheet);
         }
 
         private readonly FreewayNamedViews mNamedViews = new FreewayNamedViews();

@@ -1,5 +1,5 @@
 // Stand-in for the modeller's object plug-in: the factory of the modeller's registered document type
-// (Globals.RegisteredTypes.FreewayDocument). A new document has its window and its 3-D sheet (the modeller's, with its scene), whose
+// (Globals.RegisteredTypes.FreewayDocument). A new document has its window and its 3-D sheet (the modeller's, named "Model", with its scene), whose
 // model places the document's root component once and whose camera looks through that window; the sheet is
 // edited in that root placement.
 using System;
@@ -36,7 +36,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.PlugIn
             document.DefaultWindow = new ModelWindow { Document = document, ModelDocument = document };
             FreewayComponent root = new FreewayComponent(document);
             document.RootComponent = root;
-            document.Sheet3D = new FreewaySheet3D { Model = new Model { ComponentDefinition = root, ComponentInstance = new FreewayComponentInstance { Child = root } }, ActiveCamera = new Camera { Window = document.DefaultWindow as ModelWindow }, Scene = new Autodesk.Catalyst.Components.Display.Scene.Scene((Autodesk.Catalyst.Components.Interfaces.Storage.IStorageProvider)null) };
+            document.Sheet3D = new FreewaySheet3D { Name = "Model", Model = new Model { ComponentDefinition = root, ComponentInstance = new FreewayComponentInstance { Child = root } }, ActiveCamera = new Camera { Window = document.DefaultWindow as ModelWindow }, Scene = new Autodesk.Catalyst.Components.Display.Scene.Scene((Autodesk.Catalyst.Components.Interfaces.Storage.IStorageProvider)null) };
             document.Sheet3D.EditContext.ActiveObject = new Autodesk.Catalyst.Components.Core.Utility.PathedObject(document.Sheet3D.Model.ComponentInstance);
             document.ActiveModelSheet = document.Sheet3D;
             return document;
