@@ -38,8 +38,6 @@ public class SnapBarTests
     public void SnapBar_HiddenOnADrawingSheet_ShownAgainOnThe3DSheet()
     {
         Application app = ModellerStart.Run();
-        // made as the modeller's lost command plug-ins made it (no part holds its maker)
-        new SnapBarManager(app);
         var doc = (FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
         SnapBar bar = doc.DefaultWindow.HeadsUpDisplays.OfType<SnapBar>().Single();
         Assert.True(bar.IsShowing());

@@ -37,7 +37,7 @@ public class SheetSelectorTests
         void Press(int index)
         {
             var menu = (GraphicalIdMenu)strip.Items.GetItem(index).ItemHUD;
-            menu.Items.Cast<GraphicalMenuIdItem>().Single().OnMouseEventDown(new MouseEventContext(app, doc, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+            ((GraphicalMenuIdItem)menu.GetHitItem(new Point(20, 20))).OnMouseEventDown(new MouseEventContext(app, doc, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
         }
         Press(0);
         Assert.Equal((doc.Sheet3D, FreewayEnvironment.ENVIRONMENT_3D), (doc.ActiveModelSheet, app.EnvironmentManager.ActiveEnvironment));

@@ -43,8 +43,7 @@ public class ApplicationMenuTests
     public void Run_ShowsTheMenusInTheMainWindow_WhoseItemsRunTheirCommands()
     {
         ModellerApplication application = ModellerStart.Run();
-        var document = new Autodesk.Catalyst.Freeway.PlugIns.Objects.FreewayDocument();
-        application.Documents.Add(document);
+        var document = application.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
         application.ActiveDocument = document;
 
         // the application menu, the quick access toolbar's standard buttons and the help menu

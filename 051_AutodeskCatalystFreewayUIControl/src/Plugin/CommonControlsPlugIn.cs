@@ -1,11 +1,12 @@
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Freeway.UI.Controls.Common.Commands;
+using Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls;
 
 namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Plugin
 {
     /// <summary>
-    /// Plugin wrapper that registers the common controls' commands (language menu and web links).
+    /// Plugin wrapper that registers the common controls' commands (language menu and web links) and makes the snap bar manager.
     /// </summary>
     public class CommonControlsPlugIn : IPlugIn
     {
@@ -54,6 +55,8 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Plugin
 
         void IPlugIn.OnCreateUI()
         {
+            // one snap bar per model document, shown over the active one
+            new SnapBarManager(mApplication);
         }
 
         void IPlugIn.OnDestroyUI()

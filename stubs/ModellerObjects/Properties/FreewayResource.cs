@@ -1,5 +1,5 @@
 // Stand-in for the modeller's shared resources (icons, images and texts the modeller's parts
-// share). The images are blank placeholders of the sizes their controls use.
+// share). The images are blank placeholders of the sizes their controls use; a hit-region image is its item's area in red.
 using System.Drawing;
 
 namespace Autodesk.Catalyst.Freeway.Properties
@@ -9,6 +9,15 @@ namespace Autodesk.Catalyst.Freeway.Properties
         private static Icon BlankIcon(int size)
         {
             return Icon.FromHandle(new Bitmap(size, size).GetHicon());
+        }
+
+        // A hit-region image: the whole thumbnail is its one item's area, marked in pure red.
+        private static Bitmap RegionImage(int width, int height)
+        {
+            Bitmap regions = new Bitmap(width, height);
+            using (Graphics g = Graphics.FromImage(regions))
+                g.Clear(Color.FromArgb(255, 0, 0));
+            return regions;
         }
 
         public static string AppCodeName
@@ -544,7 +553,7 @@ namespace Autodesk.Catalyst.Freeway.Properties
 
         public static Bitmap IconSDSelSheetBigRegion
         {
-            get { return new Bitmap(100, 112); }
+            get { return RegionImage(100, 112); }
         }
 
         public static Bitmap IconSDSelSheetLayoutBigDef
@@ -589,7 +598,7 @@ namespace Autodesk.Catalyst.Freeway.Properties
 
         public static Bitmap IconSDSelSheetSmallRegion
         {
-            get { return new Bitmap(53, 70); }
+            get { return RegionImage(53, 70); }
         }
 
         public static Bitmap GenericFolder

@@ -59,10 +59,12 @@ namespace Autodesk.Catalyst.UI.Common.HUDs.DocSelector
             mItems.Clear();
         }
 
+        /// <summary>Shows as many items as fit from the scrolled-to one (kept within the strip), then lays them out.</summary>
         protected override void Compose()
         {
-            if (EndIdx < StartIdx)
-                EndIdx = System.Math.Min(mItems.Count, ShowableItems) - 1;
+            int count = System.Math.Min(mItems.Count, ShowableItems);
+            StartIdx = System.Math.Max(0, System.Math.Min(mItems.Count - count, StartIdx));
+            EndIdx = StartIdx + count - 1;
             RecalcPosition();
         }
 
