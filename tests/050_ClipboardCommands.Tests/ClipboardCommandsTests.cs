@@ -506,8 +506,7 @@ public class ClipboardCommandsTests
     {
         var app = Start();
         var doc = Document(app);
-        var sketch = new Sketch(new Sketches(), 0) { ModelDocument = doc, ComponentDefinition = doc.RootComponent };
-        doc.Sheet3D.Freeway3DCreationContext.ActiveSketch = sketch;
+        var sketch = ActiveSketch(doc, false);
         var line = new SketchLine(new SketchPoint(new Point3d(1, 2, 0), sketch), new SketchPoint(new Point3d(3, 2, 0), sketch));
         doc.SelectionSet.Add(new PathedObject(line));
 
@@ -524,8 +523,7 @@ public class ClipboardCommandsTests
         Assert.NotSame(line, copy);
         Assert.Equal(new[] { copy.StartPoint, copy.EndPoint }, sketch.Points);
         Assert.Equal(new Point3d(3, 2, 0), copy.EndPoint.Position);
-        app.EventManager.MouseEvents.FireClick(new Autodesk.Catalyst.Components.Framework.Events.MouseEventContext(app, doc,
-            new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 100, 100, 0)));
+        Click(app, doc);
         Assert.NotSame(paste, doc.Interactors.ActiveInteractor);
         Assert.Empty(((FreewayClipboard)app.Clipboard).SeedObjects);
     }
@@ -535,18 +533,15 @@ public class ClipboardCommandsTests
     {
         var app = Start();
         var doc = Document(app);
-        var sketch = new Sketch(new Sketches(), 0) { ModelDocument = doc, ComponentDefinition = doc.RootComponent };
-        doc.Sheet3D.Freeway3DCreationContext.ActiveSketch = sketch;
-        var line = new SketchLine(new SketchPoint(new Point3d(1, 2, 0), sketch), new SketchPoint(new Point3d(3, 2, 0), sketch));
-        sketch.Curves.Add(line);
+        var sketch = ActiveSketch(doc, true);
+        var line = (SketchLine)sketch.Curves.Cast<object>().Single();
         doc.SelectionSet.Add(new PathedObject(line));
 
         // the paste and its click are one undo step: its sketch transactions (137) and the profiles' kernel history (019)
         app.CommandManager.Commands["CopyObjectsCommand"].Execute();
         app.CommandManager.Commands["PasteObjectsCommand"].Execute();
         ((FreewayCmdInteractor)doc.Interactors.ActiveInteractor).Apply();
-        app.EventManager.MouseEvents.FireClick(new Autodesk.Catalyst.Components.Framework.Events.MouseEventContext(app, doc,
-            new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 100, 100, 0)));
+        Click(app, doc);
         var copy = Assert.IsType<SketchLine>(sketch.Curves.Cast<object>().Last());
         Assert.NotSame(line, copy);
 
@@ -558,7 +553,7 @@ public class ClipboardCommandsTests
         Assert.Equal(new[] { line.StartPoint, line.EndPoint, copy.StartPoint, copy.EndPoint }, sketch.Points);
     }
 
-    // The document's active sketch, holding a line if asked (the paste and its cut work in it).
+    // The document's active sketch, holding a line if asked (the pastes and cuts work in it).
     static Sketch ActiveSketch(FreewayDocument doc, bool line)
     {
         var sketch = new Sketch(new Sketches(), 0) { ModelDocument = doc, ComponentDefinition = doc.RootComponent };

@@ -62,10 +62,16 @@ namespace Autodesk.Catalyst.UI.Common.HUDs.DocSelector
         /// <summary>Shows as many items as fit from the scrolled-to one (kept within the strip), then lays them out.</summary>
         protected override void Compose()
         {
-            int count = System.Math.Min(mItems.Count, ShowableItems);
-            StartIdx = System.Math.Max(0, System.Math.Min(mItems.Count - count, StartIdx));
-            EndIdx = StartIdx + count - 1;
+            ShowFrom(StartIdx);
             RecalcPosition();
+        }
+
+        /// <summary>Makes the shown range as many items as fit from the given one, kept within the strip.</summary>
+        private void ShowFrom(int startIdx)
+        {
+            int count = System.Math.Min(mItems.Count, ShowableItems);
+            StartIdx = System.Math.Max(0, System.Math.Min(mItems.Count - count, startIdx));
+            EndIdx = StartIdx + count - 1;
         }
 
         /// <summary>Lays the shown items out from Center; the others get empty bounds.</summary>
@@ -92,9 +98,7 @@ namespace Autodesk.Catalyst.UI.Common.HUDs.DocSelector
         /// <summary>Moves the shown range by the scrolled number of items, within the strip.</summary>
         protected virtual void OnScroll(StripScrollEventContext context)
         {
-            int count = System.Math.Min(mItems.Count, ShowableItems);
-            StartIdx = System.Math.Max(0, System.Math.Min(mItems.Count - count, StartIdx + context.Delta));
-            EndIdx = StartIdx + count - 1;
+            ShowFrom(StartIdx + context.Delta);
             HideItems();
             RecalcPosition();
             ShowItems();
