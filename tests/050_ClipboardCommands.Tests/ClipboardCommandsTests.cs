@@ -624,4 +624,45 @@ public class ClipboardCommandsTests
         Assert.Empty(sketch.Curves);
         Assert.Same(line, cut.Curves.Cast<object>().Single());
     }
+
+    [Fact]
+    public void CutInB_PastedInC_EmptiesBsRedo_CsUndoGivesBBackItsTwoLines()
+    {
+        // B's two lines moved within B (cut, pasted in B's sketch, the click commits), that move undone: B's Redo is on
+        var app = Start();
+        var b = Document(app);
+        var c = Document(app);
+        app.ActiveDocument = b;
+        var cut = ActiveSketch(b, true);
+        cut.Curves.Add(new SketchLine(new SketchPoint(new Point3d(1, 4, 0), cut), new SketchPoint(new Point3d(3, 4, 0), cut)));
+        var lines = cut.Curves.Cast<object>().ToArray();
+        Action cutLines = () =>
+        {
+            b.SelectionSet.Clear();
+            foreach (var line in lines)
+                b.SelectionSet.Add(new PathedObject(line));
+            app.CommandManager.Commands["CutObjectsCommand"].Execute();
+        };
+        cutLines();
+        app.CommandManager.Commands["PasteObjectsCommand"].Execute();
+        ((FreewayCmdInteractor)b.Interactors.ActiveInteractor).Apply();
+        Click(app, b);
+        app.CommandManager.Commands["Undo"].Execute();
+        var redo = app.CommandManager.Commands["Redo"];
+        Assert.True(redo.Enabled);
+
+        // B's lines cut and pasted in C: B's delete joins C's paste item and empties B's redo; C's Undo gives B back its two
+        cutLines();
+        app.ActiveDocument = c;
+        var sketch = ActiveSketch(c, false);
+        app.CommandManager.Commands["PasteObjectsCommand"].Execute();
+        ((FreewayCmdInteractor)c.Interactors.ActiveInteractor).Apply();
+        Click(app, c);
+        app.ActiveDocument = b;
+        Assert.False(redo.Enabled);
+        app.ActiveDocument = c;
+        app.CommandManager.Commands["Undo"].Execute();
+        Assert.Empty(sketch.Curves);
+        Assert.Equal(lines, cut.Curves.Cast<object>());
+    }
 }
