@@ -10,7 +10,8 @@ using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
 
 // The snap bar's slider shows its value in a box under it. A value typed there past the bar's scale
 // (0 to 10 display units) is held to the scale's end, becomes the snap distance and is reported.
-// The snap bar manager shows the active document's bar; a drawing sheet hides it, the 3-D sheet shows it again.
+// The snap bar manager shows the active document's bar; a drawing sheet hides it, the 3-D sheet shows it again,
+// also when a drawing sheet's undo ends on it.
 public class SnapBarTests
 {
     [Fact]
@@ -46,5 +47,23 @@ public class SnapBarTests
         Assert.False(bar.IsShowing());
         app.CommandManager.Commands["SwitchSheetCommand"].Execute(0);
         Assert.True(bar.IsShowing());
+    }
+
+    [Fact]
+    public void SnapBar_ShownOnThe3DSheetAfterADrawingSheetsUndo_HiddenOnItsRedo()
+    {
+        Application app = ModellerStart.Run();
+        var doc = (FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+        SnapBar bar = doc.DefaultWindow.HeadsUpDisplays.OfType<SnapBar>().Single();
+
+        // on the 3-D sheet after New 2D Sheet and SwitchSheet 0: Undo takes the drawing sheet out, Redo puts it back and on it
+        app.CommandManager.Commands["AddSheet2DCommand"].Execute();
+        app.CommandManager.Commands["SwitchSheetCommand"].Execute(0);
+        app.CommandManager.Commands["Undo"].Execute();
+        Assert.Same(doc.Sheet3D, doc.ActiveModelSheet);
+        Assert.True(bar.IsShowing());
+        app.CommandManager.Commands["Redo"].Execute();
+        Assert.IsType<FreewaySheet2D>(doc.ActiveModelSheet);
+        Assert.False(bar.IsShowing());
     }
 }

@@ -151,11 +151,9 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.Objects
                 SheetEvent(this, sheet, operationType);
         }
 
-        /// <summary>Makes the sheet the active one; a change of the active sheet is a switch to it.</summary>
+        /// <summary>Makes the sheet the active one, a switch to it also when it was active already.</summary>
         private void ActivateSheet(ModelSheet sheet)
         {
-            if (ActiveModelSheet == sheet)
-                return;
             ActiveModelSheet = sheet;
             FireSheetEvent(sheet, SheetOperationType.Switch);
         }
