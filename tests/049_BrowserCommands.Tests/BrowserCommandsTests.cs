@@ -1,5 +1,6 @@
 using System.Linq;
 using Autodesk.Catalyst.Components.Core.Utility;
+using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Freeway.Components.Browser;
 using Autodesk.Catalyst.Freeway.Components.Browser.PlugIn;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
@@ -103,5 +104,67 @@ public class BrowserCommandsTests
         commands["Redo"].Execute();
         commands["Redo"].Execute();
         followed();
+    }
+
+    // The start as above; in the favourites tree (016) BodyB's icon is dragged out of folder F1 and dropped in folder F3
+    // (on its row of BodyA: a folder's own row takes no drop): 016 cuts it and pastes it there, 050's paste runs 137's
+    // favourites request without an interactor.
+    [Fact]
+    public void BrowserDrag_ABodyFromOneFavouritesFolderIntoAnother_MovesIt_AsOneUndoItem_UndoPutsItBack()
+    {
+        var app = ModellerStart.Run(new[] {
+            typeof(Autodesk.Catalyst.Freeway.UI.AnnotationCommands.AnnotationCommandPlugIn), typeof(BrowserCommandsPlugIn),
+            typeof(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.ClipboardCommandsPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.ImageCommands.ImageCommandsPlugIn),
+            typeof(Autodesk.Catalyst.Freeway.UI.MiscCommands.MiscCommandsPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands.ViewLayoutCommandPlugIn),
+            typeof(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.RelationshipCommandsPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.ComponentsCommands.ComponentsCommandsPlugIn),
+            typeof(Autodesk.Catalyst.Freeway.UI.SurfaceCommands.SurfaceCommandsPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.WorkGeometryCommands.WorkGeometryCommandPlugIn),
+            typeof(Autodesk.Catalyst.Freeway.UI.Commands.PlugIn.Globals) }.Select(t => t.Assembly.Location).ToArray());
+        // a document whose root holds BodyA and BodyB; New Favourite Folder on the favourites top makes F1 with BodyB, then
+        // F3 with BodyA
+        var type = new Autodesk.Catalyst.Components.Interfaces.Types.RegisteredTypeManager(app.RegisteredTypeFactories).Query(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+        var doc = (FreewayDocument)type.Factory.Create(type, null);
+        var root = (FreewayComponent)doc.RootComponent;
+        var bodies = new[] { "BodyA", "BodyB" }.Select(n => new FreewayBody(root.Bodies) { FreewayName = n, BodyType = FreewayBodyType.Solid }).ToArray();
+        foreach (var body in bodies)
+            root.Bodies.Add(body);
+        app.Documents.Add(doc, true);
+        var commands = app.CommandManager.Commands;
+        System.Func<FreewayBody, FreewayFavorites> newFolder = body =>
+        {
+            doc.SelectionSet.Add(new PathedObject(body));
+            commands[Names.Commands.NewFavoriteFolderCommand].Execute(new PathedObject(doc.Favorites));
+            return doc.Favorites.BrowseableObjects().OfType<FreewayFavorites>().Last();
+        };
+        var f1 = newFolder(bodies[1]);
+        var f3 = newFolder(bodies[0]);
+        int undoItems = app.TransactionManager.UndoItems.Count;
+
+        // the browser's splitter dragged up to give the favourites room, the favourites top, F1 and F3 opened (their
+        // expanders clicked), BodyB's icon dragged onto BodyA's in F3
+        var browser = FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc);
+        var top = browser.FavoriteFolders.TopComponent;
+        System.Func<object, BrowserNode> node = o => top.Children.Single(n => n.ModelObject.Object == o);
+        System.Func<System.Drawing.Rectangle, System.Windows.Forms.MouseButtons, MouseEventContext> at = (r, button) =>
+            new MouseEventContext(app, doc, new System.Windows.Forms.MouseEventArgs(button, 1, r.X + 2, r.Y + 2, 0));
+        System.Action<System.Drawing.Rectangle, System.Drawing.Rectangle> drag = (from, to) =>
+        {
+            app.EventManager.MouseEvents.FireMove(at(from, System.Windows.Forms.MouseButtons.None));
+            app.EventManager.SelectionEvents.FireDragBegin(new DragEventContext(app, doc, null, at(from, System.Windows.Forms.MouseButtons.Left)));
+            app.EventManager.SelectionEvents.FireDragMove(new DragEventContext(app, doc, null, at(to, System.Windows.Forms.MouseButtons.Left)));
+            app.EventManager.SelectionEvents.FireDragEnd(new DragEventEndContext(app, doc, null, at(to, System.Windows.Forms.MouseButtons.Left)));
+        };
+        var splitter = browser.AssemblyTree.Splitter.Extents;
+        drag(splitter, new System.Drawing.Rectangle(splitter.X, 60, 0, 0));
+        foreach (var folder in new[] { top, node(f1), node(f3) })
+            app.EventManager.MouseEvents.FireClick(at(folder.Gadgets.First.Value.Extents, System.Windows.Forms.MouseButtons.Left));
+        drag(node(f1).Children.Single().TypeGadget.Extents, node(f3).Children.Single().TypeGadget.Extents);
+
+        // BodyB left F1 for F3, one undo item; Undo puts it back in F1
+        Assert.Empty(f1.BrowseableObjects());
+        Assert.Equal(new object[] { bodies[1], bodies[0] }, f3.BrowseableObjects());
+        Assert.Equal(undoItems + 1, app.TransactionManager.UndoItems.Count);
+        commands["Undo"].Execute();
+        Assert.Equal(new object[] { bodies[1] }, f1.BrowseableObjects());
+        Assert.Equal(new object[] { bodies[0] }, f3.BrowseableObjects());
     }
 }

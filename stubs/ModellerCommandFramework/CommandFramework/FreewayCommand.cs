@@ -1,7 +1,7 @@
 // Stand-in for the modeller's command layer: the base of the modeller's commands. A command
-// classifies itself (SetCommandType) and either hands the work to an interactor it creates, which
-// the active document runs until it is applied or cancelled, or does its work at once in
-// ExecuteCommand. It is a framework Command, so the CommandManager registers and runs it by name.
+// classifies itself (SetCommandType) and, as its IsInteractorBased says, either hands the work to an
+// interactor it creates, which the active document runs until it is applied or cancelled, or does its
+// work at once in ExecuteCommand. It is a framework Command, so the CommandManager registers and runs it by name.
 using System.Collections.Generic;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
@@ -80,7 +80,7 @@ namespace Autodesk.Catalyst.Freeway.CommandFramework
                     running.CancelAndEndCommand();
                 }
             }
-            FreewayCmdInteractor interactor = CreateCommandInteractor();
+            FreewayCmdInteractor interactor = IsInteractorBased ? CreateCommandInteractor() : null;
             if (interactor != null)
             {
                 document.Interactors.Push(interactor);
