@@ -29,6 +29,14 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
             }
         }
 
+        /// <summary>
+        /// A folder takes bodies, components and meshes dropped in it.
+        /// </summary>
+        public override bool CanDropNodeInside(ref BrowserNode n)
+        {
+            return n is BrowserBodyNode || n is BrowserComponentNode || n is BrowserMeshNode;
+        }
+
         public override object Clone()
         {
             return new FolderNode(Browser, Name, ModelObject);

@@ -107,8 +107,7 @@ public class BrowserCommandsTests
     }
 
     // The start as above; in the favourites tree (016) BodyB's icon is dragged out of folder F1 and dropped in folder F3
-    // (on its row of BodyA: a folder's own row takes no drop): 016 cuts it and pastes it there, 050's paste runs 137's
-    // favourites request without an interactor.
+    // (on F3's row): 016 cuts it and pastes it there, 050's paste runs 137's favourites request without an interactor.
     [Fact]
     public void BrowserDrag_ABodyFromOneFavouritesFolderIntoAnother_MovesIt_AsOneUndoItem_UndoPutsItBack()
     {
@@ -140,7 +139,7 @@ public class BrowserCommandsTests
         int undoItems = app.TransactionManager.UndoItems.Count;
 
         // the browser's splitter dragged up to give the favourites room, the favourites top, F1 and F3 opened (their
-        // expanders clicked), BodyB's icon dragged onto BodyA's in F3
+        // expanders clicked), BodyB's icon dragged onto F3's row
         var browser = FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc);
         var top = browser.FavoriteFolders.TopComponent;
         System.Func<object, BrowserNode> node = o => top.Children.Single(n => n.ModelObject.Object == o);
@@ -157,11 +156,11 @@ public class BrowserCommandsTests
         drag(splitter, new System.Drawing.Rectangle(splitter.X, 60, 0, 0));
         foreach (var folder in new[] { top, node(f1), node(f3) })
             app.EventManager.MouseEvents.FireClick(at(folder.Gadgets.First.Value.Extents, System.Windows.Forms.MouseButtons.Left));
-        drag(node(f1).Children.Single().TypeGadget.Extents, node(f3).Children.Single().TypeGadget.Extents);
+        drag(node(f1).Children.Single().TypeGadget.Extents, node(f3).Gadgets.Last.Value.Extents);
 
         // BodyB left F1 for F3, one undo item; Undo puts it back in F1
         Assert.Empty(f1.BrowseableObjects());
-        Assert.Equal(new object[] { bodies[1], bodies[0] }, f3.BrowseableObjects());
+        Assert.Equal(new object[] { bodies[0], bodies[1] }, f3.BrowseableObjects());
         Assert.Equal(undoItems + 1, app.TransactionManager.UndoItems.Count);
         commands["Undo"].Execute();
         Assert.Equal(new object[] { bodies[1] }, f1.BrowseableObjects());
