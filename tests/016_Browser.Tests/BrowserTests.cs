@@ -103,7 +103,8 @@ public class BrowserTests
         app.CommandManager.Commands["RenameObjectCommand"].Execute(new object[] { null, null, top.ModelObject });
         ((Autodesk.Catalyst.Freeway.UI.CommandFramework.UserTagCmdStates.RenameObjectCmdState)((Autodesk.Catalyst.Freeway.CommandFramework.FreewayCmdInteractor)doc.Interactors.ActiveInteractor).CommandStates.Single()).EndEdit("Assembly", true);
 
-        Assert.Equal("Assembly", top.Name);
+        // the rename is a change of the document, which its top row marks with "*"
+        Assert.Equal("Assembly*", top.Name);
         // the selector heard of it (the browser-object events): the thumbnail is drawn again with the new name
         Assert.NotSame(image, thumbnail.ImageForHighlight);
     }
@@ -200,6 +201,24 @@ public class BrowserTests
         Menu(app, doc, Row(FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc), gs), "StitchCommand");
         var stitch = Assert.IsType<Autodesk.Catalyst.Freeway.UI.SurfaceCommands.StitchCmdInteractor>(doc.Interactors.ActiveInteractor);
         Assert.Equal(new object[] { sh }, ((System.Collections.Generic.List<PathedObject>)stitch.GetType().GetField("mBodyPObjList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(stitch)).Select(p => p.Object));
+    }
+
+    [Fact]
+    public void NewComponentFromTheTopRow_ItsDocumentIsChangedAndItsTopRowShowsAStar_AnotherStaysClean_UndoLeavesItChanged()
+    {
+        var app = ModellerStart.Run();
+        var b = (FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+        var c = (FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+        b.Activate();
+        BrowserNode top = FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(b).AssemblyTree.TopComponent;
+
+        // New Component from B's top row (106): B is changed, and its request draws the top row's name with "*"
+        Menu(app, b, top, "NewComponentCommand");
+        Assert.True(b.IsDirty());
+        Assert.EndsWith("*", top.Gadgets.OfType<Caption>().Single().CaptionText.Message);
+        Assert.False(c.IsDirty());
+        app.CommandManager.Commands["Undo"].Execute();
+        Assert.True(b.IsDirty());
     }
 
     // a document whose root places part S as S:1, S holding the sheet SH in its group GS and the solid X in none, added

@@ -47,6 +47,12 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
                 transaction.PostRedo();
         }
 
+        internal override void MarkChanged()
+        {
+            foreach (Transaction transaction in mTransactions)
+                transaction.MarkChanged();
+        }
+
         public override uint Size
         {
             get

@@ -58,6 +58,13 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         {
         }
 
+        /// <summary>Marks the document the change was made in changed.</summary>
+        internal virtual void MarkChanged()
+        {
+            if (mDocument != null)
+                mDocument.Dirty = true;
+        }
+
         /// <summary>Drops the change from the manager without undoing it.</summary>
         public virtual void Abort()
         {

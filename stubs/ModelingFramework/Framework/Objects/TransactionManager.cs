@@ -1,7 +1,8 @@
 // Stand-in for the modelling framework: the application's undo record. A command's changes are
 // gathered in its document's multi-transaction, which becomes one undo item when it ends; a change made
 // with no multi-transaction open in its document joins the running change request's, else is an undo item
-// of its own. A new undo item, or a change joining another document's request, empties its document's redo items.
+// of its own. A change recorded marks its document changed. A new undo item, or a change joining another
+// document's request, empties its document's redo items.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -79,10 +80,11 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         }
 
         /// <summary>Adds a change to its document's open multi-transaction (once), else to the running change
-        /// request's (emptying its own document's redo items, as its own undo item would). The flag is passed false
-        /// by every caller.</summary>
+        /// request's (emptying its own document's redo items, as its own undo item would); its document is marked
+        /// changed. The flag is passed false by every caller.</summary>
         public void AddToMultiTransaction(Transaction transaction, bool flag)
         {
+            transaction.MarkChanged();
             MultiTransaction open = Open(transaction.Document) ?? (mRequests.Count > 0 ? Open(mRequests[mRequests.Count - 1]) : null);
             if (open == null)
             {

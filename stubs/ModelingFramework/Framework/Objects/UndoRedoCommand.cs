@@ -1,5 +1,6 @@
 // Stand-in for the modelling framework: its own Undo and Redo commands. Undo takes back the active
 // document's latest undo item and keeps it for Redo; Redo does it again and makes it an undo item once more.
+// Either marks each document the item changed as changed.
 namespace Autodesk.Catalyst.Components.Framework.Objects
 {
     public class UndoRedoCommand : Command
@@ -45,6 +46,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
                 item.PostUndo();
                 Application.TransactionManager.RedoItems.Push(item);
             }
+            item.MarkChanged();
             if (item.Document != null)
                 item.Document.Draw();
         }
