@@ -59,13 +59,7 @@ public class BrowserCommandsTests
     [Fact]
     public void FavouriteCommands_TheFavouritesTreeFollows_AndFollowsUndoRedo()
     {
-        var app = ModellerStart.Run(new[] {
-            typeof(Autodesk.Catalyst.Freeway.UI.AnnotationCommands.AnnotationCommandPlugIn), typeof(BrowserCommandsPlugIn),
-            typeof(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.ClipboardCommandsPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.ImageCommands.ImageCommandsPlugIn),
-            typeof(Autodesk.Catalyst.Freeway.UI.MiscCommands.MiscCommandsPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands.ViewLayoutCommandPlugIn),
-            typeof(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.RelationshipCommandsPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.ComponentsCommands.ComponentsCommandsPlugIn),
-            typeof(Autodesk.Catalyst.Freeway.UI.SurfaceCommands.SurfaceCommandsPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.WorkGeometryCommands.WorkGeometryCommandPlugIn),
-            typeof(Autodesk.Catalyst.Freeway.UI.Commands.PlugIn.Globals) }.Select(t => t.Assembly.Location).ToArray());
+        var app = BrowserMenuTests.Start();
         // a document whose root holds Body1, Extrude1 and Fillet1, Body1 in a favourites folder F
         var type = new Autodesk.Catalyst.Components.Interfaces.Types.RegisteredTypeManager(app.RegisteredTypeFactories).Query(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
         var doc = (FreewayDocument)type.Factory.Create(type, null);
@@ -106,18 +100,12 @@ public class BrowserCommandsTests
         followed();
     }
 
-    // The start as above; in the favourites tree (016) BodyB's icon is dragged out of folder F1 and dropped in folder F3
+    // The start as BrowserMenuTests; in the favourites tree (016) BodyB's icon is dragged out of folder F1 and dropped in folder F3
     // (on F3's row): 016 cuts it and pastes it there, 050's paste runs 137's favourites request without an interactor.
     [Fact]
     public void BrowserDrag_ABodyFromOneFavouritesFolderIntoAnother_MovesIt_AsOneUndoItem_UndoPutsItBack()
     {
-        var app = ModellerStart.Run(new[] {
-            typeof(Autodesk.Catalyst.Freeway.UI.AnnotationCommands.AnnotationCommandPlugIn), typeof(BrowserCommandsPlugIn),
-            typeof(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.ClipboardCommandsPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.ImageCommands.ImageCommandsPlugIn),
-            typeof(Autodesk.Catalyst.Freeway.UI.MiscCommands.MiscCommandsPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands.ViewLayoutCommandPlugIn),
-            typeof(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.RelationshipCommandsPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.ComponentsCommands.ComponentsCommandsPlugIn),
-            typeof(Autodesk.Catalyst.Freeway.UI.SurfaceCommands.SurfaceCommandsPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.WorkGeometryCommands.WorkGeometryCommandPlugIn),
-            typeof(Autodesk.Catalyst.Freeway.UI.Commands.PlugIn.Globals) }.Select(t => t.Assembly.Location).ToArray());
+        var app = BrowserMenuTests.Start();
         // a document whose root holds BodyA and BodyB; New Favourite Folder on the favourites top makes F1 with BodyB, then
         // F3 with BodyA
         var type = new Autodesk.Catalyst.Components.Interfaces.Types.RegisteredTypeManager(app.RegisteredTypeFactories).Query(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);

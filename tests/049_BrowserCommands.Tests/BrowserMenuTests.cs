@@ -108,7 +108,7 @@ public class BrowserMenuTests
     }
 
     // The modeller's start with the plug-ins named above
-    static ModellerApplication Start()
+    internal static ModellerApplication Start()
     {
         return ModellerStart.Run(new[] {
             typeof(Autodesk.Catalyst.Freeway.UI.AnnotationCommands.AnnotationCommandPlugIn), typeof(Autodesk.Catalyst.Freeway.UI.BrowserCommands.BrowserCommandsPlugIn),
