@@ -580,6 +580,25 @@ public class ComponentsCommandsTests
         Assert.Equal(7.05, x(), 9);
     }
 
+    // A drag cancelled with Esc leaves the document's changed mark as it was: clean stays clean, a released drag marks it,
+    // and a document changed before a cancelled drag stays changed (issue 89 item 1)
+    [Fact]
+    public void DragComponents_EscapeLeavesTheDocumentsChangedMarkAsItWas()
+    {
+        p2.ChildToParentTransform = new Matrix3d(new Point3d(5.05, -0.05, 0));
+        var path = new PathedObject(new object[] { doc.Sheet3D.Model.ComponentInstance, p2 });
+        Assert.False(doc.IsDirty());
+        Drag(path, 210, 230, Keys.Escape);
+        Assert.Equal(5.05, (p2.ChildToParentTransform * Point3d.kOrigin).x, 9);
+        Assert.False(doc.IsDirty());
+
+        Drag(path, 210, 230);
+        Assert.Equal(1, app.TransactionManager.UndoItems.Count);
+        Assert.True(doc.IsDirty());
+        Drag(path, 230, 250, Keys.Escape);
+        Assert.True(doc.IsDirty());
+    }
+
     [Fact]
     public void DragComponents_APlaneOfAPartDragsItsInstance_AGroundedTopLevelPartIsRefused()
     {

@@ -24,6 +24,14 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             get { return mTransactions; }
         }
 
+        private readonly Dictionary<Document, bool> mMarksBefore = new Dictionary<Document, bool>();
+
+        /// <summary>Each document a change joined it in, with the changed mark it had before that first change.</summary>
+        internal Dictionary<Document, bool> MarksBefore
+        {
+            get { return mMarksBefore; }
+        }
+
         /// <summary>Undoes the changes last to first, then lets each finish.</summary>
         public override void Undo()
         {

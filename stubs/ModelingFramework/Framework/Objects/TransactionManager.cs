@@ -1,7 +1,8 @@
 // Stand-in for the modelling framework: the application's undo record. A command's changes are
 // gathered in its document's multi-transaction, which becomes one undo item when it ends; a change made
 // with no multi-transaction open in its document joins the running change request's, else is an undo item
-// of its own. A change recorded marks its document changed. A new undo item, or a change joining another
+// of its own. A change recorded marks its document changed (changes thrown away from an open multi-transaction
+// leave the mark as it was before them). A new undo item, or a change joining another
 // document's request, empties its document's redo items.
 using System.Collections.Generic;
 using System.Linq;
@@ -84,8 +85,10 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         /// changed. The flag is passed false by every caller.</summary>
         public void AddToMultiTransaction(Transaction transaction, bool flag)
         {
-            transaction.MarkChanged();
             MultiTransaction open = Open(transaction.Document) ?? (mRequests.Count > 0 ? Open(mRequests[mRequests.Count - 1]) : null);
+            if (open != null && transaction.Document != null && !open.MarksBefore.ContainsKey(transaction.Document))
+                open.MarksBefore.Add(transaction.Document, transaction.Document.Dirty);
+            transaction.MarkChanged();
             if (open == null)
             {
                 mUndoItems.Push(transaction);
@@ -157,7 +160,8 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
         }
 
         /// <summary>Undoes the current multi-transaction's changes and throws them away (an aborted
-        /// drag); with none open, the active document's last undo item.</summary>
+        /// drag), leaving each of their documents with the changed mark it had before them; with none open,
+        /// the active document's last undo item.</summary>
         public void UndoAndDiscard(object context)
         {
             MultiTransaction open = Current();
@@ -166,6 +170,9 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
                 for (int i = open.Transactions.Count - 1; i >= 0; i--)
                     open.Transactions[i].UndoForDiscard();
                 open.Transactions.Clear();
+                foreach (KeyValuePair<Document, bool> mark in open.MarksBefore)
+                    mark.Key.Dirty = mark.Value;
+                open.MarksBefore.Clear();
                 return;
             }
             Transaction last = mUndoItems.PeekClosest();
