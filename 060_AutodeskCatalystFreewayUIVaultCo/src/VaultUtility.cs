@@ -365,7 +365,8 @@ namespace Autodesk.Catalyst.Freeway.UI.VaultCommands
             }
         }
 
-        /// <summary>Saves the document to its file with the translator of its extension.</summary>
+        /// <summary>Saves the document to its file with the translator of its extension; it is marked saved
+        /// (not changed) only when the export succeeds.</summary>
         public static void SaveDocumentCopy(Document document)
         {
             string path = document.Storage.Filename;
@@ -381,8 +382,10 @@ namespace Autodesk.Catalyst.Freeway.UI.VaultCommands
             TranslatorExportOptions options = translator.CreateExportOptions();
             options.FileName = path;
             options.Document = document;
-            translator.Export(options);
-            document.ClearDirty();
+            if (translator.Export(options).Succeeded)
+            {
+                document.ClearDirty();
+            }
         }
 
         #endregion

@@ -224,6 +224,24 @@ public class VaultCommandsTests : IDisposable
         Assert.Same(doc, app.ActiveDocument);
     }
 
+    // A changed document is saved before it is checked in: the drawing writer (044's stand-in) writes no .dwg, so the save
+    // fails and the document stays changed; a granite file's (046) succeeds and marks it saved (issue 89 item 2)
+    [Fact]
+    public void CheckIn_AChangedDocument_IsMarkedSavedOnlyWhenItsSaveSucceeds()
+    {
+        Application app = Start();
+        VaultUtility.VaultService(app).LogIn(Info("alice", "pw"));
+        foreach (string name in new[] { "left.dwg", "right.g" })
+        {
+            FreewayDocument doc = OpenModel(app, Path.Combine(mRoot, "alice", name), "v1");
+            doc.Dirty = true;
+            Drive(CheckInWith(name, false));
+            app.CommandManager.Commands["CommandVaultCheckIn"].Execute();
+            Assert.Equal(name, SignedInAs("bob", "pw2").FindLatestFilesByPaths(new[] { "$/" + name })[0].Comm);
+            Assert.Equal(name == "left.dwg", doc.IsDirty());
+        }
+    }
+
     [Fact]
     public void Open_FilePickedInTheVaultBrowser_IsDownloadedReadOnlyToTheWorkspace()
     {
