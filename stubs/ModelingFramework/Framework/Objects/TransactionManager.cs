@@ -167,8 +167,7 @@ namespace Autodesk.Catalyst.Components.Framework.Objects
             MultiTransaction open = Current();
             if (open != null)
             {
-                for (int i = open.Transactions.Count - 1; i >= 0; i--)
-                    open.Transactions[i].UndoForDiscard();
+                open.UndoForDiscard();
                 open.Transactions.Clear();
                 foreach (KeyValuePair<Document, bool> mark in open.MarksBefore)
                     mark.Key.Dirty = mark.Value;
