@@ -1015,10 +1015,10 @@ internal unsafe partial class Module1
         double result;
         latitude *= Module1.Pi / 180.0;
         // 6370997 is used as a sphere radius in metres. Times π/180 it gives about 111195 m per
-        // degree at the equator, then it is scaled by sqrt(|cos lat|). Example: at 60° this gives
-        // about 111195 · 0.7071 ≈ 78626 m. Abs keeps the square root real for latitudes beyond
+        // degree at the equator, then it is scaled by |cos lat|. Example: at 60° this gives
+        // about 111195 · 0.5 ≈ 55597 m. Abs keeps the result non-negative for latitudes beyond
         // ±90.
-        result = 6370997.0 * Module1.Pi / 180.0 * Math.Sqrt(Math.Abs(Math.Cos(latitude)));
+        result = 6370997.0 * Module1.Pi / 180.0 * Math.Abs(Math.Cos(latitude));
         return result;
     }
 

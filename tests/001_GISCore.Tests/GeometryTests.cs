@@ -35,7 +35,7 @@ public class GeometryTests
         Assert.Equal(Math.PI, Call("WrapAngleRadians", -Math.PI), 12);
         Assert.Equal(Math.PI / 2, Call("SafeArcSin", 2.0));
         Assert.Equal(-Math.PI / 2, Call("SafeArcSin", -2.0));
-        Assert.InRange(Call("MetersPerDegreeLongitude", 60.0), 78626.0, 78627.0);
+        Assert.InRange(Call("MetersPerDegreeLongitude", 60.0), 55597.0, 55598.0);
     }
     [Fact]
     public void PointInTriangle2D_FollowsTheEdgeOrientations()
