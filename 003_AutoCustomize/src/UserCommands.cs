@@ -167,7 +167,7 @@ namespace AutoCustomize
 		{
 			UserInterfaceManager oUIMgr = (UserInterfaceManager)oApp.UserInterfaceManager;
 			string strClientID = ToolbarClientID();
-			UniqueName oId = new UniqueName(strClientID);
+			UniqueName oId = new UniqueName(strClientID + m_UserCommandsProject.m_strProjectName + m_strName);
 			string strInternalName = oId.UniqueID();
 
 			// Verify if the command bar is already in the list
