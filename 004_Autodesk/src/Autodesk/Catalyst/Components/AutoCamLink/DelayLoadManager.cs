@@ -14,12 +14,12 @@ namespace Autodesk.Catalyst.Components.AutoCamLink
         {
             get
             {                
-                if (null == _ref || !_ref.IsAlive)
-                    _ref = new WeakReference(new DelayLoadManager());
+                DelayLoadManager instance = (null == _ref) ? null : _ref.Target as DelayLoadManager;
+                if (null == instance)
+                    _ref = new WeakReference(instance = new DelayLoadManager());
 
-                // Read through Target once more; a collection between the check and here would
-                // return null.
-                return _ref.Target as DelayLoadManager;
+                // Return the strongly held local, so a collection here cannot make the result null.
+                return instance;
             }
         }
 
