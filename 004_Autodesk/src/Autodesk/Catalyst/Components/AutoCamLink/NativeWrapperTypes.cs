@@ -224,8 +224,7 @@ namespace Autodesk.Catalyst.Components.AutoCamLink
     private unsafe AutoCam.CameraParameters* _pWritable;
     
     /// <summary>
-    /// Copies other into fresh native memory, but leaves _pWritable null, so the copy is owned yet
-    /// read-only; setters and nativeRef on it throw.
+    /// Copies other into fresh native memory; the copy is owned by this wrapper and is writable.
     /// </summary>
     public unsafe CameraParameters(AutoCam.CameraParameters* other)
     {
@@ -239,6 +238,7 @@ namespace Autodesk.Catalyst.Components.AutoCamLink
         // If allocation returns null, _pConst stays null and every later native call gets a null
         // pointer.
         _pConst = (pObj != null) ? CameraParameters_copy_constructor(pObj, other) : null;
+        _pWritable = _pConst;
       }
       catch
       {
@@ -1315,7 +1315,7 @@ namespace Autodesk.Catalyst.Components.AutoCamLink
     [ return : MarshalAs( UnmanagedType.U1 ) ]
     public unsafe bool GetElementCamera( int index, CameraParameters camera )
     {
-      // The camera must be writable because the native side copies into it; a read-only or copied
+      // The camera must be writable because the native side copies into it; a read-only
       // CameraParameters throws here.
       return RewindHistory_GetElementCamera_i_Cam( _pHistory, index, camera.nativeRef() );
     }
