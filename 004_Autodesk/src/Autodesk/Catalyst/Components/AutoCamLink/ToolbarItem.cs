@@ -92,18 +92,17 @@ namespace Autodesk.Catalyst.Components.AutoCamLink
             } //Count
 
             /// <summary>
-            /// Once anything has been added through this wrapper, indexes are resolved against the
-            /// managed mirror only. An index valid natively but past the mirror then throws
-            /// ArgumentOutOfRangeException.
+            /// Indexes are resolved against the managed mirror only while it holds items and
+            /// matches the native list in count; otherwise the native list is used.
             /// </summary>
             public ToolbarItem GetAt(int index)
             {
                 //Check if we can return the item saved in the list first
-                if ( _pLst.Count > 0 )
+                if ( _pLst.Count > 0 && _pLst.Count == Count )
                 {
                     return _pLst[index];
                 }
-                // With an empty mirror, the item comes from native code wrapped with this list as
+                // Otherwise the item comes from native code wrapped with this list as
                 // owner, so disposing it never frees the native item.
                 return new ToolbarItem(this, AutoCam.ToolbarItem.List_GetAt(_pNative, (UInt64)index));
             } //GetAt
