@@ -1,3 +1,5 @@
+using System.Linq;
+
 namespace Autodesk.Catalyst.Components.Display.Analyses
 {
     public class AnalysisResult
@@ -8,7 +10,7 @@ namespace Autodesk.Catalyst.Components.Display.Analyses
             mRequests = requests;
             // Each request updates the result while the base constructor runs, so a derived
             // result's own fields are not yet set at that point.
-            foreach (var request in requests)
+            foreach (var request in requests.ToList())
             {
                 request.UpdateResult(this);
             }
