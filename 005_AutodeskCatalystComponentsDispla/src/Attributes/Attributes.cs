@@ -287,7 +287,7 @@ namespace Autodesk.Catalyst.Components.Display.Attributes
             mAttributes.Remove(attribute);
 
             if (null != attribute.OverridePath && null != mNode && attribute.OverridePath.IsValid
-                && 0 < attribute.OverridePath.Count && attribute.OverridePath.Last.Attributes.Contains(attribute))
+                && 0 < attribute.OverridePath.Count && !attribute.OverridePath.Last.Attributes.Contains(attribute))
             {
                 attribute.OverridePath.Last.RemoveOverrideSource(mNode);
             }
