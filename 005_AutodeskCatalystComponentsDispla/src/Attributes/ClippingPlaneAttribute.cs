@@ -237,7 +237,8 @@ namespace Autodesk.Catalyst.Components.Display.Attributes
                     context.CurrentStream.LoadList("Planes", out mPlanes);
                     context.CurrentStream.LoadStorageObject("Appearance", out mAppearance);
                     context.CurrentStream.LoadBoolean("Cap", out mCap);
-                    context.CurrentStream.LoadByte("DepthPriority", out mCapDepthPriority);
+                    // Initial streams have no depth priority, so the default is kept.
+                    mCapDepthPriority = 16;
                     // Initial streams have no per-body flag, so caps default to one global cap.
                     mCapPerBody = false;
                     break;
