@@ -216,8 +216,7 @@ namespace Autodesk.Catalyst.Components.Display.Attributes
 
         public override void Save(IStorageContext context)
         {
-            // Save pushes "DisabledAttributeTypeRule" here, while Load pushes
-            // "DisabledAttributeRule".
+            // Save and Load both push "DisabledAttributeTypeRule" here.
             context.CurrentStream.PushBase("DisabledAttributeTypeRule");
             base.Save(context);
             context.CurrentStream.PopBase();
@@ -226,7 +225,7 @@ namespace Autodesk.Catalyst.Components.Display.Attributes
 
         public override void Load(IStorageContext context)
         {
-            context.CurrentStream.PushBase("DisabledAttributeRule");
+            context.CurrentStream.PushBase("DisabledAttributeTypeRule");
             base.Load(context);
             context.CurrentStream.PopBase();
             context.CurrentStream.LoadByte("ClientID", out mClientID);
