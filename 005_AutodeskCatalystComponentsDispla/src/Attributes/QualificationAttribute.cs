@@ -36,7 +36,7 @@ namespace Autodesk.Catalyst.Components.Display.Attributes
         public UInt16 Bits
         {
             get { return mQualificationBits; }
-            set { mQualificationBits = (UInt16)((int)value | 0xFFFC); }
+            set { mQualificationBits = (UInt16)((int)value & 0xFFFC); }
         }
 
         /// <summary>
