@@ -713,38 +713,37 @@ namespace Autodesk.Catalyst.Components.Display.Common
         /// <param name="max"></param>
         public void GetAxisAlignedBounds(out Point3d min, out Point3d max)
         {
-            // The box extent is the sum of the three half-edge vectors. Taking the extreme of
-            // center ± half of each axis gives the correct corners only when each axis contributes
-            // along separate coordinates.
-            min.x = min.y = min.z = double.MaxValue;
-            max.x = max.y = max.z = -double.MaxValue;
+            // The box extent is the sum of the three half-edge vectors. Each axis adds its own
+            // half extent along every coordinate, starting from the center.
+            min = (Point3d)mptCenter;
+            max = (Point3d)mptCenter;
 
             Point3d pt = (Point3d)(mptCenter + mdirX * 0.5f), pt1 = (Point3d)(mptCenter - mdirX * 0.5f);
-            min.x = System.Math.Min(min.x, System.Math.Min(pt.x, pt1.x));
-            min.y = System.Math.Min(min.y, System.Math.Min(pt.y, pt1.y));
-            min.z = System.Math.Min(min.z, System.Math.Min(pt.z, pt1.z));
+            min.x += System.Math.Min(pt.x, pt1.x) - mptCenter.x;
+            min.y += System.Math.Min(pt.y, pt1.y) - mptCenter.y;
+            min.z += System.Math.Min(pt.z, pt1.z) - mptCenter.z;
 
-            max.x = System.Math.Max(max.x, System.Math.Max(pt.x, pt1.x));
-            max.y = System.Math.Max(max.y, System.Math.Max(pt.y, pt1.y));
-            max.z = System.Math.Max(max.z, System.Math.Max(pt.z, pt1.z));
+            max.x += System.Math.Max(pt.x, pt1.x) - mptCenter.x;
+            max.y += System.Math.Max(pt.y, pt1.y) - mptCenter.y;
+            max.z += System.Math.Max(pt.z, pt1.z) - mptCenter.z;
 
             pt = (Point3d)(mptCenter + mdirY * 0.5f); pt1 = (Point3d)(mptCenter - mdirY * 0.5f);
-            min.x = System.Math.Min(min.x, System.Math.Min(pt.x, pt1.x));
-            min.y = System.Math.Min(min.y, System.Math.Min(pt.y, pt1.y));
-            min.z = System.Math.Min(min.z, System.Math.Min(pt.z, pt1.z));
+            min.x += System.Math.Min(pt.x, pt1.x) - mptCenter.x;
+            min.y += System.Math.Min(pt.y, pt1.y) - mptCenter.y;
+            min.z += System.Math.Min(pt.z, pt1.z) - mptCenter.z;
 
-            max.x = System.Math.Max(max.x, System.Math.Max(pt.x, pt1.x));
-            max.y = System.Math.Max(max.y, System.Math.Max(pt.y, pt1.y));
-            max.z = System.Math.Max(max.z, System.Math.Max(pt.z, pt1.z));
+            max.x += System.Math.Max(pt.x, pt1.x) - mptCenter.x;
+            max.y += System.Math.Max(pt.y, pt1.y) - mptCenter.y;
+            max.z += System.Math.Max(pt.z, pt1.z) - mptCenter.z;
 
             pt = (Point3d)(mptCenter + mdirZ * 0.5f); pt1 = (Point3d)(mptCenter - mdirZ * 0.5f);
-            min.x = System.Math.Min(min.x, System.Math.Min(pt.x, pt1.x));
-            min.y = System.Math.Min(min.y, System.Math.Min(pt.y, pt1.y));
-            min.z = System.Math.Min(min.z, System.Math.Min(pt.z, pt1.z));
+            min.x += System.Math.Min(pt.x, pt1.x) - mptCenter.x;
+            min.y += System.Math.Min(pt.y, pt1.y) - mptCenter.y;
+            min.z += System.Math.Min(pt.z, pt1.z) - mptCenter.z;
 
-            max.x = System.Math.Max(max.x, System.Math.Max(pt.x, pt1.x));
-            max.y = System.Math.Max(max.y, System.Math.Max(pt.y, pt1.y));
-            max.z = System.Math.Max(max.z, System.Math.Max(pt.z, pt1.z));
+            max.x += System.Math.Max(pt.x, pt1.x) - mptCenter.x;
+            max.y += System.Math.Max(pt.y, pt1.y) - mptCenter.y;
+            max.z += System.Math.Max(pt.z, pt1.z) - mptCenter.z;
 
         }
 
