@@ -48,8 +48,7 @@ namespace Autodesk.Catalyst.Components.Display.Common
         #region +++ IStorageObject +++
 
         /// <summary>
-        /// Written under "EnvironmentId"; Load reads "environmentId". The two keys differ only in
-        /// the case of the first letter.
+        /// Written under "EnvironmentId"; Load reads the same key.
         /// </summary>
         public override void Save(IStorageContext context)
         {
@@ -64,7 +63,7 @@ namespace Autodesk.Catalyst.Components.Display.Common
             switch (context.CurrentObject.StorageObjectVersion)
             {
                 case 0:
-                    context.CurrentStream.LoadString("environmentId", out mEnvironmentId);
+                    context.CurrentStream.LoadString("EnvironmentId", out mEnvironmentId);
                     context.CurrentStream.LoadHandle("Texture", out mTexture);
                     break;
             }
