@@ -97,15 +97,14 @@ namespace Autodesk.Catalyst.Components.Display.Common
         }
 
         /// <summary>
-        /// Any two image backgrounds compare equal, whatever their textures; only the type is
-        /// checked.
+        /// Two image backgrounds compare equal when they show the same texture.
         /// </summary>
         public bool IsEqualTo(IBackground backGround)
         {
             ImageBackground imageBackground = backGround as ImageBackground;
             if (imageBackground != null)
             {
-                return true;
+                return object.Equals(Image, imageBackground.Image);
             }
             return false;
         }
