@@ -208,7 +208,7 @@ namespace Autodesk.Catalyst.Components.Display.Common
        public WeightSpace Space
        {
            get { return mWeightSpace; }
-           set { mWeightSpace = value; }
+           set { mWeightSpace = value; mDashScale = -1; }
        }
 
        /// <summary>
@@ -293,7 +293,7 @@ namespace Autodesk.Catalyst.Components.Display.Common
        public DashLineStyle DashStyle
        {
            get { return mDashedStyle; }
-           set { mDashedStyle = value; }
+           set { mDashedStyle = value; mDashScale = -1; }
        }
 
        /// <summary>
@@ -308,8 +308,8 @@ namespace Autodesk.Catalyst.Components.Display.Common
 
        public double DashScale
        {
-           // Worked once and then cached: later changes to Space or DashStyle do not change the
-           // returned scale.
+           // Worked once and then cached until Space or DashStyle changes or the object is
+           // loaded.
            get
            {
                // If we havent caclulated the scale, do so now.
@@ -374,6 +374,7 @@ namespace Autodesk.Catalyst.Components.Display.Common
        public override void Load(IStorageContext context)
        {
            ulong sv = context.CurrentObject.StorageObjectVersion;
+           mDashScale = -1;
            // Only versions 0 and 1 are read; any other version leaves every field unchanged.
            if ((0 <= (long) sv) && (1 >= (long) sv))
            {
