@@ -387,7 +387,7 @@ namespace Autodesk.Catalyst.Components.Display.Common
         /// a point along a parameterized ray (P = starting point of ray,
         /// V is a direction vector).
         /// </summary>
-        public double Distance { get { return mfDistance; } set { mfDistance = value; } }
+        public double Distance { get { InitializePickCoords(); return mfDistance; } set { mfDistance = value; } }
         
         /// <summary>
         /// The complete PathedObject i.e. Model->Node->...->Node->Node
@@ -413,14 +413,16 @@ namespace Autodesk.Catalyst.Components.Display.Common
                 PathedObject thePath = (PathedObject)value;
                 object[] rawNodePath = thePath.ToArray();
 
-                // The whole PathedObject array is reversed; an element that is not a Node becomes
-                // null through the as cast.
-                mNodePathFull = new Node[rawNodePath.Length];
+                // The whole PathedObject array is reversed; an element that is not a Node, such as
+                // the model, is dropped.
+                List<Node> peeledNodes = new List<Node>();
                 for (int i = 0; i < rawNodePath.Length; ++i)
                 {
                     Node peeledNode = rawNodePath[rawNodePath.Length - i - 1] as Node;
-                    mNodePathFull[i] = peeledNode;
+                    if (peeledNode != null)
+                        peeledNodes.Add(peeledNode);
                 }
+                mNodePathFull = peeledNodes.ToArray();
             }
         }
 
@@ -459,12 +461,14 @@ namespace Autodesk.Catalyst.Components.Display.Common
                 // Take the path back reverse them so that they are in
                 // NodePath order (i.e bottom to top) without the Model,
                 // not including the top, bottom ordering
-                mNodePathScoped = new Node[rawNodePath.Length];
+                List<Node> peeledNodes = new List<Node>();
                 for (int i = 0; i < rawNodePath.Length; ++i)
                 {
                     Node peeledNode = rawNodePath[rawNodePath.Length - i - 1] as Node;
-                    mNodePathScoped[i] = peeledNode;
+                    if (peeledNode != null)
+                        peeledNodes.Add(peeledNode);
                 }
+                mNodePathScoped = peeledNodes.ToArray();
             }
         }
 
@@ -481,7 +485,8 @@ namespace Autodesk.Catalyst.Components.Display.Common
             get
             {
                 // The bottom most node will be the UserData of the Graph Node
-                return NodePathBottomToTopScoped[0].UserData;
+                Node[] scopedPath = NodePathBottomToTopScoped ?? NodePathBottomToTopFull;
+                return scopedPath[0].UserData;
             }
         }
 
