@@ -26,14 +26,14 @@ namespace Autodesk.Catalyst.Components.Display.Common
 
             bool bAdded = false;
 
+            // Objects behind the ray's origin are not picked.
+            if (item.Distance < 0.0)
+            {
+                return;
+            }
+
 			while (itemNode != null)
 			{   
-				// Objects behind the ray's origin are not picked.
-				if (item.Distance < 0.0)
-				{
-					return;
-				}
-
                 // The new item goes before the first existing item that Compare reports it should
                 // precede.
                 if (itemNode.Value.Compare(item))
