@@ -434,7 +434,11 @@ namespace Autodesk.Catalyst.Components.Display.Common
             s.Flush();
             // The stream must be rewound before decoding or Image.FromStream sees no data.
             s.Seek(0L, SeekOrigin.Begin);
-            Bitmap img = Image.FromStream(s) as Bitmap;
+            Bitmap img;
+            using (Image decoded = Image.FromStream(s))
+            {
+                img = new Bitmap(decoded);
+            }
             s.Dispose();
             s = null;
             return new Texture(provider, img);
@@ -461,7 +465,11 @@ namespace Autodesk.Catalyst.Components.Display.Common
             encoder.Save(s);
             s.Flush();
             s.Seek(0L, SeekOrigin.Begin);
-            Bitmap img = Image.FromStream(s) as Bitmap;
+            Bitmap img;
+            using (Image decoded = Image.FromStream(s))
+            {
+                img = new Bitmap(decoded);
+            }
             s.Dispose();
             s = null;
             return new Texture(provider, img);
