@@ -41,6 +41,11 @@ namespace Autodesk.Catalyst.Components.Display.Geometry
         /// </summary>
         internal override void OnPick(PickContext context)
         {
+            if (null == this.CurveGeometry)
+            {
+                return;
+            }
+
             switch (this.CurveGeometry.EntityType)
             {
                 case Entity3dType.LinearEnt3d:
@@ -133,9 +138,10 @@ namespace Autodesk.Catalyst.Components.Display.Geometry
             {
                 Point3d pt = context.LocalRay.evalPoint(rayParameter);
 
-                // This compares distance from the center with the radius, so the whole circle is
-                // tested even when the curve is an arc.
-                if (Math.Abs(pt.distanceTo(curve.center) - curve.radius) < context.LocalRay.radius)
+                // This compares distance from the nearest point on the curve, so only the part
+                // the curve covers is tested when the curve is an arc.
+                Point3d ptOnCurve = curve.closestPointTo(pt, Tol.defaultTol);
+                if (ptOnCurve.distanceTo(pt) < context.LocalRay.radius)
                 {
                     PickItem item = new PickItem(
                         context.CurrentTreeNode,

@@ -113,6 +113,15 @@ namespace Autodesk.Catalyst.Components.Core.Math
             return angle;
         }
 
+        /// <summary>The arc's point nearest to the point: the foot on the circle when it lies within the sweep, else the nearer end.</summary>
+        public Point3d closestPointTo(Point3d point, Tol tol)
+        {
+            double angle = paramOf(point);
+            if (angle <= endAng + tol.equalVector)
+                return evalPoint(angle);
+            return startPoint.distanceTo(point) < endPoint.distanceTo(point) ? startPoint : endPoint;
+        }
+
         protected override Entity3d TransformedBy(Matrix3d matrix)
         {
             return transformBy(matrix);
