@@ -98,9 +98,8 @@ namespace Autodesk.Catalyst.Components.Display.Geometry
 
         public override void Save( IStorageContext context )
         {
-            // Saved under the "Geometry" base, while Load reads the "BaseMesh" base for versions 0
-            // and 1.
-            context.CurrentStream.PushBase( "Geometry" );
+            // Saved under the "BaseMesh" base, which Load reads for versions 0 and 1.
+            context.CurrentStream.PushBase( "BaseMesh" );
             base.Save( context );
             context.CurrentStream.PopBase();
         }
