@@ -21,15 +21,14 @@ namespace Autodesk.Catalyst.Components.Display.Geometry
 
       /// <summary>
       /// The flag picks between two start states. With true, only y starts inverted (low at the
-      /// maximum float); x and z start at the smallest positive float on both ends.
+      /// maximum float); x and z start at the lowest float on both ends.
       /// </summary>
       public KdInterval3f(bool evenIfEqual)
       {
          // The float maximum, roughly 3.4e38.
          float maxValue = 3.402823E+38f;
-         // This is the smallest positive float, not a negative number, so any box that starts from
-         // it can only grow from near zero.
-         float minusMaxValue = 1.401298E-45f;
+         // The negated float maximum, roughly -3.4e38.
+         float minusMaxValue = -3.402823E+38f;
          if (evenIfEqual)
          {
             this.xl = minusMaxValue;
@@ -71,7 +70,7 @@ namespace Autodesk.Catalyst.Components.Display.Geometry
          }
 
          // p3 is above p1 here. If p2 is also below p3, then p3 is the new high; otherwise p3 sits
-         // between, so this branch sets xl to it.
+         // between, so xl keeps its value.
          if (x < (float)p3.x)
          {
             if ((float)p2.x < (float)p3.x)
@@ -80,7 +79,7 @@ namespace Autodesk.Catalyst.Components.Display.Geometry
             }
             else
             {
-               this.xl = (float)p3.x;
+               this.xl = System.Math.Min(this.xl, (float)p3.x);
             }
          }
          else if (this.xl > (float)p3.x)
@@ -111,7 +110,7 @@ namespace Autodesk.Catalyst.Components.Display.Geometry
             }
             else
             {
-               this.yl = (float)p3.y;
+               this.yl = System.Math.Min(this.yl, (float)p3.y);
             }
          }
          else if (this.yl > (float)p3.y)
@@ -142,7 +141,7 @@ namespace Autodesk.Catalyst.Components.Display.Geometry
             }
             else
             {
-               this.zl = (float)p3.z;
+               this.zl = System.Math.Min(this.zl, (float)p3.z);
             }
          }
          else if (this.zl > (float)p3.z)
@@ -444,7 +443,7 @@ namespace Autodesk.Catalyst.Components.Display.Geometry
          node.mCount = count;
 
          //find new bounds
-         KdInterval3f bounds = new KdInterval3f(true);
+         KdInterval3f bounds = new KdInterval3f(false);
          // Pointers avoid bounds checks in this hot loop. k indexes gIntervals directly, so every
          // k must be below its length.
          fixed (KdInterval3f* pIntervals = &gIntervals[0])
