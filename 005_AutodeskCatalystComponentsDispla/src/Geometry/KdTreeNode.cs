@@ -160,7 +160,7 @@ namespace Autodesk.Catalyst.Components.Display.Geometry
 		}
 		/// <summary>
 		/// Slab test that fills the entry and exit parameters tL and tH. An axis with a zero
-		/// direction component is skipped without checking the origin against that slab. The x slab
+		/// direction component only checks the origin against that slab. The x slab
 		/// is not checked for tL &gt; tH until after the y step.
 		/// </summary>
 		public bool IntersectRay(Autodesk.Catalyst.Components.Core.Math.Point3f org,Autodesk.Catalyst.Components.Core.Math.Vector3f dir,ref float tL,ref float tH)
@@ -168,6 +168,8 @@ namespace Autodesk.Catalyst.Components.Display.Geometry
 			float l=0,h=0;
 			tL=float.MinValue;
 			tH=float.MaxValue;
+			if ((dir.x==0 && (org.x<xl || org.x>xh)) || (dir.y==0 && (org.y<yl || org.y>yh)) || (dir.z==0 && (org.z<zl || org.z>zh)))
+				return false;
 			if (dir.x!=0)
 			{
 				l=(xl-org.x)/dir.x;
