@@ -296,10 +296,15 @@ namespace Autodesk.Catalyst.Components.Display.Graph
             // default amount.
             if (material.BumpTexture != null)
             {
-                // GetTexture reads from a single texture cache per material, so once the diffuse
-                // texture is cached, this call returns that same cached texture rather than the
-                // bump image.
-                node.BumpTexture = GetTexture(material, material.BumpTexture);
+                // GetTexture reads from a single texture cache per material that holds the diffuse
+                // texture, so the bump texture is built without it and takes the material's mapping here.
+                node.BumpTexture = GetTexture(material.BumpTexture);
+                if (node.BumpTexture != null)
+                {
+                    node.BumpTexture.TextureMatrix = material.TextureMatrix;
+                    node.BumpTexture.TextureAddress = material.TextureAddress;
+                    node.BumpTexture.Decal = material.Decal;
+                }
                 node.BumpAmount = (float)material.BumpAmount;
             }
 
