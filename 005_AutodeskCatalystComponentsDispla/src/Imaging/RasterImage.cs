@@ -44,15 +44,15 @@ namespace Autodesk.Catalyst.Components.Display.Imaging
 
         /// <summary>
         /// Splits the bitmap into horizontal runs of neighbouring colour, then links runs that
-        /// touch runs in the row above into regions. Pixels are read as 32-bit values, so a 32 bpp
-        /// format is assumed.
+        /// touch runs in the row above into regions. Pixels are read as 32-bit values, so the bits
+        /// are locked as 32 bpp ARGB.
         /// </summary>
         private unsafe void EvaluateNeighborhoods()
         {
             System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(0, 0, mRaster.Width, mRaster.Height);
             System.Drawing.Imaging.BitmapData bmpData = mRaster.LockBits(rectangle, 
                                                         System.Drawing.Imaging.ImageLockMode.ReadWrite, 
-                                                        mRaster.PixelFormat);
+                                                        System.Drawing.Imaging.PixelFormat.Format32bppArgb);
             ScanLines scanLines = new ScanLines(rectangle.Height);
             Neighborhoods neighborhoods = new Neighborhoods();
             // Holds the spans of the row above with their current regions; it is walked alongside
