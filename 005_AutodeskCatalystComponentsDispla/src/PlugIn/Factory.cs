@@ -545,6 +545,10 @@ namespace Autodesk.Catalyst.Components.Display.PlugIn
                 {
                     return new LongevityAttribute(context);
                 }
+                case kKnockOutAttribute:
+                {
+                    return new KnockOutAttribute(context);
+                }
 				case kQualificationAttribute:
 				{
 					return new QualificationAttribute(context);
