@@ -105,8 +105,8 @@ namespace Autodesk.Catalyst.Components.Display.Renderer
 
 				if (node == null)
 				{
-					// Look thru high depthLayers for subsequent items
-					for (int index = depthLayer + 1; index <= byte.MaxValue && node == null; index++)
+					// Look thru this and high depthLayers for subsequent items
+					for (int index = depthLayer; index <= byte.MaxValue && node == null; index++)
 					{
 						LinkedListNode<DisplayListItem> firstAssignedItemInLevel = mFirstItems[index];
 						if (firstAssignedItemInLevel != null)
