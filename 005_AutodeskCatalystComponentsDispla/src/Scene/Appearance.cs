@@ -655,6 +655,7 @@ namespace Autodesk.Catalyst.Components.Display.Scene
                                 {
                                     // Definitely outside, buble it up to resolve stack.
                                     context.Scene.AddPendingResolveNode(this);
+                                    context.ViewCulling |= bRestoreViewCulling;
                                     return;
                                 }
                             }
