@@ -308,6 +308,13 @@ namespace Autodesk.Catalyst.Components.Display.Scene
                     if ((null == traversalLimitation.TraversalPath) || (0 == traversalLimitation.TraversalPath.Count)) //Empty traversal limitation is exist
                     {
                         bLimitationsFound = false;
+                        if (null != lstRslt)
+                        {
+                            foreach (TreeNode collectedNode in lstRslt)
+                            {
+                                collectedNode.VisitedInResolve = false;
+                            }
+                        }
                         return lstChildren;
                     }
 
