@@ -82,6 +82,12 @@ namespace Autodesk.Catalyst.Components.Display.Scene
                 // Setting the same light again leaves the lighting state as it is.
                 if (mLight.Target != value)
                 {
+                    if (null != mLight.Target && mLight.Target.Instance == this)
+                    {
+                        mLight.Target.Instance = null;
+                    }
+
+                    value.Instance = this;
                     mLight = value;
                     // A changed light marks the scene's lighting dirty; node bounds stay as they
                     // are because a light instance's bounds are always an empty default.
