@@ -153,11 +153,28 @@ namespace Autodesk.Catalyst.Components.Display.Scene
                 largePath = this.mPath;
             }
 
-            while (pathInstanceIterator < smallPath.Count)
+            bool begins = true;
+            while (begins && pathInstanceIterator < smallPath.Count)
             {
                 // Both indices move together from the start, so this checks a common prefix; equal
                 // lengths amount to full equality.
                 if (!smallPath[pathInstanceIterator++].MatchesForPath(largePath[passedPathInstanceIterator++]))
+                {
+                    begins = false;
+                }
+            }
+
+            if (begins)
+            {
+                return true;
+            }
+
+            // otherwise walk both paths from their ends to check a common suffix
+            pathInstanceIterator = smallPath.Count - 1;
+            passedPathInstanceIterator = largePath.Count - 1;
+            while (-1 < pathInstanceIterator)
+            {
+                if (!smallPath[pathInstanceIterator--].MatchesForPath(largePath[passedPathInstanceIterator--]))
                 {
                     return false;
                 }
