@@ -84,15 +84,15 @@ namespace Autodesk.Catalyst.Components.Display.Scene
         public math.Ray3d  WorldRay
         {
             get { return mRay; }
-            set  { mRay = value; }
+            set  { mRay = value; mLocalRay = null; }
         }
 
         public math.Ray3d LocalRay
         {
             get
             {
-                // Computed lazily and cached until WorldTransform or WindowPoint changes. With the
-                // identity matrix this is the world ray itself.
+                // Computed lazily and cached until WorldRay, WorldTransform or WindowPoint changes.
+                // With the identity matrix this is the world ray itself.
                 if (mLocalRay == null)
                 {
                     if (mMatrix.isIdentity())
@@ -148,7 +148,7 @@ namespace Autodesk.Catalyst.Components.Display.Scene
         public bg.BGFrustum SelectionFrustum
         {
             get { return mSelectionFrustum; }
-            set { mSelectionFrustum = value; }
+            set { mSelectionFrustum = value; mLocalSelectionFrustum = null; }
         }
 
         public bg.BGFrustum LocalSelectionFrustum
