@@ -130,7 +130,7 @@ namespace Autodesk.Catalyst.Components.Display.Scene.Resolve
                             // The count is compared with the count taken before the shape pick; a
                             // miss leaves it unchanged, and a probe hit is removed again so corner
                             // probes never add results.
-                            if (context.Result.Count == savedPickCount)
+                            if (context.Result.Count == savedCount)
                             {
                                 completelyInside = false;
                                 break;
@@ -193,7 +193,12 @@ namespace Autodesk.Catalyst.Components.Display.Scene.Resolve
                     }
 
                     // saveView stays null when the viewport has no view or the clipped height is
-                    // zero, and the GetPickRay call on the next line needs a view.
+                    // zero, and the content is then not picked because GetPickRay needs a view.
+                    if (saveView == null)
+                    {
+                        return;
+                    }
+                    View savedContextView = context.View;
                     context.View = saveView;
                     context.WorldRay = context.View.GetPickRay(clippedWindowPoint.X, clippedWindowPoint.Y, 5.0);
                     context.WindowPoint = clippedWindowPoint;
@@ -219,6 +224,7 @@ namespace Autodesk.Catalyst.Components.Display.Scene.Resolve
                     // Invoke default clip behavior
                     base.DerivedPick(context);
 
+                    context.View = savedContextView;
                     context.WindowPoint= savedPoint;
                     context.WorldRay = savedRay;
                     context.WorldTransform = savedTransform;
