@@ -1550,7 +1550,10 @@ namespace Autodesk.Catalyst.Components.Display.Scene
             }
 
             // threadStart is null when the path does not resolve to a tree node.
-            threadStart.Pick(context);
+            if (null != threadStart)
+            {
+                threadStart.Pick(context);
+            }
             this.ClipPickList(ref context);
 
             if (ApplicationInformation.IsPerfMonActive)
@@ -1648,7 +1651,7 @@ namespace Autodesk.Catalyst.Components.Display.Scene
         /// <returns> The resulting <see cref="Bounds" />. </returns>
         public Bounds ComputeBounds(bool bFilterNonVisible, bool bFilterPixelScale)
         {
-            return this.ComputeBounds(true, true, false);
+            return this.ComputeBounds(bFilterNonVisible, bFilterPixelScale, false);
         }
 
         /// <summary>
