@@ -345,8 +345,8 @@ namespace Autodesk.Catalyst.Components.Display.Utility
                     else
                     {
                         int i2;
-                        // Only closed lines get joins and caps here. Open lines with more than one
-                        // segment get neither.
+                        // Closed lines get a join at every interior point and at the seam, and no
+                        // caps.
                         for (i2 = 0; i2 < nPts - 2; i2++)
                         {
                             Point3f A = pointsOnLine [i2];
@@ -361,6 +361,23 @@ namespace Autodesk.Catalyst.Components.Display.Utility
                         Point3f lastC = pointsOnLine [1];
                         Join (ref lastA, ref lastB, ref lastC, outPts);
                     }
+                }
+                else
+                {
+                    int i3;
+                    for (i3 = 0; i3 < nPts - 2; i3++)
+                    {
+                        Point3f A = pointsOnLine [i3];
+                        Point3f B = pointsOnLine [i3 + 1];
+                        Point3f C = pointsOnLine [i3 + 2];
+                        Join (ref A, ref B, ref C, outPts);
+                    }
+                    Point3f firstA = pointsOnLine [0];
+                    Point3f firstB = pointsOnLine [1];
+                    StartCap (ref firstA, ref firstB, outPts);
+                    Point3f endA = pointsOnLine [nPts - 2];
+                    Point3f endB = pointsOnLine [nPts - 1];
+                    EndCap (ref endA, ref endB, outPts);
                 }
             }
             // Null when fewer than two points are given.
