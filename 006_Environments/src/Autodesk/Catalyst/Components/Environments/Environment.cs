@@ -47,6 +47,7 @@ namespace Autodesk.Catalyst.Components.Environments
             readerSettings.IgnoreWhitespace = true;
             readerSettings.IgnoreComments = true;
             XmlReader reader = XmlReader.Create(xmlFile, readerSettings);
+            reader.MoveToContent ();
             System.Diagnostics.Debug.Assert (reader.IsStartElement (id));
             Vector3d offsetTmp = new Vector3d(0,0,0);
             string version = reader.GetAttribute("version");
