@@ -137,6 +137,11 @@ namespace Autodesk.Catalyst.Components.ExpressionParser
                 {
                     if(sToken.CompareTo("-")==0)
                     {
+                        if(iIndex + 1 >= modifyTokenList.Count)
+                        {
+                            ReturnValue = false;
+                            break;
+                        }
                         // A minus at the very start is unary. "-" "5ft" becomes "-5ft"; "-" "("
                         // becomes "-1" "*" "("; a leading minus followed by any other operator
                         // makes the whole analysis return false.
@@ -205,7 +210,7 @@ namespace Autodesk.Catalyst.Components.ExpressionParser
                             break;
                         }
                         // This is the case where we need to do "(1 + x * (-x^2+2))" and we insert the "-1 *" which will convert the ")" to a operand type token
-                        else if(opstore.FindInOperatorDictionary(sPreviousToken, out sPrevOperator) && opstore.FindInOperatorDictionary(sNxtToken, out sNxtOperator) && sNxtOperator.CompareTo("(")==0)
+                        else if(opstore.FindInOperatorDictionary(sPreviousToken, out sPrevOperator) && opstore.FindInOperatorDictionary(sNxtToken, out sNxtOperator) && sNxtOperator.CompareTo("(")==0 && sPrevOperator.CompareTo(")")!=0)
                         {
                             // Example: "x" "*" "-" "(" "a" ")" becomes "x" "*" "(" "-1" "*" "("
                             // "a" ")" ")". The new outer "(" keeps the -1 factor bound to the
