@@ -140,7 +140,7 @@ namespace Autodesk.Catalyst.Components.ExpressionParser
                     bool bAngular = str.IsExprUnitAngular();
                     bool bLinear = str.IsExprUnitLinear();
 
-                    if (m_sOutputType.CompareTo(ParserStrings.GetParserStringResource().Angular()) ==0 )
+                    if (m_sOutputType != null && m_sOutputType.CompareTo(ParserStrings.GetParserStringResource().Angular()) ==0 )
                     {
                         if (!bAngular)
                         {
@@ -148,7 +148,7 @@ namespace Autodesk.Catalyst.Components.ExpressionParser
                         }
                     }
 
-                    if (m_sOutputType.CompareTo(ParserStrings.GetParserStringResource().Linear()) == 0)
+                    if (m_sOutputType != null && m_sOutputType.CompareTo(ParserStrings.GetParserStringResource().Linear()) == 0)
                     {
                         if (!bLinear)
                         {
@@ -169,13 +169,13 @@ namespace Autodesk.Catalyst.Components.ExpressionParser
                     {                     
                         // The result comes out in display units and is scaled to internal units
                         // here, e.g. 10 cm to mm gives 100.
-                        conFact = m_unitsDictionary.GetConversionFactor(dispLenUnit, intrLenUnit);
+                        conFact = m_unitsDictionary.GetConversionFactor(m_sDispDocLenExtn, m_sIntrDocLenExtn);
                                      
 
                     }
                     else if (outFormat != null && outFormat.CompareTo(ParserStrings.GetParserStringResource().Angular()) == 0)
                     {
-                        conFact = m_unitsDictionary.GetConversionFactor(dispAngUnit, intrAngUnit);
+                        conFact = m_unitsDictionary.GetConversionFactor(m_sDispDocAngExtn, m_sIntrDocAngExtn);
                         
                     }
 
@@ -317,7 +317,7 @@ namespace Autodesk.Catalyst.Components.ExpressionParser
                        }
                        
                         //Check if scalar processing is requested
-                        if (m_sOutputType.CompareTo(ParserStrings.GetParserStringResource().Scalar()) == 0)
+                        if (m_sOutputType != null && m_sOutputType.CompareTo(ParserStrings.GetParserStringResource().Scalar()) == 0)
                         {
                             expr.Scalar(true);
                            
