@@ -111,7 +111,7 @@ namespace Autodesk.Catalyst.Components.Inferencing.Inferences
                 {
                     // Keeps the pointer's distance from the reference and changes only its
                     // direction.
-                    Point3d snapPoint = this.Evaluator.SnappingReference + (snappedVector * snapVector.length());
+                    Point3d snapPoint = this.Evaluator.SnappingReference + (snappedVector * (intersection - this.Evaluator.SnappingReference).length());
                     // Lowest weight, so any other satisfied candidate with a higher weight wins.
                     context.Inference = new InferenceAngleSnap(this, snappedVector, snapPoint, InferenceWeight.Lowest);
                     context.Satisfied = true;
