@@ -55,7 +55,7 @@ namespace Autodesk.Catalyst.Components.Inferencing.Inferences
                {
                   d.Point3d pointOnLine = new d.Point3d(0, 0, 0);
                   operandLineSource.LineSegmentWorld.closestPointTo(
-                     operandLineSource.LineSegmentWorld, ref pointOnLine, d.Tol.defaultTol);
+                     operandLineTarget.LineSegmentWorld, ref pointOnLine, d.Tol.defaultTol);
 
                   // The inferred position is the current world position unchanged. This inference
                   // does not move the cursor.
