@@ -112,8 +112,8 @@ namespace Autodesk.Catalyst.Components.Infrastructure
         protected virtual bool DumpMiniDump(IntPtr pExceptionInfo, string sFile)
         {
             _MINIDUMP_EXCEPTION_INFORMATION exceptionInfo;
-            // The managed thread id is not a Win32 thread id.
-            exceptionInfo.ThreadId = Thread.CurrentThread.ManagedThreadId;
+            // MiniDumpWriteDump needs the Win32 thread id, not the managed one.
+            exceptionInfo.ThreadId = AppDomain.GetCurrentThreadId();
             // 1 declares ExceptionPointers as an address in the dumped process, which is this
             // process.
             exceptionInfo.ClientPointers = 1;
