@@ -317,7 +317,8 @@ namespace Autodesk.Catalyst.Components.Materials.Objects
             material.DiffuseTexture.Image = new Bitmap(mTextureFullPath);
 
             //bump Map
-            material.BumpTexture.Image = new Bitmap(mBumpMapImageFullPath);
+            if (mBumpMapImageFullPath != null)
+                material.BumpTexture.Image = new Bitmap(mBumpMapImageFullPath);
             material.Opacity = mOpacity;
             material.DisplayName = mDisplayName;
             material.InternalName = mInternalName;
@@ -382,8 +383,11 @@ namespace Autodesk.Catalyst.Components.Materials.Objects
             {
                 if (System.IO.File.Exists(ThumbnailFullPath()))
                 {
-                    // Image.FromFile keeps the file locked while the image is alive.
-                    thumbImage = Image.FromFile(ThumbnailFullPath());
+                    // The loaded image is copied so the file is not kept locked.
+                    using (Image fileImage = Image.FromFile(ThumbnailFullPath()))
+                    {
+                        thumbImage = new Bitmap(fileImage);
+                    }
                 }
             }
             //their different now...
