@@ -28,7 +28,7 @@ namespace Autodesk.Catalyst.Components.Materials.Utility {
         private MaterialDefinition mMat;
         private Bitmap mRenderImage;
         static Control mControl;
-        private bool mbRenderNeedsList;
+        private static bool mbRenderNeedsList;
         static Autodesk.Catalyst.Components.Interfaces.Framework.IWindow mRenderTarget;
 
         public MaterialPreview( Control ctrl ){
