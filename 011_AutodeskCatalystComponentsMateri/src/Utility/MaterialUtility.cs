@@ -142,9 +142,9 @@ namespace Autodesk.Catalyst.Components.Materials.Utility
         public static string LookupAttributeValue(XmlNode curNode, string sNodeFlag)
         {
             XmlAttribute attr = MaterialUtility.FindXmlAttr(curNode, sNodeFlag);
-            // Throws when the attribute is missing, because attr is then null. The LookUp...
-            // helpers below call this outside their try blocks, so that exception is not caught.
-            return attr.Value;
+            // Returns null when the attribute is missing. The LookUp... helpers below then fail
+            // to parse inside their try blocks and return 0.
+            return attr != null ? attr.Value : null;
         }
 
         public static double LookUpDensityValue(XmlNode curNode)
