@@ -697,9 +697,9 @@ internal partial class Module1
 
     internal static float FloorToInterval(float @in, float interval)
     {
-        // The input is floored and then the interval is added, not rounded to a multiple of it:
+        // The input is floored to a multiple of the interval:
         // 2.7 with 0.5 gives 2.5.
-        return (float)((double)floorf(@in) + (double)interval);
+        return (float)((double)floorf(@in / interval) * (double)interval);
     }
 
     internal static void InitTimerFrequencyM()
