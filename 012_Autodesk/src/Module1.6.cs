@@ -170,10 +170,11 @@ internal unsafe partial class Module1
     }
     
     /// <summary>
-    /// Only pId is stored, in the first word of the pair. pNode is not written here.
+    /// pId is stored in the first word of the pair and pNode in the second.
     /// </summary>
     internal static unsafe Autodesk.Catalyst.Components.OGSLink.IdNodePair* SetIdNodePair(Autodesk.Catalyst.Components.OGSLink.IdNodePair* pair, OGS.Objects.UString* pId, OGS.Objects.ISpatialNode* pNode) {
         *((OGS.Objects.UString**)(pair)) = pId;
+        ((OGS.Objects.ISpatialNode**)(pair))[1] = pNode;
         return pair;
     }
     
