@@ -99,7 +99,7 @@ namespace Autodesk.Catalyst.Components.Shapes.Objects.Arrowheads
             // equal here.
             profile.CircumscribedBoundingBox = halfBoundingBox;
             profile.InscribedBoundingBox = fullBoundingBox;
-            profile.FilledStyle = FilledStyle.Filled;
+            profile.FilledStyle = FilledStyle.NotFilled;
 
             return profile;
         }

@@ -120,7 +120,7 @@ namespace Autodesk.Catalyst.Components.Shapes.Objects.Arrowheads
 			shape.CircumscribedBoundingBox = realBoundingBox;
 
 			shape.InscribedBoundingBox = realInNerBox;
-			shape.FilledStyle = FilledStyle.Filled;
+			shape.FilledStyle = FilledStyle.NotFilled;
 
 			return shape;
 		}
