@@ -242,10 +242,10 @@ namespace Autodesk.Catalyst.Components.Shapes.Objects.Arrowheads
             Profile profile = new Profile(storageProvider);
             Path path = new Path(storageProvider);
 
-            // The half-length is half the larger side, with integer division. A 10x6 box gives 5,
-            // so the line runs from (-5,-5) to (5,5). That spans 10 in both axes, past the box's
+            // The half-length is half the smaller side, with integer division. A 10x6 box gives 3,
+            // so the line runs from (-3,-3) to (3,3). That spans 6 in both axes, within the box's
             // 6-unit height.
-            int min = boundingBox.Width > boundingBox.Height ? boundingBox.Width : boundingBox.Height;
+            int min = boundingBox.Width < boundingBox.Height ? boundingBox.Width : boundingBox.Height;
             min /= 2;
 
             Point2d upperRight = new Point2d(min, min);

@@ -103,14 +103,14 @@ namespace Autodesk.Catalyst.Components.Shapes.Objects.Arrowheads
             Profile shapeProfile = new Profile(storageProvider);
             Path shapePath = new Path(storageProvider);
 
-            // Half of the larger side, using integer halving. Both 40x20 and 41x10 give 20.
-            int width = boundingBox.Width > boundingBox.Height ? boundingBox.Width : boundingBox.Height;
+            // Half of the smaller side, using integer halving. 40x20 gives 10 and 41x10 gives 5.
+            int width = boundingBox.Width < boundingBox.Height ? boundingBox.Width : boundingBox.Height;
             width /= 2;
 
             Point2d center = new Point2d(0, 0);                          // Center of arrowhead
             // The stroke always runs at 45 degrees from (w,-w) to (-w,w), whatever the box's
-            // aspect. For w = 20 it is about 56.6 long. It spans the larger side in both
-            // directions, so it extends past the smaller side of a non-square box.
+            // aspect. For w = 10 it is about 28.3 long. It spans the smaller side in both
+            // directions, so it stays within a non-square box.
             Point2d bottomRight = new Point2d(width, (double)-width);    // Bottom right vertex of arrowhead
             Point2d topLeft = new Point2d(-width, width);                // Top left vertex of arrowhead
 

@@ -69,9 +69,9 @@ namespace Autodesk.Catalyst.Components.Shapes.Objects.Arrowheads
             Path path = new Path(storageProvider);
 
             Point2d rot = new Point2d(0, 0);
-            // The bar's half-length is half the larger side, with integer division. A 20x10 box
-            // gives 10, so the bar runs from y=-10 to y=10. A 15x6 box gives 7.
-            int min = boundingBox.Width > boundingBox.Height ? boundingBox.Width : boundingBox.Height;
+            // The bar's half-length is half the smaller side, with integer division. A 20x10 box
+            // gives 5, so the bar runs from y=-5 to y=5. A 15x6 box gives 3.
+            int min = boundingBox.Width < boundingBox.Height ? boundingBox.Width : boundingBox.Height;
 
             min /= 2;
             // Corners are listed clockwise so the four segments close back on upperLeft.
