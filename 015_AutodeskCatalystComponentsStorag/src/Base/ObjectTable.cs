@@ -197,6 +197,10 @@ namespace Autodesk.Catalyst.Components.Storage.Base
                     entry = new ObjectTableEntry(value, marker);
                     mEntriesByObject[entry.Object] = entry;
                 }
+                else
+                {
+                    entry.MarkerIdentifier = marker.MarkerIdentifier;
+                }
             }
             if (null == entry)
             {
