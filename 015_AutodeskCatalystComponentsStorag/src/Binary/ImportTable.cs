@@ -112,7 +112,7 @@ namespace Autodesk.Catalyst.Components.Storage.Base
 
         /// <summary>
         /// Writes a one-byte kind tag followed by a string; any other descriptor type writes
-        /// nothing, so the entry ends right after the provider identifier.
+        /// only a zero tag byte, with no string after it.
         /// </summary>
         internal void SaveDescriptor(BinaryWriter writer)
         {
@@ -129,6 +129,10 @@ namespace Autodesk.Catalyst.Components.Storage.Base
 
                 writer.Write(kEmbeddedChildStorage);
                 writer.Write(ed.Guid.ToString());
+            }
+            else
+            {
+                writer.Write((byte) 0);
             }
         }
 
