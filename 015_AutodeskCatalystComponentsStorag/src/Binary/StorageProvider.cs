@@ -1315,6 +1315,11 @@ namespace Autodesk.Catalyst.Components.Storage.Binary
 
             // Load the object
             storageStream.LoadUnknownObject( identifier, knownDestination );
+
+            // Bind all handles to load prior to invoking migrations on this object, so
+            // we are guaranteed that when we run migrations, all handles are bound
+            BindPendingHandles( true );
+
             if ( null != migrations )
             {
                 migrations.RunMigrations();
@@ -1444,9 +1449,9 @@ namespace Autodesk.Catalyst.Components.Storage.Binary
                     foreach ( StorageProviderSegment segment in index.SegmentMap.Values )
                     {
                         // A marker is inside a segment when its location falls between the segment
-                        // start and start plus length, with both ends included. Example: a segment
-                        // at 100 with length 50 holds markers at 100 through 150.
-                        binderLoadFound = markerTableEntry.Location >= segment.Location && markerTableEntry.Location <= ( segment.Location + segment.Length );
+                        // start and start plus length, with the end excluded. Example: a segment
+                        // at 100 with length 50 holds markers at 100 through 149.
+                        binderLoadFound = markerTableEntry.Location >= segment.Location && markerTableEntry.Location < ( segment.Location + segment.Length );
                         if ( !binderLoadFound )
                         {
                             continue;
