@@ -5440,20 +5440,29 @@ namespace Autodesk.Catalyst.Components.Storage.Binary
 
                 if (nLength > 0)
                 {
+                    List<V> items = new List<V>();
+
                     for (uint i = 0; i < nLength; ++i)
                     {
                         if (bSingleType == true)
                         {
                             V value = (V)ReadObject(null, listType);
 
-                            target.Push(value);
+                            items.Add(value);
                         }
                         else
                         {
                             V value = (V)ReadObject();
 
-                            target.Push(value);
+                            items.Add(value);
                         }
+                    }
+
+                    items.Reverse();
+
+                    foreach (V item in items)
+                    {
+                        target.Push(item);
                     }
                 }
             }
@@ -5491,13 +5500,22 @@ namespace Autodesk.Catalyst.Components.Storage.Binary
 
                 if (nLength > 0)
                 {
+                    List<StorageObjectHandle<V>> items = new List<StorageObjectHandle<V>>();
+
                     for (uint i = 0; i < nLength; ++i)
                     {
                         StorageObjectHandle<V> value = null;
 
                         ReadHandle(out value);
 
-                        target.Push(value);
+                        items.Add(value);
+                    }
+
+                    items.Reverse();
+
+                    foreach (StorageObjectHandle<V> item in items)
+                    {
+                        target.Push(item);
                     }
                 }
             }
@@ -6114,10 +6132,12 @@ namespace Autodesk.Catalyst.Components.Storage.Binary
 				{
 					byte[] data = ReadByteArray();
 
-					value = new System.IO.MemoryStream(data);
+					value = new System.IO.MemoryStream(data ?? new byte[0]);
 				}
 				else
 				{
+					ReadUInt32();
+
 					mLoadingStream = true;
 					mLoadingStreamEnd = Reader.BaseStream.Position + streamLength;
 
