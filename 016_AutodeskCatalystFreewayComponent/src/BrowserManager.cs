@@ -203,8 +203,10 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
                 Point localPoint = Point.Empty;
                 Point localPoint2 = Point.Empty;
                 // Returns null when the document has no browser, for example when it is not a
-                // FreewayDocument; the calls below do not check for this.
+                // FreewayDocument; the menu is then left permitted.
                 BrowserControl activeBrowserControl = GetBrowserControlFor(context.Document as FreewayDocument);
+                if (activeBrowserControl == null)
+                    return;
 
 
                 // Because || stops early, localPoint2 is filled only when the assembly tree does
