@@ -355,7 +355,7 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
                     {
                         if (!(po1.Object is HeadsUpDisplay || po1.Object is HeadsUpDisplayItem))
                         {
-                            if (po1.Object == po.Object)
+                            if (po != null && po1.Object == po.Object)
                             {
                                 Set<BrowserNode> setOfOccurences = new Set<BrowserNode>();
                                 this.Browser.BrowserControl.AssemblyTree.TopComponent.FindAllTheObjectOccurrences(po.Object, setOfOccurences);
