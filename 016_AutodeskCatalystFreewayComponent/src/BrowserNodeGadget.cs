@@ -298,7 +298,9 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
                         {
                             // this is the start and we just started picking, no selection at this stage
                             startedPicking = true;
-                            // not exit here, in case the last and first nodes are same node
+                            // exit here only when the last and first nodes are the same node
+                            if (startnode == BrowserNode)
+                                break;
                         }
                     }
 
