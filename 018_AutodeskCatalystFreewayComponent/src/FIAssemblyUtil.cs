@@ -47,10 +47,13 @@ namespace Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil
 								List<ComponentInstance> list2 = new List<ComponentInstance>(pathedObject2.AllInstances());
 								ComponentInstance parentInstance = FIAssemblyUtil.GetParentInstance(current2);
 								// The instance that owns the constraint goes at the front of both
-								// chains, so its own link to its parent is checked too. Each list
-								// therefore always has at least one entry.
-								list.Insert(0, parentInstance);
-								list2.Insert(0, parentInstance);
+								// chains, so its own link to its parent is checked too. When it has
+								// no occurrence, nothing is added and an empty chain fails.
+								if (parentInstance != null)
+								{
+									list.Insert(0, parentInstance);
+									list2.Insert(0, parentInstance);
+								}
 								// An instance with no parent counts as attached. Any instance
 								// missing from its parent's ReferencedComponentInstances breaks
 								// the chain and makes the whole path fail.
@@ -471,7 +474,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil
 			List<FreewayAssyConstraint> list2 = new List<FreewayAssyConstraint>();
 			foreach (FreewayAssyConstraint freewayAssyConstraint in fcomp.AssyConstraints)
 			{
-				if (freewayAssyConstraint.FreewayTrackGeometry1.OccurrencePath.Length == freewayAssyConstraint.FreewayTrackGeometry2.OccurrencePath.Length)
+				if (freewayAssyConstraint.FreewayTrackGeometry1.OccurrencePath != null && freewayAssyConstraint.FreewayTrackGeometry2.OccurrencePath != null && freewayAssyConstraint.FreewayTrackGeometry1.OccurrencePath.Length == freewayAssyConstraint.FreewayTrackGeometry2.OccurrencePath.Length)
 				{
 					list2.Add(freewayAssyConstraint);
 				}
