@@ -153,6 +153,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 				xform.setCoordinateSystem(ptOfIntersection,
 					edgeVector,
 					yVector, zVector2);
+				mParent.VcsSetRigidBodyPosition(mMyID, xform);
 			}
 		}
 
@@ -1545,10 +1546,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 					Debug.Print("Unknown relationship type");
 
 				mAllLoadedRelationships.Add(rel);
-				if (!mRelationshipToConstraintsMap.ContainsKey(rel))
-				{
-					mRelationshipToConstraintsMap.Add(rel, constraintsOut);
-				}
+				mRelationshipToConstraintsMap[rel] = constraintsOut;
 
 				mNewConstraints = true;
 			}
@@ -2712,6 +2710,9 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 			frame.setCoordinateSystem(cylOffsetPlane1);
 			Point3d tangentPoint = frame * localZ;
 			Line3d tangentLine = new Line3d(cylOffsetPlane1.pointOnPlane, tangentPoint);
+			frame.setCoordinateSystem(cylOffsetPlane2);
+			Point3d tangentPoint2 = frame * localZ;
+			Line3d tangentLine2 = new Line3d(cylOffsetPlane2.pointOnPlane, tangentPoint2);
 
 			Point3d origin = new Point3d(0, 0, 0);
 			VcsWorld.gDistLnLn_nocreate(axis1, cylTweakId1, axis2, cylTweakId2, 0, origin, origin, true, ref constraint);
@@ -2731,14 +2732,14 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 
 			VcsWorld.gAngleLnLn_nocreate(radial1, cylOffsetId1, tangentLine, cylTweakId1, axis1.direction, cylTweakId1, Math.PI / 2, false, origin, origin, ref constraint);
 			constraintsOut.Add(constraint);
-			VcsWorld.gAngleLnLn_nocreate(radial2, cylOffsetId2, tangentLine, cylTweakId2, axis2.direction, cylTweakId2, Math.PI / 2, false, origin, origin, ref constraint);
+			VcsWorld.gAngleLnLn_nocreate(radial2, cylOffsetId2, tangentLine2, cylTweakId2, axis2.direction, cylTweakId2, Math.PI / 2, false, origin, origin, ref constraint);
 			constraintsOut.Add(constraint);
 
 			if (cylTweak1.IsPrimary || cylTweak2.IsPrimary)
 			{
 				VcsWorld.gDistLnLn_nocreate(axis1, cylOffsetId1, axis1, cylTweakId1, 0, origin, origin, true, ref constraint);
 				constraintsOut.Add(constraint);
-				VcsWorld.gDistLnLn_nocreate(axis1, cylOffsetId2, axis1, cylTweakId2, 0, origin, origin, true, ref constraint);
+				VcsWorld.gDistLnLn_nocreate(axis2, cylOffsetId2, axis2, cylTweakId2, 0, origin, origin, true, ref constraint);
 				constraintsOut.Add(constraint);
 			}
 
