@@ -615,10 +615,9 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 
         private bool GetFacesByPointIndex(int ptIndex, ref Components.FITag.TagIdType[] faceIds)
         {
-            // The controller's result is ignored, so this always reports success; callers have to
-            // handle faceIds that are still null.
+            // The controller's result is ignored; success is reported only when faces were given.
             mEditEdgeController.GetFacesByPointIndex(ptIndex, ref faceIds);
-            return true;
+            return faceIds != null;
         }
 
         //! Draw node of preview bodies.
