@@ -141,9 +141,10 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
         /// </summary>
         protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (disposing == true)
+			if (disposing == true && mInternalReactor != null)
 			{
 				Module1.delete((void*)mInternalReactor);
+				mInternalReactor = null;
 			}
 		}
 
