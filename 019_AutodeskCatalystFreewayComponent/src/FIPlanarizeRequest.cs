@@ -189,7 +189,10 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 
         public void RespectSymmetry(bool onOff)
         {
-            mPlanarizeController.RespectSymmetry(onOff);
+            if (mPlanarizeController != null)
+            {
+                mPlanarizeController.RespectSymmetry(onOff);
+            }
             // The flag is kept here so that a controller created later in SetEditBody receives the
             // same setting.
             mSymmetryOn = onOff;
@@ -234,7 +237,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 
         public void OnUndoRedo(FITag.TagIdType idTxnBody)
         {
-            if (idTxnBody != null)
+            if (idTxnBody != null && mPlanarizeController != null)
             {
                 mBodyId = idTxnBody;
                 // The edge is cleared so that the next SetEditEdge reapplies it, even when the id
