@@ -123,6 +123,14 @@ namespace Autodesk.Catalyst.Freeway.Components
         ///</summary>
        protected virtual void Dispose(bool bDisposing)
         {
+            unsafe
+            {
+                if (m_pTexService != null)
+                {
+                    Module1.DisposeTextureService(m_pTexService, 1u);
+                    m_pTexService = null;
+                }
+            }
         }
 
         public void Dispose()
