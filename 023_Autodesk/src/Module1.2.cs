@@ -650,18 +650,18 @@ internal partial class Module1
 
     internal static unsafe void ApplyVisibility(CHoopsImporterContext* c, TK_Visibility* visibility)
     {
-        // Bit 0 of the two visibility values is ANDed together. The top component is made visible
+        // Bit 0 of the two visibility values is ANDed together. The top component is hidden
         // only when that bit is clear in at least one of them. When the bit is set in both,
-        // nothing is changed here, so this never hides anything.
+        // nothing is changed here.
         if (!(((qjd(visibility) & qjc(visibility)) & 1) > 0))
         {
             // This reads the stored context guk, not the context passed as c. The record therefore
             // always acts on whichever context SetImporterContext last set.
             ComponentInstance pTopInstance = nlu(guk);
-            // With no top component there is nothing to show, so the record is dropped silently.
+            // With no top component there is nothing to hide, so the record is dropped silently.
             if (null != pTopInstance)
             {
-                pTopInstance.Visible = true;
+                pTopInstance.Visible = false;
             }
         }
     }
