@@ -31,6 +31,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIEntityTracking
             // The cache is cleared first so a failed match leaves Curve null rather than the curve
             // from an earlier run.
             m_cache = null;
+            m_Candidates.Clear();
 
             // All the tags
             List<TagIdType> caches = new List<TagIdType>();

@@ -25,6 +25,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIEntityTracking
         /// <returns>true if match had one valid candidate.</returns>
         public override bool Match()
         {
+            m_Candidates.Clear();
             // The manager writes face tags straight into the candidate list; no geometry is
             // resolved here.
             FIEntityTrackManager.MatchFaceName(m_name, m_Candidates);
