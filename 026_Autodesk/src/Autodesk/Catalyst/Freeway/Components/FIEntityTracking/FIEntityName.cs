@@ -239,7 +239,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIEntityTracking
             // The list passed in is kept and sorted in place, so the caller's list is reordered
             // and shares storage with this name. Sorting gives Less a fixed index-by-index order
             // to compare.
-            mFaceNames.Sort(FIAdjFaceName.Less);
+            mFaceNames.Sort((a, b) => FIAdjFaceName.Less(a, b) - FIAdjFaceName.Less(b, a));
         }
 
         /// <summary>
@@ -389,7 +389,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIEntityTracking
         public void SetFaceNames(List<FIAdjFaceName> value)
         {
             mFaceNames = value;
-            mFaceNames.Sort(FIAdjFaceName.Less);
+            mFaceNames.Sort((a, b) => FIAdjFaceName.Less(a, b) - FIAdjFaceName.Less(b, a));
         }
 
         private List<FIAdjFaceName> mFaceNames;
@@ -552,7 +552,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIEntityTracking
         {
             mFaceNames = value;
             // Sorts the caller's list in place and keeps a reference to it.
-            mFaceNames.Sort(FIAdjFaceName.Less);
+            mFaceNames.Sort((a, b) => FIAdjFaceName.Less(a, b) - FIAdjFaceName.Less(b, a));
         }
 
         /// <summary>
@@ -749,14 +749,14 @@ namespace Autodesk.Catalyst.Freeway.Components.FIEntityTracking
         public void SetFaceNames(List<FIAdjFaceName> value)
         {
             mFaceNames = value;
-            mFaceNames.Sort(FIAdjFaceName.Less);
+            mFaceNames.Sort((a, b) => FIAdjFaceName.Less(a, b) - FIAdjFaceName.Less(b, a));
         }
         public void SetVertexNames(List<FIVertexName> value)
         {
             mVertexNames = value;
             // Vertices are sorted with the full vertex order, adjacent faces included, so that
             // Less can compare them by index.
-            mVertexNames.Sort(FIVertexName.Less);
+            mVertexNames.Sort((a, b) => FIVertexName.Less(a, b) - FIVertexName.Less(b, a));
         }
 
         /// <summary>
