@@ -136,12 +136,14 @@ namespace Autodesk.Catalyst.Freeway.Components.FIEntityTracking
             return true;
         }
         /// <summary>
-        /// The tag list is never trimmed; only whether it is empty is reported.
+        /// The tag list is cut in place to its first element; an empty list reports false.
         /// </summary>
         public override bool Filter(List<TagIdType> candidates)
         {
             if (candidates.Count >= 1)
             {
+                // return only the first/top candidate
+                candidates.RemoveRange(1, candidates.Count - 1);
                 return true;
             }
             return false;
