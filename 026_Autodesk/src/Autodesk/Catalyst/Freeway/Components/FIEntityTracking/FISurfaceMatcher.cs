@@ -31,6 +31,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIEntityTracking
             // The cache is cleared first so a failed match leaves Geometry null instead of a
             // surface from an earlier run.
             m_cache = null;
+            m_Candidates.Clear();
 
             // all the face tags
             List<TagIdType> caches = new List<TagIdType>();
