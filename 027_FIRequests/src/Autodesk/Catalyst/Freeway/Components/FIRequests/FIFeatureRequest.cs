@@ -240,18 +240,17 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
                 gcPatternOccurrence = null;
 
                 // When editing, the existing original occurrence is looked up and its copies
-                // removed; if it is not found the occurrence stays null and the lines below will
-                // throw.
-                if (mEditingRequest == null)
+                // removed; if it is not found a new one is built as on creation.
+                if ((mEditingRequest != null) && gcPatternFeature.OccurrenceDictionary.TryGetValue(gcPatternFeature.OriginalOccurrenceId, out gcPatternOccurrence))
+                {
+                    FIFeatureUtil.RemovePatternOccurrences(gcPatternFeature, gcPatternOccurrence, mFeatureTransaction);
+                }
+                else
                 {
                     gcPatternOccurrence = new FreewayPatternOccurrence(gcPatternFeature);
                     gcPatternOccurrence.OccurrenceId = m_originalOccurrenceId;
 
                     FIFeatureUtil.FillSelectedOccurrence(m_gcFaceList, gcPatternOccurrence, mFeatureTransaction);
-                }
-                else if (gcPatternFeature.OccurrenceDictionary.TryGetValue(gcPatternFeature.OriginalOccurrenceId, out gcPatternOccurrence))
-                {
-                    FIFeatureUtil.RemovePatternOccurrences(gcPatternFeature, gcPatternOccurrence, mFeatureTransaction);
                 }
 
                 gcPatternFeature.OriginalOccurrenceId = m_originalOccurrenceId;
