@@ -216,6 +216,11 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
                 {
                     FIFeatureUtil.RemovePatternOccurrences(feature, originalOccurrence, mFeatureTransaction);
                 }
+                else
+                {
+                    originalOccurrence = new FreewayPatternOccurrence(feature);
+                    FIFeatureUtil.FillSelectedOccurrence(m_gcFaceList, originalOccurrence, mFeatureTransaction);
+                }
                 feature.OriginalOccurrenceId = m_originalOccurrenceId;
                 // The original occurrence is renumbered to the current id on both the new and the
                 // edit path, so it always matches OriginalOccurrenceId.
