@@ -94,6 +94,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 			m_AgainstAngle = 0.0;
 
 			m_pCachedToBody = null;
+			m_ToObject = null;
 
 			// The two maps are always filled together, so checking one count is enough to clear
 			// both.
