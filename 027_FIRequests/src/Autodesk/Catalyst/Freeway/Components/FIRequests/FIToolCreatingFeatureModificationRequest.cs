@@ -11,8 +11,8 @@ using Autodesk.Catalyst.Components.Core.Math;
 namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 {
     /// <summary>
-    /// Owns a native modeling object and deletes it on dispose; the pointer is not nulled, so a
-    /// second explicit dispose deletes it again.
+    /// Owns a native modeling object and deletes it on dispose; the pointer is then nulled, so a
+    /// second explicit dispose does nothing.
     /// </summary>
     public class FIToolCreatingFeature : IDisposable
     {
@@ -43,6 +43,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
                 if (m_pUcFeature != null)
                 {
                     UMemory.Delete(m_pUcFeature);
+                    m_pUcFeature = null;
                 }
             }
         }
