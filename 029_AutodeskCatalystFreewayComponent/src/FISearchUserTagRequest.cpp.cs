@@ -796,6 +796,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 			List<FISearchCondition> searchConditions)
 		{
 			double dblRadiusValue = FIBodyUtility.GetConstFilletRadius(constFilletRadFeatureTag);
+			double dblSignedRadius = dblRadiusValue;
 
 			// The radius is made positive before conversion so the text compared against the
 			// conditions is never negative.
@@ -841,11 +842,11 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 					//if the blend face is convex
 					{
 						// A positive radius accepts a convex face whatever face type was asked
-						// for; since the radius was made positive above, only a zero radius still
-						// depends on the face type.
+						// for; the sign is taken from the radius as read, before it was made
+						// positive above.
 						if (this.FaceTypeSearchParamEnum(searchCondition.mFaceTypeSearchParam) == FIFaceTypeSearchParam.Conv
 							// if the user search convex faces
-							|| dblRadiusValue >0.0)  
+							|| dblSignedRadius >0.0)  
 							// A positive radius also counts as a convex blend face.
 						{
 							return true;
