@@ -123,9 +123,12 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
                     mReplacementPoint = tmp;
                 }
 
-                // This runs whenever both points are non-null, even when the sketch check above
-                // failed, so sketch may be null here.
-                sketch.UpdateGeomConstraint();
+                // This runs whenever both points are non-null and the point has a sketch, even
+                // when the sketch match check above failed.
+                if (null != sketch)
+                {
+                    sketch.UpdateGeomConstraint();
+                }
             }
         }
     }
@@ -179,7 +182,10 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
                     mReplacementPoint = tmp;
                 }
 
-                sketch.UpdatePinnedDim();
+                if (null != sketch)
+                {
+                    sketch.UpdatePinnedDim();
+                }
             }
         }
     }
