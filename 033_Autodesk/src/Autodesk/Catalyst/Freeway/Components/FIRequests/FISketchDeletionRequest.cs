@@ -65,9 +65,9 @@ public class FISketchDeletionRequest : Autodesk.Catalyst.Freeway.Components.FIRe
 					{
 						while (true)
 						{
-							// Each pass takes the current ActiveBody rather than indexing, so the
-							// list ends up with bodyCount entries taken from it.
-							Autodesk.Catalyst.Components.Body.Objects.Body body = itemBodies.ActiveBody();
+							// Each pass takes the body at the current index, so the list ends up
+							// with every body of the sketch.
+							Autodesk.Catalyst.Components.Body.Objects.Body body = itemBodies[bodyIndex];
 							list.Add(body);
 							bodyIndex++;
 							if (bodyIndex > bodyCount - 1)
