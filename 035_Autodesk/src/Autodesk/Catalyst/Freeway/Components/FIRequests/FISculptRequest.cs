@@ -86,8 +86,8 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests {
 		}
 
 		/// <summary>
-		/// An SMI id of -1 means none is held. Tool copy bodies are deleted natively, while work
-		/// plane sheets are only dropped from the map without deletion.
+		/// An SMI id of -1 means none is held. Tool copy bodies and work plane sheets are deleted
+		/// natively before their maps are cleared.
 		/// </summary>
 		public unsafe void ResetSMI()
 		{
@@ -103,6 +103,10 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests {
 				Module1.DeleteBody((BODY*)this.mToolCopies[current].GetBody());
 			}
 			this.mToolCopies.Clear();
+			foreach (PathedObject current in this.mWorkplaneSheets.Keys)
+			{
+				Module1.DeleteBody((BODY*)this.mWorkplaneSheets[current].GetBody());
+			}
 			this.mWorkplaneSheets.Clear();
 		}
 
