@@ -534,6 +534,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FITag
                 // The old stream and cookie are read before each set, so Dispose can put them
                 // back.
                 m_pOldHS = FIBrepCache.GetHistoryStreamThreadLocal();
+                m_bSwapped = true;
                 FIBrepCache.SetHistoryStreamThreadLocal(i.GetHistoryStream());
                 m_iOldCookie = FIBrepCache.GetActivateCookie();
                 FIBrepCache.SetActivateCookie(i.GetDocumentCookie());
@@ -546,9 +547,9 @@ namespace Autodesk.Catalyst.Freeway.Components.FITag
         {
             if (i)
             {
-                // A null old stream or an old cookie of -1 is not restored. In those cases the
-                // scratch values remain active after Dispose.
-                if (m_pOldHS != (null))
+                // The old stream is restored whenever it was swapped, even if it was null. An old
+                // cookie of -1 is not restored, so the scratch cookie remains active after Dispose.
+                if (m_bSwapped)
                 {
                     FIBrepCache.SetHistoryStreamThreadLocal(m_pOldHS);
                 }
@@ -572,6 +573,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FITag
         // Private member variables
         private unsafe HISTORY_STREAM* m_pOldHS;
         private int m_iOldCookie;
+        private bool m_bSwapped;
     }
 
     /// <summary>
