@@ -145,8 +145,8 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
         {
             // The application object is used in Execute to build the exporter.
             mApplication = app;
-            // Only this constructor sets the save options. Execute passes only the export options,
-            // so a request built here gives the exporter a null options object.
+            // Only this constructor sets the save options. Execute passes them to the exporter
+            // when no export options were given.
             mSaveOptions = options;
         }
 
@@ -168,7 +168,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
         {
             // DWF should NEVER be able to do undo (because that is what FTModel is for)
             // Also, the DWF always should contain the ENTIRE assembly, not just the selection.
-            using (FIDWFExporter exporter = new FIDWFExporter(mApplication, mExportOptions))
+            using (FIDWFExporter exporter = (mExportOptions != null) ? new FIDWFExporter(mApplication, mExportOptions) : new FIDWFExporter(mApplication, mSaveOptions))
             {
                 if (!exporter.Export())
                 {
