@@ -65,11 +65,10 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
                             BoundedPlane bdOffset = (BoundedPlane) bdPlane.translateBy(mOffsetDistance);
                             Matrix3d InvTransActCompo = GetActiveComponentTransform();
                             InvTransActCompo.invert();
-                            // Here the occurrence transform is applied before the inverse active
-                            // transform in the product order, while the face branch multiplies in
-                            // the opposite order; keep each order when editing, as matrix products
-                            // do not commute.
-                            Matrix3d BPTransComAct = (WPTransformation*InvTransActCompo);
+                            // Here, as in the face branch, the occurrence transform is applied
+                            // first and the inverse active transform after it; keep this order
+                            // when editing, as matrix products do not commute.
+                            Matrix3d BPTransComAct = (InvTransActCompo*WPTransformation);
                             BoundedPlane newBP = (BoundedPlane)bdOffset.transformBy(BPTransComAct);
                             FreewayWorkPlane fwPlane = new FreewayWorkPlane(gcComponent, newBP);
                             if (fwPlane != null)
@@ -221,7 +220,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
                             Matrix3d InvTransActCompo = GetActiveComponentTransform();
                             InvTransActCompo.invert();
                             // The face is in Active Component.
-                            Matrix3d closedCurveTransComAct = (curveTrans*InvTransActCompo);
+                            Matrix3d closedCurveTransComAct = (InvTransActCompo*curveTrans);
                             BoundedPlane newBP = (BoundedPlane)volumeTransBdPlane.transformBy(closedCurveTransComAct);
                             FreewayWorkPlane fwPlane = new FreewayWorkPlane(gcComponent, newBP);
                             if (fwPlane != null)
