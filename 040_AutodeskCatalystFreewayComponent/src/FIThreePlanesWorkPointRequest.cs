@@ -102,9 +102,9 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
                 mCompTransform.invert();
                 Point3d transformedPoint = mCompTransform * gcIntersectionPoint;
                 Point3d testPoint = new Point3d(Double.MaxValue, Double.MaxValue, Double.MaxValue);
-                // Unlike the two-edge request, the MaxValue "no result" test is made after the
-                // transform, so it only matches if the transform leaves that marker unchanged.
-                if (!transformedPoint.Equals(testPoint))
+                // The MaxValue "no result" test is made on the untransformed result, so the
+                // transform cannot alter that marker.
+                if (!gcIntersectionPoint.Equals(testPoint))
                 {
                     // Now create a work point and transaction                                
                     FreewayWorkPoint gcFreewayWorkPoint = new FreewayWorkPoint(gcComponent, transformedPoint);
