@@ -47,11 +47,10 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
                 List<Point3d> pt3dList = new List<Point3d>(3);
                 foreach (PathedObject prObj in mPoints)
                 {
-                    // Each loop overwrites this transform, so only the last picked object's
-                    // occurrence transform is applied to every point.
+                    // Each point is moved by its own picked object's occurrence transform.
                     activeComponentTransform = new FreewayOccurrencePath(prObj).NetTransformation;
                     Point3d ptWP = ((WorkPoint)prObj.Object).Location;
-                    pt3dList.Add(ptWP);
+                    pt3dList.Add(activeComponentTransform * ptWP);
                 }
 
                 foreach (PathedObject prObj in mSketchPoints)
@@ -62,7 +61,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
                     // Sketch points are stored in sketch space and must be moved by the sketch
                     // transform before they are compared with the other points.
                     Point3d ptTransformed = matSkGeom * ptSkGeom;
-                    pt3dList.Add(ptTransformed);
+                    pt3dList.Add(activeComponentTransform * ptTransformed);
                 }
 
                 foreach (PathedObject prObj in mVertexPoints)
@@ -72,7 +71,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
                     // to double.
                     Point3f ptVert = ((Vertex)prObj.Object).Payload.Coordinates[0];
                     Point3d ptWP = new Point3d(ptVert.x, ptVert.y, ptVert.z);
-                    pt3dList.Add(ptWP);
+                    pt3dList.Add(activeComponentTransform * ptWP);
                 }
 
                 // May return null, and the null check below then skips creating a plane.
@@ -82,9 +81,9 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
             {
                 Matrix3d activeComponentTransform1 = GetActiveComponentTransform();
                 activeComponentTransform1.invert();
-                // The occurrence transform comes first and the inverse active transform second,
-                // bringing the plane into the active component's space.
-                Matrix3d matrix = activeComponentTransform * activeComponentTransform1;
+                // The points already carry their occurrence transforms; the inverse active
+                // transform brings the plane into the active component's space.
+                Matrix3d matrix = activeComponentTransform1;
                 BoundedPlane bdPlane1 = (BoundedPlane)bdPlane.transformBy(matrix);
                 FreewayWorkPlane fwPlane = new FreewayWorkPlane(gcComponent, bdPlane1);
                 if (fwPlane != null)
