@@ -144,12 +144,12 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
             }
           
             // Now use the list of points to create the workpoints as appropriate     
-            for ( int iIndex = 0; iIndex < gcIntersectionPoints.Count; iIndex++ )
+            for ( int iIndex = 0; gcIntersectionPoints != null && iIndex < gcIntersectionPoints.Count; iIndex++ )
             {
                 // Check if the result and the result-check matches
                 Point3d testPoint = new Point3d(Double.MaxValue, Double.MaxValue, Double.MaxValue);
                 // If there were fewer than two edges and fewer than two sketch lines,
-                // gcIntersectionPoints is still null at this point.
+                // gcIntersectionPoints is null and the loop does not run.
                 if (!gcIntersectionPoints[iIndex].Equals(testPoint))                
                 {
                     // Get the correct transform, in case the component is a subassembly
