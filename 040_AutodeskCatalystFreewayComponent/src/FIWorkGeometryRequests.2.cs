@@ -392,19 +392,19 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
             {
                 Matrix3d cPathMatrix = new FreewayOccurrencePath(mSketchLines[0]).NetTransformation;
                 Matrix3d cMatrix = ((SketchLine)((T.TypedPathedObject<object, object>)mSketchLines[0]).Object).Sketch.Transform;
-                // The path transform is applied to the segment before the sketch transform. This
-                // is the reverse of the order used for sketch points and lines in
+                // The sketch transform is applied to the segment before the path transform. This
+                // is the same order used for sketch points and lines in
                 // FIPointAxisWorkPlaneRequest, so swapping it there or here changes the result
                 // whenever both transforms are not identity.
                 axisLineSeg = ((SketchLine)((T.TypedPathedObject<object, object>)mSketchLines[0]).Object).LineSeg3d;
-                axisLineSeg = (LineSeg3d)axisLineSeg.transformBy(cPathMatrix);
+                axisLineSeg = (LineSeg3d)axisLineSeg.transformBy(cMatrix);
 
                 ptStart = axisLineSeg.start;
-                ptStart = cMatrix * ptStart;
+                ptStart = cPathMatrix * ptStart;
                 ptEnd = axisLineSeg.end;
-                ptEnd = cMatrix * ptEnd;
+                ptEnd = cPathMatrix * ptEnd;
                 ptMid = axisLineSeg.midPoint;
-                ptMid = cMatrix * ptMid;
+                ptMid = cPathMatrix * ptMid;
             }
 
             // The plane normal lies along the axis direction rotated by mAngle about the axis

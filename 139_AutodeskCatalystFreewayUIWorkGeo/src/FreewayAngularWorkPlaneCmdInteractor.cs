@@ -202,12 +202,12 @@ namespace Autodesk.Catalyst.Freeway.UI.WorkGeometryCommands
                 matrix = freewayOccPath.NetTransformation;
                 var transformMatrix = ( mSketchLines[0].Object as SketchLine ).Sketch.Transform;
                 var biggestLine = ( mSketchLines[0].Object as SketchLine ).LineSeg3d;
-                biggestLine = biggestLine.transformBy( matrix ) as LineSeg3d;
-                // Sketch line points also go through the sketch's own transform, after the
+                biggestLine = biggestLine.transformBy( transformMatrix ) as LineSeg3d;
+                // Sketch line points go through the sketch's own transform first, then the
                 // occurrence transformation.
-                start = transformMatrix * biggestLine.start;
-                end = transformMatrix * biggestLine.end;
-                mid = transformMatrix * biggestLine.midPoint;
+                start = matrix * biggestLine.start;
+                end = matrix * biggestLine.end;
+                mid = matrix * biggestLine.midPoint;
 
             }
 
