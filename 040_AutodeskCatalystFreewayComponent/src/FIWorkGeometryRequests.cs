@@ -366,11 +366,11 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
                 // geometry is in sketch space, transform it out of the sketch
                 Matrix3d sketchMatrix = (((SketchPoint)psketchPoint.Object).Sketch).Transform;
                 Point3d pos = ((SketchPoint)psketchPoint.Object).Position;
-                Point3d transFormPoint = mNav*pos;
-                // Unlike the curve branch, the occurrence transform is applied to the point first
-                // and the sketch transform second. Changing either order moves the resulting
+                Point3d transFormPoint = sketchMatrix*pos;
+                // As in the curve branch, the sketch transform is applied to the point first
+                // and the occurrence transform second. Changing either order moves the resulting
                 // points.
-                Point3d transSketchPoint = sketchMatrix*transFormPoint;
+                Point3d transSketchPoint = mNav*transFormPoint;
 
                 // add it to the list of potential central axises
                 bases.Add(transSketchPoint);
@@ -438,8 +438,8 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 
 
     /// <summary>
-    /// Creates one work axis for each linear or circular edge and for each linear or closed sketch
-    /// curve. Edges without provider information, and edges of any other kind, are skipped.
+    /// Creates one work axis for each linear or circular edge and for each linear or closed circular
+    /// sketch curve. Edges without provider information, and edges of any other kind, are skipped.
     /// </summary>
     public class FIEdgeWorkAxisRequest : FIWorkGeometryRequest
     {
@@ -548,14 +548,14 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
                 // after the sketch transform, so each curve ends up in the same frame as the body
                 // edges.
                 Matrix3d ccMatrix = navMatrix * sketchMatrix;
-                if (true == gcSketchCurve.Curve3d.isClosed())
+                if (true == gcSketchCurve.Curve3d.isClosed() && ppcurve.Object is SketchCircArc)
                 {
-                    // a closed curve is taken as an arc and gets a work axis at the center point
+                    // a closed circular arc gets a work axis at the center point
 
                     SketchCircArc circ = (SketchCircArc)ppcurve.Object;
 
-                    // A closed sketch curve is cast directly to SketchCircArc, so every closed
-                    // curve that reaches this point has to be a circular arc, or the cast throws.
+                    // Only closed circular arcs reach this point; other closed curves fall through
+                    // to the linear check below and produce no axis.
                     // The length rule here matches the one used for circular edges.
                     Vector3d offsetAxis =
                         circ.Normal *
