@@ -37,14 +37,13 @@ namespace Autodesk.Catalyst.Freeway.Components.FusionRemoteControl
             
             string csPath = null;
 
-            // Release is matched anywhere in the path but debug only at its end, so a debug folder
-            // with a platform subfolder is not detected here.
+            // Release and debug are both matched anywhere in the path, so platform subfolders are detected.
             if (casDirectoryPathToLower.Contains(@"bin\freeway\release"))
             {
                 isReleaseBuild = true;
             }
 
-            if(casDirectoryPathToLower.EndsWith(@"bin\freeway\debug"))
+            if(casDirectoryPathToLower.Contains(@"bin\freeway\debug"))
             {
                 isDebugBuild = true;
             }
@@ -57,9 +56,11 @@ namespace Autodesk.Catalyst.Freeway.Components.FusionRemoteControl
 
             string applicationPath = string.Format("\"{0}\" ", mApplicationPath);
 
-            // Strips the quoted executable path plus its trailing space; if the program was
-            // started without quotes, nothing is removed and the path stays in the arguments.
-            string cleanCommandLine = mfullCommandLine.Replace(applicationPath, "");
+            // Uses the caller's arguments, each quoted; without arguments, the current command line
+            // is forwarded with the quoted executable path plus its trailing space stripped.
+            string cleanCommandLine = args != null
+                ? string.Join(" ", args.Select(a => string.Format("\"{0}\"", a)).ToArray())
+                : mfullCommandLine.Replace(applicationPath, "");
 
             // Development builds start through a batch script that sets up the environment instead
             // of starting the executable directly.
