@@ -102,7 +102,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FusionRemoteControl
 
                     if (bValidExtArgExe)
                     {
-                        // The cookie is not incremented, so a later call reuses this number; if
+                        // The next cookie is taken once the file message is posted; if
                         // several arguments match, each overwrites the same key and only the last
                         // one is kept.
                         launcherId = LauncherCookie + 1;
@@ -121,6 +121,9 @@ namespace Autodesk.Catalyst.Freeway.Components.FusionRemoteControl
                 mApplication.MDIParent.Window.Handle,
                 WM_DOA_STARTUP_FILES,
                 0, LauncherCookie);
+
+            if (launcherId != 0)
+                LauncherCookie = launcherId;
 
             if (bValidExtArgExe)
             {
