@@ -36,9 +36,8 @@ namespace Autodesk.Catalyst.Freeway.Components.Slicer
 {
     /// <summary>
     /// Builds clipping planes from the active sketch or from picked planes, adds them to the scene
-    /// with a capping adorner, and undoes both in RestoreScene. SliceScene must run before
-    /// RestoreScene, because RestoreScene reads the plane list and adorner list that slicing
-    /// creates.
+    /// with a capping adorner, and undoes both in RestoreScene. RestoreScene does nothing while
+    /// no slice is in place.
     /// </summary>
     public class SceneSlicer
     {
@@ -220,6 +219,10 @@ namespace Autodesk.Catalyst.Freeway.Components.Slicer
 
         public void RestoreScene()
         {
+            // Nothing is sliced (SliceScene found nothing to cut, or the scene was restored
+            // already), so there is nothing to take away.
+            if (mAdorners == null)
+                return;
             FreewayDocument activeDocument = (mApplication.ActiveDocument as FreewayDocument);
             foreach (ClipPlane clipPlane in mSlicingPlanes)            
                 activeDocument.Sheet3D.Scene.ClipPlaneList.Remove(clipPlane);
