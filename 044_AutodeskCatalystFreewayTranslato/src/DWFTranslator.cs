@@ -123,6 +123,7 @@ namespace Autodesk.Catalyst.Freeway.Translators.CoreTranslators
                         // The dirty flag is cleared only after the request reports OK, so a failed
                         // save leaves the document marked as changed.
                         fwDocument.ClearDirty();
+                        saved = true;
                         DocumentEventContext context = new DocumentEventContext(mApplication, fwDocument, fwDocument,
                                                                                 EventContextTiming.PostTimed);
                         // Listeners are notified after the flag is cleared, so they observe the
