@@ -505,7 +505,7 @@ namespace Autodesk.Catalyst.Freeway.Translators.CoreTranslators
                     // insert node.
                     foreach (var subObj in rootPath.ToArray())
                     {
-                        if (subObj is ComponentInstance)
+                        if (subObj is ComponentInstance && subObj != rootInstance)
                         {
                             var instance = subObj as ComponentInstance;
                             var trans = instance.ChildToParentTransform;
