@@ -161,9 +161,10 @@ namespace Autodesk.Catalyst.Freeway.Translators.Parasolid
             }
 
             //Truncate the undo buffer so that save state is reset
-            mApplication.TransactionManager.TruncateUndo();
-            // The undo buffer is truncated even when mApplication is null, which dereferences it
-            // first, so a missing application throws here rather than returning.
+            if (mApplication != null)
+                mApplication.TransactionManager.TruncateUndo();
+            // The undo buffer is truncated only when mApplication is set, so a missing
+            // application returns the result without any document work.
             return results;
         }
 

@@ -162,9 +162,10 @@ namespace Autodesk.Catalyst.Freeway.Translators.STEP
                 translationSupport.EndTranslation();
             }
 
-            // Runs even when mApplication is null and would then throw. Truncating undo stops the
-            // user undoing the load of a freshly opened file.
-            mApplication.TransactionManager.TruncateUndo();
+            // Skipped when mApplication is null. Truncating undo stops the user undoing the load of
+            // a freshly opened file.
+            if (mApplication != null)
+                mApplication.TransactionManager.TruncateUndo();
 
             return (results);
         }
