@@ -252,9 +252,10 @@ namespace Autodesk.Catalyst.Freeway.Translators.Granite
 
 
             }
-            // Clears the undo history so the user cannot undo the whole load. This line sits
-            // outside the null check, so it throws when mApplication is null.
-            mApplication.TransactionManager.TruncateUndo();
+            // Clears the undo history so the user cannot undo the whole load. It is skipped when
+            // mApplication is null.
+            if (mApplication != null)
+                mApplication.TransactionManager.TruncateUndo();
            
             return results;
         }
