@@ -214,6 +214,7 @@ namespace Autodesk.Catalyst.Freeway.UI.AnnotationCommands
             tempRibbonControlButton.Icon = Freeway.Properties.FreewayResource.IconRedefineNamedView16;
             tempRibbonControlButton.Handler = (IRibbonControlButtonHandler)mApplication.CommandManager.Commands[command];
             ((RibbonControlButton)tempRibbonControlButton).Image = Freeway.Properties.FreewayResource.IconRedefineNamedView16.ToBitmap();
+            tempRibbonPageGroup2.Controls.Add(tempRibbonControlButton);
 
             tempRibbonPage.Groups.Add(tempRibbonPageGroup2);
 
