@@ -318,8 +318,10 @@ namespace Autodesk.Catalyst.Freeway.UI.AnnotationCommands
                     directionV = closePoint - midPoint;
                 }
                 // If both end points project to the same screen point the direction is zero
-                // length, and the loop below then never moves the glyph off the HUD.
-                directionV.normalize();
+                // length, and the glyph is then placed once at the end point.
+                bool bNoDirection = screenPoint1.x == screenPoint2.x && screenPoint1.y == screenPoint2.y;
+                if (!bNoDirection)
+                    directionV.normalize();
 
                 Size glyphSize = mPushpinGlyph.Bounds.Size;
                 int glyphHeight = glyphSize.Height;
@@ -352,7 +354,7 @@ namespace Autodesk.Catalyst.Freeway.UI.AnnotationCommands
                     Rectangle glyphClientRect = mInteractor.HUDController.ActiveWindow.MDIChild.ClientWindowRectangleToScreen(glyphScreenRectBounds);
                     bLoop = glyphClientRect.IntersectsWith(hudScreenRectBounds);
                 }
-                while (bLoop == true);                
+                while (bLoop == true && !bNoDirection);                
 
                 mPushpinGlyph.Active = true;
             }
@@ -546,7 +548,7 @@ namespace Autodesk.Catalyst.Freeway.UI.AnnotationCommands
 
                     FreewayOccurrencePath foundDimPath = new FreewayOccurrencePath(foundDimPO);
 
-                    if (dimOkToEdit(foundDim, foundDimPath))
+                    if (dimOkToEdit(foundDim, foundDimPath) && (null == mInteractor || mDimForEdit == foundDim))
                     {
                         // Set here so that the dimension is already known when the command is run
                         // from the menu.
