@@ -189,9 +189,8 @@ namespace Autodesk.Catalyst.Freeway.UI.AnnotationCommands
                 re3DaDimCmd = Names.Commands.DimensionCommand;
             }
 
-            // mReq is dereferenced without a check, so at least one ExecuteRequest must have
-            // created it before the interactor ends.
-            mbCommitOnEnd = mReq.Status.IsOK();
+            // Commit only when an ExecuteRequest created the request and it succeeded.
+            mbCommitOnEnd = (null != mReq) && mReq.Status.IsOK();
 
 
             base.OnEnd(reason);
