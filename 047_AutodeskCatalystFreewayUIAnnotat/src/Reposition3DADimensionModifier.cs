@@ -187,8 +187,10 @@ namespace Autodesk.Catalyst.Freeway.UI.AnnotationCommands
                         ray = doc.Sheet3D.Scene.View.GetPickRay(context.MouseEventContext.MouseEventArgs.Location.X + textsize.Width / 2, context.MouseEventContext.MouseEventArgs.Location.Y - textsize.Height / 2, 1.0);
                         ray.intersectWith(plane, ref points[3]);
 
-                        // An axis-aligned world box around the four hits serves as the hit area
+                        // An axis-aligned root-space box around the four hits serves as the hit area
                         // for the text.
+                        for (int i = 0; i < 4; i++)
+                            points[i] = mDimension.WorldToRoot(points[i]);
                         double minX = points[0].x, minY = points[0].y, minZ = points[0].z, maxX = points[0].x, maxY = points[0].y, maxZ = points[0].z;
                         for(int i = 1; i < 4; i++)
                         {
