@@ -229,14 +229,14 @@ namespace Autodesk.Catalyst.Freeway.UI.ApplicationCommands
             }
 
             // get extension and remove dot
-            string extension = IO.Path.GetExtension(filename).Substring(1);
+            string extension = IO.Path.GetExtension(filename).TrimStart('.');
             int iTookCareOfSpecialCaseForIptFile;
             
             // Ipt files sometimes look like basefile_name.SP1.ipt. Try parsing the extension as an int to determine this is the 
             // case - if it works, this is not the ipt file with a proper extension and we'll try again with the full filename.
             if (Int32.TryParse(extension, out iTookCareOfSpecialCaseForIptFile) && fileNameWithoutExtension.Contains("."))
             {
-                extension = IO.Path.GetExtension(fileNameWithoutExtension).Substring(1);
+                extension = IO.Path.GetExtension(fileNameWithoutExtension).TrimStart('.');
             }
             // Lower-cased so "PRT" and "Prt" also match.
             extension = extension.ToLower();
