@@ -89,6 +89,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ApplicationCommands
 
                     // Must run before Export, because it appends the chosen DWG version to the
                     // export file name.
+                    string savedFileName = fileSaveDialog.TranslatorOptions.FileName;
                     GetDwgVersion(fileSaveDialog);
 
                     #endregion
@@ -98,12 +99,12 @@ namespace Autodesk.Catalyst.Freeway.UI.ApplicationCommands
 
                     if (results.Succeeded)
                     {
-                        Application.ApplicationMenu.MostRecentlyUsed.AddMRUEntry(fileSaveDialog.TranslatorOptions.FileName);
+                        Application.ApplicationMenu.MostRecentlyUsed.AddMRUEntry(savedFileName);
                         Application.ApplicationMenu.FreshMRUListRequired = true;
 
                         // update last saved by in the MRU information.
                         Autodesk.Catalyst.Components.Interfaces.Framework.IMRUEntry mruEntry =
-                            Application.ApplicationMenu.MostRecentlyUsed.GetMRUEntryByFileName(fileSaveDialog.TranslatorOptions.FileName);
+                            Application.ApplicationMenu.MostRecentlyUsed.GetMRUEntryByFileName(savedFileName);
                         if (mruEntry != null)
                         {
                             mruEntry.LastSavedBy = Environment.UserName;
@@ -111,14 +112,14 @@ namespace Autodesk.Catalyst.Freeway.UI.ApplicationCommands
 
                         // Usage reporting is sent only for DWG saves in public builds with the
                         // reporting manager active.
-                        if (fileSaveDialog.TranslatorOptions.FileName.EndsWith(".dwg", StringComparison.OrdinalIgnoreCase)
+                        if (savedFileName.EndsWith(".dwg", StringComparison.OrdinalIgnoreCase)
                             && (Application.CIPManager.IsActive() == true)
                             && (Configuration.BuildType == Configuration.BuildTypeEnum.BuildType_Public))
                         {
                             Application.CIPManager.CommonFileCreate("DWG", fileSaveDialog.TranslatorOptions.Operation.ToString());
                         }
 
-                        if (fileSaveDialog.TranslatorOptions.FileName.EndsWith(".dwg", StringComparison.OrdinalIgnoreCase))
+                        if (savedFileName.EndsWith(".dwg", StringComparison.OrdinalIgnoreCase))
                         {
                             // Only a DWG save counts as saving the drawing itself, so other
                             // formats leave the dirty flag set.
@@ -363,14 +364,14 @@ namespace Autodesk.Catalyst.Freeway.UI.ApplicationCommands
 
             // Check the extention of the file name is wrong.
             int pos = Dlg.FileName.LastIndexOf('.');
-            // A name without a '.' makes pos -1, and Substring then throws.
-            string ext = Dlg.FileName.Substring(pos);
+            // A name without a '.' makes pos -1 and is treated as missing its extension.
+            string ext = pos < 0 ? string.Empty : Dlg.FileName.Substring(pos);
             ext = "*" + ext;
             ext = ext.ToLower();
 
             foreach (string devFilter in fileOptionsSaveAs)
             {
-                if (devFilter.ToLower().Contains(ext.ToLower()))
+                if (pos >= 0 && devFilter.ToLower().Contains(ext.ToLower()))
                 {
                     extensionMissing = false;
                     break;
