@@ -135,7 +135,7 @@ namespace Autodesk.Catalyst.Freeway.UI.BrowserCommands
             PathedObject groupPo = this.ExecuteContext as PathedObject;
 
             FreewaySurfaceGroup targetGroup = groupPo.Object as FreewaySurfaceGroup;
-            HasUnstitchedSurfaces(targetGroup);
+            if (targetGroup != null) { HasUnstitchedSurfaces(targetGroup); }
 
 
             if (targetGroup != null)
@@ -281,7 +281,7 @@ namespace Autodesk.Catalyst.Freeway.UI.BrowserCommands
                             tm = tm * newTargetGroupTm;
                             // Move to new group
 
-                            FIMoveBodyRequest moveRequest = new FIMoveBodyRequest(document, document.ActiveComponent as FreewayComponent, deepCopyBodies, tm, false);
+                            FIMoveBodyRequest moveRequest = new FIMoveBodyRequest(document, document.ActiveComponent as FreewayComponent, new List<FreewayBody> { body }, tm, false);
                             document.ProcessChangeRequest(moveRequest, ref status);
                         }
                     }
