@@ -89,20 +89,26 @@ namespace Autodesk.Catalyst.Freeway.UI.BrowserCommands
         protected override void ExecuteCommand(ref FreewayStatus status)
         {
             FreewayDocument document = this.Application.ActiveDocument as FreewayDocument;
+            var browserControl = FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(document);
+            if (browserControl == null)
+            {
+                this.EndCommand();
+                return;
+            }
             // The new state is the inverse of the current pressed state, and it is written back to
             // the view settings so the choice persists beyond this document.
             Pressed = !Pressed;
 
             ViewSettings ViewSetting = ((IFreewayApplication)Application).FreewayViewSettings as ViewSettings;
-            ViewSetting.ShowBrowser = Pressed;
+            if (ViewSetting != null)
+                ViewSetting.ShowBrowser = Pressed;
 
             // Focus is not reset after the toggle, so focus is not pulled away from where it was
             // when the panel is shown or hidden.
             FocusReset = false;
 
-            // This assumes an active document with a browser control; Enabled only guarantees the
-            // first, and a missing control would throw here.
-            FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(document).BrowserEventHandler.ToggleBrowserVisibility();
+            // The browser control was checked above; Enabled only guarantees an active document.
+            browserControl.BrowserEventHandler.ToggleBrowserVisibility();
 
             // The command ends before the redraw, so the document is drawn with the new panel
             // layout.
