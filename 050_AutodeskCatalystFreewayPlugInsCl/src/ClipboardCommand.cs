@@ -430,9 +430,11 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.ClipboardCommands
             else if (FreewayClipboard.HasContent(FreewayClipboard.ClipboardContentType.Body))
             {
                 // Context menu path: bodies may only be pasted into an active component that has
-                // no bodies yet. Assumes the active sheet is a FreewaySheet3D.
+                // no bodies yet. An active sheet that is not a FreewaySheet3D is refused.
                 ModelSheet3D ms3d = doc.ActiveSheet as ModelSheet3D;
                 FreewaySheet3D fs3d = ms3d as FreewaySheet3D;
+                if (fs3d == null)
+                    return;
                 ComponentDefinition target = fs3d.Freeway3DCreationContext.ActiveComponent;
                 if (target != null && target.Bodies.Count > 0)
                 {
