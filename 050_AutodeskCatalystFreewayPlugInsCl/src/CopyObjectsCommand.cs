@@ -217,6 +217,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.ClipboardCommands
                     else
                     {
                         //disallow ALL objects to be copied - eg. mixed content cannot be paste-special'ed..
+                        sketchGeoms.Clear();
                         compInstances.Clear();
                         bodies.Clear();
                         profileFaces.Clear();
