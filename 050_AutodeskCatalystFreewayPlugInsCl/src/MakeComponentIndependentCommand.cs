@@ -153,10 +153,11 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.ClipboardCommands
                         request.Execute(ref status);
 
                         // A failed paste returns straight away, before the delete loop, so
-                        // originals already pasted for earlier items remain next to their copies
-                        // and the clipboard is left filled.
+                        // originals already pasted for earlier items remain next to their copies;
+                        // the clipboard is cleared first.
                         if (status.IsError())
                         {
+                            FreewayClipboard.Clear();
                             AbortCommand();
                             return;
                         }
