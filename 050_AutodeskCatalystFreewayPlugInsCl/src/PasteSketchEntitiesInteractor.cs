@@ -119,6 +119,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.ClipboardCommands
                     stat.AddStatusCode (new FreewayErrorCode (Properties.ClipboardCommandsRes.IDS_VALID_SKETCH_PASTE_ERROR));
                     (this.Document as FreewayDocument).ShowErrorGlyph (stat);
                     CancelAndEndCommand ();
+                    return;
                 }
 
                 // With no explicit target, the active sketch is used; with neither, nothing is
@@ -142,6 +143,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.ClipboardCommands
                 {
                     (this.Document as FreewayDocument).ShowErrorGlyph (stat);
                     CancelAndEndCommand();
+                    return;
                 }
 
                 // cache the newly pasted sketch geometry
@@ -226,6 +228,7 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.ClipboardCommands
 
                     // if we are boosted, we have a new step, so commit.
                     ApplyAndEndCommand();
+                    return;
 
                 }
 
