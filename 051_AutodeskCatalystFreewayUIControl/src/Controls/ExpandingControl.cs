@@ -273,7 +273,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
         /// </summary>
         protected override void Compose()
         {
-            if (mControlView == null || mExpControlView == null)
+            if (mControlView == null)
             {
                 return;
             }
