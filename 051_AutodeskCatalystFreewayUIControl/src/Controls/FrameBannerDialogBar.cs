@@ -177,8 +177,9 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
             break;
           case FrameLayout.HeaderTopRight:
 
-            // For right-hand layouts the title start is 6 px in from the right edge.
-            topLeft = new Point(Extents.Location.X + Extents.Width - 6, btnMiddleLeft + 2);
+            // For right-hand layouts the title start is also 6 px in from the left edge, and the
+            // title alignment offset is applied from there.
+            topLeft = new Point(Extents.Location.X + 6, btnMiddleLeft + 2);
 
             // For right-hand layouts the corner slot is 4 px in from the left edge.
             OKLocation = new System.Drawing.Point(Extents.Location.X + 4, btnMiddleLeft - btnOffsetHeight);
@@ -203,7 +204,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
             break;
           case FrameLayout.HeaderBottomRight:
 
-            topLeft = new Point(Extents.Location.X + Extents.Width - 6, btnMiddleLeft + 2);
+            topLeft = new Point(Extents.Location.X + 6, btnMiddleLeft + 2);
 
             OKLocation = new System.Drawing.Point(Extents.Location.X + 4, btnMiddleLeft - btnOffsetHeight);
 
@@ -247,7 +248,8 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
         if (BtnAlignment == ButtonAlignment.Left)
         {
           OKLocation.Offset((-(Extents.Width - btnBounds.Width - 8)), 0);
-          closeLocation.Offset((-(((Extents.Width - btnBounds.Width) - 8))), 0);
+          if (bDualButtons)
+            closeLocation.X = OKLocation.X + mCloseButton.Extents.Width + 4;
         }
 
         if (bDualButtons)
@@ -454,9 +456,8 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
       Margins padding = Frame.Background.Margins;
       Size totalSize = new Size(padding.Left + padding.Right + (2 * requestedPadding) + requestedSize.Width,
           padding.Top + padding.Bottom + (2 * requestedPadding) + requestedSize.Height);
-      // The width is then replaced by the larger of the content width and the banner width, so the
-      // margins and padding added above do not count toward it.
-      totalSize.Width = Math.Max(requestedSize.Width, this.Extents.Width);
+      // The width is then replaced by the larger of that total width and the banner width.
+      totalSize.Width = Math.Max(totalSize.Width, this.Extents.Width);
       // The banner height is added so the content area sits beside the banner, not under it.
       totalSize.Height += this.Extents.Height;
      
