@@ -177,7 +177,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
             {
                 // The box only grows, never shrinks: removing the widest entry leaves the width
                 // unchanged.
-                if (Extents.Size.Width < controlToAdd.Extents.Size.Width)
+                if (Extents.Size.Width < controlToAdd.Extents.Size.Width + mPadding.Right)
                 {
                     // Width is the entry width plus the button padding, e.g. a 60 pixel entry with
                     // padding 24 gives 84.
@@ -198,7 +198,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
             ComboBoxItem controlToAdd = mWindow.LastItem;
             if (controlToAdd != null)
             {
-                if (Extents.Size.Width < controlToAdd.Extents.Size.Width)
+                if (Extents.Size.Width < controlToAdd.Extents.Size.Width + mPadding.Right)
                 {
                     SetSize(new Size(controlToAdd.Extents.Size.Width + mPadding.Right, controlToAdd.Extents.Size.Height));
                 }
