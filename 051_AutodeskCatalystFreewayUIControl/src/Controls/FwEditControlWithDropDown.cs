@@ -126,6 +126,11 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
                 return;
             }
 
+            if (!Enabled)
+            {
+                return;
+            }
+
             // Hot area is the field plus the 20-pixel arrow strip; clicks outside it do nothing.
             Rectangle dropDownHotArea = new Rectangle(Extents.Location, new Size(Extents.Size.Width + 20, Extents.Size.Height));
 
