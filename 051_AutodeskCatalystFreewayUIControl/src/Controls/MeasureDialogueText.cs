@@ -70,16 +70,16 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
             int currentStart = 0;
             if (this.miNumLines <= 0)
                 this.miNumLines = 1;
-            // Each line gets an equal share of characters, using integer division, so any
-            // remainder is not drawn. A 10 character message on 3 lines draws three lines of 3
-            // characters and drops the last character.
-            int iLen = sToDraw.Length/this.miNumLines;
+            // Each line gets an equal share of characters, rounded up, and later lines take what
+            // remains. A 10 character message on 3 lines draws lines of 4, 4 and 2 characters.
+            int iLen = (sToDraw.Length + this.miNumLines - 1)/this.miNumLines;
             Point lastPoint = new Point(this.Extents.X, this.Extents.Y);
             Point newPoint = new Point();
             for (int i = 0; i < this.miNumLines; ++i)
             {
-                string str = sToDraw.Substring(currentStart, iLen);
-                currentStart += iLen;
+                int iCount = Math.Min(iLen, sToDraw.Length - currentStart);
+                string str = sToDraw.Substring(currentStart, iCount);
+                currentStart += iCount;
                 this.DrawMultilineText(drawContext, str, ref lastPoint, ref newPoint);
             }		
         }
@@ -111,7 +111,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
 
             DisplayList displayList = null;
             displayList = new DisplayList(drawContext.ModelWindow.ModelDocument.ActiveModelSheet.Scene);
-            // This is a second push for the same item, and only one pop follows in this method.
+            // This is a second push for the same item, and a matching pop follows in this method.
             drawContext.PushHitTestItem(this);
 
             Autodesk.Catalyst.Components.Display.Attributes.Attributes attributes = null;
@@ -149,6 +149,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
             // height is zero, so lines only advance by the 5 pixel gap.
             rLastPoint.Y = rNewPoint.Y + retSize.Height;
 
+            drawContext.PopHitTestItem();
             drawContext.PopHitTestItem();
         }
 
