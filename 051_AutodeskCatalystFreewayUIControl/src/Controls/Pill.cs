@@ -296,7 +296,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
                     Bitmap idleImg = null;
                     Bitmap hoverImg = null;
                     Bitmap regionImg = null;
-                    PillItem item = Items.First() as PillItem;
+                    PillItem item = Items.OfType<PillItem>().First(p => p.Visible);
                     
                     // Choose between idle icon and the active icon
                     if (item.Active)
