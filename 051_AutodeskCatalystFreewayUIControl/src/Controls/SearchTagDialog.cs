@@ -53,7 +53,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
 
         /// <summary>
         /// Length is the default unit for both conditions; the Tag1/Tag2 getters switch it to Angle
-        /// when the revolve angle tag is chosen, and nothing here switches it back.
+        /// when the revolve angle tag is chosen, and back to Length for any other tag.
         /// </summary>
         private UnitType mTagValueUnitType1 = UnitType.Length;
         private UnitType mTagValueUnitType2 = UnitType.Length;
@@ -429,6 +429,10 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
                 {
                     mTagValueUnitType1 = Autodesk.Catalyst.Components.Framework.Objects.UnitType.Angle;
                 }
+                else
+                {
+                    mTagValueUnitType1 = Autodesk.Catalyst.Components.Framework.Objects.UnitType.Length;
+                }
                 return TrimString(mTagComboBox1.Text);
             }
         }
@@ -440,6 +444,10 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
                 if (mTagComboBox2.Text == CommonRes.IDS_Tag_Revolve_Angle)
                 {
                     mTagValueUnitType2 = Autodesk.Catalyst.Components.Framework.Objects.UnitType.Angle;
+                }
+                else
+                {
+                    mTagValueUnitType2 = Autodesk.Catalyst.Components.Framework.Objects.UnitType.Length;
                 }
                 return TrimString(mTagComboBox2.Text);
             }
