@@ -95,9 +95,9 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
 
             ModelDocument mdoc = mApplication.ActiveDocument as ModelDocument;
 
-            // If the active document is not a ModelDocument, mdoc is null, and ContainsKey throws
-            // ArgumentNullException for a null key. The same applies to the other static getters.
-            if (mRulerDictionary.ContainsKey(mdoc))
+            // If the active document is not a ModelDocument, mdoc is null, and ContainsKey would throw
+            // ArgumentNullException for a null key, so a null mdoc returns zero, as in the other static getters.
+            if (mdoc != null && mRulerDictionary.ContainsKey(mdoc))
             {
                 SnapBar snap = null;
                 mRulerDictionary.TryGetValue(mdoc, out snap);
@@ -113,7 +113,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
 
             ModelDocument mdoc = mApplication.ActiveDocument as ModelDocument;
 
-            if (mRulerDictionary.ContainsKey(mdoc))
+            if (mdoc != null && mRulerDictionary.ContainsKey(mdoc))
             {
                 SnapBar snap = null;
                 mRulerDictionary.TryGetValue(mdoc, out snap);
@@ -134,7 +134,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
 
             ModelDocument mdoc = mApplication.ActiveDocument as ModelDocument;
 
-            if (mRulerDictionary.ContainsKey(mdoc))
+            if (mdoc != null && mRulerDictionary.ContainsKey(mdoc))
             {
                 SnapBar snap = null;
                 mRulerDictionary.TryGetValue(mdoc, out snap);
