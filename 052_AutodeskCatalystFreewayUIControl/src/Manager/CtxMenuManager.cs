@@ -540,7 +540,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu.Manager
                         // Items are sorted by their position in the ordering table's key list. Two
                         // items at the same position keep only the first one. An id that is not in
                         // the list gets position -1 and sorts first.
-                        int order = sortedCommands.IndexOf(item.mId);
+                        int order = sortedCommands.IndexOf(item is CtxMenuDropDownItemInfo ? (item as CtxMenuDropDownItemInfo).mCmdId : item.mId);
                         if(!sortedItems.ContainsKey(order))
                         {
                             sortedItems.Add(order, item);
