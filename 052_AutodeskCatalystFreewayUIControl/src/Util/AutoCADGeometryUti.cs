@@ -67,6 +67,9 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu.Util
             if (!User32.OpenClipboard(IntPtr.Zero))
                 return;
 
+            try
+            {
+
             StringBuilder buf = new StringBuilder(255);
             for (uint format = User32.EnumClipboardFormats(0); format > 0; format = User32.EnumClipboardFormats(format))
             {
@@ -84,7 +87,11 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu.Util
                     }
                 }
             }
-            User32.CloseClipboard();
+            }
+            finally
+            {
+                User32.CloseClipboard();
+            }
         }
 
         private static string GetStringFromMemoryStream(MemoryStream memoryStream)
