@@ -876,6 +876,10 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Glyph.Manager
                 // Create the basic glyph
                 FreewayGlyphStruct inFreewayGlyphStruct = Statics.GlyphStruct(mApplication,
                     glyphHdlCommandId, GlyphPositionEnum.eSingle);
+                if (inFreewayGlyphStruct == null)
+                {
+                    return null;
+                }
 
                 // Set the entity that the glyph is geting applied to so when the SDK calls back
                 // we know what the glyph is on

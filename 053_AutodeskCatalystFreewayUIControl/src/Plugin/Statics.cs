@@ -88,6 +88,10 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Glyph.Plugin
             {
                 return new FreewayGlyphStruct(LockPlane, LockPlane, Point3d.kOrigin, commandID);
             }
+            if (!application.CommandManager.Commands.ContainsKey(commandID))
+            {
+                return null;
+            }
             Bitmap cmdBitMap = null;
             string cmdText = null;
             ExtractInfoForCommand(application, commandID, out cmdText, out cmdBitMap);
@@ -171,8 +175,8 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Glyph.Plugin
         {
             image = new Bitmap(1,1);
             text = "";
-            // Indexing Commands directly expects the ID to be present; GlyphStruct calls this
-            // without checking the key first.
+            // Indexing Commands directly expects the ID to be present; callers check the key
+            // first.
             Command cmd = application.CommandManager.Commands[commandId];
 
             if (cmd != null)
