@@ -155,6 +155,8 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.SelectOther.Selections
             {
                 // The cast gives null if the face is not a FreewayFace.
                 FreewayFace fwface = fwbody.GetFaceFromTag(facetag) as FreewayFace;
+                if (fwface == null)
+                    continue;
                 List<FreewayFeature> lst = GetFaceFeatures(application, component, fwface);
 
                 foreach (FreewayFeature feature in lst)
