@@ -104,7 +104,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.SheetDocSelector.Controls
 					GraphicalMenuIdItem item = this.GetHUDBaseItem();
 					if ( item != null && item.ImageForHighlight != null )
 					{
-						if ( this.mBigHighlight != null )
+						if ( this.mBigHighlight != null && this.mBigHighlight != this.mBigDefault )
 						{
 							this.mBigHighlight.Dispose();
 							this.mBigHighlight = null;
@@ -180,6 +180,11 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.SheetDocSelector.Controls
 
 			for (int i = 0; i < this.Items.Count; i++)
 			{
+				if ( this.Items.ElementAt(i).ImageForHighlight == null )
+				{
+					continue;
+				}
+
 				Graphics itemGraphicsWrapper	= Graphics.FromImage( this.Items.ElementAt(i).ImageForHighlight );
 				itemGraphicsWrapper.DrawImage( this.mScreenshot, new Rectangle(new Point(3, 22), this.mScreenshot.Size));
 			}
