@@ -61,6 +61,10 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.SheetDocSelector.Controls
 					if (createdDoc != null && !mItemDictionary.ContainsKey(createdDoc))
 					{
 						UpdateItems(createdDoc, UpdateFlag.Add);
+
+						var addedItem = new DocSelectorItem(this, Items.Count, createdDoc as FreewayDocument);
+						addedItem.ItemHUD = new DocSelectorItemHud(this.Application, createdDoc, addedItem, addedItem.SheetSelector);
+						mItemDictionary[createdDoc] = addedItem;
 					}
 				}
 			}
@@ -204,9 +208,9 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.SheetDocSelector.Controls
 
 		private void EnlargeInSteps(bool bEnlarge, DocSelectorItem highlightItem)
 		{
-			// Without a sheet selector there is nothing to trade sizes with, so no size changes
-			// and mIsEnlarged is still toggled by the caller.
-			if (highlightItem.SheetSelector == null)
+			// Without a highlighted item or sheet selector there is nothing to trade sizes with, so
+			// no size changes and mIsEnlarged is still toggled by the caller.
+			if (highlightItem == null || highlightItem.SheetSelector == null)
 			{
 				return;
 			}
