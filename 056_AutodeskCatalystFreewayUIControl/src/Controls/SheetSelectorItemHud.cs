@@ -326,6 +326,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.SheetDocSelector.Controls
             Bitmap printableImage = renderImage.ConvertToBitmap();
 
             mScreenshot = (Bitmap)printableImage.GetThumbnailImage(72, 54, ThumbnailCallback, IntPtr.Zero);
+            printableImage.Dispose();
 
             renderImage.Dispose();
            
