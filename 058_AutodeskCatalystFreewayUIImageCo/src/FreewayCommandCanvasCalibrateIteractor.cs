@@ -84,9 +84,9 @@ namespace Autodesk.Catalyst.Freeway.UI.ImageCommands
 
             if (title.ToString().Contains("StandardHostTextBox"))
             {
-                EnumChildWindows(hwnd, new EnumWindowsCallBack(EnumWindowCallBack), 0);
+                EnumChildWindows(hwnd, new EnumWindowsCallBack(EnumWindowCallBack), 1);
             }
-            if (!string.IsNullOrEmpty(mCurrentValue) && title.ToString().Contains(mCurrentValue))
+            if (lParam != 0 && !string.IsNullOrEmpty(mCurrentValue) && title.ToString().Contains(mCurrentValue))
             {
                 // 256 and 257 are WM_KEYDOWN and WM_KEYUP, and 27 is the Escape virtual key, so
                 // this sends a full Escape keystroke to the matching window.
