@@ -123,7 +123,7 @@ public class AddUserTagCommandInteractor : FreewayCmdInteractor
 			selCmdEventArgs.mSelectionStateContext.Equals( SelectionCommandStateEventArgs.SelectionStateContext.NoSelection ))
 			{
 				// The dialog is placed at the world point of the most recent pick.
-				PickItem lastPickItem = freewaySelSet.GetPickItem( freewaySelSet[freewaySelSet.Count - 1] );
+				PickItem lastPickItem = freewaySelSet.Count > 0 ? freewaySelSet.GetPickItem( freewaySelSet[freewaySelSet.Count - 1] ) : null;
 				if(lastPickItem != null)
 					GetDialogCmdState().SetDialogPosition = lastPickItem.PointWorld;
 				
