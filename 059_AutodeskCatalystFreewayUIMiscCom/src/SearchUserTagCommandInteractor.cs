@@ -165,8 +165,11 @@ namespace Autodesk.Catalyst.Freeway.UI.MiscCommands
                     // least once. It still leaves the folder null if the lists are empty or folder
                     // creation fails. Clearing the criteria stops a later refresh from re-running
                     // this search as a plain tag search.
-                    newFavFolder.TagSearchCriteria =
-                        null;
+                    if (null != newFavFolder)
+                    {
+                        newFavFolder.TagSearchCriteria =
+                            null;
+                    }
                 }
             }
             else
@@ -585,15 +588,17 @@ namespace Autodesk.Catalyst.Freeway.UI.MiscCommands
                     newFavoritesFolderRequest.NewFavoriteSearchFolder = true;
 
                     // If this request fails, the status carries the error, and NewFavoriteFolder
-                    // may be null. The null check below then skips the add, but the next line
-                    // still dereferences the folder.
+                    // may be null. The null checks below then skip storing the criteria and the add.
                     fwDoc.ProcessChangeRequest(newFavoritesFolderRequest, ref status);
 
                     FavFolderToAddResult = newFavoritesFolderRequest.NewFavoriteFolder;
                     // A copy of the criteria is stored on the new folder so that it can be
                     // refreshed later.
-                    FavFolderToAddResult.TagSearchCriteria =
-                        new FreewayTagSearchCriteria(tagSearchCriteria);
+                    if (null != FavFolderToAddResult)
+                    {
+                        FavFolderToAddResult.TagSearchCriteria =
+                            new FreewayTagSearchCriteria(tagSearchCriteria);
+                    }
                 }
 
                 // Undo for Add Entities To Favorites Folder
