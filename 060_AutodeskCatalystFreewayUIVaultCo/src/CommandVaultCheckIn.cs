@@ -153,7 +153,7 @@ namespace Autodesk.Catalyst.Freeway.UI.VaultCommands
 					}
 
 					documentFilename = System.IO.Path.Combine(workspacePathForSelectedFile, selectedFile.Name);
-					vaultDocumentFolder = workspacePathForSelectedFile;
+					vaultDocumentFolder = selectedFolder.FullName;
 
 					// A file picked from the browser goes through the check-in branch.
 					// isSaveAsFile also hides the attachment option, because there is no open
