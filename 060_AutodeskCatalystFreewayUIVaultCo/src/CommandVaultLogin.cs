@@ -85,6 +85,7 @@ namespace Autodesk.Catalyst.Freeway.UI.VaultCommands
                 }
                 // Cleared so the next execution without a context shows the dialog again.
                 ExecuteContext = null;
+                if (!VaultUtility.VaultService(Application).AnyUserLoggedIn) return;
             }
 
             // With no active document, the login ends here and no document browser is updated.
