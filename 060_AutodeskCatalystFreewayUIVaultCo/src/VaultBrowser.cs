@@ -277,6 +277,12 @@ namespace Autodesk.Catalyst.Freeway.UI.VaultCommands
             if (e.Button != MouseButtons.Right)
                 return;
 
+            TreeNode clickedNode = VaultBrowserOpenFiles.GetNodeAt(e.Location);
+            if (clickedNode != null)
+            {
+                VaultBrowserOpenFiles.SelectedNode = clickedNode;
+            }
+
             //  Create ContextMenu
             System.Windows.Forms.ContextMenu cm = new System.Windows.Forms.ContextMenu();
             System.Windows.Forms.MenuItem mnuActivateDoc =
@@ -305,8 +311,8 @@ namespace Autodesk.Catalyst.Freeway.UI.VaultCommands
                     OnFileUndoCheckOut();
                 });
 
-            // Every item acts on TreeView.SelectedNode. A right click does not change the
-            // selection, so the items target the last selected node, not the one under the cursor.
+            // Every item acts on TreeView.SelectedNode. A right click on a node selects it first,
+            // so the items target the node under the cursor.
             cm.MenuItems.Add(mnuActivateDoc);
             cm.MenuItems.Add(mnuCheckOut);
             cm.MenuItems.Add(mnuCheckIn);
