@@ -324,10 +324,10 @@ namespace Autodesk.Catalyst.Freeway.UI.VaultCommands
                     foreach (File file in files)
                     {
                         VaultListBoxFileItem newItem = new VaultListBoxFileItem(file);
-                        // The extension check is case-sensitive, so "A.DWG" is skipped. A folder
+                        // The extension check ignores case, so "A.DWG" is listed too. A folder
                         // that has only non-dwg files gives an empty list, not the "no files"
                         // entry.
-                        if (System.IO.Path.GetExtension(file.Name) == ".dwg")
+                        if (string.Equals(System.IO.Path.GetExtension(file.Name), ".dwg", StringComparison.OrdinalIgnoreCase))
                             m_vaultFileListBox.Items.Add(newItem);
                     }
                     m_vaultFileListBox.SelectionMode = SelectionMode.One;
