@@ -229,7 +229,7 @@ namespace Autodesk.Catalyst.Freeway.UI.VaultCommands
 						if (DialogResult.OK == vaultLocationResult)
 						{
 							Autodesk.Connectivity.WebServices.Folder selectedFolder = vaultLocationSelector.GetSelectedFolder();
-							vaultDocumentFolder = selectedFolder.FullName;
+							vaultDocumentFolder = selectedFolder != null ? selectedFolder.FullName : "$" + System.IO.Path.AltDirectorySeparatorChar;
 						}
 						else
 						{

@@ -261,7 +261,7 @@ namespace Autodesk.Catalyst.Freeway.UI.VaultCommands
 			// matches Path.DirectorySeparatorChar. The first segment is the root label, which is
 			// not a folder, so it is dropped. "$(Main)\Designs\Parts" becomes "Designs\Parts\",
 			// appended to the default workspace path. Picking the root adds nothing.
-			string strVaultPath = m_vaultFolderTree.SelectedNode.FullPath;
+			string strVaultPath = m_vaultFolderTree.SelectedNode != null ? m_vaultFolderTree.SelectedNode.FullPath : String.Empty;
 			string[] strVaultPathSplít = strVaultPath.Split(Path.DirectorySeparatorChar);
 			for(int index = 0; index < strVaultPathSplít.Length; index++)
 			{
