@@ -61,9 +61,13 @@ namespace Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands
             // renderer are set to match.
             FreewayDocument.ChangeBackGround(mOldBackground);
 
-            // Assumes the active sheet is a 3D model sheet; any other sheet type gives null and
-            // the next line fails.
+            // Only a 3D model sheet carries a sheet background and renderer; any other sheet
+            // type gives null and only the document background is changed.
             var sheet = FreewayDocument.ActiveSheet as ModelSheet3D;
+            if (sheet == null)
+            {
+                return;
+            }
 
             sheet.Background.ActiveValue = mOldBackground;
             Renderer renderer = sheet.ActiveCamera.Window.Renderer;
@@ -94,6 +98,10 @@ namespace Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands
             FreewayDocument.ChangeBackGround(mNewBackground);
 
             var sheet = FreewayDocument.ActiveSheet as ModelSheet3D;
+            if (sheet == null)
+            {
+                return;
+            }
 
             sheet.Background.ActiveValue = mNewBackground;
             Renderer renderer = sheet.ActiveCamera.Window.Renderer;
