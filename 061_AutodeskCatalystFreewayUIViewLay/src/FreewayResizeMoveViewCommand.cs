@@ -439,6 +439,10 @@ namespace Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands
                 }
             }
 
+            if (mModifyDrawingViewRequest == null)
+            {
+                return;
+            }
             SetInitialValues();
 
             mBeginning = false;
@@ -473,10 +477,11 @@ namespace Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands
         private void ClearEditingFlag()
         {
             // Uses the application's active document rather than this interactor's Document, and
-            // it assumes the active sheet is a FreewaySheet2D.
+            // it only clears the flag when the active sheet is a FreewaySheet2D.
             FreewayDocument document = Application.ActiveDocument as FreewayDocument;
             FreewaySheet2D sheet2D = document.ActiveModelSheet as FreewaySheet2D;
-            sheet2D.IsEditing = false;
+            if (sheet2D != null)
+                sheet2D.IsEditing = false;
         }
 
         #endregion
