@@ -48,6 +48,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands
         DataForDiadModifier mDiadData;
         AddDrawingViewRequest mAddDrawingViewRequest;
         private bool mBeginning = true;
+        private FreewaySheet2D mEditingSheet;
 
         /// <summary>
         /// Constructor of the InsertViewCommandInteractor class.
@@ -148,6 +149,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands
             // Setting IsEditing marks the sheet as busy, and the sheet-properties command stays
             // disabled while it is set. Cancel and Apply both clear it again.
             pFreewaySheet2D.IsEditing = true;
+            mEditingSheet = pFreewaySheet2D;
 
             SetInitialValues();
             mBeginning = false;
@@ -308,14 +310,13 @@ namespace Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands
         }
 
         /// <summary>
-        /// This reads ActiveModelSheet of the application's active document, while OnBegin set the
-        /// flag through doc.ActiveSheet.
+        /// This clears the flag on the same sheet that OnBegin marked through doc.ActiveSheet.
         /// </summary>
         void ClearEditingFlag()
         {
-            FreewayDocument doc = Application.ActiveDocument as FreewayDocument;
-            FreewaySheet2D pFreewaySheet2D = doc.ActiveModelSheet as FreewaySheet2D;
-            pFreewaySheet2D.IsEditing = false;
+            FreewaySheet2D pFreewaySheet2D = mEditingSheet;
+            if (null != pFreewaySheet2D)
+                pFreewaySheet2D.IsEditing = false;
         }
 
         public string PluginName
