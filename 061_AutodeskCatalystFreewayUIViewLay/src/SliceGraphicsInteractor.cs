@@ -102,6 +102,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands
                         // can decide where exactly to place the Slice for this
                         // Selection.
                         mPreviewPlane = GeneratePreviewPlane(mSelection[0]);
+                        mNewPreviewPlane = null;
                         // An unsupported object yields no plane, so no modifier is started for it.
                         if(mPreviewPlane == null)
                             break;
