@@ -44,7 +44,10 @@ namespace Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands
             Pressed = !Pressed;
             Settings settings = Application.ApplicationInstance.Settings[DisplaySettings.UniqueIdentifier] as Settings;
             settings.AdaptivePerformance = Pressed;
-            ((Document)doc).Draw();
+            if (null != doc)
+            {
+                ((Document)doc).Draw();
+            }
         }
 
         public override void OnUpdateUI()
