@@ -111,15 +111,20 @@ namespace Autodesk.Catalyst.PlugIns.Translators.OBJ
                 }
                 //Handling use of \ Character.
                 if (sLine[0] == '$') continue;
-                // A backslash joins the next line; a blank next line is skipped and the loop reads
-                // on, and end of file gives null, which CleanUpString cannot take.
-                while (sLine.Contains(@"\"))
+                // A trailing backslash joins the next line; a blank next line is skipped and the loop
+                // reads on, and end of file ends the join.
+                while (sLine.EndsWith(@"\"))
                 {
                     string sReadNextLine = reader.ReadLine();
+                    if (sReadNextLine == null)
+                    {
+                        sLine = sLine.Substring(0, sLine.Length - 1).Trim();
+                        break;
+                    }
                     sReadNextLine = CleanUpString(sReadNextLine);
                     if (sReadNextLine != string.Empty)
                     {
-                        sLine = sLine.Replace(@"\", " " + sReadNextLine);
+                        sLine = sLine.Substring(0, sLine.Length - 1) + " " + sReadNextLine;
                         sLine = System.Text.RegularExpressions.Regex.Replace(sLine, @"\s{2,}", " ");
                     }
                 }
@@ -188,13 +193,18 @@ namespace Autodesk.Catalyst.PlugIns.Translators.OBJ
 
                 //Handling use of \ Character.
                 if (sLine[0] == '$') continue;
-                while (sLine.Contains(@"\"))
+                while (sLine.EndsWith(@"\"))
                 {
                     string sReadNextLine = reader.ReadLine();
+                    if (sReadNextLine == null)
+                    {
+                        sLine = sLine.Substring(0, sLine.Length - 1).Trim();
+                        break;
+                    }
                     sReadNextLine = CleanUpString(sReadNextLine);
                     if (sReadNextLine != string.Empty)
                     {
-                        sLine = sLine.Replace(@"\", " " + sReadNextLine);
+                        sLine = sLine.Substring(0, sLine.Length - 1) + " " + sReadNextLine;
                         sLine = System.Text.RegularExpressions.Regex.Replace(sLine, @"\s{2,}", " ");
                     }
                 }
@@ -228,14 +238,16 @@ namespace Autodesk.Catalyst.PlugIns.Translators.OBJ
                     //Object
                     else if (arrSplitLine[0].Equals("o"))
                     {
-                        // Repeating an object name replaces its group list and default group,
-                        // dropping earlier groups from the list.
+                        // Repeating an object name resumes its existing group list and default group.
                         sCurObject = sLine.Replace("o ", "");
-                        m_mapObjects[sCurObject] = new List<string>();
-                        m_mapObjects[sCurObject].Add(csDefGroup);
                         sCurGroup = sCurObject + "/" + csDefGroup;
-                        OBJGroup grp = new OBJGroup();
-                        m_mapGroups[sCurGroup] = grp;
+                        if (!m_mapObjects.ContainsKey(sCurObject))
+                        {
+                            m_mapObjects[sCurObject] = new List<string>();
+                            m_mapObjects[sCurObject].Add(csDefGroup);
+                            OBJGroup grp = new OBJGroup();
+                            m_mapGroups[sCurGroup] = grp;
+                        }
                         sCurSmooth = csDefSmooth;
                     }
                     //Group
