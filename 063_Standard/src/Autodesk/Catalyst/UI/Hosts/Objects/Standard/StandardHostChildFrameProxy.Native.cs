@@ -35,7 +35,7 @@ namespace Autodesk.Catalyst.UI.Hosts.Objects.Standard
 
 		protected void OnInPlaceEditShow(InPlaceEditShowEventContext context)
 		{
-			if (context.Document == mgcWindow.Document)
+			if (mgcWindow != null && context.Document == mgcWindow.Document)
 			{
 				mgcWindow.MessageQueue.Add(new ShowInPlaceEditMessage(this, context));
 			}
@@ -43,7 +43,7 @@ namespace Autodesk.Catalyst.UI.Hosts.Objects.Standard
 
 		protected void OnInPlaceEditHide(InPlaceEditEventContext context)
 		{
-			if (context.Document == mgcWindow.Document)
+			if (mgcWindow != null && context.Document == mgcWindow.Document)
 			{
 				mgcWindow.MessageQueue.Add(new UpdateChildFrameMessage(this));
 			}
@@ -51,7 +51,7 @@ namespace Autodesk.Catalyst.UI.Hosts.Objects.Standard
 
 		protected void OnInPlaceEditChangeStyle(InPlaceEditEventContext context)
 		{
-			if (context.Document == mgcWindow.Document)
+			if (mgcWindow != null && context.Document == mgcWindow.Document)
 			{
 				mgcWindow.MessageQueue.Add(new UpdateChildFrameMessage(this));
 			}

@@ -63,13 +63,12 @@ namespace Autodesk.Catalyst.UI.Hosts.Objects.Standard
 		}
 
 		/// <summary>
-		/// Unsubscribes only when no hidden window handle is held. Otherwise it destroys that
-		/// window instead.
+		/// Unsubscribes the handlers, and destroys the hidden window when a handle to it is
+		/// held.
 		/// </summary>
 		private unsafe void Cleanup()
 		{
 			HWND__* hiddenWindow = mHiddenWindow;
-			if (hiddenWindow == null)
 			{
 				NativeHost.GetHostApplicationProxy();
 				Application application = StandardHostApplicationProxy.Application;
@@ -87,7 +86,7 @@ namespace Autodesk.Catalyst.UI.Hosts.Objects.Standard
 					ribbonEvents.OnRibbonActiveTabChanged -= OnRibbonActiveTabChanged;
 				}
 			}
-			else
+			if (hiddenWindow != null)
 			{
 				NativeHost.DestroyWindow(hiddenWindow);
 			}
@@ -129,7 +128,7 @@ namespace Autodesk.Catalyst.UI.Hosts.Objects.Standard
 		/// </summary>
 		protected void OnInPlaceEditChangeText(Autodesk.Catalyst.Components.Framework.Events.InplaceEditChangeTextEventContext context)
 		{
-			if (context.Document == mgcWindow.Document)
+			if (mgcWindow != null && context.Document == mgcWindow.Document)
 			{
 				ChangeInplaceEditTextMessage message = new ChangeInplaceEditTextMessage(this, context);
 				mgcWindow.MessageQueue.Add(message);
