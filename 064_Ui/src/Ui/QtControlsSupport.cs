@@ -130,8 +130,12 @@ namespace Ui
         {
             // The host is stored before the host pane is released.
             m_interop.Host = host;
-            // Releases the current host pane, while m_hostPane still holds the pointer afterwards.
-            Module1.ReleaseHostPane(m_hostPane);
+            // Releases the current host pane and clears m_hostPane so it is not released twice.
+            if (m_hostPane != null)
+            {
+                Module1.ReleaseHostPane(m_hostPane);
+                m_hostPane = null;
+            }
         }
 
         public ColorWheelInterop Interop
