@@ -800,7 +800,7 @@ namespace Connectivity.Explorer.ExtensionHandler.Office
             foreach (string printerName in PrinterUtil.InstalledPrinters)
             {
                 int i = App.ActivePrinter.IndexOf(printerName);
-                if (i > -1)
+                if (i > -1 && PrinterUtil.GetPrinterNameWithoutPort(App.ActivePrinter) == printerName)
                 {
                     // Example: with ActivePrinter "Printer A on Ne01:" and installed name "Printer
                     // A", the remainder is "on Ne01:" and the word kept is "on".
