@@ -108,17 +108,20 @@ namespace Connectivity.Explorer.ExtensionHandler.Office
                 if (anyStamp || anyWatermark)
                 {
                     // Size is in thousandths of an inch. For example, 250 gives 0.25 × 72 = 18 pt.
-                    float sizeInPoints = (int)page.Stamp.Size / 1000.0f * 72.0f;
+                    float sizeInPoints = anyStamp ? (int)page.Stamp.Size / 1000.0f * 72.0f : 0;
                     float slideHeight = pptPresentation.PageSetup.SlideHeight;
                     float slideWidth = pptPresentation.PageSetup.SlideWidth;
 
-                    // AddStamp sets no font, size or colour, so the stamp's look is set only here,
-                    // on level 1 of the master's default text style.
-                    pptPresentation.SlideMaster.TextStyles[PpTextStyleType.ppDefaultStyle].Levels[1].Font.Name = page.Stamp.Font;
-                    // One point larger than the stamp size, e.g. 18 pt becomes 19 pt.
-                    pptPresentation.SlideMaster.TextStyles[PpTextStyleType.ppDefaultStyle].Levels[1].Font.Size = sizeInPoints + 1;
-                    // ToWin32 yields the 0x00BBGGRR value that the Office RGB property takes.
-                    pptPresentation.SlideMaster.TextStyles[PpTextStyleType.ppDefaultStyle].Levels[1].Font.Color.RGB = ColorTranslator.ToWin32(page.Stamp.Color);
+                    if (anyStamp)
+                    {
+                        // AddStamp sets no font, size or colour, so the stamp's look is set only here,
+                        // on level 1 of the master's default text style.
+                        pptPresentation.SlideMaster.TextStyles[PpTextStyleType.ppDefaultStyle].Levels[1].Font.Name = page.Stamp.Font;
+                        // One point larger than the stamp size, e.g. 18 pt becomes 19 pt.
+                        pptPresentation.SlideMaster.TextStyles[PpTextStyleType.ppDefaultStyle].Levels[1].Font.Size = sizeInPoints + 1;
+                        // ToWin32 yields the 0x00BBGGRR value that the Office RGB property takes.
+                        pptPresentation.SlideMaster.TextStyles[PpTextStyleType.ppDefaultStyle].Levels[1].Font.Color.RGB = ColorTranslator.ToWin32(page.Stamp.Color);
+                    }
 
                     foreach (Microsoft.Office.Interop.PowerPoint.Slide slide in pptPresentation.Slides)
                     {
