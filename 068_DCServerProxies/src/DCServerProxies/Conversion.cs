@@ -754,7 +754,10 @@ namespace DCServerProxies
                 return null;
             using (System.IO.MemoryStream ms = new System.IO.MemoryStream(Convert.FromBase64String(iconData)))
             {
-                return new Bitmap(ms);
+                using (Bitmap streamBitmap = new Bitmap(ms))
+                {
+                    return new Bitmap(streamBitmap);
+                }
             }
         }
 
