@@ -142,6 +142,8 @@ namespace DCServerProxies
             Conn_Content.LibraryInfo li;
             Proxy_Content.LibraryInfo tmp;
 
+            InitDBLocation();
+
             using (SystemPrincipal.Assign(
                 SystemPrincipal.CurrentPrincipal.Token, m_DCDBLocation, libName))
             {
@@ -159,6 +161,7 @@ namespace DCServerProxies
         /// <param name="lang"></param>
         public Proxy_Content.TableOfContents GetTOC(string libName, string lang)
         {
+            InitDBLocation();
             using (SystemPrincipal.Assign(
                 SystemPrincipal.CurrentPrincipal.Token, m_DCDBLocation, libName))
             {
@@ -178,6 +181,7 @@ namespace DCServerProxies
             Connectivity.Content.Objects.Domain[] domains;
             Proxy_Content.Domain[] tmp;
 
+            InitDBLocation();
             using (SystemPrincipal.Assign(
                 SystemPrincipal.CurrentPrincipal.Token, m_DCDBLocation, libName))
             {
@@ -201,6 +205,7 @@ namespace DCServerProxies
             Conn_Content.CategoryList cats;
             Proxy_Content.Category[] tmp;
 
+            InitDBLocation();
             using (SystemPrincipal.Assign(
                 SystemPrincipal.CurrentPrincipal.Token, m_DCDBLocation, libName))
             {
@@ -227,6 +232,7 @@ namespace DCServerProxies
             ArrayList aspArray;
             Proxy_Content.FamilyAspect[] tmp;
 
+            InitDBLocation();
             using (SystemPrincipal.Assign(
                 SystemPrincipal.CurrentPrincipal.Token, m_DCDBLocation, libName))
             {
@@ -248,6 +254,7 @@ namespace DCServerProxies
             Conn_Content.Family fml;
             Proxy_Content.Family tmp;
 
+            InitDBLocation();
             using (SystemPrincipal.Assign(
                 SystemPrincipal.CurrentPrincipal.Token, m_DCDBLocation, libName))
             {
@@ -273,6 +280,7 @@ namespace DCServerProxies
             Conn_Content.FamilyAspect famAsp;
             Proxy_Content.FamilyAspect tmp;
 
+            InitDBLocation();
             using (SystemPrincipal.Assign(
                 SystemPrincipal.CurrentPrincipal.Token, m_DCDBLocation, libName))
             {
@@ -290,6 +298,7 @@ namespace DCServerProxies
         {
             int check;
 
+            InitDBLocation();
             using (SystemPrincipal.Assign(
                 SystemPrincipal.CurrentPrincipal.Token, m_DCDBLocation, libName))
             {

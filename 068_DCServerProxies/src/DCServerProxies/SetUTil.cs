@@ -55,6 +55,7 @@ namespace DCServerProxies
         /// <param name="domain"></param>
         public void AddCategoryDomain(string libName, Domain domain)
         {
+            InitDBLocation();
             using (Connectivity.Core.Security.SystemPrincipal.Assign(Connectivity.Core.Security.SystemPrincipal.CurrentPrincipal.Token, m_DCDBLocation, libName))
             {
                 GetUtil.ContentService.AddCategoryDomain(domain.Name, !domain.IsVisible);
@@ -69,6 +70,7 @@ namespace DCServerProxies
         /// <param name="domainName"></param>
         public void AddCategories(string libName, Category[] categories, string domainName)
         {
+            InitDBLocation();
             using (Connectivity.Core.Security.SystemPrincipal.Assign(Connectivity.Core.Security.SystemPrincipal.CurrentPrincipal.Token, m_DCDBLocation, libName))
             {
                 GetUtil.ContentService.AddCategories(domainName, Conversion.ClientToServer(categories));
@@ -90,6 +92,7 @@ namespace DCServerProxies
         /// <param name="aspectBlobs"></param>
         public void AddFamily(string libName, string lang, Guid familyId, Guid srcLibraryId, Guid srcFamilyId, Guid srcRevisionId, bool srcActive, FamilyAspect[] aspects, byte[][] aspectBlobs)
         {
+            InitDBLocation();
             using (Connectivity.Core.Security.SystemPrincipal.Assign(Connectivity.Core.Security.SystemPrincipal.CurrentPrincipal.Token, m_DCDBLocation, libName))
             {
                 GetUtil.ContentService.AddFamilyFromLibrary(lang, familyId, srcLibraryId, srcFamilyId, srcRevisionId, srcActive, Conversion.ClientToServer(aspects, aspectBlobs));
@@ -103,6 +106,7 @@ namespace DCServerProxies
         /// <param name="info"></param>
         public void UpdateLibraryInfo(string libName, LibraryInfo info)
         {
+            InitDBLocation();
             using (Connectivity.Core.Security.SystemPrincipal.Assign(Connectivity.Core.Security.SystemPrincipal.CurrentPrincipal.Token, m_DCDBLocation, libName))
             {
                 GetUtil.ContentService.UpdateLibraryEffecPartitionId(info.EffectivePartitionId);
@@ -121,6 +125,7 @@ namespace DCServerProxies
         /// <param name="active">Is the family active</param>
         public void UpdateDerivedFamilyLink(string libName, Guid familyId, long srcLibraryId, Guid srcRevisionid, bool active)
         {
+            InitDBLocation();
             using (Connectivity.Core.Security.SystemPrincipal.Assign(Connectivity.Core.Security.SystemPrincipal.CurrentPrincipal.Token, m_DCDBLocation, libName))
             {
                 GetUtil.ContentService.UpdateDerivedFamilyLink_BumpRevision(familyId, srcLibraryId, srcRevisionid, active);
