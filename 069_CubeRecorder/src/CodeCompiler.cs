@@ -94,7 +94,7 @@ namespace Cube.Recorder
             }
 	
 			// Set compilation parameters
-			parms.GenerateExecutable = true;
+			parms.GenerateExecutable = false;
 			// The result is loaded into the current process rather than left only as a file on
 			// disk.
 			parms.GenerateInMemory = true;

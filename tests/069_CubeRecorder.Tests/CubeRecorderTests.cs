@@ -98,7 +98,7 @@ public static class ProxyMonitor { public static T StartTest<T>(System.Reflectio
 
         var results = CodeCompiler.Compile(Language.CSharp, "v4.0", code, "System.dll");
         Assert.False(results.Errors.HasErrors);
-        results.CompiledAssembly.EntryPoint.Invoke(null, null);
+        results.CompiledAssembly.GetType("Tests.RecordedTest").GetMethod("Main").Invoke(null, null);
         Assert.Equal(7, AppDomain.CurrentDomain.GetData("clicked"));
 
         AppDomain.CurrentDomain.SetData("done", null);
