@@ -505,7 +505,9 @@ namespace Cube.Recorder
             if (value is CodingUtilites.ParamRef)
                 return ((CodingUtilites.ParamRef)value).CreateExpression();
 
-            //Primitives and strings keep their value
+            //Null, primitives and strings keep their value
+            if (value == null)
+                return new CodePrimitiveExpression(null);
             if (value.GetType().IsPrimitive || value.GetType().Equals (typeof (string)))
                 return new CodePrimitiveExpression(value);
 
