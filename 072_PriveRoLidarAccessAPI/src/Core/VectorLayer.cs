@@ -389,9 +389,13 @@ namespace PriveRo.LidarAccessAPI.Core
         {
             try
             {
-                // This overload runs without the layer lock. The overload taking idTag does take
-                // it.
-                return layer.ResetTaggedObjects();
+                // This overload takes the layer lock, as does the overload taking idTag.
+                bool result = false;
+                lock (layer)
+                {
+                    result = layer.ResetTaggedObjects();
+                }
+                return result;
             }
             catch (Exception exc)
             {
