@@ -103,9 +103,9 @@ namespace Autodesk.Catalyst.Components.MaterialSelector
                 {
                     mDefaultItemIdx = value;
                     // The index is stored even when it is out of range or not a button, so a later
-                    // CreateMenuItem can match it against ControlView.Count(). Index 0 is stored
-                    // but never flagged here, because the test is value > 0.
-                    if (value < ControlView.Count() && value > 0)
+                    // CreateMenuItem can match it against ControlView.Count(). Any index from 0
+                    // up to the last control is flagged here when it is a button.
+                    if (value < ControlView.Count() && value >= 0)
                     {
                         if (ControlView.ElementAt(mDefaultItemIdx) is CtxMenuItemButton)
                         {

@@ -160,15 +160,14 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu.Manager
         public int DefaultIndex
         {
             get { return mDefaultItemIdx; }
-            // The setter only marks items from index 1 on; index 0 is stored but no item is
-            // flagged here.
+            // The setter marks any index from 0 up to the last control when it is a button.
             set
             {
                 if (value != mDefaultItemIdx)
                 {
                     mDefaultItemIdx = value;
 
-                    if (value < ControlView.Count() && value > 0)
+                    if (value < ControlView.Count() && value >= 0)
                     {
                         if (ControlView.ElementAt(mDefaultItemIdx) is FwCtxMenuItemButton)
                         {
