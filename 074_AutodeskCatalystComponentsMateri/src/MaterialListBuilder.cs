@@ -194,13 +194,16 @@ namespace Autodesk.Catalyst.Components.MaterialSelector
                 try
                 {                    
                     Rectangle rec = new Rectangle(new Point(), defaultBmp.Size);
+                    Bitmap loaded = bmp;
                     bmp = new Bitmap(bmp, defaultBmp.Size);
+                    if (loaded != defaultBmp) { loaded.Dispose(); }
                     Graphics g;
                     Bitmap bitmap = new Bitmap(rec.Width, rec.Height);
                     g = Graphics.FromImage(bitmap);
                     g.DrawImage(bmp, rec);
                     System.Drawing.Brush b = new System.Drawing.SolidBrush(c);
                     g.FillRectangle(b, rec);
+                    bmp.Dispose();
                     bmp = bitmap;
                     b.Dispose();
                     g.Dispose();
@@ -536,6 +539,7 @@ namespace Autodesk.Catalyst.Components.MaterialSelector
             btn.OnBtnClick +=new EventHandler(btn_OnBtnClick);
             mBtns.Add(btn);
             btn.OnBtnResized += new EventHandler(btn_OnBtnResized);
+            mPerformLayout = true;
             UpdateSize();
         }
 
@@ -555,6 +559,7 @@ namespace Autodesk.Catalyst.Components.MaterialSelector
             btn.OnBtnClick -= new EventHandler(btn_OnBtnClick);
             btn.OnBtnResized -= new EventHandler(btn_OnBtnResized);
             mBtns.Remove(btn);
+            mPerformLayout = true;
             UpdateSize();
         }
 
