@@ -72,6 +72,7 @@ namespace Autodesk.Catalyst.Components.MaterialSelector {
             g.RotateTransform(angle);
             g.TranslateTransform(-inputImage.Width / 2f, -inputImage.Height / 2f);
             g.DrawImage(inputImage, new Point(0, 0));
+            g.Dispose();
 
             return result;
         }
