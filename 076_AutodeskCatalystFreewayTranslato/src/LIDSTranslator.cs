@@ -219,8 +219,8 @@ namespace Autodesk.Catalyst.Freeway.Translators.Inventor
         /// <returns>A TranslatorOpenResults object containing the result and status of the open</returns>
         TranslatorOpenResults ITranslatorOpen.Open(TranslatorOpenOptions options)
         {
-            // The results object starts out as a success and is never changed afterwards, so a
-            // failed import still reports success, with the new document added.
+            // The results object starts out as a success; a failed import returns a failed
+            // result instead of this one.
             TranslatorOpenResults results = new TranslatorOpenResults(true);
             // Runs before the new document is created, so any drawing database that is still
             // active is switched off before the import begins.
@@ -276,13 +276,18 @@ namespace Autodesk.Catalyst.Freeway.Translators.Inventor
             // as a courtesy when this translator is deactivated.
             m_bTranslationCalledAtLeastOnce = true;
 
+            if (!status.IsOK())
+            {
+                return new TranslatorOpenResults(false);
+            }
+
             // Add the document to our list of opened documents
             results.Documents.Add(doc);
 
             // Update title
             doc.SetDisplayNameFromFileName(options.FileName);
 
-            // The document is returned even when the status was not OK.
+            // The document is returned only when the status was OK.
             return results;
         }
 
@@ -366,9 +371,9 @@ namespace Autodesk.Catalyst.Freeway.Translators.Inventor
                 // imports never stops the server on deactivation.
                 doctrans.EndTranslation();
 
-                // Reports success no matter what the status holds; the inserted instance comes
+                // Reports success only when the status is OK; the inserted instance comes
                 // from the request after processing.
-                return new TranslatorImportResults(true, importReq.GetInsertedComponentInstance());
+                return new TranslatorImportResults(status.IsOK(), importReq.GetInsertedComponentInstance());
             }
 
             return results;

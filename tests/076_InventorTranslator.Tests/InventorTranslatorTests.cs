@@ -27,7 +27,7 @@ public class InventorTranslatorTests
     }
 
     [Fact]
-    public void Start_ListsThePlugInAndTranslator_OpenMakesADocument()
+    public void Start_ListsThePlugInAndTranslator_OpenOfAFileItDoesNotReadFails()
     {
         Application application = Start();
         Assert.Contains(application.PlugIns, p => p.UniqueIdentifier.StartsWith("Autodesk.Catalyst.Freeway.Translators.Inventor"));
@@ -37,10 +37,10 @@ public class InventorTranslatorTests
         TranslatorOpenOptions options = translator.CreateOpenOptions();
         options.FileName = SmallFile("part20a.ipt");
         // Open first switches off the current drawing database (025's native stand-in: none is open), then reads the
-        // file into a new document
+        // file into a new document; the kernel's stand-in reads no file, so the open fails and hands back no document
         TranslatorOpenResults results = translator.Open(options);
-        Assert.True(results.Succeeded);
-        Assert.Single(results.Documents);
+        Assert.False(results.Succeeded);
+        Assert.Empty(results.Documents);
     }
 
     [Fact]
@@ -54,7 +54,7 @@ public class InventorTranslatorTests
         var import = translator.CreateImportOptions();
         import.FileName = SmallFile("import20a.iam");
         TranslatorImportResults results = translator.Import(import);
-        Assert.True(results.Succeeded);
+        Assert.False(results.Succeeded);
         Assert.Null(results.ComponentInstance);
         Assert.False(document.Translating);
     }
