@@ -298,9 +298,9 @@ namespace PriveRo.SyvotroPlus.PlugIns.Solvers.ACGridSplicerNet
                                                         (GeoCoorSys*)gridGeoCoorSys.ToPointer(),
                                                         (GeoCoorSys*)coordSystem.ToPointer(),
                                                         (PrjCoorSys*)projnSystem.ToPointer());
-      // Only the lowest bit of the native result is tested. When it is set, the result is 1.
+      // The lowest bit of the native result is tested first. When it is set, the result is 1.
       if (1 == (compnessResult & 1)) compability = 1;
-      else if (0 == (compnessResult & 0)) compability = 2;
+      else if (0 == compnessResult) compability = 2;
       else compability =  -1;
 
       return compability;
