@@ -729,9 +729,9 @@ internal unsafe partial class Module1
 
 	internal static void ProcessFeatureMapReprojected(SpatialAPI* api, FeatureMap* sourceMap, ReprojectionPoints* reprojectionForward, double* progress, bool* terminate)
 	{
-		// The progress pointer is passed through, and the two -1 values and the trailing null are
-		// the same as in the plain call. Only the reprojection argument differs between the two.
-		aycj(api, sourceMap, reprojectionForward, -1d, -1d, progress, null);
+		// The progress pointer is passed through, and the two -1 values are the same as in the
+		// plain call. The reprojection argument and the termination flag differ between the two.
+		aycj(api, sourceMap, reprojectionForward, -1d, -1d, progress, terminate);
 	}
 
 	internal static ulong CountMapsTotal(SpatialAPI* api)
