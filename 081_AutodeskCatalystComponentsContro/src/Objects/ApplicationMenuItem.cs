@@ -49,14 +49,15 @@ namespace Autodesk.Catalyst.Components.Controls.Objects
         #region Interface IRibbonControl Implementation
 
         /// <summary>
-        /// Casts Support with "as" and calls it with no null check. If Support is not an
-        /// ISupportForApplicationMenuItem, this throws NullReferenceException.
+        /// Casts Support with "as" and calls it. If Support is not an
+        /// ISupportForApplicationMenuItem, nothing is updated.
         /// </summary>
         public override void UpdateTooTip()
         {
             ISupportForApplicationMenuItem SupportForApplicationMenuItem = Support as ISupportForApplicationMenuItem;
 
-            SupportForApplicationMenuItem.UpdateToolTips(this);
+            if (SupportForApplicationMenuItem != null)
+                SupportForApplicationMenuItem.UpdateToolTips(this);
         }
 
         #endregion

@@ -251,8 +251,9 @@ namespace Autodesk.Catalyst.Components.Controls.Objects
         public override void UpdateTooTip()
         {
             Interfaces.Controls.Support.ISupportForRibbonControlButton btn = Support as Interfaces.Controls.Support.ISupportForRibbonControlButton;
-            // Calls through without a null check. It requires button support to be present.
-            btn.UpdateToolTips(this);
+            // Does nothing when no button support is present.
+            if (btn != null)
+                btn.UpdateToolTips(this);
         }
 
 

@@ -207,13 +207,14 @@ namespace Autodesk.Catalyst.Components.Controls.Objects
         #region Interface IRibbonControl Implementation
 
         /// <summary>
-        /// Throws NullReferenceException if Support is not an ISupportForRibbonControlComboBox.
+        /// Does nothing if Support is not an ISupportForRibbonControlComboBox.
         /// </summary>
         public override void UpdateTooTip()
         {
             ISupportForRibbonControlComboBox SupportForRibbonControlComboBox = this.Support as ISupportForRibbonControlComboBox;
 
-            SupportForRibbonControlComboBox.UpdateToolTips(this);
+            if (SupportForRibbonControlComboBox != null)
+                SupportForRibbonControlComboBox.UpdateToolTips(this);
         }
 
         #endregion

@@ -143,13 +143,13 @@ namespace Autodesk.Catalyst.Components.Controls.Objects
         #region Implements
 
         /// <summary>
-        /// The cast result is used without a null check, so this needs Support to implement
-        /// ISupportForRibbonControlSlider.
+        /// Does nothing if Support does not implement ISupportForRibbonControlSlider.
         /// </summary>
         public override void UpdateTooTip()
         {
             ISupportForRibbonControlSlider support = Support as ISupportForRibbonControlSlider;
-            support.UpdateToolTips(this);
+            if (support != null)
+                support.UpdateToolTips(this);
         }
 
         #endregion Implements

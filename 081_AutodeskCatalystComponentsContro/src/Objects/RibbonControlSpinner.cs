@@ -214,13 +214,14 @@ namespace Autodesk.Catalyst.Components.Controls.Objects
         #region Interface IRibbonControl Implementation
 
         /// <summary>
-        /// Throws NullReferenceException if Support is not an ISupportForRibbonControlSpinner.
+        /// Does nothing if Support is not an ISupportForRibbonControlSpinner.
         /// </summary>
         public override void UpdateTooTip()
         {
             ISupportForRibbonControlSpinner SupportForRibbonControlSpinner = this.Support as ISupportForRibbonControlSpinner;
 
-            SupportForRibbonControlSpinner.UpdateToolTips(this);
+            if (SupportForRibbonControlSpinner != null)
+                SupportForRibbonControlSpinner.UpdateToolTips(this);
         }
 
         #endregion
