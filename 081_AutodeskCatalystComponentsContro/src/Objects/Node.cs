@@ -86,7 +86,7 @@ namespace Autodesk.Catalyst.Components.Controls.Objects
 						{
 							if (child != this)
 							{
-								if (child.ValidInput == true)
+								if (child.ValidInput == true && child.Name != null)
 								{
 									// Names are trimmed and lower-cased before comparing, so "
 									// Box" and "box" both become "box" and count as duplicates.
@@ -95,7 +95,7 @@ namespace Autodesk.Catalyst.Components.Controls.Objects
 							}
 						}
 
-						if (nameList.Contains(this.Name.Trim().ToLower()))
+						if (this.Name != null && nameList.Contains(this.Name.Trim().ToLower()))
 						{
 							this.ValidInput = false;
 						}
