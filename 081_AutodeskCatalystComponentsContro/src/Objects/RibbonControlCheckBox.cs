@@ -63,11 +63,12 @@ namespace Autodesk.Catalyst.Components.Controls.Objects
             get
             {
                 // A null (indeterminate) state reads as unchecked.
-                return mCheckState != null && (bool)mCheckState;
+                bool? state = this.CheckState;
+                return state != null && (bool)state;
             }
             set
             {
-                this.mCheckState = value;
+                this.CheckState = value;
             }
         }
 
@@ -77,7 +78,7 @@ namespace Autodesk.Catalyst.Components.Controls.Objects
         public bool? CheckState
         {
             // When a check-box support layer is attached it owns the state, and the local field is
-            // neither read nor written; IsChecked still uses only the local field.
+            // neither read nor written; IsChecked goes through this property.
             get
             {
                 if (this.Support is ISupportForRibbonControlCheckBox)
