@@ -19,6 +19,7 @@ using Autodesk.Catalyst.Components.Interfaces.Storage;
 using System.Drawing;
 using Xunit;
 using DisplayPlugIn = Autodesk.Catalyst.Components.Display.PlugIn.PlugIn;
+using PickList = Autodesk.Catalyst.Components.Display.Common.PickList;
 
 // One class, so the tests share the activated display plug-in one after another.
 public class DisplayTests
@@ -102,6 +103,23 @@ public class DisplayTests
         Size size = scene.View.Dimensions;
         Assert.NotNull(scene.Pick(size.Width / 2, size.Height / 2, 1));
         Assert.Null(scene.Pick(0, 0, 1));
+    }
+
+    [Fact]
+    public void Pick_OnAnArc_MissesTheOpenPartOfItsCircle()
+    {
+        EnsureActivated();
+        // A three-quarter arc of radius 1 about the origin, from +x round to -y: the quarter with
+        // x > 0 and y < 0 is open.
+        var scene = new Scene(NoStorage);
+        var arc = new Curve(NoStorage, new CircArc3d(new Point3d(0, 0, 0), new Vector3d(0, 0, 1), new Vector3d(1, 0, 0), 1, 0, 1.5 * Math.PI));
+        scene.TopNode.AddNode(new Instance(arc));
+        scene.CompileDisplay();
+
+        double c = Math.Sqrt(0.5);
+        Func<double, double, PickList> pickAt = (x, y) => scene.Pick(new Ray3d(new Point3d(x, y, 10), new Vector3d(0, 0, -1), 0.01, false));
+        Assert.Same(arc, pickAt(-c, -c).Single().Geometry);
+        Assert.Null(pickAt(c, -c));
     }
 
     static T Placed<T>(T node, double x, double y, double z) where T : Node
