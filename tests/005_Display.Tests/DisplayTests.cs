@@ -197,6 +197,20 @@ public class DisplayTests
     }
 
     [Fact]
+    public void AnalysisResult_OfARequestListedTwice_TakesThatRequestOnce()
+    {
+        // Flattening two requests that share a dependency lists that dependency twice.
+        var shared = new DepthAnalysisRequest(0x80);
+        var requests = new AnalysisRequests();
+        requests.Add(shared);
+        requests.Add(shared);
+
+        var result = new AnalysisResult(requests);
+        Assert.Same(result, shared.Result);
+        Assert.Same(shared, requests.Single());
+    }
+
+    [Fact]
     public void Settings_AreSavedForTheUserOnDeactivate()
     {
         string home = Path.Combine(Path.GetTempPath(), "display-settings-" + Guid.NewGuid().ToString("N"));
