@@ -19,6 +19,7 @@ using Autodesk.Catalyst.Components.Interfaces.Storage;
 using System.Drawing;
 using Xunit;
 using DisplayPlugIn = Autodesk.Catalyst.Components.Display.PlugIn.PlugIn;
+using Bounds = Autodesk.Catalyst.Components.Display.Common.Bounds;
 using PickList = Autodesk.Catalyst.Components.Display.Common.PickList;
 
 // One class, so the tests share the activated display plug-in one after another.
@@ -208,6 +209,20 @@ public class DisplayTests
         var result = new AnalysisResult(requests);
         Assert.Same(result, shared.Result);
         Assert.Same(shared, requests.Single());
+    }
+
+    [Fact]
+    public void Bounds_OfATurnedBox_AreAxisAlignedAroundEveryCorner()
+    {
+        // A unit cube about (1, 2, 3) turned 45 degrees about z reaches sqrt(0.5) from its centre
+        // along x and y.
+        double c = Math.Sqrt(0.5);
+        var bounds = new Bounds(NoStorage) { Center = new Point3d(1, 2, 3) };
+        bounds.SetDirections(new Vector3d(c, c, 0), new Vector3d(-c, c, 0), new Vector3d(0, 0, 1));
+        Point3d min, max;
+        bounds.GetAxisAlignedBounds(out min, out max);
+        Assert.Equal(new[] { 1 - c, 2 - c, 2.5, 1 + c, 2 + c, 3.5 }.Select(x => Math.Round(x, 4)),
+            new[] { min.x, min.y, min.z, max.x, max.y, max.z }.Select(x => Math.Round(x, 4)));
     }
 
     [Fact]
