@@ -21,6 +21,7 @@ using Xunit;
 using DisplayPlugIn = Autodesk.Catalyst.Components.Display.PlugIn.PlugIn;
 using Bounds = Autodesk.Catalyst.Components.Display.Common.Bounds;
 using PickList = Autodesk.Catalyst.Components.Display.Common.PickList;
+using RasterImage = Autodesk.Catalyst.Components.Display.Imaging.RasterImage;
 
 // One class, so the tests share the activated display plug-in one after another.
 public class DisplayTests
@@ -223,6 +224,21 @@ public class DisplayTests
         bounds.GetAxisAlignedBounds(out min, out max);
         Assert.Equal(new[] { 1 - c, 2 - c, 2.5, 1 + c, 2 + c, 3.5 }.Select(x => Math.Round(x, 4)),
             new[] { min.x, min.y, min.z, max.x, max.y, max.z }.Select(x => Math.Round(x, 4)));
+    }
+
+    [Fact]
+    public void RasterImage_OfA24BitBitmap_FindsItsTwoColourRegions()
+    {
+        // 5 x 3 pixels, red on the left two columns and blue on the rest.
+        using (var bitmap = new Bitmap(5, 3, System.Drawing.Imaging.PixelFormat.Format24bppRgb))
+        {
+            for (int x = 0; x < 5; x++)
+                for (int y = 0; y < 3; y++)
+                    bitmap.SetPixel(x, y, x < 2 ? Color.Red : Color.Blue);
+            var image = new RasterImage(bitmap);
+            Assert.Equal(2, image.Neighborhoods.Count);
+            Assert.All(image.ScanLines, line => Assert.Equal(new[] { 2, 3 }, line.Spans.Select(span => (int)span.Length)));
+        }
     }
 
     [Fact]
