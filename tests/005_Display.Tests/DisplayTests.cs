@@ -242,6 +242,13 @@ public class DisplayTests
     }
 
     [Fact]
+    public void Factory_CreatesTheKnockOutAttributeItRegisters()
+    {
+        EnsureActivated();
+        Assert.IsType<KnockOutAttribute>(Factory.Instance.Create(RegisteredTypeOf<KnockOutAttribute>(), null));
+    }
+
+    [Fact]
     public void Settings_AreSavedForTheUserOnDeactivate()
     {
         string home = Path.Combine(Path.GetTempPath(), "display-settings-" + Guid.NewGuid().ToString("N"));
