@@ -124,6 +124,16 @@ public class DisplayTests
         Assert.Null(pickAt(c, -c));
     }
 
+    [Fact]
+    public void Pick_FromANodeOutsideTheScene_FindsNothing()
+    {
+        Instance box;
+        Scene scene = SmallScene(out box);
+        var stray = new Instance(Geometry.CreateBox(NoStorage, new Point3d(0, 0, 0), 2));
+        Size size = scene.View.Dimensions;
+        Assert.Null(scene.Pick(new PathedObject(stray), size.Width / 2, size.Height / 2, 1));
+    }
+
     static T Placed<T>(T node, double x, double y, double z) where T : Node
     {
         node.Attributes.Add(new TransformAttribute(new Matrix3d(new Point3d(x, y, z))));
