@@ -12,6 +12,8 @@ using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Components.ProteinMaterialUtility;
 using Xunit;
 using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
+using Button = Autodesk.Catalyst.Components.MaterialSelector.Button;
+using ToolBar = Autodesk.Catalyst.Components.MaterialSelector.ToolBar;
 
 public class MaterialSelectorTests
 {
@@ -121,5 +123,38 @@ public class MaterialSelectorTests
         Assert.True(gadget.IsComposed);
         gadget.SetColor(Color.FromArgb(255, 10, 120, 200));
         Assert.Equal(Color.FromArgb(255, 10, 120, 200), gadget.GetColor());
+    }
+
+    static Button ToolBarButton(ToolBar toolbar, string id)
+    {
+        var button = new Button(toolbar) { UniqueIdentifier = id };
+        button.SetBackgroundImages(Button.DefaultStyle.Middle, false);
+        button.SetBodyWidth(40);
+        return button;
+    }
+
+    [Fact]
+    public void ToolBar_ButtonsAddedOrRemovedAfterItIsPlaced_SitSideBySideFromItsCorner()
+    {
+        Application app;
+        OpenDocument(out app);
+        var toolbar = new ToolBar(app);
+        toolbar.SetLocation(new Point(100, 50));
+        var first = ToolBarButton(toolbar, "first");
+        var second = ToolBarButton(toolbar, "second");
+        var third = ToolBarButton(toolbar, "third");
+        toolbar.Add(first);
+        toolbar.Add(second);
+        toolbar.Add(third);
+        Assert.Equal(new Point(100, 50), first.Extents.Location);
+        Assert.Equal(new Point(first.Extents.Right, 50), second.Extents.Location);
+        Assert.Equal(new Point(second.Extents.Right, 50), third.Extents.Location);
+
+        // the buttons after a removed one close the gap; a button added again goes at the end
+        toolbar.Remove(second);
+        Assert.Equal(new Point(first.Extents.Right, 50), third.Extents.Location);
+        toolbar.Add(second);
+        Assert.Equal(new Point(third.Extents.Right, 50), second.Extents.Location);
+        Assert.Equal(second.Extents.Right, toolbar.Bounds.Right);
     }
 }
