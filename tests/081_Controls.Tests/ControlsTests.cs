@@ -160,4 +160,29 @@ public class ControlsTests
         Assert.Equal(2, panel.Panes.AllowablePanes.Count);
         Assert.Same(parts, panel.Panes[0]); // ordered
     }
+
+    // A node of a tree the host shows: its name, parent and flag as the host keeps them.
+    class TreeNode : Node
+    {
+        readonly Nodes mChildren = new Nodes();
+        bool mValidInput = true;
+        public override string Name { get; set; }
+        public override Node Parent { get; set; }
+        public override Nodes Children { get { return mChildren; } }
+        public override bool ValidInput { get { return mValidInput; } set { mValidInput = value; } }
+    }
+
+    [Fact]
+    public void NodeName_NotYetGivenBesideANamedSibling_IsReportedEmpty()
+    {
+        var parent = new TreeNode { Name = "Assembly" };
+        var box = new TreeNode { Name = "Box", Parent = parent };
+        var unnamed = new TreeNode { Parent = parent };
+        parent.Children.AddLast(box);
+        parent.Children.AddLast(unnamed);
+        Assert.Null(box["Name"]);
+        Assert.Equal("Name cannot be empty or duplicate.", unnamed["Name"]);
+        Assert.False(unnamed.ValidInput);
+    }
+
 }
