@@ -185,4 +185,13 @@ public class ControlsTests
         Assert.False(unnamed.ValidInput);
     }
 
+    [Fact]
+    public void ToolTipUpdate_WithHostSupportOfAnotherKind_DoesNothing()
+    {
+        var app = new Application();
+        app.MDIParent.ControlSupport = new HostSupport();
+        ControlDefinitions defs = new ControlContexts().Create("T").ControlDefinitions;
+        defs.CreateApplicationMenuItem("Open").UpdateTooTip();
+        defs.CreateRibbonControlButton("Save").UpdateTooTip();
+    }
 }
