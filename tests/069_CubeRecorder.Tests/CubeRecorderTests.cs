@@ -74,6 +74,14 @@ public static class ProxyMonitor { public static T StartTest<T>(System.Reflectio
     }
 
     [Fact]
+    public void ARecordedCallWithANullArgumentPassesNull()
+    {
+        var cu = NewRecorder(new List<string>());
+        CodingUtilites.OnInvoked("proxy.Text", "SetValue", "a", null);
+        Assert.Contains("proxy.Text.SetValue(\"a\", null);", cu.GetCode());
+    }
+
+    [Fact]
     public void CodeGenerationArgsSurviveBase64RoundTrip()
     {
         var args = new CodeGenerationArgs();
