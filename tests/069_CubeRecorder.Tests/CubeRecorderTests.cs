@@ -115,6 +115,14 @@ public static class ProxyMonitor { public static T StartTest<T>(System.Reflectio
     }
 
     [Fact]
+    public void CompileBuildsClassCodeWithoutAnEntryPoint()
+    {
+        var results = CodeCompiler.Compile(Language.CSharp, "v4.0", "public class A { public static int Two() { return 2; } }", "System.dll");
+        Assert.False(results.Errors.HasErrors);
+        Assert.Equal(2, results.CompiledAssembly.GetType("A").GetMethod("Two").Invoke(null, null));
+    }
+
+    [Fact]
     public void CodeRunnerReportsCompileErrorsAndMissingEntries()
     {
         string[] errors = new CodeRunner().Run(Language.CSharp, "v4.0", "class A { void M() { int x = } }", new List<string>(), "A", "M");
