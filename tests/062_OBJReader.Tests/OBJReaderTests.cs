@@ -40,4 +40,22 @@ public class OBJReaderTests : IDisposable
         Assert.All(top.Normals, n => Assert.Equal(1f, n.z)); // computed from the winding
         Assert.Equal("No. of Vertices/Normals/UVs : 4/1/4", reader.DebugGeomInfo());
     }
+
+    [Fact]
+    public void Read_JoinsOnlyTrailingBackslashes_AndARepeatedObjectKeepsItsFaces()
+    {
+        Directory.CreateDirectory(dir);
+        string obj = Path.Combine(dir, "parts.obj");
+        // a name holding a backslash, a face continued on the next line, and a last line ending in a backslash
+        File.WriteAllText(obj, "v 0 0 0\nv 1 0 0\nv 1 1 0\nv 0 1 0\no Box\nf 1 2 3\no Lid\nf 1 2 4\n" +
+            "o Box\nf 1 \\\n3 4\nusemtl dir\\red\nf 2 3 4 \\\n");
+
+        var reader = new OBJReader();
+        Assert.True(reader.Read(obj));
+
+        Assert.Equal(new[] { "Box", "Lid" }, reader.OBJObjects.Keys.OrderBy(k => k));
+        OBJGroup box = reader.OBJGroups["Box/<def>"];
+        Assert.Equal(6, box.m_mapMat2Face["<def>"].Vertices.Count); // the faces before and after Lid
+        Assert.Equal(3, box.m_mapMat2Face["dir\\red"].Vertices.Count);
+    }
 }
