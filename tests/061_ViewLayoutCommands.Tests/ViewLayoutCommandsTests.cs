@@ -367,4 +367,16 @@ public class ViewLayoutCommandsTests
         Assert.Equal(2.0, view.Scale);
         Assert.NotSame(interactor, document.Interactors.ActiveInteractor);
     }
+
+    [Fact]
+    public void ToggleAdaptivePerformance_WithNoDocumentOpen_StillFlipsTheSetting()
+    {
+        Application app = Start(typeof(Autodesk.Catalyst.Components.Display.PlugIn.PlugIn).Assembly.Location);
+        Assert.Null(app.ActiveDocument);
+        var settings = (Autodesk.Catalyst.Components.Display.PlugIn.Settings)app.Settings[
+            Autodesk.Catalyst.Components.Interfaces.Names.Settings.DisplaySettings.UniqueIdentifier];
+        bool adaptive = settings.AdaptivePerformance;
+        app.CommandManager.Commands["ToggleAdaptivePerformanceCommand"].Execute();
+        Assert.Equal(!adaptive, settings.AdaptivePerformance);
+    }
 }
