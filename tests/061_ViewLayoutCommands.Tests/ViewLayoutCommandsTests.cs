@@ -379,4 +379,19 @@ public class ViewLayoutCommandsTests
         app.CommandManager.Commands["ToggleAdaptivePerformanceCommand"].Execute();
         Assert.Equal(!adaptive, settings.AdaptivePerformance);
     }
+
+    [Fact]
+    public void ViewPropertiesCommand_WithNoHighlightedView_StartsWithoutARequest()
+    {
+        Application app = Start();
+        FreewayDocument document = Document(app);
+        document.NamedViews.Add(new FreewayNamedView { NamedViewName = "Front" });
+        app.CommandManager.Commands["AddSheet2DCommand"].Execute();
+        ((FreewaySheet2D)document.ActiveModelSheet).FreewayModel2D.Layout.AddView(new FreewayDrawingView { RefViewName = "Front" });
+
+        app.CommandManager.Commands["ViewPropertiesCommand"].Execute();
+        var interactor = Assert.IsType<FreewayViewPropertiesInteractor>(document.Interactors.ActiveInteractor);
+        interactor.ApplyAndEndCommand();
+        Assert.NotSame(interactor, document.Interactors.ActiveInteractor);
+    }
 }
