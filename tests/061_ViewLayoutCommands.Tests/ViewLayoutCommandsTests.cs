@@ -394,4 +394,28 @@ public class ViewLayoutCommandsTests
         interactor.ApplyAndEndCommand();
         Assert.NotSame(interactor, document.Interactors.ActiveInteractor);
     }
+
+    [Fact]
+    public void BackgroundCommand_UndoneOnADrawingSheet_RestoresTheDocumentsBackground()
+    {
+        Application app = Start();
+        FreewayDocument document = Document(app);
+        app.CommandManager.Commands["AddSheet2DCommand"].Execute();
+        int drawingSheet = document.ActiveSheetIndex;
+        Command switchSheet = app.CommandManager.Commands["SwitchSheetCommand"];
+        switchSheet.ExecuteContext = 0;
+        switchSheet.Execute();
+        var background = new Autodesk.Catalyst.Components.Display.Common.GroundSkyBackground((IStorageProvider)null);
+        document.Sheet3D.Background.ActiveValue = background;
+        app.CommandManager.Commands["BackgroundCommand"].Execute();
+
+        // back on the drawing sheet, the change is undone
+        switchSheet.ExecuteContext = drawingSheet;
+        switchSheet.Execute();
+        Assert.IsType<FreewaySheet2D>(document.ActiveModelSheet);
+        Assert.IsType<BackgroundTransaction>(app.TransactionManager.UndoItems.PeekClosest());
+        document.ChangeBackGround(null);
+        app.CommandManager.Commands["Undo"].Execute();
+        Assert.Same(background, document.Background);
+    }
 }
