@@ -243,6 +243,37 @@ public class VaultCommandsTests : IDisposable
     }
 
     [Fact]
+    public void CheckIn_WithNoDocumentOpen_AFilePickedInTheVaultBrowser_IsCheckedInFromItsWorkspaceFolder()
+    {
+        DocumentService bob = SignedInAs("bob", "pw2");
+        Folder designs = bob.AddFolder("Designs", bob.GetFolderRoot().Id, false);
+        bob.AddFile(designs.Id, "e.dwg", "by bob", false, Encoding.UTF8.GetBytes("e1"));
+        Application app = Start();
+        VaultUtility.VaultService(app).LogIn(Info("alice", "pw"));
+        string path = Path.Combine(Path.Combine(mRoot, "alice"), "Designs", "e.dwg");
+        Assert.True(VaultUtility.CheckOutFile(app, path, true, null));
+        File.WriteAllText(path, "e2");
+
+        Drive(() =>
+        {
+            VaultFileBrowser browser = Shown<VaultFileBrowser>();
+            if (browser == null)
+                return false;
+            TreeView tree = Get<TreeView>(browser, "m_vaultFolderTree");
+            tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Designs");
+            Get<ListBox>(browser, "m_vaultFileListBox").SelectedIndex = 0;
+            Get<Button>(browser, "OKButton").PerformClick();
+            return true;
+        }, CheckInWith("edited", false), CloseDrawingMessages());
+        app.CommandManager.Commands["CommandVaultCheckIn"].Execute();
+
+        Autodesk.Connectivity.WebServices.File file = bob.FindLatestFilesByPaths(new[] { "$/Designs/e.dwg" })[0];
+        Assert.Equal(2, file.VerNum);
+        Assert.Equal("edited", file.Comm);
+        Assert.Equal("e2", Encoding.UTF8.GetString(bob.DownloadFile(file.Id)));
+    }
+
+    [Fact]
     public void Open_FilePickedInTheVaultBrowser_IsDownloadedReadOnlyToTheWorkspace()
     {
         DocumentService bob = SignedInAs("bob", "pw2");
