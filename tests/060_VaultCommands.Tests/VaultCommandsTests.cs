@@ -274,6 +274,32 @@ public class VaultCommandsTests : IDisposable
     }
 
     [Fact]
+    public void VaultBrowser_ListsDrawingsWhateverTheCaseOfTheirExtension()
+    {
+        DocumentService bob = SignedInAs("bob", "pw2");
+        Folder designs = bob.AddFolder("Designs", bob.GetFolderRoot().Id, false);
+        foreach (string name in new[] { "f.dwg", "G.DWG", "h.txt" })
+            bob.AddFile(designs.Id, name, "by bob", false, Encoding.UTF8.GetBytes(name));
+        Application app = Start();
+        VaultUtility.VaultService(app).LogIn(Info("alice", "pw"));
+
+        int listed = -1;
+        Drive(() =>
+        {
+            VaultFileBrowser browser = Shown<VaultFileBrowser>();
+            if (browser == null)
+                return false;
+            TreeView tree = Get<TreeView>(browser, "m_vaultFolderTree");
+            tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Designs");
+            listed = Get<ListBox>(browser, "m_vaultFileListBox").Items.Count;
+            browser.Close();
+            return true;
+        });
+        app.CommandManager.Commands["CommandVaultOpen"].Execute();
+        Assert.Equal(2, listed);
+    }
+
+    [Fact]
     public void Open_FilePickedInTheVaultBrowser_IsDownloadedReadOnlyToTheWorkspace()
     {
         DocumentService bob = SignedInAs("bob", "pw2");
