@@ -194,6 +194,18 @@ public unsafe class StandardHostTests
     }
 
     [Fact]
+    public void ChildFrame_WithNoWindowYet_IgnoresInPlaceEdits()
+    {
+        var app = new Application();
+        var frame = new StandardHostChildFrameProxy(null);
+        var doc = new Document(null);
+        InPlaceEditEvents edits = app.EventManager.InPlaceEditEvents;
+        edits.FireInPlaceEditShow(new InPlaceEditShowEventContext(app, doc));
+        edits.FireInPlaceEditChangeText(new InplaceEditChangeTextEventContext(app, doc, "12 mm"));
+        frame.Dispose();
+    }
+
+    [Fact]
     public void ChildFrameInterop_CountsMouseMovesWhilePerfMonActive()
     {
         var frame = new CStandardHostChildFrameInterop();
