@@ -11,7 +11,7 @@ using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
 // The snap bar's slider shows its value in a box under it. A value typed there past the bar's scale
 // (0 to 10 display units) is held to the scale's end, becomes the snap distance and is reported.
 // The snap bar manager shows the active document's bar; a drawing sheet hides it, the 3-D sheet shows it again,
-// also when a drawing sheet's undo ends on it.
+// also when a drawing sheet's undo ends on it. With no document open, the snap values it gives are zero.
 public class SnapBarTests
 {
     [Fact]
@@ -65,5 +65,15 @@ public class SnapBarTests
         app.CommandManager.Commands["Redo"].Execute();
         Assert.IsType<FreewaySheet2D>(doc.ActiveModelSheet);
         Assert.False(bar.IsShowing());
+    }
+
+    [Fact]
+    public void SnapBarManager_NoDocumentOpen_GivesZeroValues()
+    {
+        // the modeller started with no document: the snap values asked for are zero
+        ModellerStart.Run();
+        Assert.Equal(0, SnapBarManager.GetCurrentWorldSnapValue());
+        Assert.Equal(0, SnapBarManager.GetSmallestDivisionValue());
+        Assert.Equal(0, SnapBarManager.GetScaleLengthForPixelLength(50));
     }
 }
