@@ -1,5 +1,8 @@
+using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Autodesk.Catalyst.Components.Controls.Objects;
 using Autodesk.Catalyst.Components.Core.Utility;
@@ -13,6 +16,7 @@ using Application = Autodesk.Catalyst.Components.Framework.Objects.Application;
 
 // The context menu window builds its entries from the ribbon controls it is given (a command
 // button, a separator, a check item) and routes a click to the menu's listeners.
+// The manager puts the entries offered in the groups of its ordering table, a drop-down by the command it carries.
 public class ContextMenuTests
 {
     [Fact]
@@ -62,5 +66,19 @@ public class ContextMenuTests
 
         menu.Hide();
         Assert.DoesNotContain(menu, window.HeadsUpDisplays);
+    }
+
+    [Fact]
+    public void CtxMenuManager_DropDownsOfTwoCommandsInOneGroup_BothKeptInTheTablesOrder()
+    {
+        // the cylinder's and the box's drop-downs, each with an id of its own that the table does not hold
+        var cylinder = new CtxMenuDropDownItemInfo("Cylinder options", Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names.Commands.CylinderCommand);
+        var box = new CtxMenuDropDownItemInfo("Box options", Autodesk.Catalyst.Freeway.Components.FreewayInterfaces.Names.Commands.BoxCommand);
+        object manager = Activator.CreateInstance(typeof(CtxMenuManager), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { null }, null);
+        var groups = (Dictionary<CommandOrdering.CmdGroupEnum, List<CtxMenuInfo>>)typeof(CtxMenuManager)
+            .GetMethod("CreateItemsOrderedByGroup", BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(manager, new object[] { "", new List<CtxMenuInfo> { cylinder, box } });
+
+        Assert.Equal(new CtxMenuInfo[] { box, cylinder }, groups[CommandOrdering.CmdGroupEnum.SolidFeaturesGrp]);
     }
 }
