@@ -59,6 +59,32 @@ public class MiscCommandsTests
     }
 
     [Fact]
+    public void AddUserTag_SelectionEmptiedWhileRunning_TagsNothing()
+    {
+        FreewayDocument doc;
+        FreewayBody body;
+        ModellerApplication app = Start(out doc, out body);
+
+        app.CommandManager.Commands[Names.Commands.AddTagsCommand].Execute();
+        var interactor = Assert.IsAssignableFrom<FreewayCmdInteractor>(doc.Interactors.ActiveInteractor);
+        var dialogState = interactor.CommandStates.OfType<AddTagDialogCmdState>().Single();
+        var selectionState = interactor.CommandStates.OfType<SelectionCommandState>().Single();
+
+        // the user picks the body, then clears the selection again, types "color,red" and OK: nothing is left to tag
+        doc.SelectionSet.Add(new PathedObject(body));
+        selectionState.ModelSelectionChanged();
+        doc.SelectionSet.Clear();
+        selectionState.ModelSelectionChanged();
+        var field = (FwEditControl)typeof(BaseUserTagDialog).GetField("mTagNameValueEditControl", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dialogState.Dialog);
+        field.BeginEdit();
+        field.EndEdit("color,red");
+        ((FrameBannerDialogBar)dialogState.Dialog.Banner).OKButton.OnClick(null);
+
+        Assert.NotEqual(FreewayStatusCodes.FWY_ERROR_TAG_NON_SUPP_ENTITY, app.MDIParent.ControlSupport.SupportForStatusBar.Text);
+        Assert.False(dialogState.Dialog.IsShowing());
+    }
+
+    [Fact]
     public void AddSearchEntToFavorites_RunByName_ShowsTheSearchDialog_OKWithoutCriteriaReportsThem()
     {
         FreewayDocument doc;
