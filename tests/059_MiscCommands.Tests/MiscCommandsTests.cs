@@ -7,8 +7,10 @@ using Autodesk.Catalyst.Freeway.Components.Browser.PlugIn;
 using Autodesk.Catalyst.Freeway.Components.FITag;
 using Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Properties;
 using Autodesk.Catalyst.Freeway.PlugIns.Objects;
+using Autodesk.Catalyst.Freeway.PlugIns.Utils;
 using Autodesk.Catalyst.Freeway.UI.CommandFramework;
 using Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls;
+using Autodesk.Catalyst.Freeway.UI.Controls.Common.Properties;
 using Autodesk.Catalyst.Freeway.UI.MiscCommands;
 using Xunit;
 using ModellerApplication = Autodesk.Catalyst.Freeway.Components.Application.Objects.Application;
@@ -139,5 +141,35 @@ public class MiscCommandsTests
         app.CommandManager.Commands[Names.Commands.AssemblyModeSelectionCommand].Execute();
         Assert.Contains(solid, home.Groups);
         Assert.DoesNotContain(surface, home.Groups);
+    }
+
+    [Fact]
+    public void AddSearchEntToFavorites_LengthTagAfterTheRevolveAngle_IsReadAsALength()
+    {
+        FreewayDocument doc;
+        FreewayBody body;
+        ModellerApplication app = Start(out doc, out body);
+
+        app.CommandManager.Commands[Names.Commands.AddSearchEntToFavoritesCommand].Execute(new PathedObject(doc.Favorites));
+        var interactor = Assert.IsAssignableFrom<FreewayCmdInteractor>(doc.Interactors.ActiveInteractor);
+        var dialog = (SearchTagDialog)interactor.CommandStates.OfType<SearchTagDialogCmdState>().Single().Dialog;
+        var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+        var tag1 = (FwComboBox)typeof(SearchTagDialog).GetField("mTagComboBox1", flags).GetValue(dialog);
+        var tag2 = (FwComboBox)typeof(SearchTagDialog).GetField("mTagComboBox2", flags).GetValue(dialog);
+
+        // both rows first search the revolve angle, then the hole diameter, a length
+        tag1.Text = CommonRes.IDS_Tag_Revolve_Angle;
+        tag2.Text = CommonRes.IDS_Tag_Revolve_Angle;
+        var criteria = new FreewayTagSearchCriteria();
+        dialog.GetSearchCriteria(ref criteria);
+        Assert.Equal(UnitType.Angle, criteria.TagValueUnitType1);
+        Assert.Equal(UnitType.Angle, criteria.TagValueUnitType2);
+
+        tag1.Text = CommonRes.IDS_Tag_Hole_Dia;
+        tag2.Text = CommonRes.IDS_Tag_Hole_Dia;
+        criteria = new FreewayTagSearchCriteria();
+        dialog.GetSearchCriteria(ref criteria);
+        Assert.Equal(UnitType.Length, criteria.TagValueUnitType1);
+        Assert.Equal(UnitType.Length, criteria.TagValueUnitType2);
     }
 }
