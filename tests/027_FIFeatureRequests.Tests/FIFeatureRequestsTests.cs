@@ -29,4 +29,37 @@ public class FIFeatureRequestsTests
         Assert.Equal(Math.PI / 2.0, pattern.UnitAngle, 12);
         Assert.Equal(new[] { false, true }, pattern.Occurrences.Select(o => o.IsSuppressed));
     }
+
+    [Fact]
+    public void Patterns_EditedWithTheOriginalOccurrenceGone_GetANewOriginalOccurrence()
+    {
+        // a circular and a rectangular pattern whose occurrence maps no longer hold their original occurrence
+        if (Application.ApplicationInstance == null)
+            new Application();
+        var doc = new FreewayDocument();
+        var component = new FreewayComponent(doc);
+        var body = new FreewayBody(component.Bodies);
+
+        var circular = new FreewayCircularPatternFeature(component);
+        component.AddFeature(circular);
+        var request = new FICircularPatternCreationRequest(doc, component, false);
+        request.SetEditingRequest(new FIPrepareForEditingRequest(doc, component, circular));
+        request.AddTargetBody(new TagIdType(1, 1), body);
+        request.AddPatternFace(new TagIdType(2, 1));
+        request.SetNumberElements(4);
+        request.SetTotalAngle(2.0 * Math.PI);
+        request.UpdateFeatures();
+        Assert.Single(circular.Occurrences);
+
+        var rectangular = new FreewayRectangularPatternFeature(component);
+        component.AddFeature(rectangular);
+        var rectangularRequest = new FIRectangularPatternCreationRequest(doc, component, false);
+        rectangularRequest.SetEditingRequest(new FIPrepareForEditingRequest(doc, component, rectangular));
+        rectangularRequest.AddTargetBody(new TagIdType(1, 1), body);
+        rectangularRequest.AddPatternFace(new TagIdType(2, 1));
+        rectangularRequest.SetCountU(2);
+        rectangularRequest.SetCountV(2);
+        rectangularRequest.UpdateFeatures();
+        Assert.Single(rectangular.Occurrences);
+    }
 }
