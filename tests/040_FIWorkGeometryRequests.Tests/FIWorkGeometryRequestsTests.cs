@@ -81,6 +81,28 @@ public class FIWorkGeometryRequestsTests
     }
 
     [Fact]
+    public void ThreePlanesWorkPoint_ParallelPlanes_InATurnedActiveComponent_AddNoPoint()
+    {
+        // the active component is placed turned 90 degrees about z: the "no point" marker stays one
+        FreewayComponent root;
+        FreewayDocument doc = Doc(out root);
+        var turn = new Matrix3d();
+        turn.setRotation(Point3d.kOrigin, Vector3d.kAxisZ, System.Math.PI / 2);
+        var c1 = new FreewayComponentInstance { Child = new FreewayComponent(doc), Parent = root, ChildToParentTransform = turn };
+        root.ReferencedComponentInstances.Add(c1);
+        doc.Sheet3D.Freeway3DCreationContext.ActiveOccurrencePath = new FreewayOccurrencePath(new PathedObject(new object[] { doc.Sheet3D.Model.ComponentInstance, c1 }));
+        var planes = new List<PathedObject>
+        {
+            new PathedObject(Plane(root, new Point3d(1, 0, 0), Vector3d.kAxisY, Vector3d.kAxisZ)),
+            new PathedObject(Plane(root, new Point3d(4, 0, 0), Vector3d.kAxisY, Vector3d.kAxisZ)),
+            new PathedObject(Plane(root, new Point3d(0, 0, 3), Vector3d.kAxisX, Vector3d.kAxisY)),
+        };
+        var status = new FreewayStatus();
+        doc.ProcessChangeRequest(new FIThreePlanesWorkPointRequest(doc, root, new List<PathedObject>(), planes), ref status);
+        Assert.Empty(root.WorkFeatures);
+    }
+
+    [Fact]
     public void ThreePointsWorkPlane_AddsThePlaneThroughThem()
     {
         FreewayComponent root;
@@ -96,6 +118,55 @@ public class FIWorkGeometryRequestsTests
         BoundedPlane plane = Single<FreewayWorkPlane>(root).Location;
         Assert.True(plane.normal.isEqualTo(Vector3d.kAxisZ) || plane.normal.isEqualTo(-Vector3d.kAxisZ));
         Assert.Equal(2, plane.pointOnPlane.z, 9);
+    }
+
+    [Fact]
+    public void ThreePointsWorkPlane_PointsInDifferentOccurrences_PlaneGoesThroughEachWherePlaced()
+    {
+        // two points on the root at z = 0 and one on a component placed 5 up: (0,1,0) there is (0,1,5)
+        FreewayComponent root;
+        FreewayDocument doc = Doc(out root);
+        var c = new FreewayComponent(doc);
+        var c1 = new FreewayComponentInstance { Child = c, Parent = root, ChildToParentTransform = new Matrix3d(new Point3d(0, 0, 5)) };
+        root.ReferencedComponentInstances.Add(c1);
+        var points = new List<PathedObject>
+        {
+            new PathedObject(new FreewayWorkPoint(root, new Point3d(0, 0, 0))),
+            new PathedObject(new FreewayWorkPoint(root, new Point3d(1, 0, 0))),
+            new PathedObject(new object[] { doc.Sheet3D.Model.ComponentInstance, c1, new FreewayWorkPoint(c, new Point3d(0, 1, 0)) }),
+        };
+
+        Run(doc, new FIThreePointsWorkPlaneRequest(doc, root, points, new List<PathedObject>(), new List<PathedObject>()));
+        BoundedPlane plane = Single<FreewayWorkPlane>(root).Location;
+        foreach (Point3d at in new[] { new Point3d(0, 0, 0), new Point3d(1, 0, 0), new Point3d(0, 1, 5) })
+            Assert.Equal(0, new Vector3d(plane.pointOnPlane, at).dotProduct(plane.normal), 9);
+    }
+
+    [Fact]
+    public void TwoEdgesWorkPoint_OneSketchLineOnly_AddsNoPoint()
+    {
+        FreewayComponent root;
+        FreewayDocument doc = Doc(out root);
+        var sketch = new Sketch(new Sketches(), 0);
+        var line = new SketchLine(new SketchPoint(new Point3d(0, 0, 0), sketch), new SketchPoint(new Point3d(1, 0, 0), sketch));
+
+        Run(doc, new FITwoEdgesWorkPointRequest(doc, root, new List<PathedObject>(), new List<PathedObject> { new PathedObject(line) }));
+        Assert.Empty(root.WorkFeatures);
+    }
+
+    [Fact]
+    public void EdgeWorkAxis_ClosedEllipseAndCircle_AxisForTheCircleOnly()
+    {
+        FreewayComponent root;
+        FreewayDocument doc = Doc(out root);
+        var sketch = new Sketch(new Sketches(), 0);
+        var ellipse = new SketchEllipArc(new SketchPoint(new Point3d(0, 0, 0), sketch), new Vector3d(2, 0, 0), new Vector3d(0, 1, 0));
+        var circle = new SketchCircArc(new SketchPoint(new Point3d(5, 0, 0), sketch), Vector3d.kAxisZ, 1.0);
+
+        Run(doc, new FIEdgeWorkAxisRequest(doc, root, new List<PathedObject>(), new List<PathedObject> { new PathedObject(ellipse), new PathedObject(circle) }));
+        Line3d axis = Single<FreewayWorkAxis>(root).Location;
+        Assert.Equal(0, axis.direction.crossProduct(Vector3d.kAxisZ).length(), 9);
+        Assert.True(axis.pointOnLine.isEqualTo(new Point3d(5, 0, 0)));
     }
 
     [Fact]
