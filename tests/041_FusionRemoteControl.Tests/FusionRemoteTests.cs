@@ -73,4 +73,27 @@ public class FusionRemoteTests
         // the main window hands each launch to the application's command-line processing
         Assert.Equal(new[] { "part.ipt", "/extapp=Inventor", "asm.iam" }, handed);
     }
+
+    [Fact]
+    public void OpenFileWithArgs_ExtAppThenAnOpenBeforeTheWindowTakesThem_EachLaunchReachesTheWindow()
+    {
+        var app = new App();
+        IntPtr frame = app.MDIParent.Window.Handle; // the main window lives on this thread
+        FusionRemoteObject.mApplication = app;
+        var handed = new System.Collections.Generic.List<string>();
+        app.ApplicationEvents.OnApplicationEventProcessCommandLine += context => handed.Add(context.CommandLineArgs);
+        try
+        {
+            var remote = new FusionRemoteObject();
+            int pid = -1;
+            Assert.True(remote.OpenFileWithArgs(new[] { "part.ipt", "/extapp=Inventor" }, ref pid));
+            Assert.True(remote.OpenFile("asm.iam"));
+            Pump(app);
+        }
+        finally
+        {
+            app.MDIParent.Window.Dispose();
+        }
+        Assert.Equal(new[] { "part.ipt", "/extapp=Inventor", "asm.iam" }, handed);
+    }
 }
