@@ -39,4 +39,17 @@ public class SceneSlicerTests
         slicer.SliceScene();
         Assert.False(slicer.IsSliced);
     }
+
+    [Fact]
+    public void RestoreScene_WithNothingSliced_LeavesTheSceneAlone()
+    {
+        var app = ModellerStart.Run(typeof(Scene).Assembly.Location, typeof(Body).Assembly.Location, typeof(SceneSlicer).Assembly.Location);
+        var sheet = ((FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument)).Sheet3D;
+
+        var slicer = new SceneSlicer(PlugIn.Application);
+        slicer.SliceScene();
+        slicer.RestoreScene();
+        Assert.False(slicer.IsSliced);
+        Assert.Equal(0, sheet.Scene.ClipPlaneList.Count);
+    }
 }
