@@ -72,4 +72,14 @@ public class FISketchRequestsTests
         Assert.Equal(FreewayStatusCodes.FWY_ERROR_SKETCH_SOLVE_FAILED_GENERIC, System.Linq.Enumerable.Single(status.StatusCodes).Message);
         Assert.Empty(sketch.GeomConstraints);
     }
+
+    [Fact]
+    public void DragUndo_OfAPointNoLongerInASketch_LeavesTheSketchAlone()
+    {
+        var gone = new SketchPoint(new Point3d(0, 0, 0), null);
+        var kept = new SketchPoint(new Point3d(1, 0, 0), sketch);
+
+        Assert.Null(Record.Exception(() => new ReplaceGeomConstraintItem(gone, kept).Undo()));
+        Assert.Null(Record.Exception(() => new ReplaceDimConstraintItem(gone, kept, new List<SketchDimConstraint>()).Undo()));
+    }
 }
