@@ -87,6 +87,23 @@ public class AnnotationCommandsTests
         Assert.Equal(chosen, DoubleClick(app, document).HUDController.DimLengthEditHUDPrecision);
     }
 
+    [Fact]
+    public void EditValue_ContextMenuOverAnotherDimensionDuringTheEdit_KeepsTheEditedOne()
+    {
+        Application app = Start();
+        FreewayDocument document = ModelDocument(app);
+        var edited = SelectedDimension(document);
+        var interactor = DoubleClick(app, document);
+        // while the edit runs, the user opens the context menu over another editable dimension (raised as 052's
+        // FireQueryEvent does): the edit stays on its own dimension
+        document.SelectionSet.Clear();
+        var other = SelectedDimension(document);
+        var ask = (CtxMenuCmdQueryHandler)typeof(CtxMenuManager).GetField("OnCtxMenuCmdQuery", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+        ask(new CtxMenuCmdQuery(document.SelectionSet));
+        Assert.NotSame(edited, other);
+        Assert.Same(edited, interactor.Dimension);
+    }
+
     // two edges of a body of the component (the root's by default; the body plug-in holds them)
     static PathedObject[] TwoEdges(FreewayDocument document, out FreewayBody body, out Autodesk.Catalyst.Components.Body.Objects.Payload payload, FreewayComponent component = null)
     {
