@@ -106,6 +106,18 @@ public class ApplicationCommandsTests
     }
 
     [Fact]
+    public void OpenFromRecent_AFileWithoutExtension_NoTranslatorTakesIt_NothingOpens()
+    {
+        var app = ModellerStart.Run();
+        string file = Path.Combine(Path.GetTempPath(), "noext048-" + Guid.NewGuid().ToString("N"));
+        File.WriteAllText(file, "x");
+        int before = app.Documents.Count;
+        // the entry names no translator: the prt check reads the (empty) extension, no translator recognizes the file
+        app.CommandManager.Commands["FileOpenFromMRUCommand"].Execute(new ApplicationMenuDocuemntItem(file) { FullName = file });
+        Assert.Equal(before, app.Documents.Count);
+    }
+
+    [Fact]
     public void InsertFromRecent_AWrittenFile_PlacesItsBodiesInTheActiveDocument()
     {
         // a granite file (046, in the start's folder) written by its translator with one body
