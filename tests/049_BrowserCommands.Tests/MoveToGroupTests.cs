@@ -53,4 +53,29 @@ public class MoveToGroupTests
         Assert.Empty(aGroup.Bodies);
         Assert.Empty(a.Bodies);
     }
+
+    [Fact]
+    public void MoveToGroup_GivenAComponentInsteadOfAGroup_MovesNothing()
+    {
+        var app = ModellerStart.Run(typeof(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.FreewayObjectsPlugIn).Assembly.Location, typeof(Autodesk.Catalyst.Components.Body.Objects.Body).Assembly.Location,
+            typeof(Autodesk.Catalyst.Components.Display.Scene.Scene).Assembly.Location, typeof(Autodesk.Catalyst.Components.Controls.PlugIn.PlugIn).Assembly.Location, typeof(FreewayBrowserPlugIn).Assembly.Location, typeof(BrowserCommandsPlugIn).Assembly.Location);
+        var doc = (FreewayDocument)app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+        var s = new FreewayComponent(doc);
+        var s1 = new FreewayComponentInstance { Child = s, Parent = doc.RootComponent, Visible = true };
+        doc.RootComponent.ReferencedComponentInstances.Add(s1);
+        FreewaySurfaceGroup sGroup = new FreewaySurfaceGroup();
+        s.FreewaySurfaceGroups.Add(sGroup, true);
+        var sh = new FreewayBody(s.Bodies) { BodyType = FreewayBodyType.Sheet, ProviderInformation = new FreewayProviderInformationForBody(new TagIdType(1, 0)) };
+        s.Bodies.Add(sh);
+        sGroup.Add(sh, null, Pos.None);
+        var shPo = new PathedObject(s1);
+        shPo.Push(s.FreewaySurfaceGroups);
+        shPo.Push(sGroup);
+        shPo.Push(sh);
+        doc.SelectionSet.Add(shPo);
+
+        // the command is handed the component's instance, no group: the sheet stays where it is
+        app.CommandManager.Commands[Names.Commands.MoveToGroupCommand].Execute(new PathedObject(s1));
+        Assert.Same(sh, sGroup.Bodies.Single());
+    }
 }
