@@ -553,6 +553,30 @@ public class ClipboardCommandsTests
         Assert.Equal(new[] { line.StartPoint, line.EndPoint, copy.StartPoint, copy.EndPoint }, sketch.Points);
     }
 
+    [Fact]
+    public void PasteSketchGeometry_IntoASketchNotActive_EndsAtOnce_SelectionStaysFree()
+    {
+        var app = Start();
+        var doc = Document(app);
+        var sketch = ActiveSketch(doc, true);
+        doc.SelectionSet.Add(new PathedObject(sketch.Curves.Cast<object>().Single()));
+        app.CommandManager.Commands["CopyObjectsCommand"].Execute();
+        doc.SelectionSet.Clear();
+
+        // pasted onto another sketch of the part (the browser's paste names it): the copy goes into it and the command ends
+        var other = new Sketch(new Sketches(), 1) { ModelDocument = doc, ComponentDefinition = doc.RootComponent };
+        app.CommandManager.Commands["PasteObjectsCommand"].Execute(new PasteCommandContext(doc, "PasteObjectsCommand",
+            Autodesk.Catalyst.Freeway.PlugIns.Utils.BrowserUtil.DropPointPosition.None, new PathedObject(other), null, null, null));
+        var paste = (FreewayCmdInteractor)doc.Interactors.ActiveInteractor;
+        paste.Apply();
+        Assert.IsType<SketchLine>(other.Curves.Cast<object>().Single());
+        Assert.NotSame(paste, doc.Interactors.ActiveInteractor);
+        // nothing of the ended paste still blocks a pick
+        var query = new SelectionEventQueryContext(app, doc, new Autodesk.Catalyst.Components.Framework.Selections.Selection(new PathedObject(sketch)));
+        app.EventManager.SelectionEvents.FireSelectPermitted(query);
+        Assert.True(query.IsPermitted);
+    }
+
     // The document's active sketch, holding a line if asked (the pastes and cuts work in it).
     static Sketch ActiveSketch(FreewayDocument doc, bool line)
     {
