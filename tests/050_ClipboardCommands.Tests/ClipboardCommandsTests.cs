@@ -577,6 +577,25 @@ public class ClipboardCommandsTests
         Assert.True(query.IsPermitted);
     }
 
+    [Fact]
+    public void Copy_ASketchLineWithADimension_IsRefused()
+    {
+        var app = Start();
+        var doc = Document(app);
+        var sketch = ActiveSketch(doc, true);
+        doc.SelectionSet.Add(new PathedObject(sketch.Curves.Cast<object>().Single()));
+        Func<bool> permitted = () =>
+        {
+            var query = new ApplicationEventClipboardQueryContext(app, doc);
+            app.ApplicationEvents.FireCopyPermitted(query);
+            return query.IsPermitted;
+        };
+        Assert.True(permitted());
+        // a dimension selected beside the line: the mix cannot be pasted, so it is not copied
+        doc.SelectionSet.Add(new PathedObject(new Freeway3DADimension()));
+        Assert.False(permitted());
+    }
+
     // The document's active sketch, holding a line if asked (the pastes and cuts work in it).
     static Sketch ActiveSketch(FreewayDocument doc, bool line)
     {
