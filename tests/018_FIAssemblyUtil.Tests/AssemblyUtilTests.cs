@@ -71,6 +71,23 @@ public class AssemblyUtilTests
     }
 
     [Fact]
+    public void Validation_OfAComponentNotPlacedInTheModel_AndOfAConstraintWithoutAPath_GoesOnToTheOthers()
+    {
+        var unplaced = new FreewayComponent(doc);
+        var inUnplaced = new FreewayAssyConstraint(WorkPlane(partA, Path(top, a1)), WorkPlane(partB, Path(top, b1)), new FreewayAssyData(), unplaced);
+        unplaced.AssyConstraints.AddAssyConstraint(inUnplaced, false);
+        FreewayAssyConstraint noPath = Constrain(WorkPlane(partA, null), WorkPlane(partB, Path(top, b1)));
+        FreewayAssyConstraint kept = Constrain(WorkPlane(partA, Path(top, a1)), WorkPlane(partB, Path(top, b1)));
+        kept.SetValidity(false, false, true);
+
+        FIAssemblyUtil.ValidateAssyConstraints(new List<FreewayComponent> { unplaced, root }, false);
+
+        Assert.True(inUnplaced.GetValidity());
+        Assert.False(noPath.GetValidity());
+        Assert.True(kept.GetValidity());
+    }
+
+    [Fact]
     public void ConstraintQueries_CommonParentOrderAndDuplicates()
     {
         var sub = new FreewayComponent(doc);
