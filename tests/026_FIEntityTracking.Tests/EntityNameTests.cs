@@ -73,6 +73,18 @@ public class EntityNameTests
     }
 
     [Fact]
+    public void Names_WithTheSameAdjacentFacesInAnotherOrder_AreEqual()
+    {
+        Assert.True(Bounded(5, 0, 9, 7, 8, 6).IsEqualTo(Bounded(5, 0, 6, 8, 7, 9)));
+
+        var v1 = new FIVertexName(601, 1);
+        var v2 = new FIVertexName(601, 1);
+        v1.SetFaceNames(new List<FIAdjFaceName> { new FIAdjFaceName(9, 0), new FIAdjFaceName(7, 0), new FIAdjFaceName(8, 0), new FIAdjFaceName(6, 0) });
+        v2.SetFaceNames(new List<FIAdjFaceName> { new FIAdjFaceName(6, 0), new FIAdjFaceName(8, 0), new FIAdjFaceName(7, 0), new FIAdjFaceName(9, 0) });
+        Assert.True(v1.IsEqualTo(v2));
+    }
+
+    [Fact]
     public void Geometry_IntersectsLinesAndPlanes_ParallelOnesFail()
     {
         Geometry3d hit = null;
