@@ -88,4 +88,22 @@ public class FIBodyModificationRequestsTests
         Assert.True(status.IsError());
         Assert.Equal(FreewayStatusCodes.FWY_ERROR_SOLVER_FACE_NOT_HANDLED, status.TopStatusString());
     }
+
+    [Fact]
+    public void Planarize_AfterACommitStep_SymmetryAndUndoWaitForTheNextBody()
+    {
+        if (Application.ApplicationInstance == null)
+            new Application();
+        var doc = new FreewayDocument();
+        var component = new FreewayComponent(doc);
+        var planarize = new FIPlanarizeRequest(doc, component, false);
+        planarize.SetActionType(EPlanarizeActionType.CommitStep);
+        var status = new FreewayStatus();
+        planarize.Execute(ref status);
+
+        // before the next body is picked, the user turns symmetry off, then undoes
+        planarize.RespectSymmetry(false);
+        planarize.OnUndoRedo(new TagIdType(1, 1));
+        Assert.False(planarize.IsSymmetryOn());
+    }
 }
