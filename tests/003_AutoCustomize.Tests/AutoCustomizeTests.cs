@@ -69,4 +69,14 @@ public class AutoCustomizeTests : IDisposable
         Assert.Equal("Floating", module.m_strEnvironment);
         Assert.Equal("A", module.GetCommands().Cast<UserCommand>().Single().m_strName);
     }
+
+    [Fact]
+    public void LegacyModules_EachGetTheirOwnFloatingToolbar()
+    {
+        var app = new Inventor.Application();
+        var project = new UserCommandsProject(new AutoCustomizeMgr(app), "TwoLegacy", "TwoLegacy");
+        new LegacyCommands(project, "First").CreateToolbar(app);
+        new LegacyCommands(project, "Second").CreateToolbar(app);
+        Assert.Equal(2, app.UserInterfaceManager.CommandBars.Cast<Inventor.CommandBar>().Count());
+    }
 }
