@@ -41,4 +41,14 @@ public class ParserTests
         Assert.False(Parse("2 + abc", "Len", out v));
         Assert.False(Parse("5 in", "Ang", out v)); // a length where an angle is asked
     }
+
+    [Fact]
+    public void Minus_BetweenGroups_Subtracts_AndALoneMinusFails()
+    {
+        double v;
+        Assert.True(Parse("(2 + 3) - (1 + 1)", "Sca", out v));
+        Assert.Equal(3.0, v, 9);
+        Assert.False(Parse("-", "Sca", out v));
+        Assert.False(Parse("2 -", "Sca", out v));
+    }
 }
