@@ -51,4 +51,15 @@ public class ParserTests
         Assert.False(Parse("-", "Sca", out v));
         Assert.False(Parse("2 -", "Sca", out v));
     }
+
+    [Fact]
+    public void NullUnitsAndFormat_KeepTheStoredOnes()
+    {
+        double v = 0;
+        var parser = new Parser();
+        Assert.True(parser.ParseString("1 + 1", "in", "deg", "mm", "rad", "Len", ref v));
+        Assert.True(parser.ParseString("2 + 1", null, null, null, null, "Len", ref v));
+        Assert.Equal(76.2, v, 6); // 3 in, stored in mm
+        Assert.True(parser.ParseString("2 + 1", "in", "deg", "mm", "rad", null, ref v));
+    }
 }
