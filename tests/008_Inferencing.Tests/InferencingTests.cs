@@ -137,6 +137,29 @@ public class InferencingTests
     }
 
     [Fact]
+    public void AngleSnap_KeepsThePointersDistanceFromTheReference()
+    {
+        ComponentDefinition definition;
+        InferenceEvaluator evaluator = Begin(out definition);
+        evaluator.ActiveInferenceTypes = InferenceType.AngleSnap;
+        evaluator.SnappingEnabled = true;
+        evaluator.SnappingReference = new Point3d(0, 0, 0);
+        try
+        {
+            // 2.3 degrees below the x direction, 5 units out: snapped onto x at the same distance.
+            Assert.True(Move(evaluator, 5, -0.2));
+            Assert.IsType<InferenceAngleSnap>(Assert.Single(evaluator.LastResults.Inferences));
+            Assert.Equal(0, evaluator.ResultingWorldPosition.y, 9);
+            Assert.Equal(5, evaluator.ResultingWorldPosition.x, 0);
+        }
+        finally
+        {
+            evaluator.SnappingEnabled = false;
+            evaluator.End();
+        }
+    }
+
+    [Fact]
     public void ArcEdges_OfferTheirCentre_AndTheirEndsWhenOpen()
     {
         ComponentDefinition definition;
