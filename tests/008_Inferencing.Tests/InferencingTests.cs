@@ -102,6 +102,8 @@ public class InferencingTests
         var perpendicular = Assert.IsType<InferencePerpendicular>(Assert.Single(evaluator.LastResults.Inferences));
         Assert.Same(target, perpendicular.Target.Source);
         Assert.Same(source, perpendicular.Source.Source);
+        // The target edge's point nearest the source line.
+        Assert.True(perpendicular.Intersection.isEqualTo(new Point3d(4, 0, 0)));
         Assert.True(evaluator.LastResults.WorldPosition.isEqualTo(new Point3d(3, -2, 0)));
 
         // Without the source line there is nothing to be perpendicular to.
