@@ -146,6 +146,20 @@ public class MaterialsTests
     }
 
     [Fact]
+    public void Material_WithoutABumpMap_IsAssignedToAFace()
+    {
+        var document = new Document(null);
+        string texture = Path.Combine(Path.GetDirectoryName(DesignData), "plain.png");
+        using (var image = new Bitmap(4, 4)) image.Save(texture);
+        var copper = new MaterialDefinition(MaterialLibrary.Instance.GetItem("1:Copper", false), true) { TextureImage = texture };
+        var face = new Autodesk.Catalyst.Components.Body.Objects.Mesh(new Autodesk.Catalyst.Components.Body.Objects.Payload(
+            new Autodesk.Catalyst.Components.Body.Objects.Body(new Autodesk.Catalyst.Components.Body.Objects.Bodies(document))));
+        face.Material = copper.GetMaterialForDocument(document);
+        Assert.True(copper.AssignToFace(face));
+        Assert.Null(face.Material.BumpTexture);
+    }
+
+    [Fact]
     public void File_OfAnotherVersion_IsRefused()
     {
         string file = Path.Combine(Path.GetDirectoryName(DesignData), "Old.xml");
