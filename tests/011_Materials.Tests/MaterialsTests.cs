@@ -160,6 +160,17 @@ public class MaterialsTests
     }
 
     [Fact]
+    public void PhysicalValue_MissingFromTheStyle_ReadsAsZero()
+    {
+        var style = new System.Xml.XmlDocument();
+        style.LoadXml("<Style Density=\"7.85\"/>");
+        Type utility = typeof(MaterialLibrary).Assembly.GetType("Autodesk.Catalyst.Components.Materials.Utility.MaterialUtility", true);
+        Func<string, double> lookUp = name => (double)utility.GetMethod(name).Invoke(null, new object[] { style.DocumentElement });
+        Assert.Equal(7.85, lookUp("LookUpDensityValue"));
+        Assert.Equal(0.0, lookUp("LookUpThermalConductivityValue"));
+    }
+
+    [Fact]
     public void File_OfAnotherVersion_IsRefused()
     {
         string file = Path.Combine(Path.GetDirectoryName(DesignData), "Old.xml");
