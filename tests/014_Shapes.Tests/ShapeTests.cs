@@ -66,6 +66,18 @@ public class ShapeTests
     }
 
     [Fact]
+    public void ObliqueTicks_StayWithinANonSquareBox()
+    {
+        ShapeService service = ActivatedService();
+        Size outBox;
+        foreach (Guid tick in new[] { ObliqueOne.gUniqueIdentifier, ObliqueTwo.gUniqueIdentifier })
+        {
+            var stroke = (LineSeg2d)service.CreateShape(new Size(10, 6), out outBox, tick, true, NoStorage).Paths.Single().Entities.Single();
+            Assert.Equal(3, Math.Max(Math.Abs(stroke.start.y), Math.Abs(stroke.end.y)), 6);
+        }
+    }
+
+    [Fact]
     public void BaseShape_CircumscribedOrInscribed_ReportsTheOtherBox()
     {
         ShapeService service = ActivatedService();
