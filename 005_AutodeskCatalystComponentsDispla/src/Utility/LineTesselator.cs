@@ -327,6 +327,15 @@ namespace Autodesk.Catalyst.Components.Display.Utility
                     BoxSeg (ref A, ref B, outPts);
                 }
 
+                // Every interior point gets a join, on closed and open lines alike.
+                for (i = 0; i < nPts - 2; i++)
+                {
+                    Point3f A = pointsOnLine [i];
+                    Point3f B = pointsOnLine [i + 1];
+                    Point3f C = pointsOnLine [i + 2];
+                    Join (ref A, ref B, ref C, outPts);
+                }
+
                 if (bClosed)
                 {
                     // A closed two-point line is a single point. A tiny offset gives a direction,
@@ -344,16 +353,7 @@ namespace Autodesk.Catalyst.Components.Display.Utility
                     }
                     else
                     {
-                        int i2;
-                        // Closed lines get a join at every interior point and at the seam, and no
-                        // caps.
-                        for (i2 = 0; i2 < nPts - 2; i2++)
-                        {
-                            Point3f A = pointsOnLine [i2];
-                            Point3f B = pointsOnLine [i2 + 1];
-                            Point3f C = pointsOnLine [i2 + 2];
-                            Join (ref A, ref B, ref C, outPts);
-                        }
+                        // Closed lines also get a join at the seam, and no caps.
                         // The seam join uses the second-to-last point, then point 0 (equal to the
                         // last point), then point 1.
                         Point3f lastA = pointsOnLine [nPts - 2];
@@ -364,14 +364,6 @@ namespace Autodesk.Catalyst.Components.Display.Utility
                 }
                 else
                 {
-                    int i3;
-                    for (i3 = 0; i3 < nPts - 2; i3++)
-                    {
-                        Point3f A = pointsOnLine [i3];
-                        Point3f B = pointsOnLine [i3 + 1];
-                        Point3f C = pointsOnLine [i3 + 2];
-                        Join (ref A, ref B, ref C, outPts);
-                    }
                     Point3f firstA = pointsOnLine [0];
                     Point3f firstB = pointsOnLine [1];
                     StartCap (ref firstA, ref firstB, outPts);
