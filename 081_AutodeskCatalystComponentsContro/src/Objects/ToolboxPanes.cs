@@ -160,15 +160,17 @@ namespace Autodesk.Catalyst.Components.Controls.Objects
 				// The index passed on is the pane's position in the AllowablePanes enumeration,
 				// counted from 0. It is not the pane's Order value.
 				int paneOrder = -1;
+				bool found = false;
                 foreach (ToolboxPane pane in this.AllowablePanes)
 				{
 					paneOrder++;
 					if (pane.UniqueIdentifier.Equals(identifier))
 					{
+						found = true;
 						break;
 					}
 				}
-				if (paneOrder > -1)
+				if (found)
 				{
 					support.SelectPane(this, paneOrder);
 				}
