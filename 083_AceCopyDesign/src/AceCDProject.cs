@@ -214,6 +214,8 @@ namespace AceCopyDesign
 			// The backup sits beside the project with "temp" appended, e.g. "proj" becomes
 			// "projtemp".
 			string tempProjFile = projectFullFileName+"temp";
+			StreamReader sr = null;
+			StreamWriter sw = null;
 			try 
 			{
 				//Remove the ReadOnly attribute if there is one.
@@ -223,8 +225,6 @@ namespace AceCopyDesign
 				// Lines are read from this backup while the original is overwritten.
 				File.Copy(projectFullFileName, tempProjFile);
 				
-				StreamReader sr;
-				StreamWriter sw;
 				Error error;
 
 				// open project file read only
@@ -374,11 +374,18 @@ namespace AceCopyDesign
 					return Error.eInvalidInput;
 				}
 				sw.Close();
+				sw = null;
 				sr.Close();
 				File.Delete(tempProjFile);
 			}
 			catch (Exception)
 			{
+				if (sw != null)
+				{
+					sr.Close();
+					try { sw.Close(); } catch (Exception) { }
+					RestoreOriginalFile(projectFullFileName, tempProjFile);
+				}
 				return Error.eUnknown;
 			}			
 			return Error.eNone;
