@@ -49,7 +49,8 @@ namespace Autodesk.Catalyst.Freeway.UI.RelationshipCommands
         private static FreewayGlyph				mNonAnchoredGlyph = null;
         /// <summary>
         /// Index into the selection of the face passed to SetFaceGrounded. 0 is the first picked
-        /// face and 1 the second. Only SwapPushpinGlyph changes it.
+        /// face and 1 the second. SwapPushpinGlyph changes it, and PlaceGroundedGlyph sets it
+        /// back to 0 when it puts the pushpin on the first face.
         /// </summary>
         private int                             mGroundedIndex = 0;
         private bool                            mCancel = false;
@@ -601,6 +602,7 @@ namespace Autodesk.Catalyst.Freeway.UI.RelationshipCommands
                     }
                     Point3d point = pickItem.Point;
                     CreatePushpinGlyph(point);
+                    mGroundedIndex = 0;
                     SetOptionGlyphPosition();
                 }
 
