@@ -373,10 +373,9 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
             BoundedPlane pickPlane = new BoundedPlane(middlePoint, modelPlaneDir);
 
             // Intersect the text pick ray with bounded plane
-            Ray3d textRay = new Ray3d(textPoint, modelPlaneDir);
-            // The return value is ignored. If the ray misses the plane, the text point may come
-            // back unchanged.
-            textRay.intersectWith((PlanarEnt)pickPlane, ref textPoint);
+            Line3d textRay = new Line3d(textPoint, modelPlaneDir);
+            // The line runs along the plane's normal, so it meets the plane on either side.
+            textRay.intersectWith((PlanarEnt)pickPlane, ref textPoint, Tol.defaultTol);
     
             return textPoint;
         }
