@@ -20,8 +20,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 		{
 			try
 			{
-				// dimension may be null; Execute then does nothing, but CreateTransaction reads it
-				// without a check.
+				// dimension may be null; Execute and CreateTransaction then do nothing.
 				mgc3DADimension = dimension;
 				mbDragText = dragText;
 				mCursorPoint = cursorPoint;
@@ -87,6 +86,8 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 		{
 			// Reads the dimension's point after Execute has moved it, so CreateTransaction must
 			// run after Execute for Redo to get the new position.
+			if (mgc3DADimension == null)
+				return;
 			Point3d temp = mgc3DADimension.PointOnDimension;
 			mgcTransaction = new FIRepositionTransaction(GetFreewayDocument(),mgc3DADimension,
 															mFormerTextPoint, temp, GetPreviewFlag());
