@@ -42,6 +42,10 @@ internal unsafe partial class Module1
         // counting removed characters, not by measuring the string again.
         int length = GetStringLength((ATL.bc*)source);
         int dotIndex = FindChar(source, 46, 0);
+        if (dotIndex < 0)
+        {
+            return;
+        }
         removed = 0;
         // 46 and 48 are the ASCII codes for '.' and '0'. Each pass looks for a '0' at the current
         // last character and drops it. The test against dotIndex + 1 keeps one digit after the
