@@ -34,7 +34,7 @@ namespace PriveRo.Syvotro.Common
                 return 0;
             }
 
-            return layer.GetHashCode();
+            return layer.UID.GetHashCode();
         }
     }
 }
