@@ -78,7 +78,7 @@ namespace PriveRo.Syvotro.Common
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return ID ^ (Caption == null ? 0 : Caption.GetHashCode());
         }
 
         public override string ToString()
