@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.Serialization;
 
 namespace PriveRo.Syvotro.Common
 {
@@ -35,6 +36,13 @@ namespace PriveRo.Syvotro.Common
             };
 
         [NonSerialized] private MapFieldCollection fields = new MapFieldCollection();
+
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext context)
+        {
+            if (fields == null)
+                fields = new MapFieldCollection();
+        }
         public MapFieldCollection Fields { get { return fields; } }
 
         private ILayer layer;
