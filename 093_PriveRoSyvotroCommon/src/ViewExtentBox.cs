@@ -425,8 +425,8 @@ namespace PriveRo.Syvotro.Common
             double widthYSin = Math.Sin(angleBetweenWidthAndXInRadians);
 
             //actual bounding box of rotated scratch, projected on X and Y axes
-            var deltaX = Math.Abs(widthXCos * sw + widthYSin * sh);
-            var deltaY = Math.Abs(widthYSin * sw + widthXCos * sh);
+            var deltaX = Math.Abs(Math.Abs(widthXCos) * sw + Math.Abs(widthYSin) * sh);
+            var deltaY = Math.Abs(Math.Abs(widthYSin) * sw + Math.Abs(widthXCos) * sh);
 
             Rect3D result = new Rect3D(this.Centre.X - (deltaX * 0.5), this.Centre.Y - (deltaY * 0.5), 0, deltaX, deltaY, 0);
             return result;
