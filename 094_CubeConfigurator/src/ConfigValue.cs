@@ -18,6 +18,7 @@ namespace Cube.Configurator
 
         private T _configvalue;
         private T _resetValue;
+        private bool _hasResetValue;
         
         internal ConfigValue(string section, string key, T defaultValue)
         {
@@ -130,6 +131,7 @@ namespace Cube.Configurator
         public void BeginEdit()
         {
             _resetValue = Value;
+            _hasResetValue = true;
         }
 
         /// <summary>
@@ -139,6 +141,7 @@ namespace Cube.Configurator
         {
             // Commits by moving the snapshot forward, so a later CancelEdit restores this value.
             _resetValue = Value;
+            _hasResetValue = true;
         }
 
         /// <summary>
@@ -148,6 +151,10 @@ namespace Cube.Configurator
         {
             // Goes through the Value setter, so bound controls get PropertyChanged, and IsDefault
             // turns false if the restored value differs.
+            if(!_hasResetValue)
+            {
+                return;
+            }
             Value = _resetValue;
         }
 
