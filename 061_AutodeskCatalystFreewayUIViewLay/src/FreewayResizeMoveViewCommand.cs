@@ -243,7 +243,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands
             }
 
             // Set selected item
-            namedViewGalleryCommandState.SetSelectedItemByText(mModifyDrawingViewRequest.GetNamedView().NamedViewName);
+            namedViewGalleryCommandState.SetSelectedItemByText(mModifyDrawingViewRequest.GetNamedView()?.NamedViewName);
             // view mode
             GalleryCommandState viewModeGalleryCommandState = GetViewModeGalleryCommandState();
             viewModeGalleryCommandState.SetSelectedItemByTag(mModifyDrawingViewRequest.GetViewMode());

@@ -170,8 +170,8 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
             mYOffset = mgcView.YOffset;
             mSize = mgcView.Size;
             mScale = mgcView.Scale;
-            // This may be null if no named view has the view's RefViewName. SetNamedView would
-            // then throw when it calls Equals.
+            // This may be null if no named view has the view's RefViewName. SetNamedView then
+            // treats it as differing from any non-null named view.
             mgcNamedView = GetFreewayDocument().NamedViews.GetNamedViewByName( mgcView.RefViewName );
             mViewMode = mgcView.VisualStyle;
         }
@@ -316,7 +316,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 
         public void SetNamedView( FreewayNamedView gcNamedView )
         {
-            if( !( mgcNamedView.Equals( gcNamedView ) ) )
+            if( !( object.Equals( mgcNamedView, gcNamedView ) ) )
             {
                 mgcNamedView = gcNamedView;
                 mViewChangeFlag |= ViewChangeFlag.NamedViewChange;
