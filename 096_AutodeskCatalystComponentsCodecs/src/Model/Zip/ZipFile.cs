@@ -65,7 +65,11 @@ namespace Autodesk.Catalyst.Components.Codecs.Model.Zip
          ZipResultCodes zipResult = (ZipResultCodes)Imports.unzGetGlobalInfo(mHandle, out zipGlobalInfo);
 
          if (zipResult != ZipResultCodes.OK )
+         {
+            Imports.unzClose(mHandle);
+            mHandle = IntPtr.Zero;
             return false;
+         }
 
          // Walks the central directory in order; the loop stops at the first non-OK result, so a
          // damaged archive yields only the entries before it.
