@@ -106,9 +106,10 @@ namespace Autodesk.Catalyst.Components.Codecs.Model.Zip
                mBytesWrittenOrRead += bytesRead;
          }
 
-         // Native errors come back as negative values; they are reported as 0, which callers take
-         // as end of stream.
-         return bytesRead <= 0 ? 0 : bytesRead;
+         // Native errors come back as negative values; they are raised as an IOException.
+         if (bytesRead < 0)
+            throw new IOException("Error reading the current archive entry.");
+         return bytesRead;
       }
 
       public override long Seek(long offset, SeekOrigin origin)
@@ -129,11 +130,13 @@ namespace Autodesk.Catalyst.Components.Codecs.Model.Zip
          {
             byte[] ourBuffer = new byte[count];
             Array.Copy(buffer, offset, ourBuffer, 0, count);
-            Imports.zipWriteInFileInZip(ZipFilePart.ZipFile.Handle, ourBuffer, (uint)count);
+            if (Imports.zipWriteInFileInZip(ZipFilePart.ZipFile.Handle, ourBuffer, (uint)count) < 0)
+               throw new IOException("Error writing the current archive entry.");
          }
          else
          {
-            Imports.zipWriteInFileInZip(ZipFilePart.ZipFile.Handle, buffer, (uint)count);
+            if (Imports.zipWriteInFileInZip(ZipFilePart.ZipFile.Handle, buffer, (uint)count) < 0)
+               throw new IOException("Error writing the current archive entry.");
          }
       }
 
