@@ -63,11 +63,13 @@ namespace Autodesk.Catalyst.Components.Codecs.ZLib
      {
          // Read in our input buffer
          int totalBytesToRead = context.SourceBytes;
-         // If Read returns 0 before SourceBytes are consumed, this loop never ends.
+         // If Read returns 0 before SourceBytes are consumed, this loop stops early.
          while (totalBytesToRead > 0)
          {
             int numBytesToRead = totalBytesToRead > 4096 ? 4096 : totalBytesToRead;
             int bytesRead = context.Source.Read(mbuffer, 0, numBytesToRead);
+            if (bytesRead <= 0)
+               break;
 
             if (bytesRead > 0)   // should not be possible...
                mMemoryStream.Write(mbuffer, 0, bytesRead);
@@ -132,6 +134,8 @@ namespace Autodesk.Catalyst.Components.Codecs.ZLib
          {
             int numBytesToRead = totalBytesToRead > 4096 ? 4096 : totalBytesToRead;
             int bytesRead = context.Source.Read(mbuffer, 0, numBytesToRead);
+            if (bytesRead <= 0)
+               break;
             if (bytesRead > 0)  // should not be possible...
                mMemoryStream.Write(mbuffer, 0, bytesRead);
             totalBytesToRead -= bytesRead;
