@@ -131,6 +131,9 @@ namespace Autodesk.Catalyst.Components.Codecs.ZLib
                   WriteAvailableData(context);
 
                   zipResult = Inflate(FlushTypes.None);
+                  // Z_BUF_ERROR here only means the chunk is used up with nothing more to output.
+                  if (zipResult == -5)
+                     zipResult = 0;
                }
 
                totalBytesRead += (int) mZStream.total_in;
@@ -197,7 +200,7 @@ namespace Autodesk.Catalyst.Components.Codecs.ZLib
 
          int zlibResult = 0;
          int totalBytesRead = 0;
-         while (zlibResult >= 0 && totalBytesRead < context.SourceBytes) 
+         while (zlibResult >= 0 && totalBytesRead < bytesRead) 
          {
             ResetInput(data, totalBytesRead, Math.Min(bytesRead - totalBytesRead, kBufferSize));
 
