@@ -145,9 +145,9 @@ namespace Autodesk.AutoCAD.Windows.Sync
                 StopAnimation();
             }
             SyncService.IsSettingsReady = true;
-            // Balloons are held back during a modal dialog or while the host is busy; this one is
-            // shown on LeaveModal.
-            if (mbIsModalDialogOpen || !Utils.IsInQuiescentState())
+            // Balloons are held back during a modal dialog; this one is shown on LeaveModal. A busy
+            // host is handled by ShowCustSyncBalloon with a shorter retry timer.
+            if (mbIsModalDialogOpen)
             {
                 mbBalloonDisplayPending = true;
                 return;
