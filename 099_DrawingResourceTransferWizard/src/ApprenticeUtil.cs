@@ -124,12 +124,14 @@ namespace Drawing_Resource_Transfer_Wizard
                 {
                     // file is not a drawing
                     InvDWG.Close();
+                    InvDWG = null;
                     return CheckResult.eNotDrawingDocument;
                 }
                 if (InvDWG.IsModifiable != true)
                 {
                     // file cannot be edited
                     InvDWG.Close();
+                    InvDWG = null;
                     return CheckResult.eNotModifiable;
                 }
                 // Only the major number is compared; a file saved by the same major release with a
@@ -139,23 +141,25 @@ namespace Drawing_Resource_Transfer_Wizard
                 {
                     // drawing cannot be edited
                     InvDWG.Close();
+                    InvDWG = null;
                     return CheckResult.eUnsupportedVersion;
                 }
             }
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                // Close is also called in finally, so a document that reaches this handler is
-                // closed twice.
-                InvDWG.Close();
+                // The reference is cleared after closing, so finally does not close it again.
+                if (InvDWG != null)
+                    InvDWG.Close();
+                InvDWG = null;
                 ProjectData.ClearProjectError();
                 return CheckResult.eOpenFailed;
             }
             finally
             {
-                // Runs on every exit from the try, including the early returns that already closed
-                // the document.
-                InvDWG.Close();
+                // Runs on every exit from the try; closes only a document that is still held.
+                if (InvDWG != null)
+                    InvDWG.Close();
                 InvDWG = null;
             }
 
