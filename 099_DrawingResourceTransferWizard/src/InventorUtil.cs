@@ -334,7 +334,8 @@ namespace Drawing_Resource_Transfer_Wizard
                     // parsed as XML.
                     if (TBox.FormattedText.IndexOf(CustomPropSetGUID, StringComparison.Ordinal) >= 0)
                     {
-                        XDoc.LoadXml(TBox.FormattedText);
+                        try { XDoc.LoadXml(TBox.FormattedText); }
+                        catch (XmlException) { continue; }
                         XmlNodeList XNodeList = XDoc.GetElementsByTagName("Property");
                         // Only text with exactly one Property element is handled; boxes mixing
                         // several properties or plain text are skipped.
