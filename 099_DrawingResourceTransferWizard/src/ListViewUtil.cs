@@ -158,7 +158,7 @@ namespace Drawing_Resource_Transfer_Wizard
 
 						IntPtrRes = SendMessage(ListView1.Handle, LVM_SETCOLUMN, k, ref hdi);
 					}
-
+					functionReturnValue = true;
 				}
 				catch(Exception ex)
 				{
