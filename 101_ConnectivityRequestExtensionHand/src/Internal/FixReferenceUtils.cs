@@ -467,6 +467,7 @@ namespace Connectivity.Request.ExtensionHandler.Autocad.Internal
                                 copyResults.Add(new PluginStatus(Path.GetFileName(file),
                                         PluginStatus.PluginStatusCode.Error,
                                         Resource.copyDesignACADOldVersion));
+                                dwgDatabase.Close();
                                 return false;
                             }
                             List<PluginVersionDependency> removedChildren = new List<PluginVersionDependency>();
