@@ -124,17 +124,24 @@ namespace Connectivity.Request.ExtensionHandler.Autocad.Internal
                 return outArrayList;
             }
 
-            Dictionary<string, bool> layouts = db.GetLayouts();
-            // A null layout map gives an empty list and no restriction.
-            if (layouts != null)
+            try
             {
-                foreach (KeyValuePair<string, bool> pair in layouts)
+                Dictionary<string, bool> layouts = db.GetLayouts();
+                // A null layout map gives an empty list and no restriction.
+                if (layouts != null)
                 {
-                    DWFGenerator.LayoutInfo info = new DWFGenerator.LayoutInfo();
-                    info.layoutName = pair.Key;
-                    info.isModel = pair.Value;
-                    outArrayList.Add(info);
+                    foreach (KeyValuePair<string, bool> pair in layouts)
+                    {
+                        DWFGenerator.LayoutInfo info = new DWFGenerator.LayoutInfo();
+                        info.layoutName = pair.Key;
+                        info.isModel = pair.Value;
+                        outArrayList.Add(info);
+                    }
                 }
+            }
+            finally
+            {
+                db.Close();
             }
 
             return outArrayList;
