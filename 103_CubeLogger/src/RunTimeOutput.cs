@@ -322,9 +322,8 @@ namespace Cube.Logger
             Type infc = typeof(ILogging);
             foreach (Type t in asm.GetTypes())
             {
-                // Interfaces and abstract types also pass this check, so CreateInstance returns
-                // null for them and the method throws.
-                if (infc.IsAssignableFrom(t)){
+                // Interfaces and abstract types also pass this check, so they are skipped here.
+                if (infc.IsAssignableFrom(t) && !t.IsInterface && !t.IsAbstract){
                     // Needs a public parameterless constructor; otherwise CreateInstance throws.
                     ILogging logger = asm.CreateInstance(t.FullName) as ILogging;
                     if (logger == null)
