@@ -176,7 +176,8 @@ namespace Cube.Logger
                     {
                         curNode = xdoc.SelectSingleNode("TestResult/Results/Testcase[@ID='" + curTestcaseID + "']");
                     }
-                    curNode.AppendChild(info);
+                    if (curNode != null)
+                        curNode.AppendChild(info);
                 }
             }
             else if (message.StartsWith(TraceTag.TAG_TEST_ERROR))
@@ -195,7 +196,8 @@ namespace Cube.Logger
                 {
                     curNode = xdoc.SelectSingleNode("TestResult/Results/Testcase[@ID='" + curTestcaseID + "']");
                 }
-                curNode.AppendChild(error);
+                if (curNode != null)
+                    curNode.AppendChild(error);
             }
             else if (message.StartsWith(TraceTag.TAG_TEST_DEBUG))
             {
@@ -213,7 +215,8 @@ namespace Cube.Logger
                     {
                         curNode = xdoc.SelectSingleNode("TestResult/Results/Testcase[@ID='" + curTestcaseID + "']");
                     }
-                    curNode.AppendChild(debug);
+                    if (curNode != null)
+                        curNode.AppendChild(debug);
                 }
             }
             else if (message.StartsWith(TraceTag.TAG_TEST_HIGHLIGHT))
@@ -266,7 +269,8 @@ namespace Cube.Logger
                 {
                     curNode = xdoc.SelectSingleNode("TestResult/Results/Testcase[@ID='" + curTestcaseID + "']");
                 }
-                curNode.AppendChild(passInfo);
+                if (curNode != null)
+                    curNode.AppendChild(passInfo);
             }
             else if (message.StartsWith(TraceTag.TAG_TEST_FAIL))
             {
