@@ -872,9 +872,8 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
 
         if (item == null)
         {
-          // Without a stored pick item, a point is generated on the last entity of the set, not
-          // necessarily on the current one.
-          item = FreewaySelectionSet.GenerateRandomPickItemOnEntity(fSelSet[fSelSet.Count - 1]);
+          // Without a stored pick item, a point is generated on the current entity.
+          item = FreewaySelectionSet.GenerateRandomPickItemOnEntity(pObj);
         }
         Point3d pickPoint = item.Point;
 

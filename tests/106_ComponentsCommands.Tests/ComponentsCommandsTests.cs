@@ -415,13 +415,13 @@ public class ComponentsCommandsTests
         Assert.True(interactor.GetGlyphPosition.isEqualTo(new Point3d(-1, 6, 3)));
         interactor.CancelAndEndCommand();
 
-        // both planes selected before it: the pick points (both made on the last pick, B's plane) are kept in B's space
+        // both planes selected before it: each pick point is made on its own plane and kept in its component's space
         foreach (PathedObject plane in planes)
             doc.SelectionSet.Add(plane);
         Run("AssyAddConstraintCommand");
         ((AssyAddConstraintCommandInteractor)doc.Interactors.ActiveInteractor).ApplyAndEndCommand();
         var data = Assert.Single(root.AssyConstraints).FreewayAssyData;
-        Assert.True(data.GetPickPoint1().isEqualTo(new Point3d(2, 0, 3)));
+        Assert.True(data.GetPickPoint1().isEqualTo(Point3d.kOrigin));
         Assert.True(data.GetPickPoint2().isEqualTo(new Point3d(2, 0, 3)));
     }
 
