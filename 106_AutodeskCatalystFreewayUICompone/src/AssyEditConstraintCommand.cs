@@ -51,8 +51,10 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
                             else
                             {
                                 // The selection count is exactly 3, so this index only overflows
-                                // if the selection holds more than two non-constraint objects, for
-                                // example two constraints and one part.
+                                // if the selection holds three non-constraint objects; then there is
+                                // no constraint and the command does not start.
+                                if (itemIndex >= numElements)
+                                    return null;
                                 mItems[itemIndex] = pathedObject;
                                 itemIndex++;
                             }
