@@ -990,9 +990,11 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
                     || (mAssyConstraintToEdit.FreewayTrackGeometry1.IsEntitySame(mFreewayTrackGeometries[1]) 
                     && mAssyConstraintToEdit.FreewayTrackGeometry2.IsEntitySame(mFreewayTrackGeometries[0])))
                 {
+                    bool reversed = !(mAssyConstraintToEdit.FreewayTrackGeometry1.IsEntitySame(mFreewayTrackGeometries[0])
+                        && mAssyConstraintToEdit.FreewayTrackGeometry2.IsEntitySame(mFreewayTrackGeometries[1]));
                     mPickPoints.Clear();
-                    mPickPoints.Add(mAssyConstraintToEdit.FreewayAssyData.GetPickPoint1());
-                    mPickPoints.Add(mAssyConstraintToEdit.FreewayAssyData.GetPickPoint2());
+                    mPickPoints.Add(reversed ? mAssyConstraintToEdit.FreewayAssyData.GetPickPoint2() : mAssyConstraintToEdit.FreewayAssyData.GetPickPoint1());
+                    mPickPoints.Add(reversed ? mAssyConstraintToEdit.FreewayAssyData.GetPickPoint1() : mAssyConstraintToEdit.FreewayAssyData.GetPickPoint2());
                 }
             }
 
