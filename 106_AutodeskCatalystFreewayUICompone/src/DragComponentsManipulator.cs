@@ -252,6 +252,8 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
                         // Only the first occurrence is dragged; if DragBegin fails, mDragStarted
                         // stays false and later moves do nothing.
                         mDragStarted = mAssySolver.DragBegin(mOccsToDrag[0], mDragPoint, status);
+                        if (!mDragStarted)
+                            Commit();
                         document.HighlightSet.Clear();
                     }
                 }
@@ -283,12 +285,9 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
             if (mDragStarted)
             {
                 // The multi-transaction is ended only when the drag really started.
-                Application.TransactionManager.EndMultiTransaction(null);
+                Commit();
             }
             mDragStarted = false;
-
-            // Commit ends a multi-transaction again, even when one was already ended above.
-            Commit();
         }
 
         private void Advise()
@@ -356,6 +355,8 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
             // selection.
             if ((!context.Handled) && (context.KeyEventArgs.KeyCode.Equals(System.Windows.Forms.Keys.Return)) && (DragStarted))
             {
+                Commit();
+                mDragStarted = false;
                 OnEnd();
 
                 base.Document.SelectionSet.Clear();
@@ -365,6 +366,8 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
             if ((!context.Handled) && (context.KeyEventArgs.KeyCode.Equals(System.Windows.Forms.Keys.Escape)) && (DragStarted))
             {
                 CancelDrag();
+                Commit();
+                mDragStarted = false;
 
                 base.Document.SelectionSet.Clear();
             }
