@@ -277,7 +277,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
                     }
 
                     // WODEN-1743 only allow linear and circular edges to be selected
-                    if (pathedObject.Object is Edge)
+                    if (pathedObject != null && pathedObject.Object is Edge)
                     {
                         FreewayProviderInformationForEdge edgeProviderInfo =
                             ((pathedObject.Object as Edge).ProviderInformation as FreewayProviderInformationForEdge);
