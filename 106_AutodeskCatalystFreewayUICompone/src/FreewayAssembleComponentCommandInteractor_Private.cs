@@ -38,8 +38,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
             // rather than duplicated.
             FreewayGlyph glyph = IsSameEntityInConstraint(constraint);
             
-            // With no match and newOnesAllowed false, execution falls through to the reuse steps
-            // with a null glyph.
+            // With no match and newOnesAllowed false, nothing is created or reused.
             if (glyph == null)
             {
                 if (newOnesAllowed)
@@ -73,6 +72,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
                     mGlyphConstraints.Add(constraint);
                     return;
                 }
+                return;
             }
 
             // Reuse moves the constraint from the temporary list to mGlyphConstraints and rebinds
@@ -90,8 +90,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
         {
             FreewayGlyph glyph = IsSameEntityInConstraint(constraint);
             
-            // When no glyph matches and new ones are not allowed, control still reaches the else
-            // branch with a null glyph, so the reuse steps below run with null.
+            // When no glyph matches and new ones are not allowed, nothing is created or reused.
             if (glyph == null && newOnesAllowed != false)
             {
                 Geometry3d geometry1 = constraint.FreewayTrackGeometry1.GetConstrainableGeometry();
@@ -136,7 +135,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
                     mGlyphConstraints.Add(constraint);
                 }
             }
-            else
+            else if (glyph != null)
             {
                 mTempGlyphConstraints.Remove((GetCommandState(MULTIPLE_GLYPHS_ID) as MultipleGlyphsCommandState).GetRelatedObject(glyph) as FreewayAssyConstraint);
 
