@@ -543,8 +543,11 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
 				}
 			}
 			else
+			{
 				// Completely forget the base on closing
 				this.mInterferenceResults.Clear();
+				mKeptInterferenceResults.Clear();
+			}
 
 			activeDocument.Draw();
 		}
