@@ -120,6 +120,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
 
         protected override void OnPostCommandStatesActivation()
         {
+            this.Application.EventManager.SelectionEvents.OnSelectionEventPreSelectPermitted -= new SelectionEventQueryContextHandler(SelectionEvents_OnSelectionEventPreSelectPermitted);
             this.Application.EventManager.SelectionEvents.OnSelectionEventPreSelectPermitted += new SelectionEventQueryContextHandler(SelectionEvents_OnSelectionEventPreSelectPermitted);
             mCancelCommand = false;
             string strFile = string.Empty;
