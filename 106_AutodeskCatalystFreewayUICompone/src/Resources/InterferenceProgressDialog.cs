@@ -93,23 +93,22 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands.Resources
 
         /// <summary>
         /// Runs on the UI thread. Stage 2 starts by clearing the selection set, and the label text
-        /// changes only once per stage, when mStageChanged is set.
+        /// changes only once per stage, when the report carrying the new stage arrives.
         /// </summary>
         void mBackgroundWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            if (mCurrStage == 2)
+            int stage = e.UserState is int ? (int)e.UserState : 0;
+            if (stage == 2)
             {
                 // clear the contents of the selection set
-                if (mStageChanged)
                 {
                     mselSet.Clear();
                     mProgressLabel.Text = Properties.Resources.IDS_INTERFERENCE_PROGRESS_STEP2;
                     mStageChanged = false;
                 }
             }
-            else if (mStageChanged && mCurrStage == 3)
+            else if (stage == 3)
             {
-                if (mStageChanged)
                 {
                     mProgressLabel.Text = Properties.Resources.IDS_INTERFERENCE_PROGRESS_STEP3;
                     mStageChanged = false;
@@ -127,7 +126,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands.Resources
         /// </summary>
         void mBackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (e.Cancelled)
+            if (e.Cancelled || e.Error != null)
             {
                 mCommand.Cancelled();
             }
@@ -176,7 +175,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands.Resources
         /// </summary>
         private void mCancelBtn_Click(object sender, EventArgs e)
         {
-            if (mBackgroundWorker.IsBusy)
+            if (mBackgroundWorker != null && mBackgroundWorker.IsBusy)
             {
                 mProgressLabel.Text = Properties.Resources.IDS_INTERFERENCE_PROGRESS_CANCELLING;
                 mBackgroundWorker.CancelAsync();
@@ -190,7 +189,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands.Resources
         /// </summary>
         private void InterferenceProgressDialog_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (mBackgroundWorker.IsBusy)
+            if (mBackgroundWorker != null && mBackgroundWorker.IsBusy)
             {
                 mBackgroundWorker.CancelAsync();
                 mCancelBtn.Enabled = false;
@@ -402,7 +401,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands.Resources
             mProgressNumerator = 0;
             mLastReportedPercent = 0;
 
-            mBackgroundWorker.ReportProgress(0);
+            mBackgroundWorker.ReportProgress(0, stage);
         }
 
         public void IncrementProgress(int increment)
