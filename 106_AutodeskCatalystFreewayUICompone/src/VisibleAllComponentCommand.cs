@@ -50,14 +50,21 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
             }
             else
             {
+                Application.TransactionManager.EndMultiTransaction();
                 return;
             }
 
             // The request's status is not examined after processing.
             VisibleAllComponentRequest visibleAllComponentRequest = new VisibleAllComponentRequest(fwdocument, pathedObject);
             FreewayStatus fwStatus = new FreewayStatus();
-            fwdocument.ProcessChangeRequest(visibleAllComponentRequest, ref fwStatus);
-            Application.TransactionManager.EndMultiTransaction();
+            try
+            {
+                fwdocument.ProcessChangeRequest(visibleAllComponentRequest, ref fwStatus);
+            }
+            finally
+            {
+                Application.TransactionManager.EndMultiTransaction();
+            }
         }
 
         /// <summary>
