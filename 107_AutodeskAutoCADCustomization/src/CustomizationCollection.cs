@@ -291,6 +291,13 @@ namespace Autodesk.AutoCAD.Customization
         (tabItemInsertBefore) < 0)
         return;
 
+      //if the target is itself moved, use the next item that stays
+      while (tabItemInsertBefore != null && movedItems.Contains(tabItemInsertBefore))
+      {
+        int next = List.IndexOf(tabItemInsertBefore) + 1;
+        tabItemInsertBefore = next < Count ? List[next] : null;
+      }
+
       //create a temporary collection and move the
       //items from the original collection.
       //the items are moved always in the same order as the menu items.
