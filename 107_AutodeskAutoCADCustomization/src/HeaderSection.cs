@@ -466,6 +466,10 @@ using System.Collections;
 
     public Version Compatibility {
       get {
+        if ( m_majorVersion == CustomizationSection.CurrMajorVer &&
+          m_minorVersion == CustomizationSection.CurrMinorVer ) {
+          return Version.CurrentVersion;
+        }
         for (int i = 0; i < HardCodedVersionInfo.Length; i++)
         {
           if (HardCodedVersionInfo[i].MajorVersion == m_majorVersion &&

@@ -83,8 +83,8 @@ using System.Xml.Serialization;
           return Version.CurrentVersion;
         }
         else {
-          // Maps the stored major/minor pair back to a product version; a pair not in the lookup
-          // table yields Version.Unknown.
+          // Maps the stored major/minor pair back to a product version; a pair that is neither
+          // the current one nor in the lookup table yields Version.Unknown.
           return m_revision.Compatibility;
         }
       }
