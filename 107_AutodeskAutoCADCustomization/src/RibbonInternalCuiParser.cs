@@ -85,9 +85,8 @@ namespace Autodesk.AutoCAD.Customization
             {
             }
 
-            // Reached only when an exception occurred. Failures inside the overridden Serialize
-            // are swallowed there instead, so they can return partial or empty text rather than
-            // null.
+            // Reached only when an exception occurred, including failures inside the overridden
+            // Serialize, which are passed on from there.
             return null;
         }
 
@@ -140,6 +139,7 @@ namespace Autodesk.AutoCAD.Customization
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
         }
