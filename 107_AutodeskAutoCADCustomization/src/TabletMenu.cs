@@ -58,8 +58,8 @@ using System.Xml.Serialization;
           return;
 
         if ( m_revision != null ) {
-          // Reusing the existing object keeps any other holder of this Revision in step with the
-          // new stamp.
+          // A copy is stamped so that no other holder of the old Revision object is changed.
+          m_revision = new Revision (m_revision);
           m_revision.Compatibility = Version.CurrentVersion;
         }
         else {
