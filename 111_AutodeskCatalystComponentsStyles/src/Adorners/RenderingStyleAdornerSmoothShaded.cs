@@ -67,9 +67,9 @@ namespace Autodesk.Catalyst.Components.Styles.Adorners
                 if (mStyle.EdgeWidth > 1 || mStyle.EdgeColor != Color.Black)
                 {
                     LineAppearance lineAppearanceEdge = new LineAppearance(GlobalStorageProvider.Instance);
-                    // Any width other than exactly 1 gets the Dashed style; 1.0 gets Solid.
+                    // Any width other than exactly 1 gets the Weighted style; 1.0 gets Unweighted.
                     if (mStyle.EdgeWidth != 1.0f)
-                        lineAppearanceEdge.Style = LineAppearance.LineStyle.Dashed;
+                        lineAppearanceEdge.Style = LineAppearance.LineStyle.Weighted;
                     else
                         lineAppearanceEdge.Style = LineAppearance.LineStyle.Unweighted;
                     lineAppearanceEdge.Color = mStyle.EdgeColor;
