@@ -77,8 +77,7 @@ namespace Autodesk.Catalyst.Components.Styles.Objects.CommonStyle
         /// specifies the object tree manager and a wrapper for the receiver</param>
         public override void Save(IStorageContext context)
         {
-            // The base fields are saved under a "Style" scope, but Load opens a "Dimension" scope.
-            // Saved and loaded scope names differ here.
+            // The base fields are saved under a "Style" scope, and Load opens the same scope.
             context.CurrentStream.PushBase("Style");
             base.Save(context);
             context.CurrentStream.PopBase();
@@ -97,7 +96,7 @@ namespace Autodesk.Catalyst.Components.Styles.Objects.CommonStyle
             // Only storage version 0 is read. Other versions leave the style untouched.
             if (/*kInitialVersion*/0x00 == currentVersion)
             {
-                context.CurrentStream.PushBase("Dimension");
+                context.CurrentStream.PushBase("Style");
                 base.Load(context);
                 context.CurrentStream.PopBase();
 
