@@ -75,7 +75,7 @@ namespace Autodesk.Catalyst.Components.Styles.Objects.CommonStyle
 
             if (0 == version)
             {
-                context.CurrentStream.PushBase("Dimension");
+                context.CurrentStream.PushBase("Style");
                 base.Load(context);
                 context.CurrentStream.PopBase();
 
