@@ -219,9 +219,8 @@ namespace Autodesk.Catalyst.Components.Styles.Objects.CommonStyle
             UInt64 currentVersion = context.CurrentObject.StorageObjectVersion;
             if (/*kInitialVersion*/0x00 == currentVersion)
             {
-                // Base fields are read from a "Dimension" scope, while Save writes them under
-                // "Style".
-                context.CurrentStream.PushBase("Dimension");
+                // Base fields are read from the "Style" scope that Save writes them under.
+                context.CurrentStream.PushBase("Style");
                 base.Load(context);
                 context.CurrentStream.PopBase();
 
@@ -251,12 +250,13 @@ namespace Autodesk.Catalyst.Components.Styles.Objects.CommonStyle
             TextStyle textStyle = source as TextStyle;
             if (textStyle != null)
             {
-                // Copying goes through the properties, so each line can raise its own update. The
-                // alignments are not copied.
+                // Copying goes through the properties, so each line can raise its own update.
                 this.FontSize = textStyle.FontSize;
                 this.FontFamily = textStyle.FontFamily;
                 this.FontColor = textStyle.FontColor;
                 this.FontFormat = textStyle.FontFormat;
+                this.HorizontalAlign = textStyle.HorizontalAlign;
+                this.VerticalAlign = textStyle.VerticalAlign;
                 // EventEnable is copied last, so the events above fire under this object's own
                 // current flag, not the source's.
                 this.EventEnable = textStyle.EventEnable;
