@@ -430,7 +430,7 @@ internal partial class Module1
 		int byteLength = bitLength / 8;
 		if (byteLength >= 1)
 		{
-			uint value = (uint)(*data);
+			uint value = (uint)(byte)(*data);
 			SetSubfieldBUI8(subfield, value);
 			return byteLength;
 		}
