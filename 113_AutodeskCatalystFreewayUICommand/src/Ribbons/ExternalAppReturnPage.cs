@@ -23,7 +23,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Commands.Ribbons
             // the Freeway type or has no name.
             string externalAppName = "";
             Freeway.Components.Application.Objects.Application app = application as Freeway.Components.Application.Objects.Application;
-            if (app != null) externalAppName = app.ExternalAppName;
+            if (app != null) externalAppName = app.ExternalAppName ?? "";
 
             //Lets eliminate anything wrong with the names. hardcoded sucks  a bit     
             if (externalAppName.Equals("inventor", StringComparison.OrdinalIgnoreCase))
