@@ -496,8 +496,8 @@ namespace ConsumerHelpers.Storage
             string url = RestClientHelper.GetStoredItemUrl(StoredItemType.File, userId, serviceId, folderId);
             MessageReceivingEndpoint endpoint = new MessageReceivingEndpoint(url, HttpDeliveryMethods.PostRequest | HttpDeliveryMethods.AuthorizationHeaderRequest);
 
-            // Two signed requests are prepared. The metadata headers go on request2, while the
-            // upload is sent with request.
+            // Two signed requests are prepared. The metadata headers and the upload both go on
+            // request.
             HttpWebRequest request = consumer.PrepareAuthorizedRequest(endpoint, accessToken);
             HttpWebRequest request2 = consumer.PrepareAuthorizedRequest(endpoint, accessToken);
 
@@ -506,7 +506,7 @@ namespace ConsumerHelpers.Storage
             {
                 foreach (KeyValuePair<string, string> pair in metadata)
                 {
-                    request2.Headers.Add(pair.Key, pair.Value);
+                    request.Headers.Add(pair.Key, pair.Value);
                 }
             }
 
