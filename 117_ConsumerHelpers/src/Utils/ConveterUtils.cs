@@ -26,9 +26,9 @@ namespace ConsumerHelpers.Utils
         public static DateTime ConvertEpochTime(long milliseconds)
         {
             DateTime utcTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-            // The epoch is converted to local time first and the offset is added afterwards. The
-            // local UTC offset is the one in force at 1970, not at the target instant.
-            return utcTime.ToLocalTime().AddMilliseconds(milliseconds);
+            // The offset is added to the epoch in UTC first and the result is converted to local time
+            // afterwards. The local UTC offset is the one in force at the target instant.
+            return utcTime.AddMilliseconds(milliseconds).ToLocalTime();
         }
     }
 }
