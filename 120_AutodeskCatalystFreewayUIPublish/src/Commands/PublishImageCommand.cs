@@ -106,7 +106,8 @@ namespace Autodesk.Catalyst.Freeway.UI.PublishCommands.Commands
             // with nontransparent filter 2 becomes "plan.jpg", because JPG comes before JPEG in
             // the map. This relies on the Statics extension constants being lowercase and
             // including the dot.
-            if (Path.GetExtension(mOptions.FileName).ToLower() != extension)
+            int typedFilterIndex;
+            if (!(extensionTest.TryGetValue(Path.GetExtension(mOptions.FileName).ToLower(), out typedFilterIndex) && typedFilterIndex == filter_index))
                 mOptions.FileName += extension;
 
             // Remembered so the next dialog opens on the same format; mExtensionLastTime keeps the
@@ -266,9 +267,8 @@ namespace Autodesk.Catalyst.Freeway.UI.PublishCommands.Commands
                 }
                 else
                 {
-                    // The indexer throws KeyNotFoundException for an extension outside the map,
-                    // such as one typed with different case.
-                    filterIndex = mNontransparentExtensionToFilterIndex[mExtensionLastTime];
+                    // The indexer throws KeyNotFoundException for an extension outside the map.
+                    filterIndex = mNontransparentExtensionToFilterIndex[mExtensionLastTime.ToLower()];
                 }
             }
 
