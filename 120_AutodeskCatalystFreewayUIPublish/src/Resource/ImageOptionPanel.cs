@@ -637,6 +637,10 @@ namespace Autodesk.Catalyst.Freeway.UI.PublishCommands.Resource
                     textBoxImageHeight.Text = mCurrentWindowSize.Height.ToString();
                 }
 
+                WidthValid = true;
+                HeightValid = true;
+                PPIValid = true;
+
                 // Set last, so its TextChanged, if it fires, recomputes the labels with this PPI.
                 textBoxImagePPI.Text = Convert.ToString(mLastValidPPI);
             }
@@ -881,13 +885,13 @@ namespace Autodesk.Catalyst.Freeway.UI.PublishCommands.Resource
         }
 
         /// <summary>
-        /// Units are reset to inches before the last accepted values are written back. The
+        /// Units are reset to pixels before the last accepted values are written back. The
         /// last-valid values are then re-taken from the pixel labels and the PPI box.
         /// </summary>
         public void RevertInvalidOptions()
         {
-            comboBoxImageWidthUnit.SelectedIndex = (int)Units.Inches;
-            comboBoxImageHeightUnit.SelectedIndex = (int)Units.Inches;
+            comboBoxImageWidthUnit.SelectedIndex = 1;
+            comboBoxImageHeightUnit.SelectedIndex = 1;
 
             if (!WidthValid)
             {
