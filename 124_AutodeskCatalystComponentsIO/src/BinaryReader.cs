@@ -19,6 +19,7 @@ namespace Autodesk.Catalyst.Components.IO
 		private int mDecodingBytesTotal;
 		private int mDecodingBytesRemaining;
 		private BinaryReader mDecodingSource;
+		private Encoding mEncoding = new UTF8Encoding(false, true);
 		private Catalyst.Components.Interfaces.Codecs.CodecContext mDecodingContext;
 
 		private uint nDecodingCounter;
@@ -40,6 +41,7 @@ namespace Autodesk.Catalyst.Components.IO
         public BinaryReader(Stream input, Encoding encoding)
 			: base(input, encoding)
         {
+			mEncoding = encoding;
         }
 
 		/// <summary>
@@ -61,6 +63,7 @@ namespace Autodesk.Catalyst.Components.IO
 		public BinaryReader(BinaryReader encodedSource, int encodedLength, Autodesk.Catalyst.Components.Interfaces.Codecs.ICodec encodedCodec, Stream decodedResults, Encoding decodedEncoding)
 			: base(decodedResults, decodedEncoding)
 		{
+			mEncoding = decodedEncoding;
 			mBaseRead = false;
 			mDecodingCodec = encodedCodec;
 			mDecodingSource = encodedSource;
@@ -762,7 +765,7 @@ namespace Autodesk.Catalyst.Components.IO
         {
             MemoryStream decodingStream = new MemoryStream();
 			BinaryReader parent = (mActiveDecoder == null) ? this : mActiveDecoder;
-			mActiveDecoder = new BinaryReader(parent, length, codec, decodingStream);
+			mActiveDecoder = new BinaryReader(parent, length, codec, decodingStream, mEncoding);
 			mActiveDecoder.BeginCodec();
 			// After this, all reads go through mActiveDecoder until every codec is popped.
 			mBaseRead = false;

@@ -18,6 +18,7 @@ namespace Autodesk.Catalyst.Components.IO
 		private BinaryWriter mActiveEncoder;
 		private Autodesk.Catalyst.Components.Interfaces.Codecs.ICodec mEncodingCodec;
 		private BinaryWriter mEncodingTarget;
+		private Encoding mEncoding = new UTF8Encoding(false, true);
 
 		private Stack<long> mPositionStack = new Stack<long>();
 
@@ -34,6 +35,7 @@ namespace Autodesk.Catalyst.Components.IO
         public BinaryWriter(Stream input, Encoding encoding)
             : base(input, encoding)
         {
+			mEncoding = encoding;
         }
 
 		/// <summary>
@@ -50,6 +52,7 @@ namespace Autodesk.Catalyst.Components.IO
 		public BinaryWriter(BinaryWriter encodedResults, int encodedLength, Autodesk.Catalyst.Components.Interfaces.Codecs.ICodec encodedCodec, Stream decodedSource, Encoding decodedEncoding)
 			: base(decodedSource, decodedEncoding)
 		{
+			mEncoding = decodedEncoding;
 			mEncodingCodec = encodedCodec;
 			mEncodingTarget = encodedResults;
 		}
@@ -105,6 +108,18 @@ namespace Autodesk.Catalyst.Components.IO
 			else
 			{
 				base.Write(buffer, index, count);
+			}
+		}
+
+		public override void Write(byte value)
+		{
+			if (mActiveEncoder != null)
+			{
+				mActiveEncoder.Write(value);
+			}
+			else
+			{
+				base.Write(value);
 			}
 		}
 
@@ -360,7 +375,7 @@ namespace Autodesk.Catalyst.Components.IO
 		{
 			MemoryStream encodingStream = new MemoryStream();
 			BinaryWriter parent = (mActiveEncoder == null) ? this : mActiveEncoder;
-			mActiveEncoder = new BinaryWriter(parent, codec, encodingStream);
+			mActiveEncoder = new BinaryWriter(parent, 0, codec, encodingStream, mEncoding);
 		}
 
 		public Autodesk.Catalyst.Components.Interfaces.Codecs.ICodec PopCodec()
