@@ -53,7 +53,11 @@ namespace Autodesk.Catalyst.Components.Dimensions.Objects
 
             set
             {
+                if ( mStyle != null )
+                    mStyle.OnStyleUpdated -= DimensinBase_OnStyleChange;
                 mStyle = value;
+                if ( mStyle != null )
+                    mStyle.OnStyleUpdated += DimensinBase_OnStyleChange;
             }
         }
 
