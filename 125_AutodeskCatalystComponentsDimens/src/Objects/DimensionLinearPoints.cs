@@ -211,6 +211,9 @@ namespace Autodesk.Catalyst.Components.Dimensions.Objects
                 Point3d pt = xform.WorldPoint;
                 mPositiveDirection = new Vector3d(pt.x, pt.y, pt.z);
             }
+
+            mMonikerForPoint3d1.OnChange += new Moniker.ChangeHandle( mPoint1_OnChange );
+            mMonikerForPoint3d2.OnChange += new Moniker.ChangeHandle( mPoint2_OnChange );
         }
 
         #endregion
