@@ -259,8 +259,8 @@ namespace Autodesk.Catalyst.Components.Dimensions.Objects
 
             if (0 == storageVersion)
             {
-                // The base is loaded from a "Dimension" scope, while Save writes it under "Style".
-                context.CurrentStream.PushBase("Dimension");
+                // The base is loaded from the "Style" scope that Save writes it under.
+                context.CurrentStream.PushBase("Style");
                 base.Load(context);
                 context.CurrentStream.PopBase();
                 context.CurrentStream.LoadStorageObject<ArrowStyle>("mLeaderStyle", out mLeaderStyle);
