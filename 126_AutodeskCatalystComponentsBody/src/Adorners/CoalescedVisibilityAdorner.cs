@@ -45,7 +45,7 @@ namespace Autodesk.Catalyst.Components.Body.Adorners
 
             // This adorner is "visibility off" request
 
-            mViz = new VisibilityAttribute(true);
+            mViz = new VisibilityAttribute(false);
             // Priority 64 on the visibility attribute, set before it is added.
             mViz.Priority = (byte)64;
             AddAttribute(mViz);
