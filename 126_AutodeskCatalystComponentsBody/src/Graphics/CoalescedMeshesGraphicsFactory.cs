@@ -63,6 +63,7 @@ namespace Autodesk.Catalyst.Components.Body.Graphics
                     // make it unselectable.
                     nodeMeshes.Attributes.SetSelectability( Selectability.SelectableAlways, 128);
                     // make it unselectable and undraggable
+                    RemoveDisabledAttributes( nodeMeshes);
                     nodeMeshes.Attributes.Add( new DisabledAttribute( 190));
                 }
                 if (nodeFaces != null)
@@ -70,6 +71,7 @@ namespace Autodesk.Catalyst.Components.Body.Graphics
                     nodeFaces.Attributes.SetVisibility(false, 128);
                     nodeFaces.Attributes.SetSelectability( Selectability.SelectableAlways, 128);
                     // make it unselectable and undraggable
+                    RemoveDisabledAttributes( nodeFaces);
                     nodeFaces.Attributes.Add( new DisabledAttribute( 190));
                 }
             }
@@ -82,13 +84,30 @@ namespace Autodesk.Catalyst.Components.Body.Graphics
 
                 if (nodeMeshes != null)
                 {
-                    // Removes only attributes tagged with client id 128; the disabled attributes
-                    // tagged 190 are left in place.
+                    // Removes attributes tagged with client id 128 and the disabled attributes
+                    // for client id 190.
                     nodeMeshes.Attributes.RemoveByClientId( 128);
+                    RemoveDisabledAttributes( nodeMeshes);
                 }
                 if (nodeFaces != null)
                 {
                     nodeFaces.Attributes.RemoveByClientId( 128);
+                    RemoveDisabledAttributes( nodeFaces);
+                }
+            }
+        }
+
+        // The disabled attributes carry client id 0 (190 is the client they disable), so they are
+        // found by matching rather than by RemoveByClientId.
+        private static void RemoveDisabledAttributes(Node node)
+        {
+            DisabledAttribute disabledAttribute = new DisabledAttribute( 190);
+            foreach (var a in node.Attributes.DisabledAttributes)
+            {
+                DisabledAttribute disabled = a as DisabledAttribute;
+                if (null != disabled && disabled.Matches(disabledAttribute))
+                {
+                    node.Attributes.Remove(disabled);
                 }
             }
         }
