@@ -272,9 +272,9 @@ namespace Autodesk.Catalyst.Components.Body.Graphics
                 // Vertex count is taken as twice the payload index range length; for example a
                 // range of 50 allows up to 100 coordinates.
                 int actualVertexCount = mesh.PayloadIndicesRange.Length * 2;
-                // Maps with more coordinates than this bound are skipped entirely, so they get no
+                // Maps with fewer coordinates than this bound are skipped entirely, so they get no
                 // decal at all.
-                if (mapCoordCount <= actualVertexCount)
+                if (mapCoordCount >= actualVertexCount)
                 {
                     C.Common.Texture graphicsTexture = GetTexture(texMap.Texture);
                     graphicsTexture.TextureMatrix = texMap.TextureMatrix;
