@@ -189,10 +189,9 @@ namespace Autodesk.Catalyst.Components.Body.Objects
             }
 
             sizeReduced.Sort(SmallestFirst);
-            // The largest set-aside item is never searched; it is returned as the fallback even
-            // when it does not hold the entity. Example: with items of 5, 8 and 12 participants,
-            // the 5 and 8 are checked, and the 12 is returned if neither matches.
-            for (int index = 0; index < sizeReduced.Count - 1; ++index)
+            // Every set-aside item is searched, smallest first; null is returned when none of
+            // them holds the entity.
+            for (int index = 0; index < sizeReduced.Count; ++index)
             {
                 CT candidate = sizeReduced[index];
                 List<PT> participants = GetParticipants(candidate);
@@ -205,7 +204,7 @@ namespace Autodesk.Catalyst.Components.Body.Objects
                 }
             }
 
-            return sizeReduced[sizeReduced.Count - 1];
+            return null;
         }
 
         /// <summary>
