@@ -200,8 +200,8 @@ namespace Autodesk.Catalyst.Components.Body.Objects
                 base.Load(context);
                 context.CurrentStream.PopBase();
                 Entity3d lSurface = null;
-                // The curve is read from the key "Surface", while Save writes "Curve".
-                context.CurrentStream.LoadEntity3d("Surface", out lSurface);
+                // The curve is read from the key "Curve", the same key Save writes.
+                context.CurrentStream.LoadEntity3d("Curve", out lSurface);
                 mCurve = lSurface as Curve3d;
 
                 context.CurrentStream.LoadInt32Array("PayloadIndices", out mPayloadIndices);
@@ -215,7 +215,7 @@ namespace Autodesk.Catalyst.Components.Body.Objects
                 base.Load(context);
                 context.CurrentStream.PopBase();
                 Entity3d lSurface = null;
-                context.CurrentStream.LoadEntity3d("Surface", out lSurface);
+                context.CurrentStream.LoadEntity3d("Curve", out lSurface);
                 mCurve = lSurface as Curve3d;
 
                 context.CurrentStream.LoadInt32Array("PayloadIndices", out mPayloadIndices);
