@@ -50,12 +50,18 @@ namespace Autodesk.Catalyst.Components.Body.Objects
 
         public override void Load(Autodesk.Catalyst.Components.Interfaces.Storage.IStorageContext context)
         {
-            // Any other storage version reads nothing here.
+            // Later storage versions read the entities under the same "Entities" base that Save writes.
             ulong	objectVersion = context.CurrentObject.StorageObjectVersion;
 
             // Objects that were saved with the oldest storage version had a single "Entities" block
             // for both participants and entities, we need to special case the load  to preserve this behavior.
             if (objectVersion == 0)
+            {
+                context.CurrentStream.PushBase("Entities");
+                base.Load(context);
+                context.CurrentStream.PopBase();
+            }
+            else
             {
                 context.CurrentStream.PushBase("Entities");
                 base.Load(context);
