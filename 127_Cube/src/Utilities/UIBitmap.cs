@@ -142,9 +142,11 @@ namespace Cube.Utilities
             {
                 throw new System.Exception("Can't find actual file");
             }
-            Bitmap bmpBaseline = new Bitmap(sBaseline);
-            Bitmap bmpActual = new Bitmap(sActual);
-            return CompareBitmap(bmpBaseline, bmpActual);
+            using (Bitmap bmpBaseline = new Bitmap(sBaseline))
+            using (Bitmap bmpActual = new Bitmap(sActual))
+            {
+                return CompareBitmap(bmpBaseline, bmpActual);
+            }
         }
 
         /// <summary>
@@ -237,12 +239,17 @@ namespace Cube.Utilities
             {
                 throw new System.Exception("Can't find actual file");
             }
-            Bitmap bmpBaseline = new Bitmap(sBaseline);
-            Bitmap bmpActual = new Bitmap(sActual);
-            Bitmap bmpResult = null;
-            BitmapCompareResult comResult = CompareBitmap(bmpBaseline, bmpActual, out bmpResult);
-            // Saved as PNG whatever extension sResult has.
-            bmpResult.Save(sResult);
+            using (Bitmap bmpBaseline = new Bitmap(sBaseline))
+            using (Bitmap bmpActual = new Bitmap(sActual))
+            {
+                Bitmap bmpResult = null;
+                BitmapCompareResult comResult = CompareBitmap(bmpBaseline, bmpActual, out bmpResult);
+                using (bmpResult)
+                {
+                    // Saved as PNG whatever extension sResult has.
+                    bmpResult.Save(sResult);
+                }
+            }
         }
 
         /// <summary>
