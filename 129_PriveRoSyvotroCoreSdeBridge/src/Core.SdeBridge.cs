@@ -141,7 +141,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             incrementalDescNetList = new List<IncrementalDescNet>();
             for (i = 0; i < Inflections.Count; i++)
             {
-                incrementalDescNetList.Add(Inflections[i].GetClone());
+                incrementalDescNetList.Add(Inflections[i]?.GetClone());
             }
             aCIncrementalNet.Inflections = incrementalDescNetList;
             BaseStyleNet baseStyleNet = aCIncrementalNet;
@@ -186,7 +186,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             incrementalDescNetList = new List<IncrementalDescNet>();
             for (i = 0; i < Inflections.Count; i++)
             {
-                incrementalDescNetList.Add(Inflections[i].GetClone());
+                incrementalDescNetList.Add(Inflections[i]?.GetClone());
             }
             transparentIncrementalNetClone.Inflections = incrementalDescNetList;
             BaseStyleNet baseStyleNet = transparentIncrementalNetClone;
@@ -959,12 +959,12 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             // Red is the low byte of m_color. The int difference (max - min) is scaled by the
             // fraction, masked to 8 bits and added to the min component, and the byte cast wraps
             // the sum. For example, min red 40, max red 240 and fraction 0.5 give 40 + 100 = 140.
-            redComponent = (byte) ((byte) (minStyle->m_color & 255) + ((uint) (((byte) (maxStyle->m_color & 255) - (byte) (minStyle->m_color & 255)) * absDiffValue) & 255));
+            redComponent = (byte) ((byte) (minStyle->m_color & 255) + ((uint) (int) (((byte) (maxStyle->m_color & 255) - (byte) (minStyle->m_color & 255)) * absDiffValue) & 255));
             // Green occupies bits 8 to 15. The ushort cast keeps only the low 16 bits before the
             // shift.
-            greenComponent = (byte) ((byte) ((ushort) minStyle->m_color >> 8 & 255) + ((uint) (((byte) ((ushort) maxStyle->m_color >> 8 & 255) - (byte) ((ushort) minStyle->m_color >> 8 & 255)) * absDiffValue) & 255));
+            greenComponent = (byte) ((byte) ((ushort) minStyle->m_color >> 8 & 255) + ((uint) (int) (((byte) ((ushort) maxStyle->m_color >> 8 & 255) - (byte) ((ushort) minStyle->m_color >> 8 & 255)) * absDiffValue) & 255));
             // Blue occupies bits 16 to 23 and uses the same blend as red and green.
-            blueComponent = (byte) ((byte) (minStyle->m_color >> 16 & 255) + ((uint) (((byte) (maxStyle->m_color >> 16 & 255) - (byte) (minStyle->m_color >> 16 & 255)) * absDiffValue) & 255));
+            blueComponent = (byte) ((byte) (minStyle->m_color >> 16 & 255) + ((uint) (int) (((byte) (maxStyle->m_color >> 16 & 255) - (byte) (minStyle->m_color >> 16 & 255)) * absDiffValue) & 255));
             // Only bits 0 to 23 are rebuilt, so the top byte of the target's m_color is written as
             // zero. The min and max styles are only read.
             targetStyle->m_color = (uint) (redComponent | greenComponent << 8 | blueComponent << 16);
