@@ -50,10 +50,9 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             minStyle = (ACSymbolB*)style.ToPointer();
             valueRange = System.Math.Abs(maxValue - minValue);
             red = 0; green = 0; blue = 0;
-            // The half-range test compares the raw value with half the width, not with the
-            // midpoint. With min 100 and max 200, half is 50, so every value in range takes the
-            // max style's style code.
-            if (value < valueRange / 2) iStyle = minStyle->get_style();
+            // The half-range test compares the value with the midpoint of the range. With min 100
+            // and max 200, values below 150 take the min style's style code.
+            if (value < (minValue + maxValue) / 2) iStyle = minStyle->get_style();
             else iStyle = srcStyle->get_style();
 
             // The coefficient is 0 at minValue and 1 at maxValue. When minValue equals maxValue
@@ -155,9 +154,9 @@ namespace PriveRo.Syvotro.Core.SdeBridge
                                 continue;
                             }
 
-                            // halfPresentation is half the band width, not a position on the value
-                            // axis, so this test depends on the absolute size of the value.
-                            if (value < halfPresentation)
+                            // halfPresentation is half the band width, so the letter switches at
+                            // the band's midpoint.
+                            if (value < base.ThemeInflections[i].InflectionStart + halfPresentation)
                             {
                                 workingStyle.Letter = minInflectionStyle.Letter;
                             }
