@@ -61,31 +61,31 @@ namespace PriveRo.Syvotro.Core.SdeBridge
 
             targStyle->set_style((ushort)iStyle);
             tempRed = (byte)(minStyle->get_bcBrush().get_color() & (uint)0xFF);
-            // The channel difference is a signed int, and the product is cast to uint and masked
+            // The channel difference is a signed int, and the product is cast to int, then uint, and masked
             // to the low byte. With min red 200, max red 100 and coefficient 0.5, the difference
             // is -100, the product -50, the masked value 206, and the byte sum (200+206)&0xFF
             // gives 150.
-            red = (byte)(tempRed + ((uint)(((byte)(srcStyle->get_bcBrush().get_color() & (uint)0xFF) - tempRed) * coefficient) & 0xFF));
+            red = (byte)(tempRed + ((uint)(int)(((byte)(srcStyle->get_bcBrush().get_color() & (uint)0xFF) - tempRed) * coefficient) & 0xFF));
             tempGreen = (byte)(((minStyle->get_bcBrush().get_color() & (uint)0xFFFF) >> 8) & (uint)0xFF);
-            green = (byte)(tempGreen + ((uint)(((byte)(((srcStyle->get_bcBrush().get_color() & (uint)0xFFFF) >> 8) & (uint)0xFF) - tempGreen) * coefficient) & 0xFF));
+            green = (byte)(tempGreen + ((uint)(int)(((byte)(((srcStyle->get_bcBrush().get_color() & (uint)0xFFFF) >> 8) & (uint)0xFF) - tempGreen) * coefficient) & 0xFF));
             tempBlue = (byte)(((minStyle->get_bcBrush().get_color() & (uint)0xFFFFFF) >> 16) & (uint)0xFF);
-            blue = (byte)(tempBlue + ((uint)(((byte)(((srcStyle->get_bcBrush().get_color() & (uint)0xFFFFFF) >> 16) & (uint)0xFF) - tempBlue) * coefficient) & 0xFF));
+            blue = (byte)(tempBlue + ((uint)(int)(((byte)(((srcStyle->get_bcBrush().get_color() & (uint)0xFFFFFF) >> 16) & (uint)0xFF) - tempBlue) * coefficient) & 0xFF));
 
             targStyle->get_bcBrush().set_color(red | ((uint)green << 8) | ((uint)blue << 16));
             tempRed = (byte)(minStyle->get_brshFore().get_color() & (uint)0xFF);
-            red = (byte)(tempRed + ((uint)(((byte)(srcStyle->get_brshFore().get_color() & (uint)0xFF) - tempRed) * coefficient) & 0xFF));
+            red = (byte)(tempRed + ((uint)(int)(((byte)(srcStyle->get_brshFore().get_color() & (uint)0xFF) - tempRed) * coefficient) & 0xFF));
             tempGreen = (byte)(((minStyle->get_brshFore().get_color() & (uint)0xFFFF) >> 8) & (uint)0xFF);
-            green = (byte)(tempGreen + ((uint)(((byte)(((srcStyle->get_brshFore().get_color() & (uint)0xFFFF) >> 8) & (uint)0xFF) - tempGreen) * coefficient) & 0xFF));
+            green = (byte)(tempGreen + ((uint)(int)(((byte)(((srcStyle->get_brshFore().get_color() & (uint)0xFFFF) >> 8) & (uint)0xFF) - tempGreen) * coefficient) & 0xFF));
             tempBlue = (byte)(((minStyle->get_brshFore().get_color() & (uint)0xFFFFFF) >> 16) & (uint)0xFF);
-            blue = (byte)(tempBlue + ((uint)(((byte)(((srcStyle->get_brshFore().get_color() & (uint)0xFFFFFF) >> 16) & (uint)0xFF) - tempBlue) * coefficient) & 0xFF));
+            blue = (byte)(tempBlue + ((uint)(int)(((byte)(((srcStyle->get_brshFore().get_color() & (uint)0xFFFFFF) >> 16) & (uint)0xFF) - tempBlue) * coefficient) & 0xFF));
 
             targStyle->get_brshFore().set_color(red | ((uint)green << 8) | ((uint)blue << 16));
             tempRed = (byte)(minStyle->get_clrPen() & (uint)0xFF);
-            red = (byte)(tempRed + ((uint)(((byte)(srcStyle->get_clrPen() & (uint)0xFF) - tempRed) * coefficient) & 0xFF));
+            red = (byte)(tempRed + ((uint)(int)(((byte)(srcStyle->get_clrPen() & (uint)0xFF) - tempRed) * coefficient) & 0xFF));
             tempGreen = (byte)(((minStyle->get_clrPen() & (uint)0xFFFF) >> 8) & (uint)0xFF);
-            green = (byte)(tempGreen + ((uint)(((byte)(((srcStyle->get_clrPen() & (uint)0xFFFF) >> 8) & (uint)0xFF) - tempGreen) * coefficient) & 0xFF));
+            green = (byte)(tempGreen + ((uint)(int)(((byte)(((srcStyle->get_clrPen() & (uint)0xFFFF) >> 8) & (uint)0xFF) - tempGreen) * coefficient) & 0xFF));
             tempBlue = (byte)(((minStyle->get_clrPen() & (uint)0xFFFFFF) >> 16) & (uint)0xFF);
-            blue = (byte)(tempBlue + ((uint)(((byte)(((srcStyle->get_clrPen() & (uint)0xFFFFFF) >> 16) & (uint)0xFF) - tempBlue) * coefficient) & 0xFF));
+            blue = (byte)(tempBlue + ((uint)(int)(((byte)(((srcStyle->get_clrPen() & (uint)0xFFFFFF) >> 16) & (uint)0xFF) - tempBlue) * coefficient) & 0xFF));
 
             targStyle->set_clrPen(red | ((uint)green << 8) | ((uint)blue << 16));
         }

@@ -77,11 +77,11 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             red = 0; green = 0; blue = 0;
             coefficient = (value - minValue) / valueRange;
             tempRed = (byte)(minStyle->get_color() & (uint)0xFF);
-            red = (byte)(tempRed + ((uint)(((byte)(srcStyle->get_color() & (uint)0xFF) - tempRed) * coefficient) & 0xFF));
+            red = (byte)(tempRed + ((uint)(int)(((byte)(srcStyle->get_color() & (uint)0xFF) - tempRed) * coefficient) & 0xFF));
             tempGreen = (byte)(((minStyle->get_color() & (uint)0xFFFF) >> 8) & (uint)0xFF);
-            green = (byte)(tempGreen + ((uint)(((byte)(((srcStyle->get_color() & (uint)0xFFFF) >> 8) & (uint)0xFF) - tempGreen) * coefficient) & 0xFF));
+            green = (byte)(tempGreen + ((uint)(int)(((byte)(((srcStyle->get_color() & (uint)0xFFFF) >> 8) & (uint)0xFF) - tempGreen) * coefficient) & 0xFF));
             tempBlue = (byte)(((minStyle->get_color() & (uint)0xFFFFFF) >> 16) & (uint)0xFF);
-            blue = (byte)(tempBlue + ((uint)(((byte)(((srcStyle->get_color() & (uint)0xFFFFFF) >> 16) & (uint)0xFF) - tempBlue) * coefficient) & 0xFF));
+            blue = (byte)(tempBlue + ((uint)(int)(((byte)(((srcStyle->get_color() & (uint)0xFFFFFF) >> 16) & (uint)0xFF) - tempBlue) * coefficient) & 0xFF));
 
             targStyle->set_color(red | ((uint)green << 8) | ((uint)blue << 16));
         }
@@ -152,11 +152,11 @@ namespace PriveRo.Syvotro.Core.SdeBridge
                                 minInflectionStyle = (BrushNet)base.StylesNet[base.ThemeInflections[i].StyleIndex];
                                 maxInflectionStyle = (BrushNet)base.StylesNet[base.ThemeInflections[i - 1].StyleIndex];
 
-                                maxRed = (byte)(minInflectionStyle.ForeGroundColor.R + ((uint)((maxInflectionStyle.ForeGroundColor.R -
+                                maxRed = (byte)(minInflectionStyle.ForeGroundColor.R + ((uint)(int)((maxInflectionStyle.ForeGroundColor.R -
                                     minInflectionStyle.ForeGroundColor.R) * k) & 0xFF));
-                                maxGreen = (byte)(minInflectionStyle.ForeGroundColor.G + ((uint)((maxInflectionStyle.ForeGroundColor.G -
+                                maxGreen = (byte)(minInflectionStyle.ForeGroundColor.G + ((uint)(int)((maxInflectionStyle.ForeGroundColor.G -
                                     minInflectionStyle.ForeGroundColor.G) * k) & 0xFF));
-                                maxBlue = (byte)(minInflectionStyle.ForeGroundColor.B + ((uint)((maxInflectionStyle.ForeGroundColor.B -
+                                maxBlue = (byte)(minInflectionStyle.ForeGroundColor.B + ((uint)(int)((maxInflectionStyle.ForeGroundColor.B -
                                     minInflectionStyle.ForeGroundColor.B) * k) & 0xFF));
                                 Color fg = Color.FromArgb(maxRed, maxGreen, maxBlue);
                                 workingStyle.ForeGroundColor = fg;
