@@ -32,8 +32,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
         }
 
         /// <summary>
-        /// Bands are half-open, (start, end]. When there are no sub-themes the fallback index is -1
-        /// and the lookup throws.
+        /// Bands are half-open, (start, end]. When there are no sub-themes the lookup returns null.
         /// </summary>
         public ThemeNet GetSubThemeNet(double scale)
         {
@@ -49,7 +48,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             }
             // A scale above the last band's start, but outside every band, falls back to the last
             // sub-theme. Any other unmatched scale gives null.
-            if (scale > this.ScaleInflections[this.SubThemes.Count - 1].InflectionStart)
+            if (this.SubThemes.Count > 0 && scale > this.ScaleInflections[this.SubThemes.Count - 1].InflectionStart)
             {
                 themeNet = this.SubThemes[this.SubThemes.Count - 1];
             }
