@@ -65,8 +65,8 @@ namespace PriveRo.Syvotro.Core.SdeBridge
         public Grid3DFaceNet ZSection;
 
         /// <summary>
-        /// Only the extent and the Z and grid bounds are kept; the texture sizes passed in are
-        /// ignored and stay zero, and every face starts null.
+        /// The extent, the Z and grid bounds and the texture sizes passed in are kept, and
+        /// every face starts null.
         /// </summary>
         public Grid3DRegularNet(Box3DNet grid3DExtent, float zBottom, float zTop, float gridLeft, float gridRight, float gridBottom, float gridTop, Int32 textureWidth, Int32 textureHeight, Int32 textureDepth) : base()
         {
@@ -76,9 +76,9 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             GridRight = gridRight;
             GridBottom = gridBottom;
             GridTop = gridTop;
-            TextureWidth = 0;
-            TextureHeight = 0;
-            TextureDepth = 0;
+            TextureWidth = textureWidth;
+            TextureHeight = textureHeight;
+            TextureDepth = textureDepth;
             LeftFace = null;
             RightFace = null;
             NearFace = null;
