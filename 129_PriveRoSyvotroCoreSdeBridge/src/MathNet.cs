@@ -164,6 +164,10 @@ namespace PriveRo.Syvotro.Core.SdeBridge
 			double num = 0.0;
 			double num2 = 0.0;
 			num2 = Math.Sqrt(originalLocator.x * originalLocator.x + originalLocator.y * originalLocator.y);
+			if (num2 == 0.0)
+			{
+				return 0.0;
+			}
 			num = Math.Acos(originalLocator.x / num2);
 			if (originalLocator.y < 0.0)
 			{
