@@ -11,6 +11,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
     [DataContract]
     public class PolyLineNet : MultiPointNet
     {
+        [DataMember]
         public ObjectPartsNet
             ObjectParts;        //- .NET ObjectParts structure; initialized using IList !!!!.
 
@@ -34,6 +35,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
     [DataContract]
     public class PolyLineZNet : MultiPointZNet
     {
+        [DataMember]
         public ObjectPartsNet
             ObjectParts;        //- .NET ObjectParts structure; initialized using IList !!!!.
 
@@ -56,6 +58,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
     [DataContract]
     public class PolyLineZANet : MultiPointZANet
     {
+        [DataMember]
         public ObjectPartsNet
             ObjectParts;        //- .NET ObjectParts structure; initialized using IList !!!!.
 
@@ -76,6 +79,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
     [DataContract]
     public class RegionNet : MultiPointNet
     {
+        [DataMember]
         public ObjectPartsNet
             ObjectParts;        //- .NET ObjectParts structure; initialized using IList !!!!.
 
