@@ -24,15 +24,16 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             // If the service is not valid the layer is rejected without looking at any tag.
             if (maskingAPI->IsValidService())
             {
-                // The layer passes as soon as one listed tag is reported as not existing; an empty
-                // tag list makes this return false.
+                // The layer is rejected as soon as one listed tag is reported as not existing; it
+                // passes when every listed tag exists.
                 for (ulong i = 0; i < tagIDs->Size(); ++i)
                 {
                     if (!maskingAPI->IsExistTag((*tagIDs)[i]))
                     {
-                        return true;
+                        return false;
                     }
                 }
+                return true;
             }
             return false;
         }
