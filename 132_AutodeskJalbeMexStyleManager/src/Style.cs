@@ -225,10 +225,11 @@ namespace Autodesk.JalbeMex.StyleManager {
 
             Style thisStyle = this;
             // This style is first removed from its current substyles' superstyle lists; _substyles
-            // itself is not cleared here.
+            // itself is then cleared.
             foreach (Style substyle in _substyles) {
                 substyle.RemoveSuperstyle(ref thisStyle);
             }
+            _substyles.Clear();
 
             // Each source substyle is looked up by collection and name in this library; the first
             // one that cannot be found stops the clone and returns false.
