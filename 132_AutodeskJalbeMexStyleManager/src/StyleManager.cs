@@ -182,9 +182,12 @@ namespace Autodesk.JalbeMex.StyleManager
                 StyleLibraryNameMapItem item;
                 string str = SafeLoadString("UserStyleLibraryLiteral", "", "", "");
                 // The user library is filed under the localized user-library name. If
-                // AddNamedStyleLibrary returns null, that null is still passed to the combo box.
+                // AddNamedStyleLibrary returns null, the combo box is left untouched.
                 item = AddNamedStyleLibrary(ref str, ref theStyleLibraryPath);
-                StyleLibraryComboBox.AddStyleLibrary(ref item);
+                if (item != null)
+                {
+                    StyleLibraryComboBox.AddStyleLibrary(ref item);
+                }
                 return item;
             }
             return null;
