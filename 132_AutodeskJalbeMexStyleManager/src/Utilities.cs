@@ -206,7 +206,7 @@ namespace Autodesk.JalbeMex.StyleManager
                 return false;
             }
             // The check is case-insensitive, so the original destination folder met as a source,
-            // at any depth, is skipped with false. That false is ignored by the recursive call.
+            // at any depth, is skipped. Below the top level the loop skips it before recursing.
             if (Strings.LCase(sourceDirectory).Equals(Strings.LCase(originalDestDirectory)))
             {
                 return false;
@@ -227,7 +227,10 @@ namespace Autodesk.JalbeMex.StyleManager
                     string path = System.IO.Path.Combine(destinationDirectory, str2);
                     if (recursive && Directory.Exists(str))
                     {
-                        SafeCopyDirectory(ref str, ref path, ref originalDestDirectory, ref recursive);
+                        if (!Strings.LCase(str).Equals(Strings.LCase(originalDestDirectory)) && !SafeCopyDirectory(ref str, ref path, ref originalDestDirectory, ref recursive))
+                        {
+                            return false;
+                        }
                     }
                     else
                     {
