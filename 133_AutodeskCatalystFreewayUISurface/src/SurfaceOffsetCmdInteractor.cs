@@ -454,6 +454,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
                             {
                                 Autodesk.Catalyst.Components.Core.Utility.PathedObject bodyPathedObject = new Autodesk.Catalyst.Components.Core.Utility.PathedObject(faceToRemove);
                                 bodyPathedObject.Push(eachFace);
+                                RemoveSingleFace(bodyPathedObject);
                                 mSeedFaces.Remove(faceToRemove);
                             }
                         }
@@ -475,6 +476,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
                                 featureFacePathedObject.Push(selInputFeature.Component.Bodies);
                                 featureFacePathedObject.Push(eachInputFace.Body);
                                 featureFacePathedObject.Push(eachInputFace);
+                                RemoveSingleFace(featureFacePathedObject);
                                 mSeedFaces.Remove(faceToRemove);
                             }
                         }
