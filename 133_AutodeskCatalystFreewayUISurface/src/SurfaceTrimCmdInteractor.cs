@@ -579,9 +579,13 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
                         Selection lastSelection = selStateEventArgs.mLastSelection;
                         PathedObject pathedObject = lastSelection.PathedObject;
 
-						// Assumes only faces reach this point, which the Face-and-body filter on
-						// this state does not guarantee for body picks.
+						// The Face-and-body filter on this state also lets body picks reach this
+						// point; only faces may be permitted.
 						Face face = pathedObject.Object as Face;
+                        if (face == null)
+                        {
+                            break;
+                        }
                         FreewayBody body = face.Payload.Body as FreewayBody;
 
 						if (this.mRequest != null && this.mRequest.DoesBodyBelongToImprintedBodies(body.Tag) == true)
