@@ -566,8 +566,10 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
                             {
                                 var currPObj = new PathedObject(removePObj);
                                 currPObj.Push(face);
+                                AddFaceToList(face, ref faceIdList);
                                 mSeedFaces.Remove(removePObj);
                             }
+                            mConnectedFaceListArray.RemoveAll(list => list.Exists(tag => faceIdList.Contains(tag)));
                             mSurfBodyPObjList.Remove(removePObj);
                         }
                         else if (removePObj.Object is FreewayFeature) // Else it was an entire feature we removed
@@ -588,13 +590,18 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
                                 currPObj.Push(feature.Component.Bodies);
                                 currPObj.Push(freewayFace.Body);
                                 currPObj.Push(freewayFace);
+                                AddFaceToList(freewayFace as FreewayFace, ref faceIdList);
                                 mSeedFaces.Remove(removePObj);
                             }
+                            mConnectedFaceListArray.RemoveAll(list => list.Exists(tag => faceIdList.Contains(tag)));
 
                             // Create a bogus pathed object 
-                            var bogusPath = new PathedObject(currPObj);
-                            bogusPath.Pop();
-                            mSurfBodyPObjList.Remove(bogusPath);
+                            if (null != currPObj)
+                            {
+                                var bogusPath = new PathedObject(currPObj);
+                                bogusPath.Pop();
+                                mSurfBodyPObjList.Remove(bogusPath);
+                            }
                         }
                         break;
 
@@ -752,11 +759,13 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
                         allFaces.Add(path);
                     }
 
-                    // This relies on the feature having at least one face, because path is still
-                    // null otherwise.
-                    var bogusPath = new PathedObject(path);
-                    bogusPath.Pop();
-                    mSurfBodyPObjList.Add(bogusPath);
+                    // A feature with no faces leaves path null and adds no body path.
+                    if (null != path)
+                    {
+                        var bogusPath = new PathedObject(path);
+                        bogusPath.Pop();
+                        mSurfBodyPObjList.Add(bogusPath);
+                    }
 
                     var pathComp = new PathedObject(pObj);
                     while (!(pathComp.Object is FreewayComponent))
