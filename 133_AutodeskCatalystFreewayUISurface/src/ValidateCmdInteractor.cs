@@ -1108,6 +1108,10 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
               mSelectedBodies.Add(body);
             }
           }
+          else if (pathedObj.Object is FreewaySurfaceGroup)
+          {
+            ProcessSelection(pathedObj);
+          }
         }
       }
     }
