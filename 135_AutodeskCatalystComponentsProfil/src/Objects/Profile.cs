@@ -114,10 +114,10 @@ namespace Autodesk.Catalyst.Components.Profiles.Objects
         /// <returns></returns>
         public bool GetDiscretization(out List<Point2d> points, out List<List<int>> lineStrips, out List<int> fillTriangles, out List<Point2d> texCoord)
         {
-            // Texture coordinates are computed even when discretization fails; points may then be
-            // null or partial.
+            // Texture coordinates are computed even when discretization fails, from partial points;
+            // with no points there are none.
             bool result = GetDiscretization(out points, out lineStrips, out fillTriangles);
-            texCoord = CalculateTextureCoordination(points, mCircumscribedBoundingBox);
+            texCoord = points == null ? null : CalculateTextureCoordination(points, mCircumscribedBoundingBox);
             return result;
         }
 
@@ -333,8 +333,8 @@ namespace Autodesk.Catalyst.Components.Profiles.Objects
                         {
                             // About one sample per unit of arc length, capped at 300 and raised to
                             // minSampleNumForCurve. Example: radius 10 over an interval of 1.5
-                            // gives 15 samples, step 0.1, 16 points. If the result is 0, step is
-                            // infinite.
+                            // gives 15 samples, step 0.1, 16 points. If the result is 0, one
+                            // sample is used so both end points are kept.
                             int sampleNum = (int)(radius * curve.interval.length);
                             if (sampleNum > 300)
                             {
@@ -343,6 +343,10 @@ namespace Autodesk.Catalyst.Components.Profiles.Objects
                             if (sampleNum < minSampleNumForCurve)
                             {
                                 sampleNum = minSampleNumForCurve;
+                            }
+                            if (sampleNum < 1)
+                            {
+                                sampleNum = 1;
                             }
                             double step = curve.interval.length / sampleNum;
                             for (int i = 0; i < sampleNum; i++)
