@@ -36,7 +36,7 @@ namespace PriveRo.SyvotroPlus.PlugIns.ImportExport.ImportLiDAR
             fieldNames = new ArrayList();
             fieldItems = new ArrayList();
             strings = new ArrayList();
-            countColumns = 3;
+            countColumns = 4;
             type = 0;
 
             // Column indexes are zero-based; the defaults read X, Y, Z from the first three
