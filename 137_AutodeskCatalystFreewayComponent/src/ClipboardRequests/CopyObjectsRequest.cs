@@ -141,6 +141,7 @@ namespace Autodesk.Catalyst.Freeway.Components.ClipboardRequests
         {
             FreewayBody fwBody = null;
             List<TagIdType> faceIds = new List<TagIdType>();
+            bool otherBody = false;
 
             foreach (PathedObject PathedObject in mSeedObjects)
             {
@@ -194,11 +195,16 @@ namespace Autodesk.Catalyst.Freeway.Components.ClipboardRequests
                             else
                             {
                                 faceIds.Clear();
-                                // This break exits only the inner face loop; seeds handled later
-                                // can still add ids after the clear.
+                                // This break exits the inner face loop; the flag then ends the
+                                // loop over seed objects so no later ids are added.
+                                otherBody = true;
                                 break;
                             }
                         }
+                    }
+                    if (otherBody)
+                    {
+                        break;
                     }
                 }
             }
