@@ -60,7 +60,7 @@ namespace Autodesk.Catalyst.Freeway.Components.ClipboardRequests
             }
 
             // Snapshot taken before the paste. CopyBodyTransaction uses it to find the features
-            // the paste adds. The two-argument constructor does not set it, so there it stays 0.
+            // the paste adds. The two-argument constructor sets it the same way.
             nFeatureCountBeforePaste = mTargetComponent.FeatureCount;
         }
 
@@ -68,6 +68,7 @@ namespace Autodesk.Catalyst.Freeway.Components.ClipboardRequests
             : base(pastedDoc, target)
         {
             ExtractTargets();
+            nFeatureCountBeforePaste = mTargetComponent.FeatureCount;
         }
 
         public PathedObject GetSeedBodyPo(FreewayBody copiedBody)
