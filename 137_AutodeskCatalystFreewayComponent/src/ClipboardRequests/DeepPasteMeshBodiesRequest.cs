@@ -222,7 +222,11 @@ namespace Autodesk.Catalyst.Freeway.Components.ClipboardRequests
             copiedBodyEntities.AddRange(FreewayClipboard.ClonedObjects);
             // Constructing the transaction is what records it in the undo queue; the instance
             // itself is not kept.
-            new CopyMeshBodyTransaction(PastedDocument, mTargetComponent, copiedBodyEntities);
+            if (mTargetComponent != null && mDropPosition != BrowserUtil.DropPointPosition.DROP_POINT_POSITION_INTERMEDIATE &&
+                    mDropPosition != BrowserUtil.DropPointPosition.DROP_POINT_POSITION_ON_TOP_LEVEL_NODE)
+            {
+                new CopyMeshBodyTransaction(PastedDocument, mTargetComponent, copiedBodyEntities);
+            }
 
             base.PostProcessClonedPaste(ref status);
 
