@@ -124,7 +124,7 @@ namespace Autodesk.Catalyst.Freeway.Components.ClipboardRequests
         }
 
         //Check if the desintation folder is a member of source object ( avoid loop reference)
-        if (IsParent(dest, fwSource))
+        if (dest == fwSource || IsParent(dest, fwSource))
         {
           status.AddStatusCode(
             new PlugIns.Objects.FreewayErrorCode(PlugIns.FreewayObjects.Properties.FreewayStatusCodes.FWY_ERROR_WRONG_PASTE_SOURCE));
