@@ -70,7 +70,7 @@ namespace Autodesk.Catalyst.Freeway.Components.ClipboardRequests
             foreach (FreewayFeature curFeature in mSeedComponent.Features)
             {
                 nFeatureTagFound = 0;
-                if (IsExclusiveFeatureOfCopiedBody(curFeature, fwBody, ref nFeatureTagFound))
+                if (IsExclusiveFeatureOfCopiedBody(curFeature, fwBody, ref nFeatureTagFound) && nFeatureTagFound > 0)
                 {
                     moveFeatures.Add(curFeature);
                 }
