@@ -383,15 +383,15 @@ namespace Autodesk.Catalyst.Freeway.Components.ClipboardRequests
             foreach (var child in instanceAsFreewayComponent.ReferencedComponentInstances)
             {
                 // Only for lightweight instances, which have occurrences.
-                if (child.Child != null)
+                if (child.Child is FreewayComponent)
                 {
-                    // Children without a definition are skipped, but the Pop loop still runs for
-                    // them.
+                    // Children without a definition are skipped, and so is the Pop loop for
+                    // them, as nothing was pushed.
                     AddOccurrencePathAndBlockRef(child, occurrenceList, allOccurences, allHandles);
-                }
-                foreach (var currOccPath in occurrenceList)
-                {
-                    currOccPath.Pop();
+                    foreach (var currOccPath in occurrenceList)
+                    {
+                        currOccPath.Pop();
+                    }
                 }
             }
 

@@ -274,16 +274,15 @@ namespace Autodesk.Catalyst.Freeway.Components.ClipboardRequests
 
             foreach (ComponentInstance refInst in comp.ReferencedComponentInstances)
             {
-                if (refInst.Child != null)
+                if (refInst.Child is FreewayComponent)
                 {
                     this.AddOccurrencePathAndBlockRef(refInst, occurrenceList, allOccurences, allHandles);
-                }
 
-                // Pops once for each path after every referenced instance, even when its Child is
-                // null and nothing was pushed for it.
-                foreach (FreewayOccurrencePath occurPath in occurrenceList)
-                {
-                    occurPath.Pop();
+                    // Pops once for each path after every referenced instance that was pushed.
+                    foreach (FreewayOccurrencePath occurPath in occurrenceList)
+                    {
+                        occurPath.Pop();
+                    }
                 }
             }
         }
