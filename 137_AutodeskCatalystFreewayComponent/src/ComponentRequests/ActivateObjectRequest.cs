@@ -109,17 +109,17 @@ namespace Autodesk.Catalyst.Freeway.Components.ComponentRequests
             fwContext.ActiveOccurrencePath = mPreviousPath;
             // When the selection was not a body, sketch or annotation plane, there is no previous
             // object and undo restores only the path.
-            if (mPreviousObject != null)
+            if (mTargetObject != null)
             {
-                if (mPreviousObject is FreewayBody)
+                if (mTargetObject is FreewayBody)
                 {
                     fwContext.ActiveBody = (FreewayBody)mPreviousObject;
                 }
-                else if (mPreviousObject is Sketch)
+                else if (mTargetObject is Sketch)
                 {
                     fwContext.ActiveSketch = (Sketch)mPreviousObject;
                 }
-                else if (mPreviousObject is Autodesk.Catalyst.Components.Model.Objects.AnnotationPlane)
+                else if (mTargetObject is Autodesk.Catalyst.Components.Model.Objects.AnnotationPlane)
                 {
                     fwContext.ActiveAnnotationPlane = (Autodesk.Catalyst.Components.Model.Objects.AnnotationPlane)mPreviousObject;
                 }
