@@ -159,11 +159,18 @@ namespace Autodesk.Catalyst.Freeway.Components.ComponentRequests
                 if (ProteinMaterial.Disabled)
                 {
                     Material oldMaterial = mFwInst.Material;
+                    // This branch handles only a child that is a FreewayComponent.
+                    FreewayComponent fwComp = mFwInst.Child as FreewayComponent;
+                    if (fwComp == null)
+                    {
+                        FreewayErrorCode error = new FreewayErrorCode(FreewayStatusCodes.FWY_ERROR_FAILED_APPLY_MASSPROPERTY);
+                        status.AddStatusCode(error);
+                        return;
+                    }
+
                     // The instance-level material is cleared so that it does not override the
                     // material applied to the bodies in the child component.
                     mFwInst.Material = null;
-                    // This branch assumes the child is a FreewayComponent.
-                    FreewayComponent fwComp = mFwInst.Child as FreewayComponent;
                     PhysicalProperty oldCompPhysicalProp = fwComp.PhysicalProperty;
 
                     fwComp.ApplyPhysicalProperty(mPhysicalProp);
