@@ -301,18 +301,18 @@ namespace Autodesk.Catalyst.Freeway.Components.ComponentRequests
                 }
             }
 
-            // Recursion happens only for instances that have a child, but the Pop runs for every
-            // instance, balancing the Push made at the start of the child's call.
+            // Recursion happens only for instances whose child is a FreewayComponent, and the Pop
+            // runs only for those, balancing the Push made at the start of the child's call.
             foreach (ComponentInstance sourceComponentInst in comp.ReferencedComponentInstances)
             {
-                if (sourceComponentInst.Child != null)
+                if (sourceComponentInst.Child is FreewayComponent)
                 {
                     AddOccurrencePathAndBlockRef(sourceComponentInst, occurrenceList, allOccurences, allHandles, alreadyUpdated);
-                }
 
-                foreach (FreewayOccurrencePath path in occurrenceList)
-                {
-                    path.Pop();
+                    foreach (FreewayOccurrencePath path in occurrenceList)
+                    {
+                        path.Pop();
+                    }
                 }
             }
         }
