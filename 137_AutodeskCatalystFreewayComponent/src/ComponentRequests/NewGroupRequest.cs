@@ -202,7 +202,8 @@ namespace Autodesk.Catalyst.Freeway.Components.ComponentRequests
 
                             if (tmpFWBody != null && 
                                 (tmpFWBody.ASMBodyType == FreewayASMBodyType.kAcisSheetBody) &&
-                                (tmpFWBody.Owner as FreewayComponent) == freewayComponent)
+                                (tmpFWBody.Owner as FreewayComponent) == freewayComponent &&
+                                !surfaceGroupMap.ContainsKey(tmpFWBody))
                             {
                                 if (unstitchedSurfaceGroup == null)
                                 {
@@ -210,7 +211,7 @@ namespace Autodesk.Catalyst.Freeway.Components.ComponentRequests
                                     mNewGroup.Add(unstitchedSurfaceGroup);
                                 }
                                 // A face and its sheet body both selected, or two faces of one
-                                // sheet, make Add throw on the duplicate key.
+                                // sheet, move that body only once.
                                 surfaceGroupMap.Add(tmpFWBody, tmpFWBody.Group);
                                 //move it to the new group
                                 tmpFWBody.Group.Remove(tmpFWBody);
