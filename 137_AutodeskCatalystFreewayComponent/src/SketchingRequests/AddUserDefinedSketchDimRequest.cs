@@ -346,15 +346,17 @@ namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests
         }
 
         /// <summary>
-        /// Null or already-present constraints are skipped and return false. The over-constrained
-        /// result only adds to status and does not stop the add, so an over-constrained dimension
-        /// is still stored and recorded for undo.
+        /// Null or already-present constraints are skipped and return false. An over-constrained
+        /// result adds to status, and the dimension is then not stored and false is returned.
         /// </summary>
         private bool AddDimConstraint(Sketch sketch, SketchDimConstraint skdc, ref FreewayStatus status)
         {
             if (skdc != null && !sketch.DimConstraints.Contains(skdc))
             {
-                CheckOverConstrained(skdc, ref status);
+                if (CheckOverConstrained(skdc, ref status))
+                {
+                    return false;
+                }
                 sketch.DimConstraints.Add(skdc);
                 // The transaction is created only for its side effect, and the object itself is
                 // not kept.
