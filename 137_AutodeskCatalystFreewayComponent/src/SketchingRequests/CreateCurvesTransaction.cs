@@ -161,7 +161,8 @@ namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests
 			//Redo creation of points
 			foreach(SketchPoint projectedPoint in mProjectedPoints)
 			{
-				projectedPoint.Sketch.Points.Add(projectedPoint);
+				if(!projectedPoint.Sketch.Points.Contains(projectedPoint))
+					projectedPoint.Sketch.Points.Add(projectedPoint);
 			}
 
 			// A point may already be back, for example when it is also a projected point, so it is
