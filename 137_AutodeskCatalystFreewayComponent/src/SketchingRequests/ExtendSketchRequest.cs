@@ -852,7 +852,10 @@ namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests
                 ptList.Add(pointToExtend);
                 ptList.Add(mCurveToExtend);
                 newAddedCons.Add(ConstraintUtil.CreateGeomConstraint(SketchGeomConstraintType.eCOINCIDENT, ptList, Sketch, false));
+            }
 
+            if (newAddedCons.Count > 0)
+            {
                 CreateConstraintsTransaction ct = new CreateConstraintsTransaction(Sketch, newAddedCons);
             }
         }
