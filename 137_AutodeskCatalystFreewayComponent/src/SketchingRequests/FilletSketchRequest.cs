@@ -95,8 +95,9 @@ namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests
             {
 
                 mFilletArc.CenterPoint = filletPoint.FetchSketchPoint(Sketch);
-                mFilletArc.StartPoint = ps1.FetchSketchPoint(Sketch);
-                mFilletArc.EndPoint = ps2.FetchSketchPoint(Sketch);
+                bool sameNormal = arc.normal.isEqualTo(mRequestData.ConstrainedPlane.normal, Tol.defaultTol);
+                mFilletArc.StartPoint = (sameNormal ? ps1 : ps2).FetchSketchPoint(Sketch);
+                mFilletArc.EndPoint = (sameNormal ? ps2 : ps1).FetchSketchPoint(Sketch);
             }
 
             // Each type pairing is handled once and returns, so at most one branch runs.
@@ -117,6 +118,7 @@ namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests
                 else
                 {
                     CapLine(line1, arc);
+                    CapLine(line2, arc);
                     return;
                 }
             }
@@ -309,7 +311,8 @@ namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests
             PointSketchData pd3 = mRequestData.PointsData[2];
             SketchPoint skPt = null;
             // The tangent point used is the one lying on the original arc's geometry.
-            if (origArc.distanceTo(pd1.Point) < Tol.defaultTol.equalPoint)
+            CircArc3d origCircle = new CircArc3d(origArc.center, origArc.normal, origArc.radius);
+            if (origCircle.distanceTo(pd1.Point) < Tol.defaultTol.equalPoint)
             {
                 skPt = pd1.SketchPoint;
             }
