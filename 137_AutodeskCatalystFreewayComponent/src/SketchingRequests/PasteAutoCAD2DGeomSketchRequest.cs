@@ -229,13 +229,17 @@ namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests
                     if (ellipArc.isClosed())
                     {
                         Point3d center = ellipArc.center;
+                        Vector3d vMajor = ellipArc.majorAxis;
+                        Vector3d vMinor = ellipArc.minorAxis;
                         if (!ellipArcAligned)
                         {
                             ProjectionUtil.ProjectPoint3d(ellipArc.center, sketchDwgPlane, out center);
+                            vMajor = sketchDwgPlane.directionU.normal() * ellipArc.majorAxisLen;
+                            vMinor = sketchDwgPlane.directionV.normal() * ellipArc.minorAxisLen;
                         }
-                        // The closed ellipse keeps its original major and minor axis vectors; only
-                        // the centre is projected.
-                        rcurve = new EllipArc3d(center, ellipArc.majorAxis, ellipArc.minorAxis);
+                        // An aligned closed ellipse keeps its original major and minor axis vectors;
+                        // otherwise the axes are laid along the plane's U/V directions.
+                        rcurve = new EllipArc3d(center, vMajor, vMinor);
                     }
                     else if (ellipArcAligned)
                     {
@@ -287,14 +291,14 @@ namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests
                         rcurve = entity as NurbCurve3d;
                     }
                 }
-                // When a rotation is applied, splines are added unrotated, using the original
-                // input rather than the projected copy.
+                // When a rotation is applied, splines are rotated like every other curve,
+                // using the projected copy.
                 if (bSetupProjection)
                 {
                     if (curve is NurbCurve3d)
                     {
-                        NurbCurve3d spline = curve as NurbCurve3d;
-                        flattenedCurves.Add(spline);
+                        NurbCurve3d spline = rcurve as NurbCurve3d;
+                        flattenedCurves.Add(spline.rotateBy(angle, vAxis, origin) as Curve3d);
                     }
                     else
                     {
