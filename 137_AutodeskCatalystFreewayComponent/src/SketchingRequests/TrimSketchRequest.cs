@@ -584,9 +584,9 @@ namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests
                 {
                     SketchPoint fpt = fitPoints[i];
                     double param = curveToTrim.paramOf(fpt.Position);
-                    // The upper bound is strict with tolerance here, so a fit point at hiParam
-                    // itself is left out.
-                    if (!(hiParam - param > Tol.defaultTol.equalPoint))
+                    // A fit point just above hiParam, within equalPoint, still counts as inside
+                    // the range.
+                    if (param - hiParam > Tol.defaultTol.equalPoint)
                     {
                         break;
                     }
