@@ -74,8 +74,8 @@ namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests.Utils
                     constraint = new SketchGeomConstraint(sketch, contraintType, SkGeoms);
                     break;
                 case SketchGeomConstraintType.eEqualize:
-                    // Equalize needs at least seven geometries; six or fewer give null.
-                    if (SkGeoms == null || 7 > SkGeoms.Count) return null;
+                    // Equalize needs at least two geometries; fewer give null.
+                    if (SkGeoms == null || 2 > SkGeoms.Count) return null;
 
                     constraint = new SketchGeomConstraint(sketch, contraintType, SkGeoms);
                     break;
@@ -337,7 +337,8 @@ namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests.Utils
                         }
                     }
                 }
-                sketch.UpdateGeomConstraint();
+                if (sketch != null)
+                    sketch.UpdateGeomConstraint();
             }
         }
 
@@ -371,7 +372,8 @@ namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests.Utils
                         skCon.SketchGeoms.Add(replacementCurve);
                     }
                 }
-                sketch.UpdateGeomConstraint();
+                if (sketch != null)
+                    sketch.UpdateGeomConstraint();
             }
         }
     }
