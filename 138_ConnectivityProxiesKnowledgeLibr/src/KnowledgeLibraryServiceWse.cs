@@ -637,6 +637,9 @@ namespace Connectivity.Proxies.KnowledgeLibrary.KnowledgeLibraryServiceProxy {
         }
 
         internal void UpdateSecurityHeaderValue() {
+            if (this.SecurityHeaderValue == null) {
+                this.SecurityHeaderValue = new SecurityHeader();
+            }
             this.SecurityHeaderValue.UserId = m_securityContext.UserID;
             this.SecurityHeaderValue.Ticket = m_securityContext.Ticket;
         }

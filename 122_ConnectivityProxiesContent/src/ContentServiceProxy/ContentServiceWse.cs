@@ -3187,6 +3187,9 @@ namespace Connectivity.Proxies.Content.ContentServiceProxy {
         }
 
         internal void UpdateSecurityHeaderValue() {
+            if (this.SecurityHeaderValue == null) {
+                this.SecurityHeaderValue = new SecurityHeader();
+            }
             this.SecurityHeaderValue.UserId = m_securityContext.UserID;
             this.SecurityHeaderValue.Ticket = m_securityContext.Ticket;
         }
