@@ -419,7 +419,8 @@ namespace Autodesk.Catalyst.Freeway.UI.WorkGeometryCommands
                                        var pathToTheSelection = selEventArgs.mLastSelection.PathedObject;
                                        var occurPathToFace = new FreewayOccurrencePath(pathToTheSelection);
 
-                                       FreewayProviderInformationForFace providerFaceID1 = (pathToTheSelection.Object as FreewayFace).ProviderInformation as FreewayProviderInformationForFace;
+                                       FreewayFace selFace = pathToTheSelection.Object as FreewayFace;
+                                       FreewayProviderInformationForFace providerFaceID1 = selFace == null ? null : selFace.ProviderInformation as FreewayProviderInformationForFace;
                                        if (providerFaceID1 != null)
                                        {
                                            if (FIBodyUtility.IsFacePlanar(providerFaceID1.mFaceID))
@@ -507,9 +508,11 @@ namespace Autodesk.Catalyst.Freeway.UI.WorkGeometryCommands
                         }
                         else
                         {
-                            // An emptied selection drops the snapped reference, so the next
-                            // preview falls back to the face's own normal.
+                            // An emptied selection drops the snapped reference and the held
+                            // face, so nothing is previewed or applied until a new pick.
                             mSnappedSel = false;
+                            mFaces.Clear();
+                            mPoints.Clear();
                         }
                         break;
                 }
@@ -518,8 +521,11 @@ namespace Autodesk.Catalyst.Freeway.UI.WorkGeometryCommands
             {
                 var distCmdEventArgs = cmdEventArgs as DistanceCommandStateEventArgs;
 
-                // Angle events assume a face is already held, since mFaces[0] is read without a
-                // count check.
+                // Angle events need a held face; an emptied selection leaves none.
+                if (mFaces.Count == 0)
+                {
+                    return;
+                }
                 FreewayFace fFace = mFaces[0].Object as FreewayFace;
                 FreewayProviderInformationForFace providerFaceID = fFace.ProviderInformation as FreewayProviderInformationForFace;
                 if (FIBodyUtility.IsFaceCylindrical(providerFaceID.mFaceID) || FIBodyUtility.IsFaceConical(providerFaceID.mFaceID))
