@@ -165,12 +165,16 @@ namespace Autodesk.Catalyst.Freeway.UI.WorkGeometryCommands
 
                     #region Filling feature
 
-                    // Every commit-type event, including a timeout, fills the data and ends the
-                    // command, unlike the other axis interactors, which ignore the timeout.
+                    // A timeout is ignored, as in the other axis interactors, so the user can keep
+                    // picking; every other commit-type event fills the data and ends the command.
+                    case SelectionCommandStateEventArgs.SelectionStateContext.SELECT_TIMEOUT:
+                        {
+                            break;
+                        }
+
                     case SelectionCommandStateEventArgs.SelectionStateContext.SELECT:
                     case SelectionCommandStateEventArgs.SelectionStateContext.SELECT_ENTER_PRESSED:
                     case SelectionCommandStateEventArgs.SelectionStateContext.SELECT_ENTER_OR_RIGHT_MOUSE_BUTTON_CLICKED:
-                    case SelectionCommandStateEventArgs.SelectionStateContext.SELECT_TIMEOUT:
                         {
                             FillFeatureData( selSet );
                             base.ApplyAndEndCommand();
