@@ -159,6 +159,10 @@ namespace Autodesk.Catalyst.Freeway.UI.WorkGeometryCommands
             Point3d start = new Point3d();
             Point3d end = new Point3d();
             Point3d mid = new Point3d();
+            if ( mEdges.Count == 0 && mAxes.Count == 0 && mSketchLines.Count == 0 )
+            {
+                return;
+            }
             // Unlike StartModifier, these blocks are not exclusive. A later block overwrites the
             // points, so a sketch line wins over an axis, and an axis wins over an edge.
             if ( mEdges.Count > 0 )
@@ -248,8 +252,9 @@ namespace Autodesk.Catalyst.Freeway.UI.WorkGeometryCommands
 
         public void CreateGraphicalRepresentation( Group topNode, ref FreewayStatus status )
         {
-            // The preview is rebuilt on every draw and adds to mCurrentPlanes, so the handlers
-            // clear that list before each redraw that should show a new plane.
+            // The preview is rebuilt on every draw, so mCurrentPlanes is cleared before the new
+            // plane is added.
+            mCurrentPlanes.Clear();
             GeneratePreviewPlane();
             CreateCurrentPlaneGraphics( topNode );
         }
