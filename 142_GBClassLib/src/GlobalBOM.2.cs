@@ -160,7 +160,22 @@ namespace GBClassLib
             // afterwards.
             bGetCustomNodeCellStyle = false;
             bGetCustomNodeCellEdit = false;
+            for (int i = 0; i < tabControl1.Controls.Count; i++)
+            {
+                TreeListBlockSelector theView = GetView(i);
+                if (theView != null)
+                {
+                    theView.CustomNodeCellEdit -= theView.getCustomNodeCellEdit;
+                }
+                disposeThumbnailImages(i);
+            }
+            Control[] pages = new Control[tabControl1.Controls.Count];
+            tabControl1.Controls.CopyTo(pages, 0);
             tabControl1.Controls.Clear();
+            foreach (Control page in pages)
+            {
+                page.Dispose();
+            }
             bGetCustomNodeCellStyle = true;
             bGetCustomNodeCellEdit = true;
             return 1;
