@@ -747,7 +747,7 @@ namespace GBClassLib
                 if (bMove)
                 {
                     // Add to delete list (but only if it actually is visible).
-                    if (cols[i].VisibleIndex > 0)
+                    if (cols[i].VisibleIndex >= 0)
                     {
                         m_removedVisibleColumnList.Add(col);
                     }
