@@ -255,7 +255,7 @@ namespace GBClassLib
 
         private void bomUnitPopupCancel_Click(object sender, EventArgs e)
         {
-            ((PopupBaseEdit)bomUnitPopupContainerEdit.PopupControl.OwnerEdit).ClosePopup();
+            ((PopupBaseEdit)bomUnitPopupContainerEdit.PopupControl.OwnerEdit).CancelPopup();
             TreeListBlockSelector treeList = (TreeListBlockSelector)GetView(tabControl1.SelectedIndex);
             treeList.CloseEditor();
         }
@@ -283,7 +283,7 @@ namespace GBClassLib
 
         private void bomParamPopupCancel_Click(object sender, EventArgs e)
         {
-            ((PopupBaseEdit)bomParamPopupContainerEdit.PopupControl.OwnerEdit).ClosePopup();
+            ((PopupBaseEdit)bomParamPopupContainerEdit.PopupControl.OwnerEdit).CancelPopup();
             TreeListBlockSelector treeList = (TreeListBlockSelector)GetView(tabControl1.SelectedIndex);
             treeList.CloseEditor();
         }

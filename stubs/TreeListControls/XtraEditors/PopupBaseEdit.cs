@@ -18,5 +18,6 @@ namespace DevExpress.XtraEditors
 
         public virtual void ShowPopup() { }
         public virtual void ClosePopup() { }
+        public virtual void CancelPopup() { }
     }
 }

@@ -36,5 +36,12 @@ namespace DevExpress.XtraEditors
             if (m_dropDown != null)
                 m_dropDown.Close();
         }
+
+        /// <summary>Cancelling closes the drop-down and keeps the value the editor had.</summary>
+        public override void CancelPopup()
+        {
+            if (m_dropDown != null)
+                m_dropDown.Close();
+        }
     }
 }
