@@ -1392,6 +1392,11 @@ namespace GBClassLib
                     System.Console.WriteLine("Convert.ToInt32() caused {0}.", except);
                     return false;
                 }
+                catch (System.OverflowException except)
+                {
+                    System.Console.WriteLine("Convert.ToInt32() caused {0}.", except);
+                    return false;
+                }
 
                 RepositoryItemImageComboBox comboBox = editor as RepositoryItemImageComboBox;
                 if (ret < 0 || ret >= comboBox.Items.Count)
@@ -2065,6 +2070,8 @@ namespace GBClassLib
                     if (!bFormula || doIt)
                     {
                         outval = System.Text.RegularExpressions.Regex.Replace(outval, System.Text.RegularExpressions.Regex.Escape(curText), replaceText, rxo);
+                        m_block.CellStart = new GridCell(visiRow, visiColumn);
+                        m_block.CellEnd = m_block.CellStart;
 
                         // Goes through PasteCells so read-only, validation and deferred columns
                         // apply as for a paste.
@@ -2117,7 +2124,7 @@ namespace GBClassLib
                 //
                 // Only look at cells in update if they can contain the data we're looking for...
                 //
-                for (int j = replaceAll.CellStart.Column; j <= replaceAll.CellEnd.Column; j++)
+                for (int j = replaceAll.Left; j <= replaceAll.Right; j++)
                 {
                     if (FindTextInCell(new GridCell(selectionIndexes[i], j), searchText, bMatchCase))
                     {
@@ -4443,7 +4450,7 @@ namespace GBClassLib
                     RepositoryItem editor = ColumnEditor(this.FocusedColumn, this.NodeWithFocus);
                     if (editor != null && editor.Name == "bomCalcEditor")
                     {
-                        if (string.IsNullOrEmpty(this.ActiveEditor.EditValue.ToString()))
+                        if (string.IsNullOrEmpty(Convert.ToString(this.ActiveEditor.EditValue)))
                         {
                             //
                             // If we're getting an empty calc, we're opening a new editor...
