@@ -588,9 +588,12 @@ namespace JalbeMex.InvAIRLookContent
                             }
                         }
                     }
+                    if (null != item)
+                        break;
                 }
              }
             //2, Qats
+            if (null == item)
             foreach (string ribbonId in this.Ribbons.Keys)            
             {
                 QuickAccessToolBarSource qatSrc = QATUtil.GetQatSource(ribbonId);
