@@ -437,15 +437,20 @@ namespace JalbeMex.InvAIRLookContent
                 // A stored or URI-derived handle takes precedence. The URI is loaded directly as
                 // an image only when no handle can be produced. A failed conversion leaves
                 // ExpandedImage unset rather than throwing.
-                if (ExpandedImageHandler != IntPtr.Zero)
+                IntPtr hExpandedImage = ExpandedImageHandler;
+                if (hExpandedImage != IntPtr.Zero)
                 {
                     try
                     {
-                        System.Windows.Media.ImageSource imgScr = JalbeMex.InvAIRLookResources.Util.InvUtil.GetBitmapSourceFromHIcon(ExpandedImageHandler);
+                        System.Windows.Media.ImageSource imgScr = JalbeMex.InvAIRLookResources.Util.InvUtil.GetBitmapSourceFromHIcon(hExpandedImage);
                         tooltip.ExpandedImage = imgScr;
                     }
                     catch (Exception)
                     {
+                    }
+                    finally
+                    {
+                        DestroyIcon(hExpandedImage);
                     }
                 }
                 else if (!string.IsNullOrEmpty(ExpandedImageUri))
