@@ -39,8 +39,12 @@ namespace JalbeMex.InvAIRLookContent.Doc
         {
             if (index >= 0 && index < _windows.Count)
             {
-                // Removing shifts later items down, but _activeIndex is not adjusted here.
+                // Removing shifts later items down, so _activeIndex is adjusted to follow them.
                 _windows.RemoveAt(index);
+                if (index < _activeIndex)
+                    _activeIndex--;
+                else if (index == _activeIndex)
+                    _activeIndex = -1;
                 return true;
             }
             return false;
