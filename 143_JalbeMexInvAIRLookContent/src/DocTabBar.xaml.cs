@@ -260,8 +260,8 @@ namespace JalbeMex.InvAIRLookContent
                 {
                    DocTab item = m_right_tabs[0];
                    m_right_tabs.RemoveAt(0);
-                   scroll_right_makeup(WidthOf(item), 0);
                    Tabs.Children.Add(item);
+                   scroll_right_makeup(0, 0);
                    ShowToolTip(item);
                    ScrollRight.Visibility = CalcRightScrollEnabled ? Visibility.Visible : Visibility.Hidden;
                 }
@@ -324,13 +324,14 @@ namespace JalbeMex.InvAIRLookContent
                            break;
                        m_right_tabs.RemoveAt(0);
                        Tabs.Children.Add(item);
+                       w += WidthOf(item);
                     }
                    ScrollRight.Visibility = CalcRightScrollEnabled ? Visibility.Visible : Visibility.Hidden;
                    return;
                 }
                // Tabs removed from the front are appended to m_left_tabs, so its last entry is
                // always the one next to the visible strip.
-               while (w > max_tabbar_width && Tabs.Children.Count > 0)
+               while (w > max_tabbar_width && Tabs.Children.Count > 1)
                 {
                    DocTab item = Tabs.Children[0] as DocTab;
                    Tabs.Children.RemoveAt(0);
