@@ -24,7 +24,7 @@ namespace JalbeMex.InvAIRLookContent
             else if (tt.PlacementTarget is MenuItem)
             {
                 MenuItem item = tt.PlacementTarget as MenuItem;
-                if (item != null)
+                if (item != null && item.Parent is ContextMenu)
                 {
                     ContextMenu cm = item.Parent as ContextMenu;
                     SetupMenuAlign(cm, item);
