@@ -247,9 +247,8 @@ namespace JalbeMex.InvAIRLookContent
 
         public static void UpdateQatSource(string ribbonName)
         {
-            // The ribbonName argument is ignored; the active ribbon name from CommonPage is always
-            // used.
-            UpdateQatSource(CommonPage.Instance.RibbonName, null);
+            // The QAT source of the requested ribbon is shown.
+            UpdateQatSource(ribbonName, null);
         }
 
         public static void UpdateQatSource(string ribbonName, string strCustomizeXmlString)
