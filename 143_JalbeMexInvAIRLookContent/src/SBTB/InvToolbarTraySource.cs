@@ -146,7 +146,7 @@ namespace JalbeMex.InvAIRLookContent.SBTB
         {
             // RAB toolbar will be clipped when it is 
             // currently active window without width adjustmennt. (bugger# 396119)
-            double actualWidth = mToolbarTrayControl.Width;
+            double actualWidth = ToolbarTrayControl.Width;
             // Clearing the fixed width and forcing layout lets DesiredSize reflect the content's
             // natural width; the previous width is then restored so the visible control keeps its
             // size.
