@@ -1105,10 +1105,10 @@ namespace JalbeMex.InvAIRLookContent
 				foreach (string item in itemNames)
 				{
 					InvFlowRibbonComboBoxItem menuItem = new InvFlowRibbonComboBoxItem();
-					// The image id is only copied from the combo when the new item already carries
+					// The image id is only copied from the combo when the combo carries
 					// an image id; otherwise the shared bitmap is used.
 					if (useComboImage && 
-						!string.IsNullOrEmpty(InvControls.GetImageId(menuItem)))
+						!string.IsNullOrEmpty(InvControls.GetImageId(combo)))
 					{
 						// copy the image Id
 						InvControls.SetImageId(menuItem, InvControls.GetImageId(combo));
