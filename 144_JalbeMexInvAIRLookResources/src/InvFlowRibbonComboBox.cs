@@ -156,9 +156,8 @@ namespace JalbeMex.InvAIRLookResources
                 comboBox.MaxDropDownHeight = inSize.Height * MaxDropDownHeightPercentage; //set the maximum height of downlist.
             }
 
-            // The host fills the list only when it is empty, so an already filled list is never
-            // asked for again.
-            if (comboBox.HandleOpenComboList && comboBox.Items.Count < 1)
+            // The host is asked for the list each time the drop-down opens.
+            if (comboBox.HandleOpenComboList)
             {
                 string[] itemNameArray = new string[1];
                 int nCurSel = 0;
