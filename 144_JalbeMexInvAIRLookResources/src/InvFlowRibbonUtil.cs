@@ -846,11 +846,12 @@ namespace JalbeMex.InvAIRLookResources
 		public static void ReLoadButtonImages()
 		{
 			IEnumerable<FlowRibbon.FlowRibbonControl> ribbonControls = FlowRibbon.FlowRibbonControl.Ribbons();
-			// Every ribbon returned is cast to InvFlowRibbonControl; a ribbon of another type
-			// throws InvalidCastException, unlike OutputTable which tests the type first.
-			foreach (InvFlowRibbonControl ribbon in ribbonControls)
+			// Only InvFlowRibbonControl ribbons are reloaded; other ribbon types are skipped,
+			// as in OutputTable.
+			foreach (FlowRibbon.FlowRibbonControl ribbon in ribbonControls)
 			{
-				ReLoadButtonImages(ribbon);
+				if (ribbon is InvFlowRibbonControl)
+					ReLoadButtonImages((InvFlowRibbonControl)ribbon);
 			}
 		}
 
@@ -910,7 +911,7 @@ namespace JalbeMex.InvAIRLookResources
 			{
 				// Reached also when panel is null, because the null check is part of the first
 				// condition; a visible panel with no items is reflowed.
-				if (panel.IsVisible && panel.Source.Items.Count == 0)
+				if (null != panel && panel.IsVisible && panel.Source.Items.Count == 0)
 				{
 					ctrl.ReflowPanel(panel);
 				}
