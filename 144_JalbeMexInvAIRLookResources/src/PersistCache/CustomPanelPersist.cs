@@ -278,7 +278,7 @@ namespace JalbeMex.InvAIRLookResources.PersistCache
                 FlowRibbonPanelSource source = customUserPanel.Source as FlowRibbonPanelSource;
                 if (source != null)
                 {
-                    if (source.MovedCommands != null)
+                    if (bMaintainSlideout && source.MovedCommands != null)
                     {
                         // maintain all slideout items
                         slideoutItemIds = new string[source.MovedCommands.Count];
