@@ -53,12 +53,12 @@ namespace JalbeMex.InvAIRLookResources
                {
                   // A placeholder goes in only when the slot is past the end or holds a different
                   // id. Inserting shifts later items, so each later index still matches its
-                  // serialized position. For example, a toolbar of 2 items with the cookie item at
-                  // index 3 throws, because Insert accepts indices only up to Count.
+                  // serialized position. Past the end, the placeholder is appended, because
+                  // Insert accepts indices only up to Count.
                   if (index >= qat.Items.Count || ! string.Equals(qat.Items[index].Id, itemId))
                   {
                      QAT_UnloadedCommand placeholder = CreatePlaceHolder(tabId, panelId, itemId);
-                     qat.Items.Insert(index, placeholder);
+                     qat.Items.Insert(index < qat.Items.Count ? index : qat.Items.Count, placeholder);
                   }
                }
             }
