@@ -45,8 +45,8 @@ namespace AceMonitor
 		protected bool _monitoring;
 		protected int _appBusyErrorRetry;
 
-		public event fileChangedDelegate fileChanged;
-		public event fileRenamedDelegate fileRenamed;
+		public event fileChangedDelegate fileChanged = delegate { };
+		public event fileRenamedDelegate fileRenamed = delegate { };
 		public AceSimpleFileMonitor()
 		{
 			_fileList = new ArrayList();
@@ -57,6 +57,7 @@ namespace AceMonitor
 
 		}
 
+		[MethodImpl(MethodImplOptions.Synchronized)]
 		public bool addFile(string fileNameAndPath)
 		{
 			if (fileNameAndPath.Length <= 0)
@@ -156,7 +157,12 @@ namespace AceMonitor
 		{
 			FileNameReadOnlyPair p = null;
 
-			foreach (FileNameReadOnlyPair pair in _fileList)
+			ArrayList files;
+			lock (this)
+			{
+				files = (ArrayList)_fileList.Clone();
+			}
+			foreach (FileNameReadOnlyPair pair in files)
 			{
 				if ( e.FullPath.ToLower() == pair.fileNameAndPath  )
 				{
@@ -207,6 +213,7 @@ namespace AceMonitor
 		public void onChanged (object source, FileSystemEventArgs e)
 		{
 			bool done = false;
+			int retry = 0;
 			while (!done)
 			{
 				try
@@ -216,10 +223,10 @@ namespace AceMonitor
 				}
 				catch (COMException ce)
 				{
-					if (_appBusyErrorRetry < MAX_BUSY_RETRIES && ce.ErrorCode == -2147417846)
+					if (retry < MAX_BUSY_RETRIES && ce.ErrorCode == -2147417846)
 					{
 						Thread.Sleep( WAIT_TIME );
-						_appBusyErrorRetry++;
+						retry++;
 					}
 					else
 					{
@@ -227,19 +234,23 @@ namespace AceMonitor
 					}
 				}
 			}
-			// The counter is reset so the next event gets the full retry budget.
-			_appBusyErrorRetry = 0;
 		}
 
 		public void onRenamed(object source, RenamedEventArgs e)
 		{
-			foreach( FileNameReadOnlyPair pair in _fileList )
+			ArrayList files;
+			lock (this)
+			{
+				files = (ArrayList)_fileList.Clone();
+			}
+			foreach( FileNameReadOnlyPair pair in files )
 			{
 				// Reported once if either the old or the new name is tracked. The stored name is
 				// not updated.
 				if ( e.FullPath.ToLower() == pair.fileNameAndPath || e.OldFullPath.ToLower() == pair.fileNameAndPath )
 				{
 					bool done = false;
+					int retry = 0;
 					while (!done)
 					{
 						try
@@ -249,10 +260,10 @@ namespace AceMonitor
 						}
 						catch (COMException ce)
 						{
-							if (_appBusyErrorRetry < MAX_BUSY_RETRIES && ce.ErrorCode == -2147417846)
+							if (retry < MAX_BUSY_RETRIES && ce.ErrorCode == -2147417846)
 							{
 								Thread.Sleep( WAIT_TIME );
-								_appBusyErrorRetry++;
+								retry++;
 							}
 							else
 							{
@@ -260,12 +271,12 @@ namespace AceMonitor
 							}
 						}
 					}
-					_appBusyErrorRetry = 0;
 					return;
 				}
 			}
 		}
 
+		[MethodImpl(MethodImplOptions.Synchronized)]
 		public bool removeFile(string fileNameAndPath)
 		{
 			if (fileNameAndPath.Length <= 0)
