@@ -19,7 +19,7 @@ namespace Connectivity.AutoCAD.Forms
 		private static PromptManager m_instance = null;
 		/// <summary>
 		/// Tracks which prompt ids were added and whether each is enabled. AddPromptItem will not
-		/// register an id again while it is in this map.
+		/// register an id again while it is enabled in this map.
 		/// </summary>
 		private static VaacPromptList m_VaacPromptsList = new VaacPromptList();
 
@@ -169,15 +169,17 @@ namespace Connectivity.AutoCAD.Forms
             EPromptResponse eDefaultRes , EPromptResponse eUserRes, 
             EPromptResponse eEscRes , EPromptInstruction eInst, bool addRestriction)
 		{
-			// An id already in the map is only re-enabled. The text, styles and restriction flag
-			// passed here are ignored and nothing is registered again.
+			// An id already enabled in the map is left as it is. The text, styles and restriction
+			// flag passed here are ignored and nothing is registered again. A removed id is
+			// re-enabled and registered again.
 			if(m_VaacPromptsList.PromptsMap.ContainsKey(enumID))
 			{
+				if(((VaacPrompt)m_VaacPromptsList.PromptsMap[enumID]).PromptStatus)
+					return;
 				m_VaacPromptsList.SetPromptStatus(enumID, true);
-				return;
 			}
-
-			m_VaacPromptsList.AddPrompt(enumID);
+			else
+				m_VaacPromptsList.AddPrompt(enumID);
 			string strID = ((VaacPrompt)m_VaacPromptsList.PromptsMap[enumID]).strID;
 			
 			PromptItem	item = new PromptItem(strID, strText, strContext, 
@@ -499,8 +501,8 @@ namespace Connectivity.AutoCAD.Forms
 
 		/// <summary>
 		/// The entry stays in the map with its status cleared, so its string id is still found
-		/// after RemovePrompt. Because it stays, a later AddPromptItem for the same id only
-		/// re-enables it and does not register the item with the manager again.
+		/// after RemovePrompt. Because it stays, a later AddPromptItem for the same id re-enables
+		/// it and registers the item with the manager again under the same string id.
 		/// </summary>
 		public static void RemovePromptItem(int enumID)
 		{
