@@ -232,6 +232,8 @@ namespace Connectivity.AutoCAD.Forms
 
 			foreach (TreeNode node in tnCollection)
 			{
+				if (node.Checked)
+					arrayList.Add(node.Tag);
 				GetSelectedItems(node.Nodes, arrayList);
 			}
 		}
@@ -431,7 +433,7 @@ namespace Connectivity.AutoCAD.Forms
 			foreach (TreeNode tn in node.Nodes) 
 			{
 				// Nodes without a checkbox are skipped, so their state image stays cleared.
-				if (((IModel) tn.Tag).HasCheckbox) 
+				if (((IModel) tn.Tag).HasCheckbox && tn.Checked != ((IModel) tn.Tag).Checked) 
 				{
 					tn.Checked = ((IModel) tn.Tag).Checked;
 				}
