@@ -235,13 +235,15 @@ namespace Connectivity.Explorer.ExtensionHandlerAutocad
             if (setup.Watermark.Enabled || setup.Stamp.Enabled)
                 fullPath = DwgPrintUtil.ApplyPlotSettings(setup);
 
+            AcadDocument document = null;
+
             try
             {           
                 // The attributes are reset before opening, which clears read-only and hidden flags
                 // on the file.
                 fullPath.Attributes = FileAttributes.Normal;
                 
-                AcadDocument document = App.Documents.Open(fullPath.FullName, true, null);
+                document = App.Documents.Open(fullPath.FullName, true, null);
                 AcadLayout layout = GetLayout(document, setup.Sheet);
                                    
                 if (layout != null)
@@ -426,11 +428,23 @@ namespace Connectivity.Explorer.ExtensionHandlerAutocad
                     // The document is closed without saving, so the page settings changed above
                     // are never written back to the drawing.
                     document.Close(false, m_missingValue);
+                    document = null;
                     App.Documents.Close();
                 }
             }
             finally
             {
+                if (document != null)
+                {
+                    try
+                    {
+                        document.Close(false, m_missingValue);
+                    }
+                    catch
+                    {
+                    }
+                }
+
                 // When a watermark or stamp was applied, fullPath may name a different file, and
                 // only that file is deleted. The drawing named by setup.File is never deleted
                 // here.
