@@ -246,12 +246,14 @@ namespace Connectivity.Explorer.ExtensionHandlerAutocad
                 fileToPlot = DwgPrintUtil.ApplyPlotSettings(setup);
             }
 
+            ACADPrev.AcadDocument doc = null;
+
             try
             {
                 // This clears attributes on whichever file is plotted, which is the user's own
                 // file when no watermark or stamp is set.
                 fileToPlot.Attributes = FileAttributes.Normal;
-                ACADPrev.AcadDocument doc = App.Documents.Open(fileToPlot.FullName, true, null);
+                doc = App.Documents.Open(fileToPlot.FullName, true, null);
                 ACADPrev.AcadLayout layout = GetLayout(doc, setup.Sheet);
 
                 // When no layout matches setup.Sheet, nothing is plotted and no error is raised.
@@ -435,6 +437,7 @@ namespace Connectivity.Explorer.ExtensionHandlerAutocad
                     doc.Plot.SetLayoutsToPlot(new[] { layout.Name });
                     doc.Plot.PlotToDevice(m_missingValue);
                     doc.Close(false, m_missingValue);
+                    doc = null;
                     // This closes every other open document too, so the next Print starts with
                     // none open.
                     App.Documents.Close();
@@ -442,6 +445,15 @@ namespace Connectivity.Explorer.ExtensionHandlerAutocad
             }
             finally
             {
+                if (doc != null)
+                {
+                    try
+                    {
+                        doc.Close(false, m_missingValue);
+                    }
+                    catch { }
+                }
+
                 // When fileToPlot is setup.File itself, the paths are equal and the user's file is
                 // kept.
                 if (File.Exists(fileToPlot.FullName) && fileToPlot.FullName != setup.File.FullName)
