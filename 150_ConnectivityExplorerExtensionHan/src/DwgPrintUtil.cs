@@ -334,7 +334,15 @@ namespace Connectivity.Explorer.ExtensionHandlerAutocad
 		{
 			List<Page> list = new List<Page>();
 			DwgDatabase dwgDatabase = new DwgDatabase(fi.FullName);
-			List<DwgPlotSettings> layoutsPlotSettings = dwgDatabase.GetLayoutsPlotSettings();
+			List<DwgPlotSettings> layoutsPlotSettings;
+			try
+			{
+				layoutsPlotSettings = dwgDatabase.GetLayoutsPlotSettings();
+			}
+			finally
+			{
+				dwgDatabase.Close();
+			}
 			foreach (DwgPlotSettings current in layoutsPlotSettings)
 			{
 				DwgPlotSettings settings = current;
