@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using Inventor;
@@ -230,6 +231,7 @@ namespace InventorBOMUtility
                                     {
                                         Marshal.ReleaseComObject(asmCompDef);
                                         asmCompDef = null;
+                                        bomRowCompDef = null;
                                     }
                                 }
                             }
@@ -445,7 +447,7 @@ namespace InventorBOMUtility
                 throw new FormatException();
             }
 
-            m_quantity = double.Parse(strTotalQuantity);
+            m_quantity = double.Parse(strTotalQuantity, CultureInfo.InvariantCulture);
 
             m_itemQuantity = BOMrow.ItemQuantity;
 
