@@ -430,6 +430,10 @@ namespace InventorBOMUtility
             {
                 newCompDefId = AddInternalPart(strFileName, strDisplayName, strBaseUnit, rootCompDef.BaseQuantity, vaultBomStructure);
             }
+            else if (rootCompDef.IsVirtualComponent)
+            {
+                newCompDefId = AddInternalVirtualComponent(strFileName, strDisplayName, strBaseUnit, rootCompDef.BaseQuantity, vaultBomStructure);
+            }
 
             AddBOMInfo2WebService(newCompDefId, rootCompDef);
             rootCompDef.ID = newCompDefId;
