@@ -11,10 +11,10 @@ internal class TaskSchedulerRegInfo : IAddInRegistrationInfo
     /// Resolved at first call using the normal DLL search order, so ServiceModule.dll must be
     /// findable from this process, typically beside the executable.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("ServiceModule.dll", EntryPoint = "DllRegisterServer")]
+    [System.Runtime.InteropServices.DllImport("ServiceModule.dll", EntryPoint = "DllRegisterServer", PreserveSig = false)]
     static internal extern void RegisterServiceModuleDll();
 
-    [System.Runtime.InteropServices.DllImport("ServiceModule.dll", EntryPoint = "DllUnregisterServer")]
+    [System.Runtime.InteropServices.DllImport("ServiceModule.dll", EntryPoint = "DllUnregisterServer", PreserveSig = false)]
     static internal extern void UnregisterServiceModuleDll();
 
     private string m_guidStr = "{8F34FA46-D62C-462d-B596-81432379D7A1}";
