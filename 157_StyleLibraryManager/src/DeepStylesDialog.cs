@@ -400,7 +400,7 @@ namespace StyleLibraryManager
 			int iSubItemIndex = this.GetListViewSubItem(this.DeepStylesListView, p);
 			string strToggleAction = string.Empty;
 			// see if it was above the overwrite column
-			if (iSubItemIndex == (int)eListColumns.eActionColumn)
+			if (iSubItemIndex == (int)eListColumns.eActionColumn && LVI != null)
 			{
 				// The Tag is late bound and must expose a settable ListAction. A value other than
 				// yes or no is left unchanged, and strToggleAction stays empty.
