@@ -1768,14 +1768,22 @@ namespace StyleLibraryManager
                     }
                     else
                     {
-                        // All true matches have been removed from the list already
-                        // so no matching styles should end up being copied.
-                        foreach (Autodesk.JalbeMex.StyleManager.Style theStyle in m_DeepStylesArray)
+                        // The selected style is imported once; the opted-in sub-styles follow below.
+                        if (currentStyle.MatchStatus != Autodesk.JalbeMex.StyleManager.Style.MatchStatusEnum.kMatch)
                         {
-                            bool deepCopy = true;
+                            bool deepCopy = false;
                             StyleLibrary2.ImportStyle(ref currentStyle, ref deepCopy);
                         }
                     }
+                }
+
+                // All true matches have been removed from the list already
+                // so no matching styles should end up being copied.
+                foreach (Autodesk.JalbeMex.StyleManager.Style theStyle in m_DeepStylesArray)
+                {
+                    Autodesk.JalbeMex.StyleManager.Style deepStyle = theStyle;
+                    bool deepCopy = true;
+                    StyleLibrary2.ImportStyle(ref deepStyle, ref deepCopy);
                 }
 
                 // Refresh the library list boxes.
@@ -1820,14 +1828,22 @@ namespace StyleLibraryManager
                     }
                     else
                     {
-                        // All true matches have been removed from the list already
-                        // so no matching styles should end up being copied.
-                        foreach (Autodesk.JalbeMex.StyleManager.Style theStyle in m_DeepStylesArray)
+                        // The selected style is imported once; the opted-in sub-styles follow below.
+                        if (currentStyle.MatchStatus != Autodesk.JalbeMex.StyleManager.Style.MatchStatusEnum.kMatch)
                         {
-                            bool deepCopy = true;
+                            bool deepCopy = false;
                             StyleLibrary1.ImportStyle(ref currentStyle, ref deepCopy);
                         }
                     }
+                }
+
+                // All true matches have been removed from the list already
+                // so no matching styles should end up being copied.
+                foreach (Autodesk.JalbeMex.StyleManager.Style theStyle in m_DeepStylesArray)
+                {
+                    Autodesk.JalbeMex.StyleManager.Style deepStyle = theStyle;
+                    bool deepCopy = true;
+                    StyleLibrary1.ImportStyle(ref deepStyle, ref deepCopy);
                 }
 
                 // Refresh the library list boxes.
