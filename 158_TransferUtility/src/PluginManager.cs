@@ -129,8 +129,9 @@ namespace TransferUtility
 					byte[] chosenVer = null;
 
 					// The first element is the starting choice even if its MinMinorVersion is
-					// above the server's. It is replaced by a later element with a higher
-					// MinMinorVersion that does not exceed the server's minor version.
+					// above the server's. It is replaced by a later element whose MinMinorVersion
+					// does not exceed the server's minor version and is either higher than the
+					// current choice's or the current choice exceeds the server's minor version.
 					foreach (XmlNode xNode in xNodeList)
 					{
 						XmlElement thisElem;
@@ -145,7 +146,8 @@ namespace TransferUtility
 							chosenVer = thisVer;
 						}
 						else if ((CompareMinorVersion(thisVer, minorVer) <= 0)
-							&& (CompareMinorVersion(thisVer, chosenVer) > 0))
+							&& ((CompareMinorVersion(thisVer, chosenVer) > 0)
+								|| (CompareMinorVersion(chosenVer, minorVer) > 0)))
 						{
 							xElem = thisElem;
 							chosenVer = thisVer;
