@@ -668,7 +668,7 @@ namespace TransferUtility
                                         MemoryStream newIdxMemStream = new MemoryStream();
                                         serializerIdx.Serialize(newIdxMemStream, oldIdx);
 
-                                        srcFamAspectsData[aspIdx] = newIdxMemStream.GetBuffer();
+                                        srcFamAspectsData[aspIdx] = newIdxMemStream.ToArray();
                                         newIdxMemStream.Close();
                                         newIdxMemStream = null;
                                     }
@@ -697,7 +697,7 @@ namespace TransferUtility
 
                                                 MemoryStream newParamsMemStream = new MemoryStream();
                                                 serializerParams.Serialize(newParamsMemStream, oldParams);
-                                                srcFamAspectsData[aspIdx] = newParamsMemStream.GetBuffer();
+                                                srcFamAspectsData[aspIdx] = newParamsMemStream.ToArray();
                                                 newParamsMemStream.Close();
                                             }
 
