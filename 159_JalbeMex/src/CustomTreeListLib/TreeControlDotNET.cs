@@ -42,6 +42,7 @@ namespace CustomTreeListLib
         bool fReDraw;
         string delimiter;
         readonly IDictionary<int, bool> m_expandedState = new Dictionary<int, bool>();
+        readonly IDictionary<int, Rect> m_pictureBounds = new Dictionary<int, Rect>();
         bool m_bAutoExpand;
         ImageCollection imageCollection;
         CustomDrawer customDrawer;
@@ -422,17 +423,16 @@ namespace CustomTreeListLib
         }
 
         /// <summary>
-        /// Returns the picture rectangle stored in the node Tag by the state image drawing, or an
-        /// empty rectangle if none is stored. The cast fails if the Tag holds anything other than a
-        /// Rect, for example a host tag.
+        /// Returns the picture rectangle stored by the state image drawing, or an
+        /// empty rectangle if none is stored.
         /// </summary>
         public Rect GetPictureBounds(int row)
         {
             TreeListNode node = FindNodeByID(row);
             Rect rect = new Rect() { X = 0, Y = 0, Width = 0, Height = 0 };
 
-            if (node.Tag != null)
-                rect = (Rect)node.Tag;
+            if (m_pictureBounds.TryGetValue(row, out Rect storedRect))
+                rect = storedRect;
 
             return rect;
         }
@@ -1583,6 +1583,10 @@ namespace CustomTreeListLib
                 }
 
                 CustomTreeListNode node = AddObjectNode(objectArray, parentID);
+                if (node == null)
+                {
+                    return InvalidNodeId;
+                }
 
                 if (rowInfo.iNodeTag != IntPtr.Zero)
                 {
@@ -2398,8 +2402,16 @@ namespace CustomTreeListLib
         private Font BuildFont(CellStyle cellStyle, Font defaultFont)
         {
             // A style with no font name is expected to have been filled by GetCustomStyle; a null
-            // name throws here, outside the try.
-            var fontFamily = new FontFamily(cellStyle.FontName);
+            // or unknown name falls back to the appearance font.
+            FontFamily fontFamily;
+            try
+            {
+                fontFamily = new FontFamily(cellStyle.FontName);
+            }
+            catch (System.Exception)
+            {
+                return defaultFont;
+            }
 
             var fontStyle = defaultFont.Style;
 
@@ -2695,7 +2707,7 @@ namespace CustomTreeListLib
                 {
                     Font defaultFont = e.Appearance.Font;
                     Font font = new Font(cellStyle.FontName, cellStyle.FontSize,
-                        defaultFont.Style | FontStyle.Bold, defaultFont.Unit, cellStyle.FontGdiCharSet,
+                        defaultFont.Style | FontStyle.Bold | (cellStyle.FontUnderLine ? FontStyle.Underline : FontStyle.Regular), defaultFont.Unit, cellStyle.FontGdiCharSet,
                         defaultFont.GdiVerticalFont);
 
                     // DisplayText, when set, replaces the cell's own text.
@@ -2706,7 +2718,7 @@ namespace CustomTreeListLib
                     e.Handled = true;
                 }
 
-                if (cellStyle.FontUnderLine && cellStyle.ID_Image == null)
+                if (cellStyle.FontUnderLine && !cellStyle.FontBold && cellStyle.ID_Image == null)
                 {
                     Rectangle newBounds = e.Bounds;
                     // Underlined text is shifted 20 pixels to the right.
@@ -2718,7 +2730,8 @@ namespace CustomTreeListLib
                             defaultFont.Style | FontStyle.Underline, defaultFont.Unit,
                             cellStyle.FontGdiCharSet, defaultFont.GdiVerticalFont);
 
-                    e.Appearance.DrawString(e.Cache, e.CellText, newBounds, font, cellStyle.ForeBrush,
+                    e.Appearance.DrawString(e.Cache, cellStyle.DisplayText == null ? e.CellText :
+                            cellStyle.DisplayText, newBounds, font, cellStyle.ForeBrush,
                         e.Appearance.GetStringFormat());
 
                     e.Handled = true;
@@ -2780,9 +2793,10 @@ namespace CustomTreeListLib
                         Rect rect1 = new Rect() { X = 0, Y = 0, Width = 0, Height = 0 };
                         customDrawer.DrawStateImage(e.Graphics, ref bounds, cellStyle.ID_ImageState, Hot, ref rect1);
                         int row = GetRowByPoint(rect.X, rect.Y);
-                        // Stores the state image rectangle in the node Tag, which replaces any
-                        // host tag; GetPictureBounds reads it back from there.
-                        SetNodeTag(row, rect1);
+                        // Stores the state image rectangle by node id, leaving the node Tag to the
+                        // host; GetPictureBounds reads it back from there.
+                        if (row != InvalidNodeId)
+                            m_pictureBounds[row] = rect1;
                     }
                     e.Handled = true;
                 }
