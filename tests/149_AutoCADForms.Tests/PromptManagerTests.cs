@@ -28,6 +28,11 @@ public class PromptManagerTests
             ACADAddInPromptManager.RemovePromptItem(VaacPromptList.kDownloadRemoteFile);
             Assert.False(ACADAddInPromptManager.GetPromptStatus(VaacPromptList.kDownloadRemoteFile));
             Assert.Empty(manager.Items);
+
+            // Added again, the prompt is registered again.
+            ACADAddInPromptManager.AddPromptItem(VaacPromptList.kDownloadRemoteFile);
+            Assert.True(ACADAddInPromptManager.GetPromptStatus(VaacPromptList.kDownloadRemoteFile));
+            Assert.Equal(3, manager.Items[id].Restrictions.Count);
         }
         finally
         {
