@@ -41,6 +41,7 @@ public class HierarchyTreeViewTests
             top.Checked = true;
             Assert.Equal(new[] { "a.dwg=True", "b.dwg=True" }, reported);
             Assert.False(top.Nodes[1].Checked);
+            Assert.Equal(new[] { "a.dwg", "b.dwg" }, view.GetSelectedItems().Cast<IModel>().Select(m => m.DisplayName));
         }
     }
 }
