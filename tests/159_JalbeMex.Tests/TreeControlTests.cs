@@ -87,4 +87,22 @@ public class TreeControlTests : ITreeListMessage
             File.Delete(file);
         }
     }
+
+    // The host's own tag stays on its node; a node with no state image drawn has empty picture bounds.
+    [Fact]
+    public void HostTaggedNode_KeepsItsTagAndHasEmptyPictureBounds()
+    {
+        int[] ids = Fill();
+        Call("SetNodeTag", ids[1], new IntPtr(7));
+        Assert.Equal(0, ((Rect)Call("GetPictureBounds", ids[1])).Width);
+        Assert.Equal(new IntPtr(7), Call("GetNodeTag", ids[1]));
+    }
+
+    [Fact]
+    public void AddNodeEx_UnderAMissingParentReturnsInvalidNodeId()
+    {
+        Fill();
+        _RowInfo row = new _RowInfo { CellinfoArray = new[] { new _CellInfo { value = "c", nPic = -1 } } };
+        Assert.Equal(-1, Call("AddNodeEx", row, 99));
+    }
 }
