@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Xml.Linq;
 using ProxyContent.Content;
 using ProxyContent.TransferInterface;
 using Xunit;
@@ -35,7 +36,7 @@ public class ContentTransferTests : IDisposable
 
     // A data server of the given version on this machine, holding "UserLib" published through the
     // 2012 writer plug-in: a domain, a category with a parameter and a family in it.
-    private ContentServer.ContentServer PublishedServer(string version)
+    private ContentServer.ContentServer PublishedServer(string version, byte[] familyParameters = null)
     {
         string root = Path.Combine(m_temp, "server");
         Directory.CreateDirectory(root);
@@ -54,7 +55,7 @@ public class ContentTransferTests : IDisposable
             CategoryParameter length = new CategoryParameter { InternalName = ParamId, DisplayName = new[] { new Value { lang = "en-US", Value1 = "Length" } }, UnitType = "mm" };
             writer.AddCategories("UserLib", new[] { new Category { InternalName = CatId, DisplayName = new[] { new Value { lang = "en-US", Value1 = "Bolts" } }, CategoryParameter = new[] { length } } }, "Fasteners");
             writer.AddFamily("UserLib", "en-US", FamId, Guid.Empty, Guid.Empty, Guid.Empty, false,
-                new[] { new FamilyAspect { AspectName = "FamilyParameters", Format = "XML" } }, new[] { m_familyParameters });
+                new[] { new FamilyAspect { AspectName = "FamilyParameters", Format = "XML" } }, new[] { familyParameters ?? m_familyParameters });
         }
         return server;
     }
@@ -144,6 +145,24 @@ public class ContentTransferTests : IDisposable
             ISetContent dc = plug.GetISetContent();
             dc.SignIn("", "", DC, "");
             Assert.Equal("UserLib", dc.GetAllLibraries().Single().Name);
+        }
+    }
+
+    // A family whose stored domain name is not its category's is rewritten with the category's domain.
+    [Fact]
+    public void AFamilyOfAnotherDomainNameArrivesAsWholeXml()
+    {
+        using (PublishedServer("16.0.0.0", Encoding.UTF8.GetBytes("<FamilyParameters DomainName=\"Old\"><Category InternalName=\"" + CatId + "\"/></FamilyParameters>")))
+        {
+            RunHost("LibraryTransfer", null);
+        }
+        using (DomainPlugConnector plug = new DomainPlugConnector(Bin, "DCServerProxies.dll"))
+        {
+            ISetContent dc = plug.GetISetContent();
+            dc.SignIn("", "", DC, "");
+            byte[][] data;
+            dc.GetAllFamilyAspects("UserLib", FamId, out data);
+            Assert.Equal("Fasteners", XDocument.Load(new MemoryStream(data[0])).Root.Attribute("DomainName").Value);
         }
     }
 }
