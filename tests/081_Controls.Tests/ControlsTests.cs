@@ -161,6 +161,25 @@ public class ControlsTests
         Assert.Same(parts, panel.Panes[0]); // ordered
     }
 
+    class PaneHost : HostSupport, ISupportForToolboxPanes
+    {
+        public void SelectPane(IControl panes, int index) { Calls.Add("pane " + index); }
+    }
+
+    [Fact]
+    public void SelectPane_ByAnIdentifierNoPaneHas_SelectsNone()
+    {
+        var app = new Application();
+        var host = new PaneHost();
+        app.MDIParent.ControlSupport = host;
+        ToolboxPanes panes = new ToolboxPanels(app).Add("Left", 1, ToolboxPanels.DockStyle.Left).Panes;
+        panes.Add(new System.Windows.Forms.Panel(), "Browser", 1);
+        panes.Add(new System.Windows.Forms.Panel(), "Parts", 2);
+        panes.SelectPane("Parts");
+        panes.SelectPane("Missing");
+        Assert.Equal(new[] { "pane 1" }, host.Calls.Where(c => c.StartsWith("pane")));
+    }
+
     // A node of a tree the host shows: its name, parent and flag as the host keeps them.
     class TreeNode : Node
     {
