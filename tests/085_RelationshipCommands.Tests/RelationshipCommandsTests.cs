@@ -93,6 +93,36 @@ public class RelationshipCommandsTests
         Assert.Equal(1, grounded.GetValue(interactor));
     }
 
+    // Tab moves the pushpin to the second face; that face unpicked and picked again puts the pushpin back on the first,
+    // which the request then grounds
+    [Fact]
+    public void BodyConstraint_FaceUnpickedAndPickedAgainAfterTab_GroundsTheFirstFace()
+    {
+        Application app = Start();
+        var c = Document(app);
+        var instance = new FreewayComponentInstance { Child = (FreewayComponent)c.RootComponent };
+        app.CommandManager.Commands[Names.Commands.BodyConstraintCommand].Execute();
+        var interactor = Assert.IsType<BodyConstraintCommandInteractor>(c.Interactors.ActiveInteractor);
+        var selection = interactor.CommandStates.OfType<SelectionCommandState>().Single();
+        PathedObject[] faces = new[] { 1, 2 }.Select(i =>
+        {
+            var path = new PathedObject(instance);
+            path.Push(new FreewayFace(null) { ProviderInformation = new FreewayProviderInformationForFace(new TagIdType(1, i)) });
+            selection.Select(path, null);
+            return path;
+        }).ToArray();
+        var grounded = typeof(BodyConstraintCommandInteractor).GetField("mGroundedIndex", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        typeof(System.Windows.Forms.Control).GetMethod("OnKeyUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            .Invoke(c.DefaultWindow.ClientWindow, new object[] { new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Tab) });
+        Assert.Equal(1, grounded.GetValue(interactor));
+
+        selection.GetSelectionSet().Remove(faces[1]);
+        interactor.CommandStateEventSink(selection, new SelectionCommandStateEventArgs { mSelectionSet = selection.GetSelectionSet(),
+            mSelectionStateContext = SelectionCommandStateEventArgs.SelectionStateContext.E_UNSELECT_APARAMETER });
+        selection.Select(faces[1], null);
+        Assert.Equal(0, grounded.GetValue(interactor));
+    }
+
     // the framework asks the interactor before it takes a pick (E_SELECT_QUERY): only a face, not the first face again,
     // only on the first face's component, and no third face
     [Fact]
