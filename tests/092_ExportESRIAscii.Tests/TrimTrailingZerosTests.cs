@@ -32,5 +32,11 @@ public class TrimTrailingZerosTests
         Assert.Equal("3.0", Trim("3.000"));
         Assert.Equal("-0.125", Trim("-0.125"));
     }
+
+    [Fact]
+    public void KeepsTheZerosOfAWholeNumber()
+    {
+        Assert.Equal("100", Trim("100"));
+    }
 }
 
