@@ -40,6 +40,16 @@ public class ConfigTests : IDisposable
     }
 
     [Fact]
+    public void Reset_KeepsASettingFirstAskedForAfterInitEdits()
+    {
+        Config.InitEdits();
+        ConfigValue<int> late = Config.Setting("Edit", "Late", 3);
+        late.Value = 4;
+        Config.Reset();
+        Assert.Equal(4, late.Value);
+    }
+
+    [Fact]
     public void AppConfigAndXmlResourcesAreRead()
     {
         Assert.Equal("en", HarnessConfig.GetAppConfig("ProductLanguage"));
