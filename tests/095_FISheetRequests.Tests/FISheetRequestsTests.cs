@@ -84,4 +84,15 @@ public class FISheetRequestsTests
         Assert.Equal(2.0, view.Scale);
         Assert.True(request.IsReallyChanged());
     }
+
+    [Fact]
+    public void ModifyDrawingView_OfAViewWhoseNamedViewIsGone_TakesTheOneChosen()
+    {
+        FreewayDocument doc = Doc();
+        var request = new ModifyDrawingViewRequest(doc);
+        request.SetView(new FreewayDrawingView { ID = 1, RefViewName = "Gone" });
+        var front = new FreewayNamedView { NamedViewName = "Front" };
+        request.SetNamedView(front);
+        Assert.Same(front, request.GetNamedView());
+    }
 }
