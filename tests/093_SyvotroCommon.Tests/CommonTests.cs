@@ -82,4 +82,15 @@ public class CommonTests
         Assert.Equal(42, result);
         process.Dispose();
     }
+
+    [Fact]
+    public void MapFieldModel_ReadBackFromItsBinaryForm_TakesFields()
+    {
+        var stream = new MemoryStream();
+        new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, new MapFieldModel(null));
+        stream.Position = 0;
+        var model = (MapFieldModel)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(stream);
+        model.AddField(new MapField { Caption = "Z" });
+        Assert.Single(model.Fields);
+    }
 }
