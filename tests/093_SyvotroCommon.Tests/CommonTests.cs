@@ -93,4 +93,11 @@ public class CommonTests
         model.AddField(new MapField { Caption = "Z" });
         Assert.Single(model.Fields);
     }
+
+    [Fact]
+    public void MapFields_EqualByIdAndCaption_AreOneInASet()
+    {
+        var set = new HashSet<MapField> { new MapField { Index = 1, Caption = "Z" }, new MapField { Index = 1, Caption = "Z" } };
+        Assert.Single(set);
+    }
 }
