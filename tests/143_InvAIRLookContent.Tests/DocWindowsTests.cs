@@ -36,4 +36,19 @@ public class DocWindowsTests
         Assert.Single(supplier.GetOpenWindows(1));
         Assert.False((bool)call("RemoveDoc", new object[] { new IntPtr(99) }));
     }
+
+    [Fact]
+    public void ClosingAnEarlierWindow_KeepsTheActiveOne()
+    {
+        object tabs = Activator.CreateInstance(typeof(DocTabItemData).Assembly.GetType("JalbeMex.InvAIRLookContent.Doc.DocWindows", true), true);
+        Func<string, object[], object> call = (name, args) => tabs.GetType().GetMethod(name).Invoke(tabs, args);
+
+        call("AddDoc", new object[] { Window("Part1", 0, 11) });
+        call("AddDoc", new object[] { Window("Part2", 0, 12) });
+        call("ActivateDoc", new object[] { new IntPtr(12) });
+        call("RemoveDoc", new object[] { new IntPtr(11) });
+
+        MDIWindowInfo[] open = ((IInvOpenWindowsSupplier)tabs).GetOpenWindows(0).ToArray();
+        Assert.Equal(new[] { true }, open.Select(w => w.IsActive));
+    }
 }
