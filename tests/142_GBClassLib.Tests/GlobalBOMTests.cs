@@ -132,4 +132,26 @@ public class GlobalBOMTests
         Assert.Equal("Sort Ascending", DevExpress.XtraTreeList.Localization.TreeListLocalizer.Active.GetLocalizedString(
             DevExpress.XtraTreeList.Localization.TreeListStringId.MenuColumnSortAscending));
     }
+
+    [Fact]
+    public void ReplaceAll_InABlockSelectedLeftward_ReplacesInIt()
+    {
+        HostStandIn host = new HostStandIn();
+        GlobalBOM bom = Feed(host);
+        bom.endView("");
+        TreeListBlockSelector view = View(bom);
+        bom.Show();
+        try
+        {
+            Drag(view, Cell(view, 0, "Part Number"), Cell(view, 1, "Item"));
+            host.Calls.Clear();
+            view.OnReplaceAll("A-", false, "B-");
+            Assert.Contains("AddBOMOverride(0,0,Part Number,B-100,0,0)", host.Calls);
+        }
+        finally
+        {
+            bom.Close();
+        }
+    }
+
 }
