@@ -154,4 +154,30 @@ public class GlobalBOMTests
         }
     }
 
+    [Fact]
+    public void UnitPopup_Cancel_KeepsTheUnitTheCellHad()
+    {
+        HostStandIn host = new HostStandIn();
+        GlobalBOM bom = Feed(host);
+        bom.endView("");
+        bom.beginUnitCategory("Length");
+        bom.addUnit("Inch", "in");
+        var edit = (DevExpress.XtraEditors.PopupContainerEdit)bom.bomUnitPopupContainerEdit.CreateEditor();
+        edit.EditValue = "Meter (m)";
+        bom.Controls.Add(edit);
+        bom.Show();
+        try
+        {
+            edit.ShowPopup();
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            TreeView units = (TreeView)typeof(GlobalBOM).GetField("bomUnitPopupTree", flags).GetValue(bom);
+            units.SelectedNode = units.Nodes[0].Nodes[0];
+            typeof(GlobalBOM).GetMethod("bomUnitPopupCancel_Click", flags).Invoke(bom, new object[] { null, EventArgs.Empty });
+            Assert.Equal("Meter (m)", edit.EditValue);
+        }
+        finally
+        {
+            bom.Close();
+        }
+    }
 }
