@@ -238,6 +238,22 @@ public class WorkGeometryCommandsTests
     }
 
     [Fact]
+    public void AngularWorkPlane_APickedWorkAxis_EachDrawShowsOnePreviewPlane()
+    {
+        Application app = Start();
+        FreewayDocument document = Document(app);
+        Run(app, document, "AngularWorkPlaneCommand").Select(new PathedObject(new FreewayWorkAxis(document.RootComponent, new Line3d(new Point3d(1, 2, 0), new Vector3d(0, 0, 1)))), null);
+        var interactor = (IDisplaysTemporaryGraphics)document.Interactors.ActiveInteractor;
+        var status = new FreewayStatus();
+
+        interactor.CreateGraphicalRepresentation(new Autodesk.Catalyst.Components.Display.Scene.Group((Autodesk.Catalyst.Components.Interfaces.Storage.IStorageProvider)null), ref status);
+        var graphics = new Autodesk.Catalyst.Components.Display.Scene.Group((Autodesk.Catalyst.Components.Interfaces.Storage.IStorageProvider)null);
+        interactor.CreateGraphicalRepresentation(graphics, ref status);
+
+        Assert.Equal(1, graphics.Count);
+    }
+
+    [Fact]
     public void NormalAxisPointWorkAxis_AWorkPlaneAndAWorkPointPicked_TheSelectionEnded_AddsTheAxisThroughThePointNormalToThePlane()
     {
         Application app = Start();
