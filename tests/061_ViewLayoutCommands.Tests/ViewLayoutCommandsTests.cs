@@ -396,6 +396,19 @@ public class ViewLayoutCommandsTests
     }
 
     [Fact]
+    public void ViewPropertiesCommand_OnAViewWhoseNamedViewIsGone_StartsWithNoNamedViewChosen()
+    {
+        Application app = Start();
+        FreewayDocument document = Document(app);
+        app.CommandManager.Commands["AddSheet2DCommand"].Execute();
+        ((FreewaySheet2D)document.ActiveModelSheet).FreewayModel2D.Layout.AddView(new FreewayDrawingView { RefViewName = "Gone", Hightlight = true });
+
+        app.CommandManager.Commands["ViewPropertiesCommand"].Execute();
+        var interactor = Assert.IsType<FreewayViewPropertiesInteractor>(document.Interactors.ActiveInteractor);
+        Assert.Null(interactor.CommandStates.OfType<GalleryCommandState>().Single(s => s.UniqueIdentifier == "NamedView").SelectedGalleryItem);
+    }
+
+    [Fact]
     public void BackgroundCommand_UndoneOnADrawingSheet_RestoresTheDocumentsBackground()
     {
         Application app = Start();
