@@ -89,6 +89,38 @@ public class DraftingHostUITests : IDisposable
     }
 
     [Fact]
+    public void SettingsReadyWhileTheHostIsBusy_ShowTheirBalloonOnceItIsIdle()
+    {
+        SyncService.Initialize();
+        WSUtils.Login();
+        mManager.EnableSync();
+        File.WriteAllText(Path.Combine(mManager.CloudFolder, "profile.cuix"), "x");
+        var drawing = Host.DocumentManager.Add("drawing1.dwg");
+        try
+        {
+            Host.SetSystemVariable("CMDACTIVE", (short)1);
+            SyncService.SyncNow();
+            Assert.DoesNotContain("CustSyncSettingsReadyBalloon", BalloonIds());
+
+            Host.SetSystemVariable("CMDACTIVE", (short)0);
+            var wait = System.Diagnostics.Stopwatch.StartNew();
+            while (!BalloonIds().Contains("CustSyncSettingsReadyBalloon") && wait.ElapsedMilliseconds < 15000)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            Assert.Contains("CustSyncSettingsReadyBalloon", BalloonIds());
+            ComponentManager.InfoCenterPaletteManager.Balloons.Last().Click(0);
+            Assert.False(SyncService.IsSettingsReady);
+        }
+        finally
+        {
+            Host.SetSystemVariable("CMDACTIVE", (short)0);
+            drawing.CloseAndDiscard();
+        }
+    }
+
+    [Fact]
     public void SecondSyncError_ShowsOutOfSyncBalloon_AndTryAgainClearsIt()
     {
         SyncService.Initialize();
