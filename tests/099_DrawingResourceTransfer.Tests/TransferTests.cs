@@ -64,4 +64,24 @@ public class TransferTests : IDisposable
             Assert.Null(util.CopyBorderTo(border, ref saved, false, customProperties, ref usedProperties));
         util.CloseInventor();
     }
+
+    [Fact]
+    public void APropertyAfterAMixedTextBoxIsStillCopied()
+    {
+        string reference = "&lt;Property Document='drawing' FormatID='" + Custom + "' PropertyID='#'&gt;X&lt;/Property&gt;";
+        string source = Drawing("source.idw",
+            "<PropertySet Id=\"" + Custom + "\"><Property Id=\"2\" Name=\"Client\">ACME</Property><Property Id=\"3\" Name=\"Job\">J7</Property></PropertySet>" +
+            "<TitleBlockDefinition Name=\"Company\"><TextBox>Client: " + reference.Replace("#", "2") + "</TextBox>" +
+            "<TextBox>" + reference.Replace("#", "3") + "</TextBox></TitleBlockDefinition>");
+        string target = Drawing("target.idw", "");
+        InventorUtil util = new InventorUtil(0, 1);
+        Assert.True(util.InitInventor(false));
+        _DrawingDocument sourceDrawing = util.OpenDrawing(source);
+        Hashtable usedProperties = new Hashtable();
+        _DrawingDocument targetDrawing = util.OpenDrawing(target);
+        foreach (TitleBlockDefinition titleBlock in sourceDrawing.TitleBlockDefinitions)
+            util.CopyTitleBlockTo(titleBlock, ref targetDrawing, false, util.GetCustomPropertySet(sourceDrawing), ref usedProperties);
+        Assert.True(usedProperties.ContainsKey("Job"));
+        util.CloseInventor();
+    }
 }
