@@ -76,4 +76,37 @@ public class LoggerTests
             RunTimeOutput.OutputObject = RunTimeOutput.DefaultLogger;
         }
     }
+
+    [Fact]
+    public void LoadLoggerSkipsTheLoggingInterfaceItself()
+    {
+        RunTimeOutput.LoadLogger(typeof(ILogging).Assembly);
+        try
+        {
+            Assert.IsType<DefaultLogger>(RunTimeOutput.OutputObject);
+        }
+        finally
+        {
+            RunTimeOutput.OutputObject = RunTimeOutput.DefaultLogger;
+        }
+    }
+
+    [Fact]
+    public void XmlListenerTakesMessagesBeforeTheFirstCase()
+    {
+        string file = Path.GetTempFileName();
+        var listener = new XmlListener(file);
+        Trace.Listeners.Add(listener);
+        try
+        {
+            Logger.LogInfo(InfoType.Info, "early");
+            Logger.LogPass("early");
+        }
+        finally
+        {
+            Trace.Listeners.Remove(listener);
+            listener.Close();
+            File.Delete(file);
+        }
+    }
 }
