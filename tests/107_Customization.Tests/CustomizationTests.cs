@@ -102,4 +102,12 @@ public class CustomizationTests : IDisposable
         Assert.Equal("ACAD", group);
         Assert.Equal("ID_Line.2", id);
     }
+
+    [Fact]
+    public void StampedElementKeepsTheCurrentVersion()
+    {
+        TabletMenu menu = Load().MenuGroup.TabletMenus[0];
+        menu.Columns = 4;
+        Assert.Equal(Autodesk.AutoCAD.Customization.Version.CurrentVersion, menu.ModifiedRevision);
+    }
 }
