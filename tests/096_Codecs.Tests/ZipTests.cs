@@ -42,4 +42,29 @@ public class ZipTests
         }
         finally { File.Delete(path); }
     }
+
+    [Fact]
+    public void ZipEntryWithDamagedData_ReadThrowsInsteadOfEnding()
+    {
+        string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".zip");
+        byte[] text = Encoding.ASCII.GetBytes(string.Concat(Enumerable.Repeat("catalyst zip ", 500)));
+        try
+        {
+            var zip = new ZipFile();
+            Assert.True(zip.OpenForWrite(path, ZipOpenCodes.Create));
+            using (Stream s = zip.Add("a.txt").OpenStream())
+                s.Write(text, 0, text.Length);
+            Assert.True(zip.Close());
+            byte[] file = File.ReadAllBytes(path);
+            file[30 + file[26] + file[28]] = 0x07; // first deflate block header: an invalid block type
+            File.WriteAllBytes(path, file);
+
+            zip = new ZipFile();
+            Assert.True(zip.OpenForRead(path));
+            using (Stream s = zip.First().OpenStream())
+                Assert.Throws<IOException>(() => s.Read(new byte[text.Length], 0, text.Length));
+            zip.Close();
+        }
+        finally { File.Delete(path); }
+    }
 }
