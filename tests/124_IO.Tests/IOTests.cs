@@ -64,4 +64,27 @@ public class IOTests
         codec.Decoder.DecoderDeinitialize();
         Assert.Equal("after", reader.ReadString());
     }
+
+    // A single byte written inside a codec section goes into the section with the rest.
+    [Fact]
+    public void CodecSection_SingleByte_ReadsBackInPlace()
+    {
+        var stream = new MemoryStream();
+        var writer = new BinaryWriter(stream);
+        ICodec codec = new Codec();
+        codec.Encoder.EncoderInitialize();
+        writer.PushCodec(codec);
+        writer.Write((byte)7);
+        writer.Write(12345);
+        writer.PopCodec();
+        int length = (int)writer.Position;
+
+        stream.Position = 0;
+        var reader = new BinaryReader(stream);
+        codec = new Codec();
+        codec.Decoder.DecoderInitialize();
+        reader.PushCodec(codec, length);
+        Assert.Equal(7, reader.ReadByte());
+        Assert.Equal(12345, reader.ReadInt32());
+    }
 }
