@@ -277,4 +277,21 @@ public class BodyTests
         face.ProcessHoopsIndices(new List<int> { 4, 0, 1, 2, 3 });
         Assert.Equal(new[] { 0, 1, 2, 0, 2, 3 }, face.PayloadIndicesArray);
     }
+
+    // While the body is coalesced its faces' node is disabled once; with no coalesced meshes left it is enabled again.
+    [Fact]
+    public void Coalesce_DroppedToNone_EnablesTheFacesAgain()
+    {
+        Bodies bodies;
+        Face face;
+        Edge edge;
+        Body body = UnitSquare(new MemoryStream(), out bodies, out face, out edge);
+        SceneOf(bodies);
+        var faces = (Node)body.Faces.GraphicsCache;
+        body.Coalesce();
+        body.Coalesce();
+        Assert.Single(faces.Attributes.OfType<DisabledAttribute>());
+        body.Faces.Remove(face);
+        Assert.Empty(faces.Attributes.OfType<DisabledAttribute>());
+    }
 }
