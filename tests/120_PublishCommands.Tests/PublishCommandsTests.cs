@@ -112,4 +112,16 @@ public class PublishCommandsTests
         Assert.IsType<FailedToPublishOutcome>(OutcomeManager.Instance.GetOutcomes().First());
         Assert.False(File.Exists(file));
     }
+
+    [Fact]
+    public void PublishImage_NameWithTheLongerExtensionOfItsType_GetsNoSecondExtension()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "pub120-" + Guid.NewGuid().ToString("N") + ".jpeg");
+        SaveAs(file, 2, null);
+        App.CommandManager.Commands[CommandName].Execute();
+
+        Assert.True(File.Exists(file));
+        Assert.False(File.Exists(file + ".jpg"));
+        File.Delete(file);
+    }
 }
