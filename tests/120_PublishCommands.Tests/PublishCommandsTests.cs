@@ -124,4 +124,19 @@ public class PublishCommandsTests
         Assert.False(File.Exists(file + ".jpg"));
         File.Delete(file);
     }
+
+    [Fact]
+    public void PublishImage_AfterAnUpperCaseExtension_OpensTheDialogAgain()
+    {
+        string first = Path.Combine(Path.GetTempPath(), "pub120-" + Guid.NewGuid().ToString("N") + ".PNG");
+        string second = Path.Combine(Path.GetTempPath(), "pub120-" + Guid.NewGuid().ToString("N") + ".png");
+        SaveAs(first, 1, null);
+        App.CommandManager.Commands[CommandName].Execute();
+        SaveAs(second, 1, null);
+        App.CommandManager.Commands[CommandName].Execute();
+
+        Assert.True(File.Exists(first) && File.Exists(second));
+        File.Delete(first);
+        File.Delete(second);
+    }
 }
