@@ -139,4 +139,24 @@ public class PublishCommandsTests
         File.Delete(first);
         File.Delete(second);
     }
+
+    [Fact]
+    public void ImageOptions_CurrentWindowAfterAnInvalidCustomWidth_IsValid()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "pub120-" + Guid.NewGuid().ToString("N") + ".png");
+        Color shown = Color.Empty;
+        SaveAs(file, 1, panel =>
+        {
+            ComboBox resolutions = Find<ComboBox>(panel, "comboBoxResolutions");
+            resolutions.SelectedIndex = 1;
+            Find<TextBox>(panel, "textBoxImageWidth").Text = "abc";
+            resolutions.SelectedIndex = 0;
+            shown = Find<TextBox>(panel, "textBoxImageWidth").ForeColor;
+            resolutions.SelectedItem = resolutions.Items.Cast<object>().First(i => i.ToString().StartsWith("640 x 480"));
+        });
+        App.CommandManager.Commands[CommandName].Execute();
+
+        Assert.NotEqual(Color.Red, shown);
+        File.Delete(file);
+    }
 }
