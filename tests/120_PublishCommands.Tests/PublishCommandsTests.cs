@@ -159,4 +159,30 @@ public class PublishCommandsTests
         Assert.NotEqual(Color.Red, shown);
         File.Delete(file);
     }
+
+    [Fact]
+    public void ImageOptions_CancelAfterAnInvalidWidth_PutsBackTheLastValidPixels()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "pub120-" + Guid.NewGuid().ToString("N") + ".png");
+        string width = null, pixels = null;
+        Answer<PublishDialog>(dialog =>
+        {
+            Find<TextBox>(dialog, "fileNameTextBox").Text = file;
+            Answer<ImageOptionPanel>(panel =>
+            {
+                Find<ComboBox>(panel, "comboBoxResolutions").SelectedIndex = 1;
+                Find<ComboBox>(panel, "comboBoxImageWidthUnit").SelectedIndex = 0;
+                Find<TextBox>(panel, "textBoxImageWidth").Text = "abc";
+                Find<Button>(panel, "buttonCancel").PerformClick();
+                width = Find<TextBox>(panel, "textBoxImageWidth").Text;
+                pixels = Find<Label>(panel, "labelWidthValue").Text;
+            });
+            Find<Button>(dialog, "optionsButton").PerformClick();
+            Find<Button>(dialog, "saveButton").PerformClick();
+        });
+        App.CommandManager.Commands[CommandName].Execute();
+
+        Assert.Equal(width, pixels);
+        File.Delete(file);
+    }
 }
