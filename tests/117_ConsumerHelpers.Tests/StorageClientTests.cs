@@ -6,6 +6,8 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using ConsumerHelpers.Storage;
+using ConsumerHelpers.TokenManagers;
+using DotNetOpenAuth.OAuth;
 using Xunit;
 
 public class StorageClientTests : IDisposable
@@ -56,6 +58,46 @@ public class StorageClientTests : IDisposable
             storage.CopyFile(token, "part.txt", "", "copy.txt", "");
             storage.DeleteFile(token, "", "part.txt");
             Assert.Equal(new[] { "copy.txt" }, Listed(storage, token));
+        }
+    }
+
+    private class Posted : System.Web.HttpPostedFileBase
+    {
+        public override string FileName { get { return "posted.txt"; } }
+        public override Stream InputStream { get; } = new MemoryStream(Encoding.UTF8.GetBytes("nut M8"));
+    }
+
+    private class Identity : ConsumerHelpers.Identity.IdentityOAuthConsumer
+    {
+        public static ServiceProviderDescription Description { get { return ServiceDescription; } }
+    }
+
+    [Fact]
+    public void PostedFiles_AreStoredWithTheirMetadata()
+    {
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        Environment.SetEnvironmentVariable("IDENTITY_SERVICE_URL", "http://127.0.0.1:" + port + "/");
+        Environment.SetEnvironmentVariable("STORAGE_SERVICE_URL", "http://127.0.0.1:" + port + "/");
+        using (new StorageServer.StorageServer(Path.Combine(m_temp, "server"), port, "key", "secret"))
+        {
+            DesktopStorageConsumer storage = new DesktopStorageConsumer("key", "secret") { ServiceId = "drawings", UserId = "u1" };
+            string requestToken;
+            Uri page = storage.RequestUserAuthorization(out requestToken);
+            var access = storage.ProcessUserAuthorization(requestToken, new WebClient().DownloadString(page));
+
+            ITokenManager tokens = TokenManagerFactory.GetTokenManager(TokenManagerType.InMemoryTokenManager);
+            tokens.ConsumerKey = "key";
+            tokens.ConsumerSecret = "secret";
+            tokens.ExpireRequestTokenAndStoreNewAccessToken("key", "", access.AccessToken, access.TokenSecret);
+            StorageRestClient.PostFile(new DesktopConsumer(Identity.Description, tokens), access.AccessToken, "drawings", "u1",
+                new System.Web.HttpPostedFileBase[] { new Posted() }, "", new Dictionary<string, string> { { "x-ads-meta-size", "M8" } });
+
+            WebHeaderCollection headers;
+            Assert.Equal("nut M8", Encoding.UTF8.GetString(storage.GetFile(access.AccessToken, "", "posted.txt", out headers)));
+            Assert.Equal("M8", headers["x-ads-meta-size"]);
         }
     }
 }
