@@ -84,6 +84,23 @@ public class ImmersiveRequestsTests
     }
 
     [Fact]
+    public void PasteInFavorites_AFolderOntoItself_IsRefusedAndNothingMoves()
+    {
+        FreewayClipboard clipboard = Clipboard();
+        var doc = new FreewayDocument();
+        FreewayFavorites root = Folder(null), folder = Folder(root);
+        clipboard.CutObjects = new List<PathedObject> { new PathedObject(folder) };
+
+        var context = new PasteCommandContext(doc, "Paste", Pos.Into, new PathedObject(folder), new PathedObject(root), new PathedObject(root), new PathedObject(folder));
+        var status = new FreewayStatus();
+        new PasteInFavoritesRequest(context).Execute(ref status);
+
+        Assert.True(status.IsError());
+        Assert.Equal(new IFreewayBrowserObject[] { folder }, root.BrowseableObjects());
+        Assert.Empty(folder.BrowseableObjects());
+    }
+
+    [Fact]
     public void ModifyDrawingBorder_RecordsTheEditForUndo_AnUnchangedBorderRecordsNothing()
     {
         Clipboard();
