@@ -2,7 +2,10 @@ using System.Collections.Generic;
 using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Core.Utility;
 using Autodesk.Catalyst.Components.Framework.Objects;
+using Autodesk.Catalyst.Components.Body.Objects;
+using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.Components.ClipboardRequests;
+using Autodesk.Catalyst.Freeway.Components.ComponentRequests;
 using Autodesk.Catalyst.Freeway.Components.FreewayInterfaces;
 using Autodesk.Catalyst.Freeway.Components.SketchingRequests.Utils;
 using Autodesk.Catalyst.Freeway.Components.ViewLayoutRequests;
@@ -98,6 +101,31 @@ public class ImmersiveRequestsTests
         Assert.True(status.IsError());
         Assert.Equal(new IFreewayBrowserObject[] { folder }, root.BrowseableObjects());
         Assert.Empty(folder.BrowseableObjects());
+    }
+
+    // A document whose 3-D sheet places its root component once, as the modeller's new document.
+    static FreewayDocument ModelDocument()
+    {
+        Clipboard();
+        var doc = new FreewayDocument();
+        var root = new FreewayComponent(doc);
+        doc.RootComponent = root;
+        doc.Sheet3D = new FreewaySheet3D { Model = new Model { ComponentDefinition = root, ComponentInstance = new FreewayComponentInstance { Child = root } } };
+        return doc;
+    }
+
+    [Fact]
+    public void ActivateBody_Undo_LeavesNoBodyActive()
+    {
+        FreewayDocument doc = ModelDocument();
+        var body = new FreewayBody(doc.RootComponent.Bodies);
+        doc.SelectionSet.Add(new PathedObject(body));
+        var status = new FreewayStatus();
+
+        Transaction step = Run(doc, new ActivateObjectRequest(doc), status);
+        Assert.Same(body, doc.Sheet3D.Freeway3DCreationContext.ActiveBody);
+        step.Undo();
+        Assert.Null(doc.Sheet3D.Freeway3DCreationContext.ActiveBody);
     }
 
     [Fact]
