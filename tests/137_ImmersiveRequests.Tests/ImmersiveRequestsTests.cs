@@ -129,6 +129,28 @@ public class ImmersiveRequestsTests
     }
 
     [Fact]
+    public void NewGroup_ASheetAndItsFaceSelected_MovesTheSheetOnce()
+    {
+        FreewayDocument doc = ModelDocument();
+        FreewayComponent root = doc.RootComponent;
+        var sheet = new FreewayBody(root.Bodies) { BodyType = FreewayBodyType.Sheet, ASMBodyType = FreewayASMBodyType.kAcisSheetBody };
+        var defaultGroup = new FreewaySurfaceGroup(root);
+        root.FreewaySurfaceGroups.Add(defaultGroup);
+        defaultGroup.Add(sheet, null, Pos.None);
+        var face = new FreewayFace(new Payload(sheet, new float[] { 0, 0, 0, 1, 0, 0, 1, 1, 0 }), new List<int> { 0, 1, 2 }, null);
+        doc.SelectionSet.Add(new PathedObject(sheet));
+        doc.SelectionSet.Add(new PathedObject(face));
+
+        var request = new NewGroupRequest(doc, new PathedObject(root.FreewaySurfaceGroups), true);
+        var status = new FreewayStatus();
+        request.Execute(ref status);
+
+        Assert.Same(request.NewGroup, sheet.Group.Parent);
+        Assert.Equal(1, sheet.Group.BodyCount);
+        Assert.Equal(0, defaultGroup.BodyCount);
+    }
+
+    [Fact]
     public void ModifyDrawingBorder_RecordsTheEditForUndo_AnUnchangedBorderRecordsNothing()
     {
         Clipboard();
