@@ -151,6 +151,28 @@ public class ImmersiveRequestsTests
     }
 
     [Fact]
+    public void DeepPasteBodies_IntoAGroupOfAPartWithFeatures_UndoKeepsItsFeatureCount()
+    {
+        FreewayDocument doc = ModelDocument();
+        // the body plug-in tells a component's bodies added and removed
+        ((Autodesk.Catalyst.Components.Interfaces.Framework.IPlugIn)new Autodesk.Catalyst.Components.Body.PlugInImplementation.PlugIn()).OnActivate(Application.ApplicationInstance);
+        FreewayComponent s = new FreewayComponent(doc), a = new FreewayComponent(doc) { FeatureCount = 2 };
+        FreewaySurfaceGroup sGroup = new FreewaySurfaceGroup(), aGroup = new FreewaySurfaceGroup();
+        s.FreewaySurfaceGroups.Add(sGroup, true);
+        a.FreewaySurfaceGroups.Add(aGroup, true);
+        var sheet = new FreewayBody(s.Bodies) { BodyType = FreewayBodyType.Sheet, ProviderInformation = new FreewayProviderInformationForBody(new Autodesk.Catalyst.Freeway.Components.FITag.TagIdType(1, 0)) };
+        s.Bodies.Add(sheet);
+        sGroup.Add(sheet, null, Pos.None);
+        Clipboard().SeedObjects = new List<PathedObject> { new PathedObject(sheet) };
+        Clipboard().SourceDocument = doc;
+
+        var status = new FreewayStatus();
+        Run(doc, new DeepPasteBodiesRequest(doc, new PathedObject(aGroup)), status).Undo();
+
+        Assert.Equal(2, a.FeatureCount);
+    }
+
+    [Fact]
     public void ModifyDrawingBorder_RecordsTheEditForUndo_AnUnchangedBorderRecordsNothing()
     {
         Clipboard();
