@@ -245,6 +245,28 @@ public class ImmersiveRequestsTests
     }
 
     [Fact]
+    public void Fillet_TwoParallelLines_BothLinesEndAtTheArc()
+    {
+        FreewayDocument doc = ModelDocument();
+        var sketch = new Sketch(new Sketches(), 0) { ModelDocument = doc };
+        SketchLine line1 = Line(sketch, 0, 0, 4, 0), line2 = Line(sketch, 0, 2, 4, 2);
+        var data = new Autodesk.Catalyst.Freeway.Components.SketchingRequests.SketchRequestData(sketch, new Plane(Point3d.kOrigin, Vector3d.kAxisZ), doc);
+        data.Curve = new CircArc3d(new Point3d(6, 1, 0), Vector3d.kAxisZ, -Vector3d.kAxisY, 1, 0, System.Math.PI);
+        foreach (var point in new[] { new Point3d(6, 0, 0), new Point3d(6, 2, 0), new Point3d(6, 1, 0) })
+            data.AddPointData(new Autodesk.Catalyst.Freeway.Components.SketchingRequests.PointSketchData(point, null));
+        var fillet = new Autodesk.Catalyst.Freeway.Components.SketchingRequests.FilletSketchRequest(data)
+        {
+            InputCurves = new List<SketchCurve> { line1, line2 },
+            PointsOnCurves = new List<Point3d> { new Point3d(2, 0, 0), new Point3d(2, 2, 0) }
+        };
+        var status = new FreewayStatus();
+        fillet.Execute(ref status);
+
+        Assert.Same(fillet.FilletArc.StartPoint, line1.EndPoint);
+        Assert.Same(fillet.FilletArc.EndPoint, line2.EndPoint);
+    }
+
+    [Fact]
     public void BuildProfiles_DropsTheOldBodies_034sBuilderMakesNoProfileWithoutTheKernel()
     {
         Clipboard();
