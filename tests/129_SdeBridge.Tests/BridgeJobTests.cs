@@ -300,4 +300,60 @@ public unsafe class BridgeJobTests
         Assert.Equal(new object[] { 4f, -9999f, 6f }, exporter.Lines[0]);
         Assert.Equal(new object[] { 1f, 2f, 3f }, exporter.Lines[1]);
     }
+
+    [Fact]
+    public void GradientTheme_LetterSwitchesAtTheBandsMidpoint()
+    {
+        GradientThemeNet theme = new GradientThemeNet();
+        theme.ThemeInflections.Add(new InflectionNet(110, 120, 0));
+        theme.ThemeInflections.Add(new InflectionNet(100, 110, 1));
+        theme.StylesNet.Add(new SymbolBNet(1, Color.Black, 0, 0, 2, Color.Black, Color.Black, 7, 5));
+        theme.StylesNet.Add(new SymbolBNet(1, Color.Black, 0, 0, 2, Color.Black, Color.Black, 3, 5));
+        Assert.Equal(3, ((SymbolBNet)theme.ParseValue(102)).Letter);
+        Assert.Equal(7, ((SymbolBNet)theme.ParseValue(108)).Letter);
+    }
+
+    [Fact]
+    public void Graph3DGradientTheme_AFallingChannelBlendsHalfway()
+    {
+        Graph3DGradientThemeNet theme = new Graph3DGradientThemeNet();
+        theme.ThemeInflections.Add(new InflectionNet(20, 30, 0));
+        theme.ThemeInflections.Add(new InflectionNet(10, 20, 1));
+        theme.StylesNet.Add(new BrushNet(1, Color.Black, 0, 0, 2, Color.Black, Color.Black));
+        theme.StylesNet.Add(new BrushNet(1, Color.Black, 0, 0, 2, Color.FromArgb(200, 0, 0), Color.Black));
+        Assert.Equal(100, ((BrushNet)theme.ParseValue(15, null)).ForeGroundColor.R);
+    }
+
+    [Fact]
+    public void Graph3DMultiTheme_WithoutSubThemesFindsNone()
+    {
+        Assert.Null(new Graph3DMultiThemeNet().GetSubThemeNet(5.0));
+    }
+
+    [Fact]
+    public void Grid3DRegular_KeepsItsTextureSizes()
+    {
+        Grid3DRegularNet grid = new Grid3DRegularNet(null, 0, 1, 0, 1, 0, 1, 64, 32, 16);
+        Assert.Equal(new[] { 64, 32, 16 }, new[] { grid.TextureWidth, grid.TextureHeight, grid.TextureDepth });
+    }
+
+    [Fact]
+    public void Csaw_AnAxisAlongMinusZTurnsThePointOver()
+    {
+        LocatorZNet geo = MathNet.FromCsawToGeo(new LocatorNet(1, 2), new LocatorZNet(0, 0, -5), null);
+        Assert.Equal(-5, geo.z, 9);
+        Assert.Equal(2, geo.y, 9);
+    }
+
+    [Fact]
+    public void PolyLine_KeepsItsPartsThroughTheDataContract()
+    {
+        PolyLineNet line = new PolyLineNet(1, 2, 3, 0, new Box2DNet(0, 0, 2, 2),
+            new[] { new LocatorNet(0, 0), new LocatorNet(1, 1), new LocatorNet(2, 2) }, new List<int> { 2, 1 });
+        System.Runtime.Serialization.DataContractSerializer serializer = new System.Runtime.Serialization.DataContractSerializer(typeof(PolyLineNet));
+        System.IO.MemoryStream stream = new System.IO.MemoryStream();
+        serializer.WriteObject(stream, line);
+        stream.Position = 0;
+        Assert.Equal(2, ((PolyLineNet)serializer.ReadObject(stream)).ObjectParts.GetPartsCount());
+    }
 }
