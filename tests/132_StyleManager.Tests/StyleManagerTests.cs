@@ -47,4 +47,28 @@ public class StyleManagerTests : IDisposable
         string dimension = "Dimension";
         Assert.Equal(new[] { "Default", "Custom" }, library.GetStyleCollection(ref dimension).Styles.Cast<Style>().Select(s => s.ToString()));
     }
+
+    [Fact]
+    public void TheTemplateFolderAddedAsUserLibrary_LeavesOpenPickersAlone()
+    {
+        string template = Path.Combine(_host, "Style Templates");
+        using (StyleLibraryComboBox picker = new StyleLibraryComboBox())
+        {
+            int count = picker.Items.Count;
+            Assert.Null(StyleManager.AddNamedUserStyleLibrary(ref template));
+            Assert.Equal(count, picker.Items.Count);
+        }
+    }
+
+    [Fact]
+    public void CopyDirectory_ReportsASubfolderItCouldNotCopy()
+    {
+        string source = Path.Combine(_host, "Design Data"), target = Path.Combine(_host, "copy");
+        Directory.CreateDirectory(Path.Combine(source, "sub"));
+        File.WriteAllText(Path.Combine(source, "sub", "a.xml"), "");
+        Directory.CreateDirectory(target);
+        File.WriteAllText(Path.Combine(target, "sub"), ""); // a file where the subfolder goes
+        bool recursive = true;
+        Assert.False(Utilities.CopyDirectory(ref source, ref target, ref recursive));
+    }
 }
