@@ -89,4 +89,26 @@ public class ProfileTests
         Assert.True(profile.GetDiscretization(out points, out strips, out triangles));
         Assert.Equal(3 * 60, triangles.Count); // 62 distinct points
     }
+
+    [Fact]
+    public void SmallArc_KeepsBothEndPoints()
+    {
+        var profile = new Profile(NoStorage) { FilledStyle = FilledStyle.NotFilled };
+        profile.AddPath(MakePath(new CircArc2d(new Point2d(0, 0), new Vector2d(1, 0), 0.2, 0, Math.PI, false)));
+        List<Point2d> points;
+        List<List<int>> strips;
+        List<int> triangles;
+        Assert.True(profile.GetDiscretization(out points, out strips, out triangles));
+        Assert.Equal(2, points.Count); // (int)(0.2 * pi) is 0: the start and the end point
+    }
+
+    [Fact]
+    public void EmptyProfile_HasNoTextureCoordinates()
+    {
+        List<Point2d> points, texCoord;
+        List<List<int>> strips;
+        List<int> triangles;
+        Assert.True(new Profile(NoStorage).GetDiscretization(out points, out strips, out triangles, out texCoord));
+        Assert.Null(texCoord);
+    }
 }
