@@ -266,4 +266,26 @@ public class SurfaceCommandsTests
         Assert.Same(newGroup, body.Group.Parent);
         Assert.Empty(doc.SelectionSet);
     }
+
+    [Fact]
+    public void Validate_ASelectedSurfaceGroup_ValidatesItsBodies()
+    {
+        var group = new FreewaySurfaceGroup { FreewayName = "GP" };
+        root.FreewaySurfaceGroups.Add(group, true);
+        group.Add(body, null, BrowserUtil.DropPointPosition.None);
+        doc.SelectionSet.Add(new PathedObject(group));
+        var validate = Assert.IsType<ValidateCmdInteractor>(Run("ValidateCommand"));
+
+        // the group's sheet is validated: the modal summary dialog shows and is closed
+        var timer = new System.Windows.Forms.Timer { Interval = 500 };
+        timer.Tick += (s, e) =>
+        {
+            var summary = System.Windows.Forms.Application.OpenForms.OfType<Autodesk.Catalyst.Freeway.UI.SurfaceCommands.Commands.ValidateProgress>().FirstOrDefault(f => f.Modal);
+            if (summary != null)
+                summary.Close();
+        };
+        timer.Start();
+        try { Assert.True(validate.Apply()); }
+        finally { timer.Dispose(); }
+    }
 }
