@@ -356,4 +356,22 @@ public unsafe class BridgeJobTests
         stream.Position = 0;
         Assert.Equal(2, ((PolyLineNet)serializer.ReadObject(stream)).ObjectParts.GetPartsCount());
     }
+
+    [Fact]
+    public void IncrementalStyle_ClonesAnEmptyClassSlot()
+    {
+        ACIncrementalNet style = new ACIncrementalNet(new List<IncrementalDescNet> { null }, new IncrementalDescNet(), "", "", "");
+        Assert.Null(((ACIncrementalNet)style.GetClone()).Inflections[0]);
+    }
+
+    [Fact]
+    public void ColorCycleTheme_AFallingChannelBlendsHalfway()
+    {
+        uint* colors = stackalloc uint[3];
+        colors[0] = 0; colors[1] = 200; colors[2] = 0; // target, min style (red 200), max style (black)
+        ColorCycleGradientThemeNet theme = new ColorCycleGradientThemeNet();
+        theme.Styles = new List<IntPtr> { new IntPtr(colors), new IntPtr(colors + 1), new IntPtr(colors + 2) };
+        theme.InterpolateStyleColor(0, 1, 2, 15, 10, 20);
+        Assert.Equal(100u, colors[0]);
+    }
 }
