@@ -287,6 +287,32 @@ public class ComponentsCommandsTests
         Assert.Same(before, live.FreewayAssyData);
     }
 
+    [Fact]
+    public void AssyEditConstraint_MatesSelectedTheOtherWayRound_EachKeepsItsOwnPickPoint()
+    {
+        // the constraint from P1's plane (picked at (1,0,0)) to P2's (at (2,0,0)) selected, then P2's plane, then P1's
+        var planeA = new FreewayWorkPlane(part, null);
+        var planeB = new FreewayWorkPlane((FreewayComponent)p2.Child, null);
+        object top = doc.Sheet3D.Model.ComponentInstance;
+        var mateA = new TypedPathedObject<object, object>(new PathedObject(new object[] { top, p1, planeA }));
+        var mateB = new TypedPathedObject<object, object>(new PathedObject(new object[] { top, p2, planeB }));
+        var data = new FreewayAssyAlignData(null, FreewayAssyData.AssySenseType.Flush, 0);
+        data.SetPickPoints(new Point3d(1, 0, 0), new Point3d(2, 0, 0));
+        var live = new FreewayAssyConstraint(new FreewayTrackWorkGeometry(planeA, new FreewayOccurrencePath(mateA)),
+            new FreewayTrackWorkGeometry(planeB, new FreewayOccurrencePath(mateB)), data, root);
+        root.AssyConstraints.AddAssyConstraint(live, false);
+        doc.SelectionSet.Clear();
+        doc.SelectionSet.Add(new TypedPathedObject<object, object>(live));
+        doc.SelectionSet.Add(mateB);
+        doc.SelectionSet.Add(mateA);
+
+        Run("AssyEditConstraintCommand");
+        ((AssyEditConstraintCommandInteractor)doc.Interactors.ActiveInteractor).ApplyAndEndCommand();
+        Assert.Same(planeB, live.FreewayTrackGeometry1.GetConstrainableEntity());
+        Assert.True(live.FreewayAssyData.GetPickPoint1().isEqualTo(new Point3d(2, 0, 0)));
+        Assert.True(live.FreewayAssyData.GetPickPoint2().isEqualTo(new Point3d(1, 0, 0)));
+    }
+
     // A:1 places A (its work plane z=0) at the origin; B:1 places B turned 90 degrees about z at (0,5,0), B's work plane
     // through (2,0,3) facing x: it lies on (0,7,3) as placed. Both planes' paths under the model's instance.
     PathedObject[] TwoPlanes(out FreewayComponent b)
