@@ -313,6 +313,15 @@ public class ComponentsCommandsTests
         Assert.True(live.FreewayAssyData.GetPickPoint2().isEqualTo(new Point3d(1, 0, 0)));
     }
 
+    [Fact]
+    public void AssyEditConstraint_ThreePartsSelected_NoConstraint_DoesNotStart()
+    {
+        doc.SelectionSet.Add(new TypedPathedObject<object, object>(p2));
+        doc.SelectionSet.Add(new TypedPathedObject<object, object>(new PathedObject(new object[] { doc.Sheet3D.Model.ComponentInstance, p1, new FreewayWorkPlane(part, null) })));
+        Run("AssyEditConstraintCommand");
+        Assert.IsNotType<AssyEditConstraintCommandInteractor>(doc.Interactors.ActiveInteractor);
+    }
+
     // A:1 places A (its work plane z=0) at the origin; B:1 places B turned 90 degrees about z at (0,5,0), B's work plane
     // through (2,0,3) facing x: it lies on (0,7,3) as placed. Both planes' paths under the model's instance.
     PathedObject[] TwoPlanes(out FreewayComponent b)
