@@ -322,6 +322,18 @@ public class ComponentsCommandsTests
         Assert.IsNotType<AssyEditConstraintCommandInteractor>(doc.Interactors.ActiveInteractor);
     }
 
+    // Show All with nothing selected changes nothing: Ground after it is an undo item of its own
+    [Fact]
+    public void VisibleAll_NothingSelected_GroundAfterItIsOneUndoItem()
+    {
+        doc.SelectionSet.Clear();
+        Run("AllComponentVisibleCommand");
+        doc.SelectionSet.Add(new TypedPathedObject<object, object>(p1));
+        Run("GroundComponentCommand");
+        Assert.True(p1.Grounded);
+        Assert.Equal(1, app.TransactionManager.UndoItems.Count);
+    }
+
     // A:1 places A (its work plane z=0) at the origin; B:1 places B turned 90 degrees about z at (0,5,0), B's work plane
     // through (2,0,3) facing x: it lies on (0,7,3) as placed. Both planes' paths under the model's instance.
     PathedObject[] TwoPlanes(out FreewayComponent b)
