@@ -491,8 +491,8 @@ public class ComponentsCommandsTests
 
     // The path is box-selected in the view (106 gives it its drag manipulator), then dragged along y = 120 from one x to
     // another (the view shows 32 by 24 units, 10 pixels a unit, looking down z: pixel (160,120) shows (0.05,-0.05,0)); a
-    // key may be pressed before the drag ends, or the mouse button stay down.
-    void Drag(PathedObject path, int from, int to, Keys key = Keys.None, bool release = true)
+    // key may be pressed before the drag ends (the pointer then moving on to x = then), or the mouse button stay down.
+    void Drag(PathedObject path, int from, int to, Keys key = Keys.None, bool release = true, int then = 0)
     {
         doc.SelectionSet.Clear();
         doc.SelectionSet.Add(new TypedPathedObject<object, object>(path));
@@ -507,6 +507,8 @@ public class ComponentsCommandsTests
         events.FireDragMove(at(to));
         if (key != Keys.None)
             Press(key);
+        if (then != 0)
+            events.FireDragMove(at(then));
         if (release)
             events.FireDragEnd(new DragEventEndContext(app, doc, null, at(to).MouseEventContext));
     }
@@ -644,6 +646,20 @@ public class ComponentsCommandsTests
         Assert.True(doc.IsDirty());
         Drag(path, 230, 250, Keys.Escape);
         Assert.True(doc.IsDirty());
+    }
+
+    // Return during a drag keeps the move as one undo item; Esc during one, the pointer moving on, moves nothing
+    [Fact]
+    public void DragComponents_ReturnKeepsTheMoveAsOneUndoItem_AfterEscapeThePointerMovesNothing()
+    {
+        p2.ChildToParentTransform = new Matrix3d(new Point3d(5.05, -0.05, 0));
+        var path = new PathedObject(new object[] { doc.Sheet3D.Model.ComponentInstance, p2 });
+        Drag(path, 210, 230, Keys.Return);
+        Assert.Equal(7.05, (p2.ChildToParentTransform * Point3d.kOrigin).x, 9);
+        Assert.Equal(1, app.TransactionManager.UndoItems.Count);
+
+        Drag(path, 230, 250, Keys.Escape, then: 270);
+        Assert.Equal(7.05, (p2.ChildToParentTransform * Point3d.kOrigin).x, 9);
     }
 
     [Fact]
