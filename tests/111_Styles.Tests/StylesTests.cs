@@ -76,6 +76,16 @@ public class StylesTests
     }
 
     [Fact]
+    public void SmoothShadedEdgesWiderThanOne_AreDrawnWeighted()
+    {
+        var style = new SmoothShadedStyle(new Document(NoStorage)) { ShowEdges = true, EdgeWidth = 2 };
+
+        Attributes attributes = AdornerService.Instance.CreateAttributesFromRenderingStyle(style);
+
+        Assert.Equal(Autodesk.Catalyst.Components.Display.Common.LineAppearance.LineStyle.Weighted, attributes.OfType<LineAppearanceAttribute>().Single().LineAppearance.Style);
+    }
+
+    [Fact]
     public void StyleAdorner_OnANode_AddsTheStyleAndTakesItOff()
     {
         var box = new Instance(Geometry.CreateBox(NoStorage, new Point3d(0, 0, 0), 1));
