@@ -1758,22 +1758,11 @@ namespace StyleLibraryManager
                     // Since in SLM.Style, show the matching styles are
                     // greyed out, okay to import all. Any styles not found
                     // in the other library will get imported.
-                    if (m_DeepStylesArray.Count == 0)
+                    // The selected style is imported once; the opted-in sub-styles follow below.
+                    if (currentStyle.MatchStatus != Autodesk.JalbeMex.StyleManager.Style.MatchStatusEnum.kMatch)
                     {
-                        if (currentStyle.MatchStatus != Autodesk.JalbeMex.StyleManager.Style.MatchStatusEnum.kMatch)
-                        {
-                            bool deepCopy = false;
-                            StyleLibrary2.ImportStyle(ref currentStyle, ref deepCopy);
-                        }
-                    }
-                    else
-                    {
-                        // The selected style is imported once; the opted-in sub-styles follow below.
-                        if (currentStyle.MatchStatus != Autodesk.JalbeMex.StyleManager.Style.MatchStatusEnum.kMatch)
-                        {
-                            bool deepCopy = false;
-                            StyleLibrary2.ImportStyle(ref currentStyle, ref deepCopy);
-                        }
+                        bool deepCopy = false;
+                        StyleLibrary2.ImportStyle(ref currentStyle, ref deepCopy);
                     }
                 }
 
@@ -1818,22 +1807,11 @@ namespace StyleLibraryManager
                     // Since in SLM.Style, show the matching styles are
                     // greyed out, okay to import all. Any styles not found
                     // in the other library will get imported.
-                    if (m_DeepStylesArray.Count == 0)
+                    // The selected style is imported once; the opted-in sub-styles follow below.
+                    if (currentStyle.MatchStatus != Autodesk.JalbeMex.StyleManager.Style.MatchStatusEnum.kMatch)
                     {
-                        if (currentStyle.MatchStatus != Autodesk.JalbeMex.StyleManager.Style.MatchStatusEnum.kMatch)
-                        {
-                            bool deepCopy = false;
-                            StyleLibrary1.ImportStyle(ref currentStyle, ref deepCopy);
-                        }
-                    }
-                    else
-                    {
-                        // The selected style is imported once; the opted-in sub-styles follow below.
-                        if (currentStyle.MatchStatus != Autodesk.JalbeMex.StyleManager.Style.MatchStatusEnum.kMatch)
-                        {
-                            bool deepCopy = false;
-                            StyleLibrary1.ImportStyle(ref currentStyle, ref deepCopy);
-                        }
+                        bool deepCopy = false;
+                        StyleLibrary1.ImportStyle(ref currentStyle, ref deepCopy);
                     }
                 }
 

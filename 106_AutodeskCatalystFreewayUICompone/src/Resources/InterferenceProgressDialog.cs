@@ -36,10 +36,6 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands.Resources
 
         private List<InterferenceResult> mInterferenceResults;
 
-        private int mCurrStage;
-
-        private bool mStageChanged;
-
         private int mIntersectionPairs;
 
         private int mProgressNumerator;
@@ -101,18 +97,12 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands.Resources
             if (stage == 2)
             {
                 // clear the contents of the selection set
-                {
-                    mselSet.Clear();
-                    mProgressLabel.Text = Properties.Resources.IDS_INTERFERENCE_PROGRESS_STEP2;
-                    mStageChanged = false;
-                }
+                mselSet.Clear();
+                mProgressLabel.Text = Properties.Resources.IDS_INTERFERENCE_PROGRESS_STEP2;
             }
             else if (stage == 3)
             {
-                {
-                    mProgressLabel.Text = Properties.Resources.IDS_INTERFERENCE_PROGRESS_STEP3;
-                    mStageChanged = false;
-                }
+                mProgressLabel.Text = Properties.Resources.IDS_INTERFERENCE_PROGRESS_STEP3;
             }
             mProgressBar.Value = e.ProgressPercentage;
             mProgressBar.Refresh();
@@ -163,7 +153,6 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands.Resources
         /// </summary>
         private void InterferenceProgressDialog_Shown(object sender, EventArgs e)
         {
-            mCurrStage = 1;
             mProgressLabel.Text = Properties.Resources.IDS_INTERFERENCE_PROGRESS_STEP1;
 
             mBackgroundWorker.RunWorkerAsync();
@@ -390,13 +379,11 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands.Resources
 
         /// <summary>
         /// Called by the interference request on the worker thread. It resets the per-stage
-        /// counters and flags a stage change, and the UI thread then updates the label in
+        /// counters and reports the new stage, and the UI thread then updates the label in
         /// ProgressChanged.
         /// </summary>
         public void StartProgress(int denominator, int stage)
         {
-            mCurrStage = stage;
-            mStageChanged = true;
             mProgressDenominator = denominator;
             mProgressNumerator = 0;
             mLastReportedPercent = 0;

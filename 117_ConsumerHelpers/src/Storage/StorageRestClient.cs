@@ -496,10 +496,8 @@ namespace ConsumerHelpers.Storage
             string url = RestClientHelper.GetStoredItemUrl(StoredItemType.File, userId, serviceId, folderId);
             MessageReceivingEndpoint endpoint = new MessageReceivingEndpoint(url, HttpDeliveryMethods.PostRequest | HttpDeliveryMethods.AuthorizationHeaderRequest);
 
-            // Two signed requests are prepared. The metadata headers and the upload both go on
-            // request.
+            // One signed request is prepared. The metadata headers and the upload both go on it.
             HttpWebRequest request = consumer.PrepareAuthorizedRequest(endpoint, accessToken);
-            HttpWebRequest request2 = consumer.PrepareAuthorizedRequest(endpoint, accessToken);
 
             // Adding metadata to request-header
             if (metadata != null)
