@@ -9,7 +9,7 @@ internal unsafe partial class Module1
 {
 	internal const string NativeModule = "Autodesk.Catalyst.Components.AutoCamLink.dll";
 
-	// The C++ runtime's start-up state (Module1.2.cs, Module1.3.cs); the DllMain reasons start unset.
+	// The C++ runtime's start-up state (Module1.ObserverHandlesAndStartup.cs, Module1.GuardedLoadAndLocks.cs); the DllMain reasons start unset.
 	internal static uint __native_dllmain_reason = uint.MaxValue;
 	internal static uint __native_vcclrit_reason = uint.MaxValue;
 	internal static __enative_startup_state __native_startup_state;
