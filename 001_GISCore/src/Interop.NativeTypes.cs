@@ -765,4 +765,4 @@ namespace boost.mpl
 }
 
 // Native namespaces that only the files' using lines name.
-namespace j.Progress { }
+namespace CrtImplementationDetails.Progress { }

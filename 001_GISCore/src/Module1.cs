@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
 using Gdiplus;
-using j.Progress;
+using CrtImplementationDetails.Progress;
 using NativeTypes;
 
 /// <summary>
