@@ -15,7 +15,7 @@ internal partial class Module1
 [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 [DebuggerStepThrough]
 [SecurityCritical]
-internal static unsafe void InvokeNativeGuarded(c.LanguageSupport* languageSupport)
+internal static unsafe void InvokeNativeGuarded(CrtImplementationDetails.LanguageSupport* languageSupport)
 {
   bool flag = false;
   RuntimeHelpers.PrepareConstrainedRegions();
@@ -243,7 +243,7 @@ internal static unsafe int _initatexit_app_domain()
 [DebuggerStepThrough]
 internal static ModuleHandle GetModuleHandleInfo()
 {
-  return typeof (c.ThisModule).Module.ModuleHandle;
+  return typeof (CrtImplementationDetails.ThisModule).Module.ModuleHandle;
 }
 
 [SecurityCritical]

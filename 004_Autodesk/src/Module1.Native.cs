@@ -29,10 +29,10 @@ internal unsafe partial class Module1
 	internal static bool cma;
 	internal static bool cmb;
 	internal static bool cmk;
-	internal static c.Progress.State clj;
-	internal static c.Progress.State clo;
-	internal static c.Progress.State clr;
-	internal static c.Progress.State clz;
+	internal static CrtImplementationDetails.Progress.State clj;
+	internal static CrtImplementationDetails.Progress.State clo;
+	internal static CrtImplementationDetails.Progress.State clr;
+	internal static CrtImplementationDetails.Progress.State clz;
 
 	internal static void* @new(ulong size)
 	{
@@ -95,7 +95,7 @@ internal unsafe partial class Module1
 	[DllImport(NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool dpx();
 	[DllImport(NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool dpy();
 	[DllImport(NativeModule)] internal static extern void dqb();
-	[DllImport(NativeModule)] internal static extern void dqp(c.LanguageSupport* self);
+	[DllImport(NativeModule)] internal static extern void dqp(CrtImplementationDetails.LanguageSupport* self);
 	[DllImport(NativeModule)] internal static extern void dqs();
 	[DllImport(NativeModule)] internal static extern void dru(long value);
 	[DllImport(NativeModule)] internal static extern void drz(std.exception* self);

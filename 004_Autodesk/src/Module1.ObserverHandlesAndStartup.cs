@@ -807,22 +807,22 @@ internal partial class Module1
 
     internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
     {
-        throw new c.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+        throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
     }
 
     internal static void ThrowModuleLoadException(string errorMessage)
     {
-        throw new c.ModuleLoadException(errorMessage);
+        throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
     }
 
     internal static void ThrowModuleLoadExceptionWithInner(string errorMessage, Exception innerException)
     {
-        throw new c.ModuleLoadException(errorMessage, innerException);
+        throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
     }
 
     internal static void AddModuleUninitializerHandler(EventHandler handler)
     {
-        c.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+        CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
     }
 
     [SecuritySafeCritical]
@@ -870,26 +870,26 @@ internal partial class Module1
 
     internal static void ResetInitializationProgress()
     {
-        clj = (c.Progress.State)0;
+        clj = (CrtImplementationDetails.Progress.State)0;
     }
 
     internal static void ResetRegistrationProgress()
     {
-        clr = (c.Progress.State)0;
+        clr = (CrtImplementationDetails.Progress.State)0;
     }
 
     internal static void ResetUnloadProgress()
     {
-        clz = (c.Progress.State)0;
+        clz = (CrtImplementationDetails.Progress.State)0;
     }
 
     internal static void ResetShutdownProgress()
     {
-        clo = (c.Progress.State)0;
+        clo = (CrtImplementationDetails.Progress.State)0;
     }
 
     [SecurityCritical]
-    internal unsafe static void OnAppDomainInitFailed(c.LanguageSupport* languageSupport)
+    internal unsafe static void OnAppDomainInitFailed(CrtImplementationDetails.LanguageSupport* languageSupport)
     {
         // Stores the failure message in the handle slot before dqb runs.
         SetHandleTarget((HandleSlot*)languageSupport, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
@@ -898,7 +898,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static void OnUnloadRegistrationFailed(c.LanguageSupport* languageSupport)
+    internal unsafe static void OnUnloadRegistrationFailed(CrtImplementationDetails.LanguageSupport* languageSupport)
     {
         // The message is stored first. The unload handler is then registered anyway, so exit work
         // can still run on unload after this failure.
@@ -959,7 +959,7 @@ internal partial class Module1
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static void UnloadWithExceptionHandling(c.LanguageSupport* languageSupport, Exception innerException)
+    internal unsafe static void UnloadWithExceptionHandling(CrtImplementationDetails.LanguageSupport* languageSupport, Exception innerException)
     {
         try
         {
@@ -979,7 +979,7 @@ internal partial class Module1
     }
 
     [SecurityCritical]
-    internal unsafe static c.LanguageSupport* StartupNativeLanguageSupport(c.LanguageSupport* languageSupport)
+    internal unsafe static CrtImplementationDetails.LanguageSupport* StartupNativeLanguageSupport(CrtImplementationDetails.LanguageSupport* languageSupport)
     {
         // Allocates the handle slot that later failure messages are written into.
         // ShutdownNativeLanguageSupport frees that slot.
@@ -988,7 +988,7 @@ internal partial class Module1
     }
 
     [SecurityCritical]
-    internal unsafe static void ShutdownNativeLanguageSupport(c.LanguageSupport* languageSupport)
+    internal unsafe static void ShutdownNativeLanguageSupport(CrtImplementationDetails.LanguageSupport* languageSupport)
     {
         FreeHandleSlot((HandleSlot*)languageSupport);
     }

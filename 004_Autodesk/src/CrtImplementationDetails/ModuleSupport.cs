@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
 // The C++ runtime's managed module support that Module1's start-up and unload code uses.
-namespace c
+namespace CrtImplementationDetails
 {
     /// <summary>
     /// The native language-support block; its first slot holds the handle of the failure message.
