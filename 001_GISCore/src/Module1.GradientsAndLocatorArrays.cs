@@ -13,27 +13,27 @@ internal partial class Module1
 {
     /// <summary>
     /// Maps a value to a packed colour, repeating the gradient colorCycles times between the first
-    /// and last stop. The result holds num11 in bits 0–7, num10 in bits 8–15 and num9 in bits
-    /// 16–23. The top byte is always zero.
+    /// and last stop. The result holds lowChannel in bits 0–7, midChannel in bits 8–15 and
+    /// highChannel in bits 16–23. The top byte is always zero.
     /// </summary>
     internal static unsafe uint ComputeGradientColor(ACGradient* a, float value, int colorCycles)
     {
         int i;
         int j;
         double num;
-        uint num2;
-        uint num4;
-        uint num6;
-        double num3;
+        uint color;
+        uint upperColor;
+        uint lowerColor;
+        double span;
         double cycleLength;
-        double num5b;
-        double num8;
+        double firstStop;
+        double lastStop;
         double upper;
         double lower;
-        int num13;
-        byte num9 = 0;
-        byte num10 = 0;
-        byte num11 = 0;
+        int cycleIndex;
+        byte highChannel = 0;
+        byte midChannel = 0;
+        byte lowChannel = 0;
         // i serves below as the stop count: indices 0 and i - 1 are read as the first and last
         // stop values.
         i = abms(a);
@@ -41,45 +41,45 @@ internal partial class Module1
         // zero here. This check also keeps a zero colorCycles out of the division below.
         if (i == 0 | (colorCycles == 0))
         {
-            num2 = (uint)(num11 | (num10 << 8) | (num9 << 16));
+            color = (uint)(lowChannel | (midChannel << 8) | (highChannel << 16));
         }
         else
         {
-            num5b = *(float*)auwy(a, 0);
-            num8 = *(float*)auwy(a, i - 1);
-            num3 = num8 - num5b;
-            cycleLength = num3 / colorCycles;
+            firstStop = *(float*)auwy(a, 0);
+            lastStop = *(float*)auwy(a, i - 1);
+            span = lastStop - firstStop;
+            cycleLength = span / colorCycles;
             // The first and last stops share a value, so there is no span to repeat over. The
             // result is 0 instead of a division by zero.
             if (cycleLength == 0.0)
             {
-                num2 = (uint)(num11 | (num10 << 8) | (num9 << 16));
+                color = (uint)(lowChannel | (midChannel << 8) | (highChannel << 16));
             }
             else
             {
                 // Folds value into one cycle and stretches that cycle back over the whole span.
                 // Example: stops 0..100 and colorCycles 4 give cycleLength 25. Value 60 gives
-                // num13 = 2 and remainder 10, which is scaled by 4 to 40, so 60 takes the colour
-                // of 40.
-                value = (float)(value - num5b);
+                // cycleIndex = 2 and remainder 10, which is scaled by 4 to 40, so 60 takes the
+                // colour of 40.
+                value = (float)(value - firstStop);
                 // The int cast truncates toward zero, so a value below the first stop keeps a
                 // negative remainder and ends in the first-stop branch below. Example: -10 with
-                // the numbers above gives num13 = 0 and ends at -40.
-                num13 = (int)(value / cycleLength);
-                value = (float)(value - cycleLength * num13);
-                // num3 / cycleLength equals colorCycles, so a remainder under cycleLength maps
+                // the numbers above gives cycleIndex = 0 and ends at -40.
+                cycleIndex = (int)(value / cycleLength);
+                value = (float)(value - cycleLength * cycleIndex);
+                // span / cycleLength equals colorCycles, so a remainder under cycleLength maps
                 // back into the first-to-last span.
-                value = (float)(value * (num3 / cycleLength));
-                value = (float)(value + num5b);
+                value = (float)(value * (span / cycleLength));
+                value = (float)(value + firstStop);
                 // Values at or below the first stop, or above the last, take an end stop's colour
                 // without blending.
-                if (value <= num5b)
+                if (value <= firstStop)
                 {
-                    num2 = abmy(a, *(float*)auwy(a, 0));
+                    color = abmy(a, *(float*)auwy(a, 0));
                 }
-                else if (value > num8)
+                else if (value > lastStop)
                 {
-                    num2 = abmy(a, *(float*)auwy(a, i - 1));
+                    color = abmy(a, *(float*)auwy(a, i - 1));
                 }
                 else
                 {
@@ -93,27 +93,27 @@ internal partial class Module1
                         if ((value <= upper) && (value > lower))
                         {
                             num = AbsoluteValue((float)(upper - lower));
-                            // num is the distance from the upper stop as a fraction of the segment
+                            // num is the distance from the upper stop as a num of the segment
                             // width: 0 at upper, 1 at lower. Example: stops 0 and 10 with value
                             // 7.5 give 0.25.
                             num = (upper - value) / num;
-                            num4 = abmy(a, *(float*)auwy(a, j));
-                            num6 = abmy(a, *(float*)auwy(a, j - 1));
+                            upperColor = abmy(a, *(float*)auwy(a, j));
+                            lowerColor = abmy(a, *(float*)auwy(a, j - 1));
                             // Each channel starts from the upper stop's byte and moves by num
                             // times the difference to the lower stop's byte. Example: upper byte
                             // 100, lower byte 200 and num 0.25 give 100 + 25 = 125. The sum is cut
                             // to a byte.
-                            num11 = (byte)((byte)(num4 & 255u) + ((uint)(((byte)(num6 & 255u) - (byte)(num4 & 255u)) * num) & 255u));
-                            num10 = (byte)((byte)((num4 >> 8) & 255u) + ((uint)(((byte)((num6 >> 8) & 255u) - (byte)((num4 >> 8) & 255u)) * num) & 255u));
-                            num9 = (byte)((byte)((num4 >> 16) & 255u) + ((uint)(((byte)((num6 >> 16) & 255u) - (byte)((num4 >> 16) & 255u)) * num) & 255u));
+                            lowChannel = (byte)((byte)(upperColor & 255u) + ((uint)(((byte)(lowerColor & 255u) - (byte)(upperColor & 255u)) * num) & 255u));
+                            midChannel = (byte)((byte)((upperColor >> 8) & 255u) + ((uint)(((byte)((lowerColor >> 8) & 255u) - (byte)((upperColor >> 8) & 255u)) * num) & 255u));
+                            highChannel = (byte)((byte)((upperColor >> 16) & 255u) + ((uint)(((byte)((lowerColor >> 16) & 255u) - (byte)((upperColor >> 16) & 255u)) * num) & 255u));
                             break;
                         }
                     }
-                    num2 = (uint)(num11 | (num10 << 8) | (num9 << 16));
+                    color = (uint)(lowChannel | (midChannel << 8) | (highChannel << 16));
                 }
             }
         }
-        return num2;
+        return color;
     }
 
     /// <summary>
@@ -285,19 +285,19 @@ internal partial class Module1
 
     internal static unsafe ulong GetMaxDescriptorCount(Allocator* a)
     {
-        // 0 < num always holds for this constant, so the fallback of 1 is never taken and the
-        // constant is returned unchanged.
-        ulong num = 124640162660199673ul;
-        ulong num3;
-        if (0 < num)
+        // 0 < maxCount always holds for this constant, so the fallback of 1 is never taken and
+        // the constant is returned unchanged.
+        ulong maxCount = 124640162660199673ul;
+        ulong result;
+        if (0 < maxCount)
         {
-            num3 = num;
+            result = maxCount;
         }
         else
         {
-            num3 = 1L;
+            result = 1L;
         }
-        ulong num2 = num3;
+        ulong num2 = result;
         return num2;
     }
 
@@ -969,19 +969,19 @@ internal partial class Module1
     internal static unsafe ulong GetIntBufferMaxSize(IntAllocator* a)
     {
         // This is the largest count of 4-byte ints whose byte size still fits in 64 bits:
-        // 0x3FFFFFFFFFFFFFFF × 4 = 0xFFFFFFFFFFFFFFFC. Since 0 < num always holds, the fallback of
-        // 1 is never taken.
-        ulong num = 0x3fffffffffffffff;
-        ulong num3;
-        if (0 < num)
+        // 0x3FFFFFFFFFFFFFFF × 4 = 0xFFFFFFFFFFFFFFFC. Since 0 < maxCount always holds, the
+        // fallback of 1 is never taken.
+        ulong maxCount = 0x3fffffffffffffff;
+        ulong result;
+        if (0 < maxCount)
         {
-            num3 = num;
+            result = maxCount;
         }
         else
         {
-            num3 = 1L;
+            result = 1L;
         }
-        ulong num2 = num3;
+        ulong num2 = result;
         return num2;
     }
 

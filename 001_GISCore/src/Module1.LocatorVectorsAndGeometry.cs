@@ -218,11 +218,11 @@ internal unsafe partial class Module1
     /// </summary>
     internal unsafe static ulong MaxLocatorAltitudeCount(NativeTypes.ListSlotRef* allocator)
     {
-        ulong num = 768614336404564650uL;
+        ulong maxCount = 768614336404564650uL;
         ulong result;
-        if (0uL < num)
+        if (0uL < maxCount)
         {
-            result = num;
+            result = maxCount;
         }
         else
         {
@@ -249,11 +249,11 @@ internal unsafe partial class Module1
 
     internal unsafe static ulong MaxLocator3DCount(NativeTypes.ListSlot* allocator)
     {
-        ulong num = 768614336404564650uL;
+        ulong maxCount = 768614336404564650uL;
         ulong result;
-        if (0uL < num)
+        if (0uL < maxCount)
         {
-            result = num;
+            result = maxCount;
         }
         else
         {
@@ -280,11 +280,11 @@ internal unsafe partial class Module1
 
     internal unsafe static ulong MaxLocatorCount(NativeTypes.ListSlotHolder* allocator)
     {
-        ulong num = 1152921504606846975uL;
+        ulong maxCount = 1152921504606846975uL;
         ulong result;
-        if (0uL < num)
+        if (0uL < maxCount)
         {
-            result = num;
+            result = maxCount;
         }
         else
         {
@@ -402,30 +402,30 @@ internal unsafe partial class Module1
                 return (d + (1.0));
             }
 
-        double val = Module1.Square(x1 - x) + Module1.Square(y1 - y);
-        double val2 = Module1.Square(x2 - x1) + Module1.Square(y2 - y1);
+        double toStartSquared = Module1.Square(x1 - x) + Module1.Square(y1 - y);
+        double lengthSquared = Module1.Square(x2 - x1) + Module1.Square(y2 - y1);
         // A zero-length segment falls back to the distance to its single point, which also avoids
         // dividing by zero below.
-        if (val2 == 0.0)
+        if (lengthSquared == 0.0)
 
-        { result = Math.Sqrt(val); }
+        { result = Math.Sqrt(toStartSquared); }
 
         else
         {
-            double val3 = Module1.Square(x2 - x) + Module1.Square(y2 - y);
+            double toEndSquared = Module1.Square(x2 - x) + Module1.Square(y2 - y);
             // Law of cosines on squared lengths: PA² > AB² + PB² means the angle at B is obtuse,
             // so B is the nearest point. The mirrored test picks A. Otherwise the perpendicular
             // distance is |cross| / |AB|. Example: A(0,0), B(4,0), P(2,3) gives 13, 16, 13,
             // neither test passes, and |4*3| / 4 = 3.
-            if (val > val2 + val3)
+            if (toStartSquared > lengthSquared + toEndSquared)
 
-            { result = Math.Sqrt(val3); }
+            { result = Math.Sqrt(toEndSquared); }
 
-            else if (val3 > val2 + val)
-            { result = Math.Sqrt(val); }
+            else if (toEndSquared > lengthSquared + toStartSquared)
+            { result = Math.Sqrt(toStartSquared); }
 
             else
-                result = Math.Abs(x * (y1 - y2) + x1 * (y2 - y) + x2 * (y - y1)) / Math.Sqrt(val2);
+                result = Math.Abs(x * (y1 - y2) + x1 * (y2 - y) + x2 * (y - y1)) / Math.Sqrt(lengthSquared);
         }
 
         return result;
@@ -447,18 +447,18 @@ internal unsafe partial class Module1
                 return (d + (1.0));
             }
 
-        double val = Module1.Square(x1 - x) + Module1.Square(y1 - y);
-        double val2 = Module1.Square(x2 - x) + Module1.Square(y2 - y);
-        double val3 = Module1.Square(x2 - x1) + Module1.Square(y2 - y1);
-        if (val3 == 0.0 || val > val2 + val3 || val2 > val + val3)
+        double toStartSquared = Module1.Square(x1 - x) + Module1.Square(y1 - y);
+        double toEndSquared = Module1.Square(x2 - x) + Module1.Square(y2 - y);
+        double lengthSquared = Module1.Square(x2 - x1) + Module1.Square(y2 - y1);
+        if (lengthSquared == 0.0 || toStartSquared > toEndSquared + lengthSquared || toEndSquared > toStartSquared + lengthSquared)
             result = (-1.0);
         else
         {
             // Squared height from Heron's formula in squared sides: 16·Area² = 2(a²b² + b²c² +
             // c²a²) − a⁴ − b⁴ − c⁴ and h² = 16·Area² / (4c²). Example: A(0,0), B(4,0), P(2,3)
             // gives (1170 − 594) / 64 = 9, so h = 3.
-            double val4 = (2.0 * (val * val2 + val3 * val + val3 * val2) - val3 * val3 - val * val - val2 * val2) / (4.0 * val3);
-            result = Math.Sqrt(val4);
+            double heightSquared = (2.0 * (toStartSquared * toEndSquared + lengthSquared * toStartSquared + lengthSquared * toEndSquared) - lengthSquared * lengthSquared - toStartSquared * toStartSquared - toEndSquared * toEndSquared) / (4.0 * lengthSquared);
+            result = Math.Sqrt(heightSquared);
         }
 
         return result;
@@ -471,8 +471,8 @@ internal unsafe partial class Module1
     /// </summary>
     internal unsafe static double FindFarthestVertex(int* ind, NativeTypes.IndexList* indexes, LocatorArray* vertices)
     {
-        double val;
-        int num;
+        double maxDistance;
+        int farthestVertex;
         double result;
 
         if (*Module1.IndexAt(indexes, (ulong)(*ind)) <= *Module1.IndexAt(indexes, (ulong)(*ind)) - 1)
@@ -482,27 +482,27 @@ internal unsafe partial class Module1
             // Seeds the search with the first vertex after the run start. The chord ends are
             // passed in reverse order here, which gives the same distance. The -1 limit asks for
             // no cutoff.
-            val = Module1.PointSegmentDistance(Module1.GetLocatorOrNull(vertices,
+            maxDistance = Module1.PointSegmentDistance(Module1.GetLocatorOrNull(vertices,
                     *Module1.IndexAt(indexes, (ulong)(*ind))), Module1.GetLocatorOrNull(vertices,
                     *Module1.IndexAt(indexes, (ulong)(*ind - 1))), Module1.GetLocatorOrNull(vertices,
                     *Module1.IndexAt(indexes, (ulong)(*ind - 1)) + 1), -1.0);
-            num = *Module1.IndexAt(indexes, (ulong)(*ind - 1)) + 1;
-            int num2 = *Module1.IndexAt(indexes, (ulong)(*ind - 1)) + 2;
-            while (num2 < *Module1.IndexAt(indexes, (ulong)(*ind)))
+            farthestVertex = *Module1.IndexAt(indexes, (ulong)(*ind - 1)) + 1;
+            int vertex = *Module1.IndexAt(indexes, (ulong)(*ind - 1)) + 2;
+            while (vertex < *Module1.IndexAt(indexes, (ulong)(*ind)))
             {
-                double val2 = Module1.PointSegmentDistance(Module1.GetLocatorOrNull(vertices, *Module1.IndexAt(indexes,
+                double distance = Module1.PointSegmentDistance(Module1.GetLocatorOrNull(vertices, *Module1.IndexAt(indexes,
                     (ulong)(*ind - 1))), Module1.GetLocatorOrNull(vertices,
-                    *Module1.IndexAt(indexes, (ulong)(*ind))), Module1.GetLocatorOrNull(vertices, num2), -1.0);
+                    *Module1.IndexAt(indexes, (ulong)(*ind))), Module1.GetLocatorOrNull(vertices, vertex), -1.0);
                 // A strict comparison, so on equal distances the earliest vertex is kept.
-                if (val2 > val)
+                if (distance > maxDistance)
                 {
-                    val = val2;
-                    num = num2;
+                    maxDistance = distance;
+                    farthestVertex = vertex;
                 }
-                num2++;
+                vertex++;
             }
-            *ind = num;
-            result = val;
+            *ind = farthestVertex;
+            result = maxDistance;
         }
 
         return result;
@@ -510,8 +510,8 @@ internal unsafe partial class Module1
 
     internal unsafe static double FindFarthestVertex3D(int* ind, NativeTypes.IndexList* indexes, LocatorZArray* vertices)
     {
-        double val;
-        int num;
+        double maxDistance;
+        int farthestVertex;
         double result;
 
         if (*Module1.IndexAt(indexes, (ulong)(*ind)) <= *Module1.IndexAt(indexes, (ulong)(*ind)) - 1)
@@ -520,25 +520,25 @@ internal unsafe partial class Module1
         {
             // Vertices are read through Locator pointers, so this relies on LocatorZ starting with
             // the same fields as Locator.
-            val = Module1.PointSegmentDistance((Locator*)Module1.GetLocatorZOrNull(vertices, *Module1.IndexAt(indexes, (ulong)(*ind))),
+            maxDistance = Module1.PointSegmentDistance((Locator*)Module1.GetLocatorZOrNull(vertices, *Module1.IndexAt(indexes, (ulong)(*ind))),
                     (Locator*)Module1.GetLocatorZOrNull(vertices, *Module1.IndexAt(indexes, (ulong)(*ind - 1))),
                     (Locator*)Module1.GetLocatorZOrNull(vertices, (*Module1.IndexAt(indexes, (ulong)(*ind - 1))) + 1), -1.0);
-            num = (*Module1.IndexAt(indexes, (ulong)(*ind - 1))) + 1;
-            int num2 = (*Module1.IndexAt(indexes, (ulong)(*ind - 1))) + 2;
-            while (num2 < *Module1.IndexAt(indexes, (ulong)(*ind)))
+            farthestVertex = (*Module1.IndexAt(indexes, (ulong)(*ind - 1))) + 1;
+            int vertex = (*Module1.IndexAt(indexes, (ulong)(*ind - 1))) + 2;
+            while (vertex < *Module1.IndexAt(indexes, (ulong)(*ind)))
             {
-                double val2 = Module1.PointSegmentDistance((Locator*)Module1.GetLocatorZOrNull(vertices, *Module1.IndexAt(indexes,
+                double distance = Module1.PointSegmentDistance((Locator*)Module1.GetLocatorZOrNull(vertices, *Module1.IndexAt(indexes,
                     (ulong)(*ind - 1))), (Locator*)Module1.GetLocatorZOrNull(vertices,
-                    *Module1.IndexAt(indexes, (ulong)(*ind))), (Locator*)Module1.GetLocatorZOrNull(vertices, num2), -1.0);
-                if (val2 > val)
+                    *Module1.IndexAt(indexes, (ulong)(*ind))), (Locator*)Module1.GetLocatorZOrNull(vertices, vertex), -1.0);
+                if (distance > maxDistance)
                 {
-                    val = val2;
-                    num = num2;
+                    maxDistance = distance;
+                    farthestVertex = vertex;
                 }
-                num2++;
+                vertex++;
             }
-            *ind = num;
-            result = val;
+            *ind = farthestVertex;
+            result = maxDistance;
         }
 
         return result;
@@ -546,8 +546,8 @@ internal unsafe partial class Module1
 
     internal unsafe static double FindFarthestVertexAltitude(int* ind, NativeTypes.IndexList* indexes, LocatorZAArray* vertices)
     {
-        double val;
-        int num;
+        double maxDistance;
+        int farthestVertex;
         double result;
 
         if (*Module1.IndexAt(indexes, (ulong)(*ind)) <= *Module1.IndexAt(indexes, (ulong)(*ind)) - 1)
@@ -556,26 +556,26 @@ internal unsafe partial class Module1
         {
             // Same reinterpretation as in the 3D version: LocatorZA must start with Locator's
             // fields.
-            val = Module1.PointSegmentDistance((Locator*)Module1.GetLocatorZAOrNull(vertices,
+            maxDistance = Module1.PointSegmentDistance((Locator*)Module1.GetLocatorZAOrNull(vertices,
                     *Module1.IndexAt(indexes, (ulong)(*ind))), (Locator*)Module1.GetLocatorZAOrNull(vertices,
                     *Module1.IndexAt(indexes, (ulong)(*ind - 1))), (Locator*)Module1.GetLocatorZAOrNull(vertices,
                     (*Module1.IndexAt(indexes, (ulong)(*ind - 1))) + 1), -1.0);
-            num = (*Module1.IndexAt(indexes, (ulong)(*ind - 1))) + 1;
-            int num2 = (*Module1.IndexAt(indexes, (ulong)(*ind - 1))) + 2;
-            while (num2 < *Module1.IndexAt(indexes, (ulong)(*ind)))
+            farthestVertex = (*Module1.IndexAt(indexes, (ulong)(*ind - 1))) + 1;
+            int vertex = (*Module1.IndexAt(indexes, (ulong)(*ind - 1))) + 2;
+            while (vertex < *Module1.IndexAt(indexes, (ulong)(*ind)))
             {
-                double val2 = Module1.PointSegmentDistance((Locator*)Module1.GetLocatorZAOrNull(vertices, *Module1.IndexAt(indexes,
+                double distance = Module1.PointSegmentDistance((Locator*)Module1.GetLocatorZAOrNull(vertices, *Module1.IndexAt(indexes,
                     (ulong)(*ind - 1))), (Locator*)Module1.GetLocatorZAOrNull(vertices,
-                    *Module1.IndexAt(indexes, (ulong)(*ind))), (Locator*)Module1.GetLocatorZAOrNull(vertices, num2), -1.0);
-                if (val2 > val)
+                    *Module1.IndexAt(indexes, (ulong)(*ind))), (Locator*)Module1.GetLocatorZAOrNull(vertices, vertex), -1.0);
+                if (distance > maxDistance)
                 {
-                    val = val2;
-                    num = num2;
+                    maxDistance = distance;
+                    farthestVertex = vertex;
                 }
-                num2++;
+                vertex++;
             }
-            *ind = num;
-            result = val;
+            *ind = farthestVertex;
+            result = maxDistance;
         }
 
         return result;
@@ -637,52 +637,52 @@ internal unsafe partial class Module1
 
     internal unsafe static bool IsPointInTriangle3D(LocatorZ* point, LocatorZ* v1, LocatorZ* v2, LocatorZ* v3)
     {
-        int val = Module1.Orientation3D(point, v1, v2);
-        int val3 = Module1.Orientation3D(point, v2, v3);
+        int firstSide = Module1.Orientation3D(point, v1, v2);
+        int secondSide = Module1.Orientation3D(point, v2, v3);
         // Rejects early when the first two edge orientations are opposite, before the third one is
-        // computed. The val != 0 guard stops two zero orientations from counting as opposite.
-        if (val != 0 && val == -val3)
+        // computed. The firstSide != 0 guard stops two zero orientations from counting as opposite.
+        if (firstSide != 0 && firstSide == -secondSide)
             return false;
 
-        int val2 = Module1.Orientation3D(point, v3, v1);
-        return (val2 == 0 || val != -val2) &&
-            val3 != -val2;
+        int thirdSide = Module1.Orientation3D(point, v3, v1);
+        return (thirdSide == 0 || firstSide != -thirdSide) &&
+            secondSide != -thirdSide;
     }
 
     internal unsafe static bool IsPointInTriangleByOrientation(LocatorZ* point, LocatorZ* v1, LocatorZ* v2, LocatorZ* v3)
     {
-        int val = Module1.Orientation(point, v1, v2);
-        int val3 = Module1.Orientation(point, v2, v3);
-        if (val != 0 && val == -val3)
+        int firstSide = Module1.Orientation(point, v1, v2);
+        int secondSide = Module1.Orientation(point, v2, v3);
+        if (firstSide != 0 && firstSide == -secondSide)
             return false;
 
-        int val2 = Module1.Orientation(point, v3, v1);
-        return (val2 == 0 || val != -val2) &&
-            val3 != -val2;
+        int thirdSide = Module1.Orientation(point, v3, v1);
+        return (thirdSide == 0 || firstSide != -thirdSide) &&
+            secondSide != -thirdSide;
     }
 
     internal static bool IsPointInTriangle2D(double x, double y, double x1, double y1, double x2, double y2, double x3, double y3)
     {
-        int val = Module1.Orientation(x, y, x1, y1, x2, y2);
-        int val3 = Module1.Orientation(x, y, x2, y2, x3, y3);
-        if (val != 0 && val == -val3)
+        int firstSide = Module1.Orientation(x, y, x1, y1, x2, y2);
+        int secondSide = Module1.Orientation(x, y, x2, y2, x3, y3);
+        if (firstSide != 0 && firstSide == -secondSide)
             return false;
 
-        int val2 = Module1.Orientation(x, y, x3, y3, x1, y1);
-        return (val2 == 0 || val != -val2) &&
-            val3 != -val2;
+        int thirdSide = Module1.Orientation(x, y, x3, y3, x1, y1);
+        return (thirdSide == 0 || firstSide != -thirdSide) &&
+            secondSide != -thirdSide;
     }
 
     internal unsafe static bool IsPointInTriangleNative(tagPOINT* point, tagPOINT* v1, tagPOINT* v2, tagPOINT* v3)
     {
-        int val = Module1.Orientation(point, v1, v2);
-        int val3 = Module1.Orientation(point, v2, v3);
-        if (val != 0 && val == -val3)
+        int firstSide = Module1.Orientation(point, v1, v2);
+        int secondSide = Module1.Orientation(point, v2, v3);
+        if (firstSide != 0 && firstSide == -secondSide)
             return false;
 
-        int val2 = Module1.Orientation(point, v3, v1);
-        return (val2 == 0 || val != -val2) &&
-            val3 != -val2;
+        int thirdSide = Module1.Orientation(point, v3, v1);
+        return (thirdSide == 0 || firstSide != -thirdSide) &&
+            secondSide != -thirdSide;
     }
 
     /// <summary>
@@ -693,29 +693,29 @@ internal unsafe partial class Module1
     internal static double InterpolateHeightOnPlane(double x, double y, double x1, double y1, double z1, double x2, double y2, double z2, double x3, double y3, double z3)
     {
         double result;
-        double val;
-        double val2;
-        double val3;
-        double val4;
-        double x4;
-        double x5;
-        double x6;
-        double val5;
-        double val6;
+        double dy3;
+        double dx3;
+        double dz2;
+        double dx2;
+        double dy2;
+        double dy;
+        double dx;
+        double denominator;
+        double dz3;
 
-        x6 = x - x1;
-        x5 = y - y1;
-        val4 = x2 - x1;
-        x4 = y2 - y1;
-        val3 = z2 - z1;
-        val2 = x3 - x1;
-        val = y3 - y1;
-        val6 = z3 - z1;
-        val5 = x4 * val2 - val4 * val;
+        dx = x - x1;
+        dy = y - y1;
+        dx2 = x2 - x1;
+        dy2 = y2 - y1;
+        dz2 = z2 - z1;
+        dx3 = x3 - x1;
+        dy3 = y3 - y1;
+        dz3 = z3 - z1;
+        denominator = dy2 * dx3 - dx2 * dy3;
         // The denominator is zero when the three points are collinear in plan. Within Epsilon of
         // that, z1 is returned instead of dividing.
-        if (Math.Abs(val5) > Module1.Epsilon)
-            result = (x6 * x4 * val6 + x5 * val3 * val2 - x6 * val3 * val - x5 * val4 * val6) / val5 + z1;
+        if (Math.Abs(denominator) > Module1.Epsilon)
+            result = (dx * dy2 * dz3 + dy * dz2 * dx3 - dx * dz2 * dy3 - dy * dx2 * dz3) / denominator + z1;
         else
             result = z1;
 
@@ -751,18 +751,18 @@ internal unsafe partial class Module1
     internal static double AngleBetweenVectors3D(double x1, double y1, double z1, double x2, double y2, double z2, double x, double y, double z)
     {
         double result;
-        double val = Math.Sqrt((x1 - x) * (x1 - x) + (y1 - y) * (y1 - y) + (z1 - z) * (z1 - z));
-        double val2 = Math.Sqrt((x2 - x) * (x2 - x) + (y2 - y) * (y2 - y) + (z2 - z) * (z2 - z));
+        double length1 = Math.Sqrt((x1 - x) * (x1 - x) + (y1 - y) * (y1 - y) + (z1 - z) * (z1 - z));
+        double length2 = Math.Sqrt((x2 - x) * (x2 - x) + (y2 - y) * (y2 - y) + (z2 - z) * (z2 - z));
         // A ray shorter than 1e-12 has no direction, so 0 is returned instead of dividing by a
         // near-zero length.
-        if (val < 1e-012 || val2 < 1e-012)
+        if (length1 < 1e-012 || length2 < 1e-012)
         {
             result = 0.0;
         }
         else
         {
-            double val3 = ((x1 - x) * (x2 - x) + (y1 - y) * (y2 - y) + (z1 - z) * (z2 - z)) / (val * val2);
-            result = Math.Acos(val3);
+            double cosine = ((x1 - x) * (x2 - x) + (y1 - y) * (y2 - y) + (z1 - z) * (z2 - z)) / (length1 * length2);
+            result = Math.Acos(cosine);
         }
 
         return result;
@@ -776,8 +776,8 @@ internal unsafe partial class Module1
     internal static bool AreApproximatelyEqualSingle(float v1, float v2)
     {
         bool result;
-        double val;
-        double val2;
+        double difference;
+        double relativeDifference;
         // Two zeros are handled first because the ratio would be 0/0.
         if (v1 == 0.0 && v2 == 0.0)
 
@@ -785,11 +785,11 @@ internal unsafe partial class Module1
 
         else
         {
-            val = Math.Abs((float)((double)v1 - (double)v2));
-            val2 = val / ((double)Math.Abs(v1) +
+            difference = Math.Abs((float)((double)v1 - (double)v2));
+            relativeDifference = difference / ((double)Math.Abs(v1) +
                     (double)Math.Abs(v2));
 
-            if (val2 < 1.1920928955078125E-07)
+            if (relativeDifference < 1.1920928955078125E-07)
 
             { result = true; }
 
@@ -807,19 +807,19 @@ internal unsafe partial class Module1
     internal static bool AreApproximatelyEqualDouble(double v1, double v2)
     {
         bool result;
-        double val;
-        double val2;
+        double difference;
+        double relativeDifference;
         if (v1 == 0.0 && v2 == 0.0)
 
         { result = true; }
 
         else
         {
-            val = Math.Abs(v1 - v2);
-            val2 = val / (Math.Abs(v1) +
+            difference = Math.Abs(v1 - v2);
+            relativeDifference = difference / (Math.Abs(v1) +
                     Math.Abs(v2));
 
-            if (val2 < 1.1920928955078125E-07)
+            if (relativeDifference < 1.1920928955078125E-07)
 
             { result = true; }
 
@@ -878,7 +878,7 @@ internal unsafe partial class Module1
 
     internal static int SignDouble(double a)
     {
-        int val;
+        int sign;
         int result;
         // −0.0 compares equal to 0 and gives 0. NaN fails both tests and gives 1.
         if (a == 0.0)
@@ -887,12 +887,12 @@ internal unsafe partial class Module1
         else
         {
             if (a < 0.0)
-                val = -1;
+                sign = -1;
 
             else
-                val = 1;
+                sign = 1;
 
-            result = val;
+            result = sign;
         }
 
         return result;
@@ -900,7 +900,7 @@ internal unsafe partial class Module1
 
     internal static int SignSingle(float a)
     {
-        int val;
+        int sign;
         int result;
         if (a == 0.0)
             result = 0;
@@ -908,12 +908,12 @@ internal unsafe partial class Module1
         else
         {
             if (a < 0.0)
-                val = -1;
+                sign = -1;
 
             else
-                val = 1;
+                sign = 1;
 
-            result = val;
+            result = sign;
         }
 
         return result;
@@ -921,7 +921,7 @@ internal unsafe partial class Module1
 
     internal static int SignLong(long a)
     {
-        int val;
+        int sign;
         int result;
         if (a == 0L)
             result = 0;
@@ -929,12 +929,12 @@ internal unsafe partial class Module1
         else
         {
             if (a < 0L)
-                val = -1;
+                sign = -1;
 
             else
-                val = 1;
+                sign = 1;
 
-            result = val;
+            result = sign;
         }
 
         return result;
@@ -968,7 +968,7 @@ internal unsafe partial class Module1
     internal unsafe static void CrossProductNormalized(float x1, float y1, float z1, float x2, float y2, float z2, float* x3, float* y3, float* z3)
     {
         float result;
-        float val;
+        float length;
         result = (float)((double)y1 * (double)z2 - (double)y2 * (double)z1);
         *x3 = result;
         result = (float)((double)x2 * (double)z1 - (double)x1 * (double)z2);
@@ -977,13 +977,13 @@ internal unsafe partial class Module1
         *z3 = result;
         // The inputs must not be parallel or zero. A zero-length product makes every output 0/0,
         // which is NaN.
-        val = (float)Math.Sqrt((float)((double)(*x3)
+        length = (float)Math.Sqrt((float)((double)(*x3)
                                                 * (double)(*x3) + (double)(*y3) * (double)(*y3) + (double)(*z3) * (double)(*z3)));
-        result = (float)((double)(*x3) / (double)val);
+        result = (float)((double)(*x3) / (double)length);
         *x3 = result;
-        result = (float)((double)(*y3) / (double)val);
+        result = (float)((double)(*y3) / (double)length);
         *y3 = result;
-        result = (float)((double)(*z3) / (double)val);
+        result = (float)((double)(*z3) / (double)length);
         *z3 = result;
     }
 
@@ -998,15 +998,15 @@ internal unsafe partial class Module1
     internal unsafe static void NormalizeVector(float* x1, float* y1, float* z1)
     {
         float result;
-        float val;
+        float length;
         // A zero vector leaves NaN in all three components.
-        val = (float)Math.Sqrt((float)((double)(*x1) * (double)(*x1) + (double)(*y1) * (double)
+        length = (float)Math.Sqrt((float)((double)(*x1) * (double)(*x1) + (double)(*y1) * (double)
                                                                           (*y1) + (double)(*z1) * (double)(*z1)));
-        result = (float)((double)(*x1) / (double)val);
+        result = (float)((double)(*x1) / (double)length);
         *x1 = result;
-        result = (float)((double)(*y1) / (double)val);
+        result = (float)((double)(*y1) / (double)length);
         *y1 = result;
-        result = (float)((double)(*z1) / (double)val);
+        result = (float)((double)(*z1) / (double)length);
         *z1 = result;
     }
 
@@ -1031,8 +1031,8 @@ internal unsafe partial class Module1
     {
         byte val;
         byte val2;
-        uint num;
-        double val3;
+        uint saturation;
+        double hueOffset;
         if (g < b)
             val2 = g;
 
@@ -1054,8 +1054,8 @@ internal unsafe partial class Module1
             value = val;
         }
 
-        // val4 is the smallest channel and val5 the largest.
-        byte val4 = value;
+        // minChannel is the smallest channel and maxChannel the largest.
+        byte minChannel = value;
         if (g > b)
             val = g;
 
@@ -1076,10 +1076,10 @@ internal unsafe partial class Module1
             val = val2;
         }
 
-        byte val5 = val;
+        byte maxChannel = val;
         *h = 0;
         // Greys have no hue, and their saturation comes out 0 below.
-        if (val4 == val5)
+        if (minChannel == maxChannel)
 
         { *h = 0; }
 
@@ -1087,41 +1087,41 @@ internal unsafe partial class Module1
         {
             // When red ties with another channel for the largest, the red branch wins because it
             // is tested first.
-            if (val5 == r)
+            if (maxChannel == r)
             {
                 // Adding 360 keeps red-dominant hues with b > g positive before truncation.
                 // Example: (255,0,128) gives −30.1 + 360, then times 0.7083 this is 233.
                 if (g < b)
-                    val3 = 360.0;
+                    hueOffset = 360.0;
 
                 else
-                    val3 = 0.0;
+                    hueOffset = 0.0;
 
                 *h = (byte)(uint)(0.7083333333333334 * (60.0 * (double)(g - b) /
-                         (double)(val5 - val4) + val3));
+                         (double)(maxChannel - minChannel) + hueOffset));
             }
             else
             {
-                if (val5 == g)
+                if (maxChannel == g)
 
                     *h = (byte)(uint)(0.7083333333333334 * (60.0 * (double)(b - r) /
-                             (double)(val5 - val4) + 120.0));
+                             (double)(maxChannel - minChannel) + 120.0));
 
                 else
                     *h = (byte)(uint)(0.7083333333333334 * (60.0 * (double)(r - g) /
-                             (double)(val5 - val4) + 240.0));
+                             (double)(maxChannel - minChannel) + 240.0));
             }
         }
 
         // Black is special-cased to avoid dividing by a zero maximum.
-        if (val5 != 0)
-            num = (uint)(byte)(255.0 * (1.0 - (double)val4 / (double)
-                                       val5));
+        if (maxChannel != 0)
+            saturation = (uint)(byte)(255.0 * (1.0 - (double)minChannel / (double)
+                                       maxChannel));
 
         else
-            num = 0u;
+            saturation = 0u;
 
-        *s = (byte)num;
-        *v = val5;
+        *s = (byte)saturation;
+        *v = maxChannel;
     }
 }
