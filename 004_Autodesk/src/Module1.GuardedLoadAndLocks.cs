@@ -17,7 +17,7 @@ internal partial class Module1
 [SecurityCritical]
 internal static unsafe void InvokeNativeGuarded(CrtImplementationDetails.LanguageSupport* languageSupport)
 {
-  bool flag = false;
+  bool counted = false;
   RuntimeHelpers.PrepareConstrainedRegions();
   try
   {
@@ -33,20 +33,20 @@ internal static unsafe void InvokeNativeGuarded(CrtImplementationDetails.Languag
       // Counting happens in an empty try's finally so the increment and the flag cannot be split
       // by a thread abort; the flag then tells the catch blocks whether unloading is owed.
       Interlocked.Increment(ref cmc);
-      flag = true;
+      counted = true;
     }
     dqp(languageSupport);
   }
   catch (Exception ex)
   {
     // Unload only if the count was taken, otherwise an uncounted module would be torn down.
-    if (flag)
+    if (counted)
       UnloadWithExceptionHandling(languageSupport, ex);
     ThrowModuleLoadExceptionWithInner(GetHandleTarget((HandleSlot*)languageSupport), ex);
   }
   catch
   {
-    if (flag)
+    if (counted)
       UnloadWithExceptionHandling(languageSupport, null);
     ThrowModuleLoadExceptionWithInner(GetHandleTarget((HandleSlot*)languageSupport), null);
   }
@@ -58,8 +58,8 @@ internal static unsafe HandleSlot* AllocHandleSlot(HandleSlot* cs)
 {
   // Allocates a normal GCHandle with no target and stores its raw value as 64 bits in the slot;
   // FreeHandleSlot must be called once to release it.
-  IntPtr num = (IntPtr) GCHandle.Alloc((object) null);
-  *(long*) cs = num.ToInt64();
+  IntPtr handleValue = (IntPtr) GCHandle.Alloc((object) null);
+  *(long*) cs = handleValue.ToInt64();
   return cs;
 }
 
@@ -67,8 +67,8 @@ internal static unsafe HandleSlot* AllocHandleSlot(HandleSlot* cs)
 [SecurityCritical]
 internal static unsafe void FreeHandleSlot(HandleSlot* cs)
 {
-  IntPtr num = new IntPtr(*(long*) cs);
-  ((GCHandle) num).Free();
+  IntPtr handleValue = new IntPtr(*(long*) cs);
+  ((GCHandle) handleValue).Free();
   *(long*) cs = 0;
 }
 
@@ -76,8 +76,8 @@ internal static unsafe void FreeHandleSlot(HandleSlot* cs)
 [DebuggerStepThrough]
 internal static unsafe HandleSlot* SetHandleTarget(HandleSlot* cs, string str)
 {
-  IntPtr num = new IntPtr(*(long*) cs);
-  GCHandle handle = (GCHandle) num;
+  IntPtr handleValue = new IntPtr(*(long*) cs);
+  GCHandle handle = (GCHandle) handleValue;
   // The slot must have been filled by AllocHandleSlot; a zero slot is not a valid handle.
   handle.Target = (object) str;
   return cs;
@@ -86,8 +86,8 @@ internal static unsafe HandleSlot* SetHandleTarget(HandleSlot* cs, string str)
 [SecuritySafeCritical]
 internal static unsafe string GetHandleTarget(HandleSlot* cs)
 {
-  IntPtr num = new IntPtr(*(long*) cs);
-  return (string) ((GCHandle) num).Target;
+  IntPtr handleValue = new IntPtr(*(long*) cs);
+  return (string) ((GCHandle) handleValue).Target;
 }
 
 [SecurityCritical]
@@ -165,13 +165,13 @@ internal static bool TryEnterMonitor()
 {
   // Enters only when a lock object exists; callers use the result to decide whether TryExitMonitor
   // must follow.
-  bool flag = false;
+  bool entered = false;
   if (HasLockObject())
   {
     Module1.EnterMonitor();
-    flag = true;
+    entered = true;
   }
-  return flag;
+  return entered;
 }
 
 [SecurityCritical]
@@ -179,13 +179,13 @@ internal static bool TryEnterMonitor()
 [return: MarshalAs(UnmanagedType.U1)]
 internal static bool TryExitMonitor()
 {
-  bool flag = false;
+  bool exited = false;
   if (HasLockObject())
   {
     Module1.ExitMonitor();
-    flag = true;
+    exited = true;
   }
-  return flag;
+  return exited;
 }
 
 [DebuggerStepThrough]

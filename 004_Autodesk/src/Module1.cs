@@ -313,12 +313,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int ValidateCchBuffer(char* pszDest, ulong cchDest, ulong cchMax)
     {
-        int num = 0;
+        int hr = 0;
         if (cchDest == 0uL || cchDest > cchMax)
         {
-            num = -2147024809;
+            hr = -2147024809;
         }
-        return num;
+        return hr;
     }
 
     /// <summary>
@@ -930,22 +930,22 @@ internal partial class Module1
 
     internal static unsafe int ValidateCchBufferB(char* pszDest, ulong cchDest, ulong cchMax)
     {
-        int num = 0;
+        int hr = 0;
         if (cchDest == 0uL || cchDest > cchMax)
         {
-            num = -2147024809;
+            hr = -2147024809;
         }
-        return num;
+        return hr;
     }
 
     internal static unsafe int ValidateCchBufferC(char* pszDest, ulong cchDest, ulong cchMax)
     {
-        int num = 0;
+        int hr = 0;
         if (cchDest == 0uL || cchDest > cchMax)
         {
-            num = -2147024809;
+            hr = -2147024809;
         }
-        return num;
+        return hr;
     }
 
     /// <summary>
@@ -1018,12 +1018,12 @@ internal partial class Module1
 
     internal static unsafe int ValidateCchBufferD(char* pszDest, ulong cchDest, ulong cchMax)
     {
-        int num = 0;
+        int hr = 0;
         if (cchDest == 0uL || cchDest > cchMax)
         {
-            num = -2147024809;
+            hr = -2147024809;
         }
-        return num;
+        return hr;
     }
 
     internal static unsafe void NoopViewCubeNative(Autodesk.Catalyst.Components.AutoCamLink.ViewCubeNative* b)
@@ -1041,12 +1041,12 @@ internal partial class Module1
 
     internal static unsafe int ValidateCchBufferE(char* pszDest, ulong cchDest, ulong cchMax)
     {
-        int num = 0;
+        int hr = 0;
         if (cchDest == 0uL || cchDest > cchMax)
         {
-            num = -2147024809;
+            hr = -2147024809;
         }
-        return num;
+        return hr;
     }
 
     internal static unsafe AutoCam.ViewCube* ViewCubeFromObserver(Autodesk.Catalyst.Components.AutoCamLink.ViewCubeObserverNative* b)
@@ -1084,22 +1084,22 @@ internal partial class Module1
 
     internal static unsafe int ValidateCchBufferF(char* pszDest, ulong cchDest, ulong cchMax)
     {
-        int num = 0;
+        int hr = 0;
         if (cchDest == 0uL || cchDest > cchMax)
         {
-            num = -2147024809;
+            hr = -2147024809;
         }
-        return num;
+        return hr;
     }
 
     internal static unsafe int ValidateCchBufferG(char* pszDest, ulong cchDest, ulong cchMax)
     {
-        int num = 0;
+        int hr = 0;
         if (cchDest == 0uL || cchDest > cchMax)
         {
-            num = -2147024809;
+            hr = -2147024809;
         }
-        return num;
+        return hr;
     }
 
     /// <summary>
@@ -1190,12 +1190,12 @@ internal partial class Module1
 
     internal static unsafe int ValidateCchBufferH(char* pszDest, ulong cchDest, ulong cchMax)
     {
-        int num = 0;
+        int hr = 0;
         if (cchDest == 0uL || cchDest > cchMax)
         {
-            num = -2147024809;
+            hr = -2147024809;
         }
-        return num;
+        return hr;
     }
 
     internal static unsafe void NotifyNavBarObserverState(Autodesk.Catalyst.Components.AutoCamLink.NavBarObserverNative* b, [MarshalAs(UnmanagedType.U1)] bool d)
