@@ -101,12 +101,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe DimensionConstraints* GetDimensionConstraintsChecked(DimensionConstraintsPtr* d)
     {
-        ulong num = *(ulong*)d;
-        if (num == 0uL)
+        ulong pointer = *(ulong*)d;
+        if (pointer == 0uL)
         {
             _com_issue_error(-2147467261);
         }
-        return (DimensionConstraints*)num;
+        return (DimensionConstraints*)pointer;
     }
     internal static unsafe NativeHandleSection* ResetAon(NativeHandleSection* d)
     {
@@ -128,12 +128,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe SketchArcs* GetSketchArcsChecked(NativeHandleCursor* d)
     {
-        ulong num = *(ulong*)d;
-        if (num == 0uL)
+        ulong pointer = *(ulong*)d;
+        if (pointer == 0uL)
         {
             _com_issue_error(-2147467261);
         }
-        return (SketchArcs*)num;
+        return (SketchArcs*)pointer;
     }
     internal static unsafe NativeLayout.NobleCellTarget* GetAsyTarget(NativeLayout.NobleCell* d)
     {
@@ -208,12 +208,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe Plane* GetPlaneChecked(PlanePtr* d)
     {
-        ulong num = *(ulong*)d;
-        if (num == 0uL)
+        ulong pointer = *(ulong*)d;
+        if (pointer == 0uL)
         {
             _com_issue_error(-2147467261);
         }
-        return (Plane*)num;
+        return (Plane*)pointer;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool HasPlane(PlanePtr* d)
@@ -234,12 +234,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe RegionProperties* GetRegionPropertiesChecked(NativeHandleFile* d)
     {
-        ulong num = *(ulong*)d;
-        if (num == 0uL)
+        ulong pointer = *(ulong*)d;
+        if (pointer == 0uL)
         {
             _com_issue_error(-2147467261);
         }
-        return (RegionProperties*)num;
+        return (RegionProperties*)pointer;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsSameHandle(std.ListCursorA* d, std.ListCursorA* _Right)
@@ -273,12 +273,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe Edge* GetEdgeChecked(EdgePtr* d)
     {
-        ulong num = *(ulong*)d;
-        if (num == 0uL)
+        ulong pointer = *(ulong*)d;
+        if (pointer == 0uL)
         {
             _com_issue_error(-2147467261);
         }
-        return (Edge*)num;
+        return (Edge*)pointer;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool HasEdge(EdgePtr* d)
@@ -299,12 +299,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe Edges* GetEdgesChecked(EdgesPtr* d)
     {
-        ulong num = *(ulong*)d;
-        if (num == 0uL)
+        ulong pointer = *(ulong*)d;
+        if (pointer == 0uL)
         {
             _com_issue_error(-2147467261);
         }
-        return (Edges*)num;
+        return (Edges*)pointer;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsEdgesEmpty(EdgesPtr* d, int @null)
@@ -676,12 +676,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe PartFeatures* GetPartFeaturesChecked(PartFeaturesPtr* d)
     {
-        ulong num = *(ulong*)d;
-        if (num == 0uL)
+        ulong pointer = *(ulong*)d;
+        if (pointer == 0uL)
         {
             _com_issue_error(-2147467261);
         }
-        return (PartFeatures*)num;
+        return (PartFeatures*)pointer;
     }
     internal static unsafe SurfaceBodies* GetSurfaceBodies(NativeHandleContext* d)
     {
@@ -692,24 +692,24 @@ internal partial class Module1
     /// </summary>
     internal static unsafe SurfaceBodies* GetSurfaceBodiesChecked(NativeHandleContext* d)
     {
-        ulong num = *(ulong*)d;
-        if (num == 0uL)
+        ulong pointer = *(ulong*)d;
+        if (pointer == 0uL)
         {
             _com_issue_error(-2147467261);
         }
-        return (SurfaceBodies*)num;
+        return (SurfaceBodies*)pointer;
     }
     /// <summary>
     /// Checked getter: zero raises the error.
     /// </summary>
     internal static unsafe FilletFeatures* GetFilletFeaturesChecked(FilletFeaturesPtr* d)
     {
-        ulong num = *(ulong*)d;
-        if (num == 0uL)
+        ulong pointer = *(ulong*)d;
+        if (pointer == 0uL)
         {
             _com_issue_error(-2147467261);
         }
-        return (FilletFeatures*)num;
+        return (FilletFeatures*)pointer;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsFilletFeaturesEmpty(FilletFeaturesPtr* d, int @null)
@@ -745,12 +745,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe EdgeCollection* GetAotEdgeCollectionChecked(EdgeCollectionPtr* d)
     {
-        ulong num = *(ulong*)d;
-        if (num == 0uL)
+        ulong pointer = *(ulong*)d;
+        if (pointer == 0uL)
         {
             _com_issue_error(-2147467261);
         }
-        return (EdgeCollection*)num;
+        return (EdgeCollection*)pointer;
     }
     internal static unsafe NativeLayout.NativeRecord29Target* GetYlTarget(NativeLayout.NativeRecord29* d)
     {
@@ -783,30 +783,30 @@ internal partial class Module1
     /// </summary>
     internal static unsafe DistanceChamferDef* GetDistanceChamferDefChecked(DistanceChamferDefPtr* d)
     {
-        ulong num = *(ulong*)d;
-        if (num == 0uL)
+        ulong pointer = *(ulong*)d;
+        if (pointer == 0uL)
         {
             _com_issue_error(-2147467261);
         }
-        return (DistanceChamferDef*)num;
+        return (DistanceChamferDef*)pointer;
     }
     internal static unsafe DistanceAndAngleChamferDef* GetDistanceAndAngleChamferDefChecked(DistanceAndAngleChamferDefPtr* d)
     {
-        ulong num = *(ulong*)d;
-        if (num == 0uL)
+        ulong pointer = *(ulong*)d;
+        if (pointer == 0uL)
         {
             _com_issue_error(-2147467261);
         }
-        return (DistanceAndAngleChamferDef*)num;
+        return (DistanceAndAngleChamferDef*)pointer;
     }
     internal static unsafe TwoDistancesChamferDef* GetTwoDistancesChamferDefChecked(NativeHandleBridge* d)
     {
-        ulong num = *(ulong*)d;
-        if (num == 0uL)
+        ulong pointer = *(ulong*)d;
+        if (pointer == 0uL)
         {
             _com_issue_error(-2147467261);
         }
-        return (TwoDistancesChamferDef*)num;
+        return (TwoDistancesChamferDef*)pointer;
     }
     /// <summary>
     /// The entry is at the node address plus 32, as in the other Slot32 helpers.
@@ -897,12 +897,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe Vertex* GetVertexChecked(NativeHandleTicket* d)
     {
-        ulong num = *(ulong*)d;
-        if (num == 0uL)
+        ulong pointer = *(ulong*)d;
+        if (pointer == 0uL)
         {
             _com_issue_error(-2147467261);
         }
-        return (Vertex*)num;
+        return (Vertex*)pointer;
     }
     /// <summary>
     /// Checked getter. HasEllipseRadiusDimConstraint just below tests the same slot without
@@ -910,12 +910,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe EllipseRadiusDimConstraint* GetEllipseRadiusDimConstraintChecked(EllipseRadiusDimConstraintPtr* d)
     {
-        ulong num = *(ulong*)d;
-        if (num == 0uL)
+        ulong pointer = *(ulong*)d;
+        if (pointer == 0uL)
         {
             _com_issue_error(-2147467261);
         }
-        return (EllipseRadiusDimConstraint*)num;
+        return (EllipseRadiusDimConstraint*)pointer;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool HasEllipseRadiusDimConstraint(EllipseRadiusDimConstraintPtr* d)
@@ -928,12 +928,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ThreePointAngleDimConstraint* GetThreePointAngleDimConstraintChecked(NativeHandleMarker* d)
     {
-        ulong num = *(ulong*)d;
-        if (num == 0uL)
+        ulong pointer = *(ulong*)d;
+        if (pointer == 0uL)
         {
             _com_issue_error(-2147467261);
         }
-        return (ThreePointAngleDimConstraint*)num;
+        return (ThreePointAngleDimConstraint*)pointer;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool HasThreePointAngleDimConstraint(NativeHandleMarker* d)
@@ -945,12 +945,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe TwoLineAngleDimConstraint* GetTwoLineAngleDimConstraintChecked(NativeHandleTrack* d)
     {
-        ulong num = *(ulong*)d;
-        if (num == 0uL)
+        ulong pointer = *(ulong*)d;
+        if (pointer == 0uL)
         {
             _com_issue_error(-2147467261);
         }
-        return (TwoLineAngleDimConstraint*)num;
+        return (TwoLineAngleDimConstraint*)pointer;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool HasTwoLineAngleDimConstraint(NativeHandleTrack* d)
@@ -962,12 +962,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe CollinearConstraint* GetCollinearConstraintChecked(CollinearConstraintPtr* d)
     {
-        ulong num = *(ulong*)d;
-        if (num == 0uL)
+        ulong pointer = *(ulong*)d;
+        if (pointer == 0uL)
         {
             _com_issue_error(-2147467261);
         }
-        return (CollinearConstraint*)num;
+        return (CollinearConstraint*)pointer;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool HasCollinearConstraint(CollinearConstraintPtr* d)
@@ -979,12 +979,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe EqualLengthConstraint* GetEqualLengthConstraintChecked(EqualLengthConstraintPtr* d)
     {
-        ulong num = *(ulong*)d;
-        if (num == 0uL)
+        ulong pointer = *(ulong*)d;
+        if (pointer == 0uL)
         {
             _com_issue_error(-2147467261);
         }
-        return (EqualLengthConstraint*)num;
+        return (EqualLengthConstraint*)pointer;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool HasEqualLengthConstraint(EqualLengthConstraintPtr* d)
@@ -996,12 +996,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe GroundConstraint* GetGroundConstraintChecked(GroundConstraintPtr* d)
     {
-        ulong num = *(ulong*)d;
-        if (num == 0uL)
+        ulong pointer = *(ulong*)d;
+        if (pointer == 0uL)
         {
             _com_issue_error(-2147467261);
         }
-        return (GroundConstraint*)num;
+        return (GroundConstraint*)pointer;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool HasGroundConstraint(GroundConstraintPtr* d)
@@ -1013,12 +1013,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe MidpointConstraint* GetMidpointConstraintChecked(MidpointConstraintPtr* d)
     {
-        ulong num = *(ulong*)d;
-        if (num == 0uL)
+        ulong pointer = *(ulong*)d;
+        if (pointer == 0uL)
         {
             _com_issue_error(-2147467261);
         }
-        return (MidpointConstraint*)num;
+        return (MidpointConstraint*)pointer;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool HasMidpointConstraint(MidpointConstraintPtr* d)
@@ -1042,24 +1042,24 @@ internal partial class Module1
     /// </summary>
     internal static unsafe SketchEllipse* GetSketchEllipseChecked(NativeHandleRegion* d)
     {
-        ulong num = *(ulong*)d;
-        if (num == 0uL)
+        ulong pointer = *(ulong*)d;
+        if (pointer == 0uL)
         {
             _com_issue_error(-2147467261);
         }
-        return (SketchEllipse*)num;
+        return (SketchEllipse*)pointer;
     }
     /// <summary>
     /// Checked getter: zero raises the error.
     /// </summary>
     internal static unsafe SketchEllipticalArc* GetSketchEllipticalArcChecked(NativeHandleFrame* d)
     {
-        ulong num = *(ulong*)d;
-        if (num == 0uL)
+        ulong pointer = *(ulong*)d;
+        if (pointer == 0uL)
         {
             _com_issue_error(-2147467261);
         }
-        return (SketchEllipticalArc*)num;
+        return (SketchEllipticalArc*)pointer;
     }
     internal static unsafe NativeLayout.Prism* ResetAkz(NativeLayout.Prism* d)
     {
