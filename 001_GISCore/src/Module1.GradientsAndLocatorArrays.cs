@@ -150,8 +150,7 @@ internal partial class Module1
 
     internal static unsafe long DifferenceOf(NativeBlock32* a, IteratorOperand* _Right)
     {
-        long num = abjk((IteratorOperand*)a, _Right);
-        return num;
+        return abjk((IteratorOperand*)a, _Right);
     }
 
     internal static unsafe ATInflectionDesc* GetUncheckedBase(NativeBlock32* _It)
@@ -165,8 +164,7 @@ internal partial class Module1
 
     internal static unsafe ATInflectionDesc* GetUncheckedBaseTagged(NativeBlock32* _It, _Different_checked_iterator_base_type_tag __unnamed002)
     {
-        ATInflectionDesc* _Ptr = abnt(_It);
-        return _Ptr;
+        return abnt(_It);
     }
 
     internal static unsafe void TransferInflection(ATInflectionDesc* _Left, ATInflectionDesc* _Right)
@@ -176,14 +174,12 @@ internal partial class Module1
 
     internal static unsafe long* NullLongPointer(ATInflectionDesc* a)
     {
-        long* pointer = null;
-        return pointer;
+        return null;
     }
 
     internal static unsafe ATInflectionDesc* NullInflectionDesc(ATInflectionDesc* a)
     {
-        ATInflectionDesc* pointer = null;
-        return pointer;
+        return null;
     }
 
     internal static unsafe AllocatorRef* AsAllocatorBaseFromIterator(AllocatorRef* a, IteratorBase* b)
@@ -209,8 +205,7 @@ internal partial class Module1
         {
             delete(a);
         }
-        void* voidPtr = (void*)a;
-        return voidPtr;
+        return (void*)a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -237,8 +232,7 @@ internal partial class Module1
     internal static unsafe int GetInitialSize(Incremental* a)
     {
         // Returns the constant 20 whatever a points to.
-        int num = 20;
-        return num;
+        return 20;
     }
 
     internal static unsafe int GetHeaderSize(Incremental* a)
@@ -261,8 +255,7 @@ internal partial class Module1
     internal static unsafe NativeBlock63* AdvanceIteratorRange(NativeBlock63* a, long _Off)
     {
         abqu((IteratorWrapper*)a, _Off);
-        NativeBlock63* pointer = a;
-        return pointer;
+        return a;
     }
 
     internal static unsafe _Undefined_move_tag GetMoveTag(IncrementalDesc** a)
@@ -274,8 +267,7 @@ internal partial class Module1
 
     internal static unsafe IncrementalDesc* UninitializedMoveDescriptors(IncrementalDesc* _First, IncrementalDesc* _Last, IncrementalDesc* _Dest, Allocator* _Al, _Undefined_move_tag __unnamed005, _Range_checked_iterator_tag __unnamed006)
     {
-        IncrementalDesc* _Ptr = abri(_First, _Last, _Dest, _Al);
-        return _Ptr;
+        return abri(_First, _Last, _Dest, _Al);
     }
 
     internal static unsafe void ConstructDescriptor(Allocator* a, IncrementalDesc* _Ptr, IncrementalDesc* _Val)
@@ -297,14 +289,12 @@ internal partial class Module1
         {
             result = 1L;
         }
-        ulong num2 = result;
-        return num2;
+        return result;
     }
 
     internal static unsafe IncrementalDesc* AllocateDescriptors(Allocator* a, ulong _Count)
     {
-        IncrementalDesc* _Ptr = abrp(_Count, 0L);
-        return _Ptr;
+        return abrp(_Count, 0L);
     }
 
     internal static unsafe AllocatorRef* AsAllocatorBaseRef(AllocatorRef* a, Allocator* b)
@@ -335,14 +325,12 @@ internal partial class Module1
 
     internal static unsafe random_access_iterator_tag* AsRandomAccessTagDesc(random_access_iterator_tag* a, IncrementalDesc** b, IncrementalDesc** c)
     {
-        random_access_iterator_tag* tagPtr = a;
-        return tagPtr;
+        return a;
     }
 
     internal static unsafe IncrementalDesc* DereferenceBaseTagged(IncrementalDesc** _It, _Unchanged_checked_iterator_base_type_tag __unnamed002)
     {
-        IncrementalDesc* pointer = *_It;
-        return pointer;
+        return *_It;
     }
 
     internal static unsafe IncrementalDesc* GetBaseAddress(IncrementalDesc** _It)
@@ -437,8 +425,7 @@ internal partial class Module1
         {
             delete(a);
         }
-        void* voidPtr = (void*)a;
-        return voidPtr;
+        return (void*)a;
     }
 
     internal static unsafe InfoLayerList* InitializeLayerList(InfoLayerList* a)
@@ -470,8 +457,7 @@ internal partial class Module1
         {
             abxq((LocatorStorage*)a, (LocatorStorage*)sourceLocators);
         }
-        LocatorArray* pointer = a;
-        return pointer;
+        return a;
     }
 
     internal static unsafe Locator* GetLocatorAt(LocatorArray* a, int index)
@@ -479,14 +465,12 @@ internal partial class Module1
         // There is no range check here. A negative index is cast unchecked to ulong and becomes a
         // value near 2^64 instead of being rejected. GetLocatorOrNull and TryCopyLocator check the
         // index against the count.
-        Locator* locatorPtr = auxu((LocatorStorage*)a, unchecked((ulong)index));
-        return locatorPtr;
+        return auxu((LocatorStorage*)a, unchecked((ulong)index));
     }
 
     internal static unsafe Locator* GetLocatorPointer(LocatorArray* a, int index)
     {
-        Locator* locatorPtr = abxu((LocatorStorage*)a, unchecked((ulong)index));
-        return locatorPtr;
+        return abxu((LocatorStorage*)a, unchecked((ulong)index));
     }
 
     internal static unsafe void ResizeLocatorArray(LocatorArray* a, int size)
@@ -509,22 +493,19 @@ internal partial class Module1
         // Returns the index of the entry just added, which is the new count minus 1. AppendLocator
         // behaves identically.
         abxv((LocatorStorage*)a, locator);
-        int num = (int)acie((LocatorStorage*)a) - 1;
-        return num;
+        return (int)acie((LocatorStorage*)a) - 1;
     }
 
     internal static unsafe int AppendLocator(LocatorArray* a, Locator* locator)
     {
         abxv((LocatorStorage*)a, locator);
-        int num = (int)acie((LocatorStorage*)a) - 1;
-        return num;
+        return (int)acie((LocatorStorage*)a) - 1;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool SetLocatorAt(LocatorArray* a, int index, Locator* locator)
     {
-        bool flag = abwc(a, index, locator);
-        return flag;
+        return abwc(a, index, locator);
     }
 
     internal static unsafe Locator* GetLocatorOrNull(LocatorArray* a, int index)
@@ -564,21 +545,18 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool TryReadLocator(LocatorArray* a, int index, Locator* locator)
     {
-        bool flag = TryCopyLocator(a, index, locator);
-        return flag;
+        return TryCopyLocator(a, index, locator);
     }
 
     internal static unsafe int GetLocatorCount(LocatorArray* a)
     {
-        int num = (int)acie((LocatorStorage*)a);
-        return num;
+        return (int)acie((LocatorStorage*)a);
     }
 
     internal static unsafe int GetLocatorLastIndex(LocatorArray* a)
     {
         // On an empty array this returns -1.
-        int num = (int)acie((LocatorStorage*)a) - 1;
-        return num;
+        return (int)acie((LocatorStorage*)a) - 1;
     }
 
     internal static unsafe LocatorZArray* AssignLocatorZArray(LocatorZArray* a, LocatorZArray* sourceLocators)
@@ -588,20 +566,17 @@ internal partial class Module1
         {
             abya((LocatorZStorage*)a, (LocatorZStorage*)sourceLocators);
         }
-        LocatorZArray* pointer = a;
-        return pointer;
+        return a;
     }
 
     internal static unsafe LocatorZ* GetLocatorZAt(LocatorZArray* a, int index)
     {
-        LocatorZ* locatorPtr = auxv((LocatorZStorage*)a, unchecked((ulong)index));
-        return locatorPtr;
+        return auxv((LocatorZStorage*)a, unchecked((ulong)index));
     }
 
     internal static unsafe LocatorZ* GetLocatorZPointer(LocatorZArray* a, int index)
     {
-        LocatorZ* locatorPtr = abye((LocatorZStorage*)a, unchecked((ulong)index));
-        return locatorPtr;
+        return abye((LocatorZStorage*)a, unchecked((ulong)index));
     }
 
     internal static unsafe void ResizeLocatorZArray(LocatorZArray* a, int size)
@@ -623,22 +598,19 @@ internal partial class Module1
     {
         // Returns the new count minus 1, the index of the added entry.
         abyf((LocatorZStorage*)a, locator);
-        int num = (int)acht((LocatorZStorage*)a) - 1;
-        return num;
+        return (int)acht((LocatorZStorage*)a) - 1;
     }
 
     internal static unsafe int AppendLocatorZ(LocatorZArray* a, LocatorZ* locator)
     {
         abyf((LocatorZStorage*)a, locator);
-        int num = (int)acht((LocatorZStorage*)a) - 1;
-        return num;
+        return (int)acht((LocatorZStorage*)a) - 1;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool SetLocatorZAt(LocatorZArray* a, int index, LocatorZ* locator)
     {
-        bool flag = abwq(a, index, locator);
-        return flag;
+        return abwq(a, index, locator);
     }
 
     internal static unsafe LocatorZ* GetLocatorZOrNull(LocatorZArray* a, int index)
@@ -675,21 +647,18 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool TryReadLocatorZ(LocatorZArray* a, int index, LocatorZ* locator)
     {
-        bool flag = TryCopyLocatorZ(a, index, locator);
-        return flag;
+        return TryCopyLocatorZ(a, index, locator);
     }
 
     internal static unsafe int GetLocatorZCount(LocatorZArray* a)
     {
-        int num = (int)acht((LocatorZStorage*)a);
-        return num;
+        return (int)acht((LocatorZStorage*)a);
     }
 
     internal static unsafe int GetLocatorZLastIndex(LocatorZArray* a)
     {
         // On an empty array this returns -1.
-        int num = (int)acht((LocatorZStorage*)a) - 1;
-        return num;
+        return (int)acht((LocatorZStorage*)a) - 1;
     }
 
     internal static unsafe LocatorZAArray* AssignLocatorZAArray2(LocatorZAArray* a, LocatorZAArray* sourceLocators)
@@ -699,20 +668,17 @@ internal partial class Module1
         {
             abyk((LocatorZAStorage*)a, (LocatorZAStorage*)sourceLocators);
         }
-        LocatorZAArray* pointer = a;
-        return pointer;
+        return a;
     }
 
     internal static unsafe LocatorZA* GetLocatorZAAt(LocatorZAArray* a, int index)
     {
-        LocatorZA* locatorPtr = auxw((LocatorZAStorage*)a, unchecked((ulong)index));
-        return locatorPtr;
+        return auxw((LocatorZAStorage*)a, unchecked((ulong)index));
     }
 
     internal static unsafe LocatorZA* GetLocatorZAPointer(LocatorZAArray* a, int index)
     {
-        LocatorZA* locatorPtr = abyo((LocatorZAStorage*)a, unchecked((ulong)index));
-        return locatorPtr;
+        return abyo((LocatorZAStorage*)a, unchecked((ulong)index));
     }
 
     internal static unsafe void ResizeLocatorZAArray(LocatorZAArray* a, int size)
@@ -734,22 +700,19 @@ internal partial class Module1
     {
         // Returns the new count minus 1, the index of the added entry.
         abyp((LocatorZAStorage*)a, locator);
-        int num = (int)achi((LocatorZAStorage*)a) - 1;
-        return num;
+        return (int)achi((LocatorZAStorage*)a) - 1;
     }
 
     internal static unsafe int AppendLocatorZA(LocatorZAArray* a, LocatorZA* locator)
     {
         abyp((LocatorZAStorage*)a, locator);
-        int num = (int)achi((LocatorZAStorage*)a) - 1;
-        return num;
+        return (int)achi((LocatorZAStorage*)a) - 1;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool SetLocatorZAAt(LocatorZAArray* a, int index, LocatorZA* locator)
     {
-        bool flag = abxe(a, index, locator);
-        return flag;
+        return abxe(a, index, locator);
     }
 
     internal static unsafe LocatorZA* GetLocatorZAOrNull(LocatorZAArray* a, int index)
@@ -786,42 +749,36 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool TryReadLocatorZA(LocatorZAArray* a, int index, LocatorZA* locator)
     {
-        bool flag = TryCopyLocatorZA(a, index, locator);
-        return flag;
+        return TryCopyLocatorZA(a, index, locator);
     }
 
     internal static unsafe int GetLocatorZACount(LocatorZAArray* a)
     {
-        int num = (int)achi((LocatorZAStorage*)a);
-        return num;
+        return (int)achi((LocatorZAStorage*)a);
     }
 
     internal static unsafe int GetLocatorZALastIndex(LocatorZAArray* a)
     {
         // On an empty array this returns -1.
-        int num = (int)achi((LocatorZAStorage*)a) - 1;
-        return num;
+        return (int)achi((LocatorZAStorage*)a) - 1;
     }
 
     internal static unsafe double TriangleSignedArea(int i1, int i2, int i, LocatorStorage* vertices)
     {
-        double num = aciw(auxu(vertices, unchecked((ulong)i2)), auxu(vertices, unchecked((ulong)i1)), auxu(vertices, unchecked((ulong)i)), -1.0);
-        return num;
+        return aciw(auxu(vertices, unchecked((ulong)i2)), auxu(vertices, unchecked((ulong)i1)), auxu(vertices, unchecked((ulong)i)), -1.0);
     }
 
     internal static unsafe double TriangleSignedAreaZ(int i1, int i2, int i, LocatorZStorage* vertices)
     {
         // Each LocatorZ is cast to Locator, so only its leading part is read. This relies on
         // LocatorZ starting with the same layout as Locator.
-        double num = aciw(((Locator*)auxv(vertices, unchecked((ulong)i2))), ((Locator*)auxv(vertices, unchecked((ulong)i1))), ((Locator*)auxv(vertices, unchecked((ulong)i))), -1.0);
-        return num;
+        return aciw(((Locator*)auxv(vertices, unchecked((ulong)i2))), ((Locator*)auxv(vertices, unchecked((ulong)i1))), ((Locator*)auxv(vertices, unchecked((ulong)i))), -1.0);
     }
 
     internal static unsafe double TriangleSignedAreaZA(int i1, int i2, int i, LocatorZAStorage* vertices)
     {
         // Same cast as TriangleSignedAreaZ; LocatorZA must also start with the Locator layout.
-        double num = aciw(((Locator*)auxw(vertices, unchecked((ulong)i2))), ((Locator*)auxw(vertices, unchecked((ulong)i1))), ((Locator*)auxw(vertices, unchecked((ulong)i))), -1.0);
-        return num;
+        return aciw(((Locator*)auxw(vertices, unchecked((ulong)i2))), ((Locator*)auxw(vertices, unchecked((ulong)i1))), ((Locator*)auxw(vertices, unchecked((ulong)i))), -1.0);
     }
 
     internal static unsafe void ReleaseListIterator(ListIteratorHolder* a)
@@ -853,8 +810,7 @@ internal partial class Module1
     internal static unsafe NativeBlock66* AdvanceLocatorIterator(NativeBlock66* a, long _Off)
     {
         acba((IntIteratorBase*)a, _Off);
-        NativeBlock66* pointer = a;
-        return pointer;
+        return a;
     }
 
     internal static unsafe NativeBlock67* EmplaceLocatorZIterator(NativeBlock67* a, LocatorZ* _Ptr, _Container_base_aux* _Pvector)
@@ -866,8 +822,7 @@ internal partial class Module1
     internal static unsafe NativeBlock67* AdvanceLocatorZIterator(NativeBlock67* a, long _Off)
     {
         acbc((LocatorZIteratorBase*)a, _Off);
-        NativeBlock67* pointer = a;
-        return pointer;
+        return a;
     }
 
     internal static unsafe NativeBlock68* EmplaceLocatorZAIterator(NativeBlock68* a, LocatorZA* _Ptr, _Container_base_aux* _Pvector)
@@ -879,8 +834,7 @@ internal partial class Module1
     internal static unsafe NativeBlock68* AdvanceLocatorZAIterator(NativeBlock68* a, long _Off)
     {
         acbe((LocatorZAIteratorBase*)a, _Off);
-        NativeBlock68* pointer = a;
-        return pointer;
+        return a;
     }
 
     internal static unsafe IntAllocator* AsIntBuffer(IntAllocator* a)
@@ -904,8 +858,7 @@ internal partial class Module1
 
     internal static unsafe int* AllocateIntBuffer(IntAllocator* a, ulong _Count)
     {
-        int* pointer = accu(_Count, 0L);
-        return pointer;
+        return accu(_Count, 0L);
     }
 
     internal static unsafe Block16Slot14* EmplaceIntIterator(Block16Slot14* a, int* _Ptr, _Container_base_aux* _Pvector)
@@ -917,8 +870,7 @@ internal partial class Module1
     internal static unsafe Block16Slot14* AdvanceIntIterator(Block16Slot14* a, long _Off)
     {
         acbk((NativeBlock16*)a, _Off);
-        Block16Slot14* pointer = a;
-        return pointer;
+        return a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -981,8 +933,7 @@ internal partial class Module1
         {
             result = 1L;
         }
-        ulong num2 = result;
-        return num2;
+        return result;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1027,8 +978,7 @@ internal partial class Module1
 
     internal static unsafe random_access_iterator_tag* AsRandomAccessTagLocator(random_access_iterator_tag* a, Locator** b, Locator** c)
     {
-        random_access_iterator_tag* tagPtr = a;
-        return tagPtr;
+        return a;
     }
 
     internal static unsafe LocatorZ* GetLocatorZIterator(LocatorZ** _It)
@@ -1041,8 +991,7 @@ internal partial class Module1
 
     internal static unsafe random_access_iterator_tag* AsRandomAccessTagLocatorZ(random_access_iterator_tag* a, LocatorZ** b, LocatorZ** c)
     {
-        random_access_iterator_tag* tagPtr = a;
-        return tagPtr;
+        return a;
     }
 
     internal static unsafe LocatorZA* GetLocatorZAIterator(LocatorZA** _It)

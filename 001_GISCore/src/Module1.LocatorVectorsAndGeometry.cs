@@ -29,8 +29,7 @@ internal unsafe partial class Module1
 
     internal unsafe static int* ResolveIntPointer(int** _It)
     {
-        int* result = Module1.ReadIntPointer(_It, default(NativeTypes._Unchanged_checked_iterator_base_type_tag));
-        return result;
+        return Module1.ReadIntPointer(_It, default(NativeTypes._Unchanged_checked_iterator_base_type_tag));
     }
 
     internal unsafe static NativeTypes.random_access_iterator_tag* IdentityIteratorTagInt(NativeTypes.random_access_iterator_tag* tag, int** first, int** last)
@@ -59,98 +58,82 @@ internal unsafe partial class Module1
 
     internal unsafe static Locator* ReadLocatorPointer(Locator** _It, NativeTypes._Unchanged_checked_iterator_base_type_tag tag)
     {
-        Locator* result = *_It;
-        return result;
+        return *_It;
     }
 
     internal unsafe static Locator* ReadLocatorIterator(NativeTypes.NativeBlock66* _It)
     {
-        Locator* result = Module1.ReadLocatorIteratorBase(_It, default(NativeTypes._Different_checked_iterator_base_type_tag));
-        return result;
+        return Module1.ReadLocatorIteratorBase(_It, default(NativeTypes._Different_checked_iterator_base_type_tag));
     }
 
     internal unsafe static Locator* CopyLocatorRange(Locator* _First, Locator* _Last, Locator* _Dest, NativeTypes.ListSlotHolder* _Al, NativeTypes._Undefined_move_tag moveTag, NativeTypes._Range_checked_iterator_tag rangeTag)
     {
-        Locator* result = Module1.UninitializedCopyLocator(_First, _Last, _Dest, _Al);
-        return result;
+        return Module1.UninitializedCopyLocator(_First, _Last, _Dest, _Al);
     }
 
     internal unsafe static LocatorZ* ReadLocator3DPointer(LocatorZ** _It, NativeTypes._Unchanged_checked_iterator_base_type_tag tag)
     {
-        LocatorZ* result = *_It;
-        return result;
+        return *_It;
     }
 
     internal unsafe static LocatorZ* ReadLocator3DIterator(NativeTypes.NativeBlock67* _It)
     {
-        LocatorZ* result = Module1.ReadLocator3DIteratorBase(_It, default(NativeTypes._Different_checked_iterator_base_type_tag));
-        return result;
+        return Module1.ReadLocator3DIteratorBase(_It, default(NativeTypes._Different_checked_iterator_base_type_tag));
     }
 
     internal unsafe static LocatorZ* CopyLocator3DRange(LocatorZ* _First, LocatorZ* _Last, LocatorZ* _Dest, NativeTypes.ListSlot* _Al, NativeTypes._Undefined_move_tag moveTag, NativeTypes._Range_checked_iterator_tag rangeTag)
     {
-        LocatorZ* result = Module1.UninitializedCopyLocator3D(_First, _Last, _Dest, _Al);
-        return result;
+        return Module1.UninitializedCopyLocator3D(_First, _Last, _Dest, _Al);
     }
 
     internal unsafe static LocatorZA* ReadLocatorAltitudePointer(LocatorZA** _It, NativeTypes._Unchanged_checked_iterator_base_type_tag tag)
     {
-        LocatorZA* result = *_It;
-        return result;
+        return *_It;
     }
 
     internal unsafe static LocatorZA* ReadLocatorAltitudeIterator(NativeTypes.NativeBlock68* _It)
     {
-        LocatorZA* result = Module1.ReadLocatorAltitudeIteratorBase(_It, default(NativeTypes._Different_checked_iterator_base_type_tag));
-        return result;
+        return Module1.ReadLocatorAltitudeIteratorBase(_It, default(NativeTypes._Different_checked_iterator_base_type_tag));
     }
 
     internal unsafe static LocatorZA* CopyLocatorAltitudeRange(LocatorZA* _First, LocatorZA* _Last, LocatorZA* _Dest, NativeTypes.ListSlotRef* _Al, NativeTypes._Undefined_move_tag moveTag, NativeTypes._Range_checked_iterator_tag rangeTag)
     {
-        LocatorZA* result = Module1.UninitializedCopyLocatorAltitude(_First, _Last, _Dest, _Al);
-        return result;
+        return Module1.UninitializedCopyLocatorAltitude(_First, _Last, _Dest, _Al);
     }
 
     internal unsafe static int* ReadIntIterator(NativeTypes.Block16Slot14* _It)
     {
-        int* result = Module1.ReadIntIteratorBase(_It, default(NativeTypes._Different_checked_iterator_base_type_tag));
-        return result;
+        return Module1.ReadIntIteratorBase(_It, default(NativeTypes._Different_checked_iterator_base_type_tag));
     }
 
     internal unsafe static int* CopyIntRange(int* _First, int* _Last, int* _Dest, NativeTypes.IntAllocator* _Al, NativeTypes._Undefined_move_tag moveTag, NativeTypes._Range_checked_iterator_tag rangeTag)
     {
-        int* result = Module1.UninitializedCopyInts(_First, _Last, _Dest, _Al);
-        return result;
+        return Module1.UninitializedCopyInts(_First, _Last, _Dest, _Al);
     }
 
     internal unsafe static int* ReadIntPointer(int** _It, NativeTypes._Unchanged_checked_iterator_base_type_tag tag)
     {
-        int* result = *_It;
-        return result;
+        return *_It;
     }
 
     internal unsafe static Locator* ReadLocatorIteratorBase(NativeTypes.NativeBlock66* _It, NativeTypes._Different_checked_iterator_base_type_tag tag)
     {
-        Locator* result = Module1.UnwrapLocatorIterator(_It);
-        return result;
+        return Module1.UnwrapLocatorIterator(_It);
     }
 
     internal unsafe static LocatorZ* ReadLocator3DIteratorBase(NativeTypes.NativeBlock67* _It, NativeTypes._Different_checked_iterator_base_type_tag tag)
     {
-        LocatorZ* result = Module1.UnwrapLocator3DIterator(_It);
-        return result;
+        return Module1.UnwrapLocator3DIterator(_It);
     }
 
     internal unsafe static LocatorZA* ReadLocatorAltitudeIteratorBase(NativeTypes.NativeBlock68* _It, NativeTypes._Different_checked_iterator_base_type_tag tag)
     {
-        LocatorZA* result = Module1.UnwrapLocatorAltitudeIterator(_It);
-        return result;
+        return Module1.UnwrapLocatorAltitudeIterator(_It);
     }
 
     internal unsafe static int* ReadIntIteratorBase(NativeTypes.Block16Slot14* _It, NativeTypes._Different_checked_iterator_base_type_tag tag)
     {
-        int* result = Module1.UnwrapIntIterator(_It);
-        return result;
+        return Module1.UnwrapIntIterator(_It);
     }
 
     internal unsafe static NativeTypes.random_access_iterator_tag* IdentityIteratorTagPointer(NativeTypes.random_access_iterator_tag* tag, int** iterator)
@@ -233,8 +216,7 @@ internal unsafe partial class Module1
 
     internal unsafe static LocatorZA* AllocateLocatorAltitude(NativeTypes.ListSlotRef* allocator, ulong _Count)
     {
-        LocatorZA* result = Module1.AllocateLocatorAltitudeBlock(_Count, (LocatorZA*)null);
-        return result;
+        return Module1.AllocateLocatorAltitudeBlock(_Count, (LocatorZA*)null);
     }
 
     internal unsafe static NativeTypes.AllocatorRef* ReturnAllocatorRef(NativeTypes.AllocatorRef* target, NativeTypes.ListSlotRef* allocator)
@@ -264,8 +246,7 @@ internal unsafe partial class Module1
 
     internal unsafe static LocatorZ* AllocateLocator3D(NativeTypes.ListSlot* allocator, ulong _Count)
     {
-        LocatorZ* result = Module1.AllocateLocator3DBlock(_Count, (LocatorZ*)null);
-        return result;
+        return Module1.AllocateLocator3DBlock(_Count, (LocatorZ*)null);
     }
 
     internal unsafe static NativeTypes.AllocatorRef* ReturnLocator3DAllocatorRef(NativeTypes.AllocatorRef* target, NativeTypes.ListSlot* allocator)
@@ -295,8 +276,7 @@ internal unsafe partial class Module1
 
     internal unsafe static Locator* AllocateLocator(NativeTypes.ListSlotHolder* allocator, ulong _Count)
     {
-        Locator* result = Module1.AllocateLocatorBlock(_Count, (Locator*)null);
-        return result;
+        return Module1.AllocateLocatorBlock(_Count, (Locator*)null);
     }
 
     internal unsafe static NativeTypes.AllocatorRef* ReturnLocatorAllocatorRef(NativeTypes.AllocatorRef* target, NativeTypes.ListSlotHolder* allocator)
@@ -729,8 +709,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static double BilinearInterpolate(double f00, double f01, double f10, double f11, double s, double t)
     {
-        double result = f00 * (1.0 - s) * (1.0 - t) + f10 * s * (1.0 - t) + f01 * (1.0 - s) * t + f11 * s * t;
-        return result;
+        return f00 * (1.0 - s) * (1.0 - t) + f10 * s * (1.0 - t) + f01 * (1.0 - s) * t + f11 * s * t;
     }
 
     /// <summary>
@@ -872,8 +851,7 @@ internal unsafe partial class Module1
 
     internal static double ArcTangent(double value)
     {
-        double result = Math.Atan(value);
-        return result;
+        return Math.Atan(value);
     }
 
     internal static int SignDouble(double a)

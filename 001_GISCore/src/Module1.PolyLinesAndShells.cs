@@ -9,15 +9,13 @@ internal partial class Module1
 	{
 		// The part is passed straight through to the locate call. Any range check on it belongs to
 		// PolyLineZLocate.
-		int num = PolyLineZLocate(polyLine, part, locator);
-		return num;
+		return PolyLineZLocate(polyLine, part, locator);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool PolyLineZTryGetPoint(PriveRo.Syvotro.Core.GISCore.PolyLineZ* polyLine, int part, int index, PriveRo.Syvotro.Core.GISCore.LocatorZ* locator)
 	{
-		bool result = PolyLineZGetPoint(polyLine, part, index, locator);
-		return result;
+		return PolyLineZGetPoint(polyLine, part, index, locator);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -26,54 +24,46 @@ internal partial class Module1
 		// The polyline is read through the multipoint layout, so PolyLineZ must begin with
 		// MultiPointZ's fields. There is no part argument, so the index is checked against the
 		// point sequence as a whole, not within a part.
-		bool result = MultiPointZIsValidIndex((PriveRo.Syvotro.Core.GISCore.MultiPointZ*)polyLine, index);
-		return result;
+		return MultiPointZIsValidIndex((PriveRo.Syvotro.Core.GISCore.MultiPointZ*)polyLine, index);
 	}
 
 	internal static unsafe PriveRo.Syvotro.Core.GISCore.LocatorZ* PolyLineZGetLocator(PriveRo.Syvotro.Core.GISCore.PolyLineZ* polyLine, int index)
 	{
-		PriveRo.Syvotro.Core.GISCore.LocatorZ* result = MultiPointZGetLocator((PriveRo.Syvotro.Core.GISCore.MultiPointZ*)polyLine, index);
-		return result;
+		return MultiPointZGetLocator((PriveRo.Syvotro.Core.GISCore.MultiPointZ*)polyLine, index);
 	}
 
 	internal static unsafe PriveRo.Syvotro.Core.GISCore.LocatorZ* PolyLineZGetPointRef(PriveRo.Syvotro.Core.GISCore.PolyLineZ* polyLine, int index)
 	{
-		PriveRo.Syvotro.Core.GISCore.LocatorZ* result = MultiPointZGetPointRef((PriveRo.Syvotro.Core.GISCore.MultiPointZ*)polyLine, index);
-		return result;
+		return MultiPointZGetPointRef((PriveRo.Syvotro.Core.GISCore.MultiPointZ*)polyLine, index);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool PolyLineZTryGetPointZ(PriveRo.Syvotro.Core.GISCore.PolyLineZ* polyLine, int part, int index, PriveRo.Syvotro.Core.GISCore.LocatorZ* locator)
 	{
-		bool result = PolyLineZGetPointZ(polyLine, part, index, locator);
-		return result;
+		return PolyLineZGetPointZ(polyLine, part, index, locator);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool PolyLineZTryGetLocators(PriveRo.Syvotro.Core.GISCore.PolyLineZ* polyLine, int part, PriveRo.Syvotro.Core.GISCore.LocatorZArray* locators)
 	{
-		bool result = PolyLineZGetLocators(polyLine, part, locators);
-		return result;
+		return PolyLineZGetLocators(polyLine, part, locators);
 	}
 
 	internal static unsafe int PolyLineZAPointCount(PriveRo.Syvotro.Core.GISCore.PolyLineZA* polyLine)
 	{
 		// The count comes from the multipoint layout, so it covers every point of every part.
-		int result = MultiPointZAPointCount((PriveRo.Syvotro.Core.GISCore.MultiPointZA*)polyLine);
-		return result;
+		return MultiPointZAPointCount((PriveRo.Syvotro.Core.GISCore.MultiPointZA*)polyLine);
 	}
 
 	internal static unsafe int PolyLineZAFindLocator(PriveRo.Syvotro.Core.GISCore.PolyLineZA* polyLine, int part, PriveRo.Syvotro.Core.GISCore.LocatorZA* locator)
 	{
-		int num = PolyLineZALocate(polyLine, part, locator);
-		return num;
+		return PolyLineZALocate(polyLine, part, locator);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool PolyLineZATryGetPoint(PriveRo.Syvotro.Core.GISCore.PolyLineZA* polyLine, int part, int index, PriveRo.Syvotro.Core.GISCore.LocatorZA* locator)
 	{
-		bool result = PolyLineZAGetPoint(polyLine, part, index, locator);
-		return result;
+		return PolyLineZAGetPoint(polyLine, part, index, locator);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -81,41 +71,35 @@ internal partial class Module1
 	{
 		// This is the attribute variant of the same cast. PolyLineZA must begin with
 		// MultiPointZA's fields.
-		bool result = MultiPointZAIsValidIndex((PriveRo.Syvotro.Core.GISCore.MultiPointZA*)polyLine, index);
-		return result;
+		return MultiPointZAIsValidIndex((PriveRo.Syvotro.Core.GISCore.MultiPointZA*)polyLine, index);
 	}
 
 	internal static unsafe PriveRo.Syvotro.Core.GISCore.LocatorZA* PolyLineZAGetLocator(PriveRo.Syvotro.Core.GISCore.PolyLineZA* polyLine, int index)
 	{
-		PriveRo.Syvotro.Core.GISCore.LocatorZA* result = MultiPointZAGetLocator((PriveRo.Syvotro.Core.GISCore.MultiPointZA*)polyLine, index);
-		return result;
+		return MultiPointZAGetLocator((PriveRo.Syvotro.Core.GISCore.MultiPointZA*)polyLine, index);
 	}
 
 	internal static unsafe PriveRo.Syvotro.Core.GISCore.LocatorZA* PolyLineZAGetPointRef(PriveRo.Syvotro.Core.GISCore.PolyLineZA* polyLine, int index)
 	{
-		PriveRo.Syvotro.Core.GISCore.LocatorZA* result = MultiPointZAGetPointRef((PriveRo.Syvotro.Core.GISCore.MultiPointZA*)polyLine, index);
-		return result;
+		return MultiPointZAGetPointRef((PriveRo.Syvotro.Core.GISCore.MultiPointZA*)polyLine, index);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool PolyLineZATryGetPointAttr(PriveRo.Syvotro.Core.GISCore.PolyLineZA* polyLine, int part, int index, PriveRo.Syvotro.Core.GISCore.LocatorZA* locator)
 	{
-		bool result = PolyLineZAGetPointAttr(polyLine, part, index, locator);
-		return result;
+		return PolyLineZAGetPointAttr(polyLine, part, index, locator);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool PolyLineZATryGetLocators(PriveRo.Syvotro.Core.GISCore.PolyLineZA* polyLine, int part, PriveRo.Syvotro.Core.GISCore.LocatorZAArray* locators)
 	{
-		bool result = PolyLineZAGetLocators(polyLine, part, locators);
-		return result;
+		return PolyLineZAGetLocators(polyLine, part, locators);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool RegionTryFindNearest(PriveRo.Syvotro.Core.GISCore.Region* region, PriveRo.Syvotro.Core.GISCore.LocatorZ* locator, double distance, int* position, PriveRo.Syvotro.Core.GISCore.Locator* nearLocation, int normal)
 	{
-		bool flag = false;
-		return flag;
+		return false;
 	}
 
 	internal static unsafe double RegionDistanceTo(PriveRo.Syvotro.Core.GISCore.Region* region, PriveRo.Syvotro.Core.GISCore.Locator* locator)
@@ -133,14 +117,12 @@ internal partial class Module1
 			// line. This relies on Region starting with the same fields as PolyLine.
 			num = PolyLineDistanceTo((PriveRo.Syvotro.Core.GISCore.PolyLine*)region, locator);
 		}
-		double result = num;
-		return result;
+		return num;
 	}
 
 	internal static unsafe int RegionFindIndexDistance(PriveRo.Syvotro.Core.GISCore.Region* region, PriveRo.Syvotro.Core.GISCore.Locator* locator, int index1, int index2, double distance, double* realDistance)
 	{
-		int result = -1;
-		return result;
+		return -1;
 	}
 
 	internal static unsafe void RegionSetMaxDistance(PriveRo.Syvotro.Core.GISCore.Region* region, double maxDist)
@@ -241,16 +223,14 @@ internal partial class Module1
 	{
 		// Row and column are unsigned 64-bit values, so a negative index from a caller arrives as
 		// a huge value. Any bounds check is left to RegularNetCellAt.
-		void* result = RegularNetCellAt(net, row, col);
-		return result;
+		return RegularNetCellAt(net, row, col);
 	}
 
 	internal static unsafe void* RegularNetRenderImage(PriveRo.Syvotro.Core.GISCore.RegularNet* net, PriveRo.Syvotro.Core.GISCore.ACDCPresentation* presentation, int* x, int* y, byte** buffer, double unitMeter, bool* viewList, double customAzimuth, double customInclination, float customZScaling, byte noDataRed, byte noDataGreen, byte noDataBlue, byte noDataAlpha, byte noDataDescAlpha)
 	{
 		// This shorter overload fixes the full overload's second argument at 0. Every other
 		// argument, including the out pointers x, y and buffer, is passed through unchanged.
-		void* result = RegularNetRenderImage(net, 0L, presentation, x, y, buffer, unitMeter, viewList, customAzimuth, customInclination, customZScaling, noDataRed, noDataGreen, noDataBlue, noDataAlpha, noDataDescAlpha);
-		return result;
+		return RegularNetRenderImage(net, 0L, presentation, x, y, buffer, unitMeter, viewList, customAzimuth, customInclination, customZScaling, noDataRed, noDataGreen, noDataBlue, noDataAlpha, noDataDescAlpha);
 	}
 
 	internal static unsafe void FreeBuffer2(void* buffer)
@@ -437,32 +417,28 @@ internal partial class Module1
 	{
 		// Memory from here must go back through GdipFree (FreeGdipBlock or FreeGdipBuffer), not
 		// free or delete, because the GDI+ allocator owns it.
-		void* result = GdipAlloc(in_size);
-		return result;
+		return GdipAlloc(in_size);
 	}
 
 	internal static unsafe int RectIsEmpty(CRect* rect)
 	{
 		// IsRectEmpty returns nonzero when right <= left or bottom <= top. For example, {0,0,0,5}
 		// counts as empty because its width is 0.
-		int result = IsRectEmpty((tagRECT*)rect);
-		return result;
+		return IsRectEmpty((tagRECT*)rect);
 	}
 
 	internal static unsafe int RectIntersect(CRect* rect, tagRECT* lpRect1, tagRECT* lpRect2)
 	{
 		// The result is written into rect. For example, {0,0,10,10} and {5,5,20,20} give
 		// {5,5,10,10} and a nonzero return. Disjoint inputs set rect to all zeros and return 0.
-		int result = IntersectRect((tagRECT*)rect, lpRect1, lpRect2);
-		return result;
+		return IntersectRect((tagRECT*)rect, lpRect1, lpRect2);
 	}
 
 	internal static unsafe tagRECT* RectAsNative(CRect* rect)
 	{
 		// MFC's CRect derives from tagRECT, so this is the same address viewed as the native
 		// struct. Nothing is copied, and writes through either pointer change the same rectangle.
-		tagRECT* result = (tagRECT*)rect;
-		return result;
+		return (tagRECT*)rect;
 	}
 
 	internal static unsafe CRect* RectSelf(CRect* rect)
@@ -511,8 +487,7 @@ internal partial class Module1
 
 	internal static unsafe uint LoadShellFromFile(PriveRo.Syvotro.Core.GISCore.Shell* shell, CFile* file, long key, [MarshalAs(UnmanagedType.U1)] bool optimization)
 	{
-		uint result = 0u;
-		return result;
+		return 0u;
 	}
 
 	internal static unsafe void SaveShellToBuffer(PriveRo.Syvotro.Core.GISCore.Shell* shell, void* pointer, long key, [MarshalAs(UnmanagedType.U1)] bool optimization)
@@ -521,60 +496,51 @@ internal partial class Module1
 
 	internal static unsafe uint LoadShellFromBuffer(PriveRo.Syvotro.Core.GISCore.Shell* shell, void* pointer, long key, [MarshalAs(UnmanagedType.U1)] bool optimization)
 	{
-		uint result = 0u;
-		return result;
+		return 0u;
 	}
 
 	internal static unsafe double ShellGetVolume(PriveRo.Syvotro.Core.GISCore.Shell* shell)
 	{
-		double result = 0.0;
-		return result;
+		return 0.0;
 	}
 
 	internal static unsafe double ShellGetArea(PriveRo.Syvotro.Core.GISCore.Shell* shell)
 	{
-		double result = 0.0;
-		return result;
+		return 0.0;
 	}
 
 	internal static unsafe double ShellGetLength(PriveRo.Syvotro.Core.GISCore.Shell* shell)
 	{
-		double result = 0.0;
-		return result;
+		return 0.0;
 	}
 
 	internal static unsafe int ShellFindLocator(PriveRo.Syvotro.Core.GISCore.Shell* shell, PriveRo.Syvotro.Core.GISCore.LocatorZ* locator, [MarshalAs(UnmanagedType.U1)] bool control)
 	{
 		// The control flag goes to ShellLocate untouched. Its effect lives in that call.
-		int num = ShellLocate(shell, locator, control);
-		return num;
+		return ShellLocate(shell, locator, control);
 	}
 
 	internal static unsafe int ShellFindLocatorRange(PriveRo.Syvotro.Core.GISCore.Shell* shell, PriveRo.Syvotro.Core.GISCore.LocatorZ* fLocator, PriveRo.Syvotro.Core.GISCore.LocatorZ* lLocator, [MarshalAs(UnmanagedType.U1)] bool control)
 	{
 		// Both end locators are forwarded as given. Their order and any range checks belong to
 		// ShellLocateRange.
-		int num = ShellLocateRange(shell, fLocator, lLocator, control);
-		return num;
+		return ShellLocateRange(shell, fLocator, lLocator, control);
 	}
 
 	internal static unsafe double ShellDistanceTo(PriveRo.Syvotro.Core.GISCore.Shell* shell, PriveRo.Syvotro.Core.GISCore.Locator* locator)
 	{
-		double result = -1.0;
-		return result;
+		return -1.0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool ShellIntersectsBox(PriveRo.Syvotro.Core.GISCore.Shell* shell, PriveRo.Syvotro.Core.GISCore.Box2D* box)
 	{
-		bool flag = false;
-		return flag;
+		return false;
 	}
 
 	internal static unsafe double ShellNearestVertex(PriveRo.Syvotro.Core.GISCore.Shell* shell, PriveRo.Syvotro.Core.GISCore.Locator* locator, PriveRo.Syvotro.Core.GISCore.Locator* vert1, PriveRo.Syvotro.Core.GISCore.Locator* vert2, PriveRo.Syvotro.Core.GISCore.Locator* minVert)
 	{
-		double result = 1.7976931348623157E+308;
-		return result;
+		return 1.7976931348623157E+308;
 	}
 
 	internal static unsafe void ResizeByteVector(NativeTypes.ByteVector* vector, ulong _Newsize)
@@ -595,8 +561,7 @@ internal partial class Module1
 		{
 			num = 0;
 		}
-		bool result = num != 0;
-		return result;
+		return num != 0;
 	}
 
 	internal static unsafe void ResizeIntVector(NativeTypes.IntVector* vector, ulong _Newsize)
@@ -630,8 +595,7 @@ internal partial class Module1
 		// with a JunctionIteratorBase. The offset is signed, so negative values step backward.
 		AdvanceJunctionIteratorBase((NativeTypes.JunctionIteratorBase*)iterator, _Off);
 		// The same pointer is returned, so a call can be chained with the next iterator operation.
-		NativeTypes.NativeBlock65* result = iterator;
-		return result;
+		return iterator;
 	}
 
 	internal static unsafe NativeTypes.NativeBlock55* AdvanceEdgeIterator(NativeTypes.NativeBlock55* iterator, long _Off)
@@ -639,8 +603,7 @@ internal partial class Module1
 		// NativeBlock55 must start with an EdgeIteratorBase. The advance changes the caller's
 		// iterator in place.
 		AdvanceEdgeIteratorBase((NativeTypes.EdgeIteratorBase*)iterator, _Off);
-		NativeTypes.NativeBlock55* result = iterator;
-		return result;
+		return iterator;
 	}
 
 	internal static unsafe NativeTypes.NativeBlock57* AdvanceFacetIterator(NativeTypes.NativeBlock57* iterator, long _Off)
@@ -648,8 +611,7 @@ internal partial class Module1
 		// NativeBlock57 must start with a FacetIteratorBase. The advance changes the caller's
 		// iterator in place.
 		AdvanceFacetIteratorBase((NativeTypes.FacetIteratorBase*)iterator, _Off);
-		NativeTypes.NativeBlock57* result = iterator;
-		return result;
+		return iterator;
 	}
 
 	internal static unsafe void UninitCopyJunctions(PriveRo.Syvotro.Core.GISCore.Junction3D** _First, ulong _Count, PriveRo.Syvotro.Core.GISCore.Junction3D** _Val, NativeTypes.Junction3DAllocator* allocator, NativeTypes._Scalar_ptr_iterator_tag iteratorTag, NativeTypes._Range_checked_iterator_tag checkedTag)
@@ -713,8 +675,7 @@ internal partial class Module1
 	{
 		// The returned pointer comes from MoveJunctionRange, and the move tag and checked tag are
 		// not passed on.
-		PriveRo.Syvotro.Core.GISCore.Junction3D** result = MoveJunctionRange(_First, _Last, _Dest, _Al);
-		return result;
+		return MoveJunctionRange(_First, _Last, _Dest, _Al);
 	}
 
 	internal static unsafe PriveRo.Syvotro.Core.GISCore.Edge3D** EdgeIteratorBase(NativeTypes.NativeBlock55* _It)
@@ -729,8 +690,7 @@ internal partial class Module1
 	{
 		// The returned pointer comes from MoveEdgeRange, and the move tag and checked tag are not
 		// passed on.
-		PriveRo.Syvotro.Core.GISCore.Edge3D** result = MoveEdgeRange(_First, _Last, _Dest, _Al);
-		return result;
+		return MoveEdgeRange(_First, _Last, _Dest, _Al);
 	}
 
 	internal static unsafe PriveRo.Syvotro.Core.GISCore.Facet3D** FacetIteratorBase(NativeTypes.NativeBlock57* _It)
@@ -745,44 +705,37 @@ internal partial class Module1
 	{
 		// The returned pointer comes from MoveFacetRange, and the move tag and checked tag are not
 		// passed on.
-		PriveRo.Syvotro.Core.GISCore.Facet3D** result = MoveFacetRange(_First, _Last, _Dest, _Al);
-		return result;
+		return MoveFacetRange(_First, _Last, _Dest, _Al);
 	}
 
 	internal static unsafe PriveRo.Syvotro.Core.GISCore.Junction3D** JunctionUncheckedBase(NativeTypes.NativeBlock65* _It, NativeTypes._Different_checked_iterator_base_type_tag baseTypeTag)
 	{
-		PriveRo.Syvotro.Core.GISCore.Junction3D** result = JunctionIteratorPointer(_It);
-		return result;
+		return JunctionIteratorPointer(_It);
 	}
 
 	internal static unsafe PriveRo.Syvotro.Core.GISCore.Edge3D** EdgeUncheckedBase(NativeTypes.NativeBlock55* _It, NativeTypes._Different_checked_iterator_base_type_tag baseTypeTag)
 	{
-		PriveRo.Syvotro.Core.GISCore.Edge3D** result = EdgeIteratorPointer(_It);
-		return result;
+		return EdgeIteratorPointer(_It);
 	}
 
 	internal static unsafe PriveRo.Syvotro.Core.GISCore.Facet3D** FacetUncheckedBase(NativeTypes.NativeBlock57* _It, NativeTypes._Different_checked_iterator_base_type_tag baseTypeTag)
 	{
-		PriveRo.Syvotro.Core.GISCore.Facet3D** result = FacetIteratorPointer(_It);
-		return result;
+		return FacetIteratorPointer(_It);
 	}
 
 	internal static unsafe NativeTypes.random_access_iterator_tag* JunctionIteratorTag(NativeTypes.random_access_iterator_tag* tag, PriveRo.Syvotro.Core.GISCore.Junction3D*** iterator)
 	{
-		NativeTypes.random_access_iterator_tag* result = tag;
-		return result;
+		return tag;
 	}
 
 	internal static unsafe NativeTypes.random_access_iterator_tag* EdgeIteratorTag(NativeTypes.random_access_iterator_tag* tag, PriveRo.Syvotro.Core.GISCore.Edge3D*** iterator)
 	{
-		NativeTypes.random_access_iterator_tag* result = tag;
-		return result;
+		return tag;
 	}
 
 	internal static unsafe NativeTypes.random_access_iterator_tag* FacetIteratorTag(NativeTypes.random_access_iterator_tag* tag, PriveRo.Syvotro.Core.GISCore.Facet3D*** iterator)
 	{
-		NativeTypes.random_access_iterator_tag* result = tag;
-		return result;
+		return tag;
 	}
 
 	internal static unsafe ulong FacetVectorMaxSize(NativeTypes.Facet3DAllocator* allocator)
@@ -805,8 +758,7 @@ internal partial class Module1
 
 	internal static unsafe PriveRo.Syvotro.Core.GISCore.Facet3D** AllocFacets(NativeTypes.Facet3DAllocator* allocator, ulong _Count)
 	{
-		PriveRo.Syvotro.Core.GISCore.Facet3D** result = AllocateFacetPointers(_Count, 0L);
-		return result;
+		return AllocateFacetPointers(_Count, 0L);
 	}
 
 	internal static unsafe NativeTypes.AllocatorRef* AllocatorFromFacets(NativeTypes.AllocatorRef* self, NativeTypes.Facet3DAllocator* other)
@@ -841,8 +793,7 @@ internal partial class Module1
 
 	internal static unsafe PriveRo.Syvotro.Core.GISCore.Edge3D** AllocEdges(NativeTypes.Edge3DAllocator* allocator, ulong _Count)
 	{
-		PriveRo.Syvotro.Core.GISCore.Edge3D** result = AllocateEdgePointers(_Count, 0L);
-		return result;
+		return AllocateEdgePointers(_Count, 0L);
 	}
 
 	internal static unsafe NativeTypes.AllocatorRef* AllocatorFromEdges(NativeTypes.AllocatorRef* self, NativeTypes.Edge3DAllocator* other)
@@ -875,8 +826,7 @@ internal partial class Module1
 
 	internal static unsafe PriveRo.Syvotro.Core.GISCore.Junction3D** AllocJunctions(NativeTypes.Junction3DAllocator* allocator, ulong _Count)
 	{
-		PriveRo.Syvotro.Core.GISCore.Junction3D** result = AllocateJunctionPointers(_Count, 0L);
-		return result;
+		return AllocateJunctionPointers(_Count, 0L);
 	}
 
 	internal static unsafe NativeTypes.AllocatorRef* AllocatorFromJunctions(NativeTypes.AllocatorRef* self, NativeTypes.Junction3DAllocator* other)
@@ -903,22 +853,19 @@ internal partial class Module1
 		{
 			num = 0;
 		}
-		bool result = num != 0;
-		return result;
+		return num != 0;
 	}
 
 	internal static unsafe NativeTypes.random_access_iterator_tag* FacetIteratorTagCopy(NativeTypes.random_access_iterator_tag* tag, PriveRo.Syvotro.Core.GISCore.Facet3D*** first, PriveRo.Syvotro.Core.GISCore.Facet3D*** second)
 	{
-		NativeTypes.random_access_iterator_tag* result = tag;
-		return result;
+		return tag;
 	}
 
 	internal static unsafe PriveRo.Syvotro.Core.GISCore.Facet3D** FacetIteratorUnwrap(PriveRo.Syvotro.Core.GISCore.Facet3D*** _It, NativeTypes._Unchanged_checked_iterator_base_type_tag baseTypeTag)
 	{
 		// This reads the raw element pointer with no range or ownership check. An iterator whose
 		// container was freed still yields its stale address.
-		PriveRo.Syvotro.Core.GISCore.Facet3D** result = *_It;
-		return result;
+		return *_It;
 	}
 
 	internal static unsafe PriveRo.Syvotro.Core.GISCore.Facet3D** FacetIteratorUnwrapChecked(PriveRo.Syvotro.Core.GISCore.Facet3D*** _It)
@@ -967,20 +914,17 @@ internal partial class Module1
 		{
 			num = 0;
 		}
-		bool result = num != 0;
-		return result;
+		return num != 0;
 	}
 
 	internal static unsafe NativeTypes.random_access_iterator_tag* EdgeIteratorTagCopy(NativeTypes.random_access_iterator_tag* tag, PriveRo.Syvotro.Core.GISCore.Edge3D*** first, PriveRo.Syvotro.Core.GISCore.Edge3D*** second)
 	{
-		NativeTypes.random_access_iterator_tag* result = tag;
-		return result;
+		return tag;
 	}
 
 	internal static unsafe PriveRo.Syvotro.Core.GISCore.Edge3D** EdgeIteratorUnwrap(PriveRo.Syvotro.Core.GISCore.Edge3D*** _It, NativeTypes._Unchanged_checked_iterator_base_type_tag baseTypeTag)
 	{
-		PriveRo.Syvotro.Core.GISCore.Edge3D** result = *_It;
-		return result;
+		return *_It;
 	}
 
 	internal static unsafe PriveRo.Syvotro.Core.GISCore.Edge3D** EdgeIteratorUnwrapChecked(PriveRo.Syvotro.Core.GISCore.Edge3D*** _It)
@@ -1029,19 +973,16 @@ internal partial class Module1
 		{
 			num = 0;
 		}
-		bool result = num != 0;
-		return result;
+		return num != 0;
 	}
 
 	internal static unsafe NativeTypes.random_access_iterator_tag* JunctionIteratorTagCopy(NativeTypes.random_access_iterator_tag* tag, PriveRo.Syvotro.Core.GISCore.Junction3D*** first, PriveRo.Syvotro.Core.GISCore.Junction3D*** second)
 	{
-		NativeTypes.random_access_iterator_tag* result = tag;
-		return result;
+		return tag;
 	}
 
 	internal static unsafe PriveRo.Syvotro.Core.GISCore.Junction3D** JunctionIteratorUnwrap(PriveRo.Syvotro.Core.GISCore.Junction3D*** _It, NativeTypes._Unchanged_checked_iterator_base_type_tag baseTypeTag)
 	{
-		PriveRo.Syvotro.Core.GISCore.Junction3D** result = *_It;
-		return result;
+		return *_It;
 	}
 }

@@ -24,24 +24,21 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	unsafe internal static bool adjk(NativeTypes.bm* self, NativeTypes.bm* _Right)
 	{
-		bool result = !adjj(self, _Right);
-		return result;
+		return !adjj(self, _Right);
 	}
 	/// <summary>
 	/// Only the iterator category matters. The tag is returned unchanged and the range is not read.
 	/// </summary>
 	unsafe internal static NativeTypes.random_access_iterator_tag* adjm(NativeTypes.random_access_iterator_tag* tag, PriveRo.Syvotro.Core.GISCore.ACObjectCollection*** first, PriveRo.Syvotro.Core.GISCore.ACObjectCollection*** last)
 	{
-		NativeTypes.random_access_iterator_tag* result = tag;
-		return result;
+		return tag;
 	}
 	/// <summary>
 	/// Unwraps the checked iterator to its raw element pointer. The tag only selects the overload.
 	/// </summary>
 	unsafe internal static PriveRo.Syvotro.Core.GISCore.ACObjectCollection** adjn(PriveRo.Syvotro.Core.GISCore.ACObjectCollection*** _It, NativeTypes._Unchanged_checked_iterator_base_type_tag __unnamed001)
 	{
-		PriveRo.Syvotro.Core.GISCore.ACObjectCollection** result = *_It;
-		return result;
+		return *_It;
 	}
 	unsafe internal static PriveRo.Syvotro.Core.GISCore.ACObjectCollection** adjn(PriveRo.Syvotro.Core.GISCore.ACObjectCollection*** _It)
 	{
@@ -145,8 +142,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	unsafe internal static bool adlf(NativeTypes.ps* self)
 	{
-		bool result = admw(self) == 0ul;
-		return result;
+		return admw(self) == 0ul;
 	}
 	unsafe internal static NativeTypes.pu* adli(NativeTypes.pu* self)
 	{
@@ -181,18 +177,15 @@ internal partial class Module1
 	}
 	unsafe internal static NativeTypes.random_access_iterator_tag* adma(NativeTypes.random_access_iterator_tag* tag, int** iterator)
 	{
-		NativeTypes.random_access_iterator_tag* result = tag;
-		return result;
+		return tag;
 	}
 	unsafe internal static NativeTypes.random_access_iterator_tag* adme(NativeTypes.random_access_iterator_tag* tag, int** first, int** last)
 	{
-		NativeTypes.random_access_iterator_tag* result = tag;
-		return result;
+		return tag;
 	}
 	unsafe internal static int* admf(int** _It, NativeTypes._Unchanged_checked_iterator_base_type_tag __unnamed001)
 	{
-		int* result = *_It;
-		return result;
+		return *_It;
 	}
 	unsafe internal static int* admf(int** _It)
 	{
@@ -359,8 +352,7 @@ internal partial class Module1
 	}
 	unsafe internal static NativeTypes.random_access_iterator_tag* adqy(NativeTypes.random_access_iterator_tag* tag, PriveRo.Syvotro.Core.GISCore.Polygon*** iterator)
 	{
-		NativeTypes.random_access_iterator_tag* result = tag;
-		return result;
+		return tag;
 	}
 	unsafe internal static NativeTypes.AllocatorRef* adrf(NativeTypes.AllocatorRef* self, NativeTypes.qj* source)
 	{
@@ -417,18 +409,15 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	unsafe internal static bool adsk(NativeTypes.az* self, NativeTypes.az* _Right)
 	{
-		bool result = !adsj(self, _Right);
-		return result;
+		return !adsj(self, _Right);
 	}
 	unsafe internal static NativeTypes.random_access_iterator_tag* adsn(NativeTypes.random_access_iterator_tag* tag, PriveRo.Syvotro.Core.GISCore.Bound** first, PriveRo.Syvotro.Core.GISCore.Bound** last)
 	{
-		NativeTypes.random_access_iterator_tag* result = tag;
-		return result;
+		return tag;
 	}
 	unsafe internal static PriveRo.Syvotro.Core.GISCore.Bound* adso(PriveRo.Syvotro.Core.GISCore.Bound** _It, NativeTypes._Unchanged_checked_iterator_base_type_tag __unnamed001)
 	{
-		PriveRo.Syvotro.Core.GISCore.Bound* result = *_It;
-		return result;
+		return *_It;
 	}
 	unsafe internal static PriveRo.Syvotro.Core.GISCore.Bound* adso(PriveRo.Syvotro.Core.GISCore.Bound** _It)
 	{
@@ -452,18 +441,15 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	unsafe internal static bool adta(NativeTypes.ay* self, NativeTypes.ay* _Right)
 	{
-		bool result = !adsz(self, _Right);
-		return result;
+		return !adsz(self, _Right);
 	}
 	unsafe internal static NativeTypes.random_access_iterator_tag* adtc(NativeTypes.random_access_iterator_tag* tag, PriveRo.Syvotro.Core.GISCore.Polygon*** first, PriveRo.Syvotro.Core.GISCore.Polygon*** last)
 	{
-		NativeTypes.random_access_iterator_tag* result = tag;
-		return result;
+		return tag;
 	}
 	unsafe internal static PriveRo.Syvotro.Core.GISCore.Polygon** adtd(PriveRo.Syvotro.Core.GISCore.Polygon*** _It, NativeTypes._Unchanged_checked_iterator_base_type_tag __unnamed001)
 	{
-		PriveRo.Syvotro.Core.GISCore.Polygon** result = *_It;
-		return result;
+		return *_It;
 	}
 	unsafe internal static PriveRo.Syvotro.Core.GISCore.Polygon** adtd(PriveRo.Syvotro.Core.GISCore.Polygon*** _It)
 	{
@@ -842,8 +828,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	unsafe internal static bool aecb(NativeTypes.rb* self)
 	{
-		bool result = aegq(self) == 0ul;
-		return result;
+		return aegq(self) == 0ul;
 	}
 	unsafe internal static void aecg(NativeTypes.rc* self, ulong _Newsize)
 	{

@@ -609,14 +609,12 @@ internal partial class Module1
     internal static unsafe int AddTinPoint(PriveRo.Syvotro.Core.GISCore.TIN* tin, PriveRo.Syvotro.Core.GISCore.LocatorZ* locator, [MarshalAs(UnmanagedType.U1)] bool control)
     {
         // The result of InsertTinPoint is returned unchanged.
-        int num = InsertTinPoint(tin, locator, control);
-        return num;
+        return InsertTinPoint(tin, locator, control);
     }
 
     internal static unsafe int AddTinBreakline(PriveRo.Syvotro.Core.GISCore.TIN* tin, PriveRo.Syvotro.Core.GISCore.LocatorZ* fLocator, PriveRo.Syvotro.Core.GISCore.LocatorZ* lLocator, [MarshalAs(UnmanagedType.U1)] bool control)
     {
-        int num = InsertTinBreakline(tin, fLocator, lLocator, control);
-        return num;
+        return InsertTinBreakline(tin, fLocator, lLocator, control);
     }
 
     /// <summary>

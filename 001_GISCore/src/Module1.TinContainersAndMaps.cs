@@ -395,8 +395,7 @@ internal unsafe partial class Module1 {
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool TryGetFacetNormal(PriveRo.Syvotro.Core.GISCore.TINModel* model, int facet, PriveRo.Syvotro.Core.GISCore.LocatorZ* normal) {
-        bool found = ahgv(model, facet, normal, false);
-        return found;
+        return ahgv(model, facet, normal, false);
     }
 
     internal static unsafe NativeTypes._Scalar_ptr_iterator_tag IntPointerRangeTag(NativeTypes.NativeBlock17* first, int** last) {
@@ -418,31 +417,26 @@ internal unsafe partial class Module1 {
     }
 
     internal static unsafe uint LoadUcsoFromFile(PriveRo.Syvotro.Core.GISCore.UCSO* ucso, CFile* file, long key, [MarshalAs(UnmanagedType.U1)] bool optimization) {
-        uint result = 0u;
-        return result;
+        return 0u;
     }
 
     internal static unsafe void SaveUcsoToPointer(PriveRo.Syvotro.Core.GISCore.UCSO* ucso, void* pointer, long key, [MarshalAs(UnmanagedType.U1)] bool optimization) {
     }
 
     internal static unsafe uint LoadUcsoFromPointer(PriveRo.Syvotro.Core.GISCore.UCSO* ucso, void* pointer, long key, [MarshalAs(UnmanagedType.U1)] bool optimization) {
-        uint result = 0u;
-        return result;
+        return 0u;
     }
 
     internal static unsafe double GetUcsoZeroValue(PriveRo.Syvotro.Core.GISCore.UCSO* ucso) {
-        double result = 0;
-        return result;
+        return 0;
     }
 
     internal static unsafe double GetUcsoZeroOffset(PriveRo.Syvotro.Core.GISCore.UCSO* ucso) {
-        double result = 0;
-        return result;
+        return 0;
     }
 
     internal static unsafe double GetUcsoZeroExtent(PriveRo.Syvotro.Core.GISCore.UCSO* ucso) {
-        double result = 0;
-        return result;
+        return 0;
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.LocatorZ* ValidateLocatorZ(PriveRo.Syvotro.Core.GISCore.UCSO* ucso, PriveRo.Syvotro.Core.GISCore.LocatorZ* normal) {
@@ -451,15 +445,13 @@ internal unsafe partial class Module1 {
     }
 
     internal static unsafe double GetUnsetDistance(PriveRo.Syvotro.Core.GISCore.UCSO* ucso, PriveRo.Syvotro.Core.GISCore.Locator* locator, PriveRo.Syvotro.Core.GISCore.Locator* position) {
-        double distance = -1;
-        return distance;
+        return -1;
     }
 
     internal static unsafe double GetInitialMinDistance(PriveRo.Syvotro.Core.GISCore.UCSO* ucso, PriveRo.Syvotro.Core.GISCore.Locator* locator, PriveRo.Syvotro.Core.GISCore.Locator* vert1, PriveRo.Syvotro.Core.GISCore.Locator* vert2, PriveRo.Syvotro.Core.GISCore.Locator* minVert) {
         // Starts at double.MaxValue, so any finite distance compared against it is less than or
         // equal.
-        double distance = 1.7976931348623158E+308;
-        return distance;
+        return 1.7976931348623158E+308;
     }
 
     internal static unsafe void ResizeVector(NativeTypes.wy* vector, ulong _Newsize) {
@@ -469,8 +461,7 @@ internal unsafe partial class Module1 {
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsVectorEmpty(NativeTypes.wy* vector) {
         // Empty exactly when the element count is zero.
-        bool isEmpty = ahkr(vector) == 0 ? true : false;
-        return isEmpty;
+        return ahkr(vector) == 0 ? true : false;
     }
 
     internal static unsafe NativeTypes.wz* ReturnFenceAllocator(NativeTypes.wz* allocator) {
@@ -509,8 +500,7 @@ internal unsafe partial class Module1 {
     /// ahjr.
     /// </summary>
     internal static unsafe PriveRo.Syvotro.Core.GISCore.Fence** MoveFenceRange(PriveRo.Syvotro.Core.GISCore.Fence** _First, PriveRo.Syvotro.Core.GISCore.Fence** _Last, PriveRo.Syvotro.Core.GISCore.Fence** _Dest, NativeTypes.wz* _Al, NativeTypes._Undefined_move_tag moveTag, NativeTypes._Range_checked_iterator_tag rangeTag) {
-        PriveRo.Syvotro.Core.GISCore.Fence** result = ahjr(_First, _Last, _Dest, _Al);
-        return result;
+        return ahjr(_First, _Last, _Dest, _Al);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.Fence** UnwrapFenceBasePointer(NativeTypes.NativeBlock58* _It, NativeTypes._Different_checked_iterator_base_type_tag tag) {
@@ -528,8 +518,7 @@ internal unsafe partial class Module1 {
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.Fence** AllocateFences(NativeTypes.wz* allocator, ulong _Count) {
-        PriveRo.Syvotro.Core.GISCore.Fence** result = ahjw(_Count, 0);
-        return result;
+        return ahjw(_Count, 0);
     }
 
     internal static unsafe NativeTypes.AllocatorRef* ReturnFenceContainer(NativeTypes.AllocatorRef* container, NativeTypes.wz* allocator) {
@@ -607,8 +596,7 @@ internal unsafe partial class Module1 {
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool HasDataTypeFlagMask4100(int dataType) {
-        bool hasFlags = (dataType & 4100) == 4100;
-        return hasFlags;
+        return (dataType & 4100) == 4100;
     }
 
     /// <summary>
@@ -617,8 +605,7 @@ internal unsafe partial class Module1 {
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool HasDataTypeFlagMask16386(int dataType) {
-        bool hasFlags = (dataType & 16386) == 16386;
-        return hasFlags;
+        return (dataType & 16386) == 16386;
     }
 
     /// <summary>
@@ -628,8 +615,7 @@ internal unsafe partial class Module1 {
     /// </summary>
     internal static ushort GetDataTypeIndexClamped(int dataType) {
         ushort index = (ushort)(dataType & 511);
-        ushort result = (index <= 255 ? index : (ushort)65535);
-        return result;
+        return (index <= 255 ? index : (ushort)65535);
     }
 
     internal static unsafe void ResetQuery(PriveRo.Syvotro.Core.GISCore.Query* query) {
@@ -640,8 +626,7 @@ internal unsafe partial class Module1 {
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsEmptyByCount(NativeTypes.xg* container) {
         // Empty exactly when the element count is zero.
-        bool isEmpty = ahvl(container) == 0 ? true : false;
-        return isEmpty;
+        return ahvl(container) == 0 ? true : false;
     }
 
     internal static unsafe NativeTypes.xj* UnwrapMapIterator(NativeTypes.bn.iterator* iterator) {
@@ -686,8 +671,7 @@ internal unsafe partial class Module1 {
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool CompareIntLess(NativeTypes.bx* comparer, int* _Left, int* _Right) {
-        bool isLess = *_Left < *_Right;
-        return isLess;
+        return *_Left < *_Right;
     }
 
     internal static unsafe int* GetSetNodeValue(NativeTypes.xz._Node* _Pnode) {

@@ -6,22 +6,19 @@ internal partial class Module1
 	internal static unsafe double GetNode3DSetMeasure(Node3DSet* a)
 	{
 		// The default measure is 0.0 regardless of the set's contents.
-		double b = 0.0;
-		return b;
+		return 0.0;
 	}
 	
 	internal static unsafe int FindLocatorInNode3DSet(Node3DSet* a, LocatorZ* locator, [MarshalAs(UnmanagedType.U1)] bool control)
 	{
-		int b = aezt(a, locator, control);
-		return b;
+		return aezt(a, locator, control);
 	}
 	
 	internal static unsafe double GetNode3DSetMinDistance(Node3DSet* a, Locator* locator, Locator* vert1, Locator* vert2, Locator* minVert)
 	{
 		// double.MaxValue stands for "no limit". Any real distance compared against it wins a
 		// minimum test, so a caller's search is never cut short by this default.
-		double b = double.MaxValue;
-		return b;
+		return double.MaxValue;
 	}
 	
 	internal static unsafe void ResizeContainer(NativeTypes.nq* a, ulong _Newsize)
@@ -33,8 +30,7 @@ internal partial class Module1
 	internal static unsafe bool IsContainerEmpty(NativeTypes.nq* a)
 	{
 		// The container counts as empty only when acwi reports a size of exactly zero.
-		bool b = (acwi(a) == 0UL) ? true : false;
-		return b;
+		return (acwi(a) == 0UL) ? true : false;
 	}
 	
 	internal static unsafe NativeTypes.sp* GetAllocatorPointer(NativeTypes.sp* a)
@@ -53,8 +49,7 @@ internal partial class Module1
 	{
 		// This is an empty tag value. The iterator argument is never read and serves only to
 		// choose this overload.
-		NativeTypes._Undefined_move_tag tag = new NativeTypes._Undefined_move_tag();
-		return tag;
+		return new NativeTypes._Undefined_move_tag();
 	}
 	
 	internal static unsafe Node3D** GetNode3DBaseIterator(NativeTypes.NativeBlock70* _It)
@@ -68,22 +63,19 @@ internal partial class Module1
 	
 	internal static unsafe Node3D** MoveNode3DRange(Node3D** _First, Node3D** _Last, Node3D** _Dest, NativeTypes.sp* _Al, NativeTypes._Undefined_move_tag moveTag, NativeTypes._Range_checked_iterator_tag checkedTag)
 	{
-		Node3D** b = afbe(_First, _Last, _Dest, _Al);
-		return b;
+		return afbe(_First, _Last, _Dest, _Al);
 	}
 	
 	internal static unsafe Node3D** GetNode3DCheckedBase(NativeTypes.NativeBlock70* _It, NativeTypes._Different_checked_iterator_base_type_tag baseTag)
 	{
-		Node3D** b = afbc(_It);
-		return b;
+		return afbc(_It);
 	}
 	
 	internal static unsafe NativeTypes.random_access_iterator_tag* AdvanceNode3DIterator(NativeTypes.random_access_iterator_tag* a, Node3D*** b)
 	{
 		// a is returned unchanged and b is not moved, so callers must not expect the iterator to
 		// advance.
-		NativeTypes.random_access_iterator_tag* c = a;
-		return c;
+		return a;
 	}
 	
 	internal static unsafe ulong GetAllocatorMaxSize(NativeTypes.sp* allocator)
@@ -92,14 +84,12 @@ internal partial class Module1
 		// of 8-byte pointers whose total byte size still fits in 64 bits. The guard below cannot
 		// fire here, but it means the result is never below 1.
 		ulong maxCount = 2305843009213693951UL;
-		ulong c = (0UL < maxCount) ? maxCount : 1UL;
-		return c;
+		return (0UL < maxCount) ? maxCount : 1UL;
 	}
 	
 	internal static unsafe Node3D** AllocateNode3DArray(NativeTypes.sp* allocator, ulong _Count)
 	{
-		Node3D** b = afbj(_Count, 0L);
-		return b;
+		return afbj(_Count, 0L);
 	}
 	
 	internal static unsafe NativeTypes.AllocatorRef* ForwardEgAllocator(NativeTypes.AllocatorRef* a, NativeTypes.sp* b)
@@ -118,8 +108,7 @@ internal partial class Module1
 	{
 		// This inverts afbp, so it is true exactly when afbp reports the two values equal as
 		// false.
-		bool b = (!afbp(a, _Right)) ? true : false;
-		return b;
+		return (!afbp(a, _Right)) ? true : false;
 	}
 	
 	internal static unsafe void DestroyTbElement(NativeTypes.Block24Slot68* a)
@@ -142,8 +131,7 @@ internal partial class Module1
 	internal static unsafe uint ReadNodeSetFromFile(NodeSet* a, CFile* file, long key, [MarshalAs(UnmanagedType.U1)] bool optimization)
 	{
 		// The default read takes in nothing, leaves a unchanged and reports 0.
-		uint b = 0U;
-		return b;
+		return 0U;
 	}
 	
 	internal static unsafe void SaveNodeSetToPointer(NodeSet* a, void* pointer, long key, [MarshalAs(UnmanagedType.U1)] bool optimization)
@@ -152,40 +140,34 @@ internal partial class Module1
 	
 	internal static unsafe uint ReadNodeSetFromPointer(NodeSet* a, void* pointer, long key, [MarshalAs(UnmanagedType.U1)] bool optimization)
 	{
-		uint b = 0U;
-		return b;
+		return 0U;
 	}
 	
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool ContainsNodeSetObjects(NodeSet* a, NativeTypes.ObjectList* objectList)
 	{
 		// By default no listed object is reported as contained.
-		bool b = false;
-		return b;
+		return false;
 	}
 	
 	internal static unsafe double GetNodeSetMinimum(NodeSet* a)
 	{
-		double b = 0.0;
-		return b;
+		return 0.0;
 	}
 	
 	internal static unsafe double GetNodeSetMaximum(NodeSet* a)
 	{
-		double b = 0.0;
-		return b;
+		return 0.0;
 	}
 	
 	internal static unsafe int FindLocatorInNodeSet(NodeSet* a, LocatorZ* locator, [MarshalAs(UnmanagedType.U1)] bool control)
 	{
-		int b = afdb(a, locator, control);
-		return b;
+		return afdb(a, locator, control);
 	}
 	
 	internal static unsafe double GetNodeSetDistanceLimit(NodeSet* a, Locator* locator, Locator* vert1, Locator* vert2, Locator* minVert)
 	{
-		double b = double.MaxValue;
-		return b;
+		return double.MaxValue;
 	}
 	
 	internal static unsafe void ResizeNmContainer(NativeTypes.nm* a, ulong _Newsize)
@@ -197,8 +179,7 @@ internal partial class Module1
 	internal static unsafe bool IsNmContainerEmpty(NativeTypes.nm* a)
 	{
 		// Empty means acvt reports zero elements.
-		bool b = (acvt(a) == 0UL) ? true : false;
-		return b;
+		return (acvt(a) == 0UL) ? true : false;
 	}
 	
 	internal static unsafe NativeTypes.rz* GetNodeAllocatorPointer(NativeTypes.rz* a)
@@ -214,8 +195,7 @@ internal partial class Module1
 	
 	internal static unsafe NativeTypes._Undefined_move_tag CreateNodeMoveTag(Node*** iterator)
 	{
-		NativeTypes._Undefined_move_tag tag = new NativeTypes._Undefined_move_tag();
-		return tag;
+		return new NativeTypes._Undefined_move_tag();
 	}
 	
 	internal static unsafe Node** GetNodeBaseIterator(NativeTypes.NativeBlock69* _It)
@@ -228,21 +208,18 @@ internal partial class Module1
 	
 	internal static unsafe Node** MoveNodeRange(Node** _First, Node** _Last, Node** _Dest, NativeTypes.rz* _Al, NativeTypes._Undefined_move_tag moveTag, NativeTypes._Range_checked_iterator_tag checkedTag)
 	{
-		Node** b = afem(_First, _Last, _Dest, _Al);
-		return b;
+		return afem(_First, _Last, _Dest, _Al);
 	}
 	
 	internal static unsafe Node** GetNodeCheckedBase(NativeTypes.NativeBlock69* _It, NativeTypes._Different_checked_iterator_base_type_tag baseTag)
 	{
-		Node** b = afek(_It);
-		return b;
+		return afek(_It);
 	}
 	
 	internal static unsafe NativeTypes.random_access_iterator_tag* AdvanceNodeIterator(NativeTypes.random_access_iterator_tag* a, Node*** b)
 	{
 		// As with the Node3D version, b is not moved and a comes back unchanged.
-		NativeTypes.random_access_iterator_tag* c = a;
-		return c;
+		return a;
 	}
 	
 	internal static unsafe ulong GetNodeAllocatorMaxSize(NativeTypes.rz* allocator)
@@ -250,14 +227,12 @@ internal partial class Module1
 		// This is the same bound as GetAllocatorMaxSize: ulong.MaxValue / 8 rounded down, for
 		// 8-byte Node pointers.
 		ulong maxCount = 2305843009213693951UL;
-		ulong c = (0UL < maxCount) ? maxCount : 1UL;
-		return c;
+		return (0UL < maxCount) ? maxCount : 1UL;
 	}
 	
 	internal static unsafe Node** AllocateNodeArray(NativeTypes.rz* allocator, ulong _Count)
 	{
-		Node** b = afer(_Count, 0L);
-		return b;
+		return afer(_Count, 0L);
 	}
 	
 	internal static unsafe NativeTypes.AllocatorRef* ForwardNodeEgAllocator(NativeTypes.AllocatorRef* a, NativeTypes.rz* b)
@@ -275,8 +250,7 @@ internal partial class Module1
 	internal static unsafe bool IsAwNotEqual(NativeTypes.aw* a, NativeTypes.aw* _Right)
 	{
 		// This inverts afex, mirroring IsBaNotEqual.
-		bool b = (!afex(a, _Right)) ? true : false;
-		return b;
+		return (!afex(a, _Right)) ? true : false;
 	}
 	
 	internal static unsafe void DestroyTdElement(NativeTypes.Block24Slot67* a)
@@ -308,8 +282,7 @@ internal partial class Module1
 	{
 		// Returning the caller's b after affy lets calls be chained. No new locator is allocated.
 		affy(a, b, loc1, loc2);
-		LocatorZ* c = b;
-		return c;
+		return b;
 	}
 	
 	internal static unsafe LocatorZ* InsertArcNodeLocator(ObjectArc3D* a, LocatorZ* b, ObjectNode3D* fNode, ObjectNode3D* lNode)
@@ -317,117 +290,99 @@ internal partial class Module1
 		// The nodes are converted with afhn and then follow the same affy path as
 		// InsertArcLocator.
 		affy(a, b, afhn(fNode), afhn(lNode));
-		LocatorZ* c = b;
-		return c;
+		return b;
 	}
 	
 	internal static unsafe double GetArcLocatorLength(ObjectArc3D* a, LocatorZ* loc1, LocatorZ* loc2)
 	{
-		double b = affz(a, loc1, loc2);
-		return b;
+		return affz(a, loc1, loc2);
 	}
 	
 	internal static unsafe double GetArcNodeLength(ObjectArc3D* a, ObjectNode3D* fNode, ObjectNode3D* lNode)
 	{
-		double b = affz(a, afhn(fNode), afhn(lNode));
-		return b;
+		return affz(a, afhn(fNode), afhn(lNode));
 	}
 	
 	internal static unsafe double GetArcLocatorSpan(ObjectArc3D* a, LocatorZ* loc1, LocatorZ* loc2)
 	{
 		// Span uses the same affz call as Length. A change to one changes the other.
-		double b = affz(a, loc1, loc2);
-		return b;
+		return affz(a, loc1, loc2);
 	}
 	
 	internal static unsafe double GetArcLocatorSegmentLength(ObjectArc3D* a, LocatorZ* loc1, LocatorZ* loc2)
 	{
 		// Segment length is defined as the locator length, so it follows affz.
-		double b = GetArcLocatorLength(a, loc1, loc2);
-		return b;
+		return GetArcLocatorLength(a, loc1, loc2);
 	}
 	
 	internal static unsafe double GetArcNodeSpan(ObjectArc3D* a, ObjectNode3D* fNode, ObjectNode3D* lNode)
 	{
 		// Node span is defined as node length, so it follows affz through afhn.
-		double b = GetArcNodeLength(a, fNode, lNode);
-		return b;
+		return GetArcNodeLength(a, fNode, lNode);
 	}
 	
 	internal static unsafe double GetArcLocatorGap(ObjectArc3D* a, LocatorZ* loc1, LocatorZ* loc2)
 	{
-		double b = afgb(a, loc1, loc2);
-		return b;
+		return afgb(a, loc1, loc2);
 	}
 	
 	internal static unsafe double GetArcNodeGap(ObjectArc3D* a, ObjectNode3D* fNode, ObjectNode3D* lNode)
 	{
-		double b = afgb(a, afhn(fNode), afhn(lNode));
-		return b;
+		return afgb(a, afhn(fNode), afhn(lNode));
 	}
 	
 	internal static unsafe double GetArcLocatorSpacing(ObjectArc3D* a, LocatorZ* loc1, LocatorZ* loc2)
 	{
 		// Spacing uses the same afgb call as Gap.
-		double b = afgb(a, loc1, loc2);
-		return b;
+		return afgb(a, loc1, loc2);
 	}
 	
 	internal static unsafe double GetArcLocatorOffset(ObjectArc3D* a, LocatorZ* loc1, LocatorZ* loc2)
 	{
 		// Offset is defined as the gap, so it follows afgb.
-		double b = GetArcLocatorGap(a, loc1, loc2);
-		return b;
+		return GetArcLocatorGap(a, loc1, loc2);
 	}
 	
 	internal static unsafe double GetArcNodeSpacing(ObjectArc3D* a, ObjectNode3D* fNode, ObjectNode3D* lNode)
 	{
 		// Node spacing is defined as the node gap.
-		double b = GetArcNodeGap(a, fNode, lNode);
-		return b;
+		return GetArcNodeGap(a, fNode, lNode);
 	}
 	
 	internal static unsafe int FindArcLocatorIndex(ObjectArc3D* a, LocatorZ* locator)
 	{
-		int b = avao(a, locator);
-		return b;
+		return avao(a, locator);
 	}
 	
 	internal static unsafe double GetArcDistanceLimit(ObjectArc3D* a, Locator* locator, Locator* vert1, Locator* vert2, Locator* minVert)
 	{
-		double b = double.MaxValue;
-		return b;
+		return double.MaxValue;
 	}
 	
 	internal static unsafe double GetMultiPointMinimum(ObjectMultiPoint* a)
 	{
-		double b = 0.0;
-		return b;
+		return 0.0;
 	}
 	
 	internal static unsafe double GetMultiPointMaximum(ObjectMultiPoint* a)
 	{
-		double b = 0.0;
-		return b;
+		return 0.0;
 	}
 	
 	internal static unsafe int FindMultiPointLocatorAtDistance(ObjectMultiPoint* a, Locator* locator, double distance, double* realDistance)
 	{
 		// realDistance is passed straight on. The requested distance is not checked here.
-		int b = afhg(a, locator, distance, realDistance);
-		return b;
+		return afhg(a, locator, distance, realDistance);
 	}
 	
 	internal static unsafe double GetMultiPointDistanceLimit(ObjectMultiPoint* a, Locator* locator, Locator* vert1, Locator* vert2, Locator* minVert)
 	{
-		double b = double.MaxValue;
-		return b;
+		return double.MaxValue;
 	}
 	
 	internal static unsafe double GetNode3DDistanceLimit(ObjectNode3D* a, Locator* locator, Locator* vert1, Locator* vert2, Locator* minVert)
 	{
-		double b = double.MaxValue;
-		return b;
+		return double.MaxValue;
 	}
 	
 	internal static unsafe void SavePointToFile(ObjectPoint* a, CFile* file, long key, [MarshalAs(UnmanagedType.U1)] bool optimization)
@@ -436,8 +391,7 @@ internal partial class Module1
 	
 	internal static unsafe uint ReadPointFromFile(ObjectPoint* a, CFile* file, long key, [MarshalAs(UnmanagedType.U1)] bool optimization)
 	{
-		uint b = 0U;
-		return b;
+		return 0U;
 	}
 	
 	internal static unsafe void SavePointToPointer(ObjectPoint* a, void* pointer, long key, [MarshalAs(UnmanagedType.U1)] bool optimization)
@@ -446,33 +400,28 @@ internal partial class Module1
 	
 	internal static unsafe uint ReadPointFromPointer(ObjectPoint* a, void* pointer, long key, [MarshalAs(UnmanagedType.U1)] bool optimization)
 	{
-		uint b = 0U;
-		return b;
+		return 0U;
 	}
 	
 	internal static unsafe double GetPointMinimum(ObjectPoint* a)
 	{
-		double b = 0.0;
-		return b;
+		return 0.0;
 	}
 	
 	internal static unsafe double GetPointMaximum(ObjectPoint* a)
 	{
-		double b = 0.0;
-		return b;
+		return 0.0;
 	}
 	
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool ContainsPointObjects(ObjectPoint* a, NativeTypes.ObjectList* objectList)
 	{
-		bool b = false;
-		return b;
+		return false;
 	}
 	
 	internal static unsafe double GetPointDistanceLimit(ObjectPoint* a, Locator* locator, Locator* vert1, Locator* vert2, Locator* minVert)
 	{
-		double b = double.MaxValue;
-		return b;
+		return double.MaxValue;
 	}
 	
 	internal static unsafe void SaveRegularNetToFile(ObjectRegularNet* a, CFile* file, long key, [MarshalAs(UnmanagedType.U1)] bool optimization)
@@ -481,8 +430,7 @@ internal partial class Module1
 	
 	internal static unsafe uint ReadRegularNetFromFile(ObjectRegularNet* a, CFile* file, long key, [MarshalAs(UnmanagedType.U1)] bool optimization)
 	{
-		uint b = 0U;
-		return b;
+		return 0U;
 	}
 	
 	internal static unsafe void SaveRegularNetToPointer(ObjectRegularNet* a, void* pointer, long key, [MarshalAs(UnmanagedType.U1)] bool optimization)
@@ -491,8 +439,7 @@ internal partial class Module1
 	
 	internal static unsafe uint ReadRegularNetFromPointer(ObjectRegularNet* a, void* pointer, long key, [MarshalAs(UnmanagedType.U1)] bool optimization)
 	{
-		uint b = 0U;
-		return b;
+		return 0U;
 	}
 	
 	internal static unsafe void ClearRegularNet(ObjectRegularNet* a)
@@ -501,65 +448,56 @@ internal partial class Module1
 	
 	internal static unsafe double GetRegularNetMinimum(ObjectRegularNet* a)
 	{
-		double b = 0.0;
-		return b;
+		return 0.0;
 	}
 	
 	internal static unsafe double GetRegularNetMaximum(ObjectRegularNet* a)
 	{
-		double b = 0.0;
-		return b;
+		return 0.0;
 	}
 	
 	internal static unsafe double GetRegularNetSpacing(ObjectRegularNet* a)
 	{
 		// The default spacing is 0.0. A caller that divides by it must guard against zero.
-		double b = 0.0;
-		return b;
+		return 0.0;
 	}
 	
 	internal static unsafe LocatorZ* ResetRegularNetLocator(ObjectRegularNet* a, LocatorZ* b)
 	{
 		// Only b is reset. The net a is never read, so the result does not depend on its contents.
 		abvs(b);
-		LocatorZ* c = b;
-		return c;
+		return b;
 	}
 	
 	internal static unsafe double GetRegularNetLocatorIndex(ObjectRegularNet* a, Locator* locator)
 	{
 		// -1.0 lies below every valid non-negative index, so callers can test for a negative
 		// result to detect "not found".
-		double b = -1.0;
-		return b;
+		return -1.0;
 	}
 	
 	internal static unsafe double GetRegularNetPositionIndex(ObjectRegularNet* a, Locator* locator, Locator* position)
 	{
-		double b = -1.0;
-		return b;
+		return -1.0;
 	}
 	
 	internal static unsafe double GetRegularNetDistanceLimit(ObjectRegularNet* a, Locator* locator, Locator* vert1, Locator* vert2, Locator* minVert)
 	{
-		double b = double.MaxValue;
-		return b;
+		return double.MaxValue;
 	}
 	
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsRegularNetNearLocator(ObjectRegularNet* a, LocatorZ* locator, double distance, int normal)
 	{
 		// By default the net is never near a locator, whatever the distance or normal.
-		bool b = false;
-		return b;
+		return false;
 	}
 	
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsRegularNetInBox(ObjectRegularNet* a, Box2D* box)
 	{
 		// By default the net is never reported inside a box.
-		bool b = false;
-		return b;
+		return false;
 	}
 	
 	internal static unsafe void ClearUnmapped(ObjectUnmapped* a)
@@ -576,8 +514,7 @@ internal partial class Module1
 	
 	internal static unsafe uint ReadUnmappedFromFile(ObjectUnmapped* a, CFile* file, long key, [MarshalAs(UnmanagedType.U1)] bool optimization)
 	{
-		uint b = 0U;
-		return b;
+		return 0U;
 	}
 	
 	internal static unsafe void SaveUnmappedToPointer(ObjectUnmapped* a, void* pointer, long key, [MarshalAs(UnmanagedType.U1)] bool optimization)
@@ -586,8 +523,7 @@ internal partial class Module1
 	
 	internal static unsafe uint ReadUnmappedFromPointer(ObjectUnmapped* a, void* pointer, long key, [MarshalAs(UnmanagedType.U1)] bool optimization)
 	{
-		uint b = 0U;
-		return b;
+		return 0U;
 	}
 	
 	internal static unsafe void ResetUnmapped(ObjectUnmapped* a)
@@ -596,144 +532,123 @@ internal partial class Module1
 	
 	internal static unsafe double GetUnmappedMinimum(ObjectUnmapped* a)
 	{
-		double b = 0.0;
-		return b;
+		return 0.0;
 	}
 	
 	internal static unsafe double GetUnmappedMaximum(ObjectUnmapped* a)
 	{
-		double b = 0.0;
-		return b;
+		return 0.0;
 	}
 	
 	internal static unsafe LocatorZ* ResetUnmappedLocator(ObjectUnmapped* a, LocatorZ* b)
 	{
 		// As with the regular net, only b is reset and a is ignored.
 		abvs(b);
-		LocatorZ* c = b;
-		return c;
+		return b;
 	}
 	
 	internal static unsafe double GetUnmappedLocatorIndex(ObjectUnmapped* a, Locator* locator)
 	{
-		double b = -1.0;
-		return b;
+		return -1.0;
 	}
 	
 	internal static unsafe double GetUnmappedPositionIndex(ObjectUnmapped* a, Locator* locator, Locator* position)
 	{
-		double b = -1.0;
-		return b;
+		return -1.0;
 	}
 	
 	internal static unsafe double GetUnmappedDistanceLimit(ObjectUnmapped* a, Locator* locator, Locator* vert1, Locator* vert2, Locator* minVert)
 	{
-		double b = double.MaxValue;
-		return b;
+		return double.MaxValue;
 	}
 	
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsUnmappedNearLocator(ObjectUnmapped* a, LocatorZ* locator, double distance, int normal)
 	{
 		// By default an unmapped object is never near a locator.
-		bool b = false;
-		return b;
+		return false;
 	}
 	
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsUnmappedInBox(ObjectUnmapped* a, Box2D* box)
 	{
 		// By default an unmapped object is never inside a box.
-		bool b = false;
-		return b;
+		return false;
 	}
 	
 	internal static unsafe double GetPolygonLocatorIndex(Polygon* a, Locator* locator)
 	{
-		double b = -1.0;
-		return b;
+		return -1.0;
 	}
 	
 	internal static unsafe double GetPolygonPositionIndex(Polygon* a, Locator* locator, Locator* position)
 	{
-		double b = -1.0;
-		return b;
+		return -1.0;
 	}
 	
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsPolygonNearLocator(Polygon* a, LocatorZ* locator, double distance, int normal)
 	{
 		// The default polygon is never near a locator.
-		bool b = false;
-		return b;
+		return false;
 	}
 	
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsPolygonInBox(Polygon* a, Box2D* box)
 	{
 		// The default polygon is never inside a box.
-		bool b = false;
-		return b;
+		return false;
 	}
 	
 	internal static unsafe double GetPolygonDistanceLimit(Polygon* a, Locator* locator, Locator* vert1, Locator* vert2, Locator* minVert)
 	{
-		double b = double.MaxValue;
-		return b;
+		return double.MaxValue;
 	}
 	
 	internal static unsafe int GetPolyLinePointCount(PolyLine* a)
 	{
 		// This cast reads the point count through the MultiPoint layout, so it requires PolyLine
 		// to begin with a MultiPoint.
-		int b = aekp((MultiPoint*)a);
-		return b;
+		return aekp((MultiPoint*)a);
 	}
 	
 	internal static unsafe int FindPolyLinePartLocator(PolyLine* a, int part, Locator* locator)
 	{
-		int b = afot(a, part, locator);
-		return b;
+		return afot(a, part, locator);
 	}
 	
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsPolyLineLocatorAt(PolyLine* a, int part, int index, Locator* locator)
 	{
-		bool b = afou(a, part, index, locator);
-		return b;
+		return afou(a, part, index, locator);
 	}
 	
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsPolyLineIndexValid(PolyLine* a, int index)
 	{
-		bool b = aekt((MultiPoint*)a, index);
-		return b;
+		return aekt((MultiPoint*)a, index);
 	}
 	
 	internal static unsafe Locator* GetPolyLinePointLocator(PolyLine* a, int index)
 	{
-		Locator* b = aeku((MultiPoint*)a, index);
-		return b;
+		return aeku((MultiPoint*)a, index);
 	}
 	
 	internal static unsafe Locator* GetPolyLineVertexLocator(PolyLine* a, int index)
 	{
-		Locator* b = auzi((MultiPoint*)a, index);
-		return b;
+		return auzi((MultiPoint*)a, index);
 	}
 	
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool SetPolyLineLocator(PolyLine* a, int part, int index, Locator* locator)
 	{
-		bool b = afox(a, part, index, locator);
-		return b;
+		return afox(a, part, index, locator);
 	}
 	
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool FillPolyLinePartLocators(PolyLine* a, int part, LocatorArray* locators)
 	{
-		bool b = afoz(a, part, locators);
-		return b;
+		return afoz(a, part, locators);
 	}
 	
 	internal static unsafe void ResizePsContainer(NativeTypes.ps* a, ulong _Newsize)
@@ -745,15 +660,13 @@ internal partial class Module1
 	{
 		// The callee gets -_Off, not _Off. In an unchecked context, _Off == long.MinValue negates
 		// to itself.
-		NativeTypes.Block16Slot15* b = adlm(a, -_Off);
-		return b;
+		return adlm(a, -_Off);
 	}
 	
 	internal static unsafe int GetPolyLineZPointCount(PolyLineZ* a)
 	{
 		// This cast requires PolyLineZ to begin with a MultiPointZ, just as the PolyLine calls
 		// require a MultiPoint.
-		int b = aels((MultiPointZ*)a);
-		return b;
+		return aels((MultiPointZ*)a);
 	}
 }
