@@ -245,8 +245,7 @@ internal partial class Module1
 
     internal static unsafe std._Nonscalar_ptr_iterator_tag MakeNonscalarTag(std.AyPointer* b, std.AyPointer* d)
     {
-        std._Nonscalar_ptr_iterator_tag result = default(std._Nonscalar_ptr_iterator_tag);
-        return result;
+        return default(std._Nonscalar_ptr_iterator_tag);
     }
 
     internal static unsafe std.AyPointer* NullAy(std.AyPointer* b)
@@ -863,8 +862,7 @@ internal partial class Module1
 
     internal static unsafe std._Scalar_ptr_iterator_tag MakeScalarTag(char* b, char* d)
     {
-        std._Scalar_ptr_iterator_tag result = default(std._Scalar_ptr_iterator_tag);
-        return result;
+        return default(std._Scalar_ptr_iterator_tag);
     }
 
     internal static unsafe DelayLoadDependencies._structModules* NullModules(DelayLoadDependencies._structModules* b)
@@ -874,8 +872,7 @@ internal partial class Module1
 
     internal static unsafe std._Nonscalar_ptr_iterator_tag MakeModulesNonscalarTag(DelayLoadDependencies._structModules* b, DelayLoadDependencies._structModules* d)
     {
-        std._Nonscalar_ptr_iterator_tag result = default(std._Nonscalar_ptr_iterator_tag);
-        return result;
+        return default(std._Nonscalar_ptr_iterator_tag);
     }
 
     internal static unsafe void DestroyCharRange(char* _First, char* _Last, std.NativeStructB* _Al, std._Scalar_ptr_iterator_tag __unnamed003)

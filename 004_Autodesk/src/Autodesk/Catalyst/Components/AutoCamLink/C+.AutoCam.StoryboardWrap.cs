@@ -308,8 +308,7 @@ namespace Autodesk.Catalyst.Components.AutoCamLink
         {
             // The result shares the native buffer and parent, so it never owns the memory and
             // frees nothing.
-            ArrayFloat3 result = new ArrayFloat3(other._mpParent, other._array);
-            return result;
+            return new ArrayFloat3(other._mpParent, other._array);
         }
         public NativeFloatArray(ArrayFloat3 other)
         {
@@ -394,8 +393,7 @@ namespace Autodesk.Catalyst.Components.AutoCamLink
         {
             // The result shares the native buffer and parent, so it never owns the memory and
             // frees nothing.
-            ArrayDouble3 result = new ArrayDouble3(other._mpParent, other._array);
-            return result;
+            return new ArrayDouble3(other._mpParent, other._array);
         }
         public NativeDoubleArray(ArrayDouble3 other)
         {

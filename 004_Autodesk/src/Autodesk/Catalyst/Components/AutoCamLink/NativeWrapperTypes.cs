@@ -426,8 +426,7 @@ namespace Autodesk.Catalyst.Components.AutoCamLink
       get {
     // Reads go through _pConst, so read-only and copied wrappers can still report the field of
     // view.
-    double val = CameraParameters_GetHorizontalFOV(_pConst);
-    return val;
+    return CameraParameters_GetHorizontalFOV(_pConst);
       }
       set {
     AutoCam.CameraParameters* x = _pWritable;
@@ -444,8 +443,7 @@ namespace Autodesk.Catalyst.Components.AutoCamLink
     public unsafe double verticalFOV 
     {
       get {
-    double val = CameraParameters_GetVerticalFOV(_pConst);
-    return val;
+    return CameraParameters_GetVerticalFOV(_pConst);
       }
       set {
     AutoCam.CameraParameters* x = _pWritable;
@@ -497,8 +495,7 @@ namespace Autodesk.Catalyst.Components.AutoCamLink
     {
       get 
       { 
-        double multiplier = ApplicationParameters_GetFlyMoveMultiplier(_rNative);
-        return multiplier;
+        return ApplicationParameters_GetFlyMoveMultiplier(_rNative);
       }
       // No writable check here, unlike the other wrappers: the setter always writes straight to
       // the native parameters.
@@ -799,8 +796,7 @@ namespace Autodesk.Catalyst.Components.AutoCamLink
     public unsafe double Width 
     {
       get {
-        double buffer = Icon2D_GetWidth(_pConstIcon);
-        return buffer;
+        return Icon2D_GetWidth(_pConstIcon);
       }
     }
 
@@ -810,8 +806,7 @@ namespace Autodesk.Catalyst.Components.AutoCamLink
     public unsafe double Height 
     {
       get {
-        double buffer = Icon2D_GetHeight(_pConstIcon);
-        return buffer;
+        return Icon2D_GetHeight(_pConstIcon);
       }
     }
 
@@ -879,8 +874,7 @@ namespace Autodesk.Catalyst.Components.AutoCamLink
     public unsafe double Opacity 
     {
       get {
-        double buffer = Icon2D_GetOpacity(_pConstIcon);
-        return buffer;
+        return Icon2D_GetOpacity(_pConstIcon);
       }
       set {
         AutoCam.Icon2D* pIcon = _pIcon;
@@ -946,8 +940,7 @@ namespace Autodesk.Catalyst.Components.AutoCamLink
     {
       get {
         // Reads this class's own _pConstIcon, not the one in Icon2D.
-        int id = DynamicIcon2D_GetID(_pConstIcon);
-        return id;
+        return DynamicIcon2D_GetID(_pConstIcon);
       }
     }
   }
