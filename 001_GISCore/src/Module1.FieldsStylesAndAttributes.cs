@@ -32,10 +32,10 @@ internal partial class Module1
         aafe(storage);
         if ((flags & 1u) != 0u)
         {
-            delete(((void*)(storage)));
+            delete(storage);
         }
         void* result;
-        result = ((void*)(storage));
+        result = storage;
         return result;
     }
     
@@ -109,10 +109,10 @@ internal partial class Module1
         aaed(structure);
         if ((flags & 1u) != 0u)
         {
-            delete(((void*)(structure)));
+            delete(structure);
         }
         void* result;
-        result = ((void*)(structure));
+        result = structure;
         return result;
     }
     
@@ -205,7 +205,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void DeallocateFieldDescription(NativeTypes.dr* allocator, FieldDescription* _Ptr, ulong count)
     {
-        delete(((void*)(_Ptr)));
+        delete(_Ptr);
     }
     
     internal static unsafe FieldDescription* AllocateFieldDescriptions(NativeTypes.dr* allocator, ulong _Count)
@@ -354,10 +354,10 @@ internal partial class Module1
         aach(description);
         if ((flags & 1u) != 0u)
         {
-            delete(((void*)(description)));
+            delete(description);
         }
         void* result;
-        result = ((void*)(description));
+        result = description;
         return result;
     }
     
@@ -630,7 +630,7 @@ internal partial class Module1
     
     internal static unsafe void DeallocateAuxContainer(NativeTypes.AllocatorRef* allocator, NativeTypes._Aux_cont* _Ptr, ulong count)
     {
-        delete(((void*)(_Ptr)));
+        delete(_Ptr);
     }
     
     internal static unsafe void DestroyFbContainer(NativeTypes.Block24Slot33* container)
@@ -663,7 +663,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void DeallocateAttsid(NativeTypes.dw* allocator, ATTSID* _Ptr, ulong count)
     {
-        delete(((void*)(_Ptr)));
+        delete(_Ptr);
     }
     
     internal static unsafe sbyte* _tcsncpy(sbyte* _Dst, sbyte* _Source, ulong _Count)
@@ -796,8 +796,8 @@ internal partial class Module1
         // The size is set to 100 x 100 even though the result is false. Callers that ignore the
         // result still get these dimensions.
         bool result;
-        *((int*)(width)) = 100;
-        *((int*)(height)) = 100;
+        *width = 100;
+        *height = 100;
         result = false;
         return result;
     }
@@ -907,7 +907,7 @@ internal partial class Module1
         int result;
         // A new GDI font is created on every call and handed to GdiObjectSelect; the returned int
         // is that call's result.
-        result = GdiObjectSelect(((CGdiObject*)(font)), ((void*)(CreateFontIndirectA(lpLogFont))));
+        result = GdiObjectSelect(((CGdiObject*)(font)), CreateFontIndirectA(lpLogFont));
         return result;
     }
     
@@ -915,7 +915,7 @@ internal partial class Module1
     {
         int result;
         // A new hatch brush handle is created on every call.
-        result = GdiObjectSelect(((CGdiObject*)(brush)), ((void*)(CreateHatchBrush(nIndex, crColor))));
+        result = GdiObjectSelect(((CGdiObject*)(brush)), CreateHatchBrush(nIndex, crColor));
         return result;
     }
     
@@ -923,7 +923,7 @@ internal partial class Module1
     {
         int result;
         // A new solid brush handle is created on every call.
-        result = GdiObjectSelect(((CGdiObject*)(brush)), ((void*)(CreateSolidBrush(crColor))));
+        result = GdiObjectSelect(((CGdiObject*)(brush)), CreateSolidBrush(crColor));
         return result;
     }
     
@@ -936,7 +936,7 @@ internal partial class Module1
     {
         int result;
         // A new pen handle is created on every call.
-        result = GdiObjectSelect(((CGdiObject*)(pen)), ((void*)(CreatePen(nPenStyle, nWidth, crColor))));
+        result = GdiObjectSelect(((CGdiObject*)(pen)), CreatePen(nPenStyle, nWidth, crColor));
         return result;
     }
     
@@ -1009,10 +1009,10 @@ internal partial class Module1
         aanx(style);
         if ((flags & 1u) != 0u)
         {
-            delete(((void*)(style)));
+            delete(style);
         }
         void* result;
-        result = ((void*)(style));
+        result = style;
         return result;
     }
     
@@ -1039,7 +1039,7 @@ internal partial class Module1
     
     internal static unsafe void DeallocateStyles(NativeTypes.gm* allocator, ACStyle** _Ptr, ulong count)
     {
-        delete(((void*)(_Ptr)));
+        delete(_Ptr);
     }
     
     internal static unsafe long GetCurrentTime(long* _Time)
@@ -1249,6 +1249,6 @@ internal partial class Module1
     
     internal static unsafe void DeallocateAttribute(NativeTypes.hd* allocator, AttributeDescription* _Ptr, ulong count)
     {
-        delete(((void*)(_Ptr)));
+        delete(_Ptr);
     }
 }

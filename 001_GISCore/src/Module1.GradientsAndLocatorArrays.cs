@@ -45,8 +45,8 @@ internal partial class Module1
         }
         else
         {
-            firstStop = *(float*)auwy(a, 0);
-            lastStop = *(float*)auwy(a, i - 1);
+            firstStop = *auwy(a, 0);
+            lastStop = *auwy(a, i - 1);
             span = lastStop - firstStop;
             cycleLength = span / colorCycles;
             // The first and last stops share a value, so there is no span to repeat over. The
@@ -75,11 +75,11 @@ internal partial class Module1
                 // without blending.
                 if (value <= firstStop)
                 {
-                    color = abmy(a, *(float*)auwy(a, 0));
+                    color = abmy(a, *auwy(a, 0));
                 }
                 else if (value > lastStop)
                 {
-                    color = abmy(a, *(float*)auwy(a, i - 1));
+                    color = abmy(a, *auwy(a, i - 1));
                 }
                 else
                 {
@@ -88,8 +88,8 @@ internal partial class Module1
                     // pair brackets value, all three channels stay zero and the result is 0.
                     for (j = i - 1; j >= 1; j--)
                     {
-                        upper = *(float*)auwy(a, j);
-                        lower = *(float*)auwy(a, j - 1);
+                        upper = *auwy(a, j);
+                        lower = *auwy(a, j - 1);
                         if ((value <= upper) && (value > lower))
                         {
                             num = AbsoluteValue((float)(upper - lower));
@@ -97,8 +97,8 @@ internal partial class Module1
                             // width: 0 at upper, 1 at lower. Example: stops 0 and 10 with value
                             // 7.5 give 0.25.
                             num = (upper - value) / num;
-                            upperColor = abmy(a, *(float*)auwy(a, j));
-                            lowerColor = abmy(a, *(float*)auwy(a, j - 1));
+                            upperColor = abmy(a, *auwy(a, j));
+                            lowerColor = abmy(a, *auwy(a, j - 1));
                             // Each channel starts from the upper stop's byte and moves by num
                             // times the difference to the lower stop's byte. Example: upper byte
                             // 100, lower byte 200 and num 0.25 give 100 + 25 = 125. The sum is cut
@@ -205,7 +205,7 @@ internal partial class Module1
         {
             delete(a);
         }
-        return (void*)a;
+        return a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -425,7 +425,7 @@ internal partial class Module1
         {
             delete(a);
         }
-        return (void*)a;
+        return a;
     }
 
     internal static unsafe InfoLayerList* InitializeLayerList(InfoLayerList* a)

@@ -314,7 +314,7 @@ internal unsafe partial class Module1
     internal unsafe static void DeallocateLocatorAltitude(NativeTypes.ListSlotRef* allocator, LocatorZA* _Ptr, ulong count)
     {
         // Frees the whole block with delete. The count and the allocator are not used.
-        Module1.delete((void*)_Ptr);
+        Module1.delete(_Ptr);
     }
 
     internal unsafe static void DestroyLocatorAltitudeVectorBase(NativeTypes.Block24Slot65* vector)
@@ -338,7 +338,7 @@ internal unsafe partial class Module1
 
     internal unsafe static void DeallocateLocator3D(NativeTypes.ListSlot* allocator, LocatorZ* _Ptr, ulong count)
     {
-        Module1.delete((void*)_Ptr);
+        Module1.delete(_Ptr);
     }
 
     internal unsafe static void DestroyLocatorVectorBase(NativeTypes.Block24Slot64* vector)
@@ -362,7 +362,7 @@ internal unsafe partial class Module1
 
     internal unsafe static void DeallocateLocator(NativeTypes.ListSlotHolder* allocator, Locator* _Ptr, ulong count)
     {
-        Module1.delete((void*)_Ptr);
+        Module1.delete(_Ptr);
     }
 
     /// <summary>

@@ -142,9 +142,9 @@ internal partial class Module1
 		DestroyLocatorArray(array);
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)array);
+			delete(array);
 		}
-		return (void*)array;
+		return array;
 	}
 
 	internal static unsafe void* DeleteBaseMatPtrA(PriveRo.Syvotro.Core.GISCore.BaseMatPtrA* pointer, uint flags)
@@ -154,9 +154,9 @@ internal partial class Module1
 		ResetBaseMatPtrA(pointer);
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)pointer);
+			delete(pointer);
 		}
-		return (void*)pointer;
+		return pointer;
 	}
 
 	internal static unsafe void* DeleteRowVector(PriveRo.Syvotro.Core.GISCore.RowVector* vector, uint flags)
@@ -164,9 +164,9 @@ internal partial class Module1
 		DestroyRowVector(vector);
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)vector);
+			delete(vector);
 		}
-		return (void*)vector;
+		return vector;
 	}
 
 	internal static unsafe void* DeleteBaseMatPtrB(PriveRo.Syvotro.Core.GISCore.BaseMatPtrB* pointer, uint flags)
@@ -174,9 +174,9 @@ internal partial class Module1
 		ResetBaseMatPtrB(pointer);
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)pointer);
+			delete(pointer);
 		}
-		return (void*)pointer;
+		return pointer;
 	}
 
 	internal static unsafe void* DeleteBaseMatPtrC(PriveRo.Syvotro.Core.GISCore.BaseMatPtrC* pointer, uint flags)
@@ -184,9 +184,9 @@ internal partial class Module1
 		ResetBaseMatPtrC(pointer);
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)pointer);
+			delete(pointer);
 		}
-		return (void*)pointer;
+		return pointer;
 	}
 
 	internal static unsafe void* DeleteBaseMatPtrD(PriveRo.Syvotro.Core.GISCore.BaseMatPtrD* pointer, uint flags)
@@ -194,9 +194,9 @@ internal partial class Module1
 		ResetBaseMatPtrD(pointer);
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)pointer);
+			delete(pointer);
 		}
-		return (void*)pointer;
+		return pointer;
 	}
 
 	internal static unsafe void* DeleteBaseMatPtrE(PriveRo.Syvotro.Core.GISCore.BaseMatPtrE* pointer, uint flags)
@@ -204,9 +204,9 @@ internal partial class Module1
 		ResetBaseMatPtrE(pointer);
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)pointer);
+			delete(pointer);
 		}
-		return (void*)pointer;
+		return pointer;
 	}
 
 	internal static unsafe void* DeleteBaseMatPtrF(PriveRo.Syvotro.Core.GISCore.BaseMatPtrF* pointer, uint flags)
@@ -214,9 +214,9 @@ internal partial class Module1
 		ResetBaseMatPtrF(pointer);
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)pointer);
+			delete(pointer);
 		}
-		return (void*)pointer;
+		return pointer;
 	}
 
 	internal static unsafe void* RegularNetGetCell(PriveRo.Syvotro.Core.GISCore.RegularNet* net, ulong row, ulong col)
@@ -340,9 +340,9 @@ internal partial class Module1
 		DestroyBaseMat(matrix);
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)matrix);
+			delete(matrix);
 		}
-		return (void*)matrix;
+		return matrix;
 	}
 
 	internal static unsafe void* DeleteBaseMatB(PriveRo.Syvotro.Core.GISCore.BaseMatPtrB.base_mat* matrix, uint flags)
@@ -350,9 +350,9 @@ internal partial class Module1
 		DestroyBaseMatB(matrix);
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)matrix);
+			delete(matrix);
 		}
-		return (void*)matrix;
+		return matrix;
 	}
 
 	internal static unsafe void* DeleteBaseMatC(PriveRo.Syvotro.Core.GISCore.BaseMatPtrC.base_mat* matrix, uint flags)
@@ -360,9 +360,9 @@ internal partial class Module1
 		DestroyBaseMatC(matrix);
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)matrix);
+			delete(matrix);
 		}
-		return (void*)matrix;
+		return matrix;
 	}
 
 	internal static unsafe void* DeleteBaseMatD(PriveRo.Syvotro.Core.GISCore.BaseMatPtrD.base_mat* matrix, uint flags)
@@ -370,9 +370,9 @@ internal partial class Module1
 		DestroyBaseMatD(matrix);
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)matrix);
+			delete(matrix);
 		}
-		return (void*)matrix;
+		return matrix;
 	}
 
 	internal static unsafe void* DeleteBaseMatE(PriveRo.Syvotro.Core.GISCore.BaseMatPtrE.base_mat* matrix, uint flags)
@@ -380,9 +380,9 @@ internal partial class Module1
 		DestroyBaseMatE(matrix);
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)matrix);
+			delete(matrix);
 		}
-		return (void*)matrix;
+		return matrix;
 	}
 
 	internal static unsafe void* DeleteBaseMatF(PriveRo.Syvotro.Core.GISCore.BaseMatPtrF.base_mat* matrix, uint flags)
@@ -390,9 +390,9 @@ internal partial class Module1
 		DestroyBaseMatF(matrix);
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)matrix);
+			delete(matrix);
 		}
-		return (void*)matrix;
+		return matrix;
 	}
 
 	internal static unsafe void DisposeBitmap(global::Gdiplus.Bitmap* bitmap)
@@ -456,9 +456,9 @@ internal partial class Module1
 		DestroyJunction3D(junction);
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)junction);
+			delete(junction);
 		}
-		return (void*)junction;
+		return junction;
 	}
 
 	internal static unsafe void* DeleteEdge3D(PriveRo.Syvotro.Core.GISCore.Edge3D* edge, uint flags)
@@ -466,9 +466,9 @@ internal partial class Module1
 		DestroyEdge3D(edge);
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)edge);
+			delete(edge);
 		}
-		return (void*)edge;
+		return edge;
 	}
 
 	internal static unsafe void* DeleteFacet3D(PriveRo.Syvotro.Core.GISCore.Facet3D* facet, uint flags)
@@ -476,9 +476,9 @@ internal partial class Module1
 		DestroyFacet3D(facet);
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)facet);
+			delete(facet);
 		}
-		return (void*)facet;
+		return facet;
 	}
 
 	internal static unsafe void SaveShellToFile(PriveRo.Syvotro.Core.GISCore.Shell* shell, CFile* file, long key, [MarshalAs(UnmanagedType.U1)] bool optimization)

@@ -111,20 +111,20 @@ internal partial class Module1
 	unsafe internal static void* adko(PriveRo.Syvotro.Core.GISCore.BaseObject* self, uint flags)
 	{
 		acwl(self);
-		if((((uint)flags) & 1) != 0)
+		if((flags & 1) != 0)
 		{
 			delete(self);
 		}
-		return (void*)self;
+		return self;
 	}
 	unsafe internal static void* adkp(PriveRo.Syvotro.Core.GISCore.ACStyleList* self, uint flags)
 	{
 		aaou(self);
-		if((((uint)flags) & 1) != 0)
+		if((flags & 1) != 0)
 		{
 			delete(self);
 		}
-		return (void*)self;
+		return self;
 	}
 	unsafe internal static NativeTypes.AllocatorRef* adkq(NativeTypes.AllocatorRef* self, NativeTypes.gm* source)
 	{
@@ -376,7 +376,7 @@ internal partial class Module1
 	/// </summary>
 	unsafe internal static PriveRo.Syvotro.Core.GISCore.Polygon** adrn(NativeTypes.qg* self, ulong _Count)
 	{
-		return (PriveRo.Syvotro.Core.GISCore.Polygon**)adrm(_Count, (long)((long)0L));
+		return adrm(_Count, 0L);
 	}
 	unsafe internal static NativeTypes.AllocatorRef* adrp(NativeTypes.AllocatorRef* self, NativeTypes.qg* source)
 	{
@@ -400,7 +400,7 @@ internal partial class Module1
 	/// </summary>
 	unsafe internal static PriveRo.Syvotro.Core.GISCore.Bound* adry(NativeTypes.qj* self, ulong _Count)
 	{
-		return (PriveRo.Syvotro.Core.GISCore.Bound*)adrx(_Count, (long)((long)0L));
+		return adrx(_Count, 0L);
 	}
 	unsafe internal static void adsc(NativeTypes.qj* self, PriveRo.Syvotro.Core.GISCore.Bound* _Ptr, PriveRo.Syvotro.Core.GISCore.Bound* _Val)
 	{
@@ -473,11 +473,11 @@ internal partial class Module1
 	unsafe internal static void* adtn(PriveRo.Syvotro.Core.GISCore.Polygon* self, uint flags)
 	{
 		afnw(self);
-		if((((uint)flags) & 1) != 0)
+		if((flags & 1) != 0)
 		{
 			delete(self);
 		}
-		return (void*)self;
+		return self;
 	}
 	unsafe internal static void adtq(NativeTypes.Block24Slot38* self)
 	{
@@ -706,11 +706,11 @@ internal partial class Module1
 	unsafe internal static void* adzd(PriveRo.Syvotro.Core.GISCore.Fence* self, uint flags)
 	{
 		adxb(self);
-		if((((uint)(~flags)) & 1) == 0)
+		if((~flags & 1) == 0)
 		{
 			delete(self);
 		}
-		return (void*)self;
+		return self;
 	}
 	/// <summary>
 	/// Releases the owned base_mat, then zeroes the pointer slot so a second call finds null and
@@ -728,11 +728,11 @@ internal partial class Module1
 	unsafe internal static void* adzm(PriveRo.Syvotro.Core.GISCore.qy.base_mat* self, uint flags)
 	{
 		adzo(self);
-		if((((uint)(~flags)) & 1) == 0)
+		if((~flags & 1) == 0)
 		{
 			delete(self);
 		}
-		return (void*)self;
+		return self;
 	}
 	unsafe internal static NativeTypes._Nonscalar_ptr_iterator_tag adzs(NativeTypes.LocatorZIteratorBase* iterator, PriveRo.Syvotro.Core.GISCore.LocatorZ** pointer)
 	{

@@ -18,7 +18,7 @@ internal partial class Module1
         // The cast requires the iterator's layout to begin with _Iterator_base_aux. The cleared
         // base is the starting state for every ConstructIterator overload here.
         ClearIteratorBase((NativeTypes._Iterator_base_aux*)iterator);
-        return (NativeTypes.LongValue50*) iterator;
+        return iterator;
     }
 
     internal static unsafe NativeTypes.IteratorBaseWrapper* ConstructIterator(NativeTypes.IteratorBaseWrapper* iterator) => (NativeTypes.IteratorBaseWrapper*)ConstructIteratorBase((NativeTypes.LongValue50*)iterator);
@@ -52,7 +52,7 @@ internal partial class Module1
     /// therefore be the start of a block from the matching allocation, never a pointer into its
     /// middle.
     /// </summary>
-    internal static unsafe void DeallocateFacet3D(NativeTypes.Facet3DAllocator* allocator, PriveRo.Syvotro.Core.GISCore.Facet3D** _Ptr, ulong count) => delete((void*)_Ptr);
+    internal static unsafe void DeallocateFacet3D(NativeTypes.Facet3DAllocator* allocator, PriveRo.Syvotro.Core.GISCore.Facet3D** _Ptr, ulong count) => delete(_Ptr);
 
     internal static unsafe void DisposeEdge3DVector(NativeTypes.Block24Slot53* vector) => DisposeEdge3DVectorBase((NativeTypes.Edge3DVectorImpl*)vector);
 
@@ -73,7 +73,7 @@ internal partial class Module1
     /// The count and allocator are ignored; _Ptr must be the start of the block, since delete
     /// releases it whole.
     /// </summary>
-    internal static unsafe void DeallocateEdge3D(NativeTypes.Edge3DAllocator* allocator, PriveRo.Syvotro.Core.GISCore.Edge3D** _Ptr, ulong count) => delete((void*)_Ptr);
+    internal static unsafe void DeallocateEdge3D(NativeTypes.Edge3DAllocator* allocator, PriveRo.Syvotro.Core.GISCore.Edge3D** _Ptr, ulong count) => delete(_Ptr);
 
     internal static unsafe void DisposeJunction3DVector(NativeTypes.Block24Slot63* vector) => DisposeJunction3DVectorBase((NativeTypes.Junction3DVectorImpl*)vector);
 
@@ -93,7 +93,7 @@ internal partial class Module1
     /// <summary>
     /// The count and allocator are ignored; delete frees the block that starts at _Ptr.
     /// </summary>
-    internal static unsafe void DeallocateJunction3D(NativeTypes.Junction3DAllocator* allocator, PriveRo.Syvotro.Core.GISCore.Junction3D** _Ptr, ulong count) => delete((void*)_Ptr);
+    internal static unsafe void DeallocateJunction3D(NativeTypes.Junction3DAllocator* allocator, PriveRo.Syvotro.Core.GISCore.Junction3D** _Ptr, ulong count) => delete(_Ptr);
 
     internal static unsafe void DisposeSquareBinIndex(PriveRo.Syvotro.Core.GISCore.ACSquareBinIndex* index) => DestructSquareBinIndex(index);
 
@@ -104,10 +104,10 @@ internal partial class Module1
         // clear, only destruction happens and the caller still owns the storage. All other bits
         // are ignored.
         if (((int)flags & 1) != 0)
-            delete((void*)buffer);
+            delete(buffer);
         // The same address is returned even after bit 0 freed it. In that case the caller must not
         // read through the result.
-        return (void*)buffer;
+        return buffer;
     }
 
     internal static unsafe void* DeleteBlockAllocator(NativeTypes.BlockAllocator* allocator, uint flags)
@@ -116,8 +116,8 @@ internal partial class Module1
         // Same rule as the buffer delete: destruction always happens, and bit 0 alone decides
         // whether the allocator's memory is freed.
         if (((int)flags & 1) != 0)
-            delete((void*)allocator);
-        return (void*)allocator;
+            delete(allocator);
+        return allocator;
     }
 
     internal static unsafe void DisposeAtPointVector(NativeTypes.Block24Slot32* vector) => DisposeAtPointVectorImpl((NativeTypes.AtPointVectorImpl*)vector);
@@ -158,7 +158,7 @@ internal partial class Module1
     {
         // The count is ignored, so freeing part of a block is not possible; _Ptr must be what
         // AllocateAtPointIndex returned.
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.ATPointIndex* AllocateAtPointIndex(NativeTypes.AtPointIndexAllocator* allocator, ulong _Count)
@@ -172,7 +172,7 @@ internal partial class Module1
     internal static unsafe void DeallocateAtPointIndexArray(NativeTypes.AtPointIndexArrayAllocator* allocator, PriveRo.Syvotro.Core.GISCore.ATPointIndex** _Ptr, ulong count)
     {
         // The count is ignored; _Ptr must be the pointer returned by AllocateAtPointIndexArray.
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.ATPointIndex** AllocateAtPointIndexArray(NativeTypes.AtPointIndexArrayAllocator* allocator, ulong _Count)
@@ -561,8 +561,8 @@ internal partial class Module1
         // Destruction always runs first. Bit 0 of flags then decides whether the junction's
         // storage is freed, and the returned address may already be released.
         if (((int)flags & 1) != 0)
-            delete((void*)junction);
-        return (void*)junction;
+            delete(junction);
+        return junction;
     }
 
     internal static unsafe void* DeleteEdge(PriveRo.Syvotro.Core.GISCore.Edge* edge, uint flags)
@@ -570,8 +570,8 @@ internal partial class Module1
         DestructEdge(edge);
         // Same destroy-then-maybe-free order as for junctions; only bit 0 of flags is tested.
         if (((int)flags & 1) != 0)
-            delete((void*)edge);
-        return (void*)edge;
+            delete(edge);
+        return edge;
     }
 
     internal static unsafe void* DeleteFacet(PriveRo.Syvotro.Core.GISCore.Facet* facet, uint flags)
@@ -580,8 +580,8 @@ internal partial class Module1
         // Same destroy-then-maybe-free order; a returned pointer from a call with bit 0 set must
         // not be dereferenced.
         if (((int)flags & 1) != 0)
-            delete((void*)facet);
-        return (void*)facet;
+            delete(facet);
+        return facet;
     }
 
     internal static unsafe void SaveTin(PriveRo.Syvotro.Core.GISCore.TIN* tin, CFile* file, long key, [MarshalAs(UnmanagedType.U1)] bool optimization)

@@ -123,7 +123,7 @@ internal partial class Module1
     {
         // Constructs the link in place at ptr instead of allocating new memory. 8 bytes is the
         // size of one node pointer in a 64-bit process.
-        xz._Node** target = (xz._Node**)AllocatePlaced(8ul, (void*)ptr);
+        xz._Node** target = (xz._Node**)AllocatePlaced(8ul, ptr);
         // The value is written only when the placement call returns a non-null address.
         if (target != null)
         {
@@ -172,7 +172,7 @@ internal partial class Module1
 
     internal static unsafe void ConstructXrNodePointer(xr._Node** ptr, xr._Node** value)
     {
-        xr._Node** target = (xr._Node**)AllocatePlaced(8ul, (void*)ptr);
+        xr._Node** target = (xr._Node**)AllocatePlaced(8ul, ptr);
         if (target != null)
         {
             *target = *value;
@@ -362,7 +362,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void DeallocateYpNode(yp* allocator, xz._Node* ptr, ulong count)
     {
-        delete((void*)ptr);
+        delete(ptr);
     }
 
     internal static unsafe void ReleaseXiList(xi* list)
@@ -421,9 +421,9 @@ internal partial class Module1
         ahun(node);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)node);
+            delete(node);
         }
-        return (void*)node;
+        return node;
     }
 
     internal static unsafe void DestroyXrNode(xr._Node* ptr)
@@ -496,7 +496,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateYuNode(yu* allocator, xr._Node* ptr, ulong count)
     {
-        delete((void*)ptr);
+        delete(ptr);
     }
 
     internal static unsafe void ReleaseXhAux(xh* value)
@@ -526,7 +526,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void DeallocateVoidPtr(xm* allocator, void** ptr, ulong count)
     {
-        delete((void*)ptr);
+        delete(ptr);
     }
 
     /// <summary>
@@ -593,9 +593,9 @@ internal partial class Module1
         aeje(line);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)line);
+            delete(line);
         }
-        return (void*)line;
+        return line;
     }
 
     /// <summary>
@@ -649,9 +649,9 @@ internal partial class Module1
         aiad(node);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)node);
+            delete(node);
         }
-        return (void*)node;
+        return node;
     }
 
     internal static unsafe void* DeleteAasNode(aas* node, uint flags)
@@ -659,9 +659,9 @@ internal partial class Module1
         aiby(node);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)node);
+            delete(node);
         }
-        return (void*)node;
+        return node;
     }
 
     /// <summary>
@@ -1120,7 +1120,7 @@ internal partial class Module1
 
     internal static unsafe void DeleteAkgBuffer(akg* allocator, uint* ptr, ulong count)
     {
-        delete((void*)ptr);
+        delete(ptr);
     }
 
     internal static unsafe uint* AllocateAkgUints(akg* allocator, ulong count)
@@ -1136,7 +1136,7 @@ internal partial class Module1
 
     internal static unsafe void DeleteAlfBuffer(alf* allocator, StdString* ptr, ulong count)
     {
-        delete((void*)ptr);
+        delete(ptr);
     }
 
     internal static unsafe StdString* AllocateAlfBuffer(alf* allocator, ulong count)
@@ -1146,7 +1146,7 @@ internal partial class Module1
 
     internal static unsafe void DeleteAhwBuffer(ahw* allocator, PriveRo.Syvotro.Core.GISCore.als* ptr, ulong count)
     {
-        delete((void*)ptr);
+        delete(ptr);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.als* AllocateAhwBuffer(ahw* allocator, ulong count)
@@ -1156,7 +1156,7 @@ internal partial class Module1
 
     internal static unsafe void DeleteAlvNodes(alv* allocator, aja._Node* ptr, ulong count)
     {
-        delete((void*)ptr);
+        delete(ptr);
     }
 
     internal static unsafe aja._Node* AllocateAlvNodes(alv* allocator, ulong count)
@@ -1181,7 +1181,7 @@ internal partial class Module1
 
     internal static unsafe void DeleteAioBuffer(aio* allocator, PriveRo.Syvotro.Core.GISCore.tagXmlTreeNode* ptr, ulong count)
     {
-        delete((void*)ptr);
+        delete(ptr);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.tagXmlTreeNode* AllocateAioBuffer(aio* allocator, ulong count)
@@ -1197,7 +1197,7 @@ internal partial class Module1
 
     internal static unsafe void DeleteAlxBuffer(alx* allocator, ajb._Node* ptr, ulong count)
     {
-        delete((void*)ptr);
+        delete(ptr);
     }
 
     internal static unsafe void DestroyAlyRange(aly* allocator, ajb._Node** ptr)

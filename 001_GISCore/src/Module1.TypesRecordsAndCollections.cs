@@ -572,9 +572,9 @@ internal partial class Module1
         DisposeIntSet(set);
         if ((flags & 1) != 0)
         {
-            delete((void*)set);
+            delete(set);
         }
-        result = (void*)set;
+        result = set;
         return result;
     }
 
@@ -757,7 +757,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void DeallocateNode(NativeTypes.NodeAllocator* allocator, NativeTypes.IntTreeNodes._Node* _Ptr, ulong __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe void DestroyNode(NativeTypes.NodeAllocator* allocator, NativeTypes.IntTreeNodes._Node* _Ptr)
@@ -973,12 +973,12 @@ internal partial class Module1
 
     internal static unsafe void DeleteShellObject(BaseShellObject* @object)
     {
-        delete((void*)@object);
+        delete(@object);
     }
 
     internal static unsafe void DeleteTINObject(BaseTINObject* @object)
     {
-        delete((void*)@object);
+        delete(@object);
     }
 
     /// <summary>
@@ -991,9 +991,9 @@ internal partial class Module1
         DisposeObjectList(list);
         if ((flags & 1) != 0)
         {
-            delete((void*)list);
+            delete(list);
         }
-        result = (void*)list;
+        result = list;
         return result;
     }
 
@@ -1007,9 +1007,9 @@ internal partial class Module1
         DisposeSquareBinIndex(index);
         if ((flags & 1) != 0)
         {
-            delete((void*)index);
+            delete(index);
         }
-        result = (void*)index;
+        result = index;
         return result;
     }
 
@@ -1023,9 +1023,9 @@ internal partial class Module1
         DisposeGeoCoorSys(coorSys);
         if ((flags & 1) != 0)
         {
-            delete((void*)coorSys);
+            delete(coorSys);
         }
-        result = (void*)coorSys;
+        result = coorSys;
         return result;
     }
     /// <summary>
@@ -1038,9 +1038,9 @@ internal partial class Module1
         DisposePrjCoorSys(coorSys);
         if ((flags & 1) != 0)
         {
-            delete((void*)coorSys);
+            delete(coorSys);
         }
-        result = (void*)coorSys;
+        result = coorSys;
         return result;
     }
 
@@ -1082,7 +1082,7 @@ internal partial class Module1
     {
         if (index < 0 || index >= (int)GetObjectListSize(*(NativeTypes.ObjectList**)collection))
             return null;
-        return *(BaseObject**)GetObjectListItem(*(NativeTypes.ObjectList**)collection, (ulong)index);
+        return *GetObjectListItem(*(NativeTypes.ObjectList**)collection, (ulong)index);
     }
 
     internal static unsafe int GetCollectionSize(ACObjectCollection* collection)
@@ -1115,9 +1115,9 @@ internal partial class Module1
         DisposeCollection(collection);
         if ((flags & 1) != 0)
         {
-            delete((void*)collection);
+            delete(collection);
         }
-        result = (void*)collection;
+        result = collection;
         return result;
     }
 
@@ -1134,7 +1134,7 @@ internal partial class Module1
     {
         if (index < 0 || index >= (int)GetCollectionVectorSize((NativeTypes.CollectionVector*)list))
             return null;
-        return *(ACObjectCollection**)GetCollectionVectorItem((NativeTypes.CollectionVector*)list, (ulong)index);
+        return *GetCollectionVectorItem((NativeTypes.CollectionVector*)list, (ulong)index);
     }
 
     internal static unsafe int GetListSize(ACCollectionList* list)
@@ -1154,7 +1154,7 @@ internal partial class Module1
 
         while (index < (int)GetCollectionVectorSize((NativeTypes.CollectionVector*)list))
         {
-            FreeCollectionItem(*(ACObjectCollection**)GetCollectionVectorItem((NativeTypes.CollectionVector*)list, (ulong)index));
+            FreeCollectionItem(*GetCollectionVectorItem((NativeTypes.CollectionVector*)list, (ulong)index));
             ++index;
         }
         ClearCollectionVector((NativeTypes.CollectionVector*)list);
@@ -1197,7 +1197,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void DeallocateObjects(NativeTypes.ObjectPointerAllocator* allocator, BaseObject** _Ptr, ulong __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe BaseObject** AllocateObjects(NativeTypes.ObjectPointerAllocator* allocator, ulong _Count)

@@ -14,7 +14,7 @@ using PriveRo.Syvotro.Core.GISCore;
         {
             NativeTypes.NativeBlock76* tmp0_return;
             ResetIteratorCore(((NativeTypes.IteratorCore*)(a)));
-            tmp0_return = ((NativeTypes.NativeBlock76*)(a));
+            tmp0_return = a;
             return tmp0_return;
         }
 
@@ -24,7 +24,7 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe void DeallocateTransformationTables(NativeTypes.NativeRecord13* a, TransformationTable** _Ptr, ulong __unnamed001)
         {
-            delete(((void*)(_Ptr)));
+            delete(_Ptr);
         }
 
         /// <summary>
@@ -48,7 +48,7 @@ using PriveRo.Syvotro.Core.GISCore;
         {
             NativeTypes.LongValue61* tmp0_return;
             ClearIteratorBase(((NativeTypes._Iterator_base_aux*)(a)));
-            tmp0_return = ((NativeTypes.LongValue61*)(a));
+            tmp0_return = a;
             return tmp0_return;
         }
 
@@ -82,7 +82,7 @@ using PriveRo.Syvotro.Core.GISCore;
         {
             NativeTypes.NativeBlock76* tmp0_return;
             AdvanceIteratorCore(((NativeTypes.IteratorCore*)(a)), _Off);
-            tmp0_return = ((NativeTypes.NativeBlock76*)(a));
+            tmp0_return = a;
             return tmp0_return;
         }
 
@@ -92,7 +92,7 @@ using PriveRo.Syvotro.Core.GISCore;
         internal static unsafe NativeTypes.AllocatorRef* IdentityAllocatorRef(NativeTypes.AllocatorRef* a, NativeTypes.NativeRecord13* b)
         {
             NativeTypes.AllocatorRef* tmp0_return;
-            tmp0_return = ((NativeTypes.AllocatorRef*)(a));
+            tmp0_return = a;
             return tmp0_return;
         }
 
@@ -116,7 +116,7 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe void FillRangeChecked(TransformationTable** _First, ulong _Count, TransformationTable** _Val, NativeTypes.NativeRecord13* __unnamed003, NativeTypes._Scalar_ptr_iterator_tag __unnamed004, NativeTypes._Range_checked_iterator_tag __unnamed005)
         {
-            FillTransformationTables(((TransformationTable**)(_First)), _Count, _Val);
+            FillTransformationTables(_First, _Count, _Val);
         }
 
         /// <summary>
@@ -146,7 +146,7 @@ using PriveRo.Syvotro.Core.GISCore;
         internal static unsafe NativeTypes.random_access_iterator_tag* ForwardRandomAccessTag(NativeTypes.random_access_iterator_tag* a, TransformationTable*** b, TransformationTable*** c)
         {
             NativeTypes.random_access_iterator_tag* tmp0_return;
-            tmp0_return = ((NativeTypes.random_access_iterator_tag*)(a));
+            tmp0_return = a;
             return tmp0_return;
         }
 
@@ -172,7 +172,7 @@ using PriveRo.Syvotro.Core.GISCore;
         {
             TransformationTable** tmp1_return = default(TransformationTable**);
             TransformationTable** _1 = default(TransformationTable**);
-            _1 = CopyTransformationTables(((TransformationTable**)(_First)), ((TransformationTable**)(_Last)), ((TransformationTable**)(_Dest)), ((NativeTypes.NativeRecord13*)(_Al)));
+            _1 = CopyTransformationTables(_First, _Last, _Dest, _Al);
             tmp1_return = _1;
             return tmp1_return;
         }
@@ -188,7 +188,7 @@ using PriveRo.Syvotro.Core.GISCore;
             TransformationTable** _Result = default(TransformationTable**);
             _1 = *_It;
             _Result = _1;
-            tmp1_return = ((TransformationTable**)(_Result));
+            tmp1_return = _Result;
             return tmp1_return;
         }
 
@@ -198,7 +198,7 @@ using PriveRo.Syvotro.Core.GISCore;
         internal static unsafe NativeTypes.random_access_iterator_tag* RandomAccessTagCopy(NativeTypes.random_access_iterator_tag* a, TransformationTable*** b)
         {
             NativeTypes.random_access_iterator_tag* tmp0_return;
-            tmp0_return = ((NativeTypes.random_access_iterator_tag*)(a));
+            tmp0_return = a;
             return tmp0_return;
         }
 
@@ -343,7 +343,7 @@ using PriveRo.Syvotro.Core.GISCore;
             // Passes the first 64 bits of lp, the raw interface value, to the base assignment, not
             // the wrapper itself.
             AssignInterfaceHandleBase(((ATL.InterfaceHandleBase*)(a)), *(long*)lp);
-            tmp1_return = ((ATL.InterfaceHandle*)(a));
+            tmp1_return = a;
             return tmp1_return;
         }
 
@@ -353,7 +353,7 @@ using PriveRo.Syvotro.Core.GISCore;
             ATL.SyncHandle* tmp1_return = default(ATL.SyncHandle*);
             // Passes the first 64 bits of lp, the raw handle value, to the core assignment.
             AssignSyncHandleCore(((ATL.SyncHandleCore*)(a)), *(long*)lp);
-            tmp1_return = ((ATL.SyncHandle*)(a));
+            tmp1_return = a;
             return tmp1_return;
         }
 
@@ -378,7 +378,7 @@ using PriveRo.Syvotro.Core.GISCore;
                 ThrowHResult(-2147024882);
             }
 
-            tmp2_return = ((ATL.CComBSTR*)(a));
+            tmp2_return = a;
             return tmp2_return;
         }
 
@@ -417,7 +417,7 @@ using PriveRo.Syvotro.Core.GISCore;
             ATL.CComVariant* tmp2_return = default(ATL.CComVariant*);
             *(short*)a = 0;
             InternalCopyVariant(a, ((tagVARIANT*)(varSrc)));
-            tmp2_return = ((ATL.CComVariant*)(a));
+            tmp2_return = a;
             return tmp2_return;
         }
 
@@ -444,7 +444,7 @@ using PriveRo.Syvotro.Core.GISCore;
         {
             ATL.CFileTimeSpan* tmp2_return = default(ATL.CFileTimeSpan*);
             *(long*)a = *(long*)span;
-            tmp2_return = ((ATL.CFileTimeSpan*)(a));
+            tmp2_return = a;
             return tmp2_return;
         }
 
@@ -465,7 +465,7 @@ using PriveRo.Syvotro.Core.GISCore;
         internal static unsafe CDumpContext* AssignDumpContext(CDumpContext* a, CDumpContext* dcSrc)
         {
             CDumpContext* tmp1_return = default(CDumpContext*);
-            tmp1_return = ((CDumpContext*)(a));
+            tmp1_return = a;
             return tmp1_return;
         }
 
@@ -474,7 +474,7 @@ using PriveRo.Syvotro.Core.GISCore;
         {
             BrushHandle* tmp1_return = default(BrushHandle*);
             AssignBrushHandleBase(((BrushHandleBase*)(a)), ((BrushHandleBase*)(cp)));
-            tmp1_return = ((BrushHandle*)(a));
+            tmp1_return = a;
             return tmp1_return;
         }
 
@@ -494,7 +494,7 @@ using PriveRo.Syvotro.Core.GISCore;
         internal static unsafe NativeTypes._Container_base_aux* AssignContainerBase(NativeTypes._Container_base_aux* a, NativeTypes._Container_base_aux* b)
         {
             NativeTypes._Container_base_aux* tmp1_return = default(NativeTypes._Container_base_aux*);
-            tmp1_return = ((NativeTypes._Container_base_aux*)(a));
+            tmp1_return = a;
             return tmp1_return;
         }
 
@@ -510,10 +510,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructACException(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.ACException*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -523,10 +523,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructArgumentException(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.ArgumentException*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -538,7 +538,7 @@ using PriveRo.Syvotro.Core.GISCore;
         {
             PriveRo.Syvotro.Core.GISCore.ArgumentNullException* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.ArgumentNullException*);
             AssignArgumentException(((PriveRo.Syvotro.Core.GISCore.ArgumentException*)(a)), ((PriveRo.Syvotro.Core.GISCore.ArgumentException*)(b)));
-            tmp1_return = ((PriveRo.Syvotro.Core.GISCore.ArgumentNullException*)(a));
+            tmp1_return = a;
             return tmp1_return;
         }
 
@@ -548,10 +548,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructArgumentNullException(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.ArgumentNullException*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -562,7 +562,7 @@ using PriveRo.Syvotro.Core.GISCore;
         {
             PriveRo.Syvotro.Core.GISCore.ArgumentOutOfRangeException* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.ArgumentOutOfRangeException*);
             AssignArgumentException(((PriveRo.Syvotro.Core.GISCore.ArgumentException*)(a)), ((PriveRo.Syvotro.Core.GISCore.ArgumentException*)(b)));
-            tmp1_return = ((PriveRo.Syvotro.Core.GISCore.ArgumentOutOfRangeException*)(a));
+            tmp1_return = a;
             return tmp1_return;
         }
 
@@ -572,10 +572,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructArgumentOutOfRangeException(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.ArgumentOutOfRangeException*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -586,7 +586,7 @@ using PriveRo.Syvotro.Core.GISCore;
         {
             PriveRo.Syvotro.Core.GISCore.ArgumentIncorrectValueException* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.ArgumentIncorrectValueException*);
             AssignArgumentException(((PriveRo.Syvotro.Core.GISCore.ArgumentException*)(a)), ((PriveRo.Syvotro.Core.GISCore.ArgumentException*)(b)));
-            tmp1_return = ((PriveRo.Syvotro.Core.GISCore.ArgumentIncorrectValueException*)(a));
+            tmp1_return = a;
             return tmp1_return;
         }
 
@@ -596,10 +596,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructArgumentIncorrectValueException(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.ArgumentIncorrectValueException*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -610,7 +610,7 @@ using PriveRo.Syvotro.Core.GISCore;
         {
             PriveRo.Syvotro.Core.GISCore.OutOfMemoryException* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.OutOfMemoryException*);
             AssignACException(((PriveRo.Syvotro.Core.GISCore.ACException*)(a)), ((PriveRo.Syvotro.Core.GISCore.ACException*)(b)));
-            tmp1_return = ((PriveRo.Syvotro.Core.GISCore.OutOfMemoryException*)(a));
+            tmp1_return = a;
             return tmp1_return;
         }
 
@@ -620,10 +620,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructOutOfMemoryException(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.OutOfMemoryException*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -633,10 +633,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructFileNotFoundException(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.FileNotFoundException*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -646,10 +646,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructNotEnoughFreeDiskSpaceException(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.NotEnoughFreeDiskSpaceException*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -660,7 +660,7 @@ using PriveRo.Syvotro.Core.GISCore;
         {
             PriveRo.Syvotro.Core.GISCore.ProcessTerminatedException* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.ProcessTerminatedException*);
             AssignACException(((PriveRo.Syvotro.Core.GISCore.ACException*)(a)), ((PriveRo.Syvotro.Core.GISCore.ACException*)(b)));
-            tmp1_return = ((PriveRo.Syvotro.Core.GISCore.ProcessTerminatedException*)(a));
+            tmp1_return = a;
             return tmp1_return;
         }
 
@@ -670,10 +670,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructProcessTerminatedException(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.ProcessTerminatedException*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -683,7 +683,7 @@ using PriveRo.Syvotro.Core.GISCore;
         internal static unsafe PriveRo.Syvotro.Core.GISCore.ACSystem* AssignACSystem(PriveRo.Syvotro.Core.GISCore.ACSystem* a, PriveRo.Syvotro.Core.GISCore.ACSystem* b)
         {
             PriveRo.Syvotro.Core.GISCore.ACSystem* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.ACSystem*);
-            tmp1_return = ((PriveRo.Syvotro.Core.GISCore.ACSystem*)(a));
+            tmp1_return = a;
             return tmp1_return;
         }
 
@@ -695,7 +695,7 @@ using PriveRo.Syvotro.Core.GISCore;
         {
             PriveRo.Syvotro.Core.GISCore.LocatorArray* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.LocatorArray*);
             AssignLocatorStorage(((NativeTypes.LocatorStorage*)(a)), ((NativeTypes.LocatorStorage*)(b)));
-            tmp1_return = ((PriveRo.Syvotro.Core.GISCore.LocatorArray*)(a));
+            tmp1_return = a;
             return tmp1_return;
         }
 
@@ -707,7 +707,7 @@ using PriveRo.Syvotro.Core.GISCore;
         {
             PriveRo.Syvotro.Core.GISCore.LocatorZAArray* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.LocatorZAArray*);
             AssignLocatorZAStorage(((NativeTypes.LocatorZAStorage*)(a)), ((NativeTypes.LocatorZAStorage*)(b)));
-            tmp1_return = ((PriveRo.Syvotro.Core.GISCore.LocatorZAArray*)(a));
+            tmp1_return = a;
             return tmp1_return;
         }
 
@@ -726,7 +726,7 @@ using PriveRo.Syvotro.Core.GISCore;
                 AddSharedReference(*(long*)a);
             }
 
-            tmp1_return = ((boost.detail.shared_count*)(a));
+            tmp1_return = a;
             return tmp1_return;
         }
 
@@ -744,7 +744,7 @@ using PriveRo.Syvotro.Core.GISCore;
                 AddWeakReference(*(long*)a);
             }
 
-            tmp1_return = ((boost.detail.weak_count*)(a));
+            tmp1_return = a;
             return tmp1_return;
         }
 
@@ -763,10 +763,10 @@ using PriveRo.Syvotro.Core.GISCore;
             ReleasePen(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.ACPen*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -780,10 +780,10 @@ using PriveRo.Syvotro.Core.GISCore;
             ReleaseBrush(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.ACBrush*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -797,10 +797,10 @@ using PriveRo.Syvotro.Core.GISCore;
             ReleaseFont(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.ACFont*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -813,10 +813,10 @@ using PriveRo.Syvotro.Core.GISCore;
             ReleaseSymbolBase(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.ACSymbol*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -829,10 +829,10 @@ using PriveRo.Syvotro.Core.GISCore;
             ReleaseSymbol(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.ACSymbolB*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -842,10 +842,10 @@ using PriveRo.Syvotro.Core.GISCore;
             ReleaseTunnelProfile(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.ACTunnelProfile*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -855,10 +855,10 @@ using PriveRo.Syvotro.Core.GISCore;
             ReleaseTrenchProfile(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.ACTrenchProfile*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -869,7 +869,7 @@ using PriveRo.Syvotro.Core.GISCore;
         {
             PriveRo.Syvotro.Core.GISCore.CutoffGradient* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.CutoffGradient*);
             AssignACGradient(((PriveRo.Syvotro.Core.GISCore.ACGradient*)(a)), ((PriveRo.Syvotro.Core.GISCore.ACGradient*)(b)));
-            tmp1_return = ((PriveRo.Syvotro.Core.GISCore.CutoffGradient*)(a));
+            tmp1_return = a;
             return tmp1_return;
         }
 
@@ -879,10 +879,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructCutoffGradient(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.CutoffGradient*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -892,10 +892,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructTransparentGradient(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.TransparentGradient*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -905,10 +905,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructACClassifier(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.ACClassifier*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -919,7 +919,7 @@ using PriveRo.Syvotro.Core.GISCore;
         {
             PriveRo.Syvotro.Core.GISCore.ClassifierStratum* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.ClassifierStratum*);
             AssignACClassifier(((PriveRo.Syvotro.Core.GISCore.ACClassifier*)(a)), ((PriveRo.Syvotro.Core.GISCore.ACClassifier*)(b)));
-            tmp1_return = ((PriveRo.Syvotro.Core.GISCore.ClassifierStratum*)(a));
+            tmp1_return = a;
             return tmp1_return;
         }
 
@@ -929,10 +929,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructClassifierStratum(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.ClassifierStratum*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -943,7 +943,7 @@ using PriveRo.Syvotro.Core.GISCore;
         {
             PriveRo.Syvotro.Core.GISCore.TransparentClassifier* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.TransparentClassifier*);
             AssignACClassifier(((PriveRo.Syvotro.Core.GISCore.ACClassifier*)(a)), ((PriveRo.Syvotro.Core.GISCore.ACClassifier*)(b)));
-            tmp1_return = ((PriveRo.Syvotro.Core.GISCore.TransparentClassifier*)(a));
+            tmp1_return = a;
             return tmp1_return;
         }
 
@@ -953,10 +953,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructTransparentClassifier(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.TransparentClassifier*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -966,10 +966,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructIncremental(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.Incremental*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -980,7 +980,7 @@ using PriveRo.Syvotro.Core.GISCore;
         {
             PriveRo.Syvotro.Core.GISCore.TransparentIncremental* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.TransparentIncremental*);
             AssignIncremental(((PriveRo.Syvotro.Core.GISCore.Incremental*)(a)), ((PriveRo.Syvotro.Core.GISCore.Incremental*)(b)));
-            tmp1_return = ((PriveRo.Syvotro.Core.GISCore.TransparentIncremental*)(a));
+            tmp1_return = a;
             return tmp1_return;
         }
 
@@ -990,10 +990,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructTransparentIncremental(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.TransparentIncremental*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -1013,7 +1013,7 @@ using PriveRo.Syvotro.Core.GISCore;
         internal static unsafe PriveRo.Syvotro.Core.GISCore.CoorTransformation* AssignCoorTransformation(PriveRo.Syvotro.Core.GISCore.CoorTransformation* a, PriveRo.Syvotro.Core.GISCore.CoorTransformation* b)
         {
             PriveRo.Syvotro.Core.GISCore.CoorTransformation* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.CoorTransformation*);
-            tmp1_return = ((PriveRo.Syvotro.Core.GISCore.CoorTransformation*)(a));
+            tmp1_return = a;
             return tmp1_return;
         }
 
@@ -1023,7 +1023,7 @@ using PriveRo.Syvotro.Core.GISCore;
         internal static unsafe PriveRo.Syvotro.Core.GISCore.BaseCodec* AssignBaseCodec(PriveRo.Syvotro.Core.GISCore.BaseCodec* a, PriveRo.Syvotro.Core.GISCore.BaseCodec* b)
         {
             PriveRo.Syvotro.Core.GISCore.BaseCodec* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.BaseCodec*);
-            tmp1_return = ((PriveRo.Syvotro.Core.GISCore.BaseCodec*)(a));
+            tmp1_return = a;
             return tmp1_return;
         }
 
@@ -1127,7 +1127,7 @@ using PriveRo.Syvotro.Core.GISCore;
         internal static unsafe PriveRo.Syvotro.Core.GISCore.ACMath* AssignACMath(PriveRo.Syvotro.Core.GISCore.ACMath* a, PriveRo.Syvotro.Core.GISCore.ACMath* b)
         {
             PriveRo.Syvotro.Core.GISCore.ACMath* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.ACMath*);
-            tmp1_return = ((PriveRo.Syvotro.Core.GISCore.ACMath*)(a));
+            tmp1_return = a;
             return tmp1_return;
         }
 
@@ -1137,10 +1137,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructSimpleIndex(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.SimpleIndex*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -1150,7 +1150,7 @@ using PriveRo.Syvotro.Core.GISCore;
         internal static unsafe PriveRo.Syvotro.Core.GISCore.PrjBaseAPI* AssignPrjBaseAPI(PriveRo.Syvotro.Core.GISCore.PrjBaseAPI* a, PriveRo.Syvotro.Core.GISCore.PrjBaseAPI* b)
         {
             PriveRo.Syvotro.Core.GISCore.PrjBaseAPI* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.PrjBaseAPI*);
-            tmp1_return = ((PriveRo.Syvotro.Core.GISCore.PrjBaseAPI*)(a));
+            tmp1_return = a;
             return tmp1_return;
         }
 
@@ -1160,10 +1160,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructObject2D(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.Object2D*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -1173,10 +1173,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructObject3D(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.Object3D*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -1186,10 +1186,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructObjectParts(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.ObjectParts*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -1200,7 +1200,7 @@ using PriveRo.Syvotro.Core.GISCore;
         {
             PriveRo.Syvotro.Core.GISCore.ObjectPoint* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.ObjectPoint*);
             AssignObject2D(((PriveRo.Syvotro.Core.GISCore.Object2D*)(a)), ((PriveRo.Syvotro.Core.GISCore.Object2D*)(b)));
-            tmp1_return = ((PriveRo.Syvotro.Core.GISCore.ObjectPoint*)(a));
+            tmp1_return = a;
             return tmp1_return;
         }
 
@@ -1210,10 +1210,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructObjectPoint(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.ObjectPoint*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -1224,7 +1224,7 @@ using PriveRo.Syvotro.Core.GISCore;
         {
             PriveRo.Syvotro.Core.GISCore.ObjectMultiPoint* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.ObjectMultiPoint*);
             AssignObject2D(((PriveRo.Syvotro.Core.GISCore.Object2D*)(a)), ((PriveRo.Syvotro.Core.GISCore.Object2D*)(b)));
-            tmp1_return = ((PriveRo.Syvotro.Core.GISCore.ObjectMultiPoint*)(a));
+            tmp1_return = a;
             return tmp1_return;
         }
 
@@ -1234,10 +1234,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructObjectMultiPoint(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.ObjectMultiPoint*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -1248,7 +1248,7 @@ using PriveRo.Syvotro.Core.GISCore;
         {
             PriveRo.Syvotro.Core.GISCore.ObjectPolyLine* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.ObjectPolyLine*);
             AssignObjectParts(((PriveRo.Syvotro.Core.GISCore.ObjectParts*)(a)), ((PriveRo.Syvotro.Core.GISCore.ObjectParts*)(b)));
-            tmp1_return = ((PriveRo.Syvotro.Core.GISCore.ObjectPolyLine*)(a));
+            tmp1_return = a;
             return tmp1_return;
         }
 
@@ -1258,10 +1258,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructObjectPolyLine(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.ObjectPolyLine*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -1272,7 +1272,7 @@ using PriveRo.Syvotro.Core.GISCore;
         {
             PriveRo.Syvotro.Core.GISCore.ObjectRegularNet* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.ObjectRegularNet*);
             AssignObject3D(((PriveRo.Syvotro.Core.GISCore.Object3D*)(a)), ((PriveRo.Syvotro.Core.GISCore.Object3D*)(b)));
-            tmp1_return = ((PriveRo.Syvotro.Core.GISCore.ObjectRegularNet*)(a));
+            tmp1_return = a;
             return tmp1_return;
         }
 
@@ -1282,10 +1282,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructObjectRegularNet(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.ObjectRegularNet*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -1296,7 +1296,7 @@ using PriveRo.Syvotro.Core.GISCore;
         {
             PriveRo.Syvotro.Core.GISCore.SubObject2D* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.SubObject2D*);
             AssignObject2D(((PriveRo.Syvotro.Core.GISCore.Object2D*)(a)), ((PriveRo.Syvotro.Core.GISCore.Object2D*)(b)));
-            tmp1_return = ((PriveRo.Syvotro.Core.GISCore.SubObject2D*)(a));
+            tmp1_return = a;
             return tmp1_return;
         }
 
@@ -1306,10 +1306,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructSubObject2D(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.SubObject2D*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -1320,7 +1320,7 @@ using PriveRo.Syvotro.Core.GISCore;
         {
             PriveRo.Syvotro.Core.GISCore.SubObject3D* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.SubObject3D*);
             AssignObject3D(((PriveRo.Syvotro.Core.GISCore.Object3D*)(a)), ((PriveRo.Syvotro.Core.GISCore.Object3D*)(b)));
-            tmp1_return = ((PriveRo.Syvotro.Core.GISCore.SubObject3D*)(a));
+            tmp1_return = a;
             return tmp1_return;
         }
 
@@ -1330,10 +1330,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructSubObject3D(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.SubObject3D*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -1344,7 +1344,7 @@ using PriveRo.Syvotro.Core.GISCore;
         {
             PriveRo.Syvotro.Core.GISCore.ObjectUnmapped* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.ObjectUnmapped*);
             AssignBaseObject(((PriveRo.Syvotro.Core.GISCore.BaseObject*)(a)), ((PriveRo.Syvotro.Core.GISCore.BaseObject*)(b)));
-            tmp1_return = ((PriveRo.Syvotro.Core.GISCore.ObjectUnmapped*)(a));
+            tmp1_return = a;
             return tmp1_return;
         }
 
@@ -1354,10 +1354,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructObjectUnmapped(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.ObjectUnmapped*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -1367,10 +1367,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructPoint(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.Point*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -1380,10 +1380,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructPointZ(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.PointZ*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -1393,10 +1393,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructPointZA(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.PointZA*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -1411,10 +1411,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructPointZStruct(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.PointZStruct*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -1424,10 +1424,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructPointZAttr(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.PointZAttr*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -1437,10 +1437,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructMultiPoint(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.MultiPoint*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -1450,10 +1450,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructMultiPointZ(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.MultiPointZ*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
 
@@ -1463,10 +1463,10 @@ using PriveRo.Syvotro.Core.GISCore;
             DestructMultiPointZA(a);
             if ((0 != (b & 1)))
             {
-                delete(((PriveRo.Syvotro.Core.GISCore.MultiPointZA*)(a)));
+                delete(a);
             }
 
-            tmp3_return = ((void*)(a));
+            tmp3_return = a;
             return tmp3_return;
         }
     }
