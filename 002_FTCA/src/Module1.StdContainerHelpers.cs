@@ -41,21 +41,21 @@ internal partial class Module1
     internal static unsafe NativeLayout.GladeCell* ResetSlotHandle
         (NativeLayout.GladeCell* self)
     {
-        (*(long*)self) = (long)0;
+        (*(long*)self) = 0;
         return self;
     }
 
     internal static unsafe NativeLayout.NativeRecord14* ResetValueSlot
         (NativeLayout.NativeRecord14* self)
     {
-        (*(long*)self) = (long)0;
+        (*(long*)self) = 0;
         return self;
     }
 
     internal static unsafe NativeLayout.NobleCell* ResetKeySlotHandle
         (NativeLayout.NobleCell* self)
     {
-        (*(long*)self) = (long)0;
+        (*(long*)self) = 0;
         return self;
     }
 
@@ -70,7 +70,7 @@ internal partial class Module1
     internal static unsafe std.ListIteratorE* MoveAssignListIterator
         (std.ListIteratorE* self, std.ListIteratorE* source)
     {
-        pyz(((void*)(self)));
+        pyz(self);
         return self;
     }
 
@@ -78,13 +78,13 @@ internal partial class Module1
         (std.ListAllocatorA* self, std.NodeBlockA._Node* _Ptr, ulong count)
     {
         // This frees the node directly. The count argument plays no part in the free.
-        delete(((void*)(_Ptr)));
+        delete(_Ptr);
     }
 
     internal static unsafe NativeLayout.NativeRecord07* ResetListCursor
         (NativeLayout.NativeRecord07* self)
     {
-        (*(long*)self) = (long)0;
+        (*(long*)self) = 0;
         return self;
     }
 
@@ -115,14 +115,14 @@ internal partial class Module1
     internal static unsafe std.ListIteratorA* MoveAssignListIteratorB
         (std.ListIteratorA* self, std.ListIteratorA* source)
     {
-        pyz(((void*)(self)));
+        pyz(self);
         return self;
     }
 
     internal static unsafe void FreeListNodeB
         (std.ListAllocatorB* self, std.NodeBlockB._Node* _Ptr, ulong count)
     {
-        delete(((void*)(_Ptr)));
+        delete(_Ptr);
     }
 
     internal static unsafe std.ListCursorB* InitListCursorB
@@ -142,21 +142,21 @@ internal partial class Module1
     internal static unsafe NativeLayout.NativeRecord74* ResetSlotA
         (NativeLayout.NativeRecord74* self)
     {
-        (*(long*)self) = (long)0;
+        (*(long*)self) = 0;
         return self;
     }
 
     internal static unsafe NativeLayout.NativeRecord21* ResetSlotB
         (NativeLayout.NativeRecord21* self)
     {
-        (*(long*)self) = (long)0;
+        (*(long*)self) = 0;
         return self;
     }
 
     internal static unsafe NativeLayout.NativeRecord27* ResetSlotC
         (NativeLayout.NativeRecord27* self)
     {
-        (*(long*)self) = (long)0;
+        (*(long*)self) = 0;
         return self;
     }
 
@@ -171,7 +171,7 @@ internal partial class Module1
     internal static unsafe NativeLayout.NativeRecord72* ResetSlotD
         (NativeLayout.NativeRecord72* self)
     {
-        (*(long*)self) = (long)0;
+        (*(long*)self) = 0;
         return self;
     }
 
@@ -195,7 +195,7 @@ internal partial class Module1
     internal static unsafe NativeLayout.AnchorCell* ResetSlotE
         (NativeLayout.AnchorCell* self)
     {
-        (*(long*)self) = (long)0;
+        (*(long*)self) = 0;
         return self;
     }
 
@@ -209,14 +209,14 @@ internal partial class Module1
     internal static unsafe std.ListIteratorB* MoveAssignListIteratorC
         (std.ListIteratorB* self, std.ListIteratorB* source)
     {
-        pyz(((void*)(self)));
+        pyz(self);
         return self;
     }
 
     internal static unsafe void FreeListNodeC
         (std.ListAllocatorC* self, std.NodeBlockC._Node* _Ptr, ulong count)
     {
-        delete(((void*)(_Ptr)));
+        delete(_Ptr);
     }
 
     internal static unsafe std.CursorP* InitListCursorC
@@ -273,7 +273,7 @@ internal partial class Module1
     internal static unsafe NativeLayout.NativeRecord44* ResetSlotF
         (NativeLayout.NativeRecord44* self)
     {
-        (*(long*)self) = (long)0;
+        (*(long*)self) = 0;
         return self;
     }
 
@@ -287,14 +287,14 @@ internal partial class Module1
     internal static unsafe std.ListIteratorC* MoveAssignListIteratorD
         (std.ListIteratorC* self, std.ListIteratorC* source)
     {
-        pyz(((void*)(self)));
+        pyz(self);
         return self;
     }
 
     internal static unsafe void FreeListNodeD
         (std.ListAllocatorD* self, std.NodeBlockE._Node* _Ptr, ulong count)
     {
-        delete(((void*)(_Ptr)));
+        delete(_Ptr);
     }
 
     internal static unsafe std.ListCursorD* InitListCursorE
@@ -386,7 +386,7 @@ internal partial class Module1
     internal static unsafe NativeLayout.NativeRecord25* ResetSlotG
         (NativeLayout.NativeRecord25* self)
     {
-        (*(long*)self) = (long)0;
+        (*(long*)self) = 0;
         return self;
     }
 
@@ -394,14 +394,14 @@ internal partial class Module1
     internal static unsafe std.ListIteratorD* MoveAssignBufferA
         (std.ListIteratorD* self, std.ListIteratorD* source)
     {
-        pyz(((void*)(self)));
+        pyz(self);
         return self;
     }
 
     internal static unsafe void FreeListNodeE
         (std.ListAllocatorE* self, std.NodeBlockG._Node* _Ptr, ulong count)
     {
-        delete(((void*)(_Ptr)));
+        delete(_Ptr);
     }
 
     internal static unsafe std.FeatureCursor* InitFeatureCursor
@@ -444,14 +444,14 @@ internal partial class Module1
     internal static unsafe NativeLayout.NativeRecord53* ResetSlotH
         (NativeLayout.NativeRecord53* self)
     {
-        (*(long*)self) = (long)0;
+        (*(long*)self) = 0;
         return self;
     }
 
     internal static unsafe NativeLayout.OnyxCell* ResetSlotI
         (NativeLayout.OnyxCell* self)
     {
-        (*(long*)self) = (long)0;
+        (*(long*)self) = 0;
         return self;
     }
 
@@ -478,7 +478,7 @@ internal partial class Module1
     internal static unsafe void FreeNodeE
         (std.ListAllocatorF* self, std.NodeCursorA._Node* _Ptr, ulong count)
     {
-        delete(((void*)(_Ptr)));
+        delete(_Ptr);
     }
 
     internal static unsafe std.NodeVectorA* InitNodeCursorA
@@ -491,7 +491,7 @@ internal partial class Module1
     internal static unsafe NativeLayout.NativeRecord60* ResetSlotJ
         (NativeLayout.NativeRecord60* self)
     {
-        (*(long*)self) = (long)0;
+        (*(long*)self) = 0;
         return self;
     }
 
@@ -515,7 +515,7 @@ internal partial class Module1
     internal static unsafe NativeLayout.SorrelCell* ResetSlotK
         (NativeLayout.SorrelCell* self)
     {
-        (*(long*)self) = (long)0;
+        (*(long*)self) = 0;
         return self;
     }
 
@@ -639,7 +639,7 @@ internal partial class Module1
     internal static unsafe void FreeStringBuffer
         (std.StringBufferA* self, sbyte* _Ptr, ulong count)
     {
-        delete(((void*)(_Ptr)));
+        delete(_Ptr);
     }
 
     internal static unsafe ulong GetStringBufferMaxSize
@@ -677,13 +677,13 @@ internal partial class Module1
     internal static unsafe void FreeBufferA
         (BufferA* self, sbyte* _P, ulong count)
     {
-        delete(((void*)(_P)));
+        delete(_P);
     }
 
     internal static unsafe void FreeBufferB
         (BufferB* self, sbyte* _P, ulong count)
     {
-        delete(((void*)(_P)));
+        delete(_P);
     }
 
     internal static unsafe ulong GetCharBufferMaxSizeD
@@ -713,7 +713,7 @@ internal partial class Module1
     internal static unsafe void FreeStringBufferB
         (std.WideBufferA* self, sbyte* _Ptr, ulong count)
     {
-        delete(((void*)(_Ptr)));
+        delete(_Ptr);
     }
 
     internal static unsafe ulong GetStringBufferMaxSizeB
@@ -731,7 +731,7 @@ internal partial class Module1
     internal static unsafe void FreeBufferC
         (std.StringBufferB* self, sbyte* _Ptr, ulong count)
     {
-        delete(((void*)(_Ptr)));
+        delete(_Ptr);
     }
 
     internal static unsafe ulong GetBufferLimit
@@ -751,7 +751,7 @@ internal partial class Module1
     internal static unsafe void FreeBufferD
         (BufferC* self, sbyte* _P, ulong count)
     {
-        delete(((void*)(_P)));
+        delete(_P);
     }
 
     internal static unsafe std.MapCursor* InitMapCursor
@@ -770,7 +770,7 @@ internal partial class Module1
     internal static unsafe void FreeStringBufferC
         (std.StringBufferC* self, sbyte* _Ptr, ulong count)
     {
-        delete(((void*)(_Ptr)));
+        delete(_Ptr);
     }
 
     internal static unsafe ulong GetStringBufferMaxSizeC
@@ -788,7 +788,7 @@ internal partial class Module1
     internal static unsafe void FreeStringBufferD
         (std.StringBufferD* self, sbyte* _Ptr, ulong count)
     {
-        delete(((void*)(_Ptr)));
+        delete(_Ptr);
     }
 
     internal static unsafe ulong GetStringBufferMaxSizeD
@@ -807,7 +807,7 @@ internal partial class Module1
     internal static unsafe void FreeStringBufferE
         (std.StringBufferE* self, sbyte* _Ptr, ulong count)
     {
-        delete(((void*)(_Ptr)));
+        delete(_Ptr);
     }
 
     internal static unsafe ulong GetStringBufferMaxSizeE
@@ -869,7 +869,7 @@ internal partial class Module1
     internal static unsafe void FreeStringBufferF
         (std.StringBufferF* self, sbyte* _Ptr, ulong count)
     {
-        delete(((void*)(_Ptr)));
+        delete(_Ptr);
     }
 
     internal static unsafe ulong GetStringBufferMaxSizeF
@@ -914,7 +914,7 @@ internal partial class Module1
     internal static unsafe void FreeStringBufferG
         (std.StringBufferG* self, sbyte* _Ptr, ulong count)
     {
-        delete(((void*)(_Ptr)));
+        delete(_Ptr);
     }
 
     internal static unsafe ulong GetStringBufferMaxSizeG
@@ -945,7 +945,7 @@ internal partial class Module1
     internal static unsafe void FreeStringBufferH
         (std.StringBufferH* self, sbyte* _Ptr, ulong count)
     {
-        delete(((void*)(_Ptr)));
+        delete(_Ptr);
     }
 
     internal static unsafe ulong GetStringBufferMaxSizeH
@@ -976,7 +976,7 @@ internal partial class Module1
     internal static unsafe void FreeStringBufferI
         (std.StringBufferI* self, sbyte* _Ptr, ulong count)
     {
-        delete(((void*)(_Ptr)));
+        delete(_Ptr);
     }
 
     internal static unsafe ulong GetStringBufferMaxSizeI
@@ -1029,7 +1029,7 @@ internal partial class Module1
     internal static unsafe void FreeBufferE
         (BufferD* self, sbyte* _P, ulong count)
     {
-        delete(((void*)(_P)));
+        delete(_P);
     }
 
     internal static unsafe ulong GetVectorSizeE
@@ -1041,7 +1041,7 @@ internal partial class Module1
     internal static unsafe void FreeStringBufferJ
         (std.StringBufferJ* self, sbyte* _Ptr, ulong count)
     {
-        delete(((void*)(_Ptr)));
+        delete(_Ptr);
     }
 
     internal static unsafe ulong GetStringBufferMaxSizeJ
@@ -1258,7 +1258,7 @@ internal partial class Module1
     internal static unsafe void FreeWideBuffer
         (std.WideBufferC* self, sbyte* _Ptr, ulong count)
     {
-        delete(((void*)(_Ptr)));
+        delete(_Ptr);
     }
 
     internal static unsafe std.DoubleComparer* InitDoubleComparer
