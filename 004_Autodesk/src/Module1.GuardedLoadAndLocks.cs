@@ -58,7 +58,7 @@ internal static unsafe HandleSlot* AllocHandleSlot(HandleSlot* cs)
 {
   // Allocates a normal GCHandle with no target and stores its raw value as 64 bits in the slot;
   // FreeHandleSlot must be called once to release it.
-  IntPtr handleValue = (IntPtr) GCHandle.Alloc((object) null);
+  IntPtr handleValue = (IntPtr) GCHandle.Alloc(null);
   *(long*) cs = handleValue.ToInt64();
   return cs;
 }
@@ -79,7 +79,7 @@ internal static unsafe HandleSlot* SetHandleTarget(HandleSlot* cs, string str)
   IntPtr handleValue = new IntPtr(*(long*) cs);
   GCHandle handle = (GCHandle) handleValue;
   // The slot must have been filled by AllocHandleSlot; a zero slot is not a valid handle.
-  handle.Target = (object) str;
+  handle.Target = str;
   return cs;
 }
 
@@ -98,9 +98,9 @@ internal static unsafe ValueType GetStoredHandle()
   if (StoredHandle != null)
   {
     IntPtr intPtr = new IntPtr(StoredHandle);
-    return (ValueType) GCHandle.FromIntPtr(intPtr);
+    return GCHandle.FromIntPtr(intPtr);
   }
-  return (ValueType) null;
+  return null;
 }
 
 [DebuggerStepThrough]

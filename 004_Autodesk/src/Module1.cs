@@ -12,7 +12,7 @@ internal partial class Module1
     {
         // The copy goes through the runtime helper rather than a raw byte copy, so the exception
         // object's shared ownership is handled by that helper.
-        __ExceptionPtrCopy((void*)b, (void*)_Rhs);
+        __ExceptionPtrCopy(b, _Rhs);
         return b;
     }
 
@@ -22,7 +22,7 @@ internal partial class Module1
     internal static unsafe char* MoveChars(char* _First1, char* _First2, ulong _Count)
     {
         // Each char is two bytes, so a _Count of 5 moves 10 bytes.
-        return (char*)memmove((void*)_First1, (void*)_First2, _Count * 2uL);
+        return (char*)memmove(_First1, _First2, _Count * 2uL);
     }
 
     /// <summary>
@@ -167,7 +167,7 @@ internal partial class Module1
 
     internal static unsafe void FreeCharBlock(std.NativeStructB* b, char* _Ptr, ulong __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     /// <summary>
@@ -181,7 +181,7 @@ internal partial class Module1
 
     internal static unsafe void FreeAyBlock(std.NativeStructC* b, std.AyPointer* _Ptr, ulong __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe std.AyPointer* SliceAyCopy(std.AyPointer* b, std.AyPointer* _Right)
@@ -275,7 +275,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe char* wmemmove(char* _S1, char* _S2, ulong _N)
     {
-        return (char*)memmove((void*)_S1, (void*)_S2, _N * 2uL);
+        return (char*)memmove(_S1, _S2, _N * 2uL);
     }
 
     internal static unsafe void NoopIteratorBase(std._Iterator_base0* b, void* d)
@@ -330,9 +330,9 @@ internal partial class Module1
         dse(b);
         if ((d & 1u) != 0)
         {
-            delete((void*)b);
+            delete(b);
         }
-        return (void*)b;
+        return b;
     }
 
     internal static unsafe void* DestroyVector2(AutoCam.Vector2* b, uint d)
@@ -340,9 +340,9 @@ internal partial class Module1
         dsb(b);
         if ((d & 1u) != 0)
         {
-            delete((void*)b);
+            delete(b);
         }
-        return (void*)b;
+        return b;
     }
 
     internal static unsafe void* DestroyBox2(AutoCam.Box2* b, uint d)
@@ -350,9 +350,9 @@ internal partial class Module1
         dsk(b);
         if ((d & 1u) != 0)
         {
-            delete((void*)b);
+            delete(b);
         }
-        return (void*)b;
+        return b;
     }
 
     internal static unsafe void* DestroyCameraParameters(AutoCam.CameraParameters* b, uint d)
@@ -360,9 +360,9 @@ internal partial class Module1
         dsw(b);
         if ((d & 1u) != 0)
         {
-            delete((void*)b);
+            delete(b);
         }
-        return (void*)b;
+        return b;
     }
 
     internal static unsafe void* DestroyRewindHistory(AutoCam.RewindHistory* b, uint d)
@@ -370,9 +370,9 @@ internal partial class Module1
         dvv(b);
         if ((d & 1u) != 0)
         {
-            delete((void*)b);
+            delete(b);
         }
-        return (void*)b;
+        return b;
     }
 
     internal static unsafe void* DestroyStory(AutoCam.Story* b, uint d)
@@ -380,9 +380,9 @@ internal partial class Module1
         dvr(b);
         if ((d & 1u) != 0)
         {
-            delete((void*)b);
+            delete(b);
         }
-        return (void*)b;
+        return b;
     }
 
     internal static unsafe void* DestroySequence(AutoCam.Sequence* b, uint d)
@@ -390,9 +390,9 @@ internal partial class Module1
         dvn(b);
         if ((d & 1u) != 0)
         {
-            delete((void*)b);
+            delete(b);
         }
-        return (void*)b;
+        return b;
     }
 
     /// <summary>
@@ -413,9 +413,9 @@ internal partial class Module1
         dsw((AutoCam.CameraParameters*)b);
         if ((d & 1u) != 0)
         {
-            delete((void*)b);
+            delete(b);
         }
-        return (void*)b;
+        return b;
     }
 
     internal static unsafe void* DestroyShotSpecification(AutoCam.ShotSpecification* b, uint d)
@@ -423,9 +423,9 @@ internal partial class Module1
         due(b);
         if ((d & 1u) != 0)
         {
-            delete((void*)b);
+            delete(b);
         }
-        return (void*)b;
+        return b;
     }
 
     internal static unsafe void ReleaseRecordedElement(AutoCam.ShotSpecification.RecordedElement* b)
@@ -643,7 +643,7 @@ internal partial class Module1
 
     internal static unsafe void FreeHvBlock(std.NativeHandleA* b, DelayLoadDependencies._structModules* _Ptr, ulong __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     /// <summary>
@@ -837,7 +837,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void CopyChars(char* pchDest, ulong nDestLen, char* pchSrc, int nChars)
     {
-        memcpy_s((void*)pchDest, nDestLen * 2uL, (void*)pchSrc, (ulong)nChars * 2uL);
+        memcpy_s(pchDest, nDestLen * 2uL, pchSrc, (ulong)nChars * 2uL);
     }
 
     /// <summary>
@@ -845,7 +845,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void MoveCharsSafe(char* pchDest, ulong nDestLen, char* pchSrc, int nChars)
     {
-        memmove_s((void*)pchDest, nDestLen * 2uL, (void*)pchSrc, (ulong)nChars * 2uL);
+        memmove_s(pchDest, nDestLen * 2uL, pchSrc, (ulong)nChars * 2uL);
     }
 
     internal static void ThrowOutOfMemory()
@@ -1033,7 +1033,7 @@ internal partial class Module1
 
     internal static unsafe void FreeSbyteBlock(std.NativeStructA* b, sbyte* _Ptr, ulong __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe int ValidateCchBufferE(char* pszDest, ulong cchDest, ulong cchMax)
@@ -1119,9 +1119,9 @@ internal partial class Module1
         eat(b);
         if ((d & 1u) != 0)
         {
-            delete((void*)b);
+            delete(b);
         }
-        return (void*)b;
+        return b;
     }
 
     internal static unsafe void* DestroyToolbarItemList(AutoCam.ToolbarItem.List* b, uint d)
@@ -1129,9 +1129,9 @@ internal partial class Module1
         eau(b);
         if ((d & 1u) != 0)
         {
-            delete((void*)b);
+            delete(b);
         }
-        return (void*)b;
+        return b;
     }
 
     internal static unsafe void NotifyNavBarTag(Autodesk.Catalyst.Components.AutoCamLink.NavBarInitializer* b, int tag)

@@ -332,7 +332,7 @@ namespace Autodesk.Catalyst.Components.AutoCamLink
             // nulling it stops a second free.
             if ((null != array) && (null == _mpParent))
             {
-                Module1.dry((void*)array);
+                Module1.dry(array);
                 _array = null;
             }
         }
@@ -347,7 +347,7 @@ namespace Autodesk.Catalyst.Components.AutoCamLink
                 float* array = _array;
                 if ((null != array) && (null == _mpParent))
                 {
-                    Module1.dry((void*)array);
+                    Module1.dry(array);
                     _array = null;
                 }
             }
@@ -416,7 +416,7 @@ namespace Autodesk.Catalyst.Components.AutoCamLink
             // Ownership rule: with a parent set, the parent frees the buffer.
             if ((null != array) && (null == _mpParent))
             {
-                Module1.dry((void*)array);
+                Module1.dry(array);
                 _array = null;
             }
         }
@@ -431,7 +431,7 @@ namespace Autodesk.Catalyst.Components.AutoCamLink
                 double* array = _array;
                 if ((null != array) && (null == _mpParent))
                 {
-                    Module1.dry((void*)array);
+                    Module1.dry(array);
                     _array = null;
                 }
             }
@@ -500,7 +500,7 @@ namespace Autodesk.Catalyst.Components.AutoCamLink
 			{
 				if (! constructed)
 				{
-					Module1.delete((void*)rDest);
+					Module1.delete(rDest);
 				}
 			}
 
@@ -567,7 +567,7 @@ namespace Autodesk.Catalyst.Components.AutoCamLink
 					AutoCam.Vector3*pOwnedInstance = rNative;
 
 					Module1.dse(pOwnedInstance);
-					Module1.delete((void*)(pOwnedInstance));
+					Module1.delete(pOwnedInstance);
 
 					_pNative = null;
 				}
@@ -584,7 +584,7 @@ namespace Autodesk.Catalyst.Components.AutoCamLink
 					AutoCam.Vector3*pOwnedInstance = rNative;
 
 					Module1.dse(pOwnedInstance);
-					Module1.delete((void*)(pOwnedInstance));
+					Module1.delete(pOwnedInstance);
 
 					_pNative = null;
 				}
@@ -670,7 +670,7 @@ namespace Autodesk.Catalyst.Components.AutoCamLink
 						AutoCam.Vector3*pOwnedInstance = rNative;
 
 						Module1.dse(pOwnedInstance);
-						Module1.delete((void*)(pOwnedInstance));
+						Module1.delete(pOwnedInstance);
 
 						_pNative = null;
 					}
@@ -721,7 +721,7 @@ namespace Autodesk.Catalyst.Components.AutoCamLink
 			{
 				if (! constructed)
 				{
-					Module1.delete((void*)rDest);
+					Module1.delete(rDest);
 				}
 			}
 
@@ -783,7 +783,7 @@ namespace Autodesk.Catalyst.Components.AutoCamLink
 					AutoCam.Vector2*pOwnedInstance = rNative;
 
 					Module1.dsb(pOwnedInstance);
-					Module1.delete((void*)(pOwnedInstance));
+					Module1.delete(pOwnedInstance);
 
 					_pNative = null;
 				}
