@@ -1,7 +1,7 @@
 /// <summary>
-/// The cursor and texture name tables and the resource module's name are not in the recovered
-/// code (like InitModelNames, they are left empty): no names are filled and no module is loaded,
-/// so the handle stays zero and FreeResourceLibrary frees nothing.
+/// Stand-ins for the cursor and texture name tables and the resource module's name, left empty
+/// like InitModelNames: no names are filled and no module is loaded, so the handle stays zero and
+/// FreeResourceLibrary frees nothing.
 /// </summary>
 partial class ACResource
 {
