@@ -5,7 +5,7 @@ using System.Diagnostics;
 using System.Drawing.Drawing2D;
 using System.Security;
 
-using Old = Autodesk.Catalyst.Components.AutoCamLink;
+using AutoCamLink = Autodesk.Catalyst.Components.AutoCamLink;
 using System.Runtime.CompilerServices;
 using System.Runtime.ConstrainedExecution;
 using System.Threading;
@@ -28,12 +28,12 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static Old.NavigationBarObserver GetNavigationBarObserver(NavigationBarObserverHandle* handle)
+    internal unsafe static AutoCamLink.NavigationBarObserver GetNavigationBarObserver(NavigationBarObserverHandle* handle)
     {
         // Reads the 64-bit field back as a GCHandle. The cast to the observer type throws
         // InvalidCastException if the target is of another type. A null target yields null.
         GCHandle gCHandle = (GCHandle)new IntPtr(*(long*)handle);
-        return (Old.NavigationBarObserver)gCHandle.Target;
+        return (AutoCamLink.NavigationBarObserver)gCHandle.Target;
     }
 
     /// <summary>
@@ -52,10 +52,10 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static Old.OperationObserver GetOperationObserver(OperationObserverHandle* handle)
+    internal unsafe static AutoCamLink.OperationObserver GetOperationObserver(OperationObserverHandle* handle)
     {
         GCHandle gCHandle = (GCHandle)new IntPtr(*(long*)handle);
-        return (Old.OperationObserver)gCHandle.Target;
+        return (AutoCamLink.OperationObserver)gCHandle.Target;
     }
 
     internal unsafe static int ValidateCharBufferB(char* pszDest, ulong cchDest, ulong cchMax)
@@ -69,56 +69,56 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool IsRendererReady(Old.RendererNative* renderer)
+    internal unsafe static bool IsRendererReady(AutoCamLink.RendererNative* renderer)
     {
         // Always reports ready, so callers never wait on this renderer.
         return true;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool IsRendererValid(Old.RendererNative* renderer)
+    internal unsafe static bool IsRendererValid(AutoCamLink.RendererNative* renderer)
     {
         // Always reports valid.
         return true;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool TryRenderViewport(Old.RendererNative* renderer, AutoCam.Box2* viewport, AutoCam.CameraParameters* cam, AutoCam.Renderer.RenderMode mode)
+    internal unsafe static bool TryRenderViewport(AutoCamLink.RendererNative* renderer, AutoCam.Box2* viewport, AutoCam.CameraParameters* cam, AutoCam.Renderer.RenderMode mode)
     {
         // Draw and commit hooks in this group report failure and draw nothing.
         return false;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool IsRenderPending(Old.RendererNative* renderer)
+    internal unsafe static bool IsRenderPending(AutoCamLink.RendererNative* renderer)
     {
         return false;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool TryDrawMesh(Old.RendererNative* renderer, uint vertexCount, float* vertexArray, float* texcoordArray, AutoCam.Renderer.MaterialParams* material)
+    internal unsafe static bool TryDrawMesh(AutoCamLink.RendererNative* renderer, uint vertexCount, float* vertexArray, float* texcoordArray, AutoCam.Renderer.MaterialParams* material)
     {
         return false;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool TryDrawResourceIcon2D(Old.RendererNative* renderer, AutoCam.ResourceIcon2D* icon)
+    internal unsafe static bool TryDrawResourceIcon2D(AutoCamLink.RendererNative* renderer, AutoCam.ResourceIcon2D* icon)
     {
         return false;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool TryDrawDynamicIcon2D(Old.RendererNative* renderer, AutoCam.DynamicIcon2D* icon)
+    internal unsafe static bool TryDrawDynamicIcon2D(AutoCamLink.RendererNative* renderer, AutoCam.DynamicIcon2D* icon)
     {
         return false;
     }
 
-    internal unsafe static void ApplyMaterial(Old.RendererNative* renderer, AutoCam.Renderer.MaterialParams* material)
+    internal unsafe static void ApplyMaterial(AutoCamLink.RendererNative* renderer, AutoCam.Renderer.MaterialParams* material)
     {
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool TryDrawResourceIcon3D(Old.RendererNative* renderer, AutoCam.ResourceIcon3D* icon)
+    internal unsafe static bool TryDrawResourceIcon3D(AutoCamLink.RendererNative* renderer, AutoCam.ResourceIcon3D* icon)
     {
         return false;
     }
@@ -154,69 +154,69 @@ internal partial class Module1
         path.CloseFigure();
     }
 
-    internal unsafe static AutoCam.DynamicIcon2D* CreateSizedTextIcon(Old.RendererNative* renderer, char* text, float fontSize, int width, int height)
+    internal unsafe static AutoCam.DynamicIcon2D* CreateSizedTextIcon(AutoCamLink.RendererNative* renderer, char* text, float fontSize, int width, int height)
     {
         // Text icon factories return null. Callers must handle a null icon.
         return null;
     }
 
-    internal unsafe static AutoCam.DynamicIcon2D* CreateTextIcon(Old.RendererNative* renderer, char* text)
+    internal unsafe static AutoCam.DynamicIcon2D* CreateTextIcon(AutoCamLink.RendererNative* renderer, char* text)
     {
         return null;
     }
 
-    internal unsafe static AutoCam.DynamicIcon2D* CreateLabelIcon(Old.RendererNative* renderer, char* text)
+    internal unsafe static AutoCam.DynamicIcon2D* CreateLabelIcon(AutoCamLink.RendererNative* renderer, char* text)
     {
         return null;
     }
 
-    internal unsafe static AutoCam.DynamicIcon2D* CreateHeaderIcon(Old.RendererNative* renderer, char* text)
+    internal unsafe static AutoCam.DynamicIcon2D* CreateHeaderIcon(AutoCamLink.RendererNative* renderer, char* text)
     {
         return null;
     }
 
-    internal unsafe static AutoCam.DynamicIcon2D* CreateButtonIcon(Old.RendererNative* renderer, char* text)
+    internal unsafe static AutoCam.DynamicIcon2D* CreateButtonIcon(AutoCamLink.RendererNative* renderer, char* text)
     {
         return null;
     }
 
-    internal unsafe static AutoCam.DynamicIcon2D* CreateTooltipIcon(Old.RendererNative* renderer, char* text)
+    internal unsafe static AutoCam.DynamicIcon2D* CreateTooltipIcon(AutoCamLink.RendererNative* renderer, char* text)
     {
         return null;
     }
 
-    internal unsafe static AutoCam.DynamicIcon2D* CreateLabeledIcon(Old.RendererNative* renderer, char* label, char* sublabel, [MarshalAs(UnmanagedType.U1)] bool selected, int maxWidth)
+    internal unsafe static AutoCam.DynamicIcon2D* CreateLabeledIcon(AutoCamLink.RendererNative* renderer, char* label, char* sublabel, [MarshalAs(UnmanagedType.U1)] bool selected, int maxWidth)
     {
         return null;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool TryDestroyIcon(Old.RendererNative* renderer, AutoCam.DynamicIcon2D** icon)
+    internal unsafe static bool TryDestroyIcon(AutoCamLink.RendererNative* renderer, AutoCam.DynamicIcon2D** icon)
     {
         // Reports failure and leaves *icon unchanged.
         return false;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool TryBindTexture(Old.RendererNative* renderer, AutoCam.TextureID texture)
+    internal unsafe static bool TryBindTexture(AutoCamLink.RendererNative* renderer, AutoCam.TextureID texture)
     {
         // Binding always reports success, though no texture is bound. UnbindTexture is empty to
         // match.
         return true;
     }
 
-    internal unsafe static void UnbindTexture(Old.RendererNative* renderer, AutoCam.TextureID texture)
+    internal unsafe static void UnbindTexture(AutoCamLink.RendererNative* renderer, AutoCam.TextureID texture)
     {
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool TrySetHighlight(Old.RendererNative* renderer, [MarshalAs(UnmanagedType.U1)] bool highlight)
+    internal unsafe static bool TrySetHighlight(AutoCamLink.RendererNative* renderer, [MarshalAs(UnmanagedType.U1)] bool highlight)
     {
         return false;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool TryPickSurface(Old.RendererNative* renderer, AutoCam.Vector2* cursor, AutoCam.Vector3* point, AutoCam.Vector3* normal)
+    internal unsafe static bool TryPickSurface(AutoCamLink.RendererNative* renderer, AutoCam.Vector2* cursor, AutoCam.Vector3* point, AutoCam.Vector3* normal)
     {
         // dsb runs on the cursor, but no pick is ever reported. The point and normal outputs are
         // never written.
@@ -225,7 +225,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool TryCommitFrame(Old.RendererNative* renderer)
+    internal unsafe static bool TryCommitFrame(AutoCamLink.RendererNative* renderer)
     {
         return false;
     }
@@ -242,18 +242,18 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static Old.IMenuProvider GetMenuProvider(MenuProviderHandle* handle)
+    internal unsafe static AutoCamLink.IMenuProvider GetMenuProvider(MenuProviderHandle* handle)
     {
         GCHandle gCHandle = (GCHandle)new IntPtr(*(long*)handle);
-        return (Old.IMenuProvider)gCHandle.Target;
+        return (AutoCamLink.IMenuProvider)gCHandle.Target;
     }
 
     [SecuritySafeCritical]
-    internal unsafe static Old.IMenuProvider ResolveMenuProvider(MenuProviderHandle* handle)
+    internal unsafe static AutoCamLink.IMenuProvider ResolveMenuProvider(MenuProviderHandle* handle)
     {
         // Reads the handle exactly as GetMenuProvider does.
         GCHandle gCHandle = (GCHandle)new IntPtr(*(long*)handle);
-        return (Old.IMenuProvider)gCHandle.Target;
+        return (AutoCamLink.IMenuProvider)gCHandle.Target;
     }
 
     [DebuggerStepThrough]
@@ -297,7 +297,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static HandleHq* SetSnapshotRequests(HandleHq* handle, List<Old.SnapshotRequest> value)
+    internal unsafe static HandleHq* SetSnapshotRequests(HandleHq* handle, List<AutoCamLink.SnapshotRequest> value)
     {
         GCHandle gCHandle = (GCHandle)new IntPtr(*(long*)handle);
         // The handle stores a reference to the list, so changes made through the caller's list
@@ -307,10 +307,10 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static List<Old.SnapshotRequest> GetSnapshotRequests(HandleHq* handle)
+    internal unsafe static List<AutoCamLink.SnapshotRequest> GetSnapshotRequests(HandleHq* handle)
     {
         GCHandle gCHandle = (GCHandle)new IntPtr(*(long*)handle);
-        return (List<Old.SnapshotRequest>)gCHandle.Target;
+        return (List<AutoCamLink.SnapshotRequest>)gCHandle.Target;
     }
 
     [DebuggerStepThrough]
@@ -371,7 +371,7 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static RewindHistoryObserverHandle* AllocRewindHistoryObserverHandle(RewindHistoryObserverHandle* handle, Old.RewindHistoryObserver host)
+    internal unsafe static RewindHistoryObserverHandle* AllocRewindHistoryObserverHandle(RewindHistoryObserverHandle* handle, AutoCamLink.RewindHistoryObserver host)
     {
         // Keeps the host reachable from native code until FreeRewindHistoryObserverHandle is
         // called. The same pattern holds for the shot editor, space mouse, storyboard and steering
@@ -391,10 +391,10 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static Old.RewindHistoryObserver GetRewindHistoryObserver(RewindHistoryObserverHandle* handle)
+    internal unsafe static AutoCamLink.RewindHistoryObserver GetRewindHistoryObserver(RewindHistoryObserverHandle* handle)
     {
         GCHandle gCHandle = (GCHandle)new IntPtr(*(long*)handle);
-        return (Old.RewindHistoryObserver)gCHandle.Target;
+        return (AutoCamLink.RewindHistoryObserver)gCHandle.Target;
     }
 
     internal unsafe static int ValidateCharBufferD(char* pszDest, ulong cchDest, ulong cchMax)
@@ -407,19 +407,19 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static AutoCam.DynamicIcon2D* GetShotEditorIcon(Old.ShotEditorNative* shotEditor)
+    internal unsafe static AutoCam.DynamicIcon2D* GetShotEditorIcon(AutoCamLink.ShotEditorNative* shotEditor)
     {
         // The native observer pointer is reinterpreted as the AutoCam type. The two layouts must
         // match.
         return edw((AutoCam.ShotEditor*)shotEditor);
     }
 
-    internal unsafe static AutoCam.Sequence* GetShotEditorSequence(Old.ShotEditorNative* shotEditor)
+    internal unsafe static AutoCam.Sequence* GetShotEditorSequence(AutoCamLink.ShotEditorNative* shotEditor)
     {
         return edl((AutoCam.ShotEditor*)shotEditor);
     }
 
-    internal unsafe static ShotEditorHandle* AllocShotEditorHandle(ShotEditorHandle* handle, Old.ShotEditor host)
+    internal unsafe static ShotEditorHandle* AllocShotEditorHandle(ShotEditorHandle* handle, AutoCamLink.ShotEditor host)
     {
         IntPtr intPtr = (IntPtr)GCHandle.Alloc(host);
         *(long*)handle = (long)intPtr.ToPointer();
@@ -436,10 +436,10 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static Old.ShotEditor GetShotEditor(ShotEditorHandle* handle)
+    internal unsafe static AutoCamLink.ShotEditor GetShotEditor(ShotEditorHandle* handle)
     {
         GCHandle gCHandle = (GCHandle)new IntPtr(*(long*)handle);
-        return (Old.ShotEditor)gCHandle.Target;
+        return (AutoCamLink.ShotEditor)gCHandle.Target;
     }
 
     internal static uint ToUInt32Size(ulong sz)
@@ -468,22 +468,22 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static AutoCam.Cam3DController* GetSpaceMouseCamera(Old.SpaceMouseObserverNative* spaceMouseObserver)
+    internal unsafe static AutoCam.Cam3DController* GetSpaceMouseCamera(AutoCamLink.SpaceMouseObserverNative* spaceMouseObserver)
     {
         // Same reinterpretation as the shot editor: the observer pointer is cast to the AutoCam
         // controller observer type.
         return eej((AutoCam.Cam3DControllerObserver*)spaceMouseObserver);
     }
 
-    internal unsafe static void OnSpaceMouseKeyDown(Old.SpaceMouseObserverNative* spaceMouseObserver, AutoCam.Cam3DControllerKeyID key)
+    internal unsafe static void OnSpaceMouseKeyDown(AutoCamLink.SpaceMouseObserverNative* spaceMouseObserver, AutoCam.Cam3DControllerKeyID key)
     {
     }
 
-    internal unsafe static void OnSpaceMouseKeyUp(Old.SpaceMouseObserverNative* spaceMouseObserver, AutoCam.Cam3DControllerKeyID key)
+    internal unsafe static void OnSpaceMouseKeyUp(AutoCamLink.SpaceMouseObserverNative* spaceMouseObserver, AutoCam.Cam3DControllerKeyID key)
     {
     }
 
-    internal unsafe static SpaceMouseObserverHandle* AllocSpaceMouseObserverHandle(SpaceMouseObserverHandle* handle, Old.SpaceMouseObserver host)
+    internal unsafe static SpaceMouseObserverHandle* AllocSpaceMouseObserverHandle(SpaceMouseObserverHandle* handle, AutoCamLink.SpaceMouseObserver host)
     {
         IntPtr intPtr = (IntPtr)GCHandle.Alloc(host);
         *(long*)handle = (long)intPtr.ToPointer();
@@ -500,10 +500,10 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static Old.SpaceMouseObserver GetSpaceMouseObserver(SpaceMouseObserverHandle* handle)
+    internal unsafe static AutoCamLink.SpaceMouseObserver GetSpaceMouseObserver(SpaceMouseObserverHandle* handle)
     {
         GCHandle gCHandle = (GCHandle)new IntPtr(*(long*)handle);
-        return (Old.SpaceMouseObserver)gCHandle.Target;
+        return (AutoCamLink.SpaceMouseObserver)gCHandle.Target;
     }
 
     internal unsafe static int DestroyCriticalSection(CComCriticalSection* section)
@@ -617,7 +617,7 @@ internal partial class Module1
     /// <summary>
     /// Same reinterpretation: the observer pointer is cast to the AutoCam storyboard observer type.
     /// </summary>
-    internal unsafe static AutoCam.Storyboard* GetStoryboard(Old.StoryboardObserverNative* storyboardObserver)
+    internal unsafe static AutoCam.Storyboard* GetStoryboard(AutoCamLink.StoryboardObserverNative* storyboardObserver)
     {
         return efd((AutoCam.StoryboardObserver*)storyboardObserver);
     }
@@ -625,27 +625,27 @@ internal partial class Module1
     /// <summary>
     /// Storyboard change notifications are received and ignored.
     /// </summary>
-    internal unsafe static void OnStoryChanged(Old.StoryboardObserverNative* storyboardObserver, AutoCam.Story* story)
+    internal unsafe static void OnStoryChanged(AutoCamLink.StoryboardObserverNative* storyboardObserver, AutoCam.Story* story)
     {
     }
 
-    internal unsafe static void OnSequenceChanged(Old.StoryboardObserverNative* storyboardObserver, AutoCam.Sequence* sequence)
+    internal unsafe static void OnSequenceChanged(AutoCamLink.StoryboardObserverNative* storyboardObserver, AutoCam.Sequence* sequence)
     {
     }
 
-    internal unsafe static void OnShotSpecificationChanged(Old.StoryboardObserverNative* storyboardObserver, AutoCam.ShotSpecification* specification)
+    internal unsafe static void OnShotSpecificationChanged(AutoCamLink.StoryboardObserverNative* storyboardObserver, AutoCam.ShotSpecification* specification)
     {
     }
 
-    internal unsafe static void OnShotLoopChanged(Old.StoryboardObserverNative* storyboardObserver, AutoCam.ShotSpecification* specification, [MarshalAs(UnmanagedType.U1)] bool looped)
+    internal unsafe static void OnShotLoopChanged(AutoCamLink.StoryboardObserverNative* storyboardObserver, AutoCam.ShotSpecification* specification, [MarshalAs(UnmanagedType.U1)] bool looped)
     {
     }
 
-    internal unsafe static void OnShotActivated(Old.StoryboardObserverNative* storyboardObserver, AutoCam.ShotSpecification* specification)
+    internal unsafe static void OnShotActivated(AutoCamLink.StoryboardObserverNative* storyboardObserver, AutoCam.ShotSpecification* specification)
     {
     }
 
-    internal unsafe static StoryboardObserverHandle* AllocStoryboardObserverHandle(StoryboardObserverHandle* handle, Old.StoryboardObserver host)
+    internal unsafe static StoryboardObserverHandle* AllocStoryboardObserverHandle(StoryboardObserverHandle* handle, AutoCamLink.StoryboardObserver host)
     {
         IntPtr intPtr = (IntPtr)GCHandle.Alloc(host);
         *(long*)handle = (long)intPtr.ToPointer();
@@ -662,10 +662,10 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static Old.StoryboardObserver GetStoryboardObserver(StoryboardObserverHandle* handle)
+    internal unsafe static AutoCamLink.StoryboardObserver GetStoryboardObserver(StoryboardObserverHandle* handle)
     {
         GCHandle gCHandle = (GCHandle)new IntPtr(*(long*)handle);
-        return (Old.StoryboardObserver)gCHandle.Target;
+        return (AutoCamLink.StoryboardObserver)gCHandle.Target;
     }
 
     internal unsafe static int ValidateCharBufferI(char* pszDest, ulong cchDest, ulong cchMax)
@@ -722,12 +722,12 @@ internal partial class Module1
     /// Same reinterpretation: the observer pointer is cast to the AutoCam steering wheel observer
     /// type.
     /// </summary>
-    internal unsafe static AutoCam.SteeringWheel* GetSteeringWheel(Old.SteeringWheelObserverNative* steeringWheelObserver)
+    internal unsafe static AutoCam.SteeringWheel* GetSteeringWheel(AutoCamLink.SteeringWheelObserverNative* steeringWheelObserver)
     {
         return ehy((AutoCam.SteeringWheelObserver*)steeringWheelObserver);
     }
 
-    internal unsafe static SteeringWheelObserverHandle* AllocSteeringWheelObserverHandle(SteeringWheelObserverHandle* handle, Old.SteeringWheelObserver host)
+    internal unsafe static SteeringWheelObserverHandle* AllocSteeringWheelObserverHandle(SteeringWheelObserverHandle* handle, AutoCamLink.SteeringWheelObserver host)
     {
         IntPtr intPtr = (IntPtr)GCHandle.Alloc(host);
         *(long*)handle = (long)intPtr.ToPointer();
@@ -744,10 +744,10 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static Old.SteeringWheelObserver GetSteeringWheelObserver(SteeringWheelObserverHandle* handle)
+    internal unsafe static AutoCamLink.SteeringWheelObserver GetSteeringWheelObserver(SteeringWheelObserverHandle* handle)
     {
         GCHandle gCHandle = (GCHandle)new IntPtr(*(long*)handle);
-        return (Old.SteeringWheelObserver)gCHandle.Target;
+        return (AutoCamLink.SteeringWheelObserver)gCHandle.Target;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 using System.Runtime;
 
-using R = Autodesk.Catalyst.Components;
+using CoreMath = Autodesk.Catalyst.Components.Core.Math;
 
 namespace Autodesk.Catalyst.Components.AutoCamLink
 {
@@ -461,7 +461,7 @@ namespace Autodesk.Catalyst.Components.AutoCamLink
         {
         }
 
-        public ArrayDouble3 Set (R.Core.Math.Vector3d other)
+        public ArrayDouble3 Set (CoreMath.Vector3d other)
         {
             op_Assign(other);
             return NativeDoubleArray.op_Implicit(this);
@@ -512,13 +512,13 @@ namespace Autodesk.Catalyst.Components.AutoCamLink
 		}
 
 		#region ctor
-		internal unsafe Vector3(R.Core.Math.Vector3d vec)
+		internal unsafe Vector3(CoreMath.Vector3d vec)
 		{
 			_mpParent = null;
 			_rNative = _makeVec();
 			op_Assign(vec);
 		}
-		internal unsafe Vector3(R.Core.Math.Point3d pt)
+		internal unsafe Vector3(CoreMath.Point3d pt)
 		{
 			_mpParent = null;
 			_rNative = _makeVec();
@@ -623,17 +623,17 @@ namespace Autodesk.Catalyst.Components.AutoCamLink
 
         #region IAutoCamInterchange
 
-        public static implicit operator Vector3(R.Core.Math.Vector3d other)
+        public static implicit operator Vector3(CoreMath.Vector3d other)
 		{
 			return new Vector3(other);
 		}
-        public static implicit operator Vector3(R.Core.Math.Point3d other)
+        public static implicit operator Vector3(CoreMath.Point3d other)
 		{
 			return new Vector3(other);
 		}
 		#endregion
 
-        #region IAutoCamInterchange<R.Core.Math.Vector3d>
+        #region IAutoCamInterchange<CoreMath.Vector3d>
 
 		public unsafe double x
 		{

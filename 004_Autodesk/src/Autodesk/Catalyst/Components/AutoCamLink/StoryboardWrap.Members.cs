@@ -1,6 +1,6 @@
 using System;
 
-using R = Autodesk.Catalyst.Components;
+using CoreMath = Autodesk.Catalyst.Components.Core.Math;
 
 namespace Autodesk.Catalyst.Components.AutoCamLink
 {
@@ -9,14 +9,14 @@ namespace Autodesk.Catalyst.Components.AutoCamLink
         // Writes a float point or vector into the three floats of the native array.
         internal unsafe void op_Assign(ValueType other)
         {
-            if (other is R.Core.Math.Point3f)
+            if (other is CoreMath.Point3f)
             {
-                R.Core.Math.Point3f p = (R.Core.Math.Point3f)other;
+                CoreMath.Point3f p = (CoreMath.Point3f)other;
                 _array[0] = p.x; _array[1] = p.y; _array[2] = p.z;
             }
             else
             {
-                R.Core.Math.Vector3f v = (R.Core.Math.Vector3f)other;
+                CoreMath.Vector3f v = (CoreMath.Vector3f)other;
                 _array[0] = v.x; _array[1] = v.y; _array[2] = v.z;
             }
         }
@@ -25,7 +25,7 @@ namespace Autodesk.Catalyst.Components.AutoCamLink
     public partial class ArrayDouble3
     {
         // Writes the vector into the three doubles of the native array.
-        internal unsafe void op_Assign(R.Core.Math.Vector3d other)
+        internal unsafe void op_Assign(CoreMath.Vector3d other)
         {
             _array[0] = other.x; _array[1] = other.y; _array[2] = other.z;
         }
@@ -34,14 +34,14 @@ namespace Autodesk.Catalyst.Components.AutoCamLink
 	public partial class Vector3
 	{
 		// The native vector holds x, y and z as three doubles; a read-only vector throws.
-		internal unsafe Vector3 op_Assign(R.Core.Math.Vector3d other)
+		internal unsafe Vector3 op_Assign(CoreMath.Vector3d other)
 		{
 			double* pdest = (double*)nativeRef;
 			pdest[0] = other.x; pdest[1] = other.y; pdest[2] = other.z;
 			return this;
 		}
 
-		internal unsafe Vector3 op_Assign(R.Core.Math.Point3d other)
+		internal unsafe Vector3 op_Assign(CoreMath.Point3d other)
 		{
 			double* pdest = (double*)nativeRef;
 			pdest[0] = other.x; pdest[1] = other.y; pdest[2] = other.z;
@@ -55,14 +55,14 @@ namespace Autodesk.Catalyst.Components.AutoCamLink
 		internal unsafe Vector2 op_Assign(ValueType other)
 		{
 			double* pdest = (double*)nativeRef;
-			if (other is R.Core.Math.Point2d)
+			if (other is CoreMath.Point2d)
 			{
-				R.Core.Math.Point2d p = (R.Core.Math.Point2d)other;
+				CoreMath.Point2d p = (CoreMath.Point2d)other;
 				pdest[0] = p.x; pdest[1] = p.y;
 			}
 			else
 			{
-				R.Core.Math.Vector2d v = (R.Core.Math.Vector2d)other;
+				CoreMath.Vector2d v = (CoreMath.Vector2d)other;
 				pdest[0] = v.x; pdest[1] = v.y;
 			}
 			return this;
