@@ -12,10 +12,8 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe NativeTypes.NativeBlock76* ResetIteratorBase(NativeTypes.NativeBlock76* a)
         {
-            NativeTypes.NativeBlock76* tmp0_return;
             ResetIteratorCore(((NativeTypes.IteratorCore*)(a)));
-            tmp0_return = a;
-            return tmp0_return;
+            return a;
         }
 
         /// <summary>
@@ -33,9 +31,7 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe TransformationTable** AllocateTransformationTables(NativeTypes.NativeRecord13* a, ulong _Count)
         {
-            TransformationTable** _Outbuf;
-            _Outbuf = AllocateTableStorage(_Count, ((ulong)(0)));
-            return _Outbuf;
+            return AllocateTableStorage(_Count, ((ulong)(0)));
         }
 
         internal static unsafe NativeTypes.IteratorProxy* ResetIteratorProxy(NativeTypes.IteratorProxy* a)
@@ -46,10 +42,8 @@ using PriveRo.Syvotro.Core.GISCore;
 
         internal static unsafe NativeTypes.LongValue61* ResetIteratorAux(NativeTypes.LongValue61* a)
         {
-            NativeTypes.LongValue61* tmp0_return;
             ClearIteratorBase(((NativeTypes._Iterator_base_aux*)(a)));
-            tmp0_return = a;
-            return tmp0_return;
+            return a;
         }
 
         /// <summary>
@@ -80,10 +74,8 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe NativeTypes.NativeBlock76* AdvanceIteratorBase(NativeTypes.NativeBlock76* a, long _Off)
         {
-            NativeTypes.NativeBlock76* tmp0_return;
             AdvanceIteratorCore(((NativeTypes.IteratorCore*)(a)), _Off);
-            tmp0_return = a;
-            return tmp0_return;
+            return a;
         }
 
         /// <summary>
@@ -91,9 +83,7 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe NativeTypes.AllocatorRef* IdentityAllocatorRef(NativeTypes.AllocatorRef* a, NativeTypes.NativeRecord13* b)
         {
-            NativeTypes.AllocatorRef* tmp0_return;
-            tmp0_return = a;
-            return tmp0_return;
+            return a;
         }
 
         /// <summary>
@@ -102,12 +92,10 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe NativeTypes._Scalar_ptr_iterator_tag DefaultScalarIteratorTag(TransformationTable*** a, TransformationTable*** b)
         {
-            NativeTypes._Scalar_ptr_iterator_tag tmp0_return;
             NativeTypes._Scalar_ptr_iterator_tag _0 = default(NativeTypes._Scalar_ptr_iterator_tag);
             NativeTypes._Scalar_ptr_iterator_tag _1 = default(NativeTypes._Scalar_ptr_iterator_tag);
             _0 = _1;
-            tmp0_return = _0;
-            return tmp0_return;
+            return _0;
         }
 
         /// <summary>
@@ -145,9 +133,7 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe NativeTypes.random_access_iterator_tag* ForwardRandomAccessTag(NativeTypes.random_access_iterator_tag* a, TransformationTable*** b, TransformationTable*** c)
         {
-            NativeTypes.random_access_iterator_tag* tmp0_return;
-            tmp0_return = a;
-            return tmp0_return;
+            return a;
         }
 
         /// <summary>
@@ -156,12 +142,10 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe NativeTypes._Undefined_move_tag DefaultUndefinedMoveTag(TransformationTable*** a)
         {
-            NativeTypes._Undefined_move_tag tmp0_return;
             NativeTypes._Undefined_move_tag _0 = default(NativeTypes._Undefined_move_tag);
             NativeTypes._Undefined_move_tag _1 = default(NativeTypes._Undefined_move_tag);
             _0 = _1;
-            tmp0_return = _0;
-            return tmp0_return;
+            return _0;
         }
 
         /// <summary>
@@ -197,9 +181,7 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe NativeTypes.random_access_iterator_tag* RandomAccessTagCopy(NativeTypes.random_access_iterator_tag* a, TransformationTable*** b)
         {
-            NativeTypes.random_access_iterator_tag* tmp0_return;
-            tmp0_return = a;
-            return tmp0_return;
+            return a;
         }
 
         /// <summary>
@@ -330,10 +312,8 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe int InitializeApplication(CGISCoreApp* a)
         {
-            int tmp0_return;
             AppInitialize(((CWinApp*)(a)));
-            tmp0_return = 1;
-            return tmp0_return;
+            return 1;
         }
 
         [System.Runtime.CompilerServices.SpecialName()]
@@ -453,9 +433,7 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static int _AfxInitManaged()
         {
-            int tmp0_return;
-            tmp0_return = 0;
-            return tmp0_return;
+            return 0;
         }
 
         /// <summary>

@@ -34,9 +34,7 @@ internal partial class Module1
         {
             delete(storage);
         }
-        void* result;
-        result = storage;
-        return result;
+        return storage;
     }
     
     internal static unsafe ushort GetFieldCount(ACFieldDescriptionList* list)
@@ -51,7 +49,6 @@ internal partial class Module1
     internal static unsafe FieldDescription* GetFieldDescriptionAt(ACFieldDescriptionList* list, int index)
     {
         FieldDescription* found;
-        FieldDescription* result;
         // Negative indexes and indexes at or beyond the count return null instead of reaching into
         // the storage.
         if (((0 <= index) 
@@ -62,14 +59,12 @@ internal partial class Module1
         {
             found = ((FieldDescription*)(0L));
         }
-        result = found;
-        return result;
+        return found;
     }
     
     internal static unsafe FieldDescription* FindFieldDescription(ACFieldDescriptionList* list, int index)
     {
         FieldDescription* found;
-        FieldDescription* result;
         // Same bounds rule as GetFieldDescriptionAt: out-of-range indexes yield null.
         if (((0 <= index) 
                     && (index < ((int)(aafg(*((long*)(list)))))))) {
@@ -79,8 +74,7 @@ internal partial class Module1
         {
             found = ((FieldDescription*)(0L));
         }
-        result = found;
-        return result;
+        return found;
     }
     
     internal static unsafe void SetTableCaption(ACTableStructure* table, ATL.Handle* caption)
@@ -95,9 +89,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ATL.Handle* AsTableCaption(ACTableStructure* table)
     {
-        ATL.Handle* caption;
-        caption = ((ATL.Handle*)(table));
-        return caption;
+        return ((ATL.Handle*)(table));
     }
     
     /// <summary>
@@ -111,9 +103,7 @@ internal partial class Module1
         {
             delete(structure);
         }
-        void* result;
-        result = structure;
-        return result;
+        return structure;
     }
     
     internal static unsafe int GetObjectTypeId(ObjectTypeBaseStructure* structure)
@@ -151,7 +141,6 @@ internal partial class Module1
     internal static unsafe bool IsSemanticArrayEmpty(SemanticArrayHeader* header)
     {
         int flag;
-        bool result;
         // Empty means the stored 16-bit count is zero.
         if ((GetSemanticArrayCount(header) == 0u)) {
             flag = 1;
@@ -160,8 +149,7 @@ internal partial class Module1
         {
             flag = 0;
         }
-        result = (flag != 0);
-        return result;
+        return (flag != 0);
     }
     
     internal static unsafe void ReleaseIteratorBuffer(NativeTypes.Block24Slot58* buffer)
@@ -194,9 +182,7 @@ internal partial class Module1
     internal static unsafe NativeTypes.NativeBlock60* AdvanceFieldIterator(NativeTypes.NativeBlock60* iterator, long _Off)
     {
         aagm(((NativeTypes.dl*)(iterator)), _Off);
-        NativeTypes.NativeBlock60* result;
-        result = iterator;
-        return result;
+        return iterator;
     }
     
     /// <summary>
@@ -210,9 +196,7 @@ internal partial class Module1
     
     internal static unsafe FieldDescription* AllocateFieldDescriptions(NativeTypes.dr* allocator, ulong _Count)
     {
-        FieldDescription* block;
-        block = aahk(_Count, 0L);
-        return block;
+        return aahk(_Count, 0L);
     }
     
     internal static unsafe NativeTypes.ec* ResetEcIterator(NativeTypes.ec* iterator)
@@ -230,16 +214,13 @@ internal partial class Module1
     internal static unsafe NativeTypes.NativeBlock35* AdvanceAttsidIterator(NativeTypes.NativeBlock35* iterator, long _Off)
     {
         aags(((NativeTypes.ap*)(iterator)), _Off);
-        NativeTypes.NativeBlock35* result;
-        result = iterator;
-        return result;
+        return iterator;
     }
     
     internal static unsafe ulong GetFieldDescriptionMaxSize(NativeTypes.dr* allocator)
     {
         ulong maxSize;
         ulong clamped;
-        ulong result;
         maxSize = 164703072086692425L;
         // The constant is positive, so the clamp to 1 never applies and the constant is always
         // returned.
@@ -250,15 +231,12 @@ internal partial class Module1
         {
             clamped = 1uL;
         }
-        result = clamped;
-        return result;
+        return clamped;
     }
     
     internal static unsafe ObjectTypeBaseStructure** GetObjectTypeSlot(ObjectTypeTable* table, long nIndex)
     {
-        ObjectTypeBaseStructure** slot;
-        slot = aahn(table, nIndex);
-        return slot;
+        return aahn(table, nIndex);
     }
     
     internal static unsafe NativeTypes.AllocatorRef* BindAllocator(NativeTypes.AllocatorRef* target, NativeTypes.dr* source)
@@ -268,41 +246,31 @@ internal partial class Module1
     
     internal static unsafe FieldDescription* DereferenceFieldIterator(FieldDescription** _It)
     {
-        FieldDescription* result;
         NativeTypes._Unchanged_checked_iterator_base_type_tag tag;
-        result = DereferenceFieldIteratorChecked(_It, tag);
-        return result;
+        return DereferenceFieldIteratorChecked(_It, tag);
     }
     
     internal static unsafe NativeTypes.random_access_iterator_tag* FieldIteratorCategory(NativeTypes.random_access_iterator_tag* category, FieldDescription** first, FieldDescription** last)
     {
-        NativeTypes.random_access_iterator_tag* result;
-        result = category;
-        return result;
+        return category;
     }
     
     internal static unsafe NativeTypes._Nonscalar_ptr_iterator_tag NonscalarPointerTag(FieldDescription** first, FieldDescription** last)
     {
-        NativeTypes._Nonscalar_ptr_iterator_tag result;
         NativeTypes._Nonscalar_ptr_iterator_tag tag;
-        result = tag;
-        return result;
+        return tag;
     }
     
     internal static unsafe NativeTypes._Undefined_move_tag UndefinedMoveTagAttsid(ATTSID** iterator)
     {
-        NativeTypes._Undefined_move_tag result;
         NativeTypes._Undefined_move_tag tag;
-        result = tag;
-        return result;
+        return tag;
     }
     
     internal static unsafe NativeTypes._Undefined_move_tag UndefinedMoveTagField(FieldDescription** iterator)
     {
-        NativeTypes._Undefined_move_tag result;
         NativeTypes._Undefined_move_tag tag;
-        result = tag;
-        return result;
+        return tag;
     }
     
     internal static unsafe void ConstructFieldDescription(NativeTypes.dr* allocator, FieldDescription* _Ptr, FieldDescription* _Val)
@@ -317,23 +285,17 @@ internal partial class Module1
     
     internal static unsafe FieldDescription* DereferenceFieldIteratorChecked(FieldDescription** _It, NativeTypes._Unchanged_checked_iterator_base_type_tag tag)
     {
-        FieldDescription* result;
-        result = *_It;
-        return result;
+        return *_It;
     }
     
     internal static unsafe ATTSID* CopyAttsidRange(ATTSID* _First, ATTSID* _Last, ATTSID* _Dest, NativeTypes.dw* _Al, NativeTypes._Undefined_move_tag moveTag, NativeTypes._Range_checked_iterator_tag checkedTag)
     {
-        ATTSID* result;
-        result = aaiv(_First, _Last, _Dest, _Al);
-        return result;
+        return aaiv(_First, _Last, _Dest, _Al);
     }
     
     internal static unsafe FieldDescription* CopyFieldDescriptionRange(FieldDescription* _First, FieldDescription* _Last, FieldDescription* _Dest, NativeTypes.dr* _Al, NativeTypes._Undefined_move_tag moveTag, NativeTypes._Range_checked_iterator_tag checkedTag)
     {
-        FieldDescription* result;
-        result = aaip(_First, _Last, _Dest, _Al);
-        return result;
+        return aaip(_First, _Last, _Dest, _Al);
     }
     
     /// <summary>
@@ -356,9 +318,7 @@ internal partial class Module1
         {
             delete(description);
         }
-        void* result;
-        result = description;
-        return result;
+        return description;
     }
     
     internal static unsafe void DumpObjectContents(CObject* obj, CDumpContext* dc)
@@ -431,17 +391,14 @@ internal partial class Module1
     
     internal static unsafe NativeTypes._Container_base_aux* GetContainerBase(NativeTypes._Aux_cont* container)
     {
-        NativeTypes._Container_base_aux* result;
         // The container base pointer is the first word of the auxiliary container.
-        result = *((NativeTypes._Container_base_aux**)(container));
-        return result;
+        return *((NativeTypes._Container_base_aux**)(container));
     }
     
     internal static unsafe ulong GetAttsidMaxSize(NativeTypes.dw* allocator)
     {
         ulong maxSize;
         ulong clamped;
-        ulong result;
         maxSize = 1152921504606846975L;
         // The constant is positive, so the value 1 is never chosen.
         if ((0uL < maxSize)) {
@@ -451,15 +408,12 @@ internal partial class Module1
         {
             clamped = 1uL;
         }
-        result = clamped;
-        return result;
+        return clamped;
     }
     
     internal static unsafe ATTSID* AllocateAttsids(NativeTypes.dw* allocator, ulong _Count)
     {
-        ATTSID* block;
-        block = aajr(_Count, 0L);
-        return block;
+        return aajr(_Count, 0L);
     }
     
     internal static unsafe NativeTypes._Container_base_aux* PassThroughContainerBase(NativeTypes._Container_base_aux* container)
@@ -478,16 +432,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* AllocatePlaced(ulong size, void* _Where)
     {
-        void* result;
-        result = _Where;
-        return result;
+        return _Where;
     }
     
     internal static unsafe NativeTypes._Aux_cont* AllocateAuxContainer(NativeTypes.AllocatorRef* allocator, ulong _Count)
     {
-        NativeTypes._Aux_cont* block;
-        block = aajz(_Count, 0L);
-        return block;
+        return aajz(_Count, 0L);
     }
     
     /// <summary>
@@ -516,16 +466,13 @@ internal partial class Module1
     
     internal static unsafe void* AllocateMemory(ulong nSize)
     {
-        void* block;
-        block = @new(nSize);
-        return block;
+        return @new(nSize);
     }
     
     [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsIteratorValid(NativeTypes._Iterator_base_aux* iterator)
     {
         int flag;
-        bool result;
         // An iterator is treated as valid exactly when its first word, the container link, is
         // non-zero.
         if ((*((long*)(iterator)) != 0L)) {
@@ -535,15 +482,13 @@ internal partial class Module1
         {
             flag = 0;
         }
-        result = (flag != 0);
-        return result;
+        return (flag != 0);
     }
     
     [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsIteratorEqual(NativeTypes._Iterator_base_aux* iterator, NativeTypes._Iterator_base_aux* _Other)
     {
         int flag;
-        bool result;
         // Only the first words are compared, so two iterators bound to the same container word are
         // equal here.
         if ((*((long*)(iterator)) == *((long*)(_Other)))) {
@@ -553,15 +498,13 @@ internal partial class Module1
         {
             flag = 0;
         }
-        result = (flag != 0);
-        return result;
+        return (flag != 0);
     }
     
     [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsIteratorNotEqual(NativeTypes.ap* iterator, NativeTypes.ap* _Right)
     {
         int flag;
-        bool result;
         if ((!aakk(iterator, _Right))) {
             flag = 1;
         }
@@ -569,30 +512,23 @@ internal partial class Module1
         {
             flag = 0;
         }
-        result = (flag != 0);
-        return result;
+        return (flag != 0);
     }
     
     internal static unsafe NativeTypes.random_access_iterator_tag* AttsidIteratorCategory(NativeTypes.random_access_iterator_tag* category, ATTSID** first, ATTSID** last)
     {
-        NativeTypes.random_access_iterator_tag* result;
-        result = category;
-        return result;
+        return category;
     }
     
     internal static unsafe ATTSID* DereferenceAttsidIteratorChecked(ATTSID** _It, NativeTypes._Unchanged_checked_iterator_base_type_tag tag)
     {
-        ATTSID* result;
-        result = *_It;
-        return result;
+        return *_It;
     }
     
     internal static unsafe ATTSID* DereferenceAttsidIterator(ATTSID** _It)
     {
-        ATTSID* result;
         NativeTypes._Unchanged_checked_iterator_base_type_tag tag;
-        result = DereferenceAttsidIteratorChecked(_It, tag);
-        return result;
+        return DereferenceAttsidIteratorChecked(_It, tag);
     }
     
     internal static unsafe NativeTypes._Iterator_base_aux* ClearIteratorBase(NativeTypes._Iterator_base_aux* iterator)
@@ -652,10 +588,8 @@ internal partial class Module1
     
     internal static unsafe NativeTypes._Nonscalar_ptr_iterator_tag AttsidPointerTag(ATTSID** first, ATTSID** last)
     {
-        NativeTypes._Nonscalar_ptr_iterator_tag result;
         NativeTypes._Nonscalar_ptr_iterator_tag tag;
-        result = tag;
-        return result;
+        return tag;
     }
     
     /// <summary>
@@ -668,11 +602,9 @@ internal partial class Module1
     
     internal static unsafe sbyte* _tcsncpy(sbyte* _Dst, sbyte* _Source, ulong _Count)
     {
-        sbyte* result;
         // The multibyte variant counts _Count in bytes, not characters. When the source is at
         // least _Count bytes long, no terminating null is appended.
-        result = ((sbyte*)(_mbsnbcpy(((byte*)(_Dst)), ((byte*)(_Source)), _Count)));
-        return result;
+        return ((sbyte*)(_mbsnbcpy(((byte*)(_Dst)), ((byte*)(_Source)), _Count)));
     }
     
     internal static unsafe double GetPresentationScale(ACDCPresentation* presentation)
@@ -691,11 +623,9 @@ internal partial class Module1
     
     internal static int RoundToInt(double x)
     {
-        int result;
         // Rounds half-way values down rather than away from zero: 2.5 gives 2, 2.6 gives 3, -2.5
         // gives -3. Results outside the int range give an unspecified value in C#.
-        result = ((int)(Math.Ceiling((x - 0.5))));
-        return result;
+        return ((int)(Math.Ceiling((x - 0.5))));
     }
     
     internal static unsafe void ReleaseSharedCount(boost.detail.shared_count* count)
@@ -710,7 +640,6 @@ internal partial class Module1
     internal static unsafe bool CopyFileByName(char* existingName, char* newName)
     {
         int flag;
-        bool result;
         // Passing 0 for bFailIfExists means an existing destination file is overwritten.
         if ((CopyFileW(existingName, newName, 0) == 1)) {
             flag = 1;
@@ -719,15 +648,13 @@ internal partial class Module1
         {
             flag = 0;
         }
-        result = (flag != 0);
-        return result;
+        return (flag != 0);
     }
     
     [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool MoveFileByName(char* oldName, char* newName)
     {
         int flag;
-        bool result;
         // Flags 11 are MOVEFILE_REPLACE_EXISTING | MOVEFILE_COPY_ALLOWED | MOVEFILE_WRITE_THROUGH.
         // An existing destination is overwritten, a move across volumes falls back to copy and
         // delete, and the call returns only after the data is flushed.
@@ -738,15 +665,13 @@ internal partial class Module1
         {
             flag = 0;
         }
-        result = (flag != 0);
-        return result;
+        return (flag != 0);
     }
     
     [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool DeleteFileByName(char* fileName)
     {
         int flag;
-        bool result;
         if ((DeleteFileW(fileName) == 1)) {
             flag = 1;
         }
@@ -754,15 +679,13 @@ internal partial class Module1
         {
             flag = 0;
         }
-        result = (flag != 0);
-        return result;
+        return (flag != 0);
     }
     
     [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool FileExists(char* fileName)
     {
         int flag;
-        bool result;
         // INVALID_FILE_ATTRIBUTES is all bits set. Directories also count as existing, and a path
         // whose attributes cannot be read reports false.
         if ((GetFileAttributesW(fileName) != uint.MaxValue)) {
@@ -772,8 +695,7 @@ internal partial class Module1
         {
             flag = 0;
         }
-        result = (flag != 0);
-        return result;
+        return (flag != 0);
     }
     
     internal static unsafe void DeleteException(CException* exception)
@@ -809,9 +731,7 @@ internal partial class Module1
     internal static unsafe NativeTypes.NativeBlock30* AdvanceStyleIterator(NativeTypes.NativeBlock30* iterator, long _Off)
     {
         aatm(((NativeTypes.al*)(iterator)), _Off);
-        NativeTypes.NativeBlock30* result;
-        result = iterator;
-        return result;
+        return iterator;
     }
     
     internal static unsafe void FillStyleRange(ACStyle** _First, ulong _Count, ACStyle** _Val, NativeTypes.gm* allocator, NativeTypes._Scalar_ptr_iterator_tag scalarTag, NativeTypes._Range_checked_iterator_tag checkedTag)
@@ -821,38 +741,29 @@ internal partial class Module1
     
     internal static unsafe NativeTypes._Undefined_move_tag UndefinedMoveTagStyle(ACStyle*** iterator)
     {
-        NativeTypes._Undefined_move_tag result;
         NativeTypes._Undefined_move_tag tag;
-        result = tag;
-        return result;
+        return tag;
     }
     
     internal static unsafe ACStyle** CopyStyleRange(ACStyle** _First, ACStyle** _Last, ACStyle** _Dest, NativeTypes.gm* _Al, NativeTypes._Undefined_move_tag moveTag, NativeTypes._Range_checked_iterator_tag checkedTag)
     {
-        ACStyle** result;
-        result = aaud(_First, _Last, _Dest, _Al);
-        return result;
+        return aaud(_First, _Last, _Dest, _Al);
     }
     
     internal static unsafe NativeTypes.random_access_iterator_tag* StyleIteratorCategory(NativeTypes.random_access_iterator_tag* category, ACStyle*** iterator)
     {
-        NativeTypes.random_access_iterator_tag* result;
-        result = category;
-        return result;
+        return category;
     }
     
     internal static unsafe ACStyle** AllocateStyles(NativeTypes.gm* allocator, ulong _Count)
     {
-        ACStyle** block;
-        block = aaue(_Count, 0L);
-        return block;
+        return aaue(_Count, 0L);
     }
     
     internal static unsafe ulong GetStyleMaxSize(NativeTypes.gm* allocator)
     {
         ulong maxSize;
         ulong clamped;
-        ulong result;
         // Equals (2^64 - 1) / 8, the largest count of 8-byte style pointers whose byte size fits a
         // 64-bit value.
         maxSize = 2305843009213693951L;
@@ -863,8 +774,7 @@ internal partial class Module1
         {
             clamped = 1uL;
         }
-        result = clamped;
-        return result;
+        return clamped;
     }
     
     internal static unsafe void ReleaseTrenchProfile(ACTrenchProfile* profile)
@@ -876,18 +786,14 @@ internal partial class Module1
     
     internal static float sin(float _X)
     {
-        float result;
         // Uses the float routine so the argument is not widened to double.
-        result = sinf(_X);
-        return result;
+        return sinf(_X);
     }
     
     internal static float cos(float _X)
     {
-        float result;
         // Uses the float routine so the argument is not widened to double.
-        result = cosf(_X);
-        return result;
+        return cosf(_X);
     }
     
     internal static unsafe void ReleaseTunnelProfile(ACTunnelProfile* profile)
@@ -913,18 +819,14 @@ internal partial class Module1
     
     internal static unsafe int AttachHatchBrush(CBrush* brush, int nIndex, uint crColor)
     {
-        int result;
         // A new hatch brush handle is created on every call.
-        result = GdiObjectSelect(((CGdiObject*)(brush)), CreateHatchBrush(nIndex, crColor));
-        return result;
+        return GdiObjectSelect(((CGdiObject*)(brush)), CreateHatchBrush(nIndex, crColor));
     }
     
     internal static unsafe int AttachSolidBrush(CBrush* brush, uint crColor)
     {
-        int result;
         // A new solid brush handle is created on every call.
-        result = GdiObjectSelect(((CGdiObject*)(brush)), CreateSolidBrush(crColor));
-        return result;
+        return GdiObjectSelect(((CGdiObject*)(brush)), CreateSolidBrush(crColor));
     }
     
     internal static unsafe void ReleaseBrush(ACBrush* brush)
@@ -934,10 +836,8 @@ internal partial class Module1
     
     internal static unsafe int AttachPen(CPen* pen, int nPenStyle, int nWidth, uint crColor)
     {
-        int result;
         // A new pen handle is created on every call.
-        result = GdiObjectSelect(((CGdiObject*)(pen)), CreatePen(nPenStyle, nWidth, crColor));
-        return result;
+        return GdiObjectSelect(((CGdiObject*)(pen)), CreatePen(nPenStyle, nWidth, crColor));
     }
     
     internal static unsafe void ReleasePen(ACPen* pen)
@@ -949,7 +849,6 @@ internal partial class Module1
     internal static unsafe bool IsAlIteratorNotEqual(NativeTypes.al* iterator, NativeTypes.al* _Right)
     {
         int flag;
-        bool result;
         if ((!aavc(iterator, _Right))) {
             flag = 1;
         }
@@ -957,30 +856,23 @@ internal partial class Module1
         {
             flag = 0;
         }
-        result = (flag != 0);
-        return result;
+        return (flag != 0);
     }
     
     internal static unsafe NativeTypes.random_access_iterator_tag* StyleIteratorCategoryRange(NativeTypes.random_access_iterator_tag* category, ACStyle*** first, ACStyle*** last)
     {
-        NativeTypes.random_access_iterator_tag* result;
-        result = category;
-        return result;
+        return category;
     }
     
     internal static unsafe ACStyle** DereferenceStyleIteratorChecked(ACStyle*** _It, NativeTypes._Unchanged_checked_iterator_base_type_tag tag)
     {
-        ACStyle** result;
-        result = *_It;
-        return result;
+        return *_It;
     }
     
     internal static unsafe ACStyle** DereferenceStyleIterator(ACStyle*** _It)
     {
-        ACStyle** result;
         NativeTypes._Unchanged_checked_iterator_base_type_tag tag;
-        result = DereferenceStyleIteratorChecked(_It, tag);
-        return result;
+        return DereferenceStyleIteratorChecked(_It, tag);
     }
     
     internal static unsafe NativeTypes.LongValue15* ResetGtIterator(NativeTypes.LongValue15* iterator)
@@ -1011,9 +903,7 @@ internal partial class Module1
         {
             delete(style);
         }
-        void* result;
-        result = style;
-        return result;
+        return style;
     }
     
     internal static unsafe void DestroyGwContainer(NativeTypes.Block24Slot28* container)
@@ -1031,10 +921,8 @@ internal partial class Module1
     
     internal static unsafe NativeTypes._Scalar_ptr_iterator_tag StylePointerTag(ACStyle*** first, ACStyle*** last)
     {
-        NativeTypes._Scalar_ptr_iterator_tag result;
         NativeTypes._Scalar_ptr_iterator_tag tag;
-        result = tag;
-        return result;
+        return tag;
     }
     
     internal static unsafe void DeallocateStyles(NativeTypes.gm* allocator, ACStyle** _Ptr, ulong count)
@@ -1044,29 +932,23 @@ internal partial class Module1
     
     internal static unsafe long GetCurrentTime(long* _Time)
     {
-        long result;
         // Returns seconds since the Unix epoch as a 64-bit value, and also stores it through _Time
         // when that pointer is not null.
-        result = _time64(_Time);
-        return result;
+        return _time64(_Time);
     }
     
     [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsAutoAnyEmpty(boost.foreach_detail_.auto_any_base* value)
     {
-        bool result;
         // Always reports non-empty.
-        result = false;
-        return result;
+        return false;
     }
     
     [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool ClearBoolFlag(bool* flag)
     {
         *((sbyte*)(flag)) = 0;
-        bool result;
-        result = false;
-        return result;
+        return false;
     }
     
     internal static unsafe int GetAttributeTypeId(AttributeDescription* attribute)
@@ -1081,7 +963,6 @@ internal partial class Module1
     internal static unsafe bool IsAttributeNotEqual(AttributeDescription* attribute, AttributeDescription* attr)
     {
         int flag;
-        bool result;
         if ((!aawr(attribute, attr))) {
             flag = 1;
         }
@@ -1089,8 +970,7 @@ internal partial class Module1
         {
             flag = 0;
         }
-        result = (flag != 0);
-        return result;
+        return (flag != 0);
     }
     
     internal static unsafe void ClearAttributeList(AttributeDescriptionList* list)
@@ -1103,19 +983,15 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint GetAttributeCount(AttributeDescriptionList* list)
     {
-        uint count;
         ulong size;
         size = aaxo(((NativeTypes.hb*)(list)));
-        count = ((uint)(size));
-        return count;
+        return ((uint)(size));
     }
     
     [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsAttributeListEmpty(AttributeDescriptionList* list)
     {
-        bool result;
-        result = IsStdAttributeListEmpty(((NativeTypes.hb*)(list)));
-        return result;
+        return IsStdAttributeListEmpty(((NativeTypes.hb*)(list)));
     }
     
     /// <summary>
@@ -1153,7 +1029,6 @@ internal partial class Module1
     internal static unsafe bool AreAttributeListsNotEqual(AttributeDescriptionList* list, AttributeDescriptionList* adl)
     {
         int flag;
-        bool result;
         if ((!AreAttributeListsEqual(list, adl))) {
             flag = 1;
         }
@@ -1161,8 +1036,7 @@ internal partial class Module1
         {
             flag = 0;
         }
-        result = (flag != 0);
-        return result;
+        return (flag != 0);
     }
     
     internal static unsafe void DisposeAttributeList(AttributeDescriptionList* list)
@@ -1177,23 +1051,18 @@ internal partial class Module1
     
     internal static unsafe AttributeDescription* GetAttributeAt(AttributeDescriptionList* list, uint n)
     {
-        AttributeDescription* attribute;
-        attribute = auwl(((NativeTypes.hb*)(list)), ((ulong)(n)));
-        return attribute;
+        return auwl(((NativeTypes.hb*)(list)), ((ulong)(n)));
     }
     
     internal static unsafe AttributeDescription* PeekAttributeAt(AttributeDescriptionList* list, uint n)
     {
-        AttributeDescription* attribute;
-        attribute = aaxq(((NativeTypes.hb*)(list)), ((ulong)(n)));
-        return attribute;
+        return aaxq(((NativeTypes.hb*)(list)), ((ulong)(n)));
     }
     
     [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool AreStringsEqual(ATL.Handle* str1, ATL.Handle* str2)
     {
         int flag;
-        bool result;
         // Equality holds only when the comparison returns exactly 0.
         if ((arbi(str1, arbj(((ATL.AtlStringCounter*)(str2)))) == 0)) {
             flag = 1;
@@ -1202,15 +1071,13 @@ internal partial class Module1
         {
             flag = 0;
         }
-        result = (flag != 0);
-        return result;
+        return (flag != 0);
     }
     
     [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsStdAttributeListEmpty(NativeTypes.hb* list)
     {
         int flag;
-        bool result;
         // An underlying size of zero means empty; no truncation applies here because the full
         // 64-bit size is compared.
         if ((aaxo(list) == 0uL)) {
@@ -1220,15 +1087,12 @@ internal partial class Module1
         {
             flag = 0;
         }
-        result = (flag != 0);
-        return result;
+        return (flag != 0);
     }
     
     internal static unsafe NativeTypes.hb* AsAttributeList(boost.foreach_detail_.hc* container)
     {
-        NativeTypes.hb* list;
-        list = ((NativeTypes.hb*)(container));
-        return list;
+        return ((NativeTypes.hb*)(container));
     }
     
     internal static unsafe void DestroyHgContainer(NativeTypes.Block24Slot36* container)

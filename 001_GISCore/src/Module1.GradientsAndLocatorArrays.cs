@@ -155,11 +155,9 @@ internal partial class Module1
 
     internal static unsafe ATInflectionDesc* GetUncheckedBase(NativeBlock32* _It)
     {
-        ATInflectionDesc* _Ptr;
         // The default tag carries no data. GetUncheckedBaseTagged never reads that parameter.
         _Different_checked_iterator_base_type_tag _Iterator_base_type = default(_Different_checked_iterator_base_type_tag);
-        _Ptr = GetUncheckedBaseTagged(_It, _Iterator_base_type);
-        return _Ptr;
+        return GetUncheckedBaseTagged(_It, _Iterator_base_type);
     }
 
     internal static unsafe ATInflectionDesc* GetUncheckedBaseTagged(NativeBlock32* _It, _Different_checked_iterator_base_type_tag __unnamed002)
@@ -237,11 +235,9 @@ internal partial class Module1
 
     internal static unsafe int GetHeaderSize(Incremental* a)
     {
-        int num;
         // Returns the constant 36 whatever a points to.
         int num2 = 36;
-        num = num2;
-        return num;
+        return num2;
     }
 
     internal static unsafe Allocator* AsAllocatorRef(Allocator* a)
@@ -260,9 +256,7 @@ internal partial class Module1
 
     internal static unsafe _Undefined_move_tag GetMoveTag(IncrementalDesc** a)
     {
-        _Undefined_move_tag undefined;
-        undefined = default(_Undefined_move_tag);
-        return undefined;
+        return default(_Undefined_move_tag);
     }
 
     internal static unsafe IncrementalDesc* UninitializedMoveDescriptors(IncrementalDesc* _First, IncrementalDesc* _Last, IncrementalDesc* _Dest, Allocator* _Al, _Undefined_move_tag __unnamed005, _Range_checked_iterator_tag __unnamed006)
@@ -335,11 +329,9 @@ internal partial class Module1
 
     internal static unsafe IncrementalDesc* GetBaseAddress(IncrementalDesc** _It)
     {
-        IncrementalDesc* _Ptr;
         // The default tag carries no data. DereferenceBaseTagged never reads that parameter.
         _Unchanged_checked_iterator_base_type_tag _Iterator_base_type = default(_Unchanged_checked_iterator_base_type_tag);
-        _Ptr = DereferenceBaseTagged(_It, _Iterator_base_type);
-        return _Ptr;
+        return DereferenceBaseTagged(_It, _Iterator_base_type);
     }
 
     internal static unsafe LongValue48* ResetBaseIterator(LongValue48* a)
@@ -379,9 +371,7 @@ internal partial class Module1
 
     internal static unsafe _Nonscalar_ptr_iterator_tag GetNonscalarTag(IncrementalDesc** a, IncrementalDesc** b)
     {
-        _Nonscalar_ptr_iterator_tag nonscalar;
-        nonscalar = default(_Nonscalar_ptr_iterator_tag);
-        return nonscalar;
+        return default(_Nonscalar_ptr_iterator_tag);
     }
 
     /// <summary>
@@ -970,10 +960,8 @@ internal partial class Module1
 
     internal static unsafe Locator* GetLocatorIterator(Locator** _It)
     {
-        Locator* _Ptr;
         _Unchanged_checked_iterator_base_type_tag _Iterator_base_type = default(_Unchanged_checked_iterator_base_type_tag);
-        _Ptr = ReadLocatorPointer(_It, _Iterator_base_type);
-        return _Ptr;
+        return ReadLocatorPointer(_It, _Iterator_base_type);
     }
 
     internal static unsafe random_access_iterator_tag* AsRandomAccessTagLocator(random_access_iterator_tag* a, Locator** b, Locator** c)
@@ -983,10 +971,8 @@ internal partial class Module1
 
     internal static unsafe LocatorZ* GetLocatorZIterator(LocatorZ** _It)
     {
-        LocatorZ* _Ptr;
         _Unchanged_checked_iterator_base_type_tag _Iterator_base_type = default(_Unchanged_checked_iterator_base_type_tag);
-        _Ptr = ReadLocator3DPointer(_It, _Iterator_base_type);
-        return _Ptr;
+        return ReadLocator3DPointer(_It, _Iterator_base_type);
     }
 
     internal static unsafe random_access_iterator_tag* AsRandomAccessTagLocatorZ(random_access_iterator_tag* a, LocatorZ** b, LocatorZ** c)
@@ -996,9 +982,7 @@ internal partial class Module1
 
     internal static unsafe LocatorZA* GetLocatorZAIterator(LocatorZA** _It)
     {
-        LocatorZA* _Ptr;
         _Unchanged_checked_iterator_base_type_tag _Iterator_base_type = default(_Unchanged_checked_iterator_base_type_tag);
-        _Ptr = ReadLocatorAltitudePointer(_It, _Iterator_base_type);
-        return _Ptr;
+        return ReadLocatorAltitudePointer(_It, _Iterator_base_type);
     }
 }

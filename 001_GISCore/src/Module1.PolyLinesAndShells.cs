@@ -637,38 +637,30 @@ internal partial class Module1
 
 	internal static unsafe NativeTypes._Undefined_move_tag JunctionMoveTag(PriveRo.Syvotro.Core.GISCore.Junction3D*** iterator)
 	{
-		NativeTypes._Undefined_move_tag result;
 		// The tag's type is what carries meaning here, not its value. The iterator argument only
 		// selects which overload runs.
 		NativeTypes._Undefined_move_tag moveTag = default(NativeTypes._Undefined_move_tag);
-		result = moveTag;
-		return result;
+		return moveTag;
 	}
 
 	internal static unsafe NativeTypes._Undefined_move_tag EdgeMoveTag(PriveRo.Syvotro.Core.GISCore.Edge3D*** iterator)
 	{
-		NativeTypes._Undefined_move_tag result;
 		NativeTypes._Undefined_move_tag moveTag = default(NativeTypes._Undefined_move_tag);
-		result = moveTag;
-		return result;
+		return moveTag;
 	}
 
 	internal static unsafe NativeTypes._Undefined_move_tag FacetMoveTag(PriveRo.Syvotro.Core.GISCore.Facet3D*** iterator)
 	{
-		NativeTypes._Undefined_move_tag result;
 		NativeTypes._Undefined_move_tag moveTag = default(NativeTypes._Undefined_move_tag);
-		result = moveTag;
-		return result;
+		return moveTag;
 	}
 
 	internal static unsafe PriveRo.Syvotro.Core.GISCore.Junction3D** JunctionIteratorBase(NativeTypes.NativeBlock65* _It)
 	{
-		PriveRo.Syvotro.Core.GISCore.Junction3D** result;
 		// The default tag selects the unchecked-base path, which yields the raw slot pointer
 		// behind the iterator.
 		NativeTypes._Different_checked_iterator_base_type_tag baseTypeTag = default(NativeTypes._Different_checked_iterator_base_type_tag);
-		result = JunctionUncheckedBase(_It, baseTypeTag);
-		return result;
+		return JunctionUncheckedBase(_It, baseTypeTag);
 	}
 
 	internal static unsafe PriveRo.Syvotro.Core.GISCore.Junction3D** MoveJunctions(PriveRo.Syvotro.Core.GISCore.Junction3D** _First, PriveRo.Syvotro.Core.GISCore.Junction3D** _Last, PriveRo.Syvotro.Core.GISCore.Junction3D** _Dest, NativeTypes.Junction3DAllocator* _Al, NativeTypes._Undefined_move_tag moveTag, NativeTypes._Range_checked_iterator_tag checkedTag)
@@ -680,10 +672,8 @@ internal partial class Module1
 
 	internal static unsafe PriveRo.Syvotro.Core.GISCore.Edge3D** EdgeIteratorBase(NativeTypes.NativeBlock55* _It)
 	{
-		PriveRo.Syvotro.Core.GISCore.Edge3D** result;
 		NativeTypes._Different_checked_iterator_base_type_tag baseTypeTag = default(NativeTypes._Different_checked_iterator_base_type_tag);
-		result = EdgeUncheckedBase(_It, baseTypeTag);
-		return result;
+		return EdgeUncheckedBase(_It, baseTypeTag);
 	}
 
 	internal static unsafe PriveRo.Syvotro.Core.GISCore.Edge3D** MoveEdges(PriveRo.Syvotro.Core.GISCore.Edge3D** _First, PriveRo.Syvotro.Core.GISCore.Edge3D** _Last, PriveRo.Syvotro.Core.GISCore.Edge3D** _Dest, NativeTypes.Edge3DAllocator* _Al, NativeTypes._Undefined_move_tag moveTag, NativeTypes._Range_checked_iterator_tag checkedTag)
@@ -695,10 +685,8 @@ internal partial class Module1
 
 	internal static unsafe PriveRo.Syvotro.Core.GISCore.Facet3D** FacetIteratorBase(NativeTypes.NativeBlock57* _It)
 	{
-		PriveRo.Syvotro.Core.GISCore.Facet3D** result;
 		NativeTypes._Different_checked_iterator_base_type_tag baseTypeTag = default(NativeTypes._Different_checked_iterator_base_type_tag);
-		result = FacetUncheckedBase(_It, baseTypeTag);
-		return result;
+		return FacetUncheckedBase(_It, baseTypeTag);
 	}
 
 	internal static unsafe PriveRo.Syvotro.Core.GISCore.Facet3D** MoveFacets(PriveRo.Syvotro.Core.GISCore.Facet3D** _First, PriveRo.Syvotro.Core.GISCore.Facet3D** _Last, PriveRo.Syvotro.Core.GISCore.Facet3D** _Dest, NativeTypes.Facet3DAllocator* _Al, NativeTypes._Undefined_move_tag moveTag, NativeTypes._Range_checked_iterator_tag checkedTag)
@@ -870,10 +858,8 @@ internal partial class Module1
 
 	internal static unsafe PriveRo.Syvotro.Core.GISCore.Facet3D** FacetIteratorUnwrapChecked(PriveRo.Syvotro.Core.GISCore.Facet3D*** _It)
 	{
-		PriveRo.Syvotro.Core.GISCore.Facet3D** result;
 		NativeTypes._Unchanged_checked_iterator_base_type_tag baseTypeTag = default(NativeTypes._Unchanged_checked_iterator_base_type_tag);
-		result = FacetIteratorUnwrap(_It, baseTypeTag);
-		return result;
+		return FacetIteratorUnwrap(_It, baseTypeTag);
 	}
 
 	internal static unsafe NativeTypes.LongValue42* JunctionIteratorReset(NativeTypes.LongValue42* iterator)
@@ -929,10 +915,8 @@ internal partial class Module1
 
 	internal static unsafe PriveRo.Syvotro.Core.GISCore.Edge3D** EdgeIteratorUnwrapChecked(PriveRo.Syvotro.Core.GISCore.Edge3D*** _It)
 	{
-		PriveRo.Syvotro.Core.GISCore.Edge3D** result;
 		NativeTypes._Unchanged_checked_iterator_base_type_tag baseTypeTag = default(NativeTypes._Unchanged_checked_iterator_base_type_tag);
-		result = EdgeIteratorUnwrap(_It, baseTypeTag);
-		return result;
+		return EdgeIteratorUnwrap(_It, baseTypeTag);
 	}
 
 	internal static unsafe NativeTypes.LongValue40* EdgeIteratorReset(NativeTypes.LongValue40* iterator)

@@ -54,11 +54,9 @@ internal partial class Module1
 	
 	internal static unsafe Node3D** GetNode3DBaseIterator(NativeTypes.NativeBlock70* _It)
 	{
-		Node3D** b;
 		NativeTypes._Different_checked_iterator_base_type_tag tag = new NativeTypes._Different_checked_iterator_base_type_tag();
 		// A fresh tag selects the checked-base overload. It carries no data.
-		b = GetNode3DCheckedBase(_It, tag);
-		return b;
+		return GetNode3DCheckedBase(_It, tag);
 	}
 	
 	internal static unsafe Node3D** MoveNode3DRange(Node3D** _First, Node3D** _Last, Node3D** _Dest, NativeTypes.sp* _Al, NativeTypes._Undefined_move_tag moveTag, NativeTypes._Range_checked_iterator_tag checkedTag)
@@ -200,10 +198,8 @@ internal partial class Module1
 	
 	internal static unsafe Node** GetNodeBaseIterator(NativeTypes.NativeBlock69* _It)
 	{
-		Node** b;
 		NativeTypes._Different_checked_iterator_base_type_tag tag = new NativeTypes._Different_checked_iterator_base_type_tag();
-		b = GetNodeCheckedBase(_It, tag);
-		return b;
+		return GetNodeCheckedBase(_It, tag);
 	}
 	
 	internal static unsafe Node** MoveNodeRange(Node** _First, Node** _Last, Node** _Dest, NativeTypes.rz* _Al, NativeTypes._Undefined_move_tag moveTag, NativeTypes._Range_checked_iterator_tag checkedTag)

@@ -5,12 +5,10 @@ internal partial class Module1
 {
     internal static unsafe PriveRo.Syvotro.Core.GISCore.Junction3D** JunctionIteratorUnwrap(PriveRo.Syvotro.Core.GISCore.Junction3D*** _It)
     {
-        PriveRo.Syvotro.Core.GISCore.Junction3D** result;
         NativeTypes._Unchanged_checked_iterator_base_type_tag checkedIteratorBaseTypeTag = new NativeTypes._Unchanged_checked_iterator_base_type_tag();
         // Builds the unchanged-base tag so overload resolution picks the tag-taking unwrap. The
         // tag carries no data.
-        result = JunctionIteratorUnwrap(_It, checkedIteratorBaseTypeTag);
-        return result;
+        return JunctionIteratorUnwrap(_It, checkedIteratorBaseTypeTag);
     }
 
     internal static unsafe NativeTypes.LongValue50* ConstructIteratorBase(NativeTypes.LongValue50* iterator)
@@ -163,10 +161,8 @@ internal partial class Module1
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.ATPointIndex* AllocateAtPointIndex(NativeTypes.AtPointIndexAllocator* allocator, ulong _Count)
     {
-        PriveRo.Syvotro.Core.GISCore.ATPointIndex* index;
         // The allocator argument is never read. The count goes straight to the block allocation.
-        index = AllocateAtPointIndexBlock(_Count, 0L);
-        return index;
+        return AllocateAtPointIndexBlock(_Count, 0L);
     }
 
     internal static unsafe void DeallocateAtPointIndexArray(NativeTypes.AtPointIndexArrayAllocator* allocator, PriveRo.Syvotro.Core.GISCore.ATPointIndex** _Ptr, ulong count)
@@ -177,10 +173,8 @@ internal partial class Module1
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.ATPointIndex** AllocateAtPointIndexArray(NativeTypes.AtPointIndexArrayAllocator* allocator, ulong _Count)
     {
-        PriveRo.Syvotro.Core.GISCore.ATPointIndex** index;
         // The allocator argument is never read; only the count reaches the block allocation.
-        index = AllocateAtPointIndexArrayBlock(_Count, 0L);
-        return index;
+        return AllocateAtPointIndexArrayBlock(_Count, 0L);
     }
 
     /// <summary>
@@ -279,20 +273,16 @@ internal partial class Module1
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.ATPointIndex** ToAtPointIndexIterator(NativeTypes.NativeBlock33* _It)
     {
-        PriveRo.Syvotro.Core.GISCore.ATPointIndex** result;
         // The different-base tag routes to the overload that reads the raw pointer out of the
         // checked iterator.
         NativeTypes._Different_checked_iterator_base_type_tag checkedIteratorBaseTypeTag = new NativeTypes._Different_checked_iterator_base_type_tag();
-        result = ToAtPointIndexIterator(_It, checkedIteratorBaseTypeTag);
-        return result;
+        return ToAtPointIndexIterator(_It, checkedIteratorBaseTypeTag);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.ATPointIndex* AtPointIndexIteratorUnwrap(PriveRo.Syvotro.Core.GISCore.ATPointIndex** _It)
     {
-        PriveRo.Syvotro.Core.GISCore.ATPointIndex* atPointIndexPtr;
         NativeTypes._Unchanged_checked_iterator_base_type_tag checkedIteratorBaseTypeTag = new NativeTypes._Unchanged_checked_iterator_base_type_tag();
-        atPointIndexPtr = AtPointIndexIteratorUnwrap(_It, checkedIteratorBaseTypeTag);
-        return atPointIndexPtr;
+        return AtPointIndexIteratorUnwrap(_It, checkedIteratorBaseTypeTag);
     }
 
     /// <summary>
@@ -312,10 +302,8 @@ internal partial class Module1
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.ATPointIndex** AtPointIndexArrayIteratorUnwrap(PriveRo.Syvotro.Core.GISCore.ATPointIndex*** _It)
     {
-        PriveRo.Syvotro.Core.GISCore.ATPointIndex** result;
         NativeTypes._Unchanged_checked_iterator_base_type_tag checkedIteratorBaseTypeTag = new NativeTypes._Unchanged_checked_iterator_base_type_tag();
-        result = AtPointIndexArrayIteratorUnwrap(_It, checkedIteratorBaseTypeTag);
-        return result;
+        return AtPointIndexArrayIteratorUnwrap(_It, checkedIteratorBaseTypeTag);
     }
 
     internal static unsafe NativeTypes.random_access_iterator_tag* AtPointIndexIteratorCategory(
@@ -371,9 +359,7 @@ internal partial class Module1
       NativeTypes.NativeBlock33* _It,
       NativeTypes._Different_checked_iterator_base_type_tag baseTag)
     {
-        PriveRo.Syvotro.Core.GISCore.ATPointIndex** result;
-        result = AtPointIndexIteratorPointer(_It);
-        return result;
+        return AtPointIndexIteratorPointer(_It);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.ATPointIndex* AtPointIndexIteratorUnwrap(
@@ -401,11 +387,9 @@ internal partial class Module1
       NativeTypes._Undefined_move_tag moveTag,
       NativeTypes._Range_checked_iterator_tag rangeTag)
     {
-        PriveRo.Syvotro.Core.GISCore.ATPointIndex* atPointIndexPtr;
         // Under the undefined-move tag, moving falls back to copying, so source elements stay as
         // they were. The tags carry no data.
-        atPointIndexPtr = CopyAtPointIndexRange(_First, _Last, _Dest, _Al);
-        return atPointIndexPtr;
+        return CopyAtPointIndexRange(_First, _Last, _Dest, _Al);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.ATPointIndex** MoveAtPointIndexArrayRange(
@@ -416,10 +400,8 @@ internal partial class Module1
       NativeTypes._Undefined_move_tag moveTag,
       NativeTypes._Range_checked_iterator_tag rangeTag)
     {
-        PriveRo.Syvotro.Core.GISCore.ATPointIndex** pointIndexPtr;
         // The move is done as a copy; the allocator is passed on but the tags are dropped.
-        pointIndexPtr = CopyAtPointIndexArrayRange(_First, _Last, _Dest, _Al);
-        return pointIndexPtr;
+        return CopyAtPointIndexArrayRange(_First, _Last, _Dest, _Al);
     }
 
     /// <summary>
@@ -739,11 +721,9 @@ internal partial class Module1
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.Junction** ToJunctionIterator(NativeTypes.NativeBlock64* _It)
     {
-        PriveRo.Syvotro.Core.GISCore.Junction** result;
         // The different-base tag selects the overload that extracts the raw junction pointer.
         NativeTypes._Different_checked_iterator_base_type_tag checkedIteratorBaseTypeTag = new NativeTypes._Different_checked_iterator_base_type_tag();
-        result = ToJunctionIterator(_It, checkedIteratorBaseTypeTag);
-        return result;
+        return ToJunctionIterator(_It, checkedIteratorBaseTypeTag);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.Junction** MoveJunctionRange(
@@ -754,18 +734,14 @@ internal partial class Module1
       NativeTypes._Undefined_move_tag moveTag,
       NativeTypes._Range_checked_iterator_tag rangeTag)
     {
-        PriveRo.Syvotro.Core.GISCore.Junction** junctionPtr;
         // The move is done as a copy, so the source pointers remain in place after the call.
-        junctionPtr = CopyJunctionRange(_First, _Last, _Dest, _Al);
-        return junctionPtr;
+        return CopyJunctionRange(_First, _Last, _Dest, _Al);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.Edge** ToEdgeIterator(NativeTypes.NativeBlock54* _It)
     {
-        PriveRo.Syvotro.Core.GISCore.Edge** result;
         NativeTypes._Different_checked_iterator_base_type_tag checkedIteratorBaseTypeTag = new NativeTypes._Different_checked_iterator_base_type_tag();
-        result = ToEdgeIterator(_It, checkedIteratorBaseTypeTag);
-        return result;
+        return ToEdgeIterator(_It, checkedIteratorBaseTypeTag);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.Edge** MoveEdgeRange(
@@ -776,18 +752,14 @@ internal partial class Module1
       NativeTypes._Undefined_move_tag moveTag,
       NativeTypes._Range_checked_iterator_tag rangeTag)
     {
-        PriveRo.Syvotro.Core.GISCore.Edge** edgePtr;
         // Copy in place of a move; the source edges' pointers remain valid in their old slots.
-        edgePtr = CopyEdgeRange(_First, _Last, _Dest, _Al);
-        return edgePtr;
+        return CopyEdgeRange(_First, _Last, _Dest, _Al);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.Facet** ToFacetIterator(NativeTypes.NativeBlock56* _It)
     {
-        PriveRo.Syvotro.Core.GISCore.Facet** result;
         NativeTypes._Different_checked_iterator_base_type_tag checkedIteratorBaseTypeTag = new NativeTypes._Different_checked_iterator_base_type_tag();
-        result = ToFacetIterator(_It, checkedIteratorBaseTypeTag);
-        return result;
+        return ToFacetIterator(_It, checkedIteratorBaseTypeTag);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.Facet** MoveFacetRange(
@@ -798,18 +770,14 @@ internal partial class Module1
       NativeTypes._Undefined_move_tag moveTag,
       NativeTypes._Range_checked_iterator_tag rangeTag)
     {
-        PriveRo.Syvotro.Core.GISCore.Facet** facetPtr;
         // Copy in place of a move; the source range is left unchanged.
-        facetPtr = CopyFacetRange(_First, _Last, _Dest, _Al);
-        return facetPtr;
+        return CopyFacetRange(_First, _Last, _Dest, _Al);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.TINBound* ToTinBoundIterator(NativeTypes.NativeBlock75* _It)
     {
-        PriveRo.Syvotro.Core.GISCore.TINBound* tinBoundPtr;
         NativeTypes._Different_checked_iterator_base_type_tag checkedIteratorBaseTypeTag = new NativeTypes._Different_checked_iterator_base_type_tag();
-        tinBoundPtr = ToTinBoundIterator(_It, checkedIteratorBaseTypeTag);
-        return tinBoundPtr;
+        return ToTinBoundIterator(_It, checkedIteratorBaseTypeTag);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.TINBound* MoveTinBoundRange(
@@ -820,18 +788,14 @@ internal partial class Module1
       NativeTypes._Undefined_move_tag moveTag,
       NativeTypes._Range_checked_iterator_tag rangeTag)
     {
-        PriveRo.Syvotro.Core.GISCore.TINBound* tinBoundPtr;
         // TINBound values are copied, not moved, so the source range still holds its elements.
-        tinBoundPtr = CopyTinBoundRange(_First, _Last, _Dest, _Al);
-        return tinBoundPtr;
+        return CopyTinBoundRange(_First, _Last, _Dest, _Al);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.Junction** ToJunctionIterator(
       NativeTypes.NativeBlock64* _It,
       NativeTypes._Different_checked_iterator_base_type_tag baseTag)
     {
-        PriveRo.Syvotro.Core.GISCore.Junction** result;
-        result = JunctionIteratorPointer(_It);
-        return result;
+        return JunctionIteratorPointer(_It);
     }
 }

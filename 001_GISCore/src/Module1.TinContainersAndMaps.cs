@@ -490,9 +490,7 @@ internal unsafe partial class Module1 {
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.Fence** UnwrapFenceBaseIterator(NativeTypes.NativeBlock58* _It) {
-        PriveRo.Syvotro.Core.GISCore.Fence** result;
-        result = UnwrapFenceBasePointer(_It, new NativeTypes._Different_checked_iterator_base_type_tag());
-        return result;
+        return UnwrapFenceBasePointer(_It, new NativeTypes._Different_checked_iterator_base_type_tag());
     }
 
     /// <summary>

@@ -277,7 +277,6 @@ internal partial class Module1
     /// </summary>
     internal static ulong EstimateVolumeSize(int type, uint width, uint height, uint depth)
     {
-        ulong size;
         ulong bytesPerVoxel;
 
         bytesPerVoxel = 8;
@@ -292,8 +291,7 @@ internal partial class Module1
         }
         // For type 524545, width 10, height 2 and depth 3: 1.1 × 1.5 × 10 = 16.5, truncated to 16,
         // then 16 × 2 × 3 = 96.
-        size = (ulong)((bytesPerVoxel + 0.1) * 1.5 * width) * height * depth;
-        return size;
+        return (ulong)((bytesPerVoxel + 0.1) * 1.5 * width) * height * depth;
     }
 
     /// <summary>
@@ -337,10 +335,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* AllocateArray(ArrayHandle* handle, ulong size)
     {
-        void* memory;
-
-        memory = AllocateArray(handle, 1ul, size);
-        return memory;
+        return AllocateArray(handle, 1ul, size);
     }
 
     /// <summary>
@@ -366,18 +361,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe byte* AllocateBlock(DataBlock* block, ulong size)
     {
-        byte* data;
-
-        data = AllocateBlock(block, 1ul, size);
-        return data;
+        return AllocateBlock(block, 1ul, size);
     }
 
     internal static unsafe ATL.IAtlStringMgr* GetStringManager()
     {
-        ATL.IAtlStringMgr* manager;
-
-        manager = AfxGetStringManager();
-        return manager;
+        return AfxGetStringManager();
     }
 
     internal static unsafe void SetEndLocators(Arc* arc, LocatorZ* loc1, LocatorZ* loc2)
@@ -398,11 +387,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe LocatorZ* GetSubLocatorByLocators(Arc* arc, LocatorZ* target, LocatorZ* loc1, LocatorZ* loc2)
     {
-        LocatorZ* result;
-
         GetSubLocator(arc, target, loc1, loc2);
-        result = target;
-        return result;
+        return target;
     }
 
     /// <summary>
@@ -410,26 +396,18 @@ internal partial class Module1
     /// </summary>
     internal static unsafe LocatorZ* GetSubLocator(Arc* arc, LocatorZ* target, Node* fNode, Node* lNode)
     {
-        LocatorZ* result;
-
         GetSubLocator(arc, target, GetNodeLocator(fNode), GetNodeLocator(lNode));
-        result = target;
-        return result;
+        return target;
     }
 
     internal static unsafe double GetLengthByLocators(Arc* arc, LocatorZ* loc1, LocatorZ* loc2)
     {
-        double length;
-        length = GetLength(arc, loc1, loc2);
-        return length;
+        return GetLength(arc, loc1, loc2);
     }
 
     internal static unsafe double GetLength(Arc* arc, Node* fNode, Node* lNode)
     {
-        double total;
-
-        total = GetLength(arc, GetNodeLocator(fNode), GetNodeLocator(lNode));
-        return total;
+        return GetLength(arc, GetNodeLocator(fNode), GetNodeLocator(lNode));
     }
 
     /// <summary>
@@ -437,17 +415,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe double GetDistance(Arc* arc, LocatorZ* loc1, LocatorZ* loc2)
     {
-        double total;
-
-        total = GetLength(arc, loc1, loc2);
-        return total;
+        return GetLength(arc, loc1, loc2);
     }
 
     internal static unsafe double GetDistanceByLocators(Arc* arc, LocatorZ* loc1, LocatorZ* loc2)
     {
-        double length;
-        length = GetLengthByLocators(arc, loc1, loc2);
-        return length;
+        return GetLengthByLocators(arc, loc1, loc2);
     }
 
     /// <summary>
@@ -455,33 +428,22 @@ internal partial class Module1
     /// </summary>
     internal static unsafe double GetDistance(Arc* arc, Node* fNode, Node* lNode)
     {
-        double total;
-
-        total = GetLength(arc, fNode, lNode);
-        return total;
+        return GetLength(arc, fNode, lNode);
     }
 
     internal static unsafe int FindLocatorIndex(Arc* arc, LocatorZ* locator)
     {
-        int index;
-        index = IndexOfLocator(arc, locator);
-        return index;
+        return IndexOfLocator(arc, locator);
     }
 
     internal static unsafe double GetMinDistance(Arc* arc, Locator* locator, Locator* vert1, Locator* vert2, Locator* minVert)
     {
-        double minDist;
-
-        minDist = Double.MaxValue;
-        return minDist;
+        return Double.MaxValue;
     }
 
     internal static unsafe ACObjectCollection* QueryByExtent(BaseObject* obj, ATBox* extent, int* refStyles, int countStyles)
     {
-        ACObjectCollection* result;
-
-        result = null;
-        return result;
+        return null;
     }
 
     /// <summary>
@@ -490,10 +452,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe bool IsInZRange(BaseObject* obj, float minZ, float maxZ)
     {
-        bool inRange;
-
-        inRange = IsInZRange(obj, (double)minZ, (double)maxZ);
-        return inRange;
+        return IsInZRange(obj, (double)minZ, (double)maxZ);
     }
 
     /// <summary>
@@ -501,10 +460,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe bool IsInARange(BaseObject* obj, float minA, float maxA)
     {
-        bool inRange;
-
-        inRange = IsInARange(obj, (double)minA, (double)maxA);
-        return inRange;
+        return IsInARange(obj, (double)minA, (double)maxA);
     }
 
     /// <summary>
@@ -539,10 +495,7 @@ internal partial class Module1
 
     internal static unsafe uint GetRecordSize(ACFieldDescriptionList* fdl)
     {
-        uint size;
-
-        size = GetRecordSize(GetDataSize(fdl), GetFieldCount(fdl));
-        return size;
+        return GetRecordSize(GetDataSize(fdl), GetFieldCount(fdl));
     }
 
     internal static unsafe bool InitializeRecord(BaseObject* obj, ACFieldDescriptionList* fdl)
@@ -567,15 +520,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* DestroyIntSet(NativeTypes.IntSetOwner* set, uint flags)
     {
-        void* result;
-
         DisposeIntSet(set);
         if ((flags & 1) != 0)
         {
             delete(set);
         }
-        result = set;
-        return result;
+        return set;
     }
 
     /// <summary>
@@ -589,18 +539,14 @@ internal partial class Module1
 
     internal static unsafe NativeTypes.IntSet.iterator* Begin(NativeTypes.IntSet* set, NativeTypes.IntSet.iterator* it)
     {
-        NativeTypes.IntSet.iterator* result;
-
         // Points the iterator at the leftmost node and returns it.
         PatchIterator(it, *LeftmostRef(set), set);
-        result = it;
-        return result;
+        return it;
     }
 
     internal static unsafe bool IsEmpty(NativeTypes.IntSet* set)
     {
         bool empty;
-        bool result;
 
         if (GetSetSize(set) == 0)
         {
@@ -611,22 +557,17 @@ internal partial class Module1
             empty = false;
         }
 
-        result = empty;
-        return result;
+        return empty;
     }
 
     internal static unsafe NativeTypes.IntSetValue* GetConstValue(NativeTypes.IntSet.const_iterator* it)
     {
-        NativeTypes.IntSetValue* result;
-
-        result = ReadNodeValue(it);
-        return result;
+        return ReadNodeValue(it);
     }
 
     internal static unsafe bool NotEqual(NativeTypes.IntSet.const_iterator* it, NativeTypes.IntSet.const_iterator* _Right)
     {
         bool differs;
-        bool result;
 
         if (IteratorsEqual(it, _Right))
         {
@@ -636,16 +577,12 @@ internal partial class Module1
         {
             differs = true;
         }
-        result = differs;
-        return result;
+        return differs;
     }
 
     internal static unsafe NativeTypes.IntSetValue* GetValue(NativeTypes.IntSet.iterator* it)
     {
-        NativeTypes.IntSetValue* result;
-
-        result = ReadIteratorValue(it);
-        return result;
+        return ReadIteratorValue(it);
     }
 
     internal static unsafe void DestroyTreeRoot(NativeTypes.IntTreeRoot* tree)
@@ -672,9 +609,7 @@ internal partial class Module1
 
     internal static unsafe int* GetNodeKey(NativeTypes.IntTreeNodes._Node* _Pnode)
     {
-        int* result; 
-        result = ValueToKey(GetNodeValueRef(_Pnode));
-        return result;
+        return ValueToKey(GetNodeValueRef(_Pnode));
     }
     /// <summary>
     /// The left-child link sits at the start of the node, so the node address is also the address
@@ -682,19 +617,13 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NativeTypes.IntTreeNodes._Node** LeftRef(NativeTypes.IntTreeNodes._Node* _Pnode)
     {
-        NativeTypes.IntTreeNodes._Node** result;
-
-        result = (NativeTypes.IntTreeNodes._Node**)_Pnode;
-        return result;
+        return (NativeTypes.IntTreeNodes._Node**)_Pnode;
     }
 
     internal static unsafe NativeTypes.IntSet.iterator* InsertKey(NativeTypes.IntSet* set, NativeTypes.IntSet.iterator* it, int* _Keyval)
     {
-        NativeTypes.IntSet.iterator* result;
-
         PatchIterator(it, InsertNode(set, _Keyval), set);
-        result = it;
-        return result;
+        return it;
     }
     /// <summary>
     /// Walks right children until the next one is the nil sentinel. The start node must be a real
@@ -702,26 +631,20 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NativeTypes.IntTreeNodes._Node* FindMax(NativeTypes.IntTreeNodes._Node* _Pnode)
     {
-        NativeTypes.IntTreeNodes._Node* result;
-
         while (*IsNilRef(*RightRef(_Pnode)) == 0)
         {
             _Pnode = *RightRef(_Pnode);
         }
-        result = _Pnode;
-        return result;
+        return _Pnode;
     }
     /// <summary>
     /// Mirror of FindMax, walking left children.
     /// </summary>
     internal static unsafe NativeTypes.IntTreeNodes._Node* FindMin(NativeTypes.IntTreeNodes._Node* _Pnode)
     {
-        NativeTypes.IntTreeNodes._Node* result;
-
         while (*IsNilRef(*LeftRef(_Pnode)) == 0)
             _Pnode = *LeftRef(_Pnode);
-        result = _Pnode;
-        return result;
+        return _Pnode;
     }
 
     /// <summary>
@@ -738,7 +661,6 @@ internal partial class Module1
     internal static unsafe bool KeyLess(NativeTypes.IntLess* comparer, int* _Left, int* _Right)
     {
         bool less;
-        bool result;
 
         if (*_Left < *_Right)
         {
@@ -748,8 +670,7 @@ internal partial class Module1
         {
             less = false;
         }
-        result = less;
-        return result;
+        return less;
     }
 
     /// <summary>
@@ -767,11 +688,8 @@ internal partial class Module1
 
     internal static unsafe NativeTypes.IntSet.const_iterator* PreIncrement(NativeTypes.IntSet.const_iterator* it)
     {
-        NativeTypes.IntSet.const_iterator* result;
-
         AdvanceConst(it);
-        result = it;
-        return result;
+        return it;
     }
 
     internal static unsafe NativeTypes.IntSet.iterator* PatchIterator(NativeTypes.IntSet.iterator* it, NativeTypes.IntTreeNodes._Node* _Pnode, NativeTypes.IntSet* _Plist)
@@ -782,10 +700,7 @@ internal partial class Module1
 
     internal static unsafe NativeTypes.IntSetValue* ReadIteratorValue(NativeTypes.IntSet.iterator* it)
     {
-        NativeTypes.IntSetValue* result;
-
-        result = ReadNodeValue((NativeTypes.IntSet.const_iterator*)it);
-        return result;
+        return ReadNodeValue((NativeTypes.IntSet.const_iterator*)it);
     }
 
     /// <summary>
@@ -793,10 +708,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int* ValueToKey(NativeTypes.IntSetValue* _Val)
     {
-        int* result;
-
-        result = (int*)_Val;
-        return result;
+        return (int*)_Val;
     }
 
     [SpecialName]
@@ -812,11 +724,8 @@ internal partial class Module1
 
     internal static unsafe NativeTypes.IntSet.const_iterator* IncrementConst(NativeTypes.IntSet.const_iterator* it)
     {
-        NativeTypes.IntSet.const_iterator* result;
-
         Advance(it);
-        result = it;
-        return result;
+        return it;
     }
 
     /// <summary>
@@ -850,7 +759,6 @@ internal partial class Module1
     {
         ulong limit;
         ulong count;
-        ulong result;
 
         limit = 768614336404564650;
 
@@ -862,18 +770,15 @@ internal partial class Module1
         {
             count = 1;
         }
-        result = count;
-        return result;
+        return count;
     }
 
     internal static unsafe NativeTypes.IntTreeNodes._Node* AllocateNodes(NativeTypes.NodeAllocator* allocator, ulong _Count)
     {
         NativeTypes.IntTreeNodes._Node* nodes;
-        NativeTypes.IntTreeNodes._Node* result;
 
         nodes = AllocateNodeBlock(_Count, null);
-        result = nodes;
-        return result;
+        return nodes;
     }
 
     internal static unsafe void ConstructPointer(NativeTypes.NodePointerAllocator* allocator, NativeTypes.IntTreeNodes._Node** _Ptr, NativeTypes.IntTreeNodes._Node** _Val)
@@ -926,10 +831,7 @@ internal partial class Module1
 
     internal static unsafe NativeTypes.AllocatorRef* InitAllocatorRef(NativeTypes.AllocatorRef* allocator, NativeTypes.NodeAllocatorBase* other)
     {
-        NativeTypes.AllocatorRef* result;
-
-        result = allocator;
-        return result;
+        return allocator;
     }
 
     /// <summary>
@@ -986,15 +888,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* DestroyObjectList(NativeTypes.ObjectList* list, uint flags)
     {
-        void* result;
-
         DisposeObjectList(list);
         if ((flags & 1) != 0)
         {
             delete(list);
         }
-        result = list;
-        return result;
+        return list;
     }
 
     /// <summary>
@@ -1002,15 +901,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* DestroySquareBinIndex(ACSquareBinIndex* index, uint flags)
     {
-        void* result;
-
         DisposeSquareBinIndex(index);
         if ((flags & 1) != 0)
         {
             delete(index);
         }
-        result = index;
-        return result;
+        return index;
     }
 
     /// <summary>
@@ -1018,30 +914,24 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* DestroyGeoCoorSys(GeoCoorSys* coorSys, uint flags)
     {
-        void* result;
-
         DisposeGeoCoorSys(coorSys);
         if ((flags & 1) != 0)
         {
             delete(coorSys);
         }
-        result = coorSys;
-        return result;
+        return coorSys;
     }
     /// <summary>
     /// Same contract as DestroyIntSet: always dispose, and free only when bit 0 of flags is set.
     /// </summary>
     internal static unsafe void* DestroyPrjCoorSys(PrjCoorSys* coorSys, uint flags)
     {
-        void* result;
-
         DisposePrjCoorSys(coorSys);
         if ((flags & 1) != 0)
         {
             delete(coorSys);
         }
-        result = coorSys;
-        return result;
+        return coorSys;
     }
 
     /// <summary>
@@ -1110,15 +1000,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* DestroyCollection(ACObjectCollection* collection, uint flags)
     {
-        void* result;
-
         DisposeCollection(collection);
         if ((flags & 1) != 0)
         {
             delete(collection);
         }
-        result = collection;
-        return result;
+        return collection;
     }
 
     internal static unsafe ACCollectionList* DisposeCollectionList(ACCollectionList* list)
@@ -1174,11 +1061,8 @@ internal partial class Module1
 
     internal static unsafe NativeTypes.NativeBlock29* AdvanceBlock(NativeTypes.NativeBlock29* block, long _Off)
     {
-        NativeTypes.NativeBlock29* result;
-
         AdvanceIteratorCore((NativeTypes.IteratorCore*)block, _Off);
-        result = block;
-        return result;
+        return block;
     }
 
     internal static unsafe NativeTypes.ObjectPointerAllocator* InitObjectAllocator(NativeTypes.ObjectPointerAllocator* allocator)
@@ -1203,11 +1087,9 @@ internal partial class Module1
     internal static unsafe BaseObject** AllocateObjects(NativeTypes.ObjectPointerAllocator* allocator, ulong _Count)
     {
         BaseObject** objects;
-        BaseObject** result;
 
         objects = AllocateObjectBlock(_Count, null);
-        result = objects;
-        return result;
+        return objects;
     }
 
     internal static unsafe NativeTypes.NativeBlock39* InitObjectIterator(NativeTypes.NativeBlock39* iterator, BaseObject** _Ptr, NativeTypes._Container_base_aux* _Pvector)
@@ -1232,7 +1114,6 @@ internal partial class Module1
     {
         ulong limit;
         ulong count;
-        ulong result;
 
         limit = 2305843009213693951;
 
@@ -1245,14 +1126,12 @@ internal partial class Module1
             count = 1;
         }
 
-        result = count;
-        return result;
+        return count;
     }
 
     internal static unsafe bool ObjectIteratorsDiffer(NativeTypes.ObjectIteratorBase* iterator, NativeTypes.ObjectIteratorBase* _Right)
     {
         bool differs; 
-        bool result;
 
         if (ObjectIteratorsEqual(iterator, _Right))
         {
@@ -1262,8 +1141,7 @@ internal partial class Module1
         {
             differs = true;
         }
-        result = differs;
-        return result;
+        return differs;
     }
 
     internal static unsafe NativeTypes.IteratorWrapper* ReleaseIteratorWrapper(NativeTypes.IteratorWrapper* wrapper)
@@ -1287,30 +1165,23 @@ internal partial class Module1
     {
         BaseObject** pointer;
         NativeTypes._Unchanged_checked_iterator_base_type_tag tag;
-        BaseObject** result;
 
         tag = default(NativeTypes._Unchanged_checked_iterator_base_type_tag);
         pointer = UncheckedObjects(_It, tag);
-        result = pointer;
-        return result;
+        return pointer;
     }
 
     internal static unsafe NativeTypes.random_access_iterator_tag* GetRangeCategory(NativeTypes.random_access_iterator_tag* category, BaseObject*** first, BaseObject*** last)
     {
-        NativeTypes.random_access_iterator_tag* result;
-
-        result = category;
-        return result;
+        return category;
     }
 
     internal static unsafe NativeTypes._Scalar_ptr_iterator_tag GetPointerCategory(BaseObject*** first, BaseObject*** last)
     {
         NativeTypes._Scalar_ptr_iterator_tag category;
-        NativeTypes._Scalar_ptr_iterator_tag result;
 
         category = default(NativeTypes._Scalar_ptr_iterator_tag);
-        result = category;
-        return result;
+        return category;
     }
 
     internal static unsafe void FillCollections(ACObjectCollection** _First, ulong _Count, ACObjectCollection** _Val, NativeTypes.CollectionAllocator* __unnamed003, NativeTypes._Scalar_ptr_iterator_tag __unnamed004, NativeTypes._Range_checked_iterator_tag __unnamed005)
@@ -1379,10 +1250,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe BaseObject** UncheckedObjects(BaseObject*** _It, NativeTypes._Unchanged_checked_iterator_base_type_tag __unnamed001)
     {
-        BaseObject** result;
-
-        result = *_It;
-        return result;
+        return *_It;
     }
 
     internal static unsafe ACObjectCollection** MoveCollections(ACObjectCollection** _First, ACObjectCollection** _Last, ACObjectCollection** _Dest, NativeTypes.CollectionAllocator* _Al, NativeTypes._Undefined_move_tag __unnamed004, NativeTypes._Range_checked_iterator_tag __unnamed005)
@@ -1398,18 +1266,12 @@ internal partial class Module1
 
     internal static unsafe BaseObject** UnwrapObjectIteratorChecked(NativeTypes.NativeBlock39* _It, NativeTypes._Different_checked_iterator_base_type_tag __unnamed001)
     {
-        BaseObject** result;
-
-        result = GetObjectIteratorPointer(_It);
-        return result;
+        return GetObjectIteratorPointer(_It);
     }
 
     internal static unsafe NativeTypes.random_access_iterator_tag* GetCollectionCategory(NativeTypes.random_access_iterator_tag* category, ACObjectCollection*** pointer)
     {
-        NativeTypes.random_access_iterator_tag* result;
-
-        result = category;
-        return result;
+        return category;
     }
 
     internal static unsafe NativeTypes.random_access_iterator_tag* GetObjectCategory(NativeTypes.random_access_iterator_tag* category, BaseObject*** pointer)
@@ -1427,7 +1289,6 @@ internal partial class Module1
     {
         ulong limit;
         ulong count;
-        ulong result;
 
         limit = 2305843009213693951;
 
@@ -1440,18 +1301,15 @@ internal partial class Module1
             count = 1;
         }
 
-        result = count;
-        return result;
+        return count;
     }
 
     internal static unsafe ACObjectCollection** AllocateCollections(NativeTypes.CollectionAllocator* allocator, ulong _Count)
     {
         ACObjectCollection** collections;
-        ACObjectCollection** result;
 
         collections = AllocateCollectionBlock(_Count, null);
-        result = collections;
-        return result;
+        return collections;
     }
 
 
