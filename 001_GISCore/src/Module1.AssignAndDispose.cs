@@ -53,7 +53,6 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe ulong MaxAllocationCount(NativeTypes.NativeRecord13* a)
         {
-            ulong tmp1_return = default(ulong);
             ulong _1 = 2305843009213693951UL;
             ulong tmp4_return;
             if ((0 < _1))
@@ -65,8 +64,7 @@ using PriveRo.Syvotro.Core.GISCore;
                 tmp4_return = ((ulong)(1));
             }
 
-            tmp1_return = tmp4_return;
-            return tmp1_return;
+            return tmp4_return;
         }
 
         /// <summary>
@@ -92,10 +90,7 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe NativeTypes._Scalar_ptr_iterator_tag DefaultScalarIteratorTag(TransformationTable*** a, TransformationTable*** b)
         {
-            NativeTypes._Scalar_ptr_iterator_tag _0 = default(NativeTypes._Scalar_ptr_iterator_tag);
-            NativeTypes._Scalar_ptr_iterator_tag _1 = default(NativeTypes._Scalar_ptr_iterator_tag);
-            _0 = _1;
-            return _0;
+            return default(NativeTypes._Scalar_ptr_iterator_tag);
         }
 
         /// <summary>
@@ -120,12 +115,8 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe TransformationTable** DereferenceUncheckedIterator(TransformationTable*** _It)
         {
-            TransformationTable** tmp1_return = default(TransformationTable**);
             NativeTypes._Unchanged_checked_iterator_base_type_tag _0 = default(NativeTypes._Unchanged_checked_iterator_base_type_tag);
-            TransformationTable** _1 = default(TransformationTable**);
-            _1 = DereferenceUncheckedIterator(_It, _0);
-            tmp1_return = _1;
-            return tmp1_return;
+            return DereferenceUncheckedIterator(_It, _0);
         }
 
         /// <summary>
@@ -142,10 +133,7 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe NativeTypes._Undefined_move_tag DefaultUndefinedMoveTag(TransformationTable*** a)
         {
-            NativeTypes._Undefined_move_tag _0 = default(NativeTypes._Undefined_move_tag);
-            NativeTypes._Undefined_move_tag _1 = default(NativeTypes._Undefined_move_tag);
-            _0 = _1;
-            return _0;
+            return default(NativeTypes._Undefined_move_tag);
         }
 
         /// <summary>
@@ -154,11 +142,7 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe TransformationTable** CopyRangeChecked(TransformationTable** _First, TransformationTable** _Last, TransformationTable** _Dest, NativeTypes.NativeRecord13* _Al, NativeTypes._Undefined_move_tag __unnamed004, NativeTypes._Range_checked_iterator_tag __unnamed005)
         {
-            TransformationTable** tmp1_return = default(TransformationTable**);
-            TransformationTable** _1 = default(TransformationTable**);
-            _1 = CopyTransformationTables(_First, _Last, _Dest, _Al);
-            tmp1_return = _1;
-            return tmp1_return;
+            return CopyTransformationTables(_First, _Last, _Dest, _Al);
         }
 
         /// <summary>
@@ -167,13 +151,7 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe TransformationTable** DereferenceUncheckedIterator(TransformationTable*** _It, NativeTypes._Unchanged_checked_iterator_base_type_tag __unnamed001)
         {
-            TransformationTable** tmp1_return = default(TransformationTable**);
-            TransformationTable** _1 = default(TransformationTable**);
-            TransformationTable** _Result = default(TransformationTable**);
-            _1 = *_It;
-            _Result = _1;
-            tmp1_return = _Result;
-            return tmp1_return;
+            return *_It;
         }
 
         /// <summary>
@@ -209,11 +187,7 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe CTransformNTV2* GetTransformNTV2(TransformationTable* a)
         {
-            CTransformNTV2* tmp1_return = default(CTransformNTV2*);
-            CTransformNTV2* _1 = default(CTransformNTV2*);
-            _1 = *(CTransformNTV2**)a;
-            tmp1_return = _1;
-            return tmp1_return;
+            return *(CTransformNTV2**)a;
         }
 
         /// <summary>
@@ -280,13 +254,7 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static double pow(double _X, int _Y)
         {
-            double tmp1_return = default(double);
-            double _1 = default(double);
-            double _2 = default(double);
-            _2 = PowByIntegerExponent(_X, _Y);
-            _1 = _2;
-            tmp1_return = _1;
-            return tmp1_return;
+            return PowByIntegerExponent(_X, _Y);
         }
 
         /// <summary>
@@ -294,11 +262,7 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe AFX_MSGMAP* GetMessageMap(CGISCoreApp* a)
         {
-            AFX_MSGMAP* tmp1_return = default(AFX_MSGMAP*);
-            AFX_MSGMAP* _1 = default(AFX_MSGMAP*);
-            _1 = GetThisMessageMap();
-            tmp1_return = _1;
-            return tmp1_return;
+            return GetThisMessageMap();
         }
 
         internal static unsafe void ExitApplication(CGISCoreApp* a)
@@ -319,22 +283,18 @@ using PriveRo.Syvotro.Core.GISCore;
         [System.Runtime.CompilerServices.SpecialName()]
         internal static unsafe ATL.InterfaceHandle* AssignInterfaceHandle(ATL.InterfaceHandle* a, ATL.InterfaceHandle* lp)
         {
-            ATL.InterfaceHandle* tmp1_return = default(ATL.InterfaceHandle*);
             // Passes the first 64 bits of lp, the raw interface value, to the base assignment, not
             // the wrapper itself.
             AssignInterfaceHandleBase(((ATL.InterfaceHandleBase*)(a)), *(long*)lp);
-            tmp1_return = a;
-            return tmp1_return;
+            return a;
         }
 
         [System.Runtime.CompilerServices.SpecialName()]
         internal static unsafe ATL.SyncHandle* AssignSyncHandle(ATL.SyncHandle* a, ATL.SyncHandle* lp)
         {
-            ATL.SyncHandle* tmp1_return = default(ATL.SyncHandle*);
             // Passes the first 64 bits of lp, the raw handle value, to the core assignment.
             AssignSyncHandleCore(((ATL.SyncHandleCore*)(a)), *(long*)lp);
-            tmp1_return = a;
-            return tmp1_return;
+            return a;
         }
 
         internal static unsafe void ResetSyncHandle(ATL.SyncHandleCore* a)
@@ -350,7 +310,6 @@ using PriveRo.Syvotro.Core.GISCore;
         [System.Runtime.CompilerServices.SpecialName()]
         internal static unsafe ATL.CComBSTR* AssignBstrCopy(ATL.CComBSTR* a, ATL.CComBSTR* src)
         {
-            ATL.CComBSTR* tmp2_return = default(ATL.CComBSTR*);
             *(char**)a = CopyBstrValue(src);
             if ((!(IsBstrEmpty(src))
                         && IsBstrEmpty(a)))
@@ -358,8 +317,7 @@ using PriveRo.Syvotro.Core.GISCore;
                 ThrowHResult(-2147024882);
             }
 
-            tmp2_return = a;
-            return tmp2_return;
+            return a;
         }
 
         /// <summary>
@@ -394,11 +352,9 @@ using PriveRo.Syvotro.Core.GISCore;
         [System.Runtime.CompilerServices.SpecialName()]
         internal static unsafe ATL.CComVariant* AssignVariantCopy(ATL.CComVariant* a, ATL.CComVariant* varSrc)
         {
-            ATL.CComVariant* tmp2_return = default(ATL.CComVariant*);
             *(short*)a = 0;
             InternalCopyVariant(a, ((tagVARIANT*)(varSrc)));
-            tmp2_return = a;
-            return tmp2_return;
+            return a;
         }
 
         /// <summary>
@@ -407,13 +363,7 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe int CopyVariantValue(ATL.CComVariant* a, tagVARIANT* pSrc)
         {
-            int tmp2_return = default(int);
-            int _1 = default(int);
-            int _2 = default(int);
-            _2 = VariantCopy(((tagVARIANT*)(a)), pSrc);
-            _1 = _2;
-            tmp2_return = _1;
-            return tmp2_return;
+            return VariantCopy(((tagVARIANT*)(a)), pSrc);
         }
 
         /// <summary>
@@ -422,10 +372,8 @@ using PriveRo.Syvotro.Core.GISCore;
         [System.Runtime.CompilerServices.SpecialName()]
         internal static unsafe ATL.CFileTimeSpan* AssignTimeSpanValue(ATL.CFileTimeSpan* a, ATL.CFileTimeSpan* span)
         {
-            ATL.CFileTimeSpan* tmp2_return = default(ATL.CFileTimeSpan*);
             *(long*)a = *(long*)span;
-            tmp2_return = a;
-            return tmp2_return;
+            return a;
         }
 
         /// <summary>
@@ -442,18 +390,14 @@ using PriveRo.Syvotro.Core.GISCore;
         [System.Runtime.CompilerServices.SpecialName()]
         internal static unsafe CDumpContext* AssignDumpContext(CDumpContext* a, CDumpContext* dcSrc)
         {
-            CDumpContext* tmp1_return = default(CDumpContext*);
-            tmp1_return = a;
-            return tmp1_return;
+            return a;
         }
 
         [System.Runtime.CompilerServices.SpecialName()]
         internal static unsafe BrushHandle* AssignBrushHandle(BrushHandle* a, BrushHandle* cp)
         {
-            BrushHandle* tmp1_return = default(BrushHandle*);
             AssignBrushHandleBase(((BrushHandleBase*)(a)), ((BrushHandleBase*)(cp)));
-            tmp1_return = a;
-            return tmp1_return;
+            return a;
         }
 
         /// <summary>
@@ -471,9 +415,7 @@ using PriveRo.Syvotro.Core.GISCore;
         [System.Runtime.CompilerServices.SpecialName()]
         internal static unsafe NativeTypes._Container_base_aux* AssignContainerBase(NativeTypes._Container_base_aux* a, NativeTypes._Container_base_aux* b)
         {
-            NativeTypes._Container_base_aux* tmp1_return = default(NativeTypes._Container_base_aux*);
-            tmp1_return = a;
-            return tmp1_return;
+            return a;
         }
 
         /// <summary>
@@ -484,28 +426,24 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe void* DisposeACException(PriveRo.Syvotro.Core.GISCore.ACException* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructACException(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         internal static unsafe void* DisposeArgumentException(PriveRo.Syvotro.Core.GISCore.ArgumentException* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructArgumentException(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         /// <summary>
@@ -514,23 +452,19 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe PriveRo.Syvotro.Core.GISCore.ArgumentNullException* AssignArgumentNullException(PriveRo.Syvotro.Core.GISCore.ArgumentNullException* a, PriveRo.Syvotro.Core.GISCore.ArgumentNullException* b)
         {
-            PriveRo.Syvotro.Core.GISCore.ArgumentNullException* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.ArgumentNullException*);
             AssignArgumentException(((PriveRo.Syvotro.Core.GISCore.ArgumentException*)(a)), ((PriveRo.Syvotro.Core.GISCore.ArgumentException*)(b)));
-            tmp1_return = a;
-            return tmp1_return;
+            return a;
         }
 
         internal static unsafe void* DisposeArgumentNullException(PriveRo.Syvotro.Core.GISCore.ArgumentNullException* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructArgumentNullException(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         /// <summary>
@@ -538,23 +472,19 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe PriveRo.Syvotro.Core.GISCore.ArgumentOutOfRangeException* AssignArgumentOutOfRangeException(PriveRo.Syvotro.Core.GISCore.ArgumentOutOfRangeException* a, PriveRo.Syvotro.Core.GISCore.ArgumentOutOfRangeException* b)
         {
-            PriveRo.Syvotro.Core.GISCore.ArgumentOutOfRangeException* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.ArgumentOutOfRangeException*);
             AssignArgumentException(((PriveRo.Syvotro.Core.GISCore.ArgumentException*)(a)), ((PriveRo.Syvotro.Core.GISCore.ArgumentException*)(b)));
-            tmp1_return = a;
-            return tmp1_return;
+            return a;
         }
 
         internal static unsafe void* DisposeArgumentOutOfRangeException(PriveRo.Syvotro.Core.GISCore.ArgumentOutOfRangeException* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructArgumentOutOfRangeException(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         /// <summary>
@@ -562,23 +492,19 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe PriveRo.Syvotro.Core.GISCore.ArgumentIncorrectValueException* AssignArgumentIncorrectValueException(PriveRo.Syvotro.Core.GISCore.ArgumentIncorrectValueException* a, PriveRo.Syvotro.Core.GISCore.ArgumentIncorrectValueException* b)
         {
-            PriveRo.Syvotro.Core.GISCore.ArgumentIncorrectValueException* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.ArgumentIncorrectValueException*);
             AssignArgumentException(((PriveRo.Syvotro.Core.GISCore.ArgumentException*)(a)), ((PriveRo.Syvotro.Core.GISCore.ArgumentException*)(b)));
-            tmp1_return = a;
-            return tmp1_return;
+            return a;
         }
 
         internal static unsafe void* DisposeArgumentIncorrectValueException(PriveRo.Syvotro.Core.GISCore.ArgumentIncorrectValueException* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructArgumentIncorrectValueException(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         /// <summary>
@@ -586,49 +512,41 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe PriveRo.Syvotro.Core.GISCore.OutOfMemoryException* AssignOutOfMemoryException(PriveRo.Syvotro.Core.GISCore.OutOfMemoryException* a, PriveRo.Syvotro.Core.GISCore.OutOfMemoryException* b)
         {
-            PriveRo.Syvotro.Core.GISCore.OutOfMemoryException* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.OutOfMemoryException*);
             AssignACException(((PriveRo.Syvotro.Core.GISCore.ACException*)(a)), ((PriveRo.Syvotro.Core.GISCore.ACException*)(b)));
-            tmp1_return = a;
-            return tmp1_return;
+            return a;
         }
 
         internal static unsafe void* DisposeOutOfMemoryException(PriveRo.Syvotro.Core.GISCore.OutOfMemoryException* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructOutOfMemoryException(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         internal static unsafe void* DisposeFileNotFoundException(PriveRo.Syvotro.Core.GISCore.FileNotFoundException* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructFileNotFoundException(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         internal static unsafe void* DisposeNotEnoughFreeDiskSpaceException(PriveRo.Syvotro.Core.GISCore.NotEnoughFreeDiskSpaceException* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructNotEnoughFreeDiskSpaceException(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         /// <summary>
@@ -636,23 +554,19 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe PriveRo.Syvotro.Core.GISCore.ProcessTerminatedException* AssignProcessTerminatedException(PriveRo.Syvotro.Core.GISCore.ProcessTerminatedException* a, PriveRo.Syvotro.Core.GISCore.ProcessTerminatedException* b)
         {
-            PriveRo.Syvotro.Core.GISCore.ProcessTerminatedException* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.ProcessTerminatedException*);
             AssignACException(((PriveRo.Syvotro.Core.GISCore.ACException*)(a)), ((PriveRo.Syvotro.Core.GISCore.ACException*)(b)));
-            tmp1_return = a;
-            return tmp1_return;
+            return a;
         }
 
         internal static unsafe void* DisposeProcessTerminatedException(PriveRo.Syvotro.Core.GISCore.ProcessTerminatedException* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructProcessTerminatedException(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         /// <summary>
@@ -660,9 +574,7 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe PriveRo.Syvotro.Core.GISCore.ACSystem* AssignACSystem(PriveRo.Syvotro.Core.GISCore.ACSystem* a, PriveRo.Syvotro.Core.GISCore.ACSystem* b)
         {
-            PriveRo.Syvotro.Core.GISCore.ACSystem* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.ACSystem*);
-            tmp1_return = a;
-            return tmp1_return;
+            return a;
         }
 
         /// <summary>
@@ -671,10 +583,8 @@ using PriveRo.Syvotro.Core.GISCore;
         [System.Runtime.CompilerServices.SpecialName()]
         internal static unsafe PriveRo.Syvotro.Core.GISCore.LocatorArray* AssignLocatorArray(PriveRo.Syvotro.Core.GISCore.LocatorArray* a, PriveRo.Syvotro.Core.GISCore.LocatorArray* b)
         {
-            PriveRo.Syvotro.Core.GISCore.LocatorArray* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.LocatorArray*);
             AssignLocatorStorage(((NativeTypes.LocatorStorage*)(a)), ((NativeTypes.LocatorStorage*)(b)));
-            tmp1_return = a;
-            return tmp1_return;
+            return a;
         }
 
         /// <summary>
@@ -683,10 +593,8 @@ using PriveRo.Syvotro.Core.GISCore;
         [System.Runtime.CompilerServices.SpecialName()]
         internal static unsafe PriveRo.Syvotro.Core.GISCore.LocatorZAArray* AssignLocatorZAArray(PriveRo.Syvotro.Core.GISCore.LocatorZAArray* a, PriveRo.Syvotro.Core.GISCore.LocatorZAArray* b)
         {
-            PriveRo.Syvotro.Core.GISCore.LocatorZAArray* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.LocatorZAArray*);
             AssignLocatorZAStorage(((NativeTypes.LocatorZAStorage*)(a)), ((NativeTypes.LocatorZAStorage*)(b)));
-            tmp1_return = a;
-            return tmp1_return;
+            return a;
         }
 
         /// <summary>
@@ -697,15 +605,13 @@ using PriveRo.Syvotro.Core.GISCore;
         [System.Runtime.CompilerServices.SpecialName()]
         internal static unsafe boost.detail.shared_count* AssignSharedCount(boost.detail.shared_count* a, boost.detail.shared_count* r)
         {
-            boost.detail.shared_count* tmp1_return = default(boost.detail.shared_count*);
             *(long*)a = *(long*)r;
             if ((*(long*)a != 0))
             {
                 AddSharedReference(*(long*)a);
             }
 
-            tmp1_return = a;
-            return tmp1_return;
+            return a;
         }
 
         /// <summary>
@@ -715,15 +621,13 @@ using PriveRo.Syvotro.Core.GISCore;
         [System.Runtime.CompilerServices.SpecialName()]
         internal static unsafe boost.detail.weak_count* AssignWeakCount(boost.detail.weak_count* a, boost.detail.weak_count* r)
         {
-            boost.detail.weak_count* tmp1_return = default(boost.detail.weak_count*);
             *(long*)a = *(long*)r;
             if ((*(long*)a != 0))
             {
                 AddWeakReference(*(long*)a);
             }
 
-            tmp1_return = a;
-            return tmp1_return;
+            return a;
         }
 
         internal static unsafe void ThrowBadWeakPtr(boost.bad_weak_ptr* a)
@@ -737,15 +641,13 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe void* DisposeACPen(PriveRo.Syvotro.Core.GISCore.ACPen* a, uint b)
         {
-            void* tmp3_return = default(void*);
             ReleasePen(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         /// <summary>
@@ -754,15 +656,13 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe void* DisposeACBrush(PriveRo.Syvotro.Core.GISCore.ACBrush* a, uint b)
         {
-            void* tmp3_return = default(void*);
             ReleaseBrush(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         /// <summary>
@@ -771,15 +671,13 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe void* DisposeACFont(PriveRo.Syvotro.Core.GISCore.ACFont* a, uint b)
         {
-            void* tmp3_return = default(void*);
             ReleaseFont(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         /// <summary>
@@ -787,15 +685,13 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe void* DisposeACSymbol(PriveRo.Syvotro.Core.GISCore.ACSymbol* a, uint b)
         {
-            void* tmp3_return = default(void*);
             ReleaseSymbolBase(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         /// <summary>
@@ -803,41 +699,35 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe void* DisposeACSymbolB(PriveRo.Syvotro.Core.GISCore.ACSymbolB* a, uint b)
         {
-            void* tmp3_return = default(void*);
             ReleaseSymbol(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         internal static unsafe void* DisposeACTunnelProfile(PriveRo.Syvotro.Core.GISCore.ACTunnelProfile* a, uint b)
         {
-            void* tmp3_return = default(void*);
             ReleaseTunnelProfile(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         internal static unsafe void* DisposeACTrenchProfile(PriveRo.Syvotro.Core.GISCore.ACTrenchProfile* a, uint b)
         {
-            void* tmp3_return = default(void*);
             ReleaseTrenchProfile(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         /// <summary>
@@ -845,49 +735,41 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe PriveRo.Syvotro.Core.GISCore.CutoffGradient* AssignCutoffGradient(PriveRo.Syvotro.Core.GISCore.CutoffGradient* a, PriveRo.Syvotro.Core.GISCore.CutoffGradient* b)
         {
-            PriveRo.Syvotro.Core.GISCore.CutoffGradient* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.CutoffGradient*);
             AssignACGradient(((PriveRo.Syvotro.Core.GISCore.ACGradient*)(a)), ((PriveRo.Syvotro.Core.GISCore.ACGradient*)(b)));
-            tmp1_return = a;
-            return tmp1_return;
+            return a;
         }
 
         internal static unsafe void* DisposeCutoffGradient(PriveRo.Syvotro.Core.GISCore.CutoffGradient* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructCutoffGradient(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         internal static unsafe void* DisposeTransparentGradient(PriveRo.Syvotro.Core.GISCore.TransparentGradient* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructTransparentGradient(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         internal static unsafe void* DisposeACClassifier(PriveRo.Syvotro.Core.GISCore.ACClassifier* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructACClassifier(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         /// <summary>
@@ -895,23 +777,19 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe PriveRo.Syvotro.Core.GISCore.ClassifierStratum* AssignClassifierStratum(PriveRo.Syvotro.Core.GISCore.ClassifierStratum* a, PriveRo.Syvotro.Core.GISCore.ClassifierStratum* b)
         {
-            PriveRo.Syvotro.Core.GISCore.ClassifierStratum* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.ClassifierStratum*);
             AssignACClassifier(((PriveRo.Syvotro.Core.GISCore.ACClassifier*)(a)), ((PriveRo.Syvotro.Core.GISCore.ACClassifier*)(b)));
-            tmp1_return = a;
-            return tmp1_return;
+            return a;
         }
 
         internal static unsafe void* DisposeClassifierStratum(PriveRo.Syvotro.Core.GISCore.ClassifierStratum* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructClassifierStratum(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         /// <summary>
@@ -919,36 +797,30 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe PriveRo.Syvotro.Core.GISCore.TransparentClassifier* AssignTransparentClassifier(PriveRo.Syvotro.Core.GISCore.TransparentClassifier* a, PriveRo.Syvotro.Core.GISCore.TransparentClassifier* b)
         {
-            PriveRo.Syvotro.Core.GISCore.TransparentClassifier* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.TransparentClassifier*);
             AssignACClassifier(((PriveRo.Syvotro.Core.GISCore.ACClassifier*)(a)), ((PriveRo.Syvotro.Core.GISCore.ACClassifier*)(b)));
-            tmp1_return = a;
-            return tmp1_return;
+            return a;
         }
 
         internal static unsafe void* DisposeTransparentClassifier(PriveRo.Syvotro.Core.GISCore.TransparentClassifier* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructTransparentClassifier(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         internal static unsafe void* DisposeIncremental(PriveRo.Syvotro.Core.GISCore.Incremental* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructIncremental(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         /// <summary>
@@ -956,23 +828,19 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe PriveRo.Syvotro.Core.GISCore.TransparentIncremental* AssignTransparentIncremental(PriveRo.Syvotro.Core.GISCore.TransparentIncremental* a, PriveRo.Syvotro.Core.GISCore.TransparentIncremental* b)
         {
-            PriveRo.Syvotro.Core.GISCore.TransparentIncremental* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.TransparentIncremental*);
             AssignIncremental(((PriveRo.Syvotro.Core.GISCore.Incremental*)(a)), ((PriveRo.Syvotro.Core.GISCore.Incremental*)(b)));
-            tmp1_return = a;
-            return tmp1_return;
+            return a;
         }
 
         internal static unsafe void* DisposeTransparentIncremental(PriveRo.Syvotro.Core.GISCore.TransparentIncremental* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructTransparentIncremental(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         /// <summary>
@@ -980,9 +848,7 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe void* GetNullPresentation(PriveRo.Syvotro.Core.GISCore.ACDCPresentation* a)
         {
-            void* tmp1_return = default(void*);
-            tmp1_return = ((void*)(0));
-            return tmp1_return;
+            return ((void*)(0));
         }
 
         /// <summary>
@@ -990,9 +856,7 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe PriveRo.Syvotro.Core.GISCore.CoorTransformation* AssignCoorTransformation(PriveRo.Syvotro.Core.GISCore.CoorTransformation* a, PriveRo.Syvotro.Core.GISCore.CoorTransformation* b)
         {
-            PriveRo.Syvotro.Core.GISCore.CoorTransformation* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.CoorTransformation*);
-            tmp1_return = a;
-            return tmp1_return;
+            return a;
         }
 
         /// <summary>
@@ -1000,9 +864,7 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe PriveRo.Syvotro.Core.GISCore.BaseCodec* AssignBaseCodec(PriveRo.Syvotro.Core.GISCore.BaseCodec* a, PriveRo.Syvotro.Core.GISCore.BaseCodec* b)
         {
-            PriveRo.Syvotro.Core.GISCore.BaseCodec* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.BaseCodec*);
-            tmp1_return = a;
-            return tmp1_return;
+            return a;
         }
 
         /// <summary>
@@ -1011,11 +873,7 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static int Square(int i)
         {
-            int tmp1_return = default(int);
-            int _1;
-            _1 = (i * i);
-            tmp1_return = _1;
-            return tmp1_return;
+            return (i * i);
         }
 
         /// <summary>
@@ -1024,13 +882,7 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static float Square(float v)
         {
-            float tmp1_return = default(float);
-            float _1 = default(float);
-            float _2 = default(float);
-            _2 = ((float)((v * ((double)(v)))));
-            _1 = _2;
-            tmp1_return = _1;
-            return tmp1_return;
+            return ((float)((v * ((double)(v)))));
         }
 
         internal static double Square(double v)
@@ -1044,11 +896,7 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static double Distance2D(double x1, double y1, double x2, double y2)
         {
-            double tmp1_return = default(double);
-            double _1 = default(double);
-            _1 = sqrt((Square((x2 - x1)) + Square((y2 - y1))));
-            tmp1_return = _1;
-            return tmp1_return;
+            return sqrt((Square((x2 - x1)) + Square((y2 - y1))));
         }
 
         /// <summary>
@@ -1056,15 +904,11 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static double Distance3D(double x1, double y1, double z1, double x2, double y2, double z2)
         {
-            double tmp1_return = default(double);
-            double _1 = default(double);
             double _3 = default(double);
             double _4 = default(double);
             _3 = (x2 - x1);
             _4 = (y2 - y1);
-            _1 = sqrt((((Square(_3) + Square(_4)) + Square((z2 - z1)))));
-            tmp1_return = _1;
-            return tmp1_return;
+            return sqrt((((Square(_3) + Square(_4)) + Square((z2 - z1)))));
         }
 
         /// <summary>
@@ -1074,11 +918,7 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static double SquaredDistance3D(double x1, double y1, double z1, double x2, double y2, double z2)
         {
-            double tmp1_return = default(double);
-            double _1 = default(double);
-            _1 = (((Square((x2 - x1)) + Square((y2 - y1))) + Square((z2 - z1))));
-            tmp1_return = _1;
-            return tmp1_return;
+            return (((Square((x2 - x1)) + Square((y2 - y1))) + Square((z2 - z1))));
         }
 
         /// <summary>
@@ -1088,15 +928,11 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static double ExpandByEpsilon(float f, double factor)
         {
-            double tmp1_return = default(double);
-            double _1 = default(double);
             // The absolute value makes the direction depend only on the sign of factor. For f =
             // −100 and factor = 1 the result is about −99.9999881, which moves up. f = 0 comes
             // back unchanged for any factor. The sum stays in double, so the result is not rounded
             // back to float.
-            _1 = (f + (factor * (AbsoluteValue(f) * 1.1920928955078125E-07)));
-            tmp1_return = _1;
-            return tmp1_return;
+            return (f + (factor * (AbsoluteValue(f) * 1.1920928955078125E-07)));
         }
 
         /// <summary>
@@ -1104,22 +940,18 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe PriveRo.Syvotro.Core.GISCore.ACMath* AssignACMath(PriveRo.Syvotro.Core.GISCore.ACMath* a, PriveRo.Syvotro.Core.GISCore.ACMath* b)
         {
-            PriveRo.Syvotro.Core.GISCore.ACMath* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.ACMath*);
-            tmp1_return = a;
-            return tmp1_return;
+            return a;
         }
 
         internal static unsafe void* DisposeSimpleIndex(PriveRo.Syvotro.Core.GISCore.SimpleIndex* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructSimpleIndex(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         /// <summary>
@@ -1127,48 +959,40 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe PriveRo.Syvotro.Core.GISCore.PrjBaseAPI* AssignPrjBaseAPI(PriveRo.Syvotro.Core.GISCore.PrjBaseAPI* a, PriveRo.Syvotro.Core.GISCore.PrjBaseAPI* b)
         {
-            PriveRo.Syvotro.Core.GISCore.PrjBaseAPI* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.PrjBaseAPI*);
-            tmp1_return = a;
-            return tmp1_return;
+            return a;
         }
 
         internal static unsafe void* DisposeObject2D(PriveRo.Syvotro.Core.GISCore.Object2D* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructObject2D(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         internal static unsafe void* DisposeObject3D(PriveRo.Syvotro.Core.GISCore.Object3D* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructObject3D(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         internal static unsafe void* DisposeObjectParts(PriveRo.Syvotro.Core.GISCore.ObjectParts* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructObjectParts(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         /// <summary>
@@ -1176,23 +1000,19 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe PriveRo.Syvotro.Core.GISCore.ObjectPoint* AssignObjectPoint(PriveRo.Syvotro.Core.GISCore.ObjectPoint* a, PriveRo.Syvotro.Core.GISCore.ObjectPoint* b)
         {
-            PriveRo.Syvotro.Core.GISCore.ObjectPoint* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.ObjectPoint*);
             AssignObject2D(((PriveRo.Syvotro.Core.GISCore.Object2D*)(a)), ((PriveRo.Syvotro.Core.GISCore.Object2D*)(b)));
-            tmp1_return = a;
-            return tmp1_return;
+            return a;
         }
 
         internal static unsafe void* DisposeObjectPoint(PriveRo.Syvotro.Core.GISCore.ObjectPoint* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructObjectPoint(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         /// <summary>
@@ -1200,23 +1020,19 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe PriveRo.Syvotro.Core.GISCore.ObjectMultiPoint* AssignObjectMultiPoint(PriveRo.Syvotro.Core.GISCore.ObjectMultiPoint* a, PriveRo.Syvotro.Core.GISCore.ObjectMultiPoint* b)
         {
-            PriveRo.Syvotro.Core.GISCore.ObjectMultiPoint* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.ObjectMultiPoint*);
             AssignObject2D(((PriveRo.Syvotro.Core.GISCore.Object2D*)(a)), ((PriveRo.Syvotro.Core.GISCore.Object2D*)(b)));
-            tmp1_return = a;
-            return tmp1_return;
+            return a;
         }
 
         internal static unsafe void* DisposeObjectMultiPoint(PriveRo.Syvotro.Core.GISCore.ObjectMultiPoint* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructObjectMultiPoint(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         /// <summary>
@@ -1224,23 +1040,19 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe PriveRo.Syvotro.Core.GISCore.ObjectPolyLine* AssignObjectPolyLine(PriveRo.Syvotro.Core.GISCore.ObjectPolyLine* a, PriveRo.Syvotro.Core.GISCore.ObjectPolyLine* b)
         {
-            PriveRo.Syvotro.Core.GISCore.ObjectPolyLine* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.ObjectPolyLine*);
             AssignObjectParts(((PriveRo.Syvotro.Core.GISCore.ObjectParts*)(a)), ((PriveRo.Syvotro.Core.GISCore.ObjectParts*)(b)));
-            tmp1_return = a;
-            return tmp1_return;
+            return a;
         }
 
         internal static unsafe void* DisposeObjectPolyLine(PriveRo.Syvotro.Core.GISCore.ObjectPolyLine* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructObjectPolyLine(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         /// <summary>
@@ -1248,23 +1060,19 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe PriveRo.Syvotro.Core.GISCore.ObjectRegularNet* AssignObjectRegularNet(PriveRo.Syvotro.Core.GISCore.ObjectRegularNet* a, PriveRo.Syvotro.Core.GISCore.ObjectRegularNet* b)
         {
-            PriveRo.Syvotro.Core.GISCore.ObjectRegularNet* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.ObjectRegularNet*);
             AssignObject3D(((PriveRo.Syvotro.Core.GISCore.Object3D*)(a)), ((PriveRo.Syvotro.Core.GISCore.Object3D*)(b)));
-            tmp1_return = a;
-            return tmp1_return;
+            return a;
         }
 
         internal static unsafe void* DisposeObjectRegularNet(PriveRo.Syvotro.Core.GISCore.ObjectRegularNet* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructObjectRegularNet(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         /// <summary>
@@ -1272,23 +1080,19 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe PriveRo.Syvotro.Core.GISCore.SubObject2D* AssignSubObject2D(PriveRo.Syvotro.Core.GISCore.SubObject2D* a, PriveRo.Syvotro.Core.GISCore.SubObject2D* b)
         {
-            PriveRo.Syvotro.Core.GISCore.SubObject2D* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.SubObject2D*);
             AssignObject2D(((PriveRo.Syvotro.Core.GISCore.Object2D*)(a)), ((PriveRo.Syvotro.Core.GISCore.Object2D*)(b)));
-            tmp1_return = a;
-            return tmp1_return;
+            return a;
         }
 
         internal static unsafe void* DisposeSubObject2D(PriveRo.Syvotro.Core.GISCore.SubObject2D* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructSubObject2D(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         /// <summary>
@@ -1296,23 +1100,19 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe PriveRo.Syvotro.Core.GISCore.SubObject3D* AssignSubObject3D(PriveRo.Syvotro.Core.GISCore.SubObject3D* a, PriveRo.Syvotro.Core.GISCore.SubObject3D* b)
         {
-            PriveRo.Syvotro.Core.GISCore.SubObject3D* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.SubObject3D*);
             AssignObject3D(((PriveRo.Syvotro.Core.GISCore.Object3D*)(a)), ((PriveRo.Syvotro.Core.GISCore.Object3D*)(b)));
-            tmp1_return = a;
-            return tmp1_return;
+            return a;
         }
 
         internal static unsafe void* DisposeSubObject3D(PriveRo.Syvotro.Core.GISCore.SubObject3D* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructSubObject3D(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         /// <summary>
@@ -1320,62 +1120,52 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe PriveRo.Syvotro.Core.GISCore.ObjectUnmapped* AssignObjectUnmapped(PriveRo.Syvotro.Core.GISCore.ObjectUnmapped* a, PriveRo.Syvotro.Core.GISCore.ObjectUnmapped* b)
         {
-            PriveRo.Syvotro.Core.GISCore.ObjectUnmapped* tmp1_return = default(PriveRo.Syvotro.Core.GISCore.ObjectUnmapped*);
             AssignBaseObject(((PriveRo.Syvotro.Core.GISCore.BaseObject*)(a)), ((PriveRo.Syvotro.Core.GISCore.BaseObject*)(b)));
-            tmp1_return = a;
-            return tmp1_return;
+            return a;
         }
 
         internal static unsafe void* DisposeObjectUnmapped(PriveRo.Syvotro.Core.GISCore.ObjectUnmapped* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructObjectUnmapped(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         internal static unsafe void* DisposePoint(PriveRo.Syvotro.Core.GISCore.Point* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructPoint(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         internal static unsafe void* DisposePointZ(PriveRo.Syvotro.Core.GISCore.PointZ* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructPointZ(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         internal static unsafe void* DisposePointZA(PriveRo.Syvotro.Core.GISCore.PointZA* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructPointZA(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         internal static unsafe void InitializePointZStruct(PriveRo.Syvotro.Core.GISCore.PointZStruct* a)
@@ -1385,67 +1175,57 @@ using PriveRo.Syvotro.Core.GISCore;
 
         internal static unsafe void* DisposePointZStruct(PriveRo.Syvotro.Core.GISCore.PointZStruct* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructPointZStruct(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         internal static unsafe void* DisposePointZAttr(PriveRo.Syvotro.Core.GISCore.PointZAttr* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructPointZAttr(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         internal static unsafe void* DisposeMultiPoint(PriveRo.Syvotro.Core.GISCore.MultiPoint* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructMultiPoint(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         internal static unsafe void* DisposeMultiPointZ(PriveRo.Syvotro.Core.GISCore.MultiPointZ* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructMultiPointZ(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
 
         internal static unsafe void* DisposeMultiPointZA(PriveRo.Syvotro.Core.GISCore.MultiPointZA* a, uint b)
         {
-            void* tmp3_return = default(void*);
             DestructMultiPointZA(a);
             if ((0 != (b & 1)))
             {
                 delete(a);
             }
 
-            tmp3_return = a;
-            return tmp3_return;
+            return a;
         }
     }
 
