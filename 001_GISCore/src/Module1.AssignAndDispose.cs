@@ -53,18 +53,18 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe ulong MaxAllocationCount(NativeTypes.NativeRecord13* a)
         {
-            ulong _1 = 2305843009213693951UL;
-            ulong tmp4_return;
-            if ((0 < _1))
+            ulong maxCount = 2305843009213693951UL;
+            ulong result;
+            if ((0 < maxCount))
             {
-                tmp4_return = _1;
+                result = maxCount;
             }
             else
             {
-                tmp4_return = ((ulong)(1));
+                result = ((ulong)(1));
             }
 
-            return tmp4_return;
+            return result;
         }
 
         /// <summary>
@@ -115,8 +115,8 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe TransformationTable** DereferenceUncheckedIterator(TransformationTable*** _It)
         {
-            NativeTypes._Unchanged_checked_iterator_base_type_tag _0 = default(NativeTypes._Unchanged_checked_iterator_base_type_tag);
-            return DereferenceUncheckedIterator(_It, _0);
+            NativeTypes._Unchanged_checked_iterator_base_type_tag tag = default(NativeTypes._Unchanged_checked_iterator_base_type_tag);
+            return DereferenceUncheckedIterator(_It, tag);
         }
 
         /// <summary>
@@ -197,36 +197,36 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static double PowByIntegerExponent(double _X, int _Y)
         {
-            double tmp1_return = default(double);
-            uint _1 = default(uint);
-            uint _2 = default(uint);
-            double _3 = default(double);
+            double power = default(double);
+            uint exponentBits = default(uint);
+            uint zero = default(uint);
+            double result = default(double);
             // The magnitude is taken as an unsigned value so that int.MinValue works: 0u −
             // (uint)(−2147483648) is 2147483648, which a negated int could not hold.
             if ((0 <= _Y))
             {
-                _1 = ((uint)(_Y));
+                exponentBits = ((uint)(_Y));
             }
             else
             {
-                _2 = 0;
-                _1 = _2 - ((uint)(_Y));
+                zero = 0;
+                exponentBits = zero - ((uint)(_Y));
             }
 
             // With _Y == 0 the loop finds no set bit and stops at once, so the result is 1 for
             // every base, including 0, infinities and NaN.
-            tmp1_return = 1;
+            power = 1;
             // _X is squared only after a bit has been used and the loop did not break, so the last
             // pass does no extra squaring.
             for (; ; _X = (_X * _X))
             {
-                if ((0 != (_1 & 1)))
+                if ((0 != (exponentBits & 1)))
                 {
-                    tmp1_return = (tmp1_return * _X);
+                    power = (power * _X);
                 }
 
-                _1 = (_1 >> 1);
-                if ((0 == _1))
+                exponentBits = (exponentBits >> 1);
+                if ((0 == exponentBits))
                 {
                     break;
                 }
@@ -237,15 +237,15 @@ using PriveRo.Syvotro.Core.GISCore;
             // and gives an infinity. A positive power that overflows to infinity gives 0.
             if ((_Y < 0))
             {
-                _3 = (1 / tmp1_return);
+                result = (1 / power);
             }
             else
             {
-                _3 = tmp1_return;
+                result = power;
             }
 
-            tmp1_return = _3;
-            return tmp1_return;
+            power = result;
+            return power;
         }
 
         /// <summary>
@@ -327,21 +327,21 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static unsafe char* CopyBstrValue(ATL.CComBSTR* a)
         {
-            char* tmp2_return = default(char*);
+            char* copy = default(char*);
             if (IsBstrEmpty(a))
             {
-                tmp2_return = ((char*)0);
+                copy = ((char*)0);
             }
             else if ((*(char**)a != null))
             {
-                tmp2_return = SysAllocStringByteLen((sbyte*)*(char**)a, SysStringByteLen(*(char**)a));
+                copy = SysAllocStringByteLen((sbyte*)*(char**)a, SysStringByteLen(*(char**)a));
             }
             else
             {
-                tmp2_return = SysAllocStringByteLen(null, 0);
+                copy = SysAllocStringByteLen(null, 0);
             }
 
-            return tmp2_return;
+            return copy;
         }
 
         /// <summary>
@@ -904,11 +904,11 @@ using PriveRo.Syvotro.Core.GISCore;
         /// </summary>
         internal static double Distance3D(double x1, double y1, double z1, double x2, double y2, double z2)
         {
-            double _3 = default(double);
-            double _4 = default(double);
-            _3 = (x2 - x1);
-            _4 = (y2 - y1);
-            return sqrt((((Square(_3) + Square(_4)) + Square((z2 - z1)))));
+            double dx = default(double);
+            double dy = default(double);
+            dx = (x2 - x1);
+            dy = (y2 - y1);
+            return sqrt((((Square(dx) + Square(dy)) + Square((z2 - z1)))));
         }
 
         /// <summary>
