@@ -236,8 +236,7 @@ internal partial class Module1
     internal static unsafe int GetHeaderSize(Incremental* a)
     {
         // Returns the constant 36 whatever a points to.
-        int num2 = 36;
-        return num2;
+        return 36;
     }
 
     internal static unsafe Allocator* AsAllocatorRef(Allocator* a)

@@ -639,20 +639,17 @@ internal partial class Module1
 	{
 		// The tag's type is what carries meaning here, not its value. The iterator argument only
 		// selects which overload runs.
-		NativeTypes._Undefined_move_tag moveTag = default(NativeTypes._Undefined_move_tag);
-		return moveTag;
+		return default(NativeTypes._Undefined_move_tag);
 	}
 
 	internal static unsafe NativeTypes._Undefined_move_tag EdgeMoveTag(PriveRo.Syvotro.Core.GISCore.Edge3D*** iterator)
 	{
-		NativeTypes._Undefined_move_tag moveTag = default(NativeTypes._Undefined_move_tag);
-		return moveTag;
+		return default(NativeTypes._Undefined_move_tag);
 	}
 
 	internal static unsafe NativeTypes._Undefined_move_tag FacetMoveTag(PriveRo.Syvotro.Core.GISCore.Facet3D*** iterator)
 	{
-		NativeTypes._Undefined_move_tag moveTag = default(NativeTypes._Undefined_move_tag);
-		return moveTag;
+		return default(NativeTypes._Undefined_move_tag);
 	}
 
 	internal static unsafe PriveRo.Syvotro.Core.GISCore.Junction3D** JunctionIteratorBase(NativeTypes.NativeBlock65* _It)

@@ -775,10 +775,7 @@ internal partial class Module1
 
     internal static unsafe NativeTypes.IntTreeNodes._Node* AllocateNodes(NativeTypes.NodeAllocator* allocator, ulong _Count)
     {
-        NativeTypes.IntTreeNodes._Node* nodes;
-
-        nodes = AllocateNodeBlock(_Count, null);
-        return nodes;
+        return AllocateNodeBlock(_Count, null);
     }
 
     internal static unsafe void ConstructPointer(NativeTypes.NodePointerAllocator* allocator, NativeTypes.IntTreeNodes._Node** _Ptr, NativeTypes.IntTreeNodes._Node** _Val)
@@ -1086,10 +1083,7 @@ internal partial class Module1
 
     internal static unsafe BaseObject** AllocateObjects(NativeTypes.ObjectPointerAllocator* allocator, ulong _Count)
     {
-        BaseObject** objects;
-
-        objects = AllocateObjectBlock(_Count, null);
-        return objects;
+        return AllocateObjectBlock(_Count, null);
     }
 
     internal static unsafe NativeTypes.NativeBlock39* InitObjectIterator(NativeTypes.NativeBlock39* iterator, BaseObject** _Ptr, NativeTypes._Container_base_aux* _Pvector)
@@ -1163,12 +1157,10 @@ internal partial class Module1
 
     internal static unsafe BaseObject** UncheckedObjects(BaseObject*** _It)
     {
-        BaseObject** pointer;
         NativeTypes._Unchanged_checked_iterator_base_type_tag tag;
 
         tag = default(NativeTypes._Unchanged_checked_iterator_base_type_tag);
-        pointer = UncheckedObjects(_It, tag);
-        return pointer;
+        return UncheckedObjects(_It, tag);
     }
 
     internal static unsafe NativeTypes.random_access_iterator_tag* GetRangeCategory(NativeTypes.random_access_iterator_tag* category, BaseObject*** first, BaseObject*** last)
@@ -1178,10 +1170,7 @@ internal partial class Module1
 
     internal static unsafe NativeTypes._Scalar_ptr_iterator_tag GetPointerCategory(BaseObject*** first, BaseObject*** last)
     {
-        NativeTypes._Scalar_ptr_iterator_tag category;
-
-        category = default(NativeTypes._Scalar_ptr_iterator_tag);
-        return category;
+        return default(NativeTypes._Scalar_ptr_iterator_tag);
     }
 
     internal static unsafe void FillCollections(ACObjectCollection** _First, ulong _Count, ACObjectCollection** _Val, NativeTypes.CollectionAllocator* __unnamed003, NativeTypes._Scalar_ptr_iterator_tag __unnamed004, NativeTypes._Range_checked_iterator_tag __unnamed005)
@@ -1306,10 +1295,7 @@ internal partial class Module1
 
     internal static unsafe ACObjectCollection** AllocateCollections(NativeTypes.CollectionAllocator* allocator, ulong _Count)
     {
-        ACObjectCollection** collections;
-
-        collections = AllocateCollectionBlock(_Count, null);
-        return collections;
+        return AllocateCollectionBlock(_Count, null);
     }
 
 
