@@ -60,7 +60,7 @@ internal unsafe partial class Module1
 	[DllImport(NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool bzt();
 	[DllImport(NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool bzu();
 	[DllImport(NativeModule)] internal static extern void bzx();
-	[DllImport(NativeModule)] internal static extern void cal(b.LanguageSupport* p0);
+	[DllImport(NativeModule)] internal static extern void cal(CrtImplementationDetails.LanguageSupport* p0);
 	[DllImport(NativeModule)] internal static extern void cao();
 	[DllImport(NativeModule)] internal static extern void cbu(std._Fac_node* p0);
 	[DllImport(NativeModule)] internal static extern void cce(std.yc* p0, std.yc* p1, ulong p2, ulong p3);

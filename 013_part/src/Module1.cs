@@ -6,16 +6,16 @@ internal partial class Module1
     /// The same holds for every field marked this way below.
     /// </summary>
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static global::b.Progress.State StartupProgress;
+    internal static global::CrtImplementationDetails.Progress.State StartupProgress;
 
     [System.Runtime.CompilerServices.FixedAddressValueType]
     internal static bool IsInitialized;
 
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static global::b.Progress.State UnloadProgress;
+    internal static global::CrtImplementationDetails.Progress.State UnloadProgress;
 
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static global::b.Progress.State ExitProgress;
+    internal static global::CrtImplementationDetails.Progress.State ExitProgress;
 
     [System.Runtime.CompilerServices.FixedAddressValueType]
     internal static int UnloadSignaled;
@@ -24,7 +24,7 @@ internal partial class Module1
     internal static int HasUnloadHandler;
 
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static global::b.Progress.State RegistrationProgress;
+    internal static global::CrtImplementationDetails.Progress.State RegistrationProgress;
 
     [System.Runtime.CompilerServices.FixedAddressValueType]
     internal static global::std._Fac_tidy_reg_t FacTidyRegistration;
@@ -1341,22 +1341,22 @@ internal partial class Module1
 
     internal static void ThrowHandlerException(global::System.Exception innerException, global::System.Exception nestedException)
     {
-        throw new global::b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+        throw new global::CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
     }
 
     internal static void ThrowModuleLoadException(string errorMessage)
     {
-        throw new global::b.ModuleLoadException(errorMessage);
+        throw new global::CrtImplementationDetails.ModuleLoadException(errorMessage);
     }
 
     internal static void ThrowModuleLoadExceptionWithInner(string errorMessage, global::System.Exception innerException)
     {
-        throw new global::b.ModuleLoadException(errorMessage, innerException);
+        throw new global::CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
     }
 
     internal static void RegisterUnloadHandler(global::System.EventHandler handler)
     {
-        global::b.ModuleUninitializer.@_ModuleUninitializer.AddHandler(handler);
+        global::CrtImplementationDetails.ModuleUninitializer.@_ModuleUninitializer.AddHandler(handler);
     }
 
     [global::System.Security.SecuritySafeCritical]
@@ -1411,26 +1411,26 @@ internal partial class Module1
 
     internal static void ResetStartupProgress()
     {
-        global::Module1.StartupProgress = (global::b.Progress.State)0;
+        global::Module1.StartupProgress = (global::CrtImplementationDetails.Progress.State)0;
     }
 
     internal static void ResetExitProgress()
     {
-        global::Module1.ExitProgress = (global::b.Progress.State)0;
+        global::Module1.ExitProgress = (global::CrtImplementationDetails.Progress.State)0;
     }
 
     internal static void ResetRegistrationProgress()
     {
-        global::Module1.RegistrationProgress = (global::b.Progress.State)0;
+        global::Module1.RegistrationProgress = (global::CrtImplementationDetails.Progress.State)0;
     }
 
     internal static void ResetUnloadProgress()
     {
-        global::Module1.UnloadProgress = (global::b.Progress.State)0;
+        global::Module1.UnloadProgress = (global::CrtImplementationDetails.Progress.State)0;
     }
 
     [global::System.Security.SecurityCritical]
-    internal unsafe static void OnDefaultAppDomainFailure(global::b.LanguageSupport* self)
+    internal unsafe static void OnDefaultAppDomainFailure(global::CrtImplementationDetails.LanguageSupport* self)
     {
         // The message is stored first, so a failure in the next call reports the default
         // app-domain phase.
@@ -1440,7 +1440,7 @@ internal partial class Module1
 
     [global::System.Diagnostics.DebuggerStepThrough]
     [global::System.Security.SecurityCritical]
-    internal unsafe static void OnUnloadRegistrationFailure(global::b.LanguageSupport* self)
+    internal unsafe static void OnUnloadRegistrationFailure(global::CrtImplementationDetails.LanguageSupport* self)
     {
         // The message is set before the handler is added, so a failure while adding it is reported
         // as an unload-registration failure.
@@ -1505,7 +1505,7 @@ internal partial class Module1
     [global::System.Diagnostics.DebuggerStepThrough]
     [global::System.Runtime.ConstrainedExecution.ReliabilityContract(global::System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, global::System.Runtime.ConstrainedExecution.Cer.Success)]
     [global::System.Security.SecurityCritical]
-    internal unsafe static void ReleaseUnloadReference(global::b.LanguageSupport* self, global::System.Exception innerException)
+    internal unsafe static void ReleaseUnloadReference(global::CrtImplementationDetails.LanguageSupport* self, global::System.Exception innerException)
     {
         // The same release sequence as OnUnloadEvent is used here, but on the failure path of
         // StartManagedModule. Here a second exception must not hide the first one.
@@ -1528,7 +1528,7 @@ internal partial class Module1
     }
 
     [global::System.Security.SecurityCritical]
-    internal unsafe static global::b.LanguageSupport* InitializeHandle(global::b.LanguageSupport* self)
+    internal unsafe static global::CrtImplementationDetails.LanguageSupport* InitializeHandle(global::CrtImplementationDetails.LanguageSupport* self)
     {
         global::Module1.AllocateHandle((global::aio*)self);
 
@@ -1536,7 +1536,7 @@ internal partial class Module1
     }
 
     [global::System.Security.SecurityCritical]
-    internal unsafe static void FreeHandle(global::b.LanguageSupport* self)
+    internal unsafe static void FreeHandle(global::CrtImplementationDetails.LanguageSupport* self)
     {
         global::Module1.FreeGcHandle((global::aio*)self);
     }
@@ -1544,7 +1544,7 @@ internal partial class Module1
     [global::System.Diagnostics.DebuggerStepThrough]
     [global::System.Runtime.ConstrainedExecution.ReliabilityContract(global::System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, global::System.Runtime.ConstrainedExecution.Cer.Success)]
     [global::System.Security.SecurityCritical]
-    internal unsafe static void StartManagedModule(global::b.LanguageSupport* self)
+    internal unsafe static void StartManagedModule(global::CrtImplementationDetails.LanguageSupport* self)
     {
         // This records whether the reference count was raised. The catch block must undo the
         // increment only if it actually happened.
@@ -2052,7 +2052,7 @@ internal partial class Module1
     [global::System.Diagnostics.DebuggerStepThrough]
     internal static global::System.ModuleHandle GetThisModuleHandle()
     {
-        return typeof(global::b.ThisModule).Module.ModuleHandle;
+        return typeof(global::CrtImplementationDetails.ThisModule).Module.ModuleHandle;
     }
 
     [global::System.Diagnostics.DebuggerStepThrough]
