@@ -1,5 +1,5 @@
 using Autodesk.Catalyst.Components.Inferencing.Operands;
-using d = Autodesk.Catalyst.Components.Core.Math;
+using CoreMath = Autodesk.Catalyst.Components.Core.Math;
 
 namespace Autodesk.Catalyst.Components.Inferencing.Inferences
 {
@@ -10,7 +10,7 @@ namespace Autodesk.Catalyst.Components.Inferencing.Inferences
    public class InferenceDistanceSnap : InferencePosition
    {
       public InferenceDistanceSnap( InferenceSolver        solver,             
-                                    d.Point3d              inferredPosition,
+                                    CoreMath.Point3d       inferredPosition,
                                     InferenceWeight        weight )
          : base( solver, inferredPosition, weight )
       {

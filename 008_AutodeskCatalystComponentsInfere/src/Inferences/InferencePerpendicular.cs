@@ -1,5 +1,5 @@
 using Autodesk.Catalyst.Components.Inferencing.Operands;
-using d = Autodesk.Catalyst.Components.Core.Math;
+using CoreMath = Autodesk.Catalyst.Components.Core.Math;
 
 namespace Autodesk.Catalyst.Components.Inferencing.Inferences
 {
@@ -14,13 +14,13 @@ namespace Autodesk.Catalyst.Components.Inferencing.Inferences
       /// Kept apart from the inferred position. Compare ranks candidates by how far this point is
       /// from the proposed world position.
       /// </summary>
-      d.Point3d mPtIntersection;
+      CoreMath.Point3d mPtIntersection;
 
       public InferencePerpendicular( InferenceSolver        solver, 
                                      Operand                target,
                                      Operand                source,
-                                     d.Point3d              intersection,
-                                     d.Point3d              inferredPosition,
+                                     CoreMath.Point3d       intersection,
+                                     CoreMath.Point3d       inferredPosition,
                                      InferenceWeight        weight )
          : base( solver, target, source, inferredPosition, weight )
       {
@@ -28,7 +28,7 @@ namespace Autodesk.Catalyst.Components.Inferencing.Inferences
       }
 
 
-      public d.Point3d Intersection
+      public CoreMath.Point3d Intersection
       {
          get { return mPtIntersection; }
       }

@@ -1,5 +1,5 @@
 using Autodesk.Catalyst.Components.Inferencing.Operands;
-using d = Autodesk.Catalyst.Components.Core.Math;
+using CoreMath = Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Model.Objects;
 
 namespace Autodesk.Catalyst.Components.Inferencing.Inferences
@@ -44,18 +44,18 @@ namespace Autodesk.Catalyst.Components.Inferencing.Inferences
             {
                // Compute the dot product.  If it is zero, then the lines are perpendicular
                // (or their lengths are zero).
-               d.Vector3d sourceUnitVector = operandLineSource.LineSegmentWorld.direction;
-               d.Vector3d targetUnitVector = operandLineTarget.LineSegmentWorld.direction;
+               CoreMath.Vector3d sourceUnitVector = operandLineSource.LineSegmentWorld.direction;
+               CoreMath.Vector3d targetUnitVector = operandLineTarget.LineSegmentWorld.direction;
 
                // The tolerance test means directions that are nearly perpendicular also satisfy
                // the check.
-               context.Satisfied = d.Tol.defaultTol.isZero( sourceUnitVector.dotProduct( targetUnitVector ) );
+               context.Satisfied = CoreMath.Tol.defaultTol.isZero( sourceUnitVector.dotProduct( targetUnitVector ) );
 
                if( context.Satisfied )
                {
-                  d.Point3d pointOnLine = new d.Point3d(0, 0, 0);
+                  CoreMath.Point3d pointOnLine = new CoreMath.Point3d(0, 0, 0);
                   operandLineSource.LineSegmentWorld.closestPointTo(
-                     operandLineTarget.LineSegmentWorld, ref pointOnLine, d.Tol.defaultTol);
+                     operandLineTarget.LineSegmentWorld, ref pointOnLine, CoreMath.Tol.defaultTol);
 
                   // The inferred position is the current world position unchanged. This inference
                   // does not move the cursor.
@@ -84,10 +84,10 @@ namespace Autodesk.Catalyst.Components.Inferencing.Inferences
             {
                // Compute the dot product.  If it is zero, then the lines are perpendicular
                // (or their lengths are zero).
-               d.Vector3d sourceUnitVector = operandLineSource.LineSegmentWorld.direction;
-               d.Vector3d targetUnitVector = operandLineTarget.LineSegmentWorld.direction;
+               CoreMath.Vector3d sourceUnitVector = operandLineSource.LineSegmentWorld.direction;
+               CoreMath.Vector3d targetUnitVector = operandLineTarget.LineSegmentWorld.direction;
 
-               context.Satisfied = d.Tol.defaultTol.isZero(sourceUnitVector.dotProduct(targetUnitVector));
+               context.Satisfied = CoreMath.Tol.defaultTol.isZero(sourceUnitVector.dotProduct(targetUnitVector));
             }
       }
 
@@ -103,8 +103,8 @@ namespace Autodesk.Catalyst.Components.Inferencing.Inferences
          {
             InferencePerpendicular leftInference = (InferencePerpendicular)left;
             InferencePerpendicular rightInference = (InferencePerpendicular)right;
-            d.Vector3d vLeft = leftInference.Intersection - proposedResult.WorldPosition ;
-            d.Vector3d vRight = rightInference.Intersection - proposedResult.WorldPosition ;
+            CoreMath.Vector3d vLeft = leftInference.Intersection - proposedResult.WorldPosition ;
+            CoreMath.Vector3d vRight = rightInference.Intersection - proposedResult.WorldPosition ;
 
             // Returns 1 when the left intersection is nearer and -1 otherwise. Equal distances
             // therefore give -1, never 0.

@@ -1,7 +1,7 @@
 using System;
 using Autodesk.Catalyst.Components.Inferencing.Events;
 using Autodesk.Catalyst.Components.Inferencing.Operands;
-using d = Autodesk.Catalyst.Components.Core.Math;
+using CoreMath = Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Components.Inferencing.PlugIn;
 
@@ -35,8 +35,8 @@ namespace Autodesk.Catalyst.Components.Inferencing.Inferences
       private InferenceEvaluator mInferenceEvaluator;
       private Inference mInference;
       private bool mSatisfied;
-      private d.Point3d mWorldPosition;
-      private d.Point2d mScreenPosition;
+      private CoreMath.Point3d mWorldPosition;
+      private CoreMath.Point2d mScreenPosition;
       private Operand mSource;
       private Operand mTarget;
       private ModelSelection mActiveSelection;
@@ -98,7 +98,7 @@ namespace Autodesk.Catalyst.Components.Inferencing.Inferences
       }
 
 
-      public d.Point3d WorldPosition
+      public CoreMath.Point3d WorldPosition
       {
          get { return mWorldPosition; }
          // Every assignment fires the world-position-updated event, even when the value is
@@ -116,7 +116,7 @@ namespace Autodesk.Catalyst.Components.Inferencing.Inferences
       }
 
 
-      public d.Point2d ScreenPosition
+      public CoreMath.Point2d ScreenPosition
       {
          get { return mScreenPosition; }
          set { mScreenPosition = value; }
