@@ -107,7 +107,7 @@ namespace Autodesk.Catalyst.Components.Display.Attributes
                 localTransform.makeIdentity();
                 localTransform.setTranslation(mTransform.getTranslation());
             }
-            Matrix3d result2 = existingTransform * localTransform;
+            Matrix3d combinedTransform = existingTransform * localTransform;
 
             if (null != billboardingAttribute)
             {
@@ -118,9 +118,9 @@ namespace Autodesk.Catalyst.Components.Display.Attributes
                             var viewTransform = view.ViewToWorld;
                             // The axes are copied from the view as they are, so any scale in the
                             // existing transform is lost.
-                            result2.setAxis(0, viewTransform.getAxis(0));
-                            result2.setAxis(1, viewTransform.getAxis(1));
-                            result2.setAxis(2, viewTransform.getAxis(2));
+                            combinedTransform.setAxis(0, viewTransform.getAxis(0));
+                            combinedTransform.setAxis(1, viewTransform.getAxis(1));
+                            combinedTransform.setAxis(2, viewTransform.getAxis(2));
                         }
                         break;
 
@@ -128,12 +128,12 @@ namespace Autodesk.Catalyst.Components.Display.Attributes
                         {
                             // The billboard axis is carried into the current frame, and the view
                             // vector runs from the object's origin to the eye.
-                            Vector3d Axis = result2 * billboardingAttribute.Axis;
+                            Vector3d Axis = combinedTransform * billboardingAttribute.Axis;
 
                             Vector3d vY = new Vector3d();
                             Vector3d vZ = new Vector3d();
 
-                            Vector3d ViewVector = view.Position - result2.getTranslation();
+                            Vector3d ViewVector = view.Position - combinedTransform.getTranslation();
 
                             Vector3d.BuildBasis
                             (
@@ -144,9 +144,9 @@ namespace Autodesk.Catalyst.Components.Display.Attributes
                                 ref vY
                             );
 
-                            result2.setAxis(0, Axis);
-                            result2.setAxis(1, vY);
-                            result2.setAxis(2, vZ);
+                            combinedTransform.setAxis(0, Axis);
+                            combinedTransform.setAxis(1, vY);
+                            combinedTransform.setAxis(2, vZ);
                         }
                         break;
                     default:
@@ -159,20 +159,20 @@ namespace Autodesk.Catalyst.Components.Display.Attributes
                 // Pixel scaling is applied after billboarding so that it rescales the axes
                 // billboarding has set; each axis is normalized, so only pixelSize times scaling
                 // times PixelsPerPoint remains, for example 0.01 * 2 * 1.5 = 0.03 units.
-                double pixelSize = view.GetPixelSize(result2.getTranslation());
+                double pixelSize = view.GetPixelSize(combinedTransform.getTranslation());
 
                 pixelSize *= pixelScalingAttribute.PixelScaling;
 
-                Vector3d axis0 = result2.getAxis(0);
-                Vector3d axis1 = result2.getAxis(1);
-                Vector3d axis2 = result2.getAxis(2);
+                Vector3d axis0 = combinedTransform.getAxis(0);
+                Vector3d axis1 = combinedTransform.getAxis(1);
+                Vector3d axis2 = combinedTransform.getAxis(2);
 
-                result2.setAxis(0, pixelSize * view.PixelsPerPoint * axis0.normal());
-                result2.setAxis(1, pixelSize * view.PixelsPerPoint * axis1.normal());
-                result2.setAxis(2, pixelSize * view.PixelsPerPoint * axis2.normal());
+                combinedTransform.setAxis(0, pixelSize * view.PixelsPerPoint * axis0.normal());
+                combinedTransform.setAxis(1, pixelSize * view.PixelsPerPoint * axis1.normal());
+                combinedTransform.setAxis(2, pixelSize * view.PixelsPerPoint * axis2.normal());
             }
 
-            return result2;
+            return combinedTransform;
         }
 
         #endregion

@@ -218,14 +218,14 @@ namespace Autodesk.Catalyst.Components.Display.Common
             {
                 case 0L:
                 {
-                    float num;
-                    float num2;
-                    context.CurrentStream.LoadFloat("ScaleU", out num);
-                    context.CurrentStream.LoadFloat("ScaleV", out num2);
+                    float scaleU;
+                    float scaleV;
+                    context.CurrentStream.LoadFloat("ScaleU", out scaleU);
+                    context.CurrentStream.LoadFloat("ScaleV", out scaleV);
                     // Version 0 stored only U and V scale; V is negated to flip the vertical axis,
                     // e.g. ScaleV 2 gives m11 = -2.
-                    this.mTextureMatrix.m00 = num;
-                    this.mTextureMatrix.m11 = -num2;
+                    this.mTextureMatrix.m00 = scaleU;
+                    this.mTextureMatrix.m11 = -scaleV;
                     Bitmap bitmap = null;
                     context.CurrentStream.LoadBitmap("ImageBitmap", out bitmap);
                     // Versions 0 to 3 embedded the bitmap, which is wrapped here into a new shared
@@ -235,44 +235,44 @@ namespace Autodesk.Catalyst.Components.Display.Common
                 }
                 case 1L:
                 {
-                    Bitmap bitmap2;
+                    Bitmap bitmap;
                     context.CurrentStream.LoadMatrix3d("TextureMatrix", out this.mTextureMatrix);
-                    context.CurrentStream.LoadBitmap("ImageBitmap", out bitmap2);
-                    this.Bitmap = bitmap2;
+                    context.CurrentStream.LoadBitmap("ImageBitmap", out bitmap);
+                    this.Bitmap = bitmap;
                     break;
                 }
                 case 2L:
                 {
-                    Bitmap bitmap3;
-                    ushort num4;
+                    Bitmap bitmap;
+                    ushort textureAddress;
                     context.CurrentStream.LoadMatrix3d("TextureMatrix", out this.mTextureMatrix);
-                    context.CurrentStream.LoadBitmap("ImageBitmap", out bitmap3);
-                    context.CurrentStream.LoadUInt16("TextureAddress", out num4);
-                    this.mTextureAddress = (TextureAddress) num4;
-                    this.Bitmap = bitmap3;
+                    context.CurrentStream.LoadBitmap("ImageBitmap", out bitmap);
+                    context.CurrentStream.LoadUInt16("TextureAddress", out textureAddress);
+                    this.mTextureAddress = (TextureAddress) textureAddress;
+                    this.Bitmap = bitmap;
                     break;
                 }
                 case 3L:
                 {
-                    Bitmap bitmap4;
-                    ushort num5;
+                    Bitmap bitmap;
+                    ushort textureAddress;
                     context.CurrentStream.LoadMatrix3d("TextureMatrix", out this.mTextureMatrix);
-                    context.CurrentStream.LoadBitmap("ImageBitmap", out bitmap4);
-                    context.CurrentStream.LoadUInt16("TextureAddress", out num5);
-                    this.mTextureAddress = (TextureAddress) num5;
+                    context.CurrentStream.LoadBitmap("ImageBitmap", out bitmap);
+                    context.CurrentStream.LoadUInt16("TextureAddress", out textureAddress);
+                    this.mTextureAddress = (TextureAddress) textureAddress;
                     context.CurrentStream.LoadBoolean("Decal", out this.mDecal);
-                    this.Bitmap = bitmap4;
+                    this.Bitmap = bitmap;
                     break;
                 }
                 case 4L:
                 {
-                    ushort num6;
+                    ushort textureAddress;
                     context.CurrentStream.LoadMatrix3d("TextureMatrix", out this.mTextureMatrix);
                     // Version 4 loads the handle directly, bypassing the Bitmap setter, so
                     // transparency is computed by the call after the switch.
                     context.CurrentStream.LoadHandle<SharedImage>("SharedImage", out this.mSharedImage);
-                    context.CurrentStream.LoadUInt16("TextureAddress", out num6);
-                    this.mTextureAddress = (TextureAddress) num6;
+                    context.CurrentStream.LoadUInt16("TextureAddress", out textureAddress);
+                    this.mTextureAddress = (TextureAddress) textureAddress;
                     context.CurrentStream.LoadBoolean("Decal", out this.mDecal);
                     break;
                 }

@@ -160,7 +160,7 @@ namespace Autodesk.Catalyst.Components.Display.Geometry
       /// </summary>
       public bool IntersectRay(Point3f o, Vector3f d, ref float min, ref float max)
       {
-         float num = -3.402823E+38f, num2 = 3.402823E+38f;
+         float entry = -3.402823E+38f, exit = 3.402823E+38f;
          // A ray parallel to this axis can only hit if its origin lies within the slab, since
          // dividing by zero is avoided.
          if (d.x == 0f)
@@ -172,37 +172,37 @@ namespace Autodesk.Catalyst.Components.Display.Geometry
          }
          else if (d.x > 0f)
          {
-            float num3 = (this.xl - o.x) / d.x;
-            float num4 = (this.xh - o.x) / d.x;
-            if (num3 > num)
+            float slabEntry = (this.xl - o.x) / d.x;
+            float slabExit = (this.xh - o.x) / d.x;
+            if (slabEntry > entry)
             {
-               num = num3;
+               entry = slabEntry;
             }
 
-            if (num4 < num2)
+            if (slabExit < exit)
             {
-               num2 = num4;
+               exit = slabExit;
             }
          }
          else
          {
             // With a negative direction the high face is reached first, so the two faces swap
             // roles.
-            float num3 = (this.xh - o.x) / d.x;
-            float num4 = (this.xl - o.x) / d.x;
-            if (num3 > num)
+            float slabEntry = (this.xh - o.x) / d.x;
+            float slabExit = (this.xl - o.x) / d.x;
+            if (slabEntry > entry)
             {
-               num = num3;
+               entry = slabEntry;
             }
 
-            if (num4 < num2)
+            if (slabExit < exit)
             {
-               num2 = num4;
+               exit = slabExit;
             }
          }
 
          // Exiting early here skips the remaining axes once the interval is empty.
-         if (num2 < num)
+         if (exit < entry)
          {
             return false;
          }
@@ -215,34 +215,34 @@ namespace Autodesk.Catalyst.Components.Display.Geometry
          }
          else if (d.y > 0f)
          {
-            float num3 = (this.yl - o.y) / d.y;
-            float num4 = (this.yh - o.y) / d.y;
-            if (num3 > num)
+            float slabEntry = (this.yl - o.y) / d.y;
+            float slabExit = (this.yh - o.y) / d.y;
+            if (slabEntry > entry)
             {
-               num = num3;
+               entry = slabEntry;
             }
 
-            if (num4 < num2)
+            if (slabExit < exit)
             {
-               num2 = num4;
+               exit = slabExit;
             }
          }
          else
          {
-            float num3 = (this.yh - o.y) / d.y;
-            float num4 = (this.yl - o.y) / d.y;
-            if (num3 > num)
+            float slabEntry = (this.yh - o.y) / d.y;
+            float slabExit = (this.yl - o.y) / d.y;
+            if (slabEntry > entry)
             {
-               num = num3;
+               entry = slabEntry;
             }
 
-            if (num4 < num2)
+            if (slabExit < exit)
             {
-               num2 = num4;
+               exit = slabExit;
             }
          }
 
-         if (num2 < num)
+         if (exit < entry)
          {
             return false;
          }
@@ -255,39 +255,39 @@ namespace Autodesk.Catalyst.Components.Display.Geometry
          }
          else if (d.z > 0f)
          {
-            float num3 = (this.zl - o.z) / d.z;
-            float num4 = (this.zh - o.z) / d.z;
-            if (num3 > num)
+            float slabEntry = (this.zl - o.z) / d.z;
+            float slabExit = (this.zh - o.z) / d.z;
+            if (slabEntry > entry)
             {
-               num = num3;
+               entry = slabEntry;
             }
 
-            if (num4 < num2)
+            if (slabExit < exit)
             {
-               num2 = num4;
+               exit = slabExit;
             }
          }
          else
          {
-            float num3 = (this.zh - o.z) / d.z;
-            float num4 = (this.zl - o.z) / d.z;
-            if (num3 > num)
+            float slabEntry = (this.zh - o.z) / d.z;
+            float slabExit = (this.zl - o.z) / d.z;
+            if (slabEntry > entry)
             {
-               num = num3;
+               entry = slabEntry;
             }
 
-            if (num4 < num2)
+            if (slabExit < exit)
             {
-               num2 = num4;
+               exit = slabExit;
             }
          }
 
-         if (num2 < num)
+         if (exit < entry)
          {
             return false;
          }
-         min = num;
-         max = num2;
+         min = entry;
+         max = exit;
          return true;
       }
 
