@@ -69,14 +69,14 @@ namespace Autodesk.Catalyst.Components.ExpressionParser
 
         public override EquationOprand Evaluate(EquationOprand val1, EquationOprand val2)
         {
-            double num1 = val1.GetValue(IsTrignometric());
-            double num2 = val2.GetValue(IsTrignometric());
+            double dividend = val1.GetValue(IsTrignometric());
+            double divisor = val2.GetValue(IsTrignometric());
 
             // Division by exactly zero yields 0 rather than infinity or an exception.
             double val = 0;
-            if (num2.CompareTo(0.0) != 0)
+            if (divisor.CompareTo(0.0) != 0)
             {
-                val = num1 / num2;
+                val = dividend / divisor;
             }
             EquationOprand result = new EquationString(val.ToString());
             result.Evaluate(IsTrignometric(), val.ToString(), null);
