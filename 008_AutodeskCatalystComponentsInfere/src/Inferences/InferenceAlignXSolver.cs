@@ -160,11 +160,11 @@ namespace Autodesk.Catalyst.Components.Inferencing.Inferences
                 // Only point-targeted pairs are ranked; any other pair compares as equal (0).
                 if (rightInference.Target is OperandPoint && leftInference.Target is OperandPoint)
                 {
-                    OperandPoint rightOperand = (OperandPoint)leftInference.Target;
-                    OperandPoint leftOperand = (OperandPoint)rightInference.Target;
+                    OperandPoint leftOperand = (OperandPoint)leftInference.Target;
+                    OperandPoint rightOperand = (OperandPoint)rightInference.Target;
 
-                    Vector3d leftOperandOffset = rightOperand.PointWorld - proposedResult.WorldPosition;
-                    Vector3d rightOperandOffset = leftOperand.PointWorld - proposedResult.WorldPosition;
+                    Vector3d leftOperandOffset = leftOperand.PointWorld - proposedResult.WorldPosition;
+                    Vector3d rightOperandOffset = rightOperand.PointWorld - proposedResult.WorldPosition;
 
                     // The alignment whose point is nearer the proposed position wins. Ties return
                     // -1, so two point aligns never compare as equal.

@@ -112,10 +112,10 @@ namespace Autodesk.Catalyst.Components.Inferencing.Inferences
 				{
 					OperandPoint leftInferencePoint = (OperandPoint)leftInferenceAlignY.Target;
 					OperandPoint rightInferencePoint = (OperandPoint)rightInferenceAlignY.Target;
-					Vector3d vector = leftInferencePoint.PointWorld - proposedResult.WorldPosition;
-					Vector3d vector2 = rightInferencePoint.PointWorld - proposedResult.WorldPosition;
+					Vector3d leftOffset = leftInferencePoint.PointWorld - proposedResult.WorldPosition;
+					Vector3d rightOffset = rightInferencePoint.PointWorld - proposedResult.WorldPosition;
 					// The target nearer the proposed position ranks higher; ties give -1.
-					result = (vector.length() < vector2.length()) ? 1 : -1;
+					result = (leftOffset.length() < rightOffset.length()) ? 1 : -1;
 				}
 			}
 			return result;

@@ -114,11 +114,11 @@ namespace Autodesk.Catalyst.Components.Inferencing.Inferences
 				{
 					OperandPoint leftInferencePoint = (OperandPoint)leftInferenceAlignZ.Target;
 					OperandPoint rightInferencePoint = (OperandPoint)rightInferenceAlignZ.Target;
-					Vector3d vector = leftInferencePoint.PointWorld - proposedResult.WorldPosition;
-					Vector3d vector2 = rightInferencePoint.PointWorld - proposedResult.WorldPosition;
+					Vector3d leftOffset = leftInferencePoint.PointWorld - proposedResult.WorldPosition;
+					Vector3d rightOffset = rightInferencePoint.PointWorld - proposedResult.WorldPosition;
 					// The target nearer the proposed position ranks higher; equal distances give
 					// -1, never 0.
-					result = (vector.length() < vector2.length()) ? 1 : -1;
+					result = (leftOffset.length() < rightOffset.length()) ? 1 : -1;
 				}
 			}
 			return result;
