@@ -914,13 +914,13 @@ internal partial class Module1
                 gej = gej | 1u;
                 gei = System.Math.Log(2.0);
             }
-        double num = System.Math.Log(current) / gei;
-        int num1 = (int)num;
+        double exponent = System.Math.Log(current) / gei;
+        int wholeExponent = (int)exponent;
         // This comparison relies on Log(x)/Log(2) being exact for powers of two. Any rounding
         // error there would make an exact power of two round up to the next one.
-        if (num != num1)
+        if (exponent != wholeExponent)
             {
-                *value = (int)PowerByInteger(2.0, num1 + 1);
+                *value = (int)PowerByInteger(2.0, wholeExponent + 1);
             }
     }
     [System.Security.SecurityCritical]
@@ -963,21 +963,21 @@ internal partial class Module1
     {
         // Takes the magnitude of the exponent as unsigned, so int.MinValue still yields 2147483648
         // and no negative loop count is possible.
-        uint num = (uint)(_Y < 0 ? -_Y : _Y);
-        double num1 = 1;
+        uint exponentBits = (uint)(_Y < 0 ? -_Y : _Y);
+        double result = 1;
         // Square-and-multiply: each set bit of the exponent multiplies the result by the current
         // power of _X. For example 2^5 uses bits 101, so the result is 2 * 16 = 32 after three
         // passes.
         while (true)
             {
-                if ((num & 1) != 0)
+                if ((exponentBits & 1) != 0)
                     {
-                        num1 *= _X;
+                        result *= _X;
                     }
                 // Shift before squaring, so the final pass breaks out without squaring _X once
                 // more than needed.
-                num = num >> 1;
-                if (num == 0)
+                exponentBits = exponentBits >> 1;
+                if (exponentBits == 0)
                     {
                         break;
                     }
@@ -985,7 +985,7 @@ internal partial class Module1
             }
         // A negative exponent is handled by taking the reciprocal at the end. A zero base with a
         // negative exponent gives 1 / 0, which is infinity under IEEE double rules.
-        return _Y < 0 ? 1 / num1 : num1;
+        return _Y < 0 ? 1 / result : result;
     }
     internal static double pow(double _X, int _Y)
     {
