@@ -2958,9 +2958,9 @@ namespace Autodesk.Catalyst.Components.Storage.Binary
                         {
                             List<float> weights = new List<float>(convertedValue.weights.Count);
 
-                            foreach (double value2 in convertedValue.weights)
+                            foreach (double weight in convertedValue.weights)
                             {
-                                double cast = (double)value2;
+                                double cast = (double)weight;
 
                                 weights.Add((float)cast);
                             }

@@ -301,19 +301,19 @@ namespace Autodesk.Catalyst.Components.Storage.Utilities
                 // Skipping the thumbnails is safe only because they come last in the header.
                 if ((loadThumbnail == true) && (uiHeaderVersion >= 9))
                 {
-                    System.Drawing.Bitmap value01, value02, value03;
-                    value01 = null;
-                    value02 = null;
-                    value03 = null;
+                    System.Drawing.Bitmap thumbnailLarge, thumbnailMedium, thumbnailSmall;
+                    thumbnailLarge = null;
+                    thumbnailMedium = null;
+                    thumbnailSmall = null;
 
                     // Order is large, medium, small, matching the write order.
-                    ReadBitmap(xBReader, out value01);
-                    ReadBitmap(xBReader, out value02);
-                    ReadBitmap(xBReader, out value03);
+                    ReadBitmap(xBReader, out thumbnailLarge);
+                    ReadBitmap(xBReader, out thumbnailMedium);
+                    ReadBitmap(xBReader, out thumbnailSmall);
 
-                    headerInfo.ThumbnailLarge = value01;
-                    headerInfo.ThumbnailMedium = value02;
-                    headerInfo.ThumbnailSmall = value03;
+                    headerInfo.ThumbnailLarge = thumbnailLarge;
+                    headerInfo.ThumbnailMedium = thumbnailMedium;
+                    headerInfo.ThumbnailSmall = thumbnailSmall;
                 }
 
                 bAbleToLoad = true;
