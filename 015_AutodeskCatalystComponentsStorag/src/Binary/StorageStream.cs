@@ -550,8 +550,7 @@ namespace Autodesk.Catalyst.Components.Storage.Binary
             {
                 foreach (double v in value)
                 {
-                    double f = (double)v;
-                    WriteDouble(f);
+                    WriteDouble(v);
                 }
             }
 
@@ -710,8 +709,7 @@ namespace Autodesk.Catalyst.Components.Storage.Binary
             {
                 foreach (float v in value)
                 {
-                    float f = (float)v;
-                    WriteFloat(f);
+                    WriteFloat(v);
                 }
             }
 
@@ -2960,9 +2958,7 @@ namespace Autodesk.Catalyst.Components.Storage.Binary
 
                             foreach (double weight in convertedValue.weights)
                             {
-                                double cast = (double)weight;
-
-                                weights.Add((float)cast);
+                                weights.Add((float)weight);
                             }
 
                             WriteFloatList(weights);
