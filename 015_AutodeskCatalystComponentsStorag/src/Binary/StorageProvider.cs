@@ -71,7 +71,7 @@ namespace Autodesk.Catalyst.Components.Storage.Binary
                 mStates[ i ] = new StorageObjectState( this, ( StorageObjectStates )i );
             }
         }
-        private uint mVersion = 11;
+        private uint mVersion = StorageVersion.V_0011;
         private Guid mUniqueIdentifier = System.Guid.Empty;
 
         #endregion
@@ -674,7 +674,7 @@ namespace Autodesk.Catalyst.Components.Storage.Binary
             Writer.Write( mHeader );
             Writer.Write( mEndian );
             // Saving always writes the current format version 11, whatever version was loaded.
-            mVersion = 11;
+            mVersion = StorageVersion.V_0011;
             Writer.Write( mVersion );
             // Storage flags must be final before this point, because they are written into the
             // header here. SetWriter sets the compression flag before calling this.
@@ -785,7 +785,7 @@ namespace Autodesk.Catalyst.Components.Storage.Binary
             mVersion = Reader.ReadUInt32();
 
             // Files from a newer format version are rejected instead of being half read.
-            if ( mVersion > 11 )
+            if ( mVersion > StorageVersion.V_0011 )
             {
                 Outcome outcome = new FileVersionNewerOutcome();
                 manager.AddOutcome( outcome );
