@@ -1,7 +1,7 @@
 namespace Autodesk.Catalyst.Components.OGSLink
 {
     // The managed objects that the native agents and stages of this link keep in handles; the code
-    // recovered here only stores and reads them back.
+    // here only stores and reads them back.
 
     /// <summary>
     /// A visitor of a node's attributes.

@@ -20,8 +20,8 @@ namespace Autodesk.Catalyst.Components.OGSLink.PlugIn
     private readonly HostRendererFactory mHostRendererFactory = new HostRendererFactory();
 
     /// <summary>
-    /// The factory's identifier is Globals.RegisteredTypeFactories.Default, whose value was not
-    /// recovered; while it is unset the factory reports the empty identifier.
+    /// The factory's identifier is Globals.RegisteredTypeFactories.Default; while it is unset the
+    /// factory reports the empty identifier.
     /// </summary>
     public override Guid UniqueIdentifier
     {
