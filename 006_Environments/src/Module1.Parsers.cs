@@ -17,7 +17,7 @@ internal partial class Module1
 
     internal static Color ParseColor(string strColor)
     {
-        string[] parts = strColor.Split(new char[] { ww });
+        string[] parts = strColor.Split(new char[] { ColorSeparator });
         // Invariant culture keeps "0.5" parsing the same under comma-decimal locales; fewer than
         // three parts throws IndexOutOfRangeException, extra parts are ignored.
         float red = float.Parse(parts[0], CultureInfo.InvariantCulture);
@@ -28,7 +28,7 @@ internal partial class Module1
 
     internal static Color ParseColor(string strColor, string strGain)
     {
-        string[] parts = strColor.Split(new char[] { wv });
+        string[] parts = strColor.Split(new char[] { GainedColorSeparator });
         float gain = float.Parse(strGain, CultureInfo.InvariantCulture);
         // Gain multiplies each channel before clamping, so "0.5 0.5 0.5" with gain 4 saturates to
         // white.
@@ -40,7 +40,7 @@ internal partial class Module1
 
     internal static Vector3f ParseVector(string strVec)
     {
-        string[] parts = strVec.Split(new char[] { wu });
+        string[] parts = strVec.Split(new char[] { VectorSeparator });
         float x = float.Parse(parts[0], CultureInfo.InvariantCulture);
         float y = float.Parse(parts[1], CultureInfo.InvariantCulture);
         float z = float.Parse(parts[2], CultureInfo.InvariantCulture);

@@ -6,7 +6,7 @@
 /// </summary>
 internal partial class Module1
 {
-    private const char ww = ' ';
-    private const char wv = ' ';
-    private const char wu = ' ';
+    private const char ColorSeparator = ' ';
+    private const char GainedColorSeparator = ' ';
+    private const char VectorSeparator = ' ';
 }
