@@ -76,8 +76,8 @@ namespace Autodesk.Catalyst.Components.Display.Attributes
             }
             if ((this.LineAppearance.ExtensionStart > 0) || (this.LineAppearance.ExtensionEnd > 0))
             {
-                float num = Math.Max(this.LineAppearance.ExtensionStart, this.LineAppearance.ExtensionEnd);
-                b.ExtraScreenRadius = Math.Max(b.ExtraScreenRadius, (double) num);
+                float longestExtension = Math.Max(this.LineAppearance.ExtensionStart, this.LineAppearance.ExtensionEnd);
+                b.ExtraScreenRadius = Math.Max(b.ExtraScreenRadius, (double) longestExtension);
             }
         }
     }

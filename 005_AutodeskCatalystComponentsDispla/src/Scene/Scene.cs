@@ -1211,15 +1211,15 @@ namespace Autodesk.Catalyst.Components.Display.Scene
                 return 1;
             }
 
-            int num = 0;
+            int count = 0;
             TreeGroup group = node as TreeGroup;
             // Any node that is not a TreeInstance is assumed to be a TreeGroup.
             foreach (TreeNode tn in group)
             {
-                num += GetNumberOfInstances(tn);
+                count += GetNumberOfInstances(tn);
             }
 
-            return num;
+            return count;
         }
 
         /// <summary>
@@ -1265,8 +1265,8 @@ namespace Autodesk.Catalyst.Components.Display.Scene
             if (ApplicationInformation.IsPerfMonActive &&
                 NumberOfInstancesInTree.Instance.ShouldRecalculateAgain(NumberOfInstancesInTree.Interval))
             {
-                int num = GetNumberOfInstances(TreeTop);
-                NumberOfInstancesInTree.Instance.SetValue(num);
+                int instanceCount = GetNumberOfInstances(TreeTop);
+                NumberOfInstancesInTree.Instance.SetValue(instanceCount);
             }
 
             return context.DisplayList;
