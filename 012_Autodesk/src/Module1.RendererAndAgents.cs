@@ -18,26 +18,26 @@ internal partial class Module1
     internal static unsafe msclr.ClippedTargetHandle* AssignGcHandle(msclr.ClippedTargetHandle* a, msclr.ClippedTargetHandle* r)
     {
         System.IntPtr h = *(System.IntPtr*)r;
-        System.IntPtr h2;
+        System.IntPtr copyHandle;
         System.Runtime.InteropServices.GCHandle handle =
             (System.Runtime.InteropServices.GCHandle)h;
-        h2 = (System.IntPtr)
+        copyHandle = (System.IntPtr)
              System.Runtime.InteropServices.GCHandle.Alloc(
                  handle.Target);
-        *(System.IntPtr*)a = h2;
+        *(System.IntPtr*)a = copyHandle;
         return a;
     }
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe msclr.PassThroughHandle* AssignGcHandleAlt(msclr.PassThroughHandle* a, msclr.PassThroughHandle* r)
     {
         System.IntPtr h = *(System.IntPtr*)r;
-        System.IntPtr h2;
+        System.IntPtr copyHandle;
         System.Runtime.InteropServices.GCHandle handle =
             (System.Runtime.InteropServices.GCHandle)h;
-        h2 = (System.IntPtr)
+        copyHandle = (System.IntPtr)
              System.Runtime.InteropServices.GCHandle.Alloc(
                  handle.Target);
-        *(System.IntPtr*)a = h2;
+        *(System.IntPtr*)a = copyHandle;
         return a;
     }
     internal static unsafe msclr.StringHandle* AllocStringHandle(msclr.StringHandle* a, string t)
@@ -231,13 +231,13 @@ internal partial class Module1
     internal static unsafe msclr.ScalableTargetHandle* AssignScalableHandle(msclr.ScalableTargetHandle* a, msclr.ScalableTargetHandle* r)
     {
         System.IntPtr h = *(System.IntPtr*)r;
-        System.IntPtr h2;
+        System.IntPtr copyHandle;
         System.Runtime.InteropServices.GCHandle handle =
             (System.Runtime.InteropServices.GCHandle)h;
-        h2 = (System.IntPtr)
+        copyHandle = (System.IntPtr)
              System.Runtime.InteropServices.GCHandle.Alloc(
                  handle.Target);
-        *(System.IntPtr*)a = h2;
+        *(System.IntPtr*)a = copyHandle;
         return a;
     }
     [System.Diagnostics.DebuggerStepThrough]
@@ -307,10 +307,10 @@ internal partial class Module1
     internal static unsafe _variant_t* CopyVariant(_variant_t* a, _variant_t* varSrc)
     {
         VariantInit((tagVARIANT*)a);
-        int num = VariantCopy((tagVARIANT*)a, (tagVARIANT*)varSrc);
-        if (num < 0)
+        int hr = VariantCopy((tagVARIANT*)a, (tagVARIANT*)varSrc);
+        if (hr < 0)
             {
-                _com_issue_error(num);
+                _com_issue_error(hr);
             }
         return a;
     }
@@ -523,13 +523,13 @@ internal partial class Module1
     internal static unsafe msclr.ShaderHandle* AssignShaderHandle(msclr.ShaderHandle* a, msclr.ShaderHandle* r)
     {
         System.IntPtr h = *(System.IntPtr*)r;
-        System.IntPtr h2;
+        System.IntPtr copyHandle;
         System.Runtime.InteropServices.GCHandle handle =
             (System.Runtime.InteropServices.GCHandle)h;
-        h2 = (System.IntPtr)
+        copyHandle = (System.IntPtr)
              System.Runtime.InteropServices.GCHandle.Alloc(
                  handle.Target);
-        *(System.IntPtr*)a = h2;
+        *(System.IntPtr*)a = copyHandle;
         return a;
     }
     [System.Diagnostics.DebuggerStepThrough]
@@ -729,13 +729,13 @@ internal partial class Module1
     internal static unsafe msclr.AicHandle* AssignAicHandle(msclr.AicHandle* a, msclr.AicHandle* r)
     {
         System.IntPtr h = *(System.IntPtr*)r;
-        System.IntPtr h2;
+        System.IntPtr copyHandle;
         System.Runtime.InteropServices.GCHandle handle =
             (System.Runtime.InteropServices.GCHandle)h;
-        h2 = (System.IntPtr)
+        copyHandle = (System.IntPtr)
              System.Runtime.InteropServices.GCHandle.Alloc(
                  handle.Target);
-        *(System.IntPtr*)a = h2;
+        *(System.IntPtr*)a = copyHandle;
         return a;
     }
     internal static unsafe void ClearAhjContainer(std.ContainerAhj* a)
@@ -794,12 +794,12 @@ internal partial class Module1
     internal static unsafe OGS.NativeBlock* LerpColor(OGS.NativeBlock* a, OGS.NativeBlock* colorA, OGS.NativeBlock* colorB, float factor)
     {
         // Weight for colorA. The two weights always sum to 1.
-        float num = (float)(1.0 - factor);
+        float weightA = (float)(1.0 - factor);
         yuk(a, (float)((double)factor * *zip((OGS.ColorBuffer*)colorB, 0) +
-                    ((double)num * *zip((OGS.ColorBuffer*)colorA, 0))), (float)((double)factor * *zip((OGS.ColorBuffer*)colorB, 1) +
-                         ((double)num *
+                    ((double)weightA * *zip((OGS.ColorBuffer*)colorA, 0))), (float)((double)factor * *zip((OGS.ColorBuffer*)colorB, 1) +
+                         ((double)weightA *
                           *zip((OGS.ColorBuffer*)colorA, 1))), (float)((double)factor *
-                                  *zip((OGS.ColorBuffer*)colorB, 2) + ((double)num * *zip((OGS.ColorBuffer*)colorA, 2))));
+                                  *zip((OGS.ColorBuffer*)colorB, 2) + ((double)weightA * *zip((OGS.ColorBuffer*)colorA, 2))));
         return a;
     }
     /// <summary>
@@ -1019,8 +1019,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int IncrementRefCount(Autodesk.Catalyst.Components.OGSLink.ShaderAgentRecord* a)
     {
-        int num = *(int*)a;
-        *(int*)a = num + 1;
+        int count = *(int*)a;
+        *(int*)a = count + 1;
         return *(int*)a;
     }
     /// <summary>
