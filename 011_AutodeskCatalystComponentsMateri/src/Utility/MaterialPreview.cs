@@ -115,7 +115,7 @@ namespace Autodesk.Catalyst.Components.Materials.Utility {
 
             // Unit sphere of radius 1 seen in parallel projection with a 2.1 wide view, leaving a
             // 0.05 margin around the ball on each side.
-            const float viewDimToeye = ((float)scale ) * 2.1f; //to be consistent
+            const float viewDimToeye = scale * 2.1f; //to be consistent
             if (mScene == null) {
                 mInst = new Instance(ball);
                 mScene = new Scene( GlobalStorageProvider.Instance );
@@ -128,8 +128,8 @@ namespace Autodesk.Catalyst.Components.Materials.Utility {
 
                 // Camera sits 20 units along Y looking at the origin with Z up; near clip 1/20 =
                 // 0.05 and far clip 20 enclose the sphere at distance 19 to 21.
-                mScene.View.Position = new Point3d((double) center.X, (double) (20f * scale), (double) 0.0);
-                mScene.View.Target = new Point3d((double) center.X, (double) center.Y, (double) 0.0);
+                mScene.View.Position = new Point3d((double) center.X, (double) (20f * scale), 0.0);
+                mScene.View.Target = new Point3d((double) center.X, (double) center.Y, 0.0);
                 mScene.View.Dimensions = new System.Drawing.Size(iWidth, iHeight);
                 mScene.View.NearClip = ((double) 1) / ((double) (20f * scale));
                 mScene.View.FarClip = scale * 20f;
