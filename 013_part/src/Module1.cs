@@ -905,7 +905,7 @@ internal partial class Module1
                         {
                             hasSelection = 0;
                         }
-                        global::Module1.SetCommandEnabled(pCmd, (byte)hasSelection != 0);
+                        global::Module1.SetCommandEnabled(pCmd, hasSelection != 0);
                     }
                 }
                 break;
