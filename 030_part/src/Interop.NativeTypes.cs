@@ -113,7 +113,7 @@ namespace std
 	}
 }
 
-namespace b
+namespace CrtImplementationDetails
 {
 	// The C++/CLI runtime's start-up progress class, whose nested State the pinned statics hold.
 	internal static class Progress

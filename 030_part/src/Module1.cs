@@ -17,7 +17,7 @@ internal partial class Module1
 	/// same holds for every field below that carries the attribute.
 	/// </summary>
 	[FixedAddressValueType]
-	internal static b.Progress.State progressState1;
+	internal static CrtImplementationDetails.Progress.State progressState1;
 
 	/// <summary>
 	/// A single shared module-level flag. It is pinned like the progress states, so native code
@@ -31,10 +31,10 @@ internal partial class Module1
 	/// must not be merged into one instance without updating every native holder of a pointer.
 	/// </summary>
 	[FixedAddressValueType]
-	internal static b.Progress.State progressState2;
+	internal static CrtImplementationDetails.Progress.State progressState2;
 
 	[FixedAddressValueType]
-	internal static b.Progress.State progressState3;
+	internal static CrtImplementationDetails.Progress.State progressState3;
 
 	/// <summary>
 	/// The two counters are plain ints at fixed addresses. Nothing shown bounds them, so any range
@@ -47,7 +47,7 @@ internal partial class Module1
 	internal static int counter2;
 
 	[FixedAddressValueType]
-	internal static b.Progress.State progressState4;
+	internal static CrtImplementationDetails.Progress.State progressState4;
 
 	/// <summary>
 	/// Number of entries in the application-domain exit list. This count must move together with
