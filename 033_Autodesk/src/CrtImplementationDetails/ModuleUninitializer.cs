@@ -6,7 +6,7 @@ using System.Security;
 using System.Security.Permissions;
 using System.Threading;
 
-namespace b;
+namespace CrtImplementationDetails;
 
 /// <summary>
 /// Stack of handlers that run when the AppDomain unloads or the process exits, newest first.

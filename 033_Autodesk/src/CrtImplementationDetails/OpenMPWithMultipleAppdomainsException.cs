@@ -1,6 +1,6 @@
 using System;
 
-namespace b
+namespace CrtImplementationDetails
 {
     /// <summary>
     /// Serializable, with the serialization constructor, so it can cross AppDomain boundaries.
