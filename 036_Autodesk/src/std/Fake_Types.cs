@@ -43,7 +43,7 @@ namespace std
     }
 }
 
-namespace b
+namespace CrtImplementationDetails
 {
     /// <summary>
     /// Process-wide singleton stack of handlers that run when the domain unloads or the process
