@@ -7,8 +7,8 @@ using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 
 namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 {
-    // Members of FIFeatureUtil that the feature requests (027) and the surface requests (035) call and the
-    // recovered file lacks. The faces a feature made and the copies a pattern made are known only to the
+    // Members of FIFeatureUtil that the feature requests (027) and the surface requests (035) call. The
+    // faces a feature made and the copies a pattern made are known only to the
     // native naming manager (each face carries the tag of the feature that made it): that half is lost.
     public partial class FIFeatureUtil
     {
