@@ -7,7 +7,7 @@ using Autodesk.Catalyst.Components.Core.Math;
 
 namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 {
-    // Members the requests call and the recovered files lost. The native ones belong to the lost native
+    // Members the requests call. The native ones belong to the lost native
     // half and do not run here.
     public partial class FIRectangularPatternCreationRequest
     {
