@@ -2,8 +2,8 @@ namespace Autodesk.Catalyst.Freeway.Components.FIDynamicRequests
 {
     using Autodesk.Catalyst.Freeway.Components.FITranslatorUtility;
 
-    // The save hook of the ProE export request (038's export base leaves it abstract; the first commit
-    // has none): the kernel builds the translator model of the component and writes it out.
+    // The save hook of the ProE export request (038's export base leaves it abstract): the kernel builds
+    // the translator model of the component and writes it out.
     public unsafe partial class FIProEExportRequest
     {
         protected override bool SaveFTDataToForeignData()
