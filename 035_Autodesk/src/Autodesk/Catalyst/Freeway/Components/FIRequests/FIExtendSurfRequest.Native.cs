@@ -6,7 +6,7 @@ using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 {
     // The constructor, the making and the release of the kernel's extend-surface feature and its edges,
-    // which the recovered file and 133's extend command call and lack. The feature object is native
+    // which the request and 133's extend command call. The feature object is native
     // (the lost half).
     public partial class FIExtendSurfRequest
     {

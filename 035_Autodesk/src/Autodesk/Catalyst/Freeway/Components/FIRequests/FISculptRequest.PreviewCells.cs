@@ -6,7 +6,7 @@ using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 
 namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 {
-    // The preview step 133's sculpt command calls and the recovered file lacks: the tools cut space into
+    // The preview step 133's sculpt command calls: the tools cut space into
     // cells, each shown as a preview body. The cells are the kernel's (the lost native half), held under
     // the boolean SMI id until ResetSMI.
     public partial class FISculptRequest

@@ -4,7 +4,7 @@ using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 
 namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 {
-    // The tagging step PostExecute calls and the recovered file lacks: the faces the sculpt made on each
+    // The tagging step PostExecute calls: the faces the sculpt made on each
     // affected body get the tag of the component's current feature, so that PopulateFeatureData finds
     // them. The tags are the native naming manager's (the lost half).
     public partial class FISculptRequest

@@ -8,7 +8,7 @@ using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 
 namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 {
-    // The constructor and tool members the recovered file calls and lacks, and the imprint members
+    // The constructor and tool members the request calls, and the imprint members
     // 133's trim command calls (DeleteUCSurfTrim, GetSameGroupFaces). The tool body itself is the
     // kernel's (the lost native half): the kernel stand-in builds none.
     public partial class FISurfTrimRequest

@@ -2,8 +2,8 @@ using Autodesk.Catalyst.Freeway.Components.FITag;
 
 namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 {
-    // The edge and mixed boundary steps SetUCFeatureDataForClosedBoundaries calls and the recovered file
-    // lacks, beside its curve step: each boundary edge goes to the kernel's surface patch feature with its
+    // The edge and mixed boundary steps SetUCFeatureDataForClosedBoundaries calls beside its curve step:
+    // each boundary edge goes to the kernel's surface patch feature with its
     // continuity (the feature is native, the lost half).
     public partial class FISurfacePatchRequest
     {
