@@ -27,74 +27,74 @@ namespace Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil
 		{
 			for (int i = 0; i < components.Count; i++)
 			{
-				FreewayComponent current = components[i];
+				FreewayComponent component = components[i];
 					// Constraints whose two paths differ in length come first, so they are
 					// validated before those at equal depth.
-					List<FreewayAssyConstraint> orderedConstraints = FIAssemblyUtil.GetOrderedConstraints(current);
+					List<FreewayAssyConstraint> orderedConstraints = FIAssemblyUtil.GetOrderedConstraints(component);
 					for(int j = 0; j < orderedConstraints.Count; j++)
 					{
-						FreewayAssyConstraint current2 = orderedConstraints[j];
-							bool flag = false;
-							bool flag2 = false;
+						FreewayAssyConstraint constraint = orderedConstraints[j];
+							bool path1Attached = false;
+							bool path2Attached = false;
 							// Every "continue" below goes on to the next constraint and skips the
 							// SetValidity(false) at the end of this loop. The only ways to reach
 							// that final line are a null path or a broken instance chain.
-							FreewayOccurrencePath pathedObject = current2.FreewayTrackGeometry1.OccurrencePath;
-							FreewayOccurrencePath pathedObject2 = current2.FreewayTrackGeometry2.OccurrencePath;
+							FreewayOccurrencePath pathedObject = constraint.FreewayTrackGeometry1.OccurrencePath;
+							FreewayOccurrencePath pathedObject2 = constraint.FreewayTrackGeometry2.OccurrencePath;
 							if (pathedObject != null && pathedObject2 != null)
 							{
-								List<ComponentInstance> list = new List<ComponentInstance>(pathedObject.AllInstances());
-								List<ComponentInstance> list2 = new List<ComponentInstance>(pathedObject2.AllInstances());
-								ComponentInstance parentInstance = FIAssemblyUtil.GetParentInstance(current2);
+								List<ComponentInstance> chain1 = new List<ComponentInstance>(pathedObject.AllInstances());
+								List<ComponentInstance> chain2 = new List<ComponentInstance>(pathedObject2.AllInstances());
+								ComponentInstance parentInstance = FIAssemblyUtil.GetParentInstance(constraint);
 								// The instance that owns the constraint goes at the front of both
 								// chains, so its own link to its parent is checked too. When it has
 								// no occurrence, nothing is added and an empty chain fails.
 								if (parentInstance != null)
 								{
-									list.Insert(0, parentInstance);
-									list2.Insert(0, parentInstance);
+									chain1.Insert(0, parentInstance);
+									chain2.Insert(0, parentInstance);
 								}
 								// An instance with no parent counts as attached. Any instance
 								// missing from its parent's ReferencedComponentInstances breaks
 								// the chain and makes the whole path fail.
-								foreach (ComponentInstance componentInstance in list)
+								foreach (ComponentInstance componentInstance in chain1)
 								{
 									if (componentInstance.Parent == null)
 									{
-										flag = true;
+										path1Attached = true;
 									}
 									else
 									{
 										if (componentInstance.Parent.ReferencedComponentInstances.FindIndex(componentInstance) < 0)
 										{
-											flag = false;
+											path1Attached = false;
 											break;
 										}
-										flag = true;
+										path1Attached = true;
 									}
 								}
-								foreach (ComponentInstance componentInstance2 in list2)
+								foreach (ComponentInstance componentInstance2 in chain2)
 								{
 									if (componentInstance2.Parent == null)
 									{
-										flag2 = true;
+										path2Attached = true;
 									}
 									else
 									{
 										if (componentInstance2.Parent.ReferencedComponentInstances.FindIndex(componentInstance2) < 0)
 										{
-											flag2 = false;
+											path2Attached = false;
 											break;
 										}
-										flag2 = true;
+										path2Attached = true;
 									}
 								}
-								if (flag && flag2)
+								if (path1Attached && path2Attached)
 								{
-									if (current2.GetConstraintType() == FreewayAssyConstraint.ConstraintType.Mate)
+									if (constraint.GetConstraintType() == FreewayAssyConstraint.ConstraintType.Mate)
 									{
-										IConstrainableEntity freewayTrackGeometry = current2.FreewayTrackGeometry1;
-										IConstrainableEntity freewayTrackGeometry2 = current2.FreewayTrackGeometry2;
+										IConstrainableEntity freewayTrackGeometry = constraint.FreewayTrackGeometry1;
+										IConstrainableEntity freewayTrackGeometry2 = constraint.FreewayTrackGeometry2;
 										if (freewayTrackGeometry != null && freewayTrackGeometry2 != null)
 										{
 											new FIMatchFilter();
@@ -111,51 +111,51 @@ namespace Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil
 													// that now resolves to a body of some other
 													// component makes the constraint invalid, even if
 													// the face still exists.
-													FACE* ptr = (FACE*)FITagUtil.FIGetFaceFromTag(tagIdType);
+													FACE* face1 = (FACE*)FITagUtil.FIGetFaceFromTag(tagIdType);
 													TagIdType bodyFromFace = FIBodyUtility.GetBodyFromFace(tagIdType);
 													Body bodyFromTag = FIAssemblyUtil.GetBodyFromTag(components, bodyFromFace);
-													bool flag3 = true;
+													bool bodyOutsideLeaf1 = true;
 													foreach (Body body in pathedObject.LeafFreewayComponent.Bodies)
 													{
 														if (body == bodyFromTag)
 														{
-															flag3 = false;
+															bodyOutsideLeaf1 = false;
 															break;
 														}
 													}
-													if (flag3 || bodyFromTag == null)
+													if (bodyOutsideLeaf1 || bodyFromTag == null)
 													{
-														current2.SetValidity(false, preview, true);
+														constraint.SetValidity(false, preview, true);
 														continue;
 													}
-													if (ptr == null)
+													if (face1 == null)
 													{
-														current2.SetValidity(false, preview, true);
+														constraint.SetValidity(false, preview, true);
 														continue;
 													}
 												}
 												if (tagIdType2 != null)
 												{
-													FACE* ptr2 = (FACE*)FITagUtil.FIGetFaceFromTag(tagIdType2);
+													FACE* face2 = (FACE*)FITagUtil.FIGetFaceFromTag(tagIdType2);
 													TagIdType bodyFromFace2 = FIBodyUtility.GetBodyFromFace(tagIdType2);
 													Body bodyFromTag2 = FIAssemblyUtil.GetBodyFromTag(components, bodyFromFace2);
-													bool flag4 = true;
+													bool bodyOutsideLeaf2 = true;
 													foreach (Body body2 in pathedObject2.LeafFreewayComponent.Bodies)
 													{
 														if (body2 == bodyFromTag2)
 														{
-															flag4 = false;
+															bodyOutsideLeaf2 = false;
 															break;
 														}
 													}
-													if (flag4 || bodyFromTag2 == null)
+													if (bodyOutsideLeaf2 || bodyFromTag2 == null)
 													{
-														current2.SetValidity(false, preview, true);
+														constraint.SetValidity(false, preview, true);
 														continue;
 													}
-													if (ptr2 == null)
+													if (face2 == null)
 													{
-														current2.SetValidity(false, preview, true);
+														constraint.SetValidity(false, preview, true);
 														continue;
 													}
 												}
@@ -166,25 +166,25 @@ namespace Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil
 												// among its origin features.
 												if (freewayWorkPlane != null && !((FreewayComponent)freewayWorkPlane.Component).WorkFeatures.Find(freewayWorkPlane) && !((FreewayComponent)freewayWorkPlane.Component).Origin.Find(freewayWorkPlane))
 												{
-													current2.SetValidity(false, preview, true);
+													constraint.SetValidity(false, preview, true);
 													continue;
 												}
 												if (freewayWorkPlane2 != null && !((FreewayComponent)freewayWorkPlane2.Component).WorkFeatures.Find(freewayWorkPlane2) && !((FreewayComponent)freewayWorkPlane2.Component).Origin.Find(freewayWorkPlane2))
 												{
-													current2.SetValidity(false, preview, true);
+													constraint.SetValidity(false, preview, true);
 													continue;
 												}
-												current2.SetValidity(true, preview, true);
+												constraint.SetValidity(true, preview, true);
 												continue;
 											}
 										}
-										current2.SetValidity(false, preview, true);
+										constraint.SetValidity(false, preview, true);
 										continue;
 									}
-									if (current2.GetConstraintType() == FreewayAssyConstraint.ConstraintType.Insert)
+									if (constraint.GetConstraintType() == FreewayAssyConstraint.ConstraintType.Insert)
 									{
-										IConstrainableEntity freewayTrackGeometry3 = current2.FreewayTrackGeometry1;
-										IConstrainableEntity freewayTrackGeometry4 = current2.FreewayTrackGeometry2;
+										IConstrainableEntity freewayTrackGeometry3 = constraint.FreewayTrackGeometry1;
+										IConstrainableEntity freewayTrackGeometry4 = constraint.FreewayTrackGeometry2;
 										if (freewayTrackGeometry3 != null && freewayTrackGeometry4 != null)
 										{
 											new FIMatchFilter();
@@ -201,29 +201,29 @@ namespace Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil
 												{
 													// For Insert, each tag is treated as an edge and has
 													// to belong to a body in one of the components.
-													EDGE* ptr3 = (EDGE*)FITagUtil.FIGetEdgeFromTag(tagIdType3);
+													EDGE* edge3 = (EDGE*)FITagUtil.FIGetEdgeFromTag(tagIdType3);
 													if (FIAssemblyUtil.GetBodyFromEdge(components, tagIdType3) == null)
 													{
-														current2.SetValidity(false, preview, true);
+														constraint.SetValidity(false, preview, true);
 														continue;
 													}
-													if (ptr3 == null)
+													if (edge3 == null)
 													{
-														current2.SetValidity(false, preview, true);
+														constraint.SetValidity(false, preview, true);
 														continue;
 													}
 												}
 												if (tagIdType4 != null)
 												{
-													EDGE* ptr4 = (EDGE*)FITagUtil.FIGetEdgeFromTag(tagIdType4);
+													EDGE* edge4 = (EDGE*)FITagUtil.FIGetEdgeFromTag(tagIdType4);
 													if (FIAssemblyUtil.GetBodyFromEdge(components, tagIdType4) == null)
 													{
-														current2.SetValidity(false, preview, true);
+														constraint.SetValidity(false, preview, true);
 														continue;
 													}
-													if (ptr4 == null)
+													if (edge4 == null)
 													{
-														current2.SetValidity(false, preview, true);
+														constraint.SetValidity(false, preview, true);
 														continue;
 													}
 												}
@@ -231,25 +231,25 @@ namespace Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil
 												FreewayWorkAxis freewayWorkAxis2 = constrainableEntity3 as FreewayWorkAxis;
 												if (freewayWorkAxis != null && !((FreewayComponent)freewayWorkAxis.Component).WorkFeatures.Find(freewayWorkAxis) && !((FreewayComponent)freewayWorkAxis.Component).Origin.Find(freewayWorkAxis))
 												{
-													current2.SetValidity(false, preview, true);
+													constraint.SetValidity(false, preview, true);
 													continue;
 												}
 												if (freewayWorkAxis2 != null && !((FreewayComponent)freewayWorkAxis2.Component).WorkFeatures.Find(freewayWorkAxis2) && !((FreewayComponent)freewayWorkAxis2.Component).Origin.Find(freewayWorkAxis2))
 												{
-													current2.SetValidity(false, preview, true);
+													constraint.SetValidity(false, preview, true);
 													continue;
 												}
-												current2.SetValidity(true, preview, true);
+												constraint.SetValidity(true, preview, true);
 												continue;
 											}
 										}
-										current2.SetValidity(false, preview, true);
+										constraint.SetValidity(false, preview, true);
 										continue;
 									}
-									if (current2.GetConstraintType() == FreewayAssyConstraint.ConstraintType.Axis)
+									if (constraint.GetConstraintType() == FreewayAssyConstraint.ConstraintType.Axis)
 									{
-										IConstrainableEntity freewayTrackGeometry5 = current2.FreewayTrackGeometry1;
-										IConstrainableEntity freewayTrackGeometry6 = current2.FreewayTrackGeometry2;
+										IConstrainableEntity freewayTrackGeometry5 = constraint.FreewayTrackGeometry1;
+										IConstrainableEntity freewayTrackGeometry6 = constraint.FreewayTrackGeometry2;
 										if (freewayTrackGeometry5 != null && freewayTrackGeometry6 != null)
 										{
 											new FIMatchFilter();
@@ -269,13 +269,13 @@ namespace Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil
 														TagIdType bodyFromFace3 = FIBodyUtility.GetBodyFromFace(tagIdType5);
 														if (FIAssemblyUtil.GetBodyFromTag(components, bodyFromFace3) == null)
 														{
-															current2.SetValidity(false, preview, true);
+															constraint.SetValidity(false, preview, true);
 															continue;
 														}
 													}
 													if (FITagUtil.FIGetEdgeFromTag(tagIdType5) != null && FIAssemblyUtil.GetBodyFromEdge(components, tagIdType5) == null)
 													{
-														current2.SetValidity(false, preview, true);
+														constraint.SetValidity(false, preview, true);
 														continue;
 													}
 												}
@@ -286,13 +286,13 @@ namespace Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil
 														TagIdType bodyFromFace4 = FIBodyUtility.GetBodyFromFace(tagIdType6);
 														if (FIAssemblyUtil.GetBodyFromTag(components, bodyFromFace4) == null)
 														{
-															current2.SetValidity(false, preview, true);
+															constraint.SetValidity(false, preview, true);
 															continue;
 														}
 													}
 													if (FITagUtil.FIGetEdgeFromTag(tagIdType6) != null && FIAssemblyUtil.GetBodyFromEdge(components, tagIdType6) == null)
 													{
-														current2.SetValidity(false, preview, true);
+														constraint.SetValidity(false, preview, true);
 														continue;
 													}
 												}
@@ -300,31 +300,31 @@ namespace Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil
 												FreewayWorkPlane freewayWorkPlane4 = constrainableEntity6 as FreewayWorkPlane;
 												if (freewayWorkPlane3 != null && !((FreewayComponent)freewayWorkPlane3.Component).WorkFeatures.Find(freewayWorkPlane3) && !((FreewayComponent)freewayWorkPlane3.Component).Origin.Find(freewayWorkPlane3))
 												{
-													current2.SetValidity(false, preview, true);
+													constraint.SetValidity(false, preview, true);
 													continue;
 												}
 												if (freewayWorkPlane4 != null && !((FreewayComponent)freewayWorkPlane4.Component).WorkFeatures.Find(freewayWorkPlane4) && !((FreewayComponent)freewayWorkPlane4.Component).Origin.Find(freewayWorkPlane4))
 												{
-													current2.SetValidity(false, preview, true);
+													constraint.SetValidity(false, preview, true);
 													continue;
 												}
 												FreewayWorkAxis freewayWorkAxis3 = constrainableEntity5 as FreewayWorkAxis;
 												FreewayWorkAxis freewayWorkAxis4 = constrainableEntity6 as FreewayWorkAxis;
 												if (freewayWorkAxis3 != null && !((FreewayComponent)freewayWorkAxis3.Component).WorkFeatures.Find(freewayWorkAxis3) && !((FreewayComponent)freewayWorkAxis3.Component).Origin.Find(freewayWorkAxis3))
 												{
-													current2.SetValidity(false, preview, true);
+													constraint.SetValidity(false, preview, true);
 													continue;
 												}
 												if (freewayWorkAxis4 != null && !((FreewayComponent)freewayWorkAxis4.Component).WorkFeatures.Find(freewayWorkAxis4) && !((FreewayComponent)freewayWorkAxis4.Component).Origin.Find(freewayWorkAxis4))
 												{
-													current2.SetValidity(false, preview, true);
+													constraint.SetValidity(false, preview, true);
 													continue;
 												}
-												current2.SetValidity(true, preview, true);
+												constraint.SetValidity(true, preview, true);
 												continue;
 											}
 										}
-										current2.SetValidity(false, preview, true);
+										constraint.SetValidity(false, preview, true);
 										continue;
 									}
 									// Constraint types that are not handled here are left
@@ -332,7 +332,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil
 									continue;
 								}
 							}
-							current2.SetValidity(false, preview, true);
+							constraint.SetValidity(false, preview, true);
 					}
 			}
 		}
@@ -470,24 +470,24 @@ namespace Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil
 		/// </summary>
 		public static List<FreewayAssyConstraint> GetOrderedConstraints(FreewayComponent fcomp)
 		{
-			List<FreewayAssyConstraint> list = new List<FreewayAssyConstraint>();
-			List<FreewayAssyConstraint> list2 = new List<FreewayAssyConstraint>();
+			List<FreewayAssyConstraint> ordered = new List<FreewayAssyConstraint>();
+			List<FreewayAssyConstraint> sameDepth = new List<FreewayAssyConstraint>();
 			foreach (FreewayAssyConstraint freewayAssyConstraint in fcomp.AssyConstraints)
 			{
 				if (freewayAssyConstraint.FreewayTrackGeometry1.OccurrencePath != null && freewayAssyConstraint.FreewayTrackGeometry2.OccurrencePath != null && freewayAssyConstraint.FreewayTrackGeometry1.OccurrencePath.Length == freewayAssyConstraint.FreewayTrackGeometry2.OccurrencePath.Length)
 				{
-					list2.Add(freewayAssyConstraint);
+					sameDepth.Add(freewayAssyConstraint);
 				}
 				else
 				{
-					list.Add(freewayAssyConstraint);
+					ordered.Add(freewayAssyConstraint);
 				}
 			}
-			foreach (FreewayAssyConstraint item in list2)
+			foreach (FreewayAssyConstraint item in sameDepth)
 			{
-				list.Add(item);
+				ordered.Add(item);
 			}
-			return list;
+			return ordered;
 		}
 
 		/// <summary>
