@@ -30,7 +30,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
         {
             // Set only after every field is assigned; if any assignment throws, the finally block
             // disposes the base so a half-built request releases what the base holds.
-            var flag = false;
+            var constructed = false;
             try
             {
                 mTools = new List<PathedObject>();
@@ -45,11 +45,11 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
                 mEnclosureType = EnclosureType.Box;
                 mDirType = EnclosureDirType.ZAxis;
                 mLastErr = null;
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }

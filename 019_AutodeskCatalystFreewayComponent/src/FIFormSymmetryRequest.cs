@@ -39,7 +39,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
         {
             // The flag stays false if any step throws, so the finally block disposes the base
             // before the exception leaves the constructor.
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.mCtrl = new FISymmetryController();
@@ -48,11 +48,11 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
                 // Success starts true, so WroteSuccess reports true until Execute has run and
                 // failed.
                 this.mSuccess = true;
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -72,7 +72,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
         {
             // Starts true, so with no controller or no data the request counts as succeeded and
             // adds no error code.
-            bool flag = true;
+            bool succeeded = true;
             try
             {
                 try
@@ -82,11 +82,11 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
                         FIFormSymmetryRequestData fiformSymmetryRequestData = this.mData;
                         if (fiformSymmetryRequestData != null)
                         {
-                            flag = fiformSymmetryRequestData.ExecuteRequest(this);
+                            succeeded = fiformSymmetryRequestData.ExecuteRequest(this);
                         }
-                        if (flag && this.mReadyToWrite)
+                        if (succeeded && this.mReadyToWrite)
                         {
-                            flag = this.mCtrl.WriteBody(true);
+                            succeeded = this.mCtrl.WriteBody(true);
                             // Cleared after each write so that a later Execute does not write
                             // again unless the data asks for it once more.
                             this.mReadyToWrite = false;
@@ -97,7 +97,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
                 {
                     string format = "compute failed (FormSymmetry) unhandled exception: {0}";
                     Trace.WriteLine(string.Format(format, ex.Message));
-                    flag = false;
+                    succeeded = false;
                     // Drops a pending write so that a failed run leaves nothing queued for the
                     // next Execute.
                     this.mReadyToWrite = false;
@@ -107,12 +107,12 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
             {
                 // Runs for both normal and caught failures, so a failed run always adds the
                 // generic edit error code to status.
-                if (!flag)
+                if (!succeeded)
                 {
                     status.AddStatusCode(new FreewayErrorCode(FreewayStatusCodes.FWY_ERROR_EDIT_EDGE_GENERIC));
                 }
                 // Keeps the outcome for WroteSuccess to return after Execute.
-                this.mSuccess = flag;
+                this.mSuccess = succeeded;
             }
         }
 

@@ -34,15 +34,15 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
         public unsafe FIImportedBodiesCreationRequest(FreewayDocument gcDocument, FreewayComponent gcComponent, void* pFTCompDef, [MarshalAs(UnmanagedType.U1)] bool bForPreview)
             : base(gcDocument, gcComponent, bForPreview)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.m_pFTCompDef = (global::FTComponentDefinition*)pFTCompDef;
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }

@@ -43,17 +43,17 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
             this.mgcToolWire = null;
             this.mBodiesForEdgesPreview = null;
             this.mNodeForEdgesPreview = null;
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 // Turns on SMI-managed history in the base; a throw here disposes the base through
                 // the finally block.
                 base.SetSMIManagedHistory(true);
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }

@@ -37,18 +37,18 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
         public FIModelSimplificationRequest(FreewayDocument gcDocument, FreewayComponent gcComponent, [MarshalAs(UnmanagedType.U1)] bool bForPreview)
             : base(gcDocument, gcComponent, bForPreview)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 // Keyed with TagIdTypeComparer, so ids are matched by that comparer and not by
                 // reference.
                 this.mgcFaceLists = new Dictionary<TagIdType, List<TagIdType>>(5, new TagIdTypeComparer());
                 this.m_bCreateSurfaces = false;
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }

@@ -34,7 +34,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
         public FIMoveBodyRequest(FreewayDocument gcDocument, FreewayComponent gcComponent, List<FreewayBody> gcBodies, Matrix3d transformationMatrix, [MarshalAs(UnmanagedType.U1)] bool bPreview)
             : base(gcDocument, gcComponent, bPreview)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 // Starts from an empty body set so that only the given bodies are moved.
@@ -49,11 +49,11 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
                     this.AddBody(gcBodyId, freewayBody);
                 }
                 this.mTransformationMatrix = transformationMatrix;
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
