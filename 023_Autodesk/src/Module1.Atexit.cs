@@ -10,7 +10,7 @@ internal partial class Module1
     internal unsafe static void RunAtexitList()
     {
         int num = 0;
-        bool flag = false;
+        bool opened = false;
         // Constrained regions are prepared first so the outer finally can still run the closing
         // call under low-resource conditions.
         global::System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
@@ -27,7 +27,7 @@ internal partial class Module1
                 Module1.qpp(num);
                 // The flag records that the opening call finished, so the closing call runs only
                 // when the opening one did.
-                flag = true;
+                opened = true;
             }
             // Each node's first pointer-sized field holds the next node, so the head advances
             // before the current node is freed.
@@ -43,7 +43,7 @@ internal partial class Module1
         finally
         {
             // If qpp never finished, qpq is skipped so the two calls stay paired.
-            if (flag)
+            if (opened)
             {
                 Module1.qpq(num);
             }
