@@ -54,16 +54,16 @@ namespace Autodesk.Catalyst.Freeway.Components.FIDwgUtility
 			get
 			{
 				long num;
-				long num1;
+				long position;
 				if (!this.canRead)
 				{
-					num1 = this.mWritePos;
+					position = this.mWritePos;
 				}
 				else
 				{
-					num1 = this.mReadPos;
+					position = this.mReadPos;
 				}
-				long num2 = num1;
+				long num2 = position;
 				num = num2;
 				return num;
 			}
@@ -106,7 +106,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIDwgUtility
 
 		public unsafe FIStreamMgr(bool bForRead)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				// -1 marks the length as not yet known.
@@ -120,13 +120,13 @@ namespace Autodesk.Catalyst.Freeway.Components.FIDwgUtility
 				this.canWrite = !bForRead;
 				this.canSeek = true;
 				this.mBlockNumber = 0;
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
 				// Only reached if a field setup step threw; releases base stream state for the
 				// half-built object.
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -166,19 +166,19 @@ namespace Autodesk.Catalyst.Freeway.Components.FIDwgUtility
 		/// </summary>
 		private int GetBlockFromPos(long pos)
 		{
-			int num = 0;
+			int blockCount = 0;
 			if (0L <= pos)
 			{
-				int num1 = 0;
-				int num2 = this.mLengthLimit;
+				int blockEnd = 0;
+				int blockLength = this.mLengthLimit;
 				do
 				{
-					num = num + 1;
-					num1 = num1 + num2;
+					blockCount = blockCount + 1;
+					blockEnd = blockEnd + blockLength;
 				}
-				while (num1 <= pos);
+				while (blockEnd <= pos);
 			}
-			return num - 1;
+			return blockCount - 1;
 		}
 
 		public override long Seek(long offset, SeekOrigin origin)
@@ -195,15 +195,15 @@ namespace Autodesk.Catalyst.Freeway.Components.FIDwgUtility
 		{
 			if (value > 0L)
 			{
-				int num = 0;
+				int block = 0;
 				if (0L <= value)
 				{
 					do
 					{
-						this.CreateFreewayObject(num);
-						num = num + 1;
+						this.CreateFreewayObject(block);
+						block = block + 1;
 					}
-					while (this.mLengthLimit * num <= value);
+					while (this.mLengthLimit * block <= value);
 				}
 			}
 		}
