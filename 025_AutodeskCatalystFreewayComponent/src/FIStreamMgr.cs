@@ -53,7 +53,6 @@ namespace Autodesk.Catalyst.Freeway.Components.FIDwgUtility
 		{
 			get
 			{
-				long num;
 				long position;
 				if (!this.canRead)
 				{
@@ -63,9 +62,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIDwgUtility
 				{
 					position = this.mReadPos;
 				}
-				long num2 = position;
-				num = num2;
-				return num;
+				return position;
 			}
 			set
 			{
