@@ -34,8 +34,8 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests {
         /// Appends in list order and keeps duplicates; a null faceList throws when enumerated.
         /// </summary>
         public void AddFaces(List<PathedObject> faceList) {
-            foreach (PathedObject obj2 in faceList) {
-                this.mFaces.Add(obj2);
+            foreach (PathedObject face in faceList) {
+                this.mFaces.Add(face);
             }
         }
 
