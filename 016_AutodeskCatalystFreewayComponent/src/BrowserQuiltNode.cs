@@ -145,18 +145,18 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
                         pathedObject.Push(comp.FreewaySurfaceGroups);
 
                         // Build body's parent list
-                        FreewaySurfaceGroup temp2 = fsg;
-                        List<FreewaySurfaceGroup> temp3 = new List<FreewaySurfaceGroup>();
+                        FreewaySurfaceGroup group = fsg;
+                        List<FreewaySurfaceGroup> ancestors = new List<FreewaySurfaceGroup>();
                         // Ancestors are gathered from the group upward, then reversed so they are
                         // pushed outermost first. For a group C under B under A, the list is B, A
                         // and is pushed as A, B before C.
-                        while (temp2.Parent != null)
+                        while (group.Parent != null)
                         {
-                            temp3.Add(temp2.Parent);
-                            temp2 = temp2.Parent;
+                            ancestors.Add(group.Parent);
+                            group = group.Parent;
                         }
-                        temp3.Reverse();
-                        foreach (FreewaySurfaceGroup i in temp3)
+                        ancestors.Reverse();
+                        foreach (FreewaySurfaceGroup i in ancestors)
                             pathedObject.Push(i);
 
                         // FreewaySurfaceGroups -> [FreewaySurfaceGroup] -> FreewayBodies -> FreewayBody
