@@ -347,7 +347,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil
 		public static FreewayComponent GetClosetCommonParentComponent(FreewayOccurrencePath path1, FreewayOccurrencePath path2, ref PathedObject occurrencePath1, ref PathedObject occurrencePath2)
 		{
 			// This flag is never changed, so a match always requires the two prefixes to be equal.
-			bool flag = true;
+			bool expectedPrefixMatch = true;
 			PathedObject subPath1 = new PathedObject();
 			for (int i = path1.Length - 1; i >= 0; i--)
 			{
@@ -355,21 +355,21 @@ namespace Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil
 				subPath1.AddFirst(path1[i]);
 				if (freewayComponentInstance != null)
 				{
-					PathedObject pathedObject = new PathedObject();
+					PathedObject subPath2 = new PathedObject();
 					for (int j = path2.Length - 1; j >= 0; j--)
 					{
 						FreewayComponentInstance freewayComponentInstance2 = path2[j] as FreewayComponentInstance;
-						pathedObject.AddFirst(path2[j]);
-						if (freewayComponentInstance2 != null && freewayComponentInstance == freewayComponentInstance2 && FIAssemblyUtil.ArePathsUnique(path1, path2, i) == flag)
+						subPath2.AddFirst(path2[j]);
+						if (freewayComponentInstance2 != null && freewayComponentInstance == freewayComponentInstance2 && FIAssemblyUtil.ArePathsUnique(path1, path2, i) == expectedPrefixMatch)
 						{
 							// Index 0 is the common instance itself, so it is left out.
 							for (int k = 1; k < subPath1.Length; k++)
 							{
 								occurrencePath1.Push(subPath1[k]);
 							}
-							for (int l = 1; l < pathedObject.Length; l++)
+							for (int l = 1; l < subPath2.Length; l++)
 							{
-								occurrencePath2.Push(pathedObject[l]);
+								occurrencePath2.Push(subPath2[l]);
 							}
 							// When the common instance is already the leaf, the sub-path holds
 							// only the common instance itself.
