@@ -617,8 +617,7 @@ internal partial class Module1
         Point3d p = new Point3d((double)point.x, (double)point.y, (double)point.z);
         // mat must box a Matrix3d, or the unboxing cast throws InvalidCastException.
         p = (Matrix3d)(object)mat * p;
-        Point3f p3f = new Point3f((float)p.x, (float)p.y, (float)p.z);
-        return p3f;
+        return new Point3f((float)p.x, (float)p.y, (float)p.z);
     }
 
     internal static unsafe Vector3f TransformByMatrix(CHoopsImporterContext* c, Vector3f vector, ValueType mat)

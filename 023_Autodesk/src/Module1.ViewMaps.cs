@@ -701,8 +701,7 @@ internal partial class Module1
     internal static unsafe std._Scalar_ptr_iterator_tag
         GetViewDataIteratorCategory(CViewData** first, CViewData** last)
     {
-        std._Scalar_ptr_iterator_tag category = default(std._Scalar_ptr_iterator_tag);
-        return category;
+        return default(std._Scalar_ptr_iterator_tag);
     }
 
     internal static unsafe void
@@ -889,8 +888,7 @@ internal partial class Module1
     internal static unsafe std._Scalar_ptr_iterator_tag
         GetMarkupObjectIteratorCategory(DWFMarkupObject** first, DWFMarkupObject** last)
     {
-        std._Scalar_ptr_iterator_tag category = default(std._Scalar_ptr_iterator_tag);
-        return category;
+        return default(std._Scalar_ptr_iterator_tag);
     }
 
     internal static unsafe void

@@ -544,8 +544,7 @@ internal unsafe partial class Module1
 
 	internal static std._Scalar_ptr_iterator_tag CreateIteratorCategoryTag(CDWFSectionInstance** __unnamed000, CDWFSectionInstance** __unnamed001)
 	{
-		std._Scalar_ptr_iterator_tag _Result = default(std._Scalar_ptr_iterator_tag);
-		return _Result;
+		return default(std._Scalar_ptr_iterator_tag);
 	}
 
 	internal static void DestroyRangeWithTag(CDWFSectionInstance** _First, CDWFSectionInstance** _Last, std.WriteCursor* _Al, std._Scalar_ptr_iterator_tag __unnamed003)
