@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Autodesk.Catalyst.Components.Core.Math;
-using m = Autodesk.Catalyst.Freeway.Components.FIBodyUtil.FIBodyUtility;
+using BodyUtility = Autodesk.Catalyst.Freeway.Components.FIBodyUtil.FIBodyUtility;
 using Autodesk.Catalyst.Freeway.Components.FITag;
 
 namespace Autodesk.Catalyst.Freeway.Components.FIEntityTracking

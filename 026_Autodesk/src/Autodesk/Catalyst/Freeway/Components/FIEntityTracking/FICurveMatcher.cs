@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Autodesk.Catalyst.Components.Core.Math;
-using m = Autodesk.Catalyst.Freeway.Components.FIBodyUtil.FIBodyUtility;
+using BodyUtility = Autodesk.Catalyst.Freeway.Components.FIBodyUtil.FIBodyUtility;
 using Autodesk.Catalyst.Freeway.Components.FITag;
 
 namespace Autodesk.Catalyst.Freeway.Components.FIEntityTracking
@@ -45,7 +45,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIEntityTracking
                 foreach (TagIdType tag in caches)
                 {
                     // confirmed by name
-                    Curve3d curve = m.GetEdgeSegment(tag);
+                    Curve3d curve = BodyUtility.GetEdgeSegment(tag);
                     // Tags whose edge yields no curve segment are skipped, so the candidate count
                     // can be lower than the tag count.
                     if (curve != null)

@@ -5,7 +5,7 @@ using Autodesk.Catalyst.Freeway.Components.FIBodyUtil;
 using Autodesk.Catalyst.Freeway.Components.FICommonLib;
 using Autodesk.Catalyst.Freeway.Components.FIEntityTracking;
 using Autodesk.Catalyst.Freeway.Components.FITag;
-using fi = Autodesk.Catalyst.Freeway.Components.FIBodyUtil.FIBodyUtility;
+using BodyUtility = Autodesk.Catalyst.Freeway.Components.FIBodyUtil.FIBodyUtility;
 
 namespace Autodesk.Catalyst.Freeway.Components.FIEntityTracking
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Autodesk.Catalyst.Components.Core.Math;
-using m = Autodesk.Catalyst.Freeway.Components.FIBodyUtil.FIBodyUtility;
+using BodyUtility = Autodesk.Catalyst.Freeway.Components.FIBodyUtil.FIBodyUtility;
 using Autodesk.Catalyst.Freeway.Components.FITag;
 
 namespace Autodesk.Catalyst.Freeway.Components.FIEntityTracking
@@ -44,7 +44,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIEntityTracking
                 foreach (TagIdType tag in caches)
                 {
                     // confirmed by name
-                    Surface surface = m.GetSurface(tag);
+                    Surface surface = BodyUtility.GetSurface(tag);
                     // Tags with no surface are dropped, so fewer candidates than tags is normal.
                     if (surface != null)
                     {
