@@ -2929,7 +2929,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 			faceFrame.setCoordinateSystem(af.PlaneForFace);
 			Matrix3d inverseFrame = faceFrame;
 			inverseFrame.invert();
-			Matrix3d netTransform = (Matrix3d)VcsWorld.gGetSolutionTransform_(af.VcsId) * inverseFrame;
+			Matrix3d netTransform = VcsWorld.gGetSolutionTransform_(af.VcsId) * inverseFrame;
 			return netTransform;
 		}
 
