@@ -183,52 +183,52 @@ namespace Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil
 									}
 									if (constraint.GetConstraintType() == FreewayAssyConstraint.ConstraintType.Insert)
 									{
-										IConstrainableEntity freewayTrackGeometry3 = constraint.FreewayTrackGeometry1;
-										IConstrainableEntity freewayTrackGeometry4 = constraint.FreewayTrackGeometry2;
-										if (freewayTrackGeometry3 != null && freewayTrackGeometry4 != null)
+										IConstrainableEntity freewayTrackGeometry = constraint.FreewayTrackGeometry1;
+										IConstrainableEntity freewayTrackGeometry2 = constraint.FreewayTrackGeometry2;
+										if (freewayTrackGeometry != null && freewayTrackGeometry2 != null)
 										{
 											new FIMatchFilter();
-											// Entity 3 comes from the second geometry and entity 4
-											// from the first. Both get the same checks, so the
-											// swap does not change the result.
-											object constrainableEntity3 = freewayTrackGeometry4.GetConstrainableEntity();
-											object constrainableEntity4 = freewayTrackGeometry3.GetConstrainableEntity();
-											if (constrainableEntity4 != null && constrainableEntity3 != null)
+											// The second geometry's entity is read before the
+											// first's. Both get the same checks, so the order
+											// does not change the result.
+											object constrainableEntity2 = freewayTrackGeometry2.GetConstrainableEntity();
+											object constrainableEntity = freewayTrackGeometry.GetConstrainableEntity();
+											if (constrainableEntity != null && constrainableEntity2 != null)
 											{
-												TagIdType tagIdType3 = constrainableEntity4 as TagIdType;
-												TagIdType tagIdType4 = constrainableEntity3 as TagIdType;
-												if (tagIdType3 != null)
+												TagIdType tagIdType = constrainableEntity as TagIdType;
+												TagIdType tagIdType2 = constrainableEntity2 as TagIdType;
+												if (tagIdType != null)
 												{
 													// For Insert, each tag is treated as an edge and has
 													// to belong to a body in one of the components.
-													EDGE* edge3 = (EDGE*)FITagUtil.FIGetEdgeFromTag(tagIdType3);
-													if (FIAssemblyUtil.GetBodyFromEdge(components, tagIdType3) == null)
+													EDGE* edge1 = (EDGE*)FITagUtil.FIGetEdgeFromTag(tagIdType);
+													if (FIAssemblyUtil.GetBodyFromEdge(components, tagIdType) == null)
 													{
 														constraint.SetValidity(false, preview, true);
 														continue;
 													}
-													if (edge3 == null)
+													if (edge1 == null)
 													{
 														constraint.SetValidity(false, preview, true);
 														continue;
 													}
 												}
-												if (tagIdType4 != null)
+												if (tagIdType2 != null)
 												{
-													EDGE* edge4 = (EDGE*)FITagUtil.FIGetEdgeFromTag(tagIdType4);
-													if (FIAssemblyUtil.GetBodyFromEdge(components, tagIdType4) == null)
+													EDGE* edge2 = (EDGE*)FITagUtil.FIGetEdgeFromTag(tagIdType2);
+													if (FIAssemblyUtil.GetBodyFromEdge(components, tagIdType2) == null)
 													{
 														constraint.SetValidity(false, preview, true);
 														continue;
 													}
-													if (edge4 == null)
+													if (edge2 == null)
 													{
 														constraint.SetValidity(false, preview, true);
 														continue;
 													}
 												}
-												FreewayWorkAxis freewayWorkAxis = constrainableEntity4 as FreewayWorkAxis;
-												FreewayWorkAxis freewayWorkAxis2 = constrainableEntity3 as FreewayWorkAxis;
+												FreewayWorkAxis freewayWorkAxis = constrainableEntity as FreewayWorkAxis;
+												FreewayWorkAxis freewayWorkAxis2 = constrainableEntity2 as FreewayWorkAxis;
 												if (freewayWorkAxis != null && !((FreewayComponent)freewayWorkAxis.Component).WorkFeatures.Find(freewayWorkAxis) && !((FreewayComponent)freewayWorkAxis.Component).Origin.Find(freewayWorkAxis))
 												{
 													constraint.SetValidity(false, preview, true);
@@ -248,74 +248,74 @@ namespace Autodesk.Catalyst.Freeway.Components.FIAssemblyUtil
 									}
 									if (constraint.GetConstraintType() == FreewayAssyConstraint.ConstraintType.Axis)
 									{
-										IConstrainableEntity freewayTrackGeometry5 = constraint.FreewayTrackGeometry1;
-										IConstrainableEntity freewayTrackGeometry6 = constraint.FreewayTrackGeometry2;
-										if (freewayTrackGeometry5 != null && freewayTrackGeometry6 != null)
+										IConstrainableEntity freewayTrackGeometry = constraint.FreewayTrackGeometry1;
+										IConstrainableEntity freewayTrackGeometry2 = constraint.FreewayTrackGeometry2;
+										if (freewayTrackGeometry != null && freewayTrackGeometry2 != null)
 										{
 											new FIMatchFilter();
-											object constrainableEntity5 = freewayTrackGeometry5.GetConstrainableEntity();
-											object constrainableEntity6 = freewayTrackGeometry6.GetConstrainableEntity();
-											if (constrainableEntity5 != null && constrainableEntity6 != null)
+											object constrainableEntity = freewayTrackGeometry.GetConstrainableEntity();
+											object constrainableEntity2 = freewayTrackGeometry2.GetConstrainableEntity();
+											if (constrainableEntity != null && constrainableEntity2 != null)
 											{
-												TagIdType tagIdType5 = constrainableEntity5 as TagIdType;
-												TagIdType tagIdType6 = constrainableEntity6 as TagIdType;
-												if (tagIdType5 != null)
+												TagIdType tagIdType = constrainableEntity as TagIdType;
+												TagIdType tagIdType2 = constrainableEntity2 as TagIdType;
+												if (tagIdType != null)
 												{
 													// For Axis, a tag can be a face or an edge. Each
 													// kind that resolves is checked for an owning body,
 													// and a tag that is neither passes these checks.
-													if (FITagUtil.FIGetFaceFromTag(tagIdType5) != null)
+													if (FITagUtil.FIGetFaceFromTag(tagIdType) != null)
 													{
-														TagIdType bodyFromFace3 = FIBodyUtility.GetBodyFromFace(tagIdType5);
-														if (FIAssemblyUtil.GetBodyFromTag(components, bodyFromFace3) == null)
+														TagIdType bodyFromFace = FIBodyUtility.GetBodyFromFace(tagIdType);
+														if (FIAssemblyUtil.GetBodyFromTag(components, bodyFromFace) == null)
 														{
 															constraint.SetValidity(false, preview, true);
 															continue;
 														}
 													}
-													if (FITagUtil.FIGetEdgeFromTag(tagIdType5) != null && FIAssemblyUtil.GetBodyFromEdge(components, tagIdType5) == null)
+													if (FITagUtil.FIGetEdgeFromTag(tagIdType) != null && FIAssemblyUtil.GetBodyFromEdge(components, tagIdType) == null)
 													{
 														constraint.SetValidity(false, preview, true);
 														continue;
 													}
 												}
-												if (tagIdType6 != null)
+												if (tagIdType2 != null)
 												{
-													if (FITagUtil.FIGetFaceFromTag(tagIdType6) != null)
+													if (FITagUtil.FIGetFaceFromTag(tagIdType2) != null)
 													{
-														TagIdType bodyFromFace4 = FIBodyUtility.GetBodyFromFace(tagIdType6);
-														if (FIAssemblyUtil.GetBodyFromTag(components, bodyFromFace4) == null)
+														TagIdType bodyFromFace2 = FIBodyUtility.GetBodyFromFace(tagIdType2);
+														if (FIAssemblyUtil.GetBodyFromTag(components, bodyFromFace2) == null)
 														{
 															constraint.SetValidity(false, preview, true);
 															continue;
 														}
 													}
-													if (FITagUtil.FIGetEdgeFromTag(tagIdType6) != null && FIAssemblyUtil.GetBodyFromEdge(components, tagIdType6) == null)
+													if (FITagUtil.FIGetEdgeFromTag(tagIdType2) != null && FIAssemblyUtil.GetBodyFromEdge(components, tagIdType2) == null)
 													{
 														constraint.SetValidity(false, preview, true);
 														continue;
 													}
 												}
-												FreewayWorkPlane freewayWorkPlane3 = constrainableEntity5 as FreewayWorkPlane;
-												FreewayWorkPlane freewayWorkPlane4 = constrainableEntity6 as FreewayWorkPlane;
-												if (freewayWorkPlane3 != null && !((FreewayComponent)freewayWorkPlane3.Component).WorkFeatures.Find(freewayWorkPlane3) && !((FreewayComponent)freewayWorkPlane3.Component).Origin.Find(freewayWorkPlane3))
+												FreewayWorkPlane freewayWorkPlane = constrainableEntity as FreewayWorkPlane;
+												FreewayWorkPlane freewayWorkPlane2 = constrainableEntity2 as FreewayWorkPlane;
+												if (freewayWorkPlane != null && !((FreewayComponent)freewayWorkPlane.Component).WorkFeatures.Find(freewayWorkPlane) && !((FreewayComponent)freewayWorkPlane.Component).Origin.Find(freewayWorkPlane))
 												{
 													constraint.SetValidity(false, preview, true);
 													continue;
 												}
-												if (freewayWorkPlane4 != null && !((FreewayComponent)freewayWorkPlane4.Component).WorkFeatures.Find(freewayWorkPlane4) && !((FreewayComponent)freewayWorkPlane4.Component).Origin.Find(freewayWorkPlane4))
+												if (freewayWorkPlane2 != null && !((FreewayComponent)freewayWorkPlane2.Component).WorkFeatures.Find(freewayWorkPlane2) && !((FreewayComponent)freewayWorkPlane2.Component).Origin.Find(freewayWorkPlane2))
 												{
 													constraint.SetValidity(false, preview, true);
 													continue;
 												}
-												FreewayWorkAxis freewayWorkAxis3 = constrainableEntity5 as FreewayWorkAxis;
-												FreewayWorkAxis freewayWorkAxis4 = constrainableEntity6 as FreewayWorkAxis;
-												if (freewayWorkAxis3 != null && !((FreewayComponent)freewayWorkAxis3.Component).WorkFeatures.Find(freewayWorkAxis3) && !((FreewayComponent)freewayWorkAxis3.Component).Origin.Find(freewayWorkAxis3))
+												FreewayWorkAxis freewayWorkAxis = constrainableEntity as FreewayWorkAxis;
+												FreewayWorkAxis freewayWorkAxis2 = constrainableEntity2 as FreewayWorkAxis;
+												if (freewayWorkAxis != null && !((FreewayComponent)freewayWorkAxis.Component).WorkFeatures.Find(freewayWorkAxis) && !((FreewayComponent)freewayWorkAxis.Component).Origin.Find(freewayWorkAxis))
 												{
 													constraint.SetValidity(false, preview, true);
 													continue;
 												}
-												if (freewayWorkAxis4 != null && !((FreewayComponent)freewayWorkAxis4.Component).WorkFeatures.Find(freewayWorkAxis4) && !((FreewayComponent)freewayWorkAxis4.Component).Origin.Find(freewayWorkAxis4))
+												if (freewayWorkAxis2 != null && !((FreewayComponent)freewayWorkAxis2.Component).WorkFeatures.Find(freewayWorkAxis2) && !((FreewayComponent)freewayWorkAxis2.Component).Origin.Find(freewayWorkAxis2))
 												{
 													constraint.SetValidity(false, preview, true);
 													continue;
