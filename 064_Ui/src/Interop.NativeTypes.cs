@@ -102,7 +102,7 @@ namespace Os
 	[StructLayout(LayoutKind.Sequential, Size=1), NativeCppClass] internal struct AppMain { }
 }
 
-namespace d
+namespace CrtImplementationDetails
 {
 	/// <summary>The runtime's load-failure message slot (Module1 reads it as an eight-byte handle).</summary>
 	[StructLayout(LayoutKind.Sequential, Size=8), NativeCppClass] internal struct LanguageSupport { private long slot; }

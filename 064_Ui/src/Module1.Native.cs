@@ -57,7 +57,7 @@ internal unsafe partial class Module1
 	[DllImport(NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool ou();
 	[DllImport(NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool ov();
 	[DllImport(NativeModule)] internal static extern void oy();
-	[DllImport(NativeModule)] internal static extern void pm(d.LanguageSupport* p0);
+	[DllImport(NativeModule)] internal static extern void pm(CrtImplementationDetails.LanguageSupport* p0);
 	[DllImport(NativeModule)] internal static extern void pp();
 	[DllImport(NativeModule)] internal static extern QColor* GetWheelColor(Ui.ColorWheelPane* p0);
 	[DllImport(NativeModule)] internal static extern void SetWheelColor(Ui.ColorWheelPane* p0, int p1, int p2, int p3);

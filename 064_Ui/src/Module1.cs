@@ -8,7 +8,7 @@ using System.Runtime.ConstrainedExecution;
 using System.Threading;
 using System.Diagnostics;
 
-using d;
+using CrtImplementationDetails;
 
 internal partial class Module1
 {
@@ -949,7 +949,7 @@ internal partial class Module1
 		Module1.oy();
 	}
 	[SecurityCritical, DebuggerStepThrough]
-	internal static unsafe void FailUnloadRegistration(d.LanguageSupport* support)
+	internal static unsafe void FailUnloadRegistration(CrtImplementationDetails.LanguageSupport* support)
 	{
 		Module1.SetHandleBvMessage((NativeBlock8B*)support, "The C++ module failed to load during registration for the unload events.\n");
 		// Stores the message before registering, so a failure while adding the handler reports
@@ -998,7 +998,7 @@ internal partial class Module1
 		}
 	}
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success), DebuggerStepThrough, SecurityCritical]
-	internal static unsafe void ReleaseUnloadGuard(d.LanguageSupport* support, Exception innerException)
+	internal static unsafe void ReleaseUnloadGuard(CrtImplementationDetails.LanguageSupport* support, Exception innerException)
 	{
 		try
 		{
@@ -1030,7 +1030,7 @@ internal partial class Module1
 	}
 
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success), DebuggerStepThrough, SecurityCritical]
-	internal static unsafe void StartModuleLoad(d.LanguageSupport* support)
+	internal static unsafe void StartModuleLoad(CrtImplementationDetails.LanguageSupport* support)
 	{
 		bool flag = false;
 		// The increment sits in a finally under a constrained region so it cannot be cut off by a
