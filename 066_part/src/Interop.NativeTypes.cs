@@ -59,7 +59,7 @@ namespace CMAPI
 	}
 }
 
-namespace b
+namespace CrtImplementationDetails
 {
 	[StructLayout(LayoutKind.Sequential, Size=8), NativeCppClass] internal struct LanguageSupport { }
 }

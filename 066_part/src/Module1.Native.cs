@@ -81,7 +81,7 @@ internal unsafe partial class Module1
 	[DllImport(NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool cnq();
 	[DllImport(NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool cnr();
 	[DllImport(NativeModule)] internal static extern void cnu();
-	[DllImport(NativeModule)] internal static extern void coi(b.LanguageSupport* p0);
+	[DllImport(NativeModule)] internal static extern void coi(CrtImplementationDetails.LanguageSupport* p0);
 	[DllImport(NativeModule)] internal static extern void col();
 	[DllImport(NativeModule)] internal static extern void eio(std.cg* p0, std.cg* p1);
 	[DllImport(NativeModule)] internal static extern void eip(std.ch* p0, std.ch* p1);

@@ -16,7 +16,7 @@ using CCServerProxies;
 using CCServerProxies.Object;
 using CMAPI;
 using CMAPI.Utils;
-using b;
+using CrtImplementationDetails;
 using std;
 
 internal unsafe partial class Module1 {

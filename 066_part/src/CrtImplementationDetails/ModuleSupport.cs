@@ -3,7 +3,7 @@ using System.Collections;
 
 // The C++ runtime's managed module support that Module1's start-up and unload code uses; each mixed
 // assembly carries its own copy.
-namespace b
+namespace CrtImplementationDetails
 {
     /// <summary>
     /// The type whose module is this assembly's module (Module1.GetThisModuleHandle).
