@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 
-// The native half of this mixed assembly (the drawing database's undo/redo calls) is lost: these
+// The native half of this mixed assembly (the drawing database's undo/redo calls) is not here: these
 // are the functions FIRealDWGTransaction uses. They do not run here.
 internal static class Module1
 {
