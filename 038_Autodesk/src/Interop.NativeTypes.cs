@@ -1,4 +1,4 @@
-// Native types of the lost native half that the requests use and no file declares: opaque value types
+// Native types of the native half that the requests use and no file declares: opaque value types
 // of one 8-byte pointer slot, only passed by pointer.
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;

@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 
-// The native half of this mixed assembly (the ACIS/FT model code and the C++ runtime) is lost; its
+// The native half of this mixed assembly (the ACIS/FT model code and the C++ runtime) is not here; its
 // functions are reached through this one module name and do not run here.
 internal unsafe static partial class Module1
 {

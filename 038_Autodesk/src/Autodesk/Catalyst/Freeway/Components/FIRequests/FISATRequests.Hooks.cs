@@ -2,8 +2,8 @@ using Autodesk.Catalyst.Freeway.Components.FITranslatorUtility;
 
 namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 {
-    // The FT model hooks of the SAT and STL requests (the other halves of these partial classes, not in
-    // the first commit). The reading and writing is the modelling kernel's.
+    // The FT model hooks of the SAT and STL requests (the other halves of these partial classes). The
+    // reading and writing is the modelling kernel's.
 
     public unsafe partial class FISATOpenRequest
     {

@@ -2,8 +2,9 @@ using Autodesk.Catalyst.Freeway.Components.FITranslatorUtility;
 
 namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 {
-    // The other half of FITranslatorImportRequest (the first commit holds only its fields and hooks):
-    // its constructor and the step that puts the imported model into the document.
+    // The other half of FITranslatorImportRequest (whose fields and hooks are in
+    // Autodesk.Catalyst.Freeway.Components.FITranslatorImportRequest.cs): its constructor and the step
+    // that puts the imported model into the document.
     public abstract unsafe partial class FITranslatorImportRequest
     {
         /// <param name="gcDocument">The document the file is read into.</param>
