@@ -34,7 +34,7 @@ public class MoveToGroupTests
         sGroup.Add(sh, null, Pos.None);
 
         // SH's path selected, the command given A:1's group: SH is cut and pasted deep into the group (137), its copy
-        // moved and SH deleted through 019's requests (the lost kernel's: neither changes the model here)
+        // moved and SH deleted through 019's requests (the kernel's: neither changes the model here)
         var shPo = new PathedObject(s1);
         shPo.Push(s.FreewaySurfaceGroups);
         shPo.Push(sGroup);
