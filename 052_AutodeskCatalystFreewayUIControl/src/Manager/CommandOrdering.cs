@@ -147,8 +147,8 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu.Manager
         }
 
         /// <summary>
-        /// The command to put first for this selection; none is known for any selection (the table
-        /// of defaults by selected type is not in the recovered code), so the caller promotes the
+        /// The command to put first for this selection; none is known for any selection (no table
+        /// of defaults by selected type is here), so the caller promotes the
         /// first command offered.
         /// </summary>
         public static string GetDefaultCommandId(PathedObjectSet selSet)
