@@ -45,7 +45,7 @@ public class ImageCommandsTests
     }
 
     // New Canvas placing in D; C made active, 106's Add Constraint running there: one Esc in C's view ends C's command,
-    // D's canvas is still being placed (issue 80 item 3)
+    // D's canvas is still being placed
     [Fact]
     public void Escape_InAnotherDocument_LeavesTheCanvasBeingPlaced()
     {
