@@ -225,7 +225,7 @@ public class VaultCommandsTests : IDisposable
     }
 
     // A changed document is saved before it is checked in: the drawing writer (044's stand-in) writes no .dwg, so the save
-    // fails and the document stays changed; a granite file's (046) succeeds and marks it saved (issue 89 item 2)
+    // fails and the document stays changed; a granite file's (046) succeeds and marks it saved
     [Fact]
     public void CheckIn_AChangedDocument_IsMarkedSavedOnlyWhenItsSaveSucceeds()
     {
