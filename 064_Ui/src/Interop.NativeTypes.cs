@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-// Opaque native types of this mixed assembly's lost native half (the toolkit's colour wheel, its panes,
+// Opaque native types of this mixed assembly's native half (the toolkit's colour wheel, its panes,
 // strings, signals and the C++ runtime) that Module1 and the Ui classes use and no file declares.
 // Each is one byte unless its callers imply more (an eight- or four-byte slot read through a cast).
 [StructLayout(LayoutKind.Sequential, Size=8), NativeCppClass] internal struct NativeBlock8A { private long slot; }

@@ -3,7 +3,7 @@ using System;
 namespace Ui
 {
     // The members of the colour wheel and its interop that their callers use and QtControlsSupport.cs
-    // lacks. The wheel itself is the lost native half's toolkit widget: the calls into it do not run here.
+    // lacks. The wheel itself is the native half's toolkit widget: the calls into it do not run here.
     public partial class ColorWheelInterop
     {
         /// <summary>
