@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-// Opaque native types of this mixed assembly's lost native half that Module1 uses and no file declares.
+// Opaque native types of this mixed assembly's native half that Module1 uses and no file declares.
 // Each is one byte unless its callers imply more: a field they read or write through it, a pointer to it
 // they read as another type's, or the block they allocate for it.
 [StructLayout(LayoutKind.Sequential, Size=1), NativeCppClass] internal struct CArchive { }

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-// The module name of this mixed assembly's lost native half, the native functions and C++ runtime
+// The module name of this mixed assembly's native half, the native functions and C++ runtime
 // globals Module1 uses that no line declares, and the runtime's lock-object slot helpers. The native
 // functions do not run here.
 internal unsafe partial class Module1
