@@ -1,4 +1,4 @@
-// Opaque native types of the lost native half that the gap filler uses and no file declares.
+// Opaque native types of the native half that the gap filler uses and no file declares.
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;

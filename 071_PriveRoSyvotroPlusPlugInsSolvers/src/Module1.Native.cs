@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 using PriveRo.Syvotro.Core.SpatialAPI;
 
-// The native module of this mixed assembly: its lost native half (the grid layers the filler reads and writes), which
+// The native module of this mixed assembly: its native half (the grid layers the filler reads and writes), which
 // the DllImport(NativeModule) lines call; here they run on its native stand-in, stubs/GapFillerBase. The C runtime's heap functions come from msvcrt.dll,
 // which Mono maps to the C library.
 internal static unsafe class Module1
