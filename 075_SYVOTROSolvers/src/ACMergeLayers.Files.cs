@@ -10,7 +10,7 @@ using PriveRo.Syvotro.Core.SdeBridge;
 namespace SYVOTRO.Solvers
 {
     /// <summary>
-    /// The by-file-name calls 072's VectorMerger makes (absent from the first commit): check, size, and merge of whole
+    /// The by-file-name calls 072's VectorMerger makes: check, size, and merge of whole
     /// layer files into one, through MergeFeatureLayers above. Opening the layers is the native engine's.
     /// </summary>
     public partial class ACMergeLayers

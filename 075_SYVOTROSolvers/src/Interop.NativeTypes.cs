@@ -1,4 +1,4 @@
-// Opaque native types and functions of the lost native half of this mixed assembly (the layer merge engine), which
+// Opaque native types and functions of the native half of this mixed assembly (the layer merge engine), which
 // the solver's code uses and no file declares. The DllImport lines take the module name from one constant; those calls
 // run on its native stand-in, stubs/SYVOTROSolvers.
 using System.Runtime.CompilerServices;
