@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 using PriveRo.Syvotro.Core.GISCore;
 
-// The native grid splicer of this mixed assembly and its wrapper functions: the lost native half, which the DllImport
+// The native grid splicer of this mixed assembly and its wrapper functions: the native half, which the DllImport
 // lines call. They run on the plain stand-in stubs/ACGridSplicerNet (ESRI ASCII grids).
 namespace NativeGridSplicerWrapper
 {
