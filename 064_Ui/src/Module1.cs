@@ -989,9 +989,9 @@ internal partial class Module1
 			// Drops the load reference taken in StartModuleLoad. Only the call that brings the
 			// count to zero goes on to the final step, and it does so after the app-domain exit
 			// callbacks have run.
-			bool flag = Interlocked.Decrement(ref Module1.kz) == 0;
+			bool lastReference = Interlocked.Decrement(ref Module1.kz) == 0;
 			Module1.RunAppExitCallback();
-			if (flag)
+			if (lastReference)
 			{
 				Module1.pp();
 			}
@@ -1005,9 +1005,9 @@ internal partial class Module1
 			// Same release as OnUnloadEvent, used when loading fails after the counter was raised.
 			// If this cleanup throws too, both exceptions are reported together so the first cause
 			// is kept.
-			bool flag = Interlocked.Decrement(ref Module1.kz) == 0;
+			bool lastReference = Interlocked.Decrement(ref Module1.kz) == 0;
 			Module1.RunAppExitCallback();
-			if (flag)
+			if (lastReference)
 			{
 				Module1.pp();
 			}
@@ -1032,9 +1032,9 @@ internal partial class Module1
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success), DebuggerStepThrough, SecurityCritical]
 	internal static unsafe void StartModuleLoad(CrtImplementationDetails.LanguageSupport* support)
 	{
-		bool flag = false;
+		bool countRaised = false;
 		// The increment sits in a finally under a constrained region so it cannot be cut off by a
-		// thread abort. flag then records exactly whether there is a count to undo if a later step
+		// thread abort. countRaised then records exactly whether there is a count to undo if a later step
 		// throws.
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
@@ -1049,7 +1049,7 @@ internal partial class Module1
 			finally
 			{
 				Interlocked.Increment(ref Module1.kz);
-				flag = true;
+				countRaised = true;
 			}
 			Module1.pm(support);
 		}
@@ -1057,7 +1057,7 @@ internal partial class Module1
 		{
 			// Undo the increment only if it happened. Otherwise the counter would drop below the
 			// number of successful loads.
-			if (flag)
+			if (countRaised)
 			{
 				Module1.ReleaseUnloadGuard(support, ex);
 			}
