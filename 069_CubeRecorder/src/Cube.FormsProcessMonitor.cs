@@ -62,8 +62,8 @@ namespace Cube.Recorder
                 do
                 {
                     comparand = piOnNotification;
-                    Action<string> value2 = (Action<string>)Delegate.Combine(comparand, value);
-                    piOnNotification = Interlocked.CompareExchange<Action<string>>(ref m_onNotification, value2, comparand);
+                    Action<string> combined = (Action<string>)Delegate.Combine(comparand, value);
+                    piOnNotification = Interlocked.CompareExchange<Action<string>>(ref m_onNotification, combined, comparand);
                 }
                 while (piOnNotification != comparand);
 
@@ -75,8 +75,8 @@ namespace Cube.Recorder
                 do
                 {
                     comparand = piOnNotification;
-                    Action<string> value2 = (Action<string>)Delegate.Remove(comparand, value);
-                    piOnNotification = Interlocked.CompareExchange<Action<string>>(ref m_onNotification, value2, comparand);
+                    Action<string> remaining = (Action<string>)Delegate.Remove(comparand, value);
+                    piOnNotification = Interlocked.CompareExchange<Action<string>>(ref m_onNotification, remaining, comparand);
                 }
                 while (piOnNotification != comparand);
             }
