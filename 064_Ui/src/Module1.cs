@@ -1163,9 +1163,8 @@ internal partial class Module1
 	[SecurityCritical, DebuggerStepThrough]
 	internal unsafe static int _initatexit_m()
 	{
-		bool flag = true;
 		int result = 0;
-		if (Module1.TryEnterInit() == flag)
+		if (Module1.TryEnterInit())
 		{
 			// 256 bytes hold 32 eight-byte function pointers, which is why the size is set to 32.
 			// Begin and end both start at the same encoded address, so the list starts empty.
@@ -1184,8 +1183,7 @@ internal partial class Module1
 	[SecurityCritical, DebuggerStepThrough]
 	internal unsafe static int _initatexit_app_domain()
 	{
-		bool flag = true;
-		if (Module1.TryEnterInit() == flag)
+		if (Module1.TryEnterInit())
 		{
 			IntPtr exitList = Marshal.AllocHGlobal(256);
 			Module1.__onexitbegin_app_domain = (delegate*<void>*)Module1.EncodePointer(exitList.ToPointer());
