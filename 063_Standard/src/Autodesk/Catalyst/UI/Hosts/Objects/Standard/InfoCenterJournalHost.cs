@@ -84,13 +84,12 @@ namespace Autodesk.Catalyst.UI.Hosts.Objects.Standard {
 		/// Does nothing for null args or when no application singleton is set.
 		/// </summary>
 		public static void OnHelpClicked(object sender, HelpEventArgs args) {
-			bool flag = true;
 			if (args != null) {
 				// A direct cast, so a singleton of another type throws instead of being skipped.
 				Application singleton = (Application) Singletons.Application;
 				if (singleton != null) {
 					// CHM help is opened by topic; any other help is opened by its URI.
-					if (args.IsChmFile == flag) {
+					if (args.IsChmFile) {
 						singleton.ServiceManager.OnlineHelpService.ShowHelp(args.Topic);
 					} else {
 						singleton.ServiceManager.OnlineHelpService.ShowHelp(args.Uri);
