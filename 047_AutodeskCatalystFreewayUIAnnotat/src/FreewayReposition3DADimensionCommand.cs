@@ -96,7 +96,7 @@ namespace Autodesk.Catalyst.Freeway.UI.AnnotationCommands
                     memoryStream.Close();
                 }
 
-                return (System.Windows.Forms.Cursor)mCursor;
+                return mCursor;
             }
         }
 
