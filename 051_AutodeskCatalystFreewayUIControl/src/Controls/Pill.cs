@@ -323,9 +323,9 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
                         // pixel image and a 17 pixel icon, x is 6 and y is 7.
                         Point ptStart = new Point(
                             idlePaddingFromLeft + 
-                            (int)((idleImg.Width - iconBm.Width) / 2),
+                            (idleImg.Width - iconBm.Width) / 2,
                             (int)System.Math.Round(
-                                (double)((double)(idleImg.Height - iconBm.Height)
+                                ((double)(idleImg.Height - iconBm.Height)
                                 / 2.0), System.MidpointRounding.AwayFromZero));
                         Rectangle rect = new Rectangle(ptStart, iconBm.Size);
                         idleGraphic.DrawImage(item.Icon, rect);
@@ -456,9 +456,9 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
                             Graphics idleIconGraph = Graphics.FromImage(idleImgTemp);
                             Point ptStart = new Point(
                                 curPadding + 
-                                (int)((idleImgTemp.Width - iconBm.Width)/2),
+                                (idleImgTemp.Width - iconBm.Width)/2,
                                 (int)System.Math.Round(
-                                    (double)((double)(idleImgTemp.Height - iconBm.Height)
+                                    ((double)(idleImgTemp.Height - iconBm.Height)
                                     /2.0), System.MidpointRounding.AwayFromZero));
                             Rectangle rect = new Rectangle(ptStart, iconBm.Size);
                             idleIconGraph.DrawImage(iconBm, rect);
@@ -560,9 +560,9 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Common.Controls
                             Graphics tempHoverGraph = Graphics.FromImage(tempHoverImg);
                             Point ptStart = new Point(
                                 curPadding + 
-                                (int)((tempHoverImg.Width - iconBm.Width) / 2),
+                                (tempHoverImg.Width - iconBm.Width) / 2,
                                 (int)System.Math.Round(
-                                    (double)((double)(tempHoverImg.Height - iconBm.Height)
+                                    ((double)(tempHoverImg.Height - iconBm.Height)
                                     / 2.0), System.MidpointRounding.AwayFromZero));
                             Rectangle rect = new Rectangle(ptStart, iconBm.Size);
                             tempHoverGraph.DrawImage(iconBm, rect);
