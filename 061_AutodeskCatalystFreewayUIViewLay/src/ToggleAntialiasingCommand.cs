@@ -53,7 +53,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ViewLayoutCommands
         protected override void SetCommandType()
         {
             // Combines the flags so the command counts as both a View and a Document command.
-            mCommandType = (CommandType)(CommandType.View | CommandType.Document);
+            mCommandType = CommandType.View | CommandType.Document;
         }
     }
 }
