@@ -162,13 +162,13 @@ namespace PriveRo.SyvotroPlus.PlugIns.Solvers.ACGridSplicerNet
     {
       for (int i = 0; i < coorSysList.Count; i++)
       {
-        IntPtr coorSysPtr = (IntPtr)coorSysList[i];
+        IntPtr coorSysPtr = coorSysList[i];
         NativeWrapper.GridSplicerWrapper.releaseGeoCoorSys((GeoCoorSys*)coorSysPtr.ToPointer());
       }
 
       for (int i = 0; i < projSysList.Count; i++)
       {
-        IntPtr prjSysPtr = (IntPtr)projSysList[i];
+        IntPtr prjSysPtr = projSysList[i];
         NativeWrapper.GridSplicerWrapper.releasePrjCoorSys((PrjCoorSys*)prjSysPtr.ToPointer());
       }
     }
@@ -273,7 +273,7 @@ namespace PriveRo.SyvotroPlus.PlugIns.Solvers.ACGridSplicerNet
 
       for (int i = 0; i < gridCoorSysyList.Count; i++)
       {
-        IntPtr geoCoorSysPtr = (IntPtr)gridCoorSysyList[i];
+        IntPtr geoCoorSysPtr = gridCoorSysyList[i];
         if (NativeWrapper.GridSplicerWrapper.checkGeoCoorSys((GeoCoorSys*)geoCoorSysPtr.ToPointer()) == -1)
           geo1 = true;
         else
