@@ -50,8 +50,7 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.ContextMenu.Manager
 
         public override HeadsUpDisplayItem GetHitItem(Point point)
         {
-            var hitItem = base.HitTest(point);
-            return hitItem;
+            return base.HitTest(point);
         }
 
         /// <summary>
