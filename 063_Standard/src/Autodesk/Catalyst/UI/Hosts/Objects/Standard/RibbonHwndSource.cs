@@ -14,8 +14,7 @@ namespace Autodesk.Catalyst.UI.Hosts.Objects.Standard
 			if (msg == 135)
 			{
 				handled = true;
-				IntPtr result = new IntPtr(4);
-				return result;
+				return new IntPtr(4);
 			}
 			return IntPtr.Zero;
 		}

@@ -170,8 +170,7 @@ namespace Autodesk.Catalyst.UI.Hosts.Objects.Standard
 			if (managedRibbonControl != null)
 			{
 				Autodesk.Internal.Windows.RibbonAutoHideMode currentAutoHideMode = managedRibbonControl.CurrentAutoHideMode;
-				Size result = new Size(mRibbonControl.ActualWidth, mRibbonControl.ActualHeight);
-				return result;
+				return new Size(mRibbonControl.ActualWidth, mRibbonControl.ActualHeight);
 			}
 			return new Size(0.0, 0.0);
 		}
