@@ -110,8 +110,7 @@ namespace DCServerProxies
             InitDBLocation();
             ArrayList libs = KnowledgeLibService.GetAllKnowledgeLibraries();
 
-            Proxy_Kn.KnowledgeLibrary[] tmp = Conversion.ServerToClient_KnowledgeLibrary(libs);
-            return tmp;
+            return Conversion.ServerToClient_KnowledgeLibrary(libs);
         }
 
         /// <summary>
