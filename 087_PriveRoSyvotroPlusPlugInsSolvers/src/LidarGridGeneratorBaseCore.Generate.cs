@@ -9,7 +9,7 @@ using PriveRo.SyvotroPlus.PlugIns.Solvers.GapFillerBase;
 namespace PriveRo.SyvotroPlus.PlugIns.Solvers.LidarGridGeneratorBaseCore
 {
     /// <summary>
-    /// The generator's file-level calls that 072's LidarGridGenerator makes and the first commit lacks. The input
+    /// The generator's file-level calls that 072's LidarGridGenerator makes. The input
     /// layers' reading, the default settings taken from them and the gridding are the lost native half's
     /// (GeneratorNative below); the file checks, the size forecast and the gap filling are managed.
     /// </summary>
