@@ -11,7 +11,7 @@ internal static unsafe class NativeModule
 {
     internal const string ModuleName = "PriveRo.SyvotroPlus.PlugIns.ImportExport.ImportLAStoPoint.dll";
 
-    // Called by the progress and cleanup code of the first commit.
+    // Called by the progress and cleanup code.
     [DllImport(ModuleName)] internal static extern uint LasCoorParamsCount(LasCoorParamsBlock* block);
     [DllImport(ModuleName)] internal static extern LasCoorParams** LasCoorParamsAt(LasCoorParamsBlock* block, uint index);
     [DllImport(ModuleName)] internal static extern byte** MpStringAt(MpStringBlock* block, uint index);
@@ -28,7 +28,7 @@ internal static unsafe class NativeModule
     [DllImport(ModuleName)] internal static extern void DestroyTimeBlock(TimeBlock* block, uint flags);
     [DllImport(ModuleName)] internal static extern char* GetString(TaskCharBuffer* text);
 
-    // Called by the import half written from 072's calls.
+    // Called by the import code.
     [DllImport(ModuleName)] internal static extern TaskDescriptionHandle* NewTaskDescription();
     [DllImport(ModuleName)] internal static extern void DestroyTaskDescription(TaskDescriptionHandle* text, uint flags);
     [DllImport(ModuleName)] internal static extern PointLAS2PointZAttrParameters* NewConversionParameters(int coordinateType, double xPrecision, double yPrecision, int* attributeTypes, double* attributePrecisions, int attributeCount, int packer);
