@@ -63,7 +63,7 @@ public class RelationshipCommandsTests
         Assert.Contains("BodyConstraintCommandInteractor.ExecuteRequest", solve.StackTrace);
     }
 
-    // Body Constraint in C with two faces picked, D made active: a Tab released in D's view leaves C's fixed face (issue 80 item 2)
+    // Body Constraint in C with two faces picked, D made active: a Tab released in D's view leaves C's fixed face
     [Fact]
     public void BodyConstraint_TabInAnotherDocumentsView_LeavesTheFixedFace()
     {
