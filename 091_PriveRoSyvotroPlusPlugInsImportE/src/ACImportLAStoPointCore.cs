@@ -169,32 +169,32 @@ public partial class ACImportLAStoPointCore
         }
         // Each pointer is set to null after it is destroyed, so calling this method again destroys
         // nothing twice.
-        LasCoorParamsBlock* ptr4 = lcp;
-        if (ptr4 != null)
+        LasCoorParamsBlock* coorParamsBlock = lcp;
+        if (coorParamsBlock != null)
         {
-            NativeModule.DestroyLasCoorParamsBlock(ptr4, 1u);
+            NativeModule.DestroyLasCoorParamsBlock(coorParamsBlock, 1u);
         }
         lcp = null;
-        MpStringBlock* ptr5 = str;
-        if (ptr5 != null)
+        MpStringBlock* stringBlock = str;
+        if (stringBlock != null)
         {
-            NativeModule.DestroyMpStringBlock(ptr5, 1u);
+            NativeModule.DestroyMpStringBlock(stringBlock, 1u);
         }
         str = null;
     }
 
     private unsafe void freeHistograms()
     {
-        Histogram* ptr = histogramZ;
-        if (ptr != null)
+        Histogram* zHistogram = histogramZ;
+        if (zHistogram != null)
         {
-            NativeModule.DestroyHistogram(ptr, 1u);
+            NativeModule.DestroyHistogram(zHistogram, 1u);
         }
         histogramZ = null;
-        Histogram* ptr2 = histogramIntensity;
-        if (ptr2 != null)
+        Histogram* intensityHistogram = histogramIntensity;
+        if (intensityHistogram != null)
         {
-            NativeModule.DestroyHistogram(ptr2, 1u);
+            NativeModule.DestroyHistogram(intensityHistogram, 1u);
         }
         histogramIntensity = null;
     }
@@ -210,16 +210,16 @@ public partial class ACImportLAStoPointCore
         {
             this.freeHistograms();
         }
-        CacheBlock* ptr = cache;
-        if (ptr != null)
+        CacheBlock* cacheBlock = cache;
+        if (cacheBlock != null)
         {
-            NativeModule.DestroyCacheBlock(ptr, 1u);
+            NativeModule.DestroyCacheBlock(cacheBlock, 1u);
         }
         cache = null;
-        TimeBlock* ptr2 = time;
-        if (ptr2 != null)
+        TimeBlock* timeBlock = time;
+        if (timeBlock != null)
         {
-            NativeModule.DestroyTimeBlock(ptr2, 1u);
+            NativeModule.DestroyTimeBlock(timeBlock, 1u);
         }
         time = null;
     }
