@@ -228,8 +228,7 @@ public partial class ACImportLAStoPointCore
     {
         get
         {
-            int result = nCols;
-            return result;
+            return nCols;
         }
     }
 
@@ -237,8 +236,7 @@ public partial class ACImportLAStoPointCore
     {
         get
         {
-            int result = nRows;
-            return result;
+            return nRows;
         }
     }
 
@@ -247,28 +245,24 @@ public partial class ACImportLAStoPointCore
         // The shared flag is written through the pointer so that the native side can see the
         // cancellation. The return value is that flag read back.
         terminate[0L] = true;
-        bool result = *terminate;
-        return result;
+        return *terminate;
     }
 
     public unsafe double GetProgress()
     {
-        double result = *progress;
-        return result;
+        return *progress;
     }
 
     public unsafe string GetTaskDescription()
     {
         // The text is copied into a managed string on each call, so the result does not depend on
         // the native buffer afterwards.
-        string result = new string(NativeModule.GetString((TaskCharBuffer*)taskDescription));
-        return result;
+        return new string(NativeModule.GetString((TaskCharBuffer*)taskDescription));
     }
 
     public unsafe bool GetTerminate()
     {
-        bool result = *terminate;
-        return result;
+        return *terminate;
     }
 
     public void Dispose()
