@@ -210,28 +210,28 @@ internal partial class Module1
     /// 4611686018427387903, which is 2^62 - 1, or ulong.MaxValue / 4 rounded down.
     /// </summary>
     internal static unsafe ulong GetMaxSizeBif(App.NativeLayouts.BitAllocator* allocator) {
-        ulong num = 4611686018427387903ul;
-        ulong num2;
-        if (0ul < num) {
-            num2 = num;
+        ulong maxCount = 4611686018427387903ul;
+        ulong clamped;
+        if (0ul < maxCount) {
+            clamped = maxCount;
         } else {
-            num2 = 1ul;
+            clamped = 1ul;
         }
-        ulong result = num2;
+        ulong result = clamped;
         return result;
     }
     /// <summary>
     /// Always returns 2^60 - 1, which is ulong.MaxValue / 16 rounded down.
     /// </summary>
     internal static unsafe ulong GetMaxSizeBta(App.NativeLayouts.ArenaAllocator* allocator) {
-        ulong num = 1152921504606846975ul;
-        ulong num2;
-        if (0ul < num) {
-            num2 = num;
+        ulong maxCount = 1152921504606846975ul;
+        ulong clamped;
+        if (0ul < maxCount) {
+            clamped = maxCount;
         } else {
-            num2 = 1ul;
+            clamped = 1ul;
         }
-        ulong result = num2;
+        ulong result = clamped;
         return result;
     }
     internal static unsafe App.NativeLayouts.ComparerCw* ReturnCwArgument(App.NativeLayouts.StreamList* list, App.NativeLayouts.ComparerCw* comparer) {
@@ -276,53 +276,53 @@ internal partial class Module1
     /// same value.
     /// </summary>
     internal static unsafe ulong GetMaxSizeAti(App.NativeLayouts.ListAllocator* allocator) {
-        ulong num = 256204778801521550ul;
-        ulong num2;
-        if (0ul < num) {
-            num2 = num;
+        ulong maxCount = 256204778801521550ul;
+        ulong clamped;
+        if (0ul < maxCount) {
+            clamped = maxCount;
         } else {
-            num2 = 1ul;
+            clamped = 1ul;
         }
-        ulong result = num2;
+        ulong result = clamped;
         return result;
     }
     /// <summary>
     /// Always returns ulong.MaxValue / 40 rounded down.
     /// </summary>
     internal static unsafe ulong GetMaxSizeAtq(App.NativeLayouts.PointerSetAllocator* allocator) {
-        ulong num = 461168601842738790ul;
-        ulong num2;
-        if (0ul < num) {
-            num2 = num;
+        ulong maxCount = 461168601842738790ul;
+        ulong clamped;
+        if (0ul < maxCount) {
+            clamped = maxCount;
         } else {
-            num2 = 1ul;
+            clamped = 1ul;
         }
-        ulong result = num2;
+        ulong result = clamped;
         return result;
     }
     internal static unsafe ulong GetMaxSizeAtz(App.NativeLayouts.HandleAllocator* allocator) {
-        ulong num = 256204778801521550ul;
-        ulong num2;
-        if (0ul < num) {
-            num2 = num;
+        ulong maxCount = 256204778801521550ul;
+        ulong clamped;
+        if (0ul < maxCount) {
+            clamped = maxCount;
         } else {
-            num2 = 1ul;
+            clamped = 1ul;
         }
-        ulong result = num2;
+        ulong result = clamped;
         return result;
     }
     /// <summary>
     /// Returns the same value as GetMaxSizeBta.
     /// </summary>
     internal static unsafe ulong GetMaxSizeBto(App.NativeLayouts.ArenaBlock* block) {
-        ulong num = 1152921504606846975ul;
-        ulong num2;
-        if (0ul < num) {
-            num2 = num;
+        ulong maxCount = 1152921504606846975ul;
+        ulong clamped;
+        if (0ul < maxCount) {
+            clamped = maxCount;
         } else {
-            num2 = 1ul;
+            clamped = 1ul;
         }
-        ulong result = num2;
+        ulong result = clamped;
         return result;
     }
     internal static unsafe App.NativeLayouts.TableBufferG._Node* AllocateBtiNodes(App.NativeLayouts.TableNodeAllocatorG* allocator, ulong _Count) {
@@ -347,14 +347,14 @@ internal partial class Module1
         return result;
     }
     internal static unsafe ulong GetMaxSizeBtw(App.NativeLayouts.ArenaRange* range) {
-        ulong num = 256204778801521550ul;
-        ulong num2;
-        if (0ul < num) {
-            num2 = num;
+        ulong maxCount = 256204778801521550ul;
+        ulong clamped;
+        if (0ul < maxCount) {
+            clamped = maxCount;
         } else {
-            num2 = 1ul;
+            clamped = 1ul;
         }
-        ulong result = num2;
+        ulong result = clamped;
         return result;
     }
     internal static unsafe App.NativeLayouts.TableBufferH._Node* AllocateBtjNodes(App.NativeLayouts.TableNodeAllocatorH* allocator, ulong _Count) {
