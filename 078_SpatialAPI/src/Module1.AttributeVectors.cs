@@ -9,8 +9,7 @@ internal partial class Module1
     internal static unsafe App.NativeLayouts.SixteenByteRecord24* AdvanceIterator(App.NativeLayouts.SixteenByteRecord24* iterator, long _Off)
     {
         AdvanceIteratorBase((App.NativeLayouts.IteratorBase*)iterator, _Off);
-        App.NativeLayouts.SixteenByteRecord24* result = iterator;
-        return result;
+        return iterator;
     }
     internal static unsafe App.NativeLayouts.ListNodeStorage._Node* AllocateNodes(App.NativeLayouts.NodeAllocator* allocator, ulong _Count)
     {
@@ -141,8 +140,7 @@ internal partial class Module1
     }
     internal static unsafe ulong* GetBaseIterator(App.NativeLayouts.SixteenByteRecord48* _It, App.NativeLayouts._Different_checked_iterator_base_type_tag tag)
     {
-        ulong* result = UnwrapIterator(_It);
-        return result;
+        return UnwrapIterator(_It);
     }
     internal static unsafe void SwapUlong(ulong* _Left, ulong* _Right)
     {
@@ -152,20 +150,17 @@ internal partial class Module1
     {
         // The move tag and range tag only select this overload; the elements are copied through
         // CopyUlongRange.
-        ulong* result = CopyUlongRange(_First, _Last, _Dest, _Al);
-        return result;
+        return CopyUlongRange(_First, _Last, _Dest, _Al);
     }
     internal static unsafe int* MoveIntRange(int* _First, int* _Last, int* _Dest, App.NativeLayouts.IntAllocator* _Al, App.NativeLayouts._Undefined_move_tag moveTag, App.NativeLayouts._Range_checked_iterator_tag rangeTag)
     {
         // The tags only select this overload; the elements are copied through CopyIntRange.
-        int* result = CopyIntRange(_First, _Last, _Dest, _Al);
-        return result;
+        return CopyIntRange(_First, _Last, _Dest, _Al);
     }
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.Jagge** MoveJaggeRange(PriveRo.Syvotro.Core.SpatialAPI.Jagge** _First, PriveRo.Syvotro.Core.SpatialAPI.Jagge** _Last, PriveRo.Syvotro.Core.SpatialAPI.Jagge** _Dest, App.NativeLayouts.JaggeAllocator* _Al, App.NativeLayouts._Undefined_move_tag moveTag, App.NativeLayouts._Range_checked_iterator_tag rangeTag)
     {
         // The tags only select this overload; the elements are copied through CopyJaggeRange.
-        PriveRo.Syvotro.Core.SpatialAPI.Jagge** result = CopyJaggeRange(_First, _Last, _Dest, _Al);
-        return result;
+        return CopyJaggeRange(_First, _Last, _Dest, _Al);
     }
     internal static unsafe void SwapValues(ulong* _Left, ulong* _Right)
     {
@@ -251,8 +246,7 @@ internal partial class Module1
         {
             delete((void*)index);
         }
-        void* result = (void*)index;
-        return result;
+        return (void*)index;
     }
     /// <summary>
     /// Same contract as ReleaseArc3DIndex: the destructor always runs, and delete only runs when
@@ -265,8 +259,7 @@ internal partial class Module1
         {
             delete((void*)index);
         }
-        void* result = (void*)index;
-        return result;
+        return (void*)index;
     }
     /// <summary>
     /// Same contract as ReleaseArc3DIndex: the destructor always runs, and delete only runs when
@@ -279,8 +272,7 @@ internal partial class Module1
         {
             delete((void*)index);
         }
-        void* result = (void*)index;
-        return result;
+        return (void*)index;
     }
     /// <summary>
     /// Same contract as ReleaseArc3DIndex: the destructor always runs, and delete only runs when
@@ -293,8 +285,7 @@ internal partial class Module1
         {
             delete((void*)index);
         }
-        void* result = (void*)index;
-        return result;
+        return (void*)index;
     }
     /// <summary>
     /// The count is not read; delete frees the whole block however many elements it held. _Ptr must
@@ -349,8 +340,7 @@ internal partial class Module1
         {
             notEqual = 0;
         }
-        bool result = notEqual != 0;
-        return result;
+        return notEqual != 0;
     }
     internal static unsafe App.NativeLayouts.random_access_iterator_tag* ReturnTagForIntPair(App.NativeLayouts.random_access_iterator_tag* tag, int** first, int** second)
     {
@@ -425,8 +415,7 @@ internal partial class Module1
     internal static unsafe void* AllocateRawBytes(ulong nSize)
     {
         // Single-object new of nSize bytes; the memory is returned uninitialized.
-        void* result = @new(nSize);
-        return result;
+        return @new(nSize);
     }
     /// <summary>
     /// Does nothing: the int elements are left in place, and no memory is freed here.
@@ -593,8 +582,7 @@ internal partial class Module1
         {
             delete((void*)jagge);
         }
-        void* result = (void*)jagge;
-        return result;
+        return (void*)jagge;
     }
     internal static unsafe void CloseApiFile(PriveRo.Syvotro.Core.SpatialAPI.APIFileReopener* reopener)
     {
@@ -638,8 +626,7 @@ internal partial class Module1
         {
             notEqual = 0;
         }
-        bool result = notEqual != 0;
-        return result;
+        return notEqual != 0;
     }
     internal static unsafe App.NativeLayouts.random_access_iterator_tag* ReturnTagForTableStructure(App.NativeLayouts.random_access_iterator_tag* tag, PriveRo.Syvotro.Core.GISCore.ACTableStructure*** first, PriveRo.Syvotro.Core.GISCore.ACTableStructure*** second)
     {
@@ -703,8 +690,7 @@ internal partial class Module1
         {
             delete((void*)parameters);
         }
-        void* result = (void*)parameters;
-        return result;
+        return (void*)parameters;
     }
     /// <summary>
     /// Marshalled as one byte for native callers.
@@ -723,40 +709,34 @@ internal partial class Module1
         {
             valid = 0;
         }
-        bool result = valid != 0;
-        return result;
+        return valid != 0;
     }
     internal static unsafe double GetZAttributeMin(PriveRo.Syvotro.Core.SpatialAPI.PointZAttrBlock* block)
     {
         // Lower bound of the range returned by GetZRange for this block.
-        double result = GetRangeMin(GetZRange(block));
-        return result;
+        return GetRangeMin(GetZRange(block));
     }
     internal static unsafe double GetZAttributeMax(PriveRo.Syvotro.Core.SpatialAPI.PointZAttrBlock* block)
     {
         // Upper bound of the same range that GetZAttributeMin reads from.
-        double result = GetRangeMax(GetZRange(block));
-        return result;
+        return GetRangeMax(GetZRange(block));
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsZWithinRange(PriveRo.Syvotro.Core.SpatialAPI.PointZAttrBlock* block, double aMin, double aMax)
     {
         // Only attribute index 0 is checked against the range aMin to aMax.
-        bool result = IsAttributeWithinRange(block, 0u, aMin, aMax);
-        return result;
+        return IsAttributeWithinRange(block, 0u, aMin, aMax);
     }
     internal static unsafe uint QueryZAttributeInfo(PriveRo.Syvotro.Core.SpatialAPI.PointZAttrBlock* block, CFile* file, long key, void** info)
     {
-        uint result = 0u;
-        return result;
+        return 0u;
     }
     /// <summary>
     /// The block is not read; every block reports the same base size of 36.
     /// </summary>
     internal static unsafe uint GetZAttributeBlockSize(PriveRo.Syvotro.Core.SpatialAPI.PointZAttrBlock* block)
     {
-        uint result = GetBaseBlockSize();
-        return result;
+        return GetBaseBlockSize();
     }
     /// <summary>
     /// This fixed size is used both as the block size and as the base of every record size, so
@@ -764,8 +744,7 @@ internal partial class Module1
     /// </summary>
     internal static uint GetBaseBlockSize()
     {
-        uint result = 36u;
-        return result;
+        return 36u;
     }
     /// <summary>
     /// Record size is the fixed 36-byte base plus the size of the field descriptions of the owning
@@ -774,19 +753,16 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint GetZAttributeRecordSize(PriveRo.Syvotro.Core.SpatialAPI.PointZAttrBlock* block)
     {
-        uint result = GetFieldDescriptionRecordSize(GetFieldDescriptions((PriveRo.Syvotro.Core.SpatialAPI.BaseMapDirectory*)GetJaggeDirectory((PriveRo.Syvotro.Core.SpatialAPI.Jagge*)GetBlockOwner((PriveRo.Syvotro.Core.SpatialAPI.BaseBlock*)block))));
-        return result;
+        return GetFieldDescriptionRecordSize(GetFieldDescriptions((PriveRo.Syvotro.Core.SpatialAPI.BaseMapDirectory*)GetJaggeDirectory((PriveRo.Syvotro.Core.SpatialAPI.Jagge*)GetBlockOwner((PriveRo.Syvotro.Core.SpatialAPI.BaseBlock*)block))));
     }
     internal static unsafe uint GetFieldDescriptionRecordSize(PriveRo.Syvotro.Core.GISCore.ACFieldDescriptionList* fdl)
     {
         // Example: a list whose description size is 12 yields 36 + 12 = 48.
-        uint result = GetBaseBlockSize() + GetFieldDescriptionSize(fdl);
-        return result;
+        return GetBaseBlockSize() + GetFieldDescriptionSize(fdl);
     }
     internal static unsafe App.NativeLayouts.ForeachCursor* CastForeachCursor(boost.foreach_detail_.ForeachCursorHolder* holder)
     {
-        App.NativeLayouts.ForeachCursor* result = (App.NativeLayouts.ForeachCursor*)holder;
-        return result;
+        return (App.NativeLayouts.ForeachCursor*)holder;
     }
     /// <summary>
     /// Overwrites the cursor's first field with data. The previous pointer is dropped here without
@@ -892,8 +868,7 @@ internal partial class Module1
         {
             notEqual = 0;
         }
-        bool result = notEqual != 0;
-        return result;
+        return notEqual != 0;
     }
     internal static unsafe App.NativeLayouts.SixteenByteRecord40* InitAttributeDataVector(App.NativeLayouts.SixteenByteRecord40* iterator, AttributeData* _Ptr, App.NativeLayouts._Container_base_aux* _Pvector)
     {
@@ -916,8 +891,7 @@ internal partial class Module1
         {
             notEqual = 0;
         }
-        bool result = notEqual != 0;
-        return result;
+        return notEqual != 0;
     }
     /// <summary>
     /// Same limit as GetMaxJaggeCount, because the elements are pointers of 8 bytes.
@@ -951,8 +925,7 @@ internal partial class Module1
     internal static unsafe App.NativeLayouts.SixteenByteRecord13* AdvanceAttributeIterator(App.NativeLayouts.SixteenByteRecord13* iterator, long _Off)
     {
         AdvanceAttributeIteratorBase((App.NativeLayouts.AttributeIteratorBase*)iterator, _Off);
-        App.NativeLayouts.SixteenByteRecord13* result = iterator;
-        return result;
+        return iterator;
     }
     internal static unsafe App.NativeLayouts.AttributeSentinel* ResetAttributeSentinel(App.NativeLayouts.AttributeSentinel* sentinel)
     {
@@ -1136,14 +1109,12 @@ internal partial class Module1
     }
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.AttributeBlock** GetAttributeBlockPointer(App.NativeLayouts.SixteenByteRecord13* iterator)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.AttributeBlock** result = DereferenceAttributeIterator((App.NativeLayouts.AttributeIteratorBase*)iterator);
-        return result;
+        return DereferenceAttributeIterator((App.NativeLayouts.AttributeIteratorBase*)iterator);
     }
     internal static unsafe App.NativeLayouts.SixteenByteRecord13* ResetAttributeIteratorEnd(App.NativeLayouts.SixteenByteRecord13* iterator)
     {
         IncrementAttributeIterator((App.NativeLayouts.AttributeIteratorBase*)iterator);
-        App.NativeLayouts.SixteenByteRecord13* result = iterator;
-        return result;
+        return iterator;
     }
     internal static unsafe void InitDescriptorFromBytes(App.NativeLayouts.DescriptorWriter* _Dest, byte** _Src)
     {

@@ -54,14 +54,12 @@ internal partial class Module1
 
 	internal unsafe static FenceInfo* DereferenceFenceInfo(FenceInfo** _It, _Unchanged_checked_iterator_base_type_tag tag)
 	{
-		FenceInfo* _Result = *_It;
-		return _Result;
+		return *_It;
 	}
 
 	internal unsafe static FenceSet* DereferenceFenceSet(FenceSet** _It, _Unchanged_checked_iterator_base_type_tag tag)
 	{
-		FenceSet* _Result = *_It;
-		return _Result;
+		return *_It;
 	}
 
 	internal unsafe static FenceInfo* CopyFenceInfoRange(FenceInfo* _First, FenceInfo* _Last, FenceInfo* _Dest, apm* _Al, _Undefined_move_tag moveTag, _Range_checked_iterator_tag rangeTag)
@@ -192,8 +190,7 @@ internal partial class Module1
 	{
 		// Returns self so that calls can be chained.
 		bisx((cq*)self, (cq*)other);
-		bgr* result = self;
-		return result;
+		return self;
 	}
 
 	internal unsafe static Masking.MaskingHeader* FindMaskingHeader(Masking* masking, _GUID idMasking)
@@ -282,8 +279,7 @@ internal partial class Module1
 		// Dereferences the result of bbpg and passes it on as a raw 64-bit value. This only holds
 		// if bbpg returns a valid pointer.
 		bbvm(iterator, *(long*)bbpg(collection), collection);
-		cq.const_iterator* result = iterator;
-		return result;
+		return iterator;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -306,8 +302,7 @@ internal partial class Module1
 	{
 		// Same pattern as the keyed-set begin iterator, applied to the lookup table.
 		bbdl(iterator, *(long*)baop(table), table);
-		bj.const_iterator* result = iterator;
-		return result;
+		return iterator;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -340,8 +335,7 @@ internal partial class Module1
 	internal unsafe static bj.iterator* StepLookupIterator(bj.iterator* iterator)
 	{
 		BjConstIteratorIncrement((bj.const_iterator*)iterator);
-		bj.iterator* result = iterator;
-		return result;
+		return iterator;
 	}
 
 	internal unsafe static bex* DereferenceLookupConstIterator(bj.const_iterator* iterator)
@@ -363,8 +357,7 @@ internal partial class Module1
 	internal unsafe static cq.iterator* StepKeyedSetIterator(cq.iterator* iterator)
 	{
 		AdvanceListConstIterator03((cq.const_iterator*)iterator);
-		cq.iterator* result = iterator;
-		return result;
+		return iterator;
 	}
 
 	internal unsafe static bjy* DereferenceKeyedSetConstIterator(cq.const_iterator* iterator)
@@ -403,15 +396,13 @@ internal partial class Module1
 	internal unsafe static cq.iterator* FindKeyedSetIterator(cq* collection, cq.iterator* iterator, uint* _Keyval)
 	{
 		InitListIterator03(iterator, biuz(collection, _Keyval), collection);
-		cq.iterator* result = iterator;
-		return result;
+		return iterator;
 	}
 
 	internal unsafe static cbo* FindKeyedSetNode(cq* collection, cbo* node, uint* _Keyval)
 	{
 		biux(collection, node, _Keyval);
-		cbo* result = node;
-		return result;
+		return node;
 	}
 
 	internal unsafe static bhi* IdentityHandle(bhi* handle)
@@ -427,8 +418,7 @@ internal partial class Module1
 	internal unsafe static bj.iterator* FindLookupIterator(bj* table, bj.iterator* iterator, uint* _Keyval)
 	{
 		BjIteratorInitialize(iterator, bivc(table, _Keyval), table);
-		bj.iterator* result = iterator;
-		return result;
+		return iterator;
 	}
 
 	internal unsafe static bj.const_iterator* FindLookupConstIterator(bj* table, bj.const_iterator* iterator, uint* _Keyval)
@@ -436,8 +426,7 @@ internal partial class Module1
 		// Unlike FindLookupIterator, this builds the const form through bbdl, starting from the
 		// same bivc lookup result.
 		bbdl(iterator, bivc(table, _Keyval), table);
-		bj.const_iterator* result = iterator;
-		return result;
+		return iterator;
 	}
 
 	internal unsafe static avl* IdentityAvlTree(avl* tree)
@@ -546,22 +535,19 @@ internal partial class Module1
 	internal unsafe static SixteenByteRecord25* OffsetIntervalsItem(SixteenByteRecord25* iterator, long _Off)
 	{
 		biwa((bh*)iterator, _Off);
-		SixteenByteRecord25* result = iterator;
-		return result;
+		return iterator;
 	}
 
 	internal unsafe static bj.iterator* DecrementLookupIterator(bj.iterator* iterator)
 	{
 		DecrementLookupConstIterator((bj.const_iterator*)iterator);
-		bj.iterator* result = iterator;
-		return result;
+		return iterator;
 	}
 
 	internal unsafe static cq.iterator* DecrementKeyedSetIterator(cq.iterator* iterator)
 	{
 		DecrementKeyedSetConstIterator((cq.const_iterator*)iterator);
-		cq.iterator* result = iterator;
-		return result;
+		return iterator;
 	}
 
 	internal unsafe static ulong MaxGuidCount(cbk* allocator)
@@ -583,8 +569,7 @@ internal partial class Module1
 	internal unsafe static SixteenByteRecord41* AdvanceGuidIterator(SixteenByteRecord41* iterator, long _Off)
 	{
 		biwm((cbh*)iterator, _Off);
-		SixteenByteRecord41* result = iterator;
-		return result;
+		return iterator;
 	}
 
 	internal unsafe static ulong MaxBhiCount(bhi* allocator)
@@ -626,8 +611,7 @@ internal partial class Module1
 
 	internal unsafe static bidirectional_iterator_tag* IdentityBidirectionalTag(bidirectional_iterator_tag* tag, mp.const_iterator* iterator)
 	{
-		bidirectional_iterator_tag* result = tag;
-		return result;
+		return tag;
 	}
 
 	internal unsafe static void AdvanceIteratorByOffset(mp.const_iterator* _Where, ulong _Off, bidirectional_iterator_tag tag)
@@ -657,8 +641,7 @@ internal partial class Module1
 
 	internal unsafe static forward_iterator_tag* IdentityForwardTag(forward_iterator_tag* tag, mp.const_iterator* iterator, SixteenByteRecord48* sequence)
 	{
-		forward_iterator_tag* result = tag;
-		return result;
+		return tag;
 	}
 
 	internal unsafe static _Nonscalar_ptr_iterator_tag MpIteratorUjTag(mp.const_iterator* iterator, SixteenByteRecord48* sequence)
@@ -681,8 +664,7 @@ internal partial class Module1
 
 	internal unsafe static bidirectional_iterator_tag* IdentityBidirectionalTagKeyed(bidirectional_iterator_tag* tag, cq.iterator* iterator)
 	{
-		bidirectional_iterator_tag* result = tag;
-		return result;
+		return tag;
 	}
 
 	internal unsafe static _Nonscalar_ptr_iterator_tag GuidPointerIteratorTag(_GUID** first, _GUID** second)
@@ -711,8 +693,7 @@ internal partial class Module1
 
 	internal unsafe static random_access_iterator_tag* RandomAccessTagForGuid(random_access_iterator_tag* tag, _GUID** first, _GUID** second)
 	{
-		random_access_iterator_tag* result = tag;
-		return result;
+		return tag;
 	}
 
 	internal unsafe static _Undefined_move_tag GuidMoveTag(_GUID** iterator)
@@ -726,8 +707,7 @@ internal partial class Module1
 	internal unsafe static SixteenByteRecord48* ResetSequenceBase(SixteenByteRecord48* sequence)
 	{
 		biyo((bi*)sequence);
-		SixteenByteRecord48* result = sequence;
-		return result;
+		return sequence;
 	}
 
 	internal unsafe static void ConstructGuid(cbk* allocator, _GUID* _Ptr, _GUID* _Val)
@@ -783,8 +763,7 @@ internal partial class Module1
 
 	internal unsafe static _GUID* DereferenceGuidIterator(_GUID** _It, _Unchanged_checked_iterator_base_type_tag tag)
 	{
-		_GUID* result = *_It;
-		return result;
+		return *_It;
 	}
 
 	/// <summary>
@@ -823,8 +802,7 @@ internal partial class Module1
 
 	internal unsafe static random_access_iterator_tag* RandomAccessTagForUlong(random_access_iterator_tag* tag, ulong** iterator, SixteenByteRecord48* sequence)
 	{
-		random_access_iterator_tag* result = tag;
-		return result;
+		return tag;
 	}
 
 	internal unsafe static _Scalar_ptr_iterator_tag UlongIteratorScalarTag(ulong** iterator, SixteenByteRecord48* sequence)
@@ -844,8 +822,7 @@ internal partial class Module1
 
 	internal unsafe static ulong* DereferenceUlongIterator(ulong** _It, _Unchanged_checked_iterator_base_type_tag tag)
 	{
-		ulong* result = *_It;
-		return result;
+		return *_It;
 	}
 
 	/// <summary>
@@ -892,8 +869,7 @@ internal partial class Module1
 	{
 		// Only the BaseDataPackerParams part of each object is passed to PickPackerParams.
 		PickPackerParams((BaseDataPackerParams*)self, (BaseDataPackerParams*)other);
-		LZMAPackerParams* result = self;
-		return result;
+		return self;
 	}
 
 	/// <summary>
@@ -919,8 +895,7 @@ internal partial class Module1
 	internal unsafe static LZMAPacker* AssignLzmaPacker(LZMAPacker* self, LZMAPacker* other)
 	{
 		axqq((BaseDataPacker*)self, (BaseDataPacker*)other);
-		LZMAPacker* result = self;
-		return result;
+		return self;
 	}
 
 	/// <summary>
@@ -943,8 +918,7 @@ internal partial class Module1
 	{
 		// Only the BaseDataPackerParams part of each object is passed to PickPackerParams.
 		PickPackerParams((BaseDataPackerParams*)self, (BaseDataPackerParams*)other);
-		LzoPackerParams* result = self;
-		return result;
+		return self;
 	}
 
 	/// <summary>
@@ -1082,8 +1056,7 @@ internal partial class Module1
 	internal unsafe static uint WriteNullPackedData(NullDataPacker* self, CFile* file, long key, void* sourceData, uint sourceSize, void* tempBuf)
 	{
 		bjff(file, sourceData, (int)sourceSize, key);
-		uint result = sourceSize;
-		return result;
+		return sourceSize;
 	}
 
 	/// <summary>
@@ -1092,8 +1065,7 @@ internal partial class Module1
 	internal unsafe static uint WriteNullUnpackedData(NullDataPacker* self, CFile* file, long key, void* unpackedData, uint unpackedSize, void* tempBuf)
 	{
 		bjfg(file, unpackedData, (int)unpackedSize, key);
-		uint result = unpackedSize;
-		return result;
+		return unpackedSize;
 	}
 
 	internal unsafe static void SetNullPackerParams(NullDataPacker* self, BaseDataPackerParams* paramsData)
@@ -1105,8 +1077,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static ulong __lzo_ptr_linear(void* ptr)
 	{
-		ulong result = (ulong)ptr;
-		return result;
+		return (ulong)ptr;
 	}
 
 	internal unsafe static uint __lzo_align_gap(void* ptr, ulong size)
@@ -1115,14 +1086,12 @@ internal partial class Module1
 		// Rounds the address up to the next multiple of size and returns the distance. For
 		// example, value 1005 with size 8 rounds to 1008, so the gap is 3. An already aligned
 		// address gives 0, and size must be nonzero.
-		uint result = (uint)((value + size - 1uL) / size * size - value);
-		return result;
+		return (uint)((value + size - 1uL) / size * size - value);
 	}
 
 	internal static uint lzo_version()
 	{
-		uint result = 8240u;
-		return result;
+		return 8240u;
 	}
 
 	internal unsafe static int lzo_memcmp(void* s1, void* s2, ulong len)

@@ -29,14 +29,12 @@ internal partial class Module1
     {
         // The iterator is reinterpreted as its const_iterator form. This depends on both forms
         // sharing one layout, so no conversion takes place.
-        App.NativeLayouts.bjx* result = bhxc((App.NativeLayouts.co.const_iterator*)iterator);
-        return result;
+        return bhxc((App.NativeLayouts.co.const_iterator*)iterator);
     }
 
     internal static unsafe App.NativeLayouts.blq* ToBaseIterator3(App.NativeLayouts.cy.iterator* iterator)
     {
-        App.NativeLayouts.blq* result = bhxg((App.NativeLayouts.cy.const_iterator*)iterator);
-        return result;
+        return bhxg((App.NativeLayouts.cy.const_iterator*)iterator);
     }
 
     internal static unsafe App.NativeLayouts.SixteenByteRecord31* AssignHistogramItems(App.NativeLayouts.SixteenByteRecord31* iterator, PriveRo.Syvotro.Core.SpatialAPI.Statistics.HistogramItem* _Ptr, App.NativeLayouts._Container_base_aux* _Pvector)
@@ -49,16 +47,14 @@ internal partial class Module1
 
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.Statistics.HistogramItem* GetHistogramItemPointer(App.NativeLayouts.SixteenByteRecord31* iterator)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.Statistics.HistogramItem* result = bhxd((App.NativeLayouts.cx*)iterator);
-        return result;
+        return bhxd((App.NativeLayouts.cx*)iterator);
     }
 
     internal static unsafe uint* GetNodeValuePointer3(App.NativeLayouts.bzq._Node* _Pnode)
     {
         // Two casts and no copy: the node's bzz value is read through a uint pointer into the
         // node's own storage. Writes through the result change the node.
-        uint* result = GetBzzAsUnsigned(bhzr(_Pnode));
-        return result;
+        return GetBzzAsUnsigned(bhzr(_Pnode));
     }
 
     internal static unsafe App.NativeLayouts.bzg.iterator* InsertByKey(App.NativeLayouts.bzg* map, App.NativeLayouts.bzg.iterator* resultIterator, uint* _Keyval)
@@ -67,8 +63,7 @@ internal partial class Module1
         // lookup has to finish before InsertMapNode runs, because its result is the position
         // argument.
         InsertMapNode(resultIterator, bhzx(map, _Keyval), map);
-        App.NativeLayouts.bzg.iterator* result = resultIterator;
-        return result;
+        return resultIterator;
     }
 
     internal static unsafe App.NativeLayouts.bzs* ReturnSameAllocator(App.NativeLayouts.bzs* allocator)
@@ -89,8 +84,7 @@ internal partial class Module1
         // Advances in place. The returned pointer is the same iterator, which lets calls be
         // chained.
         biaf(iterator);
-        App.NativeLayouts.bzl.const_iterator* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe App.NativeLayouts.SixteenByteRecord32* AssignHistogramParameters(App.NativeLayouts.SixteenByteRecord32* iterator, PriveRo.Syvotro.Core.SpatialAPI.Statistics.HistogramParameters* _Ptr, App.NativeLayouts._Container_base_aux* _Pvector)
@@ -103,8 +97,7 @@ internal partial class Module1
 
     internal static unsafe App.NativeLayouts.bzz* ToConstMapIterator(App.NativeLayouts.bzg.iterator* iterator)
     {
-        App.NativeLayouts.bzz* result = biak((App.NativeLayouts.bzg.const_iterator*)iterator);
-        return result;
+        return biak((App.NativeLayouts.bzg.const_iterator*)iterator);
     }
 
     internal static unsafe App.NativeLayouts.cac* ResetIterator(App.NativeLayouts.cac* iterator)
@@ -125,67 +118,57 @@ internal partial class Module1
     {
         // A plain reinterpretation of the same address with no conversion or copy. This holds for
         // the other Get*AsUnsigned/Signed helpers too.
-        uint* result = (uint*)_Val;
-        return result;
+        return (uint*)_Val;
     }
 
     internal static unsafe uint* GetPointerAsUnsigned(App.NativeLayouts.apd* _Val)
     {
-        uint* result = (uint*)_Val;
-        return result;
+        return (uint*)_Val;
     }
 
     internal static unsafe int* GetValueAsSigned(App.NativeLayouts.blq* _Val)
     {
-        int* result = (int*)_Val;
-        return result;
+        return (int*)_Val;
     }
 
     internal static unsafe uint* GetBjxAsUnsigned(App.NativeLayouts.bjx* _Val)
     {
-        uint* result = (uint*)_Val;
-        return result;
+        return (uint*)_Val;
     }
 
     internal static unsafe uint* GetBewAsUnsigned(App.NativeLayouts.bew* _Val)
     {
-        uint* result = (uint*)_Val;
-        return result;
+        return (uint*)_Val;
     }
 
     internal static unsafe App.NativeLayouts.cc.const_iterator* AdvanceCcIterator(App.NativeLayouts.cc.const_iterator* iterator)
     {
         biax(iterator);
-        App.NativeLayouts.cc.const_iterator* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe App.NativeLayouts.bf.const_iterator* AdvanceBfIterator(App.NativeLayouts.bf.const_iterator* iterator)
     {
         biaz(iterator);
-        App.NativeLayouts.bf.const_iterator* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe App.NativeLayouts.cb.const_iterator* AdvanceCbIterator(App.NativeLayouts.cb.const_iterator* iterator)
     {
         bibb(iterator);
-        App.NativeLayouts.cb.const_iterator* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe App.NativeLayouts.co.const_iterator* AdvanceCoIterator(App.NativeLayouts.co.const_iterator* iterator)
     {
         bibd(iterator);
-        App.NativeLayouts.co.const_iterator* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe App.NativeLayouts.cy.const_iterator* AdvanceCyIterator(App.NativeLayouts.cy.const_iterator* iterator)
     {
         bibf(iterator);
-        App.NativeLayouts.cy.const_iterator* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe App.NativeLayouts.SixteenByteRecord31* OffsetHistogramItems(App.NativeLayouts.SixteenByteRecord31* iterator, long _Off)
@@ -193,16 +176,14 @@ internal partial class Module1
         // The offset is negated, so this moves backwards: _Off = 3 moves three records back and
         // _Off = -2 moves two forward. Negating long.MinValue wraps back to long.MinValue in an
         // unchecked context.
-        App.NativeLayouts.SixteenByteRecord31* result = OffsetHistogramItemsBy(iterator, -_Off);
-        return result;
+        return OffsetHistogramItemsBy(iterator, -_Off);
     }
 
     internal static unsafe App.NativeLayouts.bzq._Node** GetNodeLinkPointer(App.NativeLayouts.bzq._Node* _Pnode)
     {
         // The link is read from offset 0 of the node. FindMaxNode2 follows this link to the end of
         // a chain.
-        App.NativeLayouts.bzq._Node** result = (App.NativeLayouts.bzq._Node**)_Pnode;
-        return result;
+        return (App.NativeLayouts.bzq._Node**)_Pnode;
     }
 
     internal static unsafe App.NativeLayouts.bzg.iterator* InsertAtMapHead(App.NativeLayouts.bzg* map, App.NativeLayouts.bzg.iterator* resultIterator)
@@ -210,14 +191,12 @@ internal partial class Module1
         // bibl returns a pointer to the map's head node. It is dereferenced here, so the map must
         // already have its head node set up.
         InsertMapNode(resultIterator, *bibl(map), map);
-        App.NativeLayouts.bzg.iterator* result = resultIterator;
-        return result;
+        return resultIterator;
     }
 
     internal static unsafe uint* GetBzzAsUnsigned(App.NativeLayouts.bzz* _Val)
     {
-        uint* result = (uint*)_Val;
-        return result;
+        return (uint*)_Val;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -247,8 +226,7 @@ internal partial class Module1
 
     internal static unsafe App.NativeLayouts.cab._Node** GetListNodeLinkPointer(App.NativeLayouts.cab._Node* _Pnode)
     {
-        App.NativeLayouts.cab._Node** result = (App.NativeLayouts.cab._Node**)_Pnode;
-        return result;
+        return (App.NativeLayouts.cab._Node**)_Pnode;
     }
 
     internal static unsafe App.NativeLayouts.bzg.iterator* InsertMapNode(App.NativeLayouts.bzg.iterator* iterator, App.NativeLayouts.bzq._Node* _Pnode, App.NativeLayouts.bzg* _Plist)
@@ -262,16 +240,14 @@ internal partial class Module1
     internal static unsafe App.NativeLayouts.bzg.const_iterator* AdvanceMapConstIterator3(App.NativeLayouts.bzg.const_iterator* iterator)
     {
         bibz(iterator);
-        App.NativeLayouts.bzg.const_iterator* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe App.NativeLayouts.bzg.const_iterator* DecrementMapConstIterator(App.NativeLayouts.bzg.const_iterator* iterator)
     {
         // Steps back in place. DecrementMapIterator reaches this helper through the same cast.
         biby(iterator);
-        App.NativeLayouts.bzg.const_iterator* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe App.NativeLayouts.cam* ResetCamIterator(App.NativeLayouts.cam* iterator)
@@ -293,36 +269,31 @@ internal partial class Module1
         // The non-const advance helpers all delegate to their const counterparts through a pointer
         // cast. Keep the two forms layout-compatible.
         AdvanceCcIterator((App.NativeLayouts.cc.const_iterator*)iterator);
-        App.NativeLayouts.cc.iterator* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe App.NativeLayouts.bf.iterator* AdvanceBfIteratorValue(App.NativeLayouts.bf.iterator* iterator)
     {
         AdvanceBfIterator((App.NativeLayouts.bf.const_iterator*)iterator);
-        App.NativeLayouts.bf.iterator* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe App.NativeLayouts.cb.iterator* AdvanceCbIteratorValue(App.NativeLayouts.cb.iterator* iterator)
     {
         AdvanceCbIterator((App.NativeLayouts.cb.const_iterator*)iterator);
-        App.NativeLayouts.cb.iterator* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe App.NativeLayouts.co.iterator* AdvanceCoIteratorValue(App.NativeLayouts.co.iterator* iterator)
     {
         AdvanceCoIterator((App.NativeLayouts.co.const_iterator*)iterator);
-        App.NativeLayouts.co.iterator* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe App.NativeLayouts.cy.iterator* AdvanceCyIteratorValue(App.NativeLayouts.cy.iterator* iterator)
     {
         AdvanceCyIterator((App.NativeLayouts.cy.const_iterator*)iterator);
-        App.NativeLayouts.cy.iterator* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe App.NativeLayouts.SixteenByteRecord31* OffsetHistogramItemsBy(App.NativeLayouts.SixteenByteRecord31* iterator, long _Off)
@@ -330,8 +301,7 @@ internal partial class Module1
         // The offset is used as given, so positive values move forward. OffsetHistogramItems goes
         // through here with the sign flipped.
         bicm((App.NativeLayouts.cx*)iterator, _Off);
-        App.NativeLayouts.SixteenByteRecord31* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe App.NativeLayouts.cab._Node* FindListHead(App.NativeLayouts.cab._Node* _Pnode)
@@ -344,23 +314,20 @@ internal partial class Module1
             _Pnode = *GetListNodeLinkPointer(_Pnode);
         }
 
-        App.NativeLayouts.cab._Node* result = _Pnode;
-        return result;
+        return _Pnode;
     }
 
     internal static unsafe App.NativeLayouts.SixteenByteRecord32* OffsetHistogramParameters(App.NativeLayouts.SixteenByteRecord32* iterator, long _Off)
     {
         // Forward offset on the bzf view, with no negation (compare OffsetHistogramItems).
         bicv((App.NativeLayouts.bzf*)iterator, _Off);
-        App.NativeLayouts.SixteenByteRecord32* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe App.NativeLayouts.bzg.iterator* DecrementMapIterator(App.NativeLayouts.bzg.iterator* iterator)
     {
         DecrementMapConstIterator((App.NativeLayouts.bzg.const_iterator*)iterator);
-        App.NativeLayouts.bzg.iterator* result = iterator;
-        return result;
+        return iterator;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -379,8 +346,7 @@ internal partial class Module1
             notEqual = 0;
         }
 
-        bool result = notEqual != 0;
-        return result;
+        return notEqual != 0;
     }
 
     internal static unsafe ulong GetMaxSizeBad(App.NativeLayouts.bad* allocator)
@@ -401,8 +367,7 @@ internal partial class Module1
             clamped = 1ul;
         }
 
-        ulong result = clamped;
-        return result;
+        return clamped;
     }
 
     internal static unsafe ulong GetMaxSizeBal(App.NativeLayouts.bal* allocator)
@@ -420,8 +385,7 @@ internal partial class Module1
             clamped = 1ul;
         }
 
-        ulong result = clamped;
-        return result;
+        return clamped;
     }
 
     internal static unsafe ulong GetMaxSizeBkp(App.NativeLayouts.bkp* allocator)
@@ -439,8 +403,7 @@ internal partial class Module1
             clamped = 1ul;
         }
 
-        ulong result = clamped;
-        return result;
+        return clamped;
     }
 
     internal static unsafe ulong GetMaxSizeBha(App.NativeLayouts.bha* allocator)
@@ -458,8 +421,7 @@ internal partial class Module1
             clamped = 1ul;
         }
 
-        ulong result = clamped;
-        return result;
+        return clamped;
     }
 
     internal static unsafe ulong GetMaxSizeAuv(App.NativeLayouts.auv* allocator)
@@ -477,8 +439,7 @@ internal partial class Module1
             clamped = 1ul;
         }
 
-        ulong result = clamped;
-        return result;
+        return clamped;
     }
 
     internal static unsafe App.NativeLayouts.bzq._Node* FindMinNode2(App.NativeLayouts.bzq._Node* _Pnode)
@@ -491,8 +452,7 @@ internal partial class Module1
             _Pnode = *bhzq(_Pnode);
         }
 
-        App.NativeLayouts.bzq._Node* result = _Pnode;
-        return result;
+        return _Pnode;
     }
 
     internal static unsafe App.NativeLayouts.bzq._Node* FindMaxNode2(App.NativeLayouts.bzq._Node* _Pnode)
@@ -504,8 +464,7 @@ internal partial class Module1
             _Pnode = *GetNodeLinkPointer(_Pnode);
         }
 
-        App.NativeLayouts.bzq._Node* result = _Pnode;
-        return result;
+        return _Pnode;
     }
 
     internal static unsafe ulong GetMaxSizeBzs(App.NativeLayouts.bzs* allocator)
@@ -523,16 +482,14 @@ internal partial class Module1
             clamped = 1ul;
         }
 
-        ulong result = clamped;
-        return result;
+        return clamped;
     }
 
     internal static unsafe App.NativeLayouts.bzq._Node* AllocateNodes(App.NativeLayouts.cak* allocator, ulong _Count)
     {
         // The count is passed straight to bidr with a null second argument. A zero or very large
         // count is not checked here, and GetMaxSizeBzs is not consulted.
-        App.NativeLayouts.bzq._Node* result = bidr(_Count, null);
-        return result;
+        return bidr(_Count, null);
     }
 
     internal static unsafe void DeallocateNodeOnly(App.NativeLayouts.cak* allocator, App.NativeLayouts.bzq._Node* _Ptr)
@@ -614,8 +571,7 @@ internal partial class Module1
     internal static unsafe App.NativeLayouts.random_access_iterator_tag* UnwrapRandomAccessTag(App.NativeLayouts.random_access_iterator_tag* tag, PriveRo.Syvotro.Core.SpatialAPI.Statistics.HistogramParameters** first, PriveRo.Syvotro.Core.SpatialAPI.Statistics.HistogramParameters** last)
     {
         // first and last are never read. The tag pointer passes through unchanged.
-        App.NativeLayouts.random_access_iterator_tag* result = tag;
-        return result;
+        return tag;
     }
 
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.Statistics.HistogramItem* UnwrapHistogramItemIterator(PriveRo.Syvotro.Core.SpatialAPI.Statistics.HistogramItem** _It)
@@ -629,8 +585,7 @@ internal partial class Module1
 
     internal static unsafe App.NativeLayouts.random_access_iterator_tag* UnwrapRandomAccessItemTag(App.NativeLayouts.random_access_iterator_tag* tag, PriveRo.Syvotro.Core.SpatialAPI.Statistics.HistogramItem** first, PriveRo.Syvotro.Core.SpatialAPI.Statistics.HistogramItem** last)
     {
-        App.NativeLayouts.random_access_iterator_tag* result = tag;
-        return result;
+        return tag;
     }
 
     internal static unsafe App.NativeLayouts._Undefined_move_tag UndefinedMoveTagParameters(PriveRo.Syvotro.Core.SpatialAPI.Statistics.HistogramParameters** first)
@@ -657,14 +612,12 @@ internal partial class Module1
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.Statistics.HistogramParameters* DereferenceHistogramParameters(PriveRo.Syvotro.Core.SpatialAPI.Statistics.HistogramParameters** _It, App.NativeLayouts._Unchanged_checked_iterator_base_type_tag tag)
     {
         // Reads the stored element pointer one level down. _It must not be null.
-        PriveRo.Syvotro.Core.SpatialAPI.Statistics.HistogramParameters* result = *_It;
-        return result;
+        return *_It;
     }
 
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.Statistics.HistogramItem* DereferenceHistogramItem(PriveRo.Syvotro.Core.SpatialAPI.Statistics.HistogramItem** _It, App.NativeLayouts._Unchanged_checked_iterator_base_type_tag tag)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.Statistics.HistogramItem* result = *_It;
-        return result;
+        return *_It;
     }
 
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.Statistics.HistogramParameters* GetHistogramParametersIterator(App.NativeLayouts.bzf* _It)
@@ -687,22 +640,19 @@ internal partial class Module1
     {
         // The moved range is [_First, _Last) and the destination is _Dest. The allocator is passed
         // through to biea. The tag parameters only choose this overload and are not used.
-        PriveRo.Syvotro.Core.SpatialAPI.Statistics.HistogramParameters* result = biea(_First, _Last, _Dest, _Al);
-        return result;
+        return biea(_First, _Last, _Dest, _Al);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.Statistics.HistogramItem* MoveHistogramItems(PriveRo.Syvotro.Core.SpatialAPI.Statistics.HistogramItem* _First, PriveRo.Syvotro.Core.SpatialAPI.Statistics.HistogramItem* _Last, PriveRo.Syvotro.Core.SpatialAPI.Statistics.HistogramItem* _Dest, App.NativeLayouts.HistogramItemAllocator* _Al, App.NativeLayouts._Undefined_move_tag moveTag, App.NativeLayouts._Range_checked_iterator_tag checkedTag)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.Statistics.HistogramItem* result = biee(_First, _Last, _Dest, _Al);
-        return result;
+        return biee(_First, _Last, _Dest, _Al);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.Statistics.HistogramParameters* GetDifferentCheckedParameters(App.NativeLayouts.bzf* _It, App.NativeLayouts._Different_checked_iterator_base_type_tag tag)
     {
         // Unlike the unchecked Unwrap* helpers, this asks bifh for the element pointer behind a
         // bzf iterator.
-        PriveRo.Syvotro.Core.SpatialAPI.Statistics.HistogramParameters* result = bifh(_It);
-        return result;
+        return bifh(_It);
     }
 
     internal static unsafe App.NativeLayouts.AllocatorRebinder* BindDwToBad(App.NativeLayouts.AllocatorRebinder* rebinder, App.NativeLayouts.bad* allocator)
@@ -722,8 +672,7 @@ internal partial class Module1
 
     internal static unsafe App.NativeLayouts.ayf._Node* AllocateAyfNodes(App.NativeLayouts.bcp* allocator, ulong _Count)
     {
-        App.NativeLayouts.ayf._Node* result = bifr(_Count, null);
-        return result;
+        return bifr(_Count, null);
     }
 
     internal static unsafe void ConstructAyfNodeLink(App.NativeLayouts.ayf._Node** _Ptr, App.NativeLayouts.ayf._Node** _Val)
@@ -780,8 +729,7 @@ internal partial class Module1
             _Pnode = *biha(_Pnode);
         }
 
-        App.NativeLayouts.ayf._Node* result = _Pnode;
-        return result;
+        return _Pnode;
     }
 
     internal static unsafe void* DeallocateAyfNode(App.NativeLayouts.ayf._Node* node, uint flags)
@@ -797,8 +745,7 @@ internal partial class Module1
 
         // The original address is returned even when bit 0 was set and the block has been freed.
         // Do not dereference it in that case.
-        void* result = (void*)node;
-        return result;
+        return (void*)node;
     }
 
     internal static unsafe void DeallocateAyfNodeOnly(App.NativeLayouts.ayf._Node* _Ptr)
@@ -822,15 +769,13 @@ internal partial class Module1
             _Pnode = *GetAyfNodeLinkPointer(_Pnode);
         }
 
-        App.NativeLayouts.ayf._Node* result = _Pnode;
-        return result;
+        return _Pnode;
     }
 
     internal static unsafe App.NativeLayouts.cb.const_iterator* AdvanceCbConstIteratorBack(App.NativeLayouts.cb.const_iterator* iterator)
     {
         bigu(iterator);
-        App.NativeLayouts.cb.const_iterator* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe void DestroyAyfNodeLink(App.NativeLayouts.ayf._Node** _Ptr)
@@ -880,16 +825,14 @@ internal partial class Module1
             clamped = 1ul;
         }
 
-        ulong result = clamped;
-        return result;
+        return clamped;
     }
 
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.Statistics.HistogramParameters* AllocateHistogramParameters(App.NativeLayouts.aup* allocator, ulong _Count)
     {
         // The count is passed to bihn with a null second argument. It is not checked against
         // GetMaxSizeAup here.
-        PriveRo.Syvotro.Core.SpatialAPI.Statistics.HistogramParameters* result = bihn(_Count, null);
-        return result;
+        return bihn(_Count, null);
     }
 
     internal static unsafe void DestroyAusBase(App.NativeLayouts.TwentyFourByteRecord31* container)
@@ -939,8 +882,7 @@ internal partial class Module1
             notEqual = 0;
         }
 
-        bool result = notEqual != 0;
-        return result;
+        return notEqual != 0;
     }
 
     internal static unsafe App.NativeLayouts.WordBlock32* ResetBglIterator(App.NativeLayouts.WordBlock32* iterator)
@@ -963,8 +905,7 @@ internal partial class Module1
 
     internal static unsafe App.NativeLayouts.ayf._Node** GetAyfNodeLinkPointer(App.NativeLayouts.ayf._Node* _Pnode)
     {
-        App.NativeLayouts.ayf._Node** result = (App.NativeLayouts.ayf._Node**)_Pnode;
-        return result;
+        return (App.NativeLayouts.ayf._Node**)_Pnode;
     }
 
     internal static unsafe App.NativeLayouts.cb.iterator* InsertAtCbHead(App.NativeLayouts.cb* list, App.NativeLayouts.cb.iterator* resultIterator)
@@ -972,8 +913,7 @@ internal partial class Module1
         // biih gives the list's head node. The new node goes in before the position that head
         // describes.
         InsertCbNode(resultIterator, *biih(list), list);
-        App.NativeLayouts.cb.iterator* result = resultIterator;
-        return result;
+        return resultIterator;
     }
 
     internal static unsafe App.NativeLayouts.bal* ReturnBalAllocator(App.NativeLayouts.bal* allocator)
@@ -992,20 +932,17 @@ internal partial class Module1
     internal static unsafe App.NativeLayouts.cc.iterator* DecrementCcIterator(App.NativeLayouts.cc.iterator* iterator)
     {
         azyz((App.NativeLayouts.cc.const_iterator*)iterator);
-        App.NativeLayouts.cc.iterator* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe App.NativeLayouts.apd* GetCcIteratorPointer(App.NativeLayouts.cc.iterator* iterator)
     {
-        App.NativeLayouts.apd* result = biil((App.NativeLayouts.cc.const_iterator*)iterator);
-        return result;
+        return biil((App.NativeLayouts.cc.const_iterator*)iterator);
     }
 
     internal static unsafe App.NativeLayouts.apd* GetCcIteratorPointerAlt(App.NativeLayouts.cc.iterator* iterator)
     {
-        App.NativeLayouts.apd* result = GetCcIteratorPointer(iterator);
-        return result;
+        return GetCcIteratorPointer(iterator);
     }
 
     internal static unsafe uint ComputePreviewStride(PriveRo.Syvotro.Core.SpatialAPI.Preview* preview, uint width, uint hieght, int pixelFormat)
@@ -1014,8 +951,7 @@ internal partial class Module1
         // multiple of 4, times the height. With width 101 at 24 bpp, 101*24/8 = 303, (303+3)/4*4 =
         // 304 bytes per row, so height 10 gives 3040. The arithmetic is unchecked uint, so large
         // width*bpp or height*row values wrap silently. preview is never read.
-        uint result = hieght * ((width * GetPixelFormatBitsPerPixel(pixelFormat) / 8u + 3u) / 4u * 4u);
-        return result;
+        return hieght * ((width * GetPixelFormatBitsPerPixel(pixelFormat) / 8u + 3u) / 4u * 4u);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -1043,8 +979,7 @@ internal partial class Module1
     {
         // biiq has to run before the check, because bijn then tests the preview's first 8 bytes.
         biiq(preview);
-        bool result = bijn(*(long*)preview);
-        return result;
+        return bijn(*(long*)preview);
     }
 
     internal static unsafe App.NativeLayouts.PreviewHeaderAllocator* ReturnAvdAllocator(App.NativeLayouts.PreviewHeaderAllocator* allocator)
@@ -1056,8 +991,7 @@ internal partial class Module1
     {
         // The offset is applied in place on the bg view. Positive values move forward.
         bijy((App.NativeLayouts.bg*)iterator, _Off);
-        App.NativeLayouts.SixteenByteRecord26* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe App.NativeLayouts._Undefined_move_tag UndefinedMoveTagPreviewHeader(PriveRo.Syvotro.Core.SpatialAPI.Preview.PreviewHeader** first)
@@ -1071,8 +1005,7 @@ internal partial class Module1
     {
         // Moves the headers in [_First, _Last) to _Dest through bcrd. The tag parameters only
         // choose the overload.
-        PriveRo.Syvotro.Core.SpatialAPI.Preview.PreviewHeader* result = bcrd(_First, _Last, _Dest, _Al);
-        return result;
+        return bcrd(_First, _Last, _Dest, _Al);
     }
 
     internal static unsafe void DisposeBitmap(Gdiplus.Bitmap* bitmap)
@@ -1094,16 +1027,14 @@ internal partial class Module1
 
     internal static unsafe void* AllocateGdiplusMemory(ulong in_size)
     {
-        void* result = GdipAlloc(in_size);
-        return result;
+        return GdipAlloc(in_size);
     }
 
     internal static uint GetPixelFormatBitsPerPixel(int pixfmt)
     {
         // Takes bits 8–15 of the pixel format code as the bit depth. A format whose second byte is
         // 0x18 gives 24. Bits 0–7 and 16–31 are discarded.
-        uint result = (uint)(pixfmt >> 8 & 255);
-        return result;
+        return (uint)(pixfmt >> 8 & 255);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -1135,8 +1066,7 @@ internal partial class Module1
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.FenceSet* GetFenceSetPointer(App.NativeLayouts.SixteenByteRecord07* iterator)
     {
-        PriveRo.Syvotro.Core.GISCore.FenceSet* result = bimv((App.NativeLayouts.cau*)iterator);
-        return result;
+        return bimv((App.NativeLayouts.cau*)iterator);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -1154,8 +1084,7 @@ internal partial class Module1
             notEqual = 0;
         }
 
-        bool result = notEqual != 0;
-        return result;
+        return notEqual != 0;
     }
 
     internal static unsafe App.NativeLayouts.SixteenByteRecord06* ClearFenceInfoIterator(App.NativeLayouts.SixteenByteRecord06* iterator)
@@ -1166,8 +1095,7 @@ internal partial class Module1
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.FenceInfo* GetFenceInfoPointer(App.NativeLayouts.SixteenByteRecord06* iterator)
     {
-        PriveRo.Syvotro.Core.GISCore.FenceInfo* result = bimy((App.NativeLayouts.cat*)iterator);
-        return result;
+        return bimy((App.NativeLayouts.cat*)iterator);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -1185,8 +1113,7 @@ internal partial class Module1
             notEqual = 0;
         }
 
-        bool result = notEqual != 0;
-        return result;
+        return notEqual != 0;
     }
 
     internal static unsafe void ClearCayIterator(App.NativeLayouts.TwentyFourByteRecord07* iterator)
@@ -1205,8 +1132,7 @@ internal partial class Module1
     internal static unsafe App.NativeLayouts.SixteenByteRecord07* AdvanceFenceSetIterator(App.NativeLayouts.SixteenByteRecord07* iterator)
     {
         binl((App.NativeLayouts.cau*)iterator);
-        App.NativeLayouts.SixteenByteRecord07* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe App.NativeLayouts.SixteenByteRecord06* AssignFenceInfos(App.NativeLayouts.SixteenByteRecord06* iterator, PriveRo.Syvotro.Core.GISCore.FenceInfo* _Ptr, App.NativeLayouts._Container_base_aux* _Pvector)
@@ -1220,8 +1146,7 @@ internal partial class Module1
     internal static unsafe App.NativeLayouts.SixteenByteRecord06* AdvanceFenceInfoIterator(App.NativeLayouts.SixteenByteRecord06* iterator)
     {
         bino((App.NativeLayouts.cat*)iterator);
-        App.NativeLayouts.SixteenByteRecord06* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe App.NativeLayouts.cba* ClearCbaIterator(App.NativeLayouts.cba* iterator)
@@ -1259,8 +1184,7 @@ internal partial class Module1
     {
         // _Count goes to bion with a null second argument. It is not checked against
         // GetMaxSizeFenceSet here.
-        PriveRo.Syvotro.Core.GISCore.FenceSet* result = bion(_Count, null);
-        return result;
+        return bion(_Count, null);
     }
 
     internal static unsafe App.NativeLayouts.SixteenByteRecord07* OffsetFenceSetIterator(App.NativeLayouts.SixteenByteRecord07* iterator, long _Off)
@@ -1268,15 +1192,13 @@ internal partial class Module1
         // The offset is used as given, so positive values move forward. There is no negation here,
         // unlike OffsetHistogramItems.
         biny((App.NativeLayouts.cau*)iterator, _Off);
-        App.NativeLayouts.SixteenByteRecord07* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe App.NativeLayouts.SixteenByteRecord06* OffsetFenceInfoIterator(App.NativeLayouts.SixteenByteRecord06* iterator, long _Off)
     {
         binz((App.NativeLayouts.cat*)iterator, _Off);
-        App.NativeLayouts.SixteenByteRecord06* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe ulong GetMaxSizeFenceSet(App.NativeLayouts.cbe* allocator)
@@ -1294,8 +1216,7 @@ internal partial class Module1
             clamped = 1ul;
         }
 
-        ulong result = clamped;
-        return result;
+        return clamped;
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.FenceInfo* UnwrapFenceInfoIterator(PriveRo.Syvotro.Core.GISCore.FenceInfo** _It)
@@ -1309,8 +1230,7 @@ internal partial class Module1
 
     internal static unsafe App.NativeLayouts.random_access_iterator_tag* UnwrapFenceInfoRandomAccessTag(App.NativeLayouts.random_access_iterator_tag* tag, PriveRo.Syvotro.Core.GISCore.FenceInfo** first, PriveRo.Syvotro.Core.GISCore.FenceInfo** last)
     {
-        App.NativeLayouts.random_access_iterator_tag* result = tag;
-        return result;
+        return tag;
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.FenceSet* UnwrapFenceSetIterator(PriveRo.Syvotro.Core.GISCore.FenceSet** _It)
@@ -1326,7 +1246,6 @@ internal partial class Module1
 
     internal static unsafe App.NativeLayouts.random_access_iterator_tag* UnwrapFenceSetRandomAccessTag(App.NativeLayouts.random_access_iterator_tag* tag, PriveRo.Syvotro.Core.GISCore.FenceSet** first, PriveRo.Syvotro.Core.GISCore.FenceSet** last)
     {
-        App.NativeLayouts.random_access_iterator_tag* result = tag;
-        return result;
+        return tag;
     }
 }

@@ -14,8 +14,7 @@ internal partial class Module1
 	}
 	internal unsafe static bxi* DereferenceIterator(bxe.iterator* a)
 	{
-		bxi* b = ToBaseIterator(a);
-		return b;
+		return ToBaseIterator(a);
 	}
 	/// <summary>
 	/// True exactly when bgvw reports that the two iterators are not equal.
@@ -31,8 +30,7 @@ internal partial class Module1
 		{
 			c = 0;
 		}
-		bool b = c != 0;
-		return b;
+		return c != 0;
 	}
 	/// <summary>
 	/// Each destroy step forwards to the next by a plain pointer cast. This only works if each
@@ -69,14 +67,12 @@ internal partial class Module1
 	}
 	internal unsafe static bxi* ToBaseIterator(bxe.iterator* a)
 	{
-		bxi* b = bgww((bxe.const_iterator*)a);
-		return b;
+		return bgww((bxe.const_iterator*)a);
 	}
 	internal unsafe static bxe.iterator* StepIterator(bxe.iterator* a)
 	{
 		AdvanceConstIterator((bxe.const_iterator*)a);
-		bxe.iterator* b = a;
-		return b;
+		return a;
 	}
 	internal unsafe static bxz* ResetIteratorBase(bxz* a)
 	{
@@ -97,26 +93,22 @@ internal partial class Module1
 	}
 	internal unsafe static long* AllocateBuffer(qc* a, ulong _Count)
 	{
-		long* b = bgym(_Count, 0L);
-		return b;
+		return bgym(_Count, 0L);
 	}
 	internal unsafe static double* GetNodeValuePointer2(bxn._Node* _Pnode)
 	{
-		double* a = ValueAsDouble(bgxf(_Pnode));
-		return a;
+		return ValueAsDouble(bgxf(_Pnode));
 	}
 	/// <summary>
 	/// Reinterprets the node's first 8 bytes as a node pointer. No offset is applied.
 	/// </summary>
 	internal unsafe static bxn._Node** NodeToPointerSlot(bxn._Node* _Pnode)
 	{
-		bxn._Node** a = (bxn._Node**)_Pnode;
-		return a;
+		return (bxn._Node**)_Pnode;
 	}
 	internal unsafe static double* ValueAsDouble(bxi* _Val)
 	{
-		double* a = (double*)_Val;
-		return a;
+		return (double*)_Val;
 	}
 	/// <summary>
 	/// Assignment copies no state; the left operand is returned as it is.
@@ -141,8 +133,7 @@ internal partial class Module1
 		{
 			c = 0;
 		}
-		bool b = c != 0;
-		return b;
+		return c != 0;
 	}
 	/// <summary>
 	/// The count is ignored here as well; the node is freed with delete.
@@ -158,14 +149,12 @@ internal partial class Module1
 	internal unsafe static bxe.iterator* AdvanceIteratorSteps(bxe.iterator* a)
 	{
 		AdvanceConstPosition((bxe.const_iterator*)a);
-		bxe.iterator* b = a;
-		return b;
+		return a;
 	}
 	internal unsafe static bxe.const_iterator* AdvanceConstIterator(bxe.const_iterator* a)
 	{
 		bgxp(a);
-		bxe.const_iterator* b = a;
-		return b;
+		return a;
 	}
 	/// <summary>
 	/// The negation of bgxq, in the same way as IsIteratorNotEqual.
@@ -181,8 +170,7 @@ internal partial class Module1
 		{
 			c = 0;
 		}
-		bool b = c != 0;
-		return b;
+		return c != 0;
 	}
 	internal unsafe static SixteenByteRecord42* CopyListBase(SixteenByteRecord42* a, long* _Ptr, _Container_base_aux* _Pvector)
 	{
@@ -192,14 +180,12 @@ internal partial class Module1
 	internal unsafe static bxe.const_iterator* AdvanceConstPosition(bxe.const_iterator* a)
 	{
 		bgyd(a);
-		bxe.const_iterator* b = a;
-		return b;
+		return a;
 	}
 	internal unsafe static SixteenByteRecord42* OffsetIterator(SixteenByteRecord42* a, long _Off)
 	{
 		bgye((bxd*)a, _Off);
-		SixteenByteRecord42* b = a;
-		return b;
+		return a;
 	}
 	internal unsafe static byd* ResetByd(byd* a)
 	{
@@ -221,8 +207,7 @@ internal partial class Module1
 		{
 			_Pnode = *(bxn._Node**)bgwl(_Pnode);
 		}
-		bxn._Node* a = _Pnode;
-		return a;
+		return _Pnode;
 	}
 	/// <summary>
 	/// Like FindLeftmostNode4, but follows the link in the node's first pointer slot.
@@ -233,8 +218,7 @@ internal partial class Module1
 		{
 			_Pnode = *(bxn._Node**)NodeToPointerSlot(_Pnode);
 		}
-		bxn._Node* a = _Pnode;
-		return a;
+		return _Pnode;
 	}
 	/// <summary>
 	/// The argument is ignored. The constant is positive, so the fallback of 1 is never taken. The
@@ -252,13 +236,11 @@ internal partial class Module1
 		{
 			e = 1uL;
 		}
-		ulong c = e;
-		return c;
+		return e;
 	}
 	internal unsafe static bxn._Node* AllocateNodes(byb* a, ulong _Count)
 	{
-		bxn._Node* b = bgyu(_Count, 0L);
-		return b;
+		return bgyu(_Count, 0L);
 	}
 	internal unsafe static void DeallocateNode(byb* a, bxn._Node* _Ptr)
 	{
@@ -314,8 +296,7 @@ internal partial class Module1
 	}
 	internal unsafe static long ComputeDistance(SixteenByteRecord10* a, aco* _Right)
 	{
-		long b = avuv((aco*)a, _Right);
-		return b;
+		return avuv((aco*)a, _Right);
 	}
 	internal unsafe static _Scalar_ptr_iterator_tag MakeScalarIteratorTag(long** a, long** b)
 	{
@@ -340,8 +321,7 @@ internal partial class Module1
 	}
 	internal unsafe static random_access_iterator_tag* RandomAccessCopy(random_access_iterator_tag* a, long** b, long** c)
 	{
-		random_access_iterator_tag* e = a;
-		return e;
+		return a;
 	}
 	internal unsafe static _Undefined_move_tag MoveTag(long** a)
 	{
@@ -359,13 +339,11 @@ internal partial class Module1
 	}
 	internal unsafe static long* MoveRange(long* _First, long* _Last, long* _Dest, qc* _Al, _Undefined_move_tag __unnamed004, _Range_checked_iterator_tag __unnamed005)
 	{
-		long* a = bhab(_First, _Last, _Dest, _Al);
-		return a;
+		return bhab(_First, _Last, _Dest, _Al);
 	}
 	internal unsafe static long* UnwrapIterator(long** _It, _Unchanged_checked_iterator_base_type_tag __unnamed001)
 	{
-		long* a = *_It;
-		return a;
+		return *_It;
 	}
 	internal unsafe static void SwapLocators(LocatorZ* _Left, LocatorZ* _Right)
 	{
@@ -373,21 +351,18 @@ internal partial class Module1
 	}
 	internal unsafe static long* NullLocatorPointer(LocatorZ* a)
 	{
-		long* b = null;
-		return b;
+		return null;
 	}
 	/// <summary>
 	/// Always returns null, whatever pointer is passed in.
 	/// </summary>
 	internal unsafe static LocatorZ* NullLocator(LocatorZ* a)
 	{
-		LocatorZ* b = null;
-		return b;
+		return null;
 	}
 	internal unsafe static random_access_iterator_tag* RandomAccessAdvance(random_access_iterator_tag* a, long** b)
 	{
-		random_access_iterator_tag* c = a;
-		return c;
+		return a;
 	}
 	/// <summary>
 	/// Only bit 0 of b decides whether the storage is freed; the other bits are ignored. The header
@@ -401,8 +376,7 @@ internal partial class Module1
 		{
 			delete(a);
 		}
-		void* c = (void*)a;
-		return c;
+		return (void*)a;
 	}
 	internal unsafe static void ReleaseHeader(byh* a)
 	{
@@ -415,13 +389,11 @@ internal partial class Module1
 	internal unsafe static byg.iterator* BeginIterator(byg* a, byg.iterator* b)
 	{
 		SetIteratorNode(b, *(byl._Node**)bhbw(a), a);
-		byg.iterator* c = b;
-		return c;
+		return b;
 	}
 	internal unsafe static byi* ToMapBaseIterator(byg.iterator* a)
 	{
-		byi* b = ToMapConstBase(a);
-		return b;
+		return ToMapConstBase(a);
 	}
 	/// <summary>
 	/// The negation of bhce, in the same way as IsIteratorNotEqual.
@@ -437,8 +409,7 @@ internal partial class Module1
 		{
 			c = 0;
 		}
-		bool b = c != 0;
-		return b;
+		return c != 0;
 	}
 	internal unsafe static void DestroyMapJ(byj* a)
 	{
@@ -458,8 +429,7 @@ internal partial class Module1
 	}
 	internal unsafe static ulong* GetMapKeyPointer(byl._Node* _Pnode)
 	{
-		ulong* a = KeyAsPointer(bhcl(_Pnode));
-		return a;
+		return KeyAsPointer(bhcl(_Pnode));
 	}
 	/// <summary>
 	/// Positions b on whatever node bhcp finds for the key. Returns b.
@@ -467,8 +437,7 @@ internal partial class Module1
 	internal unsafe static byg.iterator* FindIterator(byg* a, byg.iterator* b, ulong* _Keyval)
 	{
 		SetIteratorNode(b, bhcp(a, _Keyval), a);
-		byg.iterator* c = b;
-		return c;
+		return b;
 	}
 	internal unsafe static byn* IdentityByn(byn* a)
 	{
@@ -481,24 +450,20 @@ internal partial class Module1
 	}
 	internal unsafe static byi* ToMapConstBase(byg.iterator* a)
 	{
-		byi* b = bhcw((byg.const_iterator*)a);
-		return b;
+		return bhcw((byg.const_iterator*)a);
 	}
 	internal unsafe static byg.iterator* StepMapIterator(byg.iterator* a)
 	{
 		AdvanceMapConstA((byg.const_iterator*)a);
-		byg.iterator* b = a;
-		return b;
+		return a;
 	}
 	internal unsafe static byl._Node** MapNodeToPointerSlot(byl._Node* _Pnode)
 	{
-		byl._Node** a = (byl._Node**)_Pnode;
-		return a;
+		return (byl._Node**)_Pnode;
 	}
 	internal unsafe static ulong* KeyAsPointer(byi* _Val)
 	{
-		ulong* a = (ulong*)_Val;
-		return a;
+		return (ulong*)_Val;
 	}
 	[SpecialName()]
 	internal unsafe static byn* AssignByn(byn* a, byn* b)
@@ -520,14 +485,12 @@ internal partial class Module1
 	internal unsafe static byg.const_iterator* AdvanceMapConstA(byg.const_iterator* a)
 	{
 		bhdk(a);
-		byg.const_iterator* b = a;
-		return b;
+		return a;
 	}
 	internal unsafe static byg.const_iterator* AdvanceMapConstB(byg.const_iterator* a)
 	{
 		bhdj(a);
-		byg.const_iterator* b = a;
-		return b;
+		return a;
 	}
 	internal unsafe static byy* ResetMapIterator(byy* a)
 	{
@@ -542,8 +505,7 @@ internal partial class Module1
 	internal unsafe static byg.iterator* AdvanceMapIterator(byg.iterator* a)
 	{
 		AdvanceMapConstB((byg.const_iterator*)a);
-		byg.iterator* b = a;
-		return b;
+		return a;
 	}
 	/// <summary>
 	/// Same walk as FindLeftmostNode4, for map nodes, using bhck and the bhch flag.
@@ -554,8 +516,7 @@ internal partial class Module1
 		{
 			_Pnode = *(byl._Node**)bhck(_Pnode);
 		}
-		byl._Node* a = _Pnode;
-		return a;
+		return _Pnode;
 	}
 	/// <summary>
 	/// Same walk as FindRightmostNode2, for map nodes, through the first pointer slot.
@@ -566,8 +527,7 @@ internal partial class Module1
 		{
 			_Pnode = *(byl._Node**)MapNodeToPointerSlot(_Pnode);
 		}
-		byl._Node* a = _Pnode;
-		return a;
+		return _Pnode;
 	}
 	/// <summary>
 	/// Same fixed limit as MaxSizeOf; the map argument is ignored.
@@ -584,13 +544,11 @@ internal partial class Module1
 		{
 			e = 1uL;
 		}
-		ulong c = e;
-		return c;
+		return e;
 	}
 	internal unsafe static byl._Node* AllocateMapNodes(byw* a, ulong _Count)
 	{
-		byl._Node* b = bhea(_Count, 0L);
-		return b;
+		return bhea(_Count, 0L);
 	}
 	internal unsafe static void AssignMapNodeSlot(byx* a, byl._Node** _Ptr, byl._Node** _Val)
 	{
@@ -652,54 +610,45 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static bool TryGetAttribute(BaseMapDirectory* a, ATTSID* id, ulong idObject, ParserExpression* parser, void* result, bool* resultNoData)
 	{
-		bool b = false;
-		return b;
+		return false;
 	}
 	internal unsafe static bool ContainsObject(BaseMapDirectory* a, BaseObject* @object)
 	{
-		bool b = false;
-		return b;
+		return false;
 	}
 	internal unsafe static bool TryInsertObject(BaseMapDirectory* a, BaseObject* @object, BaseIndex** newObjectIndex, bool keepStyle)
 	{
-		bool b = false;
-		return b;
+		return false;
 	}
 	internal unsafe static bool ValidateObjectIds(BaseMapDirectory* a, NativeList* idObjects)
 	{
-		bool b = false;
-		return b;
+		return false;
 	}
 	internal unsafe static bool QueryCollection(BaseMapDirectory* a, ACObjectCollection* collection, ATBox* extent, bool withSemantic, byte maskData)
 	{
-		bool b = false;
-		return b;
+		return false;
 	}
 	internal unsafe static bool IsOpen(BaseMapDirectory* a)
 	{
-		bool b = false;
-		return b;
+		return false;
 	}
 	internal unsafe static bool IsReadOnly(BaseMapDirectory* a)
 	{
-		bool b = false;
-		return b;
+		return false;
 	}
 	/// <summary>
 	/// Returns index unchanged. previousID and previousIndex have no effect.
 	/// </summary>
 	internal unsafe static ulong ComputeNextIndex(BaseMapDirectory* a, ulong index, ulong previousID, ulong previousIndex)
 	{
-		ulong b = index;
-		return b;
+		return index;
 	}
 	/// <summary>
 	/// The object id is used directly as the index, with no lookup.
 	/// </summary>
 	internal unsafe static ulong ObjectIdToIndex(BaseMapDirectory* a, ulong idObject)
 	{
-		ulong b = idObject;
-		return b;
+		return idObject;
 	}
 	/// <summary>
 	/// Truncates to the low 32 bits. For example, index 4294967296 becomes 0 and 4294967297 becomes
@@ -707,26 +656,22 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static uint IndexToUint(BaseMapDirectory* a, ulong index)
 	{
-		uint b = (uint)index;
-		return b;
+		return (uint)index;
 	}
 	internal unsafe static bool SortIdList(BaseMapDirectory* a, mf* idList, NativeList* records, ushort sortField, int sortDirection)
 	{
-		bool b = false;
-		return b;
+		return false;
 	}
 	/// <summary>
 	/// Always null. Callers must treat null as "field not present".
 	/// </summary>
 	internal unsafe static void* GetSemanticField(BaseMapDirectory* a, SemanticArrayHeader* arrayHeader, ushort field, bool fieldOnlySemantic, ulong idObject, int subTable, uint idSubObject)
 	{
-		void* b = null;
-		return b;
+		return null;
 	}
 	internal unsafe static bool HasSemanticField(BaseMapDirectory* a, SemanticArrayHeader* arrayHeader, ushort field, bool fieldOnlySemantic, ulong idObject, int subTable, uint idSubObject)
 	{
-		bool b = false;
-		return b;
+		return false;
 	}
 	/// <summary>
 	/// Maps a feature type code to a storage type code. Several feature codes can share one storage
@@ -801,8 +746,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int GetDirectoryCount(BaseMapDirectoryList* a)
 	{
-		int b = (int)azrb((aow*)a);
-		return b;
+		return (int)azrb((aow*)a);
 	}
 	/// <summary>
 	/// The index is widened to ulong, so a negative index becomes huge. For example, -1 becomes
@@ -810,8 +754,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static BaseMapDirectory* GetDirectoryAt(BaseMapDirectoryList* a, int index)
 	{
-		BaseMapDirectory* b = *(BaseMapDirectory**)bnwm((aow*)a, (ulong)index);
-		return b;
+		return *(BaseMapDirectory**)bnwm((aow*)a, (ulong)index);
 	}
 	/// <summary>
 	/// Takes the same index rule as GetDirectoryAt, but reads through the bhho accessor instead of
@@ -819,8 +762,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static BaseMapDirectory* PeekDirectoryAt(BaseMapDirectoryList* a, int index)
 	{
-		BaseMapDirectory* b = *(BaseMapDirectory**)bhho((aow*)a, (ulong)index);
-		return b;
+		return *(BaseMapDirectory**)bhho((aow*)a, (ulong)index);
 	}
 	/// <summary>
 	/// Empty means azrb reports exactly zero entries.
@@ -836,8 +778,7 @@ internal partial class Module1
 		{
 			c = 0;
 		}
-		bool b = c != 0;
-		return b;
+		return c != 0;
 	}
 	internal unsafe static TableAllocator* IdentityWl(TableAllocator* a)
 	{
@@ -850,20 +791,17 @@ internal partial class Module1
 	internal unsafe static SixteenByteRecord16* AdvanceBbn(SixteenByteRecord16* a, long _Off)
 	{
 		bhhz((BaseMapDirectoryIterator*)a, _Off);
-		SixteenByteRecord16* b = a;
-		return b;
+		return a;
 	}
 	internal unsafe static mp.const_iterator* FindMpIterator(mp* a, mp.const_iterator* b, ulong* _Keyval)
 	{
 		asne(b, bgsr(a, _Keyval), a);
-		mp.const_iterator* c = b;
-		return c;
+		return b;
 	}
 	internal unsafe static SixteenByteRecord01* AdvanceWk(SixteenByteRecord01* a, long _Off)
 	{
 		bhid((BlockIterator*)a, _Off);
-		SixteenByteRecord01* b = a;
-		return b;
+		return a;
 	}
 	internal unsafe static void FillTableRange(ACTableStructure** _First, ulong _Count, ACTableStructure** _Val, TableAllocator* __unnamed003, _Scalar_ptr_iterator_tag __unnamed004, _Range_checked_iterator_tag __unnamed005)
 	{
@@ -889,7 +827,6 @@ internal partial class Module1
 	}
 	internal unsafe static ACTableStructure** MoveTableRange(ACTableStructure** _First, ACTableStructure** _Last, ACTableStructure** _Dest, TableAllocator* _Al, _Undefined_move_tag __unnamed004, _Range_checked_iterator_tag __unnamed005)
 	{
-		ACTableStructure** a = bcpl(_First, _Last, _Dest, _Al);
-		return a;
+		return bcpl(_First, _Last, _Dest, _Al);
 	}
 }

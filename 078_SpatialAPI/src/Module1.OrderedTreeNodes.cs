@@ -20,15 +20,13 @@ internal partial class Module1
         // The iterator storage belongs to the caller, and the same pointer comes back so calls can
         // be chained.
         AwIteratorInitialize(pIterator, *AwTreeLeftmost(awVar), awVar);
-        AwTree.iterator* pIterator2 = pIterator;
-        return pIterator2;
+        return pIterator;
     }
     internal static unsafe ChComparer* AwTreeKeyComparer(AwTree* awVar, ChComparer* chVar)
     {
         // The tree is never read. The caller's buffer comes back unchanged, so it must already
         // hold the comparer the caller wants.
-        ChComparer* chVar2 = chVar;
-        return chVar2;
+        return chVar;
     }
     [SpecialName]
     internal static unsafe ArtAllocator* PassThroughArt(ArtAllocator* artVar, ArtAllocator* artVar2)
@@ -42,14 +40,12 @@ internal partial class Module1
         // The leftmost node is captured by value when the iterator is set up, and the caller's
         // iterator buffer is returned.
         AxIteratorInitialize(iteratorAx, *OrderedIntSetLeftmost(axVar), axVar);
-        OrderedIntSet.iterator* pIterator = iteratorAx;
-        return pIterator;
+        return iteratorAx;
     }
     internal static unsafe IntLessComparer* OrderedIntSetKeyComparer(OrderedIntSet* axVar, IntLessComparer* ciVar)
     {
         // The set is not read; the buffer passed in is returned as is.
-        IntLessComparer* ciVar2 = ciVar;
-        return ciVar2;
+        return ciVar;
     }
     [SpecialName]
     internal static unsafe IntMapAllocator* PassThroughIntMapAllocator(IntMapAllocator* asbVar, IntMapAllocator* asbVar2)
@@ -60,14 +56,12 @@ internal partial class Module1
     internal static unsafe OrderedIntMultiMap.iterator* OrderedIntMultiMapBegin(OrderedIntMultiMap* ayVar, OrderedIntMultiMap.iterator* iteratorAy)
     {
         AyIteratorInitialize(iteratorAy, *OrderedIntMultiMapLeftmost(ayVar), ayVar);
-        OrderedIntMultiMap.iterator* pIterator = iteratorAy;
-        return pIterator;
+        return iteratorAy;
     }
     internal static unsafe IntLessComparer* OrderedIntMultiMapKeyComparer(OrderedIntMultiMap* ayVar, IntLessComparer* ciVar)
     {
         // The multimap is not read; the buffer passed in is returned as is.
-        IntLessComparer* ciVar2 = ciVar;
-        return ciVar2;
+        return ciVar;
     }
     [SpecialName]
     internal static unsafe IntSetAllocator* PassThroughIntSetAllocator(IntSetAllocator* asjVar, IntSetAllocator* asjVar2)
@@ -78,14 +72,12 @@ internal partial class Module1
     internal static unsafe OrderedIntMap.iterator* OrderedIntMapBegin(OrderedIntMap* azVar, OrderedIntMap.iterator* pIterator)
     {
         AzIteratorInitialize(pIterator, *OrderedIntMapLeftmost(azVar), azVar);
-        OrderedIntMap.iterator* pIterator2 = pIterator;
-        return pIterator2;
+        return pIterator;
     }
     internal static unsafe ChComparer* OrderedIntMapKeyComparer(OrderedIntMap* azVar, ChComparer* chVar)
     {
         // The map is not read; the buffer passed in is returned as is.
-        ChComparer* chVar2 = chVar;
-        return chVar2;
+        return chVar;
     }
     [SpecialName]
     internal static unsafe IntMultiMapAllocator* PassThroughIntMultiMapAllocator(IntMultiMapAllocator* assVar, IntMultiMapAllocator* assVar2)
@@ -95,13 +87,11 @@ internal partial class Module1
     internal static unsafe StringKeyMap.iterator* StringKeyMapBegin(StringKeyMap* baVar, StringKeyMap.iterator* iteratorBa)
     {
         BaIteratorInitialize(iteratorBa, *StringKeyMapLeftmost(baVar), baVar);
-        StringKeyMap.iterator* pIterator = iteratorBa;
-        return pIterator;
+        return iteratorBa;
     }
     internal static unsafe ChComparer* StringKeyMapKeyComparer(StringKeyMap* baVar, ChComparer* chVar)
     {
-        ChComparer* chVar2 = chVar;
-        return chVar2;
+        return chVar;
     }
     [SpecialName]
     internal static unsafe StringMapAllocator* PassThroughStringMapAllocator(StringMapAllocator* ataVar, StringMapAllocator* ataVar2)
@@ -111,13 +101,11 @@ internal partial class Module1
     internal static unsafe BlobMap.iterator* BlobMapBegin(BlobMap* bbVar, BlobMap.iterator* iteratorBb)
     {
         BbIteratorInitialize(iteratorBb, *BlobMapLeftmost(bbVar), bbVar);
-        BlobMap.iterator* pIterator = iteratorBb;
-        return pIterator;
+        return iteratorBb;
     }
     internal static unsafe IntLessComparer* BlobMapKeyComparer(BlobMap* bbVar, IntLessComparer* ciVar)
     {
-        IntLessComparer* ciVar2 = ciVar;
-        return ciVar2;
+        return ciVar;
     }
     [SpecialName]
     internal static unsafe ListAllocator* PassThroughListAllocator(ListAllocator* atiVar, ListAllocator* atiVar2)
@@ -127,13 +115,11 @@ internal partial class Module1
     internal static unsafe PointerMap.iterator* PointerMapBegin(PointerMap* bcVar, PointerMap.iterator* iteratorBc)
     {
         BcIteratorInitialize(iteratorBc, *PointerMapLeftmost(bcVar), bcVar);
-        PointerMap.iterator* pIterator = iteratorBc;
-        return pIterator;
+        return iteratorBc;
     }
     internal static unsafe ChComparer* PointerMapKeyComparer(PointerMap* bcVar, ChComparer* chVar)
     {
-        ChComparer* chVar2 = chVar;
-        return chVar2;
+        return chVar;
     }
     [SpecialName]
     internal static unsafe PointerSetAllocator* PassThroughPointerSetAllocator(PointerSetAllocator* atqVar, PointerSetAllocator* atqVar2)
@@ -143,13 +129,11 @@ internal partial class Module1
     internal static unsafe HandleMap.iterator* HandleMapBegin(HandleMap* bdVar, HandleMap.iterator* iteratorBd)
     {
         BdIteratorInitialize(iteratorBd, *HandleMapLeftmost(bdVar), bdVar);
-        HandleMap.iterator* pIterator = iteratorBd;
-        return pIterator;
+        return iteratorBd;
     }
     internal static unsafe ChComparer* HandleMapKeyComparer(HandleMap* bdVar, ChComparer* chVar)
     {
-        ChComparer* chVar2 = chVar;
-        return chVar2;
+        return chVar;
     }
     [SpecialName]
     internal static unsafe HandleAllocator* PassThroughHandleAllocator(HandleAllocator* atzVar, HandleAllocator* atzVar2)
@@ -159,13 +143,11 @@ internal partial class Module1
     internal static unsafe BeTree.iterator* BeTreeBegin(BeTree* beVar, BeTree.iterator* iteratorBe)
     {
         BeIteratorInitialize(iteratorBe, *BeTreeLeftmost(beVar), beVar);
-        BeTree.iterator* pIterator = iteratorBe;
-        return pIterator;
+        return iteratorBe;
     }
     internal static unsafe CjComparer* BeTreeKeyComparer(BeTree* beVar, CjComparer* cjVar)
     {
-        CjComparer* cjVar2 = cjVar;
-        return cjVar2;
+        return cjVar;
     }
     [SpecialName]
     internal static unsafe AuhAllocator* PassThroughAuh(AuhAllocator* auhVar, AuhAllocator* auhVar2)
@@ -181,13 +163,11 @@ internal partial class Module1
     internal static unsafe BfTree.iterator* BfTreeBegin(BfTree* bfVar, BfTree.iterator* iteratorBf)
     {
         BfIteratorInitialize(iteratorBf, *BfTreeLeftmost(bfVar), bfVar);
-        BfTree.iterator* pIterator = iteratorBf;
-        return pIterator;
+        return iteratorBf;
     }
     internal static unsafe CkComparer* BfTreeKeyComparer(BfTree* bfVar, CkComparer* ckVar)
     {
-        CkComparer* ckVar2 = ckVar;
-        return ckVar2;
+        return ckVar;
     }
     [SpecialName]
     internal static unsafe AuvAllocator* PassThroughAuv(AuvAllocator* auvVar, AuvAllocator* auvVar2)
@@ -206,8 +186,7 @@ internal partial class Module1
         // Only ConstructCcConstIteratorBase runs here; no node or list is attached to the iterator
         // by this call.
         ConstructCcConstIteratorBase(iteratorCc);
-        CcList.const_iterator* pIterator = iteratorCc;
-        return pIterator;
+        return iteratorCc;
     }
     [SpecialName]
     internal static unsafe PreviewHeaderAllocator* ReturnAvdAllocator(PreviewHeaderAllocator* avdVar, PreviewHeaderAllocator* avdVar2)
@@ -231,14 +210,12 @@ internal partial class Module1
         // The begin position is the leftmost node, read once; the caller's buffer is filled and
         // returned.
         BjIteratorInitialize(pIterator, *LookupTreeLeftmost(bjVar), bjVar);
-        LookupTree.iterator* pIterator2 = pIterator;
-        return pIterator2;
+        return pIterator;
     }
     internal static unsafe CkComparer* LookupTreeKeyComparer(LookupTree* bjVar, CkComparer* ckVar)
     {
         // The tree is not read; the buffer passed in is returned as is.
-        CkComparer* ckVar2 = ckVar;
-        return ckVar2;
+        return ckVar;
     }
     [SpecialName]
     internal static unsafe AvlAllocator* IdentityAvlTree(AvlAllocator* avlVar, AvlAllocator* avlVar2)
@@ -289,13 +266,11 @@ internal partial class Module1
     internal static unsafe BoTree.iterator* BoTreeBegin(BoTree* boVar, BoTree.iterator* iteratorBo)
     {
         BoIteratorInitialize(iteratorBo, *BoTreeLeftmost(boVar), boVar);
-        BoTree.iterator* pIterator = iteratorBo;
-        return pIterator;
+        return iteratorBo;
     }
     internal static unsafe ClComparer* BoTreeKeyComparer(BoTree* boVar, ClComparer* clVar)
     {
-        ClComparer* clVar2 = clVar;
-        return clVar2;
+        return clVar;
     }
     [SpecialName]
     internal static unsafe AwjAllocator* AsAwjPointer(AwjAllocator* awjVar, AwjAllocator* awjVar2)
@@ -316,8 +291,7 @@ internal partial class Module1
     internal static unsafe BqTree.iterator* BqTreeBegin(BqTree* bqVar, BqTree.iterator* iteratorBq)
     {
         BqIteratorInitialize(iteratorBq, *BqTreeLeftmost(bqVar), bqVar);
-        BqTree.iterator* pIterator = iteratorBq;
-        return pIterator;
+        return iteratorBq;
     }
     [SpecialName]
     internal static unsafe AwvAllocator* AsAwvPointer(AwvAllocator* awvVar, AwvAllocator* awvVar2)
@@ -327,13 +301,11 @@ internal partial class Module1
     internal static unsafe CmComparer* BxTreeKeyComparer(BxTree* bxVar, CmComparer* cmVar)
     {
         // The tree is not read; the caller's buffer is returned unchanged.
-        CmComparer* cmVar2 = cmVar;
-        return cmVar2;
+        return cmVar;
     }
     internal static unsafe CmComparer* BzTreeKeyComparer(BzTree* bzVar, CmComparer* cmVar)
     {
-        CmComparer* cmVar2 = cmVar;
-        return cmVar2;
+        return cmVar;
     }
     internal static unsafe WordBlockView* ConstructWordBlockView(WordBlockView* pView)
     {
@@ -352,8 +324,7 @@ internal partial class Module1
     internal static unsafe PriveRo.Syvotro.Core.GISCore.ACStyle** AllocateStyles(StyleAllocator* ajeVar, ulong num)
     {
         // The allocator argument is not consulted; num goes on unchanged as the element count.
-        PriveRo.Syvotro.Core.GISCore.ACStyle** result = AllocateStyleStorage(num, 0L);
-        return result;
+        return AllocateStyleStorage(num, 0L);
     }
     internal static unsafe void DeallocateParseTree(ParseTreeAllocator* apuVar, PriveRo.Syvotro.Core.GISCore.ParserExpression.ParseTree* pParseTree, ulong num)
     {
@@ -364,51 +335,42 @@ internal partial class Module1
     internal static unsafe PriveRo.Syvotro.Core.GISCore.ParserExpression.ParseTree* AllocateParseTrees(ParseTreeAllocator* apuVar, ulong num)
     {
         // The allocator argument is not consulted; only num is passed on.
-        PriveRo.Syvotro.Core.GISCore.ParserExpression.ParseTree* result = AllocateParseTreeStorage(num, 0L);
-        return result;
+        return AllocateParseTreeStorage(num, 0L);
     }
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.EditFeatureLayer.Action** AllocateEditActions(EditActionAllocator* apyVar, ulong num)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.EditFeatureLayer.Action** result = AllocateEditActionStorage(num, 0L);
-        return result;
+        return AllocateEditActionStorage(num, 0L);
     }
     internal static unsafe PriveRo.Syvotro.Core.GISCore.ACTableStructure** AllocateTableStructures(TableAllocator* wlVar, ulong num)
     {
-        PriveRo.Syvotro.Core.GISCore.ACTableStructure** result = AllocateTableStructureStorage(num, 0L);
-        return result;
+        return AllocateTableStructureStorage(num, 0L);
     }
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.BaseMapDirectory** AllocateBaseMapDirectories(BaseMapDirectoryAllocator* aqdVar, ulong num)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.BaseMapDirectory** result = AllocateBaseMapDirectoryStorage(num, 0L);
-        return result;
+        return AllocateBaseMapDirectoryStorage(num, 0L);
     }
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.TINIndex.TableBlocksItem* AllocateTinBlocks(TinBlockAllocator* aqhVar, ulong num)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.TINIndex.TableBlocksItem* result = AllocateTinBlockStorage(num, 0L);
-        return result;
+        return AllocateTinBlockStorage(num, 0L);
     }
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.ShellIndex.TableBlocksItem* AllocateShellBlocks(ShellBlockAllocator* aqlVar, ulong num)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.ShellIndex.TableBlocksItem* result = AllocateShellBlockStorage(num, 0L);
-        return result;
+        return AllocateShellBlockStorage(num, 0L);
     }
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.Graph3DIndex.TableNodesBlocksItem* AllocateNodeBlocks(NodeBlockAllocator* aqpVar, ulong num)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.Graph3DIndex.TableNodesBlocksItem* result = AllocateNodeBlockStorage(num, 0L);
-        return result;
+        return AllocateNodeBlockStorage(num, 0L);
     }
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.Graph3DIndex.TableArcsBlocksItem* AllocateArcBlocks(ArcBlockAllocator* aqtVar, ulong num)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.Graph3DIndex.TableArcsBlocksItem* result = AllocateArcBlockStorage(num, 0L);
-        return result;
+        return AllocateArcBlockStorage(num, 0L);
     }
     internal static unsafe AxuNodes._Node** AxuLeft(AxuNodes._Node* pThis)
     {
         // The left link must be the first field of the node, because the node address is
         // reinterpreted as the address of that link. Moving another field in front of it breaks
         // every Min walk on this tree.
-        AxuNodes._Node** result = (AxuNodes._Node**)pThis;
-        return result;
+        return (AxuNodes._Node**)pThis;
     }
     internal static unsafe AxuNodes._Node* AxuMax(AxuNodes._Node* pThis)
     {
@@ -419,8 +381,7 @@ internal partial class Module1
         {
             pThis = *AxuRight(pThis);
         }
-        AxuNodes._Node* result = pThis;
-        return result;
+        return pThis;
     }
     internal static unsafe AxuNodes._Node* AxuMin(AxuNodes._Node* pThis)
     {
@@ -430,8 +391,7 @@ internal partial class Module1
         {
             pThis = *AxuLeft(pThis);
         }
-        AxuNodes._Node* result = pThis;
-        return result;
+        return pThis;
     }
     internal static unsafe void DeallocateAxuNode(AxuNodeAllocator* bbsVar, AxuNodes._Node* pNode, ulong num)
     {
@@ -473,8 +433,7 @@ internal partial class Module1
     {
         // The left link sits at offset zero of the node, because the node address is read as the
         // address of that link.
-        AxvNodes._Node** result = (AxvNodes._Node**)pThis;
-        return result;
+        return (AxvNodes._Node**)pThis;
     }
     internal static unsafe AxvNodes._Node* AxvMax(AxvNodes._Node* pThis)
     {
@@ -484,8 +443,7 @@ internal partial class Module1
         {
             pThis = *AxvRight(pThis);
         }
-        AxvNodes._Node* result = pThis;
-        return result;
+        return pThis;
     }
     internal static unsafe AxvNodes._Node* AxvMin(AxvNodes._Node* pThis)
     {
@@ -494,8 +452,7 @@ internal partial class Module1
         {
             pThis = *AxvLeft(pThis);
         }
-        AxvNodes._Node* result = pThis;
-        return result;
+        return pThis;
     }
     internal static unsafe void DeallocateAxvNode(AxvNodeAllocator* bbuVar, AxvNodes._Node* pNode, ulong num)
     {
@@ -509,15 +466,13 @@ internal partial class Module1
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.DBSemanticIndex.SearchWay* AllocateSearchWays(SearchWayAllocator* aroVar, ulong num)
     {
         // The allocator argument is not consulted; only num is passed on.
-        PriveRo.Syvotro.Core.SpatialAPI.DBSemanticIndex.SearchWay* result = AllocateSearchWayStorage(num, 0L);
-        return result;
+        return AllocateSearchWayStorage(num, 0L);
     }
     internal static unsafe AxwNodes._Node** AxwLeft(AxwNodes._Node* pThis)
     {
         // The left link sits at offset zero of the node, because the node address is read as the
         // address of that link.
-        AxwNodes._Node** result = (AxwNodes._Node**)pThis;
-        return result;
+        return (AxwNodes._Node**)pThis;
     }
     internal static unsafe AxwNodes._Node* AxwMax(AxwNodes._Node* pThis)
     {
@@ -526,8 +481,7 @@ internal partial class Module1
         {
             pThis = *AxwRight(pThis);
         }
-        AxwNodes._Node* result = pThis;
-        return result;
+        return pThis;
     }
     internal static unsafe AxwNodes._Node* AxwMin(AxwNodes._Node* pThis)
     {
@@ -535,8 +489,7 @@ internal partial class Module1
         {
             pThis = *AxwLeft(pThis);
         }
-        AxwNodes._Node* result = pThis;
-        return result;
+        return pThis;
     }
     internal static unsafe void DeallocateAxwNode(AxwNodeAllocator* bbxVar, AxwNodes._Node* pNode, ulong num)
     {
@@ -550,8 +503,7 @@ internal partial class Module1
     internal static unsafe AxxNodes._Node** AxxLeft(AxxNodes._Node* pThis)
     {
         // The same layout rule applies: the left link must be the node's first field.
-        AxxNodes._Node** result = (AxxNodes._Node**)pThis;
-        return result;
+        return (AxxNodes._Node**)pThis;
     }
     internal static unsafe AxxNodes._Node* AxxMax(AxxNodes._Node* pThis)
     {
@@ -559,8 +511,7 @@ internal partial class Module1
         {
             pThis = *AxxRight(pThis);
         }
-        AxxNodes._Node* result = pThis;
-        return result;
+        return pThis;
     }
     internal static unsafe AxxNodes._Node* AxxMin(AxxNodes._Node* pThis)
     {
@@ -568,8 +519,7 @@ internal partial class Module1
         {
             pThis = *AxxLeft(pThis);
         }
-        AxxNodes._Node* result = pThis;
-        return result;
+        return pThis;
     }
     internal static unsafe void DeallocateAxxNode(AxxNodeAllocator* bbzVar, AxxNodes._Node* pNode, ulong num)
     {
@@ -583,8 +533,7 @@ internal partial class Module1
     internal static unsafe AxyNodes._Node** AxyLeft(AxyNodes._Node* pThis)
     {
         // The same layout rule applies: the left link must be the node's first field.
-        AxyNodes._Node** result = (AxyNodes._Node**)pThis;
-        return result;
+        return (AxyNodes._Node**)pThis;
     }
     internal static unsafe AxyNodes._Node* AxyMax(AxyNodes._Node* pThis)
     {
@@ -592,8 +541,7 @@ internal partial class Module1
         {
             pThis = *AxyRight(pThis);
         }
-        AxyNodes._Node* result = pThis;
-        return result;
+        return pThis;
     }
     internal static unsafe AxyNodes._Node* AxyMin(AxyNodes._Node* pThis)
     {
@@ -601,8 +549,7 @@ internal partial class Module1
         {
             pThis = *AxyLeft(pThis);
         }
-        AxyNodes._Node* result = pThis;
-        return result;
+        return pThis;
     }
     internal static unsafe void DeallocateAxyNode(AxyNodeAllocator* bcbVar, AxyNodes._Node* pNode, ulong num)
     {
@@ -616,8 +563,7 @@ internal partial class Module1
     internal static unsafe AxzNodes._Node** AxzLeft(AxzNodes._Node* pThis)
     {
         // The same layout rule applies: the left link must be the node's first field.
-        AxzNodes._Node** result = (AxzNodes._Node**)pThis;
-        return result;
+        return (AxzNodes._Node**)pThis;
     }
     internal static unsafe AxzNodes._Node* AxzMax(AxzNodes._Node* pThis)
     {
@@ -625,8 +571,7 @@ internal partial class Module1
         {
             pThis = *AxzRight(pThis);
         }
-        AxzNodes._Node* result = pThis;
-        return result;
+        return pThis;
     }
     internal static unsafe AxzNodes._Node* AxzMin(AxzNodes._Node* pThis)
     {
@@ -634,8 +579,7 @@ internal partial class Module1
         {
             pThis = *AxzLeft(pThis);
         }
-        AxzNodes._Node* result = pThis;
-        return result;
+        return pThis;
     }
     internal static unsafe void DeallocateAxzNode(AxzNodeAllocator* bcdVar, AxzNodes._Node* pNode, ulong num)
     {
@@ -649,8 +593,7 @@ internal partial class Module1
     internal static unsafe AyaNodes._Node** AyaLeft(AyaNodes._Node* pThis)
     {
         // The same layout rule applies: the left link must be the node's first field.
-        AyaNodes._Node** result = (AyaNodes._Node**)pThis;
-        return result;
+        return (AyaNodes._Node**)pThis;
     }
     internal static unsafe AyaNodes._Node* AyaMax(AyaNodes._Node* pThis)
     {
@@ -658,8 +601,7 @@ internal partial class Module1
         {
             pThis = *AyaRight(pThis);
         }
-        AyaNodes._Node* result = pThis;
-        return result;
+        return pThis;
     }
     internal static unsafe AyaNodes._Node* AyaMin(AyaNodes._Node* pThis)
     {
@@ -667,8 +609,7 @@ internal partial class Module1
         {
             pThis = *AyaLeft(pThis);
         }
-        AyaNodes._Node* result = pThis;
-        return result;
+        return pThis;
     }
     internal static unsafe void DeallocateAyaNode(AyaNodeAllocator* bcfVar, AyaNodes._Node* pNode, ulong num)
     {
@@ -682,8 +623,7 @@ internal partial class Module1
     internal static unsafe AybNodes._Node** AybLeft(AybNodes._Node* pThis)
     {
         // The same layout rule applies: the left link must be the node's first field.
-        AybNodes._Node** result = (AybNodes._Node**)pThis;
-        return result;
+        return (AybNodes._Node**)pThis;
     }
     internal static unsafe AybNodes._Node* AybMax(AybNodes._Node* pThis)
     {
@@ -691,8 +631,7 @@ internal partial class Module1
         {
             pThis = *AybRight(pThis);
         }
-        AybNodes._Node* result = pThis;
-        return result;
+        return pThis;
     }
     internal static unsafe AybNodes._Node* AybMin(AybNodes._Node* pThis)
     {
@@ -700,8 +639,7 @@ internal partial class Module1
         {
             pThis = *AybLeft(pThis);
         }
-        AybNodes._Node* result = pThis;
-        return result;
+        return pThis;
     }
     internal static unsafe void DeallocateAybNode(AybNodeAllocator* bchVar, AybNodes._Node* pNode, ulong num)
     {
@@ -715,8 +653,7 @@ internal partial class Module1
     internal static unsafe AycNodes._Node** AycLeft(AycNodes._Node* pThis)
     {
         // The same layout rule applies: the left link must be the node's first field.
-        AycNodes._Node** result = (AycNodes._Node**)pThis;
-        return result;
+        return (AycNodes._Node**)pThis;
     }
     internal static unsafe AycNodes._Node* AycMax(AycNodes._Node* pThis)
     {
@@ -724,8 +661,7 @@ internal partial class Module1
         {
             pThis = *AycRight(pThis);
         }
-        AycNodes._Node* result = pThis;
-        return result;
+        return pThis;
     }
     internal static unsafe AycNodes._Node* AycMin(AycNodes._Node* pThis)
     {
@@ -733,8 +669,7 @@ internal partial class Module1
         {
             pThis = *AycLeft(pThis);
         }
-        AycNodes._Node* result = pThis;
-        return result;
+        return pThis;
     }
     internal static unsafe void DeallocateAycNode(AycNodeAllocator* bcjVar, AycNodes._Node* pNode, ulong num)
     {
@@ -748,8 +683,7 @@ internal partial class Module1
     internal static unsafe AydNodes._Node** AydLeft(AydNodes._Node* pThis)
     {
         // The same layout rule applies: the left link must be the node's first field.
-        AydNodes._Node** result = (AydNodes._Node**)pThis;
-        return result;
+        return (AydNodes._Node**)pThis;
     }
     internal static unsafe AydNodes._Node* AydMax(AydNodes._Node* pThis)
     {
@@ -757,8 +691,7 @@ internal partial class Module1
         {
             pThis = *AydRight(pThis);
         }
-        AydNodes._Node* result = pThis;
-        return result;
+        return pThis;
     }
     internal static unsafe AydNodes._Node* AydMin(AydNodes._Node* pThis)
     {
@@ -766,8 +699,7 @@ internal partial class Module1
         {
             pThis = *AydLeft(pThis);
         }
-        AydNodes._Node* result = pThis;
-        return result;
+        return pThis;
     }
     internal static unsafe void DeallocateAydNode(AydNodeAllocator* bclVar, AydNodes._Node* pNode, ulong num)
     {
@@ -781,8 +713,7 @@ internal partial class Module1
     internal static unsafe AyeNodes._Node** AyeLeft(AyeNodes._Node* pThis)
     {
         // The same layout rule applies: the left link must be the node's first field.
-        AyeNodes._Node** result = (AyeNodes._Node**)pThis;
-        return result;
+        return (AyeNodes._Node**)pThis;
     }
     internal static unsafe AyeNodes._Node* AyeMax(AyeNodes._Node* pThis)
     {
@@ -790,8 +721,7 @@ internal partial class Module1
         {
             pThis = *AyeRight(pThis);
         }
-        AyeNodes._Node* result = pThis;
-        return result;
+        return pThis;
     }
     internal static unsafe AyeNodes._Node* AyeMin(AyeNodes._Node* pThis)
     {
@@ -799,8 +729,7 @@ internal partial class Module1
         {
             pThis = *AyeLeft(pThis);
         }
-        AyeNodes._Node* result = pThis;
-        return result;
+        return pThis;
     }
     internal static unsafe void DeallocateAyeNode(AyeNodeAllocator* bcnVar, AyeNodes._Node* pNode, ulong num)
     {
@@ -820,8 +749,7 @@ internal partial class Module1
     {
         // The next link must sit at offset zero of the list node, because the node address is read
         // as the address of that link.
-        AygNodes._Node** result = (AygNodes._Node**)pThis;
-        return result;
+        return (AygNodes._Node**)pThis;
     }
     [SpecialName]
     internal static unsafe BalAllocator* ReturnBalAllocator(BalAllocator* balVar, BalAllocator* balVar2)
@@ -840,8 +768,7 @@ internal partial class Module1
     internal static unsafe AyhNodes._Node** AyhLeft(AyhNodes._Node* pThis)
     {
         // The same layout rule applies: the left link must be the node's first field.
-        AyhNodes._Node** result = (AyhNodes._Node**)pThis;
-        return result;
+        return (AyhNodes._Node**)pThis;
     }
     internal static unsafe AyhNodes._Node* AyhMax(AyhNodes._Node* pThis)
     {
@@ -849,8 +776,7 @@ internal partial class Module1
         {
             pThis = *AyhRight(pThis);
         }
-        AyhNodes._Node* result = pThis;
-        return result;
+        return pThis;
     }
     internal static unsafe AyhNodes._Node* AyhMin(AyhNodes._Node* pThis)
     {
@@ -858,8 +784,7 @@ internal partial class Module1
         {
             pThis = *AyhLeft(pThis);
         }
-        AyhNodes._Node* result = pThis;
-        return result;
+        return pThis;
     }
     internal static unsafe void DeallocateAyhNode(AyhNodeAllocator* bctVar, AyhNodes._Node* pNode, ulong num)
     {
@@ -873,8 +798,7 @@ internal partial class Module1
     internal static unsafe Preview.PreviewHeader* AllocatePreviewHeaders(PreviewHeaderAllocator* avdVar, ulong num)
     {
         // The allocator argument is not consulted; only num is passed on.
-        Preview.PreviewHeader* result = AllocatePreviewHeaderStorage(num, 0L);
-        return result;
+        return AllocatePreviewHeaderStorage(num, 0L);
     }
     internal static unsafe void DeallocateIntervalItem(IntervalItemAllocator* avhVar, Masking.IntervalsItem* pIntervalsItem, ulong num)
     {
@@ -883,14 +807,12 @@ internal partial class Module1
     }
     internal static unsafe Masking.IntervalsItem* AllocateIntervalItems(IntervalItemAllocator* avhVar, ulong num)
     {
-        Masking.IntervalsItem* result = AllocateIntervalItemStorage(num, 0L);
-        return result;
+        return AllocateIntervalItemStorage(num, 0L);
     }
     internal static unsafe AyiNodes._Node** AyiLeft(AyiNodes._Node* pThis)
     {
         // The same layout rule applies: the left link must be the node's first field.
-        AyiNodes._Node** result = (AyiNodes._Node**)pThis;
-        return result;
+        return (AyiNodes._Node**)pThis;
     }
     internal static unsafe AyiNodes._Node* AyiMax(AyiNodes._Node* pThis)
     {
@@ -898,8 +820,7 @@ internal partial class Module1
         {
             pThis = *AyiRight(pThis);
         }
-        AyiNodes._Node* result = pThis;
-        return result;
+        return pThis;
     }
     internal static unsafe AyiNodes._Node* AyiMin(AyiNodes._Node* pThis)
     {
@@ -907,8 +828,7 @@ internal partial class Module1
         {
             pThis = *AyiLeft(pThis);
         }
-        AyiNodes._Node* result = pThis;
-        return result;
+        return pThis;
     }
     internal static unsafe void DeallocateAyiNode(AyiNodeAllocator* bcwVar, AyiNodes._Node* pNode, ulong num)
     {
@@ -921,31 +841,26 @@ internal partial class Module1
     }
     internal static unsafe ThemeInflection* AllocateThemeInflections(ThemeInflectionAllocator* avtVar, ulong num)
     {
-        ThemeInflection* result = AllocateThemeInflectionStorage(num, 0L);
-        return result;
+        return AllocateThemeInflectionStorage(num, 0L);
     }
     internal static unsafe ThemeInflectionInt64* AllocateThemeInflectionInt64s(ThemeInflectionInt64Allocator* avxVar, ulong num)
     {
-        ThemeInflectionInt64* result = AllocateThemeInflectionInt64Storage(num, 0L);
-        return result;
+        return AllocateThemeInflectionInt64Storage(num, 0L);
     }
     internal static unsafe Theme** AllocateThemes(ThemeAllocator* awbVar, ulong num)
     {
         // This returns a block of Theme pointers sized by num. The Theme objects themselves are
         // not created here.
-        Theme** result = AllocateThemeStorage(num, 0L);
-        return result;
+        return AllocateThemeStorage(num, 0L);
     }
     internal static unsafe ScaleInflection* AllocateScaleInflections(ScaleInflectionAllocator* awfVar, ulong num)
     {
-        ScaleInflection* result = AllocateScaleInflectionStorage(num, 0L);
-        return result;
+        return AllocateScaleInflectionStorage(num, 0L);
     }
     internal static unsafe AyjNodes._Node** AyjLeft(AyjNodes._Node* pThis)
     {
         // The same layout rule applies: the left link must be the node's first field.
-        AyjNodes._Node** result = (AyjNodes._Node**)pThis;
-        return result;
+        return (AyjNodes._Node**)pThis;
     }
     internal static unsafe AyjNodes._Node* AyjMax(AyjNodes._Node* pThis)
     {
@@ -953,8 +868,7 @@ internal partial class Module1
         {
             pThis = *AyjRight(pThis);
         }
-        AyjNodes._Node* result = pThis;
-        return result;
+        return pThis;
     }
     internal static unsafe AyjNodes._Node* AyjMin(AyjNodes._Node* pThis)
     {
@@ -962,8 +876,7 @@ internal partial class Module1
         {
             pThis = *AyjLeft(pThis);
         }
-        AyjNodes._Node* result = pThis;
-        return result;
+        return pThis;
     }
     internal static unsafe void DeallocateAyjNode(AyjNodeAllocator* bdcVar, AyjNodes._Node* pNode, ulong num)
     {
@@ -978,14 +891,12 @@ internal partial class Module1
     {
         // This returns a block of pointers sized by num. The objects they refer to are not created
         // here.
-        QualitativeInflection** result = AllocateQualitativeInflectionStorage(num, 0L);
-        return result;
+        return AllocateQualitativeInflectionStorage(num, 0L);
     }
     internal static unsafe AykNodes._Node** AykLeft(AykNodes._Node* pThis)
     {
         // The same layout rule applies: the left link must be the node's first field.
-        AykNodes._Node** result = (AykNodes._Node**)pThis;
-        return result;
+        return (AykNodes._Node**)pThis;
     }
     internal static unsafe AykNodes._Node* AykMax(AykNodes._Node* pThis)
     {
@@ -993,8 +904,7 @@ internal partial class Module1
         {
             pThis = *AykRight(pThis);
         }
-        AykNodes._Node* result = pThis;
-        return result;
+        return pThis;
     }
     internal static unsafe AykNodes._Node* AykMin(AykNodes._Node* pThis)
     {
@@ -1002,8 +912,7 @@ internal partial class Module1
         {
             pThis = *AykLeft(pThis);
         }
-        AykNodes._Node* result = pThis;
-        return result;
+        return pThis;
     }
     internal static unsafe void DeallocateAykNode(AykNodeAllocator* bdfVar, AykNodes._Node* pNode, ulong num)
     {

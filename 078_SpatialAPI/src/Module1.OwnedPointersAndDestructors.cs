@@ -20,8 +20,7 @@ internal partial class Module1
         // Only the extent, cell size, radius and the progress, terminate and task pointers vary.
         // The remaining arguments to ayek are fixed for every call, and its result is returned
         // unchanged.
-        bool result = ayek(api, cellSize, farRadius, _progress, _terminate, _task, 0L, -1.0, 2, updateExtent);
-        return result;
+        return ayek(api, cellSize, farRadius, _progress, _terminate, _task, 0L, -1.0, 2, updateExtent);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.FeatureMap* OpenFeatureMap(
@@ -30,8 +29,7 @@ internal partial class Module1
     {
         // The attribute count is passed straight through, and the returned map pointer is not
         // checked here.
-        PriveRo.Syvotro.Core.SpatialAPI.FeatureMap* map = ayhl(api, nAttr);
-        return map;
+        return ayhl(api, nAttr);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.alc* StoreIntPointer(PriveRo.Syvotro.Core.GISCore.alc* self, int* data)
@@ -53,8 +51,7 @@ internal partial class Module1
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.ACStyle* GetStylePointer(App.NativeLayouts.ald* self)
     {
-        PriveRo.Syvotro.Core.GISCore.ACStyle* result = (PriveRo.Syvotro.Core.GISCore.ACStyle*)*(long*)self;
-        return result;
+        return (PriveRo.Syvotro.Core.GISCore.ACStyle*)*(long*)self;
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.ACStyle* TakeStylePointer(App.NativeLayouts.ald* self)
@@ -78,8 +75,7 @@ internal partial class Module1
 
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.RasterMap* GetRasterPointer(App.NativeLayouts.ale* self)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.RasterMap* result = (PriveRo.Syvotro.Core.SpatialAPI.RasterMap*)*(long*)self;
-        return result;
+        return (PriveRo.Syvotro.Core.SpatialAPI.RasterMap*)*(long*)self;
     }
 
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.RasterMap* TakeRasterPointer(App.NativeLayouts.ale* self)
@@ -102,8 +98,7 @@ internal partial class Module1
 
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.Raster3DMap* GetRaster3DPointer(App.NativeLayouts.alf* self)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.Raster3DMap* result = (PriveRo.Syvotro.Core.SpatialAPI.Raster3DMap*)*(long*)self;
-        return result;
+        return (PriveRo.Syvotro.Core.SpatialAPI.Raster3DMap*)*(long*)self;
     }
 
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.Raster3DMap* TakeRaster3DPointer(App.NativeLayouts.alf* self)
@@ -128,8 +123,7 @@ internal partial class Module1
     {
         // Reads through GetFilePointerRaw. The result is the same as reading the slot's first 8
         // bytes directly.
-        PriveRo.Syvotro.Core.GISCore.AFileW* result = GetFilePointerRaw(self);
-        return result;
+        return GetFilePointerRaw(self);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.AFileW* TakeFilePointer(App.NativeLayouts.alg* self)
@@ -147,28 +141,24 @@ internal partial class Module1
         // The start node is the pointer stored in the first 8 bytes of what assf returns for this
         // container.
         astg(it, *(long*)assf(self), self);
-        App.NativeLayouts.lm.const_iterator* result = it;
-        return result;
+        return it;
     }
 
     internal static unsafe App.NativeLayouts.alh* GetConstIteratorNode(App.NativeLayouts.lm.const_iterator* it)
     {
-        App.NativeLayouts.alh* node = ayjm(it);
-        return node;
+        return ayjm(it);
     }
 
     internal static unsafe App.NativeLayouts.alh* GetIteratorNode(App.NativeLayouts.lm.iterator* it)
     {
-        App.NativeLayouts.alh* node = GetIteratorNodeMutable(it);
-        return node;
+        return GetIteratorNodeMutable(it);
     }
 
     internal static unsafe App.NativeLayouts.lm.iterator* IncrementIterator(App.NativeLayouts.lm.iterator* it)
     {
         // Mutable and const iterators share a layout, so the const advance routine serves both.
         assk((App.NativeLayouts.lm.const_iterator*)it);
-        App.NativeLayouts.lm.iterator* result = it;
-        return result;
+        return it;
     }
 
     internal static unsafe App.NativeLayouts.ali* SetTinModelPointer(
@@ -181,8 +171,7 @@ internal partial class Module1
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.TINModel* GetTinModelPointer(App.NativeLayouts.ali* self)
     {
-        PriveRo.Syvotro.Core.GISCore.TINModel* result = GetTinModelRaw(self);
-        return result;
+        return GetTinModelRaw(self);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.TINModel* TakeTinModelPointer(App.NativeLayouts.ali* self)
@@ -205,8 +194,7 @@ internal partial class Module1
 
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.FeatureMap* GetFeatureMapPointer(App.NativeLayouts.alj* self)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.FeatureMap* result = GetFeatureMapRaw(self);
-        return result;
+        return GetFeatureMapRaw(self);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.FeatureMap* TakeFeatureMapPointer(App.NativeLayouts.alj* self)
@@ -221,31 +209,27 @@ internal partial class Module1
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.AFileW* GetFilePointerRaw(App.NativeLayouts.alg* self)
     {
-        PriveRo.Syvotro.Core.GISCore.AFileW* result = (PriveRo.Syvotro.Core.GISCore.AFileW*)*(long*)self;
-        return result;
+        return (PriveRo.Syvotro.Core.GISCore.AFileW*)*(long*)self;
     }
 
     internal static unsafe int* GetNodeValuePointer(App.NativeLayouts.nb._Node* _Pnode)
     {
         // The node value returned by ayjr is reinterpreted as an int pointer, so the stored key is
         // read as an int.
-        int* value = CastToIntPointer(ayjr(_Pnode));
-        return value;
+        return CastToIntPointer(ayjr(_Pnode));
     }
 
     internal static unsafe App.NativeLayouts.akv* PassThroughComparer(App.NativeLayouts.lm* self, App.NativeLayouts.akv* comparer)
     {
         // self is ignored. The comparer passed in is handed back as is.
-        App.NativeLayouts.akv* result = comparer;
-        return result;
+        return comparer;
     }
 
     internal static unsafe App.NativeLayouts.lm.iterator* LocateKeyIterator(App.NativeLayouts.lm* self, App.NativeLayouts.lm.iterator* it, int* _Keyval)
     {
         // The iterator is built from the node ayjt finds for the key, bound to this container.
         assj(it, ayjt(self, _Keyval), self);
-        App.NativeLayouts.lm.iterator* result = it;
-        return result;
+        return it;
     }
 
     internal static unsafe App.NativeLayouts.alk* ForwardAllocator(App.NativeLayouts.alk* self)
@@ -275,46 +259,39 @@ internal partial class Module1
         {
             less = 0;
         }
-        bool result = less != 0;
-        return result;
+        return less != 0;
     }
 
     internal static unsafe App.NativeLayouts.alh* GetIteratorNodeMutable(App.NativeLayouts.lm.iterator* it)
     {
-        App.NativeLayouts.alh* node = ayjm((App.NativeLayouts.lm.const_iterator*)it);
-        return node;
+        return ayjm((App.NativeLayouts.lm.const_iterator*)it);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.TINModel* GetTinModelRaw(App.NativeLayouts.ali* self)
     {
-        PriveRo.Syvotro.Core.GISCore.TINModel* result = (PriveRo.Syvotro.Core.GISCore.TINModel*)*(long*)self;
-        return result;
+        return (PriveRo.Syvotro.Core.GISCore.TINModel*)*(long*)self;
     }
 
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.FeatureMap* GetFeatureMapRaw(App.NativeLayouts.alj* self)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.FeatureMap* result = (PriveRo.Syvotro.Core.SpatialAPI.FeatureMap*)*(long*)self;
-        return result;
+        return (PriveRo.Syvotro.Core.SpatialAPI.FeatureMap*)*(long*)self;
     }
 
     internal static unsafe int* CastToIntPointer(App.NativeLayouts.alh* _Val)
     {
-        int* result = (int*)_Val;
-        return result;
+        return (int*)_Val;
     }
 
     internal static unsafe App.NativeLayouts.lm.const_iterator* IncrementConstIterator(App.NativeLayouts.lm.const_iterator* it)
     {
         aykc(it);
-        App.NativeLayouts.lm.const_iterator* result = it;
-        return result;
+        return it;
     }
 
     internal static unsafe App.NativeLayouts.nb._Node* AllocateNodes(App.NativeLayouts.oe* self, ulong _Count)
     {
         // self is ignored, and the nodes come from aykm with 0 as the second argument.
-        App.NativeLayouts.nb._Node* nodes = aykm(_Count, 0L);
-        return nodes;
+        return aykm(_Count, 0L);
     }
 
     internal static unsafe void ConstructNodePair(
@@ -331,8 +308,7 @@ internal partial class Module1
         // Advances through IncrementConstIterator, which uses aykc, unlike IncrementIterator,
         // which uses assk.
         IncrementConstIterator((App.NativeLayouts.lm.const_iterator*)it);
-        App.NativeLayouts.lm.iterator* result = it;
-        return result;
+        return it;
     }
 
     internal static unsafe ulong GetMaxSize(App.NativeLayouts.alk* self)
@@ -351,8 +327,7 @@ internal partial class Module1
         {
             clamped = 1uL;
         }
-        ulong result = clamped;
-        return result;
+        return clamped;
     }
 
     internal static unsafe void SwapCollections(
@@ -416,8 +391,7 @@ internal partial class Module1
         }
         // The pointer is returned in both cases. When bit 0 was set it points at freed memory and
         // must not be dereferenced.
-        void* result = (void*)self;
-        return result;
+        return (void*)self;
     }
 
     internal static unsafe void* DeleteRasterMap(PriveRo.Syvotro.Core.SpatialAPI.RasterMap* self, uint flags)
@@ -429,27 +403,23 @@ internal partial class Module1
         {
             delete((void*)self);
         }
-        void* result = (void*)self;
-        return result;
+        return (void*)self;
     }
 
     internal static float fabsf(float _X)
     {
         // Math.Abs on a float returns a float, so the cast loses nothing. NaN stays NaN.
-        float result = (float)Math.Abs(_X);
-        return result;
+        return (float)Math.Abs(_X);
     }
 
     internal static float abs(float _X)
     {
-        float result = fabsf(_X);
-        return result;
+        return fabsf(_X);
     }
 
     internal static unsafe AFX_MSGMAP* GetMessageMap(CSpatialAPIApp* app)
     {
-        AFX_MSGMAP* map = aykt();
-        return map;
+        return aykt();
     }
 
     internal static unsafe void ExitApplication(CSpatialAPIApp* app)
@@ -462,8 +432,7 @@ internal partial class Module1
     {
         bjtl((CWinApp*)app);
         // Always returns 1, so start-up continues whatever bjtl does.
-        int result = 1;
-        return result;
+        return 1;
     }
 
     internal static void ThrowIfFailed(int hr)
@@ -513,8 +482,7 @@ internal partial class Module1
         {
             ThrowIfFailed(-2147024882);
         }
-        ATL.CComBSTR* result = self;
-        return result;
+        return self;
     }
 
     internal static unsafe char* CopyBstr(ATL.CComBSTR* self)
@@ -552,8 +520,7 @@ internal partial class Module1
         {
             empty = 0;
         }
-        bool result = empty != 0;
-        return result;
+        return empty != 0;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -568,8 +535,7 @@ internal partial class Module1
     {
         // Returns the HRESULT from VariantCopy unchanged. Nothing here throws on failure, so the
         // caller must check it.
-        int hr = VariantCopy((tagVARIANT*)self, pSrc);
-        return hr;
+        return VariantCopy((tagVARIANT*)self, pSrc);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -582,8 +548,7 @@ internal partial class Module1
     internal static int _AfxInitManaged()
     {
         // Always reports 0.
-        int result = 0;
-        return result;
+        return 0;
     }
 
     internal static unsafe void DisposeException(CException* self)
@@ -665,8 +630,7 @@ internal partial class Module1
         {
             delete((void*)self);
         }
-        void* result = (void*)self;
-        return result;
+        return (void*)self;
     }
 
     internal static unsafe void* DestroyVersionFormatException(
@@ -678,8 +642,7 @@ internal partial class Module1
         {
             delete((void*)self);
         }
-        void* result = (void*)self;
-        return result;
+        return (void*)self;
     }
 
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.OldDataFormatException*
@@ -703,8 +666,7 @@ internal partial class Module1
         {
             delete((void*)self);
         }
-        void* result = (void*)self;
-        return result;
+        return (void*)self;
     }
 
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.NewDataFormatException*
@@ -728,8 +690,7 @@ internal partial class Module1
         {
             delete((void*)self);
         }
-        void* result = (void*)self;
-        return result;
+        return (void*)self;
     }
 
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.CreateFileException*
@@ -753,8 +714,7 @@ internal partial class Module1
         {
             delete((void*)self);
         }
-        void* result = (void*)self;
-        return result;
+        return (void*)self;
     }
 
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.OpenFileException* AssignOpenFileException(
@@ -763,8 +723,7 @@ internal partial class Module1
     {
         ayoa((PriveRo.Syvotro.Core.SpatialAPI.SpatialAPIException*)self,
             (PriveRo.Syvotro.Core.SpatialAPI.SpatialAPIException*)other);
-        PriveRo.Syvotro.Core.SpatialAPI.OpenFileException* result = self;
-        return result;
+        return self;
     }
 
     internal static unsafe void* DestroyOpenFileException(
@@ -776,8 +735,7 @@ internal partial class Module1
         {
             delete((void*)self);
         }
-        void* result = (void*)self;
-        return result;
+        return (void*)self;
     }
 
     internal static unsafe
@@ -800,8 +758,7 @@ internal partial class Module1
         {
             delete((void*)self);
         }
-        void* result = (void*)self;
-        return result;
+        return (void*)self;
     }
 
     internal static unsafe void* DestroyBaseMapDirectory(
@@ -813,8 +770,7 @@ internal partial class Module1
         {
             delete((void*)self);
         }
-        void* result = (void*)self;
-        return result;
+        return (void*)self;
     }
 
     internal static unsafe void* DestroyBaseFeatureMap(
@@ -826,8 +782,7 @@ internal partial class Module1
         {
             delete((void*)self);
         }
-        void* result = (void*)self;
-        return result;
+        return (void*)self;
     }
 
     internal static unsafe void* DestroyBaseRasterMap(
@@ -839,8 +794,7 @@ internal partial class Module1
         {
             delete((void*)self);
         }
-        void* result = (void*)self;
-        return result;
+        return (void*)self;
     }
 
     internal static unsafe void* DestroyBaseSpatialApi(
@@ -852,8 +806,7 @@ internal partial class Module1
         {
             delete((void*)self);
         }
-        void* result = (void*)self;
-        return result;
+        return (void*)self;
     }
 
     internal static unsafe void* DestroyBaseDataPackerParams(
@@ -865,8 +818,7 @@ internal partial class Module1
         {
             delete((void*)self);
         }
-        void* result = (void*)self;
-        return result;
+        return (void*)self;
     }
 
     internal static unsafe void* DestroyBaseIndex(
@@ -878,8 +830,7 @@ internal partial class Module1
         {
             delete((void*)self);
         }
-        void* result = (void*)self;
-        return result;
+        return (void*)self;
     }
 
     internal static unsafe void* DestroyBaseObjectIndex(
@@ -891,8 +842,7 @@ internal partial class Module1
         {
             delete((void*)self);
         }
-        void* result = (void*)self;
-        return result;
+        return (void*)self;
     }
 
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.ObjectIndex*
@@ -915,8 +865,7 @@ internal partial class Module1
         {
             delete((void*)self);
         }
-        void* result = (void*)self;
-        return result;
+        return (void*)self;
     }
 
     internal static unsafe void* DestroyGNode3DIndex(
@@ -928,8 +877,7 @@ internal partial class Module1
         {
             delete((void*)self);
         }
-        void* result = (void*)self;
-        return result;
+        return (void*)self;
     }
 
     internal static unsafe void* DestroyGArc3DIndex(
@@ -941,8 +889,7 @@ internal partial class Module1
         {
             delete((void*)self);
         }
-        void* result = (void*)self;
-        return result;
+        return (void*)self;
     }
 
     internal static unsafe void ResetPointIndex(PriveRo.Syvotro.Core.SpatialAPI.PointIndex* self)
@@ -960,8 +907,7 @@ internal partial class Module1
         {
             delete((void*)self);
         }
-        void* result = (void*)self;
-        return result;
+        return (void*)self;
     }
 
     internal static unsafe void ResetPointZIndex(PriveRo.Syvotro.Core.SpatialAPI.PointZIndex* self)
@@ -978,8 +924,7 @@ internal partial class Module1
         {
             delete((void*)self);
         }
-        void* result = (void*)self;
-        return result;
+        return (void*)self;
     }
 
     internal static unsafe void ResetPointZaIndex(PriveRo.Syvotro.Core.SpatialAPI.PointZAIndex* self)
@@ -996,8 +941,7 @@ internal partial class Module1
         {
             delete((void*)self);
         }
-        void* result = (void*)self;
-        return result;
+        return (void*)self;
     }
 
     internal static unsafe void ResetPointZStructIndex(PriveRo.Syvotro.Core.SpatialAPI.PointZStructIndex* self)
@@ -1015,8 +959,7 @@ internal partial class Module1
         {
             delete((void*)self);
         }
-        void* result = (void*)self;
-        return result;
+        return (void*)self;
     }
 
     internal static unsafe void* DestroyPointZAttrIndex(
@@ -1028,8 +971,7 @@ internal partial class Module1
         {
             delete((void*)self);
         }
-        void* result = (void*)self;
-        return result;
+        return (void*)self;
     }
 
     internal static unsafe void* DestroyTinIndex(
@@ -1041,8 +983,7 @@ internal partial class Module1
         {
             delete((void*)self);
         }
-        void* result = (void*)self;
-        return result;
+        return (void*)self;
     }
 
     internal static unsafe void* DestroyShellIndex(
@@ -1054,8 +995,7 @@ internal partial class Module1
         {
             delete((void*)self);
         }
-        void* result = (void*)self;
-        return result;
+        return (void*)self;
     }
 
     internal static unsafe void* DestroyGraph3DIndex(
@@ -1067,8 +1007,7 @@ internal partial class Module1
         {
             delete((void*)self);
         }
-        void* result = (void*)self;
-        return result;
+        return (void*)self;
     }
 
     internal static unsafe void* DestroyUcsoIndex(
@@ -1080,8 +1019,7 @@ internal partial class Module1
         {
             delete((void*)self);
         }
-        void* result = (void*)self;
-        return result;
+        return (void*)self;
     }
 
     internal static unsafe
@@ -1105,8 +1043,7 @@ internal partial class Module1
         {
             delete((void*)self);
         }
-        void* result = (void*)self;
-        return result;
+        return (void*)self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -1125,8 +1062,7 @@ internal partial class Module1
     internal static unsafe App.NativeLayouts.anc* MoveSequenceBase(App.NativeLayouts.anc* self, App.NativeLayouts.anc* other)
     {
         azje((App.NativeLayouts.aq*)self, (App.NativeLayouts.aq*)other);
-        App.NativeLayouts.anc* result = self;
-        return result;
+        return self;
     }
 
     internal static unsafe void* DestroyDbObjectIndex(
@@ -1138,8 +1074,7 @@ internal partial class Module1
         {
             delete((void*)self);
         }
-        void* result = (void*)self;
-        return result;
+        return (void*)self;
     }
 
     internal static unsafe void* DestroyDbSemanticIndex(
@@ -1151,8 +1086,7 @@ internal partial class Module1
         {
             delete((void*)self);
         }
-        void* result = (void*)self;
-        return result;
+        return (void*)self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -1198,8 +1132,7 @@ internal partial class Module1
     internal static unsafe App.NativeLayouts.ane* MoveBlockBase(App.NativeLayouts.ane* self, App.NativeLayouts.ane* other)
     {
         azjh((App.NativeLayouts.au*)self, (App.NativeLayouts.au*)other);
-        App.NativeLayouts.ane* result = self;
-        return result;
+        return self;
     }
 
     internal static unsafe
@@ -1228,8 +1161,7 @@ internal partial class Module1
     internal static unsafe App.NativeLayouts.anf* MoveNodeBase(App.NativeLayouts.anf* self, App.NativeLayouts.anf* other)
     {
         azjn((App.NativeLayouts.aw*)self, (App.NativeLayouts.aw*)other);
-        App.NativeLayouts.anf* result = self;
-        return result;
+        return self;
     }
 
     internal static unsafe void ResetBTreeKnot(

@@ -6,15 +6,13 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ulong Raster3DMapIsOpen(PriveRo.Syvotro.Core.SpatialAPI.Raster3DMap* _this)
     {
-        ulong result = (Module1.GetDirectoryHandle((PriveRo.Syvotro.Core.SpatialAPI.MapDirectory*)_this) != 0u) ? ((ulong)1L) : ((ulong)0L);
-        return result;
+        return (Module1.GetDirectoryHandle((PriveRo.Syvotro.Core.SpatialAPI.MapDirectory*)_this) != 0u) ? ((ulong)1L) : ((ulong)0L);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool Raster3DMapCopyFrom(PriveRo.Syvotro.Core.SpatialAPI.Raster3DMap* _this, PriveRo.Syvotro.Core.SpatialAPI.MapDirectory* @_sourceMap, double* _progress, bool* _terminate)
     {
-        bool result = false;
-        return result;
+        return false;
     }
 
     /// <summary>
@@ -24,14 +22,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ulong Raster3DMapRecordCount(PriveRo.Syvotro.Core.SpatialAPI.Raster3DMap* _this, PriveRo.Syvotro.Core.GISCore.ATTSID* _id, PriveRo.Syvotro.Core.GISCore.ATTSRecord* _record)
     {
-        ulong result = (ulong)Module1.Raster3DMapSizeX(_this, 0) * (ulong)Module1.Raster3DMapSizeY(_this, 0) * Module1.Raster3DMapSizeZ(_this, 0);
-        return result;
+        return (ulong)Module1.Raster3DMapSizeX(_this, 0) * (ulong)Module1.Raster3DMapSizeY(_this, 0) * Module1.Raster3DMapSizeZ(_this, 0);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.InfoMapDir* Raster3DMapLocateDir(PriveRo.Syvotro.Core.SpatialAPI.Raster3DMap* _this, PriveRo.Syvotro.Core.GISCore.LocatorZ* @_locator, double _distance, int _normal)
     {
-        PriveRo.Syvotro.Core.GISCore.InfoMapDir* result = null;
-        return result;
+        return null;
     }
 
     /// <summary>
@@ -72,8 +68,7 @@ internal partial class Module1
         // A negative exponent takes the reciprocal of the positive power. With _x of 0 this gives
         // 1.0 / 0.0, which is infinity in double arithmetic. With _y of 0 the loop never
         // multiplies, so every base, including 0, gives 1.
-        double result = _y < ((int)0L) ? ((double)1.0 / _result) : _result;
-        return result;
+        return _y < ((int)0L) ? ((double)1.0 / _result) : _result;
     }
 
     /// <summary>
@@ -82,8 +77,7 @@ internal partial class Module1
     /// </summary>
     internal static double pow(double _X, int _Y)
     {
-        double result = Module1.PowerInteger(_X, _Y);
-        return result;
+        return Module1.PowerInteger(_X, _Y);
     }
 
     internal static unsafe void RasterInfoReset(PriveRo.Syvotro.Core.SpatialAPI.RasterInfo* _this)
@@ -96,8 +90,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int RasterInfoType(PriveRo.Syvotro.Core.SpatialAPI.RasterInfo* _this)
     {
-        int result = *(int*)_this;
-        return result;
+        return *(int*)_this;
     }
 
     /// <summary>
@@ -375,8 +368,7 @@ internal partial class Module1
         {
             delete(((void*)__this));
         }
-        void* result = ((void*)__this);
-        return result;
+        return ((void*)__this);
     }
 
     internal static unsafe void ReleaseContainer(App.NativeLayouts.TileVector* __this)
@@ -419,8 +411,7 @@ internal partial class Module1
 
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.Tile* AllocateTiles(App.NativeLayouts.TileAllocator* __this, ulong _Count)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.Tile* result = Module1.AllocateTileArray(_Count, null);
-        return result;
+        return Module1.AllocateTileArray(_Count, null);
     }
 
     /// <summary>
@@ -430,8 +421,7 @@ internal partial class Module1
     internal static unsafe ulong MaxTileCount(App.NativeLayouts.TileAllocator* _this)
     {
         ulong _val0 = 256204778801521550L;
-        ulong result = (_val0 > ((ulong)0L) ? _val0 : ((ulong)1L));
-        return result;
+        return (_val0 > ((ulong)0L) ? _val0 : ((ulong)1L));
     }
 
     internal static unsafe App.NativeLayouts.SixteenByteRecord38* InitTileIterator(App.NativeLayouts.SixteenByteRecord38* __retval, PriveRo.Syvotro.Core.SpatialAPI.Tile* _Ptr, App.NativeLayouts._Container_base_aux* _Pvector)
@@ -447,8 +437,7 @@ internal partial class Module1
     internal static unsafe App.NativeLayouts.SixteenByteRecord47* AdvanceBufferIterator(App.NativeLayouts.SixteenByteRecord47* __retval, long _Off)
     {
         Module1.AdvanceBufferConstIterator(((App.NativeLayouts.BufferConstIterator*)__retval), _Off);
-        App.NativeLayouts.SixteenByteRecord47* result = __retval;
-        return result;
+        return __retval;
     }
 
     /// <summary>
@@ -457,8 +446,7 @@ internal partial class Module1
     internal static unsafe App.NativeLayouts.SixteenByteRecord38* AdvanceTileIterator(App.NativeLayouts.SixteenByteRecord38* __retval, long _Off)
     {
         Module1.AdvanceTileConstIterator(((App.NativeLayouts.TileConstIterator*)__retval), _Off);
-        App.NativeLayouts.SixteenByteRecord38* result = __retval;
-        return result;
+        return __retval;
     }
 
     internal static unsafe App.NativeLayouts.IteratorBaseWrapper* InitIteratorBaseWrapper(App.NativeLayouts.IteratorBaseWrapper* __this)
@@ -496,14 +484,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe App.NativeLayouts._Nonscalar_ptr_iterator_tag TilePointerCategory(PriveRo.Syvotro.Core.SpatialAPI.Tile** __first, PriveRo.Syvotro.Core.SpatialAPI.Tile** __last)
     {
-        App.NativeLayouts._Nonscalar_ptr_iterator_tag result = default(App.NativeLayouts._Nonscalar_ptr_iterator_tag);
-        return result;
+        return default(App.NativeLayouts._Nonscalar_ptr_iterator_tag);
     }
 
     internal static unsafe App.NativeLayouts._Undefined_move_tag BufferPointerMoveCategory(App.NativeLayouts.TileBuffer*** _It)
     {
-        App.NativeLayouts._Undefined_move_tag result = default(App.NativeLayouts._Undefined_move_tag);
-        return result;
+        return default(App.NativeLayouts._Undefined_move_tag);
     }
 
     /// <summary>
@@ -512,8 +498,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.Tile* UnwrapTilePointer(PriveRo.Syvotro.Core.SpatialAPI.Tile** _It)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.Tile* result = Module1.UnwrapTilePointer(_It, default(App.NativeLayouts._Unchanged_checked_iterator_base_type_tag));
-        return result;
+        return Module1.UnwrapTilePointer(_It, default(App.NativeLayouts._Unchanged_checked_iterator_base_type_tag));
     }
 
     /// <summary>
@@ -521,14 +506,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe App.NativeLayouts.random_access_iterator_tag* TileIteratorCategory(App.NativeLayouts.random_access_iterator_tag* __retval, PriveRo.Syvotro.Core.SpatialAPI.Tile** _First, PriveRo.Syvotro.Core.SpatialAPI.Tile** _Last)
     {
-        App.NativeLayouts.random_access_iterator_tag* result = __retval;
-        return result;
+        return __retval;
     }
 
     internal static unsafe App.NativeLayouts._Undefined_move_tag TileMoveCategory(PriveRo.Syvotro.Core.SpatialAPI.Tile** __retval)
     {
-        App.NativeLayouts._Undefined_move_tag result = default(App.NativeLayouts._Undefined_move_tag);
-        return result;
+        return default(App.NativeLayouts._Undefined_move_tag);
     }
 
     internal static unsafe void ConstructTile(App.NativeLayouts.TileAllocator* _Al, PriveRo.Syvotro.Core.SpatialAPI.Tile* _Ptr, PriveRo.Syvotro.Core.SpatialAPI.Tile* _Val)
@@ -546,26 +529,22 @@ internal partial class Module1
     /// </summary>
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.Tile* UnwrapTileIterator(App.NativeLayouts.SixteenByteRecord38* _It)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.Tile* result = Module1.UnwrapTileIteratorChecked(_It, default(App.NativeLayouts._Different_checked_iterator_base_type_tag));
-        return result;
+        return Module1.UnwrapTileIteratorChecked(_It, default(App.NativeLayouts._Different_checked_iterator_base_type_tag));
     }
 
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.Tile* CopyTilesWithAllocator(PriveRo.Syvotro.Core.SpatialAPI.Tile* _First, PriveRo.Syvotro.Core.SpatialAPI.Tile* _Last, PriveRo.Syvotro.Core.SpatialAPI.Tile* _Dest, App.NativeLayouts.TileAllocator* _Al, App.NativeLayouts._Undefined_move_tag __unnamed004, App.NativeLayouts._Range_checked_iterator_tag __unnamed005)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.Tile* result = Module1.UninitializedCopyTiles(_First, _Last, _Dest, _Al);
-        return result;
+        return Module1.UninitializedCopyTiles(_First, _Last, _Dest, _Al);
     }
 
     internal static unsafe App.NativeLayouts.TileBuffer** CopyBufferPointersWithAllocator(App.NativeLayouts.TileBuffer** _First, App.NativeLayouts.TileBuffer** _Last, App.NativeLayouts.TileBuffer** _Dest, App.NativeLayouts.BufferPointerAllocator* _Al, App.NativeLayouts._Undefined_move_tag __unnamed004, App.NativeLayouts._Range_checked_iterator_tag __unnamed005)
     {
-        App.NativeLayouts.TileBuffer** result = Module1.UninitializedCopyBufferPointers(_First, _Last, _Dest, _Al);
-        return result;
+        return Module1.UninitializedCopyBufferPointers(_First, _Last, _Dest, _Al);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.Tile* UnwrapTilePointer(PriveRo.Syvotro.Core.SpatialAPI.Tile** _It, App.NativeLayouts._Unchanged_checked_iterator_base_type_tag __unnamed001)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.Tile* result = *_It;
-        return result;
+        return *_It;
     }
 
     /// <summary>
@@ -585,14 +564,12 @@ internal partial class Module1
 
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.Tile* UnwrapTileIteratorChecked(App.NativeLayouts.SixteenByteRecord38* _It, App.NativeLayouts._Different_checked_iterator_base_type_tag __unnamed001)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.Tile* result = Module1.TileIteratorPointer(_It);
-        return result;
+        return Module1.TileIteratorPointer(_It);
     }
 
     internal static unsafe App.NativeLayouts.random_access_iterator_tag* BufferPointerIteratorCategory(App.NativeLayouts.random_access_iterator_tag* __retval, App.NativeLayouts.TileBuffer*** _It)
     {
-        App.NativeLayouts.random_access_iterator_tag* result = __retval;
-        return result;
+        return __retval;
     }
 
     /// <summary>
@@ -602,14 +579,12 @@ internal partial class Module1
     internal static unsafe ulong MaxElementCount(App.NativeLayouts.BufferPointerAllocator* _this)
     {
         ulong _val0 = 2305843009213693951L;
-        ulong result = (_val0 > ((ulong)0L) ? _val0 : ((ulong)1L));
-        return result;
+        return (_val0 > ((ulong)0L) ? _val0 : ((ulong)1L));
     }
 
     internal static unsafe App.NativeLayouts.TileBuffer** AllocateElements(App.NativeLayouts.BufferPointerAllocator* __this, ulong _Count)
     {
-        App.NativeLayouts.TileBuffer** result = Module1.AllocateBufferPointerArray(_Count, null);
-        return result;
+        return Module1.AllocateBufferPointerArray(_Count, null);
     }
 
     internal static unsafe App.NativeLayouts.AllocatorRebinder* InitAllocatorRebinder(App.NativeLayouts.AllocatorRebinder* __this, App.NativeLayouts.BufferPointerAllocator* _Al)
@@ -634,14 +609,12 @@ internal partial class Module1
 
     internal static unsafe App.NativeLayouts.random_access_iterator_tag* BufferPointerRangeCategory(App.NativeLayouts.random_access_iterator_tag* __retval, App.NativeLayouts.TileBuffer*** _First, App.NativeLayouts.TileBuffer*** _Last)
     {
-        App.NativeLayouts.random_access_iterator_tag* result = __retval;
-        return result;
+        return __retval;
     }
 
     internal static unsafe App.NativeLayouts.TileBuffer** UnwrapBufferPointer(App.NativeLayouts.TileBuffer*** _It, App.NativeLayouts._Unchanged_checked_iterator_base_type_tag __unnamed001)
     {
-        App.NativeLayouts.TileBuffer** result = *_It;
-        return result;
+        return *_It;
     }
 
     /// <summary>
@@ -649,8 +622,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe App.NativeLayouts.TileBuffer** UnwrapBufferPointer(App.NativeLayouts.TileBuffer*** _It)
     {
-        App.NativeLayouts.TileBuffer** result = Module1.UnwrapBufferPointer(_It, default(App.NativeLayouts._Unchanged_checked_iterator_base_type_tag));
-        return result;
+        return Module1.UnwrapBufferPointer(_It, default(App.NativeLayouts._Unchanged_checked_iterator_base_type_tag));
     }
 
     internal static unsafe App.NativeLayouts.BufferIteratorBase* InitBufferIteratorBase(App.NativeLayouts.BufferIteratorBase* __this)
@@ -690,8 +662,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe App.NativeLayouts._Scalar_ptr_iterator_tag BufferPointerCategory(App.NativeLayouts.TileBuffer*** __first, App.NativeLayouts.TileBuffer*** __last)
     {
-        App.NativeLayouts._Scalar_ptr_iterator_tag result = default(App.NativeLayouts._Scalar_ptr_iterator_tag);
-        return result;
+        return default(App.NativeLayouts._Scalar_ptr_iterator_tag);
     }
 
     /// <summary>
@@ -708,15 +679,13 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ulong RasterMapIsOpen(PriveRo.Syvotro.Core.SpatialAPI.RasterMap* _this)
     {
-        ulong result = (Module1.GetDirectoryHandle((PriveRo.Syvotro.Core.SpatialAPI.MapDirectory*)_this) != 0u) ? ((ulong)1L) : ((ulong)0L);
-        return result;
+        return (Module1.GetDirectoryHandle((PriveRo.Syvotro.Core.SpatialAPI.MapDirectory*)_this) != 0u) ? ((ulong)1L) : ((ulong)0L);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool RasterMapCopyFrom(PriveRo.Syvotro.Core.SpatialAPI.RasterMap* _this, PriveRo.Syvotro.Core.SpatialAPI.MapDirectory* @_sourceMap, double* _progress, bool* _terminate)
     {
-        bool result = false;
-        return result;
+        return false;
     }
 
     /// <summary>
@@ -725,14 +694,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ulong RasterMapRecordCount(PriveRo.Syvotro.Core.SpatialAPI.RasterMap* _this, PriveRo.Syvotro.Core.GISCore.ATTSID* _id, PriveRo.Syvotro.Core.GISCore.ATTSRecord* _record)
     {
-        ulong result = (ulong)Module1.RasterMapSizeX(_this, 0) * (ulong)Module1.RasterMapSizeY(_this, 0);
-        return result;
+        return (ulong)Module1.RasterMapSizeX(_this, 0) * (ulong)Module1.RasterMapSizeY(_this, 0);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.InfoMapDir* RasterMapLocateDir(PriveRo.Syvotro.Core.SpatialAPI.RasterMap* _this, PriveRo.Syvotro.Core.GISCore.LocatorZ* @_locator, double _distance, int _normal)
     {
-        PriveRo.Syvotro.Core.GISCore.InfoMapDir* result = null;
-        return result;
+        return null;
     }
 
     /// <summary>
@@ -745,8 +712,7 @@ internal partial class Module1
     {
         // The callee takes row, column, row count, column count in that order. This differs from
         // the parameter order here, which is low row, high row, left column, right column.
-        bool result = Module1.RasterJaggeHasRegion(((PriveRo.Syvotro.Core.SpatialAPI.RasterJagge*)Module1.GetJagge(((PriveRo.Syvotro.Core.SpatialAPI.MapDirectory*)_this), _Jagge)), uLowRow, uLeftColumn, uHighRow - uLowRow + 1u, uRightColumn - uLeftColumn + 1u);
-        return result;
+        return Module1.RasterJaggeHasRegion(((PriveRo.Syvotro.Core.SpatialAPI.RasterJagge*)Module1.GetJagge(((PriveRo.Syvotro.Core.SpatialAPI.MapDirectory*)_this), _Jagge)), uLowRow, uLeftColumn, uHighRow - uLowRow + 1u, uRightColumn - uLeftColumn + 1u);
     }
 
     /// <summary>
@@ -765,20 +731,17 @@ internal partial class Module1
     /// </summary>
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.SpatialAPI* GetSpatialApiByIndex(PriveRo.Syvotro.Core.SpatialAPI.CompositeSpatialAPI* _this, int n)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.SpatialAPI* result = Module1.FindSpatialApi(_this, n);
-        return result;
+        return Module1.FindSpatialApi(_this, n);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.SpatialAPI* GetSpatialApiByName(PriveRo.Syvotro.Core.SpatialAPI.CompositeSpatialAPI* _this, ATL.AnsiString* _name)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.SpatialAPI* result = Module1.FindSpatialApi(_this, _name);
-        return result;
+        return Module1.FindSpatialApi(_this, _name);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.MapDirectory* GetMapDirectoryByName(PriveRo.Syvotro.Core.SpatialAPI.CompositeSpatialAPI* _this, ATL.AnsiString* _name)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.MapDirectory* result = Module1.FindMapDirectory(_this, _name);
-        return result;
+        return Module1.FindMapDirectory(_this, _name);
     }
 
     /// <summary>
@@ -828,8 +791,7 @@ internal partial class Module1
     internal static unsafe App.NativeLayouts.AnsiNameIndexMap.const_iterator* MapBeginIterator(App.NativeLayouts.AnsiNameIndexMap* __this, App.NativeLayouts.AnsiNameIndexMap.const_iterator* __retval)
     {
         Module1.InitMapConstIterator(__retval, *Module1.MapLeftmostNode(__this), __this);
-        App.NativeLayouts.AnsiNameIndexMap.const_iterator* result = __retval;
-        return result;
+        return __retval;
     }
 
     /// <summary>
@@ -838,8 +800,7 @@ internal partial class Module1
     internal static unsafe App.NativeLayouts.AnsiNameSet.const_iterator* SetBeginIterator(App.NativeLayouts.AnsiNameSet* __this, App.NativeLayouts.AnsiNameSet.const_iterator* __retval)
     {
         Module1.InitSetConstIterator(__retval, *Module1.SetLeftmostNode(__this), __this);
-        App.NativeLayouts.AnsiNameSet.const_iterator* result = __retval;
-        return result;
+        return __retval;
     }
 
     /// <summary>
@@ -848,8 +809,7 @@ internal partial class Module1
     internal static unsafe App.NativeLayouts.FieldDescriptionMap.const_iterator* DequeBeginIterator(App.NativeLayouts.FieldDescriptionMap* __this, App.NativeLayouts.FieldDescriptionMap.const_iterator* __retval)
     {
         Module1.InitFieldMapConstIterator(__retval, *Module1.FieldMapLeftmostNode(__this), __this);
-        App.NativeLayouts.FieldDescriptionMap.const_iterator* result = __retval;
-        return result;
+        return __retval;
     }
 
     /// <summary>
@@ -864,70 +824,59 @@ internal partial class Module1
     internal static unsafe App.NativeLayouts.SpatialApiMap.iterator* SpatialApiMapLowerBound(App.NativeLayouts.SpatialApiMap* __this, App.NativeLayouts.SpatialApiMap.iterator* __retval, ulong* _Keyval)
     {
         Module1.InitVectorIterator(__retval, Module1.SpatialApiMapLowerBoundNode(__this, _Keyval), __this);
-        App.NativeLayouts.SpatialApiMap.iterator* result = __retval;
-        return result;
+        return __retval;
     }
 
     internal static unsafe App.NativeLayouts.SpatialApiMap.iterator* SpatialApiMapUpperBound(App.NativeLayouts.SpatialApiMap* __this, App.NativeLayouts.SpatialApiMap.iterator* __retval, ulong* _Keyval)
     {
         Module1.InitVectorIterator(__retval, Module1.SpatialApiMapUpperBoundNode(__this, _Keyval), __this);
-        App.NativeLayouts.SpatialApiMap.iterator* result = __retval;
-        return result;
+        return __retval;
     }
 
     internal static unsafe App.NativeLayouts.AnsiNameIndexPair* MapIteratorValue(App.NativeLayouts.AnsiNameIndexMap.iterator* __this)
     {
-        App.NativeLayouts.AnsiNameIndexPair* result = Module1.MapIteratorPair(__this);
-        return result;
+        return Module1.MapIteratorPair(__this);
     }
 
     internal static unsafe App.NativeLayouts.AnsiNameIndexMap.iterator* MapIteratorIncrement(App.NativeLayouts.AnsiNameIndexMap.iterator* __this)
     {
         Module1.AdvanceMapConstIteratorStep(((App.NativeLayouts.AnsiNameIndexMap.const_iterator*)__this));
-        App.NativeLayouts.AnsiNameIndexMap.iterator* result = __this;
-        return result;
+        return __this;
     }
 
     internal static unsafe App.NativeLayouts.AnsiNameIndexPair* MapConstIteratorValue(App.NativeLayouts.AnsiNameIndexMap.const_iterator* __this)
     {
-        App.NativeLayouts.AnsiNameIndexPair* result = Module1.MapConstIteratorPair(__this);
-        return result;
+        return Module1.MapConstIteratorPair(__this);
     }
 
     internal static unsafe App.NativeLayouts.WideNameIndexPair* WideMapIteratorValue(App.NativeLayouts.WideNameIndexMap.iterator* __this)
     {
-        App.NativeLayouts.WideNameIndexPair* result = Module1.IteratorToListHead(__this);
-        return result;
+        return Module1.IteratorToListHead(__this);
     }
 
     internal static unsafe App.NativeLayouts.WideNameIndexPair* WideMapConstIteratorValue(App.NativeLayouts.WideNameIndexMap.const_iterator* __this)
     {
-        App.NativeLayouts.WideNameIndexPair* result = Module1.WideMapConstIteratorPair(__this);
-        return result;
+        return Module1.WideMapConstIteratorPair(__this);
     }
 
     internal static unsafe App.NativeLayouts.AnsiNameSetEntry* SetIteratorValue(App.NativeLayouts.AnsiNameSet.iterator* __this)
     {
-        App.NativeLayouts.AnsiNameSetEntry* result = Module1.IteratorToSetHead(__this);
-        return result;
+        return Module1.IteratorToSetHead(__this);
     }
 
     internal static unsafe App.NativeLayouts.AnsiNameSetEntry* SetConstIteratorValue(App.NativeLayouts.AnsiNameSet.const_iterator* __this)
     {
-        App.NativeLayouts.AnsiNameSetEntry* result = Module1.SetConstIteratorPair(__this);
-        return result;
+        return Module1.SetConstIteratorPair(__this);
     }
 
     internal static unsafe App.NativeLayouts.IntKeyPair* FieldMapConstIteratorValue(App.NativeLayouts.FieldDescriptionMap.const_iterator* __this)
     {
-        App.NativeLayouts.IntKeyPair* result = Module1.FieldMapConstIteratorPair(__this);
-        return result;
+        return Module1.FieldMapConstIteratorPair(__this);
     }
 
     internal static unsafe App.NativeLayouts.IntKeyPair* SpatialApiMapConstIteratorValue(App.NativeLayouts.SpatialApiMap.const_iterator* __this)
     {
-        App.NativeLayouts.IntKeyPair* result = Module1.SpatialApiMapConstIteratorPair(__this);
-        return result;
+        return Module1.SpatialApiMapConstIteratorPair(__this);
     }
 
     internal static unsafe App.NativeLayouts.FieldDescriptionListHolder* InitFieldDescriptionListHolder(App.NativeLayouts.FieldDescriptionListHolder* __this, PriveRo.Syvotro.Core.GISCore.ACFieldDescriptionList* _Ptr)
@@ -967,14 +916,12 @@ internal partial class Module1
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.ACFieldDescriptionList* FieldDescriptionListHolderValue(App.NativeLayouts.FieldDescriptionListHolder* __this)
     {
-        PriveRo.Syvotro.Core.GISCore.ACFieldDescriptionList* result = Module1.FieldDescriptionListHolderGet(__this);
-        return result;
+        return Module1.FieldDescriptionListHolderGet(__this);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.ACFieldDescriptionList* FieldDescriptionListHolderGet(App.NativeLayouts.FieldDescriptionListHolder* __this)
     {
-        PriveRo.Syvotro.Core.GISCore.ACFieldDescriptionList* result = *(PriveRo.Syvotro.Core.GISCore.ACFieldDescriptionList**)__this;
-        return result;
+        return *(PriveRo.Syvotro.Core.GISCore.ACFieldDescriptionList**)__this;
     }
 
     /// <summary>
@@ -988,8 +935,7 @@ internal partial class Module1
 
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.SpatialAPI* SpatialApiHolderValue(App.NativeLayouts.SpatialApiHolder* __this)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.SpatialAPI* result = Module1.ReadSpatialApiPointer(__this);
-        return result;
+        return Module1.ReadSpatialApiPointer(__this);
     }
 
     /// <summary>
@@ -1005,8 +951,7 @@ internal partial class Module1
 
     internal static unsafe ATL.AnsiString* AnsiNameIndexNodeKey(App.NativeLayouts.AnsiNameIndexTree._Node* _Pnode)
     {
-        ATL.AnsiString* result = Module1.AnsiNameIndexPairKey(Module1.AnsiNameIndexNodeValue(_Pnode));
-        return result;
+        return Module1.AnsiNameIndexPairKey(Module1.AnsiNameIndexNodeValue(_Pnode));
     }
 
     /// <summary>
@@ -1016,15 +961,13 @@ internal partial class Module1
     internal static unsafe App.NativeLayouts.AnsiNameIndexMap.iterator* MapFind(App.NativeLayouts.AnsiNameIndexMap* __this, App.NativeLayouts.AnsiNameIndexMap.iterator* __retval, ATL.AnsiString* _Keyval)
     {
         Module1.InitMapIterator(__retval, Module1.MapFindNode(__this, _Keyval), __this);
-        App.NativeLayouts.AnsiNameIndexMap.iterator* result = __retval;
-        return result;
+        return __retval;
     }
 
     internal static unsafe App.NativeLayouts.AnsiNameIndexMap.const_iterator* MapFind(App.NativeLayouts.AnsiNameIndexMap* __this, App.NativeLayouts.AnsiNameIndexMap.const_iterator* __retval, ATL.AnsiString* _Keyval)
     {
         Module1.InitMapConstIterator(__retval, Module1.MapFindNode(__this, _Keyval), __this);
-        App.NativeLayouts.AnsiNameIndexMap.const_iterator* result = __retval;
-        return result;
+        return __retval;
     }
 
     /// <summary>
@@ -1033,34 +976,29 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ATL.AnsiString* AnsiNameIndexPairKey(App.NativeLayouts.AnsiNameIndexPair* _Val)
     {
-        ATL.AnsiString* result = ((ATL.AnsiString*)_Val);
-        return result;
+        return ((ATL.AnsiString*)_Val);
     }
 
     internal static unsafe App.NativeLayouts.MapHandle* InitMapHandle(App.NativeLayouts.MapHandle* __retval)
     {
-        App.NativeLayouts.MapHandle* result = __retval;
-        return result;
+        return __retval;
     }
 
     internal static unsafe ATL.AnsiString* WideNameIndexNodeKey(App.NativeLayouts.WideNameIndexTree._Node* _Pnode)
     {
-        ATL.AnsiString* result = Module1.WideNameIndexPairKey(Module1.WideNameIndexNodeValue(_Pnode));
-        return result;
+        return Module1.WideNameIndexPairKey(Module1.WideNameIndexNodeValue(_Pnode));
     }
 
     internal static unsafe App.NativeLayouts.WideNameIndexMap.iterator* WideMapFind(App.NativeLayouts.WideNameIndexMap* __this, App.NativeLayouts.WideNameIndexMap.iterator* __retval, ATL.AnsiString* _Keyval)
     {
         Module1.InitListIterator(__retval, Module1.WideMapFindNode(__this, _Keyval), __this);
-        App.NativeLayouts.WideNameIndexMap.iterator* result = __retval;
-        return result;
+        return __retval;
     }
 
     internal static unsafe App.NativeLayouts.WideNameIndexMap.const_iterator* WideMapFind(App.NativeLayouts.WideNameIndexMap* __this, App.NativeLayouts.WideNameIndexMap.const_iterator* __retval, ATL.AnsiString* _Keyval)
     {
         Module1.InitWideMapConstIterator(__retval, Module1.WideMapFindNode(__this, _Keyval), __this);
-        App.NativeLayouts.WideNameIndexMap.const_iterator* result = __retval;
-        return result;
+        return __retval;
     }
 
     /// <summary>
@@ -1069,34 +1007,29 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ATL.AnsiString* WideNameIndexPairKey(App.NativeLayouts.WideNameIndexPair* _Val)
     {
-        ATL.AnsiString* result = ((ATL.AnsiString*)_Val);
-        return result;
+        return ((ATL.AnsiString*)_Val);
     }
 
     internal static unsafe App.NativeLayouts.ListHandle* InitListHandle(App.NativeLayouts.ListHandle* __retval)
     {
-        App.NativeLayouts.ListHandle* result = __retval;
-        return result;
+        return __retval;
     }
 
     internal static unsafe ATL.AnsiString* AnsiNameSetNodeKey(App.NativeLayouts.AnsiNameSetTree._Node* _Pnode)
     {
-        ATL.AnsiString* result = Module1.AnsiNameSetEntryKey(Module1.AnsiNameSetNodeValue(_Pnode));
-        return result;
+        return Module1.AnsiNameSetEntryKey(Module1.AnsiNameSetNodeValue(_Pnode));
     }
 
     internal static unsafe App.NativeLayouts.AnsiNameSet.iterator* SetFind(App.NativeLayouts.AnsiNameSet* __this, App.NativeLayouts.AnsiNameSet.iterator* __retval, ATL.AnsiString* _Keyval)
     {
         Module1.InitSetIterator(__retval, Module1.SetFindNode(__this, _Keyval), __this);
-        App.NativeLayouts.AnsiNameSet.iterator* result = __retval;
-        return result;
+        return __retval;
     }
 
     internal static unsafe App.NativeLayouts.AnsiNameSet.const_iterator* SetFind(App.NativeLayouts.AnsiNameSet* __this, App.NativeLayouts.AnsiNameSet.const_iterator* __retval, ATL.AnsiString* _Keyval)
     {
         Module1.InitSetConstIterator(__retval, Module1.SetFindNode(__this, _Keyval), __this);
-        App.NativeLayouts.AnsiNameSet.const_iterator* result = __retval;
-        return result;
+        return __retval;
     }
 
     /// <summary>
@@ -1104,45 +1037,38 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ATL.AnsiString* AnsiNameSetEntryKey(App.NativeLayouts.AnsiNameSetEntry* _Val)
     {
-        ATL.AnsiString* result = ((ATL.AnsiString*)_Val);
-        return result;
+        return ((ATL.AnsiString*)_Val);
     }
 
     internal static unsafe App.NativeLayouts.SetHandle* InitSetHandle(App.NativeLayouts.SetHandle* __retval)
     {
-        App.NativeLayouts.SetHandle* result = __retval;
-        return result;
+        return __retval;
     }
 
     internal static unsafe ulong* FieldMapNodeKey(App.NativeLayouts.FieldDescriptionTree._Node* _Pnode)
     {
-        ulong* result = Module1.StringBufferAddress(Module1.FieldMapNodeValue(_Pnode));
-        return result;
+        return Module1.StringBufferAddress(Module1.FieldMapNodeValue(_Pnode));
     }
 
     internal static unsafe App.NativeLayouts.FieldDescriptionMap.iterator* FieldMapFind(App.NativeLayouts.FieldDescriptionMap* __this, App.NativeLayouts.FieldDescriptionMap.iterator* __retval, ulong* _Keyval)
     {
         Module1.InitDequeIterator(__retval, Module1.FieldMapFindNode(__this, _Keyval), __this);
-        App.NativeLayouts.FieldDescriptionMap.iterator* result = __retval;
-        return result;
+        return __retval;
     }
 
     internal static unsafe App.NativeLayouts.NodeHandle* InitNodeHandle(App.NativeLayouts.NodeHandle* __retval)
     {
-        App.NativeLayouts.NodeHandle* result = __retval;
-        return result;
+        return __retval;
     }
 
     internal static unsafe ulong* SpatialApiMapNodeKey(App.NativeLayouts.SpatialApiTree._Node* _Pnode)
     {
-        ulong* result = Module1.StringBufferAddress2(Module1.SpatialApiMapNodeValue(_Pnode));
-        return result;
+        return Module1.StringBufferAddress2(Module1.SpatialApiMapNodeValue(_Pnode));
     }
 
     internal static unsafe App.NativeLayouts.AnsiNameIndexPair* MapIteratorPair(App.NativeLayouts.AnsiNameIndexMap.iterator* __this)
     {
-        App.NativeLayouts.AnsiNameIndexPair* result = Module1.MapConstIteratorPair(((App.NativeLayouts.AnsiNameIndexMap.const_iterator*)__this));
-        return result;
+        return Module1.MapConstIteratorPair(((App.NativeLayouts.AnsiNameIndexMap.const_iterator*)__this));
     }
 
     /// <summary>
@@ -1152,7 +1078,6 @@ internal partial class Module1
     internal static unsafe App.NativeLayouts.AnsiNameIndexMap.iterator* MapIteratorAdvance(App.NativeLayouts.AnsiNameIndexMap.iterator* __this)
     {
         Module1.AdvanceMapConstIterator(((App.NativeLayouts.AnsiNameIndexMap.const_iterator*)__this));
-        App.NativeLayouts.AnsiNameIndexMap.iterator* result = __this;
-        return result;
+        return __this;
     }
 }

@@ -9,13 +9,11 @@ internal partial class Module1
         return iter;
     }
     internal static unsafe App.NativeLayouts.StreamValue* ListIteratorToSizeRef(App.NativeLayouts.ListContainer.iterator* iter) {
-        App.NativeLayouts.StreamValue* value = ListConstIteratorToSizeRef((App.NativeLayouts.ListContainer.const_iterator*)iter);
-        return value;
+        return ListConstIteratorToSizeRef((App.NativeLayouts.ListContainer.const_iterator*)iter);
     }
     internal static unsafe App.NativeLayouts.ListContainer.iterator* IncrementListIterator(App.NativeLayouts.ListContainer.iterator* iter) {
         AdvanceListConstIterator4((App.NativeLayouts.ListContainer.const_iterator*)iter);
-        App.NativeLayouts.ListContainer.iterator* result = iter;
-        return result;
+        return iter;
     }
     /// <summary>
     /// Releases the iterator-base part and returns iter. The cast requires the word iterator and
@@ -41,36 +39,29 @@ internal partial class Module1
     /// visible through the returned pointer.
     /// </summary>
     internal static unsafe int* BesValueAsIntPtr(App.NativeLayouts.BlobHandle* _Val) {
-        int* value = (int*)_Val;
-        return value;
+        return (int*)_Val;
     }
     internal static unsafe int* BetValueAsIntPtr(App.NativeLayouts.PointerHandle* _Val) {
-        int* value = (int*)_Val;
-        return value;
+        return (int*)_Val;
     }
     internal static unsafe int* BeuValueAsIntPtr(App.NativeLayouts.HandleRef* _Val) {
-        int* value = (int*)_Val;
-        return value;
+        return (int*)_Val;
     }
     internal static unsafe App.NativeLayouts.BlobMap.const_iterator* AdvanceBbConstIterator(App.NativeLayouts.BlobMap.const_iterator* iter) {
         IncrementBbConstIterator(iter);
-        App.NativeLayouts.BlobMap.const_iterator* result = iter;
-        return result;
+        return iter;
     }
     internal static unsafe App.NativeLayouts.PointerMap.const_iterator* AdvanceBcConstIterator(App.NativeLayouts.PointerMap.const_iterator* iter) {
         IncrementBcConstIterator(iter);
-        App.NativeLayouts.PointerMap.const_iterator* result = iter;
-        return result;
+        return iter;
     }
     internal static unsafe App.NativeLayouts.HandleMap.const_iterator* AdvanceBdConstIterator(App.NativeLayouts.HandleMap.const_iterator* iter) {
         IncrementBdConstIterator(iter);
-        App.NativeLayouts.HandleMap.const_iterator* result = iter;
-        return result;
+        return iter;
     }
     internal static unsafe App.NativeLayouts.RecordList.const_iterator* AdvanceCtConstIterator(App.NativeLayouts.RecordList.const_iterator* iter) {
         IncrementCtConstIterator(iter);
-        App.NativeLayouts.RecordList.const_iterator* result = iter;
-        return result;
+        return iter;
     }
     /// <summary>
     /// delete releases the whole block at once, whatever count holds.
@@ -79,16 +70,14 @@ internal partial class Module1
         delete((void*)_Ptr);
     }
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.DBTopologyIndex.LHTDataItem* AllocateLhtItems(App.NativeLayouts.ArenaAllocator* allocator, ulong _Count) {
-        PriveRo.Syvotro.Core.SpatialAPI.DBTopologyIndex.LHTDataItem* items = AllocateLhtItemStorage(_Count, 0L);
-        return items;
+        return AllocateLhtItemStorage(_Count, 0L);
     }
     /// <summary>
     /// Reinterprets the node pointer as a pointer to its first field, so the node layout must begin
     /// with a child pointer slot.
     /// </summary>
     internal static unsafe App.NativeLayouts.TableBufferG._Node** NodeSlotFromBtiPointer(App.NativeLayouts.TableBufferG._Node* _Pnode) {
-        App.NativeLayouts.TableBufferG._Node** slot = (App.NativeLayouts.TableBufferG._Node**)_Pnode;
-        return slot;
+        return (App.NativeLayouts.TableBufferG._Node**)_Pnode;
     }
     /// <summary>
     /// Walks down from _Pnode through the slot OtherSlotFromBtiNode gives, until the child found
@@ -99,8 +88,7 @@ internal partial class Module1
         while (*NilFlagOfBtiNode(*OtherSlotFromBtiNode(_Pnode)) == 0) {
             _Pnode = *OtherSlotFromBtiNode(_Pnode);
         }
-        App.NativeLayouts.TableBufferG._Node* result = _Pnode;
-        return result;
+        return _Pnode;
     }
     /// <summary>
     /// Same walk, but it follows the slot stored at the very start of the node. _Pnode must again
@@ -110,12 +98,10 @@ internal partial class Module1
         while (*NilFlagOfBtiNode(*NodeSlotFromBtiPointer(_Pnode)) == 0) {
             _Pnode = *NodeSlotFromBtiPointer(_Pnode);
         }
-        App.NativeLayouts.TableBufferG._Node* result = _Pnode;
-        return result;
+        return _Pnode;
     }
     internal static unsafe int* BsyValueAsIntPtr(App.NativeLayouts.StreamEntry* _Val) {
-        int* value = (int*)_Val;
-        return value;
+        return (int*)_Val;
     }
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe App.NativeLayouts.ArenaBlock* CopyAssignBto(App.NativeLayouts.ArenaBlock* target, App.NativeLayouts.ArenaBlock* source) {
@@ -130,21 +116,17 @@ internal partial class Module1
     }
     internal static unsafe App.NativeLayouts.StreamList.const_iterator* AdvanceBstConstIterator(App.NativeLayouts.StreamList.const_iterator* iter) {
         IncrementBstConstIterator(iter);
-        App.NativeLayouts.StreamList.const_iterator* result = iter;
-        return result;
+        return iter;
     }
     internal static unsafe App.NativeLayouts.StreamList.const_iterator* RetreatBstConstIterator(App.NativeLayouts.StreamList.const_iterator* iter) {
         DecrementBstConstIterator(iter);
-        App.NativeLayouts.StreamList.const_iterator* result = iter;
-        return result;
+        return iter;
     }
     internal static unsafe App.NativeLayouts.TableBufferH._Node** NodeSlotFromBtjPointer(App.NativeLayouts.TableBufferH._Node* _Pnode) {
-        App.NativeLayouts.TableBufferH._Node** slot = (App.NativeLayouts.TableBufferH._Node**)_Pnode;
-        return slot;
+        return (App.NativeLayouts.TableBufferH._Node**)_Pnode;
     }
     internal static unsafe uint* BszValueAsUintPtr(App.NativeLayouts.StreamValue* _Val) {
-        uint* value = (uint*)_Val;
-        return value;
+        return (uint*)_Val;
     }
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe App.NativeLayouts.ArenaRange* CopyAssignBtw(App.NativeLayouts.ArenaRange* target, App.NativeLayouts.ArenaRange* source) {
@@ -158,13 +140,11 @@ internal partial class Module1
     }
     internal static unsafe App.NativeLayouts.ListContainer.const_iterator* AdvanceListConstIterator4(App.NativeLayouts.ListContainer.const_iterator* iter) {
         IncrementListConstIterator(iter);
-        App.NativeLayouts.ListContainer.const_iterator* result = iter;
-        return result;
+        return iter;
     }
     internal static unsafe App.NativeLayouts.ListContainer.const_iterator* RetreatListConstIterator(App.NativeLayouts.ListContainer.const_iterator* iter) {
         DecrementListConstIterator(iter);
-        App.NativeLayouts.ListContainer.const_iterator* result = iter;
-        return result;
+        return iter;
     }
     internal static unsafe App.NativeLayouts.SixteenByteRecord18* ConstructBtmFromLhtItem(App.NativeLayouts.SixteenByteRecord18* record, PriveRo.Syvotro.Core.SpatialAPI.DBTopologyIndex.LHTDataItem* _Ptr, App.NativeLayouts._Container_base_aux* _Pvector) {
         InitRecordIteratorBase((App.NativeLayouts.RecordIteratorBase*)record, _Ptr, _Pvector);
@@ -175,8 +155,7 @@ internal partial class Module1
     /// </summary>
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool CompareNotEqualBss(App.NativeLayouts.RecordIteratorBase* left, App.NativeLayouts.RecordIteratorBase* _Right) {
-        bool result = !CompareEqualBss(left, _Right);
-        return result;
+        return !CompareEqualBss(left, _Right);
     }
     internal static unsafe App.NativeLayouts.WordIterator13* ReleaseBuqIterator(App.NativeLayouts.WordIterator13* iter) {
         ReleaseBurBase((App.NativeLayouts.WordBlock13*)iter);
@@ -192,18 +171,15 @@ internal partial class Module1
     /// </summary>
     internal static unsafe App.NativeLayouts.BlobMap.iterator* ConvertBbToIterator(App.NativeLayouts.BlobMap.iterator* iter) {
         AdvanceBbConstIterator((App.NativeLayouts.BlobMap.const_iterator*)iter);
-        App.NativeLayouts.BlobMap.iterator* result = iter;
-        return result;
+        return iter;
     }
     internal static unsafe App.NativeLayouts.PointerMap.iterator* ConvertBcToIterator(App.NativeLayouts.PointerMap.iterator* iter) {
         AdvanceBcConstIterator((App.NativeLayouts.PointerMap.const_iterator*)iter);
-        App.NativeLayouts.PointerMap.iterator* result = iter;
-        return result;
+        return iter;
     }
     internal static unsafe App.NativeLayouts.HandleMap.iterator* ConvertBdToIterator(App.NativeLayouts.HandleMap.iterator* iter) {
         AdvanceBdConstIterator((App.NativeLayouts.HandleMap.const_iterator*)iter);
-        App.NativeLayouts.HandleMap.iterator* result = iter;
-        return result;
+        return iter;
     }
     /// <summary>
     /// The check against 0 can never fail for this constant. The method always returns
@@ -217,8 +193,7 @@ internal partial class Module1
         } else {
             clamped = 1ul;
         }
-        ulong result = clamped;
-        return result;
+        return clamped;
     }
     /// <summary>
     /// Always returns 2^60 - 1, which is ulong.MaxValue / 16 rounded down.
@@ -231,12 +206,10 @@ internal partial class Module1
         } else {
             clamped = 1ul;
         }
-        ulong result = clamped;
-        return result;
+        return clamped;
     }
     internal static unsafe App.NativeLayouts.ComparerCw* ReturnCwArgument(App.NativeLayouts.StreamList* list, App.NativeLayouts.ComparerCw* comparer) {
-        App.NativeLayouts.ComparerCw* result = comparer;
-        return result;
+        return comparer;
     }
     internal static unsafe void DestroyBtiNode(App.NativeLayouts.TableNodeAllocatorG* allocator, App.NativeLayouts.TableBufferG._Node* _Ptr) {
         NoOpFreeBtiNode(_Ptr);
@@ -246,13 +219,11 @@ internal partial class Module1
     /// </summary>
     internal static unsafe App.NativeLayouts.StreamList.iterator* ConvertBstToIterator(App.NativeLayouts.StreamList.iterator* iter) {
         RetreatBstConstIterator((App.NativeLayouts.StreamList.const_iterator*)iter);
-        App.NativeLayouts.StreamList.iterator* result = iter;
-        return result;
+        return iter;
     }
     internal static unsafe App.NativeLayouts.ListContainer.iterator* RetreatListIterator(App.NativeLayouts.ListContainer.iterator* iter) {
         RetreatListConstIterator((App.NativeLayouts.ListContainer.const_iterator*)iter);
-        App.NativeLayouts.ListContainer.iterator* result = iter;
-        return result;
+        return iter;
     }
     /// <summary>
     /// Moves the record iterator by _Off positions in place, and a negative offset moves it
@@ -260,8 +231,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe App.NativeLayouts.SixteenByteRecord18* OffsetBtmPosition(App.NativeLayouts.SixteenByteRecord18* record, long _Off) {
         OffsetRecordIteratorBase((App.NativeLayouts.RecordIteratorBase*)record, _Off);
-        App.NativeLayouts.SixteenByteRecord18* result = record;
-        return result;
+        return record;
     }
     internal static unsafe App.NativeLayouts.WordIterator62* ReleaseBusIterator(App.NativeLayouts.WordIterator62* iter) {
         ReleaseButBase((App.NativeLayouts.WordBlock62*)iter);
@@ -283,8 +253,7 @@ internal partial class Module1
         } else {
             clamped = 1ul;
         }
-        ulong result = clamped;
-        return result;
+        return clamped;
     }
     /// <summary>
     /// Always returns ulong.MaxValue / 40 rounded down.
@@ -297,8 +266,7 @@ internal partial class Module1
         } else {
             clamped = 1ul;
         }
-        ulong result = clamped;
-        return result;
+        return clamped;
     }
     internal static unsafe ulong GetMaxSizeAtz(App.NativeLayouts.HandleAllocator* allocator) {
         ulong maxCount = 256204778801521550ul;
@@ -308,8 +276,7 @@ internal partial class Module1
         } else {
             clamped = 1ul;
         }
-        ulong result = clamped;
-        return result;
+        return clamped;
     }
     /// <summary>
     /// Returns the same value as GetMaxSizeBta.
@@ -322,12 +289,10 @@ internal partial class Module1
         } else {
             clamped = 1ul;
         }
-        ulong result = clamped;
-        return result;
+        return clamped;
     }
     internal static unsafe App.NativeLayouts.TableBufferG._Node* AllocateBtiNodes(App.NativeLayouts.TableNodeAllocatorG* allocator, ulong _Count) {
-        App.NativeLayouts.TableBufferG._Node* nodes = AllocateBtiNodeStorage(_Count, 0L);
-        return nodes;
+        return AllocateBtiNodeStorage(_Count, 0L);
     }
     internal static unsafe void CopyBtiNodeSlot(App.NativeLayouts.TableNodeSlotAllocatorG* allocator, App.NativeLayouts.TableBufferG._Node** _Ptr, App.NativeLayouts.TableBufferG._Node** _Val) {
         AllocateBtiNodeSlot(_Ptr, _Val);
@@ -336,15 +301,13 @@ internal partial class Module1
         while (*NilFlagOfBtjNode(*OtherSlotFromBtjNode(_Pnode)) == 0) {
             _Pnode = *OtherSlotFromBtjNode(_Pnode);
         }
-        App.NativeLayouts.TableBufferH._Node* result = _Pnode;
-        return result;
+        return _Pnode;
     }
     internal static unsafe App.NativeLayouts.TableBufferH._Node* FindRightmostBtjNode(App.NativeLayouts.TableBufferH._Node* _Pnode) {
         while (*NilFlagOfBtjNode(*NodeSlotFromBtjPointer(_Pnode)) == 0) {
             _Pnode = *NodeSlotFromBtjPointer(_Pnode);
         }
-        App.NativeLayouts.TableBufferH._Node* result = _Pnode;
-        return result;
+        return _Pnode;
     }
     internal static unsafe ulong GetMaxSizeBtw(App.NativeLayouts.ArenaRange* range) {
         ulong maxCount = 256204778801521550ul;
@@ -354,12 +317,10 @@ internal partial class Module1
         } else {
             clamped = 1ul;
         }
-        ulong result = clamped;
-        return result;
+        return clamped;
     }
     internal static unsafe App.NativeLayouts.TableBufferH._Node* AllocateBtjNodes(App.NativeLayouts.TableNodeAllocatorH* allocator, ulong _Count) {
-        App.NativeLayouts.TableBufferH._Node* nodes = AllocateBtjNodeStorage(_Count, 0L);
-        return nodes;
+        return AllocateBtjNodeStorage(_Count, 0L);
     }
     internal static unsafe void DeallocateBtjNode(App.NativeLayouts.TableNodeAllocatorH* allocator, App.NativeLayouts.TableBufferH._Node* _Ptr) {
         DeallocateBtjNodeValue(_Ptr);
@@ -430,8 +391,7 @@ internal partial class Module1
         if ((flags & 1u) != 0u) {
             delete((void*)node);
         }
-        void* result = (void*)node;
-        return result;
+        return (void*)node;
     }
     /// <summary>
     /// The tag only picks the ReadLhtItemPointer overload. The result is the pointer stored in the
@@ -444,16 +404,13 @@ internal partial class Module1
         return item;
     }
     internal static unsafe App.NativeLayouts.random_access_iterator_tag* PassThroughRandomAccessTag(App.NativeLayouts.random_access_iterator_tag* tag, PriveRo.Syvotro.Core.SpatialAPI.DBTopologyIndex.LHTDataItem** first, PriveRo.Syvotro.Core.SpatialAPI.DBTopologyIndex.LHTDataItem** last) {
-        App.NativeLayouts.random_access_iterator_tag* result = tag;
-        return result;
+        return tag;
     }
     internal static unsafe App.NativeLayouts._Nonscalar_ptr_iterator_tag MakeNonscalarPtrTag(PriveRo.Syvotro.Core.SpatialAPI.DBTopologyIndex.LHTDataItem** first, PriveRo.Syvotro.Core.SpatialAPI.DBTopologyIndex.LHTDataItem** last) {
-        App.NativeLayouts._Nonscalar_ptr_iterator_tag tag = default(App.NativeLayouts._Nonscalar_ptr_iterator_tag);
-        return tag;
+        return default(App.NativeLayouts._Nonscalar_ptr_iterator_tag);
     }
     internal static unsafe App.NativeLayouts._Undefined_move_tag MakeUndefinedMoveTag(PriveRo.Syvotro.Core.SpatialAPI.DBTopologyIndex.LHTDataItem** items) {
-        App.NativeLayouts._Undefined_move_tag tag = default(App.NativeLayouts._Undefined_move_tag);
-        return tag;
+        return default(App.NativeLayouts._Undefined_move_tag);
     }
     internal static unsafe void ConstructLhtItem(App.NativeLayouts.ArenaAllocator* allocator, PriveRo.Syvotro.Core.SpatialAPI.DBTopologyIndex.LHTDataItem* _Ptr, PriveRo.Syvotro.Core.SpatialAPI.DBTopologyIndex.LHTDataItem* _Val) {
         ConstructLhtItemCopy(_Ptr, _Val);
@@ -462,16 +419,14 @@ internal partial class Module1
         NoOpDestroyLhtItem(_Ptr);
     }
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.DBTopologyIndex.LHTDataItem* ReadLhtItemPointer(PriveRo.Syvotro.Core.SpatialAPI.DBTopologyIndex.LHTDataItem** _It, App.NativeLayouts._Unchanged_checked_iterator_base_type_tag tag) {
-        PriveRo.Syvotro.Core.SpatialAPI.DBTopologyIndex.LHTDataItem* item = *_It;
-        return item;
+        return *_It;
     }
     /// <summary>
     /// Moves the items in [_First, _Last) into uninitialized storage at _Dest and returns one past
     /// the last item written. The two tags only select this overload.
     /// </summary>
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.DBTopologyIndex.LHTDataItem* MoveLhtRange(PriveRo.Syvotro.Core.SpatialAPI.DBTopologyIndex.LHTDataItem* _First, PriveRo.Syvotro.Core.SpatialAPI.DBTopologyIndex.LHTDataItem* _Last, PriveRo.Syvotro.Core.SpatialAPI.DBTopologyIndex.LHTDataItem* _Dest, App.NativeLayouts.ArenaAllocator* _Al, App.NativeLayouts._Undefined_move_tag moveTag, App.NativeLayouts._Range_checked_iterator_tag rangeTag) {
-        PriveRo.Syvotro.Core.SpatialAPI.DBTopologyIndex.LHTDataItem* end = UninitializedMoveLhtItems(_First, _Last, _Dest, _Al);
-        return end;
+        return UninitializedMoveLhtItems(_First, _Last, _Dest, _Al);
     }
     internal static unsafe void NoOpDestroyLhtItem(PriveRo.Syvotro.Core.SpatialAPI.DBTopologyIndex.LHTDataItem* _Ptr) {
     }
@@ -481,14 +436,12 @@ internal partial class Module1
     internal static unsafe uint* ObjectBlockAsUintPtr(PriveRo.Syvotro.Core.SpatialAPI.DBTopologyIndex.LoadedObjectsBlock* block, uint n) {
         // n is cut to 16 bits, so an index of 65536 reads slot 0, and n must stay below 65536. The
         // block is read through the ObjectLoadedDataBlock layout, so both types must share it.
-        uint* value = (uint*)GetObjectBlockValue((PriveRo.Syvotro.Core.SpatialAPI.DBObjectIndex.ObjectLoadedDataBlock*)block, (ushort)n);
-        return value;
+        return (uint*)GetObjectBlockValue((PriveRo.Syvotro.Core.SpatialAPI.DBObjectIndex.ObjectLoadedDataBlock*)block, (ushort)n);
     }
     internal static unsafe uint ReadLoadedLhtBlockValue(PriveRo.Syvotro.Core.SpatialAPI.DBTopologyIndex.LoadedLHTDBlock* block, ushort n) {
         // The slot is read as a signed int and cast without a check, so the bit pattern is kept:
         // -1 comes back as 4294967295.
-        uint value = (uint)(*(int*)GetObjectBlockValue((PriveRo.Syvotro.Core.SpatialAPI.DBObjectIndex.ObjectLoadedDataBlock*)block, n));
-        return value;
+        return (uint)(*(int*)GetObjectBlockValue((PriveRo.Syvotro.Core.SpatialAPI.DBObjectIndex.ObjectLoadedDataBlock*)block, n));
     }
     /// <summary>
     /// Frees the buffer whose pointer sits in the block's first field, not the block itself, and
@@ -502,8 +455,7 @@ internal partial class Module1
     /// Always reports zero entries.
     /// </summary>
     internal static unsafe ulong GetBaseIndexCount(PriveRo.Syvotro.Core.SpatialAPI.BaseIndex* index) {
-        ulong count = 0ul;
-        return count;
+        return 0ul;
     }
     /// <summary>
     /// Always fills the caller's box with an empty box, whatever the index holds, and returns the
@@ -511,8 +463,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe PriveRo.Syvotro.Core.GISCore.Box2D* GetBaseIndexExtent(PriveRo.Syvotro.Core.SpatialAPI.BaseIndex* index, PriveRo.Syvotro.Core.GISCore.Box2D* extent) {
         ConstructEmptyBox2D(extent);
-        PriveRo.Syvotro.Core.GISCore.Box2D* result = extent;
-        return result;
+        return extent;
     }
     internal static unsafe void SetBaseIndexExtent(PriveRo.Syvotro.Core.SpatialAPI.BaseIndex* index, PriveRo.Syvotro.Core.GISCore.Box2D* extent) {
     }
@@ -522,8 +473,7 @@ internal partial class Module1
     /// Reads nothing from the file and always returns 0.
     /// </summary>
     internal static unsafe int LoadBaseIndexEntry(PriveRo.Syvotro.Core.SpatialAPI.BaseIndex* index, CFile* @file, long key, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool saveToEndFile) {
-        int result = 0;
-        return result;
+        return 0;
     }
     /// <summary>
     /// Returns the byte size for a geometry type code, or 0 for any code not listed, so callers
@@ -710,41 +660,34 @@ internal partial class Module1
     /// </summary>
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool TryReadGraphNode(PriveRo.Syvotro.Core.SpatialAPI.Graph3DIndex* index, CFile* @file, long key, int block, int node, PriveRo.Syvotro.Core.SpatialAPI.GNode3DIndex* nodeIndex) {
-        bool flag = ReadGraphNode(index, @file, key, block, node, nodeIndex);
-        return flag;
+        return ReadGraphNode(index, @file, key, block, node, nodeIndex);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool TryReadGraphArc(PriveRo.Syvotro.Core.SpatialAPI.Graph3DIndex* index, CFile* @file, long key, int block, int arc, PriveRo.Syvotro.Core.SpatialAPI.GArc3DIndex* arcIndex) {
-        bool flag = ReadGraphArc(index, @file, key, block, arc, arcIndex);
-        return flag;
+        return ReadGraphArc(index, @file, key, block, arc, arcIndex);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool TryReadGraphLocatorZ(PriveRo.Syvotro.Core.SpatialAPI.Graph3DIndex* index, CFile* @file, long key, int block, int node, PriveRo.Syvotro.Core.GISCore.LocatorZ* locator) {
-        bool flag = ReadGraphLocatorZ(index, @file, key, block, node, locator);
-        return flag;
+        return ReadGraphLocatorZ(index, @file, key, block, node, locator);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool TryReadGraphLocatorZArray(PriveRo.Syvotro.Core.SpatialAPI.Graph3DIndex* index, CFile* @file, long key, int block, int arc, PriveRo.Syvotro.Core.GISCore.LocatorZArray* vertices) {
-        bool flag = ReadGraphLocatorZArray(index, @file, key, block, arc, vertices);
-        return flag;
+        return ReadGraphLocatorZArray(index, @file, key, block, arc, vertices);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool TryReadGraphLineZ(PriveRo.Syvotro.Core.SpatialAPI.Graph3DIndex* index, CFile* @file, long key, int block, int arc, PriveRo.Syvotro.Core.GISCore.LineZ* line) {
-        bool flag = ReadGraphLineZ(index, @file, key, block, arc, line);
-        return flag;
+        return ReadGraphLineZ(index, @file, key, block, arc, line);
     }
     /// <summary>
     /// The set counts as empty exactly when its count is zero.
     /// </summary>
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsAozEmpty(App.NativeLayouts.NodeBlockSet* set) {
-        bool result = GetNodeBlockSetCount(set) == 0ul;
-        return result;
+        return GetNodeBlockSetCount(set) == 0ul;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsApaEmpty(App.NativeLayouts.ArcBlockSet* set) {
-        bool result = GetArcBlockSetCount(set) == 0ul;
-        return result;
+        return GetArcBlockSetCount(set) == 0ul;
     }
     internal static unsafe App.NativeLayouts.NodeBlockAllocator* ReturnAqpArgument(App.NativeLayouts.NodeBlockAllocator* allocator) {
         return allocator;
@@ -758,8 +701,7 @@ internal partial class Module1
     }
     internal static unsafe App.NativeLayouts.KeyMapIterator* ReleaseBuuIterator(App.NativeLayouts.KeyMapIterator* iter) {
         ReleaseBuvIterator((App.NativeLayouts.KeyMapIteratorBase*)iter);
-        App.NativeLayouts.KeyMapIterator* result = iter;
-        return result;
+        return iter;
     }
     /// <summary>
     /// Advances the underlying set iterator one position in place. ReleaseBuuIterator reaches this
@@ -767,48 +709,39 @@ internal partial class Module1
     /// </summary>
     internal static unsafe App.NativeLayouts.KeyMapIteratorBase* ReleaseBuvIterator(App.NativeLayouts.KeyMapIteratorBase* iter) {
         AdvanceSetIterator((App.NativeLayouts.UnsignedKeyMap.iterator*)iter);
-        App.NativeLayouts.KeyMapIteratorBase* result = iter;
-        return result;
+        return iter;
     }
     internal static unsafe App.NativeLayouts.SixteenByteRecord22* OffsetBbqPosition(App.NativeLayouts.SixteenByteRecord22* record, long _Off) {
         OffsetNodeBlockIterator((App.NativeLayouts.NodeBlockIterator*)record, _Off);
-        App.NativeLayouts.SixteenByteRecord22* result = record;
-        return result;
+        return record;
     }
     internal static unsafe App.NativeLayouts.SixteenByteRecord21* OffsetBbrPosition(App.NativeLayouts.SixteenByteRecord21* record, long _Off) {
         OffsetArcBlockIterator((App.NativeLayouts.ArcBlockIterator*)record, _Off);
-        App.NativeLayouts.SixteenByteRecord21* result = record;
-        return result;
+        return record;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool CompareNotEqualMkBuu(App.NativeLayouts.KeyMapConstIterator* _Left, App.NativeLayouts.KeyMapIterator* _Right) {
-        bool result = !CompareEqualMkBuu(_Left, _Right);
-        return result;
+        return !CompareEqualMkBuu(_Left, _Right);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool CompareNotEqualBuu(App.NativeLayouts.KeyMapIterator* _Left, App.NativeLayouts.KeyMapIterator* _Right) {
-        bool result = !CompareEqualBuu(_Left, _Right);
-        return result;
+        return !CompareEqualBuu(_Left, _Right);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool CompareEqualMkBuu(App.NativeLayouts.KeyMapConstIterator* _Left, App.NativeLayouts.KeyMapIterator* _Right) {
-        bool result = CompareEqualKeyMapConstBase((App.NativeLayouts.KeyMapConstIteratorBase*)_Left, (App.NativeLayouts.KeyMapIteratorBase*)_Right);
-        return result;
+        return CompareEqualKeyMapConstBase((App.NativeLayouts.KeyMapConstIteratorBase*)_Left, (App.NativeLayouts.KeyMapIteratorBase*)_Right);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool CompareEqualBuu(App.NativeLayouts.KeyMapIterator* _Left, App.NativeLayouts.KeyMapIterator* _Right) {
-        bool result = CompareEqualKeyMapIteratorBase((App.NativeLayouts.KeyMapIteratorBase*)_Left, (App.NativeLayouts.KeyMapIteratorBase*)_Right);
-        return result;
+        return CompareEqualKeyMapIteratorBase((App.NativeLayouts.KeyMapIteratorBase*)_Left, (App.NativeLayouts.KeyMapIteratorBase*)_Right);
     }
     /// <summary>
     /// Returns an empty tag. The argument only selects this overload and is never read.
     /// </summary>
     internal static unsafe App.NativeLayouts._Undefined_move_tag MakeTableNodesMoveTag(PriveRo.Syvotro.Core.SpatialAPI.Graph3DIndex.TableNodesBlocksItem** items) {
-        App.NativeLayouts._Undefined_move_tag tag = default(App.NativeLayouts._Undefined_move_tag);
-        return tag;
+        return default(App.NativeLayouts._Undefined_move_tag);
     }
     internal static unsafe App.NativeLayouts._Undefined_move_tag MakeTableArcsMoveTag(PriveRo.Syvotro.Core.SpatialAPI.Graph3DIndex.TableArcsBlocksItem** items) {
-        App.NativeLayouts._Undefined_move_tag tag = default(App.NativeLayouts._Undefined_move_tag);
-        return tag;
+        return default(App.NativeLayouts._Undefined_move_tag);
     }
 }

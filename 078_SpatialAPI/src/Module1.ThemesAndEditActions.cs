@@ -13,15 +13,13 @@ internal partial class Module1
     internal static unsafe CheckedList.iterator* ValidateIterator(CheckedList.iterator* a)
     {
         ValidateConstIterator((CheckedList.const_iterator*)a);
-        CheckedList.iterator* b = a;
-        return b;
+        return a;
     }
 
     internal static unsafe CheckedList.const_iterator* ValidateConstIterator(CheckedList.const_iterator* a)
     {
         CheckConstIterator(a);
-        CheckedList.const_iterator* b = a;
-        return b;
+        return a;
     }
 
     /// <summary>
@@ -40,8 +38,7 @@ internal partial class Module1
         {
             e = 1UL;
         }
-        ulong c = e;
-        return c;
+        return e;
     }
 
     /// <summary>
@@ -62,8 +59,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe _Undefined_move_tag MakeThemeInflectionMoveTag(ThemeInflection** a)
     {
-        _Undefined_move_tag b = default(_Undefined_move_tag);
-        return b;
+        return default(_Undefined_move_tag);
     }
 
     /// <summary>
@@ -72,14 +68,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ThemeInflection* MoveThemeInflectionRange(ThemeInflection* _First, ThemeInflection* _Last, ThemeInflection* _Dest, ThemeInflectionAllocator* _Al, _Undefined_move_tag __unnamed004, _Range_checked_iterator_tag __unnamed005)
     {
-        ThemeInflection* a = UncheckedMoveThemeInflections(_First, _Last, _Dest, _Al);
-        return a;
+        return UncheckedMoveThemeInflections(_First, _Last, _Dest, _Al);
     }
 
     internal static unsafe ThemeInflection* ToThemeInflectionPointerChecked(SixteenByteRecord36* _It, _Different_checked_iterator_base_type_tag __unnamed001)
     {
-        ThemeInflection* a = UnwrapThemeInflectionIterator(_It);
-        return a;
+        return UnwrapThemeInflectionIterator(_It);
     }
 
     /// <summary>
@@ -94,8 +88,7 @@ internal partial class Module1
         {
             delete((void*)a);
         }
-        void* c = (void*)a;
-        return c;
+        return (void*)a;
     }
 
     internal static unsafe void ResizeBuffer(ThemeVector* a, ulong _Newsize)
@@ -111,15 +104,13 @@ internal partial class Module1
 
     internal static unsafe Theme** GetThemePointers(SixteenByteRecord35* a)
     {
-        Theme** b = GetThemeBufferPointers((ThemeBufferBase*)a);
-        return b;
+        return GetThemeBufferPointers((ThemeBufferBase*)a);
     }
 
     internal static unsafe SixteenByteRecord35* RefreshBuffer(SixteenByteRecord35* a)
     {
         RefreshThemeBuffer((ThemeBufferBase*)a);
-        SixteenByteRecord35* b = a;
-        return b;
+        return a;
     }
 
     /// <summary>
@@ -128,8 +119,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe char* GetCharBuffer(CharHolder* a)
     {
-        char* b = *(char**)a;
-        return b;
+        return *(char**)a;
     }
 
     /// <summary>
@@ -147,14 +137,12 @@ internal partial class Module1
         {
             c = 0;
         }
-        bool b = c != 0;
-        return b;
+        return c != 0;
     }
 
     internal static unsafe void** GetVoidPointers(SixteenByteRecord51* a)
     {
-        void** b = GetVoidPointerArray((VoidPointerContainer*)a);
-        return b;
+        return GetVoidPointerArray((VoidPointerContainer*)a);
     }
 
     internal static unsafe ThemeAllocator* PassThroughAwb(ThemeAllocator* a)
@@ -169,8 +157,7 @@ internal partial class Module1
     internal static unsafe SixteenByteRecord35* OffsetBufferPosition(SixteenByteRecord35* a, long _Off)
     {
         OffsetThemeBuffer((ThemeBufferBase*)a, _Off);
-        SixteenByteRecord35* b = a;
-        return b;
+        return a;
     }
 
     /// <summary>
@@ -179,15 +166,13 @@ internal partial class Module1
     internal static unsafe SixteenByteRecord36* OffsetIterator(SixteenByteRecord36* a, long _Off)
     {
         OffsetInflectionIterator((ThemeInflectionIteratorBase*)a, _Off);
-        SixteenByteRecord36* b = a;
-        return b;
+        return a;
     }
 
     internal static unsafe SixteenByteRecord37* OffsetConstIterator(SixteenByteRecord37* a, long _Off)
     {
         OffsetInflectionInt64Iterator((ThemeInflectionInt64IteratorBase*)a, _Off);
-        SixteenByteRecord37* b = a;
-        return b;
+        return a;
     }
 
     /// <summary>
@@ -204,8 +189,7 @@ internal partial class Module1
 
     internal static unsafe _Undefined_move_tag MakeThemeMoveTag(Theme*** a)
     {
-        _Undefined_move_tag b = default(_Undefined_move_tag);
-        return b;
+        return default(_Undefined_move_tag);
     }
 
     /// <summary>
@@ -219,26 +203,22 @@ internal partial class Module1
 
     internal static unsafe _Undefined_move_tag MakeInt64InflectionMoveTag(ThemeInflectionInt64** a)
     {
-        _Undefined_move_tag b = default(_Undefined_move_tag);
-        return b;
+        return default(_Undefined_move_tag);
     }
 
     internal static unsafe Theme** MoveThemeRange(Theme** _First, Theme** _Last, Theme** _Dest, ThemeAllocator* _Al, _Undefined_move_tag __unnamed004, _Range_checked_iterator_tag __unnamed005)
     {
-        Theme** a = UncheckedMoveThemes(_First, _Last, _Dest, _Al);
-        return a;
+        return UncheckedMoveThemes(_First, _Last, _Dest, _Al);
     }
 
     internal static unsafe ThemeInflectionInt64* MoveInflectionInt64Range(ThemeInflectionInt64* _First, ThemeInflectionInt64* _Last, ThemeInflectionInt64* _Dest, ThemeInflectionInt64Allocator* _Al, _Undefined_move_tag __unnamed004, _Range_checked_iterator_tag __unnamed005)
     {
-        ThemeInflectionInt64* a = UncheckedMoveInflectionsInt64(_First, _Last, _Dest, _Al);
-        return a;
+        return UncheckedMoveInflectionsInt64(_First, _Last, _Dest, _Al);
     }
 
     internal static unsafe random_access_iterator_tag* GetThemeRandomTag(random_access_iterator_tag* a, Theme*** b)
     {
-        random_access_iterator_tag* c = a;
-        return c;
+        return a;
     }
 
     /// <summary>
@@ -260,8 +240,7 @@ internal partial class Module1
         {
             b = (x & 65535U) | 458752U | 2147483648U;
         }
-        int a = (int)b;
-        return a;
+        return (int)b;
     }
 
     /// <summary>
@@ -279,8 +258,7 @@ internal partial class Module1
     /// </summary>
     internal static uint GetDefaultModeCode()
     {
-        uint a = 3U;
-        return a;
+        return 3U;
     }
 
     internal static unsafe void ResetScaleInflection(ScaleInflection* a)
@@ -330,8 +308,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int GetThemeLayerCount(Theme* a)
     {
-        int b = 1;
-        return b;
+        return 1;
     }
 
     /// <summary>
@@ -339,8 +316,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint GetThemeFlagBits(Theme* a)
     {
-        uint b = 32U;
-        return b;
+        return 32U;
     }
 
     internal static unsafe void SetThemeRange(Theme* a, double minValue, double maxValue)
@@ -357,20 +333,17 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int GetPointThemeType(BasePointTheme* a)
     {
-        int b = 12;
-        return b;
+        return 12;
     }
 
     internal static unsafe int ApplyPointValue(BasePointTheme* a, double value)
     {
-        int b = 0;
-        return b;
+        return 0;
     }
 
     internal static unsafe int ApplyPointBuffer(BasePointTheme* a, void* value, int dataSize)
     {
-        int b = 0;
-        return b;
+        return 0;
     }
 
     /// <summary>
@@ -383,14 +356,12 @@ internal partial class Module1
 
     internal static unsafe int GetLineThemeType(BaseLineTheme* a)
     {
-        int b = 13;
-        return b;
+        return 13;
     }
 
     internal static unsafe int GetPerforationNetType(PerforationNet3DTheme* a)
     {
-        int b = 17;
-        return b;
+        return 17;
     }
 
     internal static unsafe void ResetGradientTheme(GradientTheme* a)
@@ -400,14 +371,12 @@ internal partial class Module1
 
     internal static unsafe int GetGradientThemeType(GradientTheme* a)
     {
-        int b = 4;
-        return b;
+        return 4;
     }
 
     internal static unsafe int GetAttributeGridType(AttributeGridTheme* a)
     {
-        int b = 2;
-        return b;
+        return 2;
     }
 
     internal static unsafe void ResetAttributeGrid(AttributeGridTheme* a)
@@ -416,8 +385,7 @@ internal partial class Module1
 
     internal static unsafe int GetColorCycleType(ColorCycleGradientTheme* a)
     {
-        int b = 26;
-        return b;
+        return 26;
     }
 
     /// <summary>
@@ -426,14 +394,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint GetColorCycleFlags(ColorCycleGradientTheme* a)
     {
-        uint b = (uint)(GetThemeFlagBits((Theme*)a) + 4UL);
-        return b;
+        return (uint)(GetThemeFlagBits((Theme*)a) + 4UL);
     }
 
     internal static unsafe int ApplyColorCycleValue(ColorCycleGradientTheme* a, double value)
     {
-        int b = 0;
-        return b;
+        return 0;
     }
 
     internal static unsafe void ResetColorCycle(ColorCycleGradientTheme* a)
@@ -442,74 +408,62 @@ internal partial class Module1
 
     internal static unsafe int GetCutoffGridType(CutoffGridTheme* a)
     {
-        int b = 18;
-        return b;
+        return 18;
     }
 
     internal static unsafe int GetTransparentGridType(TransparentGridTheme* a)
     {
-        int b = 19;
-        return b;
+        return 19;
     }
 
     internal static unsafe int GetSemanticGridType(SemanticGridTheme* a)
     {
-        int b = 3;
-        return b;
+        return 3;
     }
 
     internal static unsafe int GetTransparentSemanticGridType(TransparentSemanticGridTheme* a)
     {
-        int b = 20;
-        return b;
+        return 20;
     }
 
     internal static unsafe int GetComposite3DGridType(Composite3DGridTheme* a)
     {
-        int b = 5;
-        return b;
+        return 5;
     }
 
     internal static unsafe int GetTransparentComposite3DGridType(TransparentComposite3DGridTheme* a)
     {
-        int b = 21;
-        return b;
+        return 21;
     }
 
     internal static unsafe int GetAttributeMultiGridType(AttributeMultiGridTheme* a)
     {
-        int b = 8;
-        return b;
+        return 8;
     }
 
     internal static unsafe int GetGraph3DGradientType(Graph3DGradientTheme* a)
     {
-        int b = 16;
-        return b;
+        return 16;
     }
 
     internal static unsafe uint GetGraph3DGradientFlags(Graph3DGradientTheme* a)
     {
-        uint b = 53U;
-        return b;
+        return 53U;
     }
 
     internal static unsafe int GetGraph3DQualitativeType(Graph3DQualitativeTheme* a)
     {
-        int b = 7;
-        return b;
+        return 7;
     }
 
     internal static unsafe uint GetGraph3DQualitativeFlags(Graph3DQualitativeTheme* a)
     {
-        uint b = 81U;
-        return b;
+        return 81U;
     }
 
     internal static unsafe int GetGraph3DQualitativeDLType(Graph3DQualitativeDLTheme* a)
     {
-        int b = 10;
-        return b;
+        return 10;
     }
 
     /// <summary>
@@ -518,20 +472,17 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ACStyle* GetStyleForRange(Graph3DQualitativeDLTheme* a, double value1, double value2, bool* draw)
     {
-        ACStyle* b = GetStyleForRange(a, (int)value1, (int)value2, draw);
-        return b;
+        return GetStyleForRange(a, (int)value1, (int)value2, draw);
     }
 
     internal static unsafe int GetGraph3DQualitativeTFType(Graph3DQualitativeTFTheme* a)
     {
-        int b = 11;
-        return b;
+        return 11;
     }
 
     internal static unsafe uint GetGraph3DQualitativeTFFlags(Graph3DQualitativeTFTheme* a)
     {
-        uint b = 53U;
-        return b;
+        return 53U;
     }
 
     /// <summary>
@@ -540,8 +491,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int ApplyTFValue(Graph3DQualitativeTFTheme* a, double value)
     {
-        int b = ApplyTFValue(a, (long)value);
-        return b;
+        return ApplyTFValue(a, (long)value);
     }
 
     /// <summary>
@@ -549,14 +499,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ACStyle* GetStyleForTFValue(Graph3DQualitativeTFTheme* a, double value)
     {
-        ACStyle* b = GetStyleForTFValue(a, (long)value);
-        return b;
+        return GetStyleForTFValue(a, (long)value);
     }
 
     internal static unsafe int GetGraph3DMultiType(Graph3DMultiTheme* a)
     {
-        int b = 15;
-        return b;
+        return 15;
     }
 
     internal static unsafe void ResetGraph3DMulti(Graph3DMultiTheme* a)
@@ -568,8 +516,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ThemeVector* GetClonedThemesPointer(ThemesClonesPtr* a)
     {
-        ThemeVector* b = *(ThemeVector**)a;
-        return b;
+        return *(ThemeVector**)a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -584,14 +531,12 @@ internal partial class Module1
         {
             c = 0;
         }
-        bool b = c != 0;
-        return b;
+        return c != 0;
     }
 
     internal static unsafe ACStyle** GetStylePointers(CheckedStyleIterator* a)
     {
-        ACStyle** b = GetStyleIteratorPointers((StyleIterator*)a);
-        return b;
+        return GetStyleIteratorPointers((StyleIterator*)a);
     }
 
     internal static unsafe StyleAllocator* PassThroughAje(StyleAllocator* a)
@@ -617,8 +562,7 @@ internal partial class Module1
     internal static unsafe CheckedStyleIterator* ResetStyleContainer(CheckedStyleIterator* a)
     {
         ResetStyleIterator((StyleIterator*)a);
-        CheckedStyleIterator* b = a;
-        return b;
+        return a;
     }
 
     /// <summary>
@@ -627,8 +571,7 @@ internal partial class Module1
     internal static unsafe SixteenByteRecord29* OffsetStyleIterator(SixteenByteRecord29* a, long _Off)
     {
         OffsetScaleIterator((ScaleInflectionIteratorBase*)a, _Off);
-        SixteenByteRecord29* b = a;
-        return b;
+        return a;
     }
 
     /// <summary>
@@ -636,26 +579,22 @@ internal partial class Module1
     /// </summary>
     internal static unsafe long ComputeIteratorDistance(SixteenByteRecord36* a, ThemeInflectionIteratorBase* _Right)
     {
-        long b = InflectionIteratorDistance((ThemeInflectionIteratorBase*)a, _Right);
-        return b;
+        return InflectionIteratorDistance((ThemeInflectionIteratorBase*)a, _Right);
     }
 
     internal static unsafe random_access_iterator_tag* GetStyleRandomTag(random_access_iterator_tag* a, CheckedStyleIterator* b)
     {
-        random_access_iterator_tag* c = a;
-        return c;
+        return a;
     }
 
     internal static unsafe random_access_iterator_tag* GetStyleConstRandomTag(random_access_iterator_tag* a, SixteenByteRecord29* b)
     {
-        random_access_iterator_tag* c = a;
-        return c;
+        return a;
     }
 
     internal static unsafe _Undefined_move_tag MakeScaleMoveTag(ScaleInflection** a)
     {
-        _Undefined_move_tag b = default(_Undefined_move_tag);
-        return b;
+        return default(_Undefined_move_tag);
     }
 
     internal static unsafe ThemeInflectionInt64* ToInflectionInt64Pointer(SixteenByteRecord37* _It)
@@ -668,8 +607,7 @@ internal partial class Module1
 
     internal static unsafe ScaleInflection* MoveScaleInflectionRange(ScaleInflection* _First, ScaleInflection* _Last, ScaleInflection* _Dest, ScaleInflectionAllocator* _Al, _Undefined_move_tag __unnamed004, _Range_checked_iterator_tag __unnamed005)
     {
-        ScaleInflection* a = UncheckedMoveScaleInflections(_First, _Last, _Dest, _Al);
-        return a;
+        return UncheckedMoveScaleInflections(_First, _Last, _Dest, _Al);
     }
 
     internal static unsafe void SwapStylePointers(ACStyle** _Left, ACStyle** _Right)
@@ -692,8 +630,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe long* GetNullInflectionPointer(ThemeInflection* a)
     {
-        long* b = null;
-        return b;
+        return null;
     }
 
     /// <summary>
@@ -701,14 +638,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ThemeInflection* GetNullThemeInflection(ThemeInflection* a)
     {
-        ThemeInflection* b = null;
-        return b;
+        return null;
     }
 
     internal static unsafe ThemeInflectionInt64* ToInflectionInt64PointerChecked(SixteenByteRecord37* _It, _Different_checked_iterator_base_type_tag __unnamed001)
     {
-        ThemeInflectionInt64* a = UnwrapInflectionInt64Iterator(_It);
-        return a;
+        return UnwrapInflectionInt64Iterator(_It);
     }
 
     /// <summary>
@@ -729,8 +664,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe long ComputeStyleDistance(CheckedStyleIterator* a, StyleIterator* _Right)
     {
-        long b = StyleIteratorDistance((StyleIterator*)a, _Right);
-        return b;
+        return StyleIteratorDistance((StyleIterator*)a, _Right);
     }
 
     /// <summary>
@@ -738,14 +672,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe long ComputeStyleConstDistance(SixteenByteRecord29* a, ScaleInflectionIteratorBase* _Right)
     {
-        long b = ScaleIteratorDistance((ScaleInflectionIteratorBase*)a, _Right);
-        return b;
+        return ScaleIteratorDistance((ScaleInflectionIteratorBase*)a, _Right);
     }
 
     internal static unsafe _Scalar_ptr_iterator_tag MakeStyleScalarTag(CheckedStyleIterator* a, ACStyle*** b)
     {
-        _Scalar_ptr_iterator_tag c = default(_Scalar_ptr_iterator_tag);
-        return c;
+        return default(_Scalar_ptr_iterator_tag);
     }
 
     internal static unsafe ScaleInflection* ToScaleInflectionPointer(SixteenByteRecord29* _It)
@@ -758,32 +690,27 @@ internal partial class Module1
 
     internal static unsafe _Nonscalar_ptr_iterator_tag MakeScaleNonscalarTag(SixteenByteRecord29* a, ScaleInflection** b)
     {
-        _Nonscalar_ptr_iterator_tag c = default(_Nonscalar_ptr_iterator_tag);
-        return c;
+        return default(_Nonscalar_ptr_iterator_tag);
     }
 
     internal static unsafe ScaleInflection* ToScaleInflectionPointerChecked(SixteenByteRecord29* _It, _Different_checked_iterator_base_type_tag __unnamed001)
     {
-        ScaleInflection* a = UnwrapScaleInflectionIterator(_It);
-        return a;
+        return UnwrapScaleInflectionIterator(_It);
     }
 
     internal static unsafe int GetUniversalQualitativeType(UniversalQualitativeTheme* a)
     {
-        int b = 14;
-        return b;
+        return 14;
     }
 
     internal static unsafe uint GetUniversalQualitativeFlags(UniversalQualitativeTheme* a)
     {
-        uint b = 45U;
-        return b;
+        return 45U;
     }
 
     internal static unsafe int GetUniversalQualitativeCode(UniversalQualitativeTheme* a)
     {
-        int b = GetUniversalQualitativeCodeCore(a);
-        return b;
+        return GetUniversalQualitativeCodeCore(a);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -798,14 +725,12 @@ internal partial class Module1
         {
             c = 0;
         }
-        bool b = c != 0;
-        return b;
+        return c != 0;
     }
 
     internal static unsafe QualitativeInflection** GetQualitativeInflectionPointers(SixteenByteRecord28* a)
     {
-        QualitativeInflection** b = GetQualitativeIteratorPointers((QualitativeInflectionIteratorBase*)a);
-        return b;
+        return GetQualitativeIteratorPointers((QualitativeInflectionIteratorBase*)a);
     }
 
     internal static unsafe QualitativeInflectionAllocator* PassThroughQualitativeInflectionAllocator(QualitativeInflectionAllocator* a)
@@ -816,8 +741,7 @@ internal partial class Module1
     internal static unsafe SixteenByteRecord28* OffsetQualitativeIterator(SixteenByteRecord28* a, long _Off)
     {
         OffsetQualitativeIteratorBase((QualitativeInflectionIteratorBase*)a, _Off);
-        SixteenByteRecord28* b = a;
-        return b;
+        return a;
     }
 
     /// <summary>
@@ -831,8 +755,7 @@ internal partial class Module1
 
     internal static unsafe _Undefined_move_tag MakeQualitativeMoveTag(QualitativeInflection*** a)
     {
-        _Undefined_move_tag b = default(_Undefined_move_tag);
-        return b;
+        return default(_Undefined_move_tag);
     }
 
     internal static unsafe QualitativeInflection** ToQualitativeInflectionPointer(SixteenByteRecord28* _It)
@@ -845,20 +768,17 @@ internal partial class Module1
 
     internal static unsafe QualitativeInflection** MoveQualitativeInflections(QualitativeInflection** _First, QualitativeInflection** _Last, QualitativeInflection** _Dest, QualitativeInflectionAllocator* _Al, _Undefined_move_tag __unnamed004, _Range_checked_iterator_tag __unnamed005)
     {
-        QualitativeInflection** a = UncheckedMoveQualitativeInflections(_First, _Last, _Dest, _Al);
-        return a;
+        return UncheckedMoveQualitativeInflections(_First, _Last, _Dest, _Al);
     }
 
     internal static unsafe QualitativeInflection** ToQualitativeInflectionPointerChecked(SixteenByteRecord28* _It, _Different_checked_iterator_base_type_tag __unnamed001)
     {
-        QualitativeInflection** a = UnwrapQualitativeInflectionIterator(_It);
-        return a;
+        return UnwrapQualitativeInflectionIterator(_It);
     }
 
     internal static unsafe random_access_iterator_tag* GetQualitativeRandomTag(random_access_iterator_tag* a, QualitativeInflection*** b)
     {
-        random_access_iterator_tag* c = a;
-        return c;
+        return a;
     }
 
     /// <summary>
@@ -872,8 +792,7 @@ internal partial class Module1
         {
             delete((void*)a);
         }
-        void* c = (void*)a;
-        return c;
+        return (void*)a;
     }
 
     /// <summary>
@@ -888,8 +807,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsEditableType(EditFeatureLayer* a, int type)
     {
-        bool b = IsEditableObjectType(type);
-        return b;
+        return IsEditableObjectType(type);
     }
 
     /// <summary>
@@ -910,8 +828,7 @@ internal partial class Module1
         {
             b = 0;
         }
-        bool c = b != 0;
-        return c;
+        return b != 0;
     }
 
     /// <summary>
@@ -931,8 +848,7 @@ internal partial class Module1
         {
             b = 0;
         }
-        bool c = b != 0;
-        return c;
+        return b != 0;
     }
 
     /// <summary>
@@ -952,14 +868,12 @@ internal partial class Module1
         {
             b = 0;
         }
-        bool c = b != 0;
-        return c;
+        return b != 0;
     }
 
     internal static unsafe int GetSubObjectCount(EditFeatureLayer* a, uint map)
     {
-        int b = GetSubObjectTypeCount(GetMapObjectType(a, map));
-        return b;
+        return GetSubObjectTypeCount(GetMapObjectType(a, map));
     }
 
     /// <summary>
@@ -1004,8 +918,7 @@ internal partial class Module1
     internal static unsafe BlockMap.iterator* EmplaceMapKey(BlockMap* a, BlockMap.iterator* b, ulong* _Keyval)
     {
         InitializeMpIterator(b, FindLowerBoundNode(a, _Keyval), a);
-        BlockMap.iterator* c = b;
-        return c;
+        return b;
     }
 
     /// <summary>
@@ -1014,8 +927,7 @@ internal partial class Module1
     internal static unsafe SixteenByteRecord19* OffsetActionIterator(SixteenByteRecord19* a, long _Off)
     {
         OffsetEditActionIterator((EditActionIterator*)a, _Off);
-        SixteenByteRecord19* b = a;
-        return b;
+        return a;
     }
 
     /// <summary>
@@ -1034,8 +946,7 @@ internal partial class Module1
         {
             c = 0;
         }
-        bool b = c != 0;
-        return b;
+        return c != 0;
     }
 
     /// <summary>
@@ -1054,8 +965,7 @@ internal partial class Module1
         {
             c = 0;
         }
-        bool b = c != 0;
-        return b;
+        return c != 0;
     }
 
     /// <summary>
@@ -1068,8 +978,7 @@ internal partial class Module1
 
     internal static unsafe _Undefined_move_tag MakeEditActionMoveTag(EditFeatureLayer.Action*** a)
     {
-        _Undefined_move_tag b = default(_Undefined_move_tag);
-        return b;
+        return default(_Undefined_move_tag);
     }
 
     internal static unsafe EditFeatureLayer.Action** ToEditActionPointer(SixteenByteRecord19* _It)
@@ -1082,20 +991,17 @@ internal partial class Module1
 
     internal static unsafe EditFeatureLayer.Action** MoveEditActions(EditFeatureLayer.Action** _First, EditFeatureLayer.Action** _Last, EditFeatureLayer.Action** _Dest, EditActionAllocator* _Al, _Undefined_move_tag __unnamed004, _Range_checked_iterator_tag __unnamed005)
     {
-        EditFeatureLayer.Action** a = UncheckedMoveEditActions(_First, _Last, _Dest, _Al);
-        return a;
+        return UncheckedMoveEditActions(_First, _Last, _Dest, _Al);
     }
 
     internal static unsafe EditFeatureLayer.Action** ToEditActionPointerChecked(SixteenByteRecord19* _It, _Different_checked_iterator_base_type_tag __unnamed001)
     {
-        EditFeatureLayer.Action** a = UnwrapEditActionIterator(_It);
-        return a;
+        return UnwrapEditActionIterator(_It);
     }
 
     internal static unsafe random_access_iterator_tag* GetEditActionRandomTag(random_access_iterator_tag* a, EditFeatureLayer.Action*** b)
     {
-        random_access_iterator_tag* c = a;
-        return c;
+        return a;
     }
 
     /// <summary>
@@ -1109,8 +1015,7 @@ internal partial class Module1
         {
             delete((void*)a);
         }
-        void* c = (void*)a;
-        return c;
+        return (void*)a;
     }
 
     internal static unsafe void ClearBxhContainer(NodeSet* a)
@@ -1125,7 +1030,6 @@ internal partial class Module1
     internal static unsafe NodeTree.iterator* AssignBxeIterator(NodeTree* a, NodeTree.iterator* b)
     {
         SeekIterator(b, *(NodeTree._Node**)GetHeaderNode(a), a);
-        NodeTree.iterator* c = b;
-        return c;
+        return b;
     }
 }

@@ -25,8 +25,7 @@ internal partial class Module1 {
 	/// not moved.
 	/// </summary>
 	internal static unsafe afg* IteratorToListHead(bx.iterator* it) {
-		afg* result = awtb((bx.const_iterator*) it);
-		return result;
+		return awtb((bx.const_iterator*) it);
 	}
 
 	/// <summary>
@@ -35,8 +34,7 @@ internal partial class Module1 {
 	/// </summary>
 	internal static unsafe bx.iterator* AdvanceListIterator(bx.iterator* it) {
 		AdvanceListConstIteratorStep((bx.const_iterator*) it);
-		bx.iterator* result = it;
-		return result;
+		return it;
 	}
 
 	/// <summary>
@@ -44,13 +42,11 @@ internal partial class Module1 {
 	/// </summary>
 	internal static unsafe bx.iterator* DecrementListIterator(bx.iterator* it) {
 		AdvanceListConstIterator3((bx.const_iterator*) it);
-		bx.iterator* result = it;
-		return result;
+		return it;
 	}
 
 	internal static unsafe afh* IteratorToSetHead(bz.iterator* it) {
-		afh* result = awte((bz.const_iterator*) it);
-		return result;
+		return awte((bz.const_iterator*) it);
 	}
 
 	/// <summary>
@@ -58,8 +54,7 @@ internal partial class Module1 {
 	/// </summary>
 	internal static unsafe bz.iterator* AdvanceSetIterator2(bz.iterator* it) {
 		AdvanceSetConstIteratorStep((bz.const_iterator*) it);
-		bz.iterator* result = it;
-		return result;
+		return it;
 	}
 
 	/// <summary>
@@ -67,13 +62,11 @@ internal partial class Module1 {
 	/// </summary>
 	internal static unsafe bz.iterator* DecrementSetIterator(bz.iterator* it) {
 		AdvanceSetConstIterator2((bz.const_iterator*) it);
-		bz.iterator* result = it;
-		return result;
+		return it;
 	}
 
 	internal static unsafe afr* IteratorToDequeHead(cd.iterator* it) {
-		afr* result = awtg((cd.const_iterator*) it);
-		return result;
+		return awtg((cd.const_iterator*) it);
 	}
 
 	/// <summary>
@@ -93,16 +86,14 @@ internal partial class Module1 {
 	/// Plain read of the first pointer-sized field. The holder keeps ownership.
 	/// </summary>
 	internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.SpatialAPI* ReadSpatialApiPointer(afs* holder) {
-		PriveRo.Syvotro.Core.SpatialAPI.SpatialAPI* result = *(PriveRo.Syvotro.Core.SpatialAPI.SpatialAPI**) holder;
-		return result;
+		return *(PriveRo.Syvotro.Core.SpatialAPI.SpatialAPI**) holder;
 	}
 
 	/// <summary>
 	/// Reinterprets the start of the object as its first 8-byte word. Nothing is read or copied.
 	/// </summary>
 	internal static unsafe ulong* StringBufferAddress(afr* _Val) {
-		ulong* result = (ulong*) _Val;
-		return result;
+		return (ulong*) _Val;
 	}
 
 	[SpecialName]
@@ -111,38 +102,32 @@ internal partial class Module1 {
 	}
 
 	internal static unsafe ulong* StringBufferAddress2(afr* _Val) {
-		ulong* result = (ulong*) _Val;
-		return result;
+		return (ulong*) _Val;
 	}
 
 	internal static unsafe bw.const_iterator* AdvanceMapConstIterator(bw.const_iterator* it) {
 		awuv(it);
-		bw.const_iterator* result = it;
-		return result;
+		return it;
 	}
 
 	internal static unsafe bx.const_iterator* AdvanceListConstIterator3(bx.const_iterator* it) {
 		awuw(it);
-		bx.const_iterator* result = it;
-		return result;
+		return it;
 	}
 
 	internal static unsafe bz.const_iterator* AdvanceSetConstIterator2(bz.const_iterator* it) {
 		awux(it);
-		bz.const_iterator* result = it;
-		return result;
+		return it;
 	}
 
 	internal static unsafe cd.const_iterator* AdvanceDequeConstIterator(cd.const_iterator* it) {
 		awuz(it);
-		cd.const_iterator* result = it;
-		return result;
+		return it;
 	}
 
 	internal static unsafe ce.iterator* AdvanceVectorIterator(ce.iterator* it) {
 		AdvanceVectorConstIterator((ce.const_iterator*) it);
-		ce.iterator* result = it;
-		return result;
+		return it;
 	}
 
 	internal static unsafe ulong MaxSizeForMap(afu* self) {
@@ -191,14 +176,12 @@ internal partial class Module1 {
 
 	internal static unsafe cd.iterator* AdvanceDequeIterator(cd.iterator* it) {
 		AdvanceDequeConstIterator((cd.const_iterator*) it);
-		cd.iterator* result = it;
-		return result;
+		return it;
 	}
 
 	internal static unsafe ce.const_iterator* AdvanceVectorConstIterator(ce.const_iterator* it) {
 		awvj(it);
-		ce.const_iterator* result = it;
-		return result;
+		return it;
 	}
 
 	internal static unsafe ulong MaxSizeForNodeList(agv* self) {
@@ -220,8 +203,7 @@ internal partial class Module1 {
 	internal static unsafe agu._Node* AllocateListNodes(ahn* self, ulong _Count) {
 		// Allocates room for _Count nodes. Their link fields are filled later by the matching
 		// construct helper.
-		agu._Node* result = awwb(_Count, 0L);
-		return result;
+		return awwb(_Count, 0L);
 	}
 
 	internal static unsafe void ConstructListNodeLink(aho* self, agu._Node** _Ptr, agu._Node** _Val) {
@@ -229,8 +211,7 @@ internal partial class Module1 {
 	}
 
 	internal static unsafe ahe._Node* AllocateSetNodes(ahp* self, ulong _Count) {
-		ahe._Node* result = awwe(_Count, 0L);
-		return result;
+		return awwe(_Count, 0L);
 	}
 
 	internal static unsafe void ConstructSetNodeLink(ahq* self, ahe._Node** _Ptr, ahe._Node** _Val) {
@@ -245,8 +226,7 @@ internal partial class Module1 {
 	}
 
 	internal static unsafe ATL.iw* GetSpatialApiItem(afk* self, long nIndex) {
-		ATL.iw* result = awwl(self, nIndex);
-		return result;
+		return awwl(self, nIndex);
 	}
 
 	/// <summary>
@@ -254,8 +234,7 @@ internal partial class Module1 {
 	/// interchangeable.
 	/// </summary>
 	internal static unsafe ATL.iw* GetSpatialApiItemChecked(afk* self, long nIndex) {
-		ATL.iw* result = awwk(self, nIndex);
-		return result;
+		return awwk(self, nIndex);
 	}
 
 	internal static unsafe aho* ListSelf(aho* self, agv* other) {
@@ -325,13 +304,11 @@ internal partial class Module1 {
 		if ((flags & 1) != 0) {
 			delete((void*) self);
 		}
-		void* result = (void*) self;
-		return result;
+		return (void*) self;
 	}
 
 	internal static unsafe agl._Node* AllocateMapNodes(aht* self, ulong _Count) {
-		agl._Node* result = awwp(_Count, 0L);
-		return result;
+		return awwp(_Count, 0L);
 	}
 
 	/// <summary>
@@ -373,8 +350,7 @@ internal partial class Module1 {
 	}
 
 	internal static unsafe agc._Node* AllocateDequeNodes(ahy* self, ulong _Count) {
-		agc._Node* result = awxf(_Count, 0L);
-		return result;
+		return awxf(_Count, 0L);
 	}
 
 	/// <summary>
@@ -420,8 +396,7 @@ internal partial class Module1 {
 		if ((flags & 1) != 0) {
 			delete((void*) self);
 		}
-		void* result = (void*) self;
-		return result;
+		return (void*) self;
 	}
 
 	internal static unsafe AllocatorRebinder* DequeSelfForMap(AllocatorRebinder* self, afu* other) {
@@ -445,8 +420,7 @@ internal partial class Module1 {
 	/// Unlike the other self-returning helpers, this returns the argument, not self.
 	/// </summary>
 	internal static unsafe cm* MapPairSelf(bw* self, cm* other) {
-		cm* result = other;
-		return result;
+		return other;
 	}
 
 	/// <summary>
@@ -479,8 +453,7 @@ internal partial class Module1 {
 	}
 
 	internal static unsafe aft._Node* AllocateMapPairNodes(aie* self, ulong _Count) {
-		aft._Node* result = awyo(_Count, 0L);
-		return result;
+		return awyo(_Count, 0L);
 	}
 
 	/// <summary>
@@ -488,8 +461,7 @@ internal partial class Module1 {
 	/// </summary>
 	internal static unsafe afi* SwapMapContents(afi* self, afi* other) {
 		awyv((bw*) self, (bw*) other);
-		afi* result = self;
-		return result;
+		return self;
 	}
 
 	/// <summary>
@@ -521,8 +493,7 @@ internal partial class Module1 {
 		else {
 			flag = 0;
 		}
-		bool result = flag != 0;
-		return result;
+		return flag != 0;
 	}
 
 	/// <summary>
@@ -534,8 +505,7 @@ internal partial class Module1 {
 		while (*axct(*(agl._Node**) axdf(_Pnode)) == 0) {
 			_Pnode = *(agl._Node**) axdf(_Pnode);
 		}
-		agl._Node* result = _Pnode;
-		return result;
+		return _Pnode;
 	}
 
 	internal static unsafe void ReleaseRelationshipObjects(PriveRo.Syvotro.Core.SpatialAPI.CompositeSpatialAPI.RelationshipObjects* self) {
@@ -570,8 +540,7 @@ internal partial class Module1 {
 		else {
 			flag = 0;
 		}
-		bool result = flag != 0;
-		return result;
+		return flag != 0;
 	}
 
 	/// <summary>
@@ -582,8 +551,7 @@ internal partial class Module1 {
 		while (*axah(*(agu._Node**) axar(_Pnode)) == 0) {
 			_Pnode = *(agu._Node**) axar(_Pnode);
 		}
-		agu._Node* result = _Pnode;
-		return result;
+		return _Pnode;
 	}
 
 	/// <summary>
@@ -603,14 +571,12 @@ internal partial class Module1 {
 		while (*axah(*(agu._Node**) ListNodeLinkAddress(_Pnode)) == 0) {
 			_Pnode = *(agu._Node**) ListNodeLinkAddress(_Pnode);
 		}
-		agu._Node* result = _Pnode;
-		return result;
+		return _Pnode;
 	}
 
 	internal static unsafe cd.const_iterator* AdvanceDequeConstIteratorStep(cd.const_iterator* it) {
 		axai(it);
-		cd.const_iterator* result = it;
-		return result;
+		return it;
 	}
 
 	internal static unsafe cd.iterator* InitDequeIterator(cd.iterator* it, agu._Node* _Pnode, cd* _Plist) {
@@ -624,8 +590,7 @@ internal partial class Module1 {
 	/// </summary>
 	internal static unsafe cd.iterator* DequeBeginIterator(cd* self, cd.iterator* it) {
 		InitDequeIterator(it, *(agu._Node**) axam(self), self);
-		cd.iterator* result = it;
-		return result;
+		return it;
 	}
 
 	/// <summary>
@@ -633,8 +598,7 @@ internal partial class Module1 {
 	/// rely on this layout.
 	/// </summary>
 	internal static unsafe agu._Node** ListNodeLinkAddress(agu._Node* _Pnode) {
-		agu._Node** result = (agu._Node**) _Pnode;
-		return result;
+		return (agu._Node**) _Pnode;
 	}
 
 	internal static unsafe void DestroyListNodeLinkValue(agu._Node** _Ptr) {
@@ -660,8 +624,7 @@ internal partial class Module1 {
 		if ((flags & 1) != 0) {
 			delete((void*) self);
 		}
-		void* result = (void*) self;
-		return result;
+		return (void*) self;
 	}
 
 	internal static unsafe void DestroyVectorRoot(ahk* self) {
@@ -689,8 +652,7 @@ internal partial class Module1 {
 		else {
 			flag = 0;
 		}
-		bool result = flag != 0;
-		return result;
+		return flag != 0;
 	}
 
 	/// <summary>
@@ -701,8 +663,7 @@ internal partial class Module1 {
 		while (*axbr(*(ahe._Node**) axcf(_Pnode)) == 0) {
 			_Pnode = *(ahe._Node**) axcf(_Pnode);
 		}
-		ahe._Node* result = _Pnode;
-		return result;
+		return _Pnode;
 	}
 
 	/// <summary>
@@ -722,14 +683,12 @@ internal partial class Module1 {
 		while (*axbr(*(ahe._Node**) SetNodeLinkAddress(_Pnode)) == 0) {
 			_Pnode = *(ahe._Node**) SetNodeLinkAddress(_Pnode);
 		}
-		ahe._Node* result = _Pnode;
-		return result;
+		return _Pnode;
 	}
 
 	internal static unsafe ce.const_iterator* AdvanceVectorConstIteratorStep(ce.const_iterator* it) {
 		axbs(it);
-		ce.const_iterator* result = it;
-		return result;
+		return it;
 	}
 
 	/// <summary>
@@ -755,13 +714,11 @@ internal partial class Module1 {
 	/// </summary>
 	internal static unsafe ce.iterator* VectorBeginIterator(ce* self, ce.iterator* it) {
 		InitVectorIterator(it, *(ahe._Node**) axbz(self), self);
-		ce.iterator* result = it;
-		return result;
+		return it;
 	}
 
 	internal static unsafe ahe._Node** SetNodeLinkAddress(ahe._Node* _Pnode) {
-		ahe._Node** result = (ahe._Node**) _Pnode;
-		return result;
+		return (ahe._Node**) _Pnode;
 	}
 
 	internal static unsafe void DestroySetNodeLinkValue(ahe._Node** _Ptr) {
@@ -784,8 +741,7 @@ internal partial class Module1 {
 		if ((flags & 1) != 0) {
 			delete((void*) self);
 		}
-		void* result = (void*) self;
-		return result;
+		return (void*) self;
 	}
 
 	internal static unsafe void* DeleteMapNode(agl._Node* self, uint flags) {
@@ -793,8 +749,7 @@ internal partial class Module1 {
 		if ((flags & 1) != 0) {
 			delete((void*) self);
 		}
-		void* result = (void*) self;
-		return result;
+		return (void*) self;
 	}
 
 	internal static unsafe void DestroyMapNodeValue(agl._Node* _Ptr) {
@@ -814,14 +769,12 @@ internal partial class Module1 {
 		while (*axct(*(agl._Node**) MapNodeLinkAddress(_Pnode)) == 0) {
 			_Pnode = *(agl._Node**) MapNodeLinkAddress(_Pnode);
 		}
-		agl._Node* result = _Pnode;
-		return result;
+		return _Pnode;
 	}
 
 	internal static unsafe bz.const_iterator* AdvanceSetConstIteratorStep(bz.const_iterator* it) {
 		axcu(it);
-		bz.const_iterator* result = it;
-		return result;
+		return it;
 	}
 
 	internal static unsafe WordBlock05* ReleaseSetIteratorAux(WordBlock05* self) {
@@ -844,13 +797,11 @@ internal partial class Module1 {
 	/// </summary>
 	internal static unsafe bz.iterator* SetBeginIterator(bz* self, bz.iterator* it) {
 		InitSetIterator(it, *(agl._Node**) axda(self), self);
-		bz.iterator* result = it;
-		return result;
+		return it;
 	}
 
 	internal static unsafe agl._Node** MapNodeLinkAddress(agl._Node* _Pnode) {
-		agl._Node** result = (agl._Node**) _Pnode;
-		return result;
+		return (agl._Node**) _Pnode;
 	}
 
 	internal static unsafe void DestroyMapNodeLinkValue(agl._Node** _Ptr) {
@@ -893,8 +844,7 @@ internal partial class Module1 {
 		else {
 			flag = 0;
 		}
-		bool result = flag != 0;
-		return result;
+		return flag != 0;
 	}
 
 	/// <summary>
@@ -904,8 +854,7 @@ internal partial class Module1 {
 		while (*axei(*(agc._Node**) axev(_Pnode)) == 0) {
 			_Pnode = *(agc._Node**) axev(_Pnode);
 		}
-		agc._Node* result = _Pnode;
-		return result;
+		return _Pnode;
 	}
 
 	internal static unsafe void ReleaseDirectoryInfo(PriveRo.Syvotro.Core.SpatialAPI.CompositeSpatialAPI.DirectoryInfo* self) {
@@ -917,8 +866,7 @@ internal partial class Module1 {
 		if ((flags & 1) != 0) {
 			delete((void*) self);
 		}
-		void* result = (void*) self;
-		return result;
+		return (void*) self;
 	}
 
 	internal static unsafe void DestroyDequeNodeValue(agc._Node* _Ptr) {
@@ -938,14 +886,12 @@ internal partial class Module1 {
 		while (*axei(*(agc._Node**) DequeNodeLinkAddress(_Pnode)) == 0) {
 			_Pnode = *(agc._Node**) DequeNodeLinkAddress(_Pnode);
 		}
-		agc._Node* result = _Pnode;
-		return result;
+		return _Pnode;
 	}
 
 	internal static unsafe bx.const_iterator* AdvanceListConstIteratorStep(bx.const_iterator* it) {
 		axej(it);
-		bx.const_iterator* result = it;
-		return result;
+		return it;
 	}
 
 	internal static unsafe WordBlock03* ReleaseListIteratorAux(WordBlock03* self) {
@@ -968,13 +914,11 @@ internal partial class Module1 {
 	/// </summary>
 	internal static unsafe bx.iterator* ListBeginIterator(bx* self, bx.iterator* it) {
 		InitListIterator(it, *(agc._Node**) axep(self), self);
-		bx.iterator* result = it;
-		return result;
+		return it;
 	}
 
 	internal static unsafe agc._Node** DequeNodeLinkAddress(agc._Node* _Pnode) {
-		agc._Node** result = (agc._Node**) _Pnode;
-		return result;
+		return (agc._Node**) _Pnode;
 	}
 
 	internal static unsafe void DestroyDequeNodeLinkValue(agc._Node** _Ptr) {
@@ -1017,8 +961,7 @@ internal partial class Module1 {
 		else {
 			flag = 0;
 		}
-		bool result = flag != 0;
-		return result;
+		return flag != 0;
 	}
 
 	/// <summary>
@@ -1028,8 +971,7 @@ internal partial class Module1 {
 		while (*axfy(*(aft._Node**) axgk(_Pnode)) == 0) {
 			_Pnode = *(aft._Node**) axgk(_Pnode);
 		}
-		aft._Node* result = _Pnode;
-		return result;
+		return _Pnode;
 	}
 
 	internal static unsafe void ReleaseLayerInfo(PriveRo.Syvotro.Core.SpatialAPI.CompositeSpatialAPI.LayerInfo* self) {
@@ -1041,8 +983,7 @@ internal partial class Module1 {
 		if ((flags & 1) != 0) {
 			delete((void*) self);
 		}
-		void* result = (void*) self;
-		return result;
+		return (void*) self;
 	}
 
 	internal static unsafe void DestroyMapPairNodeValue(aft._Node* _Ptr) {
@@ -1061,14 +1002,12 @@ internal partial class Module1 {
 		while (*axfy(*(aft._Node**) MapPairNodeLinkAddress(_Pnode)) == 0) {
 			_Pnode = *(aft._Node**) MapPairNodeLinkAddress(_Pnode);
 		}
-		aft._Node* result = _Pnode;
-		return result;
+		return _Pnode;
 	}
 
 	internal static unsafe bw.const_iterator* AdvanceMapConstIteratorStep(bw.const_iterator* it) {
 		axfz(it);
-		bw.const_iterator* result = it;
-		return result;
+		return it;
 	}
 
 	internal static unsafe WordBlock04* ReleaseMapIteratorAux(WordBlock04* self) {
@@ -1091,13 +1030,11 @@ internal partial class Module1 {
 	/// </summary>
 	internal static unsafe bw.iterator* MapBeginIterator(bw* self, bw.iterator* it) {
 		InitMapIterator(it, *(aft._Node**) axgf(self), self);
-		bw.iterator* result = it;
-		return result;
+		return it;
 	}
 
 	internal static unsafe aft._Node** MapPairNodeLinkAddress(aft._Node* _Pnode) {
-		aft._Node** result = (aft._Node**) _Pnode;
-		return result;
+		return (aft._Node**) _Pnode;
 	}
 
 	internal static unsafe void DestroyMapPairNodeLinkValue(aft._Node** _Ptr) {
@@ -1119,8 +1056,7 @@ internal partial class Module1 {
 		// Only the base packer-parameter part is copied. Fields added by the derived type are not
 		// touched here.
 		PickPackerParams((PriveRo.Syvotro.Core.SpatialAPI.BaseDataPackerParams*) self, (PriveRo.Syvotro.Core.SpatialAPI.BaseDataPackerParams*) other);
-		PriveRo.Syvotro.Core.SpatialAPI.NullDataPackerParams* result = self;
-		return result;
+		return self;
 	}
 
 	internal static unsafe void* DeleteNullPackerParams(PriveRo.Syvotro.Core.SpatialAPI.NullDataPackerParams* self, uint flags) {
@@ -1129,16 +1065,14 @@ internal partial class Module1 {
 		if ((flags & 1) != 0) {
 			delete((void*) self);
 		}
-		void* result = (void*) self;
-		return result;
+		return (void*) self;
 	}
 
 	internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.NullDataPacker* AssignNullDataPacker(PriveRo.Syvotro.Core.SpatialAPI.NullDataPacker* self, PriveRo.Syvotro.Core.SpatialAPI.NullDataPacker* other) {
 		// Copies through the base packer. Anything held only by the derived packer is left as it
 		// was.
 		axqq((PriveRo.Syvotro.Core.SpatialAPI.BaseDataPacker*) self, (PriveRo.Syvotro.Core.SpatialAPI.BaseDataPacker*) other);
-		PriveRo.Syvotro.Core.SpatialAPI.NullDataPacker* result = self;
-		return result;
+		return self;
 	}
 
 	internal static unsafe void* DeleteNullDataPacker(PriveRo.Syvotro.Core.SpatialAPI.NullDataPacker* self, uint flags) {
@@ -1146,8 +1080,7 @@ internal partial class Module1 {
 		if ((flags & 1) != 0) {
 			delete((void*) self);
 		}
-		void* result = (void*) self;
-		return result;
+		return (void*) self;
 	}
 
 	internal static unsafe void OpenSyvotroFile(PriveRo.Syvotro.Core.SpatialAPI.SYVOTROSpatialAPI* self, ATL.iw* fileName) {
@@ -1174,8 +1107,7 @@ internal partial class Module1 {
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool ReadTagValue(CFile* file, PriveRo.Syvotro.Core.SpatialAPI.TagMap* tag, ATL.dh* value) {
-		bool result = axke(file, value, tag);
-		return result;
+		return axke(file, value, tag);
 	}
 
 	internal static unsafe void* DeleteImdFile(PriveRo.Syvotro.Core.SpatialAPI.IMDFile* self, uint flags) {
@@ -1183,8 +1115,7 @@ internal partial class Module1 {
 		if ((flags & 1) != 0) {
 			delete((void*) self);
 		}
-		void* result = (void*) self;
-		return result;
+		return (void*) self;
 	}
 
 	internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.MapDirectory* GetMapDirectory(PriveRo.Syvotro.Core.SpatialAPI.SYVOTROSpatialAPI* self, int map) {
@@ -1192,8 +1123,7 @@ internal partial class Module1 {
 		// and above are passed through unchecked.
 		if (map < 0)
 			map = 0;
-		PriveRo.Syvotro.Core.SpatialAPI.MapDirectory* result = (PriveRo.Syvotro.Core.SpatialAPI.MapDirectory*) bnwp((PriveRo.Syvotro.Core.SpatialAPI.BaseSpatialAPI*) self, map);
-		return result;
+		return (PriveRo.Syvotro.Core.SpatialAPI.MapDirectory*) bnwp((PriveRo.Syvotro.Core.SpatialAPI.BaseSpatialAPI*) self, map);
 	}
 
 	/// <summary>
@@ -1209,13 +1139,11 @@ internal partial class Module1 {
 	/// Reads the held list without clearing it, so ownership stays with the holder.
 	/// </summary>
 	internal static unsafe PriveRo.Syvotro.Core.GISCore.ACStyleList* GetStyleListPointer(aix* self) {
-		PriveRo.Syvotro.Core.GISCore.ACStyleList* result = ReadStyleListPointer(self);
-		return result;
+		return ReadStyleListPointer(self);
 	}
 
 	internal static unsafe PriveRo.Syvotro.Core.GISCore.ACStyleList* ReadStyleListPointer(aix* self) {
-		PriveRo.Syvotro.Core.GISCore.ACStyleList* result = *(PriveRo.Syvotro.Core.GISCore.ACStyleList**) self;
-		return result;
+		return *(PriveRo.Syvotro.Core.GISCore.ACStyleList**) self;
 	}
 
 	/// <summary>

@@ -24,8 +24,7 @@ partial class Module1
     /// </summary>
     internal static unsafe bool AuConstIteratorNotEqual(App.NativeLayouts.au.const_iterator* self, App.NativeLayouts.au.const_iterator* _Right)
     {
-        bool result = !barn(self, _Right);
-        return result;
+        return !barn(self, _Right);
     }
 
     /// <summary>
@@ -41,8 +40,7 @@ partial class Module1
 
     internal static unsafe bool AwConstIteratorNotEqual(App.NativeLayouts.aw.const_iterator* self, App.NativeLayouts.aw.const_iterator* _Right)
     {
-        bool result = !bars(self, _Right);
-        return result;
+        return !bars(self, _Right);
     }
 
     /// <summary>
@@ -57,8 +55,7 @@ partial class Module1
 
     internal static unsafe bool AxConstIteratorNotEqual(App.NativeLayouts.OrderedIntSet.const_iterator* self, App.NativeLayouts.OrderedIntSet.const_iterator* _Right)
     {
-        bool result = !barw(self, _Right);
-        return result;
+        return !barw(self, _Right);
     }
 
     /// <summary>
@@ -73,8 +70,7 @@ partial class Module1
 
     internal static unsafe bool AyConstIteratorNotEqual(App.NativeLayouts.OrderedIntMultiMap.const_iterator* self, App.NativeLayouts.OrderedIntMultiMap.const_iterator* _Right)
     {
-        bool result = !basa(self, _Right);
-        return result;
+        return !basa(self, _Right);
     }
 
     /// <summary>
@@ -89,8 +85,7 @@ partial class Module1
 
     internal static unsafe bool AzConstIteratorNotEqual(App.NativeLayouts.OrderedIntMap.const_iterator* self, App.NativeLayouts.OrderedIntMap.const_iterator* _Right)
     {
-        bool result = !basf(self, _Right);
-        return result;
+        return !basf(self, _Right);
     }
 
     /// <summary>
@@ -105,8 +100,7 @@ partial class Module1
 
     internal static unsafe bool BaConstIteratorNotEqual(App.NativeLayouts.StringKeyMap.const_iterator* self, App.NativeLayouts.StringKeyMap.const_iterator* _Right)
     {
-        bool result = !basj(self, _Right);
-        return result;
+        return !basj(self, _Right);
     }
 
     internal static unsafe App.NativeLayouts.BlobMap.iterator* BbIteratorInitialize(App.NativeLayouts.BlobMap.iterator* self, App.NativeLayouts.ayb._Node* _Pnode, App.NativeLayouts.BlobMap* _Plist)
@@ -117,8 +111,7 @@ partial class Module1
 
     internal static unsafe bool BbConstIteratorNotEqual(App.NativeLayouts.BlobMap.const_iterator* self, App.NativeLayouts.BlobMap.const_iterator* _Right)
     {
-        bool result = !basn(self, _Right);
-        return result;
+        return !basn(self, _Right);
     }
 
     internal static unsafe App.NativeLayouts.PointerMap.iterator* BcIteratorInitialize(App.NativeLayouts.PointerMap.iterator* self, App.NativeLayouts.ayc._Node* _Pnode, App.NativeLayouts.PointerMap* _Plist)
@@ -129,8 +122,7 @@ partial class Module1
 
     internal static unsafe bool BcConstIteratorNotEqual(App.NativeLayouts.PointerMap.const_iterator* self, App.NativeLayouts.PointerMap.const_iterator* _Right)
     {
-        bool result = !basr(self, _Right);
-        return result;
+        return !basr(self, _Right);
     }
 
     internal static unsafe App.NativeLayouts.HandleMap.iterator* BdIteratorInitialize(App.NativeLayouts.HandleMap.iterator* self, App.NativeLayouts.ayd._Node* _Pnode, App.NativeLayouts.HandleMap* _Plist)
@@ -141,8 +133,7 @@ partial class Module1
 
     internal static unsafe bool BdConstIteratorNotEqual(App.NativeLayouts.HandleMap.const_iterator* self, App.NativeLayouts.HandleMap.const_iterator* _Right)
     {
-        bool result = !basv(self, _Right);
-        return result;
+        return !basv(self, _Right);
     }
 
     internal static unsafe App.NativeLayouts.be.iterator* BeIteratorInitialize(App.NativeLayouts.be.iterator* self, App.NativeLayouts.aye._Node* _Pnode, App.NativeLayouts.be* _Plist)
@@ -153,8 +144,7 @@ partial class Module1
 
     internal static unsafe bool BeConstIteratorNotEqual(App.NativeLayouts.be.const_iterator* self, App.NativeLayouts.be.const_iterator* _Right)
     {
-        bool result = !basz(self, _Right);
-        return result;
+        return !basz(self, _Right);
     }
 
     internal static unsafe App.NativeLayouts.bf.iterator* BfIteratorInitialize(App.NativeLayouts.bf.iterator* self, App.NativeLayouts.ayh._Node* _Pnode, App.NativeLayouts.bf* _Plist)
@@ -165,8 +155,7 @@ partial class Module1
 
     internal static unsafe bool BfConstIteratorNotEqual(App.NativeLayouts.bf.const_iterator* self, App.NativeLayouts.bf.const_iterator* _Right)
     {
-        bool result = !batd(self, _Right);
-        return result;
+        return !batd(self, _Right);
     }
 
     /// <summary>
@@ -184,14 +173,12 @@ partial class Module1
     /// </summary>
     internal static unsafe bool BhNotEqual(App.NativeLayouts.bh* self, App.NativeLayouts.bh* _Right)
     {
-        bool result = !bbdj(self, _Right);
-        return result;
+        return !bbdj(self, _Right);
     }
 
     internal static unsafe bool BiNotEqual(App.NativeLayouts.bi* self, App.NativeLayouts.bi* _Right)
     {
-        bool result = !bbdk(self, _Right);
-        return result;
+        return !bbdk(self, _Right);
     }
 
     internal static unsafe App.NativeLayouts.bj.iterator* BjIteratorInitialize(App.NativeLayouts.bj.iterator* self, App.NativeLayouts.ayi._Node* _Pnode, App.NativeLayouts.bj* _Plist)
@@ -202,8 +189,7 @@ partial class Module1
 
     internal static unsafe bool BjConstIteratorNotEqual(App.NativeLayouts.bj.const_iterator* self, App.NativeLayouts.bj.const_iterator* _Right)
     {
-        bool result = !batl(self, _Right);
-        return result;
+        return !batl(self, _Right);
     }
 
     internal static unsafe App.NativeLayouts.bo.iterator* BoIteratorInitialize(App.NativeLayouts.bo.iterator* self, App.NativeLayouts.ayj._Node* _Pnode, App.NativeLayouts.bo* _Plist)
@@ -214,8 +200,7 @@ partial class Module1
 
     internal static unsafe bool BoConstIteratorNotEqual(App.NativeLayouts.bo.const_iterator* self, App.NativeLayouts.bo.const_iterator* _Right)
     {
-        bool result = !batt(self, _Right);
-        return result;
+        return !batt(self, _Right);
     }
 
     internal static unsafe App.NativeLayouts.bq.iterator* BqIteratorInitialize(App.NativeLayouts.bq.iterator* self, App.NativeLayouts.ayk._Node* _Pnode, App.NativeLayouts.bq* _Plist)
@@ -226,8 +211,7 @@ partial class Module1
 
     internal static unsafe bool BqConstIteratorNotEqual(App.NativeLayouts.bq.const_iterator* self, App.NativeLayouts.bq.const_iterator* _Right)
     {
-        bool result = !baty(self, _Right);
-        return result;
+        return !baty(self, _Right);
     }
 
     /// <summary>
@@ -432,8 +416,7 @@ partial class Module1
     {
         // Zero is the only value adjusted; no upper bound is applied here.
         ulong limited = (maxCount > 0UL) ? maxCount : 1UL;
-        ulong result = limited;
-        return result;
+        return limited;
     }
 
     /// <summary>
@@ -447,8 +430,7 @@ partial class Module1
         // would make the method report 1, not 0.
         ulong maxCount = 2305843009213693951UL;
         ulong limited = (maxCount > 0UL) ? maxCount : 1UL;
-        ulong result = limited;
-        return result;
+        return limited;
     }
 
     internal static unsafe ulong ApuMaxSize(App.NativeLayouts.ParseTreeAllocator* self)
@@ -457,32 +439,28 @@ partial class Module1
         // change the count this allocator reports.
         ulong maxCount = 256204778801521550UL;
         ulong limited = (maxCount > 0UL) ? maxCount : 1UL;
-        ulong result = limited;
-        return result;
+        return limited;
     }
 
     internal static unsafe ulong ApyMaxSize(App.NativeLayouts.EditActionAllocator* self)
     {
         ulong maxCount = 2305843009213693951UL;
         ulong limited = (maxCount > 0UL) ? maxCount : 1UL;
-        ulong result = limited;
-        return result;
+        return limited;
     }
 
     internal static unsafe ulong WlMaxSize(App.NativeLayouts.TableAllocator* self)
     {
         ulong maxCount = 2305843009213693951UL;
         ulong limited = (maxCount > 0UL) ? maxCount : 1UL;
-        ulong result = limited;
-        return result;
+        return limited;
     }
 
     internal static unsafe ulong AqdMaxSize(App.NativeLayouts.BaseMapDirectoryAllocator* self)
     {
         ulong maxCount = 2305843009213693951UL;
         ulong limited = (maxCount > 0UL) ? maxCount : 1UL;
-        ulong result = limited;
-        return result;
+        return limited;
     }
 
     internal static unsafe ulong AqhMaxSize(App.NativeLayouts.TinBlockAllocator* self)
@@ -491,32 +469,28 @@ partial class Module1
         // allocator.
         ulong maxCount = 576460752303423487UL;
         ulong limited = (maxCount > 0UL) ? maxCount : 1UL;
-        ulong result = limited;
-        return result;
+        return limited;
     }
 
     internal static unsafe ulong AqlMaxSize(App.NativeLayouts.ShellBlockAllocator* self)
     {
         ulong maxCount = 461168601842738790UL;
         ulong limited = (maxCount > 0UL) ? maxCount : 1UL;
-        ulong result = limited;
-        return result;
+        return limited;
     }
 
     internal static unsafe ulong AqpMaxSize(App.NativeLayouts.NodeBlockAllocator* self)
     {
         ulong maxCount = 384307168202282325UL;
         ulong limited = (maxCount > 0UL) ? maxCount : 1UL;
-        ulong result = limited;
-        return result;
+        return limited;
     }
 
     internal static unsafe ulong AqtMaxSize(App.NativeLayouts.ArcBlockAllocator* self)
     {
         ulong maxCount = 329406144173384850UL;
         ulong limited = (maxCount > 0UL) ? maxCount : 1UL;
-        ulong result = limited;
-        return result;
+        return limited;
     }
 
     /// <summary>
@@ -525,8 +499,7 @@ partial class Module1
     /// </summary>
     internal static unsafe App.NativeLayouts.axu._Node* AllocateAxuNodes(App.NativeLayouts.bbs* self, ulong _Count)
     {
-        App.NativeLayouts.axu._Node* node = bcia(_Count, 0L);
-        return node;
+        return bcia(_Count, 0L);
     }
 
     /// <summary>
@@ -555,8 +528,7 @@ partial class Module1
     internal static unsafe App.NativeLayouts.aq.const_iterator* AqConstIteratorIncrement(App.NativeLayouts.aq.const_iterator* self)
     {
         bbfv(self);
-        App.NativeLayouts.aq.const_iterator* result = self;
-        return result;
+        return self;
     }
 
     /// <summary>
@@ -564,8 +536,7 @@ partial class Module1
     /// </summary>
     internal static unsafe App.NativeLayouts.axv._Node* AllocateAxvNodes(App.NativeLayouts.bbu* self, ulong _Count)
     {
-        App.NativeLayouts.axv._Node* node = bcie(_Count, 0L);
-        return node;
+        return bcie(_Count, 0L);
     }
 
     /// <summary>
@@ -586,14 +557,12 @@ partial class Module1
         // The constant is positive, so the result is this exact value.
         ulong maxCount = 1152921504606846975UL;
         ulong limited = (maxCount > 0UL) ? maxCount : 1UL;
-        ulong result = limited;
-        return result;
+        return limited;
     }
 
     internal static unsafe App.NativeLayouts.axw._Node* AllocateAxwNodes(App.NativeLayouts.bbx* self, ulong _Count)
     {
-        App.NativeLayouts.axw._Node* node = bcii(_Count, 0L);
-        return node;
+        return bcii(_Count, 0L);
     }
 
     internal static unsafe void DeallocateAxwNode(App.NativeLayouts.bbx* self, App.NativeLayouts.axw._Node* _Ptr)
@@ -608,8 +577,7 @@ partial class Module1
 
     internal static unsafe App.NativeLayouts.axx._Node* AllocateAxxNodes(App.NativeLayouts.bbz* self, ulong _Count)
     {
-        App.NativeLayouts.axx._Node* node = bcim(_Count, 0L);
-        return node;
+        return bcim(_Count, 0L);
     }
 
     /// <summary>
@@ -627,8 +595,7 @@ partial class Module1
 
     internal static unsafe App.NativeLayouts.axy._Node* AllocateAxyNodes(App.NativeLayouts.bcb* self, ulong _Count)
     {
-        App.NativeLayouts.axy._Node* node = bciq(_Count, 0L);
-        return node;
+        return bciq(_Count, 0L);
     }
 
     internal static unsafe void DeallocateAxyNode(App.NativeLayouts.bcb* self, App.NativeLayouts.axy._Node* _Ptr)
@@ -643,8 +610,7 @@ partial class Module1
 
     internal static unsafe App.NativeLayouts.axz._Node* AllocateAxzNodes(App.NativeLayouts.bcd* self, ulong _Count)
     {
-        App.NativeLayouts.axz._Node* node = bciu(_Count, 0L);
-        return node;
+        return bciu(_Count, 0L);
     }
 
     internal static unsafe void DeallocateAxzNode(App.NativeLayouts.bcd* self, App.NativeLayouts.axz._Node* _Ptr)
@@ -659,8 +625,7 @@ partial class Module1
 
     internal static unsafe App.NativeLayouts.aya._Node* AllocateAyaNodes(App.NativeLayouts.bcf* self, ulong _Count)
     {
-        App.NativeLayouts.aya._Node* node = bciy(_Count, 0L);
-        return node;
+        return bciy(_Count, 0L);
     }
 
     /// <summary>
@@ -678,8 +643,7 @@ partial class Module1
 
     internal static unsafe App.NativeLayouts.ayb._Node* AllocateAybNodes(App.NativeLayouts.bch* self, ulong _Count)
     {
-        App.NativeLayouts.ayb._Node* node = bcjc(_Count, 0L);
-        return node;
+        return bcjc(_Count, 0L);
     }
 
     internal static unsafe void DeallocateAybNode(App.NativeLayouts.bch* self, App.NativeLayouts.ayb._Node* _Ptr)
@@ -694,8 +658,7 @@ partial class Module1
 
     internal static unsafe App.NativeLayouts.ayc._Node* AllocateAycNodes(App.NativeLayouts.bcj* self, ulong _Count)
     {
-        App.NativeLayouts.ayc._Node* node = bcjg(_Count, 0L);
-        return node;
+        return bcjg(_Count, 0L);
     }
 
     internal static unsafe void DeallocateAycNode(App.NativeLayouts.bcj* self, App.NativeLayouts.ayc._Node* _Ptr)
@@ -710,8 +673,7 @@ partial class Module1
 
     internal static unsafe App.NativeLayouts.ayd._Node* AllocateAydNodes(App.NativeLayouts.bcl* self, ulong _Count)
     {
-        App.NativeLayouts.ayd._Node* node = bcjk(_Count, 0L);
-        return node;
+        return bcjk(_Count, 0L);
     }
 
     internal static unsafe void DeallocateAydNode(App.NativeLayouts.bcl* self, App.NativeLayouts.ayd._Node* _Ptr)
@@ -726,8 +688,7 @@ partial class Module1
 
     internal static unsafe App.NativeLayouts.aye._Node* AllocateAyeNodes(App.NativeLayouts.bcn* self, ulong _Count)
     {
-        App.NativeLayouts.aye._Node* node = bcjo(_Count, 0L);
-        return node;
+        return bcjo(_Count, 0L);
     }
 
     internal static unsafe void DeallocateAyeNode(App.NativeLayouts.bcn* self, App.NativeLayouts.aye._Node* _Ptr)
@@ -758,8 +719,7 @@ partial class Module1
         }
 
         // The result is always a node the walk stood on, never the node whose flag stopped it.
-        App.NativeLayouts.ayg._Node* result = _Pnode;
-        return result;
+        return _Pnode;
     }
 
     /// <summary>
@@ -767,8 +727,7 @@ partial class Module1
     /// </summary>
     internal static unsafe App.NativeLayouts.ayh._Node* AllocateAyhNodes(App.NativeLayouts.bct* self, ulong _Count)
     {
-        App.NativeLayouts.ayh._Node* node = bcjt(_Count, 0L);
-        return node;
+        return bcjt(_Count, 0L);
     }
 
     internal static unsafe void DeallocateAyhNode(App.NativeLayouts.bct* self, App.NativeLayouts.ayh._Node* _Ptr)
@@ -785,22 +744,19 @@ partial class Module1
     {
         ulong maxCount = 461168601842738790UL;
         ulong limited = (maxCount > 0UL) ? maxCount : 1UL;
-        ulong result = limited;
-        return result;
+        return limited;
     }
 
     internal static unsafe ulong AvhMaxSize(App.NativeLayouts.IntervalItemAllocator* self)
     {
         ulong maxCount = 768614336404564650UL;
         ulong limited = (maxCount > 0UL) ? maxCount : 1UL;
-        ulong result = limited;
-        return result;
+        return limited;
     }
 
     internal static unsafe App.NativeLayouts.ayi._Node* AllocateAyiNodes(App.NativeLayouts.bcw* self, ulong _Count)
     {
-        App.NativeLayouts.ayi._Node* node = bcjx(_Count, 0L);
-        return node;
+        return bcjx(_Count, 0L);
     }
 
     internal static unsafe void DeallocateAyiNode(App.NativeLayouts.bcw* self, App.NativeLayouts.ayi._Node* _Ptr)
@@ -817,38 +773,33 @@ partial class Module1
     {
         ulong maxCount = 576460752303423487UL;
         ulong limited = (maxCount > 0UL) ? maxCount : 1UL;
-        ulong result = limited;
-        return result;
+        return limited;
     }
 
     internal static unsafe ulong AvxMaxSize(App.NativeLayouts.ThemeInflectionInt64Allocator* self)
     {
         ulong maxCount = 768614336404564650UL;
         ulong limited = (maxCount > 0UL) ? maxCount : 1UL;
-        ulong result = limited;
-        return result;
+        return limited;
     }
 
     internal static unsafe ulong AwbMaxSize(App.NativeLayouts.ThemeAllocator* self)
     {
         ulong maxCount = 2305843009213693951UL;
         ulong limited = (maxCount > 0UL) ? maxCount : 1UL;
-        ulong result = limited;
-        return result;
+        return limited;
     }
 
     internal static unsafe ulong AwfMaxSize(App.NativeLayouts.ScaleInflectionAllocator* self)
     {
         ulong maxCount = 1152921504606846975UL;
         ulong limited = (maxCount > 0UL) ? maxCount : 1UL;
-        ulong result = limited;
-        return result;
+        return limited;
     }
 
     internal static unsafe App.NativeLayouts.ayj._Node* AllocateAyjNodes(App.NativeLayouts.bdc* self, ulong _Count)
     {
-        App.NativeLayouts.ayj._Node* node = bckb(_Count, 0L);
-        return node;
+        return bckb(_Count, 0L);
     }
 
     internal static unsafe void DeallocateAyjNode(App.NativeLayouts.bdc* self, App.NativeLayouts.ayj._Node* _Ptr)
@@ -865,14 +816,12 @@ partial class Module1
     {
         ulong maxCount = 2305843009213693951UL;
         ulong limited = (maxCount > 0UL) ? maxCount : 1UL;
-        ulong result = limited;
-        return result;
+        return limited;
     }
 
     internal static unsafe App.NativeLayouts.ayk._Node* AllocateAykNodes(App.NativeLayouts.bdf* self, ulong _Count)
     {
-        App.NativeLayouts.ayk._Node* node = bckf(_Count, 0L);
-        return node;
+        return bckf(_Count, 0L);
     }
 
     internal static unsafe void DeallocateAykNode(App.NativeLayouts.bdf* self, App.NativeLayouts.ayk._Node* _Ptr)
@@ -890,44 +839,37 @@ partial class Module1
     /// </summary>
     internal static unsafe bool AaNotEqual(App.NativeLayouts.StyleIterator* self, App.NativeLayouts.StyleIterator* _Right)
     {
-        bool result = !bbgu(self, _Right);
-        return result;
+        return !bbgu(self, _Right);
     }
 
     internal static unsafe bool AhNotEqual(App.NativeLayouts.EditActionIterator* self, App.NativeLayouts.EditActionIterator* _Right)
     {
-        bool result = !bbgv(self, _Right);
-        return result;
+        return !bbgv(self, _Right);
     }
 
     internal static unsafe bool AjNotEqual(App.NativeLayouts.BaseMapDirectoryIterator* self, App.NativeLayouts.BaseMapDirectoryIterator* _Right)
     {
-        bool result = !bbgw(self, _Right);
-        return result;
+        return !bbgw(self, _Right);
     }
 
     internal static unsafe bool AmNotEqual(App.NativeLayouts.TinBlockIterator* self, App.NativeLayouts.TinBlockIterator* _Right)
     {
-        bool result = !bbgx(self, _Right);
-        return result;
+        return !bbgx(self, _Right);
     }
 
     internal static unsafe bool AnNotEqual(App.NativeLayouts.ShellBlockIterator* self, App.NativeLayouts.ShellBlockIterator* _Right)
     {
-        bool result = !bbgy(self, _Right);
-        return result;
+        return !bbgy(self, _Right);
     }
 
     internal static unsafe bool AoNotEqual(App.NativeLayouts.NodeBlockIterator* self, App.NativeLayouts.NodeBlockIterator* _Right)
     {
-        bool result = !bbgz(self, _Right);
-        return result;
+        return !bbgz(self, _Right);
     }
 
     internal static unsafe bool ApNotEqual(App.NativeLayouts.ArcBlockIterator* self, App.NativeLayouts.ArcBlockIterator* _Right)
     {
-        bool result = !bbha(self, _Right);
-        return result;
+        return !bbha(self, _Right);
     }
 
     /// <summary>
@@ -937,8 +879,7 @@ partial class Module1
     internal static unsafe App.NativeLayouts.au.const_iterator* AuConstIteratorIncrement(App.NativeLayouts.au.const_iterator* self)
     {
         bbhb(self);
-        App.NativeLayouts.au.const_iterator* result = self;
-        return result;
+        return self;
     }
 
     /// <summary>
@@ -946,15 +887,13 @@ partial class Module1
     /// </summary>
     internal static unsafe bool AvNotEqual(App.NativeLayouts.av* self, App.NativeLayouts.av* _Right)
     {
-        bool result = !bbhc(self, _Right);
-        return result;
+        return !bbhc(self, _Right);
     }
 
     internal static unsafe App.NativeLayouts.aw.const_iterator* AwConstIteratorIncrement(App.NativeLayouts.aw.const_iterator* self)
     {
         bbhd(self);
-        App.NativeLayouts.aw.const_iterator* result = self;
-        return result;
+        return self;
     }
 
     /// <summary>
@@ -964,64 +903,55 @@ partial class Module1
     internal static unsafe App.NativeLayouts.OrderedIntSet.const_iterator* AxConstIteratorIncrement(App.NativeLayouts.OrderedIntSet.const_iterator* self)
     {
         bbhe(self);
-        App.NativeLayouts.OrderedIntSet.const_iterator* result = self;
-        return result;
+        return self;
     }
 
     internal static unsafe App.NativeLayouts.OrderedIntMultiMap.const_iterator* AyConstIteratorIncrement(App.NativeLayouts.OrderedIntMultiMap.const_iterator* self)
     {
         bbhf(self);
-        App.NativeLayouts.OrderedIntMultiMap.const_iterator* result = self;
-        return result;
+        return self;
     }
 
     internal static unsafe App.NativeLayouts.OrderedIntMap.const_iterator* AzConstIteratorIncrement(App.NativeLayouts.OrderedIntMap.const_iterator* self)
     {
         bbhg(self);
-        App.NativeLayouts.OrderedIntMap.const_iterator* result = self;
-        return result;
+        return self;
     }
 
     internal static unsafe App.NativeLayouts.StringKeyMap.const_iterator* BaConstIteratorIncrement(App.NativeLayouts.StringKeyMap.const_iterator* self)
     {
         bbhh(self);
-        App.NativeLayouts.StringKeyMap.const_iterator* result = self;
-        return result;
+        return self;
     }
 
     internal static unsafe App.NativeLayouts.BlobMap.const_iterator* BbConstIteratorIncrement(App.NativeLayouts.BlobMap.const_iterator* self)
     {
         bbhi(self);
-        App.NativeLayouts.BlobMap.const_iterator* result = self;
-        return result;
+        return self;
     }
 
     internal static unsafe App.NativeLayouts.PointerMap.const_iterator* BcConstIteratorIncrement(App.NativeLayouts.PointerMap.const_iterator* self)
     {
         bbhj(self);
-        App.NativeLayouts.PointerMap.const_iterator* result = self;
-        return result;
+        return self;
     }
 
     internal static unsafe App.NativeLayouts.HandleMap.const_iterator* BdConstIteratorIncrement(App.NativeLayouts.HandleMap.const_iterator* self)
     {
         bbhk(self);
-        App.NativeLayouts.HandleMap.const_iterator* result = self;
-        return result;
+        return self;
     }
 
     internal static unsafe App.NativeLayouts.be.const_iterator* BeConstIteratorIncrement(App.NativeLayouts.be.const_iterator* self)
     {
         bbhl(self);
-        App.NativeLayouts.be.const_iterator* result = self;
-        return result;
+        return self;
     }
 
     internal static unsafe App.NativeLayouts.bf.const_iterator* BfConstIteratorIncrement(App.NativeLayouts.bf.const_iterator* self)
     {
         bbhm(self);
-        App.NativeLayouts.bf.const_iterator* result = self;
-        return result;
+        return self;
     }
 
     /// <summary>
@@ -1029,52 +959,44 @@ partial class Module1
     /// </summary>
     internal static unsafe bool BgNotEqual(App.NativeLayouts.bg* self, App.NativeLayouts.bg* _Right)
     {
-        bool result = !bbhn(self, _Right);
-        return result;
+        return !bbhn(self, _Right);
     }
 
     internal static unsafe App.NativeLayouts.bj.const_iterator* BjConstIteratorIncrement(App.NativeLayouts.bj.const_iterator* self)
     {
         bbho(self);
-        App.NativeLayouts.bj.const_iterator* result = self;
-        return result;
+        return self;
     }
 
     internal static unsafe bool BkNotEqual(App.NativeLayouts.bk* self, App.NativeLayouts.bk* _Right)
     {
-        bool result = !bbhp(self, _Right);
-        return result;
+        return !bbhp(self, _Right);
     }
 
     internal static unsafe bool BlNotEqual(App.NativeLayouts.bl* self, App.NativeLayouts.bl* _Right)
     {
-        bool result = !bbhq(self, _Right);
-        return result;
+        return !bbhq(self, _Right);
     }
 
     internal static unsafe bool BmNotEqual(App.NativeLayouts.bm* self, App.NativeLayouts.bm* _Right)
     {
-        bool result = !bbhr(self, _Right);
-        return result;
+        return !bbhr(self, _Right);
     }
 
     internal static unsafe bool BnNotEqual(App.NativeLayouts.bn* self, App.NativeLayouts.bn* _Right)
     {
-        bool result = !bbhs(self, _Right);
-        return result;
+        return !bbhs(self, _Right);
     }
 
     internal static unsafe App.NativeLayouts.bo.const_iterator* BoConstIteratorIncrement(App.NativeLayouts.bo.const_iterator* self)
     {
         bbht(self);
-        App.NativeLayouts.bo.const_iterator* result = self;
-        return result;
+        return self;
     }
 
     internal static unsafe bool BpNotEqual(App.NativeLayouts.bp* self, App.NativeLayouts.bp* _Right)
     {
-        bool result = !bbhu(self, _Right);
-        return result;
+        return !bbhu(self, _Right);
     }
 
     /// <summary>
@@ -1084,7 +1006,6 @@ partial class Module1
     internal static unsafe App.NativeLayouts.bq.const_iterator* BqConstIteratorIncrement(App.NativeLayouts.bq.const_iterator* self)
     {
         bbhv(self);
-        App.NativeLayouts.bq.const_iterator* result = self;
-        return result;
+        return self;
     }
 }

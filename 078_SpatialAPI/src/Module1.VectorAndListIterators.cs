@@ -345,8 +345,7 @@ internal partial class Module1
 	{
 		// _Count is forwarded unchanged together with 0. The result of bckj is returned without a
 		// null check.
-		ayg._Node* result = bckj(_Count, 0L);
-		return result;
+		return bckj(_Count, 0L);
 	}
 
 	internal static unsafe void DeallocateNode(bcr* allocator, ayg._Node* _Ptr)

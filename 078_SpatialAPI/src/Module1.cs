@@ -12,8 +12,7 @@ internal partial class Module1
 
 	internal static unsafe boost.mpl.hs* GetForeachBlockEnd(boost.@foreach.hq* block)
 	{
-		boost.mpl.hs* result = null;
-		return result;
+		return null;
 	}
 
 	internal static unsafe boost.@foreach.ht* NewForeachTypeArray(di** collection, int count)
@@ -24,26 +23,22 @@ internal partial class Module1
 
 	internal static unsafe boost.mpl.hu* MakeForeachPairA(boost.mpl.hs* first, boost.@foreach.ht* second)
 	{
-		boost.mpl.hu* result = null;
-		return result;
+		return null;
 	}
 
 	internal static unsafe boost.mpl.hv* MakeForeachPairB(boost.mpl.hp* first, boost.mpl.hu* second)
 	{
-		boost.mpl.hv* result = null;
-		return result;
+		return null;
 	}
 
 	internal static unsafe boost.hx* GetForeachIterator(di* collection)
 	{
-		boost.hx* result = null;
-		return result;
+		return null;
 	}
 
 	internal static unsafe boost.foreach_detail_.hy* MakeForeachCursor(di* collection, boost.mpl.gu* tag)
 	{
-		boost.foreach_detail_.hy* result = null;
-		return result;
+		return null;
 	}
 
 	/// <summary>
@@ -53,8 +48,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsForeachAtEnd(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.auto_any_base* end, boost.foreach_detail_.hy* type)
 	{
-		bool atEnd = arpc((br*)CastToCursor(cur), (br*)CastToCursor(end));
-		return atEnd;
+		return arpc((br*)CastToCursor(cur), (br*)CastToCursor(end));
 	}
 
 	internal static unsafe void ForeachIncrement(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.hy* type)
@@ -64,14 +58,12 @@ internal partial class Module1
 
 	internal static unsafe ATL.dh* ForeachDereference(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.hy* type)
 	{
-		ATL.dh* value = GetForeachValue(CastToCursor(cur));
-		return value;
+		return GetForeachValue(CastToCursor(cur));
 	}
 
 	internal static unsafe ATL.dh* GetForeachValue(hm* cursor)
 	{
-		ATL.dh* value = aryz((br*)cursor);
-		return value;
+		return aryz((br*)cursor);
 	}
 
 	/// <summary>
@@ -80,8 +72,7 @@ internal partial class Module1
 	internal static unsafe hm* AdvanceForeachCursor(hm* cursor)
 	{
 		arza((br*)cursor);
-		hm* result = cursor;
-		return result;
+		return cursor;
 	}
 
 	/// <summary>
@@ -96,40 +87,34 @@ internal partial class Module1
 
 	internal static unsafe di* CloneIteratorValue(di* v)
 	{
-		di* copy = CopyIteratorAt(v, 0);
-		return copy;
+		return CopyIteratorAt(v, 0);
 	}
 
 	internal static unsafe di** CastToIteratorArray(boost.foreach_detail_.auto_any_base* any)
 	{
-		di** result = (di**)any;
-		return result;
+		return (di**)any;
 	}
 
 	internal static unsafe di* CopyIteratorValue(di* t)
 	{
-		di* result = t;
-		return result;
+		return t;
 	}
 
 	internal static unsafe hm* InsertAtIterator(hm* cursor, di* r)
 	{
 		AddItemToList(cursor, r);
-		hm* result = cursor;
-		return result;
+		return cursor;
 	}
 
 	internal static unsafe hm* EraseAtIterator(hm* cursor, di* r)
 	{
 		RemoveItemFromList(cursor, r);
-		hm* result = cursor;
-		return result;
+		return cursor;
 	}
 
 	internal static unsafe hm* CastToCursor(boost.foreach_detail_.auto_any_base* any)
 	{
-		hm* cursor = (hm*)any;
-		return cursor;
+		return (hm*)any;
 	}
 
 	internal static unsafe _Undefined_move_tag GetUndefinedMoveTag(ATL.dh** iterator)
@@ -142,40 +127,34 @@ internal partial class Module1
 
 	internal static unsafe di* CopyIteratorAt(di* v, int index)
 	{
-		di* result = v;
-		return result;
+		return v;
 	}
 
 	internal static unsafe hm* AddItemToList(hm* cursor, di* item)
 	{
 		arpk(item, cursor);
-		hm* result = cursor;
-		return result;
+		return cursor;
 	}
 
 	internal static unsafe hm* RemoveItemFromList(hm* cursor, di* item)
 	{
 		arpe(item, cursor);
-		hm* result = cursor;
-		return result;
+		return cursor;
 	}
 
 	internal static unsafe ATL.dh* CopyRangeChecked(ATL.dh* _First, ATL.dh* _Last, ATL.dh* _Dest, hj* _Al, _Undefined_move_tag moveTag, _Range_checked_iterator_tag checkedTag)
 	{
-		ATL.dh* result = arzt(_First, _Last, _Dest, _Al);
-		return result;
+		return arzt(_First, _Last, _Dest, _Al);
 	}
 
 	internal static unsafe random_access_iterator_tag* PassRandomAccessTag(random_access_iterator_tag* tag, ATL.dh** first, ATL.dh** last)
 	{
-		random_access_iterator_tag* result = tag;
-		return result;
+		return tag;
 	}
 
 	internal static unsafe ATL.dh* UncheckedIteratorValue(ATL.dh** _It, _Unchanged_checked_iterator_base_type_tag baseTag)
 	{
-		ATL.dh* value = *_It;
-		return value;
+		return *_It;
 	}
 
 	internal static unsafe ATL.dh* IteratorValue(ATL.dh** _It)
@@ -218,14 +197,12 @@ internal partial class Module1
 		{
 			size = 1uL;
 		}
-		ulong result = size;
-		return result;
+		return size;
 	}
 
 	internal static unsafe ATL.dh* AllocateElements(hj* allocator, ulong _Count)
 	{
-		ATL.dh* block = asao(_Count, null);
-		return block;
+		return asao(_Count, null);
 	}
 
 	internal static unsafe void ConstructElement(hj* allocator, ATL.dh* _Ptr, ATL.dh* _Val)
@@ -258,8 +235,7 @@ internal partial class Module1
 			delete((void*)element);
 		}
 		// The pointer is returned even after delete, so callers passing flag 1 must not use it.
-		void* result = (void*)element;
-		return result;
+		return (void*)element;
 	}
 
 	internal static unsafe void FreeElement(ATL.dh* _Ptr)
@@ -296,8 +272,7 @@ internal partial class Module1
 	internal static unsafe SixteenByteRecord15* OffsetIterator(SixteenByteRecord15* iterator, long _Off)
 	{
 		ascy((bs*)iterator, _Off);
-		SixteenByteRecord15* result = iterator;
-		return result;
+		return iterator;
 	}
 
 	internal static unsafe void FillBlockRange(PriveRo.Syvotro.Core.SpatialAPI.BaseBlock** _First, ulong _Count, PriveRo.Syvotro.Core.SpatialAPI.BaseBlock** _Val, jo* allocator, _Scalar_ptr_iterator_tag scalarTag, _Range_checked_iterator_tag checkedTag)
@@ -315,14 +290,12 @@ internal partial class Module1
 
 	internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.BaseBlock** CopyBlockRange(PriveRo.Syvotro.Core.SpatialAPI.BaseBlock** _First, PriveRo.Syvotro.Core.SpatialAPI.BaseBlock** _Last, PriveRo.Syvotro.Core.SpatialAPI.BaseBlock** _Dest, jo* _Al, _Undefined_move_tag moveTag, _Range_checked_iterator_tag checkedTag)
 	{
-		PriveRo.Syvotro.Core.SpatialAPI.BaseBlock** result = asdo(_First, _Last, _Dest, _Al);
-		return result;
+		return asdo(_First, _Last, _Dest, _Al);
 	}
 
 	internal static unsafe random_access_iterator_tag* PassBlockIteratorTag(random_access_iterator_tag* tag, PriveRo.Syvotro.Core.SpatialAPI.BaseBlock*** iterator)
 	{
-		random_access_iterator_tag* result = tag;
-		return result;
+		return tag;
 	}
 
 	/// <summary>
@@ -340,14 +313,12 @@ internal partial class Module1
 		{
 			size = 1uL;
 		}
-		ulong result = size;
-		return result;
+		return size;
 	}
 
 	internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.BaseBlock** AllocateBlocks(jo* allocator, ulong _Count)
 	{
-		PriveRo.Syvotro.Core.SpatialAPI.BaseBlock** blocks = asdt(_Count, null);
-		return blocks;
+		return asdt(_Count, null);
 	}
 
 	internal static unsafe AllocatorRebinder* PassBlockAllocatorRef(AllocatorRebinder* rebinder, jo* allocator)
@@ -376,20 +347,17 @@ internal partial class Module1
 		{
 			notEqual = 0;
 		}
-		bool result = notEqual != 0;
-		return result;
+		return notEqual != 0;
 	}
 
 	internal static unsafe random_access_iterator_tag* PassBlockRangeTag(random_access_iterator_tag* tag, PriveRo.Syvotro.Core.SpatialAPI.BaseBlock*** first, PriveRo.Syvotro.Core.SpatialAPI.BaseBlock*** last)
 	{
-		random_access_iterator_tag* result = tag;
-		return result;
+		return tag;
 	}
 
 	internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.BaseBlock** UncheckedBlockValue(PriveRo.Syvotro.Core.SpatialAPI.BaseBlock*** _It, _Unchanged_checked_iterator_base_type_tag baseTag)
 	{
-		PriveRo.Syvotro.Core.SpatialAPI.BaseBlock** value = *_It;
-		return value;
+		return *_It;
 	}
 
 	internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.BaseBlock** BlockValue(PriveRo.Syvotro.Core.SpatialAPI.BaseBlock*** _It)
@@ -428,8 +396,7 @@ internal partial class Module1
 		{
 			delete((void*)block);
 		}
-		void* result = (void*)block;
-		return result;
+		return (void*)block;
 	}
 
 	internal static unsafe void ResetSequence(TwentyFourByteRecord14* sequence)
@@ -459,14 +426,12 @@ internal partial class Module1
 
 	internal static unsafe int GetFeatureBlockSize(PriveRo.Syvotro.Core.SpatialAPI.FeatureBlock* block)
 	{
-		int result = bheh((PriveRo.Syvotro.Core.SpatialAPI.BaseMapDirectory*)bnub((PriveRo.Syvotro.Core.SpatialAPI.Jagge*)bnsy((PriveRo.Syvotro.Core.SpatialAPI.BaseBlock*)block)));
-		return result;
+		return bheh((PriveRo.Syvotro.Core.SpatialAPI.BaseMapDirectory*)bnub((PriveRo.Syvotro.Core.SpatialAPI.Jagge*)bnsy((PriveRo.Syvotro.Core.SpatialAPI.BaseBlock*)block)));
 	}
 
 	internal static unsafe uint GetFeatureBlockLength(PriveRo.Syvotro.Core.SpatialAPI.FeatureBlock* block)
 	{
-		uint length = ashf(block);
-		return length;
+		return ashf(block);
 	}
 
 	/// <summary>
@@ -474,8 +439,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe uint GetFeatureBlockPayload(PriveRo.Syvotro.Core.SpatialAPI.FeatureBlock* block)
 	{
-		uint size = GetTypeBaseSize(GetFeatureBlockSize(block));
-		return size;
+		return GetTypeBaseSize(GetFeatureBlockSize(block));
 	}
 
 	/// <summary>
@@ -518,8 +482,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe uint GetFeatureBlockMapSize(PriveRo.Syvotro.Core.SpatialAPI.FeatureBlock* block)
 	{
-		uint size = GetFeatureMapSize((PriveRo.Syvotro.Core.SpatialAPI.FeatureMap*)bnub((PriveRo.Syvotro.Core.SpatialAPI.Jagge*)bnsy((PriveRo.Syvotro.Core.SpatialAPI.BaseBlock*)block)));
-		return size;
+		return GetFeatureMapSize((PriveRo.Syvotro.Core.SpatialAPI.FeatureMap*)bnub((PriveRo.Syvotro.Core.SpatialAPI.Jagge*)bnsy((PriveRo.Syvotro.Core.SpatialAPI.BaseBlock*)block)));
 	}
 
 	/// <summary>
@@ -533,8 +496,7 @@ internal partial class Module1
 		{
 			size += bjgc(type);
 		}
-		uint result = size;
-		return result;
+		return size;
 	}
 
 	/// <summary>
@@ -548,8 +510,7 @@ internal partial class Module1
 		{
 			size += axvg((PriveRo.Syvotro.Core.SpatialAPI.MapDirectory*)map);
 		}
-		uint result = size;
-		return result;
+		return size;
 	}
 
 	internal static unsafe void ClearIndexes(kj* indexes)
@@ -559,14 +520,12 @@ internal partial class Module1
 
 	internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.BaseIndex** GetIndexEntry(kj* indexes, long nIndex)
 	{
-		PriveRo.Syvotro.Core.SpatialAPI.BaseIndex** entry = asiw(indexes, nIndex);
-		return entry;
+		return asiw(indexes, nIndex);
 	}
 
 	internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.BaseIndex** GetIndexEntryAlt(kj* indexes, long nIndex)
 	{
-		PriveRo.Syvotro.Core.SpatialAPI.BaseIndex** entry = asiv(indexes, nIndex);
-		return entry;
+		return asiv(indexes, nIndex);
 	}
 
 	/// <summary>
@@ -602,8 +561,7 @@ internal partial class Module1
 		{
 			key = ulong.MaxValue;
 		}
-		ulong result = key;
-		return result;
+		return key;
 	}
 
 	internal static unsafe void DeleteMemory(void* p)
@@ -638,8 +596,7 @@ internal partial class Module1
 			AfxThrowInvalidArgException();
 			break;
 		}
-		int result = error;
-		return result;
+		return error;
 	}
 
 	/// <summary>
@@ -678,14 +635,12 @@ internal partial class Module1
 
 	internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.FeatureBlock* GetFeatureBlock(PriveRo.Syvotro.Core.SpatialAPI.FeatureJagge* jagge, uint block)
 	{
-		PriveRo.Syvotro.Core.SpatialAPI.FeatureBlock* result = (PriveRo.Syvotro.Core.SpatialAPI.FeatureBlock*)ascn((PriveRo.Syvotro.Core.SpatialAPI.BaseFeatureJagge*)jagge, block);
-		return result;
+		return (PriveRo.Syvotro.Core.SpatialAPI.FeatureBlock*)ascn((PriveRo.Syvotro.Core.SpatialAPI.BaseFeatureJagge*)jagge, block);
 	}
 
 	internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.FeatureBlock* GetFeatureBlockAlt(PriveRo.Syvotro.Core.SpatialAPI.FeatureJagge* jagge, uint block)
 	{
-		PriveRo.Syvotro.Core.SpatialAPI.FeatureBlock* result = GetFeatureBlock(jagge, block);
-		return result;
+		return GetFeatureBlock(jagge, block);
 	}
 
 	/// <summary>
@@ -693,8 +648,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.FeatureBlock* AddFeatureBlock(PriveRo.Syvotro.Core.SpatialAPI.FeatureJagge* jagge, [MarshalAs(UnmanagedType.U1)] bool newObjectsBlock)
 	{
-		PriveRo.Syvotro.Core.SpatialAPI.FeatureBlock* result = asio((PriveRo.Syvotro.Core.SpatialAPI.BaseFeatureJagge*)jagge, ascj((PriveRo.Syvotro.Core.SpatialAPI.BaseFeatureJagge*)jagge), newObjectsBlock);
-		return result;
+		return asio((PriveRo.Syvotro.Core.SpatialAPI.BaseFeatureJagge*)jagge, ascj((PriveRo.Syvotro.Core.SpatialAPI.BaseFeatureJagge*)jagge), newObjectsBlock);
 	}
 
 	/// <summary>
@@ -703,14 +657,12 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.BaseIndex* GetBaseIndex(PriveRo.Syvotro.Core.SpatialAPI.FeatureJagge* jagge, ulong index)
 	{
-		PriveRo.Syvotro.Core.SpatialAPI.BaseIndex* result = askk(jagge, aski(jagge, index, ulong.MaxValue, ulong.MaxValue));
-		return result;
+		return askk(jagge, aski(jagge, index, ulong.MaxValue, ulong.MaxValue));
 	}
 
 	internal static unsafe PriveRo.Syvotro.Core.GISCore.BaseObject* GetBaseObject(PriveRo.Syvotro.Core.SpatialAPI.FeatureJagge* jagge, ulong index, [MarshalAs(UnmanagedType.U1)] bool withSemantic, [MarshalAs(UnmanagedType.U1)] bool withSemanticArrays)
 	{
-		PriveRo.Syvotro.Core.GISCore.BaseObject* result = askm(jagge, aski(jagge, index, ulong.MaxValue, ulong.MaxValue), withSemantic, withSemanticArrays);
-		return result;
+		return askm(jagge, aski(jagge, index, ulong.MaxValue, ulong.MaxValue), withSemantic, withSemanticArrays);
 	}
 
 	internal static unsafe void ClearFeatureList(mb* list)
@@ -729,8 +681,7 @@ internal partial class Module1
 		{
 			delete((void*)info);
 		}
-		void* result = (void*)info;
-		return result;
+		return (void*)info;
 	}
 
 	internal static unsafe void* DestroyInfoMapDir(PriveRo.Syvotro.Core.GISCore.InfoMapDir* directory, uint flags)
@@ -740,20 +691,17 @@ internal partial class Module1
 		{
 			delete((void*)directory);
 		}
-		void* result = (void*)directory;
-		return result;
+		return (void*)directory;
 	}
 
 	internal static unsafe mg* FindFieldByKey(PriveRo.Syvotro.Core.SpatialAPI.FeatureJagge* jagge, ushort fieldKey, ushort fieldValue)
 	{
-		mg* result = astw(jagge, fieldKey, fieldValue);
-		return result;
+		return astw(jagge, fieldKey, fieldValue);
 	}
 
 	internal static unsafe mh* FindFieldByKeyAlt(PriveRo.Syvotro.Core.SpatialAPI.FeatureJagge* jagge, ushort fieldKey, ushort fieldValue)
 	{
-		mh* result = astx(jagge, fieldKey, fieldValue);
-		return result;
+		return astx(jagge, fieldKey, fieldValue);
 	}
 
 	internal static unsafe void ClearObjectList(mj* list)
@@ -776,8 +724,7 @@ internal partial class Module1
 		{
 			empty = 0;
 		}
-		bool result = empty != 0;
-		return result;
+		return empty != 0;
 	}
 
 	/// <summary>
@@ -797,8 +744,7 @@ internal partial class Module1
 
 	internal static unsafe PriveRo.Syvotro.Core.GISCore.BaseObject* GetObjectRef(PriveRo.Syvotro.Core.GISCore.mn* holder)
 	{
-		PriveRo.Syvotro.Core.GISCore.BaseObject* obj = *(PriveRo.Syvotro.Core.GISCore.BaseObject**)holder;
-		return obj;
+		return *(PriveRo.Syvotro.Core.GISCore.BaseObject**)holder;
 	}
 
 	/// <summary>
@@ -822,8 +768,7 @@ internal partial class Module1
 	internal static unsafe lk.iterator* GetListBegin(lk* list, lk.iterator* result)
 	{
 		SetListIteratorNode(result, *(na._Node**)asox(list), list);
-		lk.iterator* begin = result;
-		return begin;
+		return result;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -838,8 +783,7 @@ internal partial class Module1
 		{
 			empty = 0;
 		}
-		bool result = empty != 0;
-		return result;
+		return empty != 0;
 	}
 
 	/// <summary>
@@ -849,8 +793,7 @@ internal partial class Module1
 	internal static unsafe mp.const_iterator* GetMapBegin(mp* map, mp.const_iterator* result)
 	{
 		asne(result, *(ListNodeStorage._Node**)aspe(map), map);
-		mp.const_iterator* begin = result;
-		return begin;
+		return result;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -865,15 +808,13 @@ internal partial class Module1
 		{
 			empty = 0;
 		}
-		bool result = empty != 0;
-		return result;
+		return empty != 0;
 	}
 
 	internal static unsafe mp.const_iterator* AdvanceMapIterator(mp.const_iterator* iterator)
 	{
 		aspg(iterator);
-		mp.const_iterator* result = iterator;
-		return result;
+		return iterator;
 	}
 
 	/// <summary>
@@ -891,21 +832,18 @@ internal partial class Module1
 		{
 			notEqual = 0;
 		}
-		bool result = notEqual != 0;
-		return result;
+		return notEqual != 0;
 	}
 
 	internal static unsafe mq* GetListNodeValue(lk.const_iterator* iterator)
 	{
-		mq* value = asph(iterator);
-		return value;
+		return asph(iterator);
 	}
 
 	internal static unsafe lk.const_iterator* AdvanceListIterator(lk.const_iterator* iterator)
 	{
 		aspj(iterator);
-		lk.const_iterator* result = iterator;
-		return result;
+		return iterator;
 	}
 
 	/// <summary>
@@ -923,8 +861,7 @@ internal partial class Module1
 		{
 			notEqual = 0;
 		}
-		bool result = notEqual != 0;
-		return result;
+		return notEqual != 0;
 	}
 
 	/// <summary>
@@ -934,8 +871,7 @@ internal partial class Module1
 	internal static unsafe mk* ClearSetNodes(mk* set)
 	{
 		AdvanceSetBase((mr*)set);
-		mk* result = set;
-		return result;
+		return set;
 	}
 
 	/// <summary>
@@ -969,8 +905,7 @@ internal partial class Module1
 
 	internal static unsafe PriveRo.Syvotro.Core.GISCore.ACObjectCollection* GetCollectionRef(PriveRo.Syvotro.Core.GISCore.mt* holder)
 	{
-		PriveRo.Syvotro.Core.GISCore.ACObjectCollection* collection = *(PriveRo.Syvotro.Core.GISCore.ACObjectCollection**)holder;
-		return collection;
+		return *(PriveRo.Syvotro.Core.GISCore.ACObjectCollection**)holder;
 	}
 
 	internal static unsafe void ClearMapNodes(mu* map)
@@ -1041,8 +976,7 @@ internal partial class Module1
 		{
 			less = 0;
 		}
-		bool result = less != 0;
-		return result;
+		return less != 0;
 	}
 
 	internal static unsafe ne* PassTreeHead(ne* head)
@@ -1052,21 +986,18 @@ internal partial class Module1
 
 	internal static unsafe uint* GetTreeNodeValue(nk._Node* _Pnode)
 	{
-		uint* value = PassUintPtr(atqf(_Pnode));
-		return value;
+		return PassUintPtr(atqf(_Pnode));
 	}
 
 	internal static unsafe UnsignedKeyMap.const_iterator* GetSetBegin(UnsignedKeyMap* set, UnsignedKeyMap.const_iterator* result)
 	{
 		atrq(result, *(nk._Node**)atrs(set), set);
-		UnsignedKeyMap.const_iterator* begin = result;
-		return begin;
+		return result;
 	}
 
 	internal static unsafe uint* PassUintPtr(uint* _Val)
 	{
-		uint* value = _Val;
-		return value;
+		return _Val;
 	}
 
 	/// <summary>
@@ -1075,21 +1006,18 @@ internal partial class Module1
 	internal static unsafe UnsignedKeyMap.iterator* AdvanceSetIterator(UnsignedKeyMap.iterator* iterator)
 	{
 		AdvanceSetConstIterator((UnsignedKeyMap.const_iterator*)iterator);
-		UnsignedKeyMap.iterator* result = iterator;
-		return result;
+		return iterator;
 	}
 
 	internal static unsafe UnsignedKeyMap.const_iterator* AdvanceSetConstIterator(UnsignedKeyMap.const_iterator* iterator)
 	{
 		asqb(iterator);
-		UnsignedKeyMap.const_iterator* result = iterator;
-		return result;
+		return iterator;
 	}
 
 	internal static unsafe uint* GetNodeValue(na._Node* _Pnode)
 	{
-		uint* value = GetMapValuePtr(asqg(_Pnode));
-		return value;
+		return GetMapValuePtr(asqg(_Pnode));
 	}
 
 	/// <summary>
@@ -1099,8 +1027,7 @@ internal partial class Module1
 	internal static unsafe lk.iterator* FindListIterator(lk* list, lk.iterator* result, uint* _Keyval)
 	{
 		SetListIteratorNode(result, asqk(list, _Keyval), list);
-		lk.iterator* found = result;
-		return found;
+		return result;
 	}
 
 	internal static unsafe nn* PassNodeRef(nn* node)
@@ -1116,8 +1043,7 @@ internal partial class Module1
 
 	internal static unsafe mq* GetListIteratorValue(lk.iterator* iterator)
 	{
-		mq* value = asph((lk.const_iterator*)iterator);
-		return value;
+		return asph((lk.const_iterator*)iterator);
 	}
 
 	internal static unsafe mk* AppendSetItem(mk* set, UnsignedKeyMap.const_iterator _Right)
@@ -1133,8 +1059,7 @@ internal partial class Module1
 	internal static unsafe mr* AdvanceSetBase(mr* set)
 	{
 		AdvanceSetConstIterator((UnsignedKeyMap.const_iterator*)set);
-		mr* result = set;
-		return result;
+		return set;
 	}
 
 	/// <summary>
@@ -1142,8 +1067,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe na._Node** GetNodeLinkPtr(na._Node* _Pnode)
 	{
-		na._Node** link = (na._Node**)_Pnode;
-		return link;
+		return (na._Node**)_Pnode;
 	}
 
 	/// <summary>
@@ -1158,8 +1082,7 @@ internal partial class Module1
 		{
 			_Pnode = *GetNodeLinkPtr(_Pnode);
 		}
-		na._Node* leftmost = _Pnode;
-		return leftmost;
+		return _Pnode;
 	}
 
 	/// <summary>
@@ -1167,8 +1090,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe uint* GetMapValuePtr(mq* _Val)
 	{
-		uint* value = (uint*)_Val;
-		return value;
+		return (uint*)_Val;
 	}
 
 	[SpecialName]
@@ -1200,8 +1122,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe ListNodeStorage._Node** GetTreeLinkPtr(ListNodeStorage._Node* _Pnode)
 	{
-		ListNodeStorage._Node** link = (ListNodeStorage._Node**)_Pnode;
-		return link;
+		return (ListNodeStorage._Node**)_Pnode;
 	}
 
 	/// <summary>
@@ -1213,15 +1134,13 @@ internal partial class Module1
 		{
 			_Pnode = *GetTreeLinkPtr(_Pnode);
 		}
-		ListNodeStorage._Node* leftmost = _Pnode;
-		return leftmost;
+		return _Pnode;
 	}
 
 	internal static unsafe lk.const_iterator* AdvanceListConstIterator(lk.const_iterator* iterator)
 	{
 		asrw(iterator);
-		lk.const_iterator* result = iterator;
-		return result;
+		return iterator;
 	}
 
 	/// <summary>
@@ -1229,15 +1148,13 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe nb._Node** GetTreeDataPtr(nb._Node* _Pnode)
 	{
-		nb._Node** link = (nb._Node**)_Pnode;
-		return link;
+		return (nb._Node**)_Pnode;
 	}
 
 	internal static unsafe lm.iterator* GetLinkedBegin(lm* tree, lm.iterator* result)
 	{
 		assj(result, *(nb._Node**)assf(tree), tree);
-		lm.iterator* begin = result;
-		return begin;
+		return result;
 	}
 
 	internal static unsafe void DeallocateTreeNode(oe* allocator, nb._Node* _Ptr, ulong count)
@@ -1283,8 +1200,7 @@ internal partial class Module1
 		{
 			size = 1uL;
 		}
-		ulong result = size;
-		return result;
+		return size;
 	}
 
 	/// <summary>
@@ -1293,7 +1209,6 @@ internal partial class Module1
 	internal static unsafe lk.iterator* AdvanceListIteratorAlt(lk.iterator* iterator)
 	{
 		AdvanceListConstIterator((lk.const_iterator*)iterator);
-		lk.iterator* result = iterator;
-		return result;
+		return iterator;
 	}
 }

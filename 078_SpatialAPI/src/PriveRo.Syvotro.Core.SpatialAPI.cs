@@ -14,14 +14,12 @@ internal partial class Module1
         // The move and range-check tags are empty markers that only choose this overload. Just the
         // range, destination and allocator reach bcql. The result is the position bcql returns as
         // the end of the written destination range.
-        PriveRo.Syvotro.Core.SpatialAPI.Graph3DIndex.TableNodesBlocksItem* result = bcql(_First, _Last, _Dest, _Al );
-        return result;
+        return bcql(_First, _Last, _Dest, _Al );
     }
 
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.Graph3DIndex.TableArcsBlocksItem* MoveArcBlocks(PriveRo.Syvotro.Core.SpatialAPI.Graph3DIndex.TableArcsBlocksItem* _First, PriveRo.Syvotro.Core.SpatialAPI.Graph3DIndex.TableArcsBlocksItem* _Last, PriveRo.Syvotro.Core.SpatialAPI.Graph3DIndex.TableArcsBlocksItem* _Dest, App.NativeLayouts.ArcBlockAllocator* _Al, App.NativeLayouts._Undefined_move_tag moveTag, App.NativeLayouts._Range_checked_iterator_tag checkTag)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.Graph3DIndex.TableArcsBlocksItem* result = bcqr(_First, _Last, _Dest, _Al );
-        return result;
+        return bcqr(_First, _Last, _Dest, _Al );
     }
 
     internal static unsafe void LoadAttrIndexFile(PriveRo.Syvotro.Core.SpatialAPI.PointZAttrIndex* self, CFile* file, long key)
@@ -52,22 +50,19 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool ReadShellLocator(PriveRo.Syvotro.Core.SpatialAPI.ShellIndex* self, CFile* file, long key, int block, int junction, PriveRo.Syvotro.Core.GISCore.LocatorZ* locator)
     {
-        bool result = bfbs(self, file, key, block, junction, locator );
-        return result;
+        return bfbs(self, file, key, block, junction, locator );
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool ReadShellJunction3D(PriveRo.Syvotro.Core.SpatialAPI.ShellIndex* self, CFile* file, long key, int block, int junction, PriveRo.Syvotro.Core.GISCore.Junction3D* objJunction)
     {
-        bool result = bfbt(self, file, key, block, junction, objJunction );
-        return result;
+        return bfbt(self, file, key, block, junction, objJunction );
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool ReadShellEdge3D(PriveRo.Syvotro.Core.SpatialAPI.ShellIndex* self, CFile* file, long key, int block, int edge, PriveRo.Syvotro.Core.GISCore.Edge3D* objEdge)
     {
-        bool result = bfbu(self, file, key, block, edge, objEdge );
-        return result;
+        return bfbu(self, file, key, block, edge, objEdge );
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -91,14 +86,12 @@ internal partial class Module1
 
     internal static unsafe App.NativeLayouts._Undefined_move_tag DefaultMoveTagShellBlocks(PriveRo.Syvotro.Core.SpatialAPI.ShellIndex.TableBlocksItem** self)
     {
-        App.NativeLayouts._Undefined_move_tag result = default(App.NativeLayouts._Undefined_move_tag);
-        return result;
+        return default(App.NativeLayouts._Undefined_move_tag);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.ShellIndex.TableBlocksItem* MoveShellBlocks(PriveRo.Syvotro.Core.SpatialAPI.ShellIndex.TableBlocksItem* _First, PriveRo.Syvotro.Core.SpatialAPI.ShellIndex.TableBlocksItem* _Last, PriveRo.Syvotro.Core.SpatialAPI.ShellIndex.TableBlocksItem* _Dest, App.NativeLayouts.ShellBlockAllocator* _Al, App.NativeLayouts._Undefined_move_tag moveTag, App.NativeLayouts._Range_checked_iterator_tag checkTag)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.ShellIndex.TableBlocksItem* result = bcqf(_First, _Last, _Dest, _Al );
-        return result;
+        return bcqf(_First, _Last, _Dest, _Al );
     }
 
     internal static unsafe void ClearVkFullRange(vk* self)
@@ -130,22 +123,19 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool ReadTinLocator(PriveRo.Syvotro.Core.SpatialAPI.TINIndex* self, CFile* file, long key, int block, int junction, PriveRo.Syvotro.Core.GISCore.LocatorZ* locator)
     {
-        bool result = bfhl(self, file, key, block, junction, locator );
-        return result;
+        return bfhl(self, file, key, block, junction, locator );
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool ReadTinJunction(PriveRo.Syvotro.Core.SpatialAPI.TINIndex* self, CFile* file, long key, int block, int junction, PriveRo.Syvotro.Core.GISCore.Junction* objJunction)
     {
-        bool result = bfhm(self, file, key, block, junction, objJunction );
-        return result;
+        return bfhm(self, file, key, block, junction, objJunction );
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool ReadTinEdge(PriveRo.Syvotro.Core.SpatialAPI.TINIndex* self, CFile* file, long key, int block, int edge, PriveRo.Syvotro.Core.GISCore.Edge* objEdge)
     {
-        bool result = bfhn(self, file, key, block, edge, objEdge );
-        return result;
+        return bfhn(self, file, key, block, edge, objEdge );
     }
 
     internal static unsafe void ResizeAkyWithDefault(App.NativeLayouts.aky* self, ulong _Newsize)
@@ -205,8 +195,7 @@ internal partial class Module1
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.Junction** AllocateJunctionArray(App.NativeLayouts.bvi* self, ulong _Count)
     {
-        PriveRo.Syvotro.Core.GISCore.Junction** result = bfky(_Count, 0 );
-        return result;
+        return bfky(_Count, 0 );
     }
 
     internal static unsafe void DeallocateEdgeArray(App.NativeLayouts.bvl* self, PriveRo.Syvotro.Core.GISCore.Edge** _Ptr, ulong count)
@@ -217,8 +206,7 @@ internal partial class Module1
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.Edge** AllocateEdgeArray(App.NativeLayouts.bvl* self, ulong _Count)
     {
-        PriveRo.Syvotro.Core.GISCore.Edge** result = bfla(_Count, 0 );
-        return result;
+        return bfla(_Count, 0 );
     }
 
     internal static unsafe App.NativeLayouts.SixteenByteRecord33* AdvanceAmIterator(App.NativeLayouts.SixteenByteRecord33* self, long _Off)
@@ -270,8 +258,7 @@ internal partial class Module1
         // count up to it can be multiplied by 8 without overflowing 64 bits. The ternary only
         // ensures a result of at least 1, so it always yields alim.
         const ulong alim = 2305843009213693951;
-        ulong result = 1 < alim ? alim : 1;
-        return result;
+        return 1 < alim ? alim : 1;
     }
 
     internal static unsafe ulong MaxEdgeArrayCount(App.NativeLayouts.bvl* self)
@@ -279,46 +266,39 @@ internal partial class Module1
         // Same bound as MaxJunctionArrayCount: ulong.MaxValue / 8, so count * 8 stays within 64
         // bits.
         const ulong alim = 2305843009213693951;
-        ulong result = 1 < alim ? alim : 1;
-        return result;
+        return 1 < alim ? alim : 1;
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.Junction** JunctionPointerFromIterator(PriveRo.Syvotro.Core.GISCore.Junction*** _It)
     {
         // Forwards with the unchanged-base-type tag, whose overload dereferences _It, so _It must
         // not be null.
-        PriveRo.Syvotro.Core.GISCore.Junction** result = JunctionPointerFromIterator(_It, default(App.NativeLayouts._Unchanged_checked_iterator_base_type_tag) );
-        return result;
+        return JunctionPointerFromIterator(_It, default(App.NativeLayouts._Unchanged_checked_iterator_base_type_tag) );
     }
 
     internal static unsafe App.NativeLayouts.random_access_iterator_tag* JunctionIteratorTagIdentity(App.NativeLayouts.random_access_iterator_tag* self, PriveRo.Syvotro.Core.GISCore.Junction*** first, PriveRo.Syvotro.Core.GISCore.Junction*** last)
     {
-        App.NativeLayouts.random_access_iterator_tag* result = self;
-        return result;
+        return self;
     }
 
     internal static unsafe App.NativeLayouts._Scalar_ptr_iterator_tag JunctionScalarPtrTag(PriveRo.Syvotro.Core.GISCore.Junction*** first, PriveRo.Syvotro.Core.GISCore.Junction*** last)
     {
-        App.NativeLayouts._Scalar_ptr_iterator_tag result = default(App.NativeLayouts._Scalar_ptr_iterator_tag);
-        return result;
+        return default(App.NativeLayouts._Scalar_ptr_iterator_tag);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.Edge** EdgePointerFromIterator(PriveRo.Syvotro.Core.GISCore.Edge*** _It)
     {
-        PriveRo.Syvotro.Core.GISCore.Edge** result = EdgePointerFromIterator(_It, default(App.NativeLayouts._Unchanged_checked_iterator_base_type_tag) );
-        return result;
+        return EdgePointerFromIterator(_It, default(App.NativeLayouts._Unchanged_checked_iterator_base_type_tag) );
     }
 
     internal static unsafe App.NativeLayouts.random_access_iterator_tag* EdgeIteratorTagIdentity(App.NativeLayouts.random_access_iterator_tag* self, PriveRo.Syvotro.Core.GISCore.Edge*** first, PriveRo.Syvotro.Core.GISCore.Edge*** last)
     {
-        App.NativeLayouts.random_access_iterator_tag* result = self;
-        return result;
+        return self;
     }
 
     internal static unsafe App.NativeLayouts._Scalar_ptr_iterator_tag EdgeScalarPtrTag(PriveRo.Syvotro.Core.GISCore.Edge*** first, PriveRo.Syvotro.Core.GISCore.Edge*** last)
     {
-        App.NativeLayouts._Scalar_ptr_iterator_tag result = default(App.NativeLayouts._Scalar_ptr_iterator_tag);
-        return result;
+        return default(App.NativeLayouts._Scalar_ptr_iterator_tag);
     }
 
     internal static unsafe void DestroyJunctionRange(PriveRo.Syvotro.Core.GISCore.Junction** _First, PriveRo.Syvotro.Core.GISCore.Junction** _Last, App.NativeLayouts.bvi* _Al, App.NativeLayouts._Scalar_ptr_iterator_tag scalarTag)
@@ -327,8 +307,7 @@ internal partial class Module1
 
     internal static unsafe App.NativeLayouts._Undefined_move_tag DefaultMoveTagJunction(PriveRo.Syvotro.Core.GISCore.Junction*** self)
     {
-        App.NativeLayouts._Undefined_move_tag result = default(App.NativeLayouts._Undefined_move_tag);
-        return result;
+        return default(App.NativeLayouts._Undefined_move_tag);
     }
 
     internal static unsafe void DestroyEdgeRange(PriveRo.Syvotro.Core.GISCore.Edge** _First, PriveRo.Syvotro.Core.GISCore.Edge** _Last, App.NativeLayouts.bvl* _Al, App.NativeLayouts._Scalar_ptr_iterator_tag scalarTag)
@@ -337,14 +316,12 @@ internal partial class Module1
 
     internal static unsafe App.NativeLayouts._Undefined_move_tag DefaultMoveTagEdge(PriveRo.Syvotro.Core.GISCore.Edge*** self)
     {
-        App.NativeLayouts._Undefined_move_tag result = default(App.NativeLayouts._Undefined_move_tag);
-        return result;
+        return default(App.NativeLayouts._Undefined_move_tag);
     }
 
     internal static unsafe App.NativeLayouts._Undefined_move_tag DefaultMoveTagTinBlocks(PriveRo.Syvotro.Core.SpatialAPI.TINIndex.TableBlocksItem** self)
     {
-        App.NativeLayouts._Undefined_move_tag result = default(App.NativeLayouts._Undefined_move_tag);
-        return result;
+        return default(App.NativeLayouts._Undefined_move_tag);
     }
 
     internal static unsafe void FillJunctionRange(PriveRo.Syvotro.Core.GISCore.Junction** _First, ulong _Count, PriveRo.Syvotro.Core.GISCore.Junction** _Val, App.NativeLayouts.bvi* allocator, App.NativeLayouts._Scalar_ptr_iterator_tag scalarTag, App.NativeLayouts._Range_checked_iterator_tag checkTag)
@@ -361,58 +338,49 @@ internal partial class Module1
     {
         // With an unchanged base type, the iterator is the raw pointer itself, so one dereference
         // yields it.
-        PriveRo.Syvotro.Core.GISCore.Junction** result = *_It;
-        return result;
+        return *_It;
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.Edge** EdgePointerFromIterator(PriveRo.Syvotro.Core.GISCore.Edge*** _It, App.NativeLayouts._Unchanged_checked_iterator_base_type_tag baseTag)
     {
         // Same unwrapping as the junction overload; _It must not be null.
-        PriveRo.Syvotro.Core.GISCore.Edge** result = *_It;
-        return result;
+        return *_It;
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.Junction** MoveJunctionRange(PriveRo.Syvotro.Core.GISCore.Junction** _First, PriveRo.Syvotro.Core.GISCore.Junction** _Last, PriveRo.Syvotro.Core.GISCore.Junction** _Dest, App.NativeLayouts.bvi* _Al, App.NativeLayouts._Undefined_move_tag moveTag, App.NativeLayouts._Range_checked_iterator_tag checkTag)
     {
-        PriveRo.Syvotro.Core.GISCore.Junction** result = bfmg(_First, _Last, _Dest, _Al );
-        return result;
+        return bfmg(_First, _Last, _Dest, _Al );
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.Edge** MoveEdgeRange(PriveRo.Syvotro.Core.GISCore.Edge** _First, PriveRo.Syvotro.Core.GISCore.Edge** _Last, PriveRo.Syvotro.Core.GISCore.Edge** _Dest, App.NativeLayouts.bvl* _Al, App.NativeLayouts._Undefined_move_tag moveTag, App.NativeLayouts._Range_checked_iterator_tag checkTag)
     {
-        PriveRo.Syvotro.Core.GISCore.Edge** result = bfmh(_First, _Last, _Dest, _Al );
-        return result;
+        return bfmh(_First, _Last, _Dest, _Al );
     }
 
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.TINIndex.TableBlocksItem* MoveTinBlocks(PriveRo.Syvotro.Core.SpatialAPI.TINIndex.TableBlocksItem* _First, PriveRo.Syvotro.Core.SpatialAPI.TINIndex.TableBlocksItem* _Last, PriveRo.Syvotro.Core.SpatialAPI.TINIndex.TableBlocksItem* _Dest, App.NativeLayouts.TinBlockAllocator* _Al, App.NativeLayouts._Undefined_move_tag moveTag, App.NativeLayouts._Range_checked_iterator_tag checkTag)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.TINIndex.TableBlocksItem* result = bcpz(_First, _Last, _Dest, _Al );
-        return result;
+        return bcpz(_First, _Last, _Dest, _Al );
     }
 
     internal static unsafe App.NativeLayouts.random_access_iterator_tag* JunctionIteratorTag(App.NativeLayouts.random_access_iterator_tag* self, PriveRo.Syvotro.Core.GISCore.Junction*** pIter)
     {
-        App.NativeLayouts.random_access_iterator_tag* result = self;
-        return result;
+        return self;
     }
 
     internal static unsafe App.NativeLayouts.random_access_iterator_tag* EdgeIteratorTag(App.NativeLayouts.random_access_iterator_tag* self, PriveRo.Syvotro.Core.GISCore.Edge*** pIter)
     {
-        App.NativeLayouts.random_access_iterator_tag* result = self;
-        return result;
+        return self;
     }
 
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.UCSOIndex.FenceIndex* GetFenceIndex(bvt* self, long nIndex)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.UCSOIndex.FenceIndex* result = bfnl(self, nIndex );
-        return result;
+        return bfnl(self, nIndex );
     }
 
     internal static unsafe uint ThemeRecordSize(PriveRo.Syvotro.Core.SpatialAPI.AnimationNet3DTheme* self)
     {
         // The same size is returned for every theme instance, and self is not read.
-        uint result = 68;
-        return result;
+        return 68;
     }
 
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.AnimationNet3DTheme.idComparer* SetIdComparerDefault(PriveRo.Syvotro.Core.SpatialAPI.AnimationNet3DTheme.idComparer* self)
@@ -440,20 +408,17 @@ internal partial class Module1
     internal static unsafe int GetThemeTypeCode(PriveRo.Syvotro.Core.SpatialAPI.AnimationNet3DTheme* self)
     {
         // The type code is fixed for the class; self is not read.
-        int result = 22;
-        return result;
+        return 22;
     }
 
     internal static unsafe int SetThemeDoubleValue(PriveRo.Syvotro.Core.SpatialAPI.AnimationNet3DTheme* self, double value)
     {
-        int result = 0;
-        return result;
+        return 0;
     }
 
     internal static unsafe int SetThemeBufferValue(PriveRo.Syvotro.Core.SpatialAPI.AnimationNet3DTheme* self, void* value, int dataSize)
     {
-        int result = 0;
-        return result;
+        return 0;
     }
 
     internal static unsafe void* DestroyBvw(App.NativeLayouts.bvw* self, uint _Mode)
@@ -491,14 +456,12 @@ internal partial class Module1
 
     internal static unsafe App.NativeLayouts.bez* ValueFromMapIterator(App.NativeLayouts.bq.iterator* self)
     {
-        App.NativeLayouts.bez* result = DerefMapIterator(self);
-        return result;
+        return DerefMapIterator(self);
     }
 
     internal static unsafe App.NativeLayouts.bvy* ValueFromConstIterator(App.NativeLayouts.bvv.const_iterator* self)
     {
-        App.NativeLayouts.bvy* result = bfpu(self);
-        return result;
+        return bfpu(self);
     }
 
     internal static unsafe App.NativeLayouts.bvv.const_iterator* IncrementConstIterator3(App.NativeLayouts.bvv.const_iterator* self)
@@ -556,16 +519,14 @@ internal partial class Module1
     {
         // The node's stored value is read as a 64-bit integer, so values in this list must begin
         // with a long.
-        long* result = ValueToLongPointer(bfqp(_Pnode ));
-        return result;
+        return ValueToLongPointer(bfqp(_Pnode ));
     }
 
     internal static unsafe App.NativeLayouts.bwg._Node** NodeLinkPointer(App.NativeLayouts.bwg._Node* _Pnode)
     {
         // Reinterprets the node address as the address of its link. This holds only while the link
         // is the node's first field. FindMaxNode depends on that layout.
-        App.NativeLayouts.bwg._Node** result = (App.NativeLayouts.bwg._Node**)_Pnode;
-        return result;
+        return (App.NativeLayouts.bwg._Node**)_Pnode;
     }
 
     internal static unsafe App.NativeLayouts.bvv.iterator* BeginIterator(App.NativeLayouts.bvv* self, App.NativeLayouts.bvv.iterator* iter)
@@ -588,8 +549,7 @@ internal partial class Module1
     {
         // The value is reinterpreted in place, not copied; writes through the result change the
         // stored value.
-        long* result = (long*)_Val;
-        return result;
+        return (long*)_Val;
     }
 
     internal static unsafe App.NativeLayouts.bwi* AsBwiPointer(App.NativeLayouts.bwi* self)
@@ -599,8 +559,7 @@ internal partial class Module1
 
     internal static unsafe void** NodeValueVoidPointer(App.NativeLayouts.ayk._Node* _Pnode)
     {
-        void** result = ConvertToVoidPointer(bbbu(_Pnode ));
-        return result;
+        return ConvertToVoidPointer(bbbu(_Pnode ));
     }
 
     internal static unsafe App.NativeLayouts.bq.iterator* FindMapIterator(App.NativeLayouts.bq* self, App.NativeLayouts.bq.iterator* iter, void** _Keyval)
@@ -614,8 +573,7 @@ internal partial class Module1
     internal static unsafe void** ConvertToVoidPointer(App.NativeLayouts.bez* _Val)
     {
         // Reinterprets the stored value in place as a slot holding a pointer.
-        void** result = (void**)_Val;
-        return result;
+        return (void**)_Val;
     }
 
     internal static unsafe App.NativeLayouts.awv* AsAwvPointer(App.NativeLayouts.awv* self)
@@ -626,8 +584,7 @@ internal partial class Module1
     internal static unsafe App.NativeLayouts.bez* DerefMapIterator(App.NativeLayouts.bq.iterator* self)
     {
         // A mutable map iterator is read through its const form, so both must share a layout.
-        App.NativeLayouts.bez* result = bfps((App.NativeLayouts.bq.const_iterator*)self);
-        return result;
+        return bfps((App.NativeLayouts.bq.const_iterator*)self);
     }
 
     internal static unsafe App.NativeLayouts.bq.iterator* IncrementMapIterator(App.NativeLayouts.bq.iterator* self)
@@ -661,8 +618,7 @@ internal partial class Module1
         {
             _Pnode = *bfqo(_Pnode);
         }
-        App.NativeLayouts.bwg._Node* result = _Pnode;
-        return result;
+        return _Pnode;
     }
 
     internal static unsafe App.NativeLayouts.bwg._Node* FindMaxNode(App.NativeLayouts.bwg._Node* _Pnode)
@@ -673,8 +629,7 @@ internal partial class Module1
         {
             _Pnode = *NodeLinkPointer(_Pnode);
         }
-        App.NativeLayouts.bwg._Node* result = _Pnode;
-        return result;
+        return _Pnode;
     }
 
     [SpecialName()]
@@ -705,22 +660,19 @@ internal partial class Module1
         // 1152921504606846975 is ulong.MaxValue / 16, rounded down, so count * 16 cannot overflow
         // 64 bits. The result is always alim.
         const ulong alim = 1152921504606846975;
-        ulong result = 1 < alim ? alim : 1;
-        return result;
+        return 1 < alim ? alim : 1;
     }
 
     internal static unsafe App.NativeLayouts.bwg._Node* AllocateNodes(App.NativeLayouts.bwq* self, ulong _Count)
     {
-        App.NativeLayouts.bwg._Node* result = bftg(_Count, 0 );
-        return result;
+        return bftg(_Count, 0 );
     }
 
     internal static unsafe ulong MaxAwvCount(App.NativeLayouts.awv* self)
     {
         // Same bound as MaxNodeCount: ulong.MaxValue / 16.
         const ulong alim = 1152921504606846975;
-        ulong result = 1 < alim ? alim : 1;
-        return result;
+        return 1 < alim ? alim : 1;
     }
 
     internal static unsafe App.NativeLayouts.bbk* AdvanceBbkIterator(App.NativeLayouts.bbk* self, long _Off)
@@ -780,53 +732,45 @@ internal partial class Module1
 
     internal static unsafe App.NativeLayouts._Undefined_move_tag DefaultMoveTagACStyle(PriveRo.Syvotro.Core.GISCore.ACStyle*** self)
     {
-        App.NativeLayouts._Undefined_move_tag result = default(App.NativeLayouts._Undefined_move_tag);
-        return result;
+        return default(App.NativeLayouts._Undefined_move_tag);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.ACStyle** ACStyleIteratorPointer(App.NativeLayouts.bbk* _It)
     {
         // The different-base-type tag routes the iterator through bfty rather than a plain
         // dereference, because the iterator is not itself the raw pointer.
-        PriveRo.Syvotro.Core.GISCore.ACStyle** result = UncheckedACStyleIterator(_It, default(App.NativeLayouts._Different_checked_iterator_base_type_tag) );
-        return result;
+        return UncheckedACStyleIterator(_It, default(App.NativeLayouts._Different_checked_iterator_base_type_tag) );
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.ACStyle** MoveACStyleBlocks(PriveRo.Syvotro.Core.GISCore.ACStyle** _First, PriveRo.Syvotro.Core.GISCore.ACStyle** _Last, PriveRo.Syvotro.Core.GISCore.ACStyle** _Dest, App.NativeLayouts.StyleAllocator* _Al, App.NativeLayouts._Undefined_move_tag moveTag, App.NativeLayouts._Range_checked_iterator_tag checkTag)
     {
-        PriveRo.Syvotro.Core.GISCore.ACStyle** result = bcpb(_First, _Last, _Dest, _Al );
-        return result;
+        return bcpb(_First, _Last, _Dest, _Al );
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.ACStyle** UncheckedACStyleIterator(App.NativeLayouts.bbk* _It, App.NativeLayouts._Different_checked_iterator_base_type_tag baseTag)
     {
-        PriveRo.Syvotro.Core.GISCore.ACStyle** result = bfty(_It );
-        return result;
+        return bfty(_It );
     }
 
     internal static unsafe App.NativeLayouts.random_access_iterator_tag* ACStyleIteratorTag(App.NativeLayouts.random_access_iterator_tag* self, PriveRo.Syvotro.Core.GISCore.ACStyle*** pIter)
     {
-        App.NativeLayouts.random_access_iterator_tag* result = self;
-        return result;
+        return self;
     }
 
     internal static unsafe uint GetLasClassificationCode(PriveRo.Syvotro.Core.SpatialAPI.PointLASClassificationTheme* self)
     {
         // Fixed for every instance; self is not read.
-        uint result = 33;
-        return result;
+        return 33;
     }
 
     internal static unsafe int GetLasClassificationLength(PriveRo.Syvotro.Core.SpatialAPI.PointLASClassificationTheme* self)
     {
-        int result = 23;
-        return result;
+        return 23;
     }
 
     internal static unsafe App.NativeLayouts.bey* ValueFromBoIterator(App.NativeLayouts.bo.iterator* self)
     {
-        App.NativeLayouts.bey* result = DerefBoIterator(self);
-        return result;
+        return DerefBoIterator(self);
     }
 
     internal static unsafe App.NativeLayouts.bo.iterator* AdvanceBoIterator(App.NativeLayouts.bo.iterator* self)
@@ -838,8 +782,7 @@ internal partial class Module1
 
     internal static unsafe byte* NodeBytePointer(App.NativeLayouts.ayj._Node* _Pnode)
     {
-        byte* result = ConvertToBytePointer(bbbj(_Pnode ));
-        return result;
+        return ConvertToBytePointer(bbbj(_Pnode ));
     }
 
     internal static unsafe App.NativeLayouts.bo.iterator* FindBoIterator(App.NativeLayouts.bo* self, App.NativeLayouts.bo.iterator* iter, byte* _Keyval)
@@ -852,8 +795,7 @@ internal partial class Module1
     internal static unsafe byte* ConvertToBytePointer(App.NativeLayouts.bey* _Val)
     {
         // Reinterprets the stored value in place as raw bytes.
-        byte* result = (byte*)_Val;
-        return result;
+        return (byte*)_Val;
     }
 
     internal static unsafe App.NativeLayouts.awj* AsAwjPointer(App.NativeLayouts.awj* self)
@@ -863,7 +805,6 @@ internal partial class Module1
 
     internal static unsafe App.NativeLayouts.bey* DerefBoIterator(App.NativeLayouts.bo.iterator* self)
     {
-        App.NativeLayouts.bey* result = bfvk((App.NativeLayouts.bo.const_iterator*)self);
-        return result;
+        return bfvk((App.NativeLayouts.bo.const_iterator*)self);
     }
 }

@@ -38,8 +38,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         {
             while (*atcw(*athw(_Pnode)) == 0)
                 _Pnode = *athw(_Pnode);
-            App.NativeLayouts.qm._Node* ret = _Pnode;
-            return ret;
+            return _Pnode;
         }
 
         /// <summary>
@@ -50,8 +49,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         {
             ulong max_size;
             max_size = 1152921504606846975ul;
-            ulong ret = (0ul < max_size) ? max_size : (ulong)(1);
-            return ret;
+            return (0ul < max_size) ? max_size : (ulong)(1);
         }
 
         /// <summary>
@@ -59,8 +57,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         /// </summary>
         internal static unsafe App.NativeLayouts.qm._Node* AllocateNodes(App.NativeLayouts.td* self, ulong _Count)
         {
-            App.NativeLayouts.qm._Node* ret = atoc(_Count, null);
-            return ret;
+            return atoc(_Count, null);
         }
 
         /// <summary>
@@ -78,8 +75,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         {
             while (*atdn(*atdo(_Pnode)) == 0)
                 _Pnode = *atdo(_Pnode);
-            App.NativeLayouts.qv._Node* ret = _Pnode;
-            return ret;
+            return _Pnode;
         }
 
         /// <summary>
@@ -90,8 +86,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         {
             while (*atdn(*atim(_Pnode)) == 0)
                 _Pnode = *atim(_Pnode);
-            App.NativeLayouts.qv._Node* ret = _Pnode;
-            return ret;
+            return _Pnode;
         }
 
         /// <summary>
@@ -101,14 +96,12 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         {
             ulong max_size;
             max_size = 1152921504606846975ul;
-            ulong ret = (0ul < max_size) ? max_size : (ulong)(1);
-            return ret;
+            return (0ul < max_size) ? max_size : (ulong)(1);
         }
 
         internal static unsafe App.NativeLayouts.qv._Node* AllocateVNodes(App.NativeLayouts.tf* self, ulong _Count)
         {
-            App.NativeLayouts.qv._Node* ret = atog(_Count, null);
-            return ret;
+            return atog(_Count, null);
         }
 
         internal static unsafe void ConstructVNodeLink(App.NativeLayouts.tg* self, App.NativeLayouts.qv._Node** _Ptr, App.NativeLayouts.qv._Node** _Val)
@@ -123,8 +116,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         {
             while (*asyn(*asyq(_Pnode)) == 0)
                 _Pnode = *asyq(_Pnode);
-            App.NativeLayouts.pp._Node* ret = _Pnode;
-            return ret;
+            return _Pnode;
         }
 
         /// <summary>
@@ -134,8 +126,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         {
             while (*asyn(*asyp(_Pnode)) == 0)
                 _Pnode = *asyp(_Pnode);
-            App.NativeLayouts.pp._Node* ret = _Pnode;
-            return ret;
+            return _Pnode;
         }
 
         internal static unsafe void ConstructPNodeLink(App.NativeLayouts.se* self, App.NativeLayouts.pp._Node** _Ptr, App.NativeLayouts.pp._Node** _Val)
@@ -149,8 +140,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         internal static unsafe App.NativeLayouts.ls.const_iterator* AdvanceListConstIterator2(App.NativeLayouts.ls.const_iterator* self)
         {
             atmc(self);
-            App.NativeLayouts.ls.const_iterator* ret = self;
-            return ret;
+            return self;
         }
 
         /// <summary>
@@ -160,16 +150,14 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         {
             while (*aszg(*aszj(_Pnode)) == 0)
                 _Pnode = *aszj(_Pnode);
-            App.NativeLayouts.pq._Node* ret = _Pnode;
-            return ret;
+            return _Pnode;
         }
 
         internal static unsafe App.NativeLayouts.pq._Node* FindMaximumQNode(App.NativeLayouts.pq._Node* _Pnode)
         {
             while (*aszg(*aszi(_Pnode)) == 0)
                 _Pnode = *aszi(_Pnode);
-            App.NativeLayouts.pq._Node* ret = _Pnode;
-            return ret;
+            return _Pnode;
         }
 
         internal static unsafe void ConstructQNodeLink(App.NativeLayouts.sg* self, App.NativeLayouts.pq._Node** _Ptr, App.NativeLayouts.pq._Node** _Val)
@@ -180,8 +168,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         internal static unsafe App.NativeLayouts.lt.const_iterator* AdvanceLtConstIterator(App.NativeLayouts.lt.const_iterator* self)
         {
             atme(self);
-            App.NativeLayouts.lt.const_iterator* ret = self;
-            return ret;
+            return self;
         }
 
         /// <summary>
@@ -191,16 +178,14 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         {
             while (*atac(*ataf(_Pnode)) == 0)
                 _Pnode = *ataf(_Pnode);
-            App.NativeLayouts.pr._Node* ret = _Pnode;
-            return ret;
+            return _Pnode;
         }
 
         internal static unsafe App.NativeLayouts.pr._Node* FindMaximumRNode(App.NativeLayouts.pr._Node* _Pnode)
         {
             while (*atac(*atae(_Pnode)) == 0)
                 _Pnode = *atae(_Pnode);
-            App.NativeLayouts.pr._Node* ret = _Pnode;
-            return ret;
+            return _Pnode;
         }
 
         internal static unsafe void ConstructRNodeLink(App.NativeLayouts.sk* self, App.NativeLayouts.pr._Node** _Ptr, App.NativeLayouts.pr._Node** _Val)
@@ -211,8 +196,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         internal static unsafe App.NativeLayouts.lu.const_iterator* AdvanceLuConstIterator(App.NativeLayouts.lu.const_iterator* self)
         {
             atmg(self);
-            App.NativeLayouts.lu.const_iterator* ret = self;
-            return ret;
+            return self;
         }
 
         /// <summary>
@@ -222,16 +206,14 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         {
             while (*atay(*atbb(_Pnode)) == 0)
                 _Pnode = *atbb(_Pnode);
-            App.NativeLayouts.ps._Node* ret = _Pnode;
-            return ret;
+            return _Pnode;
         }
 
         internal static unsafe App.NativeLayouts.ps._Node* FindMaximumSNode(App.NativeLayouts.ps._Node* _Pnode)
         {
             while (*atay(*atba(_Pnode)) == 0)
                 _Pnode = *atba(_Pnode);
-            App.NativeLayouts.ps._Node* ret = _Pnode;
-            return ret;
+            return _Pnode;
         }
 
         internal static unsafe void ConstructSNodeLink(App.NativeLayouts.sm* self, App.NativeLayouts.ps._Node** _Ptr, App.NativeLayouts.ps._Node** _Val)
@@ -242,8 +224,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         internal static unsafe App.NativeLayouts.lv.const_iterator* AdvanceLvConstIterator(App.NativeLayouts.lv.const_iterator* self)
         {
             atmi(self);
-            App.NativeLayouts.lv.const_iterator* ret = self;
-            return ret;
+            return self;
         }
 
         /// <summary>
@@ -253,16 +234,14 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         {
             while (*atbs(*atbv(_Pnode)) == 0)
                 _Pnode = *atbv(_Pnode);
-            App.NativeLayouts.pt._Node* ret = _Pnode;
-            return ret;
+            return _Pnode;
         }
 
         internal static unsafe App.NativeLayouts.pt._Node* FindMaximumTNode(App.NativeLayouts.pt._Node* _Pnode)
         {
             while (*atbs(*atbu(_Pnode)) == 0)
                 _Pnode = *atbu(_Pnode);
-            App.NativeLayouts.pt._Node* ret = _Pnode;
-            return ret;
+            return _Pnode;
         }
 
         internal static unsafe void ConstructTNodeLink(App.NativeLayouts.so* self, App.NativeLayouts.pt._Node** _Ptr, App.NativeLayouts.pt._Node** _Val)
@@ -273,8 +252,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         internal static unsafe App.NativeLayouts.lw.const_iterator* AdvanceLwConstIterator(App.NativeLayouts.lw.const_iterator* self)
         {
             atmk(self);
-            App.NativeLayouts.lw.const_iterator* ret = self;
-            return ret;
+            return self;
         }
 
         /// <summary>
@@ -297,8 +275,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         [return: MarshalAs(UnmanagedType.U1)]
         internal static unsafe bool AreEqualIterators(App.NativeLayouts.mk* _Left, App.NativeLayouts.mk* _Right)
         {
-            bool ret = atpd((App.NativeLayouts.mr*)_Left, (App.NativeLayouts.mr*)_Right);
-            return ret;
+            return atpd((App.NativeLayouts.mr*)_Left, (App.NativeLayouts.mr*)_Right);
         }
 
         /// <summary>
@@ -327,8 +304,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         /// </summary>
         internal static unsafe App.NativeLayouts.random_access_iterator_tag* CopyRandomAccessTag(App.NativeLayouts.random_access_iterator_tag* tag, PriveRo.Syvotro.Core.GISCore.ATID** first, PriveRo.Syvotro.Core.GISCore.ATID** last)
         {
-            App.NativeLayouts.random_access_iterator_tag* ret = tag;
-            return ret;
+            return tag;
         }
 
         internal static unsafe App.NativeLayouts._Undefined_move_tag GetMoveTag(PriveRo.Syvotro.Core.GISCore.ATID** it)
@@ -391,8 +367,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         /// </summary>
         internal static unsafe App.NativeLayouts.te* ReturnSelfAllocator(App.NativeLayouts.te* self, App.NativeLayouts.qn* other)
         {
-            App.NativeLayouts.te* ret = self;
-            return ret;
+            return self;
         }
 
         internal static unsafe void ReleaseNodeLinkPointer(App.NativeLayouts.qm._Node** _Ptr)
@@ -401,8 +376,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
 
         internal static unsafe App.NativeLayouts.tg* ReturnSelfVAllocator(App.NativeLayouts.tg* self, App.NativeLayouts.qw* other)
         {
-            App.NativeLayouts.tg* ret = self;
-            return ret;
+            return self;
         }
 
         internal static unsafe void ReleaseVNodeLinkPointer(App.NativeLayouts.qv._Node** _Ptr)
@@ -411,38 +385,32 @@ using PriveRo.Syvotro.Core.SpatialAPI;
 
         internal static unsafe App.NativeLayouts.se* ReturnSelfPAllocator(App.NativeLayouts.se* self, App.NativeLayouts.dm* other)
         {
-            App.NativeLayouts.se* ret = self;
-            return ret;
+            return self;
         }
 
         internal static unsafe App.NativeLayouts.sg* ReturnSelfQAllocator(App.NativeLayouts.sg* self, App.NativeLayouts.re* other)
         {
-            App.NativeLayouts.sg* ret = self;
-            return ret;
+            return self;
         }
 
         internal static unsafe App.NativeLayouts.sk* ReturnSelfRAllocator(App.NativeLayouts.sk* self, App.NativeLayouts.rl* other)
         {
-            App.NativeLayouts.sk* ret = self;
-            return ret;
+            return self;
         }
 
         internal static unsafe App.NativeLayouts.sm* ReturnSelfSAllocator(App.NativeLayouts.sm* self, App.NativeLayouts.qc* other)
         {
-            App.NativeLayouts.sm* ret = self;
-            return ret;
+            return self;
         }
 
         internal static unsafe App.NativeLayouts.so* ReturnSelfTAllocator(App.NativeLayouts.so* self, App.NativeLayouts.hj* other)
         {
-            App.NativeLayouts.so* ret = self;
-            return ret;
+            return self;
         }
 
         internal static unsafe App.NativeLayouts.td* ReturnSelfNodeAllocator(App.NativeLayouts.td* self, App.NativeLayouts.qn* other)
         {
-            App.NativeLayouts.td* ret = self;
-            return ret;
+            return self;
         }
 
         internal static unsafe void CopyNodeLinkIntoHeap(App.NativeLayouts.qm._Node** _Ptr, App.NativeLayouts.qm._Node** _Val)
@@ -457,8 +425,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
 
         internal static unsafe App.NativeLayouts.tf* ReturnSelfVNodeAllocator(App.NativeLayouts.tf* self, App.NativeLayouts.qw* other)
         {
-            App.NativeLayouts.tf* ret = self;
-            return ret;
+            return self;
         }
 
         internal static unsafe void CopyVNodeLinkIntoHeap(App.NativeLayouts.qv._Node** _Ptr, App.NativeLayouts.qv._Node** _Val)
@@ -473,8 +440,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
 
         internal static unsafe App.NativeLayouts.sd* ReturnSelfDAllocator(App.NativeLayouts.sd* self, App.NativeLayouts.dm* other)
         {
-            App.NativeLayouts.sd* ret = self;
-            return ret;
+            return self;
         }
 
         internal static unsafe void CopyPNodeLinkIntoHeap(App.NativeLayouts.pp._Node** _Ptr, App.NativeLayouts.pp._Node** _Val)
@@ -489,8 +455,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
 
         internal static unsafe App.NativeLayouts.sf* ReturnSelfFAllocator(App.NativeLayouts.sf* self, App.NativeLayouts.re* other)
         {
-            App.NativeLayouts.sf* ret = self;
-            return ret;
+            return self;
         }
 
         internal static unsafe void CopyQNodeLinkIntoHeap(App.NativeLayouts.pq._Node** _Ptr, App.NativeLayouts.pq._Node** _Val)
@@ -505,8 +470,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
 
         internal static unsafe App.NativeLayouts.sh* ReturnSelfHAllocator(App.NativeLayouts.sh* self, App.NativeLayouts.rl* other)
         {
-            App.NativeLayouts.sh* ret = self;
-            return ret;
+            return self;
         }
 
         internal static unsafe void CopyRNodeLinkIntoHeap(App.NativeLayouts.pr._Node** _Ptr, App.NativeLayouts.pr._Node** _Val)
@@ -521,8 +485,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
 
         internal static unsafe App.NativeLayouts.sl* ReturnSelfLAllocator(App.NativeLayouts.sl* self, App.NativeLayouts.qc* other)
         {
-            App.NativeLayouts.sl* ret = self;
-            return ret;
+            return self;
         }
 
         internal static unsafe void CopySNodeLinkIntoHeap(App.NativeLayouts.ps._Node** _Ptr, App.NativeLayouts.ps._Node** _Val)
@@ -537,8 +500,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
 
         internal static unsafe App.NativeLayouts.sn* ReturnSelfNAllocator(App.NativeLayouts.sn* self, App.NativeLayouts.hj* other)
         {
-            App.NativeLayouts.sn* ret = self;
-            return ret;
+            return self;
         }
 
         internal static unsafe void CopyTNodeLinkIntoHeap(App.NativeLayouts.pt._Node** _Ptr, App.NativeLayouts.pt._Node** _Val)
@@ -564,32 +526,27 @@ using PriveRo.Syvotro.Core.SpatialAPI;
 
         internal static unsafe App.NativeLayouts.AllocatorRebinder* ReturnSelfWAllocator(App.NativeLayouts.AllocatorRebinder* self, App.NativeLayouts.qn* other)
         {
-            App.NativeLayouts.AllocatorRebinder* ret = self;
-            return ret;
+            return self;
         }
 
         internal static unsafe App.NativeLayouts.AllocatorRebinder* ReturnSelfWVAllocator(App.NativeLayouts.AllocatorRebinder* self, App.NativeLayouts.qw* other)
         {
-            App.NativeLayouts.AllocatorRebinder* ret = self;
-            return ret;
+            return self;
         }
 
         internal static unsafe App.NativeLayouts.AllocatorRebinder* ReturnSelfWQAllocator(App.NativeLayouts.AllocatorRebinder* self, App.NativeLayouts.re* other)
         {
-            App.NativeLayouts.AllocatorRebinder* ret = self;
-            return ret;
+            return self;
         }
 
         internal static unsafe App.NativeLayouts.AllocatorRebinder* ReturnSelfWRAllocator(App.NativeLayouts.AllocatorRebinder* self, App.NativeLayouts.rl* other)
         {
-            App.NativeLayouts.AllocatorRebinder* ret = self;
-            return ret;
+            return self;
         }
 
         internal static unsafe App.NativeLayouts.AllocatorRebinder* ReturnSelfWSAllocator(App.NativeLayouts.AllocatorRebinder* self, App.NativeLayouts.qc* other)
         {
-            App.NativeLayouts.AllocatorRebinder* ret = self;
-            return ret;
+            return self;
         }
 
         /// <summary>
@@ -602,8 +559,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
             atpa(node);
             if ((flags & 1) != (uint)(0))
                 delete((void*)node);
-            void* ret = node;
-            return ret;
+            return node;
         }
 
         /// <summary>
@@ -630,14 +586,12 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         /// </summary>
         internal static unsafe PriveRo.Syvotro.Core.GISCore.ATID* MoveAtidRange(PriveRo.Syvotro.Core.GISCore.ATID* _First, PriveRo.Syvotro.Core.GISCore.ATID* _Last, PriveRo.Syvotro.Core.GISCore.ATID* _Dest, App.NativeLayouts.oi* _Al, App.NativeLayouts._Undefined_move_tag moveTag, App.NativeLayouts._Range_checked_iterator_tag checkedTag)
         {
-            PriveRo.Syvotro.Core.GISCore.ATID* ret = atpj(_First, _Last, _Dest, _Al);
-            return ret;
+            return atpj(_First, _Last, _Dest, _Al);
         }
 
         internal static unsafe PriveRo.Syvotro.Core.GISCore.ATID* DereferenceCheckedIterator(PriveRo.Syvotro.Core.GISCore.ATID** _It, App.NativeLayouts._Unchanged_checked_iterator_base_type_tag __formal)
         {
-            PriveRo.Syvotro.Core.GISCore.ATID* ret = (*_It);
-            return ret;
+            return (*_It);
         }
 
         /// <summary>
@@ -656,8 +610,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
             bfdx(index);
             if ((flags & 1) != (uint)(0))
                 delete((void*)index);
-            void* ret = index;
-            return ret;
+            return index;
         }
 
         /// <summary>
@@ -665,8 +618,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         /// </summary>
         internal static unsafe App.NativeLayouts.ck* ReturnSelfListAllocator(App.NativeLayouts.UnsignedKeyMap* self, App.NativeLayouts.ck* other)
         {
-            App.NativeLayouts.ck* ret = other;
-            return ret;
+            return other;
         }
 
         /// <summary>
@@ -677,8 +629,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         internal static unsafe App.NativeLayouts.ObjectList* SwapListContents(App.NativeLayouts.ObjectList* self, App.NativeLayouts.ObjectList* other)
         {
             asoi((App.NativeLayouts.UnsignedKeyMap*)self, (App.NativeLayouts.UnsignedKeyMap*)other);
-            App.NativeLayouts.ObjectList* ret = self;
-            return ret;
+            return self;
         }
 
         /// <summary>
@@ -686,8 +637,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         /// </summary>
         internal static unsafe App.NativeLayouts.nk._Node* AllocateListNodes(App.NativeLayouts.tl* self, ulong _Count)
         {
-            App.NativeLayouts.nk._Node* ret = atps(_Count, null);
-            return ret;
+            return atps(_Count, null);
         }
 
         internal static unsafe void CopyListNodeLinkIntoHeap(App.NativeLayouts.nk._Node** _Ptr, App.NativeLayouts.nk._Node** _Val)
@@ -707,20 +657,17 @@ using PriveRo.Syvotro.Core.SpatialAPI;
 
         internal static unsafe App.NativeLayouts.AllocatorRebinder* ReturnSelfXAllocator(App.NativeLayouts.AllocatorRebinder* self, App.NativeLayouts.ne* other)
         {
-            App.NativeLayouts.AllocatorRebinder* ret = self;
-            return ret;
+            return self;
         }
 
         internal static unsafe App.NativeLayouts.tl* ReturnSelfListNodeAllocator(App.NativeLayouts.tl* self, App.NativeLayouts.ne* other)
         {
-            App.NativeLayouts.tl* ret = self;
-            return ret;
+            return self;
         }
 
         internal static unsafe App.NativeLayouts.tn* ReturnSelfListLinkAllocator(App.NativeLayouts.tn* self, App.NativeLayouts.ne* other)
         {
-            App.NativeLayouts.tn* ret = self;
-            return ret;
+            return self;
         }
 
         /// <summary>
@@ -729,8 +676,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         [System.Runtime.CompilerServices.SpecialName()]
         internal static unsafe App.NativeLayouts.ne* ReturnFirstOperand(App.NativeLayouts.ne* left, App.NativeLayouts.ne* right)
         {
-            App.NativeLayouts.ne* ret = left;
-            return ret;
+            return left;
         }
 
         /// <summary>
@@ -747,8 +693,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         /// </summary>
         internal static uint GetObjectBlockId(ulong objectID)
         {
-            uint ret = (objectID != ulong.MaxValue) ? ((uint)((objectID >> (int)(32)))) : (System.UInt32.MaxValue);
-            return ret;
+            return (objectID != ulong.MaxValue) ? ((uint)((objectID >> (int)(32)))) : (System.UInt32.MaxValue);
         }
 
         /// <summary>
@@ -757,8 +702,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         /// </summary>
         internal static uint GetObjectIndex(ulong objectID)
         {
-            uint ret = (objectID != ulong.MaxValue) ? ((uint)(((objectID << (int)(32)) >> (int)(32)))) : (System.UInt32.MaxValue);
-            return ret;
+            return (objectID != ulong.MaxValue) ? ((uint)(((objectID << (int)(32)) >> (int)(32)))) : (System.UInt32.MaxValue);
         }
 
         /// <summary>
@@ -801,8 +745,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         [return: MarshalAs(UnmanagedType.U1)]
         internal static unsafe bool IsNotEqualConstIterator(App.NativeLayouts.UnsignedKeyMap.const_iterator* self, App.NativeLayouts.UnsignedKeyMap.const_iterator* _Right)
         {
-            bool ret = !atqt(self, _Right);
-            return ret;
+            return !atqt(self, _Right);
         }
 
         /// <summary>
@@ -812,8 +755,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         {
             while (*atrk(*atrx(_Pnode)) == 0)
                 _Pnode = *atrx(_Pnode);
-            App.NativeLayouts.nk._Node* ret = _Pnode;
-            return ret;
+            return _Pnode;
         }
 
         /// <summary>
@@ -846,15 +788,13 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         {
             while (*atrk(*GetListNodeLink(_Pnode)) == 0)
                 _Pnode = *GetListNodeLink(_Pnode);
-            App.NativeLayouts.nk._Node* ret = _Pnode;
-            return ret;
+            return _Pnode;
         }
 
         internal static unsafe App.NativeLayouts.UnsignedKeyMap.const_iterator* AdvanceListConstIteratorForward(App.NativeLayouts.UnsignedKeyMap.const_iterator* self)
         {
             atrl(self);
-            App.NativeLayouts.UnsignedKeyMap.const_iterator* ret = self;
-            return ret;
+            return self;
         }
 
         /// <summary>
@@ -863,8 +803,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         internal static unsafe App.NativeLayouts.WordBlock41* ResetIteratorBase(App.NativeLayouts.WordBlock41* self)
         {
             arpf((App.NativeLayouts._Iterator_base_aux*)self);
-            App.NativeLayouts.WordBlock41* ret = self;
-            return ret;
+            return self;
         }
 
         /// <summary>
@@ -873,8 +812,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         internal static unsafe App.NativeLayouts.ue* ResetIteratorDerived(App.NativeLayouts.ue* self)
         {
             ResetIteratorBase((App.NativeLayouts.WordBlock41*)self);
-            App.NativeLayouts.ue* ret = self;
-            return ret;
+            return self;
         }
 
         /// <summary>
@@ -894,8 +832,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         internal static unsafe App.NativeLayouts.UnsignedKeyMap.iterator* BeginListIterator(App.NativeLayouts.UnsignedKeyMap* self, App.NativeLayouts.UnsignedKeyMap.iterator* result)
         {
             InitializeListIterator(result, *atrs(self), self);
-            App.NativeLayouts.UnsignedKeyMap.iterator* ret = result;
-            return ret;
+            return result;
         }
 
         /// <summary>
@@ -904,8 +841,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         /// </summary>
         internal static unsafe App.NativeLayouts.nk._Node** GetListNodeLink(App.NativeLayouts.nk._Node* _Pnode)
         {
-            App.NativeLayouts.nk._Node** _Ptr = (App.NativeLayouts.nk._Node**)_Pnode;
-            return _Ptr;
+            return (App.NativeLayouts.nk._Node**)_Pnode;
         }
 
         internal static unsafe void NoOpListNodeLinkRelease(App.NativeLayouts.nk._Node** _Ptr)
@@ -940,8 +876,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
             ReleaseTableStructure(table);
             if ((flags & 1) != (uint)(0))
                 delete((void*)table);
-            void* ret = table;
-            return ret;
+            return table;
         }
 
         /// <summary>
@@ -949,14 +884,12 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         /// </summary>
         internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.FeatureJagge* GetFeatureJagge(PriveRo.Syvotro.Core.SpatialAPI.FeatureMap* self)
         {
-            PriveRo.Syvotro.Core.SpatialAPI.FeatureJagge* ret = (PriveRo.Syvotro.Core.SpatialAPI.FeatureJagge*)axwc((PriveRo.Syvotro.Core.SpatialAPI.MapDirectory*)self, ((int)0));
-            return ret;
+            return (PriveRo.Syvotro.Core.SpatialAPI.FeatureJagge*)axwc((PriveRo.Syvotro.Core.SpatialAPI.MapDirectory*)self, ((int)0));
         }
 
         internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.FeatureJagge* GetFeatureJaggeOrDefault(PriveRo.Syvotro.Core.SpatialAPI.FeatureMap* self)
         {
-            PriveRo.Syvotro.Core.SpatialAPI.FeatureJagge* ret = GetFeatureJagge(self);
-            return ret;
+            return GetFeatureJagge(self);
         }
 
         /// <summary>
@@ -965,8 +898,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         /// </summary>
         internal static unsafe ulong GetFeatureJaggeSize(PriveRo.Syvotro.Core.SpatialAPI.FeatureMap* self)
         {
-            ulong ret = (((uint)(axut((PriveRo.Syvotro.Core.SpatialAPI.MapDirectory*)self)) == (uint)(0)) ? (ulong)(0) : (askg(GetFeatureJagge(self))));
-            return ret;
+            return (((uint)(axut((PriveRo.Syvotro.Core.SpatialAPI.MapDirectory*)self)) == (uint)(0)) ? (ulong)(0) : (askg(GetFeatureJagge(self))));
         }
 
         /// <summary>
@@ -976,8 +908,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         [return: MarshalAs(UnmanagedType.U1)]
         internal static unsafe bool IsFeatureMapEmpty(PriveRo.Syvotro.Core.SpatialAPI.FeatureMap* self)
         {
-            bool ret = (((uint)(axut((PriveRo.Syvotro.Core.SpatialAPI.MapDirectory*)self)) != (uint)(0)) && !asjt((PriveRo.Syvotro.Core.SpatialAPI.FeatureJagge*)(GetFeatureJaggeOrDefault(self)))) ? (false) : (true);
-            return ret;
+            return (((uint)(axut((PriveRo.Syvotro.Core.SpatialAPI.MapDirectory*)self)) != (uint)(0)) && !asjt((PriveRo.Syvotro.Core.SpatialAPI.FeatureJagge*)(GetFeatureJaggeOrDefault(self)))) ? (false) : (true);
         }
 
         /// <summary>
@@ -995,14 +926,12 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         /// </summary>
         internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.BaseFeatureJagge* GetBaseFeatureJagge(PriveRo.Syvotro.Core.SpatialAPI.FeatureMap* self, int jagge)
         {
-            PriveRo.Syvotro.Core.SpatialAPI.BaseFeatureJagge* ret = (PriveRo.Syvotro.Core.SpatialAPI.BaseFeatureJagge*)axwc((PriveRo.Syvotro.Core.SpatialAPI.MapDirectory*)self, jagge);
-            return ret;
+            return (PriveRo.Syvotro.Core.SpatialAPI.BaseFeatureJagge*)axwc((PriveRo.Syvotro.Core.SpatialAPI.MapDirectory*)self, jagge);
         }
 
         internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.BaseFeatureJagge* GetBaseFeatureJaggeOrDefault(PriveRo.Syvotro.Core.SpatialAPI.FeatureMap* self, int jagge)
         {
-            PriveRo.Syvotro.Core.SpatialAPI.BaseFeatureJagge* ret = GetBaseFeatureJagge(self, jagge);
-            return ret;
+            return GetBaseFeatureJagge(self, jagge);
         }
 
         /// <summary>
@@ -1010,8 +939,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         /// </summary>
         internal static unsafe uint GetJaggeBlockCount(PriveRo.Syvotro.Core.SpatialAPI.FeatureMap* self, int jagge)
         {
-            uint ret = ascj((PriveRo.Syvotro.Core.SpatialAPI.BaseFeatureJagge*)(GetBaseFeatureJaggeOrDefault(self, jagge)));
-            return ret;
+            return ascj((PriveRo.Syvotro.Core.SpatialAPI.BaseFeatureJagge*)(GetBaseFeatureJaggeOrDefault(self, jagge)));
         }
 
         /// <summary>
@@ -1020,8 +948,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         /// </summary>
         internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.BaseBlock* GetBaseBlock(PriveRo.Syvotro.Core.SpatialAPI.FeatureMap* self, uint block, int jagge)
         {
-            PriveRo.Syvotro.Core.SpatialAPI.BaseBlock* ret = ascn((PriveRo.Syvotro.Core.SpatialAPI.BaseFeatureJagge*)(GetBaseFeatureJagge(self, jagge)), block);
-            return ret;
+            return ascn((PriveRo.Syvotro.Core.SpatialAPI.BaseFeatureJagge*)(GetBaseFeatureJagge(self, jagge)), block);
         }
 
         /// <summary>
@@ -1029,8 +956,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         /// </summary>
         internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.FeatureBlock* GetFeatureBlock(PriveRo.Syvotro.Core.SpatialAPI.FeatureMap* self, uint block)
         {
-            PriveRo.Syvotro.Core.SpatialAPI.FeatureBlock* ret = (PriveRo.Syvotro.Core.SpatialAPI.FeatureBlock*)ascn((PriveRo.Syvotro.Core.SpatialAPI.BaseFeatureJagge*)(GetFeatureJagge(self)), block);
-            return ret;
+            return (PriveRo.Syvotro.Core.SpatialAPI.FeatureBlock*)ascn((PriveRo.Syvotro.Core.SpatialAPI.BaseFeatureJagge*)(GetFeatureJagge(self)), block);
         }
 
         /// <summary>
@@ -1038,8 +964,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         /// </summary>
         internal static unsafe int GetObjectJaggeIndex(PriveRo.Syvotro.Core.SpatialAPI.FeatureMap* self, ulong idObject)
         {
-            int ret = berg(attk(self, idObject));
-            return ret;
+            return berg(attk(self, idObject));
         }
 
         /// <summary>
@@ -1053,8 +978,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         internal static unsafe App.NativeLayouts.NativeList* AssignMaBase(App.NativeLayouts.NativeList* self, App.NativeLayouts.NativeList* other)
         {
             atwv((App.NativeLayouts.mp*)self, (App.NativeLayouts.mp*)other);
-            App.NativeLayouts.NativeList* ret = self;
-            return ret;
+            return self;
         }
 
         /// <summary>
@@ -1062,16 +986,14 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         /// </summary>
         internal static unsafe CFile* GetMapFile(PriveRo.Syvotro.Core.SpatialAPI.FeatureMap* self)
         {
-            CFile* ret = (CFile*)axif(axur((PriveRo.Syvotro.Core.SpatialAPI.MapDirectory*)self));
-            return ret;
+            return (CFile*)axif(axur((PriveRo.Syvotro.Core.SpatialAPI.MapDirectory*)self));
         }
 
         [System.Runtime.CompilerServices.SpecialName()]
         internal static unsafe App.NativeLayouts.NativeList* SwapMaContents(App.NativeLayouts.NativeList* self, App.NativeLayouts.NativeList* other)
         {
             atwt((App.NativeLayouts.mp*)self, (App.NativeLayouts.mp*)other);
-            App.NativeLayouts.NativeList* ret = self;
-            return ret;
+            return self;
         }
 
         internal static unsafe void ResizeMeBuffer(App.NativeLayouts.me* self, ulong _Newsize)
@@ -1085,22 +1007,19 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         [return: MarshalAs(UnmanagedType.U1)]
         internal static unsafe bool IsUpEmpty(App.NativeLayouts.up* self)
         {
-            bool ret = (aufi(self) == (ulong)(0)) ? (true) : (false);
-            return ret;
+            return (aufi(self) == (ulong)(0)) ? (true) : (false);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         internal static unsafe bool IsUqEmpty(App.NativeLayouts.uq* self)
         {
-            bool ret = (auge(self) == (ulong)(0)) ? (true) : (false);
-            return ret;
+            return (auge(self) == (ulong)(0)) ? (true) : (false);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         internal static unsafe bool IsGbEmpty(App.NativeLayouts.gb* self)
         {
-            bool ret = (arql(self) == (ulong)(0)) ? (true) : (false);
-            return ret;
+            return (arql(self) == (ulong)(0)) ? (true) : (false);
         }
 
         /// <summary>
@@ -1110,8 +1029,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         internal static unsafe PriveRo.Syvotro.Core.GISCore.us* SetIndexPointer(PriveRo.Syvotro.Core.GISCore.us* self, PriveRo.Syvotro.Core.SpatialAPI.BaseIndex* p)
         {
             *(PriveRo.Syvotro.Core.SpatialAPI.BaseIndex**)self = p;
-            PriveRo.Syvotro.Core.GISCore.us* ret = self;
-            return ret;
+            return self;
         }
 
         /// <summary>
@@ -1124,8 +1042,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
 
         internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.BaseIndex* GetIndexPointer(PriveRo.Syvotro.Core.GISCore.us* self)
         {
-            PriveRo.Syvotro.Core.SpatialAPI.BaseIndex* ret = (*(PriveRo.Syvotro.Core.SpatialAPI.BaseIndex**)self);
-            return ret;
+            return (*(PriveRo.Syvotro.Core.SpatialAPI.BaseIndex**)self);
         }
 
         /// <summary>
@@ -1134,20 +1051,17 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         internal static unsafe App.NativeLayouts.ut* SetUnmappedPointer(App.NativeLayouts.ut* self, PriveRo.Syvotro.Core.GISCore.Unmapped* _Ptr)
         {
             *(PriveRo.Syvotro.Core.GISCore.Unmapped**)self = _Ptr;
-            App.NativeLayouts.ut* ret = self;
-            return ret;
+            return self;
         }
 
         internal static unsafe PriveRo.Syvotro.Core.GISCore.Unmapped* GetUnmappedPointer(App.NativeLayouts.ut* self)
         {
-            PriveRo.Syvotro.Core.GISCore.Unmapped* ret = GetUnmappedPointerValue(self);
-            return ret;
+            return GetUnmappedPointerValue(self);
         }
 
         internal static unsafe PriveRo.Syvotro.Core.GISCore.Unmapped* GetUnmappedPointerValue(App.NativeLayouts.ut* self)
         {
-            PriveRo.Syvotro.Core.GISCore.Unmapped* ret = (*(PriveRo.Syvotro.Core.GISCore.Unmapped**)self);
-            return ret;
+            return (*(PriveRo.Syvotro.Core.GISCore.Unmapped**)self);
         }
 
         /// <summary>
@@ -1156,14 +1070,12 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         internal static unsafe App.NativeLayouts.uu* SetStringArrayPointer(App.NativeLayouts.uu* self, CStringArray* _Ptr)
         {
             *(CStringArray**)self = _Ptr;
-            App.NativeLayouts.uu* ret = self;
-            return ret;
+            return self;
         }
 
         internal static unsafe CStringArray* GetStringArray(App.NativeLayouts.uu* self)
         {
-            CStringArray* ret = GetStringArrayValue(self);
-            return ret;
+            return GetStringArrayValue(self);
         }
 
         /// <summary>
@@ -1209,21 +1121,18 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         [return: MarshalAs(UnmanagedType.U1)]
         internal static unsafe bool IsLessULong(App.NativeLayouts.cg* self, ulong* _Left, ulong* _Right)
         {
-            bool ret = ((*_Left) < (*_Right));
-            return ret;
+            return ((*_Left) < (*_Right));
         }
 
         internal static unsafe ulong* GetNwNodeValue(App.NativeLayouts.ListNodeStorage._Node* _Pnode)
         {
-            ulong* ret = ReturnULongPointer(aspd(_Pnode));
-            return ret;
+            return ReturnULongPointer(aspd(_Pnode));
         }
 
         internal static unsafe App.NativeLayouts.mp.iterator* BeginMpIterator(App.NativeLayouts.mp* self, App.NativeLayouts.mp.iterator* result)
         {
             InitializeMpIterator(result, *aspe(self), self);
-            App.NativeLayouts.mp.iterator* ret = result;
-            return ret;
+            return result;
         }
 
         /// <summary>
@@ -1231,14 +1140,12 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         /// </summary>
         internal static unsafe App.NativeLayouts.cg* ReturnSelfCgAllocator(App.NativeLayouts.mp* self, App.NativeLayouts.cg* other)
         {
-            App.NativeLayouts.cg* ret = other;
-            return ret;
+            return other;
         }
 
         internal static unsafe ulong* ReturnULongPointer(ulong* _Val)
         {
-            ulong* ret = _Val;
-            return ret;
+            return _Val;
         }
 
         /// <summary>
@@ -1253,22 +1160,19 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         internal static unsafe App.NativeLayouts.mp.iterator* AdvanceMpIterator(App.NativeLayouts.mp.iterator* self)
         {
             AdvanceMpConstIterator((App.NativeLayouts.mp.const_iterator*)self);
-            App.NativeLayouts.mp.iterator* ret = self;
-            return ret;
+            return self;
         }
 
         internal static unsafe CStringArray* GetStringArrayValue(App.NativeLayouts.uu* self)
         {
-            CStringArray* ret = *(CStringArray**)self;
-            return ret;
+            return *(CStringArray**)self;
         }
 
         internal static unsafe App.NativeLayouts.ListNodeStorage._Node* FindMinimumNwNode(App.NativeLayouts.ListNodeStorage._Node* _Pnode)
         {
             while (*asqr(*asqu(_Pnode)) == 0)
                 _Pnode = *asqu(_Pnode);
-            App.NativeLayouts.ListNodeStorage._Node* ret = _Pnode;
-            return ret;
+            return _Pnode;
         }
 
         /// <summary>
@@ -1292,8 +1196,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         internal static unsafe App.NativeLayouts.mp.const_iterator* AdvanceMpConstIterator(App.NativeLayouts.mp.const_iterator* self)
         {
             atzs(self);
-            App.NativeLayouts.mp.const_iterator* ret = self;
-            return ret;
+            return self;
         }
 
         /// <summary>
@@ -1302,8 +1205,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         [return: MarshalAs(UnmanagedType.U1)]
         internal static unsafe bool IsNotEqualLl(App.NativeLayouts.ll* self, App.NativeLayouts.ll* _Right)
         {
-            bool ret = !atzt(self, _Right);
-            return ret;
+            return !atzt(self, _Right);
         }
 
         /// <summary>
@@ -1313,8 +1215,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         internal static unsafe App.NativeLayouts.SixteenByteRecord48* OffsetUjIterator(App.NativeLayouts.SixteenByteRecord48* self, long _Off)
         {
             atzx((App.NativeLayouts.bi*)self, _Off);
-            App.NativeLayouts.SixteenByteRecord48* ret = self;
-            return ret;
+            return self;
         }
 
         /// <summary>
@@ -1324,7 +1225,6 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         internal static unsafe App.NativeLayouts.SixteenByteRecord46* OffsetVfIterator(App.NativeLayouts.SixteenByteRecord46* self, long _Off)
         {
             atzv((App.NativeLayouts.IntIterator*)self, _Off);
-            App.NativeLayouts.SixteenByteRecord46* ret = self;
-            return ret;
+            return self;
         }
     }
