@@ -272,10 +272,10 @@ namespace Drawing_Resource_Transfer_Wizard
                 // built from the same method on the same instance compares equal, so this removal
                 // matches the one added below. Assigning the same control again removes and
                 // re-adds it, leaving exactly one subscription. Assigning null only detaches.
-                EventHandler val = RadioButtonYes_CheckedChanged;
+                EventHandler onCheckedChanged = RadioButtonYes_CheckedChanged;
                 if (_RadioButtonYes != null)
                 {
-                    _RadioButtonYes.CheckedChanged -= val;
+                    _RadioButtonYes.CheckedChanged -= onCheckedChanged;
                 }
 
                 // Store before subscribing, so the handler is attached to the control this
@@ -283,7 +283,7 @@ namespace Drawing_Resource_Transfer_Wizard
                 _RadioButtonYes = value;
                 if (_RadioButtonYes != null)
                 {
-                    _RadioButtonYes.CheckedChanged += val;
+                    _RadioButtonYes.CheckedChanged += onCheckedChanged;
                 }
             }
         }
@@ -299,16 +299,16 @@ namespace Drawing_Resource_Transfer_Wizard
                 // Same rewiring as RadioButtonYes, but for RadioButtonNo_CheckedChanged. Without
                 // the removal, swapping controls would leave the old button still firing this
                 // handler.
-                EventHandler val = RadioButtonNo_CheckedChanged;
+                EventHandler onCheckedChanged = RadioButtonNo_CheckedChanged;
                 if (_RadioButtonNo != null)
                 {
-                    _RadioButtonNo.CheckedChanged -= val;
+                    _RadioButtonNo.CheckedChanged -= onCheckedChanged;
                 }
 
                 _RadioButtonNo = value;
                 if (_RadioButtonNo != null)
                 {
-                    _RadioButtonNo.CheckedChanged += val;
+                    _RadioButtonNo.CheckedChanged += onCheckedChanged;
                 }
             }
         }

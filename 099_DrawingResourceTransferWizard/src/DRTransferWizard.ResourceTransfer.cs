@@ -47,13 +47,13 @@ namespace Drawing_Resource_Transfer_Wizard
 				TreeNodeDrwSketchedSymbols.Checked = true;
 				TreeNodeDrwSketchedSymbols.ImageIndex = 3;
 				TreeNodeDrwSketchedSymbols.SelectedImageIndex = 3;
-				IEnumerator enumerator = null;
+				IEnumerator borderDefs = null;
 				try
 				{
-					enumerator = DrwDoc.BorderDefinitions.GetEnumerator();
-					while (enumerator.MoveNext())
+					borderDefs = DrwDoc.BorderDefinitions.GetEnumerator();
+					while (borderDefs.MoveNext())
 					{
-						BorderDefinition Def = (BorderDefinition)enumerator.Current;
+						BorderDefinition Def = (BorderDefinition)borderDefs.Current;
 						// Default borders are never listed, so they are never copied.
 						if (!Def.IsDefault)
 						{
@@ -74,19 +74,19 @@ namespace Drawing_Resource_Transfer_Wizard
 				}
 				finally
 				{
-					if (enumerator is IDisposable)
+					if (borderDefs is IDisposable)
 					{
-						(enumerator as IDisposable).Dispose();
+						(borderDefs as IDisposable).Dispose();
 					}
 				}
 
-				IEnumerator enumerator2 = null;
+				IEnumerator titleBlockDefs = null;
 				try
 				{
-					enumerator2 = DrwDoc.TitleBlockDefinitions.GetEnumerator();
-					while (enumerator2.MoveNext())
+					titleBlockDefs = DrwDoc.TitleBlockDefinitions.GetEnumerator();
+					while (titleBlockDefs.MoveNext())
 					{
-						TitleBlockDefinition Def = (TitleBlockDefinition)enumerator2.Current;
+						TitleBlockDefinition Def = (TitleBlockDefinition)titleBlockDefs.Current;
 						DrawingSketch Sketch = Def.Sketch;
 						if (this.IsSketchTransferable(ref Sketch, Def.Name))
 						{
@@ -103,18 +103,18 @@ namespace Drawing_Resource_Transfer_Wizard
 				}
 				finally
 				{
-					if (enumerator2 is IDisposable)
+					if (titleBlockDefs is IDisposable)
 					{
-						(enumerator2 as IDisposable).Dispose();
+						(titleBlockDefs as IDisposable).Dispose();
 					}
 				}
-				IEnumerator enumerator3 = null;
+				IEnumerator symbolDefs = null;
 				try
 				{
-					enumerator3 = DrwDoc.SketchedSymbolDefinitions.GetEnumerator();
-					while (enumerator3.MoveNext())
+					symbolDefs = DrwDoc.SketchedSymbolDefinitions.GetEnumerator();
+					while (symbolDefs.MoveNext())
 					{
-						SketchedSymbolDefinition Def = (SketchedSymbolDefinition)enumerator3.Current;
+						SketchedSymbolDefinition Def = (SketchedSymbolDefinition)symbolDefs.Current;
 						DrawingSketch Sketch = Def.Sketch;
 						if (this.IsSketchTransferable(ref Sketch, Def.Name))
 						{
@@ -131,9 +131,9 @@ namespace Drawing_Resource_Transfer_Wizard
 				}
 				finally
 				{
-					if (enumerator3 is IDisposable)
+					if (symbolDefs is IDisposable)
 					{
-						(enumerator3 as IDisposable).Dispose();
+						(symbolDefs as IDisposable).Dispose();
 					}
 				}
 				// Called only when all three enumerations complete; after an exception the tree is
@@ -794,10 +794,10 @@ namespace Drawing_Resource_Transfer_Wizard
 			{
 				PropertySet CustProps = this.InvUtil.GetCustomPropertySet(this.InvSrcDrw);
 				this.CustomDrwProperties = new Hashtable();
-				IEnumerator enumerator = ListViewTargets.CheckedItems.GetEnumerator();
-				while (enumerator.MoveNext())
+				IEnumerator targetItems = ListViewTargets.CheckedItems.GetEnumerator();
+				while (targetItems.MoveNext())
 				{
-					ListViewItem Item = (ListViewItem)enumerator.Current;
+					ListViewItem Item = (ListViewItem)targetItems.Current;
 					// Resets the per-target counter that the pause dialog shows as progress within
 					// the current drawing.
 					this.NumResourcesProcessed = 0;
@@ -827,10 +827,10 @@ namespace Drawing_Resource_Transfer_Wizard
 					TreeNode NodeDrwBorders = RootNode.Nodes[0];
 					TreeNode NodeDrwTblocks = RootNode.Nodes[1];
 					TreeNode NodeDrwSketchedSymbols = RootNode.Nodes[2];
-					IEnumerator enumerator2 = NodeDrwBorders.Nodes.GetEnumerator();
-					while (enumerator2.MoveNext())
+					IEnumerator borderNodes = NodeDrwBorders.Nodes.GetEnumerator();
+					while (borderNodes.MoveNext())
 					{
-						TreeNode B = (TreeNode)enumerator2.Current;
+						TreeNode B = (TreeNode)borderNodes.Current;
 						if (B.Checked)
 						{
 							this.NumResourcesProcessed = checked(this.NumResourcesProcessed + 1);
@@ -843,10 +843,10 @@ namespace Drawing_Resource_Transfer_Wizard
 							this.UpdateNumResSkipped(ref this.NumResSkipped, skip);
 						}
 					}
-					IEnumerator enumerator3 = NodeDrwTblocks.Nodes.GetEnumerator();
-					while (enumerator3.MoveNext())
+					IEnumerator titleBlockNodes = NodeDrwTblocks.Nodes.GetEnumerator();
+					while (titleBlockNodes.MoveNext())
 					{
-						TreeNode B = (TreeNode)enumerator3.Current;
+						TreeNode B = (TreeNode)titleBlockNodes.Current;
 						if (B.Checked)
 						{
 							this.NumResourcesProcessed = checked(this.NumResourcesProcessed + 1);
@@ -856,10 +856,10 @@ namespace Drawing_Resource_Transfer_Wizard
 							this.UpdateNumResSkipped(ref this.NumResSkipped, skip);
 						}
 					}
-					IEnumerator enumerator4 = NodeDrwSketchedSymbols.Nodes.GetEnumerator();
-					while (enumerator4.MoveNext())
+					IEnumerator symbolNodes = NodeDrwSketchedSymbols.Nodes.GetEnumerator();
+					while (symbolNodes.MoveNext())
 					{
-						TreeNode B = (TreeNode)enumerator4.Current;
+						TreeNode B = (TreeNode)symbolNodes.Current;
 						if (B.Checked)
 						{
 							this.NumResourcesProcessed = checked(this.NumResourcesProcessed + 1);
