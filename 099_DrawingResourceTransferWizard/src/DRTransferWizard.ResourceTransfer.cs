@@ -199,8 +199,7 @@ namespace Drawing_Resource_Transfer_Wizard
 			{
 				result = Path.GetPathRoot(path);
 			}
-			string dir = result;
-			return dir;
+			return result;
 		}
 
 		private void ButtonSource_Click(object sender, EventArgs e)

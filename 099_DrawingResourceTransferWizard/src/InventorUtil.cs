@@ -389,8 +389,7 @@ namespace Drawing_Resource_Transfer_Wizard
                 System.Collections.IDictionaryEnumerator Hasher = CustomDrwPropsTable.GetEnumerator();
                 while (Hasher.MoveNext())
                 {
-                    object obj = Hasher.Value;
-                    Property InvProperty = (Property)obj;
+                    Property InvProperty = (Property)Hasher.Value;
                     object Exists = TargetPropNamesTable[InvProperty.Name];
                     if (Exists == null)
                     {
