@@ -59,8 +59,7 @@ namespace InventorAddInUtils
                 h = default;
             }
 
-            IntPtr t = new IntPtr(h);
-            return t;
+            return new IntPtr(h);
         }
 
         [HandleProcessCorruptedStateExceptions]
