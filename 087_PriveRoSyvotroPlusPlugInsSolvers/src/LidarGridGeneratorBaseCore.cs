@@ -84,8 +84,7 @@ namespace PriveRo.SyvotroPlus.PlugIns.Solvers.LidarGridGeneratorBaseCore
         {	
             // The row and column counts are cast to uint, so a negative value wraps to a very
             // large count instead of failing here.
-            long result = (long)SdeDll.ForecastGridSize(262659, (uint)rows, (uint)cols);
-            return result;
+            return (long)SdeDll.ForecastGridSize(262659, (uint)rows, (uint)cols);
         }
 
         public unsafe bool terminateFlag
