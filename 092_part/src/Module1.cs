@@ -59,8 +59,7 @@ internal unsafe partial class Module1
 
     internal static AFX_MSGMAP* GetMessageMap(CExportESRIAsciiApp* app)
     {
-        AFX_MSGMAP* map = GetThisMessageMap();
-        return map;
+        return GetThisMessageMap();
     }
 
     internal static void DestroyApp(CExportESRIAsciiApp* app)
@@ -72,7 +71,6 @@ internal unsafe partial class Module1
     {
         // The value InitWinApp returns is not checked; this method returns 1 in every case.
         InitWinApp((CWinApp*)app);
-        int result = 1;
-        return result;
+        return 1;
     }
 }
