@@ -328,8 +328,7 @@ namespace PriveRo.Syvotro.Common
         /// <returns></returns>
         public double GeoDistanceToView(double dist)
         {
-            double result = dist * UnitMeters / (scale * PixelSize);
-            return result;
+            return dist * UnitMeters / (scale * PixelSize);
         }
 
         /// <summary>
@@ -338,8 +337,7 @@ namespace PriveRo.Syvotro.Common
         /// </summary>
         public double ViewDistanceToGeo(double dist)
         {
-            double result = this.scale * PixelSize * dist / UnitMeters;
-            return result;
+            return this.scale * PixelSize * dist / UnitMeters;
         }
 
         /// <summary>
@@ -403,8 +401,7 @@ namespace PriveRo.Syvotro.Common
         {
             get
             {
-                double result = 0.0254 / (double)dpix;
-                return result;
+                return 0.0254 / (double)dpix;
             }
         }
 
@@ -428,8 +425,7 @@ namespace PriveRo.Syvotro.Common
             var deltaX = Math.Abs(Math.Abs(widthXCos) * sw + Math.Abs(widthYSin) * sh);
             var deltaY = Math.Abs(Math.Abs(widthYSin) * sw + Math.Abs(widthXCos) * sh);
 
-            Rect3D result = new Rect3D(this.Centre.X - (deltaX * 0.5), this.Centre.Y - (deltaY * 0.5), 0, deltaX, deltaY, 0);
-            return result;
+            return new Rect3D(this.Centre.X - (deltaX * 0.5), this.Centre.Y - (deltaY * 0.5), 0, deltaX, deltaY, 0);
         }
 
         /// <summary>
