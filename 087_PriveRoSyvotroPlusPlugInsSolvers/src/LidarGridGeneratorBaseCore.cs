@@ -62,7 +62,7 @@ namespace PriveRo.SyvotroPlus.PlugIns.Solvers.LidarGridGeneratorBaseCore
             for(; indx < grids->Size();++indx)
             {
                 result = *(ACGridLayer**)grids->At(indx);
-                if (result != (ACGridLayer*)parameters.outLayer)
+                if (result != parameters.outLayer)
                   return result;
                 result = null;
             }	     
@@ -107,7 +107,7 @@ namespace PriveRo.SyvotroPlus.PlugIns.Solvers.LidarGridGeneratorBaseCore
                     if(parameters.transformGrid != null)
                     {
                         SdeDll.SetGridTransformationTerminateFlag(
-                        (GridTransformation*)parameters.transformGrid,value);
+                        parameters.transformGrid,value);
                     }
                 }
             }
