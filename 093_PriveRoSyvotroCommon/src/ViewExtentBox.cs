@@ -401,7 +401,7 @@ namespace PriveRo.Syvotro.Common
         {
             get
             {
-                return 0.0254 / (double)dpix;
+                return 0.0254 / dpix;
             }
         }
 
