@@ -701,7 +701,7 @@ internal partial class Module1
         int valid;
         // The && short-circuits, so the directory is looked up only when the block has an owner. A
         // block with no owner, or whose owner's directory is empty, reports false.
-        if (GetFeatureOwner((PriveRo.Syvotro.Core.SpatialAPI.FeatureBlock*)block) != null && !IsDirectoryEmpty(GetJaggeDirectory((PriveRo.Syvotro.Core.SpatialAPI.Jagge*)GetFeatureOwner((PriveRo.Syvotro.Core.SpatialAPI.FeatureBlock*)block))))
+        if (GetFeatureOwner((PriveRo.Syvotro.Core.SpatialAPI.FeatureBlock*)block) != null && !IsDirectoryEmpty(GetJaggeDirectory(GetFeatureOwner((PriveRo.Syvotro.Core.SpatialAPI.FeatureBlock*)block))))
         {
             valid = 1;
         }
@@ -753,7 +753,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint GetZAttributeRecordSize(PriveRo.Syvotro.Core.SpatialAPI.PointZAttrBlock* block)
     {
-        return GetFieldDescriptionRecordSize(GetFieldDescriptions((PriveRo.Syvotro.Core.SpatialAPI.BaseMapDirectory*)GetJaggeDirectory((PriveRo.Syvotro.Core.SpatialAPI.Jagge*)GetBlockOwner((PriveRo.Syvotro.Core.SpatialAPI.BaseBlock*)block))));
+        return GetFieldDescriptionRecordSize(GetFieldDescriptions(GetJaggeDirectory(GetBlockOwner((PriveRo.Syvotro.Core.SpatialAPI.BaseBlock*)block))));
     }
     internal static unsafe uint GetFieldDescriptionRecordSize(PriveRo.Syvotro.Core.GISCore.ACFieldDescriptionList* fdl)
     {

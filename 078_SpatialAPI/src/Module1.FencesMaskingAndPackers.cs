@@ -301,7 +301,7 @@ internal partial class Module1
 	internal unsafe static bj.const_iterator* GetLookupConstBeginIterator(bj* table, bj.const_iterator* iterator)
 	{
 		// Same pattern as the keyed-set begin iterator, applied to the lookup table.
-		bbdl(iterator, *(long*)baop(table), table);
+		bbdl(iterator, *baop(table), table);
 		return iterator;
 	}
 

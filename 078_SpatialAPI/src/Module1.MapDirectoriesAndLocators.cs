@@ -203,9 +203,9 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static bxn._Node* FindLeftmostNode4(bxn._Node* _Pnode)
 	{
-		while (*bgwh(*(bxn._Node**)bgwl(_Pnode)) == 0)
+		while (*bgwh(*bgwl(_Pnode)) == 0)
 		{
-			_Pnode = *(bxn._Node**)bgwl(_Pnode);
+			_Pnode = *bgwl(_Pnode);
 		}
 		return _Pnode;
 	}
@@ -214,9 +214,9 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static bxn._Node* FindRightmostNode2(bxn._Node* _Pnode)
 	{
-		while (*bgwh(*(bxn._Node**)NodeToPointerSlot(_Pnode)) == 0)
+		while (*bgwh(*NodeToPointerSlot(_Pnode)) == 0)
 		{
-			_Pnode = *(bxn._Node**)NodeToPointerSlot(_Pnode);
+			_Pnode = *NodeToPointerSlot(_Pnode);
 		}
 		return _Pnode;
 	}
@@ -388,7 +388,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static byg.iterator* BeginIterator(byg* a, byg.iterator* b)
 	{
-		SetIteratorNode(b, *(byl._Node**)bhbw(a), a);
+		SetIteratorNode(b, *bhbw(a), a);
 		return b;
 	}
 	internal unsafe static byi* ToMapBaseIterator(byg.iterator* a)
@@ -512,9 +512,9 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static byl._Node* FindMapLeftmost(byl._Node* _Pnode)
 	{
-		while (*bhch(*(byl._Node**)bhck(_Pnode)) == 0)
+		while (*bhch(*bhck(_Pnode)) == 0)
 		{
-			_Pnode = *(byl._Node**)bhck(_Pnode);
+			_Pnode = *bhck(_Pnode);
 		}
 		return _Pnode;
 	}
@@ -523,9 +523,9 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static byl._Node* FindMapRightmost(byl._Node* _Pnode)
 	{
-		while (*bhch(*(byl._Node**)MapNodeToPointerSlot(_Pnode)) == 0)
+		while (*bhch(*MapNodeToPointerSlot(_Pnode)) == 0)
 		{
-			_Pnode = *(byl._Node**)MapNodeToPointerSlot(_Pnode);
+			_Pnode = *MapNodeToPointerSlot(_Pnode);
 		}
 		return _Pnode;
 	}
@@ -754,7 +754,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static BaseMapDirectory* GetDirectoryAt(BaseMapDirectoryList* a, int index)
 	{
-		return *(BaseMapDirectory**)bnwm((aow*)a, (ulong)index);
+		return *bnwm((aow*)a, (ulong)index);
 	}
 	/// <summary>
 	/// Takes the same index rule as GetDirectoryAt, but reads through the bhho accessor instead of
@@ -762,7 +762,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static BaseMapDirectory* PeekDirectoryAt(BaseMapDirectoryList* a, int index)
 	{
-		return *(BaseMapDirectory**)bhho((aow*)a, (ulong)index);
+		return *bhho((aow*)a, (ulong)index);
 	}
 	/// <summary>
 	/// Empty means azrb reports exactly zero entries.

@@ -140,7 +140,7 @@ internal partial class Module1
     {
         // The start node is the pointer stored in the first 8 bytes of what assf returns for this
         // container.
-        astg(it, *(long*)assf(self), self);
+        astg(it, *assf(self), self);
         return it;
     }
 
@@ -360,7 +360,7 @@ internal partial class Module1
         void* place = (void*)_Ptr;
         // Placement new of 8 bytes at _Ptr allocates nothing. It only yields the slot where the
         // node pointer is stored.
-        slot = (App.NativeLayouts.nb._Node**)@new(8uL, place);
+        slot = @new(8uL, place);
         // A null slot means no storage was given, and then nothing is written.
         if (slot != null)
         {
@@ -409,7 +409,7 @@ internal partial class Module1
     internal static float fabsf(float _X)
     {
         // Math.Abs on a float returns a float, so the cast loses nothing. NaN stays NaN.
-        return (float)Math.Abs(_X);
+        return Math.Abs(_X);
     }
 
     internal static float abs(float _X)

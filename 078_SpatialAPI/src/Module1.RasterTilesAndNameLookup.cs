@@ -22,7 +22,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ulong Raster3DMapRecordCount(PriveRo.Syvotro.Core.SpatialAPI.Raster3DMap* _this, PriveRo.Syvotro.Core.GISCore.ATTSID* _id, PriveRo.Syvotro.Core.GISCore.ATTSRecord* _record)
     {
-        return (ulong)Module1.Raster3DMapSizeX(_this, 0) * (ulong)Module1.Raster3DMapSizeY(_this, 0) * Module1.Raster3DMapSizeZ(_this, 0);
+        return Module1.Raster3DMapSizeX(_this, 0) * Module1.Raster3DMapSizeY(_this, 0) * Module1.Raster3DMapSizeZ(_this, 0);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.InfoMapDir* Raster3DMapLocateDir(PriveRo.Syvotro.Core.SpatialAPI.Raster3DMap* _this, PriveRo.Syvotro.Core.GISCore.LocatorZ* @_locator, double _distance, int _normal)
@@ -68,7 +68,7 @@ internal partial class Module1
         // A negative exponent takes the reciprocal of the positive power. With _x of 0 this gives
         // 1.0 / 0.0, which is infinity in double arithmetic. With _y of 0 the loop never
         // multiplies, so every base, including 0, gives 1.
-        return _y < ((int)0L) ? ((double)1.0 / _result) : _result;
+        return _y < ((int)0L) ? (1.0 / _result) : _result;
     }
 
     /// <summary>
@@ -694,7 +694,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ulong RasterMapRecordCount(PriveRo.Syvotro.Core.SpatialAPI.RasterMap* _this, PriveRo.Syvotro.Core.GISCore.ATTSID* _id, PriveRo.Syvotro.Core.GISCore.ATTSRecord* _record)
     {
-        return (ulong)Module1.RasterMapSizeX(_this, 0) * (ulong)Module1.RasterMapSizeY(_this, 0);
+        return Module1.RasterMapSizeX(_this, 0) * Module1.RasterMapSizeY(_this, 0);
     }
 
     internal static unsafe PriveRo.Syvotro.Core.GISCore.InfoMapDir* RasterMapLocateDir(PriveRo.Syvotro.Core.SpatialAPI.RasterMap* _this, PriveRo.Syvotro.Core.GISCore.LocatorZ* @_locator, double _distance, int _normal)
@@ -712,7 +712,7 @@ internal partial class Module1
     {
         // The callee takes row, column, row count, column count in that order. This differs from
         // the parameter order here, which is low row, high row, left column, right column.
-        return Module1.RasterJaggeHasRegion(((PriveRo.Syvotro.Core.SpatialAPI.RasterJagge*)Module1.GetJagge(((PriveRo.Syvotro.Core.SpatialAPI.MapDirectory*)_this), _Jagge)), uLowRow, uLeftColumn, uHighRow - uLowRow + 1u, uRightColumn - uLeftColumn + 1u);
+        return Module1.RasterJaggeHasRegion((Module1.GetJagge(((PriveRo.Syvotro.Core.SpatialAPI.MapDirectory*)_this), _Jagge)), uLowRow, uLeftColumn, uHighRow - uLowRow + 1u, uRightColumn - uLeftColumn + 1u);
     }
 
     /// <summary>

@@ -790,7 +790,7 @@ internal partial class Module1
 
     internal static unsafe Object2D* ReadArcObject(DBSpatialIndex* index, BaseIndex* subObjectIndex, ObjectIndex* objectIndex, CFile* file, long key)
     {
-        return (Object2D*)bfdv((ArcIndex*)subObjectIndex, file, key, objectIndex);
+        return bfdv((ArcIndex*)subObjectIndex, file, key, objectIndex);
     }
 
     /// <summary>

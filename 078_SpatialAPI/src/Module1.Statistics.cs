@@ -493,7 +493,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static Native.cc.const_iterator* BeginConstIterator(Native.cc* container, Native.cc.const_iterator* result)
     {
-        bant(result, *(long*)azyk(container), container);
+        bant(result, *azyk(container), container);
         return result;
     }
 
@@ -645,7 +645,7 @@ internal unsafe partial class Module1
 
     internal static Native.bzl.iterator* BeginListIterator(Native.bzl* list, Native.bzl.iterator* result)
     {
-        InsertListNode(result, *(long*)bhxu(list), list);
+        InsertListNode(result, *bhxu(list), list);
         return result;
     }
 

@@ -436,7 +436,7 @@ internal partial class Module1
     internal static unsafe uint* ObjectBlockAsUintPtr(PriveRo.Syvotro.Core.SpatialAPI.DBTopologyIndex.LoadedObjectsBlock* block, uint n) {
         // n is cut to 16 bits, so an index of 65536 reads slot 0, and n must stay below 65536. The
         // block is read through the ObjectLoadedDataBlock layout, so both types must share it.
-        return (uint*)GetObjectBlockValue((PriveRo.Syvotro.Core.SpatialAPI.DBObjectIndex.ObjectLoadedDataBlock*)block, (ushort)n);
+        return GetObjectBlockValue((PriveRo.Syvotro.Core.SpatialAPI.DBObjectIndex.ObjectLoadedDataBlock*)block, (ushort)n);
     }
     internal static unsafe uint ReadLoadedLhtBlockValue(PriveRo.Syvotro.Core.SpatialAPI.DBTopologyIndex.LoadedLHTDBlock* block, ushort n) {
         // The slot is read as a signed int and cast without a check, so the bit pattern is kept:

@@ -1029,7 +1029,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NodeTree.iterator* AssignBxeIterator(NodeTree* a, NodeTree.iterator* b)
     {
-        SeekIterator(b, *(NodeTree._Node**)GetHeaderNode(a), a);
+        SeekIterator(b, *GetHeaderNode(a), a);
         return b;
     }
 }

@@ -502,8 +502,8 @@ internal partial class Module1 {
 	/// never terminates.
 	/// </summary>
 	internal static unsafe agl._Node* LeftmostMapNode(agl._Node* _Pnode) {
-		while (*axct(*(agl._Node**) axdf(_Pnode)) == 0) {
-			_Pnode = *(agl._Node**) axdf(_Pnode);
+		while (*axct(*axdf(_Pnode)) == 0) {
+			_Pnode = *axdf(_Pnode);
 		}
 		return _Pnode;
 	}
@@ -548,8 +548,8 @@ internal partial class Module1 {
 	/// unmarked node on that path.
 	/// </summary>
 	internal static unsafe agu._Node* LeftmostListNode(agu._Node* _Pnode) {
-		while (*axah(*(agu._Node**) axar(_Pnode)) == 0) {
-			_Pnode = *(agu._Node**) axar(_Pnode);
+		while (*axah(*axar(_Pnode)) == 0) {
+			_Pnode = *axar(_Pnode);
 		}
 		return _Pnode;
 	}
@@ -568,8 +568,8 @@ internal partial class Module1 {
 	/// Same walk as LeftmostListNode, but through the link stored in the node's first field.
 	/// </summary>
 	internal static unsafe agu._Node* RightmostListNode(agu._Node* _Pnode) {
-		while (*axah(*(agu._Node**) ListNodeLinkAddress(_Pnode)) == 0) {
-			_Pnode = *(agu._Node**) ListNodeLinkAddress(_Pnode);
+		while (*axah(*ListNodeLinkAddress(_Pnode)) == 0) {
+			_Pnode = *ListNodeLinkAddress(_Pnode);
 		}
 		return _Pnode;
 	}
@@ -589,7 +589,7 @@ internal partial class Module1 {
 	/// container.
 	/// </summary>
 	internal static unsafe cd.iterator* DequeBeginIterator(cd* self, cd.iterator* it) {
-		InitDequeIterator(it, *(agu._Node**) axam(self), self);
+		InitDequeIterator(it, *axam(self), self);
 		return it;
 	}
 
@@ -660,8 +660,8 @@ internal partial class Module1 {
 	/// before it.
 	/// </summary>
 	internal static unsafe ahe._Node* LeftmostSetNode(ahe._Node* _Pnode) {
-		while (*axbr(*(ahe._Node**) axcf(_Pnode)) == 0) {
-			_Pnode = *(ahe._Node**) axcf(_Pnode);
+		while (*axbr(*axcf(_Pnode)) == 0) {
+			_Pnode = *axcf(_Pnode);
 		}
 		return _Pnode;
 	}
@@ -680,8 +680,8 @@ internal partial class Module1 {
 	/// Walks through the first-field link until the next node is marked.
 	/// </summary>
 	internal static unsafe ahe._Node* RightmostSetNode(ahe._Node* _Pnode) {
-		while (*axbr(*(ahe._Node**) SetNodeLinkAddress(_Pnode)) == 0) {
-			_Pnode = *(ahe._Node**) SetNodeLinkAddress(_Pnode);
+		while (*axbr(*SetNodeLinkAddress(_Pnode)) == 0) {
+			_Pnode = *SetNodeLinkAddress(_Pnode);
 		}
 		return _Pnode;
 	}
@@ -713,7 +713,7 @@ internal partial class Module1 {
 	/// Begin starts from the node read through axbz(self).
 	/// </summary>
 	internal static unsafe ce.iterator* VectorBeginIterator(ce* self, ce.iterator* it) {
-		InitVectorIterator(it, *(ahe._Node**) axbz(self), self);
+		InitVectorIterator(it, *axbz(self), self);
 		return it;
 	}
 
@@ -766,8 +766,8 @@ internal partial class Module1 {
 	/// Same walk as LeftmostMapNode, but through the first-field link instead of axdf.
 	/// </summary>
 	internal static unsafe agl._Node* LeftmostMapTreeNode(agl._Node* _Pnode) {
-		while (*axct(*(agl._Node**) MapNodeLinkAddress(_Pnode)) == 0) {
-			_Pnode = *(agl._Node**) MapNodeLinkAddress(_Pnode);
+		while (*axct(*MapNodeLinkAddress(_Pnode)) == 0) {
+			_Pnode = *MapNodeLinkAddress(_Pnode);
 		}
 		return _Pnode;
 	}
@@ -796,7 +796,7 @@ internal partial class Module1 {
 	/// Begin starts from the node read through axda(self).
 	/// </summary>
 	internal static unsafe bz.iterator* SetBeginIterator(bz* self, bz.iterator* it) {
-		InitSetIterator(it, *(agl._Node**) axda(self), self);
+		InitSetIterator(it, *axda(self), self);
 		return it;
 	}
 
@@ -851,8 +851,8 @@ internal partial class Module1 {
 	/// Follows the axev link until the target node is marked.
 	/// </summary>
 	internal static unsafe agc._Node* LeftmostDequeNode(agc._Node* _Pnode) {
-		while (*axei(*(agc._Node**) axev(_Pnode)) == 0) {
-			_Pnode = *(agc._Node**) axev(_Pnode);
+		while (*axei(*axev(_Pnode)) == 0) {
+			_Pnode = *axev(_Pnode);
 		}
 		return _Pnode;
 	}
@@ -883,8 +883,8 @@ internal partial class Module1 {
 	/// Walks through the first-field link until the next node is marked.
 	/// </summary>
 	internal static unsafe agc._Node* RightmostDequeNode(agc._Node* _Pnode) {
-		while (*axei(*(agc._Node**) DequeNodeLinkAddress(_Pnode)) == 0) {
-			_Pnode = *(agc._Node**) DequeNodeLinkAddress(_Pnode);
+		while (*axei(*DequeNodeLinkAddress(_Pnode)) == 0) {
+			_Pnode = *DequeNodeLinkAddress(_Pnode);
 		}
 		return _Pnode;
 	}
@@ -913,7 +913,7 @@ internal partial class Module1 {
 	/// Begin starts from the node read through axep(self).
 	/// </summary>
 	internal static unsafe bx.iterator* ListBeginIterator(bx* self, bx.iterator* it) {
-		InitListIterator(it, *(agc._Node**) axep(self), self);
+		InitListIterator(it, *axep(self), self);
 		return it;
 	}
 
@@ -968,8 +968,8 @@ internal partial class Module1 {
 	/// Follows the axgk link until the target node's marker byte is nonzero.
 	/// </summary>
 	internal static unsafe aft._Node* LeftmostMapPairNode(aft._Node* _Pnode) {
-		while (*axfy(*(aft._Node**) axgk(_Pnode)) == 0) {
-			_Pnode = *(aft._Node**) axgk(_Pnode);
+		while (*axfy(*axgk(_Pnode)) == 0) {
+			_Pnode = *axgk(_Pnode);
 		}
 		return _Pnode;
 	}
@@ -999,8 +999,8 @@ internal partial class Module1 {
 	/// Walks through the first-field link until the next node is marked.
 	/// </summary>
 	internal static unsafe aft._Node* RightmostMapPairNode(aft._Node* _Pnode) {
-		while (*axfy(*(aft._Node**) MapPairNodeLinkAddress(_Pnode)) == 0) {
-			_Pnode = *(aft._Node**) MapPairNodeLinkAddress(_Pnode);
+		while (*axfy(*MapPairNodeLinkAddress(_Pnode)) == 0) {
+			_Pnode = *MapPairNodeLinkAddress(_Pnode);
 		}
 		return _Pnode;
 	}
@@ -1029,7 +1029,7 @@ internal partial class Module1 {
 	/// Begin starts from the node read through axgf(self).
 	/// </summary>
 	internal static unsafe bw.iterator* MapBeginIterator(bw* self, bw.iterator* it) {
-		InitMapIterator(it, *(aft._Node**) axgf(self), self);
+		InitMapIterator(it, *axgf(self), self);
 		return it;
 	}
 
@@ -1097,7 +1097,7 @@ internal partial class Module1 {
 		for (uint index = 0; index < count; index++) {
 			// Each entry is read as a ushort at its own address. For example, if entry 3 holds
 			// 0x0102 and tagDesc is 258, the method returns 3.
-			if (*(ushort*) axmb(tags, (ulong) index) == tagDesc) {
+			if (*axmb(tags, (ulong) index) == tagDesc) {
 				return index;
 			}
 		}

@@ -711,11 +711,11 @@ partial class Module1
         // The next-node address is read once for the test and again in the body, so that link must
         // not change between the two reads. Nothing but a nonzero flag ends the loop, so every
         // chain passed in must reach one.
-        while (*bazw((App.NativeLayouts.ayg._Node*)(*(long*)bamu(_Pnode))) == 0)
+        while (*bazw((App.NativeLayouts.ayg._Node*)(*bamu(_Pnode))) == 0)
         {
             // A zero flag lets the walk move into that node. If the first node reached from _Pnode
             // already has a nonzero flag, _Pnode comes back unchanged.
-            _Pnode = (App.NativeLayouts.ayg._Node*)(*(long*)bamu(_Pnode));
+            _Pnode = (App.NativeLayouts.ayg._Node*)(*bamu(_Pnode));
         }
 
         // The result is always a node the walk stood on, never the node whose flag stopped it.

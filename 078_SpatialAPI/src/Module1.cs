@@ -426,7 +426,7 @@ internal partial class Module1
 
 	internal static unsafe int GetFeatureBlockSize(PriveRo.Syvotro.Core.SpatialAPI.FeatureBlock* block)
 	{
-		return bheh((PriveRo.Syvotro.Core.SpatialAPI.BaseMapDirectory*)bnub((PriveRo.Syvotro.Core.SpatialAPI.Jagge*)bnsy((PriveRo.Syvotro.Core.SpatialAPI.BaseBlock*)block)));
+		return bheh(bnub(bnsy((PriveRo.Syvotro.Core.SpatialAPI.BaseBlock*)block)));
 	}
 
 	internal static unsafe uint GetFeatureBlockLength(PriveRo.Syvotro.Core.SpatialAPI.FeatureBlock* block)
@@ -482,7 +482,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe uint GetFeatureBlockMapSize(PriveRo.Syvotro.Core.SpatialAPI.FeatureBlock* block)
 	{
-		return GetFeatureMapSize((PriveRo.Syvotro.Core.SpatialAPI.FeatureMap*)bnub((PriveRo.Syvotro.Core.SpatialAPI.Jagge*)bnsy((PriveRo.Syvotro.Core.SpatialAPI.BaseBlock*)block)));
+		return GetFeatureMapSize((PriveRo.Syvotro.Core.SpatialAPI.FeatureMap*)bnub(bnsy((PriveRo.Syvotro.Core.SpatialAPI.BaseBlock*)block)));
 	}
 
 	/// <summary>
@@ -767,7 +767,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe lk.iterator* GetListBegin(lk* list, lk.iterator* result)
 	{
-		SetListIteratorNode(result, *(na._Node**)asox(list), list);
+		SetListIteratorNode(result, *asox(list), list);
 		return result;
 	}
 
@@ -792,7 +792,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe mp.const_iterator* GetMapBegin(mp* map, mp.const_iterator* result)
 	{
-		asne(result, *(ListNodeStorage._Node**)aspe(map), map);
+		asne(result, *aspe(map), map);
 		return result;
 	}
 
@@ -991,7 +991,7 @@ internal partial class Module1
 
 	internal static unsafe UnsignedKeyMap.const_iterator* GetSetBegin(UnsignedKeyMap* set, UnsignedKeyMap.const_iterator* result)
 	{
-		atrq(result, *(nk._Node**)atrs(set), set);
+		atrq(result, *atrs(set), set);
 		return result;
 	}
 

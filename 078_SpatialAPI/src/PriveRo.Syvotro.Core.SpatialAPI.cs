@@ -713,7 +713,7 @@ internal partial class Module1
     {
         // Constructs an 8-byte link slot at _Ptr and copies the pointer held in *_Val into it.
         // _Val must point at a readable link.
-        App.NativeLayouts.bwg._Node** result = (App.NativeLayouts.bwg._Node**)@new(8, (void*)_Ptr );
+        App.NativeLayouts.bwg._Node** result = @new(8, (void*)_Ptr );
         // The slot is written only when construction returned non-null storage, so a null result
         // leaves the slot untouched.
         if (result != null)

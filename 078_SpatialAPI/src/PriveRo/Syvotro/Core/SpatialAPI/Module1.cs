@@ -693,7 +693,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         /// </summary>
         internal static uint GetObjectBlockId(ulong objectID)
         {
-            return (objectID != ulong.MaxValue) ? ((uint)((objectID >> (int)(32)))) : (System.UInt32.MaxValue);
+            return (objectID != ulong.MaxValue) ? ((uint)((objectID >> (32)))) : (System.UInt32.MaxValue);
         }
 
         /// <summary>
@@ -702,7 +702,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         /// </summary>
         internal static uint GetObjectIndex(ulong objectID)
         {
-            return (objectID != ulong.MaxValue) ? ((uint)(((objectID << (int)(32)) >> (int)(32)))) : (System.UInt32.MaxValue);
+            return (objectID != ulong.MaxValue) ? ((uint)(((objectID << (32)) >> (32)))) : (System.UInt32.MaxValue);
         }
 
         /// <summary>
@@ -711,8 +711,8 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         /// </summary>
         internal static unsafe void SplitObjectId(ulong objectID, uint* iBlock, uint* iObject)
         {
-            *iBlock = (uint)(GetObjectBlockId(objectID));
-            *iObject = (uint)(GetObjectIndex(objectID));
+            *iBlock = (GetObjectBlockId(objectID));
+            *iObject = (GetObjectIndex(objectID));
         }
 
         /// <summary>
@@ -763,7 +763,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         /// </summary>
         internal static unsafe void SwapBytes(sbyte* _Left, sbyte* _Right)
         {
-            if (_Left != (sbyte*)_Right)
+            if (_Left != _Right)
             {
                 sbyte temp = *_Left;
                 *_Left = *_Right;
@@ -884,7 +884,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         /// </summary>
         internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.FeatureJagge* GetFeatureJagge(PriveRo.Syvotro.Core.SpatialAPI.FeatureMap* self)
         {
-            return (PriveRo.Syvotro.Core.SpatialAPI.FeatureJagge*)axwc((PriveRo.Syvotro.Core.SpatialAPI.MapDirectory*)self, ((int)0));
+            return (PriveRo.Syvotro.Core.SpatialAPI.FeatureJagge*)axwc((PriveRo.Syvotro.Core.SpatialAPI.MapDirectory*)self, (0));
         }
 
         internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.FeatureJagge* GetFeatureJaggeOrDefault(PriveRo.Syvotro.Core.SpatialAPI.FeatureMap* self)
@@ -898,7 +898,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         /// </summary>
         internal static unsafe ulong GetFeatureJaggeSize(PriveRo.Syvotro.Core.SpatialAPI.FeatureMap* self)
         {
-            return (((uint)(axut((PriveRo.Syvotro.Core.SpatialAPI.MapDirectory*)self)) == (uint)(0)) ? (ulong)(0) : (askg(GetFeatureJagge(self))));
+            return (((axut((PriveRo.Syvotro.Core.SpatialAPI.MapDirectory*)self)) == (uint)(0)) ? (ulong)(0) : (askg(GetFeatureJagge(self))));
         }
 
         /// <summary>
@@ -908,7 +908,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         [return: MarshalAs(UnmanagedType.U1)]
         internal static unsafe bool IsFeatureMapEmpty(PriveRo.Syvotro.Core.SpatialAPI.FeatureMap* self)
         {
-            return (((uint)(axut((PriveRo.Syvotro.Core.SpatialAPI.MapDirectory*)self)) != (uint)(0)) && !asjt((PriveRo.Syvotro.Core.SpatialAPI.FeatureJagge*)(GetFeatureJaggeOrDefault(self)))) ? (false) : (true);
+            return (((axut((PriveRo.Syvotro.Core.SpatialAPI.MapDirectory*)self)) != (uint)(0)) && !asjt((GetFeatureJaggeOrDefault(self)))) ? (false) : (true);
         }
 
         /// <summary>
@@ -916,7 +916,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         /// </summary>
         internal static unsafe void ClearFeatureJagge(PriveRo.Syvotro.Core.SpatialAPI.FeatureMap* self)
         {
-            if ((uint)(axut((PriveRo.Syvotro.Core.SpatialAPI.MapDirectory*)self)) == (uint)(0))
+            if ((axut((PriveRo.Syvotro.Core.SpatialAPI.MapDirectory*)self)) == (uint)(0))
                 return;
             askc(GetFeatureJagge(self), uint.MaxValue, false);
         }
@@ -939,7 +939,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         /// </summary>
         internal static unsafe uint GetJaggeBlockCount(PriveRo.Syvotro.Core.SpatialAPI.FeatureMap* self, int jagge)
         {
-            return ascj((PriveRo.Syvotro.Core.SpatialAPI.BaseFeatureJagge*)(GetBaseFeatureJaggeOrDefault(self, jagge)));
+            return ascj((GetBaseFeatureJaggeOrDefault(self, jagge)));
         }
 
         /// <summary>
@@ -948,7 +948,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         /// </summary>
         internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.BaseBlock* GetBaseBlock(PriveRo.Syvotro.Core.SpatialAPI.FeatureMap* self, uint block, int jagge)
         {
-            return ascn((PriveRo.Syvotro.Core.SpatialAPI.BaseFeatureJagge*)(GetBaseFeatureJagge(self, jagge)), block);
+            return ascn((GetBaseFeatureJagge(self, jagge)), block);
         }
 
         /// <summary>
@@ -986,7 +986,7 @@ using PriveRo.Syvotro.Core.SpatialAPI;
         /// </summary>
         internal static unsafe CFile* GetMapFile(PriveRo.Syvotro.Core.SpatialAPI.FeatureMap* self)
         {
-            return (CFile*)axif(axur((PriveRo.Syvotro.Core.SpatialAPI.MapDirectory*)self));
+            return axif(axur((PriveRo.Syvotro.Core.SpatialAPI.MapDirectory*)self));
         }
 
         [System.Runtime.CompilerServices.SpecialName()]
