@@ -34,7 +34,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
         {
             // Stays false until every field is stored; if an exception escapes first, the finally
             // block disposes the base, since the caller never receives the object.
-            bool flag = false;
+            bool bSetupOk = false;
 
             try
             {
@@ -43,11 +43,11 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
                 this.mEdgeID2 = edgeID2;
                 this.mEdge2Path = gcPath2;
 
-                flag = true;
+                bSetupOk = true;
             }
             finally
             {
-                if (!flag)
+                if (!bSetupOk)
                 {
                     Dispose(true);
                 }

@@ -26,16 +26,16 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
         {
             // False until the dimension is stored, so a failure disposes the base before the
             // exception leaves the constructor.
-            bool flag = false;
+            bool bSetupOk = false;
 
             try
             {
                 this.mgc3DADimension = gcDimension;
-                flag = true;
+                bSetupOk = true;
             }
             finally
             {
-                if (!flag)
+                if (!bSetupOk)
                 {
                     Dispose(true);
                 }
