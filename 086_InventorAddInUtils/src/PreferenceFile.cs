@@ -13,13 +13,11 @@ namespace InventorAddInUtils
 
         private unsafe void ReleaseNative()
         {
-            UTxPrefFile* h;
             UTxPrefFile* s = m_pPrefFile;
             if (s != null)
             {
-                h = s;
-                Module1.anv(h);
-                Module1.delete(h);
+                Module1.anv(s);
+                Module1.delete(s);
                 // Clearing the pointer makes a later release find null and do nothing, so the
                 // native object is deleted once.
                 m_pPrefFile = default;
@@ -30,13 +28,11 @@ namespace InventorAddInUtils
 
         private unsafe void FinalizeNative()
         {
-            UTxPrefFile* h;
             UTxPrefFile* s = m_pPrefFile;
             if (s != null)
             {
-                h = s;
-                Module1.anv(h);
-                Module1.delete(h);
+                Module1.anv(s);
+                Module1.delete(s);
                 m_pPrefFile = default;
             }
 
@@ -67,13 +63,11 @@ namespace InventorAddInUtils
         {
             if (h == true)
             {
-                UTxPrefFile* s;
                 UTxPrefFile* t = m_pPrefFile;
                 if (t != null)
                 {
-                    s = t;
-                    Module1.anv(s);
-                    Module1.delete(s);
+                    Module1.anv(t);
+                    Module1.delete(t);
                     m_pPrefFile = default;
                 }
             }
