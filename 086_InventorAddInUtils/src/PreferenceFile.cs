@@ -13,11 +13,11 @@ namespace InventorAddInUtils
 
         private unsafe void ReleaseNative()
         {
-            UTxPrefFile* s = m_pPrefFile;
-            if (s != null)
+            UTxPrefFile* prefFile = m_pPrefFile;
+            if (prefFile != null)
             {
-                Module1.anv(s);
-                Module1.delete(s);
+                Module1.anv(prefFile);
+                Module1.delete(prefFile);
                 // Clearing the pointer makes a later release find null and do nothing, so the
                 // native object is deleted once.
                 m_pPrefFile = default;
@@ -28,11 +28,11 @@ namespace InventorAddInUtils
 
         private unsafe void FinalizeNative()
         {
-            UTxPrefFile* s = m_pPrefFile;
-            if (s != null)
+            UTxPrefFile* prefFile = m_pPrefFile;
+            if (prefFile != null)
             {
-                Module1.anv(s);
-                Module1.delete(s);
+                Module1.anv(prefFile);
+                Module1.delete(prefFile);
                 m_pPrefFile = default;
             }
 
@@ -44,18 +44,18 @@ namespace InventorAddInUtils
         /// </summary>
         public unsafe IntPtr Id()
         {
-            void* h;
-            UTxPrefFile* s = m_pPrefFile;
-            if (s != null)
+            void* id;
+            UTxPrefFile* prefFile = m_pPrefFile;
+            if (prefFile != null)
             {
-                h = Module1.anw(s);
+                id = Module1.anw(prefFile);
             }
             else
             {
-                h = default;
+                id = default;
             }
 
-            return new IntPtr(h);
+            return new IntPtr(id);
         }
 
         [HandleProcessCorruptedStateExceptions]
@@ -63,11 +63,11 @@ namespace InventorAddInUtils
         {
             if (h == true)
             {
-                UTxPrefFile* t = m_pPrefFile;
-                if (t != null)
+                UTxPrefFile* prefFile = m_pPrefFile;
+                if (prefFile != null)
                 {
-                    Module1.anv(t);
-                    Module1.delete(t);
+                    Module1.anv(prefFile);
+                    Module1.delete(prefFile);
                     m_pPrefFile = default;
                 }
             }
