@@ -5,8 +5,7 @@ using Autodesk.Catalyst.Freeway.PlugIns.Objects;
 namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 {
   /// <summary>
-  /// Request for creating a parallel relationship between the referenced faces of a component
-  /// (written from its caller, the body constraint command, after its concentric sibling).
+  /// Request for creating a parallel relationship between the referenced faces of a component.
   /// </summary>
   public class FIParallelRelationshipRequest : FIRelationshipRequest
   {
