@@ -13,11 +13,8 @@ internal partial class Module1
     }
     internal static unsafe App.NativeLayouts.ListNodeStorage._Node* AllocateNodes(App.NativeLayouts.NodeAllocator* allocator, ulong _Count)
     {
-        App.NativeLayouts.ListNodeStorage._Node* result;
         // The null second argument is passed on unchanged to the array allocator.
-        App.NativeLayouts.ListNodeStorage._Node* nodes = AllocateNodeArray(_Count, null);
-        result = nodes;
-        return result;
+        return AllocateNodeArray(_Count, null);
     }
     internal static unsafe void ConstructNode(App.NativeLayouts.NodeVector* vector, App.NativeLayouts.ListNodeStorage._Node** _Ptr, App.NativeLayouts.ListNodeStorage._Node** _Val)
     {
@@ -25,31 +22,19 @@ internal partial class Module1
     }
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.NodeIndex* GetNodeIndexAt(NodeIndexArray* array, long nIndex)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.NodeIndex* result;
-        PriveRo.Syvotro.Core.SpatialAPI.NodeIndex* element = GetNodeIndexElement(array, nIndex);
-        result = element;
-        return result;
+        return GetNodeIndexElement(array, nIndex);
     }
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.Node3DIndex* GetNode3DIndexAt(Node3DIndexArray* array, long nIndex)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.Node3DIndex* result;
-        PriveRo.Syvotro.Core.SpatialAPI.Node3DIndex* element = GetNode3DIndexElement(array, nIndex);
-        result = element;
-        return result;
+        return GetNode3DIndexElement(array, nIndex);
     }
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.ArcIndex* GetArcIndexAt(ArcIndexArray* array, long nIndex)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.ArcIndex* result;
-        PriveRo.Syvotro.Core.SpatialAPI.ArcIndex* element = GetArcIndexElement(array, nIndex);
-        result = element;
-        return result;
+        return GetArcIndexElement(array, nIndex);
     }
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.Arc3DIndex* GetArc3DIndexAt(Arc3DIndexArray* array, long nIndex)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.Arc3DIndex* result;
-        PriveRo.Syvotro.Core.SpatialAPI.Arc3DIndex* element = GetArc3DIndexElement(array, nIndex);
-        result = element;
-        return result;
+        return GetArc3DIndexElement(array, nIndex);
     }
     /// <summary>
     /// other is not read; the result is always the same vector that was passed in.
@@ -297,10 +282,7 @@ internal partial class Module1
     }
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.Jagge** AllocateJaggeArray(App.NativeLayouts.JaggeAllocator* allocator, ulong _Count)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.Jagge** result;
-        PriveRo.Syvotro.Core.SpatialAPI.Jagge** block = AllocateJaggeBlock(_Count, null);
-        result = block;
-        return result;
+        return AllocateJaggeBlock(_Count, null);
     }
     /// <summary>
     /// Largest count of 8-byte elements whose total byte size still fits in 64 bits:
@@ -480,10 +462,7 @@ internal partial class Module1
     }
     internal static unsafe int* AllocateIntArray(App.NativeLayouts.IntAllocator* allocator, ulong _Count)
     {
-        int* result;
-        int* block = AllocateIntBlock(_Count, null);
-        result = block;
-        return result;
+        return AllocateIntBlock(_Count, null);
     }
     internal static unsafe App.NativeLayouts.DirectoryBase* ResetDirectoryBase(App.NativeLayouts.DirectoryBase* directory)
     {
@@ -566,10 +545,7 @@ internal partial class Module1
     }
     internal static unsafe ulong* AllocateUlongBlock(App.NativeLayouts.UlongAllocator* allocator, ulong _Count)
     {
-        ulong* result;
-        ulong* block = AllocateUlongArray(_Count, null);
-        result = block;
-        return result;
+        return AllocateUlongArray(_Count, null);
     }
     /// <summary>
     /// Same contract as ReleaseArc3DIndex: the destructor always runs, and delete only runs when
@@ -834,10 +810,7 @@ internal partial class Module1
     }
     internal static unsafe PriveRo.Syvotro.Core.SpatialAPI.AttributeBlock** AllocateAttributeBlocks(App.NativeLayouts.AttributeAllocator* allocator, ulong _Count)
     {
-        PriveRo.Syvotro.Core.SpatialAPI.AttributeBlock** result;
-        PriveRo.Syvotro.Core.SpatialAPI.AttributeBlock** blocks = AllocateAttributeBlockArray(_Count, null);
-        result = blocks;
-        return result;
+        return AllocateAttributeBlockArray(_Count, null);
     }
     /// <summary>
     /// The count is not read; delete frees the whole block. _Ptr must come from
@@ -914,10 +887,7 @@ internal partial class Module1
     }
     internal static unsafe AttributeData* AllocateAttributeData(App.NativeLayouts.AttributeDataAllocator* allocator, ulong _Count)
     {
-        AttributeData* result;
-        AttributeData* data = AllocateAttributeDataArray(_Count, null);
-        result = data;
-        return result;
+        return AllocateAttributeDataArray(_Count, null);
     }
     /// <summary>
     /// Advances the iterator in place by _Off, which may be negative, and returns the same pointer.
@@ -973,34 +943,22 @@ internal partial class Module1
     /// </summary>
     internal static unsafe boost.ForeachTarget* MakeNullForeachCursor(App.NativeLayouts.ForeachCursor* cursor)
     {
-        boost.ForeachTarget* result;
-        boost.ForeachTarget* target = null;
-        result = target;
-        return result;
+        return null;
     }
     /// <summary>
     /// Returns a typed null; the target argument is not read.
     /// </summary>
     internal static unsafe boost.mpl.ForeachRangeFlag* MakeNullForeachRange(boost.ForeachTarget* target)
     {
-        boost.mpl.ForeachRangeFlag* result;
-        boost.mpl.ForeachRangeFlag* flag = null;
-        result = flag;
-        return result;
+        return null;
     }
     internal static unsafe boost.mpl.ForeachBoolFlag* MakeNullForeachIterator(App.NativeLayouts.ForeachCursor* cursor, int value)
     {
-        boost.mpl.ForeachBoolFlag* result;
-        boost.mpl.ForeachBoolFlag* flag = null;
-        result = flag;
-        return result;
+        return null;
     }
     internal static unsafe boost.mpl.ForeachNotFlag* ReturnNullForeachTag(boost.mpl.ForeachRangeFlag* range, boost.mpl.ForeachBoolFlag* flag)
     {
-        boost.mpl.ForeachNotFlag* result;
-        boost.mpl.ForeachNotFlag* tag = null;
-        result = tag;
-        return result;
+        return null;
     }
     internal static unsafe boost.@foreach.ForeachBeginTraits* MakeNullForeachBegin(App.NativeLayouts.ForeachCursor** cursor, int value)
     {
@@ -1011,10 +969,7 @@ internal partial class Module1
     }
     internal static unsafe boost.mpl.ForeachEndFlag* MakeNullForeachEnd(boost.@foreach.ForeachBeginTraits* traits)
     {
-        boost.mpl.ForeachEndFlag* result;
-        boost.mpl.ForeachEndFlag* flag = null;
-        result = flag;
-        return result;
+        return null;
     }
     internal static unsafe boost.@foreach.ForeachEndTraits* MakeNullForeachCursorEnd(App.NativeLayouts.ForeachCursor** cursor, int value)
     {
@@ -1025,34 +980,22 @@ internal partial class Module1
     }
     internal static unsafe boost.mpl.ForeachMarkerFlag* ReturnNullForeachMarker(boost.mpl.ForeachEndFlag* flag, boost.@foreach.ForeachEndTraits* traits)
     {
-        boost.mpl.ForeachMarkerFlag* result;
-        boost.mpl.ForeachMarkerFlag* marker = null;
-        result = marker;
-        return result;
+        return null;
     }
     internal static unsafe boost.mpl.ForeachPairFlag* ReturnNullForeachPair(boost.mpl.ForeachNotFlag* first, boost.mpl.ForeachMarkerFlag* second)
     {
-        boost.mpl.ForeachPairFlag* result;
-        boost.mpl.ForeachPairFlag* pair = null;
-        result = pair;
-        return result;
+        return null;
     }
     /// <summary>
     /// Returns a typed null that is used only for its type; it is never valid to dereference.
     /// </summary>
     internal static unsafe boost.ForeachState* MakeNullForeachState(App.NativeLayouts.ForeachCursor* cursor)
     {
-        boost.ForeachState* result;
-        boost.ForeachState* state = null;
-        result = state;
-        return result;
+        return null;
     }
     internal static unsafe boost.foreach_detail_.ForeachTypeTag* MakeNullForeachTraits(App.NativeLayouts.ForeachCursor* cursor, boost.mpl.ForeachBoolFlag* flag)
     {
-        boost.foreach_detail_.ForeachTypeTag* result;
-        boost.foreach_detail_.ForeachTypeTag* traits = null;
-        result = traits;
-        return result;
+        return null;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsForeachAtEnd(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.auto_any_base* end, boost.foreach_detail_.ForeachTypeTag* typeTag)
@@ -1123,11 +1066,8 @@ internal partial class Module1
     }
     internal static unsafe App.NativeLayouts.ForeachCursor* GetForeachValueAt(App.NativeLayouts.ForeachCursor* v)
     {
-        App.NativeLayouts.ForeachCursor* result;
         // Always reads the value at index 0.
-        App.NativeLayouts.ForeachCursor* value = ReadForeachValue(v, 0);
-        result = value;
-        return result;
+        return ReadForeachValue(v, 0);
     }
     internal static unsafe App.NativeLayouts.ForeachCursor** CastForeachBegin(boost.foreach_detail_.auto_any_base* any)
     {
