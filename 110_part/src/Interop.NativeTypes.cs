@@ -98,7 +98,7 @@ namespace boost
 	}
 }
 
-namespace d
+namespace CrtImplementationDetails
 {
 	[StructLayout(LayoutKind.Sequential, Size=8), NativeCppClass] internal struct LanguageSupport { }
 }

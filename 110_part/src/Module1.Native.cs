@@ -80,7 +80,7 @@ internal unsafe partial class Module1
 	[DllImport(NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool IsNativeDetach();
 	[DllImport(NativeModule)] internal static extern long ItemIteratorDifference(std.ItemIteratorBase* p0, std.ItemIteratorBase* p1);
 	[DllImport(NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool ItemIteratorsEqual(std.ItemIteratorBase* p0, std.ItemIteratorBase* p1);
-	[DllImport(NativeModule)] internal static extern void LoadModule(d.LanguageSupport* p0);
+	[DllImport(NativeModule)] internal static extern void LoadModule(CrtImplementationDetails.LanguageSupport* p0);
 	[DllImport(NativeModule)] internal static extern int OutputBit(PriveRo.Syvotro.WaveletCompressorCore.ArithmeticCoder* p0, PriveRo.Syvotro.WaveletCompressorCore.ArithmeticCoder* p1, PriveRo.Syvotro.WaveletCompressorCore.BitStream* p2, int p3);
 	[DllImport(NativeModule)] internal static extern void ReleaseComPtrSlot(ATL.ComPtrSlot* p0);
 	[DllImport(NativeModule)] internal static extern void ReleaseErrorInfoRef(boost.exception_detail.ErrorInfoHolder* p0);

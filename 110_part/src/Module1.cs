@@ -1,4 +1,4 @@
-using d;
+using CrtImplementationDetails;
 using System;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;

@@ -1,6 +1,6 @@
 // The C++ runtime's managed module support that Module1's start-up and unload code uses; each mixed
 // assembly carries its own copy.
-namespace d
+namespace CrtImplementationDetails
 {
     /// <summary>
     /// The type whose module is this assembly's module (Module1.GetThisModuleHandle).
