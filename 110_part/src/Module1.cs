@@ -695,8 +695,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ulong MaxItemCount(std.ValueSwapper* a)
     {
-        ulong num = 1152921504606846975L;
-        return ((0uL < num) ? num : 1) & 0xFFFFFFFFFFFFFFFFuL;
+        ulong maxCount = 1152921504606846975L;
+        return ((0uL < maxCount) ? maxCount : 1) & 0xFFFFFFFFFFFFFFFFuL;
     }
 
     internal static unsafe PriveRo.Syvotro.WaveletCompressorCore.Item* AllocateItems(std.ValueSwapper* a, ulong _Count) => AllocateItemBlock(_Count, null);
@@ -748,12 +748,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint NextPowerOfTwo(PriveRo.Syvotro.WaveletCompressorCore.WaveletCompressorBase* a, uint N)
     {
-        uint num;
-        for (num = 1u; N > num; num <<= 1)
+        uint power;
+        for (power = 1u; N > power; power <<= 1)
         {
         }
 
-        return num;
+        return power;
     }
 
     /// <summary>
@@ -762,15 +762,15 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint NextPowerOfTwo(PriveRo.Syvotro.WaveletCompressorCore.WaveletCompressorBase* a, uint N, int* pow)
     {
-        uint num = 1u;
+        uint power = 1u;
         *pow = 0;
-        while (N > num)
+        while (N > power)
         {
-            num <<= 1;
+            power <<= 1;
             (*pow)++;
         }
 
-        return num;
+        return power;
     }
 
     internal static double abs(double _X) => fabs(_X);
@@ -789,8 +789,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int DecodeArithmetic(PriveRo.Syvotro.WaveletCompressorCore.ArithmeticCoder* a, PriveRo.Syvotro.WaveletCompressorCore.ArithmeticCoder* arith_coder, PriveRo.Syvotro.WaveletCompressorCore.BitStream* bit_stream)
     {
-        int num = 0;
-        while (num < 16)
+        int bitIndex = 0;
+        while (bitIndex < 16)
         {
             if (*(int*)arith_coder >= 32768)
             {
@@ -807,7 +807,7 @@ internal partial class Module1
             }
 
             *(int*)arith_coder <<= 1;
-            num++;
+            bitIndex++;
         }
 
         return 0;
@@ -843,8 +843,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int DoneEncoder(ArithCoder* arith_coder, BitStream* bit_stream)
     {
-        int num = 0;
-        while (num < 16)
+        int bitIndex = 0;
+        while (bitIndex < 16)
         {
             if (*(int*)arith_coder >= 32768)
             {
@@ -861,7 +861,7 @@ internal partial class Module1
             }
 
             *(int*)arith_coder <<= 1;
-            num++;
+            bitIndex++;
         }
 
         return 0;
@@ -898,34 +898,34 @@ internal partial class Module1
         uint* AlignNumTileColumn,
         int* scales)
     {
-        int num = (int)InitNumTileColumn;
-        int num3 = 0;
-        while ((num & 1) != 1)
+        int count = (int)InitNumTileColumn;
+        int columnTrailingZeros = 0;
+        while ((count & 1) != 1)
         {
-            num >>= 1;
-            num3++;
+            count >>= 1;
+            columnTrailingZeros++;
         }
 
-        num = (int)InitNumTileRow;
-        int num4;
-        for (num4 = 0; (num & 1) != 1; num >>= 1, num4++)
+        count = (int)InitNumTileRow;
+        int rowTrailingZeros;
+        for (rowTrailingZeros = 0; (count & 1) != 1; count >>= 1, rowTrailingZeros++)
         {
         }
 
         // The depth starts as the smaller trailing-zero count, so it divides both counts as they
         // are. The next line raises it to at least 5, which forces padding whenever either count
         // is not already a multiple of 32.
-        int num6 = ((num3 >= num4) ? num4 : num3);
-        num6 = ((num6 > 5) ? ((num3 >= num4) ? num4 : num3) : 5);
-        *scales = num6;
+        int depth = ((columnTrailingZeros >= rowTrailingZeros) ? rowTrailingZeros : columnTrailingZeros);
+        depth = ((depth > 5) ? ((columnTrailingZeros >= rowTrailingZeros) ? rowTrailingZeros : columnTrailingZeros) : 5);
+        *scales = depth;
         // Rounds up to the next multiple of 2^scales unless the count is already one. Example:
         // columns 100 and rows 200 have 2 and 3 trailing zeros, so scales becomes 5. Columns
         // become (100 & ~31) + 32 = 128 and rows become 192 + 32 = 224. With 96 and 64, scales is
         // 5 and both counts stay as they are.
-        uint num7 = ((((int)InitNumTileColumn & ((1 << *scales) - 1)) == 0) ? InitNumTileColumn : ((InitNumTileColumn & ~((1u << *scales) - 1u)) + (1u << *scales)));
-        *(int*)AlignNumTileColumn = (int)num7;
-        uint num8 = ((((int)InitNumTileRow & ((1 << *scales) - 1)) == 0) ? InitNumTileRow : ((InitNumTileRow & ~((1u << *scales) - 1u)) + (1u << *scales)));
-        *(int*)AlignNumTileRow = (int)num8;
+        uint alignedColumns = ((((int)InitNumTileColumn & ((1 << *scales) - 1)) == 0) ? InitNumTileColumn : ((InitNumTileColumn & ~((1u << *scales) - 1u)) + (1u << *scales)));
+        *(int*)AlignNumTileColumn = (int)alignedColumns;
+        uint alignedRows = ((((int)InitNumTileRow & ((1 << *scales) - 1)) == 0) ? InitNumTileRow : ((InitNumTileRow & ~((1u << *scales) - 1u)) + (1u << *scales)));
+        *(int*)AlignNumTileRow = (int)alignedRows;
     }
 
     internal static unsafe void DestroyImage(ImageRGBA* a)
@@ -982,13 +982,13 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsOutsideLoaderLock()
     {
-        uint num = unchecked((uint)(-1));
-        if (__native_dllmain_reason == num)
+        uint unsetReason = unchecked((uint)(-1));
+        if (__native_dllmain_reason == unsetReason)
         {
             return true;
         }
 
-        if (__native_vcclrit_reason != num)
+        if (__native_vcclrit_reason != unsetReason)
         {
             return true;
         }
@@ -1088,9 +1088,9 @@ internal partial class Module1
         // finalizes the process.
         if (ExitRegistered != 0 && Interlocked.Exchange(ref ExitCallbackGuard, 1) == 0)
         {
-            bool num = Interlocked.Decrement(ref ActiveDomainCount) == 0;
+            bool lastDomain = Interlocked.Decrement(ref ActiveDomainCount) == 0;
             _app_exit_callback();
-            if (num)
+            if (lastDomain)
             {
                 FinalizeProcess();
             }
@@ -1103,16 +1103,16 @@ internal partial class Module1
     {
         try
         {
-            bool num = Interlocked.Decrement(ref ActiveDomainCount) == 0;
+            bool lastDomain = Interlocked.Decrement(ref ActiveDomainCount) == 0;
             RunAppExitCallback();
-            if (num)
+            if (lastDomain)
             {
                 FinalizeProcess();
             }
         }
-        catch (Exception ex2)
+        catch (Exception ex)
         {
-            ChainException(innerException, ex2);
+            ChainException(innerException, ex);
         }
         catch
         {
@@ -1144,16 +1144,16 @@ internal partial class Module1
 
             LoadModule(a);
         }
-        catch (Exception ex2)
+        catch (Exception ex)
         {
             // Gives back the count before reporting, so a failed load does not keep the
             // process-wide count raised.
             if (flag)
             {
-                ExitOnException(a, ex2);
+                ExitOnException(a, ex);
             }
 
-            ReportFailure(GetGcHandleTarget((GcHandleSlot*)a), ex2);
+            ReportFailure(GetGcHandleTarget((GcHandleSlot*)a), ex);
         }
         catch
         {
