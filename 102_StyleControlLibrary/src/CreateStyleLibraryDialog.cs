@@ -109,15 +109,15 @@ namespace StyleControlLibrary
 				// The old control is unhooked before the new one is hooked, so replacing the
 				// control never leaves this handler on both. A fresh delegate still removes the
 				// old one, because delegates compare by target and method.
-				EventHandler value2 = new global::System.EventHandler(this.HelpButton_Click);
+				EventHandler handler = new global::System.EventHandler(this.HelpButton_Click);
 				if (this._HelpButton != null)
 				{
-					this._HelpButton.Click -= value2;
+					this._HelpButton.Click -= handler;
 				}
 				this._HelpButton = value;
 				if (this._HelpButton != null)
 				{
-					this._HelpButton.Click += value2;
+					this._HelpButton.Click += handler;
 				}
 			}
 		}
@@ -160,15 +160,15 @@ namespace StyleControlLibrary
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = new global::System.EventHandler(this.CreationMethodComboBox_SelectedIndexChanged);
+				EventHandler handler = new global::System.EventHandler(this.CreationMethodComboBox_SelectedIndexChanged);
 				if (this._CreationMethodComboBox != null)
 				{
-					this._CreationMethodComboBox.SelectedIndexChanged -= value2;
+					this._CreationMethodComboBox.SelectedIndexChanged -= handler;
 				}
 				this._CreationMethodComboBox = value;
 				if (this._CreationMethodComboBox != null)
 				{
-					this._CreationMethodComboBox.SelectedIndexChanged += value2;
+					this._CreationMethodComboBox.SelectedIndexChanged += handler;
 				}
 			}
 		}
@@ -197,15 +197,15 @@ namespace StyleControlLibrary
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = new global::System.EventHandler(this.NewLibraryButton_Click);
+				EventHandler handler = new global::System.EventHandler(this.NewLibraryButton_Click);
 				if (this._NewLibraryButton != null)
 				{
-					this._NewLibraryButton.Click -= value2;
+					this._NewLibraryButton.Click -= handler;
 				}
 				this._NewLibraryButton = value;
 				if (this._NewLibraryButton != null)
 				{
-					this._NewLibraryButton.Click += value2;
+					this._NewLibraryButton.Click += handler;
 				}
 			}
 		}
@@ -234,15 +234,15 @@ namespace StyleControlLibrary
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = new global::System.EventHandler(this.SourceLibraryButton_Click);
+				EventHandler handler = new global::System.EventHandler(this.SourceLibraryButton_Click);
 				if (this._SourceLibraryButton != null)
 				{
-					this._SourceLibraryButton.Click -= value2;
+					this._SourceLibraryButton.Click -= handler;
 				}
 				this._SourceLibraryButton = value;
 				if (this._SourceLibraryButton != null)
 				{
-					this._SourceLibraryButton.Click += value2;
+					this._SourceLibraryButton.Click += handler;
 				}
 			}
 		}
@@ -271,15 +271,15 @@ namespace StyleControlLibrary
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = new global::System.EventHandler(this.SourceLibraryComboBox_MouseEnter);
+				EventHandler handler = new global::System.EventHandler(this.SourceLibraryComboBox_MouseEnter);
 				if (this._SourceLibraryComboBox != null)
 				{
-					this._SourceLibraryComboBox.MouseEnter -= value2;
+					this._SourceLibraryComboBox.MouseEnter -= handler;
 				}
 				this._SourceLibraryComboBox = value;
 				if (this._SourceLibraryComboBox != null)
 				{
-					this._SourceLibraryComboBox.MouseEnter += value2;
+					this._SourceLibraryComboBox.MouseEnter += handler;
 				}
 			}
 		}

@@ -235,14 +235,14 @@ namespace StyleControlLibrary
 
                 for (i = 0; i <= j; i++)
                 {
-                    var local1 = new object[] { i };
-                    var flag = new bool[] { true };
+                    var arguments = new object[] { i };
+                    var copyBack = new bool[] { true };
                     // The last argument allows GetFileAt to write back through its parameter; i is
                     // then updated from that value, which can change where the loop goes next.
-                    object result = Microsoft.VisualBasic.CompilerServices.NewLateBinding.LateGet(ctrl.FileList, null, "GetFileAt", local1, null, null, flag);
-                    if (flag[0])
+                    object result = Microsoft.VisualBasic.CompilerServices.NewLateBinding.LateGet(ctrl.FileList, null, "GetFileAt", arguments, null, null, copyBack);
+                    if (copyBack[0])
                     {
-                        i = (int)Microsoft.VisualBasic.CompilerServices.Conversions.ChangeType(System.Runtime.CompilerServices.RuntimeHelpers.GetObjectValue(local1[0]), typeof(int));
+                        i = (int)Microsoft.VisualBasic.CompilerServices.Conversions.ChangeType(System.Runtime.CompilerServices.RuntimeHelpers.GetObjectValue(arguments[0]), typeof(int));
                     }
 
                     currProject = (IPJPROJECTTREELib.IpjFile)result;
