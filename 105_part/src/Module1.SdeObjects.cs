@@ -230,7 +230,7 @@ internal partial class Module1
 	internal static unsafe std.ObjectInfoAuxAlloc* ConstructObjectInfoAuxAlloc(std.ObjectInfoAuxAlloc* e, std.ObjectInfoAllocator* _Al)
 	{
 		void* ptr = @new(8ul);
-		std._Aux_cont* ptr2
+		std._Aux_cont* auxContainer
 			= (std._Aux_cont*)ptr;
 		bool flag = false;
 		try
@@ -238,12 +238,12 @@ internal partial class Module1
 			if (ptr != null)
 			{
 				*(ulong*)ptr = (ulong)e;
-				ptr2         = (std._Aux_cont*)ptr;
+				auxContainer = (std._Aux_cont*)ptr;
 				flag         = true;
 			}
 			else
 			{
-				ptr2 = null;
+				auxContainer = null;
 				flag = true;
 			}
 		}
@@ -253,10 +253,10 @@ internal partial class Module1
 			// memory is released before the exception propagates.
 			if (!flag)
 			{
-				delete((void*)ptr2, ptr);
+				delete((void*)auxContainer, ptr);
 			}
 		}
-		*(long*)e = (long)ptr2;
+		*(long*)e = (long)auxContainer;
 		return e;
 	}
 
@@ -279,7 +279,7 @@ internal partial class Module1
 	internal static unsafe std.RelationInfoAuxAlloc* ConstructRelationInfoAuxAlloc(std.RelationInfoAuxAlloc* e, std.RelationInfoAllocator* _Al)
 	{
 		void* ptr = @new(8ul);
-		std._Aux_cont* ptr2
+		std._Aux_cont* auxContainer
 			= (std._Aux_cont*)ptr;
 		bool flag = false;
 		try
@@ -287,12 +287,12 @@ internal partial class Module1
 			if (ptr != null)
 			{
 				*(ulong*)ptr = (ulong)e;
-				ptr2         = (std._Aux_cont*)ptr;
+				auxContainer = (std._Aux_cont*)ptr;
 				flag         = true;
 			}
 			else
 			{
-				ptr2 = null;
+				auxContainer = null;
 				flag = true;
 			}
 		}
@@ -300,10 +300,10 @@ internal partial class Module1
 		{
 			if (!flag)
 			{
-				delete((void*)ptr2, ptr);
+				delete((void*)auxContainer, ptr);
 			}
 		}
-		*(long*)e = (long)ptr2;
+		*(long*)e = (long)auxContainer;
 		return e;
 	}
 
@@ -339,7 +339,7 @@ internal partial class Module1
 	internal static unsafe std.ObjectInfoSecondaryAuxAlloc* ConstructObjectInfoSecondaryAuxAlloc(std.ObjectInfoSecondaryAuxAlloc* e, std.ObjectInfoAllocator* _Al)
 	{
 		void* ptr = @new(8ul);
-		std._Aux_cont* ptr2
+		std._Aux_cont* auxContainer
 			= (std._Aux_cont*)ptr;
 		bool flag = false;
 		try
@@ -347,12 +347,12 @@ internal partial class Module1
 			if (ptr != null)
 			{
 				*(ulong*)ptr = (ulong)e;
-				ptr2         = (std._Aux_cont*)ptr;
+				auxContainer = (std._Aux_cont*)ptr;
 				flag         = true;
 			}
 			else
 			{
-				ptr2 = null;
+				auxContainer = null;
 				flag = true;
 			}
 		}
@@ -360,10 +360,10 @@ internal partial class Module1
 		{
 			if (!flag)
 			{
-				delete((void*)ptr2, ptr);
+				delete((void*)auxContainer, ptr);
 			}
 		}
-		*(long*)e = (long)ptr2;
+		*(long*)e = (long)auxContainer;
 		return e;
 	}
 
@@ -384,7 +384,7 @@ internal partial class Module1
 	internal static unsafe std.RelationInfoSecondaryAuxAlloc* ConstructRelationInfoSecondaryAuxAlloc(std.RelationInfoSecondaryAuxAlloc* e, std.RelationInfoAllocator* _Al)
 	{
 		void* ptr = @new(8ul);
-		std._Aux_cont* ptr2
+		std._Aux_cont* auxContainer
 			= (std._Aux_cont*)ptr;
 		bool flag = false;
 		try
@@ -392,12 +392,12 @@ internal partial class Module1
 			if (ptr != null)
 			{
 				*(ulong*)ptr = (ulong)e;
-				ptr2         = (std._Aux_cont*)ptr;
+				auxContainer = (std._Aux_cont*)ptr;
 				flag         = true;
 			}
 			else
 			{
-				ptr2 = null;
+				auxContainer = null;
 				flag = true;
 			}
 		}
@@ -405,10 +405,10 @@ internal partial class Module1
 		{
 			if (!flag)
 			{
-				delete((void*)ptr2, ptr);
+				delete((void*)auxContainer, ptr);
 			}
 		}
-		*(long*)e = (long)ptr2;
+		*(long*)e = (long)auxContainer;
 		return e;
 	}
 
@@ -607,8 +607,8 @@ internal partial class Module1
 				// Converting metres to an angle divides by the radius, giving radians. For
 				// example, 6370997 m becomes 1 rad, which is then divided by the target geographic
 				// unit factor.
-				double num = *distance / 6370997.0;
-				*distance = num / GetGeographicUnitFactor(targetCoorSys);
+				double radians = *distance / 6370997.0;
+				*distance = radians / GetGeographicUnitFactor(targetCoorSys);
 			}
 		}
 		else
@@ -619,8 +619,8 @@ internal partial class Module1
 				// Converting an angle in radians back to metres multiplies by the radius. For
 				// example, 0.001 rad becomes about 6371 m, before dividing by the target
 				// projection unit factor.
-				double num2 = *distance * 6370997.0;
-				*distance = num2 / GetProjectionUnitFactor(targetProjection);
+				double metres = *distance * 6370997.0;
+				*distance = metres / GetProjectionUnitFactor(targetProjection);
 			}
 			else
 			{
@@ -683,10 +683,10 @@ internal partial class Module1
 	{
 		if (layer != null)
 		{
-			int num = GetLayerKind(layer);
-			if (num != int.MinValue)
+			int layerKind = GetLayerKind(layer);
+			if (layerKind != int.MinValue)
 			{
-				if (num == 268435456)
+				if (layerKind == 268435456)
 				{
 					layer = (ACLayer*)GetMineFeatureLayer((MineLayer*)layer);
 				}
@@ -712,10 +712,10 @@ internal partial class Module1
 		{
 			return null;
 		}
-		int num = GetLayerKind(layer);
-		if (num != int.MinValue)
+		int layerKind = GetLayerKind(layer);
+		if (layerKind != int.MinValue)
 		{
-			if (num == 268435456)
+			if (layerKind == 268435456)
 			{
 				ptr = (ACLayer*)GetMineFeatureLayer((MineLayer*)layer);
 			}
@@ -745,10 +745,10 @@ internal partial class Module1
 		{
 			return -1;
 		}
-		int num = GetLayerKind(layer);
-		if (num != int.MinValue)
+		int layerKind = GetLayerKind(layer);
+		if (layerKind != int.MinValue)
 		{
-			if (num == 268435456)
+			if (layerKind == 268435456)
 			{
 				ptr = (ACLayer*)GetMineFeatureLayer((MineLayer*)layer);
 			}
@@ -775,10 +775,10 @@ internal partial class Module1
 		{
 			return;
 		}
-		int num = GetLayerKind(layer);
-		if (num != int.MinValue)
+		int layerKind = GetLayerKind(layer);
+		if (layerKind != int.MinValue)
 		{
-			if (num == 268435456)
+			if (layerKind == 268435456)
 			{
 				ptr = (ACLayer*)GetMineFeatureLayer((MineLayer*)layer);
 			}
@@ -800,10 +800,10 @@ internal partial class Module1
 		{
 			return;
 		}
-		int num = GetLayerKind(layer);
-		if (num != int.MinValue)
+		int layerKind = GetLayerKind(layer);
+		if (layerKind != int.MinValue)
 		{
-			if (num == 268435456)
+			if (layerKind == 268435456)
 			{
 				ptr = (ACLayer*)GetMineFeatureLayer((MineLayer*)layer);
 			}
@@ -830,10 +830,10 @@ internal partial class Module1
 		{
 			return false;
 		}
-		int num = GetLayerKind(layer);
-		if (num != int.MinValue)
+		int layerKind = GetLayerKind(layer);
+		if (layerKind != int.MinValue)
 		{
-			if (num == 268435456)
+			if (layerKind == 268435456)
 			{
 				ptr = (ACLayer*)GetMineFeatureLayer((MineLayer*)layer);
 			}
@@ -856,10 +856,10 @@ internal partial class Module1
 		{
 			return;
 		}
-		int num = GetLayerKind(layer);
-		if (num != int.MinValue)
+		int layerKind = GetLayerKind(layer);
+		if (layerKind != int.MinValue)
 		{
-			if (num == 268435456)
+			if (layerKind == 268435456)
 			{
 				ptr = (ACLayer*)GetMineFeatureLayer((MineLayer*)layer);
 			}
@@ -886,10 +886,10 @@ internal partial class Module1
 		{
 			return false;
 		}
-		int num = GetLayerKind(layer);
-		if (num != int.MinValue)
+		int layerKind = GetLayerKind(layer);
+		if (layerKind != int.MinValue)
 		{
-			if (num == 268435456)
+			if (layerKind == 268435456)
 			{
 				ptr = (ACLayer*)GetMineFeatureLayer((MineLayer*)layer);
 			}
@@ -917,10 +917,10 @@ internal partial class Module1
 		{
 			return false;
 		}
-		int num = GetLayerKind(layer);
-		if (num != int.MinValue)
+		int layerKind = GetLayerKind(layer);
+		if (layerKind != int.MinValue)
 		{
-			if (num == 268435456)
+			if (layerKind == 268435456)
 			{
 				ptr = (ACLayer*)GetMineFeatureLayer((MineLayer*)layer);
 			}
@@ -948,10 +948,10 @@ internal partial class Module1
 		{
 			return -1.0;
 		}
-		int num = GetLayerKind(layer);
-		if (num != int.MinValue)
+		int layerKind = GetLayerKind(layer);
+		if (layerKind != int.MinValue)
 		{
-			if (num == 268435456)
+			if (layerKind == 268435456)
 			{
 				ptr = (ACLayer*)GetMineFeatureLayer((MineLayer*)layer);
 			}
@@ -975,10 +975,10 @@ internal partial class Module1
 		{
 			return false;
 		}
-		int num = GetLayerKind(layer);
-		if (num != int.MinValue)
+		int layerKind = GetLayerKind(layer);
+		if (layerKind != int.MinValue)
 		{
-			if (num == 268435456)
+			if (layerKind == 268435456)
 			{
 				ptr = (ACLayer*)GetMineFeatureLayer((MineLayer*)layer);
 			}
@@ -1006,10 +1006,10 @@ internal partial class Module1
 		{
 			return false;
 		}
-		int num = GetLayerKind(layer);
-		if (num != int.MinValue)
+		int layerKind = GetLayerKind(layer);
+		if (layerKind != int.MinValue)
 		{
-			if (num == 268435456)
+			if (layerKind == 268435456)
 			{
 				ptr = (ACLayer*)GetMineFeatureLayer((MineLayer*)layer);
 			}
@@ -1032,10 +1032,10 @@ internal partial class Module1
 		{
 			return null;
 		}
-		int num = GetLayerKind(layer);
-		if (num != int.MinValue)
+		int layerKind = GetLayerKind(layer);
+		if (layerKind != int.MinValue)
 		{
-			if (num == 268435456)
+			if (layerKind == 268435456)
 			{
 				ptr = (ACLayer*)GetMineFeatureLayer((MineLayer*)layer);
 			}

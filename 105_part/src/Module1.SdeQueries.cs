@@ -13,12 +13,12 @@ internal partial class Module1
 		ACLayer* ptr = layer;
 		if (layer != null)
 		{
-			int num = hme(layer);
+			int layerKind = hme(layer);
 			// Code int.MinValue marks a borehole layer and 268435456 a mine layer; each is swapped
 			// for the feature layer it wraps before the work is done.
-			if (num != int.MinValue)
+			if (layerKind != int.MinValue)
 			{
-				if (num == 268435456)
+				if (layerKind == 268435456)
 				{
 					ptr = (ACLayer*)hyd((MineLayer*)layer);
 				}
@@ -43,10 +43,10 @@ internal partial class Module1
 		ACLayer* ptr = layer;
 		if (layer != null)
 		{
-			int num = hme(layer);
-			if (num != int.MinValue)
+			int layerKind = hme(layer);
+			if (layerKind != int.MinValue)
 			{
-				if (num == 268435456)
+				if (layerKind == 268435456)
 				{
 					ptr = (ACLayer*)hyd((MineLayer*)layer);
 				}
@@ -71,10 +71,10 @@ internal partial class Module1
 		ACLayer* ptr = layer;
 		if (layer != null)
 		{
-			int num = hme(layer);
-			if (num != int.MinValue)
+			int layerKind = hme(layer);
+			if (layerKind != int.MinValue)
 			{
-				if (num == 268435456)
+				if (layerKind == 268435456)
 				{
 					ptr = (ACLayer*)hyd((MineLayer*)layer);
 				}
@@ -161,10 +161,10 @@ internal partial class Module1
 		ACLayer* ptr = layer;
 		if (layer != null)
 		{
-			int num = hme(layer);
-			if (num != int.MinValue)
+			int layerKind = hme(layer);
+			if (layerKind != int.MinValue)
 			{
-				if (num == 268435456)
+				if (layerKind == 268435456)
 				{
 					ptr = (ACLayer*)hyd((MineLayer*)layer);
 				}
@@ -208,22 +208,22 @@ internal partial class Module1
 	{
 		// Each loop below reads its entry count once and walks indices 0 to count minus 1; a count
 		// of zero or less skips the loop, and the query is still cleared.
-		int num = kpn(query, 268439556);
-		int num2 = 0;
-		if (0 < num)
+		int count = kpn(query, 268439556);
+		int index = 0;
+		if (0 < count)
 		{
 			do
 			{
-				ACLayer* ptr = (ACLayer*)kpo(query, 268439556, num2);
+				ACLayer* ptr = (ACLayer*)kpo(query, 268439556, index);
 				// Only layers with a negative hmf value are released here; the rest are left to
 				// their owners.
 				if (ptr != null && hmf(ptr) < 0)
 				{
 					hrc(ptr);
 				}
-				num2++;
+				index++;
 			}
-			while (num2 < num);
+			while (index < count);
 		}
 		// The query slots are reset only after every entry has been handled, so no pointer is read
 		// after the clear.
@@ -232,60 +232,60 @@ internal partial class Module1
 
 	internal unsafe static void igl(ACSde* e, Query* query)
 	{
-		int num = kpn(query, 285216772);
-		int num2 = 0;
-		if (0 < num)
+		int count = kpn(query, 285216772);
+		int index = 0;
+		if (0 < count)
 		{
 			do
 			{
-				ACLayer* ptr = (ACLayer*)kpo(query, 285216772, num2);
+				ACLayer* ptr = (ACLayer*)kpo(query, 285216772, index);
 				// Releases a layer when hnd reports true or hmf is negative.
 				if (ptr != null && (hnd(ptr) || hmf(ptr) < 0))
 				{
 					hrc(ptr);
 				}
-				num2++;
+				index++;
 			}
-			while (num2 < num);
+			while (index < count);
 		}
 		kpi(query, 1441792, 0L, 0u);
 	}
 
 	internal unsafe static void igs(ACSde* e, Query* query)
 	{
-		int num = kpn(query, 503320580);
-		int num2 = 0;
-		if (0 < num)
+		int count = kpn(query, 503320580);
+		int index = 0;
+		if (0 < count)
 		{
 			do
 			{
-				kpa((BaseObject*)kpo(query, 503320580, num2));
-				num2++;
+				kpa((BaseObject*)kpo(query, 503320580, index));
+				index++;
 			}
-			while (num2 < num);
+			while (index < count);
 		}
 		kpi(query, 2883584, 0L, 0u);
 	}
 
 	internal unsafe static void igx(ACSde* e, Query* query)
 	{
-		int num = kpn(query, 1207963652);
-		int num2 = 0;
-		if (0 < num)
+		int count = kpn(query, 1207963652);
+		int index = 0;
+		if (0 < count)
 		{
 			do
 			{
 				// Null entries are skipped; each collection has kos run on it before its memory is
 				// deleted.
-				ACObjectCollection* ptr = (ACObjectCollection*)kpo(query, 1207963652, num2);
+				ACObjectCollection* ptr = (ACObjectCollection*)kpo(query, 1207963652, index);
 				if (ptr != null)
 				{
 					kos(ptr);
 					delete((void*)ptr);
 				}
-				num2++;
+				index++;
 			}
-			while (num2 < num);
+			while (index < count);
 		}
 		kpi(query, 3014656, 0L, 0u);
 	}
@@ -313,88 +313,88 @@ internal partial class Module1
 
 	internal unsafe static void ihx(ACSde* e, Query* query)
 	{
-		int num = kpn(query, -805302268);
-		int num2 = 0;
-		if (0 < num)
+		int count = kpn(query, -805302268);
+		int index = 0;
+		if (0 < count)
 		{
 			do
 			{
 				// Each entry is released with free, so these must be blocks that free can release.
-				free(kpo(query, -805302268, num2));
-				num2++;
+				free(kpo(query, -805302268, index));
+				index++;
 			}
-			while (num2 < num);
+			while (index < count);
 		}
 		kpi(query, 2621440, 0L, 0u);
 	}
 
 	internal unsafe static void iid(ACSde* e, Query* query)
 	{
-		int num = kpn(query, 754978820);
-		int num2 = 0;
-		if (0 < num)
+		int count = kpn(query, 754978820);
+		int index = 0;
+		if (0 < count)
 		{
 			do
 			{
-				kot((ACObjectCollection*)kpo(query, 754978820, num2));
-				num2++;
+				kot((ACObjectCollection*)kpo(query, 754978820, index));
+				index++;
 			}
-			while (num2 < num);
+			while (index < count);
 		}
 		kpi(query, 2949120, 0L, 0u);
 	}
 
 	internal unsafe static void iii(ACSde* e, Query* query)
 	{
-		int num = kpn(query, 805310468);
-		int num2 = 0;
-		if (0 < num)
+		int count = kpn(query, 805310468);
+		int index = 0;
+		if (0 < count)
 		{
 			do
 			{
-				hqy((InfoLayerList*)kpo(query, 805310468, num2));
-				num2++;
+				hqy((InfoLayerList*)kpo(query, 805310468, index));
+				index++;
 			}
-			while (num2 < num);
+			while (index < count);
 		}
 		kpi(query, 3211264, 0L, 0u);
 	}
 
 	internal unsafe static void iim(ACSde* e, Query* query)
 	{
-		int num = kpn(query, 469766148);
-		int num2 = 0;
-		if (0 < num)
+		int geoCount = kpn(query, 469766148);
+		int geoIndex = 0;
+		if (0 < geoCount)
 		{
 			do
 			{
 				// Geographic systems are released first, then projected ones, and the query is
 				// cleared once at the end.
-				GeoCoorSys* ptr = (GeoCoorSys*)kpo(query, 469766148, num2);
-				if (ptr != null)
+				GeoCoorSys* geoCoorSys = (GeoCoorSys*)kpo(query, 469766148, geoIndex);
+				if (geoCoorSys != null)
 				{
-					kmv(ptr);
-					delete((void*)ptr);
+					kmv(geoCoorSys);
+					delete((void*)geoCoorSys);
 				}
-				num2++;
+				geoIndex++;
 			}
-			while (num2 < num);
+			while (geoIndex < geoCount);
 		}
-		int num3 = kpn(query, 486543364);
-		int num4 = 0;
-		if (0 < num3)
+		int prjCount = kpn(query, 486543364);
+		int prjIndex = 0;
+		if (0 < prjCount)
 		{
 			do
 			{
-				PrjCoorSys* ptr2 = (PrjCoorSys*)kpo(query, 486543364, num4);
-				if (ptr2 != null)
+				PrjCoorSys* prjCoorSys = (PrjCoorSys*)kpo(query, 486543364, prjIndex);
+				if (prjCoorSys != null)
 				{
-					kmx(ptr2);
-					delete((void*)ptr2);
+					kmx(prjCoorSys);
+					delete((void*)prjCoorSys);
 				}
-				num4++;
+				prjIndex++;
 			}
-			while (num4 < num3);
+			while (prjIndex < prjCount);
 		}
 		kpi(query, 4259840, 0L, 0u);
 	}
@@ -425,8 +425,8 @@ internal partial class Module1
 		// left unchanged.
 		if (kpn(query, 251658244) == 1)
 		{
-			int num = *(int*)kpo(query, 251658244, 0);
-			ACLayer* ptr = iek(e, num);
+			int layerId = *(int*)kpo(query, 251658244, 0);
+			ACLayer* ptr = iek(e, layerId);
 			if (ptr != null)
 			{
 				kpi(query, 838864900, (void*)hno(ptr), 0u);
@@ -438,8 +438,8 @@ internal partial class Module1
 	{
 		if (kpn(query, 251658244) == 1)
 		{
-			int num = *(int*)kpo(query, 251658244, 0);
-			ACLayer* ptr = iek(e, num);
+			int layerId = *(int*)kpo(query, 251658244, 0);
+			ACLayer* ptr = iek(e, layerId);
 			if (ptr != null)
 			{
 				kpi(query, 855642116, (void*)hnp(ptr), 0u);
@@ -451,8 +451,8 @@ internal partial class Module1
 	{
 		if (kpn(query, 251658244) == 1)
 		{
-			int num = *(int*)kpo(query, 251658244, 0);
-			ACLayer* ptr = iek(e, num);
+			int layerId = *(int*)kpo(query, 251658244, 0);
+			ACLayer* ptr = iek(e, layerId);
 			if (ptr != null)
 			{
 				kpi(query, 1442844676, (void*)hnq(ptr), 0u);
@@ -464,8 +464,8 @@ internal partial class Module1
 	{
 		if (kpn(query, 251658244) == 1)
 		{
-			int num = *(int*)kpo(query, 251658244, 0);
-			ACLayer* ptr = iek(e, num);
+			int layerId = *(int*)kpo(query, 251658244, 0);
+			ACLayer* ptr = iek(e, layerId);
 			if (ptr != null)
 			{
 				kpi(query, 1610616836, (void*)hnt(ptr), 0u);
@@ -477,8 +477,8 @@ internal partial class Module1
 	{
 		if (kpn(query, 251658244) == 1)
 		{
-			int num = *(int*)kpo(query, 251658244, 0);
-			ACLayer* ptr = iek(e, num);
+			int layerId = *(int*)kpo(query, 251658244, 0);
+			ACLayer* ptr = iek(e, layerId);
 			// The result is also skipped when khj reports true for the layer's hmd value.
 			if (ptr != null && !khj(hmd(ptr)))
 			{
@@ -701,7 +701,7 @@ internal partial class Module1
 		// Allocates an 8-byte proxy that stores a pointer back to the container and is then stored
 		// in the container's first field.
 		void* ptr = @new(8uL);
-		std._Aux_cont* ptr2;
+		std._Aux_cont* auxContainer;
 		std._Aux_cont* pointer = (std._Aux_cont*)ptr;
 		bool flag = false;
 		try
@@ -709,11 +709,11 @@ internal partial class Module1
 			if (ptr != null)
 			{
 				*(long*)ptr = (long)e;
-				ptr2 = (std._Aux_cont*)ptr;
+				auxContainer = (std._Aux_cont*)ptr;
 			}
 			else
 			{
-				ptr2 = null;
+				auxContainer = null;
 			}
 			// The flag is set only after the proxy is written. If that step throws, the finally
 			// block frees the allocation so it is not leaked.
@@ -728,7 +728,7 @@ internal partial class Module1
 				delete((void*)pointer, ptr);
 			}
 		}
-		*(long*)e = (long)ptr2;
+		*(long*)e = (long)auxContainer;
 		return e;
 	}
 
@@ -829,7 +829,7 @@ internal partial class Module1
 	internal unsafe static std.pj* iqq(std.pj* e, std.pg* _Al)
 	{
 		void* ptr = @new(8uL);
-		std._Aux_cont* ptr2;
+		std._Aux_cont* auxContainer;
 		std._Aux_cont* pointer = (std._Aux_cont*)ptr;
 		bool flag = false;
 		try
@@ -837,11 +837,11 @@ internal partial class Module1
 			if (ptr != null)
 			{
 				*(long*)ptr = (long)e;
-				ptr2 = (std._Aux_cont*)ptr;
+				auxContainer = (std._Aux_cont*)ptr;
 			}
 			else
 			{
-				ptr2 = null;
+				auxContainer = null;
 			}
 			flag = true;
 		}
@@ -852,7 +852,7 @@ internal partial class Module1
 				delete((void*)pointer, ptr);
 			}
 		}
-		*(long*)e = (long)ptr2;
+		*(long*)e = (long)auxContainer;
 		return e;
 	}
 
@@ -864,7 +864,7 @@ internal partial class Module1
 	internal unsafe static std.pn* iqv(std.pn* e, std.pk* _Al)
 	{
 		void* ptr = @new(8uL);
-		std._Aux_cont* ptr2;
+		std._Aux_cont* auxContainer;
 		std._Aux_cont* pointer = (std._Aux_cont*)ptr;
 		bool flag = false;
 		try
@@ -872,11 +872,11 @@ internal partial class Module1
 			if (ptr != null)
 			{
 				*(long*)ptr = (long)e;
-				ptr2 = (std._Aux_cont*)ptr;
+				auxContainer = (std._Aux_cont*)ptr;
 			}
 			else
 			{
-				ptr2 = null;
+				auxContainer = null;
 			}
 			flag = true;
 		}
@@ -887,7 +887,7 @@ internal partial class Module1
 				delete((void*)pointer, ptr);
 			}
 		}
-		*(long*)e = (long)ptr2;
+		*(long*)e = (long)auxContainer;
 		return e;
 	}
 
@@ -922,7 +922,7 @@ internal partial class Module1
 	internal unsafe static std.pr* irs(std.pr* e, std.po* _Al)
 	{
 		void* ptr = @new(8uL);
-		std._Aux_cont* ptr2;
+		std._Aux_cont* auxContainer;
 		std._Aux_cont* pointer = (std._Aux_cont*)ptr;
 		bool flag = false;
 		try
@@ -930,11 +930,11 @@ internal partial class Module1
 			if (ptr != null)
 			{
 				*(long*)ptr = (long)e;
-				ptr2 = (std._Aux_cont*)ptr;
+				auxContainer = (std._Aux_cont*)ptr;
 			}
 			else
 			{
-				ptr2 = null;
+				auxContainer = null;
 			}
 			flag = true;
 		}
@@ -945,7 +945,7 @@ internal partial class Module1
 				delete((void*)pointer, ptr);
 			}
 		}
-		*(long*)e = (long)ptr2;
+		*(long*)e = (long)auxContainer;
 		return e;
 	}
 
@@ -978,7 +978,7 @@ internal partial class Module1
 	internal unsafe static std.pv* isf(std.pv* e, std.ps* _Al)
 	{
 		void* ptr = @new(8uL);
-		std._Aux_cont* ptr2;
+		std._Aux_cont* auxContainer;
 		std._Aux_cont* pointer = (std._Aux_cont*)ptr;
 		bool flag = false;
 		try
@@ -986,11 +986,11 @@ internal partial class Module1
 			if (ptr != null)
 			{
 				*(long*)ptr = (long)e;
-				ptr2 = (std._Aux_cont*)ptr;
+				auxContainer = (std._Aux_cont*)ptr;
 			}
 			else
 			{
-				ptr2 = null;
+				auxContainer = null;
 			}
 			flag = true;
 		}
@@ -1001,7 +1001,7 @@ internal partial class Module1
 				delete((void*)pointer, ptr);
 			}
 		}
-		*(long*)e = (long)ptr2;
+		*(long*)e = (long)auxContainer;
 		return e;
 	}
 
@@ -1081,7 +1081,7 @@ internal partial class Module1
 	internal unsafe static std.qc* iss(std.qc* e, std.oq* _Al)
 	{
 		void* ptr = @new(8uL);
-		std._Aux_cont* ptr2;
+		std._Aux_cont* auxContainer;
 		std._Aux_cont* pointer = (std._Aux_cont*)ptr;
 		bool flag = false;
 		try
@@ -1089,11 +1089,11 @@ internal partial class Module1
 			if (ptr != null)
 			{
 				*(long*)ptr = (long)e;
-				ptr2 = (std._Aux_cont*)ptr;
+				auxContainer = (std._Aux_cont*)ptr;
 			}
 			else
 			{
-				ptr2 = null;
+				auxContainer = null;
 			}
 			flag = true;
 		}
@@ -1104,7 +1104,7 @@ internal partial class Module1
 				delete((void*)pointer, ptr);
 			}
 		}
-		*(long*)e = (long)ptr2;
+		*(long*)e = (long)auxContainer;
 		return e;
 	}
 

@@ -228,17 +228,17 @@ internal partial class Module1
 	internal unsafe static std.dh* ConstructContainer(std.dh* pThis, std.de* _Al)
 	{
 		void* ptr = @new(8ul);
-		std._Aux_cont* ptr2;
+		std._Aux_cont* auxContainer;
 		try
 		{
 			if (ptr != null)
 			{
 				*(long*)ptr = (long)pThis;
-				ptr2 = (std._Aux_cont*)ptr;
+				auxContainer = (std._Aux_cont*)ptr;
 			}
 			else
 			{
-				ptr2 = null;
+				auxContainer = null;
 			}
 		}
 		catch
@@ -248,7 +248,7 @@ internal partial class Module1
 			delete(ptr, ptr);
 			throw;
 		}
-		*(long*)pThis = (long)ptr2;
+		*(long*)pThis = (long)auxContainer;
 		return pThis;
 	}
 
@@ -295,17 +295,17 @@ internal partial class Module1
 	internal unsafe static std.dl* ConstructContainer(std.dl* pThis, std.di* _Al)
 	{
 		void* ptr = @new(8ul);
-		std._Aux_cont* ptr2;
+		std._Aux_cont* auxContainer;
 		try
 		{
 			if (ptr != null)
 			{
 				*(long*)ptr = (long)pThis;
-				ptr2 = (std._Aux_cont*)ptr;
+				auxContainer = (std._Aux_cont*)ptr;
 			}
 			else
 			{
-				ptr2 = null;
+				auxContainer = null;
 			}
 		}
 		catch
@@ -313,7 +313,7 @@ internal partial class Module1
 			delete(ptr, ptr);
 			throw;
 		}
-		*(long*)pThis = (long)ptr2;
+		*(long*)pThis = (long)auxContainer;
 		return pThis;
 	}
 
@@ -381,17 +381,17 @@ internal partial class Module1
 	internal unsafe static std.dz* ConstructContainer(std.dz* pThis, std.de* _Al)
 	{
 		void* ptr = @new(8ul);
-		std._Aux_cont* ptr2;
+		std._Aux_cont* auxContainer;
 		try
 		{
 			if (ptr != null)
 			{
 				*(long*)ptr = (long)pThis;
-				ptr2 = (std._Aux_cont*)ptr;
+				auxContainer = (std._Aux_cont*)ptr;
 			}
 			else
 			{
-				ptr2 = null;
+				auxContainer = null;
 			}
 		}
 		catch
@@ -399,7 +399,7 @@ internal partial class Module1
 			delete(ptr, ptr);
 			throw;
 		}
-		*(long*)pThis = (long)ptr2;
+		*(long*)pThis = (long)auxContainer;
 		return pThis;
 	}
 
@@ -453,17 +453,17 @@ internal partial class Module1
 	internal unsafe static std.eu* ConstructContainer(std.eu* pThis, std.di* _Al)
 	{
 		void* ptr = @new(8ul);
-		std._Aux_cont* ptr2;
+		std._Aux_cont* auxContainer;
 		try
 		{
 			if (ptr != null)
 			{
 				*(long*)ptr = (long)pThis;
-				ptr2 = (std._Aux_cont*)ptr;
+				auxContainer = (std._Aux_cont*)ptr;
 			}
 			else
 			{
-				ptr2 = null;
+				auxContainer = null;
 			}
 		}
 		catch
@@ -471,7 +471,7 @@ internal partial class Module1
 			delete(ptr, ptr);
 			throw;
 		}
-		*(long*)pThis = (long)ptr2;
+		*(long*)pThis = (long)auxContainer;
 		return pThis;
 	}
 
@@ -701,17 +701,17 @@ internal partial class Module1
 	internal unsafe static std.ea* ConstructContainer(std.ea* pThis, std.cn* _Parg, std.eb* _Al)
 	{
 		void* ptr = @new(8ul);
-		std._Aux_cont* ptr2;
+		std._Aux_cont* auxContainer;
 		try
 		{
 			if (ptr != null)
 			{
 				*(long*)ptr = (long)pThis;
-				ptr2 = (std._Aux_cont*)ptr;
+				auxContainer = (std._Aux_cont*)ptr;
 			}
 			else
 			{
-				ptr2 = null;
+				auxContainer = null;
 			}
 		}
 		catch
@@ -719,7 +719,7 @@ internal partial class Module1
 			delete(ptr, ptr);
 			throw;
 		}
-		*(long*)pThis = (long)ptr2;
+		*(long*)pThis = (long)auxContainer;
 		return pThis;
 	}
 
@@ -748,17 +748,17 @@ internal partial class Module1
 	internal unsafe static std.ds* ConstructContainer(std.ds* pThis, std.co* _Parg, std.ev* _Al)
 	{
 		void* ptr = @new(8ul);
-		std._Aux_cont* ptr2;
+		std._Aux_cont* auxContainer;
 		try
 		{
 			if (ptr != null)
 			{
 				*(long*)ptr = (long)pThis;
-				ptr2 = (std._Aux_cont*)ptr;
+				auxContainer = (std._Aux_cont*)ptr;
 			}
 			else
 			{
-				ptr2 = null;
+				auxContainer = null;
 			}
 		}
 		catch
@@ -766,7 +766,7 @@ internal partial class Module1
 			delete(ptr, ptr);
 			throw;
 		}
-		*(long*)pThis = (long)ptr2;
+		*(long*)pThis = (long)auxContainer;
 		return pThis;
 	}
 
@@ -790,17 +790,17 @@ internal partial class Module1
 	internal unsafe static std.dt* ConstructContainer(std.dt* pThis, std.al* _Parg, std.fe* _Al)
 	{
 		void* ptr = @new(8ul);
-		std._Aux_cont* ptr2;
+		std._Aux_cont* auxContainer;
 		try
 		{
 			if (ptr != null)
 			{
 				*(long*)ptr = (long)pThis;
-				ptr2 = (std._Aux_cont*)ptr;
+				auxContainer = (std._Aux_cont*)ptr;
 			}
 			else
 			{
-				ptr2 = null;
+				auxContainer = null;
 			}
 		}
 		catch
@@ -808,7 +808,7 @@ internal partial class Module1
 			delete(ptr, ptr);
 			throw;
 		}
-		*(long*)pThis = (long)ptr2;
+		*(long*)pThis = (long)auxContainer;
 		return pThis;
 	}
 
@@ -828,17 +828,17 @@ internal partial class Module1
 	internal unsafe static std.fp* ConstructContainer(std.fp* pThis, std.cn _Parg, std.eb* _Al)
 	{
 		void* ptr = @new(8ul);
-		std._Aux_cont* ptr2;
+		std._Aux_cont* auxContainer;
 		try
 		{
 			if (ptr != null)
 			{
 				*(long*)ptr = (long)pThis;
-				ptr2 = (std._Aux_cont*)ptr;
+				auxContainer = (std._Aux_cont*)ptr;
 			}
 			else
 			{
-				ptr2 = null;
+				auxContainer = null;
 			}
 		}
 		catch
@@ -846,24 +846,24 @@ internal partial class Module1
 			delete(ptr, ptr);
 			throw;
 		}
-		*(long*)pThis = (long)ptr2;
+		*(long*)pThis = (long)auxContainer;
 		return pThis;
 	}
 
 	internal unsafe static std.du* ConstructContainer(std.du* pThis, std.co _Parg, std.ev* _Al)
 	{
 		void* ptr = @new(8ul);
-		std._Aux_cont* ptr2;
+		std._Aux_cont* auxContainer;
 		try
 		{
 			if (ptr != null)
 			{
 				*(long*)ptr = (long)pThis;
-				ptr2 = (std._Aux_cont*)ptr;
+				auxContainer = (std._Aux_cont*)ptr;
 			}
 			else
 			{
-				ptr2 = null;
+				auxContainer = null;
 			}
 		}
 		catch
@@ -871,24 +871,24 @@ internal partial class Module1
 			delete(ptr, ptr);
 			throw;
 		}
-		*(long*)pThis = (long)ptr2;
+		*(long*)pThis = (long)auxContainer;
 		return pThis;
 	}
 
 	internal unsafe static std.dv* ConstructContainer(std.dv* pThis, std.al _Parg, std.fe* _Al)
 	{
 		void* ptr = @new(8ul);
-		std._Aux_cont* ptr2;
+		std._Aux_cont* auxContainer;
 		try
 		{
 			if (ptr != null)
 			{
 				*(long*)ptr = (long)pThis;
-				ptr2 = (std._Aux_cont*)ptr;
+				auxContainer = (std._Aux_cont*)ptr;
 			}
 			else
 			{
-				ptr2 = null;
+				auxContainer = null;
 			}
 		}
 		catch
@@ -896,24 +896,24 @@ internal partial class Module1
 			delete(ptr, ptr);
 			throw;
 		}
-		*(long*)pThis = (long)ptr2;
+		*(long*)pThis = (long)auxContainer;
 		return pThis;
 	}
 
 	internal unsafe static std.gk* ConstructContainer(std.gk* pThis, std.eb* _Al)
 	{
 		void* ptr = @new(8ul);
-		std._Aux_cont* ptr2;
+		std._Aux_cont* auxContainer;
 		try
 		{
 			if (ptr != null)
 			{
 				*(long*)ptr = (long)pThis;
-				ptr2 = (std._Aux_cont*)ptr;
+				auxContainer = (std._Aux_cont*)ptr;
 			}
 			else
 			{
-				ptr2 = null;
+				auxContainer = null;
 			}
 		}
 		catch
@@ -921,24 +921,24 @@ internal partial class Module1
 			delete(ptr, ptr);
 			throw;
 		}
-		*(long*)pThis = (long)ptr2;
+		*(long*)pThis = (long)auxContainer;
 		return pThis;
 	}
 
 	internal unsafe static std.fd* ConstructContainer(std.fd* pThis, std.ev* _Al)
 	{
 		void* ptr = @new(8ul);
-		std._Aux_cont* ptr2;
+		std._Aux_cont* auxContainer;
 		try
 		{
 			if (ptr != null)
 			{
 				*(long*)ptr = (long)pThis;
-				ptr2 = (std._Aux_cont*)ptr;
+				auxContainer = (std._Aux_cont*)ptr;
 			}
 			else
 			{
-				ptr2 = null;
+				auxContainer = null;
 			}
 		}
 		catch
@@ -946,24 +946,24 @@ internal partial class Module1
 			delete(ptr, ptr);
 			throw;
 		}
-		*(long*)pThis = (long)ptr2;
+		*(long*)pThis = (long)auxContainer;
 		return pThis;
 	}
 
 	internal unsafe static std.fl* ConstructContainer(std.fl* pThis, std.fe* _Al)
 	{
 		void* ptr = @new(8ul);
-		std._Aux_cont* ptr2;
+		std._Aux_cont* auxContainer;
 		try
 		{
 			if (ptr != null)
 			{
 				*(long*)ptr = (long)pThis;
-				ptr2 = (std._Aux_cont*)ptr;
+				auxContainer = (std._Aux_cont*)ptr;
 			}
 			else
 			{
-				ptr2 = null;
+				auxContainer = null;
 			}
 		}
 		catch
@@ -971,7 +971,7 @@ internal partial class Module1
 			delete(ptr, ptr);
 			throw;
 		}
-		*(long*)pThis = (long)ptr2;
+		*(long*)pThis = (long)auxContainer;
 		return pThis;
 	}
 
@@ -1287,17 +1287,17 @@ internal partial class Module1
 	internal unsafe static std.gy* ConstructContainer(std.gy* pThis, std.em* _Al)
 	{
 		void* ptr = @new(8ul);
-		std._Aux_cont* ptr2;
+		std._Aux_cont* auxContainer;
 		try
 		{
 			if (ptr != null)
 			{
 				*(long*)ptr = (long)pThis;
-				ptr2 = (std._Aux_cont*)ptr;
+				auxContainer = (std._Aux_cont*)ptr;
 			}
 			else
 			{
-				ptr2 = null;
+				auxContainer = null;
 			}
 		}
 		catch
@@ -1305,24 +1305,24 @@ internal partial class Module1
 			delete(ptr, ptr);
 			throw;
 		}
-		*(long*)pThis = (long)ptr2;
+		*(long*)pThis = (long)auxContainer;
 		return pThis;
 	}
 
 	internal unsafe static std.fr* ConstructContainer(std.fr* pThis, std.al _Parg, std.em* _Al)
 	{
 		void* ptr = @new(8ul);
-		std._Aux_cont* ptr2;
+		std._Aux_cont* auxContainer;
 		try
 		{
 			if (ptr != null)
 			{
 				*(long*)ptr = (long)pThis;
-				ptr2 = (std._Aux_cont*)ptr;
+				auxContainer = (std._Aux_cont*)ptr;
 			}
 			else
 			{
-				ptr2 = null;
+				auxContainer = null;
 			}
 		}
 		catch
@@ -1330,7 +1330,7 @@ internal partial class Module1
 			delete(ptr, ptr);
 			throw;
 		}
-		*(long*)pThis = (long)ptr2;
+		*(long*)pThis = (long)auxContainer;
 		return pThis;
 	}
 
@@ -1342,17 +1342,17 @@ internal partial class Module1
 	internal unsafe static std.el* ConstructContainer(std.el* pThis, std.al* _Parg, std.em* _Al)
 	{
 		void* ptr = @new(8ul);
-		std._Aux_cont* ptr2;
+		std._Aux_cont* auxContainer;
 		try
 		{
 			if (ptr != null)
 			{
 				*(long*)ptr = (long)pThis;
-				ptr2 = (std._Aux_cont*)ptr;
+				auxContainer = (std._Aux_cont*)ptr;
 			}
 			else
 			{
-				ptr2 = null;
+				auxContainer = null;
 			}
 		}
 		catch
@@ -1360,7 +1360,7 @@ internal partial class Module1
 			delete(ptr, ptr);
 			throw;
 		}
-		*(long*)pThis = (long)ptr2;
+		*(long*)pThis = (long)auxContainer;
 		return pThis;
 	}
 
