@@ -604,7 +604,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool SameContainer(std._Iterator_base_aux* a, std._Iterator_base_aux* _Other) => *(long*)a == *(long*)_Other;
 
-    internal static unsafe std._Container_base_aux* GetContainer(std._Aux_cont* a) => (std._Container_base_aux*)(long)(*(long*)a);
+    internal static unsafe std._Container_base_aux* GetContainer(std._Aux_cont* a) => (std._Container_base_aux*)(*(long*)a);
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool HasContainer(std._Iterator_base_aux* a) => *(long*)a != 0L;
@@ -625,10 +625,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int CompareAbsoluteValues(PriveRo.Syvotro.WaveletCompressorCore.Item* it1, PriveRo.Syvotro.WaveletCompressorCore.Item* it2)
     {
-        double num = ((*(double*)it1 <= 0.0) ? (0.0 - *(double*)it1) : (*(double*)it1));
-        double p = num;
-        double num2 = ((*(double*)it2 <= 0.0) ? (0.0 - *(double*)it2) : (*(double*)it2));
-        double p2 = num2;
+        double p = ((*(double*)it1 <= 0.0) ? (0.0 - *(double*)it1) : (*(double*)it1));
+        double p2 = ((*(double*)it2 <= 0.0) ? (0.0 - *(double*)it2) : (*(double*)it2));
         return (p > p2) ? 1 : 0;
     }
 
@@ -1162,7 +1160,7 @@ internal partial class Module1
                 ExitOnException(a, null);
             }
 
-            ReportFailure(GetGcHandleTarget((GcHandleSlot*)a), (Exception)null);
+            ReportFailure(GetGcHandleTarget((GcHandleSlot*)a), null);
         }
     }
 
@@ -1287,7 +1285,7 @@ internal partial class Module1
         if (ManagedLockHandle != null)
         {
             IntPtr intPtr = new IntPtr(ManagedLockHandle);
-            return (ValueType)GCHandle.FromIntPtr(intPtr);
+            return GCHandle.FromIntPtr(intPtr);
         }
 
         return null;
