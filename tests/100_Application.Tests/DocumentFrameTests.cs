@@ -6,7 +6,7 @@ using Xunit;
 using RegisteredTypes = Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes;
 
 // Behind the modeller's start (../ModellerStart.cs), its main window shown: the document made active is the one whose frame is in
-// front of the main window, and the frame brought to the front makes its document the active one (issue 80 item 1).
+// front of the main window, and the frame brought to the front makes its document the active one.
 public class DocumentFrameTests
 {
     [Fact]
