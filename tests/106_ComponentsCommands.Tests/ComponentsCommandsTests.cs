@@ -582,7 +582,7 @@ public class ComponentsCommandsTests
     }
 
     // Insert Component waits in A; this document made active again, P1 selected and highlighted; A closed (as its frame's close does): A's
-    // command ends in A, this document keeps its selection and highlight and stays active (issue 77 item 1)
+    // command ends in A, this document keeps its selection and highlight and stays active
     [Fact]
     public void CloseABackgroundDocument_MidInsertComponent_TheActiveDocumentKeepsItsSelectionAndHighlight()
     {
@@ -597,7 +597,7 @@ public class ComponentsCommandsTests
         Assert.Equal(1, doc.HighlightSet.Count);
     }
 
-    // Insert Component started in C, then in D (active): one Esc in D's view ends D's, C's runs on (issue 77 item 2)
+    // Insert Component started in C, then in D (active): one Esc in D's view ends D's, C's runs on
     [Fact]
     public void Escape_EndsTheActiveDocumentsInsertComponentOnly()
     {
@@ -630,7 +630,7 @@ public class ComponentsCommandsTests
     }
 
     // A drag cancelled with Esc leaves the document's changed mark as it was: clean stays clean, a released drag marks it,
-    // and a document changed before a cancelled drag stays changed (issue 89 item 1)
+    // and a document changed before a cancelled drag stays changed
     [Fact]
     public void DragComponents_EscapeLeavesTheDocumentsChangedMarkAsItWas()
     {
