@@ -501,7 +501,7 @@ internal partial class Module1
 
 	internal static unsafe MineLayer.ObjectInfo* UncheckedObjectInfo(MineLayer.ObjectInfo** _It)
 	{
-		return *(MineLayer.ObjectInfo**)_It;
+		return *_It;
 	}
 
 	internal static unsafe std.random_access_iterator_tag* ObjectInfoIteratorCategory(std.random_access_iterator_tag* e, MineLayer.ObjectInfo** n, MineLayer.ObjectInfo** p)
@@ -516,7 +516,7 @@ internal partial class Module1
 
 	internal static unsafe MineLayer.RelationInfo* UncheckedRelationInfo(MineLayer.RelationInfo** _It)
 	{
-		return *(MineLayer.RelationInfo**)_It;
+		return *_It;
 	}
 
 	internal static unsafe std.random_access_iterator_tag* RelationInfoIteratorCategory(std.random_access_iterator_tag* e, MineLayer.RelationInfo** n, MineLayer.RelationInfo** p)
@@ -557,12 +557,12 @@ internal partial class Module1
 
 	internal static unsafe MineLayer.ObjectInfo* UncheckedObjectInfo(MineLayer.ObjectInfo** _It, std._Unchanged_checked_iterator_base_type_tag param1)
 	{
-		return *(MineLayer.ObjectInfo**)_It;
+		return *_It;
 	}
 
 	internal static unsafe MineLayer.RelationInfo* UncheckedRelationInfo(MineLayer.RelationInfo** _It, std._Unchanged_checked_iterator_base_type_tag param1)
 	{
-		return *(MineLayer.RelationInfo**)_It;
+		return *_It;
 	}
 
 	internal static unsafe void DestroyObjectInfo(MineLayer.ObjectInfo* _Ptr)
@@ -688,12 +688,12 @@ internal partial class Module1
 			{
 				if (layerKind == 268435456)
 				{
-					layer = (ACLayer*)GetMineFeatureLayer((MineLayer*)layer);
+					layer = GetMineFeatureLayer((MineLayer*)layer);
 				}
 			}
 			else
 			{
-				layer = (ACLayer*)GetBoreholeFeatureLayer((BoreholeLayer*)layer);
+				layer = GetBoreholeFeatureLayer((BoreholeLayer*)layer);
 			}
 		}
 		return layer;
@@ -717,12 +717,12 @@ internal partial class Module1
 		{
 			if (layerKind == 268435456)
 			{
-				ptr = (ACLayer*)GetMineFeatureLayer((MineLayer*)layer);
+				ptr = GetMineFeatureLayer((MineLayer*)layer);
 			}
 		}
 		else
 		{
-			ptr = (ACLayer*)GetBoreholeFeatureLayer((BoreholeLayer*)layer);
+			ptr = GetBoreholeFeatureLayer((BoreholeLayer*)layer);
 		}
 		// This check repeats the kind test on the resolved layer, because a mine or borehole
 		// layer's feature layer can be null. Without it, the cast to ACFeatureLayer would be
@@ -750,12 +750,12 @@ internal partial class Module1
 		{
 			if (layerKind == 268435456)
 			{
-				ptr = (ACLayer*)GetMineFeatureLayer((MineLayer*)layer);
+				ptr = GetMineFeatureLayer((MineLayer*)layer);
 			}
 		}
 		else
 		{
-			ptr = (ACLayer*)GetBoreholeFeatureLayer((BoreholeLayer*)layer);
+			ptr = GetBoreholeFeatureLayer((BoreholeLayer*)layer);
 		}
 		if (ptr == null || !IsFeatureLayerKind(GetLayerKind(ptr)))
 		{
@@ -780,12 +780,12 @@ internal partial class Module1
 		{
 			if (layerKind == 268435456)
 			{
-				ptr = (ACLayer*)GetMineFeatureLayer((MineLayer*)layer);
+				ptr = GetMineFeatureLayer((MineLayer*)layer);
 			}
 		}
 		else
 		{
-			ptr = (ACLayer*)GetBoreholeFeatureLayer((BoreholeLayer*)layer);
+			ptr = GetBoreholeFeatureLayer((BoreholeLayer*)layer);
 		}
 		if (ptr != null && idList != null && IsFeatureLayerKind(GetLayerKind(ptr)))
 		{
@@ -805,12 +805,12 @@ internal partial class Module1
 		{
 			if (layerKind == 268435456)
 			{
-				ptr = (ACLayer*)GetMineFeatureLayer((MineLayer*)layer);
+				ptr = GetMineFeatureLayer((MineLayer*)layer);
 			}
 		}
 		else
 		{
-			ptr = (ACLayer*)GetBoreholeFeatureLayer((BoreholeLayer*)layer);
+			ptr = GetBoreholeFeatureLayer((BoreholeLayer*)layer);
 		}
 		if (ptr != null && idList != null && IsFeatureLayerKind(GetLayerKind(ptr)))
 		{
@@ -835,12 +835,12 @@ internal partial class Module1
 		{
 			if (layerKind == 268435456)
 			{
-				ptr = (ACLayer*)GetMineFeatureLayer((MineLayer*)layer);
+				ptr = GetMineFeatureLayer((MineLayer*)layer);
 			}
 		}
 		else
 		{
-			ptr = (ACLayer*)GetBoreholeFeatureLayer((BoreholeLayer*)layer);
+			ptr = GetBoreholeFeatureLayer((BoreholeLayer*)layer);
 		}
 		if (ptr != null && id != null && locator != null && IsFeatureLayerKind(GetLayerKind(ptr)) && FindFeatureAt((ACFeatureLayer*)ptr, id, locator, distance))
 		{
@@ -861,12 +861,12 @@ internal partial class Module1
 		{
 			if (layerKind == 268435456)
 			{
-				ptr = (ACLayer*)GetMineFeatureLayer((MineLayer*)layer);
+				ptr = GetMineFeatureLayer((MineLayer*)layer);
 			}
 		}
 		else
 		{
-			ptr = (ACLayer*)GetBoreholeFeatureLayer((BoreholeLayer*)layer);
+			ptr = GetBoreholeFeatureLayer((BoreholeLayer*)layer);
 		}
 		if (ptr != null && idList != null && locator != null && IsFeatureLayerKind(GetLayerKind(ptr)))
 		{
@@ -891,12 +891,12 @@ internal partial class Module1
 		{
 			if (layerKind == 268435456)
 			{
-				ptr = (ACLayer*)GetMineFeatureLayer((MineLayer*)layer);
+				ptr = GetMineFeatureLayer((MineLayer*)layer);
 			}
 		}
 		else
 		{
-			ptr = (ACLayer*)GetBoreholeFeatureLayer((BoreholeLayer*)layer);
+			ptr = GetBoreholeFeatureLayer((BoreholeLayer*)layer);
 		}
 		if (ptr != null && locator != null && result != null && IsFeatureLayerKind(GetLayerKind(ptr)) && SnapToFeature((ACFeatureLayer*)ptr, locator, distance, result))
 		{
@@ -922,12 +922,12 @@ internal partial class Module1
 		{
 			if (layerKind == 268435456)
 			{
-				ptr = (ACLayer*)GetMineFeatureLayer((MineLayer*)layer);
+				ptr = GetMineFeatureLayer((MineLayer*)layer);
 			}
 		}
 		else
 		{
-			ptr = (ACLayer*)GetBoreholeFeatureLayer((BoreholeLayer*)layer);
+			ptr = GetBoreholeFeatureLayer((BoreholeLayer*)layer);
 		}
 		if (ptr != null && locator != null && vert1 != null && vert2 != null && minVert != null && IsFeatureLayerKind(GetLayerKind(ptr)) && FindFeatureSegment((ACFeatureLayer*)ptr, locator, distance, vert1, vert2, minVert))
 		{
@@ -953,12 +953,12 @@ internal partial class Module1
 		{
 			if (layerKind == 268435456)
 			{
-				ptr = (ACLayer*)GetMineFeatureLayer((MineLayer*)layer);
+				ptr = GetMineFeatureLayer((MineLayer*)layer);
 			}
 		}
 		else
 		{
-			ptr = (ACLayer*)GetBoreholeFeatureLayer((BoreholeLayer*)layer);
+			ptr = GetBoreholeFeatureLayer((BoreholeLayer*)layer);
 		}
 		if (ptr != null && id != null && locator != null && IsFeatureLayerKind(GetLayerKind(ptr)))
 		{
@@ -980,12 +980,12 @@ internal partial class Module1
 		{
 			if (layerKind == 268435456)
 			{
-				ptr = (ACLayer*)GetMineFeatureLayer((MineLayer*)layer);
+				ptr = GetMineFeatureLayer((MineLayer*)layer);
 			}
 		}
 		else
 		{
-			ptr = (ACLayer*)GetBoreholeFeatureLayer((BoreholeLayer*)layer);
+			ptr = GetBoreholeFeatureLayer((BoreholeLayer*)layer);
 		}
 		if (ptr != null && IsFeatureLayerKind(GetLayerKind(ptr)) && SortFeatures((ACFeatureLayer*)ptr, map, idObjects, sortField, sortDirection, recordIndexes))
 		{
@@ -1011,12 +1011,12 @@ internal partial class Module1
 		{
 			if (layerKind == 268435456)
 			{
-				ptr = (ACLayer*)GetMineFeatureLayer((MineLayer*)layer);
+				ptr = GetMineFeatureLayer((MineLayer*)layer);
 			}
 		}
 		else
 		{
-			ptr = (ACLayer*)GetBoreholeFeatureLayer((BoreholeLayer*)layer);
+			ptr = GetBoreholeFeatureLayer((BoreholeLayer*)layer);
 		}
 		if (ptr != null && tsID != null && IsFeatureLayerKind(GetLayerKind(ptr)) && SelectFeatures((ACFeatureLayer*)ptr, tsID, parser, sortField, sortDirection, recordIndexes, progress, terminate))
 		{
@@ -1037,12 +1037,12 @@ internal partial class Module1
 		{
 			if (layerKind == 268435456)
 			{
-				ptr = (ACLayer*)GetMineFeatureLayer((MineLayer*)layer);
+				ptr = GetMineFeatureLayer((MineLayer*)layer);
 			}
 		}
 		else
 		{
-			ptr = (ACLayer*)GetBoreholeFeatureLayer((BoreholeLayer*)layer);
+			ptr = GetBoreholeFeatureLayer((BoreholeLayer*)layer);
 		}
 		if (ptr == null || !IsFeatureLayerKind(GetLayerKind(ptr)))
 		{

@@ -20,7 +20,7 @@ internal partial class Module1
 			{
 				if (layerKind == 268435456)
 				{
-					ptr = (ACLayer*)hyd((MineLayer*)layer);
+					ptr = hyd((MineLayer*)layer);
 				}
 			}
 			else
@@ -48,7 +48,7 @@ internal partial class Module1
 			{
 				if (layerKind == 268435456)
 				{
-					ptr = (ACLayer*)hyd((MineLayer*)layer);
+					ptr = hyd((MineLayer*)layer);
 				}
 			}
 			else
@@ -76,7 +76,7 @@ internal partial class Module1
 			{
 				if (layerKind == 268435456)
 				{
-					ptr = (ACLayer*)hyd((MineLayer*)layer);
+					ptr = hyd((MineLayer*)layer);
 				}
 			}
 			else
@@ -166,7 +166,7 @@ internal partial class Module1
 			{
 				if (layerKind == 268435456)
 				{
-					ptr = (ACLayer*)hyd((MineLayer*)layer);
+					ptr = hyd((MineLayer*)layer);
 				}
 			}
 			else
