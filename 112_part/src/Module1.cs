@@ -199,7 +199,7 @@ internal partial class Module1 {
 
 	internal static unsafe std.ev.ex* IncrementFieldIterator(std.ev.ex* iterator) {
 		erg(((std.ev.ew*)(iterator)));
-		return (std.ev.ex*)(iterator);
+		return iterator;
 	}
 
 	internal static unsafe std.eb.ed* ConstructSubfieldIterator(std.eb.ed* iterator, std.fp._Node* _Pnode, std.eb* _Plist) {
@@ -209,7 +209,7 @@ internal partial class Module1 {
 
 	internal static unsafe std.eb.ed* IncrementSubfieldIterator(std.eb.ed* iterator) {
 		erh(((std.eb.ec*)(iterator)));
-		return (std.eb.ed*)(iterator);
+		return iterator;
 	}
 
 	internal static unsafe std.gd* CopyAllocator(std.gd* allocator) {
@@ -248,7 +248,7 @@ internal partial class Module1 {
 	/// </summary>
 	internal static unsafe std.fp._Node* Allocate(std.gs* allocator, ulong _Count) {
 		std.fp._Node* node = eul(_Count, (0));
-		return (std.fp._Node*)(node);
+		return node;
 	}
 
 	internal static unsafe void Construct(std.gt* allocator, std.fp._Node** _Ptr, std.fp._Node** _Val) {
@@ -265,7 +265,7 @@ internal partial class Module1 {
 
 	internal static unsafe std.fq._Node* Allocate(std.gu* allocator, ulong _Count) {
 		std.fq._Node* node = eup(_Count, (0));
-		return (std.fq._Node*)(node);
+		return node;
 	}
 
 	internal static unsafe void Construct(std.gv* allocator, std.fq._Node** _Ptr, std.fq._Node** _Val) {
@@ -322,7 +322,7 @@ internal partial class Module1 {
 
 	internal static unsafe sc_Subfield* Allocate(std.ey* allocator, ulong _Count) {
 		sc_Subfield* subfield = evb(_Count, (0));
-		return (sc_Subfield*)(subfield);
+		return subfield;
 	}
 
 	internal static unsafe void Destroy(std.gs* allocator, std.fp._Node* _Ptr) {
@@ -335,7 +335,7 @@ internal partial class Module1 {
 
 	internal static unsafe sc_Field* Allocate(std.fe* allocator, ulong _Count) {
 		sc_Field* field = eve(_Count, (0));
-		return (sc_Field*)(field);
+		return field;
 	}
 
 	internal static unsafe void Destroy(std.gu* allocator, std.fq._Node* _Ptr) {
@@ -344,12 +344,12 @@ internal partial class Module1 {
 
 	internal static unsafe std.gl* AddOffset(std.gl* iterator, long _Off) {
 		ety(((std.ee*)(iterator)), _Off);
-		return (std.gl*)(iterator);
+		return iterator;
 	}
 
 	internal static unsafe std.gm* AddOffset(std.gm* iterator, long _Off) {
 		etz(((std.ef*)(iterator)), _Off);
-		return (std.gm*)(iterator);
+		return iterator;
 	}
 
 	internal static unsafe std.eg.iterator* ConstructTreeIterator(std.eg.iterator* iterator, std.fr._Node* _Pnode, std.eg* _Plist) {
@@ -387,7 +387,7 @@ internal partial class Module1 {
 	/// The result is never zero: a non-positive count is replaced by 1.
 	/// </summary>
 	internal static unsafe ulong MaxSize(std.ey* allocator) {
-		ulong count = (ulong)((177372539170284150UL));
+		ulong count = 177372539170284150UL;
 		ulong result;
 		if (0UL < count) {
 			result = count;
@@ -398,7 +398,7 @@ internal partial class Module1 {
 	}
 
 	internal static unsafe ulong MaxSize(std.fe* allocator) {
-		ulong count = (ulong)((135637824071393761UL));
+		ulong count = 135637824071393761UL;
 		ulong result;
 		if (0UL < count) {
 			result = count;
@@ -433,7 +433,7 @@ internal partial class Module1 {
 
 	internal static unsafe std.fr._Node* Allocate(std.gw* allocator, ulong _Count) {
 		std.fr._Node* node = evm(_Count, (0));
-		return (std.fr._Node*)(node);
+		return node;
 	}
 
 	internal static unsafe void Destroy(std.gw* allocator, std.fr._Node* _Ptr) {
@@ -446,7 +446,7 @@ internal partial class Module1 {
 
 	internal static unsafe std.eg.const_iterator* IncrementTreeIterator(std.eg.const_iterator* iterator) {
 		euf(iterator);
-		return (std.eg.const_iterator*)(iterator);
+		return iterator;
 	}
 
 	internal static unsafe std.hd* ConstructIterator(std.hd* iterator) {
@@ -639,7 +639,7 @@ internal partial class Module1 {
 	/// </summary>
 	internal static unsafe sc_Subfield* UninitializedMove(sc_Subfield* _First, sc_Subfield* _Last, sc_Subfield* _Dest, std.ey* _Al, std._Undefined_move_tag moveTag, std._Range_checked_iterator_tag rangeTag) {
 		sc_Subfield* end = exl(_First, _Last, _Dest, _Al);
-		return (sc_Subfield*)(end);
+		return end;
 	}
 
 	/// <summary>
@@ -647,17 +647,17 @@ internal partial class Module1 {
 	/// </summary>
 	internal static unsafe sc_Subfield* CheckedBase(sc_Subfield** _It, std._Unchanged_checked_iterator_base_type_tag tag) {
 		sc_Subfield* subfield = (sc_Subfield*)(*(long*)(_It));
-		return (sc_Subfield*)(subfield);
+		return subfield;
 	}
 
 	internal static unsafe sc_Field* UninitializedMove(sc_Field* _First, sc_Field* _Last, sc_Field* _Dest, std.fe* _Al, std._Undefined_move_tag moveTag, std._Range_checked_iterator_tag rangeTag) {
 		sc_Field* end = exn(_First, _Last, _Dest, _Al);
-		return (sc_Field*)(end);
+		return end;
 	}
 
 	internal static unsafe sc_Field* CheckedBase(sc_Field** _It, std._Unchanged_checked_iterator_base_type_tag tag) {
 		sc_Field* field = (sc_Field*)(*(long*)(_It));
-		return (sc_Field*)(field);
+		return field;
 	}
 
 	internal static unsafe void DestroyObject(sc_Subfield* _Ptr) {
@@ -701,7 +701,7 @@ internal partial class Module1 {
 
 	internal static unsafe std._Aux_cont* Allocate(std.dd* allocator, ulong _Count) {
 		std._Aux_cont* aux = exs(_Count, (0));
-		return (std._Aux_cont*)(aux);
+		return aux;
 	}
 
 	/// <summary>
@@ -752,7 +752,7 @@ internal partial class Module1 {
 
 	internal static unsafe std._Container_base_aux* GetContainer(std._Aux_cont* aux) {
 		std._Container_base_aux* container = (std._Container_base_aux*)(*(long*)(aux));
-		return (std._Container_base_aux*)(container);
+		return container;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -993,7 +993,7 @@ internal partial class Module1 {
 
 	internal static unsafe PriveRo.Syvotro.Core.GISCore.ParserExpression.ParseTree* Allocate(std.mu* allocator, ulong _Count) {
 		PriveRo.Syvotro.Core.GISCore.ParserExpression.ParseTree* tree = fdt(_Count, (0));
-		return (PriveRo.Syvotro.Core.GISCore.ParserExpression.ParseTree*)(tree);
+		return tree;
 	}
 
 	internal static unsafe std.oj* AssignAllocator(std.oj* allocator, std.oj* other) {
@@ -1005,7 +1005,7 @@ internal partial class Module1 {
 	}
 
 	internal static unsafe ulong MaxSize(std.mu* allocator) {
-		ulong count = (ulong)((256204778801521550UL));
+		ulong count = 256204778801521550UL;
 		ulong result;
 		if (0UL < count) {
 			result = count;
