@@ -207,7 +207,7 @@ namespace Autodesk.AutoCAD.Diagnostics
       if (IsEnabled(eventDescriptor.Level, eventDescriptor.Keywords))
       {
         EventData* userData = stackalloc EventData[argumentCount];
-        EventData* userDataPtr = (EventData*)userData;
+        EventData* userDataPtr = userData;
         // The pointer refers to the argument on this stack frame, which stays valid only until
         // WriteEvent returns.
         userDataPtr->DataPointer = (ulong)&data;
@@ -229,7 +229,7 @@ namespace Autodesk.AutoCAD.Diagnostics
       if (IsEnabled(eventDescriptor.Level, eventDescriptor.Keywords))
       {
         EventData* userData = stackalloc EventData[argumentCount];
-        EventData* userDataPtr = (EventData*)userData;
+        EventData* userDataPtr = userData;
         // Sizes are in bytes and include the terminating null of a UTF-16 string. For example,
         // "abc" gives (3 + 1) * 2 = 8. The checked cast throws rather than wrapping on overflow.
         userDataPtr->Size = checked((uint)((data1.Length + 1) * 2));
