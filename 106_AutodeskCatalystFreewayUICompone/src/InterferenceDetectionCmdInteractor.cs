@@ -747,7 +747,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
         {
             FreewayDocument activeDocument = Application.ActiveDocument as FreewayDocument;
             // The value read here is never used. The adorner is always BlackOnWhite.
-            string text = activeDocument.ActiveModelSheet.Scene.UniqueInstantiableObjectId.ToString();
+            string sceneObjectId = activeDocument.ActiveModelSheet.Scene.UniqueInstantiableObjectId.ToString();
 
             // for now, assume that the black and white look is what you want
             HighlightAdornerStyles styleToUse = HighlightAdornerStyles.BlackOnWhite;
