@@ -7,7 +7,7 @@ namespace Autodesk.Catalyst.Components.Body.Graphics
     using Autodesk.Catalyst.Components.Interfaces.Storage;
 
     using IDisplay = Autodesk.Catalyst.Components.Interfaces.Display;
-    using C = Autodesk.Catalyst.Components.Display;
+    using Display = Autodesk.Catalyst.Components.Display;
     using Autodesk.Catalyst.Components.Body.Objects;
 
     /// <summary>

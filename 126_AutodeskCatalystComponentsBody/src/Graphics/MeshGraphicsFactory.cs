@@ -9,7 +9,7 @@ namespace Autodesk.Catalyst.Components.Body.Graphics
     using Autodesk.Catalyst.Components.Display.Scene;
     using Autodesk.Catalyst.Components.Interfaces.Core;
     using Autodesk.Catalyst.Components.Interfaces.Display;
-    using C = Autodesk.Catalyst.Components.Display;
+    using Display = Autodesk.Catalyst.Components.Display;
     using Autodesk.Catalyst.Components.Body.Objects;
     using Autodesk.Catalyst.Components.Framework.Objects;
     using Autodesk.Catalyst.Components.Interfaces.Storage;
@@ -65,15 +65,15 @@ namespace Autodesk.Catalyst.Components.Body.Graphics
             }
 
             // Setup the geometry
-            C.Geometry.TrianglesExternal triangles = new C.Geometry.TrianglesExternal(mesh._StorageProvider, mesh);
-            C.Scene.Instance newNode = new C.Scene.Instance(triangles);
+            Display.Geometry.TrianglesExternal triangles = new Display.Geometry.TrianglesExternal(mesh._StorageProvider, mesh);
+            Display.Scene.Instance newNode = new Display.Scene.Instance(triangles);
             newNode.UserData = mesh;
 
             // A protein material wins over a plain material; only one appearance attribute is
             // added.
             if (null != mesh.ProteinMaterial)
             {
-                C.Common.StdProteinMaterial m = GetProteinMaterial(mesh.ProteinMaterial);
+                Display.Common.StdProteinMaterial m = GetProteinMaterial(mesh.ProteinMaterial);
                 AppearanceAttribute app = new AppearanceAttribute(m);
                 app.Priority = Application.ApplicationInstance.ServiceManager.ApplicationService.DefaultMeshAppearanceAttributePriority;
                 app.ClientId = (byte)GraphicsClientIds.Entities;
@@ -81,7 +81,7 @@ namespace Autodesk.Catalyst.Components.Body.Graphics
             }
             else if (null != mesh.Material)
             {
-                C.Common.StdMaterial m = GetMaterial(mesh.Material);
+                Display.Common.StdMaterial m = GetMaterial(mesh.Material);
                 AppearanceAttribute app = new AppearanceAttribute(m);
                 app.Priority = Application.ApplicationInstance.ServiceManager.ApplicationService.DefaultMeshAppearanceAttributePriority;
                 app.ClientId = (byte)GraphicsClientIds.Entities;
@@ -91,7 +91,7 @@ namespace Autodesk.Catalyst.Components.Body.Graphics
                 // Entities client, so the material is kept but not used for drawing.
                 if (mesh.MaterialResolution == MaterialResolution.ByIteration)
                 {
-                    DisabledAttribute dis = new DisabledAttribute(C.Attributes.Attribute.AttributeTypes.Appearance);
+                    DisabledAttribute dis = new DisabledAttribute(Display.Attributes.Attribute.AttributeTypes.Appearance);
                     dis.ClientId = (byte)GraphicsClientIds.Entities;
                     newNode.Attributes.Add(dis);
                 }
@@ -126,7 +126,7 @@ namespace Autodesk.Catalyst.Components.Body.Graphics
         protected override void OnUpdate(DisplayNodeGraphicsFactoryUpdateRequest request)
         {
             NodePath path = null;
-            C.Scene.Instance n = GetNodeAndPathFromRequest(request, out path) as C.Scene.Instance;
+            Display.Scene.Instance n = GetNodeAndPathFromRequest(request, out path) as Display.Scene.Instance;
             Mesh mesh = request.DisplayNode.Object as Mesh;
             if (null == n || null == mesh)
             {
@@ -141,7 +141,7 @@ namespace Autodesk.Catalyst.Components.Body.Graphics
                     // there is a material, because a valid size is expected for the AppearanceAttribute when
                     // a new geometry is created.
                     AppearanceAttribute att = n.Attributes.GetAttributeByAttributeTypeAndClientId(
-                        C.Attributes.Attribute.AttributeTypes.Appearance, (byte)GraphicsClientIds.Entities) as AppearanceAttribute;
+                        Display.Attributes.Attribute.AttributeTypes.Appearance, (byte)GraphicsClientIds.Entities) as AppearanceAttribute;
                     if (null != att)
                     {
                         n.Attributes.Remove(att);
@@ -149,7 +149,7 @@ namespace Autodesk.Catalyst.Components.Body.Graphics
 
                     if (null != mesh.ProteinMaterial)
                     {
-                        C.Common.StdProteinMaterial m = GetProteinMaterial(mesh.ProteinMaterial);
+                        Display.Common.StdProteinMaterial m = GetProteinMaterial(mesh.ProteinMaterial);
                         AppearanceAttribute app = new AppearanceAttribute(m);
                         app.Priority = Application.ApplicationInstance.ServiceManager.ApplicationService.DefaultMeshAppearanceAttributePriority;
                         app.ClientId = (byte)GraphicsClientIds.Entities;
@@ -157,7 +157,7 @@ namespace Autodesk.Catalyst.Components.Body.Graphics
                     }
                     else if (null != mesh.Material)
                     {
-                        C.Common.StdMaterial m = GetMaterial(mesh.Material);
+                        Display.Common.StdMaterial m = GetMaterial(mesh.Material);
                         AppearanceAttribute app = new AppearanceAttribute(m);
                         app.Priority = Application.ApplicationInstance.ServiceManager.ApplicationService.DefaultMeshAppearanceAttributePriority;
                         app.ClientId = (byte)GraphicsClientIds.Entities;
@@ -165,7 +165,7 @@ namespace Autodesk.Catalyst.Components.Body.Graphics
 
                         if (mesh.MaterialResolution == MaterialResolution.ByIteration)
                         {
-                            DisabledAttribute dis = new DisabledAttribute(C.Attributes.Attribute.AttributeTypes.Appearance);
+                            DisabledAttribute dis = new DisabledAttribute(Display.Attributes.Attribute.AttributeTypes.Appearance);
                             dis.ClientId = (byte)GraphicsClientIds.Entities;
                             n.Attributes.Add(dis);
                         }
@@ -197,7 +197,7 @@ namespace Autodesk.Catalyst.Components.Body.Graphics
                 // Only the spatial index is invalidated; the triangle data itself is read from the
                 // mesh through the external geometry.
                 case UpdateFlags.TriangulationData:
-                    C.Geometry.TrianglesExternal te = n.Geometry as C.Geometry.TrianglesExternal;
+                    Display.Geometry.TrianglesExternal te = n.Geometry as Display.Geometry.TrianglesExternal;
                     if (null == te)
                     {
                         break;
@@ -276,13 +276,13 @@ namespace Autodesk.Catalyst.Components.Body.Graphics
                 // decal at all.
                 if (mapCoordCount >= actualVertexCount)
                 {
-                    C.Common.Texture graphicsTexture = GetTexture(texMap.Texture);
+                    Display.Common.Texture graphicsTexture = GetTexture(texMap.Texture);
                     graphicsTexture.TextureMatrix = texMap.TextureMatrix;
                     // Every decal texture mirrors at its edges and is flagged as a decal, whatever
                     // the source map says.
                     graphicsTexture.TextureAddress = Components.Interfaces.Display.TextureAddress.Mirror;
                     graphicsTexture.Decal = true;
-                    C.Common.TextureMapItem textureMapItem;
+                    Display.Common.TextureMapItem textureMapItem;
 
                     textureMapItem = new TextureMapItem(texMap._StorageProvider, graphicsTexture);
                     decalAttribute.AddTextureMapItem(textureMapItem);

@@ -7,7 +7,7 @@ namespace Autodesk.Catalyst.Components.Body.Graphics
     using Autodesk.Catalyst.Components.Display.Scene;
     using Autodesk.Catalyst.Components.Interfaces.Display;
     using Autodesk.Catalyst.Components.Interfaces.Storage;
-    using C = Autodesk.Catalyst.Components.Display;
+    using Display = Autodesk.Catalyst.Components.Display;
     using Autodesk.Catalyst.Components.Body.Objects;
 
     class VertexGraphicsFactory : BaseGraphicsFactory
@@ -59,7 +59,7 @@ namespace Autodesk.Catalyst.Components.Body.Graphics
                 return;
             }
 
-            // Wrap the vertex to our proper C.Group wrapper and point it back to the vertex so that when requested, the proper data may be accessed.
+            // Wrap the vertex to our proper Display.Group wrapper and point it back to the vertex so that when requested, the proper data may be accessed.
             Group group = new Group(vertex._StorageProvider);
 
             // UserData points back to the vertex so whoever picks this group can reach the model
