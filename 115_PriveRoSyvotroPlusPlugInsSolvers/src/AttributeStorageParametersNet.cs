@@ -31,9 +31,9 @@ namespace PriveRo.SyvotroPlus.PlugIns.Solvers.LasPointConversion.Base
        /// </summary>
        public bool IsValid()
         {
-            bool flag1 = Type == StorageType.Integer;
-            bool flag2 = Precision <= 0.0;
-            return !flag1 || !flag2;
+            bool isInteger = Type == StorageType.Integer;
+            bool precisionNotPositive = Precision <= 0.0;
+            return !isInteger || !precisionNotPositive;
         }
 
     

@@ -12,10 +12,10 @@ namespace PriveRo.SyvotroPlus.PlugIns.Solvers.LasPointConversion.Base
         /// </summary>
         public bool IsValid()
         {
-            bool flag1 = Type == StorageType.Integer;
-            bool flag2 = XPrecision <= 0.0;
-            bool flag3 = YPrecision <= 0.0;
-            return !flag1 || !flag2 && !flag3;
+            bool isInteger = Type == StorageType.Integer;
+            bool xPrecisionNotPositive = XPrecision <= 0.0;
+            bool yPrecisionNotPositive = YPrecision <= 0.0;
+            return !isInteger || !xPrecisionNotPositive && !yPrecisionNotPositive;
         }
 
         public CoordinateStorageParametersNet(CoordinateStorageParametersNet.StorageType type, double xPrecision,
