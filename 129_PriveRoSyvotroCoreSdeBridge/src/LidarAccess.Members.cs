@@ -1,4 +1,4 @@
-// Members of the bridge that 072 (the LiDAR access API) calls and the first commit lacks: opening a layer by file
+// Members of the bridge that 072 (the LiDAR access API) calls: opening a layer by file
 // name, its extent, systems, jagges, objects, tags and raster values; the layer type of a file; reprojection and
 // pyramid building by file name. Each is written from 072's calls. The work is the lost native engine's
 // (LidarAccessNative below, the bridge's module name): those calls do not run here. Managed objects the engine
