@@ -15,8 +15,8 @@ namespace PriveRo.Syvotro.Core.SdeBridge
         /// </summary>
         public unsafe void DeleteProjectionSystem(Projection projection)
         {
-            IntPtr ptr = ReprojectionNet.ProjectionToU(projection);
-            PrjCoorSys *system = (PrjCoorSys *)ptr.ToPointer();
+            IntPtr projectionHandle = ReprojectionNet.ProjectionToU(projection);
+            PrjCoorSys *system = (PrjCoorSys *)projectionHandle.ToPointer();
             ACComponentsLoader_ProjectionsEditSession_DeleteProjectionSystem(ProjectionEditor, system);
             // Skipped when the conversion gave null, so a failed conversion is never released.
             PrjCoorSys* system_ = system;
@@ -29,10 +29,10 @@ namespace PriveRo.Syvotro.Core.SdeBridge
         /// </summary>
         public unsafe void MoveProjection(Projection sourceProjection, Projection targetProjection, bool insertAfter)
         {
-            IntPtr ptr = ReprojectionNet.ProjectionToU(sourceProjection);
-            PrjCoorSys *sourceProjectionDescription = (PrjCoorSys*)ptr.ToPointer();
-            IntPtr ptr2 = ReprojectionNet.ProjectionToU(targetProjection);
-            PrjCoorSys *targetProjectionDescription = (PrjCoorSys*)ptr2.ToPointer();
+            IntPtr sourceHandle = ReprojectionNet.ProjectionToU(sourceProjection);
+            PrjCoorSys *sourceProjectionDescription = (PrjCoorSys*)sourceHandle.ToPointer();
+            IntPtr targetHandle = ReprojectionNet.ProjectionToU(targetProjection);
+            PrjCoorSys *targetProjectionDescription = (PrjCoorSys*)targetHandle.ToPointer();
             ACComponentsLoader_ProjectionsEditSession_MoveProjection(ProjectionEditor,
                                                                      sourceProjectionDescription,
                                                                      targetProjectionDescription,
@@ -51,8 +51,8 @@ namespace PriveRo.Syvotro.Core.SdeBridge
         /// </summary>
         public unsafe void DeleteCoordinateSystem(CoorSys coorSys)
         {
-            IntPtr ptr = ReprojectionNet.CoorSysToU(coorSys);
-            GeoCoorSys *geoCoordinateSystemDescription = (GeoCoorSys*)ptr.ToPointer();
+            IntPtr coorSysHandle = ReprojectionNet.CoorSysToU(coorSys);
+            GeoCoorSys *geoCoordinateSystemDescription = (GeoCoorSys*)coorSysHandle.ToPointer();
             ACComponentsLoader_ProjectionsEditSession_DeleteGeographicCoordinateSystem(ProjectionEditor,
                                                                                        geoCoordinateSystemDescription);
             GeoCoorSys* geoCoordinateSystemDescription_ = geoCoordinateSystemDescription;
@@ -67,10 +67,10 @@ namespace PriveRo.Syvotro.Core.SdeBridge
         public unsafe void MoveCoordinateSystem(CoorSys sourceCoorSys, CoorSys targetCoorSys,
                                                 bool insertAfter)
         {
-            IntPtr ptr = ReprojectionNet.CoorSysToU(sourceCoorSys);
-            GeoCoorSys *sourceCoordinateSystemDescription = (GeoCoorSys*)ptr.ToPointer();
-            IntPtr ptr2 = ReprojectionNet.CoorSysToU(targetCoorSys);
-            GeoCoorSys *targetCoordinateSystemDescription = (GeoCoorSys*)ptr2.ToPointer();
+            IntPtr sourceHandle = ReprojectionNet.CoorSysToU(sourceCoorSys);
+            GeoCoorSys *sourceCoordinateSystemDescription = (GeoCoorSys*)sourceHandle.ToPointer();
+            IntPtr targetHandle = ReprojectionNet.CoorSysToU(targetCoorSys);
+            GeoCoorSys *targetCoordinateSystemDescription = (GeoCoorSys*)targetHandle.ToPointer();
             ACComponentsLoader_ProjectionsEditSession_MoveGeographicCoordinateSystem(
                 ProjectionEditor, sourceCoordinateSystemDescription, targetCoordinateSystemDescription,
                 insertAfter);

@@ -34,22 +34,22 @@ namespace PriveRo.Syvotro.Core.SdeBridge
 		/// </summary>
 		private unsafe void GetLayerPreview(QueryNet query)
 		{
-			ACLayer* ptr = null;
-			Gdiplus.Bitmap* value = null;
+			ACLayer* layer = null;
+			Gdiplus.Bitmap* preview = null;
 			System.Drawing.Bitmap bitmap = null;
 
-			int num = query.GetInputLayerID();
-			ptr = this.sde->GetLayer(num);
+			int layerId = query.GetInputLayerID();
+			layer = this.sde->GetLayer(layerId);
 
-			if (ptr != null && ptr->GetInfo() != null)
+			if (layer != null && layer->GetInfo() != null)
 			{
-				value = ptr->GetInfo()->GetPreview(0);
-				System.IntPtr ptr2 = new System.IntPtr(value);
-				bitmap = SystemNet.ConvertBitmapToManaged(ptr2);
+				preview = layer->GetInfo()->GetPreview(0);
+				System.IntPtr previewHandle = new System.IntPtr(preview);
+				bitmap = SystemNet.ConvertBitmapToManaged(previewHandle);
 
 				// The managed copy no longer depends on this bitmap, so it is freed only after the
 				// conversion.
-				value->Delete();
+				preview->Delete();
 
 				query.SetLayerPreview(bitmap);
 
@@ -64,35 +64,35 @@ namespace PriveRo.Syvotro.Core.SdeBridge
 		/// </summary>
 		private unsafe void SetLayerPreview(QueryNet query)
 		{
-			Gdiplus.Bitmap* ptr = null;
-			ACLayer* ptr2 = null;
+			Gdiplus.Bitmap* preview = null;
+			ACLayer* layer = null;
 			System.Drawing.Bitmap bitmap = null;
 
-			int num = query.GetInputLayerID();
-			ptr2 = this.sde->GetLayer(num);
-			ptr = null;
+			int layerId = query.GetInputLayerID();
+			layer = this.sde->GetLayer(layerId);
+			preview = null;
 
 			bitmap = query.GetLayerPreview();
 
 			if (bitmap == null)
 			{
-				ptr = (Gdiplus.Bitmap*)query.GetQuery()->GetAttributeValue(-67104764, 0);
+				preview = (Gdiplus.Bitmap*)query.GetQuery()->GetAttributeValue(-67104764, 0);
 			}
 			else
 			{
-				System.IntPtr ptr3 = SystemNet.ConvertBitmapToUnmanaged(bitmap);
-				ptr = (Gdiplus.Bitmap*)ptr3.ToPointer();
+				System.IntPtr unmanagedBitmap = SystemNet.ConvertBitmapToUnmanaged(bitmap);
+				preview = (Gdiplus.Bitmap*)unmanagedBitmap.ToPointer();
 			}
 
-			if (ptr2 != null && ptr2->GetInfo() != null)
+			if (layer != null && layer->GetInfo() != null)
 			{
-				if (ptr != null)
+				if (preview != null)
 				{
 					// SetPreview is reached only if PreparePreview succeeds. The layer info is
 					// marked modified only when both steps succeed.
-					if (ptr2->GetInfo()->PreparePreview(1) && ptr2->GetInfo()->SetPreview(ptr))
+					if (layer->GetInfo()->PreparePreview(1) && layer->GetInfo()->SetPreview(preview))
 					{
-						ptr2->SetInfoModified();
+						layer->SetInfoModified();
 						query.GetQuery()->SetAttribute(15990784, 0L, 0u);
 					}
 				}
@@ -102,8 +102,8 @@ namespace PriveRo.Syvotro.Core.SdeBridge
 			// taken from the query attribute is left alone.
 			if (bitmap != null)
 			{
-				System.IntPtr ptr4 = new System.IntPtr(ptr);
-				SystemNet.ReleaseUnmanagedBitmap(ptr4);
+				System.IntPtr unmanagedBitmap = new System.IntPtr(preview);
+				SystemNet.ReleaseUnmanagedBitmap(unmanagedBitmap);
 			}
 		}
 

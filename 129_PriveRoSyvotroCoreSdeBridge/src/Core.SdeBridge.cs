@@ -315,16 +315,16 @@ namespace PriveRo.Syvotro.Core.SdeBridge
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool GetMinMax(int index, double* min, double* max)
         {
-            bool flag = false;
+            bool found = false;
             // Both lists are checked because they are read by the same index. When false is
             // returned, *min and *max are left untouched, so callers must not read them.
             if (index >= 0 && index < attrMin.Count && index < attrMax.Count)
             {
                 *min = attrMin[index];
                 *max = attrMax[index];
-                flag = true;
+                found = true;
             }
-            bool flag1 = flag;
+            bool flag1 = found;
             return flag1;
         }
         

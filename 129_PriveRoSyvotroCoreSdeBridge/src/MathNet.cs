@@ -161,19 +161,19 @@ namespace PriveRo.Syvotro.Core.SdeBridge
 		/// </summary>
 		public static double CalculateCsawBeta(LocatorZNet originalLocator)
 		{
-			double num = 0.0;
-			double num2 = 0.0;
-			num2 = Math.Sqrt(originalLocator.x * originalLocator.x + originalLocator.y * originalLocator.y);
-			if (num2 == 0.0)
+			double beta = 0.0;
+			double xyLength = 0.0;
+			xyLength = Math.Sqrt(originalLocator.x * originalLocator.x + originalLocator.y * originalLocator.y);
+			if (xyLength == 0.0)
 			{
 				return 0.0;
 			}
-			num = Math.Acos(originalLocator.x / num2);
+			beta = Math.Acos(originalLocator.x / xyLength);
 			if (originalLocator.y < 0.0)
 			{
-				num = -num;
+				beta = -beta;
 			}
-			return num;
+			return beta;
 		}
 
 

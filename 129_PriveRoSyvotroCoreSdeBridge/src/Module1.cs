@@ -836,13 +836,13 @@ internal partial class Module1
 	{
 		if (_Val)
 		{
-			uint* intPtr = jed(a);
-			*(int*)intPtr |= (int)jee(a);
+			uint* flags = jed(a);
+			*(int*)flags |= (int)jee(a);
 		}
 		else
 		{
-			uint* intPtr1 = jed(a);
-			*(int*)intPtr1 &= ~(int)jee(a);
+			uint* flags = jed(a);
+			*(int*)flags &= ~(int)jee(a);
 		}
 		return a;
 	}

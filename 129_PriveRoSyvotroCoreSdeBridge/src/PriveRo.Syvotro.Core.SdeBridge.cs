@@ -252,17 +252,17 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             // begin like a brush for the pen colour to be correct.
             if ((int) GisCoreNative.StyleGetType(pStyle) == 2 || (int) GisCoreNative.StyleGetType(pStyle) == 5 || (int) GisCoreNative.StyleGetType(pStyle) == 11 || (int) GisCoreNative.StyleGetType(pStyle) == 12)
             {
-                ACBrush* b1 = (ACBrush*) pStyle;
-                *(int*) r = (byte) (GisCoreNative.BrushGetPenColor(b1) & 255ul);
-                *(int*) g = (byte) (((ushort) GisCoreNative.BrushGetPenColor(b1) >> 8) & unchecked((long) 255u));
-                *(int*) b = (byte) (((GisCoreNative.BrushGetPenColor(b1) >> 16) & 255ul));
+                ACBrush* pBrush = (ACBrush*) pStyle;
+                *(int*) r = (byte) (GisCoreNative.BrushGetPenColor(pBrush) & 255ul);
+                *(int*) g = (byte) (((ushort) GisCoreNative.BrushGetPenColor(pBrush) >> 8) & unchecked((long) 255u));
+                *(int*) b = (byte) (((GisCoreNative.BrushGetPenColor(pBrush) >> 16) & 255ul));
             }
             if ((int) GisCoreNative.StyleGetType(pStyle) == 1)
             {
-                ACPen* p1 = (ACPen*) pStyle;
-                *(int*) r = (byte) (GisCoreNative.PenGetColor(p1) & 255ul);
-                *(int*) g = (byte) (((ushort) GisCoreNative.PenGetColor(p1) >> 8) & unchecked((long) 255u));
-                *(int*) b = (byte) (((GisCoreNative.PenGetColor(p1) >> 16) & 255ul));
+                ACPen* pPen = (ACPen*) pStyle;
+                *(int*) r = (byte) (GisCoreNative.PenGetColor(pPen) & 255ul);
+                *(int*) g = (byte) (((ushort) GisCoreNative.PenGetColor(pPen) >> 8) & unchecked((long) 255u));
+                *(int*) b = (byte) (((GisCoreNative.PenGetColor(pPen) >> 16) & 255ul));
             }
         }
 
@@ -398,10 +398,10 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             {
                 return;
             }
-            ACBrush* b1 = (ACBrush*) pStyle;
-            *(int*) r = (byte) (GisCoreNative.BrushGetBGColor(b1) & 255ul);
-            *(int*) g = (byte) (((ushort) GisCoreNative.BrushGetBGColor(b1) >> 8) & unchecked((long) 255u));
-            *(int*) b = (byte) (((GisCoreNative.BrushGetBGColor(b1) >> 16) & 255ul));
+            ACBrush* pBrush = (ACBrush*) pStyle;
+            *(int*) r = (byte) (GisCoreNative.BrushGetBGColor(pBrush) & 255ul);
+            *(int*) g = (byte) (((ushort) GisCoreNative.BrushGetBGColor(pBrush) >> 8) & unchecked((long) 255u));
+            *(int*) b = (byte) (((GisCoreNative.BrushGetBGColor(pBrush) >> 16) & 255ul));
         }
 
         /// <summary>
@@ -422,10 +422,10 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             {
                 return;
             }
-            ACBrush* b1 = (ACBrush*) pStyle;
-            *(int*) r = (byte) (GisCoreNative.BrushGetForeColor(b1) & 255ul);
-            *(int*) g = (byte) (((ushort) GisCoreNative.BrushGetForeColor(b1) >> 8) & unchecked((long) 255u));
-            *(int*) b = (byte) (((GisCoreNative.BrushGetForeColor(b1) >> 16) & 255ul));
+            ACBrush* pBrush = (ACBrush*) pStyle;
+            *(int*) r = (byte) (GisCoreNative.BrushGetForeColor(pBrush) & 255ul);
+            *(int*) g = (byte) (((ushort) GisCoreNative.BrushGetForeColor(pBrush) >> 8) & unchecked((long) 255u));
+            *(int*) b = (byte) (((GisCoreNative.BrushGetForeColor(pBrush) >> 16) & 255ul));
         }
 
         /// <summary>
@@ -536,13 +536,13 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             ACStyle* pStyle = (ACStyle*) style.ToPointer();
             if ((int) GisCoreNative.StyleGetType(pStyle) == 2 || (int) GisCoreNative.StyleGetType(pStyle) == 5 || (int) GisCoreNative.StyleGetType(pStyle) == 11 || (int) GisCoreNative.StyleGetType(pStyle) == 12)
             {
-                ACBrush* b1 = (ACBrush*) pStyle;
-                GisCoreNative.BrushSetPenColor(b1, (byte) r | (uint) (byte) g << 8 | (uint) (byte) b << 16);
+                ACBrush* pBrush = (ACBrush*) pStyle;
+                GisCoreNative.BrushSetPenColor(pBrush, (byte) r | (uint) (byte) g << 8 | (uint) (byte) b << 16);
             }
             if ((int) GisCoreNative.StyleGetType(pStyle) == 1)
             {
-                ACPen* p1 = (ACPen*) pStyle;
-                GisCoreNative.PenSetColor(p1, (byte) r | (uint) (byte) g << 8 | (uint) (byte) b << 16);
+                ACPen* pPen = (ACPen*) pStyle;
+                GisCoreNative.PenSetColor(pPen, (byte) r | (uint) (byte) g << 8 | (uint) (byte) b << 16);
             }
         }
 
@@ -647,8 +647,8 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             {
                 return;
             }
-            ACBrush* b1 = (ACBrush*) pStyle;
-            GisCoreNative.BrushSetBGColor(b1, (byte) r | (uint) (byte) g << 8 | (uint) (byte) b << 16);
+            ACBrush* pBrush = (ACBrush*) pStyle;
+            GisCoreNative.BrushSetBGColor(pBrush, (byte) r | (uint) (byte) g << 8 | (uint) (byte) b << 16);
         }
 
         /// <summary>
@@ -666,8 +666,8 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             {
                 return;
             }
-            ACBrush* b1 = (ACBrush*) pStyle;
-            GisCoreNative.BrushSetForeColor(b1, (byte) r | (uint) (byte) g << 8 | (uint) (byte) b << 16);
+            ACBrush* pBrush = (ACBrush*) pStyle;
+            GisCoreNative.BrushSetForeColor(pBrush, (byte) r | (uint) (byte) g << 8 | (uint) (byte) b << 16);
         }
 
         /// <summary>

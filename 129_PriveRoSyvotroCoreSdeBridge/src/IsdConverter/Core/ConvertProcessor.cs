@@ -119,49 +119,49 @@ namespace PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Core
 		public unsafe ConvertProcessor()
 		{
 
-			bool* value = null;
-			double* value2 = null;
-			NativeDescription* ptr;
-			NativeDescription* value3 = null;
-			void* ptr2;
+			bool* terminateFlag = null;
+			double* progress = null;
+			NativeDescription* descriptionBlock;
+			NativeDescription* description = null;
+			void* block;
 
 			this.busy = false;
 			this.disposed = false;
 			// One byte for the terminate flag, starting at 0 (not terminated). If allocation
 			// fails, the pointer stays null.
-			ptr2 = Module1.@new(1ul);
-			if (ptr2 != null)
+			block = Module1.@new(1ul);
+			if (block != null)
 			{
-				*(sbyte*)ptr2 = 0;
-				value = (bool*)ptr2;
+				*(sbyte*)block = 0;
+				terminateFlag = (bool*)block;
 			}
 			else
 			{
-				value = (bool*)((void*)null);
+				terminateFlag = (bool*)((void*)null);
 			}
-			this.taskTerminateFlag = value;
+			this.taskTerminateFlag = terminateFlag;
 			// Eight bytes for a double progress value, starting at 0.0.
-			ptr2 = Module1.@new(8ul);
-			if (ptr2 != null)
+			block = Module1.@new(8ul);
+			if (block != null)
 			{
-				*(double*)ptr2 = 0.0;
-				value2 = (double*)ptr2;
+				*(double*)block = 0.0;
+				progress = (double*)block;
 			}
 			else
 			{
-				value2 = (double*)((void*)null);
+				progress = (double*)((void*)null);
 			}
-			this.taskProgress = value2;
-			ptr = (NativeDescription*)Module1.@new(8ul);
-			if (ptr != null)
+			this.taskProgress = progress;
+			descriptionBlock = (NativeDescription*)Module1.@new(8ul);
+			if (descriptionBlock != null)
 			{
-				value3 = ptr->Create();
+				description = descriptionBlock->Create();
 			}
 			else
 			{
-				value3 = (NativeDescription*)((void*)null);
+				description = (NativeDescription*)((void*)null);
 			}
-			this.taskDescription = value3;
+			this.taskDescription = description;
 
 			// Sets the C runtime small-block heap threshold to 1016 bytes.
 			Module1._set_sbh_threshold(1016ul);
