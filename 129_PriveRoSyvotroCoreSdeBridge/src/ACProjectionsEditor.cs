@@ -19,8 +19,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             PrjCoorSys *system = (PrjCoorSys *)projectionHandle.ToPointer();
             ACComponentsLoader_ProjectionsEditSession_DeleteProjectionSystem(ProjectionEditor, system);
             // Skipped when the conversion gave null, so a failed conversion is never released.
-            PrjCoorSys* system_ = system;
-            if (system_ != null) PrjCoorSys_ACComponent_release(system_, 1U);
+            if (system != null) PrjCoorSys_ACComponent_release(system, 1U);
         }
 
         /// <summary>
@@ -38,12 +37,10 @@ namespace PriveRo.Syvotro.Core.SdeBridge
                                                                      targetProjectionDescription,
                                                                      insertAfter);
 
-            PrjCoorSys* sourceProjectionDescription_ = sourceProjectionDescription;
-            if (sourceProjectionDescription_ != null)
-                PrjCoorSys_ACComponent_release(sourceProjectionDescription_, 1U);
-            PrjCoorSys* targetProjectionDescription_ = targetProjectionDescription;
-            if (targetProjectionDescription_ != null)
-                PrjCoorSys_ACComponent_release(targetProjectionDescription_, 1U);
+            if (sourceProjectionDescription != null)
+                PrjCoorSys_ACComponent_release(sourceProjectionDescription, 1U);
+            if (targetProjectionDescription != null)
+                PrjCoorSys_ACComponent_release(targetProjectionDescription, 1U);
         }
 
         /// <summary>
@@ -55,9 +52,8 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             GeoCoorSys *geoCoordinateSystemDescription = (GeoCoorSys*)coorSysHandle.ToPointer();
             ACComponentsLoader_ProjectionsEditSession_DeleteGeographicCoordinateSystem(ProjectionEditor,
                                                                                        geoCoordinateSystemDescription);
-            GeoCoorSys* geoCoordinateSystemDescription_ = geoCoordinateSystemDescription;
-            if (geoCoordinateSystemDescription_ != null)
-                GeoCoorSys_ACComponent_Release(geoCoordinateSystemDescription_, 1U);
+            if (geoCoordinateSystemDescription != null)
+                GeoCoorSys_ACComponent_Release(geoCoordinateSystemDescription, 1U);
         }
 
         /// <summary>
@@ -75,12 +71,10 @@ namespace PriveRo.Syvotro.Core.SdeBridge
                 ProjectionEditor, sourceCoordinateSystemDescription, targetCoordinateSystemDescription,
                 insertAfter);
 
-            GeoCoorSys* sourceCoordinateSystemDescription_ = sourceCoordinateSystemDescription;
-            if (sourceCoordinateSystemDescription_ != null)
-                GeoCoorSys_ACComponent_Release(sourceCoordinateSystemDescription_, 1U);
-            GeoCoorSys* targetCoordinateSystemDescription_ = targetCoordinateSystemDescription;
-            if (targetCoordinateSystemDescription_ != null)
-                GeoCoorSys_ACComponent_Release(targetCoordinateSystemDescription_, 1U);
+            if (sourceCoordinateSystemDescription != null)
+                GeoCoorSys_ACComponent_Release(sourceCoordinateSystemDescription, 1U);
+            if (targetCoordinateSystemDescription != null)
+                GeoCoorSys_ACComponent_Release(targetCoordinateSystemDescription, 1U);
         }
 
         /// <summary>

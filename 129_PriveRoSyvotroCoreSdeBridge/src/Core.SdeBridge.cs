@@ -292,8 +292,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             {
                 num = 0;
             }
-            int num1 = num;
-            return num1 != 0;
+            return num != 0;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -308,8 +307,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             {
                 num = 0;
             }
-            int num1 = num;
-            return num1 != 0;
+            return num != 0;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -324,8 +322,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
                 *max = attrMax[index];
                 found = true;
             }
-            bool flag1 = found;
-            return flag1;
+            return found;
         }
         
         /// <summary>
@@ -509,8 +506,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                bool inflectionVisibility = InflectionVisibility;
-                return inflectionVisibility;
+                return InflectionVisibility;
             }
         }
 
