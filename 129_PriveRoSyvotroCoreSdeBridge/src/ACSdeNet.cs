@@ -141,8 +141,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
 
 		public static MapObjectsForDrawNet.MapObjectType GetMapObjectType(SystemNet.ObjectsNetEnum type, bool for3D)
 		{
-			MapObjectsForDrawNet.MapObjectType result = ACSdeNet.GetMapObjectType((int)type, for3D);
-			return result;
+			return ACSdeNet.GetMapObjectType((int)type, for3D);
 		}
 
 		/// <summary>

@@ -52,8 +52,7 @@ internal partial class Module1
    /// keep _Count at or below MaxSizeACLayerVector so the byte size cannot overflow.
    /// </summary>
    internal static unsafe ACLayer** AllocACLayerBuffer(NativeBlockFourteen* self, ulong _Count) {
-      ACLayer** result = AllocateACLayerArray(_Count, 0L);
-      return result;
+      return AllocateACLayerArray(_Count, 0L);
    }
    
    /// <summary>
@@ -69,8 +68,7 @@ internal partial class Module1
    /// created and owned elsewhere.
    /// </summary>
    internal static unsafe CoorTransformation** AllocCoorTransformationBuffer(NativeBlockFifteen* self, ulong _Count) {
-      CoorTransformation** result = AllocateCoorTransformationArray(_Count, 0L);
-      return result;
+      return AllocateCoorTransformationArray(_Count, 0L);
    }
    
    /// <summary>
@@ -82,8 +80,7 @@ internal partial class Module1
    }
    
    internal static unsafe tagSpheroidTable** AllocSpheroidTableBuffer(NativeBlockSixteen* self, ulong _Count) {
-      tagSpheroidTable** result = AllocateSpheroidTableArray(_Count, 0L);
-      return result;
+      return AllocateSpheroidTableArray(_Count, 0L);
    }
    
    internal static unsafe void FreeDatumTableBuffer(NativeBlockSeventeen* self, tagDatumTable** _Ptr, ulong unusedCount) {
@@ -91,8 +88,7 @@ internal partial class Module1
    }
    
    internal static unsafe tagDatumTable** AllocDatumTableBuffer(NativeBlockSeventeen* self, ulong _Count) {
-      tagDatumTable** result = AllocateDatumTableArray(_Count, 0L);
-      return result;
+      return AllocateDatumTableArray(_Count, 0L);
    }
    
    internal static unsafe void FreeAngleUnitTableBuffer(NativeBlockEighteen* self, tagAngleUnitTable** _Ptr, ulong unusedCount) {
@@ -100,8 +96,7 @@ internal partial class Module1
    }
    
    internal static unsafe tagAngleUnitTable** AllocAngleUnitTableBuffer(NativeBlockEighteen* self, ulong _Count) {
-      tagAngleUnitTable** result = AllocateAngleUnitTableArray(_Count, 0L);
-      return result;
+      return AllocateAngleUnitTableArray(_Count, 0L);
    }
    
    internal static unsafe void FreePrimeMeridianTableBuffer(NativeBlockNineteen* self, tagPrimeMeridianTable** _Ptr, ulong unusedCount) {
@@ -109,8 +104,7 @@ internal partial class Module1
    }
    
    internal static unsafe tagPrimeMeridianTable** AllocPrimeMeridianTableBuffer(NativeBlockNineteen* self, ulong _Count) {
-      tagPrimeMeridianTable** result = AllocatePrimeMeridianTableArray(_Count, 0L);
-      return result;
+      return AllocatePrimeMeridianTableArray(_Count, 0L);
    }
    
    /// <summary>
@@ -121,8 +115,7 @@ internal partial class Module1
    }
    
    internal static unsafe tagPrjTypeTable** AllocPrjTypeTableBuffer(NativeBlockTwenty* self, ulong _Count) {
-      tagPrjTypeTable** result = AllocatePrjTypeTableArray(_Count, 0L);
-      return result;
+      return AllocatePrjTypeTableArray(_Count, 0L);
    }
    
    internal static unsafe void FreeLinearUnitTableBuffer(NativeBlockTwentyOne* self, tagLinearUnitTable** _Ptr, ulong unusedCount) {
@@ -130,8 +123,7 @@ internal partial class Module1
    }
    
    internal static unsafe tagLinearUnitTable** AllocLinearUnitTableBuffer(NativeBlockTwentyOne* self, ulong _Count) {
-      tagLinearUnitTable** result = AllocateLinearUnitTableArray(_Count, 0L);
-      return result;
+      return AllocateLinearUnitTableArray(_Count, 0L);
    }
    
    internal static unsafe ACLayerIterator* InitACLayerVector(ACLayerIterator* self, ACLayer** _Ptr, _Container_base_aux* _Pvector) {
@@ -151,8 +143,7 @@ internal partial class Module1
       } else {
          notEqual = 0;
       }
-      bool result = notEqual != 0;
-      return result;
+      return notEqual != 0;
    }
    
    internal static unsafe CoorTransformationIterator* InitCoorTransformationVector(CoorTransformationIterator* self, CoorTransformation** _Ptr, _Container_base_aux* _Pvector) {
@@ -168,8 +159,7 @@ internal partial class Module1
       } else {
          notEqual = 0;
       }
-      bool result = notEqual != 0;
-      return result;
+      return notEqual != 0;
    }
    
    internal static unsafe ulong MaxSizeACLayerVector(NativeBlockFourteen* self) {
@@ -185,8 +175,7 @@ internal partial class Module1
       } else {
          chosen = 1ul;
       }
-      ulong result = chosen;
-      return result;
+      return chosen;
    }
    
    internal static unsafe ulong MaxSizeCoorTransformationVector(NativeBlockFifteen* self) {
@@ -197,8 +186,7 @@ internal partial class Module1
       } else {
          chosen = 1ul;
       }
-      ulong result = chosen;
-      return result;
+      return chosen;
    }
    
    internal static unsafe ulong MaxSizeSpheroidTableVector(NativeBlockSixteen* self) {
@@ -209,8 +197,7 @@ internal partial class Module1
       } else {
          chosen = 1ul;
       }
-      ulong result = chosen;
-      return result;
+      return chosen;
    }
    
    internal static unsafe ulong MaxSizeDatumTableVector(NativeBlockSeventeen* self) {
@@ -221,8 +208,7 @@ internal partial class Module1
       } else {
          chosen = 1ul;
       }
-      ulong result = chosen;
-      return result;
+      return chosen;
    }
    
    internal static unsafe ulong MaxSizeAngleUnitTableVector(NativeBlockEighteen* self) {
@@ -233,8 +219,7 @@ internal partial class Module1
       } else {
          chosen = 1ul;
       }
-      ulong result = chosen;
-      return result;
+      return chosen;
    }
    
    internal static unsafe ulong MaxSizePrimeMeridianTableVector(NativeBlockNineteen* self) {
@@ -245,8 +230,7 @@ internal partial class Module1
       } else {
          chosen = 1ul;
       }
-      ulong result = chosen;
-      return result;
+      return chosen;
    }
    
    internal static unsafe ulong MaxSizePrjTypeTableVector(NativeBlockTwenty* self) {
@@ -257,8 +241,7 @@ internal partial class Module1
       } else {
          chosen = 1ul;
       }
-      ulong result = chosen;
-      return result;
+      return chosen;
    }
    
    internal static unsafe ulong MaxSizeLinearUnitTableVector(NativeBlockTwentyOne* self) {
@@ -269,8 +252,7 @@ internal partial class Module1
       } else {
          chosen = 1ul;
       }
-      ulong result = chosen;
-      return result;
+      return chosen;
    }
    
    /// <summary>
@@ -279,14 +261,12 @@ internal partial class Module1
    /// </summary>
    internal static unsafe ACLayerIterator* AdvanceACLayerIterator(ACLayerIterator* self, long _Off) {
       AdvanceACLayerIteratorBase((ACLayerIteratorBase*)self, _Off);
-      ACLayerIterator* result = self;
-      return result;
+      return self;
    }
    
    internal static unsafe CoorTransformationIterator* AdvanceCoorTransformationIterator(CoorTransformationIterator* self, long _Off) {
       AdvanceCoorTransformationIteratorBase((CoorTransformationIteratorBase*)self, _Off);
-      CoorTransformationIterator* result = self;
-      return result;
+      return self;
    }
    
    /// <summary>
@@ -362,8 +342,7 @@ internal partial class Module1
    }
    
    internal static unsafe random_access_iterator_tag* UnwrapACLayerRangeTag(random_access_iterator_tag* self, ACLayer*** first, ACLayer*** last) {
-      random_access_iterator_tag* result = self;
-      return result;
+      return self;
    }
    
    /// <summary>
@@ -392,8 +371,7 @@ internal partial class Module1
    }
    
    internal static unsafe random_access_iterator_tag* UnwrapCoorTransformationRangeTag(random_access_iterator_tag* self, CoorTransformation*** first, CoorTransformation*** last) {
-      random_access_iterator_tag* result = self;
-      return result;
+      return self;
    }
    
    internal static unsafe _Scalar_ptr_iterator_tag CoorTransformationScalarPtrTag(CoorTransformation*** first, CoorTransformation*** second) {
@@ -582,13 +560,11 @@ internal partial class Module1
    /// place here.
    /// </summary>
    internal static unsafe ACLayer** ACLayerIteratorBegin(ACLayer*** _It, _Unchanged_checked_iterator_base_type_tag unusedTag) {
-      ACLayer** result = *_It;
-      return result;
+      return *_It;
    }
    
    internal static unsafe CoorTransformation** CoorTransformationIteratorBegin(CoorTransformation*** _It, _Unchanged_checked_iterator_base_type_tag unusedTag) {
-      CoorTransformation** result = *_It;
-      return result;
+      return *_It;
    }
    
    /// <summary>
@@ -597,8 +573,7 @@ internal partial class Module1
    /// object until the source range is discarded.
    /// </summary>
    internal static unsafe ACLayer** MoveACLayerRange(ACLayer** _First, ACLayer** _Last, ACLayer** _Dest, NativeBlockFourteen* _Al, _Undefined_move_tag moveTag, _Range_checked_iterator_tag rangeTag) {
-      ACLayer** result = CopyACLayerRange(_First, _Last, _Dest, _Al);
-      return result;
+      return CopyACLayerRange(_First, _Last, _Dest, _Al);
    }
    
    /// <summary>
@@ -606,51 +581,42 @@ internal partial class Module1
    /// same transformations until the old range is dropped.
    /// </summary>
    internal static unsafe CoorTransformation** MoveCoorTransformationRange(CoorTransformation** _First, CoorTransformation** _Last, CoorTransformation** _Dest, NativeBlockFifteen* _Al, _Undefined_move_tag moveTag, _Range_checked_iterator_tag rangeTag) {
-      CoorTransformation** result = CopyCoorTransformationRange(_First, _Last, _Dest, _Al);
-      return result;
+      return CopyCoorTransformationRange(_First, _Last, _Dest, _Al);
    }
    
    /// <summary>
    /// The tag argument only chooses this overload. The unwrap helper does all the work.
    /// </summary>
    internal static unsafe tagSpheroidTable** SpheroidTableIteratorUnwrap(SpheroidTableIterator* _It, _Different_checked_iterator_base_type_tag unusedTag) {
-      tagSpheroidTable** result = UnwrapSpheroidTableIterator(_It);
-      return result;
+      return UnwrapSpheroidTableIterator(_It);
    }
    
    internal static unsafe tagDatumTable** DatumTableIteratorUnwrap(DatumTableIterator* _It, _Different_checked_iterator_base_type_tag unusedTag) {
-      tagDatumTable** result = UnwrapDatumTableIterator(_It);
-      return result;
+      return UnwrapDatumTableIterator(_It);
    }
    
    internal static unsafe tagAngleUnitTable** AngleUnitTableIteratorUnwrap(AngleUnitTableIterator* _It, _Different_checked_iterator_base_type_tag unusedTag) {
-      tagAngleUnitTable** result = UnwrapAngleUnitTableIterator(_It);
-      return result;
+      return UnwrapAngleUnitTableIterator(_It);
    }
    
    internal static unsafe tagPrimeMeridianTable** PrimeMeridianTableIteratorUnwrap(PrimeMeridianTableIterator* _It, _Different_checked_iterator_base_type_tag unusedTag) {
-      tagPrimeMeridianTable** result = UnwrapPrimeMeridianTableIterator(_It);
-      return result;
+      return UnwrapPrimeMeridianTableIterator(_It);
    }
    
    internal static unsafe tagPrjTypeTable** PrjTypeTableIteratorUnwrap(PrjTypeTableIterator* _It, _Different_checked_iterator_base_type_tag unusedTag) {
-      tagPrjTypeTable** result = UnwrapPrjTypeTableIterator(_It);
-      return result;
+      return UnwrapPrjTypeTableIterator(_It);
    }
    
    internal static unsafe tagLinearUnitTable** LinearUnitTableIteratorUnwrap(LinearUnitTableIterator* _It, _Different_checked_iterator_base_type_tag unusedTag) {
-      tagLinearUnitTable** result = UnwrapLinearUnitTableIterator(_It);
-      return result;
+      return UnwrapLinearUnitTableIterator(_It);
    }
    
    internal static unsafe random_access_iterator_tag* ACLayerRandomAccessTag(random_access_iterator_tag* self, ACLayer*** iterator) {
-      random_access_iterator_tag* result = self;
-      return result;
+      return self;
    }
    
    internal static unsafe random_access_iterator_tag* CoorTransformationRandomAccessTag(random_access_iterator_tag* self, CoorTransformation*** iterator) {
-      random_access_iterator_tag* result = self;
-      return result;
+      return self;
    }
    
    /// <summary>
@@ -667,8 +633,7 @@ internal partial class Module1
       }
       // The returned pointer equals self even when the block was just freed. Callers may compare
       // it but must not dereference it once bit 0 was set.
-      void* result = (void*)self;
-      return result;
+      return (void*)self;
    }
    
    /// <summary>
@@ -697,8 +662,7 @@ internal partial class Module1
    }
    
    internal static unsafe ObjectIndexingParameters** AllocObjectIndexingParametersBuffer(NativeBlockTwentyTwo* self, ulong _Count) {
-      ObjectIndexingParameters** result = AllocateObjectIndexingParametersArray(_Count, 0L);
-      return result;
+      return AllocateObjectIndexingParametersArray(_Count, 0L);
    }
    
    internal static unsafe ulong MaxSizeObjectIndexingParametersVector(NativeBlockTwentyTwo* self) {
@@ -709,8 +673,7 @@ internal partial class Module1
       } else {
          chosen = 1ul;
       }
-      ulong result = chosen;
-      return result;
+      return chosen;
    }
    
    internal static unsafe AllocatorRef* AssignAllocatorFromObjectIndexingParameters(AllocatorRef* self, NativeBlockTwentyTwo* allocator) {
@@ -738,8 +701,7 @@ internal partial class Module1
    }
    
    internal static unsafe random_access_iterator_tag* ObjectIndexingParametersRandomAccessTag(random_access_iterator_tag* self, ObjectIndexingParameters*** iterator) {
-      random_access_iterator_tag* result = self;
-      return result;
+      return self;
    }
    
    internal static unsafe ObjectIndexingParameters** ObjectIndexingParametersIteratorBegin(ObjectIndexingParameters*** _It) {
@@ -750,8 +712,7 @@ internal partial class Module1
    }
    
    internal static unsafe ObjectIndexingParameters** ObjectIndexingParametersIteratorBegin(ObjectIndexingParameters*** _It, _Unchanged_checked_iterator_base_type_tag unusedTag) {
-      ObjectIndexingParameters** result = *_It;
-      return result;
+      return *_It;
    }
    
    /// <summary>
@@ -790,8 +751,7 @@ internal partial class Module1
       } else {
          greater = 0;
       }
-      bool result = greater != 0;
-      return result;
+      return greater != 0;
    }
    
    /// <summary>
@@ -806,8 +766,7 @@ internal partial class Module1
       } else {
          greater = 0;
       }
-      bool result = greater != 0;
-      return result;
+      return greater != 0;
    }
    
    /// <summary>
@@ -821,8 +780,7 @@ internal partial class Module1
       } else {
          greater = 0;
       }
-      bool result = greater != 0;
-      return result;
+      return greater != 0;
    }
    
    /// <summary>
@@ -836,8 +794,7 @@ internal partial class Module1
       } else {
          greater = 0;
       }
-      bool result = greater != 0;
-      return result;
+      return greater != 0;
    }
    
    /// <summary>
@@ -852,8 +809,7 @@ internal partial class Module1
       } else {
          greater = 0;
       }
-      bool result = greater != 0;
-      return result;
+      return greater != 0;
    }
    
    /// <summary>
@@ -868,8 +824,7 @@ internal partial class Module1
       } else {
          greater = 0;
       }
-      bool result = greater != 0;
-      return result;
+      return greater != 0;
    }
    
    /// <summary>
@@ -881,8 +836,7 @@ internal partial class Module1
       if ((flags & 1u) != 0u) {
          delete((void*)self);
       }
-      void* result = (void*)self;
-      return result;
+      return (void*)self;
    }
    
    /// <summary>
@@ -894,8 +848,7 @@ internal partial class Module1
       if ((flags & 1u) != 0u) {
          delete((void*)self);
       }
-      void* result = (void*)self;
-      return result;
+      return (void*)self;
    }
    
    internal static unsafe void ReleaseScaleInflectionHolder(ScaleInflectionHolder* self) {

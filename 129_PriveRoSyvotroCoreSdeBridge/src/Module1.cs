@@ -46,26 +46,22 @@ internal partial class Module1
 
 	internal static unsafe NativeDescription* UnwrapAeIterator(CppStd.gr* _It, _Different_checked_iterator_base_type_tag __unnamed001)
 	{
-		NativeDescription* result = itb(_It);
-		return result;
+		return itb(_It);
 	}
 
 	internal static unsafe FenceSet* UnwrapFenceSetIterator(CppStd.ht* _It, _Different_checked_iterator_base_type_tag __unnamed001)
 	{
-		FenceSet* result = ita(_It);
-		return result;
+		return ita(_It);
 	}
 
 	internal static unsafe FenceInfo* UnwrapFenceInfoIterator(CppStd.hs* _It, _Different_checked_iterator_base_type_tag __unnamed001)
 	{
-		FenceInfo* result = itc(_It);
-		return result;
+		return itc(_It);
 	}
 
 	internal static unsafe random_access_iterator_tag* PassThroughTagPointer(random_access_iterator_tag* a, double** b)
 	{
-		random_access_iterator_tag* result = a;
-		return result;
+		return a;
 	}
 
 	internal static unsafe void ResetSharedCount(shared_count* a, sp_any_pointer b, sp_any_pointer c)
@@ -93,8 +89,7 @@ internal partial class Module1
 	/// </summary>
 	internal static double AbsoluteValue(double _X)
 	{
-		double result = fabs(_X);
-		return result;
+		return fabs(_X);
 	}
 
 	/// <summary>
@@ -102,8 +97,7 @@ internal partial class Module1
 	/// </summary>
 	internal static float SquareRoot(float _X)
 	{
-		float result = sqrtf(_X);
-		return result;
+		return sqrtf(_X);
 	}
 
 	/// <summary>
@@ -111,8 +105,7 @@ internal partial class Module1
 	/// </summary>
 	internal static float ArcCosine(float _X)
 	{
-		float result = acosf(_X);
-		return result;
+		return acosf(_X);
 	}
 
 	internal static unsafe CppStd.AllocatorRef* AssignCzFromNa(CppStd.AllocatorRef* a, CppStd.CppValueSlotJ* b)
@@ -141,8 +134,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CppStd.kr._Node* AllocateNodeArray(CppStd.nu* a, ulong _Count)
 	{
-		CppStd.kr._Node* result = ity(_Count, 0L);
-		return result;
+		return ity(_Count, 0L);
 	}
 
 	/// <summary>
@@ -217,8 +209,7 @@ internal partial class Module1
 		{
 			_Pnode = (CppStd.kr._Node*)*(long*)ivo(_Pnode);
 		}
-		CppStd.kr._Node* result = _Pnode;
-		return result;
+		return _Pnode;
 	}
 
 	/// <summary>
@@ -253,8 +244,7 @@ internal partial class Module1
 		{
 			_Pnode = *NodeLinkPointer(_Pnode);
 		}
-		CppStd.kr._Node* result = _Pnode;
-		return result;
+		return _Pnode;
 	}
 
 	internal static unsafe CppStd.at.const_iterator* IncrementConstIterator(CppStd.at.const_iterator* a)
@@ -296,8 +286,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CppStd.kr._Node** NodeLinkPointer(CppStd.kr._Node* _Pnode)
 	{
-		CppStd.kr._Node** result = (CppStd.kr._Node**)_Pnode;
-		return result;
+		return (CppStd.kr._Node**)_Pnode;
 	}
 
 	internal static unsafe void ReleaseNodeLink(CppStd.kr._Node** _Ptr)
@@ -343,8 +332,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe ulong MaxSizeMw(CppStd.CppValueSlotI* a)
 	{
-		ulong result = ((2305843009213693951L <= 0) ? 1uL : 2305843009213693951uL);
-		return result;
+		return ((2305843009213693951L <= 0) ? 1uL : 2305843009213693951uL);
 	}
 
 	/// <summary>
@@ -352,8 +340,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe double* AllocateDoubleBuffer(CppStd.CppValueSlotI* a, ulong _Count)
 	{
-		double* result = iwa(_Count, 0L);
-		return result;
+		return iwa(_Count, 0L);
 	}
 
 	internal static unsafe void ReleaseRelationshipObjects(PriveRo.Syvotro.Core.SpatialAPI.CompositeSpatialAPI.RelationshipObjects* a)
@@ -377,8 +364,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe ulong MaxSizeMt(CppStd.CppValueSlotH* a)
 	{
-		ulong result = ((461168601842738790L <= 0) ? 1uL : 461168601842738790uL);
-		return result;
+		return ((461168601842738790L <= 0) ? 1uL : 461168601842738790uL);
 	}
 
 	/// <summary>
@@ -386,8 +372,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe FenceInfo* AllocateFenceInfoBuffer(CppStd.CppValueSlotH* a, ulong _Count)
 	{
-		FenceInfo* result = iwo(_Count, 0L);
-		return result;
+		return iwo(_Count, 0L);
 	}
 
 	internal static unsafe void ClearFenceInfoContainer(CppStd.of* a)
@@ -406,8 +391,7 @@ internal partial class Module1
 
 	internal static unsafe _Nonscalar_ptr_iterator_tag FenceInfoPointerTag(FenceInfo** a, FenceInfo** b)
 	{
-		_Nonscalar_ptr_iterator_tag result = default(_Nonscalar_ptr_iterator_tag);
-		return result;
+		return default(_Nonscalar_ptr_iterator_tag);
 	}
 
 	/// <summary>
@@ -420,8 +404,7 @@ internal partial class Module1
 
 	internal static unsafe FenceSet* GetFenceSetFromKs(CppStd.ks* a)
 	{
-		FenceSet* result = ixg((CppStd.ht*)a);
-		return result;
+		return ixg((CppStd.ht*)a);
 	}
 
 	internal static unsafe CppStd.ks* OffsetKs(CppStd.ks* a, long _Off)
@@ -470,8 +453,7 @@ internal partial class Module1
 
 	internal static unsafe _Scalar_ptr_iterator_tag DoublePointerTag(double** a, double** b)
 	{
-		_Scalar_ptr_iterator_tag result = default(_Scalar_ptr_iterator_tag);
-		return result;
+		return default(_Scalar_ptr_iterator_tag);
 	}
 
 	/// <summary>
@@ -570,8 +552,7 @@ internal partial class Module1
 
 	internal static unsafe GeoCoorSys* GetGeoCoorSys(CppStd.pa* a)
 	{
-		GeoCoorSys* result = *(GeoCoorSys**)a;
-		return result;
+		return *(GeoCoorSys**)a;
 	}
 
 	internal static unsafe CppStd.pb* AssignPrjCoorSys(CppStd.pb* a, PrjCoorSys* _Ptr)
@@ -594,8 +575,7 @@ internal partial class Module1
 
 	internal static unsafe PrjCoorSys* GetPrjCoorSys(CppStd.pb* a)
 	{
-		PrjCoorSys* result = *(PrjCoorSys**)a;
-		return result;
+		return *(PrjCoorSys**)a;
 	}
 
 	/// <summary>
@@ -632,8 +612,7 @@ internal partial class Module1
 
 	internal static unsafe ACObjectCollection* GetPdCollection(CollectionHandle* a)
 	{
-		ACObjectCollection* result = *(ACObjectCollection**)a;
-		return result;
+		return *(ACObjectCollection**)a;
 	}
 
 	/// <summary>
@@ -668,14 +647,12 @@ internal partial class Module1
 
 	internal static unsafe CppStd.ic* GetOqPointer(CppStd.oq* a)
 	{
-		CppStd.ic* result = ReadOqPointer(a);
-		return result;
+		return ReadOqPointer(a);
 	}
 
 	internal static unsafe CppStd.ic* ReadOqPointer(CppStd.oq* a)
 	{
-		CppStd.ic* result = *(CppStd.ic**)a;
-		return result;
+		return *(CppStd.ic**)a;
 	}
 
 	/// <summary>
@@ -707,8 +684,7 @@ internal partial class Module1
 
 	internal static unsafe CppStd.pg* DereferenceOuConst(CppStd.ou.const_iterator* a)
 	{
-		CppStd.pg* result = jcf(a);
-		return result;
+		return jcf(a);
 	}
 
 	internal static unsafe CppStd.ou.const_iterator* IncrementOuConst(CppStd.ou.const_iterator* a)
@@ -746,8 +722,7 @@ internal partial class Module1
 
 	internal static unsafe CppStd.ph* DereferenceOsConst(CppStd.os.const_iterator* a)
 	{
-		CppStd.ph* result = jdc(a);
-		return result;
+		return jdc(a);
 	}
 
 	internal static unsafe CppStd.os.const_iterator* IncrementOsConst(CppStd.os.const_iterator* a)
@@ -782,8 +757,7 @@ internal partial class Module1
 
 	internal static unsafe CppStd.ph* DereferencePk(CppStd.pk* a)
 	{
-		CppStd.ph* result = jdk(a);
-		return result;
+		return jdk(a);
 	}
 
 	/// <summary>
@@ -876,8 +850,7 @@ internal partial class Module1
 
 	internal static unsafe ACStyle* GetStyle(CppStd.ps* a)
 	{
-		ACStyle* result = *(ACStyle**)a;
-		return result;
+		return *(ACStyle**)a;
 	}
 
 	internal static unsafe void* DestroyGeoCoorSys(GeoCoorSys* a, uint b)
@@ -1013,14 +986,12 @@ internal partial class Module1
 
 	internal static unsafe ulong* GetUlongFromNode(CppStd.jt._Node* _Pnode)
 	{
-		ulong* result = IdentityUlong(ihi(_Pnode));
-		return result;
+		return IdentityUlong(ihi(_Pnode));
 	}
 
 	internal static unsafe ulong* IdentityUlong(ulong* _Val)
 	{
-		ulong* result = _Val;
-		return result;
+		return _Val;
 	}
 
 	internal static unsafe CppStd.NativeBlockTwo* IdentityQm(CppStd.NativeBlockTwo* a)
@@ -1030,8 +1001,7 @@ internal partial class Module1
 
 	internal static unsafe CppStd.qj._Node** NodeLinkPointerQj(CppStd.qj._Node* _Pnode)
 	{
-		CppStd.qj._Node** result = (CppStd.qj._Node**)_Pnode;
-		return result;
+		return (CppStd.qj._Node**)_Pnode;
 	}
 
 	/// <summary>
@@ -1043,8 +1013,7 @@ internal partial class Module1
 		{
 			_Pnode = (CppStd.qj._Node*)*(long*)jcm(_Pnode);
 		}
-		CppStd.qj._Node* result = _Pnode;
-		return result;
+		return _Pnode;
 	}
 
 	/// <summary>
@@ -1056,8 +1025,7 @@ internal partial class Module1
 		{
 			_Pnode = *NodeLinkPointerQj(_Pnode);
 		}
-		CppStd.qj._Node* result = _Pnode;
-		return result;
+		return _Pnode;
 	}
 
 	internal static unsafe CppStd.NativeBlockThree* IdentityQv(CppStd.NativeBlockThree* a)
@@ -1124,8 +1092,7 @@ internal partial class Module1
 	internal static ulong ComputeBitWords(ulong _Count)
 	{
 		// The added 31 makes integer division round up rather than down.
-		ulong result = (_Count + 32 - 1) / 32;
-		return result;
+		return (_Count + 32 - 1) / 32;
 	}
 
 	internal static unsafe CppStd.NativeBlockOne* IdentityQb(CppStd.NativeBlockOne* a)
@@ -1163,14 +1130,12 @@ internal partial class Module1
 
 	internal static unsafe double* GetDoubleFromQiNode(CppStd.qi._Node* _Pnode)
 	{
-		double* result = DoublePointerFromPg(jep(_Pnode));
-		return result;
+		return DoublePointerFromPg(jep(_Pnode));
 	}
 
 	internal static unsafe CppStd.qi._Node** NodeLinkPointerQi(CppStd.qi._Node* _Pnode)
 	{
-		CppStd.qi._Node** result = (CppStd.qi._Node**)_Pnode;
-		return result;
+		return (CppStd.qi._Node**)_Pnode;
 	}
 
 	/// <summary>
@@ -1182,8 +1147,7 @@ internal partial class Module1
 		{
 			_Pnode = *NodeLinkPointerQi(_Pnode);
 		}
-		CppStd.qi._Node* result = _Pnode;
-		return result;
+		return _Pnode;
 	}
 
 	/// <summary>
@@ -1191,8 +1155,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe double* DoublePointerFromPg(CppStd.pg* _Val)
 	{
-		double* result = (double*)_Val;
-		return result;
+		return (double*)_Val;
 	}
 
 	[SpecialName]
@@ -1231,8 +1194,7 @@ internal partial class Module1
 
 	internal static unsafe double* GetDoubleFromQjNode(CppStd.qj._Node* _Pnode)
 	{
-		double* result = DoublePointerFromPh(jfc(_Pnode));
-		return result;
+		return DoublePointerFromPh(jfc(_Pnode));
 	}
 
 	/// <summary>
@@ -1240,8 +1202,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe double* DoublePointerFromPh(CppStd.ph* _Val)
 	{
-		double* result = (double*)_Val;
-		return result;
+		return (double*)_Val;
 	}
 
 	[SpecialName]
@@ -1263,8 +1224,7 @@ internal partial class Module1
 
 	internal static unsafe CppStd.ph* DereferenceOsIterator(CppStd.os.iterator* a)
 	{
-		CppStd.ph* result = jdc((CppStd.os.const_iterator*)a);
-		return result;
+		return jdc((CppStd.os.const_iterator*)a);
 	}
 
 	internal static unsafe CppStd.hw.const_iterator* IncrementHwConst(CppStd.hw.const_iterator* a)
@@ -1312,8 +1272,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe BlockInfo* AllocateBlockInfo(CppStd.CppValueSlotK* a, ulong _Count)
 	{
-		BlockInfo* result = jjj(_Count, 0L);
-		return result;
+		return jjj(_Count, 0L);
 	}
 
 	/// <summary>
@@ -1372,8 +1331,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe uint* AllocateUint(CppStd.NativeBlockFour* a, ulong _Count)
 	{
-		uint* result = jjn(_Count, 0L);
-		return result;
+		return jjn(_Count, 0L);
 	}
 
 	/// <summary>
@@ -1381,8 +1339,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe ulong MaxSizeRj(CppStd.NativeBlockFour* a)
 	{
-		ulong result = ((4611686018427387903L <= 0) ? 1uL : 4611686018427387903uL);
-		return result;
+		return ((4611686018427387903L <= 0) ? 1uL : 4611686018427387903uL);
 	}
 
 	/// <summary>
@@ -1395,8 +1352,7 @@ internal partial class Module1
 		{
 			_Pnode = (CppStd.qi._Node*)*(long*)jeo(_Pnode);
 		}
-		CppStd.qi._Node* result = _Pnode;
-		return result;
+		return _Pnode;
 	}
 
 	/// <summary>
@@ -1404,8 +1360,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe ulong MaxSizeQm(CppStd.NativeBlockTwo* a)
 	{
-		ulong result = ((1152921504606846975L <= 0) ? 1uL : 1152921504606846975uL);
-		return result;
+		return ((1152921504606846975L <= 0) ? 1uL : 1152921504606846975uL);
 	}
 
 	/// <summary>
@@ -1413,8 +1368,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CppStd.qi._Node* AllocateQiNode(CppStd.rn* a, ulong _Count)
 	{
-		CppStd.qi._Node* result = jjp(_Count, 0L);
-		return result;
+		return jjp(_Count, 0L);
 	}
 
 	internal static unsafe void ReleaseRnQi(CppStd.rn* a, CppStd.qi._Node* _Ptr)

@@ -32,8 +32,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
         /// </summary>
         protected override unsafe PriveRo.Syvotro.Core.GISCore.BaseObject* GetUnmanagedObjectPtr()
         {
-            PriveRo.Syvotro.Core.GISCore.BaseObject* result = null;
-            return result;
+            return null;
         }
     }
 }

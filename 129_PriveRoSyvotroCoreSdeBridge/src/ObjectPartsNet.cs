@@ -35,8 +35,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
 
         public Int32 GetPartsCount()
         {
-            Int32 result = parts.Count;
-            return result;
+            return parts.Count;
         }
 
         /// <summary>

@@ -316,8 +316,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge.StorageParameters
         public override Boolean IsSupportAttributeType(SystemNet.TypesEnum type)
         {
             // Original storage accepts every attribute type.
-            Boolean result = true;
-            return result;
+            return true;
         }
 
         //- Retrurns pointer to unmanaged copy
@@ -388,8 +387,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge.StorageParameters
             // Dictionary storage accepts only string attributes.
             if (type == SystemNet.TypesEnum.TString) l1=1; else l1=0;
 
-            Boolean result = l1 != 0;
-            return result;
+            return l1 != 0;
         }
 
         //- Retrurns pointer to unmanaged copy; the strings are copied in list order
@@ -439,8 +437,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge.StorageParameters
             // Bitset storage accepts only Boolean attributes.
             if (type == SystemNet.TypesEnum.TBoolean) l1 = 1; else l1 = 0;
 
-            Boolean result = l1 != 0;
-            return result;
+            return l1 != 0;
         }
 
         //- Retrurns pointer to unmanaged copy
@@ -492,8 +489,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge.StorageParameters
                     break;
             }
 
-            Boolean result = l1 != 0;
-            return result;
+            return l1 != 0;
         }
 
         //- Retrurns pointer to unmanaged copy
@@ -533,8 +529,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge.StorageParameters
             // AttributeIntegerStorageParameters accepts it.
             if (type == SystemNet.TypesEnum.TDouble) l1 = 1; else l1 = 0;
 
-            Boolean result = l1 != 0;
-            return result;
+            return l1 != 0;
         }
 
         //- Retrurns pointer to unmanaged copy
