@@ -24,7 +24,7 @@ namespace InventorViewControlLib
 
 			// Throws if the source has no connection point for this IID.
 			m_ConnectionPointContainer.FindConnectionPoint(ref IID, out pCP);
-			m_ConnectionPoint     = (IConnectionPoint)pCP;
+			m_ConnectionPoint     = pCP;
 			// Holds one sink helper per attached handler.
 			m_aEventSinkHelpers   = new ArrayList();
 		}
