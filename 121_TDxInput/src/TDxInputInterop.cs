@@ -148,7 +148,7 @@ namespace TDxInput {
             // return code. Sink helpers are later passed to Advise on this point, so it must be
             // one whose outgoing interface the sink helper implements.
             this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out FoundCP);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(FoundCP));
+            this.m_ConnectionPoint = FoundCP;
             // Init creates a new list each time it runs, so the list always belongs to the current
             // connection point.
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
@@ -362,7 +362,7 @@ namespace TDxInput {
                         225,
                         81});
             this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out FoundCP);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(FoundCP));
+            this.m_ConnectionPoint = FoundCP;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
@@ -561,7 +561,7 @@ namespace TDxInput {
                         44,
                         177});
             this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out FoundCP);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(FoundCP));
+            this.m_ConnectionPoint = FoundCP;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
