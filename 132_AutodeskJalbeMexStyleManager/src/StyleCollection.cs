@@ -492,8 +492,8 @@ namespace Autodesk.JalbeMex.StyleManager
 		public bool RenameStyle(ref Style theStyle, ref string theNewName)
 		{
 			bool result = false;
-			int num = theStyle[0].Locale;
-			LocalizedString localizedString = new LocalizedString(ref num, ref theNewName);
+			int locale = theStyle[0].Locale;
+			LocalizedString localizedString = new LocalizedString(ref locale, ref theNewName);
 			// Renaming only the case of a style's own name is allowed; any other name that is
 			// already in use is refused.
 			if (this.GetStyle(ref localizedString) != null && string.Compare(theStyle[0].Text, theNewName, true) != 0)
@@ -705,21 +705,21 @@ namespace Autodesk.JalbeMex.StyleManager
 						{
 							style2.BuildStyleDependencyGraph();
 						}
-						catch (Exception ex2)
+						catch (Exception ex)
 						{
-							ProjectData.SetProjectError(ex2);
+							ProjectData.SetProjectError(ex);
 							errorText = style2.ErrorText;
-							throw ex2;
+							throw ex;
 						}
 					}
 					this._loadStatus = StyleCollection.LoadStatusEnum.LoadedStyles;
 				}
 			}
-			catch (Exception ex3)
+			catch (Exception ex)
 			{
 				// Any failure unloads the whole collection: styles are cleared, the XML is emptied
 				// and the version status is reset to Unknown.
-				ProjectData.SetProjectError(ex3);
+				ProjectData.SetProjectError(ex);
 				this.Unload();
 				this._errorText = errorText;
 				if (this._displayLoadErrors)

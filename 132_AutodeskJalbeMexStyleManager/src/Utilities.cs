@@ -191,12 +191,12 @@ namespace Autodesk.JalbeMex.StyleManager
 
         public static bool CopyDirectory(ref string sourceDirectory, ref string destinationDirectory, [Optional, DefaultParameterValue(true)] ref bool recursive)
         {
-            bool flag;
+            bool copied;
             // The top-level destination is kept, so recursion can skip copying it into itself when
             // it lies inside the source.
             string originalDestDirectory = destinationDirectory;
-            flag = SafeCopyDirectory(ref sourceDirectory, ref destinationDirectory, ref originalDestDirectory, ref recursive);
-            return flag;
+            copied = SafeCopyDirectory(ref sourceDirectory, ref destinationDirectory, ref originalDestDirectory, ref recursive);
+            return copied;
         }
         
         static bool SafeCopyDirectory(ref string sourceDirectory, ref string destinationDirectory, ref string originalDestDirectory, [Optional, DefaultParameterValue(true)] ref bool recursive)
@@ -222,12 +222,12 @@ namespace Autodesk.JalbeMex.StyleManager
                 string[] entries = Directory.GetFileSystemEntries(sourceDirectory);
                 for (int i = 0; i < entries.Length; i++)
                 {
-                    string str = entries[i];
-                    string str2 = System.IO.Path.GetFileName(str);
-                    string path = System.IO.Path.Combine(destinationDirectory, str2);
-                    if (recursive && Directory.Exists(str))
+                    string entry = entries[i];
+                    string fileName = System.IO.Path.GetFileName(entry);
+                    string path = System.IO.Path.Combine(destinationDirectory, fileName);
+                    if (recursive && Directory.Exists(entry))
                     {
-                        if (!Strings.LCase(str).Equals(Strings.LCase(originalDestDirectory)) && !SafeCopyDirectory(ref str, ref path, ref originalDestDirectory, ref recursive))
+                        if (!Strings.LCase(entry).Equals(Strings.LCase(originalDestDirectory)) && !SafeCopyDirectory(ref entry, ref path, ref originalDestDirectory, ref recursive))
                         {
                             return false;
                         }
@@ -235,7 +235,7 @@ namespace Autodesk.JalbeMex.StyleManager
                     else
                     {
                         // Existing files are overwritten.
-                        System.IO.File.Copy(str, path, true);
+                        System.IO.File.Copy(entry, path, true);
                     }
                 }
             }
