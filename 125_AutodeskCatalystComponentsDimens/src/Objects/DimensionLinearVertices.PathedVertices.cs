@@ -71,7 +71,7 @@ namespace Autodesk.Catalyst.Components.Dimensions.Objects
 
             // Only storage version 0 is read. Any other version leaves the object as constructed,
             // without base state or vertices. Factory registers this type with version 0.
-            if (0 == storageVersion)
+            if ((ulong)PlugIn.Globals.RegisteredTypeVersions.DimensionLinearVertices.Initial == storageVersion)
 			{
                 context.CurrentStream.PushBase("DimensionLinear");
                 base.Load(context);

@@ -101,7 +101,7 @@ namespace Autodesk.Catalyst.Components.Dimensions.Objects
 		{
             ulong storageVersion = context.CurrentObject.StorageObjectVersion;
 
-            if (0 == storageVersion)
+            if ((ulong)PlugIn.Globals.RegisteredTypeVersions.DimensionRadialCircleArc.Initial == storageVersion)
 			{
                 context.CurrentStream.PushBase("DimensionRadial");
                 base.Load(context);

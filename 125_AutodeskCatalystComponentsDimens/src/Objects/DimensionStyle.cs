@@ -257,7 +257,7 @@ namespace Autodesk.Catalyst.Components.Dimensions.Objects
         {
             ulong storageVersion = context.CurrentObject.StorageObjectVersion;
 
-            if (0 == storageVersion)
+            if ((ulong)PlugIn.Globals.RegisteredTypeVersions.DimensionStyle.Initial == storageVersion)
             {
                 // The base is loaded from the "Style" scope that Save writes it under.
                 context.CurrentStream.PushBase("Style");
