@@ -86,7 +86,7 @@ namespace Autodesk.Catalyst.Components.Dimensions.Objects
         {
             ulong version = context.CurrentObject.StorageObjectVersion;
             // Only version 0 is read. Other versions load nothing.
-            if ( 0ul == version )
+            if ( (ulong)PlugIn.Globals.RegisteredTypeVersions.DimensionLinear.Initial == version )
             {
                 context.CurrentStream.PushBase( "DimensionBase" );
                 base.Load( context );

@@ -104,7 +104,7 @@ namespace Autodesk.Catalyst.Components.Dimensions.Objects
         {
             ulong version = context.CurrentObject.StorageObjectVersion;
             // Only version 0 is read. Other versions leave mEdge unset.
-            if ( 0ul == version )
+            if ( (ulong)PlugIn.Globals.RegisteredTypeVersions.DimensionLinearEdge.Initial == version )
             {
                 context.CurrentStream.PushBase("DimensionLinear");
                 base.Load( context );

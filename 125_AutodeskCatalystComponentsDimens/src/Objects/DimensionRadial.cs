@@ -121,7 +121,7 @@ namespace Autodesk.Catalyst.Components.Dimensions.Objects
         public override void Load(IStorageContext context)
         {
             var version = context.CurrentObject.StorageObjectVersion;
-            if (0 == version)
+            if ((ulong)PlugIn.Globals.RegisteredTypeVersions.DimensionRadial.Initial == version)
             {
                 context.CurrentStream.PushBase("DimensionBase");
                 base.Load(context);

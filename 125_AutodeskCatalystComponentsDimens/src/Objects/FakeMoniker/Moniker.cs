@@ -39,7 +39,7 @@ namespace Autodesk.Catalyst.Components.Dimensions.Objects.FakeMoniker
         public override void Load(IStorageContext context)
         {
             var version = context.CurrentObject.StorageObjectVersion;
-            if (0 == version)
+            if ((ulong)PlugIn.Globals.RegisteredTypeVersions.Moniker.Initial == version)
             {
                 context.CurrentStream.LoadUnknownObject("mIntent", out mIntent);
             }

@@ -50,7 +50,7 @@ namespace Autodesk.Catalyst.Components.Dimensions.Objects.FakeMoniker
         public override void Load(IStorageContext context)
         {
             var version = context.CurrentObject.StorageObjectVersion;
-            if (0 == version)
+            if ((ulong)PlugIn.Globals.RegisteredTypeVersions.MonikerForCircleArc.Initial == version)
             {
                 context.CurrentStream.PushBase("Moniker");
                 base.Load(context);

@@ -53,7 +53,7 @@ namespace Autodesk.Catalyst.Components.Dimensions.Objects.FakeMoniker
         public override void Load(IStorageContext context)
         {
             var version = context.CurrentObject.StorageObjectVersion;
-            if (0 == version)
+            if ((ulong)PlugIn.Globals.RegisteredTypeVersions.MonikerForPoint3d.Initial == version)
             {
                 context.CurrentStream.PushBase("Moniker");
                 base.Load(context);
