@@ -13,8 +13,7 @@ namespace PriveRo.SyvotroPlus.PlugIns.ImportExport.ExportTiff
         [return: MarshalAs(UnmanagedType.U1)]
         public bool GetTerminate()
         {
-            bool p = terminate;
-            return p;
+            return terminate;
         }
 
         public double GetProgress()
@@ -54,8 +53,7 @@ namespace PriveRo.SyvotroPlus.PlugIns.ImportExport.ExportTiff
         public bool TerminateCalculation()
         {
             terminate = true;
-            bool p = terminate;
-            return p;
+            return terminate;
         }
 
         public void ReleaseResources()
