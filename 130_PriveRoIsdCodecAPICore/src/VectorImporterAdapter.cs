@@ -28,15 +28,13 @@ namespace PriveRo.IsdCodecAPI.Core
         public object GetFirstObject()
         {
             Point point = Importer.GetFirstPoint();
-            PointZAttr result = IsdCodecApiHelper.ToSyvotroPoint(point);
-            return result;
+            return IsdCodecApiHelper.ToSyvotroPoint(point);
         }
 
         public object GetNextObject()
         {
             Point point = Importer.GetNextPoint();
-            PointZAttr result = IsdCodecApiHelper.ToSyvotroPoint(point);
-            return result;
+            return IsdCodecApiHelper.ToSyvotroPoint(point);
         }
 
         public PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Core.DataInfo GetDataInfo()
