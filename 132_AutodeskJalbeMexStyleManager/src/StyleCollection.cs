@@ -653,8 +653,7 @@ namespace Autodesk.JalbeMex.StyleManager
 			}
 			// True means nothing is left unsaved. A read-only collection with edits, or a save
 			// that failed, returns false.
-			bool result = !this._edited;
-			return result;
+			return !this._edited;
 		}
 		public StyleCollection.LoadStatusEnum LoadStyles()
 		{
