@@ -45,8 +45,7 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
 
             // May return null when there is no hot point model selection, no menu or no menu item
             // at the selected index.
-            ModelSelection result = CreateSelection();
-            return result;
+            return CreateSelection();
         }
 
         internal ModelSelection CreateSelection()
