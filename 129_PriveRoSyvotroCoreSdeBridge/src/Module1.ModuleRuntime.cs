@@ -376,10 +376,10 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void _Fac_tidy_m()
     {
-        CppStd._Fac_node* ptr;
+        CppStd._Fac_node* node;
 
-        int num = 0;
-        bool flag = false;
+        int lockId = 0;
+        bool lockTaken = false;
         RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
@@ -387,23 +387,23 @@ internal partial class Module1
             try { }
             finally
             {
-                AcquireLock(num);
-                flag = true;
+                AcquireLock(lockId);
+                lockTaken = true;
             }
             while (hjf != null)
             {
-                ptr = hjf;
+                node = hjf;
                 // The next link is read before the node is freed, because the node's memory is
                 // gone afterwards.
                 hjf = *(CppStd._Fac_node**)hjf;
-                FreeFacetNode(ptr, 1u);
+                FreeFacetNode(node, 1u);
             }
         }
         finally
         {
-            if (flag)
+            if (lockTaken)
             {
-                ReleaseLock(num);
+                ReleaseLock(lockId);
             }
         }
     }

@@ -187,16 +187,16 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsAtIteratorNotEqual(CppStd.at.const_iterator* a, CppStd.at.const_iterator* _Right)
 	{
-		uint flag;
+		uint notEqual;
 		if (!ium(a, _Right))
 		{
-			flag = 1u;
+			notEqual = 1u;
 		}
 		else
 		{
-			flag = 0u;
+			notEqual = 0u;
 		}
-		return (byte)flag != 0;
+		return (byte)notEqual != 0;
 	}
 
 	/// <summary>
@@ -515,16 +515,16 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool StringsEqual(ft* str1, ft* str2)
 	{
-		uint flag;
+		uint equal;
 		if (mov(str1, lqs((fl*)str2)) == 0)
 		{
-			flag = 1u;
+			equal = 1u;
 		}
 		else
 		{
-			flag = 0u;
+			equal = 0u;
 		}
-		return (byte)flag != 0;
+		return (byte)equal != 0;
 	}
 
 	/// <summary>
@@ -661,16 +661,16 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsHwEmpty(CppStd.hw* a)
 	{
-		uint flag;
+		uint empty;
 		if (izf(a) == 0)
 		{
-			flag = 1u;
+			empty = 1u;
 		}
 		else
 		{
-			flag = 0u;
+			empty = 0u;
 		}
-		return (byte)flag != 0;
+		return (byte)empty != 0;
 	}
 
 	/// <summary>
@@ -699,16 +699,16 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsOuConstNotEqual(CppStd.ou.const_iterator* a, CppStd.ou.const_iterator* _Right)
 	{
-		uint flag;
+		uint notEqual;
 		if (!jcg(a, _Right))
 		{
-			flag = 1u;
+			notEqual = 1u;
 		}
 		else
 		{
-			flag = 0u;
+			notEqual = 0u;
 		}
-		return (byte)flag != 0;
+		return (byte)notEqual != 0;
 	}
 
 	/// <summary>
@@ -737,16 +737,16 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsOsConstNotEqual(CppStd.os.const_iterator* a, CppStd.os.const_iterator* _Right)
 	{
-		uint flag;
+		uint notEqual;
 		if (!jde(a, _Right))
 		{
-			flag = 1u;
+			notEqual = 1u;
 		}
 		else
 		{
-			flag = 0u;
+			notEqual = 0u;
 		}
-		return (byte)flag != 0;
+		return (byte)notEqual != 0;
 	}
 
 	internal static unsafe CppStd.os.iterator* IncrementOsIterator(CppStd.os.iterator* a)
@@ -959,16 +959,16 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsUInt64Less(CppStd.hz* a, ulong* _Left, ulong* _Right)
 	{
-		uint flag;
+		uint less;
 		if (*_Left < *_Right)
 		{
-			flag = 1u;
+			less = 1u;
 		}
 		else
 		{
-			flag = 0u;
+			less = 0u;
 		}
-		return (byte)flag != 0;
+		return (byte)less != 0;
 	}
 
 	/// <summary>
@@ -1170,16 +1170,16 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsDoubleLess(CppStd.ox* a, double* _Left, double* _Right)
 	{
-		uint flag;
+		uint less;
 		if (*_Left < *_Right)
 		{
-			flag = 1u;
+			less = 1u;
 		}
 		else
 		{
-			flag = 0u;
+			less = 0u;
 		}
-		return (byte)flag != 0;
+		return (byte)less != 0;
 	}
 
 	internal static unsafe void DeallocateQiDouble(CppStd.rn* a, CppStd.qi._Node* _Ptr, ulong __unnamed001)
@@ -1302,16 +1302,16 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsOvNotEqual(CppStd.ov* a, CppStd.ov* _Right)
 	{
-		uint flag;
+		uint notEqual;
 		if (!jin(a, _Right))
 		{
-			flag = 1u;
+			notEqual = 1u;
 		}
 		else
 		{
-			flag = 0u;
+			notEqual = 0u;
 		}
-		return (byte)flag != 0;
+		return (byte)notEqual != 0;
 	}
 
 	internal static unsafe CppStd.ru* ClearRu(CppStd.ru* a)
