@@ -326,9 +326,8 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe int _initatexit_m()
     {
-        bool flag = true;
         int result = 0;
-        if (PrepareModuleLock() == flag)
+        if (PrepareModuleLock())
         {
             // The pointer is stored in encoded form, so it must be decoded before use.
             IntPtr source = Marshal.AllocHGlobal(256);
@@ -347,8 +346,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe int _initatexit_app_domain()
     {
-        bool flag = true;
-        if (PrepareModuleLock() == flag)
+        if (PrepareModuleLock())
         {
             IntPtr source = Marshal.AllocHGlobal(256);
             __onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(source.ToPointer());
