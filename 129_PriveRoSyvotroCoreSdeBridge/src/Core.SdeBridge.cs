@@ -609,63 +609,63 @@ namespace PriveRo.Syvotro.Core.SdeBridge
 
         public unsafe byte GetValueByte(int index)
         {
-            byte num;
+            byte value;
             // UniqueValues is read as an array of pointers, one per unique value. index is not
             // range-checked, and the caller must pick the getter whose width matches
             // ThematicFieldType.
             void* voidPointer = ((void**) UniqueValues)[index];
-            num = *(byte*) voidPointer;
-            return num;
+            value = *(byte*) voidPointer;
+            return value;
         }
 
         public unsafe short GetValueShort(int index)
         {
-            short num;
+            short value;
             void* voidPointer = ((void**) UniqueValues)[index];
-            num = *(short*) voidPointer;
-            return num;
+            value = *(short*) voidPointer;
+            return value;
         }
 
         public unsafe int GetValueLong(int index)
         {
-            int num;
+            int value;
             void* voidPointer = ((void**) UniqueValues)[index];
-            num = *(int*) voidPointer;
-            return num;
+            value = *(int*) voidPointer;
+            return value;
         }
 
         public unsafe long GetValueLongLong(int index)
         {
-            long num;
+            long value;
             void* voidPointer = ((void**) UniqueValues)[index];
-            num = *(long*) voidPointer;
-            return num;
+            value = *(long*) voidPointer;
+            return value;
         }
 
         public unsafe ulong GetValueDateTime(int index)
         {
-            ulong num;
+            ulong value;
             void* voidPointer = ((void**) UniqueValues)[index];
             // The stored 64-bit signed value is reinterpreted as unsigned, so negative values
             // become large numbers. For example, -1 becomes 18446744073709551615.
-            num = (ulong) (*(long*) voidPointer);
-            return num;
+            value = (ulong) (*(long*) voidPointer);
+            return value;
         }
 
         public unsafe float GetValueFloat(int index)
         {
-            float num;
+            float value;
             void* voidPointer = ((void**) UniqueValues)[index];
-            num = *(float*) voidPointer;
-            return num;
+            value = *(float*) voidPointer;
+            return value;
         }
 
         public unsafe double GetValueDouble(int index)
         {
-            double num;
+            double value;
             void* voidPointer = ((void**) UniqueValues)[index];
-            num = *(double*) voidPointer;
-            return num;
+            value = *(double*) voidPointer;
+            return value;
         }
     }
 
