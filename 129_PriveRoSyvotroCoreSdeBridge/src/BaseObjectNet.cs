@@ -73,8 +73,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
         {
             get
             {
-                UInt64 result = layerId;
-                return result;
+                return layerId;
             }
             set
             {
@@ -89,8 +88,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
         {
             get
             {
-                UInt64 result = mapDirectoryId;
-                return result;
+                return mapDirectoryId;
             }
             set
             {
@@ -102,8 +100,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
         {
             get
             {
-                UInt64 result = objectId;
-                return result;
+                return objectId;
             }
             set { objectId = value; }
         }
@@ -112,8 +109,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
         {
             get
             {
-                SystemNet.ObjectsNetEnum result = objectType;
-                return result;
+                return objectType;
             }
         }
 
@@ -121,8 +117,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
         {
             get
             {
-                Int32 result = styleIndex;
-                return result;
+                return styleIndex;
             }
         }
 

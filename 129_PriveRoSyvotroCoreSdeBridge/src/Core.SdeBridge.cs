@@ -144,8 +144,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
                 incrementalDescNetList.Add(Inflections[i]?.GetClone());
             }
             aCIncrementalNet.Inflections = incrementalDescNetList;
-            BaseStyleNet baseStyleNet = aCIncrementalNet;
-            return baseStyleNet;
+            return aCIncrementalNet;
         }
     }
     
@@ -189,8 +188,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
                 incrementalDescNetList.Add(Inflections[i]?.GetClone());
             }
             transparentIncrementalNetClone.Inflections = incrementalDescNetList;
-            BaseStyleNet baseStyleNet = transparentIncrementalNetClone;
-            return baseStyleNet;
+            return transparentIncrementalNetClone;
         }
     }
 
@@ -486,8 +484,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
         {
             get
             {
-                Color color = maxValueColor;
-                return color;
+                return maxValueColor;
             }
             set { maxValueColor = value; }
         }
@@ -496,8 +493,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
         {
             get
             {
-                Color color = minValueColor;
-                return color;
+                return minValueColor;
             }
         }
 
@@ -514,8 +510,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
         {
             get
             {
-                byte inflectionTransparency = InflectionTransparency;
-                return inflectionTransparency;
+                return InflectionTransparency;
             }
         }
 
@@ -561,8 +556,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
         {
             get
             {
-                byte classCode = this.classCode;
-                return classCode;
+                return this.classCode;
             }
             set { classCode = value; }
         }
@@ -571,8 +565,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
         {
             get
             {
-                string str = classDescription;
-                return str;
+                return classDescription;
             }
             set { classDescription = value; }
         }
@@ -753,8 +746,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
 
         public unsafe Theme* GetThemeUnmanaged()
         {
-            Theme* theme = themeUnmanaged;
-            return theme;
+            return themeUnmanaged;
         }
 
         /// <summary>
@@ -906,8 +898,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
         {
             // themeUnmanaged must be non-null and must actually point to a
             // ColorCycleGradientTheme. The cast is not checked.
-            int num = ((ColorCycleGradientTheme*) themeUnmanaged)->ColorCycles;
-            return num;
+            return ((ColorCycleGradientTheme*) themeUnmanaged)->ColorCycles;
         }
 
         /// <summary>

@@ -62,8 +62,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge.StorageParameters
         {
             get 
             {
-                CoordinatesStorageType result = this.storageType;
-                return result;
+                return this.storageType;
             }
         }
 
@@ -72,8 +71,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge.StorageParameters
             [return: MarshalAs(UnmanagedType.U1)]
             get 
             {
-                Boolean result = this.pack; 
-                return result;
+                return this.pack;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set 
@@ -170,8 +168,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge.StorageParameters
         {
             get 
             {
-                Double result = this.xStep;
-                return result;
+                return this.xStep;
             }
         }
         // get Y step
@@ -179,8 +176,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge.StorageParameters
         {
             get 
             {
-                Double result = this.yStep;
-                return result;
+                return this.yStep;
             }
         }
 
@@ -255,8 +251,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge.StorageParameters
         {
             get 
             {
-                AttributeStorageType result = this.storageType;
-                return result;
+                return this.storageType;
             }
         }
 
@@ -265,8 +260,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge.StorageParameters
             [return: MarshalAs(UnmanagedType.U1)]
             get 
             {
-                Boolean result = this.pack; 
-                return result;
+                return this.pack;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set 
@@ -347,8 +341,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge.StorageParameters
         {
             get 
             {
-                List<String> result = this.dictionary; 
-                return result;
+                return this.dictionary;
             }
         }
 
@@ -565,8 +558,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge.StorageParameters
         {
             get 
             {
-                Double result = this.origin;
-                return result;
+                return this.origin;
             }
         }
 
@@ -575,8 +567,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge.StorageParameters
         {
             get 
             {
-                Double result = this.step;
-                return result;
+                return this.step;
             }
         }
 
@@ -626,8 +617,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge.StorageParameters
                     break;
             }
 
-            Boolean result = l1 != 0;
-            return result;
+            return l1 != 0;
         }
 
         //- Retrurns pointer to unmanaged copy
