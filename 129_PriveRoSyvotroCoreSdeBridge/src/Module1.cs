@@ -143,11 +143,11 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void ConstructNodePointer2(CppStd.kr._Node** _Ptr, CppStd.kr._Node** _Val)
 	{
-		CppStd.kr._Node** ptr = (CppStd.kr._Node**)PlacementAllocate(8uL, _Ptr);
+		CppStd.kr._Node** slot = (CppStd.kr._Node**)PlacementAllocate(8uL, _Ptr);
 		// The copy happens only when placement allocation returned a usable address.
-		if (ptr != null)
+		if (slot != null)
 		{
-			*ptr = *_Val;
+			*slot = *_Val;
 		}
 	}
 
@@ -543,10 +543,10 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void ReleaseGeoCoorSys(CppStd.pa* a)
 	{
-		GeoCoorSys* ptr = *(GeoCoorSys**)a;
-		if (ptr != null)
+		GeoCoorSys* coorSys = *(GeoCoorSys**)a;
+		if (coorSys != null)
 		{
-			DestroyGeoCoorSys(ptr, 1u);
+			DestroyGeoCoorSys(coorSys, 1u);
 		}
 	}
 
@@ -566,10 +566,10 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void ReleasePrjCoorSys(CppStd.pb* a)
 	{
-		PrjCoorSys* ptr = *(PrjCoorSys**)a;
-		if (ptr != null)
+		PrjCoorSys* coorSys = *(PrjCoorSys**)a;
+		if (coorSys != null)
 		{
-			DestroyPrjCoorSys(ptr, 1u);
+			DestroyPrjCoorSys(coorSys, 1u);
 		}
 	}
 

@@ -924,8 +924,8 @@ namespace PriveRo.Syvotro.Core.SdeBridge
             {
                 return;
             }
-            void* str = pointer.ToPointer();
-            GisCoreNative.FreeMemory(str);
+            void* memory = pointer.ToPointer();
+            GisCoreNative.FreeMemory(memory);
         }
 
         /// <summary>

@@ -625,9 +625,9 @@ internal partial class Module1
 	{
 		if (_Left != _Right)
 		{
-			double num = *_Left;
+			double left = *_Left;
 			*_Left = *_Right;
-			*_Right = num;
+			*_Right = left;
 		}
 	}
 
@@ -846,10 +846,10 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void ReleaseReprojectionPoints(CppStd.ik* holder)
 	{
-		PriveRo.Syvotro.Core.GISCore.ReprojectionPoints* ptr = (PriveRo.Syvotro.Core.GISCore.ReprojectionPoints*)(*(long*)holder);
-		if (ptr != null)
+		PriveRo.Syvotro.Core.GISCore.ReprojectionPoints* points = (PriveRo.Syvotro.Core.GISCore.ReprojectionPoints*)(*(long*)holder);
+		if (points != null)
 		{
-			ReleaseReprojectionBuffer(ptr, 1u);
+			ReleaseReprojectionBuffer(points, 1u);
 		}
 	}
 
