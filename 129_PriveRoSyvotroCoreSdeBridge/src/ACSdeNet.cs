@@ -366,7 +366,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
 
 		public unsafe ACSdeNet()
 		{
-			this.sde = (ACSde*)((void*)null);
+			this.sde = null;
 			this.disposed = false;
 		}
 
@@ -381,7 +381,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge
 				{
 					Module1.ReleaseAcSde(this.sde, 1u);
 				}
-				this.sde = (ACSde*)((void*)null);
+				this.sde = null;
 				this.disposed = true;
 			}
 		}

@@ -73,15 +73,15 @@ namespace PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Core
 			if (!this.disposed)
 			{
 				Module1.delete(this.taskTerminateFlag);
-				this.taskTerminateFlag = (bool*)((void*)null);
+				this.taskTerminateFlag = null;
 				Module1.delete(this.taskProgress);
-				this.taskProgress = (double*)((void*)null);
+				this.taskProgress = null;
 				ptr = this.taskDescription;
 				if (ptr != null)
 				{
 					Module1.ReleaseAe(ptr, 1u);
 				}
-				this.taskDescription = (NativeDescription*)((void*)null);
+				this.taskDescription = null;
 				this.disposed = true;
 			}
 
@@ -137,7 +137,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Core
 			}
 			else
 			{
-				terminateFlag = (bool*)((void*)null);
+				terminateFlag = null;
 			}
 			this.taskTerminateFlag = terminateFlag;
 			// Eight bytes for a double progress value, starting at 0.0.
@@ -149,7 +149,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Core
 			}
 			else
 			{
-				progress = (double*)((void*)null);
+				progress = null;
 			}
 			this.taskProgress = progress;
 			descriptionBlock = (NativeDescription*)Module1.@new(8ul);
@@ -159,7 +159,7 @@ namespace PriveRo.Syvotro.Core.SdeBridge.IsdConverter.Core
 			}
 			else
 			{
-				description = (NativeDescription*)((void*)null);
+				description = null;
 			}
 			this.taskDescription = description;
 
