@@ -148,7 +148,7 @@ namespace boost.exception_detail
     [StructLayout(LayoutKind.Sequential, Size=1), NativeCppClass] internal struct kl { }
 }
 
-namespace h
+namespace CrtImplementationDetails
 {
     [StructLayout(LayoutKind.Sequential, Size=1), NativeCppClass] internal struct LanguageSupport { }
     [StructLayout(LayoutKind.Sequential, Size=1), NativeCppClass] internal struct Progress

@@ -132,7 +132,7 @@ internal unsafe partial class Module1
 	[DllImport(NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool dub();
 	[DllImport(NativeModule)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool duc();
 	[DllImport(NativeModule)] internal static extern void duf();
-	[DllImport(NativeModule)] internal static extern void dut(h.LanguageSupport* p0);
+	[DllImport(NativeModule)] internal static extern void dut(CrtImplementationDetails.LanguageSupport* p0);
 	[DllImport(NativeModule)] internal static extern void duw();
 	[DllImport(NativeModule)] internal static extern void dvw(std._Fac_node* p0);
 	[DllImport(NativeModule)] internal static extern void* GetAttribute(PriveRo.Syvotro.Core.GISCore.BaseObject* p0);

@@ -4,19 +4,19 @@ using System.Threading;
 
 internal partial class Module1 {
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static h.Progress.State ProgressStateFirst;
+    internal static CrtImplementationDetails.Progress.State ProgressStateFirst;
     [System.Runtime.CompilerServices.FixedAddressValueType]
     internal static bool StartupFlag;
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static h.Progress.State ProgressStateSecond;
+    internal static CrtImplementationDetails.Progress.State ProgressStateSecond;
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static h.Progress.State ProgressStateThird;
+    internal static CrtImplementationDetails.Progress.State ProgressStateThird;
     [System.Runtime.CompilerServices.FixedAddressValueType]
     internal static int ExitCallbackState;
     [System.Runtime.CompilerServices.FixedAddressValueType]
     internal static int ExitRequestCount;
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static h.Progress.State ProgressStateFourth;
+    internal static CrtImplementationDetails.Progress.State ProgressStateFourth;
     [System.Runtime.CompilerServices.FixedAddressValueType]
     internal static ulong __exit_list_size_app_domain;
     [System.Runtime.CompilerServices.FixedAddressValueType]
@@ -3079,32 +3079,32 @@ internal partial class Module1 {
 
     internal static void ResetProgressStateFirst()
     {
-        ProgressStateFirst = default(h.Progress.State);
+        ProgressStateFirst = default(CrtImplementationDetails.Progress.State);
     }
 
     internal static void ResetProgressStateThird()
     {
-        ProgressStateThird = default(h.Progress.State);
+        ProgressStateThird = default(CrtImplementationDetails.Progress.State);
     }
 
     internal static void ResetProgressStateFourth()
     {
-        ProgressStateFourth = default(h.Progress.State);
+        ProgressStateFourth = default(CrtImplementationDetails.Progress.State);
     }
 
     internal static void ResetProgressStateSecond()
     {
-        ProgressStateSecond = default(h.Progress.State);
+        ProgressStateSecond = default(CrtImplementationDetails.Progress.State);
     }
 
-    internal static unsafe void ReportAppDomainLoadFailure(h.LanguageSupport* self)
+    internal static unsafe void ReportAppDomainLoadFailure(CrtImplementationDetails.LanguageSupport* self)
     {
         SetGcHandleTarget((wi*)self, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         duf();
     }
 
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void RegisterUnloadEvents(h.LanguageSupport* self)
+    internal static unsafe void RegisterUnloadEvents(CrtImplementationDetails.LanguageSupport* self)
     {
         SetGcHandleTarget((wi*)self, "The C++ module failed to load during registration for the unload events.\n");
         eca(new System.EventHandler(OnAppDomainUnload));
@@ -3154,7 +3154,7 @@ internal partial class Module1 {
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
-    internal static unsafe void OnUnloadFailure(h.LanguageSupport* self, System.Exception innerException)
+    internal static unsafe void OnUnloadFailure(CrtImplementationDetails.LanguageSupport* self, System.Exception innerException)
     {
         try
         {
@@ -3177,7 +3177,7 @@ internal partial class Module1 {
 
     [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void LoadNativeModule(h.LanguageSupport* self)
+    internal static unsafe void LoadNativeModule(CrtImplementationDetails.LanguageSupport* self)
     {
         bool flag = false;
         System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
@@ -3207,13 +3207,13 @@ internal partial class Module1 {
         }
     }
 
-    internal static unsafe h.LanguageSupport* AllocateHandleSlot(h.LanguageSupport* self)
+    internal static unsafe CrtImplementationDetails.LanguageSupport* AllocateHandleSlot(CrtImplementationDetails.LanguageSupport* self)
     {
         AllocateGcHandle((wi*)self);
         return self;
     }
 
-    internal static unsafe void FreeHandleSlot(h.LanguageSupport* self)
+    internal static unsafe void FreeHandleSlot(CrtImplementationDetails.LanguageSupport* self)
     {
         FreeGcHandle((wi*)self);
     }
@@ -3449,7 +3449,7 @@ internal partial class Module1 {
     [System.Diagnostics.DebuggerStepThrough]
     internal static System.ModuleHandle GetThisModuleHandle()
     {
-        return typeof(h.ThisModule).Module.ModuleHandle;
+        return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
     }
 
     [System.Diagnostics.DebuggerStepThrough]
