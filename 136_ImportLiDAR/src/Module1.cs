@@ -2945,17 +2945,17 @@ internal partial class Module1 {
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool mmPointInTriangle(tagPOINT* point, tagPOINT* v1, tagPOINT* v2, tagPOINT* v3)
     {
-        int num = mmCheckLine(point, v1, v2);
-        int num2 = mmCheckLine(point, v2, v3);
+        int side12 = mmCheckLine(point, v1, v2);
+        int side23 = mmCheckLine(point, v2, v3);
         // The test exits early after two edges, so the third side is computed only when needed.
-        if (num != 0 && num == -num2)
+        if (side12 != 0 && side12 == -side23)
         {
             return false;
         }
-        int num3 = mmCheckLine(point, v3, v1);
+        int side31 = mmCheckLine(point, v3, v1);
         // The point is inside unless the third side opposes either of the first two. Comparing a
         // zero with a zero never rejects the point.
-        return (num3 == 0 || num != -num3) && num2 != -num3;
+        return (side31 == 0 || side12 != -side31) && side23 != -side31;
     }
 
     /// <summary>
@@ -2964,14 +2964,14 @@ internal partial class Module1 {
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool mmPointInTriangle(tagDPOINT* point, tagDPOINT* v1, tagDPOINT* v2, tagDPOINT* v3)
     {
-        int num = mmCheckLine(point, v1, v2);
-        int num2 = mmCheckLine(point, v2, v3);
-        if (num != 0 && num == -num2)
+        int side12 = mmCheckLine(point, v1, v2);
+        int side23 = mmCheckLine(point, v2, v3);
+        if (side12 != 0 && side12 == -side23)
         {
             return false;
         }
-        int num3 = mmCheckLine(point, v3, v1);
-        return (num3 == 0 || num != -num3) && num2 != -num3;
+        int side31 = mmCheckLine(point, v3, v1);
+        return (side31 == 0 || side12 != -side31) && side23 != -side31;
     }
 
     internal static unsafe void ResetCDWordArray(CDWordArray* self)
