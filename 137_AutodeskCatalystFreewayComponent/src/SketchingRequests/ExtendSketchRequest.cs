@@ -603,36 +603,36 @@ namespace Autodesk.Catalyst.Freeway.Components.SketchingRequests
         private void DeleteCurve(SketchCurve curveToDelete)
         {
             FreewayComponent freewayComponent = curveToDelete.Sketch.ComponentDefinition as FreewayComponent;
-            List<SketchCurve> list = new List<SketchCurve>(1);
-            list.Add(curveToDelete);
-            List<SketchPoint> list2 = new List<SketchPoint>();
+            List<SketchCurve> deletedCurves = new List<SketchCurve>(1);
+            deletedCurves.Add(curveToDelete);
+            List<SketchPoint> deletedPoints = new List<SketchPoint>();
             SketchPoints deleteNominees = curveToDelete.DeleteNominees;
             Sketch sketch = curveToDelete.Sketch;
-            foreach (SketchPoint item in deleteNominees)
+            foreach (SketchPoint nominee in deleteNominees)
             {
-                if (list2.Contains(item))
+                if (deletedPoints.Contains(nominee))
                 {
                     continue;
                 }
-                if (item.IsPurgeable(list))
+                if (nominee.IsPurgeable(deletedCurves))
                 {
-                    list2.Add(item);
+                    deletedPoints.Add(nominee);
                 }
                 else
                 {
-                    item.CurveUses.Remove(curveToDelete);
+                    nominee.CurveUses.Remove(curveToDelete);
                 }
             }
             // The curve is removed before its points, and the transaction is created last with
             // both lists so that undo restores them together.
             sketch.Curves.Remove(curveToDelete);
             SketchPoints points = sketch.Points;
-            for (int i = 0; i < list2.Count; i++)
+            for (int i = 0; i < deletedPoints.Count; i++)
             {
-                SketchPoint item2 = list2[i];
-                points.Remove(item2);
+                SketchPoint deletedPoint = deletedPoints[i];
+                points.Remove(deletedPoint);
             }
-            DeleteCurvesTransaction transaction = new DeleteCurvesTransaction(FreewayDocument, freewayComponent, curveToDelete.Sketch, list, list2, false);
+            DeleteCurvesTransaction transaction = new DeleteCurvesTransaction(FreewayDocument, freewayComponent, curveToDelete.Sketch, deletedCurves, deletedPoints, false);
         }
 
         /// <summary>
