@@ -540,9 +540,9 @@ namespace JalbeMex.InvAIRLookContent
                                 RibbonRowPanel panelMultiRow = item as RibbonRowPanel;
                                 if (panelMultiRow != null && panelMultiRow.Items != null)
                                 {
-                                    foreach (RibbonItem item1 in panelMultiRow.Items)
+                                    foreach (RibbonItem rowItem in panelMultiRow.Items)
                                     {
-                                        if (String.Compare(APISupport.GetControlId(item1), strItemIdAfter) == 0)
+                                        if (String.Compare(APISupport.GetControlId(rowItem), strItemIdAfter) == 0)
                                         {
                                             //cannot add before the first item in the row
                                             if (String.Compare(APISupport.GetControlId(panelMultiRow.Items[0]), strItemIdAfter) == 0 && !bAfter)

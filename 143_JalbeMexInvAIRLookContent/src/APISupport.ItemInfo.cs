@@ -28,26 +28,26 @@ namespace JalbeMex.InvAIRLookContent
                 return item;
             if (null != listButton)
             {
-                foreach (RibbonItem item1 in listButton.Items)
+                foreach (RibbonItem childItem in listButton.Items)
                 {
-                    if (string.Compare(item1.Id, strCommandName) == 0)
-                        return item1;
+                    if (string.Compare(childItem.Id, strCommandName) == 0)
+                        return childItem;
                 }
             }
             else if (null != list)
             {
-                foreach (RibbonItem item1 in list.Items)
+                foreach (RibbonItem childItem in list.Items)
                 {
-                    if (string.Compare(item1.Id, strCommandName) == 0)
-                        return item1;
+                    if (string.Compare(childItem.Id, strCommandName) == 0)
+                        return childItem;
                 }
             }
             else if (null != subMenu)
             {
-                foreach (RibbonItem item1 in subMenu.Items)
+                foreach (RibbonItem childItem in subMenu.Items)
                 {
-                    if (string.Compare(item1.Id, strCommandName) == 0)
-                        return item1;
+                    if (string.Compare(childItem.Id, strCommandName) == 0)
+                        return childItem;
                 }
             }
 

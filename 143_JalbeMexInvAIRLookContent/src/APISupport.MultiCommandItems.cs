@@ -184,7 +184,7 @@ namespace JalbeMex.InvAIRLookContent
             }
 
             int itemIndex = 0;
-            RibbonItem item2 = null;
+            RibbonItem anchorItem = null;
             int customVisibilityItemIndex = 0;
             RibbonItem customVisibilityItem = null;
 
@@ -194,7 +194,7 @@ namespace JalbeMex.InvAIRLookContent
                 {
                     if (string.Compare(GetControlId(item), strItemIdAfter) == 0)
                     {
-                        item2 = item;
+                        anchorItem = item;
                         break;
                     }
                     itemIndex++;
@@ -214,7 +214,7 @@ namespace JalbeMex.InvAIRLookContent
                 }
             }
 
-            if (item2 != null)
+            if (anchorItem != null)
             {
                 // itemIndex counts items before the anchor, so for anchor at index 2 bAfter
                 // inserts at 3 and otherwise at 2.

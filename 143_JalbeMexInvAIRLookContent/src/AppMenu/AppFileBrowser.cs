@@ -125,11 +125,11 @@ namespace JalbeMex.InvAIRLookContent.AppMenu
                 RibbonItemCollection items = new RibbonItemCollection();
                 InvApplicationMenuItem item;
 
-                foreach (ApplicationMenuItem item1 in mFileNewItems)
+                foreach (ApplicationMenuItem menuItem in mFileNewItems)
                 {
                     // The cast throws if an item is not an InvApplicationMenuItem; BuildMenuItem
                     // only ever creates that type.
-                    item = (InvApplicationMenuItem)item1;
+                    item = (InvApplicationMenuItem)menuItem;
                     items.Add(item);
                 }
 
@@ -286,9 +286,9 @@ namespace JalbeMex.InvAIRLookContent.AppMenu
 
             // Only the top level and one level of sub items get icons; deeper items and sub items
             // without an Id are skipped.
-            foreach (RibbonItem item1 in menu.MenuContent.Items)
+            foreach (RibbonItem menuItem in menu.MenuContent.Items)
             {
-                item = item1;
+                item = menuItem;
                 if (item != null)
                 {
                     SetupMenuIcon(item);
