@@ -21,26 +21,26 @@ namespace JalbeMex.InvAIRLookResources
 				return;
 			}
 
-			foreach (KeyValuePair<string, InvFlowRibbonItemHostBase> item1 in mItemHostCollection)
+			foreach (KeyValuePair<string, InvFlowRibbonItemHostBase> entry in mItemHostCollection)
 			{
-				InvFlowRibbonItemHostBase itemHost = item1.Value;
+				InvFlowRibbonItemHostBase itemHost = entry.Value;
 
 				if (itemHost != null)
 				{
 					// item from panel
-					RibbonItem item2 = Source.FindItem(item1.Key);
+					RibbonItem panelItem = Source.FindItem(entry.Key);
 
-					if (item2 != null)
+					if (panelItem != null)
 					{
 						// item from item host
-						RibbonItem item3 = itemHost.FindItem(item1.Key);
+						RibbonItem hostItem = itemHost.FindItem(entry.Key);
 
-						if (item3 != null)
+						if (hostItem != null)
 						{
-							item2.Text = item3.Text;
-							item2.ToolTip = item3.ToolTip;
-							item2.Image = item3.Image;
-							item2.LargeImage = item3.LargeImage;
+							panelItem.Text = hostItem.Text;
+							panelItem.ToolTip = hostItem.ToolTip;
+							panelItem.Image = hostItem.Image;
+							panelItem.LargeImage = hostItem.LargeImage;
 						}
 					}
 				}
