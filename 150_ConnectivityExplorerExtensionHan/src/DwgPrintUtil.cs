@@ -42,12 +42,12 @@ namespace Connectivity.Explorer.ExtensionHandlerAutocad
 		/// </summary>
 		private static MatchPaperSize m_IsMatchPaperSizePc3 = (PaperSize sizeA, PaperSize sizeB) =>
 		{
-			bool flag = Math.Abs(sizeA.Width - sizeB.Width) < 5.0 && Math.Abs(sizeA.Height - sizeB.Height) < 5.0;
-			bool flag2 = Math.Abs(sizeA.Height - sizeB.Width) < 5.0 && Math.Abs(sizeA.Width - sizeB.Height) < 5.0;
+			bool sameOrientation = Math.Abs(sizeA.Width - sizeB.Width) < 5.0 && Math.Abs(sizeA.Height - sizeB.Height) < 5.0;
+			bool rotatedMatch = Math.Abs(sizeA.Height - sizeB.Width) < 5.0 && Math.Abs(sizeA.Width - sizeB.Height) < 5.0;
 			bool result;
-			if (!flag)
+			if (!sameOrientation)
 			{
-				result = flag2;
+				result = rotatedMatch;
 			}
 			else
 			{
@@ -99,46 +99,46 @@ namespace Connectivity.Explorer.ExtensionHandlerAutocad
 			for (int i = 0; i < array.Length; i++)
 			{
 				string keyName = array[i];
-				string text = keyName;
-				string text2 = (string)registryKey.GetValue(text);
+				string fontName = keyName;
+				string fontFile = (string)registryKey.GetValue(fontName);
 				// Strips the registry's type suffix so that "Arial (TrueType)" is stored as
 				// "arial". The values are the font file names.
-				if (text.Contains(" (TrueType)"))
+				if (fontName.Contains(" (TrueType)"))
 				{
-					text = text.Replace(" (TrueType)", string.Empty);
+					fontName = fontName.Replace(" (TrueType)", string.Empty);
 				}
-				if (text.Contains(" (All res)"))
+				if (fontName.Contains(" (All res)"))
 				{
-					text = text.Replace(" (All res)", string.Empty);
+					fontName = fontName.Replace(" (All res)", string.Empty);
 				}
-				if (text.Contains(" (VGA res)"))
+				if (fontName.Contains(" (VGA res)"))
 				{
-					text = text.Replace(" (VGA res)", string.Empty);
+					fontName = fontName.Replace(" (VGA res)", string.Empty);
 				}
 				// An empty char array trims white space. Keys are lower-case, so lookups must
 				// lower-case the font name.
-				text = text.TrimEnd(new char[0]).ToLower();
+				fontName = fontName.TrimEnd(new char[0]).ToLower();
 				// A combined entry such as "a & b" can also be found by each part. For a repeated
 				// key, the first registry value seen wins.
-				if (text.Contains("&"))
+				if (fontName.Contains("&"))
 				{
-					string[] array2 = text.Split(new char[]
+					string[] fontNameParts = fontName.Split(new char[]
 					{
 						'&'
 					});
-					for (int j = 0; j < array2.Length; j++)
+					for (int j = 0; j < fontNameParts.Length; j++)
 					{
-						string text3 = array2[j];
-						string text4 = text3.TrimEnd(new char[0]).TrimStart(new char[0]);
-						if (!DwgPrintUtil.m_systemFontsDic.ContainsKey(text4))
+						string fontNamePart = fontNameParts[j];
+						string trimmedFontNamePart = fontNamePart.TrimEnd(new char[0]).TrimStart(new char[0]);
+						if (!DwgPrintUtil.m_systemFontsDic.ContainsKey(trimmedFontNamePart))
 						{
-							DwgPrintUtil.m_systemFontsDic.Add(text4, text2);
+							DwgPrintUtil.m_systemFontsDic.Add(trimmedFontNamePart, fontFile);
 						}
 					}
 				}
-				if (!DwgPrintUtil.m_systemFontsDic.ContainsKey(text))
+				if (!DwgPrintUtil.m_systemFontsDic.ContainsKey(fontName))
 				{
-					DwgPrintUtil.m_systemFontsDic.Add(text.ToLower(), text2);
+					DwgPrintUtil.m_systemFontsDic.Add(fontName.ToLower(), fontFile);
 				}
 			}
 		}
@@ -168,30 +168,30 @@ namespace Connectivity.Explorer.ExtensionHandlerAutocad
 					setting.stdScaleType = 1;
 				}
 				setting.stdScale = setup.Setup.ScalePercentage;
-				bool flag = setup.Setup.Scale == PageSetup.SetupScale.FIT_TO_PAGE;
+				bool fitToPage = setup.Setup.Scale == PageSetup.SetupScale.FIT_TO_PAGE;
 				// Size is in hundredths of an inch, so this gives inches divided by the scale.
 				// Width 1100 at ScalePercentage 2 gives 5.5, or 11 when fitting to page.
-				double num = setup.Size.Width / 100.0 / (flag ? 1.0 : setup.Setup.ScalePercentage);
-				double num2 = setup.Size.Height / 100.0 / (flag ? 1.0 : setup.Setup.ScalePercentage);
+				double paperWidth = setup.Size.Width / 100.0 / (fitToPage ? 1.0 : setup.Setup.ScalePercentage);
+				double paperHeight = setup.Size.Height / 100.0 / (fitToPage ? 1.0 : setup.Setup.ScalePercentage);
 				// Swaps the sides so that landscape has width >= height and portrait has width <=
 				// height.
 				if (setup.Setup.Orientation == PageSetup.SetupOrientation.LANDSCAPE)
 				{
-					if (num < num2)
+					if (paperWidth < paperHeight)
 					{
-						double num3 = num;
-						num = num2;
-						num2 = num3;
+						double swap = paperWidth;
+						paperWidth = paperHeight;
+						paperHeight = swap;
 					}
 				}
-				else if (num > num2)
+				else if (paperWidth > paperHeight)
 				{
-					double num4 = num;
-					num = num2;
-					num2 = num4;
+					double swap = paperWidth;
+					paperWidth = paperHeight;
+					paperHeight = swap;
 				}
-				setting.paperSize.width = num;
-				setting.paperSize.height = num2;
+				setting.paperSize.width = paperWidth;
+				setting.paperSize.height = paperHeight;
 				DBTextSettings waterMark = default(DBTextSettings);
 				DBTextSettings stamp = default(DBTextSettings);
 				if (setup.Watermark.Enabled)
@@ -222,7 +222,7 @@ namespace Connectivity.Explorer.ExtensionHandlerAutocad
 					}
 					// Divides by the same factor as the paper, so the text keeps its printed size.
 					// For example, 0.2 at scale 2 becomes 0.1.
-					if (!flag)
+					if (!fitToPage)
 					{
 						waterMark.textSize = waterMark.textSize / (double)setup.Setup.ScalePercentage;
 					}
@@ -268,7 +268,7 @@ namespace Connectivity.Explorer.ExtensionHandlerAutocad
 						stamp.textSize = 0.3;
 						break;
 					}
-					if (!flag)
+					if (!fitToPage)
 					{
 						stamp.textSize = stamp.textSize / (double)setup.Setup.ScalePercentage;
 					}
@@ -292,23 +292,23 @@ namespace Connectivity.Explorer.ExtensionHandlerAutocad
 		private static double CalcTextLength(DBText text, bool isDiagonal, bool isHorizontal)
 		{
 			Extents3d geometricExtents = text.GeometricExtents;
-			double num = geometricExtents.MaxPoint.Y - geometricExtents.MinPoint.Y;
-			double num2 = geometricExtents.MaxPoint.X - geometricExtents.MinPoint.X;
+			double height = geometricExtents.MaxPoint.Y - geometricExtents.MinPoint.Y;
+			double width = geometricExtents.MaxPoint.X - geometricExtents.MinPoint.X;
 			double result;
 			if (isDiagonal)
 			{
-				double num3 = num;
+				double num3 = height;
 				double num4 = num3;
-				double num5 = num2;
+				double num5 = width;
 				result = Math.Sqrt(num4 * num4 + num5 * num5);
 			}
 			else if (isHorizontal)
 			{
-				result = num2;
+				result = width;
 			}
 			else
 			{
-				result = num;
+				result = height;
 			}
 			return result;
 		}
@@ -477,13 +477,13 @@ namespace Connectivity.Explorer.ExtensionHandlerAutocad
 		/// </summary>
 		public static string GetModelLayoutName(string name)
 		{
-			string text = name;
-			int num = string.Compare(text, "Model", true);
+			string displayName = name;
+			int num = string.Compare(displayName, "Model", true);
 			if (num == 0)
 			{
-				text = Utilities.ResourceUtil.GetString("sheetName");
+				displayName = Utilities.ResourceUtil.GetString("sheetName");
 			}
-			return text;
+			return displayName;
 		}
 
 		/// <summary>

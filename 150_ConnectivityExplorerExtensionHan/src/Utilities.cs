@@ -48,25 +48,25 @@ namespace Connectivity.Explorer.ExtensionHandlerAutocad
 			}
 			else
 			{
-				string[] array = fromDir.Split(new char[]
+				string[] fromSegments = fromDir.Split(new char[]
 				{
 					Path.DirectorySeparatorChar
 				});
-				string[] array2 = toPath.Split(new char[]
+				string[] toSegments = toPath.Split(new char[]
 				{
 					Path.DirectorySeparatorChar
 				});
-				if (array.Length == 0 || array2.Length == 0)
+				if (fromSegments.Length == 0 || toSegments.Length == 0)
 				{
 					result = string.Empty;
 				}
 				else
 				{
-					int num = (array.Length < array2.Length) ? array.Length : array2.Length;
+					int segmentCount = (fromSegments.Length < toSegments.Length) ? fromSegments.Length : toSegments.Length;
 					int i = 0;
-					while (num > i)
+					while (segmentCount > i)
 					{
-						if (string.Compare(array[i], array2[i], true) != 0)
+						if (string.Compare(fromSegments[i], toSegments[i], true) != 0)
 						{
 							break;
 						}
@@ -75,8 +75,8 @@ namespace Connectivity.Explorer.ExtensionHandlerAutocad
 					StringBuilder stringBuilder = new StringBuilder(1024);
 					// Adds one ".." per fromDir segment past the shared prefix. When there are
 					// none, the result starts with ".".
-					int num2 = array.Length - i;
-					for (int j = 0; j < num2; j++)
+					int levelsUp = fromSegments.Length - i;
+					for (int j = 0; j < levelsUp; j++)
 					{
 						if (j == 0)
 						{
@@ -91,9 +91,9 @@ namespace Connectivity.Explorer.ExtensionHandlerAutocad
 					{
 						stringBuilder.Append(".");
 					}
-					for (int k = i; k < array2.Length; k++)
+					for (int k = i; k < toSegments.Length; k++)
 					{
-						stringBuilder.AppendFormat("{0}{1}", Path.DirectorySeparatorChar, array2[k]);
+						stringBuilder.AppendFormat("{0}{1}", Path.DirectorySeparatorChar, toSegments[k]);
 					}
 					result = stringBuilder.ToString();
 				}
