@@ -840,8 +840,8 @@ namespace JalbeMex.InvAIRLookContent
             // while the main tooltip is open, and OnToolTipClose drops it.
             m_thumbnail = new ToolTip();
             m_thumbnail.HasDropShadow = false;
-            m_thumbnail.Width         = 178.0;
-            m_thumbnail.Height        = 136.0;
+            m_thumbnail.Width         = Consts.THUMBNAIL_WIDTH;
+            m_thumbnail.Height        = Consts.THUMBNAIL_HEIGHT;
             Thickness border_thickness = new Thickness(1);
             m_thumbnail.Padding       = border_thickness;
 

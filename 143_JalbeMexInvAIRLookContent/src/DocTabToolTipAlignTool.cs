@@ -51,7 +51,7 @@ namespace JalbeMex.InvAIRLookContent
         static void SetupThumbnailMenuAlign(ContextMenu cm, MenuItem item, ToolTip tt, ToolTip thumbnail)
         {
             thumbnail.Placement = PlacementMode.Bottom;
-            thumbnail.VerticalOffset = -136; //await mouse leave
+            thumbnail.VerticalOffset = -Consts.THUMBNAIL_HEIGHT; //await mouse leave
             thumbnail.HorizontalOffset = cm.DesiredSize.Width + 5;
         }
 
