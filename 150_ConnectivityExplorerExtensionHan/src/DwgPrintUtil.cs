@@ -95,10 +95,9 @@ namespace Connectivity.Explorer.ExtensionHandlerAutocad
 			}
 			RegistryKey registryKey = Registry.LocalMachine.OpenSubKey(name);
 			string[] valueNames = registryKey.GetValueNames();
-			string[] array = valueNames;
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < valueNames.Length; i++)
 			{
-				string keyName = array[i];
+				string keyName = valueNames[i];
 				string fontName = keyName;
 				string fontFile = (string)registryKey.GetValue(fontName);
 				// Strips the registry's type suffix so that "Arial (TrueType)" is stored as
@@ -297,10 +296,7 @@ namespace Connectivity.Explorer.ExtensionHandlerAutocad
 			double result;
 			if (isDiagonal)
 			{
-				double num3 = height;
-				double num4 = num3;
-				double num5 = width;
-				result = Math.Sqrt(num4 * num4 + num5 * num5);
+				result = Math.Sqrt(height * height + width * width);
 			}
 			else if (isHorizontal)
 			{
