@@ -183,9 +183,7 @@ namespace RCServerProxies2012
                 Conn.KnowledgeLibrary.KnowledgeLibraryServiceProxy.KnowledgeLibrary[] ptr =
                     Conn.KnowledgeLibrary.KnowledgeLibraryServiceMethods.GetAllKnowledgeLibraries(
                     this.m_secCtxt);
-                ProxyContent.KnowledgeLibrary.KnowledgeLibrary[] knowledgeLibraryArray1 =
-                    Conversion.ServerToClient(ptr);
-                return knowledgeLibraryArray1;
+                return Conversion.ServerToClient(ptr);
             }
             catch (Exception e)
             {
@@ -206,9 +204,7 @@ namespace RCServerProxies2012
                     Conn.KnowledgeLibrary.KnowledgeLibraryServiceMethods.FindKnowledgeLibrariesByPartitionId(
                     this.m_secCtxt,
                     CURRENT_PARTITION);
-                ProxyContent.KnowledgeLibrary.KnowledgeLibrary[] knowledgeLibraryArray1 =
-                    Conversion.ServerToClient(ptr);
-                return knowledgeLibraryArray1;
+                return Conversion.ServerToClient(ptr);
             }
             catch (Exception e)
             {
@@ -288,8 +284,7 @@ namespace RCServerProxies2012
                     Conn.Content.ContentServiceMethods.GetCategoryDomains(
                     this.m_secCtxt,
                     libName);
-                ProxyContent.Content.Domain[] domainArray1 = Conversion.ServerToClient(ptr);
-                return domainArray1;
+                return Conversion.ServerToClient(ptr);
             }
             catch (Exception e)
             {
@@ -315,9 +310,7 @@ namespace RCServerProxies2012
                     libName,
                     domainName,
                     lang);
-                ProxyContent.Content.Category[] categoryArray1 =
-                    Conversion.ServerToClient(ptr);
-                return categoryArray1;
+                return Conversion.ServerToClient(ptr);
             }
             catch (Exception e)
             {
@@ -348,9 +341,7 @@ namespace RCServerProxies2012
                     libName,
                     familyId,
                     out aspectData);
-                ProxyContent.Content.FamilyAspect[] familyAspectArray1 =
-                    Conversion.ServerToClient(ptr);
-                return familyAspectArray1;
+                return Conversion.ServerToClient(ptr);
             }
             catch (Exception e)
             {
