@@ -200,7 +200,7 @@ namespace TransferUtility.UI
 
 
 
-        private delegate void SetLabelTextDelegate(string str, int num1, int num2);
+        private delegate void SetLabelTextDelegate(string name, int current, int total);
 
         /// <summary>
         /// With all at 0 or less, libName is shown as raw text with no counter; TransferLibrary

@@ -381,7 +381,7 @@ namespace TransferUtility.UI
 
         private delegate void UpdateLibCatStepDelegate(int step);
         private delegate void SetEnabledDelegate(bool value);
-        private delegate void SetLabelTextDelegate(string str, int num1, int num2);
+        private delegate void SetLabelTextDelegate(string name, int current, int total);
         private delegate void InitProgressBarDelegate(int num);
         private delegate void VoidDelegate();
 
