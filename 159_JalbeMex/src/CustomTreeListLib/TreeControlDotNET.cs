@@ -2850,10 +2850,10 @@ namespace CustomTreeListLib
                     var shp = painter as DevExpress.Utils.Drawing.SkinHeaderObjectPainter;
                     if (shp != null)
                     {
-                        var e1 = shp.Provider as DevExpress.LookAndFeel.Helpers.EmbeddedLookAndFeel;
-                        if (e1 != null)
+                        var embeddedLookAndFeel = shp.Provider as DevExpress.LookAndFeel.Helpers.EmbeddedLookAndFeel;
+                        if (embeddedLookAndFeel != null)
                         {
-                            e1.Painter.Button.DrawObject(oi);
+                            embeddedLookAndFeel.Painter.Button.DrawObject(oi);
                         }
                     }
                 }
