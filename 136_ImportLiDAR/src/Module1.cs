@@ -3160,9 +3160,9 @@ internal partial class Module1 {
         {
             // Undoes the domain count taken during load, so a failed load does not leave the count
             // one too high.
-            bool flag = Interlocked.Decrement(ref cip) == 0;
+            bool lastDomain = Interlocked.Decrement(ref cip) == 0;
             RunAppExitCallback();
-            if (flag)
+            if (lastDomain)
             {
                 duw();
             }
@@ -3397,7 +3397,7 @@ internal partial class Module1 {
 
     internal static unsafe void _Fac_tidy_m()
     {
-        int num = 0;
+        int lockHeld = 0;
         System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
@@ -3407,10 +3407,10 @@ internal partial class Module1 {
             }
             finally
             {
-                // The lock is taken inside a finally block, and num records that it is held, so
+                // The lock is taken inside a finally block, and lockHeld records that it is held, so
                 // the outer finally releases it only then.
                 ecd(0);
-                num = 1;
+                lockHeld = 1;
             }
             // Each node is unlinked before it is destroyed, because the next pointer lives inside
             // the node.
@@ -3423,7 +3423,7 @@ internal partial class Module1 {
         }
         finally
         {
-            if (num != 0)
+            if (lockHeld != 0)
             {
                 ece(0);
             }
