@@ -254,7 +254,7 @@ namespace ATL
 internal enum TK_Status { }
 
 // The type whose module is this assembly's module (Module1.GetThisModuleHandle).
-namespace CompilerSupport
+namespace CrtImplementationDetails
 {
     [StructLayout(LayoutKind.Sequential, Size=1), NativeCppClass] internal struct ThisModule { }
 }

@@ -87,7 +87,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static global::System.ModuleHandle GetThisModuleHandle()
     {
-        return typeof(CompilerSupport.ThisModule).Module.ModuleHandle;
+        return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
     }
 
     /// <summary>
