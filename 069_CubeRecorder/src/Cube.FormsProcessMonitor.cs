@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using Cube.Logger;
@@ -644,8 +645,38 @@ namespace Cube.Recorder
             byte[] bytes = Convert.FromBase64String(base64String);
             MemoryStream ms = new MemoryStream(bytes);
             BinaryFormatter bf = new BinaryFormatter();
+            // Only the types that a CodeGenerationArgs graph holds are read back.
+            bf.Binder = new CodeGenerationArgsBinder();
 
             return (CodeGenerationArgs)bf.Deserialize(ms);
+        }
+
+        /// <summary>
+        /// Binds the CodeDom types, collections and primitives that SerializeCodeGenerator writes; any other type in the stream is refused.
+        /// </summary>
+        private sealed class CodeGenerationArgsBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                String name = new AssemblyName(assemblyName).Name;
+                Type type = (name == "mscorlib" || name == "System" || name == typeof(CodeGenerationArgs).Assembly.GetName().Name) ? Type.GetType(typeName + ", " + assemblyName) : null;
+                if (type == null || !IsAllowed(type))
+                    throw new SerializationException("Unexpected type in code generation data: " + typeName);
+                return type;
+            }
+
+            private static bool IsAllowed(Type type)
+            {
+                if (type.IsArray)
+                    return IsAllowed(type.GetElementType());
+                if (type.IsGenericType)
+                    return (type.GetGenericTypeDefinition() == typeof(List<>) || type.GetGenericTypeDefinition() == typeof(Dictionary<,>)
+                        || type.GetGenericTypeDefinition() == typeof(KeyValuePair<,>)) && Array.TrueForAll(type.GetGenericArguments(), IsAllowed);
+                return type.IsPrimitive || type == typeof(string) || type == typeof(object) || type == typeof(CodeGenerationArgs)
+                    || (type.Namespace == "System.CodeDom" && type.Assembly == typeof(CodeObject).Assembly)
+                    || type == typeof(ArrayList) || type == typeof(Hashtable) || (typeof(StringComparer).IsAssignableFrom(type) && type.Assembly == typeof(string).Assembly)
+                    || type == typeof(System.Collections.Specialized.ListDictionary) || type.DeclaringType == typeof(System.Collections.Specialized.ListDictionary);
+            }
         }
 
         private static CodeMethodInvokeExpression GetMethodExpression (string referencePath, string methodName, object[] callParams)

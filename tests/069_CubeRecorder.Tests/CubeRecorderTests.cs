@@ -88,12 +88,18 @@ public static class ProxyMonitor { public static T StartTest<T>(System.Reflectio
         args.VariableDeclarations.Add(new CodeVariableDeclarationStatement(typeof(int), "count", new CodePrimitiveExpression(3)));
         args.Expressions.Add(new CodeExpressionStatement(CodingUtilites.CreateMethodInvokeExpression("Console", "WriteLine", new CodingUtilites.ParamRef("count"))));
         args.Imports.Add(new CodeNamespaceImport("System.IO"));
+        args.VariableDeclarations.Add(CodingUtilites.CreateApiVariableInitialization<IDisposable>(args.Imports));
 
         string text = CodingUtilites.SerializeCodeGenerator(args);
         CodeGenerationArgs back = CodingUtilites.DeserializeCodeGenerator(text);
 
         Assert.Equal(NewRecorder(new List<string>()).AddAPICode(args), NewRecorder(new List<string>()).AddAPICode(back));
         Assert.Equal("System.IO", back.Imports[0].Namespace);
+
+        // a stream holding anything but code generation data is refused, not built
+        var other = new System.IO.MemoryStream();
+        new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(other, new Version(1, 2));
+        Assert.Throws<System.Runtime.Serialization.SerializationException>(() => CodingUtilites.DeserializeCodeGenerator(Convert.ToBase64String(other.ToArray())));
     }
 
     [Fact]
