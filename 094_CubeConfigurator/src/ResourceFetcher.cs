@@ -19,7 +19,8 @@ namespace Cube.Configurator
                 if (_myResourceFetcher == null)
                 {
                     // Comparison ignores case. Any value other than "xml" or "dll" leaves the
-                    // fetcher null unless the setter supplies one.
+                    // fetcher null unless the setter supplies one; the lookups below then answer
+                    // their defaults.
                     if (0 == string.Compare(configuredFetcher, "xml", StringComparison.InvariantCultureIgnoreCase))
                         _myResourceFetcher = new XmlResourceFetcher();
                     else if (0 == string.Compare(configuredFetcher, "dll", StringComparison.InvariantCultureIgnoreCase))
@@ -37,27 +38,27 @@ namespace Cube.Configurator
 
         public static string GetResource(string key, string defaultValue)
         {
-            return MyResourceFetcher.GetResource(key, defaultValue);
+            return MyResourceFetcher == null ? defaultValue : MyResourceFetcher.GetResource(key, defaultValue);
         }
 
         public static string GetResource(string category, string key, string defaultValue)
         {
-            return MyResourceFetcher.GetResource(category, key, defaultValue);
+            return MyResourceFetcher == null ? defaultValue : MyResourceFetcher.GetResource(category, key, defaultValue);
         }
 
         public static string GetDescription(string category, string setting)
         {
-            return MyResourceFetcher.GetDescription(category, setting);
+            return MyResourceFetcher == null ? "" : MyResourceFetcher.GetDescription(category, setting);
         }
 
         public static string GetCategoryDescription(string category)
         {
-            return MyResourceFetcher.GetCategoryDescription(category);
+            return MyResourceFetcher == null ? "" : MyResourceFetcher.GetCategoryDescription(category);
         }
 
         public static string[] GetListItems(string category, string key, params string[] defaultValues)
         {
-            return MyResourceFetcher.GetListItems(category, key, defaultValues);
+            return MyResourceFetcher == null ? defaultValues : MyResourceFetcher.GetListItems(category, key, defaultValues);
         }       
     }
 }

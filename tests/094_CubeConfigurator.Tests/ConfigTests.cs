@@ -58,4 +58,24 @@ public class ConfigTests : IDisposable
         Assert.Equal("Okay", ResourceFetcher.GetResource("Ok", "-"));
         Assert.Equal("-", ResourceFetcher.GetResource("None", "-"));
     }
+
+    [Fact]
+    public void LookupsWithoutAConfiguredFetcherAnswerTheirDefaults()
+    {
+        // a fresh domain reads the ResourceFetcher setting anew, here with no cube.config
+        File.Delete("cube.config");
+        AppDomain domain = AppDomain.CreateDomain("no-config", null, AppDomain.CurrentDomain.SetupInformation);
+        try
+        {
+            domain.DoCallBack(LookUpDefaults);
+            Assert.Equal("-|d|||a,b", domain.GetData("found"));
+        }
+        finally { AppDomain.Unload(domain); }
+    }
+
+    static void LookUpDefaults()
+    {
+        AppDomain.CurrentDomain.SetData("found", ResourceFetcher.GetResource("Ok", "-") + "|" + ResourceFetcher.GetResource("c", "Ok", "d") + "|" +
+            ResourceFetcher.GetDescription("c", "s") + "|" + ResourceFetcher.GetCategoryDescription("c") + "|" + string.Join(",", ResourceFetcher.GetListItems("c", "k", "a", "b")));
+    }
 }
