@@ -1704,11 +1704,12 @@ internal partial class Module1
     internal unsafe static global::std.locale* AssignLocale(global::std.locale* self, global::std.locale* _Right)
     {
         long facet = *(long*)_Right;
-        *(long*)self = facet;
 
-        // The facet pointer read from _Right is copied into self before ReleaseLocaleFacet is
-        // called on that pointer.
-        global::Module1.ReleaseLocaleFacet((global::std.locale.facet*)facet);
+        // The facet shared from _Right is counted before the facet self held is released, so
+        // assigning a locale to itself keeps its facet alive.
+        global::Module1.AddRefLocaleFacet((global::std.locale.facet*)facet);
+        global::Module1.ReleaseLocaleFacet(*(global::std.locale.facet**)self);
+        *(long*)self = facet;
 
         return self;
     }
