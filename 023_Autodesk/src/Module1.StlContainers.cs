@@ -754,14 +754,13 @@ internal partial class Module1
       segmentName = new string(numPtr);
       // The context flag is tested first, so no parsing happens when it is off. The Length check
       // guards the IsDigit index.
-      if (nmo(importerContextPtr) && segmentName.Length > 0 && char.IsDigit(segmentName, 0))
+      if (nmo(importerContextPtr) && segmentName.Length > 0 && char.IsDigit(segmentName, 0) && int.TryParse(segmentName, out int id))
       {
         // When the context flag is set and the name starts with a digit, the name is treated as a
         // numeric id, passed to the toolkit, and replaced by the value the toolkit returns, in
-        // invariant culture. For example, "12" can come back as a different number. int.Parse
-        // throws on names like "12a" or on values beyond the int range, so only all-digit names
-        // that fit an int get through.
-        qku(tk, int.Parse(segmentName));
+        // invariant culture. For example, "12" can come back as a different number. Names like
+        // "12a" or values beyond the int range are not numbers, so they keep their name.
+        qku(tk, id);
         int num = qkt(tk);
         segmentName = num.ToString((IFormatProvider) CultureInfo.InvariantCulture);
       }
