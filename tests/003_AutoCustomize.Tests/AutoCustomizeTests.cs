@@ -71,6 +71,30 @@ public class AutoCustomizeTests : IDisposable
     }
 
     [Fact]
+    public void AddedProject_ReadsItsSettings_WhenItsMacroFileIsNotInTheMacrosFolder()
+    {
+        var app = new Inventor.Application();
+        string file = Path.Combine(Path.GetTempPath(), "Elsewhere.ivb");
+        string settings = Path.Combine(NamingConvention.GetSystemFolder(), "Elsewhere.xml");
+        File.WriteAllText(file, "Project Elsewhere\n");
+        var mgr = new AutoCustomizeMgr(app);
+        mgr.LoadConfiguration();
+        string projects = File.ReadAllText(NamingConvention.GetConfigurationFileName());
+        try
+        {
+            File.WriteAllText(settings, "<Project><Name>Elsewhere</Name><Description>Kept</Description><CommandSets /></Project>");
+            Assert.True(mgr.AddUserProject(app.VBAProjects.Open(file)));
+            Assert.Equal("Kept", mgr.UserCommandsProjects().Cast<UserCommandsProject>().Single(p => p.m_strName == "Elsewhere").m_strProjectDescription);
+        }
+        finally
+        {
+            File.Delete(file);
+            File.Delete(settings);
+            File.WriteAllText(NamingConvention.GetConfigurationFileName(), projects);
+        }
+    }
+
+    [Fact]
     public void LegacyModules_EachGetTheirOwnFloatingToolbar()
     {
         var app = new Inventor.Application();
