@@ -138,8 +138,8 @@ namespace AutoCustomize
 		}
 
 		/// <summary>
-		/// If no loaded project has the name, the .ivb is opened and the search repeats; a file
-		/// whose project has another name makes this recurse with no end.
+		/// If no loaded project has the name, the .ivb is opened and its project is used, even when
+		/// it has been renamed since it was added.
 		/// </summary>
 		public bool Open(Inventor.Application oApp) 
 		{
@@ -156,9 +156,9 @@ namespace AutoCustomize
 			if(!bFound) 
 			{
 				// Open the project file, if not loaded
-				oApp.VBAProjects.Open(m_strFullFileName);
+				m_Project = oApp.VBAProjects.Open(m_strFullFileName);
 
-				bFound = Open(oApp);
+				bFound = (m_Project != null);
 			}
 			return bFound;
 		}

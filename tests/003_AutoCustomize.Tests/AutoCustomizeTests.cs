@@ -68,6 +68,12 @@ public class AutoCustomizeTests : IDisposable
         var module = Assert.IsType<LegacyCommands>(legacy.GetModules().Cast<UserCommands>().Single());
         Assert.Equal("Floating", module.m_strEnvironment);
         Assert.Equal("A", module.GetCommands().Cast<UserCommand>().Single().m_strName);
+
+        // A project renamed since it was added is still opened from its file.
+        Describe("Renamed", "Project Other\nModule Commands_Part\nSub Hello()\n");
+        var renamed = new UserCommandsProject(mgr, "Renamed", "Renamed");
+        Assert.True(renamed.Open(app));
+        Assert.True(renamed.Parse(app));
     }
 
     [Fact]
