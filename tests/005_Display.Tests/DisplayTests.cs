@@ -16,10 +16,12 @@ using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Interfaces.Core;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
+using Autodesk.Catalyst.Components.Storage.Binary;
 using System.Drawing;
 using Xunit;
 using DisplayPlugIn = Autodesk.Catalyst.Components.Display.PlugIn.PlugIn;
 using Bounds = Autodesk.Catalyst.Components.Display.Common.Bounds;
+using ClipPlane = Autodesk.Catalyst.Components.Display.Common.ClipPlane;
 using PickList = Autodesk.Catalyst.Components.Display.Common.PickList;
 using RasterImage = Autodesk.Catalyst.Components.Display.Imaging.RasterImage;
 
@@ -256,6 +258,24 @@ public class DisplayTests
     {
         EnsureActivated();
         Assert.IsType<KnockOutAttribute>(Factory.Instance.Create(RegisteredTypeOf<KnockOutAttribute>(), null));
+    }
+
+    [Fact]
+    public void ClipPlane_SavedInactiveAndLoaded_KeepsItsPlane()
+    {
+        EnsureActivated();
+        var plane = new ClipPlane(NoStorage, new Plane(new Point3d(0, 0, 0), new Vector3d(0, 0, 1))) { Active = false };
+        var stream = new MemoryStream();
+        var saving = new StorageProvider(new StorageContext(new StorageProviderDescriptorMemory()), new BinaryWriter(stream));
+        ((IStorageProvider)saving).SaveObject("ClipPlane", plane);
+        saving.Close();
+
+        var loading = new StorageProvider(new StorageContext(new StorageProviderDescriptorMemory()), new BinaryReader(new MemoryStream(stream.ToArray())));
+        var loaded = (ClipPlane)((IStorageProvider)loading).LoadObject("ClipPlane");
+        loading.Close();
+
+        loaded.Active = true;
+        Assert.Equal(new[] { true, false }, new[] { loaded.IsClipped(new Point3d(0, 0, -1)), loaded.IsClipped(new Point3d(0, 0, 1)) });
     }
 
     [Fact]

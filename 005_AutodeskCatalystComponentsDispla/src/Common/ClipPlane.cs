@@ -83,12 +83,7 @@ namespace Autodesk.Catalyst.Components.Display.Common
         public override void Save(IStorageContext context)
         {
             context.CurrentStream.SaveBoolean("Active", mActive);
-            // The plane is written only while active, so an inactive clip plane loses its plane on
-            // a save and load round trip.
-            if (mActive)
-            {
-                context.CurrentStream.SaveSurface("Plane", mPlane);
-            }
+            context.CurrentStream.SaveSurface("Plane", mPlane);
         }
 
         /// <summary>
@@ -102,13 +97,10 @@ namespace Autodesk.Catalyst.Components.Display.Common
             {
                 // version 0
                 context.CurrentStream.LoadBoolean("Active", out mActive);
-                if (mActive)
-                {
-                    Surface sur = null;
-                    context.CurrentStream.LoadSurface("Plane", out sur);
-                    // A stored surface that is not a Plane leaves mPlane null.
-                    mPlane = sur as Plane;
-                }
+                Surface sur = null;
+                context.CurrentStream.LoadSurface("Plane", out sur);
+                // A stored surface that is not a Plane leaves mPlane null.
+                mPlane = sur as Plane;
             }
         }
 
