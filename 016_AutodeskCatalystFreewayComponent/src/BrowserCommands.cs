@@ -262,12 +262,9 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
             }
             else if (pathedObject.Object is FreewayBody)
             {
-                FreewayBody Body = pathedObject.Object as FreewayBody;
-                // For a body, the body is pushed again onto a copy of its own path, so the
-                // selected path ends with the body twice. The command still gets the original
-                // path.
+                // For a body, its own path already ends with the body, so a copy of it is
+                // selected as it is. The command still gets the original path.
                 PathedObject pObject = new PathedObject(pathedObject);
-                pObject.Push(Body);
                 set.Add(pObject);
             }
 

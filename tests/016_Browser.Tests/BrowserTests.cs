@@ -201,6 +201,11 @@ public class BrowserTests
         Menu(app, doc, Row(FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc), gs), "StitchCommand");
         var stitch = Assert.IsType<Autodesk.Catalyst.Freeway.UI.SurfaceCommands.StitchCmdInteractor>(doc.Interactors.ActiveInteractor);
         Assert.Equal(new object[] { sh }, ((System.Collections.Generic.List<PathedObject>)stitch.GetType().GetField("mBodyPObjList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(stitch)).Select(p => p.Object));
+
+        // Validate from SH's own menu selects SH by its row's path, the sheet once at its end
+        doc.SelectionSet.Clear();
+        Menu(app, doc, Row(FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc), sh), "ValidateCommand");
+        Assert.Equal(new[] { Row(FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc), sh).MakePathedObject().ToArray() }, doc.SelectionSet.Select(p => p.ToArray()));
     }
 
     [Fact]
