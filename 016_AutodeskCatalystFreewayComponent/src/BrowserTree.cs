@@ -976,8 +976,8 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
             }
 
             // get gadget property and append to gadget display list
-            ListPreselectedNodes(this.Document);
             ListSelectedNodes(this.Document);
+            ListPreselectedNodes(this.Document);
             ListChildSelectedNodes(this.Document);
             ListActiveComponentInstanceNodes(this.Document);
 

@@ -65,6 +65,24 @@ public class BrowserTests
     }
 
     [Fact]
+    public void BrowserShownWhileAPlacedPartIsHighlightedInTheView_ItsFirstDrawShowsThePartsRowPreselected()
+    {
+        var app = ModellerStart.Run();
+        var settings = (Autodesk.Catalyst.Freeway.PlugIns.FreewayObjects.Settings.ViewSettings)app.FreewayViewSettings;
+        settings.ShowBrowser = false;
+        FreewayDocument doc = PartWithAGroupedSheet(app, out FreewayComponent s, out FreewayComponentInstance s1, out FreewaySurfaceGroup gs, out FreewayBody sh, out FreewayBody x);
+        BrowserControl browser = FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc);
+
+        // the mouse over S:1 in the view (over no row), then the browser shown as 049's View Browser shows it, and drawn
+        doc.HighlightSet.Add(Row(browser, s1).MakePathedObject());
+        settings.ShowBrowser = true;
+        browser.BrowserEventHandler.ToggleBrowserVisibility();
+        doc.Draw();
+
+        Assert.True(Row(browser, s1).HasObjectPreSelected);
+    }
+
+    [Fact]
     public void FileClose_FromTheStart_TheFrameTheBrowserAndTheThumbnailGoWithTheDocument()
     {
         FreewaySheet2D.Disabled = true;
