@@ -8,10 +8,10 @@ internal static unsafe class AcisApi
     internal static extern DELTA_STATE* GetHistoryDelta(HISTORY_STREAM* historyStream);
 
     [DllImport(Module1.NativeModuleName)]
-    internal static extern void ClearEntityList(ENTITY_LIST* list);
+    internal static extern void InitEntityList(ENTITY_LIST* list);
 
     [DllImport(Module1.NativeModuleName)]
-    internal static extern ENTITY* GetFirstEntity(ENTITY_LIST* list);
+    internal static extern ENTITY* NextEntity(ENTITY_LIST* list);
 
     [DllImport(Module1.NativeModuleName)]
     [return: MarshalAs(UnmanagedType.U1)]

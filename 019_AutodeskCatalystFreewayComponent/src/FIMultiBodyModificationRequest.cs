@@ -372,13 +372,13 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 
         public unsafe List<long> intListFromENTITYLIST(ENTITY_LIST* el)
         {
-            AcisApi.ClearEntityList(el);
+            AcisApi.InitEntityList(el);
             var retVal = new List<long>();
-            ENTITY* item = AcisApi.GetFirstEntity(el);
+            ENTITY* item = AcisApi.NextEntity(el);
             while (item != null)
             {
                 retVal.Add((long)item);
-                item = AcisApi.GetFirstEntity(el);
+                item = AcisApi.NextEntity(el);
             }
             return retVal;
         }

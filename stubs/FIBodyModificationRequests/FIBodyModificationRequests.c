@@ -5,7 +5,7 @@
    the delta between the before and after states is empty, and rolling a stream to a state (undo, redo)
    or freeing its marks has nothing to replay. It holds no bodies or faces: no body is modified, no
    feature or edge of a face is found, no two bodies meet. An entity list is the 24 bytes the callers
-   hold (as 036's stand-in lays it out). */
+   hold (as 036's stand-in lays it out), with the place its iteration is at. */
 #include <stdlib.h>
 
 typedef struct delta_state {
@@ -13,7 +13,7 @@ typedef struct delta_state {
     struct delta_state *next;
 } DELTA_STATE;
 
-typedef struct { int count; int capacity; void **items; void *unused; } ENTITY_LIST;
+typedef struct { int count; int capacity; void **items; long next; } ENTITY_LIST;
 
 static DELTA_STATE *states;
 
@@ -80,16 +80,16 @@ int IndexOfEntity(ENTITY_LIST *list, void *entity)
     return list->count++;
 }
 
-void ClearEntityList(ENTITY_LIST *list)
+/* rewinds the list's iteration to its first entity; the list keeps its entities */
+void InitEntityList(ENTITY_LIST *list)
 {
-    free(list->items);
-    list->items = 0;
-    list->count = list->capacity = 0;
+    list->next = 0;
 }
 
-void *GetFirstEntity(ENTITY_LIST *list)
+/* the entity the iteration is at, which then moves on; null past the last */
+void *NextEntity(ENTITY_LIST *list)
 {
-    return list->count ? list->items[0] : 0;
+    return list->next < list->count ? list->items[list->next++] : 0;
 }
 
 /* the parametric history (the tweaker's SMI) is the kernel's: a parameter set, a selection or an

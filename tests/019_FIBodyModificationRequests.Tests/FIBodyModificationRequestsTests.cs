@@ -71,6 +71,27 @@ public class FIBodyModificationRequestsTests
     }
 
     [Fact]
+    public unsafe void IntListFromEntityList_ReadsEachEntityAndKeepsTheList()
+    {
+        if (Application.ApplicationInstance == null)
+            new Application();
+        var doc = new FreewayDocument();
+        var request = new FIDeleteBodyRequest(doc, new FreewayComponent(doc));
+        // a list of two entities, in the 24 bytes the native half lays out: count, capacity, items, iterator
+        long* items = (long*)System.Runtime.InteropServices.Marshal.AllocHGlobal(2 * sizeof(long));
+        items[0] = 0x10;
+        items[1] = 0x20;
+        long* list = stackalloc long[3];
+        list[0] = 2L | (2L << 32);
+        list[1] = (long)items;
+        list[2] = 0;
+
+        Assert.Equal(new List<long> { 0x10, 0x20 }, request.intListFromENTITYLIST((ENTITY_LIST*)list));
+        Assert.Equal(2, *(int*)list);
+        System.Runtime.InteropServices.Marshal.FreeHGlobal((System.IntPtr)items);
+    }
+
+    [Fact]
     public void ConstrainedSolve_FaceTheKernelCannotHandle_EndsWithFaceNotHandled()
     {
         if (Application.ApplicationInstance == null)
