@@ -105,12 +105,12 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 					mFeatureTransaction.SetFeatureAdded(gcNewFeature);
 				}
 
-				// A pattern face joins this occurrence when the count returned for it against the
-				// source pattern equals the occurrence id; the Contains check keeps faces from
-				// being added twice.
+				// A pattern face joins this occurrence when its pattern attribute for the source
+				// pattern names this occurrence; the Contains check keeps faces from being added
+				// twice.
 				foreach (TagIdType faceId in gcNewPattern.Faces)
 				{
-					if (Module1.GetFaceEdgeCount((FACE*)FITagUtil.FIGetFaceFromTag(faceId), gcPattern.FeatureId) == gcNewOccurrence.OccurrenceId
+					if (Module1.GetFaceOccurrenceId((FACE*)FITagUtil.FIGetFaceFromTag(faceId), gcPattern.FeatureId) == gcNewOccurrence.OccurrenceId
 						&& !gcNewOccurrence.Faces.Contains(faceId))
 					{
 						gcNewOccurrence.AddFaceToFaceSet(faceId);

@@ -30,8 +30,9 @@ internal static unsafe class Module1
     [DllImport(NativeModuleName)]
     internal static extern void FreeBody(BODY* body);
 
+    /// <summary>The occurrence of the pattern feature that made the face (the face's pattern attribute).</summary>
     [DllImport(NativeModuleName)]
-    internal static extern int GetFaceEdgeCount(FACE* face, int featureId);
+    internal static extern int GetFaceOccurrenceId(FACE* face, int featureId);
 
     [DllImport(NativeModuleName)]
     internal static extern int IndexOfEntity(ENTITY_LIST* list, ENTITY* entity);

@@ -58,9 +58,10 @@ void FreeBody(void *body)
 {
 }
 
-int GetFaceEdgeCount(void *face, int featureId)
+/* the occurrence of a pattern that made a face is a kernel attribute on it: no face carries one here */
+int GetFaceOccurrenceId(void *face, int featureId)
 {
-    return 0;
+    return -1;
 }
 
 /* the entity's index in the list, added at the end when it is not yet in (the caller fills a face
