@@ -31,7 +31,7 @@ internal static unsafe class Module1
     internal static extern void ReleaseSMI(int smiId);
 
     [DllImport(NativeModuleName)]
-    internal static extern void DeleteExtendSurf(UCExtendSurf* extendSurf, BODY* body);
+    internal static extern void SetExtendSurfBody(UCExtendSurf* extendSurf, BODY* body);
 
     [DllImport(NativeModuleName)]
     internal static extern void SetExtendSurfDouble(UCExtendSurf* extendSurf, double value);

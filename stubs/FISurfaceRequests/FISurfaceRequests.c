@@ -111,8 +111,8 @@ void DeleteUCExtendSurf(UCExtendSurf *extendSurf)
     }
 }
 
-/* SetBody's call: the body whose surface the feature extends */
-void DeleteExtendSurf(UCExtendSurf *extendSurf, void *body)
+/* the body whose surface the feature extends */
+void SetExtendSurfBody(UCExtendSurf *extendSurf, void *body)
 {
     extendSurf->body = body;
 }

@@ -20,7 +20,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests {
 				// The native body is looked up from the tag, not taken from the managed Body
 				// argument.
 				BODY* nativeBody = (BODY*)FITagUtil.FIGetBodyFromTag(sourceBodyId);
-				Module1.DeleteExtendSurf(this.mExtendSurf, nativeBody);
+				Module1.SetExtendSurfBody(this.mExtendSurf, nativeBody);
 			}
 		}
 
