@@ -28,6 +28,10 @@ public class ParasolidTranslatorTests
         Application application = Start();
         Assert.Contains(application.Translators, t => t.UniqueIdentifier == "ParasolidBinaryTranslator");
         Assert.Contains(application.Translators, t => t.UniqueIdentifier == "ParasolidTextTranslator");
+        // the plug-in goes by its own assembly's identifier, which no other plug-in has
+        IPlugIn plugIn = Assert.Single(application.PlugIns, p => p is Autodesk.Catalyst.Freeway.Translators.Parasolid.Plugin.PlugIn);
+        Assert.Equal("Autodesk.Catalyst.Freeway.Translators.Parasolid", plugIn.UniqueIdentifier);
+        Assert.Single(application.PlugIns, p => p.UniqueIdentifier == plugIn.UniqueIdentifier);
 
         Translator translator = application.Translators.GetTranslatorForFilename("part.x_t");
         Assert.Equal("ParasolidTextTranslator", translator.UniqueIdentifier);

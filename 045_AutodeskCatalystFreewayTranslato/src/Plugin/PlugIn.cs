@@ -36,9 +36,8 @@ namespace Autodesk.Catalyst.Freeway.Translators.Parasolid.Plugin
 
         string IPlugIn.UniqueIdentifier
         {
-            // This reuses the shared identifier from the PlugIns Globals class instead of a value
-            // of its own, so it matches whatever that class defines.
-            get { return Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.UniqueIdentifier; }
+            // The identifier of this plug-in's own assembly (its Globals class).
+            get { return Autodesk.Catalyst.Freeway.Translators.Parasolid.Plugin.Globals.UniqueIdentifier; }
         }
 
         PlugInFlags IPlugIn.Flags
