@@ -121,9 +121,11 @@ namespace Autodesk.Catalyst.Freeway.UI.ApplicationCommands
             
             BrowserManager BrowserManager = FreewayBrowserPlugIn.BrowserManager;
             
-            // Assumes an active FreewayDocument with a browser control whose top node is a
-            // TopBrowserComponentNode; any of these being null throws here.
+            // With no active FreewayDocument there is no browser control, so no gadget to add or
+            // remove; a browser control's top node is assumed to be a TopBrowserComponentNode.
             BrowserControl browserControl = BrowserManager.GetBrowserControlFor(this.Application.ActiveDocument as FreewayObjects.FreewayDocument);
+            if (browserControl == null)
+                return;
             TopBrowserComponentNode topComponentNode = browserControl.AssemblyTree.TopComponent as TopBrowserComponentNode;
 
             topComponentNode.AddRemoveVaultGadget(this.Pressed);

@@ -262,6 +262,19 @@ public class ApplicationCommandsTests
         Assert.Same(first, app.ActiveDocument);
     }
 
+    [Fact]
+    public void EnableVault_WithNoDocumentOpen_TogglesWithoutABrowser()
+    {
+        var app = ModellerStart.Run();
+        Assert.Null(app.ActiveDocument);
+        // no document, so no browser takes the data-server gadget: the button still toggles
+        var command = app.CommandManager.Commands["EnableVaultCommand"];
+        command.Execute();
+        Assert.True(command.Pressed);
+        command.Execute();
+        Assert.False(command.Pressed);
+    }
+
     class FilterMode : Autodesk.Catalyst.Components.Framework.Selections.FilterSelectionMode
     {
         public Type Admits;
