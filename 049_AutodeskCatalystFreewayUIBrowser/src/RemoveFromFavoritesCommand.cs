@@ -158,7 +158,7 @@ namespace Autodesk.Catalyst.Freeway.UI.BrowserCommands
 		/// </summary>
         protected override void SetCommandType()
         {
-            this.mCommandType = CommandType.View;
+            this.mCommandType = CommandType.ContextMenu;
         }
 		#endregion
     }
