@@ -164,6 +164,9 @@ namespace Autodesk.Catalyst.Components.MaterialSelector
 				// Loop though and add my subgroups...continue...
                 foreach ( MaterialGroup matGraup in SubGroups )
                     matGraup.Build(infoItems, ctxDropDownInfo);
+				// ...then my own material items, if any
+                foreach (KeyValuePair<string, MaterialItem> pair in Items)
+                    ctxDropDownInfo.AddDropDownItem(new CtxMenuItemInfo(pair.Value.DisplayName, MaterialListBuilder.LoadBitmap(pair.Value.TextureFile, mBuilder.DefaultIcon), pair.Value.ID));
 
 				// Finally, add the top-level menu element to the menu 
                 if (parent != null)

@@ -61,6 +61,14 @@ public class MaterialSelectorTests
         Assert.Equal(new[] { "Metal", "Wood", "Plastic", "Glass", "Paint" }, menu.Select(i => i.Id));
         var chrome = ((CtxMenuDropDownItemInfo)menu[0]).DropDownList.Cast<CtxMenuDropDownItemInfo>().Single(i => i.Id == "Chrome");
         Assert.Equal(10, chrome.DropDownList.Count);
+
+        // a group holding its own material as well as a metal subgroup shows both
+        var mixed = new MaterialGroup("Mixed", builder);
+        mixed.Add("Paint-099", "Own paint", MaterialItem.ColorPreference.UseCurrent);
+        mixed.Add("Metal-017", "Mixed chrome", true);
+        menu.Clear();
+        mixed.Build(menu, null);
+        Assert.Equal(new[] { "Mixed chrome", "Paint-099" }, ((CtxMenuDropDownItemInfo)menu.Single()).DropDownList.Select(i => i.Id));
     }
 
     // the builder is made on first use, from the library loaded before
