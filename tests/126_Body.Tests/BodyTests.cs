@@ -16,6 +16,7 @@ using Autodesk.Catalyst.Components.Framework.Events;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Framework.Selections;
 using Autodesk.Catalyst.Components.Interfaces.Cloning;
+using Autodesk.Catalyst.Components.Interfaces.Display;
 using Autodesk.Catalyst.Components.Interfaces.Framework;
 using Autodesk.Catalyst.Components.Interfaces.Storage;
 using Autodesk.Catalyst.Components.Model.Objects;
@@ -293,5 +294,25 @@ public class BodyTests
         Assert.Single(faces.Attributes.OfType<DisabledAttribute>());
         body.Faces.Remove(face);
         Assert.Empty(faces.Attributes.OfType<DisabledAttribute>());
+    }
+
+    // With one library material for the whole body its node disables the children's appearances; a style update after
+    // the resolution changed to the node's own material winning drops that with the old appearance.
+    [Fact]
+    public void Body_StyleUpdatedAfterItsMaterialResolutionChanged_NoLongerDisablesChildAppearances()
+    {
+        Bodies bodies;
+        Face face;
+        Edge edge;
+        Body body = UnitSquare(new MemoryStream(), out bodies, out face, out edge);
+        body.ProteinMaterial = new Autodesk.Catalyst.Components.Interfaces.Core.ProteinMaterial((IStorageProvider)null);
+        SceneOf(bodies);
+        var node = (Node)body.GraphicsCache;
+        Assert.Single(node.Attributes.OfType<DisabledAttribute>());
+
+        body.ProteinMaterialResolution = Autodesk.Catalyst.Components.Interfaces.Core.ProteinMaterialResolution.NodeMaterialWins;
+        body.GraphicsFactory.Update(new DisplayNodeGraphicsFactoryUpdateRequest(new TypedPathedObject<IDisplayNode, IDisplayNode>(body), UpdateFlags.Style));
+        Assert.Single(node.Attributes.OfType<AppearanceAttribute>());
+        Assert.Empty(node.Attributes.OfType<DisabledAttribute>());
     }
 }

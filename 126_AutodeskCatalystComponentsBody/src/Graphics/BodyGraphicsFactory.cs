@@ -154,10 +154,15 @@ namespace Autodesk.Catalyst.Components.Body.Graphics
                 }
                 case UpdateFlags.Style:
                 {
-                    //Remove the existing appearance attribute
+                    //Remove the existing appearance attribute, and the disabling of child appearances that came with it
                     AppearanceAttribute appearance = node.Attributes.AppearanceAttribute;
                     if (appearance != null)
                     {
+                        DisabledAttribute appearanceDisabled = node.Attributes.GetDisabledAttributeByAttribute(appearance);
+                        if (appearanceDisabled != null)
+                        {
+                            node.Attributes.Remove(appearanceDisabled);
+                        }
                         node.Attributes.Remove(appearance);
                     }
 
