@@ -51,6 +51,20 @@ public class EditableGlyphTests
         Assert.Empty(System.Windows.Forms.Application.OpenForms.OfType<TextField>());
     }
 
+    // A selection step's glyph: when the step's state changes it is given its new icon and cap and drawn at once, so
+    // the draw shows them and leaves nothing to draw again.
+    [Fact]
+    public void SelStateGlyph_StateChanged_IsDrawnWithItsNewIconAndCap()
+    {
+        Application app = SketchGridGlyphTests.Start.Value;
+        app.Documents.Add(Autodesk.Catalyst.Freeway.PlugIns.PlugIn.Globals.RegisteredTypes.FreewayDocument);
+        var handle = new Bitmap(32, 24);
+        var glyph = new FreewaySelCmdStateGlyph(app, new FreewayGlyphStruct(handle, handle, Point3d.kOrigin, "Select"));
+        glyph.Show();
+        glyph.SetSelStateStatus(true, false);
+        Assert.False(glyph.IsInvalid);
+    }
+
     static void Type(TextField field, string text, Keys key)
     {
         field.NameTextBox.Text = text;

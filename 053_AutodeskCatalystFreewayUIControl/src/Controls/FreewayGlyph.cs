@@ -368,10 +368,10 @@ namespace Autodesk.Catalyst.Freeway.UI.Controls.Glyph.Controls
                 mCapImage = FreewayResource.SelGlyphBkgCap;
             }
 
-            // Draws the document immediately, unlike RefreshGlyphIconImages which defers with
-            // DrawLater.
-            mApplication.ActiveDocument.Draw();
+            // Marks the glyph dirty, then draws the document immediately, unlike
+            // RefreshGlyphIconImages which defers with DrawLater.
             this.Invalidate();
+            mApplication.ActiveDocument.Draw();
         }
 
         protected override DisplayList GetDrawDisplayList(ModelHeadsUpDisplayDrawContext modelDrawContext)
