@@ -189,7 +189,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
                 mActiveOccPaths.Add(occPath);
                 mActivePathedObjects.Add(selection);
                 mActivePickItems.Add(pickItem);
-                mPickPoints.Add(pickItem.PointWorld);
+                mPickPoints.Add(pickItem.Point);
             }
         }
 

@@ -280,12 +280,9 @@ namespace Autodesk . Catalyst . Freeway . UI . ComponentsCommands
                 // path, so mActiveOccPaths must hold at least two entries.
                 if ( mPickPoints . Count == 2 )
                 {
-                    // Return a position for the back to go.
+                    // Return a position for the back to go: the pick point, kept in its
+                    // component's space, as placed.
                     CatMath . Matrix3d xform = mActiveOccPaths [ 1 ] . NetTransformation ;
-                    // The transform is scaled by 1.1 so the glyph sits just off the picked point
-                    // instead of on the surface. For example, a point at (10,0,0) with an identity
-                    // transform lands at (11,0,0).
-                    xform . scale ( 1.1 ) ;
                     return xform * mPickPoints [ 1 ] ;
                 }
                 else if ( mPickPoints . Count == 1 )
@@ -296,7 +293,6 @@ namespace Autodesk . Catalyst . Freeway . UI . ComponentsCommands
                         return GetTransformationCommandState ( ) . CurrentPosition ;
 
                     CatMath . Matrix3d xform = mActiveOccPaths [ 0 ] . NetTransformation ;
-                    xform . scale ( 1.1 ) ;
                     return xform * mPickPoints [ 0 ] ;
                 }
                 else

@@ -291,10 +291,6 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
                 constraint.SetPathFromRootToParent = occPath;
                 FreewayOccurrencePath tempPath = new FreewayOccurrencePath(constraint.PathedObjectForSelection2());
                 Matrix3d transform3 = tempPath.NetTransformation;
-                // Scaling the transform by 1.1 moves each glyph off its pick point; for example, a
-                // world point at (10,0,0) lands at about (11,0,0) when there is no other
-                // transform.
-                transform3.scale(1.1);
                 (GetCommandState(MULTIPLE_GLYPHS_ID) as MultipleGlyphsCommandState).SetGlyphPosition(constraint, transform3 * constraint.FreewayAssyData.GetPickPoint2());
                 (GetCommandState(MULTIPLE_GLYPHS_ID) as MultipleGlyphsCommandState).ActivateGlyph(constraint);
 
@@ -307,7 +303,6 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
                 constraint.SetPathFromRootToParent = occPath;
                 FreewayOccurrencePath tempPath = new FreewayOccurrencePath(constraint.PathedObjectForSelection2());
                 Matrix3d transform3 = tempPath.NetTransformation;
-                transform3.scale(1.1);
                 (GetCommandState(MULTIPLE_GLYPHS_ID) as MultipleGlyphsCommandState).SetGlyphPosition(constraint, transform3 * constraint.FreewayAssyData.GetPickPoint2());
                 (GetCommandState(MULTIPLE_GLYPHS_ID) as MultipleGlyphsCommandState).ActivateGlyph(constraint);
             }

@@ -413,6 +413,8 @@ public class ComponentsCommandsTests
             states.First(s => s.IsActive).Select(plane, null);
         Assert.True(states[1].IsActive);
         Assert.Same(planes[1], Assert.Single(states[1].GetSelectionSet()));
+        // the glyph shows on B:1's plane as placed, where its point in B, (2,0,3), lies
+        Assert.True(interactor.GetGlyphPosition.isEqualTo(new Point3d(0, 7, 3)));
         interactor.ApplyAndEndCommand();
 
         // the planes face at right angles, so A:1's is mated to B:1's (the solver stand-in moves no body); Undo takes it out
