@@ -70,8 +70,8 @@ namespace Autodesk.Catalyst.Components.Styles.Adorners
                 (mStyle.EdgeWidth > 0f && mStyle.EdgeColor != System.Drawing.Color.Black))
             {
                 var edgeLineAttribute = new LineAppearance(GlobalStorageProvider.Instance);
-                // Width exactly 1 draws continuous lines; wider ones, such as 2, use the masked
-                // style.
+                // Width exactly 1 draws cosmetic lines; wider ones, such as 2, use a geometric
+                // line measured in world space.
                 edgeLineAttribute.Style = mStyle.EdgeWidth == 1f ? LineAppearance.LineStyle.Unweighted : LineAppearance.LineStyle.Weighted;
                 edgeLineAttribute.Color = mStyle.EdgeColor;
                 edgeLineAttribute.Weight = mStyle.EdgeWidth;
