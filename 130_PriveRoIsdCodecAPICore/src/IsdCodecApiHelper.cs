@@ -246,7 +246,8 @@ namespace PriveRo.IsdCodecAPI.Core
 
 
         /// <summary>
-        /// Reads attributes by index 0..5 in AddAttributesDescription order; missing or differently
+        /// Reads attributes by index 0..5 in AddAttributesDescription order, each as the type declared
+        /// there (TDouble as double, TLong as int), narrowed to the point's; missing or differently
         /// typed values become zero.
         /// </summary>
         public static Point ToPoint(this PointZAttr pointZAttr)
@@ -258,12 +259,12 @@ namespace PriveRo.IsdCodecAPI.Core
 
             return new Point(pointZAttr.Location.x, pointZAttr.Location.y, pointZAttr.Location.z)
             {
-                Intensity = pointZAttr.Attributes.GetValueFromList<float>(0),
-                Classification = pointZAttr.Attributes.GetValueFromList<byte>(1),
+                Intensity = (float)pointZAttr.Attributes.GetValueFromList<double>(0),
+                Classification = (byte)pointZAttr.Attributes.GetValueFromList<int>(1),
                 GPSTime = pointZAttr.Attributes.GetValueFromList<double>(2),
-                Red = pointZAttr.Attributes.GetValueFromList<byte>(3),
-                Green = pointZAttr.Attributes.GetValueFromList<byte>(4),
-                Blue = pointZAttr.Attributes.GetValueFromList<byte>(5)
+                Red = (byte)pointZAttr.Attributes.GetValueFromList<int>(3),
+                Green = (byte)pointZAttr.Attributes.GetValueFromList<int>(4),
+                Blue = (byte)pointZAttr.Attributes.GetValueFromList<int>(5)
             };
         }
 

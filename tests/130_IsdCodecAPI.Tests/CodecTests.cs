@@ -67,6 +67,45 @@ public class CodecTests : IDisposable
         }
     }
 
+    // A point codec that only writes: it keeps the points the export hands it.
+    public class PointSink : IVectorCodec, IVectorExporter
+    {
+        public static readonly System.Collections.Generic.List<Point> Points = new System.Collections.Generic.List<Point>();
+        public string Name { get { return "PointSink"; } }
+        public string FormatType { get { return "CustomData"; } }
+        public IVectorImporter Importer { get { return null; } }
+        public IVectorExporter Exporter { get { return this; } }
+        public bool Open(string path) { Points.Clear(); return true; }
+        public void Close() { }
+        public void Dispose() { }
+        public bool SetDataInfo(PriveRo.IsdCodecAPI.Common.DataInfo dataInfo) { return true; }
+        public bool AddPoint(Point point) { Points.Add(point); return true; }
+    }
+
+    [Fact]
+    public void Codec_ExportsThePointAttributesItImported()
+    {
+        // Imported by 104's codec, the layer keeps the attributes as AddAttributesDescription declares them; the export reads them back.
+        string source = Path.Combine(folder, "points.custom"), layerPath = Path.Combine(folder, "points.lyr");
+        File.WriteAllText(source, "epsg 4326\n3 45 100 7 2 0.5 10 20 30\n");
+        CodecInfo importer = Info("CustomVectorCodec", DataType.Vector, true, false);
+        CodecInfo exporter = new CodecInfo("PointSink", "CustomData", typeof(PointSink).Assembly.Location, DataType.Vector, false, true);
+        new CodecManager(Dictionary).RegisterCodec(importer);
+        new CodecManager(Dictionary).RegisterCodec(exporter);
+        using (ConvertProcessor processor = new ConvertProcessor())
+        {
+            processor.Init(importer);
+            processor.ImportData(source, layerPath, new ImportParameters { EPSGCode = 4326, BuildPyramid = false });
+        }
+        using (ConvertProcessor processor = new ConvertProcessor())
+        {
+            processor.Init(exporter);
+            processor.ExportData(layerPath, Path.Combine(folder, "points.out"), null);
+        }
+        Point point = Assert.Single(PointSink.Points);
+        Assert.Equal(new[] { 7.0, 2, 10, 20, 30 }, new double[] { point.Intensity, point.Classification, point.Red, point.Green, point.Blue });
+    }
+
     // A float raster codec (registered by path, as 104 is): a 2 x 1 grid of 10 m cells in UTM zone 31N (EPSG 32631).
     public class GridCodec : IRasterCodec<float>, IRasterImporter<float>
     {
