@@ -127,7 +127,7 @@ namespace PriveRo.IsdCodecAPI.Core
             {
                 dataInfo.AttributesInfo.Add(new AttributeDescriptionInfo("Intensity", SystemNet.TypesEnum.TDouble));
                 dataInfo.AttributesInfo.Add(new AttributeDescriptionInfo("Classification", SystemNet.TypesEnum.TLong));
-                dataInfo.AttributesInfo.Add(new AttributeDescriptionInfo("GPS Time", SystemNet.TypesEnum.TString));
+                dataInfo.AttributesInfo.Add(new AttributeDescriptionInfo("GPS Time", SystemNet.TypesEnum.TDouble));
                 dataInfo.AttributesInfo.Add(new AttributeDescriptionInfo("Red", SystemNet.TypesEnum.TLong));
                 dataInfo.AttributesInfo.Add(new AttributeDescriptionInfo("Green", SystemNet.TypesEnum.TLong));
                 dataInfo.AttributesInfo.Add(new AttributeDescriptionInfo("Blue", SystemNet.TypesEnum.TLong));

@@ -103,7 +103,7 @@ public class CodecTests : IDisposable
             processor.ExportData(layerPath, Path.Combine(folder, "points.out"), null);
         }
         Point point = Assert.Single(PointSink.Points);
-        Assert.Equal(new[] { 7.0, 2, 10, 20, 30 }, new double[] { point.Intensity, point.Classification, point.Red, point.Green, point.Blue });
+        Assert.Equal(new[] { 7.0, 2, 0.5, 10, 20, 30 }, new double[] { point.Intensity, point.Classification, point.GPSTime, point.Red, point.Green, point.Blue });
     }
 
     // A float raster codec (registered by path, as 104 is): a 2 x 1 grid of 10 m cells in UTM zone 31N (EPSG 32631).
