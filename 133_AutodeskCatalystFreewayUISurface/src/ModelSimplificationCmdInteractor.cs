@@ -308,17 +308,14 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
             ModelSimplifyDialogCmdStateEventArgs eventArgs = cmdEventArgs as ModelSimplifyDialogCmdStateEventArgs;
             if (eventArgs != null)
             {
-                // A search already run by preview is reused; the flag is reset afterwards so the
-                // next Apply searches again.
+                // The search runs again on the criteria Apply brings, as they may have changed
+                // since a preview.
                 if (eventArgs.mCmdEventContext == ModelSimplifyDialogCmdStateEventArgs.CmdEventContext.Apply)
                 {
                     mTagSearchCriterias = eventArgs.mTagSeachCriterias;
                     mActionType = eventArgs.mActionType;
 
-                    if (!mbFacesSearchDone)
-                    {
-                        FindEligibleFaces();
-                    }
+                    FindEligibleFaces();
 
                     if (ValidateInputsForRequest(false))
                         ApplyAndEndCommand();
