@@ -31,8 +31,8 @@ namespace Autodesk.Catalyst.Freeway.UI.SurfaceCommands
 
     protected override void SetCommandType()
     {
-      // Marks the command to run at once from the current selection, without an interactive step.
-      mCommandType = CommandType.ExecuteImmediatelyWithNoInteractor;
+      // Classed with thicken: both take the faces and the distance in their tool-body interactor.
+      mCommandType = CommandType.SurfacesEditTopology;
     }
 
     public override string UniqueIdentifier
