@@ -126,13 +126,12 @@ namespace Autodesk.Catalyst.Freeway.Components.ClipboardRequests
                         sketchContainer.Points.Remove(point);
                     }
                 }
+            }
 
-                // Runs inside the outer loop, so collected points may be removed more than once as
-                // later objects are processed.
-                foreach(SketchPoint pastePoint in pastedPoints)
-                {
-                    sketchContainer.Points.Remove(pastePoint);
-                }
+            // Runs after the outer loop, so each collected point is removed once.
+            foreach(SketchPoint pastePoint in pastedPoints)
+            {
+                sketchContainer.Points.Remove(pastePoint);
             }
         }
 
@@ -194,13 +193,12 @@ namespace Autodesk.Catalyst.Freeway.Components.ClipboardRequests
                         sketchContainer.Points.Add(point);
                     }
                 }
+            }
 
-                // Inside the outer loop, so a collected point may be added again on each later
-                // pass.
-                foreach (SketchPoint pastePoint in pastedPoints)
-                {
-                    sketchContainer.Points.Add(pastePoint);
-                }
+            // After the outer loop, so each collected point is added once.
+            foreach (SketchPoint pastePoint in pastedPoints)
+            {
+                sketchContainer.Points.Add(pastePoint);
             }
         }
 
