@@ -89,9 +89,8 @@ namespace TransferUtility
 				if (frm.ShowDialog() != DialogResult.Yes)
 					return DialogResult.None;
 
-				// The form is built once per starter and shown again on later calls.
-				if (m_frmMigration == null)
-					m_frmMigration = new UI.MigrationForm(cmd, dcLocation, libs);
+				// The form is built on each call, with this call's command and libraries.
+				m_frmMigration = new UI.MigrationForm(cmd, dcLocation, libs);
 
 				m_frmMigration.ShowDialog();
 

@@ -129,6 +129,24 @@ public class ContentTransferTests : IDisposable
         }
     }
 
+    // Migration run a second time by the same starter, after the migrated library was removed
+    // from desktop content, migrates it again.
+    [Fact]
+    public void ASecondMigrationOnTheSameStarterMigratesAgain()
+    {
+        string output;
+        using (PublishedServer("16.0.0.0"))
+            output = RunHost("LibraryTransfer ClearDesktopContent LibraryTransfer", null);
+
+        Assert.Equal(2, output.Split('\n').Count(line => line.StartsWith("transfer ")));
+        using (DomainPlugConnector plug = new DomainPlugConnector(Bin, "DCServerProxies.dll"))
+        {
+            ISetContent dc = plug.GetISetContent();
+            dc.SignIn("", "", DC, "");
+            Assert.Equal("UserLib", dc.GetAllLibraries().Single().Name);
+        }
+    }
+
     // A user clicks through the wizard: server to desktop content, a wrong password, then the
     // right one, the listed library, the transfer.
     [Fact]

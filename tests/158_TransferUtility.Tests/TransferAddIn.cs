@@ -21,6 +21,7 @@ public class TransferAddIn : ApplicationAddInServer
         m_app = site.Application;
         m_app.CommandManager.ControlDefinitions.AddButtonDefinition("Library Transfer", "LibraryTransfer", CommandTypesEnum.kFilePropertyEditCmdType).OnExecute += Run;
         m_app.CommandManager.ControlDefinitions.AddButtonDefinition("Library Transfer Guide", "LibraryTransferGuide", CommandTypesEnum.kFilePropertyEditCmdType).OnExecute += Guide;
+        m_app.CommandManager.ControlDefinitions.AddButtonDefinition("Clear Desktop Content", "ClearDesktopContent", CommandTypesEnum.kFilePropertyEditCmdType).OnExecute += Clear;
     }
 
     private void Run(NameValueMap context)
@@ -40,6 +41,14 @@ public class TransferAddIn : ApplicationAddInServer
         };
         answer.Start();
         Console.WriteLine("transfer " + TransferStarter.Instance.RunTransferCommand(true, null));
+    }
+
+    // The user removes every library from the desktop content folder.
+    private void Clear(NameValueMap context)
+    {
+        string dc = System.Environment.GetEnvironmentVariable("TU_DC");
+        System.IO.Directory.Delete(dc, true);
+        System.IO.Directory.CreateDirectory(dc);
     }
 
     // The scripted user picks server to desktop content, signs in with each password in turn
