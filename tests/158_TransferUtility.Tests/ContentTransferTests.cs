@@ -60,24 +60,41 @@ public class ContentTransferTests : IDisposable
         return server;
     }
 
-    // Runs the add-in's command in the host stand-in and returns what it printed.
-    private string RunHost(string command, string user)
+    // Runs the add-in's command in the host stand-in and returns what it printed; with paused
+    // given, the wizard waits as its transfer step opens until paused has run.
+    private string RunHost(string command, string user, Action paused = null)
     {
         ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(Bin, "HostModeller.exe") + "\" \"" + typeof(TransferAddIn).Assembly.Location + "\" " + command);
         start.UseShellExecute = false;
         start.RedirectStandardOutput = true;
+        start.RedirectStandardInput = true;
         start.EnvironmentVariables["DATASERVER_PORT"] = m_port.ToString();
         start.EnvironmentVariables["TU_DC"] = DC;
         start.EnvironmentVariables["TMPDIR"] = m_temp;
         if (user != null)
             start.EnvironmentVariables["TU_USER"] = user;
+        if (paused != null)
+            start.EnvironmentVariables["TU_PAUSE"] = "1";
+        StringBuilder output = new StringBuilder();
         using (Process host = Process.Start(start))
         {
-            string output = host.StandardOutput.ReadToEnd();
+            host.OutputDataReceived += (sender, e) =>
+            {
+                lock (output)
+                    output.AppendLine(e.Data);
+                if (e.Data == "paused")
+                {
+                    paused();
+                    host.StandardInput.WriteLine();
+                }
+            };
+            host.BeginOutputReadLine();
             if (!host.WaitForExit(120000))
                 host.Kill();
+            host.WaitForExit();
             Assert.Equal(0, host.ExitCode);
-            return output;
+            lock (output)
+                return output.ToString();
         }
     }
 
@@ -164,6 +181,19 @@ public class ContentTransferTests : IDisposable
             dc.SignIn("", "", DC, "");
             Assert.Equal("UserLib", dc.GetAllLibraries().Single().Name);
         }
+    }
+
+    // The server stops as the transfer starts: the wizard still finishes, with nothing
+    // transferred, and closes.
+    [Fact]
+    public void TheWizardFinishesWhenTheServerStopsAsTheTransferStarts()
+    {
+        string output;
+        using (ContentServer.ContentServer server = PublishedServer("16.0.0.0"))
+            output = RunHost("LibraryTransferGuide", "admin;pw;127.0.0.1:" + m_port + ";Vault", server.Dispose);
+
+        Assert.Contains("result: 0 library(ies) transferred, 0 failed.", output);
+        Assert.Contains("wizard OK", output);
     }
 
     // A family whose stored domain name is not its category's is rewritten with the category's domain.

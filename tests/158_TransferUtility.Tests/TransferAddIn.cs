@@ -60,6 +60,7 @@ public class TransferAddIn : ApplicationAddInServer
         InvAppWrapper.DCLocation = System.Environment.GetEnvironmentVariable("TU_DC");
         InvAppWrapper.InventorVersion = m_app.SoftwareVersion.DisplayVersion;
         string script = System.Environment.GetEnvironmentVariable("TU_USER");
+        bool pause = System.Environment.GetEnvironmentVariable("TU_PAUSE") != null;
         Timer user = new Timer { Interval = 200 };
         if (script != null)
         {
@@ -78,6 +79,12 @@ public class TransferAddIn : ApplicationAddInServer
                 }
                 if (wizard == null)
                     return;
+                if (pause)
+                {
+                    // With TU_PAUSE set, the transfer step waits as it opens until a line comes in.
+                    pause = false;
+                    wizard.GetStep("Step4").ParentChanged += delegate { Console.WriteLine("paused"); Console.ReadLine(); };
+                }
                 Func<string, Control> find = name => wizard.Controls.Find(name, true).Single();
                 BaseStep step = find("panelStep").Controls.OfType<BaseStep>().Single();
                 if (step is StepOptions)

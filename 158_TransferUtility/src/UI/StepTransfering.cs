@@ -59,8 +59,18 @@ namespace TransferUtility.UI
         private void TransferLibrary()
         {
             // This runs on the background thread. m_runResult stays null until Run returns, and
-            // OnCancel relies on that to tell a running transfer from a finished one.
-            m_runResult = Wizard.TransferCMD.Run(this, Wizard.TransferCMD.GetSelectedLibs());
+            // OnCancel relies on that to tell a running transfer from a finished one. A run that
+            // throws ends as a failed run with nothing counted and no log file to show.
+            try
+            {
+                m_runResult = Wizard.TransferCMD.Run(this, Wizard.TransferCMD.GetSelectedLibs());
+            }
+            catch
+            {
+                RunResult failed = new RunResult();
+                failed.Result = RunResult.TransferResult.eFail;
+                m_runResult = failed;
+            }
         }
 
         private void TransferDone(IAsyncResult result)
@@ -86,8 +96,6 @@ namespace TransferUtility.UI
             else
             {
                 m_dialogResult = DialogResult.OK;
-                // m_runResult is read here without a null check. If Run threw, this line fails on
-                // the UI thread.
                 if (m_runResult.Result != RunResult.TransferResult.eCancel)
                 {
                     lblLibraryProgress.Text = string.Format(Wizard.ResourceManager.GetString("TU.TransferResultFinish"), m_runResult.NumSuccess, m_runResult.NumFailed);
@@ -111,7 +119,7 @@ namespace TransferUtility.UI
                 Wizard.btnNext.Enabled = false;
 
                 lblFamilyProgress.Visible = false;
-                lnkReport.Visible = true;
+                lnkReport.Visible = m_runResult.LogFilePath != null;
                 Wizard.SetupHelpID("CC_LibraryTransferGuide_Finish_Page");
             }
         }
@@ -387,8 +395,9 @@ namespace TransferUtility.UI
 
         private void lnkReport_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            // The link only becomes visible in SetFinishState, so m_runResult is set by the time a
-            // click can arrive. Process.Start opens the log with its associated program.
+            // The link only becomes visible in SetFinishState, and only with a log file, so
+            // m_runResult and its log path are set by the time a click can arrive. Process.Start
+            // opens the log with its associated program.
             System.Diagnostics.Process.Start(m_runResult.LogFilePath);
         }
 
