@@ -9,6 +9,7 @@ internal static unsafe class FIAS
     [DllImport(FIAS.NativeModule)] internal static extern void NameMgrCleanseUninitializedEntities();
     [DllImport(FIAS.NativeModule)] internal static extern void NameMgrSuspend();
     [DllImport(FIAS.NativeModule)] internal static extern ENTITY_LIST* ConstructEntityList(ENTITY_LIST* list, [MarshalAs(UnmanagedType.U1)] bool check);
+    [DllImport(FIAS.NativeModule)] internal static extern void DestructEntityList(ENTITY_LIST* list);
     [DllImport(FIAS.NativeModule)] internal static extern int EntityListCount(ENTITY_LIST* list);
     [DllImport(FIAS.NativeModule)] internal static extern void* EntityListItem(ENTITY_LIST* list, int index);
     [DllImport(FIAS.NativeModule)] internal static extern void NameMgrSetEntityTag(void* entity, int kind, NameTagData* tag);

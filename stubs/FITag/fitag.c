@@ -74,6 +74,9 @@ EntityList *ConstructEntityList(EntityList *list, unsigned char check)
     return list;
 }
 
+/* The list's own storage; its 24-byte buffer is the caller's, freed by DEALLOCATE. */
+void DestructEntityList(EntityList *list) { free(list->items); }
+
 int EntityListCount(EntityList *list) { return list ? list->count : 0; }
 void *EntityListItem(EntityList *list, int index)
 {

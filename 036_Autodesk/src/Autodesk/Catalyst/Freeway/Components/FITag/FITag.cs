@@ -322,10 +322,12 @@ namespace Autodesk.Catalyst.Freeway.Components.FITag
         /// <summary>
         /// Each of the four lists gets a 24-byte buffer, matching the declared size of ENTITY_LIST,
         /// and is constructed in place. If construction throws, that step's buffer is freed and the
-        /// exception is rethrown. A null allocation leaves the field null.
+        /// exception is rethrown. A null allocation leaves the field null. Lists of an earlier
+        /// Initialize are destroyed first.
         /// </summary>
         public unsafe void Initialize(FINameTagDatabase tagDatabase, void* pBeforeDS, void* pAfterDS)
         {
+            DestroyEntityLists();
             ENTITY_LIST* pBodies = ((ENTITY_LIST*)(FIBrepCache.ALLOCATE(24uL)));
             try
             {
@@ -426,10 +428,37 @@ namespace Autodesk.Catalyst.Freeway.Components.FITag
         unsafe private ENTITY_LIST* m_pEdges;
         unsafe private ENTITY_LIST* m_pVertices;
 
+        /// <summary>
+        /// Destroys each list Initialize constructed and frees its buffer, leaving the field null, so a
+        /// second call frees nothing twice.
+        /// </summary>
+        unsafe private void DestroyEntityLists()
+        {
+            DestroyEntityList(ref this.m_pBodies);
+            DestroyEntityList(ref this.m_pFaces);
+            DestroyEntityList(ref this.m_pEdges);
+            DestroyEntityList(ref this.m_pVertices);
+        }
+
+        unsafe private static void DestroyEntityList(ref ENTITY_LIST* pList)
+        {
+            if (pList != null)
+            {
+                FIAS.DestructEntityList(pList);
+                FIBrepCache.DEALLOCATE(pList);
+                pList = null;
+            }
+        }
+
         #region IDisposable Members
 
         protected virtual void Dispose(bool i)
         {
+            if (i)
+            {
+                // Called by the disposer
+                DestroyEntityLists();
+            }
         }
         public void Dispose()
         {
