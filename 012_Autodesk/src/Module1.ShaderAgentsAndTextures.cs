@@ -857,10 +857,10 @@ internal unsafe partial class Module1
     }
     
     /// <summary>
-    /// Computes |(aafp * (aaga + aafe) - aanb * (aafd + aafe)) / aanb² / width|. Both sums add the
-    /// same aafe offset. A zero aanb or a zero width is replaced by 1, so the result is never a
-    /// division by zero; e.g. aafp 2, second sum 3, aanb 1, first sum 4, width 2 gives |(6 - 4) / 1
-    /// / 2| = 1.
+    /// Computes |(aafp * (aaga + aanc) - aanb * (aafd + aafe)) / aanb² / width|. Each sum adds its
+    /// own offset, aaga the aanc one as in ComputeAbsoluteProjectionRatio. A zero aanb or a zero
+    /// width is replaced by 1, so the result is never a division by zero; e.g. aafp 2, second sum
+    /// 3, aanb 1, first sum 4, width 2 gives |(6 - 4) / 1 / 2| = 1.
     /// </summary>
     internal static unsafe float ComputeNormalizedDeterminant(OGS.Objects.SharedMatrix* invProj, OGS.oh* targetSize) {
         float determinant;
@@ -877,7 +877,7 @@ internal unsafe partial class Module1
         double firstOffset = aafe(invProj);
         firstSum = ((float)(aafd(invProj) 
                     + firstOffset));
-        secondOffset = aafe(invProj);
+        secondOffset = aanc(invProj);
         secondSum = ((float)(aaga(invProj) 
                     + secondOffset));
         factor = aafp(invProj);
@@ -919,7 +919,7 @@ internal unsafe partial class Module1
     }
     
     /// <summary>
-    /// Same as ComputeNormalizedDeterminant but without the aafe offset on either value.
+    /// Same as ComputeNormalizedDeterminant but without the aafe and aanc offsets.
     /// </summary>
     internal static unsafe float ComputeNormalizedDeterminantAlt(OGS.Objects.SharedMatrix* invProj, OGS.oh* targetSize) {
         float determinant;
