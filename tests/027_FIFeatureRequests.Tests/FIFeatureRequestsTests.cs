@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using Autodesk.Catalyst.Components.Body.Objects;
+using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Freeway.Components.FIRequests;
 using Autodesk.Catalyst.Freeway.Components.FITag;
@@ -61,5 +64,19 @@ public class FIFeatureRequestsTests
         rectangularRequest.SetCountV(2);
         rectangularRequest.UpdateFeatures();
         Assert.Single(rectangular.Occurrences);
+    }
+
+    [Fact]
+    public void LoftProfile_WithoutEdges_ClearsItsLists()
+    {
+        var faceIds = new List<TagIdType> { new TagIdType(2, 1) };
+        var bodyIds = new List<TagIdType> { new TagIdType(1, 1) };
+        var profile = new LoftProfile(new List<Face>(), faceIds, new Point3d(), new List<SketchCurve>(), new List<Body>(),
+            bodyIds, new List<Matrix3d>(), 0, 1.0, 0.0, false, null);
+
+        profile.Clear();
+
+        Assert.Empty(faceIds);
+        Assert.Empty(bodyIds);
     }
 }

@@ -72,8 +72,8 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 
 		/// <summary>
 		/// Clears the caller's lists in place, since the profile keeps references rather than
-		/// copies; throws on a profile built with the overload without edges, because mEdges is
-		/// null there.
+		/// copies; the edge lists are skipped on a profile built with the overload without edges,
+		/// where they are null.
 		/// </summary>
 		public void Clear()
 		{
@@ -83,8 +83,8 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 			mBodyIds.Clear();
 			mSketchCurves.Clear();
 			mTransforms.Clear();
-			mEdges.Clear();
-			mEdgeIds.Clear();
+			mEdges?.Clear();
+			mEdgeIds?.Clear();
 		}
 	}
 }
