@@ -16,8 +16,8 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
     {
         #region Member Variables and Properties
         /// <summary>
-        /// Each path that replaces this calls OnEnd and removes it from the document before it is
-        /// dropped, so an old handler never stays attached.
+        /// Each path that replaces this ends it (OnEnd, or removing it, which ends it) and removes it
+        /// from the document before it is dropped, so an old handler never stays attached.
         /// </summary>
         private DragComponentsManipulator mLastComponentsManipulator = null;      // Last manipulator for the Select Command
 
@@ -91,7 +91,8 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
             if (!Active(context.Document)) return;
             #endregion
 
-            // Only the manipulator is removed here; removing it ends it.
+            // The manipulator is removed here; removing it ends it. What stays selected gets a new
+            // one when it can still be dragged.
             if ((context.Selection.PathedObject.Object is Entity)
                 || (context.Selection.PathedObject.Object is Autodesk.Catalyst.Components.Model.Objects.WorkGeometry)
                 || (context.Selection.PathedObject.Object is Autodesk.Catalyst.Freeway.PlugIns.Objects.SketchGeometry))
@@ -104,6 +105,12 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
                     {
                         context.Document.Manipulators.RemoveManipulator(mLastComponentsManipulator);
                         mLastComponentsManipulator = null;
+                    }
+
+                    if (CanUseSelections(lComponentsDocument.SelectionSet))
+                    {
+                        mLastComponentsManipulator = new DragComponentsManipulator(lComponentsDocument);
+                        context.Document.Manipulators.AddManipulator(mLastComponentsManipulator);
                     }
                 }
             }

@@ -491,15 +491,41 @@ public class ComponentsCommandsTests
         Assert.True((c1.ChildToParentTransform * a1.ChildToParentTransform * Point3d.kOrigin).isEqualTo(new Point3d(2.05, -0.05, 5)));
     }
 
+    // Work points at the origins of P1 and P2 box-selected (P1's first), then P1's unselected: P2, still selected, drags
+    // (its origin ends under the pointer) and P1 stays
+    [Fact]
+    public void DragComponents_TwoSelectedOneUnselected_TheOtherStillDrags()
+    {
+        var top = doc.Sheet3D.Model.ComponentInstance;
+        var points = new[] { new PathedObject(new object[] { top, p1, new FreewayWorkPoint(part, Point3d.kOrigin) }),
+            new PathedObject(new object[] { top, p2, new FreewayWorkPoint((FreewayComponent)p2.Child, Point3d.kOrigin) }) };
+        var events = app.EventManager.SelectionEvents;
+        doc.SelectionSet.Clear();
+        events.FireSelectAreaBegin(new SelectAreaEventContext(app, doc));
+        foreach (PathedObject point in points)
+            doc.SelectionSet.Add(point);
+        events.FireSelectAreaEnd(new SelectAreaEventContext(app, doc));
+        doc.SelectionSet.Remove(points[0]);
+        events.FireUnSelect(new SelectionEventContext(app, doc, new Autodesk.Catalyst.Components.Framework.Selections.Selection(points[0])));
+
+        Drag(points[1], 160, 180, select: false);
+        Assert.True((p2.ChildToParentTransform * Point3d.kOrigin).isEqualTo(new Point3d(2.05, -0.05, 0)));
+        Assert.True(p1.ChildToParentTransform.isEqual(new Matrix3d()));
+    }
+
     // The path is box-selected in the view (106 gives it its drag manipulator), then dragged along y = 120 from one x to
     // another (the view shows 32 by 24 units, 10 pixels a unit, looking down z: pixel (160,120) shows (0.05,-0.05,0)); a
-    // key may be pressed before the drag ends (the pointer then moving on to x = then), or the mouse button stay down.
-    void Drag(PathedObject path, int from, int to, Keys key = Keys.None, bool release = true, int then = 0)
+    // key may be pressed before the drag ends (the pointer then moving on to x = then), or the mouse button stay down;
+    // with select false the selection and its manipulator stand as they are.
+    void Drag(PathedObject path, int from, int to, Keys key = Keys.None, bool release = true, int then = 0, bool select = true)
     {
-        doc.SelectionSet.Clear();
-        doc.SelectionSet.Add(new TypedPathedObject<object, object>(path));
         var events = app.EventManager.SelectionEvents;
-        events.FireSelectAreaEnd(new SelectAreaEventContext(app, doc));
+        if (select)
+        {
+            doc.SelectionSet.Clear();
+            doc.SelectionSet.Add(new TypedPathedObject<object, object>(path));
+            events.FireSelectAreaEnd(new SelectAreaEventContext(app, doc));
+        }
         doc.ActiveModelSheet.Scene.View.Width = 32;
         doc.ActiveModelSheet.Scene.View.Height = 24;
         Func<int, DragEventContext> at = x => new DragEventContext(app, doc, new Autodesk.Catalyst.Components.Framework.Selections.Selection(path),
