@@ -39,8 +39,8 @@ namespace Autodesk.Catalyst.Freeway.UI.MiscCommands
             
             //Determine which ribbon group to hide
             ctrlManager.Ribbon.Pages.Remove(mHomePage);
-            // If the mode name matches neither command, the groups are left as they are. The page
-            // is still removed, re-added and made the home page below.
+            // If the mode name matches none of the mode commands, the groups are left as they are.
+            // The page is still removed, re-added and made the home page below.
             if (modeName == Names.Commands.SolidModeSelectionCommand)
             {
                 // The Contains checks let the same mode be chosen repeatedly without adding a
@@ -61,6 +61,19 @@ namespace Autodesk.Catalyst.Freeway.UI.MiscCommands
                 if (mHomePage.Groups.Contains(mSolidCommandsPageGroup))
                 {
                     mHomePage.Groups.Remove(mSolidCommandsPageGroup);
+                }
+
+                if (!mHomePage.Groups.Contains(mSurfaceCommandsPageGroup))
+                {
+                    mHomePage.Groups.Add(mSurfaceCommandsPageGroup);
+                }
+            }
+            else if (modeName == Names.Commands.AssemblyModeSelectionCommand)
+            {
+                // Assembly mode shows both groups, as the home page is built.
+                if (!mHomePage.Groups.Contains(mSolidCommandsPageGroup))
+                {
+                    mHomePage.Groups.Add(mSolidCommandsPageGroup);
                 }
 
                 if (!mHomePage.Groups.Contains(mSurfaceCommandsPageGroup))

@@ -137,10 +137,10 @@ public class MiscCommandsTests
         Assert.Equal(Names.Commands.SolidModeSelectionCommand, split.Items[0].UniqueIdentifier);
         Assert.Contains(home, app.ControlManager.Ribbon.Pages);
 
-        // the assembly mode is neither: the groups stay
+        // the assembly mode after it shows both groups again, as the page is built
         app.CommandManager.Commands[Names.Commands.AssemblyModeSelectionCommand].Execute();
         Assert.Contains(solid, home.Groups);
-        Assert.DoesNotContain(surface, home.Groups);
+        Assert.Contains(surface, home.Groups);
     }
 
     [Fact]
