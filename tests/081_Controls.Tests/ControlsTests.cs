@@ -159,6 +159,8 @@ public class ControlsTests
         app.ActiveDocument = doc;
         Assert.Equal(2, panel.Panes.AllowablePanes.Count);
         Assert.Same(parts, panel.Panes[0]); // ordered
+        panel.OnToolboxPaneDisplayModeChanged(PaneDisplayMode.Thumbnail); // no pane subscriber
+        Assert.Equal(PaneDisplayMode.Thumbnail, browser.DisplayMode);
     }
 
     class PaneHost : HostSupport, ISupportForToolboxPanes

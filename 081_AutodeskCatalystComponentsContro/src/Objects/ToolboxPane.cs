@@ -168,11 +168,10 @@ namespace Autodesk.Catalyst.Components.Controls.Objects
 
         public void mToolboxPanel_DisplayModeChanged(object sender, PaneDisplayModeChangedEventArgs e)
         {
-            // The mode is copied only while someone listens. With no subscriber, DisplayMode stays
-            // stale.
+            // The mode is copied whether or not someone listens, so DisplayMode follows the panel.
+            mDisplayMode = e.DisplayMode;
             if (PaneDisplayModeChanged != null)
             {
-                mDisplayMode = e.DisplayMode;
                 PaneDisplayModeChanged(this, e);
             }
         }
