@@ -148,10 +148,10 @@ namespace PriveRo.Syvotro.Common
         /// Width, Height and Depth are half-extents: these points lie one half-extent from Centre
         /// along each axis.
         /// </summary>
-        public Point3D ShowExtentBottomCentre { get { return this.directionHeight * this.Height + this.Centre; } }
+        public Point3D ShowExtentBottomCentre { get { return this.Centre - this.directionHeight * this.Height; } }
         public Point3D ShowExtentLeftCentre { get { return this.Centre - this.directionWidth * this.Width; } }
         public Point3D ShowExtentRightCentre { get { return this.directionWidth * this.Width + this.Centre; } }
-        public Point3D ShowExtentTopCentre { get { return this.Centre - this.directionHeight * this.Height; } }
+        public Point3D ShowExtentTopCentre { get { return this.directionHeight * this.Height + this.Centre; } }
 
         public Point3D ShowExtentDepthMaxCentre { get { return this.DirectionPlaneNormal * this.Depth + this.Centre; } }
         public Point3D ShowExtentDepthMinCentre { get { return this.Centre - this.DirectionPlaneNormal * this.Depth; } }
