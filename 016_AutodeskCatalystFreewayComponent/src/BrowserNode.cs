@@ -1540,11 +1540,10 @@ namespace Autodesk.Catalyst.Freeway.Components.Browser
             int objectCount = pObjs.Count;
 
             // Two ticks make one box: an even tick shows adorners with the long interval and the
-            // following odd tick blanks them with the short interval. Only even boxes show
-            // anything, so with 3 children, boxes 0, 2, 4 and 6 give k = 0, 2, 0 and 2 (box mod
-            // 4).
+            // following odd tick blanks them with the short interval, so with 3 children, boxes
+            // 0, 1, 2 and 3 give k = 0, 1, 2 and 3 (box mod 4).
             int boxNumber = mTickNum / 2;
-            if (boxNumber % 2 == 0)
+            if (mTickNum % 2 == 0)
             {
                 // A value of k = 0 shows every child at once, and k = 1..objectCount shows the
                 // single child at index k - 1. The modulus is objectCount + 1, so with no children

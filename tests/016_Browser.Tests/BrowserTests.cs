@@ -244,6 +244,49 @@ public class BrowserTests
         Assert.True(b.IsDirty());
     }
 
+    [Fact]
+    public void CyclicHighlight_EachTickOnThenOff_ShowsAllChildrenThenEachChildInTurn()
+    {
+        var app = ModellerStart.Run();
+        FreewayDocument doc = PartWithAGroupedSheet(app, out FreewayComponent s, out FreewayComponentInstance s1, out FreewaySurfaceGroup gs, out FreewayBody sh, out FreewayBody x);
+        BrowserNode row = Row(FreewayBrowserPlugIn.BrowserManager.GetBrowserControlFor(doc), s1);
+        List<PathedObject> children = row.CyclicObjectsToHighlight();
+        Assert.Equal(3, children.Count);
+        var node = new CyclingNode(row);
+        var shown = new List<object>();
+        app.EventManager.SelectionEvents.OnSelectionEventQueryHighlightAdorner += context => shown.Add(context.AdornedObject.Object);
+        var step = typeof(BrowserNode).GetMethod("ShowInCycle", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+
+        // the hover shows tick 0; the timer's ticks follow, on (even) and off (odd) in turn
+        var ticks = new List<object[]>();
+        node.HighlightObject();
+        ticks.Add(shown.ToArray());
+        for (int tick = 1; tick < 2 * (children.Count + 1); tick++)
+        {
+            shown.Clear();
+            step.Invoke(node, null);
+            ticks.Add(shown.ToArray());
+        }
+        node.OnMouseLeave();
+
+        var expected = new List<object[]> { children.Select(p => p.Object).ToArray(), new object[0] };
+        foreach (PathedObject child in children)
+        {
+            expected.Add(new[] { child.Object });
+            expected.Add(new object[0]);
+        }
+        Assert.Equal(expected, ticks);
+    }
+
+    // a node for a row's object that cycles its highlight through the row's children
+    class CyclingNode : BrowserNode
+    {
+        readonly BrowserNode mRow;
+        public CyclingNode(BrowserNode row) : base(row.Browser, row.ModelObject) { mRow = row; }
+        public override HighlightType HighlightType { get { return HighlightType.HighlightCyclic; } }
+        public override List<PathedObject> CyclicObjectsToHighlight() { return mRow.CyclicObjectsToHighlight(); }
+    }
+
     // a document whose root places part S as S:1, S holding the sheet SH in its group GS and the solid X in none, added
     // as the framework adds a document made elsewhere
     static FreewayDocument PartWithAGroupedSheet(Autodesk.Catalyst.Components.Framework.Objects.Application app, out FreewayComponent s, out FreewayComponentInstance s1, out FreewaySurfaceGroup gs, out FreewayBody sh, out FreewayBody x)
