@@ -279,6 +279,23 @@ public class DisplayTests
     }
 
     [Fact]
+    public void ColorBlendAttribute_SavedAndLoaded_KeepsItsColourAndFactor()
+    {
+        EnsureActivated();
+        var stream = new MemoryStream();
+        var saving = new StorageProvider(new StorageContext(new StorageProviderDescriptorMemory()), new BinaryWriter(stream));
+        ((IStorageProvider)saving).SaveObject("Blend", new ColorBlendAttribute(Color.Red, 0.5f));
+        saving.Close();
+
+        var loading = new StorageProvider(new StorageContext(new StorageProviderDescriptorMemory()), new BinaryReader(new MemoryStream(stream.ToArray())));
+        var loaded = (ColorBlendAttribute)((IStorageProvider)loading).LoadObject("Blend");
+        loading.Close();
+
+        Assert.Equal(Color.Red.ToArgb(), loaded.Color.ToArgb());
+        Assert.Equal(0.5f, loaded.Factor);
+    }
+
+    [Fact]
     public void Settings_AreSavedForTheUserOnDeactivate()
     {
         string home = Path.Combine(Path.GetTempPath(), "display-settings-" + Guid.NewGuid().ToString("N"));

@@ -40,19 +40,23 @@ namespace Autodesk.Catalyst.Components.Display.Attributes
             context.CurrentStream.PushBase("Attribute");
             base.Save(context);
             context.CurrentStream.PopBase();
-            // Only the colour is persisted. Factor is not saved, so it reloads as 0.
             context.CurrentStream.SaveColor("Color", mColor);
+            context.CurrentStream.SaveFloat("Factor", mFactor);
         }
 
         public override void Load(IStorageContext context)
         {
-            // Only version 0 is read. Other versions keep White and a factor of 0.
-            if ((ulong)0 == context.CurrentObject.StorageObjectVersion)
+            // Version 0 holds no factor, so it reloads as 0; version 1 adds the factor after the
+            // colour. Other versions keep White and a factor of 0.
+            ulong version = context.CurrentObject.StorageObjectVersion;
+            if ((ulong)0 == version || (ulong)1 == version)
             {
                 context.CurrentStream.PushBase("Attribute");
                 base.Load(context);
                 context.CurrentStream.PopBase();
                 context.CurrentStream.LoadColor("Color", out mColor);
+                if ((ulong)1 == version)
+                    context.CurrentStream.LoadFloat("Factor", out mFactor);
             }
         }
 

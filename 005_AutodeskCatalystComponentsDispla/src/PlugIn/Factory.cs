@@ -210,7 +210,7 @@ namespace Autodesk.Catalyst.Components.Display.PlugIn
             // either way.
             this.mRegisteredTypes.Register(this, typeof(ClippingRectangleAttribute), 0, Globals.RegisteredTypes.ClippingRectangleAttribute, kClippingRectangleAttribute);
 
-			this.mRegisteredTypes.Register(this, typeof(ColorBlendAttribute), 0u, Globals.RegisteredTypes.ColorBlendAttribute, kColorBlendAttribute);
+			this.mRegisteredTypes.Register(this, typeof(ColorBlendAttribute), 1u, Globals.RegisteredTypes.ColorBlendAttribute, kColorBlendAttribute);
 
 			this.mRegisteredTypes.Register(this, typeof(DepthLayerAttribute), 0u, Globals.RegisteredTypes.DepthLayerAttribute, kDepthLayerAttribute);
 

@@ -516,7 +516,9 @@ namespace Autodesk.Catalyst.Components.Display.PlugIn
             {
                 Initial = 0,
 
-                Current = Initial
+                StoresFactor = 1,
+
+                Current = StoresFactor
             }
 
             public enum DepthLayerAttribute
