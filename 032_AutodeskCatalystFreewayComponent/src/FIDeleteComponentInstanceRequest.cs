@@ -88,18 +88,6 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
                     List<FreewayOccurrencePath> gctOccurenceToCheck = new List<FreewayOccurrencePath>();
                     List<ulong> gctAllHandlesForRemovedTags = new List<ulong>();
 
-                    // Tag removal is recorded for undo only between these enable and disable
-                    // calls.
-                    FIDwgUtil.EnableUndoRecording();
-                    UpdateOccurrencePathOnDelete(gcInstance, gctOccurencesFound, gctOccurenceToCheck, gctAllHandlesForRemovedTags);
-                    
-                    #endregion
-
-                    // Stored so the undo transaction gets the same list the tag removal filled.
-                    mAllOccurencePathsRemoved = gctOccurenceToCheck;
-
-                    FIDwgUtil.DisableUndoRecording();
-
                     // Get the info that will be required for the undo once the instance has been deleted.
                     mInstLocation = 
                         gcInstance.Parent.ReferencedComponentInstances.FindIndex( 
@@ -111,8 +99,8 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
                     // Delete the instance from the parent component
                     bool bDelete = gcDocument.DeleteInstance( 
                         (FreewayComponentInstance)gcInstance );
-                    // When the delete fails no transaction is created, but the tags and occurrence
-                    // paths removed above have already been changed.
+                    // When the delete fails no transaction is created, and the tags and occurrence
+                    // paths are left as they were.
                     if( false == bDelete )
                     {
                         FreewayErrorCode stat = new FreewayErrorCode( 
@@ -122,6 +110,18 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
                     }
                     else
                     { 
+                        // Tag removal is recorded for undo only between these enable and disable
+                        // calls.
+                        FIDwgUtil.EnableUndoRecording();
+                        UpdateOccurrencePathOnDelete(gcInstance, gctOccurencesFound, gctOccurenceToCheck, gctAllHandlesForRemovedTags);
+                    
+                        #endregion
+
+                        // Stored so the undo transaction gets the same list the tag removal filled.
+                        mAllOccurencePathsRemoved = gctOccurenceToCheck;
+
+                        FIDwgUtil.DisableUndoRecording();
+
                         // This transaction and the one after it are created only for their side
                         // effects and are never stored in a variable.
                         FIRealDWGTransaction fiRealDWGTransaction = 

@@ -96,4 +96,28 @@ public class FIRequestsTests
         manager.UndoItems.PeekClosest().Undo();
         Assert.Same(relationship, dim.Relationship);
     }
+
+    [Fact]
+    public void DeleteComponentInstance_TheDocumentRefuses_ItsOccurrencePathsStay()
+    {
+        FreewayComponent root;
+        FreewayDocument doc = Doc(out root);
+        var top = new FreewayComponentInstance { Child = root };
+        doc.Sheet3D.Model.ComponentInstance = top;
+        // placed in the root but naming a parent that does not hold it, so the document refuses its delete
+        var instance = new FreewayComponentInstance { Child = new FreewayComponent(doc) };
+        root.ReferencedComponentInstances.Add(instance);
+        instance.Parent = new FreewayComponent(doc);
+        var path = new FreewayOccurrencePath();
+        path.Push(top);
+        path.Push(instance);
+        doc.AddOccurrencePath(path, 7);
+
+        var status = new FreewayStatus();
+        doc.ProcessChangeRequest(new FIDeleteComponentInstanceRequest(doc, root, new Autodesk.Catalyst.Components.Core.Utility.PathedObject(instance)), ref status);
+
+        Assert.False(status.IsOK());
+        Assert.Same(instance, Assert.Single(root.ReferencedComponentInstances));
+        Assert.Equal(7UL, Assert.Single(doc.OccurrenceHandles).Value);
+    }
 }
