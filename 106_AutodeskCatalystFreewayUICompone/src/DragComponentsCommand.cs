@@ -92,7 +92,7 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
             #endregion
 
             // The manipulator is removed here; removing it ends it. What stays selected gets a new
-            // one when it can still be dragged.
+            // one when it can still be dragged and the select tool is active.
             if ((context.Selection.PathedObject.Object is Entity)
                 || (context.Selection.PathedObject.Object is Autodesk.Catalyst.Components.Model.Objects.WorkGeometry)
                 || (context.Selection.PathedObject.Object is Autodesk.Catalyst.Freeway.PlugIns.Objects.SketchGeometry))
@@ -107,7 +107,9 @@ namespace Autodesk.Catalyst.Freeway.UI.ComponentsCommands
                         mLastComponentsManipulator = null;
                     }
 
-                    if (CanUseSelections(lComponentsDocument.SelectionSet))
+                    if (CanUseSelections(lComponentsDocument.SelectionSet)
+                        && (context.Document.Interactors.ActiveInteractor != null)
+                        && (context.Document.Interactors.ActiveInteractor.Command.UniqueIdentifier == Autodesk.Catalyst.Components.Interfaces.Names.Commands.CommandSelect))
                     {
                         mLastComponentsManipulator = new DragComponentsManipulator(lComponentsDocument);
                         context.Document.Manipulators.AddManipulator(mLastComponentsManipulator);
