@@ -260,19 +260,26 @@ public class DisplayTests
         Assert.IsType<KnockOutAttribute>(Factory.Instance.Create(RegisteredTypeOf<KnockOutAttribute>(), null));
     }
 
+    // the object saved to a binary stream with 015's storage and loaded back from it
+    static T SavedAndLoaded<T>(T saved) where T : class
+    {
+        var stream = new MemoryStream();
+        var saving = new StorageProvider(new StorageContext(new StorageProviderDescriptorMemory()), new BinaryWriter(stream));
+        ((IStorageProvider)saving).SaveObject("Saved", saved);
+        saving.Close();
+
+        var loading = new StorageProvider(new StorageContext(new StorageProviderDescriptorMemory()), new BinaryReader(new MemoryStream(stream.ToArray())));
+        var loaded = (T)((IStorageProvider)loading).LoadObject("Saved");
+        loading.Close();
+        return loaded;
+    }
+
     [Fact]
     public void ClipPlane_SavedInactiveAndLoaded_KeepsItsPlane()
     {
         EnsureActivated();
         var plane = new ClipPlane(NoStorage, new Plane(new Point3d(0, 0, 0), new Vector3d(0, 0, 1))) { Active = false };
-        var stream = new MemoryStream();
-        var saving = new StorageProvider(new StorageContext(new StorageProviderDescriptorMemory()), new BinaryWriter(stream));
-        ((IStorageProvider)saving).SaveObject("ClipPlane", plane);
-        saving.Close();
-
-        var loading = new StorageProvider(new StorageContext(new StorageProviderDescriptorMemory()), new BinaryReader(new MemoryStream(stream.ToArray())));
-        var loaded = (ClipPlane)((IStorageProvider)loading).LoadObject("ClipPlane");
-        loading.Close();
+        var loaded = SavedAndLoaded(plane);
 
         loaded.Active = true;
         Assert.Equal(new[] { true, false }, new[] { loaded.IsClipped(new Point3d(0, 0, -1)), loaded.IsClipped(new Point3d(0, 0, 1)) });
@@ -282,14 +289,7 @@ public class DisplayTests
     public void ColorBlendAttribute_SavedAndLoaded_KeepsItsColourAndFactor()
     {
         EnsureActivated();
-        var stream = new MemoryStream();
-        var saving = new StorageProvider(new StorageContext(new StorageProviderDescriptorMemory()), new BinaryWriter(stream));
-        ((IStorageProvider)saving).SaveObject("Blend", new ColorBlendAttribute(Color.Red, 0.5f));
-        saving.Close();
-
-        var loading = new StorageProvider(new StorageContext(new StorageProviderDescriptorMemory()), new BinaryReader(new MemoryStream(stream.ToArray())));
-        var loaded = (ColorBlendAttribute)((IStorageProvider)loading).LoadObject("Blend");
-        loading.Close();
+        var loaded = SavedAndLoaded(new ColorBlendAttribute(Color.Red, 0.5f));
 
         Assert.Equal(Color.Red.ToArgb(), loaded.Color.ToArgb());
         Assert.Equal(0.5f, loaded.Factor);
