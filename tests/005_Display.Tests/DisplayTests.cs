@@ -254,6 +254,19 @@ public class DisplayTests
     }
 
     [Fact]
+    public void Texture_Disposed_LeavesTheImageItSharesWithAnotherTexture()
+    {
+        var first = new Autodesk.Catalyst.Components.Display.Common.Texture(NoStorage, new Bitmap(4, 2));
+        var second = new Autodesk.Catalyst.Components.Display.Common.Texture(NoStorage, new Bitmap(1, 1));
+        // both hold one shared image handle, as two textures loaded with the same handle do
+        var handle = typeof(Autodesk.Catalyst.Components.Display.Common.Texture).GetField("mSharedImage", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        handle.SetValue(second, handle.GetValue(first));
+
+        first.Dispose();
+        Assert.Equal(4, second.Bitmap.Width);
+    }
+
+    [Fact]
     public void Factory_CreatesTheKnockOutAttributeItRegisters()
     {
         EnsureActivated();

@@ -286,8 +286,8 @@ namespace Autodesk.Catalyst.Components.Display.Common
         }
 
         /// <summary>
-        /// Releases the render cache first, then the held bitmap; the texture has no image
-        /// reference to it afterwards only if nothing else shares it.
+        /// Releases the render cache first, then drops the texture's handle to its image; the
+        /// bitmap stays with the shared image for any other texture holding it.
         /// </summary>
         public void Dispose()
         {
@@ -298,7 +298,7 @@ namespace Autodesk.Catalyst.Components.Display.Common
             }
             if (this.Bitmap != null)
             {
-                this.Bitmap.Dispose();
+                this.Bitmap = null;
             }
         }
 
