@@ -309,6 +309,15 @@ public class DisplayTests
     }
 
     [Fact]
+    public void Bounds_SavedEmptyAndLoaded_StayEmpty()
+    {
+        EnsureActivated();
+        var loaded = SavedAndLoaded(new Bounds(NoStorage));
+
+        Assert.True(loaded.IsEmpty, $"radius {loaded.Radius}, screen radius {loaded.ExtraScreenRadius}");
+    }
+
+    [Fact]
     public void Settings_AreSavedForTheUserOnDeactivate()
     {
         string home = Path.Combine(Path.GetTempPath(), "display-settings-" + Guid.NewGuid().ToString("N"));

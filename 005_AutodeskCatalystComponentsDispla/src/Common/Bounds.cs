@@ -794,15 +794,20 @@ namespace Autodesk.Catalyst.Components.Display.Common
             rotation.Normalize();
 
             context.CurrentStream.SaveQuaternion3f("Rotation", rotation);           
+
+            // The radius follows, as the scales give 0 for an empty bound, whose radius is -1.
+            context.CurrentStream.SaveFloat("Radius", mdRadius);
         }
         /// <summary>
         /// Load the bounds from the type context.
         /// </summary>
         public override void Load(IStorageContext context)
         {
-            // Version 1 streams hold center, screen radius, scales and rotation. Other versions
-            // hold double-precision center, radius and explicit direction vectors.
-            if (context.CurrentObject.StorageObjectVersion == 1 ) // old code with ExtraScreenRadius
+            // Version 1 streams hold center, screen radius, scales and rotation, and version 2 the
+            // radius after them. Other versions hold double-precision center, radius and explicit
+            // direction vectors.
+            ulong version = context.CurrentObject.StorageObjectVersion;
+            if (version == 1 || version == 2) // old code with ExtraScreenRadius
             {
                 Point3f ptCenter = new Point3f();
                 float extraSreenRadius = 0;
@@ -835,6 +840,9 @@ namespace Autodesk.Catalyst.Components.Display.Common
                 mdirX = (Vector3f)(mat3d.getAxis(0).normal() * 2.0 * vecHalfAxisDist.x);
                 mdirY = (Vector3f)(mat3d.getAxis(1).normal() * 2.0 * vecHalfAxisDist.y);
                 mdirZ = (Vector3f)(mat3d.getAxis(2).normal() * 2.0 * vecHalfAxisDist.z);
+
+                if (version == 2)
+                    context.CurrentStream.LoadFloat("Radius", out mdRadius);
             }
             else
             {

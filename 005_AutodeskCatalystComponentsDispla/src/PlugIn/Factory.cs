@@ -128,7 +128,7 @@ namespace Autodesk.Catalyst.Components.Display.PlugIn
 
 			this.mRegisteredTypes.Register(this, typeof(Appearance), 0u, Globals.RegisteredTypes.Appearance, kAppearance);
 
-			this.mRegisteredTypes.Register(this, typeof(Bounds), 1u, Globals.RegisteredTypes.Bounds, kBounds);
+			this.mRegisteredTypes.Register(this, typeof(Bounds), 2u, Globals.RegisteredTypes.Bounds, kBounds);
 
 			this.mRegisteredTypes.Register(this, typeof(ClipPlane), 0u, Globals.RegisteredTypes.ClipPlane, kClipPlane);
 			

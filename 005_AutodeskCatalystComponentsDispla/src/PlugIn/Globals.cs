@@ -358,7 +358,12 @@ namespace Autodesk.Catalyst.Components.Display.PlugIn
                 /// </summary>
                 V1_PackForStorage = 1,
 
-                Current = V1_PackForStorage
+                /// <summary>
+                /// The radius is stored after the rotation, so an empty bound loads empty.
+                /// </summary>
+                V2_StoresRadius = 2,
+
+                Current = V2_StoresRadius
             }
 
             public enum ClipPlane
