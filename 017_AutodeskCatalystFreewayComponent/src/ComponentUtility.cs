@@ -429,16 +429,20 @@ namespace Autodesk.Catalyst.Freeway.Components.ComponentUtility
                 Point3d minThisComponent = new Point3d();
                 Point3d maxThisComponent = new Point3d();
                 FIBodyUtility.GetBodiesExtent(listBodyIds, ref minThisComponent, ref maxThisComponent);
-                // transform to root space
-                minThisComponent = xformIn * minThisComponent;
-                maxThisComponent = xformIn * maxThisComponent;
-                // grow total size of document
-                if (minThisComponent.x < minPoint.x) minPoint.x = minThisComponent.x;
-                if (minThisComponent.y < minPoint.y) minPoint.y = minThisComponent.y;
-                if (minThisComponent.z < minPoint.z) minPoint.z = minThisComponent.z;
-                if (maxThisComponent.x > maxPoint.x) maxPoint.x = maxThisComponent.x;
-                if (maxThisComponent.y > maxPoint.y) maxPoint.y = maxThisComponent.y;
-                if (maxThisComponent.z > maxPoint.z) maxPoint.z = maxThisComponent.z;
+                // transform all eight corners to root space, as two opposite corners of a turned
+                // box do not bound it
+                for (int corner = 0; corner < 8; corner++)
+                {
+                    Point3d cornerPoint = xformIn * new Point3d((corner & 1) == 0 ? minThisComponent.x : maxThisComponent.x,
+                        (corner & 2) == 0 ? minThisComponent.y : maxThisComponent.y, (corner & 4) == 0 ? minThisComponent.z : maxThisComponent.z);
+                    // grow total size of document
+                    if (cornerPoint.x < minPoint.x) minPoint.x = cornerPoint.x;
+                    if (cornerPoint.y < minPoint.y) minPoint.y = cornerPoint.y;
+                    if (cornerPoint.z < minPoint.z) minPoint.z = cornerPoint.z;
+                    if (cornerPoint.x > maxPoint.x) maxPoint.x = cornerPoint.x;
+                    if (cornerPoint.y > maxPoint.y) maxPoint.y = cornerPoint.y;
+                    if (cornerPoint.z > maxPoint.z) maxPoint.z = cornerPoint.z;
+                }
             }
         }
         #endregion //End of "Component"
