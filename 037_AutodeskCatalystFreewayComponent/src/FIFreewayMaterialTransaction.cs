@@ -65,9 +65,8 @@ public class FIFreewayMaterialTransaction : FIFreewayTransaction
 
 
 	/// <summary>
-	/// A null or empty dictionary leaves the document's current value unchanged, so an empty old
-	/// state cannot be restored. The resolution dictionary has no old counterpart and is not
-	/// touched here.
+	/// A null dictionary (never recorded) leaves the document's current value unchanged; an empty
+	/// one is restored. The resolution dictionary has no old counterpart and is not touched here.
 	/// </summary>
 	public override void Undo()
 	{
@@ -75,14 +74,14 @@ public class FIFreewayMaterialTransaction : FIFreewayTransaction
 
 		// 实体材质
 		Dictionary<TagIdType, ProteinMaterial> gcOldDefinedAppearanceDic = this.mgcOldEntityAppearanceDic;
-		if (!(gcOldDefinedAppearanceDic == null) && gcOldDefinedAppearanceDic.Count != 0)
+		if (!(gcOldDefinedAppearanceDic == null))
 		{
 			gcFreewayDocument.EntityAppearanceDic = this.mgcOldEntityAppearanceDic;
 		}
 
 		// 实体物理属性
 		Dictionary<TagIdType, PhysicalProperty> gcOldDefinedPhysicalProDic = this.mgcOldEntityPhysicalProDic;
-		if (!(gcOldDefinedPhysicalProDic == null) && gcOldDefinedPhysicalProDic.Count != 0)
+		if (!(gcOldDefinedPhysicalProDic == null))
 		{
 			gcFreewayDocument.EntityPhysicalProDic = this.mgcOldEntityPhysicalProDic;
 		}
@@ -95,14 +94,14 @@ public class FIFreewayMaterialTransaction : FIFreewayTransaction
 
 		// 实体材质
 		Dictionary<TagIdType, ProteinMaterial> gcDefinedAppearanceDic = this.mgcNewEntityAppearanceDic;
-		if (!(gcDefinedAppearanceDic == null) && gcDefinedAppearanceDic.Count != 0)
+		if (!(gcDefinedAppearanceDic == null))
 		{
 			gcFreewayDocument.EntityAppearanceDic = this.mgcNewEntityAppearanceDic;
 		}
 
 		// 实体物理属性
 		Dictionary<TagIdType, PhysicalProperty> gcDefinedPhysicalProDic = this.mgcNewEntityPhysicalProDic;
-		if (!(gcDefinedPhysicalProDic == null) && gcDefinedPhysicalProDic.Count != 0)
+		if (!(gcDefinedPhysicalProDic == null))
 		{
 			gcFreewayDocument.EntityPhysicalProDic = this.mgcNewEntityPhysicalProDic;
 		}

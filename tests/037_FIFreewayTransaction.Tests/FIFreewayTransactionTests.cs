@@ -49,15 +49,15 @@ public class FIFreewayTransactionTests
     }
 
     [Fact]
-    public void MaterialRecord_AnEmptyOldStateIsNotRestored()
+    public void MaterialRecord_Undo_RestoresAnEmptyOldState()
     {
         var doc = new FreewayDocument();
-        var current = new Dictionary<TagIdType, PhysicalProperty> { { new TagIdType(1, 0), new PhysicalProperty() } };
-        doc.EntityPhysicalProDic = current;
+        var before = new Dictionary<TagIdType, PhysicalProperty>();
+        doc.EntityPhysicalProDic = new Dictionary<TagIdType, PhysicalProperty> { { new TagIdType(1, 0), new PhysicalProperty() } };
         var record = new FIFreewayMaterialTransaction(doc, false);
-        record.SetOldEntityPhysicalProDic(new Dictionary<TagIdType, PhysicalProperty>());
+        record.SetOldEntityPhysicalProDic(before);
         record.Undo();
-        Assert.Same(current, doc.EntityPhysicalProDic);
+        Assert.Same(before, doc.EntityPhysicalProDic);
     }
 
     [Fact]
