@@ -522,8 +522,11 @@ namespace Autodesk.Catalyst.Components.IO
 			}
 			else
 			{
-				// String length is a 7-bit-encoded prefix, so no size is known in advance; bytes
-				// are decoded through FillBuffer and Read as the base requests them.
+				// String length is a 7-bit-encoded prefix, and the base reads the string bytes
+				// straight from the stream, so the prefix is read first and that many bytes decoded.
+				PushPosition();
+				SecureDecodedStream(Read7BitEncodedInt());
+				PopPosition();
 				return base.ReadString();
 			}
 		}

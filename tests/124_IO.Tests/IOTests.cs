@@ -65,6 +65,29 @@ public class IOTests
         Assert.Equal("after", reader.ReadString());
     }
 
+    // A string that runs past the bytes decoded so far (streaming zlib codec) is read whole.
+    [Fact]
+    public void CodecSection_StringPastTheDecodedBytes_ReadsWhole()
+    {
+        var random = new System.Random(1);
+        string text = new string(Enumerable.Range(0, 20000).Select(i => (char)('a' + random.Next(26))).ToArray());
+        var stream = new MemoryStream();
+        var writer = new BinaryWriter(stream);
+        ICodec codec = new _Codec();
+        codec.Encoder.EncoderInitialize();
+        writer.PushCodec(codec);
+        writer.Write(text);
+        writer.PopCodec();
+        int length = (int)writer.Position;
+        Assert.True(length > 8192); // more than one decoding pass
+
+        stream.Position = 0;
+        var reader = new BinaryReader(stream);
+        codec.Decoder.DecoderInitialize();
+        reader.PushCodec(codec, length);
+        Assert.Equal(text, reader.ReadString());
+    }
+
     // A single byte written inside a codec section goes into the section with the rest.
     [Fact]
     public void CodecSection_SingleByte_ReadsBackInPlace()
