@@ -96,6 +96,9 @@ namespace Autodesk.Catalyst.Components.IO
 
 		private void EndCodec()
 		{
+			// Decodes any encoded input still left, so the source reader goes on after the whole
+			// section and the decoder is finished.
+			SecureDecodedStream(int.MaxValue);
 		}
 
 		private void SecureDecodedStream(int nBytes)

@@ -88,6 +88,32 @@ public class IOTests
         Assert.Equal(text, reader.ReadString());
     }
 
+    // A codec popped before its section is read to the end leaves the reader after the section.
+    [Fact]
+    public void CodecSection_PoppedBeforeItsEnd_ReadsOnAfterIt()
+    {
+        byte[] payload = new byte[20000];
+        new System.Random(1).NextBytes(payload);
+        var stream = new MemoryStream();
+        var writer = new BinaryWriter(stream);
+        ICodec codec = new _Codec();
+        codec.Encoder.EncoderInitialize();
+        writer.PushCodec(codec);
+        writer.Write(7);
+        writer.Write(payload);
+        writer.PopCodec();
+        int length = (int)writer.Position;
+        writer.Write("after");
+
+        stream.Position = 0;
+        var reader = new BinaryReader(stream);
+        codec.Decoder.DecoderInitialize();
+        reader.PushCodec(codec, length);
+        Assert.Equal(7, reader.ReadInt32());
+        reader.PopCodec();
+        Assert.Equal("after", reader.ReadString());
+    }
+
     // A single byte written inside a codec section goes into the section with the rest.
     [Fact]
     public void CodecSection_SingleByte_ReadsBackInPlace()
