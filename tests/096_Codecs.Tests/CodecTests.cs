@@ -68,6 +68,31 @@ public class CodecTests
     }
 
     [Fact]
+    public void DirectZlibCodec_CorruptInput_ThrowsIOException()
+    {
+        byte[] text = Encoding.ASCII.GetBytes(string.Concat(Enumerable.Range(0, 3000).Select(i => i + " ")));
+        ICodec codec = new _Codec();
+        var packed = new MemoryStream();
+        codec.Encoder.EncoderInitialize();
+        CodecContext context = codec.Encoder.EncoderBegin();
+        context.Source = new MemoryStream(text);
+        context.SourceBytes = text.Length;
+        context.Target = packed;
+        codec.Encoder.Encode(context);
+        codec.Encoder.EncoderFinish(context);
+        byte[] corrupt = packed.ToArray();
+        for (int i = corrupt.Length / 2; i < corrupt.Length / 2 + 16; i++)
+            corrupt[i] = 0xFF;
+
+        codec.Decoder.DecoderInitialize();
+        context = codec.Decoder.DecoderBegin();
+        context.Source = new MemoryStream(corrupt);
+        context.SourceBytes = corrupt.Length;
+        context.Target = new MemoryStream();
+        Assert.Throws<IOException>(() => codec.Decoder.Decode(context));
+    }
+
+    [Fact]
     public void StorageCodec_SourceShorterThanSourceBytes_StopsAtItsEnd()
     {
         byte[] text = Encoding.ASCII.GetBytes("a short block");

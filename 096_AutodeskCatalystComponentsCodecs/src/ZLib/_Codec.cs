@@ -143,6 +143,11 @@ namespace Autodesk.Catalyst.Components.Codecs.ZLib
                totalBytesRead += (int)mZStream.total_in;
             }
          }
+
+         // A negative result means corrupt or cut-off input; it is reported, not passed on as
+         // shorter output.
+         if (zipResult < 0)
+            throw new System.IO.IOException("Error inflating the compressed data.");
       }
 
        void ICodecDecoder.DecoderFinish(CodecContext context)
