@@ -374,9 +374,9 @@ namespace Autodesk.Catalyst.Components.IO
 			}
 			else
 			{
-				// Two bytes per char; with multibyte encodings this may decode less than needed,
-				// and the base then reads only what is present.
-				SecureDecodedStream(2 * count);
+				// The encoding's most bytes for count chars, so multibyte text is decoded whole
+				// before the base reads it.
+				SecureDecodedStream(mEncoding.GetMaxByteCount(count));
 				return base.ReadChars(count);
 			}
 		}

@@ -88,6 +88,28 @@ public class IOTests
         Assert.Equal(text, reader.ReadString());
     }
 
+    // Characters of three UTF-8 bytes that run past the bytes decoded so far are read whole.
+    [Fact]
+    public void CodecSection_CharsPastTheDecodedBytes_ReadWhole()
+    {
+        var random = new System.Random(1);
+        char[] text = Enumerable.Range(0, 10000).Select(i => (char)(0x4E00 + random.Next(1000))).ToArray();
+        var stream = new MemoryStream();
+        var writer = new BinaryWriter(stream);
+        ICodec codec = new _Codec();
+        codec.Encoder.EncoderInitialize();
+        writer.PushCodec(codec);
+        writer.Write(text);
+        writer.PopCodec();
+        int length = (int)writer.Position;
+
+        stream.Position = 0;
+        var reader = new BinaryReader(stream);
+        codec.Decoder.DecoderInitialize();
+        reader.PushCodec(codec, length);
+        Assert.Equal(text, reader.ReadChars(text.Length));
+    }
+
     // A codec popped before its section is read to the end leaves the reader after the section.
     [Fact]
     public void CodecSection_PoppedBeforeItsEnd_ReadsOnAfterIt()
