@@ -684,16 +684,16 @@ namespace Autodesk.Catalyst.Components.IO
                     // Scan forward till either we have a match, or EOS has occurred.
                     while (-1 == result && !EndOfStream)
                     {
-                        // Each mismatch continues from the byte after the one that failed, not
-                        // from one past the match start, so overlapping partial matches can be
-                        // missed.
-                        for (int nByte = 0; nByte < pattern.Length && !EndOfStream; nByte++)
+                        // Each mismatch, or the end of the stream before the whole pattern,
+                        // continues from one past the match start, so overlapping matches are found.
+                        for (int nByte = 0; nByte < pattern.Length; nByte++)
                         {
                             if (0 == nByte)
                                 result = Position;
 
-                            if (pattern[nByte] != ReadByte())
+                            if (EndOfStream || pattern[nByte] != ReadByte())
                             {
+                                Position = result + 1;
                                 result = -1;
 
                                 break;
@@ -704,7 +704,8 @@ namespace Autodesk.Catalyst.Components.IO
                     break;
                 case Direction.Backward:
 
-                    while (-1 == result && 0 != Position)
+                    // Only candidates that start at or after the stream's start are compared.
+                    while (-1 == result && pattern.Length <= Position)
                     {
                         for (int nByte = 0; nByte < pattern.Length && 0 != Position; nByte++)
                         {
@@ -724,6 +725,8 @@ namespace Autodesk.Catalyst.Components.IO
 
                             if (pattern[pattern.Length - nByte - 1] != nValue)
                             {
+                                // The next candidate ends one byte before this one.
+                                Position = result + pattern.Length - 1;
                                 result = -1;
 
                                 break;

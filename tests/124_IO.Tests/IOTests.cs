@@ -28,6 +28,20 @@ public class IOTests
         Assert.Equal(6, reader.Position);
     }
 
+    // After a partial match each search goes on from the next candidate, and never returns a partial one.
+    [Fact]
+    public void Reader_FindAfterAPartialMatch_FindsTheNextCandidate()
+    {
+        var reader = new BinaryReader(new MemoryStream(new byte[] { 1, 1, 2, 2, 0, 1 }));
+        Assert.Equal(1, reader.Find(new byte[] { 1, 2 }, Direction.Forward));
+        reader.Position = 3;
+        Assert.Equal(-1, reader.Find(new byte[] { 0, 1, 2 }, Direction.Forward));
+        reader.Position = 4;
+        Assert.Equal(1, reader.Find(new byte[] { 1, 2 }, Direction.Backward));
+        reader.Position = 1;
+        Assert.Equal(-1, reader.Find(new byte[] { 0, 0, 1 }, Direction.Backward));
+    }
+
     // The storage stream's shape (part 015): a length slot, a compressed section, then plain data.
     [Fact]
     public void CodecSection_WrittenCompressed_ReadsBack()
