@@ -123,6 +123,9 @@ namespace Autodesk.Catalyst.Components.IO
 
 				mDecodingContext.SourceBytes = (int)Math.Min(nSourceBytes, mDecodingBytesRemaining);
 
+				// A source that is itself a decoding reader first decodes the bytes this pass reads.
+				mDecodingSource.SecureDecodedStream(mDecodingContext.SourceBytes);
+
 				DecodingCodec.Decoder.Decode(mDecodingContext);
 
 				// Counts down by the number of source bytes the decoder reports consuming.

@@ -150,6 +150,32 @@ public class IOTests
         Assert.Equal("after", reader.ReadString());
     }
 
+    // A codec section at the start of another reads back through both decoders.
+    [Fact]
+    public void CodecSection_Nested_ReadsBack()
+    {
+        var stream = new MemoryStream();
+        var writer = new BinaryWriter(stream);
+        ICodec outer = new Codec(), inner = new Codec();
+        outer.Encoder.EncoderInitialize();
+        inner.Encoder.EncoderInitialize();
+        writer.PushCodec(outer);
+        writer.PushCodec(inner);
+        writer.Write(12345);
+        writer.PopCodec();
+        int innerLength = (int)writer.Position;
+        writer.PopCodec();
+        int length = (int)writer.Position;
+
+        stream.Position = 0;
+        var reader = new BinaryReader(stream);
+        outer.Decoder.DecoderInitialize();
+        inner.Decoder.DecoderInitialize();
+        reader.PushCodec(outer, length);
+        reader.PushCodec(inner, innerLength);
+        Assert.Equal(12345, reader.ReadInt32());
+    }
+
     // A single byte written inside a codec section goes into the section with the rest.
     [Fact]
     public void CodecSection_SingleByte_ReadsBackInPlace()
