@@ -42,6 +42,27 @@ public class OBJReaderTests : IDisposable
     }
 
     [Fact]
+    public void Read_RelativeIndicesCountBackFromTheLastRead_AMissingOneStaysMissing()
+    {
+        Directory.CreateDirectory(dir);
+        string obj = Path.Combine(dir, "tri.obj");
+        File.WriteAllText(obj, "v 0 0 0\nv 1 0 0\nv 0 1 0\nvt 0 0\nvt 1 0\nvt 0 1\nvn 0 0 1\n" +
+            "g abs\nf 1/1/1 2/2/1 3/3/1\ng rel\nf -3/-3/-1 -2/-2/-1 -1/-1/-1\ng bare\nf -3//-1 -2//-1 -1//-1\n");
+
+        var reader = new OBJReader();
+        Assert.True(reader.Read(obj));
+
+        OBJFace abs = reader.OBJGroups["<def>/abs"].m_mapMat2Face["<def>"];
+        OBJFace rel = reader.OBJGroups["<def>/rel"].m_mapMat2Face["<def>"];
+        OBJFace bare = reader.OBJGroups["<def>/bare"].m_mapMat2Face["<def>"];
+        Assert.Equal(abs.Vertices, rel.Vertices); // -1 is the last element, as 3 (or 1 for the one normal)
+        Assert.Equal(abs.UVs, rel.UVs);
+        Assert.Equal(abs.Normals, rel.Normals);
+        Assert.Equal(abs.Vertices, bare.Vertices);
+        Assert.Empty(bare.UVs); // the omitted UV index gives no UV
+    }
+
+    [Fact]
     public void Read_JoinsOnlyTrailingBackslashes_AndARepeatedObjectKeepsItsFaces()
     {
         Directory.CreateDirectory(dir);

@@ -337,11 +337,17 @@ namespace Autodesk.Catalyst.PlugIns.Translators.OBJ
         {            
             string[] arrLine = sFace.Split('/');
             int[] arrData = new int[3];
-            arrData[0] = (arrLine.Length > 0 && !string.IsNullOrEmpty(arrLine[0]) ? Util.parseInt(arrLine[0]) : -1) - 1;          //vertex index
-            arrData[1] = (arrLine.Length > 1 && !string.IsNullOrEmpty(arrLine[1]) ? Util.parseInt(arrLine[1]) : -1) - 1;          //UV index
-            arrData[2] = (arrLine.Length > 2 && !string.IsNullOrEmpty(arrLine[2]) ? Util.parseInt(arrLine[2]) : -1) - 1;          //normal index
+            arrData[0] = (arrLine.Length > 0 && !string.IsNullOrEmpty(arrLine[0]) ? AbsIndex(Util.parseInt(arrLine[0]), m_Vertices.Count) : -1) - 1;          //vertex index
+            arrData[1] = (arrLine.Length > 1 && !string.IsNullOrEmpty(arrLine[1]) ? AbsIndex(Util.parseInt(arrLine[1]), m_UVs.Count) : -1) - 1;          //UV index
+            arrData[2] = (arrLine.Length > 2 && !string.IsNullOrEmpty(arrLine[2]) ? AbsIndex(Util.parseInt(arrLine[2]), m_Normals.Count) : -1) - 1;          //normal index
 
             return arrData;
+        }
+
+        //A negative index counts back from the last one read so far: -1 is nCount (1-based).
+        private int AbsIndex(int nIndex, int nCount)
+        {
+            return nIndex < 0 ? nCount + 1 + nIndex : nIndex;
         }
 
         private void LoadMaterials(string sOBJFileName,string sMTLFileName)
