@@ -24,7 +24,7 @@ public class STEPTranslatorTests
     }
 
     [Fact]
-    public void Start_ListsTheTranslator_OpenMakesADocument()
+    public void Start_ListsTheTranslator_OpenAndImportOfAFileNotReadFail()
     {
         Application application = Start();
         Assert.Contains(application.Translators, t => t.UniqueIdentifier == "STEP Translator" && t.FileFilterExtensions == "*.stp;*.step"
@@ -34,10 +34,13 @@ public class STEPTranslatorTests
         TranslatorOpenOptions options = translator.CreateOpenOptions();
         options.FileName = SmallFile("part20a.stp");
         // Open first switches off the current drawing database (025's native stand-in: none is open), then reads the
-        // file into a new document
+        // file into a new document; the kernel's stand-in (no STEP reader) does not read it, and the open says so
         TranslatorOpenResults results = translator.Open(options);
-        Assert.True(results.Succeeded);
-        Assert.Single(results.Documents);
+        Assert.False(results.Succeeded);
+        application.ActiveDocument = (FreewayDocument)Assert.Single(results.Documents);
+        TranslatorImportOptions import = translator.CreateImportOptions();
+        import.FileName = options.FileName;
+        Assert.False(translator.Import(import).Succeeded);
     }
 
     [Fact]

@@ -127,8 +127,7 @@ namespace Autodesk.Catalyst.Freeway.Translators.STEP
 
         TranslatorOpenResults ITranslatorOpen.Open(TranslatorOpenOptions options)
         {
-            // Open, Save and Export always report success. The FreewayStatus filled in by the
-            // request is never read.
+            // Open reports the FreewayStatus filled in by the request: a file not read fails.
             TranslatorOpenResults results = new TranslatorOpenResults(true);
 
             // Deactivates the current drawing database before the new document is created.
@@ -156,6 +155,7 @@ namespace Autodesk.Catalyst.Freeway.Translators.STEP
                 // The false flag marks this as opening a whole file. Import passes true to bring a
                 // file into an existing document.
                 pDocument.ProcessChangeRequest(new FISTEPImportRequest(pDocument, pFreewayComponent, options.FileName, false), ref status);
+                results.Succeeded = status.IsOK();
                 results.Documents.Add(pDocument);
 
                 ((Document)pDocument).MDIChild.Cursor = prevCursor;
@@ -261,9 +261,9 @@ namespace Autodesk.Catalyst.Freeway.Translators.STEP
                 ((Document)pDocument).MDIChild.Cursor = prevCursor;
                 translationSupport.EndTranslation();
 
-                // Replaces the results so the caller receives the component instance the request
-                // inserted.
-                results = new TranslatorImportResults(true, request.GetInsertedComponentInstance());
+                // Replaces the results so the caller receives the request's outcome and the
+                // component instance it inserted.
+                results = new TranslatorImportResults(status.IsOK(), request.GetInsertedComponentInstance());
             }
 
             return (results);
