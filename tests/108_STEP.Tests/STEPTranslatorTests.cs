@@ -70,6 +70,21 @@ public class STEPTranslatorTests
         Assert.False(document.Translating);
     }
     [Fact]
+    public void SaveAndExportToAFolderNotThere_Fail()
+    {
+        Application application = Start();
+        var document = (FreewayDocument)application.Documents.Add(Globals.RegisteredTypes.FreewayDocument);
+        string file = Path.Combine(Path.GetTempPath(), "no-folder-20a", "save20a.stp");
+        ITranslator step = new Autodesk.Catalyst.Freeway.Translators.STEP.STEPTranslator();
+        Assert.False(step.TranslatorForSave.Save(new TranslatorSaveOptions { Document = document, FileName = file }).Succeeded);
+        Translator translator = application.Translators.GetTranslatorForFilename("part.stp");
+        var export = translator.CreateExportOptions();
+        export.Document = document;
+        export.FileName = file;
+        Assert.False(translator.Export(export).Succeeded);
+    }
+
+    [Fact]
     public void Requests_GoThroughTheKernelsTranslator_AFileItDoesNotReadOrWriteFailsTheStatus()
     {
         Start();

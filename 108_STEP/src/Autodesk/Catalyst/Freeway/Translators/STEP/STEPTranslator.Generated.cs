@@ -206,6 +206,7 @@ namespace Autodesk.Catalyst.Freeway.Translators.STEP
                 // The model's component is passed back as a FreewayComponent; the local variable
                 // is typed as its base ComponentDefinition.
                 pDocument.ProcessChangeRequest(new FISTEPExportRequest(pDocument, pFreewayComponent as FreewayComponent, options.FileName), ref status);
+                results.Succeeded = status.IsOK();
 
                 ((Document)pDocument).MDIChild.Cursor = prevCursor;
             }
@@ -305,6 +306,8 @@ namespace Autodesk.Catalyst.Freeway.Translators.STEP
                 pDocument.ProcessChangeRequest(new FISTEPExportRequest(pDocument, pFreewayComponent as FreewayComponent, options.FileName), ref status);
 
                 ((Document)pDocument).MDIChild.Cursor = prevCursor;
+                if (!status.IsOK())
+                    return (new TranslatorExportResults(false));
             }
 
             return (new TranslatorExportResults(true));
