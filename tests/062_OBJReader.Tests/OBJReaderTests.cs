@@ -63,6 +63,19 @@ public class OBJReaderTests : IDisposable
     }
 
     [Fact]
+    public void Read_KeepsTheLettersOfObjectAndGroupNames()
+    {
+        Directory.CreateDirectory(dir);
+        string obj = Path.Combine(dir, "names.obj");
+        File.WriteAllText(obj, "v 0 0 0\nv 1 0 0\nv 0 1 0\no Two boxes\ng big dog\nf 1 2 3\n");
+
+        var reader = new OBJReader();
+        Assert.True(reader.Read(obj));
+
+        Assert.Equal(new[] { "big_dog" }, Assert.Single(reader.OBJObjects, o => o.Key == "Two boxes").Value);
+    }
+
+    [Fact]
     public void Read_JoinsOnlyTrailingBackslashes_AndARepeatedObjectKeepsItsFaces()
     {
         Directory.CreateDirectory(dir);

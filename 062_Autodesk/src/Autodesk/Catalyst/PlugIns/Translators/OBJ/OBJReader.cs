@@ -239,7 +239,7 @@ namespace Autodesk.Catalyst.PlugIns.Translators.OBJ
                     else if (arrSplitLine[0].Equals("o"))
                     {
                         // Repeating an object name resumes its existing group list and default group.
-                        sCurObject = sLine.Replace("o ", "");
+                        sCurObject = sLine.Substring(2);
                         sCurGroup = sCurObject + "/" + csDefGroup;
                         if (!m_mapObjects.ContainsKey(sCurObject))
                         {
@@ -253,7 +253,7 @@ namespace Autodesk.Catalyst.PlugIns.Translators.OBJ
                     //Group
                     else if (arrSplitLine[0].Equals("g"))
                     {
-                        string sGroupName = sLine.Replace("g ", "");
+                        string sGroupName = sLine.Substring(2);
                         //Note:Group names can have white spaces.                        
                         sGroupName = System.Text.RegularExpressions.Regex.Replace(sGroupName, @"\s+", "_");
                         //Note:Group names can have repeating names.
