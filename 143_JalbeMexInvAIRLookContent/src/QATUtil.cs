@@ -695,10 +695,9 @@ namespace JalbeMex.InvAIRLookContent
                     }
                 }
             }
-            // An empty ribbon name skips the creation block and then fails on this lookup with a
-            // KeyNotFoundException. A resource that is not a QuickAccessToolBarSource also reaches
-            // here uncached and fails the same way.
-            QuickAccessToolBarSource qatSource = s_qatSources[ribbon];
+            // An empty ribbon name skips the creation block and finds no source here, and so does
+            // a resource that is not a QuickAccessToolBarSource: both give null.
+            QuickAccessToolBarSource qatSource = GetAvailabeQatSource(ribbon);
             // Loading runs only when a customization string or cached states are requested; a
             // plain lookup returns the source as cached.
             if (strCustomizeXmlString != null || bFromCachedStates)
