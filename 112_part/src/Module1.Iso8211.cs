@@ -215,12 +215,14 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The iterator is positioned at the lower bound, the first element whose key is not less than
-	/// _Keyval. It is built into the caller-supplied _It, and that same pointer is returned.
+	/// The iterator is positioned at the element whose key equals _Keyval, or at the end (the tree's
+	/// head) when the lower bound is the end or its key is greater. It is built into the
+	/// caller-supplied _It, and that same pointer is returned.
 	/// </summary>
 	internal unsafe static std.KeyTree.iterator* TreeFind(std.KeyTree* tree, std.KeyTree.iterator* _It, std.TreeKey* _Keyval)
 	{
-		TreeIteratorConstruct(_It, TreeLowerBound(tree, _Keyval), tree);
+		std.KeyTreeNodes._Node* _Where = TreeLowerBound(tree, _Keyval);
+		TreeIteratorConstruct(_It, _Where == TreeHead(tree) || KeyLess(_Keyval, NodeKey(_Where)) ? TreeHead(tree) : _Where, tree);
 		std.KeyTree.iterator* result = _It;
 		return result;
 	}

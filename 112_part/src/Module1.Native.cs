@@ -172,6 +172,7 @@ internal unsafe partial class Module1
 	[DllImport(NativeModule)] internal static extern void TreeConstIteratorConstruct(std.KeyTree.const_iterator* p0, std.KeyTreeNodes._Node* p1, std.KeyTree* p2);
 	[DllImport(NativeModule)] internal static extern std.TreeValue* TreeConstIteratorDereference(std.KeyTree.const_iterator* p0);
 	[DllImport(NativeModule)] internal static extern void TreeConstIteratorStep(std.KeyTree.const_iterator* p0);
+	[DllImport(NativeModule)] internal static extern std.KeyTreeNodes._Node* TreeHead(std.KeyTree* p0);
 	[DllImport(NativeModule)] internal static extern void TreeIteratorConstruct(std.KeyTree.iterator* p0, std.KeyTreeNodes._Node* p1, std.KeyTree* p2);
 	[DllImport(NativeModule)] internal static extern std.KeyTreeNodes._Node* TreeLowerBound(std.KeyTree* p0, std.TreeKey* p1);
 	[DllImport(NativeModule)] internal static extern sbyte* UninitializedCopyChars(sbyte* p0, sbyte* p1, sbyte* p2, std.CharAllocator* p3);
