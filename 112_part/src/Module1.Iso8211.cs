@@ -385,11 +385,13 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Const counterpart of TreeFind. It uses the same lower-bound positioning and writes into _It.
+	/// Const counterpart of TreeFind. It gives the same element, or the end for a missing key, and
+	/// writes into _It.
 	/// </summary>
 	internal unsafe static std.KeyTree.const_iterator* TreeFind(std.KeyTree* tree, std.KeyTree.const_iterator* _It, std.TreeKey* _Keyval)
 	{
-		TreeConstIteratorConstruct(_It, TreeLowerBound(tree, _Keyval), tree);
+		std.KeyTreeNodes._Node* _Where = TreeLowerBound(tree, _Keyval);
+		TreeConstIteratorConstruct(_It, _Where == TreeHead(tree) || KeyLess(_Keyval, NodeKey(_Where)) ? TreeHead(tree) : _Where, tree);
 		std.KeyTree.const_iterator* result = _It;
 		return result;
 	}
