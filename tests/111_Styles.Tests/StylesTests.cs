@@ -86,6 +86,16 @@ public class StylesTests
     }
 
     [Fact]
+    public void StyleAdorner_BoundToAStyle_TakesItsAttributesFromIt()
+    {
+        var style = new SmoothShadedStyle(new Document(NoStorage)) { GrayScale = true };
+
+        Attributes attributes = new Autodesk.Catalyst.Components.Styles.Adorners.RenderingStyleAdornerSmoothShaded(new PathedObject(style)).Attributes;
+
+        Assert.Contains(attributes.OfType<ShaderAttribute>(), a => a.ShaderId == Grayscale.kUniqueIdentifier);
+    }
+
+    [Fact]
     public void StyleAdorner_OnANode_AddsTheStyleAndTakesItOff()
     {
         var box = new Instance(Geometry.CreateBox(NoStorage, new Point3d(0, 0, 0), 1));

@@ -36,6 +36,7 @@ namespace Autodesk.Catalyst.Components.Styles.Adorners
         public RenderingStyleAdornerBasicIllustration(PathedObject adornedObject)
             : base(adornedObject)
         {
+            mStyle = adornedObject.Object as BasicIllustrationStyle;
         }
 
         /// <summary>

@@ -18,6 +18,7 @@ namespace Autodesk.Catalyst.Components.Styles.Adorners
 		public RenderingStyleAdornerPosterizedIllustration(PathedObject adornedObject)
 			: base(adornedObject)
 		{
+			mStyle = adornedObject.Object as PosterizedIllustrationStyle;
 		}
 
 		public RenderingStyleAdornerPosterizedIllustration(PathedObject adornedObject, PosterizedIllustrationStyle style)

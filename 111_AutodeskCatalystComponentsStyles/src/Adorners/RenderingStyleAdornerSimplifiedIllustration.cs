@@ -32,6 +32,7 @@ namespace Autodesk.Catalyst.Components.Styles.Adorners
         public RenderingStyleAdornerSimplifiedIllustration(PathedObject adornedObject)
             : base(adornedObject)
         {
+            mStyle = adornedObject.Object as SimplifiedIllustrationStyle;
         }
 
         /// <summary>

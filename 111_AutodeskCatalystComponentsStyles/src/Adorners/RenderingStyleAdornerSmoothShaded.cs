@@ -20,8 +20,8 @@ namespace Autodesk.Catalyst.Components.Styles.Adorners
     public class RenderingStyleAdornerSmoothShaded : RenderingStyleAdorner
     {
         /// <summary>
-        /// This is null when the single-argument constructor is used. GetStyleAttributes then
-        /// dereferences it, so that path needs the style set some other way.
+        /// The style this adorner represents: the one passed in, or, with the single-argument
+        /// constructor, the adorned object itself.
         /// </summary>
         private SmoothShadedStyle mStyle;
         /// <summary>
@@ -30,6 +30,7 @@ namespace Autodesk.Catalyst.Components.Styles.Adorners
         public RenderingStyleAdornerSmoothShaded(PathedObject adornedObject)
             : base(adornedObject)
         {
+            mStyle = adornedObject.Object as SmoothShadedStyle;
         }
         /// <summary>
         /// Constructor used when setting the style
