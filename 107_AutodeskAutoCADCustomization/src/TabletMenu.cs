@@ -210,9 +210,9 @@ using System.Xml.Serialization;
             // issue a new UID when CustomizationSection.IssueUID() returns 
             // a different string than the value parameter.
             m_uid = CustomizationSection.UIDTable.IssueUID (value, GetUIDPrefix(), this);
-            // The table gave back a different ID than the one asked for, so the element counts as
-            // changed.
-            if ( m_uid != value ) {
+            // The ID changed, to the one asked for or to one the table gave instead, so the element
+            // counts as changed.
+            if ( m_uid != oldUID ) {
               UpdateRevision();
             }
             // Changing the ElementID - means first removing the old UID

@@ -73,6 +73,17 @@ public class CustomizationTests : IDisposable
     }
 
     [Fact]
+    public void RenamedElementIsStampedAsUserModified()
+    {
+        CustomizationSection cs = Load();
+        TabletMenu menu = cs.MenuGroup.TabletMenus[0];
+        menu.ElementID = "TM_FREE";
+        Assert.Equal("TM_FREE", menu.ElementID);
+        Assert.True(menu.UserModified());
+        Assert.True(cs.IsModified);
+    }
+
+    [Fact]
     public void CollectionsKeepTheirRules()
     {
         MenuGroup group = Load().MenuGroup;
