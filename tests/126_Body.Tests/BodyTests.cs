@@ -296,6 +296,23 @@ public class BodyTests
         Assert.Empty(faces.Attributes.OfType<DisabledAttribute>());
     }
 
+    // A face with a texture map keeps one decal on its node however often its material is updated.
+    [Fact]
+    public void Mesh_MaterialUpdatedTwice_KeepsOneDecal()
+    {
+        Bodies bodies;
+        Face face;
+        Edge edge;
+        UnitSquare(new MemoryStream(), out bodies, out face, out edge);
+        var image = new Autodesk.Catalyst.Components.Interfaces.Core.ResourceImage(face._StorageProvider) { Image = new System.Drawing.Bitmap(1, 1) };
+        face.TextureMaps.Add(new TextureMap(face.TextureMaps) { Texture = image, Coordinates = new float[8] });
+        SceneOf(bodies);
+        var update = new DisplayNodeGraphicsFactoryUpdateRequest(new TypedPathedObject<IDisplayNode, IDisplayNode>(face), UpdateFlags.Material);
+        face.GraphicsFactory.Update(update);
+        face.GraphicsFactory.Update(update);
+        Assert.Single(((Node)face.GraphicsCache).Attributes.OfType<DecalAttribute>());
+    }
+
     // With one library material for the whole body its node disables the children's appearances; a style update after
     // the resolution changed to the node's own material winning drops that with the old appearance.
     [Fact]

@@ -181,8 +181,9 @@ namespace Autodesk.Catalyst.Components.Body.Graphics
                         }
                     }
 
-                    // A new decal attribute is added on every material update without removing the
-                    // previous one.
+                    // The decal of an earlier create or update is dropped, and a new one is built
+                    // from the mesh's texture maps.
+                    n.Attributes.Remove(Display.Attributes.Attribute.AttributeTypes.Decal);
                     List<TextureMap> textureMaps = new List<TextureMap>(mesh.TextureMaps);
                     if (textureMaps.Count > 0)
                     {
