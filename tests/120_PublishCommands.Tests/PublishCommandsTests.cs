@@ -113,6 +113,22 @@ public class PublishCommandsTests
         Assert.False(File.Exists(file));
     }
 
+    // The device is reported lost (while the dialog is up, after the command cleared the outcomes), so the first
+    // render is retried a second later; if that never ended, a timer takes the report back after 5 s.
+    [Fact]
+    public void PublishImage_DeviceLostOnce_SavesAfterOneRetry()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "pub120-" + Guid.NewGuid().ToString("N") + ".png");
+        bool stuck = false;
+        SaveAs(file, 1, panel => OutcomeManager.Instance.AddOutcome(DeviceLostOutcome.Instance));
+        using (new System.Threading.Timer(_ => { stuck = true; OutcomeManager.Instance.Clear(); }, null, 5000, System.Threading.Timeout.Infinite))
+            App.CommandManager.Commands[CommandName].Execute();
+
+        Assert.False(stuck);
+        Assert.True(File.Exists(file));
+        File.Delete(file);
+    }
+
     [Fact]
     public void PublishImage_NameWithTheLongerExtensionOfItsType_GetsNoSecondExtension()
     {

@@ -102,11 +102,13 @@ namespace Autodesk.Catalyst.Freeway.UI.PublishCommands.Objects
 
             image = window.DrawImage(imageOptions.ImageWidth, imageOptions.ImageHeight, imageOptions.ImagePPI, creationFlag); 
 
-            // While a device-lost outcome is reported the render is retried once a second, with no
-            // upper limit on attempts.
+            // While the last render reports a device-lost outcome the render is retried once a
+            // second, with no upper limit on attempts.
             while (OutcomeManager.Instance.GetOutcomes().Contains(DeviceLostOutcome.Instance))
             {
                 System.Threading.Thread.Sleep(1000);
+                // The report is taken back, so only the retry's own report repeats the loop.
+                OutcomeManager.Instance.GetOutcomes().Remove(DeviceLostOutcome.Instance);
                 image = ActiveDocument.DefaultWindow.DrawImage(imageOptions.ImageWidth, imageOptions.ImageHeight, imageOptions.ImagePPI, creationFlag);
             }
 
