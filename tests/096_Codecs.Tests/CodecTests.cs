@@ -8,10 +8,9 @@ using Xunit;
 
 public class CodecTests
 {
-    [Fact]
-    public void DirectZlibCodec_CompressedStreamReadsBack()
+    // Packs the bytes with the direct zlib codec, from its initialize to its deinitialize.
+    static byte[] DirectZlibPacked(byte[] text)
     {
-        byte[] text = Encoding.ASCII.GetBytes(string.Concat(Enumerable.Repeat("catalyst codec ", 2000)));
         ICodec codec = new _Codec();
         var packed = new MemoryStream();
         codec.Encoder.EncoderInitialize();
@@ -22,18 +21,33 @@ public class CodecTests
         codec.Encoder.Encode(context);
         codec.Encoder.EncoderFinish(context);
         codec.Encoder.EncoderDeinitialize();
-        Assert.InRange(packed.Length, 1, text.Length / 10);
+        return packed.ToArray();
+    }
 
+    // Unpacks the bytes with the direct zlib codec, from its initialize to its deinitialize.
+    static byte[] DirectZlibUnpacked(byte[] packed)
+    {
+        ICodec codec = new _Codec();
         var unpacked = new MemoryStream();
         codec.Decoder.DecoderInitialize();
-        context = codec.Decoder.DecoderBegin();
-        context.Source = new MemoryStream(packed.ToArray());
-        context.SourceBytes = (int)packed.Length;
+        CodecContext context = codec.Decoder.DecoderBegin();
+        context.Source = new MemoryStream(packed);
+        context.SourceBytes = packed.Length;
         context.Target = unpacked;
         codec.Decoder.Decode(context);
         codec.Decoder.DecoderFinish(context);
         codec.Decoder.DecoderDeinitialize();
-        Assert.Equal(text, unpacked.ToArray());
+        return unpacked.ToArray();
+    }
+
+    [Fact]
+    public void DirectZlibCodec_CompressedStreamReadsBack()
+    {
+        byte[] text = Encoding.ASCII.GetBytes(string.Concat(Enumerable.Repeat("catalyst codec ", 2000)));
+        byte[] packed = DirectZlibPacked(text);
+        Assert.InRange(packed.Length, 1, text.Length / 10);
+
+        Assert.Equal(text, DirectZlibUnpacked(packed));
     }
 
     [Fact]
@@ -54,42 +68,18 @@ public class CodecTests
         foreach (byte x in body.Concat(tail)) { a = (a + x) % 65521; b = (b + a) % 65521; }
         packed.Write(new byte[] { (byte)(b >> 8), (byte)b, (byte)(a >> 8), (byte)a }, 0, 4);
 
-        ICodec codec = new _Codec();
-        var unpacked = new MemoryStream();
-        codec.Decoder.DecoderInitialize();
-        CodecContext context = codec.Decoder.DecoderBegin();
-        context.Source = new MemoryStream(packed.ToArray());
-        context.SourceBytes = (int)packed.Length;
-        context.Target = unpacked;
-        codec.Decoder.Decode(context);
-        codec.Decoder.DecoderFinish(context);
-        codec.Decoder.DecoderDeinitialize();
-        Assert.Equal(body.Concat(tail), unpacked.ToArray());
+        Assert.Equal(body.Concat(tail), DirectZlibUnpacked(packed.ToArray()));
     }
 
     [Fact]
     public void DirectZlibCodec_CorruptInput_ThrowsIOException()
     {
         byte[] text = Encoding.ASCII.GetBytes(string.Concat(Enumerable.Range(0, 3000).Select(i => i + " ")));
-        ICodec codec = new _Codec();
-        var packed = new MemoryStream();
-        codec.Encoder.EncoderInitialize();
-        CodecContext context = codec.Encoder.EncoderBegin();
-        context.Source = new MemoryStream(text);
-        context.SourceBytes = text.Length;
-        context.Target = packed;
-        codec.Encoder.Encode(context);
-        codec.Encoder.EncoderFinish(context);
-        byte[] corrupt = packed.ToArray();
+        byte[] corrupt = DirectZlibPacked(text);
         for (int i = corrupt.Length / 2; i < corrupt.Length / 2 + 16; i++)
             corrupt[i] = 0xFF;
 
-        codec.Decoder.DecoderInitialize();
-        context = codec.Decoder.DecoderBegin();
-        context.Source = new MemoryStream(corrupt);
-        context.SourceBytes = corrupt.Length;
-        context.Target = new MemoryStream();
-        Assert.Throws<IOException>(() => codec.Decoder.Decode(context));
+        Assert.Throws<IOException>(() => DirectZlibUnpacked(corrupt));
     }
 
     [Fact]

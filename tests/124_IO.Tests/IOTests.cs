@@ -85,20 +85,9 @@ public class IOTests
     {
         var random = new System.Random(1);
         string text = new string(Enumerable.Range(0, 20000).Select(i => (char)('a' + random.Next(26))).ToArray());
-        var stream = new MemoryStream();
-        var writer = new BinaryWriter(stream);
-        ICodec codec = new _Codec();
-        codec.Encoder.EncoderInitialize();
-        writer.PushCodec(codec);
-        writer.Write(text);
-        writer.PopCodec();
-        int length = (int)writer.Position;
+        BinaryReader reader = ZlibSectionReader(writer => writer.Write(text), out int length);
         Assert.True(length > 8192); // more than one decoding pass
 
-        stream.Position = 0;
-        var reader = new BinaryReader(stream);
-        codec.Decoder.DecoderInitialize();
-        reader.PushCodec(codec, length);
         Assert.Equal(text, reader.ReadString());
     }
 
@@ -108,19 +97,8 @@ public class IOTests
     {
         var random = new System.Random(1);
         char[] text = Enumerable.Range(0, 10000).Select(i => (char)(0x4E00 + random.Next(1000))).ToArray();
-        var stream = new MemoryStream();
-        var writer = new BinaryWriter(stream);
-        ICodec codec = new _Codec();
-        codec.Encoder.EncoderInitialize();
-        writer.PushCodec(codec);
-        writer.Write(text);
-        writer.PopCodec();
-        int length = (int)writer.Position;
+        BinaryReader reader = ZlibSectionReader(writer => writer.Write(text), out _);
 
-        stream.Position = 0;
-        var reader = new BinaryReader(stream);
-        codec.Decoder.DecoderInitialize();
-        reader.PushCodec(codec, length);
         Assert.Equal(text, reader.ReadChars(text.Length));
     }
 
@@ -130,24 +108,33 @@ public class IOTests
     {
         byte[] payload = new byte[20000];
         new System.Random(1).NextBytes(payload);
+        BinaryReader reader = ZlibSectionReader(writer => { writer.Write(7); writer.Write(payload); }, out _, "after");
+
+        Assert.Equal(7, reader.ReadInt32());
+        reader.PopCodec();
+        Assert.Equal("after", reader.ReadString());
+    }
+
+    // Writes a section with the streaming zlib codec (then the text after it, if any), and gives a reader that has
+    // pushed the same codec on the section.
+    static BinaryReader ZlibSectionReader(System.Action<BinaryWriter> write, out int length, string after = null)
+    {
         var stream = new MemoryStream();
         var writer = new BinaryWriter(stream);
         ICodec codec = new _Codec();
         codec.Encoder.EncoderInitialize();
         writer.PushCodec(codec);
-        writer.Write(7);
-        writer.Write(payload);
+        write(writer);
         writer.PopCodec();
-        int length = (int)writer.Position;
-        writer.Write("after");
+        length = (int)writer.Position;
+        if (after != null)
+            writer.Write(after);
 
         stream.Position = 0;
         var reader = new BinaryReader(stream);
         codec.Decoder.DecoderInitialize();
         reader.PushCodec(codec, length);
-        Assert.Equal(7, reader.ReadInt32());
-        reader.PopCodec();
-        Assert.Equal("after", reader.ReadString());
+        return reader;
     }
 
     // A codec section at the start of another reads back through both decoders.
