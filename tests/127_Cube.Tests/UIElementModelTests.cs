@@ -31,6 +31,17 @@ namespace Cube.Tests
         }
 
         [Fact]
+        public void DeclarationEscapesBackslashAndQuoteInInfoString()
+        {
+            UIElementRoot root = new UIElementRoot();
+            UIElementMeta dialog = new UIElementMeta { VarName = "SaveDialog", ReferenceType = UiReferenceTypeEnum.Property, Name = "Save to C:\\new \"Draft\"", ControlType = "Window", CubeControlType = "UIWindow", NameInInfoString = true, ControlTypeInInfoString = true };
+            UIElementMeta button = new UIElementMeta { VarName = "OkButton", Name = "OK", ControlType = "Button", CubeControlType = "UIButton" };
+            dialog.Parent = root;
+            button.Parent = dialog;
+            Assert.Contains("savedialog = new SaveDialogClass(Root, this, \"[@Name=Save to C:\\\\new \\\"Draft\\\"@Type=Window]\");", dialog.Declaration);
+        }
+
+        [Fact]
         public void HelperBuildsInfoStringAndVarName()
         {
             AutomationElement desktop = AutomationElement.RootElement;

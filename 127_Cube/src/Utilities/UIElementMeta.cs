@@ -372,6 +372,13 @@ namespace Cube.Utilities {
         }
 
         /// <summary>
+        /// InfoString escaped for the "..." literal it is embedded in by the generated source code
+        /// </summary>
+        private string InfoStringLiteral {
+            get { return InfoString.Replace("\\", "\\\\").Replace("\"", "\\\""); }
+        }
+
+        /// <summary>
         /// Find path to container. Used when creating actual code
         /// </summary>
         [Category("Code Generation"), Description("Path used to construct UIWindow")]
@@ -457,7 +464,7 @@ namespace Cube.Utilities {
 
         #endregion
 ",
-                  VarName, ContainerClassName(), varName, InfoString, events, UIContainerPath);
+                  VarName, ContainerClassName(), varName, InfoStringLiteral, events, UIContainerPath);
                     }
                 // DynamicProperty creates a new instance on every get, with no cached field, so
                 // event handlers are attached again on each access.
@@ -482,7 +489,7 @@ namespace Cube.Utilities {
 
         #endregion
 ",
-                                                VarName, ContainerClassName(), varName, InfoString, events, UIContainerPath);
+                                                VarName, ContainerClassName(), varName, InfoStringLiteral, events, UIContainerPath);
                     }
                 default:
                     break;
@@ -541,7 +548,7 @@ namespace Cube.Utilities {
 
         #endregion
 ",
-                  VarName, CubeControlType, varName, InfoString, events, UIContainerPath);
+                  VarName, CubeControlType, varName, InfoStringLiteral, events, UIContainerPath);
                     }
                 case UiReferenceTypeEnum.DynamicProperty: {
                         varName = this.VarName.ToLower();
@@ -564,7 +571,7 @@ namespace Cube.Utilities {
 
         #endregion
 ",
-                                                VarName, CubeControlType, varName, InfoString, events, UIContainerPath);
+                                                VarName, CubeControlType, varName, InfoStringLiteral, events, UIContainerPath);
                     }
                 default:
                     break;
@@ -590,7 +597,7 @@ namespace Cube.Utilities {
                                 parentName = "this";
                             } else parentName = Parent.VarName;
                             return string.Format(@"{0} = new {1}({2}, ""{3}""
-);", VarName, CubeControlType, parentName, InfoString);
+);", VarName, CubeControlType, parentName, InfoStringLiteral);
                         }
                     default:
                         break;
