@@ -355,9 +355,9 @@ namespace Autodesk.Catalyst.Freeway.UI.WorkGeometryCommands
                     case TransformationCommandStateEventArgs.TransformationState.ValueEnteredByUser:
                         {
                             var transfState = GetTransformationCommandState();
-                            // A zero rotation is ignored and returns before Document.Draw, so the
-                            // last non-zero angle and its preview plane stay in place.
-                            if ( ( transfState as TransformationCommandState ).Rotation_X == 0.0 )
+                            // An unchanged rotation returns before Document.Draw; any other angle,
+                            // zero included, replaces the current one.
+                            if ( ( transfState as TransformationCommandState ).Rotation_X == mDraftAngValue )
                             {
                                 return;
                             }

@@ -254,6 +254,26 @@ public class WorkGeometryCommandsTests
     }
 
     [Fact]
+    public void AngularWorkPlane_AnAngleEnteredThenZero_ApplyAddsThePlaneAtZero()
+    {
+        Application app = Start();
+        FreewayDocument document = Document(app);
+        Run(app, document, "AngularWorkPlaneCommand").Select(new PathedObject(new FreewayWorkAxis(document.RootComponent, new Line3d(new Point3d(1, 2, 0), new Vector3d(0, 0, 1)))), null);
+        var interactor = (FreewayCmdInteractor)document.Interactors.ActiveInteractor;
+        var triad = interactor.CommandStates.OfType<TransformationCommandState>().Single();
+
+        triad.EnterRotationX(0.5);
+        triad.EnterRotationX(0.0);
+        interactor.ApplyAndEndCommand();
+
+        // at zero the normal is the axis direction (0, 0, -1) crossed with its unit perpendicular
+        Vector3d axis = new Vector3d(0, 0, -1);
+        Vector3d atZero = axis.crossProduct(axis.perpVector().normal());
+        var plane = Assert.IsType<FreewayWorkPlane>(document.RootComponent.WorkFeatures.Cast<object>().Single());
+        Assert.Equal(0, plane.Location.normal.normal().crossProduct(atZero.normal()).length(), 9);
+    }
+
+    [Fact]
     public void NormalAxisPointWorkAxis_AWorkPlaneAndAWorkPointPicked_TheSelectionEnded_AddsTheAxisThroughThePointNormalToThePlane()
     {
         Application app = Start();
