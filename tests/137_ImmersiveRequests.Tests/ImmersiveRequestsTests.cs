@@ -114,6 +114,15 @@ public class ImmersiveRequestsTests
         return doc;
     }
 
+    // The body plug-in tells a component's bodies added and removed; the modeller activates it once.
+    static bool sBodyPlugInActive;
+    static void BodyPlugIn()
+    {
+        if (!sBodyPlugInActive)
+            ((Autodesk.Catalyst.Components.Interfaces.Framework.IPlugIn)new Autodesk.Catalyst.Components.Body.PlugInImplementation.PlugIn()).OnActivate(Application.ApplicationInstance);
+        sBodyPlugInActive = true;
+    }
+
     [Fact]
     public void ActivateBody_Undo_LeavesNoBodyActive()
     {
@@ -154,8 +163,7 @@ public class ImmersiveRequestsTests
     public void DeepPasteBodies_IntoAGroupOfAPartWithFeatures_UndoKeepsItsFeatureCount()
     {
         FreewayDocument doc = ModelDocument();
-        // the body plug-in tells a component's bodies added and removed
-        ((Autodesk.Catalyst.Components.Interfaces.Framework.IPlugIn)new Autodesk.Catalyst.Components.Body.PlugInImplementation.PlugIn()).OnActivate(Application.ApplicationInstance);
+        BodyPlugIn();
         FreewayComponent s = new FreewayComponent(doc), a = new FreewayComponent(doc) { FeatureCount = 2 };
         FreewaySurfaceGroup sGroup = new FreewaySurfaceGroup(), aGroup = new FreewaySurfaceGroup();
         s.FreewaySurfaceGroups.Add(sGroup, true);
@@ -170,6 +178,28 @@ public class ImmersiveRequestsTests
         Run(doc, new DeepPasteBodiesRequest(doc, new PathedObject(aGroup)), status).Undo();
 
         Assert.Equal(2, a.FeatureCount);
+    }
+
+    [Fact]
+    public void DeepPasteMeshBodies_OntoAnInstance_EachCopyGivesBackTheSeedItWasMadeFrom()
+    {
+        FreewayDocument doc = ModelDocument();
+        BodyPlugIn();
+        FreewayComponent source = new FreewayComponent(doc), target = new FreewayComponent(doc);
+        var mesh = new FreewayMeshBody(source.MeshBodies);
+        source.MeshBodies.Add(mesh);
+        var seed = new PathedObject(mesh);
+        Clipboard().SeedObjects = new List<PathedObject> { seed };
+        Clipboard().SourceDocument = doc;
+
+        var request = new DeepPasteMeshBodiesRequest(doc, new PathedObject(new FreewayComponentInstance { Child = target }), Pos.After);
+        var status = new FreewayStatus();
+        Run(doc, request, status);
+
+        Assert.False(status.IsError());
+        var copy = Assert.IsType<FreewayMeshBody>(Assert.Single(request.PastedClonedObjects));
+        Assert.NotSame(mesh, copy);
+        Assert.Same(seed, request.GetSeedBodyPo(copy));
     }
 
     [Fact]

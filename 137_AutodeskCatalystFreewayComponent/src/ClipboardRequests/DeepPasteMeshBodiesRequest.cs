@@ -203,9 +203,18 @@ namespace Autodesk.Catalyst.Freeway.Components.ClipboardRequests
 
             Dictionary<FreewayMeshBody, FreewaySurfaceGroup> bodySurfaceGroupMap = new Dictionary<FreewayMeshBody, FreewaySurfaceGroup>();
 
+            int seedIndex = 0;
             foreach (IStorageObject stObj in FreewayClipboard.ClonedObjects)
             {
                 FreewayMeshBody meshBody = stObj as FreewayMeshBody;
+
+                // The clones come back in the order of the seeds they were made from, so each copy
+                // is paired with the seed at its own index.
+                if (meshBody != null)
+                {
+                    this.copiedVsSeedBodyMap.Add(meshBody, FreewayClipboard.SeedObjects[seedIndex]);
+                }
+                seedIndex++;
 
                 // Bodies are added to the target only for drop positions other than intermediate
                 // and top-level node.
