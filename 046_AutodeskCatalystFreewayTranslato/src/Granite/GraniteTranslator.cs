@@ -323,8 +323,9 @@ namespace Autodesk.Catalyst.Freeway.Translators.Granite
                 // Only Export renames the document.
                 Autodesk.Catalyst.Freeway.Components.FIDynamicRequests.FIProEExportRequest ExportRequest = new Autodesk.Catalyst.Freeway.Components.FIDynamicRequests.FIProEExportRequest(document, fComponent, options.FileName);
                 FreewayStatus freewayStatus = new FreewayStatus();
-                // The status is not inspected. An export failure still reports success.
+                // An export failure in the status fails the save.
                 document.ProcessChangeRequest(ExportRequest, ref freewayStatus);
+                results.Succeeded = freewayStatus.IsOK();
 
                 document.MDIChild.Cursor = old;
             }
@@ -479,10 +480,13 @@ namespace Autodesk.Catalyst.Freeway.Translators.Granite
                 document.ProcessChangeRequest(ExportRequest, ref freewayStatus);
 
                 document.MDIChild.Cursor = old;
+                if (!freewayStatus.IsOK())
+                    return new TranslatorExportResults(false);
                 
             }
 
-            // Success is always returned, even when the document is not a FreewayDocument.
+            // Success is returned when the export status holds no error, or when the document is
+            // not a FreewayDocument.
             return new TranslatorExportResults(true);
         }
 
