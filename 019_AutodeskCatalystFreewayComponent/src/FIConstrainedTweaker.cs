@@ -1000,8 +1000,8 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 		/// Runs the pre-solve callback, the solve, the post-solve callback and apply, in that
 		/// order. ConvertSolverErrorToFreewayStatus throws mFreewayStatus, which the outer catch
 		/// swallows, so an FISolverError in any phase skips every later phase. With no post-solve
-		/// callback, shouldApply stays true and Apply runs even when stat reports a failed solve. A
-		/// callback receives bShouldApply and makes the decision itself.
+		/// callback, Apply runs only when stat reports a good solve. A callback receives
+		/// bShouldApply and makes the decision itself.
 		/// </summary>
 		public void SolveAndApply([MarshalAs(UnmanagedType.U1)] bool forPreview, ref FreewayStatus stat)
 		{
@@ -1047,7 +1047,7 @@ namespace Autodesk.Catalyst.Freeway.Components.FIRequests
 				}
 
 				// Post-solve callback
-				bool shouldApply = true;
+				bool shouldApply = bShouldApply;
 				if (null != mPostSolveCallback)
 				{
 					try

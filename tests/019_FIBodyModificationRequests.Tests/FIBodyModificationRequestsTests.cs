@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Autodesk.Catalyst.Components.Core.Math;
 using Autodesk.Catalyst.Components.Framework.Objects;
 using Autodesk.Catalyst.Components.Model.Objects;
 using Autodesk.Catalyst.Freeway.Components.FIRequests;
@@ -108,6 +109,25 @@ public class FIBodyModificationRequestsTests
         request.Execute(ref status);
         Assert.True(status.IsError());
         Assert.Equal(FreewayStatusCodes.FWY_ERROR_SOLVER_FACE_NOT_HANDLED, status.TopStatusString());
+    }
+
+    [Fact]
+    public void ConstrainedTweak_SolveUnderAnErrorStatus_IsNotApplied_NextDragMeasuresFromTheStart()
+    {
+        if (Application.ApplicationInstance == null)
+            new Application();
+        var doc = new FreewayDocument();
+        var component = new FreewayComponent(doc);
+        var request = new FIMultiBodyModificationWithSolveRequest(doc, component, false);
+        // the drag has moved the tweak 5 along x; an earlier request of the same change already reported an error
+        request.Tweaker.SetPrimaryTweakTransform(new Matrix3d(new Point3d(5, 0, 0)));
+        var status = new FreewayStatus();
+        status.AddStatusCode(new FreewayErrorCode(FreewayStatusCodes.FWY_ERROR_EDIT_EDGE_GENERIC));
+        request.Execute(ref status);
+
+        // the failed solve applied nothing, so the drag on to 8 is a move of 8 from the start
+        request.Tweaker.SetPrimaryTweakTransform(new Matrix3d(new Point3d(8, 0, 0)));
+        Assert.Equal(8.0, request.Tweaker.mIncrementalTransform.getTranslation().x);
     }
 
     [Fact]
