@@ -187,6 +187,11 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.ClipboardCommands
                     if ((IsValidBodyToMove(seedBody, seedComponent)))
                     {
                         PathedObject adornerPo = PreparePathedObjectForTriad(seedBody);
+                        FreewayOccurrencePath seedOccPath = new FreewayOccurrencePath(seedPo);
+                        // Records the seed's world transform before the body is reassigned,
+                        // because the reassignment changes the body's owner path. It is needed
+                        // with or without a handle path.
+                        mOriginalTransformationMap.Add(seedBody, seedOccPath.NetTransformation);
                         if (adornerPo != null)
                         {
                             SelectionEventQueryAdornerContext queryContext =
@@ -198,11 +203,6 @@ namespace Autodesk.Catalyst.Freeway.PlugIns.ClipboardCommands
                                 mAdorners.Add(adorner);
                                 Document.Adorners.Add(adorner);
                             }
-
-                            FreewayOccurrencePath seedOccPath = new FreewayOccurrencePath(seedPo);
-                            // Records the seed's world transform before the body is reassigned,
-                            // because the reassignment changes the body's owner path.
-                            mOriginalTransformationMap.Add(seedBody, seedOccPath.NetTransformation);
 
                             StartModifier(adornerPo);
                         }
