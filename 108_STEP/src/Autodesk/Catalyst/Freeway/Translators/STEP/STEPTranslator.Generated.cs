@@ -189,9 +189,9 @@ namespace Autodesk.Catalyst.Freeway.Translators.STEP
 
         TranslatorSaveResults ITranslatorSave.Save(TranslatorSaveOptions options)
         {
-            TranslatorSaveResults results = new TranslatorSaveResults(true);
+            // A document of another type is not saved, and the save fails.
+            TranslatorSaveResults results = new TranslatorSaveResults(options.Document is FreewayDocument);
 
-            // A document of another type is skipped silently and still reported as a success.
             FreewayDocument pDocument = options.Document as FreewayDocument;
             if (pDocument != null)
             {
@@ -310,7 +310,7 @@ namespace Autodesk.Catalyst.Freeway.Translators.STEP
                     return (new TranslatorExportResults(false));
             }
 
-            return (new TranslatorExportResults(true));
+            return (new TranslatorExportResults(pDocument != null));
         }
     }
 }
