@@ -110,6 +110,8 @@ public class IOTests
         new System.Random(1).NextBytes(payload);
         BinaryReader reader = ZlibSectionReader(writer => { writer.Write(7); writer.Write(payload); }, out _, "after");
 
+        // A collection between the codec's zlib calls, as any run may have, leaves its stream record in place.
+        System.GC.Collect();
         Assert.Equal(7, reader.ReadInt32());
         reader.PopCodec();
         Assert.Equal("after", reader.ReadString());

@@ -16,11 +16,15 @@ namespace Autodesk.Catalyst.Components.Codecs.ZLib
       /// </summary>
       private const int kDefaultCompression = -1;
 
-      private ZStream mZStream;
+      // zlib keeps the stream record's address from its init on, so the record sits in a one-element
+      // array that is pinned with the buffers and does not move between calls.
+      private ZStream[] mZStreamCell = new ZStream[1];
+      private ref ZStream mZStream => ref mZStreamCell[0];
       private byte[] mInputBuffer = new byte[kBufferSize];
       private byte[] mOutputBuffer = new byte[kBufferSize];
       private GCHandle _hInputBuffer;
       private GCHandle _hOutputBuffer;
+      private GCHandle _hZStream;
 
       public _Codec()
       {
@@ -42,6 +46,7 @@ namespace Autodesk.Catalyst.Components.Codecs.ZLib
 
          _hInputBuffer = GCHandle.Alloc(mInputBuffer, GCHandleType.Pinned);
          _hOutputBuffer = GCHandle.Alloc(mOutputBuffer, GCHandleType.Pinned);
+         _hZStream = GCHandle.Alloc(mZStreamCell, GCHandleType.Pinned);
       }
 
       void DeInitialize()
@@ -50,6 +55,8 @@ namespace Autodesk.Catalyst.Components.Codecs.ZLib
             _hInputBuffer.Free();
          if (_hOutputBuffer.IsAllocated)
             _hOutputBuffer.Free();
+         if (_hZStream.IsAllocated)
+            _hZStream.Free();
       }
 
       void ResetOutput()
@@ -169,10 +176,10 @@ namespace Autodesk.Catalyst.Components.Codecs.ZLib
 
       void ICodecDecoder.DecoderDeinitialize()
       {
-         DeInitialize();
-
-         // The pins are released before inflateEnd; zlib does not need them for teardown.
+         // inflateEnd runs while the stream record is still pinned, as zlib checks its address.
          Imports.inflateEnd(ref mZStream);
+
+         DeInitialize();
       }
 
       #endregion
@@ -252,9 +259,9 @@ namespace Autodesk.Catalyst.Components.Codecs.ZLib
 
       void ICodecEncoder.EncoderDeinitialize()
       {
-         DeInitialize();
-
          Imports.deflateEnd(ref mZStream);
+
+         DeInitialize();
       }
 
       #endregion
